@@ -1,0 +1,51 @@
+using RaldaZa.CostLite.ProjectManager.Model;
+using RaldaZa.QD2013;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.Model.工具类.RecalculateFlow;
+using RaldaZa.QD2013.Model.工具类.参数支持;
+using RaldaZa.QD2013.Model.Interface;
+using RaldaZa.QD2013.材料汇总.Helper;
+using RaldaZa.QD2013.QDBusiness;
+using RaldaZa.QD2013.工程;
+using RaldaZa.QD2013.QDModel;
+using RaldaZa.QD2013.Util;
+using RaldaZa.QD2013.工料机;
+using RaldaZa.QD2013.Model.工具类.ClHz;
+using RaldaZa.QD2013.远程加载.Model;
+using RaldaZa.QD2013.串串.框架;
+using RaldaZa.CostLite.WebDesign.Model输出文件;
+using RaldaZa.QD2013.串串.框架.Model;
+using System.Security.Cryptography;
+using System.Data.Common;
+using RaldaZa.QD2013.发包_标段;
+using RichTextBoxHelper;
+using RaldaZa.QD2013.Print;
+using System.Windows.Forms;
+using DevExpress.Spreadsheet;
+
+namespace BidPricing
+{
+    /// <summary>
+    /// 重庆报表控制价(新点修改版)
+    /// </summary>
+    [Cmd("工程.重庆控制价(新点修改版)")]
+    sealed class BidPriceAction : aUU6Cv3jq1T5iCKD1ZH.DocumentActionBase
+    {
+        /// <summary>
+        /// The export runs only after the hardware-key check passes. Either way null is returned,
+        /// so no undo history entry is recorded.
+        /// </summary>
+        public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)
+        {
+            // When the main key check fails, the export is skipped silently.
+            if (!RaldaZa.QD2013.QDBusiness.锁.加密锁.CheckMainId())
+            {
+                return null;
+            }
+            // The title text and the bid-price type passed here select the report variant that is
+            // written.
+            mJv8D2PiofX(workspace, "建设工程造价系统(2013出售版)(示范信息技术股份公司)", RaldaZa.QD2013.QDBusiness.FjDzType.投标报价);
+            return null;
+        }
+    }
+}

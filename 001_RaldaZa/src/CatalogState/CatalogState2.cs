@@ -1,0 +1,43 @@
+using System.Security.Cryptography;
+using RaldaZa.Framework.Core.ExtendMethods;
+using RaldaZa.QD2013;
+using RaldaZa.QD2013.Model;
+using ISO2022;
+
+namespace CatalogState
+{
+	internal partial class CatalogState2
+	{
+		/// <summary>
+		/// Holds whichever catalogue was last set; it may be null until SetCatalog is called.
+		/// </summary>
+		private GcCatalog catalog;
+
+		private bool flag;
+
+		public GcCatalog GetCatalog()
+		{
+			return catalog;
+		}
+
+		public void SetCatalog(GcCatalog a)
+		{
+			catalog = a;
+		}
+
+		public bool GetFlag()
+		{
+			return flag;
+		}
+
+		public void SetFlag(bool a)
+		{
+			flag = a;
+		}
+
+		public CatalogState2()
+		{
+			gxds4Xm34jt8RutCQHIi(this);
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace Helpers
+{
+    /// <summary>
+    /// Helper whose Ignore method discards its argument.
+    /// </summary>
+    static class NoOpHelper
+    {
+        internal static void Ignore(object value)
+        {
+        }
+    }
+}

@@ -1,0 +1,319 @@
+using RaldaZa.FileStorage;
+using RaldaZa.Framework.Common;
+using RaldaZa.QD2013.BaseNavigation.FrmInstall;
+using RaldaZa.QD2013.BaseNavigation.FrmNavigation;
+using RaldaZa.QD2013.Data.Common.Model;
+using RaldaZa.QD2013.Data.Common.Utils;
+using RaldaZa.QD2013.DataProcess;
+using RaldaZa.QD2013.Model.DataCenter;
+using DevExpress.XtraTreeList;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace RaldaZa.QD2013.BaseNavigation
+{
+    /// <summary>
+    /// 定额管理
+    /// </summary>
+    public partial class NewBillRationNavigationFrm : BaseNavigationViewFrom
+    {
+        #region variable
+
+        /// <summary>
+        /// A specialty with this name is never appended to the specialty list in InitData, even
+        /// when the configuration returns it.
+        /// </summary>
+        private const string ExcludedSpecialtyName = "UNREADABLE_EXCLUDED_SPECIALTY";
+
+        #endregion variable
+     
+
+        /// <summary>
+        /// 专业改变
+        /// </summary>
+        private void cbSpecialty_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            // Only an actual change of specialty reloads the tree and notifies listeners; choosing
+            // the current one again does nothing.
+            if (ce8TJT3UoC9.Text != BKLTbodxHTg)
+            {
+                SpecialtyName = ce8TJT3UoC9.Text;
+                FzdexzItemDelib.DeLib = ce8TJT3UoC9.Text;
+                this.InitData();
+                // Raised after InitData, so listeners get the new name only once the tree and item
+                // list already show that specialty.
+                ChangeSpecialtyNameHandler(this, new EventArgs<string>(SpecialtyName));
+            }
+        }
+
+        /// <summary>
+        /// 初始化数据函数
+        /// </summary>
+        private void InitData()
+        {
+            // When this flag is set, the specialty list keeps its current items and only the tree
+            // and item list are rebuilt.
+            if (!ElrTblfqmnp)
+            {
+                List<string> shownTypes = new List<string>();
+                List<string> tblNames = new List<string>();
+                var boqKeys = RaldaZa.QD2013.QDCommon.GcSpecialtyConfig.GetRations(false, null).ToArray();
+                string[] alreadyHasTypes = new string[boqKeys.Length];
+
+                foreach (var keyItem in RaldaZa.QD2013.QDCommon.GcSpecialtyConfig.GetRations(false, null))
+                {
+                    // boqKeys comes from the same call as this loop, so every key matches and
+                    // tblNames ends up with all of them.
+                    if (!boqKeys.Contains(keyItem))
+                    {
+                        continue;
+                    }
+                    tblNames.Add(keyItem);
+                }
+
+                tblNames.ForEach(name => shownTypes.Add(name));
+
+                for (int i = 0; i < boqKeys.Length; i++)
+                {
+                    alreadyHasTypes[i] = boqKeys[i];
+                }
+
+                ce8TJT3UoC9.Properties.Items.Clear();
+                ce8TJT3UoC9.Properties.Items.AddRange(shownTypes);
+
+                // Adds only names not already listed, so no specialty appears twice in the
+                // drop-down.
+                foreach (string typeName in alreadyHasTypes)
+                {
+                    if (typeName == ExcludedSpecialtyName || shownTypes.Contains(typeName))
+                    {
+                        continue;
+                    }
+                    ce8TJT3UoC9.Properties.Items.Add(typeName);
+                }
+            }
+
+            // Records the specialty now loaded, so the selection-change handler can skip reloading
+            // when the user commits the same specialty again.
+            BKLTbodxHTg = SpecialtyName;
+
+            // Both tables are cleared first so that, if no chapter rows come back, the old
+            // specialty's data is not reused.
+            qVyTbhtEKaS = null;
+            C4xTbFiSfFt = null;
+
+            xR9TJaL9LSd.Nodes.Clear();
+
+            KQlTbDNCoXc = new RationNavigationManager(this.SpecialtyName);
+
+            qVyTbhtEKaS = KQlTbDNCoXc.L2Manager();
+
+            this.LoadTreeNodeData();
+
+            if (qVyTbhtEKaS != null && qVyTbhtEKaS.Rows.Count > 0)
+            {
+                try
+                {
+
+                    // BeginUpdate holds back repainting while the whole tree is built recursively,
+                    // and the finally makes EndUpdate run even if the fill throws.
+                    xR9TJaL9LSd.BeginUpdate();
+                    FillTreeNodes(xR9TJaL9LSd.Nodes, "");
+                }
+                finally
+                {
+                    xR9TJaL9LSd.EndUpdate();
+                }
+
+                if (xR9TJaL9LSd.Nodes.Count > 0)
+                {
+                    xR9TJaL9LSd.Nodes[0].ExpandAll();
+                    xR9TJaL9LSd.SelectedNode = xR9TJaL9LSd.Nodes[0];
+                    xR9TJaL9LSd.Focus();
+
+                    // The item list opens on the first root chapter; its Tag holds the row ID set
+                    // in LoadTreeNodeData.
+                    C4xTbFiSfFt = KQlTbDNCoXc.GetBOQTypes(xR9TJaL9LSd.Nodes[0].Tag.ToString());
+
+                    RationTree.Nodes.Clear();
+                    foreach (DataRow dr in C4xTbFiSfFt.Rows)
+                    {
+                        GcBiddingMiscellaneousmart.ImportItemFromChildTreeList(RationTree, null, dr);
+                    }
+                    if (RationTree.Nodes.Count > 0)
+                    {
+                        RationTree.Nodes[0].Expanded = true;
+                    }
+                }
+            }
+
+            // An empty specialty name leaves the drop-down text as it was.
+            if (!string.IsNullOrEmpty(SpecialtyName))
+            {
+                ce8TJT3UoC9.Text = SpecialtyName;
+            }
+
+        }
+
+        /// <summary>
+        /// 设置树形
+        /// </summary>
+        private void LoadTreeNodeData()
+        {
+            // The node cache is cleared even when no table is loaded, so the tree never gets built
+            // from an earlier specialty's nodes.
+            AdeTbcQklP2.Clear();
+            if (qVyTbhtEKaS == null)
+            {
+                return;
+            }
+            for (int i = 0; i < qVyTbhtEKaS.Rows.Count; i++)
+            {
+                TreeNodeData rationTreeViewNodeData = new TreeNodeData();
+                rationTreeViewNodeData.itemId = qVyTbhtEKaS.Rows[i]["ItemId"].ToString();
+                rationTreeViewNodeData.itemName = qVyTbhtEKaS.Rows[i]["ItemName"].ToString();
+                rationTreeViewNodeData.parentId = qVyTbhtEKaS.Rows[i]["ParentId"].ToString();
+                rationTreeViewNodeData.Tag = qVyTbhtEKaS.Rows[i]["ID"].ToString();
+
+                this.AdeTbcQklP2.Add(rationTreeViewNodeData);
+            }
+        }
+
+        /// <summary>
+        /// 搜索定额
+        /// </summary>
+        private void SearchRation(object sender, EventArgs e)
+        {
+            // The Enter and Leave handlers clear this flag while they swap the placeholder text,
+            // so that change does not start a search.
+            if (!QPBTb18pG49)
+            {
+                return;
+            }
+
+            DataTable dt = new DataTable();
+
+            var key = epKTJZp8HPw.Text;
+            Action<DataTable> action = null;
+
+            RationTree.Nodes.Clear();
+
+            action = new Action<DataTable>(this.XdgTbwM0Aif);
+
+            // A non-empty keyword searches across all chapters and skips the selected node. The
+            // placeholder text is also non-empty, so it gets searched as a keyword too.
+            if (!string.IsNullOrEmpty(key))
+            {
+                dt = KQlTbDNCoXc.L2Manager("", key);
+                action(dt);
+                return;
+            }
+
+            if (xR9TJaL9LSd.SelectedNode == null || xR9TJaL9LSd.SelectedNode.Tag == null)
+            {
+                return;
+            }
+
+            string itemNum = "";
+            // A node's Tag can be a DataRow or the ID string stored by FillTreeNodes, and both
+            // give the same chapter ID.
+            if (xR9TJaL9LSd.SelectedNode.Tag is DataRow)
+            {
+                itemNum = (xR9TJaL9LSd.SelectedNode.Tag as DataRow)["ID"].ToString();
+            }
+            else
+            {
+                itemNum = xR9TJaL9LSd.SelectedNode.Tag.ToString();
+            }
+
+            dt = KQlTbDNCoXc.GetBOQTypes(itemNum);
+            action(dt);
+        }
+
+        /// <summary>
+        /// 输入框获取焦点
+        /// </summary>
+        private void KeyWord_Enter(object sender, EventArgs e)
+        {
+            QPBTb18pG49 = false;
+            if (epKTJZp8HPw.Text == "输入关键词搜索")
+            {
+                epKTJZp8HPw.Text = "";
+            }
+            QPBTb18pG49 = true;
+        }
+
+        /// <summary>
+        ///  输入框失去焦点
+        /// </summary>
+        private void KeyWord_Leave(object sender, EventArgs e)
+        {
+            QPBTb18pG49 = false;
+            if (epKTJZp8HPw.Text == "")
+            {
+                epKTJZp8HPw.Text = "输入关键词搜索";
+            }
+            QPBTb18pG49 = true;
+        }
+
+        #region  树的实现
+
+        /// <summary>
+        /// 定额树加载
+        /// </summary>
+        private void FillTreeNodes(TreeNodeCollection children, string parentId)
+        {
+            IEnumerable<TreeNodeData> childList;
+            // Rows with a null or empty ParentId are roots. Recursion then follows each node's
+            // itemId, so an ID cycle in the data would never end.
+            if (string.IsNullOrEmpty(parentId))
+            {
+                childList = AdeTbcQklP2.Where(c => string.IsNullOrEmpty(c.parentId));
+            }
+            else
+            {
+                childList = AdeTbcQklP2.Where(c => c.parentId == parentId);
+            }
+            foreach (var child in childList)
+            {
+                TreeNode node = new TreeNode();
+                node.Text = child.itemName;
+                node.Name = child.itemId;
+                node.Tag = child.Tag;
+                children.Add(node);
+                this.FillTreeNodes(node.Nodes, node.Name.ToString());
+            }
+        }
+        /// <summary>
+        /// 统一改变专业名称
+        /// </summary>
+        private void ChangeSpecialtyName(object sender, EventArgs<string> e)
+        {
+            if (Workspace != null)
+            {
+                Workspace.SpecialtyNameChange(e.Data);
+            }
+        }
+
+        /// <summary>
+        /// 树形控件的结点选中
+        /// </summary>
+        private void TreeView_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            TreeView treeView = (TreeView)sender;
+            // Only mouse selections are handled here. Selections made in code, such as the one in
+            // InitData, do not run this handler.
+            if (e.Action == TreeViewAction.ByMouse)
+            {
+                this.f8kTCVmpEtn(treeView.SelectedNode);
+            }
+        }
+
+        #endregion  树的实现
+
+
+    }
+}

@@ -1,0 +1,278 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.UIControl;
+using RaldaZa.QD2013.DataProcess;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.Model.项目;
+using RaldaZa.QD2013.Model.定额;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Columns;
+using DevExpress.XtraTreeList.Nodes;
+
+namespace RaldaZa.QD2013.BaseNavigation
+{
+    public partial class NewBillRationNavigationFrm : BaseNavigationViewFrom
+    {
+        /// <summary>
+        /// Rebuilds the bill list from the search box text, or, when the box is empty, from the
+        /// entry selected in the category tree. Does nothing until the flag GmXTbjC2x38 is set.
+        /// </summary>
+        private void text_TextChanged(object sender, EventArgs e)
+        {
+            if (!GmXTbjC2x38)
+                return;
+
+            DataTable dsRe = new DataTable();
+            string searchStr = hBJTJskT4Qh.Text.Trim();
+
+            // Cleared before the empty-selection check, so with no text and no usable selection
+            // the list stays empty.
+            BillTree.Nodes.Clear();
+            Action<DataTable> action = J2GTb0iWN5M;
+
+            if (!string.IsNullOrEmpty(searchStr))
+            {
+                dsRe = (DataTable)nViTbp6PrwL.Search(searchStr);
+                action(dsRe);
+                return;
+            }
+
+            if (lTwTJLf0B55.SelectedNode == null || lTwTJLf0B55.SelectedNode.Tag == null)
+                return;
+
+            string idTemp;
+            // The category node's Tag may be a DataRow, which carries its id in "fid", or a value
+            // whose string form is itself the id.
+            if (lTwTJLf0B55.SelectedNode.Tag is DataRow)
+            {
+                var rowTemp = lTwTJLf0B55.SelectedNode.Tag as DataRow;
+                idTemp = rowTemp["fid"].ToString();
+            }
+            else
+            {
+                idTemp = lTwTJLf0B55.SelectedNode.Tag.ToString();
+            }
+            dsRe = (DataTable)nViTbp6PrwL.Search(idTemp);
+            action(dsRe);
+        }
+
+        #region 树选择后处理相应的方法
+
+        /// <summary>
+        /// 将选中的清单或定额添加到右侧树
+        /// </summary>
+        private void btnAdd_Click(object sender, EventArgs e)
+        {
+            List<XmItem> items = new List<XmItem>();
+
+            // The bill tab is told apart from the norm tab by the tab caption alone.
+            if (Q69TbQJbqdY.SelectedTab.Text == "")
+            {
+                foreach (TreeListNode node in BillTree.Selection)
+                {
+                    // A null node stops the whole loop, so the nodes that follow are skipped.
+                    if (node == null)
+                        return;
+                    string fid = (node.Tag as DataRow)["fid"].ToString();
+                    ListingData lingdata = (ListingData)nViTbp6PrwL.SelectedXmitem(fid);
+                    XmItem prentItem = (XmItem)lingdata.CloneXmItemWithXmtz();
+                    // Every added bill starts with a quantity of 1.
+                    prentItem.Qdsl = 1d;
+                    foreach (XmtzData xmtzData in lingdata.Xmtz)
+                    {
+                        XmTzItem tzItem = new XmTzItem();
+                        tzItem.CloneWith(xmtzData.Item);
+                        prentItem.Xmtz.XmTzItems.Add(tzItem);
+                    }
+                    // Work contents are cleared first so that only the copies taken from the
+                    // source entry remain.
+                    prentItem.Gznr.GzNrItems.Clear();
+                    foreach (GznrData gznrData in lingdata.GZNRS)
+                    {
+                        GzNrItem gzNrItem = new GzNrItem();
+                        gzNrItem.CloneWith(gznrData.Item);
+                        prentItem.Gznr.GzNrItems.Add(gzNrItem);
+                    }
+                    rh8TylfTHXY.AddEntityNode(null, prentItem).Expanded = true;
+                }
+                return;
+            }
+
+            // Only norm entries are collected here. Their placement depends on the target tree.
+            foreach (TreeListNode node in RationTree.Selection)
+            {
+                if (node == null)
+                    return;
+                string fid = (node.Tag as DataRow)["fid"].ToString();
+                XmItem rationItem = (XmItem)KQlTbDNCoXc.SelectedRation(Convert.ToInt32(fid)).CloneXmItem();
+                items.Add(rationItem);
+            }
+
+            if (items.Count <= 0)
+                return;
+
+            // Each norm entry gets an empty Jsgs and a quantity of 1, then is placed under an
+            // existing bill when one matches. Otherwise a new bill is built from the focused bill
+            // row.
+            foreach (XmItem item in items)
+            {
+                item.Jsgs = "";
+                item.Qdsl = 1d;
+                // With VtCTbJ2ZOmG empty, the entries are only reset and never added to the item
+                // tree.
+                if (string.IsNullOrEmpty(VtCTbJ2ZOmG))
+                    continue;
+
+                TreeListNode parentNode = rh8TylfTHXY.Nodes.FirstOrDefault(v6CTbgXGAAf);
+                if (parentNode != null)
+                {
+                    // Derives the norm quantity from the parent bill's quantity through the unit
+                    // rate. For example, a bill Gcl of 100 and a rate of 0.01 give a Gcl of 1.
+                    double rate = UnitHelper.GetRate((parentNode.Tag as XmItem).Dw, item.Dw);
+                    if (UnitHelper.IsRateValid(rate))
+                    {
+                        item.Gcl = (parentNode.Tag as XmItem).Gcl * rate;
+                    }
+                    else
+                    {
+                        item.Jsgs = "";
+                        item.Qdsl = 0d;
+                    }
+                    rh8TylfTHXY.AddEntityNode(parentNode, item).Expanded = true;
+                }
+                else
+                {
+                    TreeListNode billNode = BillTree.FocusedNode;
+                    // Returning here ends the whole method, so the remaining entries are not added
+                    // and ExpandAll is skipped.
+                    if (billNode == null)
+                        return;
+                    string sbl = (billNode.Tag as DataRow)["fid"].ToString();
+                    ListingData lingdata = (ListingData)nViTbp6PrwL.SelectedXmitem(sbl);
+                    if (lingdata != null)
+                    {
+                        XmItem prentItem = (XmItem)lingdata.CloneXmItemWithXmtz();
+                        prentItem.Qdsl = 1d;
+                        if (!UnitHelper.IsRateValid(UnitHelper.GetRate(prentItem.Dw, item.Dw)))
+                        {
+                            item.Jsgs = "";
+                            item.Qdsl = 0d;
+                        }
+                        // Features are cleared before copying, so the clone's own features are not
+                        // listed twice.
+                        prentItem.Xmtz.XmTzItems.Clear();
+                        foreach (XmtzData xmtzData in lingdata.Xmtz)
+                        {
+                            XmTzItem tzItem = new XmTzItem();
+                            tzItem.CloneWith(xmtzData.Item);
+                            prentItem.Xmtz.XmTzItems.Add(tzItem);
+                        }
+                        // The new bill is focused before its norm entry is added, so a later entry
+                        // in the same loop can find it as the parent.
+                        TreeListNode prentNode = rh8TylfTHXY.AddEntityNode(null, prentItem);
+                        prentNode.Expanded = true;
+                        rh8TylfTHXY.SetFocusedNode(prentNode);
+                        rh8TylfTHXY.AddEntityNode(prentNode, item).Expanded = true;
+                    }
+                }
+            }
+            rh8TylfTHXY.ExpandAll();
+        }
+
+        /// <summary>
+        /// Reloads the dependent panels for the newly focused bill row, or passes null when no row
+        /// is focused.
+        /// </summary>
+        private void billTree_AfterSelect(object sender, FocusedNodeChangedEventArgs e)
+        {
+            DataRowView row = BillTree.GetDataRecordByNode(BillTree.FocusedNode) as DataRowView;
+            WtdTCdKtHIB(row == null ? null : row.Row["fid"].ToString());
+            LiLTCCYEgR6();
+            aV1TCbJV6qO();
+            RefreshData();
+        }
+
+        /// <summary>
+        /// 双击清单节点时工程量自动赋值功能
+        /// </summary>
+        private void list_DoubleClick(object sender, EventArgs e)
+        {
+            // Adds the double-clicked bill as a new root in the item tree, with fresh copies of
+            // its features and work contents.
+            var node = BillTree.FocusedNode;
+            if (node == null)
+            {
+                return;
+            }
+            string idTemp = (node.Tag as DataRow)["fid"].ToString();
+
+            ListingData itemRef = (ListingData)nViTbp6PrwL.SelectedXmitem(idTemp);
+            Action<TreeListNode> action = lMVTbuVZpDe;
+            if (itemRef == null)
+            {
+                return;
+            }
+            XmItem newXmItem = (XmItem)itemRef.CloneXmItemWithXmtz();
+            newXmItem.Xmtz.XmTzItems.Clear();
+            newXmItem.Qdsl = 1d;
+            foreach (XmtzData xmtzData in itemRef.Xmtz)
+            {
+                XmTzItem tzItem = new XmTzItem();
+                tzItem.CloneWith(xmtzData.Item);
+                newXmItem.Xmtz.XmTzItems.Add(tzItem);
+            }
+            newXmItem.Gznr.GzNrItems.Clear();
+            foreach (GznrData gznrData in itemRef.GZNRS)
+            {
+                GzNrItem gzNrItem = new GzNrItem();
+                gzNrItem.CloneWith(gznrData.Item);
+                newXmItem.Gznr.GzNrItems.Add(gzNrItem);
+            }
+
+            TreeListNode newNode = rh8TylfTHXY.AddEntityNode(null, newXmItem);
+            // Child entries are added through lMVTbuVZpDe only when oPNTbtSPgKs holds items.
+            if (oPNTbtSPgKs != null && oPNTbtSPgKs.Count != 0)
+            {
+                action(newNode);
+                newNode.ExpandAll();
+            }
+            newNode.Expanded = true;
+            rh8TylfTHXY.SetFocusedNode(newNode);
+        }
+
+        /// <summary>
+        /// Supplies cell values for nodes whose Tag is a DataRow. Nodes without a Tag, a field name
+        /// or a row are left unchanged.
+        /// </summary>
+        private void tree_GetNodeValue(object sender, GetNodeValueEventArgs e)
+        {
+            TreeListColumn column = (TreeListColumn)e.Column;
+            if (e.Node == null || e.Node.Tag == null)
+                return;
+            if (column == null || string.IsNullOrEmpty(column.FieldName))
+                return;
+            DataRow row = e.NodeTagAs<DataRow>();
+            if (row == null)
+                return;
+
+            string fieldName = column.FieldName;
+            if (fieldName == "")
+                e.Value = row[""];
+            else if (fieldName == "fid")
+                e.Value = row["fid"];
+            else if (fieldName == "")
+                e.Value = row[""];
+            else if (fieldName == "")
+                e.Value = row[""];
+        }
+
+        private void tree_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
+        {
+            yAJTCiCS46j();
+        }
+        #endregion
+    }
+}

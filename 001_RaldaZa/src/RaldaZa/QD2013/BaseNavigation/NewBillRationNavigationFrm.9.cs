@@ -1,0 +1,51 @@
+using System;
+using System.Windows.Forms;
+using RaldaZa.Utility;
+using RaldaZa.DWOA.BLL;
+using RaldaZa.DWOA.Model;
+using RaldaZa.MaterialSelect.BLL;
+using RaldaZa.QD2013;
+using RaldaZa.DWOA.DAL;
+
+namespace RaldaZa.QD2013.BaseNavigation
+{
+    public partial class NewBillRationNavigationFrm : BaseNavigationViewFrom
+    {
+        void txt_code_GotFocus(object sender, EventArgs e)
+        {
+            // The flag is false only while the hint is swapped in or out, and is set again on both
+            // paths.
+            GmXTbjC2x38 = false;
+            // This literal must match the hint written on focus loss, or the hint is never cleared
+            // on entry.
+            if (hBJTJskT4Qh.Text == "请输入或选择子目编码")//20147.4.29暂时处理为如果没有输入的话，将输入文字设定为空文字
+            {
+                this.hBJTJskT4Qh.Text = "";
+           
+            }
+            GmXTbjC2x38 = true;
+         
+        }
+
+        void txt_code_LostFocus(object sender, EventArgs e)
+        {
+            GmXTbjC2x38 = false;
+            // Only an exactly empty box gets the hint back. Whitespace is kept as entered text.
+            if (this.hBJTJskT4Qh.Text == "")//20147.4.29暂时处理为如果没有输入的话，将输入文字设定为默认文字
+            {
+                this.hBJTJskT4Qh.Text = "请输入或选择子目编码";
+
+            }
+            GmXTbjC2x38 = true;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (gngTbAehC6P != null))
+            {
+                gngTbAehC6P.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,127 @@
+using DevExpress.XtraRichEdit.API.Native;
+using System;
+using System.Windows.Forms;
+using RaldaZa.QD2013.Model;
+using DevExpress.XtraEditors;
+using DevExpress.XtraRichEdit.Model.History;
+using RaldaZa.QD2013.ValueSignatures;
+using RaldaZa.QD2013.Model.InfoItems;
+using RaldaZa.QD2013.编制说明;
+
+namespace RaldaZa.QD2013.PrepareExplanation
+{
+    /// <summary>
+    /// 编制说明主窗体
+    /// </summary>
+    public partial class AuditForm : BaseDocumentExpansionView
+    {
+        private void openFile_Click(object sender, EventArgs e)
+        {
+            using (var openFileDialog = new System.Windows.Forms.OpenFileDialog())
+            {
+                openFileDialog.Filter = "RTF文件(*.rtf)|*.rtf";
+                openFileDialog.InitialDirectory = Application.StartupPath;
+
+                if (openFileDialog.ShowDialog() == DialogResult.OK)
+                {
+                    if (GcAudit != null)
+                    {
+                        // Without a document the chosen path is dropped, but the view is still
+                        // refreshed.
+                        GcAudit.Path = openFileDialog.FileName;
+                    }
+                    RefreshView();
+                }
+            }
+        }
+
+        private void saveAs_Click(object sender, EventArgs e)
+        {
+            using (var saveFileDialog = new System.Windows.Forms.SaveFileDialog())
+            {
+                saveFileDialog.Title = "另存为";
+                saveFileDialog.FileName = GcAudit != null ? GcAudit.Name : string.Empty;
+                saveFileDialog.Filter = "RTF文件(*.rtf)|*.rtf";
+                saveFileDialog.InitialDirectory = Application.StartupPath;
+                if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    // The editor content is always written as RTF, whatever extension the user
+                    // types.
+                    rtbDoc.SaveDocument(saveFileDialog.FileName, DevExpress.XtraRichEdit.DocumentFormat.Rtf);
+                }
+            }
+        }
+
+        private void cmbValue_Click(object sender, EventArgs e)
+        {
+            // Figures are recalculated only when the current element is not yet calculated, so the
+            // overview dialog never reads stale values.
+            if (!((CustomValueElement)this.Document.CurrentElement).Calced)
+            {
+                this.Document.Project.Calculate(false);
+            }
+
+            GkInfoFrm.ShowGcgkInfo(this.rtbDoc.Document, (IDocumentWorkspace)this.Document, this, OnGkXmSelected);
+        }
+
+        private void calcInfo_Click(object sender, EventArgs e)
+        {
+            // Recalculate first so CalcedInfo is filled before the details dialog reads it.
+            if (!((CustomValueElement)this.Document.CurrentElement).Calced)
+            {
+                this.Document.Project.Calculate(false);
+            }
+
+            FormCalcInfo.ShowCalcInfo(this.rtbDoc.Document, ((CustomValueElement)this.Document.CurrentElement).CalcedInfo, this,
+                ci => { (this.Document as GcAudit).UpdateCalcInfo(ci); });
+
+        }
+
+        private void fxcUseTemplete_CheckedChanged(object sender, EventArgs e)
+        {
+            // A positive counter suppresses the handler, so checkbox states set from code do not
+            // run the mode switch or raise prompts.
+            if (j55LAbCj59K > 0)
+            {
+                return;
+            }
+            // Only a switch away from direct editing clears anything; in any other mode the change
+            // is ignored.
+            if (GcAudit.BzsmMode != BzsmMode.DirctEdit)
+            {
+                return;
+            }
+            if (!string.IsNullOrEmpty(GcAudit.Content))
+            {
+                // Typed text would be lost by the switch, so the user must confirm; Cancel leaves
+                // mode and content as they were.
+                if (XtraMessageBox.Show(this, "该操作将清除您单独录入的编制说明，请确认！", "询问", MessageBoxButtons.OKCancel) != DialogResult.OK)
+                {
+                    return;
+                }
+            }
+            GcAudit.BzsmMode = BzsmMode.UseTemplete;
+            GcAudit.Content = "";
+            // Mode and content are set before the checkbox and the refresh, so the view is rebuilt
+            // from template mode with no leftover text.
+            fxcLAk70qgC.Checked = true;
+            RefreshView();
+        }
+
+        private void fxcDirctEdit_CheckedChanged(object sender, EventArgs e)
+        {
+            if (j55LAbCj59K > 0) return;
+            GcAudit.BzsmMode = BzsmMode.DirctEdit;
+            RefreshView();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && A3hLAJi3uhg != null)
+            {
+                A3hLAJi3uhg.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

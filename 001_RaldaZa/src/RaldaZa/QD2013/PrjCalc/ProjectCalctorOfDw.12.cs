@@ -1,0 +1,8 @@
+using System;
+
+namespace RaldaZa.QD2013.PrjCalc
+{
+	public partial class ProjectCalctorOfDw : IProjectCalctor, IDisposable
+	{
+	}
+}

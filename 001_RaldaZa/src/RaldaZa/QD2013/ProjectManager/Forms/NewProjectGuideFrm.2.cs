@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.Framework.Core;
+using RaldaZa.Framework.Forms;
+using RaldaZa.Framework.UIBase;
+using RaldaZa.Framework.UIBase.ShareForms;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.ProjectManager.Help;
+using RaldaZa.QD2013.QDBusiness;
+using RaldaZa.QD2013.TemplateCenter;
+using RaldaZa.QD2013.QDCommon;
+using RaldaZa.QD2013.ProjectManager.Entities;
+using System.IO;
+using RaldaZa.QD2013.QDBusiness.文件调整.Derived_WjtzXm;
+
+namespace RaldaZa.QD2013.ProjectManager.Forms
+{
+    public partial class NewProjectGuideFrm : Form
+    {
+        /// <summary>
+        /// 生成新文档
+        /// </summary>
+        /// <returns></returns>
+        public Document InternalGenerateNewDocument ()
+        {
+            using (new WaitDialogChanger("正在创建工程文档", "正在自动创建工程模板...", null))
+            {
+                var projName = GAPZ1Jb5imT.Text.Trim();
+                string type = "";
+                // An empty type field falls back to "单位工程"; the path is the name plus the type,
+                // for example "A" with an empty type gives "A单位工程" under StoredPath.
+                type = jiTZ159hJ48.Text == "" ? "单位工程" : jiTZ159hJ48.Text;
+                string path = Path.Combine(StoredPath, projName + type);
+                Document doc = new Document();
+                //模板文件名
+                var pzTemp = wHdZ1foHPy3.SelectedItem as TemplateInfoItem;
+                string pzName = (pzTemp == null ? "" : pzTemp.EnglishName);
+
+                doc.UndoManager.Enabled = true;
+                doc.Factor = StringHelper.ToDecimal(ry3Z1c3Jw9y.Text);
+                Dictionary<string, string> par = new Dictionary<string, string>
+                {
+                    {"projectName", GAPZ1Jb5imT.Text.Trim()},
+                    {"projectID", QDSettings.QD_AreaName},
+                    {"projectLocation", HOcZ1KeimW7.Text.Trim()},
+                    {"projectPCType", rFWZ1V35LH2.Text},
+                    {"projectMonth", AhZZ1kuaxCB.Text},
+                    {"projState", jiTZ159hJ48.Text},
+                    {"projectAuditer", tUJZ1vJflIp.Text},
+                    {"jtdj", jqEZ16IZtXG.SelectedGroup.Caption + "专业"},
+                    {"projType", wHdZ1foHPy3.Text},
+                    {"projectFinisher", uPPZ1CyBd5K.Text},
+                    {"projectFileName", pzName},
+                    {"projectDate", string.Format("{0}年{1}月{2}日", DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day)},
+                    {"projectEditor", B2SZ1od1c3l.Text},
+                    {"projectCostConsultant", ryMZ1t4S8bY.Text},
+                    {"factor", ry3Z1c3Jw9y.Text}
+                };
+
+                //设置工程汇总方式
+                Program.SetStyle(rFWZ1V35LH2.Text == "单项工程" ? QDCommon.枚举.工程汇总方式.单位工程 : QDCommon.枚举.工程汇总方式.分部分项工程序列);
+
+                // Initialise runs after SetStyle, so the document is built under the selected
+                // summary mode.
+                doc.Initialise(par);
+
+                //设置默认文件为工程板块
+                doc.Pzwj = pzName;
+                //加载标准换算和费率换算
+                var gcgk = ((Gcms)doc.GetGcgk()).Gcgk.FirstOrDefault(s => s.ProjectType == PublicFun.GetConfigValue("projectAuditer"));
+                // The project type is matched against the "projectAuditer" config value; if none
+                // matches, a "标准工程" item is created and appended so the document always carries
+                // one item for that type.
+                if (gcgk != null)
+                {
+                    gcgk.SaveProject(doc.BillCalcExt.ProjTypes);
+                }
+                else
+                {
+                    var gcgkList = ((Gcms)doc.GetGcgk()).Gcgk;
+                    GcgkItem newItem = new GcgkItem();
+                    newItem.ProjectName = "标准工程";
+                    newItem.ProjectType = PublicFun.GetConfigValue("projectAuditer");
+                    newItem.SaveProject(doc.BillCalcExt.ProjTypes);
+                    gcgkList.Add(newItem);
+                }
+                // Each summary gets a fresh GUID cache name so a new document never shares cache
+                // files with another document.
+                ResetProviders(doc);
+                ((JgSyBaseItem)doc.UserSummary).CacheFile = Guid.NewGuid().ToString();
+                ((JgSyBaseItem)doc.UserSummaryBudget).CacheFile = Guid.NewGuid().ToString();
+                doc.MapTaxTableFromProject();
+                QDSettings.Save();
+                QDMdiParent.Request_RefreshFileList();
+                //文件列表-新建
+                WjtzHelper.PerformRecentWjtz(true);
+                // FileName is set before Save so the document records the same path it is saved
+                // to.
+                doc.FileName = path;
+                //保存文件
+                doc.Save(path, new QObjSaveOption() { Compress = true,HeadInfo=true});
+                PublicFun.AddRecentFile(path);
+                UpdateDocInfoTable(doc.XmMaps, Du6Z1wCTDcx, 1);
+                doc.PreComputeAsync();
+                PublicFun.UpdateProjectTypes(doc.GetGcgk().Items);
+                doc.InitialDocExtProps();
+                foreach (GcCatalog catalog in DocTempleteHelper.GenerateGcCatalog(doc, "新工程创建", true))
+                {
+                    // Only unit-project catalogs (Dwgc) are prepared here; every other catalog
+                    // kind returned by the generator is skipped.
+                    if (!(catalog is Dwgc))
+                    {
+                        continue;
+                    }
+                    // Unit projects inherit the parent document's file properties, but Gclb comes
+                    // from the form field directly, even when it is empty.
+                    catalog.FilePropItem.Gclb = jiTZ159hJ48.Text;
+                    catalog.FilePropItem.Bzdw = doc.FilePropItem.Bzdw;
+                    catalog.FilePropItem.Pzwj = doc.FilePropItem.Pzwj;
+                    catalog.FilePropItem.Jsdw = doc.FilePropItem.Jsdw;
+                    catalog.FilePropItem.Bzr = doc.FilePropItem.Bzr;
+                    catalog.FilePropItem.Area = QDSettings.QD_AreaName;
+                    // The template is loaded per catalog after Pzwj is copied, so each unit
+                    // project uses the document's chosen template.
+                    doc.LoadTemplate(catalog.FilePropItem.Pzwj, catalog.FilePropItem.Gcbm, false, false);
+                    (catalog as Dwgc).SetModified(false);
+                    catalog.SetLocked(false);
+
+                    // Summary-mode handling runs only for the default area; any other area instead
+                    // initialises labour and machine data on each Fxgc.
+                    if (QDSettings.QD_AreaName == QDSettings.QD_DefaultArea)
+                    {
+                        if (Program.GetStyle() == QDCommon.枚举.工程汇总方式.分部分项工程序列)
+                        {
+                            catalog.ForEachCatalogs<Fxgc>(s => s.UpdateZjFs(), true, true);
+                        }
+                        else if (Program.GetStyle() == QDCommon.枚举.工程汇总方式.单位工程)
+                        {
+                            // In unit-project summary mode the file-adjustment items are built per
+                            // catalog from its two xmPara data blocks before the optional refresh.
+                            ZhWjTzDxSet zh = new ZhWjTzDxSet();
+                            zh.gf = catalog.xmPara.数据块;
+                            zh.code = catalog.xmPara.数据块1;
+                            zh.gc = catalog;
+                            zh.BuildZhuanYeWjtzDxxm();
+                            if (doc.HasWjtz)
+                            {
+                                WjtzHelper.RefreshWjtz(catalog);
+                            }
+                        }
+                    }
+                    else
+                    {
+                        catalog.ForEachCatalogs<Fxgc>(s => s.InitializeRgJj(), true, true);
+                        catalog.ForEachCatalogs<Fxgc>(s => s.InitializeMach(false), true, true);
+                    }
+                    // Each unit project is recalculated after its setup so its totals reflect the
+                    // initialised data.
+                    catalog.Calculate(null, true);
+                }
+                return doc;
+            }
+        }
+    }
+}

@@ -1,0 +1,257 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.Controls;
+using RaldaZa.ExportExcel;
+using RaldaZa.Framework.UIBase;
+using RaldaZa.QD2013.DataCenter;
+using RaldaZa.QD2013.DBPersistent;
+using RaldaZa.QD2013.DBPersistent.QD2013;
+using RaldaZa.QD2013.Engine;
+using RaldaZa.QD2013.Model.DataCenter;
+using RaldaZa.QD2013.QDCommon;
+
+namespace RaldaZa.QD2013.ProjectManager.Forms
+{
+    /// <summary>
+    /// 新建工程向导窗体
+    /// </summary>
+    public partial class NewProjectGuideFrm : Form
+    {
+        public void Init()
+        {
+            iJJZcHVbXCM();
+            GAPZ1Jb5imT.Text = "";
+            HOcZ1KeimW7.Text = "";
+
+            if (QdDataCenter.LastProjectNature != null)
+            {
+                if (!string.IsNullOrEmpty(QdDataCenter.LastProjectNature.Items))
+                    rFWZ1V35LH2.DataSource = QdDataCenter.LastProjectNature.Items.Split(';');
+                if (!string.IsNullOrEmpty(QdDataCenter.LastProjectNature.Value))
+                    rFWZ1V35LH2.Text = QdDataCenter.LastProjectNature.Value;
+            }
+
+            if (QdDataCenter.LastTemplate != null)
+            {
+                // The handler is detached during each rebinding so that setting DataSource doesn't
+                // run selection logic before the form is filled; finally reattaches it even if
+                // loading throws.
+                AhZZ1kuaxCB.SelectedIndexChanged -= uSgZcUgK1ge;
+                try
+                {
+                    if (!string.IsNullOrEmpty(QdDataCenter.LastTemplate.Items))
+                        AhZZ1kuaxCB.DataSource = QdDataCenter.LastTemplate.Items.Split(';');
+                }
+                finally
+                {
+                    AhZZ1kuaxCB.SelectedIndexChanged += uSgZcUgK1ge;
+                }
+                if (!string.IsNullOrEmpty(QdDataCenter.LastTemplate.Value))
+                    AhZZ1kuaxCB.Text = QdDataCenter.LastTemplate.Value;
+            }
+
+            KFqZ1nf6Yin = QdDataCenter.GetListingLibrary(QdDataCenter.CurrentProvince).ToList();
+
+            B2SZ1od1c3l.SelectedIndexChanged -= PfdZ1rmuwsd;
+            try
+            {
+                if (QdDataCenter.LastListingLibrary != null &&
+                    !string.IsNullOrEmpty(QdDataCenter.LastListingLibrary.Order))
+                {
+                    List<string> orderlist = QdDataCenter.LastListingLibrary.Order.Split(';').ToList();
+                    // Libraries missing from the saved order get IndexOf -1 and sort ahead of
+                    // every saved name; OrderBy is stable, so ties keep their original order.
+                    KFqZ1nf6Yin = KFqZ1nf6Yin.OrderBy(c => orderlist.IndexOf(c.Name)).ToList();
+                }
+
+                B2SZ1od1c3l.Items.Clear();
+                // Only these two rate books are offered, whatever else the province supplies.
+                foreach (var item in KFqZ1nf6Yin.Where(c =>
+                    c.Name == "定额2012" ||
+                    c.Name == "市政定额2012"))
+                {
+                    B2SZ1od1c3l.Items.Add(item.Name);
+                }
+                if (B2SZ1od1c3l.Items.Count > 0)
+                    B2SZ1od1c3l.Text = B2SZ1od1c3l.Items[0].ToString();
+                // A saved choice overrides the first-item default; Text is set while the handler
+                // is detached, so no change event fires.
+                if (QdDataCenter.LastListingLibrary != null &&
+                    !string.IsNullOrEmpty(QdDataCenter.LastListingLibrary.Value))
+                    B2SZ1od1c3l.Text = QdDataCenter.LastListingLibrary.Value;
+            }
+            finally
+            {
+                B2SZ1od1c3l.SelectedIndexChanged += PfdZ1rmuwsd;
+            }
+
+            jiTZ159hJ48.SelectedIndexChanged -= l0bZ18W4tTo;
+            try
+            {
+                jiTZ159hJ48.Items.Clear();
+                if (jqEZ16IZtXG.SelectedItem != null)
+                    jiTZ159hJ48.Items.AddRange(GcSpecialtyConfig.GetRations(true, jqEZ16IZtXG.SelectedItem.Text).ToArray());
+                else
+                    jiTZ159hJ48.Items.AddRange(GcSpecialtyConfig.GetRations(true, null).ToArray());
+
+                if (jiTZ159hJ48.Items.Count > 0)
+                {
+                    int i = 0;
+                    // A saved rate book that is no longer in the list gives index -1 and falls
+                    // back to the first item.
+                    if (!string.IsNullOrEmpty(QdDataCenter.LastRation))
+                        i = jiTZ159hJ48.Items.IndexOf(QdDataCenter.LastRation);
+                    if (i < 0)
+                        i = 0;
+                    jiTZ159hJ48.SelectedIndex = i;
+                }
+            }
+            finally
+            {
+                jiTZ159hJ48.SelectedIndexChanged += l0bZ18W4tTo;
+            }
+
+            AreaInfo areainfo = new AreaInfo(QdPath.AreaFilePath);
+
+            ryMZ1t4S8bY.SelectedIndexChanged -= B6ZZcM2kdmR;
+            try
+            {
+                ryMZ1t4S8bY.DataSource = areainfo.GetCities();
+            }
+            finally
+            {
+                ryMZ1t4S8bY.SelectedIndexChanged += B6ZZcM2kdmR;
+            }
+            if (QdDataCenter.LastCity != null && !string.IsNullOrEmpty(QdDataCenter.LastCity.Value))
+                ryMZ1t4S8bY.Text = QdDataCenter.LastCity.Value;
+
+            cCpZ1mbWPwR.SelectedIndexChanged -= JpOZczHo6Yv;
+            try
+            {
+                // Counties are loaded for whichever city ended up in the box, so the saved city
+                // has to be restored before this step.
+                cCpZ1mbWPwR.DataSource = areainfo.GetCounties(ryMZ1t4S8bY.Text);
+            }
+            finally
+            {
+                cCpZ1mbWPwR.SelectedIndexChanged += JpOZczHo6Yv;
+            }
+            // The saved county is applied only after the county list for that city is bound,
+            // otherwise Text could not match an item.
+            if (QdDataCenter.LastCounty != null && !string.IsNullOrEmpty(QdDataCenter.LastCounty.Value))
+                cCpZ1mbWPwR.Text = QdDataCenter.LastCounty.Value;
+
+            if (QdDataCenter.LastTaxMode != null)
+            {
+                if (!string.IsNullOrEmpty(QdDataCenter.LastTaxMode.Items))
+                    tUJZ1vJflIp.DataSource = QdDataCenter.LastTaxMode.Items.Split(';');
+                if (!string.IsNullOrEmpty(QdDataCenter.LastTaxMode.Value))
+                    tUJZ1vJflIp.Text = QdDataCenter.LastTaxMode.Value;
+            }
+
+            // Without a remembered file path, the storage folder is derived from the selected rate
+            // book, which is why this runs after the rate book is restored.
+            if (string.IsNullOrEmpty(QdPath.LastFilePath))
+                StoredPath = QdPath.GetProjectPath(jiTZ159hJ48.Text);
+            else
+                StoredPath = QdPath.LastFilePath;
+
+            ry3Z1c3Jw9y.DropDownStyle = ComboBoxStyle.DropDownList;
+            // DropDownList allows no free text, so the first entry is forced when nothing is
+            // selected; this assumes the box has at least one item.
+            if (ry3Z1c3Jw9y.SelectedIndex == -1)
+                ry3Z1c3Jw9y.SelectedIndex = 0;
+
+            // These calls run last because they read the restored rate book, template, city and
+            // county values.
+            SVDZc9Vqvdp(jiTZ159hJ48.Text, AhZZ1kuaxCB.Text, ry3Z1c3Jw9y.Text);
+            InitCountyInfoPrice(ryMZ1t4S8bY.Text, cCpZ1mbWPwR.Text);
+            LoadInfoPriceList();
+            FzdexzItemDelib.DeLib = jiTZ159hJ48.Text;
+        }
+
+        #region Private Methods
+
+        /// <summary>
+        /// 初始化工程地区
+        /// </summary>
+        /// <param name="city">城市</param>
+        /// <param name="county">区县</param>
+        private void InitCountyInfoPrice(string city, string county)
+        {
+            List<InfoPrice> list;
+
+            // A bound list can't be cleared through Items, so the binding is dropped first; the
+            // Items collection is only cleared when nothing is bound.
+            if (uPPZ1CyBd5K.DataSource != null)
+                uPPZ1CyBd5K.DataSource = null;
+            else if (uPPZ1CyBd5K.Items.Count > 0)
+                uPPZ1CyBd5K.Items.Clear();
+
+            // With no city or county the list stays empty, because it was already cleared above.
+            if (string.IsNullOrEmpty(city) || string.IsNullOrEmpty(county))
+                return;
+
+            string cityPath = Path.Combine(QdPath.InfoPricePath, city);
+            if (!Directory.Exists(cityPath))
+                return;
+
+            // Only files directly in the city folder are listed, not subfolders, and each one's
+            // name without extension becomes the DeLibName that the county filter matches.
+            List<InfoPrice> allPrices = Directory.GetFiles(cityPath, "")
+                .Select(f => new { Name = Path.GetFileNameWithoutExtension(f), FullName = f })
+                .Select(x => new InfoPrice { DeLibName = x.Name, FilePath = x.FullName })
+                .ToList();
+
+            // The county value is compared with a rate book name here; when it matches, files are
+            // picked by SpecName instead of by county name.
+            if (county == "市政定额2012")
+            {
+                list = allPrices.Where(c => c.SpecName == "市政专业").ToList();
+            }
+            else
+            {
+                // Only a single trailing 市, 县 or 区 is stripped, and at most one of each in that
+                // order, so a name like "城区" becomes "城" and matches any file whose name contains
+                // that stem.
+                string countyWithoutEndChar = county.TrimEnd('市').TrimEnd('县').TrimEnd('区');
+                list = allPrices.Where(c => c.DeLibName != null && c.DeLibName.Contains(countyWithoutEndChar)).ToList();
+            }
+
+            uPPZ1CyBd5K.DataSource = list;
+            uPPZ1CyBd5K.DisplayMember = "";
+            uPPZ1CyBd5K.ValueMember = "";
+        }
+        #endregion Private Methods
+
+        /// <summary>
+        /// Rebuilds the full price-file list from every subfolder of the price-information path,
+        /// unlike the per-city list, which reads one folder only.
+        /// </summary>
+        private void LoadInfoPriceList()
+        {
+            if (avkZ1yIjQUl.DataSource != null)
+                avkZ1yIjQUl.DataSource = null;
+            else if (avkZ1yIjQUl.Items.Count > 0)
+                avkZ1yIjQUl.Items.Clear();
+
+            List<InfoPrice> plist = new List<InfoPrice>();
+            string folder = Path.Combine(QdPath.InfoPricePath, "");
+            if (Directory.Exists(folder))
+            {
+                string[] files = Directory.GetFiles(folder, "", SearchOption.AllDirectories);
+                plist.AddRange(files
+                    .Select(f => new { Name = Path.GetFileNameWithoutExtension(f), FullName = f })
+                    .Select(x => new InfoPrice { DeLibName = x.Name, FilePath = x.FullName }));
+            }
+
+            avkZ1yIjQUl.DataSource = plist;
+            avkZ1yIjQUl.DisplayMember = "";
+            avkZ1yIjQUl.ValueMember = "";
+            ArxZcV96lbZ();
+        }
+    }
+}

@@ -1,0 +1,314 @@
+using RaldaZa.Framework.UIBase;
+using RaldaZa.QD2013.QDCommon;
+using RaldaZa.QD2013.TemplateCenter;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.QD2013.DataCenter;
+using RaldaZa.QD2013.Model.工具类;
+using RaldaZa.QD2013.Model.DataCenter;
+
+namespace RaldaZa.QD2013.ProjectManager.Forms
+{
+    public partial class NewProjectGuideFrm_YN : Form
+    {
+        #region 公共函数
+
+        public void Init()
+        {
+            string[] rations;
+            List<string> order;
+            int index;
+
+            PgBZFYT2E36();
+            YhWZcBfLpIU.Text = "新建工程";
+            ryAZckTglBB.Text = "";
+
+            if (QdPath.PriceTypeRecord != null)
+            {
+                // Detach the handler so filling the list does not raise the selection-changed
+                // event; the finally block reattaches it even if filling throws.
+                PRNZctcM173.SelectedIndexChanged -= new EventHandler(qE4ZcTqNiDw);
+                try
+                {
+                    if (!string.IsNullOrEmpty(QdPath.PriceTypeRecord.Items))
+                    {
+                        PRNZctcM173.DataSource = QdPath.PriceTypeRecord.Items.Split(';');
+                    }
+                }
+                finally
+                {
+                    PRNZctcM173.SelectedIndexChanged += new EventHandler(qE4ZcTqNiDw);
+                }
+                if (!string.IsNullOrEmpty(QdPath.PriceTypeRecord.LastValue))
+                {
+                    PRNZctcM173.Text = QdPath.PriceTypeRecord.LastValue;
+                }
+            }
+
+            this.Q30ZcgNgCIN = QdDataCenter.GetListingLibrary(GlobalPara.QDMainLibrary).ToList();
+
+            u7wZcorMZwJ.SelectedIndexChanged -= new EventHandler(eX4ZcaOi2Vs);
+            try
+            {
+                if (QdPath.LibraryRecord != null && !string.IsNullOrEmpty(QdPath.LibraryRecord.Order))
+                {
+                    List<string> orderlist = QdPath.LibraryRecord.Order.Split(';').ToList();
+                    // Names missing from the saved order get index -1 and sort ahead of the saved
+                    // ones. OrderBy is stable, so ties keep library order. Example: order "B;A"
+                    // with items A, B, C gives C, B, A.
+                    Q30ZcgNgCIN = Q30ZcgNgCIN.OrderBy(info => orderlist.IndexOf(info.计价时间)).ToList();
+                }
+                u7wZcorMZwJ.Items.Clear();
+                // Only entries whose 地区人材机 is "0" are offered.
+                foreach (var item in Q30ZcgNgCIN.Where(info => info.地区人材机 == "0"))
+                {
+                    u7wZcorMZwJ.Items.Add(item.计价时间);
+                }
+
+                if (u7wZcorMZwJ.Items.Count > 0)
+                    u7wZcorMZwJ.Text = u7wZcorMZwJ.Items[0].ToString();
+                // A saved last value takes precedence over the first-item default set just above.
+                if (QdPath.LibraryRecord != null && !string.IsNullOrEmpty(QdPath.LibraryRecord.LastValue))
+                    u7wZcorMZwJ.Text = QdPath.LibraryRecord.LastValue;
+            }
+            finally
+            {
+                u7wZcorMZwJ.SelectedIndexChanged += new EventHandler(eX4ZcaOi2Vs);
+            }
+
+            XRPZcJFdxbY.SelectedIndexChanged -= new EventHandler(wBdZcLZX9Vv);
+            try
+            {
+                XRPZcJFdxbY.Items.Clear();
+                if (cdJZcCkTf08.SelectedItem != null)
+                {
+                    rations = GcSpecialtyConfig.GetRations(true, (string)cdJZcCkTf08.SelectedItem.Tag).ToArray();
+                }
+                else
+                {
+                    rations = GcSpecialtyConfig.GetRations(true, null).ToArray();
+                }
+                order = RationNameKeyValueHelper.ConverterRationsShortToFull(rations.ToList());
+                XRPZcJFdxbY.Items.AddRange(order.ToArray());
+                if (XRPZcJFdxbY.Items.Count > 0)
+                {
+                    index = 0;
+                    if (!string.IsNullOrEmpty(QdPath.LastPricePackage))
+                    {
+                        index = XRPZcJFdxbY.Items.IndexOf(QdPath.LastPricePackage);
+                    }
+                    // IndexOf returns -1 when the saved package is no longer in the list, so fall
+                    // back to the first entry.
+                    if (index < 0)
+                    {
+                        index = 0;
+                    }
+                    XRPZcJFdxbY.SelectedIndex = index;
+                }
+            }
+            finally
+            {
+                XRPZcJFdxbY.SelectedIndexChanged += new EventHandler(wBdZcLZX9Vv);
+            }
+
+            if (QdPath.AreaRecord != null)
+            {
+                if (!string.IsNullOrEmpty(QdPath.AreaRecord.Items))
+                {
+                    wD3ZcvXTAkU.DataSource = QdPath.AreaRecord.Items.Split(';');
+                }
+                if (!string.IsNullOrEmpty(QdPath.AreaRecord.LastValue))
+                {
+                    wD3ZcvXTAkU.Text = QdPath.AreaRecord.LastValue;
+                }
+            }
+
+            // With no last path, start in the default folder for the current specialty.
+            if (string.IsNullOrEmpty(QdPath.LastFilePath))
+            {
+                StoredPath = (string)QdPath.GetDefaultFolder(ShortRation);
+            }
+            else
+            {
+                StoredPath = QdPath.LastFilePath;
+            }
+
+            // DropDownList limits the text to existing items. Setting SelectedIndex to 0 needs at
+            // least one item, or it throws.
+            PjiZccoTH11.DropDownStyle = ComboBoxStyle.DropDownList;
+            if (PjiZccoTH11.SelectedIndex == -1)
+            {
+                PjiZccoTH11.SelectedIndex = 0;
+            }
+            RefreshTemplateList(ShortRation, PjiZccoTH11.Text == null ? null : PRNZctcM173.Text, PjiZccoTH11.Text);
+
+            FzdexzItemDelib.DeLib = ShortRation;
+        }
+
+        /// <summary>
+        /// Returns early on an empty argument or a missing package folder. Each file name without
+        /// its extension becomes an 物价时间 entry.
+        /// </summary>
+        private void DefaultLibraryAutoScales(string a, string b)
+        {
+            string PricePackagePath;
+            List<InfoPrice> InfoPrices;
+            string countyWithoutEndChar;
+
+            if (string.IsNullOrEmpty(a))
+                return;
+            if (string.IsNullOrEmpty(b))
+                return;
+            PricePackagePath = Path.Combine(QdPath.InfoPriceFolder, a);
+            if (!Directory.Exists(PricePackagePath))
+                return;
+            InfoPrices = Directory.GetFiles(PricePackagePath, "*.*")
+                .Select(file => new { Name = Path.GetFileNameWithoutExtension(file), FilePath = file })
+                .Select(item => new InfoPrice { 物价时间 = item.Name })
+                .ToList();
+
+            if (b == "全部")
+            {
+                InfoPrices.Where(info => true).ToList();
+                return;
+            }
+
+            // Each TrimEnd strips every trailing copy of its character, in this order. Example:
+            // "朝阳区" becomes "朝阳".
+            countyWithoutEndChar = b.TrimEnd('市').TrimEnd('县').TrimEnd('区');
+            InfoPrices.Where(info => info.物价时间.Contains(countyWithoutEndChar)).ToList();
+        }
+
+        private void RefreshTemplateList(string ration, string jjlx, string jsfs)
+        {
+            List<TemplateInfoItem> TMPList;
+
+            // A bound list cannot have its Items changed, so a data source is cleared by unbinding
+            // it. Items.Clear is only used for an unbound list.
+            if (TaBZcf7LdBA.DataSource != null)
+            {
+                TaBZcf7LdBA.DataSource = null;
+            }
+            else if (TaBZcf7LdBA.Items.Count > 0)
+            {
+                TaBZcf7LdBA.Items.Clear();
+            }
+            TMPList = TemplateManager.GetTemplateList(info => info.工程专业类型 == ration && info.计价类型 == jjlx && info.计税方式 == jsfs);
+            // Oldest 建立日期 first. List.Sort is not stable, so templates with equal dates may come
+            // out in any order.
+            TMPList.Sort(sortTmplate);
+
+            TaBZcf7LdBA.DataSource = TMPList;
+            TaBZcf7LdBA.DisplayMember = "评估模板名";
+            TaBZcf7LdBA.ValueMember = "模板内容";
+        }
+        private int sortTmplate(TemplateInfoItem a, TemplateInfoItem b)
+        {
+            if (a.建立日期 < b.建立日期) return -1;
+            if (a.建立日期 > b.建立日期) return 1;
+            return 0;
+        }
+        #endregion
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            string fileName;
+            string defaultFolder, suffix, fullPath;
+
+            fileName = YhWZcBfLpIU.Text.Trim();
+            defaultFolder = StoredPath;
+            suffix = "";
+            // Specialties without their own extension use the default one.
+            object extension = QdPath.GetFileExtension(ShortRation, "");
+            if (extension == null)
+            {
+                extension = QdPath.DefaultFileExtension;
+            }
+            suffix = (string)extension;
+            // The ?? keeps Path.Combine from throwing on a null folder. The empty-folder check
+            // below then rejects that case.
+            fullPath = Path.Combine(defaultFolder ?? string.Empty, fileName + suffix);
+
+            if (string.IsNullOrEmpty(defaultFolder))
+            {
+                MessageBox.Show("路径不能为空！", "计价请求", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            if (string.IsNullOrEmpty(TaBZcf7LdBA.Text))
+            {
+                MessageBox.Show("价格模板不能为空！", "计价请求", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
+            // A relative path would resolve against the working directory, so it is rejected
+            // before the existence check.
+            if (!Path.IsPathRooted(defaultFolder))
+            {
+                MessageBox.Show("保存文件夹路径不存在!", "计价请求", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            if (!Directory.Exists(defaultFolder))
+            {
+                if (MessageBox.Show("保存文件夹不存在，是否创建？", "计价请求", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != System.Windows.Forms.DialogResult.Yes)
+                {
+                    return;
+                }
+                // This also creates any missing parent folders.
+                Directory.CreateDirectory(defaultFolder);
+            }
+            if (File.Exists(fullPath))
+            {
+                // Only an explicit No cancels; Yes goes on and overwrites.
+                if (MessageBox.Show("文件已存在，是否覆盖？", "计价请求", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)
+                {
+                    return;
+                }
+            }
+
+            // The tax method is applied globally before the dialog closes with OK. Setting
+            // DialogResult closes a modal form.
+            GlobalPara.SetTaxMethod(GlobalPara.ConvertTaxMethod(PjiZccoTH11.Text));
+            this.DialogResult = DialogResult.OK;
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void SaveLastSelections(object sender, EventArgs e)
+        {
+            // Each record is updated only if it exists, but SaveRecords always runs.
+            if (QdPath.AreaRecord != null)
+            {
+                QdPath.AreaRecord.LastValue = wD3ZcvXTAkU.Text;
+            }
+            if (QdPath.OptionRecord != null)
+            {
+                QdPath.OptionRecord.LastValue = "新建项目";
+            }
+            if (QdPath.PriceTypeRecord != null)
+            {
+                QdPath.PriceTypeRecord.LastValue = PRNZctcM173.Text;
+            }
+            if (QdPath.LibraryRecord != null)
+            {
+                QdPath.LibraryRecord.LastValue = u7wZcorMZwJ.Text;
+            }
+            QdPath.SaveRecords();
+        }
+
+        private void btnPassworld_Click(object sender, EventArgs e)
+        {
+            string password = "";
+            // The password is stored only when the dialog reports success; otherwise the previous
+            // value stays.
+            if (RaldaZa.Framework.UIBase.ChangeOrNewPasswordForm.ChangeOrNewPassword(true, ref password, null))
+            {
+                IuJZc0Cp0ol = password;
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using RaldaZa.Framework.Common;
+using RaldaZa.QD2013.Model;
+using RaldaZa.Util;
+using DevExpress.XtraEditors;
+
+namespace RaldaZa.QD2013.QDBusiness.文件类型转换
+{
+    public partial class 导入云南导则20200729 : YnDzTranf, IFjDzTranf
+    {
+    }
+}

@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using RaldaZa.QD2013.QDBusiness.cs;
+using RaldaZa.QD2013.Model;
+using DevExpress.Spreadsheet;
+using System.Windows.Forms;
+using RaldaZa.QD2013.QDTool.CommonModule;
+using RaldaZa.QD2013.QDTool.util;
+using RaldaZa.QD2013.QDBusiness.codelibrary;
+using RaldaZa.QD2013.Model.codelibrary;
+using RaldaZa.QD2013.QDBusiness.SharedResource;
+using DevExpress.Spreadsheet.Functions;
+using DevExpress.Data.Filtering;
+
+namespace RaldaZa.QD2013.QDBusiness.exports
+{
+    public partial class 江西全国导则导出
+    {
+        /// <summary>
+        /// The project document this exporter reads from.
+        /// </summary>
+        public RaldaZa.QD2013.Model.Document ProjectDoc { get; set; }
+
+        /// <summary>
+        /// Created once and never reassigned, so every use of GcgkDict shares this one table;
+        /// entries persist across exports on the same instance unless removed explicitly.
+        /// </summary>
+        private readonly Dictionary<string, GcgkItem> _gcgkDict = new Dictionary<string, GcgkItem>();
+
+        private Dictionary<string, GcgkItem> GcgkDict
+        {
+            get { return _gcgkDict; }
+        }
+    }
+}

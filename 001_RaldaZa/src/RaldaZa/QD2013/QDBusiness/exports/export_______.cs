@@ -1,0 +1,4 @@
+namespace RaldaZa.QD2013.QDBusiness.exports {
+    public partial class 云南全国导则导出 {
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Windows.Forms;
+using DevExpress.Spreadsheet;
+using System.Data.SQLite;
+using DevExpress.XtraSpreadsheet.Menu;
+using DevExpress.XtraSpreadsheet.Export;
+using DevExpress.Export;
+using RaldaZa.Spreadsheet;
+using DevExpress.Utils.Drawing;
+using Newtonsoft.Json.Linq;
+using System.Management;
+using RaldaZa.UIControl;
+
+namespace RaldaZa.QD2013.QdViewShare.Check
+{
+    public partial class 一键审取费窗体 : Form
+    {
+        private void expandTabPageItem()
+        {
+            string selectedTabText = "";
+
+            if (this.cxTreeList1 != null)
+            {
+                // 获取选中的节点
+                DevExpress.XtraTreeList.Nodes.TreeListNode node = this.cxTreeList1.FocusedNode;
+                // Climb to the top-level node, so the band shown follows the root fee category
+                // rather than the focused child row.
+                while (node.ParentNode != null)
+                    node = node.ParentNode;
+                selectedTabText = node.GetValue(fyfl).ToString();
+            }
+
+            // Declared as null first so the lambda can call itself on nested bands.
+            Action<DevExpress.XtraTreeList.Columns.TreeListBandCollection> loopBands = null;
+
+            loopBands = (bands) =>
+            {
+                if (bands != null)
+                {
+                    foreach (DevExpress.XtraTreeList.Columns.TreeListBand band in bands)
+                    {
+                        loopBands(band.Bands);
+                        // This band shows only while the root category is 经济指标. Any other text,
+                        // including empty, hides it.
+                        if (band.Caption == "经济指标")
+                            band.Visible = selectedTabText == "经济指标";
+                    }
+                }
+            };
+
+            loopBands(this.cxTreeList1.Bands);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using RaldaZa.QD2013.Plug;
+using QDCommon;
+
+namespace RaldaZa.QD2013.WorkSpace.AppAction
+{
+    [Cmd("重庆定额说明_房屋修缮工程")]
+    public class 重庆定额说明_房屋修缮工程 : AppWorkspaceAction
+    {
+        public override void PerformAction(IAppWorkspace appWorkspace)
+        {
+            // The name, including its .pdf extension, is passed unchanged to the shared help
+            // helper.
+            CqDeSmHelper.ShowHelpFile("房屋修缮工程.pdf");
+        }
+    }
+}

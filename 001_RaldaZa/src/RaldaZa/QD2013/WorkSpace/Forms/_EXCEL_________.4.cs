@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList.Nodes;
+
+namespace RaldaZa.QD2013.WorkSpace.Forms
+{
+    public partial class 从EXCEL文件提取工程量窗体 : Form
+    {
+        private void tuFLm6PXWgL(object a, DevExpress.XtraTreeList.NodeEventArgs b)
+        {
+            // The lookup uses the event node's Id, so the two trees are assumed to share node ids.
+            var excelNode = kKNLmHHfjDc.FindNodeByID(b.Node.Id);
+            if (excelNode == null)
+            {
+                return;
+            }
+            oRuXFsXEEYNLAUeLdIU3(kKNLmHHfjDc, excelNode);
+            // Only the top-level nodes of pJxLmQ4t2cE are searched, and each Tag must be an
+            // XmItemModel or the cast throws.
+            var focusedNode = ((IEnumerable<TreeListNode>)pJxLmQ4t2cE.Nodes).FirstOrDefault(e => ((XmItemModel)e.Tag).IsMatch);
+            if (focusedNode != null)
+            {
+                oRuXFsXEEYNLAUeLdIU3(pJxLmQ4t2cE, focusedNode);
+            }
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System.Windows.Forms;
+using RaldaZa.QD2013;
+using QjeR2lbrjbEwb7MdZk6;
+using tr8kIXTWlEABh7RpZKv;
+namespace RaldaZa.QD2013.WorkSpace.工程目录
+{
+    [Cmd("目录.导出单位工程")]
+    class ExportUnitProjectCommand : whJKHtbZJLQiGBRC71t
+    {
+        public ExportUnitProjectCommand(CjNsFHTt7T2y3j9k1hy owner) : base( owner)
+	       {
+        }
+        public override IHistoryMemento PerformAction(IDocumentWorkspace document)
+        {
+            // The dialog is modal and disposed on return; the command always returns null, so no
+            // undo memento is recorded.
+            using (BatchOutPutCatalog frm = new BatchOutPutCatalog(document))
+            {
+                frm.ShowDialog();
+            }
+
+            return null;
+        }
+    }
+}

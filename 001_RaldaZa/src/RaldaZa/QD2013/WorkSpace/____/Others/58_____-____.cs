@@ -1,0 +1,158 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.CommonUI;
+using RaldaZa.UIControl;
+using RaldaZa.DBUtility;
+using RaldaZa.JSTool;
+
+using RaldaZa.QD2013.Service;
+using RaldaZa.QD2013.Model;
+namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
+{
+    public partial class 局部汇总窗体 : Form
+    {
+        #region 事件
+
+        /// <summary>
+        /// Runs per cell: the special editor is offered only when every guard passes, otherwise the
+        /// tree keeps the column's default editor.
+        /// </summary>
+        private void tlDJCSF_GetCustomNodeCellEdit(object sender, DevExpress.XtraTreeList.GetCustomNodeCellEditEventArgs e)
+        {
+            if (e.Node == null) return;
+            if (e.Column == null)
+            {
+                return;
+            }
+            string trim = e.Column.FieldName;
+            if (string.IsNullOrEmpty(trim)) return;
+            // Only columns whose field name begins with "J6" can receive the special editor; a
+            // null or empty field name is skipped before the prefix test.
+            if (!trim.StartsWith("J6")) return;
+
+            XmItem xmItem = e.Node.Tag as XmItem;
+            // Nodes whose Tag is not an XmItem, including a null Tag, keep the default editor.
+            if (xmItem == null) return;
+            // The global JournalModeling flag must be on, and ucSckXM must accept the item, before
+            // the editor is swapped.
+            if (!WorkSpace.BasicCalculation.JournalModeling) return;
+            if (!BasicCalculation.ucSckXM(xmItem)) return;
+
+            e.RepositoryItem = this.mqpTfctcb7y;
+        }
+        /// <summary>
+        /// Applies the same rules as tlDJCSF_GetCustomNodeCellEdit and hands out the same shared
+        /// repository item.
+        /// </summary>
+        private void tlZjcsf_GetCustomNodeCellEdit(object sender, DevExpress.XtraTreeList.GetCustomNodeCellEditEventArgs e)
+        {
+            if (e.Node == null) return;
+            if (e.Column == null)
+            {
+                return;
+            }
+            string trim = e.Column.FieldName;
+            if (string.IsNullOrEmpty(trim)) return;
+            if (!trim.StartsWith("J6")) return;
+
+            XmItem xmItem = e.Node.Tag as XmItem;
+            if (xmItem == null) return;
+            if (!WorkSpace.BasicCalculation.JournalModeling) return;
+            if (!BasicCalculation.ucSckXM(xmItem)) return;
+
+            e.RepositoryItem = this.mqpTfctcb7y;
+        }
+
+        /// <summary>
+        /// Any mouse-down while a node is focused expands the whole tree, not just the clicked
+        /// branch.
+        /// </summary>
+        private void tlFBFX_MouseDown(object sender, EventArgs e)
+        {
+            if (tlFbfx.FocusedNode != null)
+            {
+                this.tlFbfx.ExpandAll();
+            }
+        }
+        private void tlDJCSF_MouseDown(object sender, EventArgs e)
+        {
+            if (tlDjcsf.FocusedNode != null)
+            {
+                this.tlDjcsf.ExpandAll();
+            }
+        }
+        private void tlZJCSF_MouseDown(object sender, EventArgs e)
+        {
+            if (tlZjcsf.FocusedNode != null)
+            {
+                this.tlZjcsf.ExpandAll();
+            }
+        }
+        private void tlQTXM_MouseDown(object sender, EventArgs e)
+        {
+            if (tlQtxm.FocusedNode != null)
+            {
+                this.tlQtxm.ExpandAll();
+            }
+        }
+
+        private void listZS_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
+        {
+            try
+            {
+                // Clears every selection except the focused item, so the list acts as
+                // single-select.
+                foreach (ListViewItem li in f3KTvFDKCTS.Items)
+                {
+                    if (li == f3KTvFDKCTS.FocusedItem) continue;
+                    li.Selected = false;
+                }
+                // Highlight colours are set by hand, so the item shows as selected even when the
+                // list lacks focus.
+                e.Item.BackColor = SystemColors.Highlight;
+                e.Item.ForeColor = SystemColors.HighlightText;
+                if (f3KTvFDKCTS.FocusedItem != null)
+                {
+                    f3KTvFDKCTS.FocusedItem.Selected = true;
+                    SetListViewItemColor(f3KTvFDKCTS.FocusedItem, false);
+                }
+            }
+            catch (Exception ex)
+            {
+                MsgBox.ShowException(ex.Message);
+            }
+
+        }
+        private void listZS_DoubleClick(object sender, EventArgs e)
+        {
+            try
+            {
+                if (f3KTvFDKCTS.FocusedItem != null)
+                {
+                    // Resets the colours to black on white while still adding the item to the
+                    // selection.
+                    f3KTvFDKCTS.FocusedItem.ForeColor = Color.Black;
+                    f3KTvFDKCTS.FocusedItem.BackColor = Color.White;
+                    f3KTvFDKCTS.SelectedIndices.Add(f3KTvFDKCTS.FocusedItem.Index);
+                }
+
+            }
+            catch (Exception ex)
+            {
+                MsgBox.ShowException(ex.Message);
+            }
+        }
+        #endregion
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (wp4Tf4hx9IX != null))
+            {
+                wp4Tf4hx9IX.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,241 @@
+using RaldaZa.Framework.Core;
+using RaldaZa.Framework.Helper;
+using RaldaZa.QD2013.Calculation;
+using RaldaZa.QD2013.Calculation.核心计算模块;
+using RaldaZa.QD2013.CostLib.Forms;
+using RaldaZa.QD2013.DAL;
+using RaldaZa.QD2013.Common;
+using RaldaZa.QD2013.Model;
+using RaldaZa.UIControl;
+using DevExpress.XtraTreeList.Nodes;
+using HDF.Helper;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml.Linq;
+
+namespace RaldaZa.QD2013.费用编辑.Forms.措施费
+{
+    public partial class ImportTemPlateFrm : Form
+    {
+        private void btnOpenFile_Click(object sender, EventArgs e)
+        {
+            var ofd = new OpenFileDialog();
+            ofd.Filter = "Excel文件|*.xls;*.xlsx";
+
+            string fileName = "";
+            if (ofd.ShowDialog() == DialogResult.OK)
+            {
+                fileName = ofd.FileName;
+                this.P8RsH2K6ChU.Text = fileName;
+
+                // The tree node is added and selected before the file is parsed, so it shows up
+                // even if parsing later throws.
+                var tmps = new CsXmTemPlate();
+                tmps.Name = Path.GetFileNameWithoutExtension(fileName);
+                tmps.fileName = fileName;
+
+                var tn = new TreeNode();
+                tn.Text = tmps.GetName();
+                tn.Tag = tmps;
+
+                this.U2Fseqdv5yL.Nodes.Add(tn);
+                this.U2Fseqdv5yL.SelectedNode = tn;
+
+                var fy = new RaldaZa.QD2013.Model.FyTable();
+                string tmpXml = SaveTemplate(fileName, fy);
+
+                tmps.fyTable = fy;
+
+                // The XML is parsed back into an XDocument and bound to the tree list, which is
+                // then refreshed to show the imported rows.
+                XDocument xdoc = XDocument.Parse(tmpXml);
+                this.F3vseWZtrKX = xdoc;
+                this.aD6seUfu49p.RefreshDataSource();
+
+                MessageBox.Show("导入完成", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                this.U2Fseqdv5yL.Refresh();
+            }
+        }
+        /// <summary>
+        /// Returns the serialized template even when the file fails to load, so the caller still
+        /// gets XML, just without a cost-template list.
+        /// </summary>
+        private string SaveTemplate(string fileName, FyTable fyTable)
+        {
+            var xml = new Template();
+            if (fyTable.Load(fileName))
+            {
+                xml.CostTemplateLists = new CostTemplates();
+                xml.CostTemplateLists.CostTemplate = new List<CostTemplate>();
+                xml.CostTemplateLists.Name = "标准表";
+
+                // The delegate is declared before it is assigned so that the lambda could call
+                // itself.
+                Action<List<FyItem>, List<CostTemplate>> action = null;
+                action = (data, templates) => LoadRule(data, templates);
+                action(fyTable.fyTable.ToList(), xml.CostTemplateLists.CostTemplate);
+            }
+
+            return XmlSerialize.SerializeXML(xml);
+        }
+        /// <summary>
+        /// Matches rows to the standard table by name (MC) and maps each row code (FYDM) to the
+        /// standard code. It then rewrites the summary row's formula in standard codes and appends
+        /// a total row to the standard table.
+        /// </summary>
+        private void LoadRule(FyTable fyTable, FyTable bzkTables)
+        {
+            GX1set7lRrH(fyTable);
+            var zb = fyTable.fyTable.FirstOrDefault(c => c.IsZb);
+            fyTable.fyTable.ForEach(item =>
+            {
+                var bzk = bzkTables.fyTable.FirstOrDefault(c => c.MC == item.MC);
+                if (bzk != null)
+                {
+                    QSaseQBQqFr[item.FYDM] = bzk.FYDM;
+                }
+            });
+            if (zb == null)
+                return;
+            if (string.IsNullOrEmpty(zb.SFGS))
+                return;
+
+            // Each "+" term is translated on its own. With A→01 and B→02, "@A+@B" becomes
+            // "@01+@02".
+            var str = zb.SFGS.Split(new string[] { "+" });
+            var sb = "";
+            for (int index = 0; index < str.Length; index++)
+            {
+                var s = str[index];
+                string mc = "";
+                if (s.Contains("*"))
+                {
+                    // In a term with "*", the whole text before the "*" is the lookup key, leading
+                    // character included. Only the first factor is kept after it.
+                    var parts = s.Split(new string[] { "*" });
+                    QSaseQBQqFr.TryGetValue(parts[0], out mc);
+                    parts[0] = "@" + mc;
+                    var term = parts[0] + "*" + parts[1];
+                    sb = sb + term + "+";
+                }
+                else
+                {
+                    // A plain term drops its first character (the "@") before the lookup. An
+                    // unmapped code leaves an empty term between the "+" signs.
+                    var code = s.Substring(1, s.Length - 1);
+                    QSaseQBQqFr.TryGetValue(code, out mc);
+                    if (!string.IsNullOrEmpty(mc))
+                    {
+                        mc = "@" + mc;
+                    }
+                    sb = sb + mc + "+";
+                }
+            }
+            // Removes the trailing "+" left by the loop.
+            zb.SFGS = sb.Substring(0, sb.Length - 1);
+
+            var total = bzkTables.fyTable.Add();
+            var rows = bzkTables.fyTable.Where(c => c.IsZb == false);
+            int count = 0;
+            foreach (var row in rows)
+            {
+                count++;
+                total.SFGS = total.SFGS + "@" + row.FYDM + "+";
+                row.MC = row.MC + count;
+            }
+            total.SFGS = total.SFGS.Substring(0, total.SFGS.Length - 1);
+            total.MC = "合计";
+            var list = rows.FirstOrDefault().Parent as FyList;
+            // XH is the list count taken after the total row was added.
+            total.XH = list.Count.ToString();
+            total.FYDM = "HJ";
+            total.IsZb = false;
+        }
+        /// <summary>
+        /// Walks the checked tree nodes. An unchecked node is skipped together with its whole
+        /// subtree.
+        /// </summary>
+        private void ApplyRules()
+        {
+            Action<List<TreeListNode>, string> action = null;
+            action = (tns, met) =>
+            {
+                foreach (var t in tns)
+                {
+                    TreeListNode tn = t as TreeListNode;
+                    if (tn.Checked == false)
+                        continue;
+                    var row = tn.Tag as FyItem;
+                    string value_ = QSaseQBQqFr.ContainsKey(row.FYDM) ? QSaseQBQqFr[row.FYDM] : "";
+                    var value = FormulaHelper.GetCellRule_For_Download(value_);
+
+                    var sb = new StringBuilder();
+                    if (!string.IsNullOrEmpty(value))
+                    {
+                        // The rule is rebuilt from comma-separated parts. The first part loses its
+                        // wrapper and is quoted if it starts with "@". The second becomes 0 or the
+                        // row's sum call, the middle parts are copied, and the last is dropped.
+                        // With LSH 7, "PVAND(MapCalc(@X,a,b,c))" becomes
+                        // "PVAND(MapCalc('@X',sum7(0,0),b))".
+                        var s = value.Split(',');
+                        var mapCalc = s[0].Replace("PVAND(MapCalc(", "").Replace("))", "");
+
+                        sb.Append("PVAND(MapCalc(");
+                        if (mapCalc.StartsWith("@"))
+                        {
+                            sb.Append("'" + mapCalc + "'");
+                        }
+                        else
+                        {
+                            sb.Append(mapCalc);
+                        }
+                        sb.Append(",");
+                        if (row.COLTALCE.ToUpper() == "FALSE")
+                        {
+                            sb.Append("0");
+                        }
+                        else
+                        {
+                            sb.Append("sum" + row.LSH + "(0,0)");
+                        }
+                        for (var n = 1; n < s.Length - 1; n++)
+                        {
+                            sb.Append(",");
+                            sb.Append(s[n]);
+                        }
+                        sb.Append("))");
+
+                        action(tn.Nodes.ToList(), sb.ToString());
+                    }
+                    else
+                    {
+                        action(tn.Nodes.ToList(), HelperTool.GetChinaValue(row.YJCECE));
+                    }
+                }
+            };
+            // The root call passes "1" or "0" depending on the checkbox.
+            if (YyjsH46Q17F.AsControl.Checked)
+            {
+                action(aD6seUfu49p.Nodes.ToList(), "1");
+            }
+            else
+            {
+                action(aD6seUfu49p.Nodes.ToList(), "0");
+            }
+            aD6seUfu49p.Refresh();
+        }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && ijEseVp96Gu != null)
+            {
+                ijEseVp96Gu.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

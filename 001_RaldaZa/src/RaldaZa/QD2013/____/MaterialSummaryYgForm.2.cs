@@ -1,0 +1,224 @@
+using RaldaZa.QD2013.DataExportTask;
+using RaldaZa.QD2013.Extra;
+using RaldaZa.QD2013.Extra.材料预算对单;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.Model.Filter.验工;
+using RaldaZa.QD2013.Model.储存对象;
+using RaldaZa.QD2013.Model.材料汇总;
+using RaldaZa.QD2013.Model.工具类.ClHz;
+using RaldaZa.QD2013.WCFClientManagerService;
+using RaldaZa.QD2013.材料汇总.Helper;
+using RaldaZa.工具.AcHelpers;
+using RaldaZa.合同.ContractSegments.Model;
+using DevExpress.Utils;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace RaldaZa.QD2013.材料汇总
+{
+    public partial class MaterialSummaryYgForm : BaseDocumentExpansionView, IElementSelector, RaldaZa.QD2013.材料汇总.Helper.IMaterialSummaryView
+    {
+        /// <summary>
+        /// Adds one side-list node per summary kind. Each node's Tag holds a handler built on the
+        /// same helper instance. RefreshData selects the first node when nothing is selected, so
+        /// this order sets the default view.
+        /// </summary>
+        public override void Init(IDocumentWorkspace workspace)
+        {
+            nv42pPUQkNBSimDpBVpU(this, workspace);
+            this.ALwLi1nCj9u.Nodes.Clear();
+            this.ALwLi1nCj9u.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(460478))
+            {
+                Tag = new DZt2D1N85ffvHLrJFGC.EwrYlRNB6jZS4p8FKuB(this, this.CnpLiuCFuAc)
+            });
+            this.ALwLi1nCj9u.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253500))
+            {
+                Tag = new uKwTvvNN7vbAP8YswaV.JcDpCoN1gmIZwJsKdYF(this, this.CnpLiuCFuAc)
+            });
+            this.ALwLi1nCj9u.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253524))
+            {
+                Tag = new XQl6F4N3LO8xKTr6svN.pp93LHN5BfXk7uTsBgl(this, this.CnpLiuCFuAc)
+            });
+            this.ALwLi1nCj9u.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474830))
+            {
+                Tag = new BR4km9NbXp2CMFWB2t7.puNfe5No6BUFgIka8c0(this, this.CnpLiuCFuAc)
+            });
+            this.ALwLi1nCj9u.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253548))
+            {
+                Tag = new NYL8d7NPccFth4nI5rL.vNfkblNAAohkHevw7HR(this, this.CnpLiuCFuAc)
+            });
+            // The band helper is created only after the nodes exist and before the first summary
+            // load.
+            this.iHXLi0VJQ0e = new MaterialSummaryYgBandHelper(this);
+            ipLNgjUQIIdkvyDk38rR(this.CnpLiuCFuAc, TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)), ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
+            PRQH4BUQZBMRva3Dienx(this.treeListClHz, JvqQmOUQ9iMVC49xQTwK(NkCPOOUQtiC5kVACSrSN(this.treeListClHz), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474846)));
+            FM03LiUQQBeyRIQvH37A(this.treeListClHz);
+            this.IEoLityrGOH.Items.AddRange(RaldaZa.QD2013.Model.CLLBHelper.GetMatTypeList());
+            n6ousSUQOroYZiLrZZbI(this);
+            // The two controls are hidden only when all three conditions hold. Otherwise they stay
+            // visible.
+            if (lUfa54UQ4Zj4MEKLTcjA()
+                && oHwjhlUQvi5LQFMY51gI() == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173084)
+                && dftvyZUQpfcvCBynPqQ7())
+            {
+                this.ns2Lic7vpQI.Visible = false;
+                this.KjPLiVSay3p.Visible = false;
+            }
+            this.uT5LRVgAEcN();
+        }
+
+        /// <summary>
+        /// Focuses the first tree node whose data record equals the given element. If no node
+        /// matches, the current focus is left unchanged.
+        /// </summary>
+        public override void GoTofocus(RaldaZa.QD2013.Model.Element element)
+        {
+            TreeListNode treeListNode = this.treeListClHz.GetNodeList().FirstOrDefault((TreeListNode p) => element.Equals(this.treeListClHz.GetDataRecordByNode(p)));
+            if (treeListNode != null)
+            {
+                this.treeListClHz.FocusedNode = treeListNode;
+            }
+        }
+
+        public override void RefreshData()
+        {
+            // Reapplies the node the user already chose. The first node is selected only when
+            // there is no selection, so a refresh does not send the user back to the top of the
+            // list.
+            if (this.lLfLiSlxs6J() != null)
+            {
+                teY2UZUQVENODnYT5xjk(this.lLfLiSlxs6J());
+            }
+            else
+            {
+                this.ALwLi1nCj9u.SelectedNode = this.ALwLi1nCj9u.Nodes[0];
+            }
+            this.vUvLRYY5sSt();
+            GJcND2UQR6U1NyuZDne3(this, this.OperatingTreeList);
+            // The focused row's Bh is read after the data has been rebound, and the row with the
+            // same Bh is looked up again. A focus that points at an old node would not survive the
+            // rebind.
+            string bh = this.qcULi64nFSM;
+            TreeListNode treeListNode = TreeListToolV3.GetNodesByData<ClHzItem>(this.treeListClHz, (ClHzItem p) => p.Bh == bh);
+            // If the earlier row no longer exists after the refresh, the tree keeps whatever focus
+            // the rebind left.
+            if (treeListNode != null)
+            {
+                this.treeListClHz.FocusedNode = treeListNode;
+            }
+            // The read-only state is taken from the workspace's document. Both the workspace and
+            // the document can be null, and then the state is left as it is.
+            if (jtYQ4tUQyPs6vLpxssHS(this) != null && xZsguNUQouV0Rvs8ApJE(jtYQ4tUQyPs6vLpxssHS(this)) != null)
+            {
+                aoVc9sUQPY4ZXrFdgqh2(this, ((RaldaZa.QD2013.Model.Document)xZsguNUQouV0Rvs8ApJE(jtYQ4tUQyPs6vLpxssHS(this))).IsReadOnly);
+            }
+            this.RefreshColumnsSetting();
+            SifU5kUQllcnHQydYnXn(GJbOuBUQ30nwa5n6gy5N(jtYQ4tUQyPs6vLpxssHS(this)), true, true);
+            ClHzHelper clHzHelper = this.CnpLiuCFuAc;
+            // Reloaded only when the helper exists, with the same three item kinds and flags that
+            // Init used, so both paths produce the same summary scope.
+            if (clHzHelper != null)
+            {
+                RVJXj5UQFPbyNBdZf3t9(clHzHelper, TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)), ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
+            }
+            // The data is bound before the totals are shown, because the totals read the summary
+            // that was just reloaded.
+            this.BandData();
+            this.显示调差汇总数据();
+        }
+
+        /// <summary>
+        /// Shows the two price-adjustment totals for the kind chosen in the side list. If no node
+        /// is selected it returns early, so the call at the end of the method is skipped too.
+        /// </summary>
+        public void 显示调差汇总数据()
+        {
+            this.Gi2LRcWM2oF();
+            if (this.ALwLi1nCj9u.SelectedNode == null)
+            {
+                return;
+            }
+            // The kind is told apart by the node's display text, not its Tag. The texts compared
+            // here must stay equal to the ones used when the nodes were added in Init, or no
+            // branch matches and the two labels keep their old values.
+            string text = this.ALwLi1nCj9u.SelectedNode.Text;
+            if (text == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253500))
+            {
+                // The flags are reset for this category before the two totals are computed, so the
+                // totals are read from items whose flags start cleared. Keep this call ahead of
+                // both calculations.
+                this.ResetHlItemFlags(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, text);
+                double num = this.QTvLRhEdkIA(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253500), BhOVITUQ8TFDCSwUyVbY());
+                double num2 = this.lZHLRo1ZFqw(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253500), wADarTUQ1w7uqhkYE0my());
+                this.E62LNrcwp8U.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474858), num);
+                this.savLN806kqu.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474878), num2);
+            }
+            else if (text == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253524))
+            {
+                this.ResetHlItemFlags(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, text);
+                double num3 = this.QTvLRhEdkIA(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253524), BhOVITUQ8TFDCSwUyVbY());
+                double num4 = this.lZHLRo1ZFqw(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253524), wADarTUQ1w7uqhkYE0my());
+                this.E62LNrcwp8U.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474858), num3);
+                this.savLN806kqu.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474878), num4);
+            }
+            else if (text == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474830))
+            {
+                this.ResetHlItemFlags(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, text);
+                double num5 = this.QTvLRhEdkIA(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474830), BhOVITUQ8TFDCSwUyVbY());
+                double num6 = this.lZHLRo1ZFqw(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474830), wADarTUQ1w7uqhkYE0my());
+                this.E62LNrcwp8U.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474858), num5);
+                this.savLN806kqu.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474878), num6);
+            }
+            else if (text == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253548))
+            {
+                this.ResetHlItemFlags(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, text);
+                double num7 = this.QTvLRhEdkIA(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253548), BhOVITUQ8TFDCSwUyVbY());
+                double num8 = this.lZHLRo1ZFqw(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253548), wADarTUQ1w7uqhkYE0my());
+                this.E62LNrcwp8U.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474858), num7);
+                this.savLN806kqu.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474878), num8);
+            }
+            this.lsnLRFd6Kib();
+        }
+
+        /// <summary>
+        /// Runs one summary pass for the category and clears the flag on every HlItem of every
+        /// HLRec it returns. Any category text not matched gets an empty list, so nothing is
+        /// cleared.
+        /// </summary>
+        private void ResetHlItemFlags(Dwgc dwgc, string category)
+        {
+            List<ClHzItem> list = null;
+            if (category == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253500))
+            {
+                list = this.CnpLiuCFuAc.HzFlResult(new RgFilter());
+            }
+            else if (category == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253524))
+            {
+                list = this.CnpLiuCFuAc.HzFlResult(new ClFilter());
+            }
+            else if (category == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474830))
+            {
+                list = this.CnpLiuCFuAc.HzFlResult(new ZgclFilter());
+            }
+            else if (category == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253548))
+            {
+                list = this.CnpLiuCFuAc.HzFlResult(new JxFilter());
+            }
+            else
+            {
+                list = new List<ClHzItem>();
+            }
+            foreach (ClHzItem clHzItem in list)
+            {
+                foreach (HLRec hlrec in clHzItem.HLRecList)
+                {
+                    SJ8uExUQY41bTBksnpKB(hlrec.HlItem, false);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,218 @@
+namespace RaldaZa.QD2013.材料汇总
+{
+    using RaldaZa.ConstDefine;
+    using RaldaZa.Data;
+    using RaldaZa.Framework;
+    using RaldaZa.Framework.Extension;
+    using RaldaZa.QD2013.Model;
+    using RaldaZa.QD2013.Model.工具类.ClHz;
+    using RaldaZa.QD2013_DLL;
+    using RaldaZa.UIControl;
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Runtime.CompilerServices;
+    using System.Windows.Forms;
+
+    public partial class RcjSummarySelectForm : Form
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetCheckedState(string type)
+        {
+            // The type text is matched by substring and the branches are tested in order, so the
+            // first marker found decides how every item is marked.
+            if (type.Contains(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(484122)))
+            {
+                BandList.ForEach(m => m.IsChecked = 0);
+                XkREq39Ee1I6yqdoHs02(gllist);
+            }
+            else if (type.Contains(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(484134)))
+            {
+                BandList.ForEach(m => m.IsChecked = 2);
+            }
+            else if (type.Contains(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(484146)))
+            {
+                BandList.ForEach(m => m.IsChecked = 0);
+            }
+            else if (type.Contains(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(484158)))
+            {
+                ElgsTH5JlKC().ForEach(m => m.IsChecked = 3);
+            }
+            else
+            {
+                BandList.ForEach(m => m.IsChecked = 1);
+            }
+            // The list is refreshed on every branch, so the grid shows the new marks.
+            XkREq39Ee1I6yqdoHs02(gllist);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void InitOption()
+        {
+            // Each option box in the container gets the shared handler. Call this only once,
+            // because a second call subscribes every box again and the handler then runs twice per
+            // change.
+            foreach (Control current in VWEsZV43Jiq.Controls)
+            {
+                CheckBox checkBox = current as CheckBox;
+                if (checkBox != null)
+                {
+                    checkBox.CheckedChanged += new EventHandler(OptionCheckBox_CheckedChanged);
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OptionCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            // When all five options are ticked, the master box is ticked and the method returns
+            // without calling SetBand here.
+            if (kbksZw3kxcT.Checked && sTIsZExWISX.Checked && rw2sZaL4FM0.Checked && tvKsZnL9gTt.Checked && iQ6sZ9f4FdE.Checked)
+            {
+                scfsZXcckGS.Checked = true;
+                return;
+            }
+            // Unticking the master here can raise its own change event while the remaining options
+            // stay ticked.
+            scfsZXcckGS.Checked = false;
+            SetBand();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void AllCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            if ((sender as CheckBox).Checked)
+            {
+                kbksZw3kxcT.Checked = true;
+                sTIsZExWISX.Checked = true;
+                rw2sZaL4FM0.Checked = true;
+                tvKsZnL9gTt.Checked = true;
+                iQ6sZ9f4FdE.Checked = true;
+                SetBand();
+                return;
+            }
+            // A mixed state means the master was unticked because one option was cleared, so the
+            // other options are left as they are instead of all being cleared.
+            if (IsPartiallyChecked())
+            {
+                return;
+            }
+            kbksZw3kxcT.Checked = false;
+            sTIsZExWISX.Checked = false;
+            rw2sZaL4FM0.Checked = false;
+            tvKsZnL9gTt.Checked = false;
+            iQ6sZ9f4FdE.Checked = false;
+        }
+
+        /// <summary>
+        /// This covers every check box in the container. It is true only when at least one is
+        /// ticked and at least one is not, and false for an empty container.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool IsPartiallyChecked()
+        {
+            bool anyChecked = false;
+            bool anyUnchecked = false;
+            foreach (Control current in VWEsZV43Jiq.Controls)
+            {
+                CheckBox checkBox = current as CheckBox;
+                if (checkBox == null)
+                {
+                    continue;
+                }
+                if (checkBox.Checked)
+                {
+                    anyChecked = true;
+                }
+                else
+                {
+                    anyUnchecked = true;
+                }
+            }
+            return anyChecked && anyUnchecked;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetBand()
+        {
+            if (zyclMode == ZyclMode.Zycl)
+            {
+                // Items confirmed with IsUniSure 3 are marked 3 first, so the filters below can
+                // select them by that mark.
+                CbrZyclList.Where(m1 => m1.IsUniSure == 3).ForEach(cbr => BandList.FirstOrDefault(lmn => object.Equals(lmn.Code, cbr.Clbm)).IsChecked = 3);
+            }
+            else
+            {
+                ZgClList.Where(m1 => m1.IsUniSure == 3).ForEach(cbr => BandList.FirstOrDefault(lmn => object.Equals(lmn.Code, cbr.Clbm)).IsChecked = 3);
+            }
+            BandList = new List<ClHzItem>();
+            List<ClHzItem> newBandList = new List<ClHzItem>();
+            // With the master ticked, every item is listed and its mark is reset to 0.
+            if (scfsZXcckGS.Checked)
+            {
+                ElgsTH5JlKC().ForEach(m => m.IsChecked = 0);
+                BandList = ElgsTH5JlKC();
+            }
+            else
+            {
+                if (kbksZw3kxcT.Checked)
+                {
+                    // Several options select the same mark, so one item can be added more than
+                    // once. Duplicates are removed by Code at the end.
+                    BandList.AddRange(ElgsTH5JlKC().Where(m => m.IsChecked == 3).ToList());
+                }
+                if (sTIsZExWISX.Checked)
+                {
+                    BandList.AddRange(ElgsTH5JlKC().Where(m => m.IsChecked == 3).ToList());
+                }
+                if (rw2sZaL4FM0.Checked)
+                {
+                    BandList.AddRange(ElgsTH5JlKC().Where(m => m.IsChecked == 2).ToList());
+                }
+                if (tvKsZnL9gTt.Checked)
+                {
+                    BandList.AddRange(ElgsTH5JlKC().Where(m => m.IsChecked == 1).ToList());
+                }
+                if (iQ6sZ9f4FdE.Checked)
+                {
+                    BandList.AddRange(ElgsTH5JlKC().Where(m => m.IsChecked == 3).ToList());
+                }
+            }
+            // With text entered, only items that have hole records are kept.
+            if (!string.IsNullOrEmpty(EyysZSXXZZ5.Text))
+            {
+                BandList = BandList.Where(m => (m.HLRecList != null) && m.HLRecList.Any()).ToList();
+            }
+            qhH2yJ9EBKX61fglrgYT(jq6Nkm9Ei6aVG2OmBEF5(gllist));
+            foreach (ClHzItem i in BandList)
+            {
+                if (!i.HLRecList.Any())
+                {
+                    continue;
+                }
+                // Each record's HoleQty is added to LHoleQty, so records of 2 and 3 add 5.
+                i.HLRecList.ForEach(m => i.LHoleQty += m.HoleQty);
+            }
+            BandList = newBandList;
+            BandList.ForEach(m =>
+            {
+                if (!newBandList.Any(m1 => object.Equals(m1.Code, m.Code)))
+                {
+                    newBandList.Add(m);
+                }
+            });
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void Dispose(bool disposing)
+        {
+            // The component container is disposed only on an explicit dispose, not from the
+            // finalizer.
+            if (disposing && (NkJsTUSNeAg != null))
+            {
+                NkJsTUSNeAg.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

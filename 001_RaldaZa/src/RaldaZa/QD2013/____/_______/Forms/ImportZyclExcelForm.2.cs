@@ -1,0 +1,289 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using RaldaZa.QD2013.Excel;
+using NPOI.SS.UserModel;
+using System.Drawing;
+
+namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
+{
+	/// <summary>
+	/// 导入扩展主要材料信息的工作表
+	/// </summary>
+	public partial class ImportZyclExcelForm : Form
+	{
+		private void ReLoad()
+		{
+			this.uD6sgLnQsGJ.Items.Clear();
+			if (this.JYosS3oA48p == null) return;
+			Dictionary<int, Excel.Core.SheetHelper.RowExState> states = this.JYosS3oA48p.GetStates();
+			ISheet sheet = (ISheet)this.JYosS3oA48p.Sheet;
+			this.uD6sgLnQsGJ.SuspendLayout();
+			// The upper bound is exclusive, so the row at LastRowNum is never listed.
+			for (int i = sheet.FirstRowNum; i < sheet.LastRowNum; i++)
+			{
+				// Rows that already have a non-blank Ident are skipped; only unidentified rows go
+				// into the list.
+				if (states.ContainsKey(i) && !string.IsNullOrWhiteSpace(states[i].Ident)) continue;
+				IRow row = sheet.GetRow(i);
+				if (row == null) continue;
+
+				string val = string.Empty;
+				foreach (ICell cell in row.Cells)
+				{
+					string tmp = pak.Helper.StrHelper.SBCtoDBCs(row.GetCell(cell.ColumnIndex).StringCellValue);
+					if (string.IsNullOrWhiteSpace(tmp)) continue;
+					// Non-blank cell texts are joined with " ;" and blank cells are left out, so a
+					// row of three filled cells reads "a ;b ;c".
+					if (!string.IsNullOrWhiteSpace(val)) val += " ;";
+					val += tmp;
+				}
+				// State keeps the sheet row index so the list item can move the grid to that row
+				// later.
+				this.uD6sgLnQsGJ.Items.Add(new ImportZyclExcelForm.XVJRmrNr8CV9wfBALJI { Display = val, State = i });
+			}
+			this.uD6sgLnQsGJ.ResumeLayout();
+		}
+
+		private void LoadData()
+		{
+			KnxsSPhLecI();
+		}
+
+		private void RefreshData()
+		{
+			LoadData();
+		}
+
+		private void ImportZyclExcelForm_Load(object sender, System.EventArgs e)
+		{
+			this.RefreshData();
+		}
+
+		private void grid_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+		{
+			e.Value = this.JYosS3oA48p == null ? null : this.JYosS3oA48p.GetDisplayValue(e.RowIndex, e.ColumnIndex);
+		}
+
+		private void grid_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
+		{
+			if (this.JYosS3oA48p != null) this.JYosS3oA48p.UpdateValue(e.RowIndex, e.ColumnIndex, e.Value);
+		}
+
+		private void grid_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+		{
+			Rectangle r;
+			int left, top, rows, columns;
+			StringFormat _fmt;
+			// Header row: draws the standard value assigned to the sheet column in place of the
+			// normal header text; columns with no value keep default painting.
+			if (e.RowIndex == -1 && e.ColumnIndex >= 2 && this.JYosS3oA48p != null)
+			{
+				string code = (string)this.JYosS3oA48p.GetStandardValue(e.ColumnIndex - 2);
+				if (!string.IsNullOrWhiteSpace(code))
+				{
+					Rectangle bounds = e.CellBounds;
+					// Inflating the bounds by 2 before painting the background covers the border
+					// lines around the header cell.
+					bounds.Inflate(2, 2);
+					e.PaintBackground(bounds, false);
+					e.Graphics.DrawString(code, new System.Drawing.Font("微软雅黑", 9), SystemBrushes.ControlText, e.CellBounds, new StringFormat()
+					{
+						Alignment = StringAlignment.Center,
+						LineAlignment = StringAlignment.Center,
+						Trimming = StringTrimming.Character,
+					});
+					e.Handled = true;
+				}
+			}
+			if (e.RowIndex < 0) return;
+			if (e.ColumnIndex < 2) return;//非前两列不处理
+			if (this.JYosS3oA48p == null) return;
+			// Only cells inside a merged region are custom painted; every cell of the region
+			// repaints the same span, so the merged text shows whichever part is visible.
+			if (!this.JYosS3oA48p.GetMergeFirstCell(e.RowIndex, e.ColumnIndex - 2, out top, out left, out rows, out columns)) return;
+			// Grid columns are shifted by 2 from sheet columns, so the merge origin at sheet
+			// column left is drawn at grid column left + 2; rows map one to one.
+			r = this.dWlsSzlGUoE.GetCellDisplayRectangle(left + 2, top, false);
+			// Widen the origin cell's rectangle to span the whole merge, e.g. columns = 3 adds the
+			// widths of the next two grid columns.
+			for (int m = left + 2 + 1; m < left + 2 + columns; m++) r.Width += this.dWlsSzlGUoE.Columns[m].Width;
+			for (int m = top + 1; m < top + rows; m++) r.Height += this.dWlsSzlGUoE.Rows[m].Height;
+
+			SolidBrush backBrush = new SolidBrush(e.CellStyle.BackColor);
+			try
+			{
+				e.Graphics.FillRectangle(backBrush, r);
+				string str = this.dWlsSzlGUoE.Rows[top].Cells[left + 2].Value.ToString();
+				if (!string.IsNullOrEmpty(str))
+				{
+					try
+					{
+						ICellStyle style = (ICellStyle)this.JYosS3oA48p.GetCellStyle(top, left + 2);
+						if (style == null)
+						{
+							_fmt = new StringFormat();
+							_fmt.Trimming = StringTrimming.Character;
+							_fmt.Alignment = StringAlignment.Center;
+							_fmt.LineAlignment = StringAlignment.Center;
+						}
+						else
+						{
+							_fmt = new StringFormat();
+							_fmt.Trimming = StringTrimming.Character;
+
+							switch (style.Alignment)
+							{
+								case NPOI.SS.UserModel.HorizontalAlignment.Left:
+									_fmt.Alignment = StringAlignment.Near;
+									break;
+								case NPOI.SS.UserModel.HorizontalAlignment.Center:
+									_fmt.Alignment = StringAlignment.Center;
+									break;
+								case NPOI.SS.UserModel.HorizontalAlignment.Right:
+									_fmt.Alignment = StringAlignment.Far;
+									break;
+							}
+
+							switch (style.VerticalAlignment)
+							{
+								case NPOI.SS.UserModel.VerticalAlignment.Bottom:
+									_fmt.LineAlignment = StringAlignment.Far;
+									break;
+								case NPOI.SS.UserModel.VerticalAlignment.Top:
+									_fmt.LineAlignment = StringAlignment.Near;
+									break;
+								case NPOI.SS.UserModel.VerticalAlignment.Center:
+									_fmt.LineAlignment = StringAlignment.Center;
+									break;
+							}
+						}
+						e.Graphics.DrawString(str, e.CellStyle.Font, Brushes.Black, r, _fmt);
+					}
+					catch (Exception ex)
+					{
+						System.Diagnostics.Trace.Write(ex.Message);
+					}
+				}
+			}
+			finally
+			{
+				if (backBrush != null) backBrush.Dispose();
+			}
+			// Shrinking by 2 keeps the border inside the merged area so neighbouring cells do not
+			// paint over it.
+			r.Width = r.Width - 2;
+			r.Height = r.Height - 2;
+
+			Pen pen = new Pen(this.dWlsSzlGUoE.GridColor);
+			try
+			{
+				e.Graphics.DrawRectangle(pen, r);
+			}
+			finally
+			{
+				if (pen != null) pen.Dispose();
+			}
+			// Handled stops the default painting, which would otherwise draw the single cell over
+			// the merged text.
+			e.Handled = true;
+		}//_CellPainting
+
+		private void resetAllColWidth_Click(object sender, System.EventArgs e)
+		{
+			JZFsS2njTO6();
+		}
+
+
+		private void grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+		{
+
+		}
+
+		private void grid_RowStateChanged(object sender, DataGridViewRowStateChangedEventArgs e)
+		{
+			e.Row.HeaderCell.Value = string.Concat("序", (object)(e.Row.Index + 1));
+		}
+
+
+		private void button2_Click(object sender, System.EventArgs e)
+		{
+			DialogResult = DialogResult.OK;
+		}
+
+		private void button1_Click(object sender, System.EventArgs e)
+		{
+			DialogResult = DialogResult.Cancel;
+		} //按钮 区
+
+		private void grid_Scroll(object sender, ScrollEventArgs e)
+		{
+			// Merged spans cross cell boundaries, so the whole grid is repainted on scroll to
+			// redraw regions that are only partly visible.
+			this.dWlsSzlGUoE.Invalidate();
+		}
+
+		private void grid_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+		{
+			// The menu opens only for grid columns above 2, and not within 5 pixels of either
+			// column edge, so clicks near a resize border do not open it.
+			if (e.ColumnIndex <= 2) return;
+
+			Rectangle cRect = this.dWlsSzlGUoE.GetColumnDisplayRectangle(e.ColumnIndex, true);
+			int nGridWidth = cRect.Width;
+			if (nGridWidth < 5) return;
+			if (e.X < 5) return;
+			if (e.X > nGridWidth - 5)//距离右侧5个单位，则直接返回，取消菜单的出现
+				return;
+
+			this.ysnsgE2FYBF.Items.Clear();
+			if (this.JYosS3oA48p != null)
+			{
+				foreach (FieldItem fId in this.dXVsSjexuI2().Fields)
+				{
+					ToolStripMenuItem item = new ToolStripMenuItem(fId.Name);
+					item.Tag = fId;
+					item.Click += ((a, b) =>
+					{
+						var f = ((ToolStripMenuItem)a).Tag as RaldaZa.QD2013.Excel.FieldItem;
+						// The lambda captures e, so each menu item writes to the column and row
+						// that were clicked when the menu was built.
+						this.JYosS3oA48p.UpdateValue(f, e.ColumnIndex - 2, e.RowIndex, true);
+					});
+					this.ysnsgE2FYBF.Items.Add(item);
+				}
+			}
+
+			int nTotalColWidth = 0;
+			// The column offset adds up the widths of all earlier columns from column 0.
+			for (int i = 0; i < e.ColumnIndex; i++)
+			{
+				nTotalColWidth += this.dWlsSzlGUoE.Columns[i].Width;
+			}
+
+			Point menuLocation = new Point(e.Location.X + nTotalColWidth, e.Location.Y);
+			this.ysnsgE2FYBF.Show(this.dWlsSzlGUoE, menuLocation);
+		}
+
+		private void IzyclExcelForm_ResizeBegin(object sender, System.EventArgs e)
+		{
+			RYOsSpb79iY(true);
+		}
+		private void IzyclExcelForm_ResizeEnd(object sender, EventArgs e)
+		{
+			MQhsS4ViVhl();
+		}
+
+		private void btnRemoveZyclList_Click(object sender, EventArgs e)
+		{
+			var _f = this.uD6sgLnQsGJ.SelectedItem as ImportZyclExcelForm.XVJRmrNr8CV9wfBALJI;
+			if (_f == null) return;
+			if (_f.State < 0) return;
+			// The bound check allows State equal to Rows.Count, so Rows[_f.State] is reached for
+			// that value too.
+			if (_f.State > this.dWlsSzlGUoE.Rows.Count) return;
+			this.dWlsSzlGUoE.CurrentCell = this.dWlsSzlGUoE.Rows[_f.State].Cells[0];
+		}
+
+	}//cls
+}//ns

@@ -1,0 +1,108 @@
+using System;
+using System.Security.Cryptography;
+
+namespace StreamCipher
+{
+    /// <summary>
+    /// 解密流，读取时逐块解密并校验末尾的10字节
+    /// </summary>
+    internal partial class DecryptionStream : CryptoStream
+    {
+        #region 公开方法
+
+        /// <summary>
+        /// 读取
+        /// </summary>
+        /// <param name="buffer">数据流</param>
+        /// <param name="offset">偏移量</param>
+        /// <param name="count">数据读取长度</param>
+        /// <returns>读取数据长度</returns>
+        public override int Read(byte[] buffer, int offset, int count)
+        {
+            // Counts the decrypted bytes written to buffer; this is the return value.
+            int total = 0;
+            byte[] data = (byte[])NqSVTLA1wA;
+            while (total < count)
+            {
+                // Unprocessed bytes lie between the read position Dg6VKogkQk and the fill end
+                // zuaVUfPHwO. toRead tops them up to PVRVgchRQ9. For example, 6 buffered bytes and
+                // a PVRVgchRQ9 of 32 ask for 26 more.
+                int available = zuaVUfPHwO - Dg6VKogkQk;
+                int toRead = PVRVgchRQ9 - available;
+
+                //缓冲区空间不足时把未处理数据移到开头
+                if (data.Length - zuaVUfPHwO < toRead)
+                {
+                    // Copies front to back, which keeps byte order even when the source and target
+                    // ranges overlap.
+                    int target = 0;
+                    for (int source = Dg6VKogkQk; source < zuaVUfPHwO; source++)
+                    {
+                        data[target] = data[source];
+                        target++;
+                    }
+                    zuaVUfPHwO -= Dg6VKogkQk;
+                    Dg6VKogkQk = 0;
+                }
+
+                // Any short read, not only end of stream, leads into the final-block branch below.
+                int read = ReadStream(UKhVqHsaGP, data, zuaVUfPHwO, toRead);
+                zuaVUfPHwO += read;
+
+                int remaining = zuaVUfPHwO - Dg6VKogkQk;
+                // For example, 25 remaining bytes means 15 are decrypted and 10 are compared.
+                // Exactly 10 means only the comparison runs.
+                if (remaining < PVRVgchRQ9)
+                {
+                    //最后一块数据，末尾10字节为校验值
+                    if (remaining > 10)
+                    {
+                        int length = remaining - 10;
+                        TransformBlock2(F0OV6VKayI, data, Dg6VKogkQk, length, buffer, offset);
+                        total += length;
+                        Dg6VKogkQk += length;
+                    }
+                    else if (remaining < 10)
+                    {
+                        throw new Exception(ResourceStrings.StringTable.lCt3WjtfUFd(22386));
+                    }
+
+                    // Must follow the last TransformBlock2 call, because the check bytes depend on
+                    // all data fed in.
+                    byte[] check = (byte[])FinalizeTransform(F0OV6VKayI);
+                    for (int index = 0; index < 10; index++)
+                    {
+                        if (check[index] != data[Dg6VKogkQk + index])
+                        {
+                            throw new Exception(ResourceStrings.StringTable.lCt3WjtfUFd(22452));
+                        }
+                    }
+                    return total;
+                }
+
+                // Exactly 16 bytes are transformed per pass while a full window is buffered.
+                TransformBlock2(F0OV6VKayI, data, Dg6VKogkQk, 16, buffer, offset);
+                total += 16;
+                offset += 16;
+                Dg6VKogkQk += 16;
+            }
+            return total;
+        }
+
+        #endregion
+
+        #region 副方法
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int ReadStream(object stream, object buffer, int offset, int count) { return ((System.IO.Stream)stream).Read((byte[])buffer, offset, count); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int TransformBlock2(object transform, object input, int inputOffset, int inputCount, object output, int outputOffset) { return ((sfgafCe8M7XvIuO6K9P.tiJIu1eNQEkciASdvw1)transform).TransformBlock((byte[])input, inputOffset, inputCount, (byte[])output, outputOffset); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object FinalizeTransform(object transform) { return ((sfgafCe8M7XvIuO6K9P.tiJIu1eNQEkciASdvw1)transform).LsFV7aVLCQ(); }
+
+        #endregion
+    }
+
+}

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+
+namespace 暂列金额明细表.Share
+{
+    using RaldaZa.QD2013.BaseForm;
+    using System.Windows.Forms;
+    using RaldaZa.QD2013.Model;
+    using RaldaZa.UIControl;
+    using RaldaZa.QD2013;
+    using RaldaZa.Framework.Extension;
+    using DevExpress.XtraTreeList;
+    using DevExpress.XtraTreeList.Columns;
+    using DevExpress.Data;
+    using RaldaZa.Framework.DataFormat;
+    using DevExpress.XtraTreeList.Nodes;
+    using System.Collections;
+    using DevExpress.XtraEditors;
+    using RaldaZa.QD2013.QdViewShare.Common;
+
+
+    public static class Common
+    {
+        /// <summary>
+        /// 获得最大编号
+        /// </summary>
+        /// <param name="treelist"></param>
+        /// <returns></returns>
+        public static string GetMaxNumber(TreeList treelist)
+        {
+            // With exactly one top-level node the result is "1"; with none, the loop is skipped
+            // and the method also ends with "1".
+            if (treelist.Nodes.Count == 1)
+            {
+                return "1";
+            }
+            else
+            {
+                IEnumerator enumator = treelist.Nodes.GetEnumerator();
+                try
+                {
+                    while (enumator.MoveNext())
+                    {
+                        // The cast assumes every top-level node is a cxTreeListNode; any other
+                        // node type throws InvalidCastException.
+                        cxTreeListNode cxtn = (cxTreeListNode)enumator.Current;
+                        FyItem item = cxtn.DataAs<FyItem>();
+                        int index = treelist.Nodes.IndexOf(cxtn);
+                        // The first node has no predecessor to compare with, so scanning starts at
+                        // the second.
+                        if (index == 0)
+                            continue;
+
+                        FyItem feeItem;
+                        if (treelist.Nodes[index - 1] != null)
+                        {
+                            feeItem = treelist.Nodes[index - 1].DataAs<FyItem>();
+                        }
+                        else
+                        {
+                            feeItem = item;
+                        }
+
+                        if (item == null)
+                            continue;
+                        if (cxtn == treelist.Nodes.FirstNode)
+                            continue;
+                        // Returns one more than the BH of the first node whose number is not below
+                        // its predecessor's; for example, BH values 1, 2 give "3". A node whose
+                        // number is lower than its predecessor's is skipped.
+                        if (item.BH.TryToInt() < feeItem.BH.TryToInt())
+                            continue;
+
+                        int nNumber = item.BH.TryToInt() + 1;
+                        string number = nNumber.ToString();
+                        return number;
+                    }
+                }
+                finally
+                {
+                    // The enumerator is disposed even when the loop returns early or a cast
+                    // throws.
+                    IDisposable disposable = enumator as IDisposable;
+                    if (disposable != null)
+                    {
+                        disposable.Dispose();
+                    }
+                }
+                return "1";
+            }
+        }
+    }
+}

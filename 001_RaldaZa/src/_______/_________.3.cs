@@ -1,0 +1,62 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.QD2013.BaseBasic.Interface.BaseForm;
+using RaldaZa.QD2013.BaseBasic.Utils;
+using RaldaZa.QD2013.BaseForm;
+using RaldaZa.QD2013.QdDataModel.Common.BaseStructure;
+using RaldaZa.QD2013.QdDataModel.Common.QdStructure.BaseOption;
+using RaldaZa.QD2013.QdDataModel.Common.QdStructure.BaseProjectMakeUp;
+using RaldaZa.QD2013.QdDataModel.Common.QdStructure.EngineeringMarket;
+using RaldaZa.QD2013.QdDataModel.Common.SystemsStructure;
+using RaldaZa.QD2013.QdLogicDispose;
+using RaldaZa.QD2013.QdViewShare.Common;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Columns;
+using DevExpress.XtraTreeList.Repository;
+using Microsoft.CSharp.RuntimeBinder;
+using rRichTextBox.Common;
+using 公共控件类.工具类;
+using 暂列金额明细表.Properties;
+
+namespace 暂列金额明细表
+{
+    public partial class 暂列金额明细表窗体 : BaseQtFyExpansionView, ISysVarPopup, IBaseFeeFormExpansion
+    {
+        /// <summary>
+        /// Runs before the grid opens an in-cell editor; setting e.Cancel keeps the cell read-only.
+        /// Only columns whose FieldName appears in the list below may be edited.
+        /// </summary>
+        private void treeList_ShowingEditor(object sender, CancelEventArgs e)
+        {
+            TreeList treeList = sender as TreeList;
+            if (treeList == null)
+            {
+                return;
+            }
+            bool cancel = false;
+            // The list is matched against the focused column's FieldName; any column not in it
+            // gets cancel set, so editing is refused there.
+            if (!new string[] { "", "" }.Contains(treeList.FocusedColumn.FieldName))
+            {
+                cancel = true;
+            }
+            e.Cancel = cancel;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            // The disposing check keeps managed components from being touched when called from a
+            // finalizer.
+            if (disposing && this.hiDaiWdgg3L != null)
+            {
+                this.hiDaiWdgg3L.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,105 @@
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+
+using RaldaZa.Framework.Extension;
+using RaldaZa.QD2013;
+using RaldaZa.QD2013.Implement;
+using RaldaZa.QD2013.Model;
+using RaldaZa.Resource.HG_DLL;
+using RaldaZa.UIControl;
+
+namespace 专项技术措施暂估价
+{
+    public class 专项技术措施暂估价明细插件:QtFyViewExpansion
+    {
+        public override Control GenerateControl()
+        {
+            return new 专项技术措施暂估价窗体();
+        }
+        public override string GetName()
+        {
+            return "专项技术措施暂估价";
+        }
+    }
+    /// <summary>
+    /// Base for special technical-measure provisional sum actions, holding the view that T must
+    /// provide.
+    /// </summary>
+    public abstract class ZyzgjViewAction<T> : DocumentWorkspaceAction where T : IBaseZXJSCSZGJFormExpansion
+    {
+        T zyzgjView;
+        public ZyzgjViewAction(T qzjspView)
+        {
+            this.zyzgjView = qzjspView;
+        }
+
+        public T QzjspView
+        {
+            get { return this.zyzgjView; }
+        }
+        /// <summary>
+        /// Call before using FyTable; throws if the view is missing or its table is not
+        /// initialised.
+        /// </summary>
+        public void CheckView()
+        {
+            if (this.zyzgjView == null)
+            {
+                throw new Exception("不能获取到IBaseQtFormExpansion类型视图！");
+            }
+            if (this.zyzgjView.FyTable == null)
+            {
+                throw new Exception("没有初始化Table！");
+            }
+        }
+        /// <summary>
+        /// Suggests the next item number from the top-level rows of OperatingTreeList: "1" when
+        /// there are none, "2" with one row.
+        /// </summary>
+        public string GetMaxNumber()
+        {
+            int maxnum = 0;
+            cxTreeList operatingtreelist = this.zyzgjView.OperatingTreeList;
+            if (operatingtreelist.Nodes.Count != 0)
+            {
+                maxnum = 1;
+                FyItem previtem = null;
+                foreach (cxTreeListNode node in operatingtreelist.Nodes)
+                {
+                    // Row 0 is skipped because it has no previous row to compare with.
+                    if (operatingtreelist.Nodes.IndexOf(node) == 0)
+                    {
+                        continue;
+                    }
+                    else
+                    {
+                        FyItem item = node.DataAs<FyItem>();
+
+                        previtem = operatingtreelist.Nodes[operatingtreelist.Nodes.IndexOf(node) - 1].DataAs<FyItem>();
+                        // maxnum is replaced on every pass, so it ends as the larger BH of the
+                        // last two rows. Example: BH 2, 9, 4 yields "10".
+                        if (item.BH.TryToInt() < previtem.BH.TryToInt())
+                        {
+                            maxnum = previtem.BH.TryToInt();
+                            continue;
+                        }
+                        else
+                        {
+                            maxnum = item.BH.TryToInt();
+                            continue;
+                        }
+                    }
+                }
+                int result = maxnum + 1;
+                return result.ToString();
+            }
+            else
+            {
+                maxnum = 1;
+                return maxnum.ToString();
+            }
+        }
+    }
+}

@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+
+namespace DecryptionStreams
+{
+    internal partial class DecryptingStream : CryptoStream
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override int Read(byte[] buffer, int offset, int count)
+        {
+            int total = 0;
+            while (total < count)
+            {
+                int available = QG1oWnU9jc - CbQohidMJ3;
+                int toRead = SCPoFRnfuL - available;
+                // When the buffer lacks room for the next read, the unconsumed bytes move to the
+                // front and both positions shift by the same amount.
+                if (((Array)lyhoQhVlEf).Length - QG1oWnU9jc < toRead)
+                {
+                    int target = 0;
+                    for (int source = CbQohidMJ3; source < QG1oWnU9jc; source++)
+                    {
+                        ((byte[])lyhoQhVlEf)[target] = ((byte[])lyhoQhVlEf)[source];
+                        target++;
+                    }
+                    QG1oWnU9jc -= CbQohidMJ3;
+                    CbQohidMJ3 = 0;
+                }
+                // One Read may return fewer bytes than asked; a short read is treated as reaching
+                // the end of the source.
+                int read = ReadFromStream(nXeoKhaNWf, lyhoQhVlEf, QG1oWnU9jc, toRead);
+                QG1oWnU9jc += read;
+                available = QG1oWnU9jc - CbQohidMJ3;
+                // With SCPoFRnfuL bytes buffered, a full block plus the check bytes can follow, so
+                // one 16-byte block is safe to decrypt.
+                if (available >= SCPoFRnfuL)
+                {
+                    TransformBlock(z1doggBMHk, lyhoQhVlEf, CbQohidMJ3, 16, buffer, offset);
+                    total += 16;
+                    offset += 16;
+                    CbQohidMJ3 += 16;
+                    continue;
+                }
+                // At the end, everything but the last 10 bytes is decrypted. For example, 26 bytes
+                // left gives a 16-byte block and 10 check bytes.
+                if (available > 10)
+                {
+                    int length = available - 10;
+                    TransformBlock(z1doggBMHk, lyhoQhVlEf, CbQohidMJ3, length, buffer, offset);
+                    total += length;
+                    CbQohidMJ3 += length;
+                }
+                else if (available < 10)
+                {
+                    throw new Exception(gU4Qx5Hoy5JgTnZXi0W.xjGqQEH0gygpZE8jTT5.ITCHJJwdS7B(31124));
+                }
+                // This method returns straight after the check, so a partial final block ends the
+                // read.
+                byte[] expected = (byte[])GetCheckBytes(z1doggBMHk);
+                for (int position = 0; position < 10; position++)
+                {
+                    if (expected[position] != ((byte[])lyhoQhVlEf)[CbQohidMJ3 + position])
+                    {
+                        throw new Exception(gU4Qx5Hoy5JgTnZXi0W.xjGqQEH0gygpZE8jTT5.ITCHJJwdS7B(31190));
+                    }
+                }
+                return total;
+            }
+            return total;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int ReadFromStream(object stream, object buffer, int offset, int count)
+        {
+            return ((Stream)stream).Read((byte[])buffer, offset, count);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int TransformBlock(object transform, object input, int inputOffset, int inputCount, object output, int outputOffset)
+        {
+            return ((BlockTransform)transform).TransformBlock((byte[])input, inputOffset, inputCount, (byte[])output, outputOffset);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetCheckBytes(object transform)
+        {
+            return ((BlockTransform)transform).gSho18pTcN();
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace RaldaZa.Framework.Core
+{
+    /// <summary>
+    /// Save settings for data objects; both options default to off.
+    /// </summary>
+    public class QObjSaveOption
+    {
+        public bool HeadInfo = false;
+        public bool Compress = false;
+    }
+}

@@ -1,0 +1,75 @@
+using System.Data;
+using RaldaZa.QD2013.Data.Core.Listing.Model;
+using System.Collections.Generic;
+
+namespace RaldaZa.QD2013.Data.Core.Listing.Interface
+{
+	/// <summary>
+	/// 工作内容 接口层
+	/// </summary>
+	public interface IWorkContents
+	{
+		#region 基础方法
+		/// <summary>
+		/// 得到最大的自增ID
+		/// </summary>
+		int GetMaxId();
+
+		/// <summary>
+		/// 增加一条数据
+		/// </summary>
+        int Insert(WorkContents model);
+        /// <summary>
+        /// Returns only success, not the new IDs.
+        /// </summary>
+        bool Insert(List<WorkContents> list);
+        /// <summary>
+		/// 更新一条数据
+		/// </summary>
+        bool Update(WorkContents model);
+
+        /// <summary>
+        /// Changes one named column of one row. All three arguments are strings.
+        /// </summary>
+        bool Update(string fieldName, string fieldValue, string id);
+
+		/// <summary>
+		/// 删除一条数据
+		/// </summary>
+		bool Delete(int ID);
+		
+
+        /// <summary>
+        /// IDlist is a single string carrying several IDs.
+        /// </summary>
+        bool DeleteList(string IDlist);
+
+        /// <summary>
+        /// 删除加密后无用的数据
+        /// </summary>
+        bool DeleteEncumbrance();
+        
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		WorkContents GetModel(int ID);
+
+
+        /// <summary>
+        /// Maps one row to an entity without touching the database.
+        /// </summary>
+        WorkContents DataRowToModel(DataRow row);
+
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		DataSet GetList(string strWhere);
+
+        /// <summary>
+        /// Updates an item when a match exists and creates it otherwise, as
+        /// IListingNotes.FindOrCreate documents.
+        /// </summary>
+        bool FindOrCreate(List<WorkContents> content);
+	    #endregion
+	}
+}
