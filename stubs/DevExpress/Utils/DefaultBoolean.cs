@@ -1,0 +1,5 @@
+// Stand-in for the DevExpress UI suite: a plain Windows Forms replacement, not the real library.
+namespace DevExpress.Utils
+{
+    public enum DefaultBoolean { True, False, Default }
+}
