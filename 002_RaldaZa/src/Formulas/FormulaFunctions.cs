@@ -4,7 +4,6 @@ namespace Formulas
     using System.Collections.Generic;
     using System.Text;
     using System.Runtime.CompilerServices;
-    using CalcEngine;
     /// <summary>
     /// Text functions handed to the formula engine; numeric arguments arrive as double and are
     /// truncated toward zero by the int casts, so 2.9 becomes 2.

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Text.RegularExpressions;
+using RaldaZa.Framework.Common.Parsers;
 
 /// 公式求解器
 namespace RaldaZa.Framework.Core.Parsers
@@ -67,7 +68,7 @@ namespace RaldaZa.Framework.Core.Parsers
         /// at least one more character triggers the replacement. Any other input is returned
         /// unchanged.
         /// </summary>
-        static readonly string ExpDescRegPartten = @"^\s*\[.+?\].+"; // 为了删除公式中汉字描述性注释
+        static readonly string ExpDescRegPartten = @"^\s*\[.+?\](?=.)"; // 为了删除公式中汉字描述性注释
         private string TrimDescr(string exp)
         {
             // A null exp makes Regex throw ArgumentNullException. This happens outside the try
