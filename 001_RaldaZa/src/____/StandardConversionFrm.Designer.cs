@@ -19,6 +19,7 @@ namespace 标准换算
 {
     partial class StandardConversionFrm
     {
+#if SECOND_COPY
         /// <summary>
         /// 清理所有正在使用的资源。
         /// </summary>
@@ -27,6 +28,7 @@ namespace 标准换算
         {
             base.Dispose(disposing);
         }
+#endif
 
         #region Windows 窗体设计器生成的代码
 

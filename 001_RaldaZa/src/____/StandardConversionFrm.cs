@@ -49,8 +49,10 @@ namespace 标准换算
         private TreeListColumn treeListColumn1;
         private TreeListColumn treeListColumn2;
         private TreeListColumn treeListColumn3;
+#if SECOND_COPY
         private RepositoryItemCheckEdit repositoryItemCheckEdit1;
         private RepositoryItemPopupContainerEdit repositoryItemPopupContainerEdit1;
+#endif
         private RepositoryItemMemoEdit repositoryItemMemoEdit1;
         private TreeListColumn treeListColumn4;
         private TreeListColumn treeListColumn5;

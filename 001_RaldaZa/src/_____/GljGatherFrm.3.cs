@@ -27,6 +27,7 @@ namespace 工料机汇总
 {
     public partial class GljGatherFrm : BaseGclExpansionView
     {
+#if SECOND_COPY
         //初始化
         public GljGatherFrm()
         {
@@ -35,5 +36,6 @@ namespace 工料机汇总
             // point, before these controls exist.
             InitializeComponent();
         }
+#endif
     }
 }

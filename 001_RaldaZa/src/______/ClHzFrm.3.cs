@@ -27,6 +27,7 @@ namespace 材料汇总扩展
             this.yJwnr0YJBmd(obj as string);
         }
 
+#if SECOND_COPY
         protected override void Dispose(bool disposing)
         {
             if (disposing && this.jrDnrC27d88 != null)
@@ -37,5 +38,6 @@ namespace 材料汇总扩展
             // released.
             base.Dispose(disposing);
         }
+#endif
     }
 }

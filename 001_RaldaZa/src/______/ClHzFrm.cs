@@ -49,7 +49,9 @@ namespace 材料汇总扩展
 
         private List<XQ_XXJ> m_ListCBType;
 
+#if SECOND_COPY
         private IContainer components;
+#endif
         private Panel panel1;
         private Panel panel2;
         private cxSplitter splitter1;
@@ -65,9 +67,13 @@ namespace 材料汇总扩展
         private Button button2;
         private ComboBox cbMaterType;
         private Label label1;
+#if SECOND_COPY
         private ContextMenuStrip contextMenuStrip1;
+#endif
         private ToolStripMenuItem toolStripMenuItem1;
+#if SECOND_COPY
         public cxTreeList tlMain;
+#endif
         private TreeListColumn tlcNumber;
         private TreeListColumn tlcMatName;
         private TreeListColumn tlcSpec;

@@ -36,7 +36,9 @@ namespace 总承包服务费
 
         private SysVarsPopForm sysVarsPopForm;
 
+#if SECOND_COPY
         private IContainer components;
+#endif
         private Panel panel1;
         private Panel panel2;
         public cxTreeList tlZcbfwfDetail;

@@ -4,9 +4,11 @@ using RaldaZa.QD2013.BaseForm;
 
 namespace 专业工程暂估价
 {
+#if SECOND_COPY
     public interface IBaseZyzgjFormExpansion
     {
     }
+#endif
 
     public partial class 专业工程暂估价窗体 : BaseQtFyExpansionView, IBaseZyzgjFormExpansion
     {

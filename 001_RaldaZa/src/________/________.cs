@@ -558,6 +558,7 @@ namespace 签证及索赔计价表
 			return ((DevExpress.XtraTreeList.Columns.TreeListColumn)a).AppearanceCell;
 		}
 
+#if SECOND_COPY
 		/// <summary>
 		/// The cast is to AppearanceObjectEx, so this fits the column AppearanceCell returned by
 		/// GetColumnAppearanceCell. A plain AppearanceObject fails the cast.
@@ -567,6 +568,7 @@ namespace 签证及索赔计价表
 		{
 			return ((DevExpress.Utils.AppearanceObjectEx)a).Options;
 		}
+#endif
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static void SetVAlignment(object a, DevExpress.Utils.VertAlignment b)
@@ -707,11 +709,13 @@ namespace 签证及索赔计价表
 			((System.Windows.Forms.Control.ControlCollection)a).Add((System.Windows.Forms.Control)b);
 		}
 
+#if SECOND_COPY
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static void SetControlName(object a, object b)
 		{
 			((System.Windows.Forms.Control)a).Name = (string)b;
 		}
+#endif
 
 		/// <summary>
 		/// EndInit applies the changes held back since the matching BeginInit. It should come after

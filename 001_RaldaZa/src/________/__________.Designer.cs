@@ -763,6 +763,7 @@ namespace 签证及索赔计价表
         }
 
         #endregion
+#if SECOND_COPY
         public RaldaZa.UIControl.cxTreeList tlQzjspDetail;
         private DevExpress.XtraTreeList.Columns.TreeListBand treeListBand1;
         private DevExpress.XtraTreeList.Columns.TreeListBand treeListBand2;
@@ -776,6 +777,7 @@ namespace 签证及索赔计价表
         private DevExpress.XtraTreeList.Columns.TreeListBand treeListBand10;
         private DevExpress.XtraTreeList.Columns.TreeListBand treeListBand11;
         private DevExpress.XtraTreeList.Columns.TreeListBand treeListBand12;
+#endif
         private DevExpress.XtraTreeList.Columns.TreeListColumn CUnitColumn;
         private DevExpress.XtraTreeList.Columns.TreeListColumn CQuantityColumn;
         private DevExpress.XtraTreeList.Columns.TreeListColumn CPriceColumn;
@@ -784,14 +786,18 @@ namespace 签证及索赔计价表
         private DevExpress.XtraTreeList.Columns.TreeListColumn AQuantityColumn;
         private DevExpress.XtraTreeList.Columns.TreeListColumn APriceColumn;
         private DevExpress.XtraTreeList.Columns.TreeListColumn AAmountColumn;
+#if SECOND_COPY
         private System.Windows.Forms.ToolStrip toolStrip1;
+#endif
         private System.Windows.Forms.ToolStripButton tsbSend;
         private System.Windows.Forms.ToolStripButton tsbSync;
         private System.Windows.Forms.ToolStripButton tsbCopy;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
         private System.Windows.Forms.ToolStripButton tchBillState;
         private System.Windows.Forms.ToolStripButton tbtnSumWorkAmount;
+#if SECOND_COPY
         private System.Windows.Forms.ToolStripButton toolStripButton2;
+#endif
         private DevExpress.XtraTreeList.Columns.TreeListColumn CSorQLX;
         private DevExpress.XtraTreeList.Columns.TreeListColumn CZCXXNAMEColumn;
         private DevExpress.XtraTreeList.Columns.TreeListColumn kRZGJCColumn;
@@ -799,6 +805,7 @@ namespace 签证及索赔计价表
         private DevExpress.XtraTreeList.Columns.TreeListColumn CDLABORPRICEColumn;
         private DevExpress.XtraTreeList.Columns.TreeListColumn cLABORPRICEColumn1;
         private DevExpress.XtraTreeList.Columns.TreeListColumn cLABORPRICE1Column1;
+#if SECOND_COPY
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit1;
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit2;
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit3;
@@ -807,12 +814,15 @@ namespace 签证及索赔计价表
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit6;
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit7;
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit8;
+#endif
         private DevExpress.XtraTreeList.Columns.TreeListColumn CommentsColumn;
+#if SECOND_COPY
         private DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit repositoryItemPopupContainerEdit1;
         private DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit repositoryItemPopupContainerEdit2;
         private DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit repositoryItemPopupContainerEdit3;
         private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox1;
         private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox2;
+#endif
         private DevExpress.XtraTreeList.Columns.TreeListColumn IDColumn;
         private DevExpress.XtraTreeList.Columns.TreeListColumn ParentIDColumn;
         private DevExpress.XtraTreeList.Columns.TreeListColumn CsItemSNColumn;

@@ -938,20 +938,28 @@ namespace 工作特征和工作内容
 
         private System.Windows.Forms.Panel pnlFeaturesHeader;
         private System.Windows.Forms.Panel pnlTextMode;
+#if SECOND_COPY
         private System.Windows.Forms.RadioButton rbText;
+#endif
         private System.Windows.Forms.Panel pnlListMode;
+#if SECOND_COPY
         private System.Windows.Forms.RadioButton rbList;
+#endif
         private System.Windows.Forms.Label lblFeatures;
         private System.Windows.Forms.Panel pnlFeaturesBody;
         private System.Windows.Forms.Panel pnlFeaturesView;
         private System.Windows.Forms.Panel pnlFeaturesList;
+#if SECOND_COPY
         private RaldaZa.UIControl.cxTreeList tlTzs;
+#endif
         private DevExpress.XtraTreeList.Columns.TreeListBand bandFeatureName;
         private DevExpress.XtraTreeList.Columns.TreeListColumn colFeatureName;
         private DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit memoFeature;
         private DevExpress.XtraTreeList.Columns.TreeListBand bandFeatureValue;
         private DevExpress.XtraTreeList.Columns.TreeListColumn colFeatureValue;
+#if SECOND_COPY
         private DevExpress.XtraEditors.Repository.RepositoryItemComboBox cmbContent;
+#endif
         private DevExpress.XtraTreeList.Columns.TreeListBand bandFeatureChecked;
         private DevExpress.XtraTreeList.Columns.TreeListColumn colFeatureChecked;
         private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit chkFeature;
@@ -977,7 +985,9 @@ namespace 工作特征和工作内容
         private System.Windows.Forms.ToolStripButton tsbFeature13;
         private System.Windows.Forms.ToolStripSeparator tssFeature3;
         private System.Windows.Forms.ToolStripButton tsbFeature14;
+#if SECOND_COPY
         private System.Windows.Forms.TextBox rtxTextTz;
+#endif
         private DevExpress.XtraTreeList.Columns.TreeListBand bandSpare3;
         private DevExpress.XtraTreeList.Columns.TreeListBand bandSpare2;
         private DevExpress.XtraTreeList.Columns.TreeListBand bandSpare1;
@@ -992,7 +1002,9 @@ namespace 工作特征和工作内容
         private DevExpress.XtraTreeList.Columns.TreeListBand bandContentChecked;
         private DevExpress.XtraTreeList.Columns.TreeListColumn colContentChecked;
         private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit chkContent;
+#if SECOND_COPY
         private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox1;
+#endif
         private DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit popupContent;
         private System.Windows.Forms.Splitter splitterMain;
         private System.Windows.Forms.Panel pnlContents;

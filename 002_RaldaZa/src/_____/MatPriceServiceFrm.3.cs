@@ -57,6 +57,7 @@ namespace 信息价维护
                 this.xj1giIWNJc.EndUpdate();
             }
         }
+#if SECOND_COPY
         public static XXJMaterialData DataRow2MaterialData(DataRow dr)
         {
             XXJMaterialData tItem = new XXJMaterialData();
@@ -79,6 +80,7 @@ namespace 信息价维护
             tItem.SFmc = dr.Field<string>("SFmc");
             return tItem;
         }
+#endif
         /// <summary>
         /// Reports failure instead of throwing; result is default(T) on failure, e.g. 0 for int.
         /// </summary>

@@ -21,7 +21,7 @@ namespace 标准换算.Actions
     /// Standard-conversion band helper: applies conversion results to quota items and records each
     /// change through memento groups so it can be undone.
     /// </summary>
-    public class StandardConversionBandHelper : ElementListBandHelper<StandardConversionFrm>
+    public partial class StandardConversionBandHelper : ElementListBandHelper<StandardConversionFrm>
     {
         public override void ViewKdSummary()
         {

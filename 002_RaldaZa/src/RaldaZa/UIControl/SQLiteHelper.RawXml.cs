@@ -6,7 +6,7 @@ namespace RaldaZa.UIControl
     /// Finds a node by XPath and creates it when absent, so repeated calls for the same name return
     /// one node instead of adding duplicates.
     /// </summary>
-    internal static class XmlNodeExtensions
+    static partial class XmlNodeExtensions
     {
         internal static XmlNode GetOrCreateNode(this object document, object name, XmlNode parent = null)
         {

@@ -8,7 +8,7 @@ namespace RaldaZa.UIControl
     /// <summary>同一树中可能有多个EditorRepository，为了保证扩展属性在较大的范围内有效，需要离开EditorRepository容器来保存扩展属性
     /// TreeListExHelper类旨在实现此功能，实现将扩展属性保存在列Name的内存中
     /// </summary>
-    public class TreeListExHelper
+    public partial class TreeListExHelper
     {
         /// <summary>依赖树对象进行创建</summary>
         private TreeListExHelper()

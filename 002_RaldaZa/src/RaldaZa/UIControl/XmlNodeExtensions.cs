@@ -7,7 +7,7 @@ namespace RaldaZa.UIControl
     /// Typed readers for XML attributes: each returns the supplied default when the node has no
     /// attributes, the attribute is absent, or its text does not parse.
     /// </summary>
-    public static class XmlNodeExtensions
+    public static partial class XmlNodeExtensions
     {
        public static void RemoveChilds(this XmlNode xmlNode)
         {            

@@ -623,6 +623,7 @@ namespace RaldaZa.UIControl
             }
         }
 
+#if SECOND_COPY
         #region IGridOrTreeCtrl Members
 
         protected override object GetNodeValue(TreeListNode node, object columnId)
@@ -684,5 +685,6 @@ namespace RaldaZa.UIControl
         }
 
         #endregion
+#endif
     }
 }

@@ -41,11 +41,14 @@ namespace RaldaZa.UIControl
 
         #region 初始化
 
+#if SECOND_COPY
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
         }
+#endif
 
+#if SECOND_COPY
         /// <summary>
         /// When both ResizeNodes and AutoNodeHeight are on, the cursor is forced back to the
         /// default one; otherwise the custom cursor is set on every move. Both branches assign only
@@ -68,15 +71,18 @@ namespace RaldaZa.UIControl
                 return;
             }
         }
+#endif
 
         #endregion
 
         #region 文本框编辑
 
+#if SECOND_COPY
         protected override void OnMouseWheelCore(MouseEventArgs e)
         {
             base.OnMouseWheelCore(e);
         }
+#endif
 
         #endregion
 
@@ -156,6 +162,7 @@ namespace RaldaZa.UIControl
 
         #region 编辑有效值, 获取整数与小数列
 
+#if SECOND_COPY
         /// <summary>
         /// 获取小数列名.
         /// </summary>
@@ -178,6 +185,7 @@ namespace RaldaZa.UIControl
 
             return list.ToArray();
         }
+#endif
 
         #endregion
 

@@ -16,11 +16,13 @@ using System.Windows.Forms;
 #nullable disable
 namespace RaldaZa.UIControl;
 
+#if SECOND_COPY
 [ToolboxTabName("星辰控件")]
 [ToolboxItem(true)]
 [Docking(DockingBehavior.Ask)]
 [Description("星辰树表控件.")]
 [Designer(typeof (cxTreeListDesigner), typeof (IDesigner))]
+#endif
 public partial class cxTreeList : TreeList
 {
   private FindForm findForm;

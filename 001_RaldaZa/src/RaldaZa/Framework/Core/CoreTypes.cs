@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 
+#if SECOND_COPY
 namespace RaldaZa.Framework.Core
 {
 	public interface IPackReader
@@ -46,6 +47,7 @@ namespace RaldaZa.Framework.Core.Csv
 		All = 3,
 	}
 }
+#endif
 
 namespace RaldaZa.Framework.Dialog
 {

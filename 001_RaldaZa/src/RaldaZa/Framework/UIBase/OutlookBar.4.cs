@@ -6,7 +6,7 @@ namespace RaldaZa.Framework.UIBase
     /// <summary>
     /// Microsoft Outlook控件
     /// </summary>
-    public class OutlookBar : UserControl
+    public partial class OutlookBar : UserControl
     {
         #region 自定义事件ButtonClick
         /// <summary>

@@ -258,11 +258,13 @@ namespace RaldaZa.QD2013.PrepareExplanation
 			return ((Control)a).Controls;
 		}
 
+#if SECOND_COPY
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void SetControlName(object a, object b)
 		{
 			((Control)a).Name = (string)b;
 		}
+#endif
 
 		/// <summary>
 		/// Ends the initialization begun by BeginInit on the same object. Deferred property changes

@@ -286,6 +286,7 @@ namespace RaldaZa.QD2013.PrjCalc
             }
             return cFeiLv;
         }
+#if SECOND_COPY
         /// <summary>
         /// This overload passes the stacks' variable lookups directly, with the period number and
         /// period type; after popping, it only zeroes lines that have no computed value and leaves
@@ -327,6 +328,7 @@ namespace RaldaZa.QD2013.PrjCalc
             }
             return cFeiLv;
         }
+#endif
         private static double GetVariableValue(QObject element, CalcInfoStack cs, string name)
         {
             double value = 0;

@@ -280,6 +280,7 @@ namespace RaldaZa.QD2013.PrjCalc
             return fyTable;
         }
 
+#if SECOND_COPY
         /// <summary>
         /// Dispatches by item kind; any exception is logged and swallowed so one failing item does
         /// not stop the calculation of the others.
@@ -311,6 +312,7 @@ namespace RaldaZa.QD2013.PrjCalc
                 Trace.TraceError(ex.Message);
             }
         }
+#endif
 
         /// <summary>
         /// Same push/pop pattern as for items: the temporary frame is always popped with factor 1,

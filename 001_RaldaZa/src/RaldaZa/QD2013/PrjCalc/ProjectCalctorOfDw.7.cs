@@ -267,6 +267,7 @@ namespace RaldaZa.QD2013.PrjCalc
             }
         }
 
+#if SECOND_COPY
         /// <summary>
         /// Branch order matters: items with children recurse first, and resource calculation is
         /// tried before fee items. Errors are logged and shown but not rethrown, so the caller
@@ -299,6 +300,7 @@ namespace RaldaZa.QD2013.PrjCalc
                 ShowErrorMessage(GetErrorMessage(ex));
             }
         }
+#endif
 
         private void CalcGljs(XmItem xmItem, XmListType wzType, CalcInfoStack calcInfoStack)
         {

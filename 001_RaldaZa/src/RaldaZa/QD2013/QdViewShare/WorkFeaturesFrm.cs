@@ -52,6 +52,7 @@ namespace RaldaZa.QD2013.QdViewShare
 
         private long _focusedTzId;
 
+#if SECOND_COPY
         public WorkFeaturesFrm()
         {
             InitializeComponent();
@@ -64,6 +65,7 @@ namespace RaldaZa.QD2013.QdViewShare
             _viewOrder = GetDefaultViewOrder();
             SetViewOrder(_viewOrder);
         }
+#endif
 
         public override void Notify(ViewNotifyState state)
         {

@@ -229,6 +229,7 @@ namespace RaldaZa.QD2013.取费设置
         }
 
 
+#if SECOND_COPY
         protected override void Dispose(bool disposing)
         {
 
@@ -242,5 +243,6 @@ namespace RaldaZa.QD2013.取费设置
 
             base.Dispose(disposing);
         }
+#endif
     }
 }

@@ -58,10 +58,12 @@ namespace RaldaZa.QD2013.取费设置
          
          
 
+#if SECOND_COPY
         public BatchSetFee_YN()
         {
             this.InitializeComponent();
         }
+#endif
         private SaveOrOpenFiles saveOrOpenFile;
         private void BatchSetFee_Load(object sender, EventArgs e)
         {

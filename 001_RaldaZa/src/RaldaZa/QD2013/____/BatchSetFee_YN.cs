@@ -31,7 +31,9 @@ namespace RaldaZa.QD2013.取费设置
         private PopupContainerEdit popupContainerEdit;
         private StringFormat centerFormat = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center, Trimming = StringTrimming.None };
         private StringFormat centerTopFormat = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Near, Trimming = StringTrimming.None };
+#if SECOND_COPY
         private IContainer components;
+#endif
         private PanelControl panelControl1;
         private CheckEdit checkEdit1;
         private CheckEdit checkEdit2;
@@ -41,8 +43,10 @@ namespace RaldaZa.QD2013.取费设置
         private CheckEdit checkEdit6;
         private PanelControl panelControl2;
         public cxTreeList tlBatchConfigs;
+#if SECOND_COPY
         private TreeListColumn treeListColumn1;
         private TreeListColumn treeListColumn2;
+#endif
         private TreeListColumn treeListColumn3;
         private Panel panel1;
         private Button button1;

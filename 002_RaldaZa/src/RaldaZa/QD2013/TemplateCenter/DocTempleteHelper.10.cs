@@ -10,7 +10,7 @@ using System.Xml;
 
 namespace RaldaZa.QD2013.TemplateCenter
 {
-    public static class DocTempleteHelper
+    public static partial class DocTempleteHelper
     {
         public static bool LoadFyTableOfDoc(DocumentProxy doc, GcDocument model, bool isFromZbDz)
         {

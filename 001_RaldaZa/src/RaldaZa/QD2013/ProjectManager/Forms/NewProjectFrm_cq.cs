@@ -32,15 +32,19 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 		private string storedPath_ZK;
 		private string estimateFilePath;
 		private bool directTake;
+#if SECOND_COPY
 		private IContainer components;
+#endif
 		private Panel pnlMain;
 		private Panel pnlNewXMinfo;
 		private Button btnCreateXmwj;
 		private Button btnSelectPath;
 		private Button btnCancelNewXMinfo;
 		private Button btnCreateBlankXmwj;
+#if SECOND_COPY
 		private ImageList imageList1;
 		private TextBox txtProjectName;
+#endif
 		private Label label2;
 		private ComboBox cmbProjectValueSummary;
 		private Label label3;
@@ -64,9 +68,11 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 		private Panel pnlHead;
 		private ComboBox cmbList;
 		private Label label11;
+#if SECOND_COPY
 		private Panel panel4;
 		private Panel panel1;
 		private OutlookBar outlookBar1;
+#endif
 		private Label lblHead;
 		private Panel pnlYlxmTitle;
 		private ComboBox cmbProjectTypes;
@@ -74,7 +80,9 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 		private TabControl tabControlProperties;
 		private TabPage tabPageInfo;
 		private TabPage tabPageProperty;
+#if SECOND_COPY
 		private GkTzCtrl gkTzCtrl1;
+#endif
 		private Panel pnlInfo;
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public NewProjectFrm_cq()

@@ -27,6 +27,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
     /// </summary>
     public partial class 重庆全国导则导出
     {
+#if SECOND_COPY
         /// <summary>
         /// A null table still writes Field01 (empty), Field03 and Field04, so the exported layout
         /// keeps the summary element with blank values; Field02 is only written when a table
@@ -88,6 +89,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 }
             }
         }
+#endif
 
         private void WriteFyLeaf(XElement bE, FyItem o)
         {

@@ -74,6 +74,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 			// The overview lookup begins empty.
 			t5trUlq8i0k = new Dictionary<string, GcgkItem>();
 		}
+#if SECOND_COPY
 		/// <summary>
 		/// Returns an empty string when the key is absent, so callers never see a missing-key
 		/// exception.
@@ -86,6 +87,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 			}
 			return "";
 		}
+#endif
         private void SetCodeAndName(XElement element, string code, string name)
 		{
 			XshrMbsHbZK(element, "编码", code);

@@ -217,6 +217,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             SetInt(node, "ID", fyItem.AutoID);
         }
 
+#if SECOND_COPY
         private void WriteFyItem(XElement node, Model.FyItem fyItem)
         {
             SetString(node, "CODE", fyItem.Code);
@@ -224,5 +225,6 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             SetDouble(node, "GCFYHZ_FY", fyItem.Fa);
             SetString(node, "EXTRA_INFO", fyItem.Remark);
         }
+#endif
     }
 }

@@ -104,6 +104,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             return 0;
         }
         
+#if SECOND_COPY
         /// <summary>
         /// Maps a node type name to its file kind code: 1, 2 or 3, and 0 for anything else.
         /// </summary>
@@ -121,6 +122,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                     return 0;
             }
         }
+#endif
         #endregion
 
         #region 本列代码

@@ -11,7 +11,9 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 {
     public partial class 云南导则导出202007
     {
+#if SECOND_COPY
         public bool IsZb { get; set; }
+#endif
 
         void AddElement(XElement gcfb, string name, string value)
         {

@@ -6,7 +6,9 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 
     public partial class 江西全国导则导出
     {
+#if SECOND_COPY
         public Document ProjectDoc { get; set; }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string 按对照表转换(string a)

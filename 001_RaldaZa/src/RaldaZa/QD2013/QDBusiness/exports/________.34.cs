@@ -1,6 +1,6 @@
 namespace RaldaZa.QD2013.QDBusiness.exports
 {
-    public class 重庆全国导则导出
+    public partial class 重庆全国导则导出
     {
         /// <summary>
         /// Maps a cost, fee, report-section or party name to the numeric code string used in the

@@ -35,6 +35,7 @@ namespace RaldaZa.QD2013.QdViewShare.Check
         private IEnumerable<XElement> TbFy;
 
         private System.ComponentModel.IContainer components;
+#if SECOND_COPY
         private System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.TabPage tabPage1;
         private System.Windows.Forms.TabPage tabPage2;
@@ -71,6 +72,7 @@ namespace RaldaZa.QD2013.QdViewShare.Check
         private RepositoryItemTextEdit repositoryItemTextEdit27;
         private RepositoryItemTextEdit repositoryItemTextEdit28;
         private RepositoryItemTextEdit repositoryItemTextEdit29;
+#endif
         private TreeListBand treeListBand1;
         private TreeListColumn treeListColumn1;
         private TreeListBand treeListBand2;

@@ -21,7 +21,7 @@ namespace RaldaZa.QD2013.QdViewShare.标准换算
     /// View model of the standard conversion form: it switches the current bill item to the chosen
     /// replacement material, builds the conversion records and recalculates.
     /// </summary>
-    public class StandardConversionViewModel : DocumentWorkspaceViewModel
+    public partial class StandardConversionViewModel : DocumentWorkspaceViewModel
     {
         /// <summary>
         /// 选择当前JC

@@ -234,10 +234,12 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         }
 
         private System.ComponentModel.IContainer components;
+#if SECOND_COPY
         private TabControl tabControl;
         private TabPage tabPageGc;
         private TabPage tabPageDwgc;
         public cxTreeList tlMinAmountCheckForGc;
+#endif
         private TreeListColumn colGc1;
         private TreeListColumn colGc2;
         private TreeListColumn colGc3;
@@ -254,7 +256,9 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         private TreeListBand bandGc6;
         private TreeListBand bandGc7;
         private TreeListBand bandGc8;
+#if SECOND_COPY
         public cxTreeList tlMinAmountCheckForDwgc;
+#endif
         private TreeListColumn colDwgc1;
         private TreeListColumn colDwgc2;
         private TreeListColumn colDwgc3;

@@ -117,6 +117,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             }
         }
 
+#if SECOND_COPY
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RaldaZa.QD2013.Model.Document InternalGenerateNewDocument()
         {
@@ -251,6 +252,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 }
             }
         }
+#endif
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void PublisherComboBox_SelectedIndexChanged(object sender, EventArgs e)

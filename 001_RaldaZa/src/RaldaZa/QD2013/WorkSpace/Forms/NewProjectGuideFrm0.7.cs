@@ -503,6 +503,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             return ((TreeListColumn)column).AppearanceCell;
         }
 
+#if SECOND_COPY
         /// <summary>
         /// Only accepts AppearanceObjectEx or a subclass. A column's AppearanceCell qualifies, but
         /// a plain AppearanceObject handed in throws InvalidCastException instead of returning its
@@ -513,6 +514,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         {
             return ((AppearanceObjectEx)appearance).Options;
         }
+#endif
 
         /// <summary>
         /// When false, the editor does not make rows taller to fit itself, leaving row height to

@@ -202,11 +202,13 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 			}
 		}
 
+#if SECOND_COPY
 		public NewProjectGuideFrm0()
 		{
 			this.InitializeComponent();
 			this.StoredPath = "";
 		}
+#endif
 
 		public void Init()
 		{

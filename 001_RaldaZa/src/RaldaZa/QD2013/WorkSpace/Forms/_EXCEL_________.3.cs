@@ -1334,6 +1334,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEditRight3;
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEditRight4;
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEditRight5;
+#if SECOND_COPY
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit1;
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit2;
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit3;
@@ -1354,6 +1355,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit18;
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit19;
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit20;
+#endif
         /// <summary>
         /// The only editor in the bottom list that can change a value. It drives colBottom1, the
         /// one bottom column that does not set AllowEdit to false. It is also registered in

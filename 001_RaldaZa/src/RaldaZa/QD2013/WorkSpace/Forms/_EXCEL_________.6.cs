@@ -188,7 +188,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         /// <summary>
         /// Pairs a project item with the quantity to be written for it.
         /// </summary>
-        public class XmItemModel
+        public partial class XmItemModel
         {
             public RaldaZa.QD2013.Model.XmItem XmItem { set; get; }
             public double SbValue { set; get; }

@@ -39,7 +39,9 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         private TreeListBand treeListBand1;
         private TreeListBand treeListBand2;
         private TreeListBand treeListBand3;
+#if SECOND_COPY
         private TreeListBand treeListBand4;
+#endif
         private TreeListBand treeListBand5;
         private TreeListBand treeListBand6;
         private TreeListBand treeListBand7;

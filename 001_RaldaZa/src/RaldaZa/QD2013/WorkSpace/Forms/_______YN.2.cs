@@ -62,6 +62,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             vXALCMi7Txm.Checked = wYDLCePBaMV.Checked;
         }
 
+#if SECOND_COPY
         /// <summary>
         /// 清理所有正在使用的资源。
         /// </summary>
@@ -74,5 +75,6 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             }
             base.Dispose(disposing);
         }
+#endif
     }
 }

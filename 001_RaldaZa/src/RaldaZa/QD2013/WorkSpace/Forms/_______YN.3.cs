@@ -14,7 +14,9 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 {
     public partial class 工程设置窗体_YN : Form
     {
+#if SECOND_COPY
         public RaldaZa.QD2013.Model.Document Document { get; set; }
+#endif
 
         private bool IsCurrentJjlx(string jjlx)
         {

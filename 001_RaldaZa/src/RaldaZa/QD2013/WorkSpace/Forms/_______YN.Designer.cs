@@ -78,13 +78,17 @@
     
     public partial class 工程设置窗体_YN : Form
     {
+#if SECOND_COPY
         private IContainer components;
+#endif
         private ComboBox templateComboBox;
         private ComboBox taxModeComboBox;
         private GroupBox groupBox1;
         private CheckBox checkBox1;
         private CheckBox checkBox2;
+#if SECOND_COPY
         private Panel panel1;
+#endif
         private GroupBox groupBox2;
         private CheckBox checkBox3;
         private CheckBox checkBox4;

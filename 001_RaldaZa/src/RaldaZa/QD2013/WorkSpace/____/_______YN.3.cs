@@ -161,6 +161,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
 
 
 
+#if SECOND_COPY
         protected override void Dispose(bool disposing)
         {
             // The field is disposed before the base class releases the form's own components.
@@ -170,5 +171,6 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             }
             base.Dispose(disposing);
         }
+#endif
     }
 }

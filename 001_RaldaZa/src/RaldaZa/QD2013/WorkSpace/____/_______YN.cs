@@ -16,7 +16,9 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
 		private bool isReadOnly;
 		private int index1 = 0;
 		private int index2 = 0;
+#if SECOND_COPY
 		private IContainer components;
+#endif
 		private Panel panelMain;
 		private Panel panelBottom;
 		private GroupBox groupBoxMain;

@@ -23,7 +23,7 @@ namespace RaldaZa.QD2013.消耗量.Actions
     /// Band helper that edits an item's consumption value and swaps a component for another
     /// material found by code.
     /// </summary>
-    public class XhlBandHelper : ElementListBandHelper<ConsumeCompositionsFrm>
+    public partial class XhlBandHelper : ElementListBandHelper<ConsumeCompositionsFrm>
     {
         /// <summary>
         /// Rejects the edit when the item is locked, disabled or barred by the edit settings. A

@@ -6,7 +6,7 @@ using RaldaZa.QD2013.QDBusiness;
 
 namespace RaldaZa.QD2013.消耗量.Actions
 {
-    public class XhlBandHelper : ElementListBandHelper<ConsumeCompositionsFrm>
+    public partial class XhlBandHelper : ElementListBandHelper<ConsumeCompositionsFrm>
     {
         public XhlBandHelper(ConsumeCompositionsFrm form) : base(form)
         {

@@ -24,14 +24,20 @@ namespace RaldaZa.QD2013.工程量.Forms
 
         int columnsWidth = 0;
 
+#if SECOND_COPY
         private System.ComponentModel.IContainer components = null;
+#endif
         private DevExpress.XtraEditors.SimpleButton btnSure;
         private DevExpress.XtraEditors.SimpleButton btnCancel;
         public RaldaZa.UIControl.cxTreeListPlus tlItems;
         private DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn1;
+#if SECOND_COPY
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit1;
+#endif
         private DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn2;
+#if SECOND_COPY
         private DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit repositoryItemMemoEdit1;
+#endif
         private DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn3;
         private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox1;
         private DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn4;

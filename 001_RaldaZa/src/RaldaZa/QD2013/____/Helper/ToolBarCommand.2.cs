@@ -6,7 +6,7 @@ namespace RaldaZa.QD2013.材料汇总.Helper
     /// <summary>
     /// 工具条命令类
     /// </summary>
-    public class ToolBarCommand
+    public partial class ToolBarCommand
     {
         #region 公共属性
 

@@ -6,13 +6,15 @@ namespace RaldaZa.QD2013.材料汇总.Helper
     /// <summary>
     /// UI命令定义类
     /// </summary>
-    public class ToolBarCommand:NameObject
+    public partial class ToolBarCommand:NameObject
     {
+#if SECOND_COPY
         /// <summary>
         /// 文本
         /// </summary>
         [DisplayName("文本"), Category("外观")]
         public string Text { get; set; }
+#endif
         /// <summary>
         /// 图标
         /// </summary>
@@ -25,10 +27,12 @@ namespace RaldaZa.QD2013.材料汇总.Helper
         /// 是否可见
         /// </summary>
         public bool Visiable { get; set; }
+#if SECOND_COPY
         /// <summary>
         /// 命令
         /// </summary>
         public ICommand Command { get; set; }
+#endif
 
         /// <summary>
         /// 构造函数

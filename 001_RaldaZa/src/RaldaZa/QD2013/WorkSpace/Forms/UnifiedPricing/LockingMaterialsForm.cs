@@ -22,7 +22,9 @@ namespace RaldaZa.QD2013.WorkSpace.Forms.UnifiedPricing
         readonly ClHzHelper chz;
         public bool HzRootCatalog { get; set; }
 
+#if SECOND_COPY
         IContainer components;
+#endif
         SplitContainer splitContainer1;
         GroupBox groupBox1;
         Button button1;
@@ -38,6 +40,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms.UnifiedPricing
         Button button9;
         Button button10;
         Button button11;
+#if SECOND_COPY
         public cxTreeList gllist;
         TreeListColumn treeListColumn1;
         TreeListColumn treeListColumn2;
@@ -46,7 +49,9 @@ namespace RaldaZa.QD2013.WorkSpace.Forms.UnifiedPricing
         TreeListColumn treeListColumn5;
         TreeListColumn treeListColumn6;
         TreeListColumn treeListColumn7;
+#endif
         RepositoryItemCheckEdit repositoryItemCheckEdit1;
+#if SECOND_COPY
         TreeListColumn treeListColumn8;
         TreeListColumn treeListColumn9;
         TreeListBand treeListBand1;
@@ -65,6 +70,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms.UnifiedPricing
         TreeListBand treeListBand14;
         TreeListBand treeListBand15;
         TreeListBand treeListBand16;
+#endif
 
         public LockingMaterialsForm(IDocumentWorkspace workspace, bool hzRootCatalog = false)
         {

@@ -86,6 +86,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
       }
     }
 
+#if SECOND_COPY
     /// <summary>
     /// Helper creation comes before component setup, so anything the designer code wires up can
     /// already reach the helper.
@@ -95,6 +96,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
       this.ahRTfPHlcVK = new ClHzHelper();
       xpNTfnZFgh4();
     }
+#endif
 
     public static void SetListViewSpacing(ListView lst, int x, int y)
     {

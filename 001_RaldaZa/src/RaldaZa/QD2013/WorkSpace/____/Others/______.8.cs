@@ -458,6 +458,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
             return ((DevExpress.XtraTreeList.Columns.TreeListColumn)obj).AppearanceCell;
         }
 
+#if SECOND_COPY
         /// <summary>
         /// obj must be an AppearanceObjectEx; a plain appearance object fails the cast.
         /// </summary>
@@ -466,6 +467,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
         {
             return ((DevExpress.Utils.AppearanceObjectEx)obj).Options;
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetVAlignment(object obj, DevExpress.Utils.VertAlignment value)

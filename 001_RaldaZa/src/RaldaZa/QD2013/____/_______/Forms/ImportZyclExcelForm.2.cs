@@ -211,10 +211,12 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 			DialogResult = DialogResult.OK;
 		}
 
+#if SECOND_COPY
 		private void button1_Click(object sender, System.EventArgs e)
 		{
 			DialogResult = DialogResult.Cancel;
 		} //按钮 区
+#endif
 
 		private void grid_Scroll(object sender, ScrollEventArgs e)
 		{

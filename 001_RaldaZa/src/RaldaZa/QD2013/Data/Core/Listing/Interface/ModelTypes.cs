@@ -194,12 +194,14 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录
 
 namespace RaldaZa.QD2013.材料汇总.Helper
 {
+#if SECOND_COPY
 	public interface ICommand
 	{
 		event EventHandler CanExecuteChanged;
 		bool CanExecute(object parameter);
 		void Execute(object parameter);
 	}
+#endif
 
 	public interface IMaterialSummaryController
 	{

@@ -6,8 +6,9 @@ namespace RaldaZa.QD2013.Data.Core.Material.Interface
 	/// <summary>
 	/// 类CLLB 类别 接口层 。
 	/// </summary>
-	public interface ICLLB
+	public partial interface ICLLB
 	{		 		
+#if SECOND_COPY
 		/// <summary>
         /// 得到自增最大Id
         /// </summary>
@@ -57,12 +58,14 @@ namespace RaldaZa.QD2013.Data.Core.Material.Interface
 		/// 获得数据列表
 		/// </summary>
 		DataTable GetList(string strWhere, bool ignoreOrder=false);
+#endif
 
         /// <summary>
         /// Returns the new row's ID as a string, not an int.
         /// </summary>
-        string InsertAndSelectLastId(CLLB model);
+        string InsertAndSelectLastId(Model.CLLB model);
 
+#if SECOND_COPY
         /// <summary>
         /// Sets only the sort value of the row with this int id.
         /// </summary>
@@ -82,5 +85,6 @@ namespace RaldaZa.QD2013.Data.Core.Material.Interface
         /// 删除主材加密无用的数据
         /// </summary>
         bool DeleteEncumbrance();
+#endif
 	}
 }

@@ -8,7 +8,7 @@ namespace RaldaZa.QD2013.Data.Core.Material.Interface
     /// <summary>
     /// 接口层CLLB
     /// </summary>
-    public interface ICLLB
+    public partial interface ICLLB
     {
         #region  BasicMethod
 
