@@ -12,6 +12,8 @@ namespace BrightIdeasSoftware.Design
     /// </summary>
     public class OLVColumnCollectionEditor : CollectionEditor
     {
+        public OLVColumnCollectionEditor(Type t) : base(t) { }
+
         /// <summary>
         /// Create the type of column we display
         /// </summary>

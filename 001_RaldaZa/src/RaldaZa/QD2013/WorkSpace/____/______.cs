@@ -4,7 +4,6 @@ using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.UI;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.Model.工程精度;
-using Excel;
 using DevExpress.XtraGrid.Views.Grid;
 using RaldaZa.QD2013.Data.Logic;
 using RaldaZa.CxThreadProcess;

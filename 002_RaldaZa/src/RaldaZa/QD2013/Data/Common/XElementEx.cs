@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using FileHelpers;
 
 #nullable disable
 namespace RaldaZa.QD2013.Data.Common;

@@ -19,7 +19,6 @@ using RaldaZa.QD2013.IviewService;
 using RaldaZa.QD2013.DockViews.CustomDockView;
 using RaldaZa.QD2013.BLL.Interactions;
 using RaldaZa.QD2013.HistoryMementos;
-using ICSharpCode.Core;
 using RaldaZa.QD2013.CommonForms;
 using DevExpress.XtraBars;
 using DevExpress.XtraTreeList;

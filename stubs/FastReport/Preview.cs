@@ -1,0 +1,36 @@
+// Stand-in for the FastReport report engine: the preview shows each data table of the report in a grid.
+using System.Windows.Forms;
+using FastReport.Utils;
+
+namespace FastReport.Utils
+{
+    public enum UIStyle { Office2003, Office2007Blue, Office2007Silver, Office2007Black, VisualStudio2005, VistaGlass }
+}
+
+namespace FastReport.Preview
+{
+    public class PreviewControl : UserControl
+    {
+        readonly TabControl _tabs = new TabControl { Dock = DockStyle.Fill };
+
+        public PreviewControl() { Controls.Add(_tabs); }
+
+        public UIStyle UIStyle { get; set; }
+        public bool ToolbarVisible { get; set; } = true;
+        public int PageOffset { get; set; }
+        public string SaveInitialDirectory { get; set; }
+
+        public void Clear() => _tabs.TabPages.Clear();
+
+        internal void ShowReport(Report report)
+        {
+            Clear();
+            foreach (var t in report.Tables)
+            {
+                var page = new TabPage(t.TableName);
+                page.Controls.Add(new DataGridView { Dock = DockStyle.Fill, DataSource = t, ReadOnly = true });
+                _tabs.TabPages.Add(page);
+            }
+        }
+    }
+}
