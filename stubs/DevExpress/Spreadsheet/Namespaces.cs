@@ -1,0 +1,5 @@
+// Stand-in for the DevExpress UI suite: a plain Windows Forms replacement, not the real library.
+// Namespaces that the program imports but takes no type from.
+namespace DevExpress.Spreadsheet { internal class Marker { } }
+namespace DevExpress.Spreadsheet.Functions { internal class Marker { } }
+namespace DevExpress.Spreadsheet.Model { internal class Marker { } }

@@ -1,0 +1,110 @@
+// Stand-in for the DevExpress UI suite: a plain Windows Forms replacement, not the real library.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.Utils
+{
+    public enum ToolTipLocation { Default, BottomLeft, BottomCenter, BottomRight, TopLeft, TopCenter, TopRight, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom }
+    public enum ToolTipAnchor { Default, Object, Cursor }
+    public enum ToolTipStyle { Default, WindowsXP, Windows7 }
+    public enum ToolTipType { Default, Standard, SuperTip, Flyout }
+
+    public class ToolTipItem
+    {
+        public string Text { get; set; }
+        public Image Image { get; set; }
+        public ImageOptions ImageOptions { get; } = new ImageOptions();
+        public bool AllowHtmlText { get; set; }
+    }
+    public class ToolTipTitleItem : ToolTipItem { }
+
+    public class ToolTipItemCollection : List<ToolTipItem>
+    {
+        public ToolTipItem Add(string text) { var i = new ToolTipItem { Text = text }; Add(i); return i; }
+    }
+
+    public class SuperToolTipSetupArgs
+    {
+        public ToolTipItem Title { get; set; } = new ToolTipTitleItem();
+        public ToolTipItem Contents { get; set; } = new ToolTipItem();
+        public ToolTipItem Footer { get; set; } = new ToolTipItem();
+        public bool AllowHtmlText { get; set; }
+    }
+
+    public class SuperToolTip
+    {
+        public ToolTipItemCollection Items { get; } = new ToolTipItemCollection();
+        public int MaxWidth { get; set; }
+        public DefaultBoolean AllowHtmlText { get; set; }
+        public bool IsEmpty => Items.Count == 0;
+        public void Setup(SuperToolTipSetupArgs info)
+        {
+            Items.Clear();
+            if (!string.IsNullOrEmpty(info.Title.Text)) Items.Add(info.Title);
+            if (!string.IsNullOrEmpty(info.Contents.Text)) Items.Add(info.Contents);
+            if (!string.IsNullOrEmpty(info.Footer.Text)) Items.Add(info.Footer);
+        }
+        public override string ToString() => string.Join(Environment.NewLine, Items.ConvertAll(i => i.Text));
+    }
+
+    public class ToolTipControlInfo
+    {
+        public ToolTipControlInfo() { }
+        public ToolTipControlInfo(object obj, string text) { Object = obj; Text = text; }
+        public ToolTipControlInfo(object obj, string text, string title) : this(obj, text) { Title = title; }
+        public object Object { get; set; }
+        public string Text { get; set; }
+        public string Title { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+        public ToolTipType ToolTipType { get; set; }
+        public ToolTipLocation ToolTipLocation { get; set; }
+        public bool Interval { get; set; }
+    }
+
+    public class ToolTipControllerEventArgsBase : EventArgs
+    {
+        public Control SelectedControl { get; protected set; }
+        public object SelectedObject { get; set; }
+    }
+
+    public class ToolTipControllerGetActiveObjectInfoEventArgs : ToolTipControllerEventArgsBase
+    {
+        public ToolTipControllerGetActiveObjectInfoEventArgs(Control control, object selectedObject, ToolTipControlInfo info, Point controlMousePosition)
+        { SelectedControl = control; SelectedObject = selectedObject; Info = info; ControlMousePosition = controlMousePosition; }
+        public ToolTipControlInfo Info { get; set; }
+        public Point ControlMousePosition { get; }
+    }
+    public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
+
+    public class ToolTipController : Component
+    {
+        readonly ToolTip tip = new ToolTip();
+        public ToolTipController() { }
+        public ToolTipController(IContainer container) { container?.Add(this); }
+        public int InitialDelay { get => tip.InitialDelay; set => tip.InitialDelay = value; }
+        public int ReshowDelay { get => tip.ReshowDelay; set => tip.ReshowDelay = value; }
+        public int AutoPopDelay { get => tip.AutoPopDelay; set => tip.AutoPopDelay = value; }
+        public bool Active { get => tip.Active; set => tip.Active = value; }
+        public bool AllowHtmlText { get; set; }
+        public bool Rounded { get; set; }
+        public bool ShowBeak { get; set; }
+        public ToolTipAnchor ToolTipAnchor { get; set; }
+        public ToolTipLocation ToolTipLocation { get; set; }
+        public ToolTipStyle ToolTipStyle { get; set; }
+        public ToolTipType ToolTipType { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
+        public void SetToolTip(Control c, string text) => tip.SetToolTip(c, text);
+        public string GetToolTip(Control c) => tip.GetToolTip(c);
+        public void SetTitle(Control c, string title) { }
+        public void SetSuperTip(Control c, SuperToolTip s) => tip.SetToolTip(c, s?.ToString());
+        public void ShowHint(string text, Point p) { var f = Form.ActiveForm; if (f != null) tip.Show(text, f, f.PointToClient(p)); }
+        public void ShowHint(string text, string title, Control c, ToolTipLocation loc) => tip.Show(text, c);
+        public void ShowHint(ToolTipControlInfo info) => ShowHint(info.Text ?? info.SuperTip?.ToString(), Control.MousePosition);
+        public void ShowHint(string text) => ShowHint(text, Control.MousePosition);
+        protected override void Dispose(bool disposing) { if (disposing) tip.Dispose(); base.Dispose(disposing); }
+    }
+}
