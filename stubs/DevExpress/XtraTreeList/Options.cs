@@ -39,7 +39,7 @@ namespace DevExpress.XtraTreeList
         public bool AllowCellMerge { get; set; }
         public bool AutoCalcPreviewLineCount { get; set; }
         public bool AutoWidth { get; set; } = true;
-        public bool ColumnHeaderAutoHeight { get; set; }
+        public DefaultBoolean ColumnHeaderAutoHeight { get; set; }
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
         public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
@@ -105,8 +105,8 @@ namespace DevExpress.XtraTreeList
 
     public class TreeListOptionsScrollAnnotations : BaseOptions
     {
-        public DefaultBoolean ShowCallouts { get; set; }
-        public DefaultBoolean ShowFocusedNode { get; set; }
+        public bool ShowCallouts { get; set; }
+        public bool ShowFocusedNode { get; set; }
     }
 
     public class TreeListAppearanceCollection

@@ -138,7 +138,11 @@ namespace DevExpress.XtraTreeList
                     foreach (var kv in ColumnBounds(headerTop, ColumnH)) PaintHeader(cache, kv.Key, kv.Value, HitInfoType.Column, kv.Key.GetTextCaption());
                     y += ColumnH;
                 }
-                if (IndicatorW > 0 && y > 0) PaintHeader(cache, null, new Rectangle(0, 0, IndicatorW, y), HitInfoType.ColumnButton, string.Empty);
+                if (IndicatorW > 0 && y > 0)
+                {
+                    if (ShowBands) PaintBandHeader(cache, null, new Rectangle(0, 0, IndicatorW, y), Merge(Appearance.BandPanel, null, null), ColumnInfo.ColumnInfoType.ColumnButton);
+                    else PaintHeader(cache, null, new Rectangle(0, 0, IndicatorW, y), HitInfoType.ColumnButton, string.Empty);
+                }
                 var nodes = GetVisibleNodes();
                 for (int i = topIndex; i < nodes.Count && y < area.Bottom; i++)
                 {
@@ -160,14 +164,19 @@ namespace DevExpress.XtraTreeList
                 int sub = BandDepth(b.Bands), h = (depth - sub) * BandH;
                 var r = new Rectangle(x, y, w, h);
                 var a = Merge(Appearance.BandPanel, b.AppearanceHeader, null);
-                var args = new StyleObjectInfoArgs(cache, r, a, ObjectState.Normal);
-                var e = new CustomDrawBandHeaderEventArgs(cache, a, painter, args, b);
-                RaiseCustomDrawBandHeader(e);
-                if (!e.Handled) { painter.DrawObject(args); DrawText(cache, b.Caption, a, r, HorzAlignment.Center); }
+                PaintBandHeader(cache, b, r, a, ColumnInfo.ColumnInfoType.Column);
                 if (sub > 0) PaintBands(cache, b.Bands, x, y + h, widths);
                 x += w;
             }
             return y + depth * BandH;
+        }
+
+        void PaintBandHeader(GraphicsCache cache, TreeListBand b, Rectangle r, AppearanceObject a, ColumnInfo.ColumnInfoType type)
+        {
+            var args = new BandInfo(b) { Cache = cache, Bounds = r, Appearance = a, Type = type, Caption = b?.Caption };
+            var e = new CustomDrawBandHeaderEventArgs(cache, a, painter, args, b);
+            RaiseCustomDrawBandHeader(e);
+            if (!e.Handled) { painter.DrawObject(args); DrawText(cache, args.Caption, a, r, HorzAlignment.Center); }
         }
 
         void PaintHeader(GraphicsCache cache, TreeListColumn column, Rectangle r, HitInfoType type, string caption)
@@ -189,10 +198,10 @@ namespace DevExpress.XtraTreeList
             {
                 var r = new Rectangle(0, y, IndicatorW, h);
                 var a = Merge(Appearance.HeaderPanel, null, null);
-                var args = new StyleObjectInfoArgs(cache, r, a, ObjectState.Normal);
-                var e = new CustomDrawNodeIndicatorEventArgs(cache, a, painter, args, node) { ImageIndex = focused ? 0 : -1 };
+                var args = new IndicatorObjectInfoArgs { Cache = cache, Bounds = r, Appearance = a, ImageIndex = focused ? 0 : -1 };
+                var e = new CustomDrawNodeIndicatorEventArgs(cache, a, painter, args, node) { ImageIndex = args.ImageIndex };
                 RaiseCustomDrawNodeIndicator(e);
-                if (!e.Handled) { painter.DrawObject(args); if (focused) DrawText(cache, "\u25BA", a, r, HorzAlignment.Center); }
+                if (!e.Handled) { painter.DrawObject(args); DrawText(cache, !string.IsNullOrEmpty(args.DisplayText) ? args.DisplayText : e.ImageIndex >= 0 ? "\u25BA" : null, args.Appearance, r, HorzAlignment.Center); }
             }
             var vert = cache.GetPen(Appearance.VertLine.Options.UseBackColor ? Appearance.VertLine.BackColor : SystemColors.ControlLight);
             var horz = cache.GetPen(Appearance.HorzLine.Options.UseBackColor ? Appearance.HorzLine.BackColor : SystemColors.ControlLight);
@@ -237,9 +246,19 @@ namespace DevExpress.XtraTreeList
                 else if (selected) Overlay(a, Focused ? Appearance.SelectedRow : Appearance.HideSelectionRow, SystemColors.ControlLight, SystemColors.ControlText);
                 NodeCellStyle?.Invoke(this, new GetCustomNodeCellStyleEventArgs(col, node, a));
                 var value = node.GetValue(col);
-                var e = new CustomDrawNodeCellEventArgs(cache, a, painter, new StyleObjectInfoArgs(cache, r, a, ObjectState.Normal), node, col, value, FormatText(node, col, value)) { Focused = focused && col == focusedCol };
+                var edit = CellEdit(node, col);
+                var e = new CustomDrawNodeCellEventArgs(cache, a, painter, new StyleObjectInfoArgs(cache, r, a, ObjectState.Normal), node, col, value, FormatText(node, col, value, edit)) { Focused = focused && col == focusedCol };
                 var rr = r;
-                e.Draw = () => { cache.FillRectangle(a.GetBackColor(), rr); DrawText(cache, e.CellText, a, rr, HorzAlignment.Near); };
+                e.Draw = () =>
+                {
+                    cache.FillRectangle(a.GetBackColor(), rr);
+                    if (edit is RepositoryItemCheckEdit ce)
+                    {
+                        bool on = Equals(value, ce.ValueChecked) || value != null && Convert.ToString(value) == Convert.ToString(ce.ValueChecked);
+                        ControlPaint.DrawCheckBox(cache.Graphics, new Rectangle(rr.X + (rr.Width - 13) / 2, rr.Y + (rr.Height - 13) / 2, 13, 13), ButtonState.Flat | (on ? ButtonState.Checked : ButtonState.Normal));
+                    }
+                    else DrawText(cache, e.CellText, a, rr, HorzAlignment.Near);
+                };
                 CustomDrawNodeCell?.Invoke(this, e);
                 if (!e.Handled) e.Draw();
                 if (OptionsView.ShowVertLines) cache.DrawLine(vert, new Point(kv.Value.Right - 1, y), new Point(kv.Value.Right - 1, y + h - 1));
@@ -276,7 +295,7 @@ namespace DevExpress.XtraTreeList
             TextRenderer.DrawText(cache.Graphics, text, a.Font, Rectangle.Inflate(r, -2, 0), a.GetForeColor(), flags);
         }
 
-        protected virtual void RaiseCustomDrawNodeIndicator(CustomDrawNodeIndicatorEventArgs e) { }
+        protected virtual void RaiseCustomDrawNodeIndicator(CustomDrawNodeIndicatorEventArgs e) => CustomDrawNodeIndicator?.Invoke(this, e);
         protected virtual void RaiseCustomDrawNodeImages(CustomDrawNodeImagesEventArgs e) { }
         protected virtual void RaiseCustomDrawNodeButton(CustomDrawNodeButtonEventArgs e) { }
         protected virtual void RaiseCustomDrawNodeIndent(CustomDrawNodeIndentEventArgs e) { }
@@ -435,7 +454,6 @@ namespace DevExpress.XtraTreeList
 
         // ---- in-place editing ----
         public object EditingValue { get => ActiveEditor?.EditValue; set { if (ActiveEditor != null) ActiveEditor.EditValue = value; } }
-        public bool IsEditing => ActiveEditor != null;
         public void ShowEditor()
         {
             if (ActiveEditor != null || focusedNode == null) return;
@@ -443,13 +461,7 @@ namespace DevExpress.XtraTreeList
             if (col == null || !OptionsBehavior.Editable || OptionsBehavior.ReadOnly || !col.OptionsColumn.AllowEdit) return;
             var c = new CancelEventArgs(); ShowingEditor?.Invoke(this, c);
             if (c.Cancel) return;
-            var item = col.ColumnEdit;
-            if (CustomNodeCellEdit != null)
-            {
-                var a = new GetCustomNodeCellEditEventArgs(col, focusedNode, item);
-                CustomNodeCellEdit(this, a);
-                item = a.RepositoryItem;
-            }
+            var item = CellEdit(focusedNode, col);
             ScrollToNode(focusedNode);
             var r = CellBounds(focusedNode, col);
             if (r.IsEmpty) return;

@@ -11,6 +11,7 @@ using System.Xml;
 using DevExpress.Utils;
 using DevExpress.Utils.Controls;
 using DevExpress.XtraEditors.Container;
+using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Data;
 using DevExpress.XtraTreeList.Nodes;
@@ -68,7 +69,7 @@ namespace DevExpress.XtraTreeList
         public int FixedLineWidth { get; set; } = 2;
         public ShowButtonModeEnum ShowButtonMode { get; set; }
         public LineStyle TreeLineStyle { get; set; } = LineStyle.Percent50;
-        public BorderStyle BorderStyle { get; set; } = BorderStyle.FixedSingle;
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         public bool IsLoading => IsInitializing;
         public bool IsDesignMode => DesignMode;
         public bool IsLockUpdate => lockUpdate > 0;
@@ -103,6 +104,7 @@ namespace DevExpress.XtraTreeList
         public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
         public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
         public event CustomDrawNodeCellEventHandler CustomDrawNodeCell;
+        public event CustomDrawNodeIndicatorEventHandler CustomDrawNodeIndicator;
         public event CustomDrawBandHeaderEventHandler CustomDrawBandHeader;
         public event CustomDrawFooterCellEventHandler CustomDrawFooterCell;
         public event BandEventHandler BandWidthChanged;
@@ -113,8 +115,7 @@ namespace DevExpress.XtraTreeList
         // ---- update locks ----
         public void BeginUpdate() => lockUpdate++;
         public void EndUpdate() { if (lockUpdate > 0 && --lockUpdate == 0) { LayoutChanged(); EnsureFocus(); } }
-        void EnsureFocus() { if (lockUpdate == 0 && focusedNode == null && Nodes.Count > 0 && !IsInitializing) SetFocusedNode(Nodes[0]); }
-        public void LockUpdate() => BeginUpdate();
+        void EnsureFocus() { if (lockUpdate == 0 && focusedNode == null && Nodes.Count > 0 && !IsInitializing) FocusNode(Nodes[0]); }
         public void BeginUnboundLoad() => BeginUpdate();
         public void EndUnboundLoad() => EndUpdate();
         public override void EndInit() { base.EndInit(); if (dataSource != null) RefreshDataSource(); LayoutChanged(); EnsureFocus(); }
@@ -180,7 +181,7 @@ namespace DevExpress.XtraTreeList
             owner.RemoveCore(node);
             if (!deleteChildren) foreach (var c in node.Nodes.list.ToArray()) { node.Nodes.RemoveCore(c); owner.InsertCore(idx++, c); }
             foreach (var n in Selection.ToArray()) if (IsInSubtree(n, node)) Selection.Drop(n);
-            if (focusedNode != null && IsInSubtree(focusedNode, node) || focusedNode == node) { var old = focusedNode; focusedNode = null; SetFocusedNode(next); if (focusedNode == null && old != null) RaiseFocusedNodeChanged(old, null); }
+            if (focusedNode != null && IsInSubtree(focusedNode, node) || focusedNode == node) { var old = focusedNode; focusedNode = null; FocusNode(next); if (focusedNode == null && old != null) RaiseFocusedNodeChanged(old, null); }
             LayoutChanged();
         }
         static bool IsInSubtree(TreeListNode n, TreeListNode root) { for (; n != null; n = n.ParentNode) if (n == root) return true; return false; }
@@ -254,8 +255,14 @@ namespace DevExpress.XtraTreeList
         }
 
         // ---- focus and selection ----
-        public TreeListNode FocusedNode { get => focusedNode; set => SetFocusedNode(value); }
-        public void SetFocusedNode(TreeListNode node)
+        public TreeListNode FocusedNode { get => focusedNode; set => FocusNode(value); }
+        // Returns the visible index of the node that has focus afterwards.
+        public int SetFocusedNode(TreeListNode node)
+        {
+            FocusNode(node);
+            return focusedNode == null ? -1 : GetVisibleIndexByNode(focusedNode);
+        }
+        void FocusNode(TreeListNode node)
         {
             if (node == focusedNode) return;
             var b = new BeforeFocusNodeEventArgs(node); BeforeFocusNode?.Invoke(this, b);
@@ -285,7 +292,7 @@ namespace DevExpress.XtraTreeList
         protected virtual void RaiseColumnButtonClick() { }
 
         // ---- values ----
-        object KeyOf(TreeListColumn c) => string.IsNullOrEmpty(c.FieldName) ? (string.IsNullOrEmpty(c.Name) ? (object)c : c.Name) : c.FieldName;
+        static object KeyOf(TreeListColumn c) => c.Key;
         TreeListColumn ColumnOf(object columnId)
         {
             if (columnId is TreeListColumn c) return c;
@@ -325,12 +332,11 @@ namespace DevExpress.XtraTreeList
         internal string GetNodeDisplayText(TreeListNode node, object columnId)
         {
             var col = ColumnOf(columnId);
-            return FormatText(node, col, node.GetValue(columnId));
+            return FormatText(node, col, node.GetValue(columnId), col?.ColumnEdit);
         }
-        string FormatText(TreeListNode node, TreeListColumn col, object value)
+        string FormatText(TreeListNode node, TreeListColumn col, object value, RepositoryItem edit)
         {
             string text;
-            var edit = col == null ? null : col.ColumnEdit;
             if (edit != null) text = edit.GetDisplayText(value);
             else if (col != null && col.Format.FormatType != FormatType.None) text = col.Format.GetDisplayText(value);
             else text = value == null || value is DBNull ? string.Empty : Convert.ToString(value);
@@ -339,6 +345,14 @@ namespace DevExpress.XtraTreeList
         }
         protected virtual string RaiseCustomColumnDisplayText(CustomColumnDisplayTextEventArgs e) => e.DisplayText;
 
+        // The editor of a cell: the column's, unless a CustomNodeCellEdit handler picks another.
+        internal RepositoryItem CellEdit(TreeListNode node, TreeListColumn col)
+        {
+            if (CustomNodeCellEdit == null) return col.ColumnEdit;
+            var a = new GetCustomNodeCellEditEventArgs(col, node, col.ColumnEdit);
+            CustomNodeCellEdit(this, a);
+            return a.RepositoryItem;
+        }
         public object GetDataRecordByNode(TreeListNode node) => node == null ? null : node.record ?? node.Tag;
         internal TreeListNode GetNodeByData(object record) => GetNodeList().FirstOrDefault(n => Equals(n.record, record));
 

@@ -82,7 +82,7 @@ namespace DevExpress.XtraTreeList.Columns
         internal string GetTextCaption() => string.IsNullOrEmpty(Caption) ? FieldName : Caption;
         public string GetCaption() => GetTextCaption();
         public override string ToString() => GetTextCaption();
-        internal string Key => string.IsNullOrEmpty(FieldName) ? Name : FieldName;
+        internal object Key => !string.IsNullOrEmpty(FieldName) ? FieldName : !string.IsNullOrEmpty(Name) ? Name : (object)this;
         void Changed() => TreeList?.LayoutChanged();
         protected override void Dispose(bool disposing) { if (disposing) owner?.Remove(this); base.Dispose(disposing); }
     }

@@ -56,7 +56,7 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode PrevVisibleNode => TreeList?.NextVisible(this, -1);
 
         public object this[object columnId] { get => GetValue(columnId); set => SetValue(columnId, value); }
-        public object GetValue(object columnId) => TreeList != null ? TreeList.GetNodeValueCore(this, columnId) : GetStored(columnId);
+        public object GetValue(object columnId) => TreeList != null ? TreeList.GetNodeValueCore(this, columnId) : GetStored(columnId is TreeListColumn c ? c.Key : columnId);
         public void SetValue(object columnId, object value) { if (TreeList != null) TreeList.SetNodeValueCore(this, columnId, value); else values[columnId is TreeListColumn c ? c.Key : columnId] = value; }
         public string GetDisplayText(object columnId) => TreeList != null ? TreeList.GetNodeDisplayText(this, columnId) : Convert.ToString(GetValue(columnId));
         internal object GetStored(object key) => values.TryGetValue(key, out var v) ? v : null;
@@ -90,7 +90,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public void Clear() { if (TreeList != null) { foreach (var n in list.ToArray()) TreeList.DeleteNode(n); } else list.Clear(); }
         public int IndexOf(TreeListNode node) => list.IndexOf(node);
         public bool Contains(TreeListNode node) => list.Contains(node);
-        public void ForEach(Action<TreeListNode> action) { foreach (var n in list.ToArray()) action(n); }
         internal void AddCore(TreeListNode node) { node.owner = this; list.Add(node); }
         internal void InsertCore(int index, TreeListNode node) { node.owner = this; list.Insert(Math.Max(0, Math.Min(index, list.Count)), node); }
         internal void RemoveCore(TreeListNode node) { list.Remove(node); }
@@ -105,16 +104,13 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListMultiSelection(TreeList treeList) { tree = treeList; }
         public int Count => list.Count;
         public TreeListNode this[int index] => list[index];
-        public TreeListNode First() => Count > 0 ? list[0] : null;
-        public TreeListNode Last() => Count > 0 ? list[Count - 1] : null;
         public void Add(TreeListNode node) { if (node != null && !list.Contains(node)) { list.Add(node); Changed(); } }
         public void Add(IEnumerable nodes) { foreach (TreeListNode n in nodes) if (n != null && !list.Contains(n)) list.Add(n); Changed(); }
-        public void Set(TreeListNode node) { list.Clear(); Add(node); }
+        internal void Set(TreeListNode node) { list.Clear(); Add(node); }
         public void Remove(TreeListNode node) { if (list.Remove(node)) Changed(); }
         public void Clear() { if (list.Count == 0) return; list.Clear(); Changed(); }
         public bool Contains(TreeListNode node) => list.Contains(node);
-        public int IndexOf(TreeListNode node) => list.IndexOf(node);
-        public TreeListNode[] ToArray() => list.ToArray();
+        internal TreeListNode[] ToArray() => list.ToArray();
         internal void Drop(TreeListNode node) => list.Remove(node);
         void Changed() => tree?.OnSelectionChanged();
         public IEnumerator<TreeListNode> GetEnumerator() => list.ToList().GetEnumerator();
