@@ -1,8 +1,16 @@
 // Hidden-string accessor, returns string.Empty; no decoder.
 namespace HwHp17KdMbb9H16exS3
 {
-    public static class H3gSDMKsHDQ8wrt746O
+    public class H3gSDMKsHDQ8wrt746O
     {
         public static string YOOnZ6LLN90(int id) => string.Empty;
+    }
+}
+
+// Callers here write Language.YOOnZ6LLN90(n).
+namespace RaldaZa.QD2013.费用编辑.Actions.Derived_Actions
+{
+    public class Language : HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O
+    {
     }
 }

@@ -1,9 +1,25 @@
 // Hidden-string accessor, returns string.Empty; no decoder.
 namespace Resources
 {
-    public static class StringResources
+    public class StringResources
     {
         public static string GetString(int id) => string.Empty;
         public static string cp20Ar5uOTg(int id) => string.Empty;
+    }
+}
+
+// The program's namespace StringResources hides the class above from StringResources.X(n):
+// a class of that name in the callers' namespace takes the calls.
+namespace CatalogCommands
+{
+    public class StringResources : Resources.StringResources
+    {
+    }
+}
+
+namespace ProjectCommands
+{
+    public class StringResources : Resources.StringResources
+    {
     }
 }

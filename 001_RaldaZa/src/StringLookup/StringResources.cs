@@ -1,8 +1,24 @@
 // Hidden-string accessor, returns string.Empty; no decoder.
 namespace StringLookup
 {
-    public static class StringResources
+    public class StringResources
     {
         public static string ry2dlVIvIiM(int id) => string.Empty;
+    }
+}
+
+// The program's namespace StringResources hides the class above from StringResources.X(n):
+// a class of that name in the callers' namespace takes the calls.
+namespace CatalogCopyCommands
+{
+    public class StringResources : StringLookup.StringResources
+    {
+    }
+}
+
+namespace CatalogDeleteCommands
+{
+    public class StringResources : StringLookup.StringResources
+    {
     }
 }

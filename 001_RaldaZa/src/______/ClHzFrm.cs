@@ -268,7 +268,7 @@ namespace 材料汇总扩展
         /// </summary>
         private void MaterTypeComboBaxRequest()
         {
-            SetCloudData(GetCloudTypes(XXJLoginedInfos.Token));
+            SetCloudData(GetCloudTypes(XXJLoginedInfos.Xxj_Token));
             cbMaterType.Items.Clear();
             if (GetCloudData() != null)
             {
@@ -319,7 +319,7 @@ namespace 材料汇总扩展
             {
                 return;
             }
-            var treeDatas = JsonHelperCommnon.Deserialize<List<XQ_XXJ_ML>>(specMatchedMaterialsAreAcquired(XXJLoginedInfos.Token, typeData.TypeCode));
+            var treeDatas = JsonHelperCommnon.Deserialize<List<XQ_XXJ_ML>>(specMatchedMaterialsAreAcquired(XXJLoginedInfos.Xxj_Token, typeData.TypeCode));
             FillTypeTree(treeDatas);
             if (tvMaterType.Nodes.Count > 0)
             {

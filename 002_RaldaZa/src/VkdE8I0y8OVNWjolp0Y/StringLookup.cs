@@ -1,8 +1,17 @@
 // Hidden-string accessor, returns string.Empty; no decoder.
 namespace VkdE8I0y8OVNWjolp0Y
 {
-    public static class StringLookup
+    public class StringLookup
     {
         public static string jqHaF7P1wga(int id) => string.Empty;
+    }
+}
+
+// The namespace StringLookup hides the class above from StringLookup.X(n): a class of that name
+// in the callers' namespace takes the calls.
+namespace Text.Parsing
+{
+    public class StringLookup : VkdE8I0y8OVNWjolp0Y.StringLookup
+    {
     }
 }

@@ -7,7 +7,7 @@ using FastReport.Table;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
-using DevExpress.XtraBars.LinksInfo;
+using static DevExpress.XtraBars.LinksInfo;
 using DevExpress.XtraBars.Alerter;
 using RaldaZa.QD2013.Forms;
 using RaldaZa.QD2013.QDCommon;

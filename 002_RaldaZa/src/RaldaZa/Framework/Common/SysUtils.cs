@@ -63,5 +63,8 @@ namespace RaldaZa.Framework.Common
         {
             Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
+
+        // Hidden-string accessor, returns string.Empty; no decoder.
+        public static string GetWenZi(int id) => string.Empty;
     }
 }

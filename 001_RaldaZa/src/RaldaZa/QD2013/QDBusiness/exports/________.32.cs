@@ -42,8 +42,8 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         }
         IDocumentWorkspace workspace;
 
-        Document _ProjectDoc;
-        public Document ProjectDoc
+        Model.Document _ProjectDoc;
+        public Model.Document ProjectDoc
         {
             get { return _ProjectDoc; }
             set { _ProjectDoc = value; }
