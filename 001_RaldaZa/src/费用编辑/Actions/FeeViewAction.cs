@@ -1,0 +1,47 @@
+using System;
+using RaldaZa.QD2013;
+using RaldaZa.QD2013.Model;
+
+namespace 费用编辑.Actions
+{
+    /// <summary>
+    /// 费用表视图上的动作；编号与变量名的分配沿用暂列金额明细表的 FeeViewAction
+    /// </summary>
+    public abstract class FeeViewAction<T> : DocumentWorkspaceAction where T : class
+    {
+        private readonly T fyView;
+
+        protected FeeViewAction(T fyView)
+        {
+            this.fyView = fyView;
+        }
+
+        public T FyView
+        {
+            get { return fyView; }
+        }
+
+        public void CheckView()
+        {
+            if (fyView == null)
+                throw new Exception("没有可编辑的视图");
+        }
+
+        public void SetFyItemProp(FyItem fyItem, FyList fyList, string FyTableType, bool updateBl = true, string prevBh = "", string fyItemBl = "")
+        {
+            new Numbering().SetFyItemProp(fyItem, fyList, FyTableType, updateBl, prevBh, fyItemBl);
+        }
+
+        private sealed class Numbering : 暂列金额明细表.Actions.FeeViewAction<暂列金额明细表.IBaseFeeFormExpansion>
+        {
+            public Numbering() : base(null)
+            {
+            }
+
+            public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)
+            {
+                return null;
+            }
+        }
+    }
+}
