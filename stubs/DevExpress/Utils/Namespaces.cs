@@ -51,6 +51,15 @@ namespace DevExpress.Utils.Text
     public static class TextUtils { }
 }
 
+namespace DevExpress.Utils
+{
+    [AttributeUsage(AttributeTargets.Class)]
+    public class ToolboxTabNameAttribute : Attribute
+    {
+        public ToolboxTabNameAttribute(string tabName) { }
+    }
+}
+
 namespace DevExpress.Utils.Design
 {
     [AttributeUsage(AttributeTargets.All)]

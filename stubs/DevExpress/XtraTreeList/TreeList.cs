@@ -28,6 +28,8 @@ namespace DevExpress.XtraTreeList
         IBindingList boundList;
         int nextId, lockUpdate, focusedColumnIndex;
         TreeListNode focusedNode;
+        public string FindFilterText { get; set; }
+        public string Caption { get; set; }
 
         public TreeList()
         {

@@ -22,8 +22,8 @@ namespace RaldaZa.UIControl
             {
                 base.SaveLayout(document);
                 //自定义属性
-                XmlNode rootNode = XmlNodeHelper.GetOrCreateNode(document, "layout", null);
-                XmlNode layoutNode = XmlNodeHelper.GetOrCreateNode(document, "customLayout", rootNode);
+                XmlNode rootNode = XmlNodeExtensions.GetOrCreateNode(document, "layout", null);
+                XmlNode layoutNode = XmlNodeExtensions.GetOrCreateNode(document, "customLayout", rootNode);
                 // Reuses an existing OptionsCol node instead of adding a second one when the
                 // document already holds a saved layout.
                 XmlNode optionsCol = layoutNode.SelectSingleNode("property[@name='OptionsCol']");

@@ -5,7 +5,7 @@ namespace RaldaZa.UIControl
     /// <summary>
     /// 节点类
     /// </summary>
-    public class cxTreeListNode : TreeListNode, IcxTreeListNode
+    public partial class cxTreeListNode : TreeListNode, IcxTreeListNode
     {
     }
 }

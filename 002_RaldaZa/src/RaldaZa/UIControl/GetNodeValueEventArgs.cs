@@ -6,7 +6,7 @@ namespace RaldaZa.UIControl
     /// <summary>
     /// 获取节点单元格值事件参数
     /// </summary>
-    public class GetNodeValueEventArgs : CxNodeBaseEventArgs
+    public partial class GetNodeValueEventArgs : CxNodeBaseEventArgs
     {
         /// <summary>
         /// 构造方法

@@ -7,7 +7,7 @@ namespace RaldaZa.UIControl
     /// <summary>
     /// 设置节点单元格值事件参数
     /// </summary> 
-    public class SetNodeValueEventArgs : CxNodeBaseEventArgs
+    public partial class SetNodeValueEventArgs : CxNodeBaseEventArgs
     {
         /// <summary>
         /// 构造方法

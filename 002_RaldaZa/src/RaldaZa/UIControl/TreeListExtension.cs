@@ -13,7 +13,7 @@ namespace RaldaZa.UIControl
     /// <summary>
     /// TreeList相关的扩展方法合集
     /// </summary>
-    public static class TreeListExtension
+    public static partial class TreeListExtension
     {
         /// <summary>
         /// 清理TreeList树结构并释放内存

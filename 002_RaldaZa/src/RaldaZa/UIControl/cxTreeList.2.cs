@@ -3,7 +3,9 @@ namespace RaldaZa.UIControl {
   using DevExpress.XtraTreeList;
   using DevExpress.XtraTreeList.Columns;
   using DevExpress.XtraTreeList.Nodes;
+#if SECOND_COPY
   using QDDocument;
+#endif
   using System;
   using System.Collections.Generic;
   using System.ComponentModel;
@@ -298,7 +300,7 @@ namespace RaldaZa.UIControl {
         cxTreeList list = this;
         FindForm form = new FindForm();
         form.StartPosition = FormStartPosition.CenterScreen;
-        form.TreeList = this;
+        form.TreeView = this;
         list.v6uFRdEnNp = form;
       } else {
         this.v6uFRdEnNp.StartPosition = FormStartPosition.Manual;

@@ -588,7 +588,7 @@ namespace RaldaZa.UIControl
                     // looked up by the first column's field name, so a filter only takes effect
                     // when the two strings are equal. Add throws on a duplicate key, and the empty
                     // catch then leaves every band as it was.
-                    dicFilters.Add(filter.GetCustomizationCaption, filter.GetIsVisible);
+                    dicFilters.Add(filter.Name, filter.Value);
                 }
 
                 Action<TreeListBandCollection> forEach = null;
@@ -623,7 +623,6 @@ namespace RaldaZa.UIControl
             }
         }
 
-#if SECOND_COPY
         #region IGridOrTreeCtrl Members
 
         protected override object GetNodeValue(TreeListNode node, object columnId)
@@ -658,7 +657,7 @@ namespace RaldaZa.UIControl
 
             // The handler supplies the value through CellValue; if it leaves it unset, that unset
             // value is returned.
-            GetNodeValueEventArgs e = new GetNodeValueEventArgs(node, column, state);
+            GetNodeValueEventArgs e = new GetNodeValueEventArgs(node, column) { CellState = state };
             this.OnGetNodeValue(this, e);
 
             return e.CellValue;
@@ -680,11 +679,10 @@ namespace RaldaZa.UIControl
                 // processed it.
                 this.ColumnValue(column, ref val);
 
-                this.OnSetNodeValue(this, new SetNodeValueEventArgs(node, columnId as DevExpress.XtraTreeList.Columns.TreeListColumn, val));
+                this.OnSetNodeValue(this, new SetNodeValueEventArgs(node, columnId as DevExpress.XtraTreeList.Columns.TreeListColumn) { Val = val });
             }
         }
 
         #endregion
-#endif
     }
 }

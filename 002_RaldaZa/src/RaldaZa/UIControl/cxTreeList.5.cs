@@ -40,19 +40,19 @@ namespace RaldaZa.UIControl
                 // when it reads as a number in that culture.
                 if (double.TryParse(text, out value))
                 {
-                    TreeListExHelper helper = TreeListExHelper.GetHelper(this);
+                    TreeListExHelper helper = TreeListExUtils.GetExHelper(this);
                     if (helper == null)
                     {
                         return e.DisplayText;
                     }
-                    ColumnExtAttr columnAttr = helper.GetColumnAttr(e.Column.FieldName ?? "");
-                    if (columnAttr == null || string.IsNullOrEmpty(columnAttr.FieldName))
+                    ColumnExtAttr columnAttr = helper.GetExtAttr(e.Column.FieldName ?? "");
+                    if (columnAttr == null || string.IsNullOrEmpty(columnAttr.Name))
                     {
                         return e.DisplayText;
                     }
                     if (OnGetDisplayPrecision != null)
                     {
-                        var precision = OnGetDisplayPrecision(e.Node, columnAttr.FieldName);
+                        var precision = OnGetDisplayPrecision(e.Node, columnAttr.Name);
                         // A negative precision tells this method to leave the cell as the grid
                         // formatted it. For example, precision 2 turns 1234.5 into "1,234.50" with
                         // the current culture's group separator.

@@ -19,7 +19,7 @@ namespace RaldaZa.UIControl
             }
             if (CustomNodeIndicator)
             {
-                OnCustomDrawNodeIndicator(this, e);
+                XGCFZDnWS8(this, e);
             }
             // The custom line and any handler run before the base raise, so subscribers still get
             // the event afterwards.

@@ -8,20 +8,26 @@ using DevExpress.XtraEditors.Repository;
 using RaldaZa.UIControl.Common;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
+#if SECOND_COPY
 using RaldaZa.UIControl.Utils;
+#endif
 using System.ComponentModel.Design;
 using System.Drawing.Design;
 using System.ComponentModel.Design.Serialization;
+#if SECOND_COPY
 using RaldaZa.Utils;
 using RaldaZa.UIControl.Properties;
 using RaldaZa.UIControl.Editor;
 using RaldaZa.UIControl.ExLayout2;
+#endif
 using TreeListColumn = DevExpress.XtraTreeList.Columns.TreeListColumn;
 using DevExpress.XtraTreeList.ViewInfo;
 using DevExpress.Utils.Drawing;
 using System.Drawing;
 using DevExpress.XtraEditors;
+#if SECOND_COPY
 using DraleVia.Common.WinForm;
+#endif
 
 namespace RaldaZa.UIControl
 {
@@ -108,6 +114,7 @@ namespace RaldaZa.UIControl
             get { return _RepositoryItemCellCheckEditBar; }
         }
 
+#if SECOND_COPY
         #region RepositorysExByString 区间描述输入框
 
         RepositorysExByString _RepositorysExByString;
@@ -155,6 +162,7 @@ namespace RaldaZa.UIControl
             get { return _RepositoryItemWZIDsTextEdit; }
         }
         #endregion
+#endif
 
         #endregion
 
@@ -340,6 +348,7 @@ namespace RaldaZa.UIControl
 
         #region 选择名称包含字符串的项目
 
+#if SECOND_COPY
         /// <summary>
         /// 选择名称包含字符串的项目.
         /// </summary>
@@ -372,9 +381,11 @@ namespace RaldaZa.UIControl
                 nd.Selected = false;
             }
         }
+#endif
 
         #endregion
 
+#if SECOND_COPY
         /// <summary>
         /// 获取树节点的值.
         /// </summary>
@@ -469,6 +480,7 @@ namespace RaldaZa.UIControl
             if (color != MenuTools.CurrentExpandedButtonColor)
                 MenuTools.OnTreeListExpandedButtonToolBoxColorChange(color);
         }
+#endif
 
         #endregion
     }

@@ -96,9 +96,9 @@ public partial class cxTreeList : TreeList
     // Transparent focus backgrounds keep the focused cell and row in the normal row colour.
     this.Appearance.FocusedCell.BackColor = Color.Transparent;
     this.Appearance.FocusedRow.BackColor = Color.Transparent;
-    this.ShownEditor += new EventHandler(this.OnShownEditor);
-    this.HiddenEditor += new EventHandler(this.OnHiddenEditor);
-    this.ShowingEditor += new CancelEventHandler(this.OnShowingEditor);
+    this.ShownEditor += new EventHandler(this.view_ShownEditor);
+    this.HiddenEditor += new EventHandler(this.View_HiddenEditor);
+    this.ShowingEditor += new CancelEventHandler(this.View_ShowingEditor);
     this.CustomTreeListBandExtAtt = new Dictionary<TreeListBand, Dictionary<string, object>>();
     // The column menu is turned off only at run time, so it stays available in the designer.
     if (!this.DesignMode)
@@ -156,7 +156,7 @@ public partial class cxTreeList : TreeList
     if (!this.autoNodeHeight)
       return;
     // The measuring surface is reused across calls and released in Dispose.
-    this.EnsureMeasureGraphics();
+    this.kNWFFY0xfy();
     int height1 = nodeHeight;
     // Rows that grow to fit text never drop below 21 pixels, even when the incoming height is
     // smaller.

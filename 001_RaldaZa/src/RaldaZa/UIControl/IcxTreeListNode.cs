@@ -1,0 +1,7 @@
+namespace RaldaZa.UIControl
+{
+    /// <summary>The nodes of cxTreeList.</summary>
+    public interface IcxTreeListNode
+    {
+    }
+}

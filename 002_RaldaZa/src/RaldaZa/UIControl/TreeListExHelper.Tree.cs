@@ -1,0 +1,12 @@
+using DevExpress.XtraTreeList;
+
+namespace RaldaZa.UIControl
+{
+    public partial class TreeListExHelper
+    {
+        public TreeListExHelper(TreeList tree) : this()
+        {
+            _MyTree = tree;
+        }
+    }
+}
