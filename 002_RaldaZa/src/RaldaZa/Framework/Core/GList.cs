@@ -93,6 +93,11 @@ namespace RaldaZa.Framework.Core
         {
         }
 
+        public GList(int capacity)
+        {
+            Items = new List<T>(capacity);
+        }
+
         #region IList<T> 成员
         /// <summary>
         /// 获取其某一索引值

@@ -1,4 +1,4 @@
-using System.ComponentModel;
+﻿using System.ComponentModel;
 namespace RaldaZa.QD2013.Model
 {
     /// <summary>
@@ -16,5 +16,7 @@ namespace RaldaZa.QD2013.Model
         /// </summary>
         [Description("使用模板")]
         UseTemplete,
+        UseDefault,
+        AutoTableData,
     }
 }

@@ -1,0 +1,106 @@
+using System;
+using System.Linq;
+using System.Xml.Serialization;
+
+namespace RaldaZa.QD2013.Model
+{
+    /// <summary>
+    /// 工程文档：树根目录，下挂单项工程
+    /// </summary>
+    [Serializable]
+    public partial class Document : GcCatalog
+    {
+        private CatalogList<Dxgc> _catalogs;
+        private ElementList<ClItem> _clItems;
+        private GcInfo _gcInfo;
+
+        public string ProjectName { get; set; }
+
+        public string Description { get; set; }
+
+        public string Remark { get; set; }
+
+        public string Version { get; set; }
+
+        public bool FrozenZbQd { get; set; }
+
+        public bool IsMainDocument { get; set; }
+
+        public DocumentType DocumentType { get; set; }
+
+        public GcPayTaxMode PayTaxMode { get; set; }
+
+        public string ReportScheme { get; set; }
+
+        public int CurrentPeriosdIdx { get; set; }
+
+        [XmlIgnore]
+        public bool FirstGuideIdent { get; set; }
+
+        public CatalogList<Dxgc> Catalogs { get => OwnedList(ref _catalogs); set => _catalogs = value; }
+
+        public ElementList<ClItem> ClItems { get => OwnedList(ref _clItems); set => _clItems = value; }
+
+        public GcInfo GcInfo { get => Owned(ref _gcInfo); set => _gcInfo = value; }
+
+        [XmlIgnore]
+        public string FileName { get; set; }
+
+        [XmlIgnore]
+        public bool Modified { get; set; }
+
+        [XmlIgnore]
+        public bool IgnoringCalc { get; set; }
+
+        [XmlIgnore]
+        public bool IsLoading { get; set; }
+
+        [XmlIgnore]
+        public bool IsReadOnly { get; set; }
+
+        public override IElementList GetCatalogs()
+        {
+            return Catalogs;
+        }
+
+        public Dxgc NewItem()
+        {
+            return Catalogs.NewItem();
+        }
+
+        public double SumJe()
+        {
+            return Catalogs.Sum(c => c.JE);
+        }
+
+        //新建的文档树建好后：挂好所有者，全部待算
+        public void OnAfterNewDocument()
+        {
+            ReSetOwner();
+            this.ForEachCatalogs<GcCatalog>(c => c.SetCalced(false, false));
+            this.ForEachXmItems(x => x.SetCalced(false, false));
+            SetCalced(false, false);
+            Modified = true;
+        }
+
+        //关闭后不再使用：断开整棵树，便于回收
+        public void Dispose()
+        {
+            Catalogs.Clear();
+            ClItems.Clear();
+        }
+
+        public void OnDocChanged()
+        {
+            Modified = true;
+        }
+    }
+
+    public enum DocumentType
+    {
+        dtNormal,
+        dtSongShen,
+        dtShenDing,
+        dtYanGong
+    }
+}

@@ -1,0 +1,9 @@
+using RaldaZa.QD2013.Model.零星材料_通用机械;
+
+namespace RaldaZa.QD2013.Model
+{
+    public partial class Dwgc
+    {
+        public LxclTyjxList LxclTyjxList { get; set; }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Xml.Serialization;
+
+namespace RaldaZa.QD2013.Model
+{
+    /// <summary>
+    /// 分项工程，可再分下级分项
+    /// </summary>
+    [Serializable]
+    public class Fxgc : GcCatalog
+    {
+        private CatalogList<Fxgc> _catalogs;
+        private ZpsClList _zpsZcItems;
+        private ZpsClList _zpsSbItems;
+
+        public string Unit { get; set; }
+
+        public ZpsClList ZpsZcItems { get => OwnedList(ref _zpsZcItems); set => _zpsZcItems = value; }
+
+        public ZpsClList ZpsSbItems { get => OwnedList(ref _zpsSbItems); set => _zpsSbItems = value; }
+
+        public CatalogList<Fxgc> Catalogs { get => OwnedList(ref _catalogs); set => _catalogs = value; }
+
+        [XmlIgnore]
+        public string Mc { get => Name; set => Name = value; }
+
+        [XmlIgnore]
+        public double Je { get => JE; set => JE = value; }
+
+        public override IElementList GetCatalogs()
+        {
+            return Catalogs;
+        }
+
+        public Fxgc NewItem()
+        {
+            return Catalogs.NewItem();
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Linq;
+using System.Xml.Serialization;
+
+namespace RaldaZa.QD2013.Model
+{
+    /// <summary>
+    /// 费用表：按取费模板生成的费用项
+    /// </summary>
+    [Serializable]
+    public class FyTable : Element
+    {
+        private FyList _fyItems;
+
+        public string Code { get; set; }
+
+        public string MBID { get; set; }
+
+        public string MBMC { get; set; }
+
+        public string Remark { get; set; }
+
+        public FyTableType FyType { get; set; }
+
+        public double JE { get; set; }
+
+        public FyList FyItems { get => OwnedList(ref _fyItems); set => _fyItems = value; }
+
+        [XmlIgnore]
+        public FyList Items => FyItems;
+
+        [XmlIgnore]
+        public string Mc { get => Name; set => Name = value; }
+
+        [XmlIgnore]
+        public double Je { get => JE; set => JE = value; }
+
+        [XmlIgnore]
+        public double Total => FyItems.SumHj();
+
+        public bool IsEmpty()
+        {
+            return FyItems.Count == 0;
+        }
+
+        [XmlIgnore]
+        public XmItem XmItem => ReversalParent<XmItem>(false);
+
+        public override IElementList GetChildElementList()
+        {
+            return FyItems;
+        }
+
+        [XmlIgnore]
+        public FyList FyList => FyItems;
+
+        public FyItem Add()
+        {
+            return FyItems.NewItem();
+        }
+
+        public FyList GetFyItems()
+        {
+            return FyItems;
+        }
+
+        public override double GetJe()
+        {
+            return JE;
+        }
+    }
+}

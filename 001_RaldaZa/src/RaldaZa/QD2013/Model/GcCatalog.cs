@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Serialization;
+
+namespace RaldaZa.QD2013.Model
+{
+    /// <summary>
+    /// 工程目录节点：单项、单位、分项工程的基类，持有工程描述、各类项目列表和费用表
+    /// </summary>
+    [Serializable]
+    public partial class GcCatalog : Gcms
+    {
+        private XmList _xmItems;
+        private XmList _csItems;
+        private XmList _lxItems;
+        private FyTableList _fyTables;
+        private TempleteInfo _info;
+        private GcKeyValueList<GcProp> _propItems;
+        private FlTable _flTable;
+
+        public string Code { get; set; }
+
+        public string Bm { get; set; }
+
+        public string Memo { get; set; }
+
+        public string Bz { get; set; }
+
+        public double JE { get; set; }
+
+        public double Hj { get; set; }
+
+        public long RelationalId { get; set; }
+
+        public bool DisableCalc { get; set; }
+
+        public string Guid { get; set; }
+
+        public bool ShDel { get; set; }
+
+        [XmlIgnore]
+        public bool IsTemporaryCatalog { get; set; }
+
+        public TempleteInfo Info { get => Owned(ref _info); set => _info = value; }
+
+        [XmlIgnore]
+        public Gcms Gcms => this;
+
+        public GcKeyValueList<GcProp> PropItems { get => OwnedList(ref _propItems); set => _propItems = value; }
+
+        public FlTable FlTable { get => Owned(ref _flTable); set => _flTable = value; }
+
+        [XmlIgnore, NonSerialized]
+        public GcCatalog RelationalCatalog;
+
+        public XmList XmItems { get => ListOf(ref _xmItems, XmListType.Fbfx); set => _xmItems = value; }
+
+        public XmList CsItems { get => ListOf(ref _csItems, XmListType.Cs); set => _csItems = value; }
+
+        public XmList LxItems { get => ListOf(ref _lxItems, XmListType.Lx); set => _lxItems = value; }
+
+        [XmlIgnore]
+        public List<XmList> XmLists
+        {
+            get { return new[] { XmItems, CsItems, LxItems }.Where(l => l != null).ToList(); }
+        }
+
+        public FyTableList FyTables { get => OwnedList(ref _fyTables); set => _fyTables = value; }
+
+        [XmlIgnore]
+        public XmList XmList => XmItems;
+
+        [XmlIgnore]
+        public int Level => Depth();
+
+        [XmlIgnore]
+        public GcCatalog Parent => ParentAs<GcCatalog>();
+
+        public bool IsQdjj()
+        {
+            Document doc = GetDocument();
+            return doc != null && doc.GcInfo.JJLX == "清单计价";
+        }
+
+        //deep 时下级目录和项目也都待算
+        public void SetCalcedFalse(bool deep)
+        {
+            SetCalcState(false);
+            if (deep)
+            {
+                this.ForEachCatalogs<GcCatalog>(c => c.SetCalced(false, false));
+                this.ForEachXmItems(x => x.SetCalced(false, false));
+            }
+        }
+
+        public virtual IElementList GetCatalogs()
+        {
+            return null;
+        }
+
+        public override IElementList GetChildElementList()
+        {
+            return GetCatalogs();
+        }
+
+        public bool HasCatalogs()
+        {
+            IElementList list = GetCatalogs();
+            return list != null && list.Count > 0;
+        }
+
+        //本级未设时取上级的
+        public string ReversalRation(bool isSelf)
+        {
+            GcCatalog c = ReversalParent<GcCatalog>(isSelf, p => !string.IsNullOrEmpty(p.Info.Ration));
+            return c == null ? string.Empty : c.Info.Ration;
+        }
+
+        public string ReversalMbid()
+        {
+            GcCatalog c = ReversalParent<GcCatalog>(true, p => !string.IsNullOrEmpty(p.Info.MBID));
+            return c == null ? string.Empty : c.Info.MBID;
+        }
+
+        //按费用编号取本目录费用表中的合计
+        public double GetFyJe(string bh)
+        {
+            foreach (FyTable t in FyTables)
+            {
+                FyItem fy = t.FyItems.FindFyItem(f => f.BH == bh);
+                if (fy != null)
+                    return fy.HJ;
+            }
+            return 0d;
+        }
+
+        private XmList ListOf(ref XmList list, XmListType type)
+        {
+            if (OwnedList(ref list) != null)
+                list.XmListType = type;
+            return list;
+        }
+
+        public XmList GetXmList(XmListType type)
+        {
+            switch (type)
+            {
+                case XmListType.Fbfx:
+                    return XmItems;
+                case XmListType.Cs:
+                    return CsItems;
+                case XmListType.Lx:
+                    return LxItems;
+            }
+            return null;
+        }
+
+        public XmList XmListOfType(XmListType type)
+        {
+            return GetXmList(type);
+        }
+
+        public IEnumerable<XmList> GetXmLists(XmListType type)
+        {
+            return XmLists.Where(l => (l.XmListType & type) != 0);
+        }
+
+        public FyTable GetFyTable()
+        {
+            return FyTables.FirstOrDefault();
+        }
+
+        public override double GetJe()
+        {
+            return JE;
+        }
+    }
+}

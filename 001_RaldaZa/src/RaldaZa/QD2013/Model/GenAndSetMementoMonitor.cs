@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace RaldaZa.QD2013.Model
+{
+    /// <summary>
+    /// 当前打开的备忘监视器（using 块），Notify 把备忘交给最内层的一个
+    /// </summary>
+    public static class MementoMonitorVistor
+    {
+        [ThreadStatic]
+        private static List<GenAndSetMementoMonitor> _monitors;
+
+        //按打开的先后，最后一个是最内层
+        internal static List<GenAndSetMementoMonitor> Monitors => _monitors ?? (_monitors = new List<GenAndSetMementoMonitor>());
+
+        public static IEnumerable<IMemento> Current => Monitors.Count == 0 ? Enumerable.Empty<IMemento>() : Monitors[Monitors.Count - 1];
+
+        //元素本身当作备忘时，即刻记下它的位置和属性值
+        internal static IMemento Snapshot(IMemento m)
+        {
+            Element e = m as Element;
+            return e == null ? m : new ElementStateMemento(e);
+        }
+
+        //gen 可给出一个备忘、一个元素或一组；监视器交出自己收集的（monitor.CreateMemento）时交给外一层
+        public static void Notify(Func<object> gen)
+        {
+            var self = gen.Target as GenAndSetMementoMonitor;
+            var target = Monitors.LastOrDefault(m => m != self);
+            if (target == null)
+                return;
+            object r = gen();
+            if (r is IMemento)
+                target.Add((IMemento)r);
+            else if (r is IEnumerable<IMemento>)
+                target.AddRange((IEnumerable<IMemento>)r);
+        }
+    }
+
+    /// <summary>
+    /// 收集一次操作的备忘；本身即是历史记录的一步
+    /// </summary>
+    public class GenAndSetMementoMonitor : List<IMemento>, IGenAndSetMementoMonitor, IHistoryMemento
+    {
+        public GenAndSetMementoMonitor() : this(true)
+        {
+        }
+
+        //capture：打开即接收 MementoMonitorVistor.Notify 的备忘
+        public GenAndSetMementoMonitor(bool capture)
+        {
+            if (capture)
+                MementoMonitorVistor.Monitors.Add(this);
+        }
+
+        public string Name { get; set; }
+
+        public List<IMemento> Mementoes => this;
+
+        public List<IMemento> Mementos => this;
+
+        public int ChildsMemenoCount => Count;
+
+        public new void Add(IMemento memento)
+        {
+            if (memento != null)
+                base.Add(MementoMonitorVistor.Snapshot(memento));
+        }
+
+        public new void AddRange(IEnumerable<IMemento> mementos)
+        {
+            if (mementos != null)
+                foreach (var m in mementos.ToList())
+                    Add(m);
+        }
+
+        public IMemento CreateMemento()
+        {
+            return new HistoryMemento(Name, this);
+        }
+
+        public IHistoryMemento CreateHistoryMemento()
+        {
+            return new HistoryMemento(Name, this);
+        }
+
+        public IHistoryMemento PerformUndo()
+        {
+            return CreateHistoryMemento().PerformUndo();
+        }
+
+        public void Dispose()
+        {
+            MementoMonitorVistor.Monitors.Remove(this);
+        }
+    }
+}

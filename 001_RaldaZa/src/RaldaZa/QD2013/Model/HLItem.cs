@@ -1,0 +1,155 @@
+using System;
+using System.Linq;
+using System.Xml.Serialization;
+
+namespace RaldaZa.QD2013.Model
+{
+    /// <summary>
+    /// 含量：项目下的人工、材料、机械，可有下级含量（配合比等）
+    /// </summary>
+    [Serializable]
+    public partial class HLItem : Element
+    {
+        private HLList _bcpItems;
+
+        public string BH { get; set; }
+
+        public string MC { get; set; }
+
+        public string DW { get; set; }
+
+        public string GG { get; set; }
+
+        public string LB { get; set; }
+
+        public string YBH { get; set; }
+
+        public double SL { get; set; }
+
+        public double DJ { get; set; }
+
+        public double HJ { get; set; }
+
+        public double SQDJ { get; set; }
+
+        public double SHDJ { get; set; }
+
+        public string JcSlExp { get; set; }
+
+        public long RelationalId { get; set; }
+
+        public bool ShDel { get; set; }
+
+        [XmlIgnore]
+        public bool TempDel { get; set; }
+
+        public double JJ { get; set; }
+
+        public double SQJJ { get; set; }
+
+        public double SHJJ { get; set; }
+
+        public double JcSl { get; set; }
+
+        public double YSSL { get; set; }
+
+        public double ZZSL { get; set; }
+
+        public double XTZZSL { get; set; }
+
+        public string PP { get; set; }
+
+        public string Gyfs { get; set; }
+
+        public string CLINFOBH { get; set; }
+
+        public string BZ { get; set; }
+
+        public string ZLB { get; set; }
+
+        public bool IsJj { get; set; }
+
+        public bool IsZg { get; set; }
+
+        public bool Zycl { get; set; }
+
+        public bool IsShItem { get; set; }
+
+        //半成品（配合比）的组成
+        public HLList BcpItems { get => OwnedList(ref _bcpItems); set => _bcpItems = value; }
+
+        [XmlIgnore]
+        public HLList HLItems => BcpItems;
+
+        [XmlIgnore]
+        public string Code { get => BH; set => BH = value; }
+
+        [XmlIgnore]
+        public double Dj { get => DJ; set => DJ = value; }
+
+
+        [XmlIgnore]
+        public override string Name { get => MC; set => MC = value; }
+
+        [XmlIgnore]
+        public string Mc { get => MC; set => MC = value; }
+
+        [XmlIgnore]
+        public string Bh { get => BH; set => BH = value; }
+
+        [XmlIgnore]
+        public double Sl { get => SL; set => SL = value; }
+
+        [XmlIgnore]
+        public XmItem XmItem => ReversalParent<XmItem>(false);
+
+        [XmlIgnore]
+        public Element Parent => ParentAsElement();
+
+        [XmlIgnore, NonSerialized]
+        public HLItem RelationalHl;
+
+        [XmlIgnore]
+        public bool IsTop => ParentAs<HLItem>() == null;
+
+        [XmlIgnore]
+        public int ItemDepth
+        {
+            get
+            {
+                int i = 0;
+                for (HLItem p = ParentAs<HLItem>(); p != null; p = p.ParentAs<HLItem>())
+                    i++;
+                return i;
+            }
+        }
+
+        public string GetYBh()
+        {
+            return string.IsNullOrEmpty(YBH) ? BH : YBH;
+        }
+
+        public XmItem GetTopXm()
+        {
+            XmItem xm = XmItem;
+            while (xm != null && xm.ParentXm != null)
+                xm = xm.ParentXm;
+            return xm;
+        }
+
+        public override IElementList GetChildElementList()
+        {
+            return BcpItems;
+        }
+
+        public override double GetJe()
+        {
+            return HJ;
+        }
+    }
+
+    [Serializable]
+    public class HLList : ElementList<HLItem>
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using RaldaZa.QD2013.PrjCalc;
+
+namespace RaldaZa.QD2013.Model
+{
+    /// <summary>
+    /// 计算结果：按编码存的各项计算值
+    /// </summary>
+    public interface ICalcedInfo
+    {
+        double FindCalcedValue(string code);
+
+        double GetFyValue(string name);
+
+        IEnumerable<InfoItem> GetInfoItems();
+
+        void ScaleInfo(double scale);
+    }
+}

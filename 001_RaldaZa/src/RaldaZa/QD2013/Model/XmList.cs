@@ -1,0 +1,51 @@
+using System;
+using System.Linq;
+using System.Xml.Serialization;
+
+namespace RaldaZa.QD2013.Model
+{
+    /// <summary>
+    /// 项目列表（分部分项、措施...），也用作项目的子项列表
+    /// </summary>
+    [Serializable]
+    public partial class XmList : ElementList<XmItem>
+    {
+        public XmListType XmListType { get; set; }
+
+        public string Guid { get; set; }
+
+        [XmlIgnore]
+        public bool Calced { get; set; }
+
+        [XmlIgnore]
+        public XmList XiangmuList => this;
+
+        public XmElementType XmType { get; set; }
+
+        public T FindSelfOrParentType<T>(bool isSelf = true) where T : Element
+        {
+            var owner = OwnerAs<Element>();
+            return owner == null ? null : owner.FindSelfOrParentType<T>(true);
+        }
+
+        public override XmItem NewItem()
+        {
+            XmItem item = base.NewItem();
+            item.SetCalcState(false);
+            return item;
+        }
+
+        public void InsertItem(int index, XmItem item)
+        {
+            Insert(Math.Max(0, Math.Min(index, Count)), item);
+        }
+
+        public double SumJe()
+        {
+            return this.Sum(x => x.JE);
+        }
+
+        [XmlIgnore]
+        public double Hj => this.Sum(x => x.HJ);
+    }
+}
