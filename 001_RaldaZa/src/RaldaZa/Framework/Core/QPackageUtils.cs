@@ -9,6 +9,7 @@ using System.Text;
 using RaldaZa.Framework.Core.Utils;
 using RaldaZa.Framework.Extension;
 using ICSharpCode.SharpZipLib.Zip;
+using ZipFile = ICSharpCode.SharpZipLib.Zip.ZipFile;
 
 #endregion
 
@@ -29,7 +30,7 @@ namespace RaldaZa.Framework.Core
         /// <param name="fs"></param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool IsPackFile(Stream fs)
+        public static bool IsPackFile(this Stream fs)
         {
             var isCache = false;
             var pos = fs.Position;
@@ -64,7 +65,7 @@ namespace RaldaZa.Framework.Core
         /// <param name="fs"></param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool IsGZipFile(Stream fs)
+        public static bool IsGZipFile(this Stream fs)
         {
             var result = false;
             var positionTmp = fs.Position; //保持住开始的位置。
@@ -109,7 +110,7 @@ namespace RaldaZa.Framework.Core
         /// <param name="destsStream"></param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Stream Decompress(Stream destsStream)
+        public static Stream Decompress(this Stream destsStream)
         {
             // The whole decompressed content is held in memory before returning, so very large
             // inputs cost their full size.
@@ -143,7 +144,7 @@ namespace RaldaZa.Framework.Core
         /// <param name="info"></param>
         /// <param name="cryptInfo"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void AppendFooterInfo(Stream stream, String info, IRcCryptInfo cryptInfo)
+        public static void AppendFooterInfo(this Stream stream, String info, IRcCryptInfo cryptInfo)
         {
             var cryptInstall = cryptInfo == null ? null : cryptInfo.GetInfo();
             // Nothing at all is appended when both parts are empty, and the readers then find no
@@ -206,7 +207,7 @@ namespace RaldaZa.Framework.Core
         /// <param name="stream"> 数据流。 </param>
         /// <returns> 有则返回加密器，没有则返回null。 </returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static IRcCryptInfo GetCryptInfo(Stream stream)
+        public static IRcCryptInfo GetCryptInfo(this Stream stream)
         {
             if (stream == null)
             {

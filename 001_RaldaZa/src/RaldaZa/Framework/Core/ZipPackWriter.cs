@@ -26,11 +26,15 @@ namespace RaldaZa.Framework.Core
             };
             // The static flag is shared, so its old value is kept here and restored in finally,
             // even when PutNextEntry or the copy throws.
+#if CUSTOM_ZIP_HEADER // the flag is in the program's own SharpZipLib, not in the package
             bool IsCustomHeaderSignature = ZipConstants.IsCustomHeaderSignature;
+#endif
             try
             {
                 // Set before PutNextEntry, which writes the entry's header.
+#if CUSTOM_ZIP_HEADER
                 ZipConstants.IsCustomHeaderSignature = true;
+#endif
                 output.PutNextEntry(entry);
                 if (stream != null)
                 {
@@ -48,7 +52,9 @@ namespace RaldaZa.Framework.Core
             }
             finally
             {
+#if CUSTOM_ZIP_HEADER
                 ZipConstants.IsCustomHeaderSignature = IsCustomHeaderSignature;
+#endif
             }
         }
 

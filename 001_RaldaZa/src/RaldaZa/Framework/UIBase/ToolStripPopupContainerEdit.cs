@@ -21,7 +21,7 @@ namespace RaldaZa.Framework.UIBase
         /// Hosts a DevExpress PopupContainerEdit as a ToolStrip item; the designer attribute lets
         /// it be added to any ToolStrip kind.
         /// </summary>
-        public ToolStripPopupContainerEdit() : base()
+        public ToolStripPopupContainerEdit() : base(new PopupContainerEdit())
         {
             
         }

@@ -75,10 +75,12 @@ namespace RaldaZa.Framework.Common
                 Add(item);
             }
         }
+#if SECOND_COPY
         public static Set<T> Create<T>(params T[] items)
         {
             return new Set<T>(items);
         }
+#endif
         /// <summary>
         /// 创建数学集合的副本
         /// </summary>

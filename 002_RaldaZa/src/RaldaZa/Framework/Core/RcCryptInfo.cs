@@ -61,6 +61,14 @@ namespace RaldaZa.Framework.Core
             this.RcOrg = by[3];
         }
 
+        private void Init()
+        {
+            this.RcType = 0;
+            this.RcCode = "";
+            this.RcSalt = "";
+            this.RcOrg = "";
+        }
+
         /// <summary>
         /// 验证是否有密码
         /// </summary>

@@ -81,7 +81,7 @@ namespace RaldaZa.Framework.Core
         }
 
         [DebuggerStepThrough]
-        public static bool IsMyPackFile(string file)
+        public static bool IsMyPackFile(this string file)
         {
             if (File.Exists(file))
             {
@@ -93,7 +93,7 @@ namespace RaldaZa.Framework.Core
         }
 
         [DebuggerStepThrough]
-        public static string UnPackMyPackFile(string file, string destfile)
+        public static string UnPackMyPackFile(this string file, string destfile)
         {
             DeGcZjProjectDll deGcZjDll = new DeGcZjProjectDll("MyGzZhInterface.dll"); // 动态卸载
             try

@@ -22,7 +22,7 @@ namespace RaldaZa.Framework.Helper
                 return "";
             int index = aYpP03Uetm.IndexOfAny(args, iSIP89I6fx);
             if (index == -1)
-                return kLcPtg7PZn();
+                return ReadToEnd();
             // A '<' before the terminator wins, so the text stops at the next tag and the position
             // moves one past that '<'. For example, with "ab<c>" from 0 and '>' as terminator,
             // this returns "ab" and leaves the position at 3.
@@ -45,7 +45,7 @@ namespace RaldaZa.Framework.Helper
             iSIP89I6fx += name.Length;
             // The name is consumed first, so the instruction data is the rest of the text up to
             // '>'.
-            node.AppendChild(g68P5V4vHk.CreateProcessingInstruction(name, lgSPihhXNw('>')));
+            node.AppendChild(g68P5V4vHk.CreateProcessingInstruction(name, ParseInner('>')));
         }
 
         private void FindAttributeValue(XmlElement node, string name, string val)
@@ -110,7 +110,7 @@ namespace RaldaZa.Framework.Helper
                 return "";
             int pos = aYpP03Uetm.IndexOf(c, iSIP89I6fx);
             if (pos == -1)
-                return ujBPdjxQn7();
+                return ReadText();
             string found = aYpP03Uetm.Substring(iSIP89I6fx, pos - iSIP89I6fx);
             iSIP89I6fx = pos + 1;
             return found;
@@ -130,7 +130,7 @@ namespace RaldaZa.Framework.Helper
             {
                 // If another '&' comes before any entity terminator, the text up to it is copied
                 // unchanged and decoding restarts from that '&'.
-                int end = value.IndexOfAny(aSGPnq24C0, num + 1);
+                int end = value.IndexOfAny(charsEntityEnd, num + 1);
                 if (end == -1)
                     break;
                 if (value[end] == '&')
@@ -185,7 +185,7 @@ namespace RaldaZa.Framework.Helper
             try
             {
                 // A document type that XmlDocument rejects is dropped without adding any node.
-                node.AppendChild(g68P5V4vHk.CreateDocumentType(name, null, null, lgSPihhXNw('>')));
+                node.AppendChild(g68P5V4vHk.CreateDocumentType(name, null, null, ParseInner('>')));
             }
             catch
             {
@@ -212,7 +212,7 @@ namespace RaldaZa.Framework.Helper
                 return "";
             int index = aYpP03Uetm.IndexOf(terminator, iSIP89I6fx);
             if (index == -1)
-                return kLcPtg7PZn();
+                return ReadToEnd();
             int tagIndex = aYpP03Uetm.IndexOf('<', iSIP89I6fx, index - iSIP89I6fx);
             if (tagIndex != -1)
                 index = tagIndex;
@@ -222,7 +222,7 @@ namespace RaldaZa.Framework.Helper
             return found;
         }
 
-        private void Parse(XmlElement e)
+        private void ParseAttributes(XmlElement e)
         {
             // Each pass reads one attribute. The loop stops at the end of input or at the first
             // character that cannot start a name.
@@ -270,7 +270,7 @@ namespace RaldaZa.Framework.Helper
                 }
                 else
                 {
-                    attValue = zNIPo51E4D();
+                    attValue = GetNextElementName();
                 }
                 // Values are stored with their entities decoded, and null becomes "".
                 attValue = attValue != null ? ReplaceHTMLEntity(attValue) : "";

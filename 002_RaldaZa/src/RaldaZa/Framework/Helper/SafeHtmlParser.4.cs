@@ -21,7 +21,7 @@ namespace RaldaZa.Framework.Helper
 
             // Returns only after a tag name is found, with the position unchanged if none is
             // found.
-            string tag = PeekTagName();
+            string tag = FindName();
             if (tag == null)
             {
                 iSIP89I6fx = savedPosition;
@@ -29,7 +29,7 @@ namespace RaldaZa.Framework.Helper
             }
             iSIP89I6fx += tag.Length;
 
-            ReadWhitespace();
+            SkipSpaces();
 
             if (iSIP89I6fx < kycPkv8XXM && aYpP03Uetm[iSIP89I6fx] == '>')
                 iSIP89I6fx++;
@@ -66,7 +66,7 @@ namespace RaldaZa.Framework.Helper
                 return;
             }
 
-            string name = PeekTagName();
+            string name = FindName();
             if (name == null)
             {
                 parent.AppendChild(g68P5V4vHk.CreateTextNode(sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(34852)));
@@ -220,8 +220,8 @@ namespace RaldaZa.Framework.Helper
                     continue;
                 }
 
-                string space = ReadWhitespace();
-                string text = PeekText();
+                string space = SkipSpaces();
+                string text = ParseContent();
                 if (text != null)
                 {
                     iSIP89I6fx += text.Length;
@@ -274,12 +274,12 @@ namespace RaldaZa.Framework.Helper
                 return;
 
             iSIP89I6fx += 2;
-            string tag = PeekTagName();
+            string tag = FindName();
             if (tag == null)
                 return;
             iSIP89I6fx += tag.Length;
 
-            ReadWhitespace();
+            SkipSpaces();
 
             if (iSIP89I6fx >= kycPkv8XXM)
                 return;

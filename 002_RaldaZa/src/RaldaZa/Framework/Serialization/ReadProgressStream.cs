@@ -13,6 +13,11 @@ namespace RaldaZa.Framework.Serialization
     /// </summary>
     public class ReadProgressStream : ContainerStream
     {
+        public ReadProgressStream(System.IO.Stream stream)
+            : base(stream)
+        {
+        }
+
         #region 重载方法 - Read
         /// <summary>
         /// 重载读取方法

@@ -1,4 +1,3 @@
-using RaldaZa.Framework.EnumDefine;
 using RaldaZa.Framework.Extension;
 using System;
 using System.Collections.Generic;

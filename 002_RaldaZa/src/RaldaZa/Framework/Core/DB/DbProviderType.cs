@@ -24,6 +24,7 @@ namespace RaldaZa.Framework.Core.DB
         /// <summary>
         /// oledb
         /// </summary>
-        OleDb = 4
+        OleDb = 4,
+        MySql = 5
     }
 }

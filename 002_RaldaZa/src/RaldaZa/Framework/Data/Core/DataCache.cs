@@ -22,6 +22,11 @@ namespace RaldaZa.Framework.Data.Core
         /// <param name="libName">知识类型词库名称</param>
         public abstract void ReadCaches(TDbReader dataReader, string libName);
 
+        public DataCache()
+        {
+            Caches = new List<TCache>();
+        }
+
         /// <summary>
         /// 构造方法，初始化缓存
         /// </summary>

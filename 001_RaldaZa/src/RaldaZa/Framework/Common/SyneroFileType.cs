@@ -1,0 +1,9 @@
+namespace RaldaZa.Framework.Common
+{
+    /// <summary>
+    /// Base of the project file kinds (ShZjgcFileType, YgZjgcFileType).
+    /// </summary>
+    public class SyneroFileType
+    {
+    }
+}

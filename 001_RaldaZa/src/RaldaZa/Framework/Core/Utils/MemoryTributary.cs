@@ -1,0 +1,9 @@
+// Replacement for MemoryTributary, an outside public-domain MemoryStream substitute: a plain MemoryStream.
+using System.IO;
+
+namespace RaldaZa.Framework.Core.Utils
+{
+    public class MemoryTributary : MemoryStream
+    {
+    }
+}
