@@ -74,10 +74,10 @@ namespace 总承包服务费
 namespace 暂列金额明细表
 {
 	/// <summary>
-	/// Same name as 材料_工程设备_暂估价.IBaseFeeFormExpansion; a file importing both namespaces must
+	/// Same name as 费用编辑.Forms.IBaseFeeFormExpansion (its base); a file importing both namespaces must
 	/// qualify it.
 	/// </summary>
-	public interface IBaseFeeFormExpansion
+	public interface IBaseFeeFormExpansion : 费用编辑.Forms.IBaseFeeFormExpansion
 	{
 		void RefreshData();
 		cxTreeList OperatingTreeList { get; }
@@ -86,7 +86,7 @@ namespace 暂列金额明细表
 	}
 }
 
-namespace 材料_工程设备_暂估价
+namespace 费用编辑.Forms
 {
 	public interface IBaseFeeFormExpansion
 	{

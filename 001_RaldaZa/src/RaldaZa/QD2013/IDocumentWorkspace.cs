@@ -174,5 +174,7 @@ namespace RaldaZa.QD2013
         void AddYgColunm();
         void ShowCurrentYgColunm();
         void ShowSelectedYgColumn(List<int> periods);
+        void WindowMsg();
+        void RefreshPeriosdColumns();
     }
 }

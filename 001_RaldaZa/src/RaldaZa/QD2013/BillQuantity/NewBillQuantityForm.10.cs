@@ -28,7 +28,7 @@ namespace RaldaZa.QD2013.BillQuantity
     /// <summary>
     /// 界面类
     /// </summary>
-    public partial class NewBillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
+    public partial class BillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
     {
         #region Form事件
         /// <summary>

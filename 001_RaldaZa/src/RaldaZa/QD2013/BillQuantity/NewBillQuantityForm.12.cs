@@ -30,7 +30,7 @@ using RaldaZa.CooperateStandards;
 
 namespace RaldaZa.QD2013.BillQuantity
 {
-    public partial class NewBillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
+    public partial class BillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
     {
         /// <summary>
         /// 设置工程类型

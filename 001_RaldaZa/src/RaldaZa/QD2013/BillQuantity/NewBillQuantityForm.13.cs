@@ -67,7 +67,7 @@ using RaldaZa.QD2013.敲敲云.Forms;
 using RaldaZa.QD2013.Old;
 namespace RaldaZa.QD2013.BillQuantity
 {
-    public partial class NewBillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
+    public partial class BillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
     {
         /// <summary>
         /// Each helper takes its targets as object and casts them to the type it needs. A wrong
@@ -568,7 +568,7 @@ namespace RaldaZa.QD2013.BillQuantity
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void DisposeExpansionView(object view, bool disposing)
         {
-            ((NewBillQuantityForm)view).DisposeBase(disposing);
+            ((BillQuantityForm)view).DisposeBase(disposing);
         }
 
         /// <summary>

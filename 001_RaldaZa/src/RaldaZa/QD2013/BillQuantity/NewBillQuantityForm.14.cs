@@ -14,7 +14,7 @@ using DevExpress.XtraTreeList.Columns;
 
 namespace RaldaZa.QD2013.BillQuantity
 {
-    public partial class NewBillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
+    public partial class BillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
     {
         /// <summary>
         /// These helpers take the target and the value as object and cast them inside. Passing an

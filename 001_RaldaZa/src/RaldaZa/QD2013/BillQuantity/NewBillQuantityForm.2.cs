@@ -17,7 +17,7 @@ namespace RaldaZa.QD2013.BillQuantity
     using System.Reflection;
     using System.Windows.Forms;
 
-    public partial class NewBillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
+    public partial class BillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
     {
         public void NotifyExpansionViews(ViewNotifyState state, bool isOnlyActiveView = false)
         {

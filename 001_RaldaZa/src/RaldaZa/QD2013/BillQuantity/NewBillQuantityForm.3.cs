@@ -13,7 +13,7 @@ namespace RaldaZa.QD2013.BillQuantity
     /// <summary>
     /// 工程量清单
     /// </summary>
-    public partial class NewBillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
+    public partial class BillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
     {
         #region 属性
         /// <summary>

@@ -31,7 +31,7 @@ namespace RaldaZa.QD2013.BillQuantity
 	/// <summary>
 	/// 工程量清单的窗体
 	/// </summary>
-	public partial class NewBillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
+	public partial class BillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
 	{
 		/// <summary>
 		/// Returns the expansion view whose tab page name equals viewName, or null if none matches;

@@ -15,7 +15,7 @@ using DevExpress.XtraTreeList.Handler;
 
 namespace RaldaZa.QD2013.BillQuantity
 {
-    public partial class NewBillQuantityForm : RaldaZa.QD2013.BillQuantity.BaseDocumentExpansionView,IElementSelector, IAddXmCopy
+    public partial class BillQuantityForm : BaseDocumentExpansionView,IElementSelector, IAddXmCopy
     {
         /// <summary>
         /// Draws each item cell. Later steps overwrite what earlier steps set, so the order of the

@@ -26,7 +26,7 @@ namespace RaldaZa.QD2013.BillQuantity
     /// <summary>
     /// 工程量清单窗体
     /// </summary>
-    public partial class NewBillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
+    public partial class BillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
     {
         /// <summary>
         /// 根据当前清单行的状态设置删除线字体

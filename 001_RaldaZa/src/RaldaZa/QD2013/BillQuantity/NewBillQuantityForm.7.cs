@@ -6,7 +6,7 @@ using RaldaZa.QD2013.QDFramework;
 using RaldaZa.QD2013.QdViewShare.Common;
 using RaldaZa.QD2013.QdViewShare.Forms;
 using RaldaZa.QD2013.QdViewShare.基础数据导航.Forms;
-using RaldaZa.QD2013.QDViewShare;
+using RaldaZa.QD2013.QdViewShare;
 using RaldaZa.Utils;
 using DevExpress.XtraTab;
 using DevExpress.XtraTreeList.Nodes;
@@ -23,7 +23,7 @@ using System.Drawing;
 
 namespace RaldaZa.QD2013.BillQuantity
 {
-    public partial class NewBillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
+    public partial class BillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
     {
         /// <summary>
         /// Only the one recognised action returns a value: one of two strings chosen by XmListType.

@@ -1,6 +1,6 @@
 using RaldaZa.DocumentWindow.BaseDocumentView;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QDCommon;
+using RaldaZa.QD2013.QDCommon;
 using RaldaZa.UIControl;
 using DevExpress.XtraBars;
 using DevExpress.XtraPrinting;
@@ -13,7 +13,7 @@ using mirarel;
 
 namespace RaldaZa.QD2013.BillQuantity
 {
-    public partial class NewBillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
+    public partial class BillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void HandleItemAction(object sender, System.ComponentModel.CancelEventArgs e)

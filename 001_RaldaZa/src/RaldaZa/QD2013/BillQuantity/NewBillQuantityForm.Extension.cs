@@ -14,7 +14,7 @@ using DevExpress.XtraTreeList.Columns;
 
 namespace RaldaZa.QD2013.BillQuantity
 {
-    public partial class NewBillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
+    public partial class BillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
     {
         private XtraTabControl tabControl;
         private ExpansionsBandHelper<XtraTabPage, XtraTabControl, IXmViewExpansion> bandHelper;
@@ -323,7 +323,7 @@ namespace RaldaZa.QD2013.BillQuantity
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public NewBillQuantityForm()
+        public BillQuantityForm()
         {
             // Module setup runs before any control is built, so later steps can rely on it.
             InitializeModule();

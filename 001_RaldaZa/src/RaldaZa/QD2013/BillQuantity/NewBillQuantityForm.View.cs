@@ -27,7 +27,7 @@ using RaldaZa.Framework.Common;
 
 namespace RaldaZa.QD2013.BillQuantity
 {
-    public partial class NewBillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
+    public partial class BillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
     {
 
         #region 成员方法

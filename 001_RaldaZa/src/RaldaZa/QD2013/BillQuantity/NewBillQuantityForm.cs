@@ -9,7 +9,7 @@ namespace RaldaZa.QD2013.BillQuantity
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
 
-    public partial class NewBillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
+    public partial class BillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Init(IDocumentWorkspace workspace)
@@ -135,20 +135,20 @@ namespace RaldaZa.QD2013.BillQuantity
             }
             // Walk up from the owning element to its XmItem so the item tree selects the row that
             // holds this list.
-            RaldaZa.QD2013.Model.XmItem item = element.ReversalParent<RaldaZa.QD2013.Model.Element, RaldaZa.QD2013.Model.XmItem>(true, NewBillQuantityForm.PredicateCache.Instance.AcceptXmItem);
+            RaldaZa.QD2013.Model.XmItem item = element.ReversalParent<RaldaZa.QD2013.Model.Element, RaldaZa.QD2013.Model.XmItem>(true, BillQuantityForm.PredicateCache.Instance.AcceptXmItem);
             SelectXmItem(GetItemNavigator(this.Workspace), item);
             this.SyncCheckBoxStates();
             this.RefreshCurrentView();
             XtraTabPage page = null;
             if (list is RaldaZa.QD2013.Model.HLList)
             {
-                page = this.tabControl.TabPages.FirstOrDefault<XtraTabPage>(NewBillQuantityForm.PredicateCache.Instance.IsPrimaryTab);
+                page = this.tabControl.TabPages.FirstOrDefault<XtraTabPage>(BillQuantityForm.PredicateCache.Instance.IsPrimaryTab);
             }
             // Checked after the HLList test, so if a list matched both, the secondary tab would
             // win.
             if (list is RaldaZa.QD2013.Model.GcKeyValueList<RaldaZa.QD2013.Model.XmTzItem>)
             {
-                page = this.tabControl.TabPages.FirstOrDefault<XtraTabPage>(NewBillQuantityForm.PredicateCache.Instance.IsSecondaryTab);
+                page = this.tabControl.TabPages.FirstOrDefault<XtraTabPage>(BillQuantityForm.PredicateCache.Instance.IsSecondaryTab);
             }
             if (page == null)
             {
@@ -184,7 +184,7 @@ namespace RaldaZa.QD2013.BillQuantity
             else
             {
                 // Any non-item element is resolved to its enclosing XmItem before selection.
-                item = element.ReversalParent<RaldaZa.QD2013.Model.Element, RaldaZa.QD2013.Model.XmItem>(true, NewBillQuantityForm.PredicateCache.Instance.AcceptAllXmItems);
+                item = element.ReversalParent<RaldaZa.QD2013.Model.Element, RaldaZa.QD2013.Model.XmItem>(true, BillQuantityForm.PredicateCache.Instance.AcceptAllXmItems);
             }
             SelectXmItem(GetItemNavigator(this.Workspace), item);
             this.CalcActiveCatalog(false);
@@ -192,17 +192,17 @@ namespace RaldaZa.QD2013.BillQuantity
             this.RefreshDataEx();
             if (element is RaldaZa.QD2013.Model.HLItem)
             {
-                page = this.tabControl.TabPages.FirstOrDefault<XtraTabPage>(NewBillQuantityForm.PredicateCache.Instance.IsPrimaryTabAlt);
+                page = this.tabControl.TabPages.FirstOrDefault<XtraTabPage>(BillQuantityForm.PredicateCache.Instance.IsPrimaryTabAlt);
             }
             if (element is RaldaZa.QD2013.Model.XmTz || element is RaldaZa.QD2013.Model.XmTzItem)
             {
-                page = this.tabControl.TabPages.FirstOrDefault<XtraTabPage>(NewBillQuantityForm.PredicateCache.Instance.IsSecondaryTabAlt);
+                page = this.tabControl.TabPages.FirstOrDefault<XtraTabPage>(BillQuantityForm.PredicateCache.Instance.IsSecondaryTabAlt);
             }
             // Tests run in order and each overwrites page, so the last matching type decides the
             // tab.
             if (element is RaldaZa.QD2013.Model.FyItem)
             {
-                page = this.tabControl.TabPages.FirstOrDefault<XtraTabPage>(NewBillQuantityForm.PredicateCache.Instance.IsTertiaryTab);
+                page = this.tabControl.TabPages.FirstOrDefault<XtraTabPage>(BillQuantityForm.PredicateCache.Instance.IsTertiaryTab);
             }
             // No matching tab for this element type: refresh whichever expansion view is active
             // instead of switching tabs.

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
+using RaldaZa.Framework.Core;
 
 namespace RaldaZa.QD2013.Model
 {
@@ -37,6 +39,28 @@ namespace RaldaZa.QD2013.Model
         [XmlIgnore]
         public bool FirstGuideIdent { get; set; }
 
+        //由电子招标文件导入
+        public bool IsFromDzZb { get; set; }
+
+        private RcCryptInfo _rcCryptInfo;
+
+        //文件密码
+        public RcCryptInfo RcCryptInfo
+        {
+            get
+            {
+                if (_rcCryptInfo == null && !IsSerializeringOrDeSerializering())
+                    _rcCryptInfo = new RcCryptInfo();
+                return _rcCryptInfo;
+            }
+            set { _rcCryptInfo = value; }
+        }
+
+        protected override IRcCryptInfo GetCryptInfo()
+        {
+            return RcCryptInfo;
+        }
+
         public CatalogList<Dxgc> Catalogs { get => OwnedList(ref _catalogs); set => _catalogs = value; }
 
         public ElementList<ClItem> ClItems { get => OwnedList(ref _clItems); set => _clItems = value; }
@@ -50,6 +74,9 @@ namespace RaldaZa.QD2013.Model
         public bool Modified { get; set; }
 
         [XmlIgnore]
+        public bool Changed { get => Modified; set => Modified = value; }
+
+        [XmlIgnore]
         public bool IgnoringCalc { get; set; }
 
         [XmlIgnore]
@@ -57,6 +84,13 @@ namespace RaldaZa.QD2013.Model
 
         [XmlIgnore]
         public bool IsReadOnly { get; set; }
+
+        //编制总价：按清单筛选键分组的分部分项、措施项目
+        [XmlIgnore]
+        public Dictionary<string, List<XmItem>> FbfxXmItemsDic { get; set; }
+
+        [XmlIgnore]
+        public Dictionary<string, List<XmItem>> CsXmItemsDic { get; set; }
 
         public override IElementList GetCatalogs()
         {

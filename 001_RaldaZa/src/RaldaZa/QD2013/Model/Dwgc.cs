@@ -15,6 +15,11 @@ namespace RaldaZa.QD2013.Model
 
         public string BH { get; set; }
 
+        public string Remark { get; set; }
+
+        //浮动系数（%）
+        public double FBXS { get; set; }
+
         public CatalogList<Fxgc> Catalogs { get => OwnedList(ref _catalogs); set => _catalogs = value; }
 
         [XmlIgnore]

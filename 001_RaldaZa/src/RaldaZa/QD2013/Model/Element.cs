@@ -133,6 +133,12 @@ namespace RaldaZa.QD2013.Model
             return Ident;
         }
 
+        //复制来的元素取新标识
+        public virtual void GenerateNewIdent()
+        {
+            Ident = Identifier.GuidToLongId();
+        }
+
         public virtual double GetJe()
         {
             return 0d;

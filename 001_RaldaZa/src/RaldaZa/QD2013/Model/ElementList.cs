@@ -8,6 +8,8 @@ namespace RaldaZa.QD2013.Model
     public interface IElementList : IQList
     {
         Element FindElement(Func<Element, bool> match, bool deep = true, bool isSelf = false);
+
+        Element NewElement();
     }
 
     [Serializable]
@@ -41,6 +43,11 @@ namespace RaldaZa.QD2013.Model
             item.Ident = Identifier.GuidToLongId();
             Add(item);
             return item;
+        }
+
+        public Element NewElement()
+        {
+            return NewItem();
         }
 
         public T Add()

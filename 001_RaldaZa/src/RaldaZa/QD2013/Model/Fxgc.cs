@@ -15,6 +15,11 @@ namespace RaldaZa.QD2013.Model
 
         public string Unit { get; set; }
 
+        public bool AllowDownToAdjust { get; set; }
+
+        [XmlIgnore]
+        public XmList Xms => XmItems;
+
         public ZpsClList ZpsZcItems { get => OwnedList(ref _zpsZcItems); set => _zpsZcItems = value; }
 
         public ZpsClList ZpsSbItems { get => OwnedList(ref _zpsSbItems); set => _zpsSbItems = value; }

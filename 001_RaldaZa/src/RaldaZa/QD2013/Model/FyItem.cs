@@ -51,6 +51,9 @@ namespace RaldaZa.QD2013.Model
 
         public bool IsInvisible { get; set; }
 
+        //合计行
+        public bool IsHjx { get; set; }
+
         public double FL { get; set; }
 
         public string BL { get; set; }
@@ -133,6 +136,11 @@ namespace RaldaZa.QD2013.Model
 
         [XmlIgnore, NonSerialized]
         public FyItem RelationalFyItem;
+
+        public bool IsHjFyItem()
+        {
+            return IsHjx;
+        }
 
         public FyItem ParentAsFyItem()
         {

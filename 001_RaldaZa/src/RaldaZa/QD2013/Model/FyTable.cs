@@ -24,6 +24,15 @@ namespace RaldaZa.QD2013.Model
 
         public double JE { get; set; }
 
+        //送审金额
+        public double SQJE { get; set; }
+
+        public string Condition { get; set; }
+
+        public bool Inline { get; set; }
+
+        public string ZMbId { get; set; }
+
         public FyList FyItems { get => OwnedList(ref _fyItems); set => _fyItems = value; }
 
         [XmlIgnore]
@@ -37,6 +46,17 @@ namespace RaldaZa.QD2013.Model
 
         [XmlIgnore]
         public double Total => FyItems.SumHj();
+
+        //按变量名找费用项
+        public FyItem FindZjxByBl(string bl)
+        {
+            return FyItems.FindFyItem(f => f.BL == bl);
+        }
+
+        public void Clear()
+        {
+            FyItems.Clear();
+        }
 
         public bool IsEmpty()
         {

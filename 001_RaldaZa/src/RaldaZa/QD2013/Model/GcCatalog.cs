@@ -42,6 +42,9 @@ namespace RaldaZa.QD2013.Model
         [XmlIgnore]
         public bool IsTemporaryCatalog { get; set; }
 
+        [XmlIgnore]
+        public bool IsMatched { get; set; }
+
         public TempleteInfo Info { get => Owned(ref _info); set => _info = value; }
 
         [XmlIgnore]
@@ -72,6 +75,9 @@ namespace RaldaZa.QD2013.Model
         public XmList XmList => XmItems;
 
         [XmlIgnore]
+        public XmList Items => XmItems;
+
+        [XmlIgnore]
         public int Level => Depth();
 
         [XmlIgnore]
@@ -92,6 +98,50 @@ namespace RaldaZa.QD2013.Model
                 this.ForEachCatalogs<GcCatalog>(c => c.SetCalced(false, false));
                 this.ForEachXmItems(x => x.SetCalced(false, false));
             }
+        }
+
+        //新建一个下级目录
+        public GcCatalog Add()
+        {
+            return GetCatalogs()?.NewElement() as GcCatalog;
+        }
+
+        public GcCatalog Add(GcCatalog catalog)
+        {
+            GetCatalogs().Add(catalog);
+            return catalog;
+        }
+
+        //本级及上级的工程属性，近者在前
+        public List<GcProp> ReversalProps(bool isSelf)
+        {
+            var r = new List<GcProp>();
+            for (GcCatalog c = isSelf ? this : Parent; c != null; c = c.Parent)
+                r.AddRange(c.PropItems);
+            return r;
+        }
+
+        public FlTable GetFlTable()
+        {
+            return FlTable;
+        }
+
+        public FyList GetFyItems(FyTableType type)
+        {
+            return FyTables.Get(type)?.FyItems;
+        }
+
+        public IEnumerable<T> OfClass<T>(bool isSelf) where T : GcCatalog
+        {
+            var r = new List<T>();
+            ForEachElements<T>(r.Add, isSelf, true, false);
+            return r;
+        }
+
+        //各级下级目录
+        public void ForChildGcCatalog(Action<GcCatalog> action)
+        {
+            this.ForEachCatalogs(action);
         }
 
         public virtual IElementList GetCatalogs()
@@ -115,6 +165,11 @@ namespace RaldaZa.QD2013.Model
         {
             GcCatalog c = ReversalParent<GcCatalog>(isSelf, p => !string.IsNullOrEmpty(p.Info.Ration));
             return c == null ? string.Empty : c.Info.Ration;
+        }
+
+        public string GetRealRation()
+        {
+            return ReversalRation(true);
         }
 
         public string ReversalMbid()

@@ -11,6 +11,9 @@ namespace RaldaZa.QD2013.Model
         private GcKeyValueList<GcgkItem> _gcgk;
 
         public GcKeyValueList<GcgkItem> Gcgk { get => OwnedList(ref _gcgk); set => _gcgk = value; }
+
+        //当前选中的工程概况项，按 DBID 在各文档的概况中找同一项
+        public static GcgkItem ActiveGcgkItem { get; set; } = new GcgkItem();
     }
 
     [Serializable]
@@ -21,5 +24,7 @@ namespace RaldaZa.QD2013.Model
         public string BZ { get; set; }
 
         public string Bl { get; set; }
+
+        public long DBID { get; set; }
     }
 }

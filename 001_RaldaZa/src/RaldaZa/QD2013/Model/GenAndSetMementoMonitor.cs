@@ -12,6 +12,24 @@ namespace RaldaZa.QD2013.Model
         [ThreadStatic]
         private static List<GenAndSetMementoMonitor> _monitors;
 
+        private static bool _disabled;
+
+        public static void EnableNotify()
+        {
+            _disabled = false;
+        }
+
+        public static void DisableNotify()
+        {
+            _disabled = true;
+        }
+
+        //有打开的监视器且未停止通知
+        public static bool IsEnable()
+        {
+            return !_disabled && Monitors.Count > 0;
+        }
+
         //按打开的先后，最后一个是最内层
         internal static List<GenAndSetMementoMonitor> Monitors => _monitors ?? (_monitors = new List<GenAndSetMementoMonitor>());
 
@@ -29,7 +47,7 @@ namespace RaldaZa.QD2013.Model
         {
             var self = gen.Target as GenAndSetMementoMonitor;
             var target = Monitors.LastOrDefault(m => m != self);
-            if (target == null)
+            if (target == null || _disabled)
                 return;
             object r = gen();
             if (r is IMemento)
@@ -76,6 +94,43 @@ namespace RaldaZa.QD2013.Model
                     Add(m);
         }
 
+        //每次 GenAndSetMemento 后即结束收集
+        public bool EndMementoCapturer { get; private set; }
+
+        public void SetEndMementoCapturer(bool end)
+        {
+            EndMementoCapturer = end;
+        }
+
+        //记下各元素（或 gen 给出的）备忘；有备忘时返回 true
+        public bool GenAndSetMemento(IEnumerable<object> elements, string name, Func<IDocumentWorkspace, IHistoryMemento> history)
+        {
+            return GenAndSetMemento(elements, name, null, history);
+        }
+
+        public bool GenAndSetMemento(IEnumerable<object> elements, string name, Func<IMemento> gen, Func<IDocumentWorkspace, IHistoryMemento> history)
+        {
+            int n = Count;
+            if (gen != null)
+                Add(gen());
+            else
+                foreach (Element e in elements.OfType<Element>())
+                    Add(e.GenerateMemento(MementoKind.ChangedPropValue));
+            if (Name == null)
+                Name = name;
+            if (EndMementoCapturer)
+                Dispose();
+            return Count > n;
+        }
+
+        //收集到的备忘作为一步记入工作区的历史
+        public void RecordHistory(object document, IDocumentWorkspace workspace)
+        {
+            Dispose();
+            if (Count > 0)
+                workspace.Runer.PerformAction(w => CreateHistoryMemento(), false);
+        }
+
         public IMemento CreateMemento()
         {
             return new HistoryMemento(Name, this);
@@ -84,6 +139,11 @@ namespace RaldaZa.QD2013.Model
         public IHistoryMemento CreateHistoryMemento()
         {
             return new HistoryMemento(Name, this);
+        }
+
+        public IHistoryMemento CreateHistoryMemento(Element focus)
+        {
+            return CreateHistoryMemento();
         }
 
         public IHistoryMemento PerformUndo()

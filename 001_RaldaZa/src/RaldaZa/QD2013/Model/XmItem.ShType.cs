@@ -10,6 +10,11 @@ namespace RaldaZa.QD2013.Model
         public ShType Type { get; set; }
     }
 
+    public partial class GcCatalog
+    {
+        public ShType Type { get; set; }
+    }
+
     public partial class FyItem
     {
         public ShType Type { get; set; }

@@ -93,6 +93,39 @@ namespace RaldaZa.QD2013.Model
 
         public string BHBM { get; set; }
 
+        public string QdRelationBz { get; set; }
+
+        public double MaxPrice { get; set; }
+
+        public bool ExportMaxPrice { get; set; }
+
+        public string BsXx { get; set; }
+
+        public string YsXx { get; set; }
+
+        public string CgName { get; set; }
+
+        public string CyName { get; set; }
+
+        public string CyTag { get; set; }
+
+        public string Tj { get; set; }
+
+        [XmlIgnore]
+        public string TemporaryBsXx { get; set; }
+
+        [XmlIgnore]
+        public string TemporaryYsXx { get; set; }
+
+        [XmlIgnore]
+        public string BzzjQdFilter { get; set; }
+
+        [XmlIgnore]
+        public bool IsNotMakeNewQdBh { get; set; }
+
+        [XmlIgnore]
+        public bool DlqfRefreshed { get; set; }
+
         [XmlIgnore]
         public bool TempDel { get; set; }
 
@@ -245,6 +278,46 @@ namespace RaldaZa.QD2013.Model
         public bool IsDex()
         {
             return XmType == XmElementType.Dex;
+        }
+
+        //清单项：下挂定额子项
+        public bool IsQdDeZx()
+        {
+            return XmType == XmElementType.Qdx;
+        }
+
+        public GcCatalog GetCatalog()
+        {
+            return ReversalParent<GcCatalog>(false);
+        }
+
+        //独立取费：项目有自己的综合单价费用表
+        public bool IsDlQf()
+        {
+            return ZhdjFy != null;
+        }
+
+        public FyTable SetDlqf(bool dlqf, FyTable table)
+        {
+            ZhdjFy = DlqfTable(this, ZhdjFy, dlqf, table);
+            return ZhdjFy;
+        }
+
+        //dlqf 时取 table（不是 owner 的则复制一份），未给时复制目录的综合单价表；否则去掉 owner 的表
+        internal static FyTable DlqfTable(Element owner, FyTable own, bool dlqf, FyTable table)
+        {
+            if (!dlqf)
+                own = null;
+            else
+            {
+                if (table == null && own == null)
+                    table = owner.ReversalParent<GcCatalog>(false)?.FyTables.Zhdj();
+                if (table != null && table != own)
+                    own = table.GetOwner() == owner ? table : (FyTable)table.DeepClone();
+                own?.SetOwner(owner);
+            }
+            owner.SetCalcState(false);
+            return own;
         }
 
         public bool IsFbxj()

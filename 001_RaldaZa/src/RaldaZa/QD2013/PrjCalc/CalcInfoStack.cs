@@ -46,7 +46,7 @@ namespace RaldaZa.QD2013.PrjCalc
             List<InfoItem> top = _cur;
             _cur = _levels.Count > 0 ? _levels.Pop() : new List<InfoItem>();
             foreach (InfoItem i in top)
-                AddCalcedItem(i.Code, i.Name, i.Value * scale, i.Lx);
+                AddCalcedItem(i.Code, i.Name, i.IgnoreMultiply ? i.Value : i.Value * scale, i.Lx);
         }
 
         public void Clear(bool all)
@@ -58,6 +58,49 @@ namespace RaldaZa.QD2013.PrjCalc
         public InfoItem FindInfoItem(string code)
         {
             return _cur.FirstOrDefault(i => i.Code == code);
+        }
+
+        public InfoItem Find(string code)
+        {
+            return FindInfoItem(code);
+        }
+
+        public InfoItem FindInfo(string name)
+        {
+            return _cur.FirstOrDefault(i => i.Name == name);
+        }
+
+        public InfoItem GetInfoItem(string name)
+        {
+            return FindInfo(name);
+        }
+
+        public void Add(InfoItem item)
+        {
+            _cur.Add(item);
+        }
+
+        public bool ToFindCalcedValue(string code, ref double value)
+        {
+            InfoItem item = FindInfoItem(code);
+            if (item != null)
+                value = item.Value;
+            return item != null;
+        }
+
+        public double GetValue(string code)
+        {
+            return FindCalcedValue(code);
+        }
+
+        public void SetValue(string code, double value)
+        {
+            FindOrCreate(code).Value = value;
+        }
+
+        public InfoItem AddValue(string code, double value)
+        {
+            return AddCalcedItem(code, code, value, 0);
         }
 
         public InfoItem FindOrCreate(string code)

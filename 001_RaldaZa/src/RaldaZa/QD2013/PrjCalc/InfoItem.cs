@@ -9,6 +9,23 @@ namespace RaldaZa.QD2013.PrjCalc
     [Serializable]
     public class InfoItem
     {
+        public InfoItem()
+        {
+        }
+
+        public InfoItem(string name, string exp)
+        {
+            Code = Name = name;
+            Expression = exp;
+        }
+
+        public InfoItem(InfoItemOriginType origin, string code, string name)
+        {
+            OriginType = origin;
+            Code = code;
+            Name = name;
+        }
+
         public string Code { get; set; }
 
         public string Name { get; set; }
@@ -19,13 +36,28 @@ namespace RaldaZa.QD2013.PrjCalc
 
         public int Lx { get; set; }
 
+        //出栈乘倍数时不乘
+        public bool IgnoreMultiply { get; set; }
+
         public InfoItemOriginType OriginType { get; set; }
+
+        public InfoItemOriginType Origin { get => OriginType; set => OriginType = value; }
 
         public string Caption { get => Name; set => Name = value; }
 
         public string Exp { get => Expression; set => Expression = value; }
 
         public double JeDouble => Value;
+
+        public double GetCalcedValue()
+        {
+            return Value;
+        }
+
+        public string GetText()
+        {
+            return Expression;
+        }
 
         public void SetValue(double value)
         {

@@ -1,4 +1,4 @@
-using RaldaZa.QD2013.IProjectCalctor;
+using RaldaZa.QD2013.PrjCalc;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDBusiness.计算;
 using RaldaZa.QD2013.QDBusiness.计算.扩展.费用;
@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace RaldaZa.QD2013.PrjCalc
 {
-    public partial class ProjectCalctorForYg : IProjectCalctor.IProjectCalctor, IDisposable
+    public partial class ProjectCalctorForYg : IProjectCalctor, IDisposable
     {
         /// <summary>
         /// Works out one section's fee tables in a fixed order, writing results to infoStack. A

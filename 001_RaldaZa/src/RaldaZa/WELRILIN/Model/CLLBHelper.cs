@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using RaldaZa.WELRILIN.QDCommon;
+using RaldaZa.QD2013.QDCommon;
 using System.Xml.Linq;
 
 namespace RaldaZa.WELRILIN.Model

@@ -15,7 +15,7 @@ namespace 材料_工程设备_暂估价.Actions.Derived_Actions
     /// Base for actions on a provisional-price fee view; the view is fixed at construction and
     /// exposed read-only through QzjspView.
     /// </summary>
-    public abstract class ClgcsbzgjViewAction<T> : DocumentWorkspaceAction where T : IBaseFeeFormExpansion
+    public abstract class ClgcsbzgjViewAction<T> : DocumentWorkspaceAction where T : 费用编辑.Forms.IBaseFeeFormExpansion
     {
         private T gcsbzgjView;
 

@@ -7,6 +7,7 @@ using System.Linq;
 
 using System.IO;
 
+using RaldaZa.QD2013.Data.Common;
 using RaldaZa.QD2013.Data.Common.Utils;
 
 using RaldaZa.QD2013.Data.Resources.ComposeResource;

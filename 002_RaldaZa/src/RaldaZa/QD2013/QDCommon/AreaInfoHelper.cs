@@ -12,14 +12,14 @@ namespace RaldaZa.QD2013.QDCommon
     /// Each public method reloads the file from disk on every call; nothing is cached between
     /// calls.
     /// </summary>
-    public class AreaInfoHelper
+    public class AreaInfo
     {
         private string currentXmlPath;
         /// <summary>
         /// 读地区字典文件
         /// </summary>
         /// <param name="path"></param>
-        public AreaInfoHelper(string path)
+        public AreaInfo(string path)
         {
             this.currentXmlPath = path;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using RaldaZa.Win32Api;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Workspace;
+using RaldaZa.QD2013.WorkSpace;
 using System.Xml.Linq;
 using RaldaZa.QD2013.PrjCalc.Report;
 using RaldaZa.QD2013.PrjCalc;

@@ -14,7 +14,7 @@ using NPOI.HSSF.Util;
 using DevExpress.XtraEditors;
 using RaldaZa.QD2013.JS;
 using QDBusiness.QDMTable;
-using QDBusiness;
+using RaldaZa.QD2013.QDBusiness;
 using System.Data.SqlClient;
 using RaldaZa.Bee.BLL;
 

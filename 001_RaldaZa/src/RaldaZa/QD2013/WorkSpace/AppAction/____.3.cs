@@ -1,5 +1,5 @@
 using RaldaZa.QD2013.Plug;
-using QDCommon;
+using RaldaZa.QD2013.QDCommon;
 
 namespace RaldaZa.QD2013.WorkSpace.AppAction
 {

@@ -177,7 +177,7 @@
                     pricingTypeComboBox.SelectedIndexChanged += new EventHandler(this.PricingTypeComboBox_SelectedIndexChanged);
                 }
             }
-            new AreaInfoHelper(GetAreaFilePath());
+            new AreaInfo(GetAreaFilePath());
             this.LoadTemplates(this.rationLibComboBox.Text, this.pricingTypeComboBox.Text, true);
             if (!this.Document.IsEngineeringDrawingTemplate)
             {
@@ -210,7 +210,7 @@
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AreaInfo_Click(object sender, EventArgs e)
         {
-            new AreaInfoHelper((System.Windows.Forms.Application.StartupPath + "\\Libraries\\地区.dat"));
+            new AreaInfo((System.Windows.Forms.Application.StartupPath + "\\Libraries\\地区.dat"));
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]

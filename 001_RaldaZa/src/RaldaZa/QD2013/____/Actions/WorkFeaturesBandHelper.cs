@@ -6,7 +6,7 @@ using RaldaZa.QD2013.Common.Extensions;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.QDConfiguration;
-using RaldaZa.QD2013.WorkFeatures.Forms;
+using RaldaZa.QD2013.QdViewShare;
 using RaldaZa.QD2013.WordAndExcel;
 using RaldaZa.Repository;
 using RaldaZa.UIControl;

@@ -1,5 +1,5 @@
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.WorkFeatures.Forms;
+using RaldaZa.QD2013.QdViewShare;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList.Nodes;
 

@@ -13,7 +13,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 	[Cmd("新五支杆")]
 	public class 五支杆New : NewFbfxViewAction
 	{
-		public 五支杆New(NewBillQuantityForm view) : base(view)
+		public 五支杆New(BillQuantityForm view) : base(view)
 		{
 		}
 		

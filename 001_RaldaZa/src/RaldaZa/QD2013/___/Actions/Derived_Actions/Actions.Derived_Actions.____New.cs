@@ -8,7 +8,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 	[Cmd("新地形系数")]
 	public class 地形系数New : NewFbfxViewAction
 	{
-		public 地形系数New(NewBillQuantityForm view) : base(view)
+		public 地形系数New(BillQuantityForm view) : base(view)
 		{
 		}
 		

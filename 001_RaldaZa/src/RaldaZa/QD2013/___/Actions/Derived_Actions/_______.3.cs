@@ -18,7 +18,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 
         }
 
-        public override RaldaZa.QD2013.Model.IHistoryMemento PerformAction(IDocumentWorkspace workspace)
+        public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)
         {
           return  ListAutoClassify(workspace);
         }
@@ -159,7 +159,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
         {
 
         }
-        public override RaldaZa.QD2013.Model.IHistoryMemento PerformAction(IDocumentWorkspace workspace)
+        public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)
         {
             Action<XmItem, List<IMemento>> action = delegate(XmItem 项目, List<IMemento> 备忘列表)
             {

@@ -18,7 +18,7 @@ namespace RaldaZa.QD2013.工程量.Actions四级.Derived_Actions
         /// <summary>
         /// Expands every node regardless of nesting depth, and returns no history memento.
         /// </summary>
-        public override Framework.Core.IHistoryMemento PerformAction(IDocumentWorkspace workspace)
+        public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)
         {
             TreeList tl = OperatingTreeList as TreeList;
             tl.ExpandAll();

@@ -18,7 +18,7 @@ namespace RaldaZa.QD2013.工程量.Actions四级.Derived_Actions
         {
 
         }
-        public override Framework.Core.IHistoryMemento PerformAction(IDocumentWorkspace workspace)
+        public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)
         {
             Start(1);
             return null;

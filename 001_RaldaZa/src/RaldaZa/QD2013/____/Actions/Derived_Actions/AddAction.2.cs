@@ -9,7 +9,7 @@ namespace RaldaZa.QD2013.工作特征.Actions.Derived_Actions
     [Cmd("工作特征.增加")]
     public class AddAction : WorkFeaturesViewAction
     {
-        public AddAction(WorkFeatures.Forms.WorkFeaturesFrm workFeaturesFrm)
+        public AddAction(QdViewShare.WorkFeaturesFrm workFeaturesFrm)
             : base(workFeaturesFrm)
         {
         }

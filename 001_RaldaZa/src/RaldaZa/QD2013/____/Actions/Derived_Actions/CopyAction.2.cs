@@ -7,7 +7,7 @@ namespace RaldaZa.QD2013.工作特征.Actions.Derived_Actions
     [Cmd("工作特征.复制")]
     public class CopyAction : WorkFeaturesViewAction
     {
-        public CopyAction(WorkFeatures.Forms.WorkFeaturesFrm workFeaturesFrm)
+        public CopyAction(QdViewShare.WorkFeaturesFrm workFeaturesFrm)
             : base(workFeaturesFrm)
         {
         }

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using RaldaZa.Actions;
-using RaldaZa.QD2013.WorkFeatures.Forms;
+using RaldaZa.QD2013.QdViewShare;
 using RaldaZa.QD2013.Model;
 
 namespace RaldaZa.QD2013.工作特征.Actions.Derived_Actions

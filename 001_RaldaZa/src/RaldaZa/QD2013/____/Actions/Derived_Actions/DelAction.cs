@@ -2,7 +2,7 @@ using RaldaZa.Actions;
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.WorkFeatures.Forms;
+using RaldaZa.QD2013.QdViewShare;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;

@@ -4,7 +4,7 @@ using RaldaZa.QD2013.Forms;
 using RaldaZa.UIControl;
 using System.Windows.Forms;
 using RaldaZa.QD2013.WorkFeatures;
-using RaldaZa.QD2013.WorkFeatures.Forms;
+using RaldaZa.QD2013.QdViewShare;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Actions;
 using DevExpress.XtraTreeList.Nodes;

@@ -4,7 +4,7 @@ using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.WorkFeatures.Forms;
+using RaldaZa.QD2013.QdViewShare;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList.Nodes;
 using System;

@@ -9,7 +9,7 @@ using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.QDbBase;
-using RaldaZa.QD2013.WorkFeatures.Forms;
+using RaldaZa.QD2013.QdViewShare;
 using DevExpress.XtraTreeList.Nodes;
 
 

@@ -9,7 +9,7 @@ namespace RaldaZa.QD2013.工作特征.Actions.Derived_Actions
     [Cmd("清单特征.显示规则")]
     public class 显示规则 : WorkFeaturesViewAction
     {
-        public 显示规则(WorkFeatures.Forms.WorkFeaturesFrm view)
+        public 显示规则(QdViewShare.WorkFeaturesFrm view)
             : base(view)
         {
         }

@@ -15,7 +15,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
         {
         }
 
-        public override HistoryMementos.IHistoryMemento PerformAction(IDocumentWorkspace workspace)
+        public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)
         {
             using (GenAndSetMementoMonitor monitor=new GenAndSetMementoMonitor())
             {

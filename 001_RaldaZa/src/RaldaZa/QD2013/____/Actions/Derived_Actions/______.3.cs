@@ -4,7 +4,7 @@ using RaldaZa.QD2013;
 using RaldaZa.QD2013.Forms;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.WorkFeatures;
-using RaldaZa.QD2013.WorkFeatures.Forms;
+using RaldaZa.QD2013.QdViewShare;
 using RaldaZa.QD2013.Model;
 
 namespace RaldaZa.QD2013.工作特征.Actions.Derived_Actions

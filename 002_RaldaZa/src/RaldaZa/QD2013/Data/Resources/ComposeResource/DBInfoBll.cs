@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 
+using RaldaZa.QD2013.Data.Common;
 using RaldaZa.QD2013.Data.Common.Utils;
 using RaldaZa.QD2013.Data.Resources.DAL;
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
+using RaldaZa.QD2013.Data.Common;
 using RaldaZa.QD2013.Data.Common.Utils;
 using RaldaZa.QD2013.Data.Core;
 using System.Data.SQLite;

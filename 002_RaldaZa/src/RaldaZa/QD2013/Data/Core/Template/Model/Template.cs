@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using RaldaZa.QD2013.Data.Common;
 using RaldaZa.QD2013.Data.Common.Utils;
 namespace RaldaZa.QD2013.Data.Core.Template.Model
 {

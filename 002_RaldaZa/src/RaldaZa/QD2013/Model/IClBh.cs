@@ -1,0 +1,7 @@
+namespace RaldaZa.QD2013.Model
+{
+    public interface IClBh
+    {
+        string BH { get; }
+    }
+}
