@@ -9,6 +9,14 @@ namespace RaldaZa.QD2013.Model
     [Serializable]
     public class ClItem : Element
     {
+        public ClItem()
+        {
+        }
+
+        public ClItem(object owner) : base(owner)
+        {
+        }
+
         public string BH { get; set; }
 
         public string MC { get; set; }
@@ -64,7 +72,7 @@ namespace RaldaZa.QD2013.Model
         [XmlIgnore]
         public override string Name { get => MC; set => MC = value; }
 
-        public string GetYBh()
+        public virtual string GetYBh()
         {
             return BH;
         }

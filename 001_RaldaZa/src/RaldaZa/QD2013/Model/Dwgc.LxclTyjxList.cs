@@ -5,5 +5,8 @@ namespace RaldaZa.QD2013.Model
     public partial class Dwgc
     {
         public LxclTyjxList LxclTyjxList { get; set; }
+
+        [System.Xml.Serialization.XmlIgnore]
+        public bool IsLxclTyjxListLoaded { get; set; }
     }
 }

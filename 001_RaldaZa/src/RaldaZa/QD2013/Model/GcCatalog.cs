@@ -18,6 +18,7 @@ namespace RaldaZa.QD2013.Model
         private TempleteInfo _info;
         private GcKeyValueList<GcProp> _propItems;
         private FlTable _flTable;
+        private CatalogCalcInfo _calcInfo;
 
         public string Code { get; set; }
 
@@ -34,6 +35,9 @@ namespace RaldaZa.QD2013.Model
         public long RelationalId { get; set; }
 
         public bool DisableCalc { get; set; }
+
+        //炉窑砌筑系数
+        public double LkLcXs { get; set; }
 
         public string Guid { get; set; }
 
@@ -70,6 +74,17 @@ namespace RaldaZa.QD2013.Model
         }
 
         public FyTableList FyTables { get => OwnedList(ref _fyTables); set => _fyTables = value; }
+
+        public CatalogCalcInfo CalcInfo { get => _calcInfo ?? (_calcInfo = new CatalogCalcInfo()); set => _calcInfo = value; }
+
+        [XmlIgnore]
+        public double FBXMHJ { get => CalcInfo.FBXMHJ; set => CalcInfo.FBXMHJ = value; }
+
+        [XmlIgnore]
+        public double CSXMHJ { get => CalcInfo.CSXMHJ; set => CalcInfo.CSXMHJ = value; }
+
+        [XmlIgnore]
+        public double LXXMHJ { get => CalcInfo.LXXMHJ; set => CalcInfo.LXXMHJ = value; }
 
         [XmlIgnore]
         public XmList XmList => XmItems;
@@ -230,5 +245,22 @@ namespace RaldaZa.QD2013.Model
         {
             return JE;
         }
+    }
+
+    /// <summary>
+    /// 目录的各项目列表合计（分部分项、措施、零星及送审的）
+    /// </summary>
+    [Serializable]
+    public class CatalogCalcInfo
+    {
+        public double FBXMHJ { get; set; }
+
+        public double CSXMHJ { get; set; }
+
+        public double LXXMHJ { get; set; }
+
+        public double SQFBFXHJ { get; set; }
+
+        public double SQCSXMHJ { get; set; }
     }
 }

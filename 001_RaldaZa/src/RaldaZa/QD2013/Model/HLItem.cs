@@ -8,31 +8,13 @@ namespace RaldaZa.QD2013.Model
     /// 含量：项目下的人工、材料、机械，可有下级含量（配合比等）
     /// </summary>
     [Serializable]
-    public partial class HLItem : Element
+    public partial class HLItem : ClItem
     {
         private HLList _bcpItems;
 
-        public string BH { get; set; }
-
-        public string MC { get; set; }
-
-        public string DW { get; set; }
-
-        public string GG { get; set; }
-
-        public string LB { get; set; }
-
         public string YBH { get; set; }
 
-        public double SL { get; set; }
-
-        public double DJ { get; set; }
-
         public double HJ { get; set; }
-
-        public double SQDJ { get; set; }
-
-        public double SHDJ { get; set; }
 
         public string JcSlExp { get; set; }
 
@@ -43,33 +25,17 @@ namespace RaldaZa.QD2013.Model
         [XmlIgnore]
         public bool TempDel { get; set; }
 
-        public double JJ { get; set; }
-
-        public double SQJJ { get; set; }
-
-        public double SHJJ { get; set; }
-
         public double JcSl { get; set; }
 
         public double YSSL { get; set; }
-
-        public double ZZSL { get; set; }
 
         public double XTZZSL { get; set; }
 
         public string PP { get; set; }
 
-        public string Gyfs { get; set; }
-
         public string CLINFOBH { get; set; }
 
-        public string BZ { get; set; }
-
-        public string ZLB { get; set; }
-
         public bool IsJj { get; set; }
-
-        public bool IsZg { get; set; }
 
         public bool Zycl { get; set; }
 
@@ -87,9 +53,6 @@ namespace RaldaZa.QD2013.Model
         [XmlIgnore]
         public double Dj { get => DJ; set => DJ = value; }
 
-
-        [XmlIgnore]
-        public override string Name { get => MC; set => MC = value; }
 
         [XmlIgnore]
         public string Mc { get => MC; set => MC = value; }
@@ -124,7 +87,7 @@ namespace RaldaZa.QD2013.Model
             }
         }
 
-        public string GetYBh()
+        public override string GetYBh()
         {
             return string.IsNullOrEmpty(YBH) ? BH : YBH;
         }

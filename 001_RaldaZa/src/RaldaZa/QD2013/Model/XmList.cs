@@ -45,6 +45,17 @@ namespace RaldaZa.QD2013.Model
             Sort((a, b) => string.CompareOrdinal(a.BH, b.BH));
         }
 
+        //送审、控制价合价之和
+        public double SumSqJe()
+        {
+            return this.Sum(x => x.SQ == null ? 0d : x.SQ.HJ);
+        }
+
+        public double SumKzjJe()
+        {
+            return this.Sum(x => x.KZJ == null ? 0d : x.KZJ.HJ);
+        }
+
         public double SumJe()
         {
             return this.Sum(x => x.JE);

@@ -1,0 +1,79 @@
+using System.Xml.Serialization;
+
+namespace RaldaZa.QD2013.Model
+{
+    public partial class FyItem
+    {
+        public string GCNR { get; set; }
+
+        public string ZBBM { get; set; }
+
+        public string FeiLv { get; set; }
+
+        public string Jsjc { get; set; }
+
+        public string FyCode { get; set; }
+
+        public string FBJJSS { get; set; }
+
+        public string FLBL { get; set; }
+
+        public string JXBL { get; set; }
+
+        public bool Bjrhj { get; set; }
+
+        public bool Bkjz { get; set; }
+
+        public double XTFL { get; set; }
+
+        public double JXFL { get; set; }
+
+        public double FyValue { get; set; }
+
+        public double HJ2 { get; set; }
+
+        //独立取费时本项自己的综合单价表
+        public FyTable ZhdjFy { get; set; }
+
+        [XmlIgnore]
+        public bool DlqfRefreshed { get; set; }
+
+        [XmlIgnore]
+        public ShType ShType { get => Type; set => Type = value; }
+
+        [XmlIgnore]
+        public string Dw { get => DW; set => DW = value; }
+
+        [XmlIgnore]
+        public string Unit { get => DW; set => DW = value; }
+
+        [XmlIgnore]
+        public string FyName { get => MC; set => MC = value; }
+
+        public ShType GetShType()
+        {
+            return Type;
+        }
+
+        public IElementList OwnerAsElementList()
+        {
+            return OwnerAsList() as IElementList;
+        }
+
+        public bool IsDlQf()
+        {
+            return ZhdjFy != null;
+        }
+
+        public bool IsDlqf()
+        {
+            return IsDlQf();
+        }
+
+        public FyTable SetDlqf(bool dlqf, FyTable table)
+        {
+            ZhdjFy = XmItem.DlqfTable(this, ZhdjFy, dlqf, table);
+            return ZhdjFy;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace RaldaZa.QD2013.Model
+{
+    /// <summary>
+    /// 计算结果中的一项（ICalcedInfo.GetInfoItems 的项）
+    /// </summary>
+    public interface IInfoItem
+    {
+        string Name { get; }
+        double Value { get; }
+        double ValueD { get; }
+        /// <summary>金额</summary>
+        double je { get; }
+        T GetValue<T>();
+    }
+}

@@ -1,0 +1,83 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using RaldaZa.QD2013.Model.Filter;
+
+namespace RaldaZa.QD2013.Model.工具类.ClHz
+{
+    public class ClHzConfig
+    {
+        //只汇总甲供材料
+        public bool IsOnlyJjcl { get; set; }
+        public bool ExportMode { get; set; }
+    }
+
+    /// <summary>
+    /// 材料汇总：收集所选工程中项目的含量，按编码、名称、规格、单位合并
+    /// </summary>
+    public class ClHzHelper : IDisposable
+    {
+        public ClHzConfig Config { get; } = new ClHzConfig();
+        public ClHzConfig Options => Config;
+
+        public ClHzItemList ClHzList { get; private set; } = new ClHzItemList();
+        public ClHzItemList Items => ClHzList;
+        public ClHzItemList ClHzs => ClHzList;
+        public ClHzItemList DataList => ClHzList;
+        public ClHzItemList HzItems => ClHzList;
+        public ClHzItemList Materials => ClHzList;
+        public ClHzItemList sh => ClHzList;
+        public ClHzItemList GetDataList() => ClHzList;
+
+        //root：元素或元素的集合；expandBcp：配合比拆到组成材料；keepBcp：配合比本身也列出
+        public void HzAutoDetect(object root, ClHzXmLy ly, bool expandBcp, bool keepBcp)
+        {
+            var map = new Dictionary<string, ClHzItem>();
+            ClHzList = new ClHzItemList();
+            var roots = root is Element ? new[] { root } : (root as IEnumerable)?.Cast<object>() ?? Enumerable.Empty<object>();
+            foreach (Element e in roots.OfType<Element>())
+                foreach (XmItem xm in e.GetXmItems((XmListType)ly, true))
+                    foreach (HLItem hl in xm.HLItems)
+                        Add(map, hl, hl.SL * xm.SL, expandBcp, keepBcp);
+            if (Config.IsOnlyJjcl)
+                ClHzList.RemoveAll(i => !i.HasJjcl);
+            for (int i = 0; i < ClHzList.Count; i++)
+                ClHzList[i].XH = i;
+        }
+
+        void Add(Dictionary<string, ClHzItem> map, HLItem hl, double yl, bool expandBcp, bool keepBcp)
+        {
+            bool bcp = hl.BcpItems.Count > 0;
+            if (!bcp || keepBcp || !expandBcp)
+            {
+                string key = string.Join("|", hl.BH, hl.MC, hl.GG, hl.DW);
+                if (!map.TryGetValue(key, out ClHzItem item))
+                {
+                    map[key] = item = new ClHzItem();
+                    ClHzList.Add(item);
+                }
+                item.AddRec(hl, yl);
+            }
+            if (bcp && expandBcp)
+                foreach (HLItem c in hl.BcpItems)
+                    Add(map, c, c.SL * yl, true, keepBcp);
+        }
+
+        public void Hz(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
+        public void Bg(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
+        public void Calculate(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
+        public void ClHzHandle(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
+        public void GetClHzList(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
+        public void GetClhzText(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
+        public void Init(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
+        public void LoadClHz(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
+        public void LoadData(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
+        public void Summarize(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
+        public void DwGcRange(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
+
+        public List<ClHzItem> HzFlResult(ElementFilter<ClHzItem> filter) => ClHzList.Where(filter.PassesFilter).ToList();
+
+        public void Dispose() => ClHzList = new ClHzItemList();
+    }
+}
