@@ -15,7 +15,7 @@ using RaldaZa.QD2013.工程量.Actions;
 
 namespace RaldaZa.QD2013.BillQuantity
 {
-    public partial class BillQuantityForm : BaseDocumentExpansionView, IElementSelector, RaldaZa.QD2013.Actions.IAddXmCopy
+    public partial class BillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
     {
         #region UI事件
 

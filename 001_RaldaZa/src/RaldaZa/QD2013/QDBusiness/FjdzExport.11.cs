@@ -6,7 +6,7 @@ namespace RaldaZa.QD2013.QDBusiness
     /// <summary>
     /// 分局导出
     /// </summary> 
-    public partial class FjdzExport : BaseTypeExport<RaldaZa.QD2013.Model.ExportFileWithWordModel.FjdzExportOption>
+    public partial class FjdzExport : BaseTypeExport<FjdzExportOption>
     {
         /// <summary>
         /// Writes one fee item into its node. This is the only writer that also sets the key

@@ -1,0 +1,7 @@
+namespace RaldaZa.QD2013
+{
+    /// <summary>基础动作（标记）</summary>
+    public interface IBaseAction
+    {
+    }
+}
