@@ -3,20 +3,15 @@ namespace RaldaZa.QD2013
     using RaldaZa.Framework.Common;
     using RaldaZa.Framework.Core;
     using RaldaZa.Framework.Core.CXAPI;
-    using RaldaZa.Framework.Core.Inifile;
     using RaldaZa.Framework.Core.Utils;
     using RaldaZa.Framework.UIBase;
     using RaldaZa.QD2013;
-    using RaldaZa.QD2013.CookBook;
-    using RaldaZa.QD2013.LoginBox;
     using RaldaZa.QD2013.Model;
     using RaldaZa.QD2013.Model.验工.目录;
-    using RaldaZa.QD2013.Properties;
     using RaldaZa.QD2013.QDBusiness;
     using RaldaZa.QD2013.QDCommon;
     using RaldaZa.QD2013.QDCommon.枚举;
     using RaldaZa.QD2013.QdViewShare;
-    using RaldaZa.QD2013.QDUIControls;
     using RaldaZa.QD2013.WorkSpace;
     using RaldaZa.QD2013.WorkSpace.Units;
     using DevExpress.Utils;
@@ -89,11 +84,13 @@ namespace RaldaZa.QD2013
             ((DocumentWorkspace) workspace).Document = (Document) document;
         }
 
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void ShowErrorBox(object owner, object message)
         {
             Utility.ErrorBox((IWin32Window) owner, (string) message);
         }
+#endif
 
         /// <summary>
         /// After Dispose the document must not be reused. Any static holders still pointing at it
@@ -160,11 +157,13 @@ namespace RaldaZa.QD2013
             ((System.Windows.Forms.Control) control).Cursor = (System.Windows.Forms.Cursor) cursor;
         }
 
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetDocCalcMode(object document)
         {
             return ((Document) document).DocCalcMode;
         }
+#endif
 
         /// <summary>
         /// The value is stored in the shared application settings and affects all code that reads
@@ -197,6 +196,7 @@ namespace RaldaZa.QD2013
             return ((GcInfo) info).JSLX;
         }
 
+#if SECOND_COPY
         /// <summary>
         /// Assigns the document to a static holder, which keeps a reference to it until replaced.
         /// </summary>
@@ -205,6 +205,7 @@ namespace RaldaZa.QD2013
         {
             WjtzHelper.Document = (Document) document;
         }
+#endif
 
         /// <summary>
         /// Stores the summary mode for the current project in application-wide settings.
@@ -215,11 +216,13 @@ namespace RaldaZa.QD2013
             AppSetting.CurCalcHzFs = mode;
         }
 
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool GetNoSyncAutoSumItem(object settings)
         {
             return ((GcSettings) settings).NoSyncAutoSumItem;
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetNoSyncAutoSumItem(bool value)
@@ -227,41 +230,53 @@ namespace RaldaZa.QD2013
             AppSetting.NoSyncAutoSumItem = value;
         }
 
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetGcClTable(object document)
         {
             return ((Document) document).GcClTable;
         }
+#endif
 
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetGcClCount(object list)
         {
             return ((GList<GcClItem>) list).Count;
         }
+#endif
 
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetDocumentHelpers(object document)
         {
             return ((Document) document).GetHelpers();
         }
+#endif
 
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetCljgHelper(object helpers)
         {
             return ((DocumentHelpers) helpers).CljgHelper;
         }
+#endif
 
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void PackGcCl(object helper)
         {
             ((CljgHelper) helper).PackGcCl();
         }
+#endif
 
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void UpdateDocumentVer(object document)
         {
             ((Document) document).UpdateVer();
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetIsMultDocument(object workspace, bool value)
@@ -381,11 +396,13 @@ namespace RaldaZa.QD2013
             return ((string) text).Length;
         }
 
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object LoadWorkspaceDocument(object owner, object fileName)
         {
             return WorkspaceUtils.LoadDocument((System.Windows.Forms.Control) owner, (string) fileName);
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static long GetElementIdent(object element)
@@ -513,11 +530,13 @@ namespace RaldaZa.QD2013
             return File.Exists((string) path);
         }
 
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object ReadIniString(object iniFile, object section, object key, object defaultValue)
         {
             return ((IniFile) iniFile).ReadString((string) section, (string) key, (string) defaultValue);
         }
+#endif
 
         /// <summary>
         /// Using + with a null operand yields the other operand. Two nulls yield an empty string,
@@ -539,11 +558,13 @@ namespace RaldaZa.QD2013
             return ((WebClient) client).DownloadString((string) address);
         }
 
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetPackageVersion(object package)
         {
             return ((RaldaZaInstallPackge) package).Version;
         }
+#endif
 
         /// <summary>
         /// Process.Start can return null when the shell hands the file to an already running
@@ -601,11 +622,13 @@ namespace RaldaZa.QD2013
             return string.Format((string) format, arg);
         }
 
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool CheckGuard(object guard)
         {
             return ((RuntimeGuard.GuardToken) guard).IsValid();
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void CloseForm(object form)
@@ -653,6 +676,7 @@ namespace RaldaZa.QD2013
             return System.Windows.Forms.Cursors.WaitCursor;
         }
 
+#if SECOND_COPY
         /// <summary>
         /// Updates the shared font size setting. Each open workspace is resized separately through
         /// SetWorkspaceFontSize.
@@ -662,6 +686,7 @@ namespace RaldaZa.QD2013
         {
             FontSizeSetting.UpdateSize(size);
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetControlFont(object control, object font)
@@ -695,11 +720,13 @@ namespace RaldaZa.QD2013
             ((ToolStripItem) item).Font = (System.Drawing.Font) font;
         }
 
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetWorkspaceFontSize(object workspace, int size)
         {
             ((DocumentWorkspace) workspace).SetFontSize(size);
         }
+#endif
 
         /// <summary>
         /// DoEvents processes queued messages, including user input, before returning. Handlers can
@@ -752,7 +779,7 @@ namespace RaldaZa.QD2013
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetTokenId()
         {
-            return UserInfo.TokenID;
+            return QDCommon.UserInfo.TokenID;
         }
 
         /// <summary>
@@ -768,7 +795,7 @@ namespace RaldaZa.QD2013
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void LogoutUser()
         {
-            UserInfo.Logout();
+            QDCommon.UserInfo.Logout();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,28 +1,14 @@
 #region
 using RaldaZa.Framework.Core.CXAPI;
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.Auth;
-using RaldaZa.QD2013.Dialogs;
-using RaldaZa.QD2013.Enum;
-using RaldaZa.QD2013.event_subscibe.WorkActionSubject;
-using RaldaZa.QD2013.IoC;
 using RaldaZa.QD2013.Lock;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.Logging;
 using RaldaZa.QD2013.Model.验工.目录;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.QDCommon.Web;
 using RaldaZa.QD2013.Report;
-using RaldaZa.QD2013.Services;
-using RaldaZa.QD2013.Services.DataBaseAccess;
-using RaldaZa.QD2013.Utils;
 using RaldaZa.QD2013.WorkSpace;
 using RaldaZa.QD2013.WorkSpace.Units;
-using RaldaZa.QD2013.WorkSpace.YLManage.工程订购;
-using RaldaZa.QD2013.WorkSpace.YLManage.工程验收;
-using RaldaZa.QD2013.WorkSpace.YLManage.外购料变化;
-using RaldaZa.QD2013.WorkSpace.Yl工料统计;
-using RaldaZa.SiJiaoPan.WorkSpace;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
@@ -31,8 +17,6 @@ using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraSplashScreen;
 using DevExpress.XtraTreeList.StyleFormatConditions;
-using PriroLia.QD2013.Services;
-using PriroLia.QD2013.Services.Judgment;
 using System;
 using System.Collections;
 using System.Drawing;
@@ -41,7 +25,6 @@ using System.Resources;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
-using GE=RaldaZa.QD2013.event_subscibe.GraphEditSubject;
 #endregion
 namespace RaldaZa.QD2013
 {
@@ -164,7 +147,7 @@ namespace RaldaZa.QD2013
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static DateTime GetLoginTime()
 		{
-			return UserInfo.LoginTime;
+			return QDCommon.UserInfo.LoginTime;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -252,13 +235,13 @@ namespace RaldaZa.QD2013
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetLoginUserName()
 		{
-			return UserInfo.Name;
+			return QDCommon.UserInfo.Name;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetLoginUserPassword()
 		{
-			return UserInfo.Pwd;
+			return QDCommon.UserInfo.Pwd;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -330,7 +313,7 @@ namespace RaldaZa.QD2013
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool GetIsOffLine()
 		{
-			return UserInfo.IsOffLine;
+			return QDCommon.UserInfo.IsOffLine;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -477,11 +460,13 @@ namespace RaldaZa.QD2013
 			return AppSetting.CurPeriodNo;
 		}
 
+#if SECOND_COPY
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void AddDocumentElementPeriod(object a, int b)
 		{
 			((Document)a).AddElementPeriod(b);
 		}
+#endif
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void AddDocumentYgColumn(object a)
@@ -529,6 +514,7 @@ namespace RaldaZa.QD2013
 			((BarItem)a).Enabled = b;
 		}
 
+#if SECOND_COPY
 		/// <summary>
 		/// Passing true also releases managed components; the form cannot be shown again after
 		/// this.
@@ -538,12 +524,15 @@ namespace RaldaZa.QD2013
 		{
 			((DevExpress.XtraEditors.XtraForm)a).Dispose(b);
 		}
+#endif
 
+#if SECOND_COPY
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static RuntimeTypeHandle ResolveTypeHandle(int token)
 		{
 			return BrJmaAKt9iJwMMiNonl.B7ZhccKJM7BHr1OpWdU.Y5I8L3cIkec1v(token);
 		}
+#endif
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static Type TypeFromHandle(RuntimeTypeHandle a)

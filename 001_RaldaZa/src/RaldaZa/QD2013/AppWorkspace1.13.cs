@@ -9,24 +9,10 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
 using static DevExpress.XtraBars.LinksInfo;
 using DevExpress.XtraBars.Alerter;
-using RaldaZa.QD2013.Forms;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.QDBLL;
-using RaldaZa.QD2013.QDBLL.QueTaiTree;
-using RaldaZa.QD2013.QDBLL.BuildReport;
-using RaldaZa.Forms;
-using RaldaZa.Win.Forms;
 using RaldaZa;
-using RaldaZa.Win.Code;
-using RaldaZa.QD2013.Model.XCJM;
-using RaldaZa.QD2013.Forms.FmForRpt;
-using RaldaZa.Win.Controls;
-using RaldaZa.JJJSSHShare;
-using RaldaZa.Win;
 using System.ServiceModel;
-using RaldaZa.JjSh.JjSHService.Package;
-using RaldaZa.JjSh.JjSHService.Query;
 using Newtonsoft.Json.Linq;
 
 namespace RaldaZa.QD2013
@@ -38,7 +24,7 @@ namespace RaldaZa.QD2013
     {
         private void ShowAlertControl(string caption, string text)
         {
-            alertControl1.Show(this, caption, text);
+            alertControl.Show(this, caption, text);
         }
 
         /// <summary>
@@ -49,7 +35,7 @@ namespace RaldaZa.QD2013
         {
             if (isShowPop)
             {
-                alertControl1.Show(this, caption, text);
+                alertControl.Show(this, caption, text);
             }
             else
             {
@@ -83,6 +69,7 @@ namespace RaldaZa.QD2013
             }
         }
 
+#if SECOND_COPY
         /// <summary>
         /// Recomputes Enabled, Visible and Checked from the item Tag and the current state: login,
         /// the active document, the history setting and the current province. Items whose Tag is
@@ -197,5 +184,6 @@ namespace RaldaZa.QD2013
                 }
             }
         }
+#endif
     }
 }

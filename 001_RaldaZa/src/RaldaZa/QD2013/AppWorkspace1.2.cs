@@ -1,14 +1,7 @@
-using RaldaZa.App.Action;
-using RaldaZa.App.Action.Edit;
-using RaldaZa.App.Action.File;
-using RaldaZa.App.Action.View;
-using RaldaZa.AppFramework;
 using RaldaZa.Framework.Common;
-using RaldaZa.Framework.Utility;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QdViewShare;
-using RaldaZa.QD2013.Utility;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraBars.Ribbon;
@@ -24,8 +17,8 @@ namespace RaldaZa.QD2013
     {
         public IDataProvider DataProvider
         {
-            get { return MjFZJKrNwLB; }
-            set { this.MjFZJKrNwLB = value; }
+            get { return fdataprovider; }
+            set { this.fdataprovider = value; }
         }
 
         public void InitUI()
@@ -130,8 +123,8 @@ namespace RaldaZa.QD2013
                     }
                 }
             });
-            // Only the items of tsrBzzj are prepared; other strips are not walked here.
-            loopStripItemsAction(this.tsrBzzj.Items);
+            // Only the items of toolStrip are prepared; other strips are not walked here.
+            loopStripItemsAction(this.toolStrip.Items);
         }
 
         public void UpdateActions()
@@ -156,12 +149,12 @@ namespace RaldaZa.QD2013
             {
                 this.BeginInvoke(new Action(() =>
                 {
-                    this.FXuZJlGitQs.Show(this, caption, text);
+                    this.alertControl.Show(this, caption, text);
                 }));
             }
             else
             {
-                this.FXuZJlGitQs.Show(this, caption, text);
+                this.alertControl.Show(this, caption, text);
             }
         }
 
@@ -199,7 +192,7 @@ namespace RaldaZa.QD2013
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return this.k7WZJCpuFyl.GetEnumerator();
+            return this._documentWorkspaceList.GetEnumerator();
         }
 
         public void BandControls(ToolStripItemCollection toolStripItemCollection)
@@ -283,14 +276,14 @@ namespace RaldaZa.QD2013
         {
             // Nothing is arranged when the dictionary is null; both lists go through
             // ArrangeBarItems in order, first the user-control keys, then the items linked in
-            // jdcZJUH8nGb.
+            // appMenu.
             if (UserRibbonControl.UserControlDic != null)
             {
-                Action<List<BarItem>> loopFunc = new Action<List<BarItem>>(ArrangeBarItems);
+                Action<List<BarItem>> loopFunc = new Action<List<BarItem>>(SetAction);
                 var controlList = UserRibbonControl.UserControlDic.Keys.ToList();
                 loopFunc(controlList);
 
-                var barItemList = from bi in this.jdcZJUH8nGb.ItemLinks.ToList()
+                var barItemList = from bi in this.appMenu.ItemLinks.ToList()
                                   select bi.Item;
 
                 loopFunc(barItemList.ToList());

@@ -3,27 +3,17 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
 using RaldaZa.Framework.UIBase;
-using RaldaZa.Framework.ExceptionHandling;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.WorkSpace.Units;
 using RaldaZa.QD2013.QDBusiness;
 using System.Collections.Generic;
-using RaldaZa.Framework.Core.Inifile;
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.SubProjectManage;
 using System.IO;
 using System.Collections;
 using System.Net;
 using RaldaZa.Framework.Core;
-using ElraRia.SJGC.Common;
-using RaldaZa.QD2013.DocFactory;
-using RaldaZa.QD2013.PluginManage;
-using RaldaZa.QD2013.SerialHelper;
-using RaldaZa.ExplorerBar;
 using RaldaZa.QD2013.AppActions;
 using RaldaZa.QD2013.HistoryMementos;
-using RaldaZa.QD2013.QDCommon.ReportRelation;
-using RaldaZa.QD2013.Business.IO;
 using RaldaZa.QD2013.QDCommon.枚举;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
@@ -67,11 +57,11 @@ namespace RaldaZa.QD2013
             catch (Exception e)
             {
                 MessageBox.Show(e.Message, "处理程序命令异常!");
-                CommonUtil.TraceException(e);
+                LogHelper.LogError(e);
                 if (action != null)
                 {
-                    CommonUtil.TraceInfo("抛出异常的Action:{0}", action.GetType());
-                    WinUtils.ShowWarningMsg($"抛出异常的Action:{action.GetType()}");
+                    LogHelper.LogInfo("抛出异常的Action:{0}", action.GetType());
+                    AppUtils.ShowMsg($"抛出异常的Action:{action.GetType()}");
                 }
             }
         }
@@ -103,7 +93,7 @@ namespace RaldaZa.QD2013
                 }
                 catch (OutOfMemoryException)
                 {
-                    RepairTool.RepairManager.TryToRepareWorkSpace(this, "内存内存不足,打开文件失败。请先保存文件，之后重启晨曦智能计价客户端，即可打开该文件。");
+                    AppUtils.ShowMsg("内存内存不足,打开文件失败。请先保存文件，之后重启晨曦智能计价客户端，即可打开该文件。");
                     this.RemoveDocumentWorkspace(newWorkspace);
                     DisposeDocument(blankDocument);
                     return false;
@@ -117,8 +107,8 @@ namespace RaldaZa.QD2013
                 newWorkspace.History.PushNewMemento(new NullHistoryMemento("新建一个空白表格"));
                 // Clears the modified flag set during initialisation so a fresh blank document
                 // does not prompt for saving on close.
-                this.ActiveDocumentWorkspace.Document.Changed = false;
-                this.maHZJ5cZvH7 = newWorkspace;
+                this.ActiveDocumentWorkspace.Document.Modified = false;
+                this._curOldDocWs = newWorkspace;
             }
             return true;
         }
@@ -142,9 +132,9 @@ namespace RaldaZa.QD2013
                 // Results are combined with AND and the loop stops at the first failure, so files
                 // after a failed one are not opened. An empty array returns true.
                 ret &= this.OpenFileInNewWorkspace(s);
-                if (CurrentOpenFontName != null)
+                if (AppSetting.FontSize != null)
                 {
-                    this.SetFontSize(CurrentOpenFontName);
+                    this.SetFontSize(AppSetting.FontSize);
                 }
                 if (!ret)
                 {
@@ -194,7 +184,7 @@ namespace RaldaZa.QD2013
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool OpenSHFileInNewWorkspace(Document songShenDoc, Document shenDingDoc, bool addToMruList, bool isModelTwo = false)
         {
-            CommonUtilQD.TraceLog("OpenFileInNewWorkspace");
+            LogHelper.LogInfo("OpenFileInNewWorkspace");
             try
             {
                 if (shenDingDoc == null)
@@ -221,11 +211,11 @@ namespace RaldaZa.QD2013
                         // with out of memory below.
                         FileHashComputeCommands = shenDingDoc.ComputeHashCommand();
 
-                        CommonUtilQD.TraceLog("开始创建文档窗口");
+                        LogHelper.LogInfo("开始创建文档窗口");
                         DocumentWorkspace newWorkspace = this.AddNewDocumentWorkspace();
                         try
                         {
-                            CommonUtilQD.TraceLog("开始创建文档");
+                            LogHelper.LogInfo("开始创建文档");
                             //这里要尽量防止内存溢出，对非常大的模板文档进行压缩处理
                             CompressLargeDocument(shenDingDoc);
                             //文档gcClItems.Count大于10000时，工程量清单材料表中⒔ㄔO工工程g造价被清除【O工工程g造价不能清除】-20210323
@@ -241,8 +231,8 @@ namespace RaldaZa.QD2013
                             }
                             catch (Exception exToo)
                             {
-                                CommonUtil.TraceInfo("文档gcClItems.Count大于10000时，工程量清单材料表中机械的O工工程g造价被清除【O工工程g造价不能清除】");
-                                CommonUtil.TraceException(exToo);
+                                LogHelper.LogInfo("文档gcClItems.Count大于10000时，工程量清单材料表中机械的O工工程g造价被清除【O工工程g造价不能清除】");
+                                LogHelper.LogError(exToo);
                             }
 
                             try
@@ -253,8 +243,8 @@ namespace RaldaZa.QD2013
                             }
                             catch (Exception ex)
                             {
-                                CommonUtil.TraceInfo("清除文档里面临时无用的视图出错");
-                                CommonUtil.TraceException(ex);
+                                LogHelper.LogInfo("清除文档里面临时无用的视图出错");
+                                LogHelper.LogError(ex);
                             }
 
                             newWorkspace.ShowExportReport = true;
@@ -274,7 +264,7 @@ namespace RaldaZa.QD2013
                         }
                         catch (OutOfMemoryException)
                         {
-                            RepairTool.RepairManager.TryToRepareWorkSpace(this, "内存内存不足,打开文件失败。请先保存文件，之后重启晨曦智能计价客户端，即可打开该文件。");
+                            AppUtils.ShowMsg("内存内存不足,打开文件失败。请先保存文件，之后重启晨曦智能计价客户端，即可打开该文件。");
                             this.RemoveDocumentWorkspace(newWorkspace);
                             DisposeDocument(songShenDoc);
                             DisposeDocument(shenDingDoc);
@@ -302,7 +292,7 @@ namespace RaldaZa.QD2013
             }
             finally
             {
-                CommonUtilQD.TraceLog("执行一些最终动作。");
+                LogHelper.LogInfo("执行一些最终动作。");
                 this.DeactiveCheckUpdate();
                 this.UpdateUserInfo();
 
@@ -326,10 +316,10 @@ namespace RaldaZa.QD2013
                     // Both documents are cast to GcCatalog, so in this mode each must be a
                     // GcCatalog or the cast throws inside finally, replacing the method's own
                     // return value or exception.
-                    new MultiDocumentHelper((GcCatalog)songShenDoc, (GcCatalog)shenDingDoc, this.ActiveDocumentWorkspace).ProcessMultiDocuments();
+                    new QDBusiness.MultiDocumentHelper((GcCatalog)songShenDoc, (GcCatalog)shenDingDoc, this.ActiveDocumentWorkspace).ProcessMultiDocuments();
                 }
                 //将控件设置为可使用的
-                SetControlEnabled(vGuZJoGm0HC, true);
+                SetControlEnabled(ribbon, true);
                 this.SetRibbonItemVisiable(this.ActiveDocumentWorkspace?.Document?.DocumentName ?? "");
             }
         }
@@ -342,7 +332,7 @@ namespace RaldaZa.QD2013
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool OpenFileInNewWorkspace(Document document, bool addToMruList, bool isYgModel = false)
         {
-            CommonUtilQD.TraceLog("OpenFileInNewWorkspace");
+            LogHelper.LogInfo("OpenFileInNewWorkspace");
             try
             {
                 // Same contract as the paired overload: null means nothing to open and the result
@@ -368,11 +358,11 @@ namespace RaldaZa.QD2013
                         LianHuanSubProj0 = document.GetGcMulScheDocADDressValue();
                         LianHuanSubProj1 = document.GetGcMulScheDocBDDressValue();
 
-                        CommonUtilQD.TraceLog("开始创建文档窗口");
+                        LogHelper.LogInfo("开始创建文档窗口");
                         DocumentWorkspace newWorkspace = this.AddNewDocumentWorkspace();
                         try
                         {
-                            CommonUtilQD.TraceLog("开始创建文档");
+                            LogHelper.LogInfo("开始创建文档");
                             //这里要尽量防止内存溢出，对非常大的模板文档进行压缩处理
                             CompressLargeDocument(document);
 
@@ -387,8 +377,8 @@ namespace RaldaZa.QD2013
                             }
                             catch (Exception exToo)
                             {
-                                CommonUtil.TraceInfo("文档gcClItems.Count大于10000时，工程量清单材料表中机械的O工工程g造价被清除【O工工程g造价不能清除】");
-                                CommonUtil.TraceException(exToo);
+                                LogHelper.LogInfo("文档gcClItems.Count大于10000时，工程量清单材料表中机械的O工工程g造价被清除【O工工程g造价不能清除】");
+                                LogHelper.LogError(exToo);
                             }
 
                             try
@@ -397,18 +387,18 @@ namespace RaldaZa.QD2013
                             }
                             catch (Exception ex)
                             {
-                                CommonUtil.TraceInfo("清除文档里面临时无用的视图出错");
-                                CommonUtil.TraceException(ex);
+                                LogHelper.LogInfo("清除文档里面临时无用的视图出错");
+                                LogHelper.LogError(ex);
                             }
 
                             OnlyReadDocument = false;
                             //gs模式打开预算文档
-                            SetIsModelOeUser(isYgModel);
+                            SetIsYgModel(isYgModel);
                             newWorkspace.SetDocument(document);
                         }
                         catch (OutOfMemoryException)
                         {
-                            RepairTool.RepairManager.TryToRepareWorkSpace(this, "内存内存不足,打开文件失败。请先保存文件，之后重启晨曦智能计价客户端，即可打开该文件。");
+                            AppUtils.ShowMsg("内存内存不足,打开文件失败。请先保存文件，之后重启晨曦智能计价客户端，即可打开该文件。");
                             this.RemoveDocumentWorkspace(newWorkspace);
                             DisposeDocument(document);
                             return false;
@@ -428,11 +418,11 @@ namespace RaldaZa.QD2013
             }
             finally
             {
-                CommonUtilQD.TraceLog("执行一些最终动作。");
+                LogHelper.LogInfo("执行一些最终动作。");
                 this.DeactiveCheckUpdate();
                 this.UpdateUserInfo();
                 //将控件设置为可使用的
-                SetControlEnabled(vGuZJoGm0HC, true);
+                SetControlEnabled(ribbon, true);
                 this.SetRibbonItemVisiable(this.ActiveDocumentWorkspace?.Document?.DocumentName ?? "");
             }
         }
@@ -484,6 +474,7 @@ namespace RaldaZa.QD2013
             // null throws here before any workspace is created.
             return this.OpenSHFileInNewWorkspace(document1, document2, addToMruList, document1.RwJgItemGuid != document2.RwJgItemGuid);
         }
+#if SECOND_COPY
         /// <summary>
         /// 对所有文档工作空间执行计算
         /// </summary>
@@ -492,11 +483,13 @@ namespace RaldaZa.QD2013
         {
             // Iterates from the end so a workspace removed during its own calculation does not
             // shift the indices still to visit.
-            for (int i = this.k7WZJCpuFyl.Count - 1; i >= 0; i--)
+            for (int i = this._documentWorkspaceList.Count - 1; i >= 0; i--)
             {
-                this.k7WZJCpuFyl[i].Calculate(calFlag);
+                this._documentWorkspaceList[i].Calculate(calFlag);
             }
         }
+#endif
+#if SECOND_COPY
         /// <summary>
         /// 其他方法
         /// </summary>
@@ -506,19 +499,19 @@ namespace RaldaZa.QD2013
             // Unsubscribes first so startup work runs only on the first Shown event.
             this.Shown -= new EventHandler(this.OnWorkspaceShown);
             PrepareStartup();
-            this.OPrZJeWGvfs.Enabled = true;
+            this.tenMinuteTimer.Enabled = true;
             this.DeleteDownloadedFile();
             string openPath = StartupFilePath;//系统配置中定义文档打开方式
             if (!string.IsNullOrEmpty(openPath))
             {
                 try
                 {
-                    this.laNZJtKp5GG = true;
+                    this.isLoadedEditState = true;
                     PerformAction(new OpenFileAction(openPath));
                 }
                 finally
                 {
-                    this.laNZJtKp5GG = false;
+                    this.isLoadedEditState = false;
                 }
                 return;
             }
@@ -528,9 +521,11 @@ namespace RaldaZa.QD2013
                 this.ShowPopMsg(StringTable.Get(382964), StringTable.Get(281428));
             }
             //这个计时器又重新开启了
-            this.wLwZJHOXPAC.Enabled = true;
-            this.q79ZJYkMglZ.Text = PluginUtils.GetCheckUpdateInfo();
+            this.shortTimer.Enabled = true;
+            this.statusLabel5.Text = PluginUtils.GetCheckUpdateInfo();
         }
+#endif
+#if SECOND_COPY
         /// <summary>
         /// 其他方法
         /// </summary>
@@ -547,6 +542,8 @@ namespace RaldaZa.QD2013
             // file or bad path is not caught here and escapes the Shown handler.
             File.Delete(fileName);
         }
+#endif
+#if SECOND_COPY
         /// <summary>
         /// 其他方法--
         /// </summary>
@@ -591,9 +588,10 @@ namespace RaldaZa.QD2013
             }
             catch (Exception exception)
             {
-                CommonUtil.TraceException(exception);
+                LogHelper.LogError(exception);
             }
             return str;
         }
+#endif
     }
 }

@@ -1,4 +1,3 @@
-using RaldaZa.QD2013.DataAdapter;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -6,25 +5,17 @@ using System.Windows.Forms;
 using DevExpress.XtraBars.Ribbon;
 using System.IO;
 using DevExpress.XtraBars;
-using RaldaZa.Framework.DataAdapter;
-using RaldaZa.Framework.Lib;
 using RaldaZa.QD2013.WorkSpace.Forms;
 using RaldaZa.Framework.Core;
 using System.Threading.Tasks;
-using RaldaZa.Framework.Core.DataBase;
-using RaldaZa.Framework.Core.PropertyValueManage;
 using RaldaZa.Framework.Core.CXAPI;
-using RaldaZa.QD2013.Tools;
-using RaldaZa.QD2013.Obj;
-using RaldaZa.QD2013.DBClass;
-using RaldaZa.Framework.Core.FRReport;
-using RaldaZa.Framework.Core.Inifile;
 using DevExpress.XtraEditors;
 
 namespace RaldaZa.QD2013
 {
     public partial class AppWorkspace1 : RibbonForm, IAppWorkspace, System.Collections.IEnumerable, IBaseWorkspace, IAppWait
     {
+#if SECOND_COPY
         /// <summary>
         /// Returns an empty string when the ini file is missing or has no key. An empty string
         /// never exists as a directory, so the caller reports the setting as wrong.
@@ -38,9 +29,11 @@ namespace RaldaZa.QD2013
             }
             return "";
         }
+#endif
 
         #region 打开程序目录LIB文件夹
 
+#if SECOND_COPY
         /// <summary>
         /// 打开程序目录LIB文件夹
         /// </summary>
@@ -57,6 +50,7 @@ namespace RaldaZa.QD2013
                 Common.ProcessStart(path);
             }
         }
+#endif
 
         #endregion
 
@@ -76,7 +70,7 @@ namespace RaldaZa.QD2013
             }
             // A running background task also blocks closing, so the exit action never runs while
             // it is still working.
-            if (Common.IsBackgroundTaskRunning())
+            if (IsSavingDocumentNow())
                 e.Cancel = true;
             if (e.Cancel)
                 return;
@@ -92,7 +86,7 @@ namespace RaldaZa.QD2013
             catch (Exception ex)
             {
                 XtraMessageBox.Show("关闭时出错：" + ex.Message);
-                Common.WriteLog("关闭时出错：" + ex.Message);
+                LogHelper.LogError("关闭时出错：" + ex.Message);
             }
             e.Cancel = action.Cancel;
         }
@@ -179,11 +173,11 @@ namespace RaldaZa.QD2013
                 Common.FontSize = fs;
                 this.Font = new System.Drawing.Font("宋体", fs);
                 // Items are given the font one by one, so they do not keep their old size.
-                foreach (ToolStripItem item in J1RZJhvcAxJ.Items)
+                foreach (ToolStripItem item in statusStrip.Items)
                 {
                     item.Font = new System.Drawing.Font("宋体", fs);
                 }
-                BangDingDocumentpFont(AIkZJm83bxB, fs);
+                BangDingDocumentpFont(_curDocWs, fs);
                 RefreshAllColumnWidth();
             }
             finally
@@ -194,6 +188,7 @@ namespace RaldaZa.QD2013
             }
         }
 
+#if SECOND_COPY
         private void openDataFolder_Click(object sender, EventArgs e)
         {
             string path = Common.GetExeConfigValue("XmlPath");
@@ -202,6 +197,7 @@ namespace RaldaZa.QD2013
                 Common.ProcessStart(path);
             }
         }
+#endif
 
         private void AppWorkspace1_Activated(object sender, EventArgs e)
         {
@@ -216,7 +212,7 @@ namespace RaldaZa.QD2013
         /// </summary>
         public void CloseWait()
         {
-            sBuZJ1m0mKH.Text = "";
+            statusLabel7.Text = "";
         }
 
         /// <summary>
@@ -242,7 +238,7 @@ namespace RaldaZa.QD2013
                     str += ".";
                 str += descr;
             }
-            sBuZJ1m0mKH.Text = str;
+            statusLabel7.Text = str;
         }
         #endregion
 
@@ -264,7 +260,7 @@ namespace RaldaZa.QD2013
             IntPtr mWParam = m.WParam;
             // When WParam matches this field, the window message is handled first so the document
             // workspace reacts to the state it leaves behind.
-            if (mWParam.ToInt64() == KSEZJfWdsAv && ActiveDocumentWorkspace != null)
+            if (mWParam.ToInt64() == keyMark && ActiveDocumentWorkspace != null)
             {
                 base.WndProc(ref m);
                 ActiveDocumentWorkspace.WindowMsg();
@@ -282,6 +278,7 @@ namespace RaldaZa.QD2013
             }
         }
 
+#if SECOND_COPY
         private void RunSystemApi()
         {
             // The user confirms first because going on may lose unsaved information.
@@ -302,6 +299,7 @@ namespace RaldaZa.QD2013
                 return;
             ((IBaseExpansionView)ActiveDocumentWorkspace.ActiveView).PerformExpansionViewAction("reportdetail", new Dictionary<string, object>());
         }
+#endif
 
         private void barButtonItem67_ItemClick(object sender, EventArgs e)
         {
@@ -317,23 +315,27 @@ namespace RaldaZa.QD2013
             ShowLoginForm();
         }
 
+#if SECOND_COPY
         private void barButtonItem65_ItemClick(object sender, EventArgs e)
         {
             RunSystemApi();
         }
+#endif
 
+#if SECOND_COPY
         private void openLibFolder_Click(object sender, EventArgs e)
         {
             OpenBaseDataPath();
         }
+#endif
 
         private void dataUpdateTimer_Tick(object sender, EventArgs e)
         {
             // The timer is turned off before the update starts, so each tick that gets past the
             // check starts at most one update.
-            if (laNZJtKp5GG)
+            if (isLoadedEditState)
                 return;
-            OPrZJeWGvfs.Enabled = false;
+            tenMinuteTimer.Enabled = false;
             StartDataUpdate();
         }
 
@@ -341,7 +343,7 @@ namespace RaldaZa.QD2013
         {
             // A one-shot timer: it turns itself off so the refresh action runs only once per
             // start.
-            wLwZJHOXPAC.Enabled = false;
+            shortTimer.Enabled = false;
             PerformAction(new RefreshWorkspaceAction());
         }
     }

@@ -1,25 +1,13 @@
 using System.Windows.Forms;
-using pIivCx5Twly4pHTJEaS.kRJAsh5Upygsl8hlX6n;
 
 namespace RaldaZa.QD2013
 {
     using RaldaZa.Framework.Core.CXAPI;
-    using RaldaZa.FTLib;
-    using RaldaZa.FTLib.WebApi;
-    using RaldaZa.FTLib.UI.Base;
     using DevExpress.XtraBars;
     using DevExpress.XtraBars.Alerter;
     using DevExpress.XtraBars.Ribbon;
-    using global::RaldaZa.Framework.Agent;
     using global::RaldaZa.Framework.Core;
     using global::RaldaZa.QD2013.Actions;
-    using global::RaldaZa.QD2013.CXAPI;
-    using global::RaldaZa.QD2013.CXAPI.XtraForm;
-    using global::RaldaZa.QD2013.CXAPI.XtraUserControl;
-    using global::RaldaZa.QD2013.Projects;
-    using global::RaldaZa.QD2013.SystemMg;
-    using global::RaldaZa.QD2013.Utilities;
-    using global::RaldaZa.QD2013.WebApi;
     using global::RaldaZa.QD2013.QdViewShare;
     using System;
     using System.Collections.Generic;
@@ -30,7 +18,6 @@ namespace RaldaZa.QD2013
     using System.Linq;
     using RaldaZa.QD2013.QDCommon;
     using RaldaZa.QD2013.QDCommon.Web;
-    using RaldaZa.QD2013.Actions.Updates;
 
     public partial class AppWorkspace1 : RibbonForm, IAppWorkspace, System.Collections.IEnumerable, IBaseWorkspace, IAppWait
     {
@@ -40,7 +27,7 @@ namespace RaldaZa.QD2013
             // The stacking offset counts the alerts already open; from the fifth one on it resets
             // to 0, so new alerts start again at the bottom slot.
             int width = e.AlertForm.Width;
-            int height = this.FXuZJlGitQs.AlertFormList.Count;
+            int height = this.alertControl.AlertFormList.Count;
             if (height > 4)
             {
                 height = 0;
@@ -59,48 +46,48 @@ namespace RaldaZa.QD2013
         {
             // The timer stays stopped while the label refreshes, so a slow refresh cannot make
             // ticks pile up.
-            this.t2wZJ3gnV9t.Enabled = false;
+            this.fiveSecondTimer.Enabled = false;
             this.xinChen();
-            this.t2wZJ3gnV9t.Enabled = true;
+            this.fiveSecondTimer.Enabled = true;
         }
 
         private void xinChen()
         {
             // Reentrancy guard: if a refresh is already running, this call does nothing. The
             // finally block always restores the counter, even when the refresh throws.
-            if (this.h2gZJvR7AHk > 0)
+            if (this.OrderCount > 0)
             {
                 return;
             }
-            this.h2gZJvR7AHk++;
+            this.OrderCount++;
             try
             {
                 // Managed heap size in megabytes, rounded to one decimal. For example, 314572800
                 // bytes gives 300.0.
                 double num = Math.Round(GC.GetTotalMemory(false) / 1048576.0, 1);
-                this.JrAZJQG3W3Z.Text = string.Format("延迟{0}毫秒", num);
+                this.statusLabel1.Text = string.Format("延迟{0}毫秒", num);
                 // Colour bands: below 200 black, above 200 up to 500 tomato, above 500 red. A
                 // value of exactly 200.0 matches no branch and keeps the previous colour.
                 if (num < 200.0)
                 {
-                    this.JrAZJQG3W3Z.ForeColor = Color.Black;
+                    this.statusLabel1.ForeColor = Color.Black;
                 }
                 else if (num > 1000.0)
                 {
-                    this.JrAZJQG3W3Z.ForeColor = Color.Red;
+                    this.statusLabel1.ForeColor = Color.Red;
                 }
                 else if (num > 500.0)
                 {
-                    this.JrAZJQG3W3Z.ForeColor = Color.Red;
+                    this.statusLabel1.ForeColor = Color.Red;
                 }
                 else if (num > 200.0)
                 {
-                    this.JrAZJQG3W3Z.ForeColor = Color.Tomato;
+                    this.statusLabel1.ForeColor = Color.Tomato;
                 }
             }
             finally
             {
-                this.h2gZJvR7AHk--;
+                this.OrderCount--;
             }
         }
 
@@ -119,20 +106,21 @@ namespace RaldaZa.QD2013
             if (QdConstant.NetEnvVisible)
             {
                 this.Text = "星河 1.0 (Beta版)";
-                this.HWVZJbr5fY8 = "星河 1.0 (Beta版)";
+                this._myDir = "星河 1.0 (Beta版)";
             }
             else if (QdConstant.Internal3net)
             {
                 this.Text = "星河执行定额计价系统(测试版)";
-                this.HWVZJbr5fY8 = "星河执行定额计价系统(测试版)";
+                this._myDir = "星河执行定额计价系统(测试版)";
             }
             else
             {
                 this.Text = "星河定额计价系统(" + GetDatabaseType() + ")";
-                this.HWVZJbr5fY8 = "星河定额计价系统(" + GetDatabaseType() + ")";
+                this._myDir = "星河定额计价系统(" + GetDatabaseType() + ")";
             }
         }
 
+#if SECOND_COPY
         private void toolClose_ItemClick(object sender, EventArgs e)
         {
             // Only server setups running a MySql or MySqlServer database go on to the service
@@ -163,7 +151,9 @@ namespace RaldaZa.QD2013
             // document first.
             this.Close();
         }
+#endif
 
+#if SECOND_COPY
         private bool closesql(UcSysAPI usercerp, string ServerName)
         {
             try
@@ -181,6 +171,7 @@ namespace RaldaZa.QD2013
                 return false;
             }
         }
+#endif
 
         protected override void DefWndProc(ref Message m)
         {
@@ -223,8 +214,8 @@ namespace RaldaZa.QD2013
                 }
                 catch (Exception exception)
                 {
-                    Logger.Debug("WM_COPydatA receiveType：" + exception.Message);
-                    CxLoger.Error("WM_COPydatA receiveType：" + exception.Message);
+                    LogHelper.LogInfo("WM_COPydatA receiveType：" + exception.Message);
+                    LogHelper.LogError("WM_COPydatA receiveType：" + exception.Message);
                 }
                 return;
             }
@@ -240,14 +231,14 @@ namespace RaldaZa.QD2013
             structDel.DwData = new IntPtr(100);
             structDel.LpData = content;
             structDel.CbData = num + 1;
-            return jqpZJXJi7Nu(wnd, 0x4a, 0, ref structDel);
+            return SendMessage(wnd, 0x4a, 0, ref structDel);
         }
 
         public void SetBzzjState(bool isvisiable = true)
         {
 
            
-            this.tsrBzzj.Visible = isvisiable;
+            this.toolStrip.Visible = isvisiable;
 
         }
 
@@ -283,7 +274,7 @@ namespace RaldaZa.QD2013
         private void AppWorkspace1_Shown(object sender, EventArgs e)
         {
             // The token is loaded once, only when online and not already loaded.
-            if (IsOnline() && !IsTokenLoaded())
+            if (GetIsOnline() && !IsTokenLoaded())
             {
                 LoadToken();
             }
@@ -298,8 +289,8 @@ namespace RaldaZa.QD2013
             {
                 return;
             }
-            SetAccessToken(token.access_token);
-            SetRefreshToken(token.refresh_token);
+            SetXxjToken(token.access_token);
+            SetXxjRefreshToken(token.refresh_token);
         }
     }
 }

@@ -8,34 +8,17 @@ using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors.Repository;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.Analyse;
-using RaldaZa.QD2013.BLL;
 using RaldaZa.QD2013.WorkSpace;
 using RaldaZa.QD2013.WorkSpace.Forms;
 using DevExpress.XtraTabbedMdi;
 using System.IO;
-using RaldaZa.QD2013.UI.RibbonForm;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.ButtonPanel;
 using System.Net;
-using RaldaZa.QD2013.Public;
 using System.Collections;
 using System.Runtime.Serialization.Json;
-using RaldaZa.QD2013.Properties;
-using RaldaZa.QD2013.Model._09_FI.JL;
-using RaldaZa.QD2013.DAO._09_FI.JL;
-using RaldaZa.QD2013.BLL._09_FI.JL;
 using System.Data;
-using RaldaZa.QD2013.Model._09_FI.GC;
-using RaldaZa.QD2013.BLL._09_FI.GC;
-using RaldaZa.QD2013.Import._09_FI.GC._03_ImportForm;
-using RaldaZa.QD2013.DAO;
-using RaldaZa.QD2013.Model._09_FI.GC.Form;
-using RaldaZa.QD2013.BLL.SystemSetting;
 using DevExpress.XtraTreeList;
-using RaldaZa.QD2013.UI._09_FI;
-using RaldaZa.QD2013.Model._09_FI.GC.Temp;
-using RaldaZa.QD2013.BLL._09_FI.GC.Setting;
 
 namespace RaldaZa.QD2013
 {
@@ -89,6 +72,7 @@ namespace RaldaZa.QD2013
         {
             HWNDShareMemory.Close();
         }
+#if SECOND_COPY
         /// <summary>
         /// 添加验工周期
         /// </summary>
@@ -96,23 +80,23 @@ namespace RaldaZa.QD2013
         {
             // With no periods there is nothing to pass to the add dialog, so the handler exits
             // without refreshing columns.
-            if (zZPZJJgrHIe == null)
+            if (factPeriod == null)
             {
                 return;
             }
-            if (zZPZJJgrHIe.Count <= 0)
+            if (factPeriod.Count <= 0)
             {
                 return;
             }
-            if (new AddPeriosdFrm(zZPZJJgrHIe).ShowDialog() == DialogResult.OK)
+            if (new AddPeriosdFrm(factPeriod).ShowDialog() == DialogResult.OK)
             {
                 // After the dialog the newest period is last, so index Count - 1 becomes the shown
                 // and selected period.
-                if (zZPZJJgrHIe != null && zZPZJJgrHIe.Count > 0)
+                if (factPeriod != null && factPeriod.Count > 0)
                 {
-                    ActiveDocumentWorkspace.Document.ShowYgColumn(zZPZJJgrHIe.Count - 1);
-                    PeriosdCount = zZPZJJgrHIe.Count;
-                    Periosd_Index = zZPZJJgrHIe.Count - 1;
+                    ActiveDocumentWorkspace.Document.ShowYgColumn(factPeriod.Count - 1);
+                    PeriosdCount = factPeriod.Count;
+                    Periosd_Index = factPeriod.Count - 1;
                 }
                 // The UI and period list are rebuilt before the columns are re-initialised, so the
                 // columns reflect the newly added period.
@@ -123,6 +107,7 @@ namespace RaldaZa.QD2013
             // Columns are refreshed even when the dialog is cancelled.
             ActiveDocumentWorkspace.RefreshPeriosdColumns();
         }
+#endif
         #endregion
         /// <summary>
         /// 选择列
@@ -131,29 +116,29 @@ namespace RaldaZa.QD2013
         {
             // The combo's edit value is mapped back to its position in the list; -1 means it is
             // not one of the listed items.
-            int curpeosd = B7EZKL7nr5b.Items.IndexOf(YynZKZ6N3D0.EditValue);
+            int curpeosd = comboRepositoryItem.Items.IndexOf(comboItem.EditValue);
             if (curpeosd == -1)
             {
                 return;
             }
-            if (zZPZJJgrHIe == null)
+            if (factPeriod == null)
             {
                 return;
             }
             //重新显示列
             ActiveDocumentWorkspace.Document.ShowYgColumn(curpeosd);
-            Periosd_Index = curpeosd;
+            SetCurPeriodNo(curpeosd);
             //显示当前验工条数
-            if (zZPZJJgrHIe.Count >= curpeosd + 1)
+            if (factPeriod.Count >= curpeosd + 1)
             {
                 // The anchor's href "AddPeriosdForm" is the link target text embedded in the
                 // caption.
-                DeRZKThMoea.Caption = string.Concat(
+                statusItem.Caption = string.Concat(
                                                     "如果没有您想要的验工周期，"
                                                     + " <a href = \"AddPeriosdForm\">点此添加</a>  "
-                                                    , zZPZJJgrHIe[curpeosd].ToString(), 
+                                                    , factPeriod[curpeosd].ToString(), 
                                                     "\r\n<color=red>(提示：返回文档：Excel打回清单文件的验工周期数据！)</color>"
-                                                    , zZPZJJgrHIe[curpeosd].ToMessageString()
+                                                    , factPeriod[curpeosd].ToMessageString()
                                                 );
             }
             ActiveDocumentWorkspace.RefreshPeriosdColumns();

@@ -6,14 +6,9 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.DocManage.DocColumnManage;
-using RaldaZa.QD2013.DocManage.DocManage;
 using RaldaZa.QD2013.Lock;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QDInteface;
-using RaldaZa.QD2013.Trans;
-using RaldaZa.QD2013.Web;
 using RaldaZa.QD2013.Model.验工.目录;
 using RaldaZa.Framework.UIBase;
 
@@ -41,6 +36,7 @@ namespace RaldaZa.QD2013
 			base.Close();
 		}
 
+#if SECOND_COPY
 		/// <summary>
 		/// Warns that the transfer code changed, passes any open document to eventShowFunc, then
 		/// always exits the process; an exception from either step is swallowed so the exit still
@@ -62,6 +58,7 @@ namespace RaldaZa.QD2013
 			}
 			Environment.Exit(0);
 		}
+#endif
 
 		private bool ShowButton(Category item)
 		{
@@ -81,6 +78,7 @@ namespace RaldaZa.QD2013
 			}
 		}
 
+#if SECOND_COPY
 		private void ShowVersion()
 		{
 			string text = this.GetCurrentVersion();
@@ -110,5 +108,6 @@ namespace RaldaZa.QD2013
 				}));
 			}
 		}
+#endif
 	}
 }

@@ -2,18 +2,13 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Collections.Generic;
 using DevExpress.XtraBars.Ribbon;
-using RaldaZa.QD2013.Document1;
 using RaldaZa.QD2013.Lock;
 using RaldaZa.QD2013.Data;
-using RaldaZa.QD2013.Document.Settings;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.Sharing;
-using RaldaZa.QD2013.Document;
 using RaldaZa.Framework.UIBase;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Data.Common;
 using System.Diagnostics;
-using RaldaZa.QD2013.Document.Web;
 
 
 
@@ -21,6 +16,7 @@ namespace RaldaZa.QD2013
 {
     public partial class AppWorkspace1 : DevExpress.XtraBars.Ribbon.RibbonForm, IAppWorkspace, System.Collections.IEnumerable, IBaseWorkspace, IAppWait
     {
+#if SECOND_COPY
         private void OnValueChanged()
         {
             //测试用
@@ -42,5 +38,6 @@ namespace RaldaZa.QD2013
             // history.
             this.UpdateWindowTitle();
         }
+#endif
     }
 }

@@ -9,15 +9,10 @@ namespace RaldaZa.QD2013
     using RaldaZa.Framework.UIBase;
     using RaldaZa.QD2013.DataProcess;
     using RaldaZa.QD2013.Model;
-    using RaldaZa.QD2013.Model.基础资料.应用;
-    using RaldaZa.QD2013.Model.核心.表;
-    using RaldaZa.QD2013.Model.调整法.单价表;
     using RaldaZa.QD2013.Model.验工.目录;
     using RaldaZa.QD2013.Properties;
     using RaldaZa.QD2013.QDCommon;
     using RaldaZa.QD2013.QdViewShare;
-    using RaldaZa.QD2013.UC;
-    using RaldaZa.QD2013.验工;
     using System;
     using System.Collections;
     using System.Collections.Generic;
@@ -31,7 +26,7 @@ namespace RaldaZa.QD2013
         private DocumentWorkspace _curOldDocWs;
         private List<DocumentWorkspace> _documentWorkspaceList = new List<DocumentWorkspace>();
         private string _myDir = StringResources.Get(382340);
-        private static AppWorkspace appWorkspace;
+        private static AppWorkspace1 appWorkspace;
         private PeriosdTable factPeriod;
         private IDataProvider fdataprovider;
         private EventHandler globalIdleEvent;
@@ -40,37 +35,37 @@ namespace RaldaZa.QD2013
         private long keyMark = 61488L;
         private int OrderCount;
         private MainLayout qdMainLayout;
-        private StatusStrip statusStrip1;
-        private ToolStripStatusLabel toolStripStatusLabel1;
-        private Panel topPanel;
-        private ToolStripStatusLabel toolStripStatusLabel2;
-        private AlertControl alertControl1;
-        private ToolStripStatusLabel toolStripStatusLabel5;
-        private Panel panel1;
-        private Label label3;
-        private Label label2;
-        private Timer timer1;
-        private Timer timer2;
-        private ToolStripStatusLabel tslbUser;
-        private Timer timerWs;
-        private Timer timerUB;
-        private ToolStripStatusLabel toolStripStatusCustom;
-        public ToolStrip tsrBzzj;
-        private ToolStripButton tsbAreaCheck;
-        private ToolStripButton tsbOffLinePatch;
-        private ToolStripButton tsbPDAData;
-        internal ToolStripStatusLabel tsslTempView;
-        private Timer timer3;
+        private StatusStrip statusStrip;
+        private ToolStripStatusLabel statusLabel1;
+        private Panel mainPanel;
+        private ToolStripStatusLabel statusLabel2;
+        private AlertControl alertControl;
+        private ToolStripStatusLabel statusLabel3;
+        private Panel waitPanel;
+        private Label waitLabel1;
+        private Label waitLabel2;
+        private Timer secondTimer;
+        private Timer shortTimer;
+        private ToolStripStatusLabel statusLabel4;
+        private Timer fiveSecondTimer;
+        private Timer tenMinuteTimer;
+        private ToolStripStatusLabel statusLabel5;
+        public ToolStrip toolStrip;
+        private ToolStripButton toolButton1;
+        private ToolStripButton toolButton2;
+        private ToolStripButton toolButton3;
+        internal ToolStripStatusLabel statusLabel6;
+        private Timer longTimer;
         private IContainer components;
-        private ToolStripStatusLabel toolStripStatusLabel10;
-        private RibbonControl ribbonControl;
-        private BarButtonItem barButtonItem1;
-        private BarButtonItem barButtonItem2;
-        private BarButtonItem barButtonItem3;
-        private PopupMenu popupMenu;
-        private BarStaticItem carcassFeatures;
-        private BarEditItem barEditItem1;
-        private RepositoryItemComboBox repositoryItemComboBox1;
+        private ToolStripStatusLabel statusLabel7;
+        private RibbonControl ribbon;
+        private BarButtonItem headerButton1;
+        private BarButtonItem headerButton2;
+        private BarButtonItem headerButton3;
+        private PopupMenu appMenu;
+        private BarStaticItem statusItem;
+        private BarEditItem comboItem;
+        private RepositoryItemComboBox comboRepositoryItem;
 
         [DllImport("user32.dll", EntryPoint = "SendMessage")]
         private static extern int SendMessage(IntPtr hWnd, int Msg, int wParam, ref Copydatastruct lParam);
@@ -78,7 +73,7 @@ namespace RaldaZa.QD2013
         [DllImport("user32.dll", EntryPoint = "FindWindow")]
         private static extern IntPtr FindWindow(string className, string windowName);
 
-        public static AppWorkspace GoldAppWorkspace
+        public static AppWorkspace1 GoldAppWorkspace
         {
             get
             {
@@ -131,12 +126,12 @@ namespace RaldaZa.QD2013
             RaldaZa.QD2013.QdViewShare.UserRibbonControl.UserControlDic = new Dictionary<BarItem, string>();
             try
             {
-                this.ribbonControl.Pages.Clear();
-                this.popupMenu.ClearLinks();
+                this.ribbon.Pages.Clear();
+                this.appMenu.ClearLinks();
                 // Only the category accepted by IsMenuCategory becomes ribbon pages; without it
                 // the method returns early, so the popup menu is not rebuilt and BandBarList is
                 // not called, yet pages and popup links have already been cleared.
-                Category category = ((QDCommon.ToolBar) layout.LeftToolBar).CategoryList.Find(new Predicate<Category>(this.IsMenuCategory));
+                Category category = ((QDCommon.ToolBar) layout.LeftToolBar).CategoryList.Find(new Predicate<Category>(this.ShowButton));
                 if (category == null)
                 {
                     return;
@@ -150,7 +145,7 @@ namespace RaldaZa.QD2013
                         RibbonPage page2 = new RibbonPage();
                         page2.Name = page.Name;
                         page2.Text = page.Text;
-                        this.ribbonControl.Pages.Add(page2);
+                        this.ribbon.Pages.Add(page2);
                         foreach (Group group in page.GroupList)
                         {
                             RibbonPageGroup group2 = new RibbonPageGroup();
@@ -208,18 +203,18 @@ namespace RaldaZa.QD2013
                                 if (item4.ItemType == StringResources.Get(397554))
                                 {
                                     new BarStaticItem();
-                                    // This branch reuses the single carcassFeatures field rather
+                                    // This branch reuses the single statusItem field rather
                                     // than the BarStaticItem created on the line above. Its Name,
                                     // Caption and Visibility are not taken from the layout item.
                                     // Because the same item is the key, a second item of this type
                                     // in one layout throws on Add, which ends the whole load
                                     // through the catch below.
-                                    RaldaZa.QD2013.QdViewShare.UserRibbonControl.UserControlDic.Add(this.carcassFeatures, item4.UserControlPath);
-                                    this.carcassFeatures.Hint = item4.HintText;
-                                    this.carcassFeatures.LargeGlyph = item4.BigImage;
-                                    this.carcassFeatures.Description = LanguageManager.Default.Get(StringResources.Get(397544), item4.Defaultdesc);
-                                    this.carcassFeatures.RibbonStyle = RibbonItemStyles.Large;
-                                    group2.ItemLinks.Add(this.carcassFeatures);
+                                    RaldaZa.QD2013.QdViewShare.UserRibbonControl.UserControlDic.Add(this.statusItem, item4.UserControlPath);
+                                    this.statusItem.Hint = item4.HintText;
+                                    this.statusItem.LargeGlyph = item4.BigImage;
+                                    this.statusItem.Description = LanguageManager.Default.Get(StringResources.Get(397544), item4.Defaultdesc);
+                                    this.statusItem.RibbonStyle = RibbonItemStyles.Large;
+                                    group2.ItemLinks.Add(this.statusItem);
                                     continue;
                                 }
                                 if (item4.ItemType == StringResources.Get(397566))
@@ -242,15 +237,15 @@ namespace RaldaZa.QD2013
                                 }
                                 if (item4.ItemType == StringResources.Get(397580))
                                 {
-                                    // The shared barEditItem1 holds the period selector filled by
+                                    // The shared comboItem holds the period selector filled by
                                     // InitYgUI, so it is linked here rather than created. A second
                                     // item of this type would also throw on the duplicate
                                     // dictionary key.
-                                    RaldaZa.QD2013.QdViewShare.UserRibbonControl.UserControlDic.Add(this.barEditItem1, item4.UserControlPath);
-                                    this.barEditItem1.Hint = item4.HintText;
-                                    this.barEditItem1.LargeGlyph = item4.BigImage;
-                                    this.barEditItem1.Description = LanguageManager.Default.Get(StringResources.Get(397544), item4.Defaultdesc);
-                                    group2.ItemLinks.Add(this.barEditItem1);
+                                    RaldaZa.QD2013.QdViewShare.UserRibbonControl.UserControlDic.Add(this.comboItem, item4.UserControlPath);
+                                    this.comboItem.Hint = item4.HintText;
+                                    this.comboItem.LargeGlyph = item4.BigImage;
+                                    this.comboItem.Description = LanguageManager.Default.Get(StringResources.Get(397544), item4.Defaultdesc);
+                                    group2.ItemLinks.Add(this.comboItem);
                                 }
                             }
                         }
@@ -267,7 +262,7 @@ namespace RaldaZa.QD2013
                     item.LargeGlyph = item9.BigImage;
                     item.Visibility = item9.Visible ? BarItemVisibility.Always : BarItemVisibility.Never;
                     item.Description = LanguageManager.Default.Get(StringResources.Get(397544), item9.Defaultdesc);
-                    this.popupMenu.AddItem(item);
+                    this.appMenu.AddItem(item);
                 }
                 this.BandBarList();
             }
@@ -311,17 +306,17 @@ namespace RaldaZa.QD2013
                 return;
             }
             this.factPeriod = (PeriosdTable) activeDocument.PerosidTable;
-            this.repositoryItemComboBox1.Items.Clear();
+            this.comboRepositoryItem.Items.Clear();
             foreach (Periosd periosd in (GList<Periosd>) activeDocument.PerosidTable)
             {
-                this.repositoryItemComboBox1.Items.Add(periosd.Name);
+                this.comboRepositoryItem.Items.Add(periosd.Name);
             }
             // A period is selected only when PeroidIndex points inside the list. For example, with
             // 3 periods an index of 2 selects the third, and an index of 3 leaves the value
             // unchanged. A negative index is not guarded here.
-            if (this.repositoryItemComboBox1.Items.Count >= (activeDocument.PeroidIndex + 1))
+            if (this.comboRepositoryItem.Items.Count >= (activeDocument.PeroidIndex + 1))
             {
-                this.barEditItem1.EditValue = this.repositoryItemComboBox1.Items[activeDocument.PeroidIndex];
+                this.comboItem.EditValue = this.comboRepositoryItem.Items[activeDocument.PeroidIndex];
             }
         }
 

@@ -224,29 +224,29 @@ namespace RaldaZa.QD2013
             this.alertControl.LookAndFeel.SkinName = ProtectedStrings.Get(245206);
             this.alertControl.LookAndFeel.UseDefaultLookAndFeel = false;
             this.alertControl.ShowPinButton = false;
-            this.alertControl.BeforeFormShow += new DevExpress.XtraBars.Alerter.AlertFormEventHandler(this.AlertControl_BeforeFormShow);
+            this.alertControl.BeforeFormShow += new DevExpress.XtraBars.Alerter.AlertFormEventHandler(this.alert_BeforeFormShow);
             // 
             // secondTimer
             // 
             this.secondTimer.Interval = 1000;
-            this.secondTimer.Tick += new System.EventHandler(this.SecondTimer_Tick);
+            this.secondTimer.Tick += new System.EventHandler(this.timer1_Tick);
             // 
             // shortTimer
             // 
             this.shortTimer.Interval = 200;
-            this.shortTimer.Tick += new System.EventHandler(this.ShortTimer_Tick);
+            this.shortTimer.Tick += new System.EventHandler(this.actionTimer_Tick);
             // 
             // fiveSecondTimer
             // 
             this.fiveSecondTimer.Enabled = true;
             this.fiveSecondTimer.Interval = 5000;
-            this.fiveSecondTimer.Tick += new System.EventHandler(this.FiveSecondTimer_Tick);
+            this.fiveSecondTimer.Tick += new System.EventHandler(this.timer1_Tick);
             // 
             // tenMinuteTimer
             // 
             this.tenMinuteTimer.Enabled = true;
             this.tenMinuteTimer.Interval = 600000;
-            this.tenMinuteTimer.Tick += new System.EventHandler(this.TenMinuteTimer_Tick);
+            this.tenMinuteTimer.Tick += new System.EventHandler(this.dataUpdateTimer_Tick);
             // 
             // longTimer
             // 
@@ -328,7 +328,7 @@ namespace RaldaZa.QD2013
             this.comboItem.EditWidth = 100;
             this.comboItem.Id = 4;
             this.comboItem.Name = ProtectedStrings.Get(396686);
-            this.comboItem.EditValueChanged += new System.EventHandler(this.ComboItem_EditValueChanged);
+            this.comboItem.EditValueChanged += new System.EventHandler(this.Select_Column_SelectedIndexChanged);
             // 
             // comboRepositoryItem
             // 
@@ -350,7 +350,7 @@ namespace RaldaZa.QD2013
             this.Text = ProtectedStrings.Get(382340);
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.AppWorkspace1_FormClosing);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.AppWorkspace1_FormClosed);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.AppWorkspace_FormClosed);
             this.Load += new System.EventHandler(this.AppWorkspace1_Load);
             this.Shown += new System.EventHandler(this.AppWorkspace1_Shown);
             this.statusStrip.ResumeLayout(false);

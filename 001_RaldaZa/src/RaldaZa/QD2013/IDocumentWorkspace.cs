@@ -92,7 +92,7 @@ namespace RaldaZa.QD2013
     /// <summary>
     /// 文档工作空间：持有打开的文档、当前目录和视图，执行动作、刷新、保存
     /// </summary>
-    public interface IDocumentWorkspace : IBaseDocumentWorkspace
+    public partial interface IDocumentWorkspace : IBaseDocumentWorkspace
     {
         IAppWorkspace App { get; }
         Document Document { get; }
@@ -119,7 +119,7 @@ namespace RaldaZa.QD2013
         IElementSelection Selection { get; }
         List<Element> ChangedItems { get; }
         long IdSeed { get; }
-        object Calcer { get; }
+        ICalcer Calcer { get; }
         object CalcHelper { get; }
         object Calculator { get; }
         object ComputeService { get; }

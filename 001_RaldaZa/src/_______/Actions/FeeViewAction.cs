@@ -1,4 +1,3 @@
-using RaldaZa.DevUI.Grid.Views;
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
@@ -7,7 +6,6 @@ using DevExpress.XtraTreeList.Nodes;
 using FastReport;
 using System;
 using System.Linq;
-using 暂列金额明细表.Forms2012;
 
 namespace 暂列金额明细表.Actions
 {

@@ -8,7 +8,7 @@ using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.DataCenter.DataProcess;
 using RaldaZa.QD2013.QDBusiness.企业数据;
 using RaldaZa.QD2013.QDCommon;
-using IDocumentWorkspace = RaldaZa.QD2013.QDCommon.IDocumentWorkspace;
+using IDocumentWorkspace = RaldaZa.QD2013.IDocumentWorkspace;
 using IShareData = RaldaZa.QD2013.QDCommon.IShareData;
 
 namespace RaldaZa.QD2013.QdViewShare

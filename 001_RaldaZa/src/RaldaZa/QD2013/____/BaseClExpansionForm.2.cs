@@ -7,7 +7,7 @@ using RaldaZa.QD2013.Model.工具类.ClHz;
 
 namespace RaldaZa.QD2013.材料汇总
 {
-    public partial class BaseClExpansionForm : RaldaZa.QD2013.Model.BaseDocumentExpansionView
+    public partial class BaseClExpansionForm : RaldaZa.QD2013.BaseDocumentExpansionView
     {
         #region 成员变量
         /// <summary>

@@ -11,7 +11,7 @@ using RaldaZa.QD2013.Model.工具类.ClHz;
 
 namespace RaldaZa.QD2013.材料汇总
 {
-    public partial class BaseClExpansionForm : RaldaZa.QD2013.Model.BaseDocumentExpansionView
+    public partial class BaseClExpansionForm : RaldaZa.QD2013.BaseDocumentExpansionView
     {
         #region 公开的方法
         /// <summary>

@@ -2,7 +2,7 @@ using RaldaZa.QD2013.Model;
 
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 {
-    [RaldaZa.Framework.Plugins.Cmd("工程量.展开")]
+    [Cmd("工程量.展开")]
     public class ExpandActionNew : NewFbfxViewAction
     {
         public ExpandActionNew(RaldaZa.QD2013.BillQuantity.BillQuantityForm billQuantityForm)
@@ -11,7 +11,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
         }
 
 
-        public override RaldaZa.Framework.Model.IHistoryMemento PerformAction(RaldaZa.QD2013.Model.IDocumentWorkspace workspace)
+        public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)
         {
             // The tree list is checked before ExpandAll uses it.
             this.CheckTreeList();

@@ -3,7 +3,7 @@ using RaldaZa.QD2013.Model;
 
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 {
-    [RaldaZa.Framework.Plugins.Cmd("工程量.导入")]
+    [Cmd("工程量.导入")]
     public class 导入New : RaldaZa.QD2013.工程量.Actions.NewFbfxViewAction
     {
         public 导入New(RaldaZa.QD2013.BillQuantity.BillQuantityForm billQuantityForm)
@@ -15,7 +15,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
         /// <summary>
         /// Returns null, so no undo step is recorded here.
         /// </summary>
-        public override RaldaZa.Framework.Model.IHistoryMemento PerformAction(RaldaZa.QD2013.Model.IDocumentWorkspace workspace)
+        public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)
         {
             CopyProjectDataForm.InitAndShow(this.View);
             return null;

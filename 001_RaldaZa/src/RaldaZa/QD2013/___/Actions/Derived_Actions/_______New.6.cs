@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 {
-    [RaldaZa.Framework.Plugins.Cmd("工程量.定额项转清单项")]
+    [Cmd("工程量.定额项转清单项")]
     public class 定额项转清单项New : NewFbfxViewAction
     {
         public 定额项转清单项New(RaldaZa.QD2013.BillQuantity.BillQuantityForm billQuantityForm)
@@ -17,7 +17,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
         }
 
 
-        public override RaldaZa.Framework.Model.IHistoryMemento PerformAction(RaldaZa.QD2013.Model.IDocumentWorkspace workspace)
+        public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)
         {
             if (JjCommon.IsShModel)
             {
