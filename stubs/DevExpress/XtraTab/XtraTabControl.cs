@@ -57,6 +57,7 @@ namespace DevExpress.XtraTab
         public XtraTabControl() { TabPages = new XtraTabPageCollection(this); }
         public event TabPageChangedEventHandler SelectedPageChanged;
         public new XtraTabPageCollection TabPages { get; }
+        public object Images { get; set; }
         public PageAppearance AppearancePage { get; } = new PageAppearance();
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel(null);
         public DefaultBoolean HeaderAutoFill { get; set; }

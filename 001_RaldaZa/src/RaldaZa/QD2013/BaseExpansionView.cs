@@ -49,7 +49,26 @@ namespace RaldaZa.QD2013
             FormBorderStyle = FormBorderStyle.None;
         }
 
+        private bool readOnly;
+
         public IDocumentWorkspace Workspace { get; set; }
+
+        public Document Document
+        {
+            get { return Workspace == null ? null : Workspace.Document; }
+        }
+
+        public bool ReadOnly
+        {
+            get { return readOnly; }
+            set { SetReadOnly(value); }
+        }
+
+        public bool IsReadOnly
+        {
+            get { return readOnly; }
+            set { SetReadOnly(value); }
+        }
 
         public IBaseDocumentWorkspace GetWorkspace()
         {
@@ -119,6 +138,38 @@ namespace RaldaZa.QD2013
         {
         }
 
+        public virtual void SetReadOnly(bool value)
+        {
+            readOnly = value;
+            SetEditState(value);
+        }
+
+        public void EnableItem(ToolStripItem item, bool enabled)
+        {
+            item.Enabled = enabled;
+        }
+
+        /// <summary>视图改了文档时标记工作空间为已修改</summary>
+        public void SetModified(bool modified)
+        {
+            if (modified && Workspace != null)
+                Workspace.Dirty = true;
+        }
+
+        /// <summary>动作改了数据：标记修改并重新取数</summary>
+        public virtual void OnDataChanged(bool changed)
+        {
+            if (!changed)
+                return;
+            SetModified(true);
+            RefreshData();
+        }
+
+        public void RefreshCurrentView()
+        {
+            RefreshView(false);
+        }
+
         public virtual void SetFontSize(int size)
         {
             Font = new Font(Font.FontFamily, size);
@@ -170,6 +221,12 @@ namespace RaldaZa.QD2013
             return InvokeAction(actionName);
         }
 
+        /// <summary>视图按名回答的查询，默认无结果</summary>
+        public virtual T PerformExpansionViewAction<T>(string actionName, Dictionary<string, object> dirObjects) where T : class
+        {
+            return default(T);
+        }
+
         /// <summary>按命令名找本视图的动作（构造参数为视图或工作空间），交给工作空间执行</summary>
         public bool InvokeAction(string name)
         {
@@ -217,6 +274,16 @@ namespace RaldaZa.QD2013
 
     public class BaseGclExpansionView : BaseDocumentExpansionView
     {
+        public override void SetFontSize(int size)
+        {
+            base.SetFontSize(size);
+            SetFontAppearanceStyle();
+        }
+
+        /// <summary>按样式规则设各列的字体与颜色</summary>
+        public virtual void SetFontAppearanceStyle()
+        {
+        }
     }
 
     public interface IViewExpansion : RaldaZa.Framework.Common.IExpansion

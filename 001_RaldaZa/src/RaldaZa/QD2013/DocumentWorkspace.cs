@@ -19,7 +19,7 @@ namespace RaldaZa.QD2013
         public static readonly List<string> RecentFiles = new List<string>();
 
         private readonly SplitContainer split = new SplitContainer();
-        private readonly TreeView tvCatalogs = new TreeView();
+        private readonly GcCatalogView catalogView = new tr8kIXTWlEABh7RpZKv.CjNsFHTt7T2y3j9k1hy { Dock = DockStyle.Fill };
         private readonly Panel pnlEditSs = new Panel();
         private Document document;
         private GcCatalog activeCatalog;
@@ -39,11 +39,9 @@ namespace RaldaZa.QD2013
             ChangedItems = new List<Element>();
             TcExpansions = new XtraTabControl { Dock = DockStyle.Fill };
             TcExpansions.SelectedPageChanged += (s, e) => RefreshActiveExpansionView(false);
-            tvCatalogs.Dock = DockStyle.Fill;
-            tvCatalogs.HideSelection = false;
-            tvCatalogs.AfterSelect += (s, e) => ActiveCatalog = e.Node.Tag as GcCatalog;
+            catalogView.Workspace = this;
             split.Dock = DockStyle.Fill;
-            split.Panel1.Controls.Add(tvCatalogs);
+            split.Panel1.Controls.Add(catalogView);
             split.Panel2.Controls.Add(TcExpansions);
             Button ok = new Button { Text = "确定", DialogResult = DialogResult.OK, Dock = DockStyle.Right };
             Button cancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel, Dock = DockStyle.Right };
@@ -72,7 +70,7 @@ namespace RaldaZa.QD2013
         public GcCatalog ActivePreCatalog { get; set; }
         public Element CustomValueElement { get; set; }
         public Element SubWorkarea { get; set; }
-        public object Calcer { get; set; }
+        public ICalcer Calcer { get; set; }
         public object CalcHelper { get; set; }
         public object Calculator { get; set; }
         public object ComputeService { get; set; }
@@ -86,6 +84,11 @@ namespace RaldaZa.QD2013
         public bool IsEditeSsModel { get; set; }
         public bool EnableToolPulse { get; set; }
         public bool ShowExportReport { get; set; }
+
+        public GcCatalogView CatalogView
+        {
+            get { return catalogView; }
+        }
 
         public IAppWorkspace App
         {
@@ -124,6 +127,8 @@ namespace RaldaZa.QD2013
         public GcCatalog CurrentWorkspace() { return activeCatalog; }
         public Element ActiveObject { get { return (Element)activeCatalog ?? document; } }
         public object ActiveView { get { return ActiveExpansionView; } }
+        public BaseExpansionView View { get { return ActiveExpansionView as BaseExpansionView; } }
+        public string FileName { get { return document == null ? null : document.FileName; } }
         public IRuner Runer { get { return this; } }
         public IElementSelection Selection { get { return ActiveExpansionView as IElementSelection; } }
         public long IdSeed { get { return idSeed; } }
@@ -202,8 +207,8 @@ namespace RaldaZa.QD2013
             RefreshNodes();
             GenExpansionPages();
             ActiveCatalog = doc;
-            if (tvCatalogs.Nodes.Count > 0)
-                tvCatalogs.SelectedNode = tvCatalogs.Nodes[0];
+            if (catalogView.TreeView.Nodes.Count > 0)
+                catalogView.Select(catalogView.TreeView.Nodes[0]);
         }
 
         public void AddRelationDocument(Document doc)
@@ -290,48 +295,12 @@ namespace RaldaZa.QD2013
 
         public void RefreshNodes()
         {
-            tvCatalogs.BeginUpdate();
-            try
-            {
-                tvCatalogs.Nodes.Clear();
-                if (document != null)
-                {
-                    TreeNode root = new TreeNode(document.Name) { Tag = document };
-                    tvCatalogs.Nodes.Add(root);
-                    ReBuildCatalog(root);
-                    root.Expand();
-                }
-            }
-            finally
-            {
-                tvCatalogs.EndUpdate();
-            }
+            catalogView.RefreshData(document, false);
         }
 
         public void ReBuildCatalog(TreeNode node)
         {
-            node.Nodes.Clear();
-            GcCatalog catalog = node.Tag as GcCatalog;
-            IEnumerable children = catalog == null ? null : catalog.GetCatalogs();
-            if (children == null)
-                return;
-            foreach (GcCatalog child in children.OfType<GcCatalog>())
-            {
-                TreeNode sub = new TreeNode(child.Name) { Tag = child };
-                node.Nodes.Add(sub);
-                ReBuildCatalog(sub);
-            }
-        }
-
-        private TreeNode FindNode(TreeNodeCollection nodes, object tag)
-        {
-            foreach (TreeNode n in nodes)
-            {
-                TreeNode found = n.Tag == tag ? n : FindNode(n.Nodes, tag);
-                if (found != null)
-                    return found;
-            }
-            return null;
+            catalogView.RefreshTreeNode(node);
         }
 
         public void HideCatalogsWithoutRefresh()
@@ -353,9 +322,9 @@ namespace RaldaZa.QD2013
 
         public void GoTofocus(Element element)
         {
-            TreeNode node = element is GcCatalog ? FindNode(tvCatalogs.Nodes, element) : null;
+            TreeNode node = element is GcCatalog ? catalogView.GetTreeNode(element) : null;
             if (node != null)
-                tvCatalogs.SelectedNode = node;
+                catalogView.Select(node);
             else
                 Views.ForEach(v => v.GoTofocus(element));
         }
@@ -413,6 +382,11 @@ namespace RaldaZa.QD2013
                 ActiveExpansionView.RefreshData();
         }
 
+        public void RefreshActiveExpansionViewPlus(bool extend)
+        {
+            RefreshActiveExpansionView(extend);
+        }
+
         public void RefreshView(bool isOnlyRepaint = false)
         {
             if (ActiveExpansionView != null)
@@ -466,6 +440,12 @@ namespace RaldaZa.QD2013
             Views.ForEach(v => v.ShowCurrentYgColunm());
         }
 
+        /// <summary>加了验工期后各视图加上期的列</summary>
+        public void InitPeriosdColumns()
+        {
+            AddYgColunm();
+        }
+
         public void ShowSelectedYgColumn(List<int> periods)
         {
             Views.ForEach(v => v.ShowSelectedYgColunm(periods));
@@ -481,6 +461,32 @@ namespace RaldaZa.QD2013
         {
             if (SpecialtyNameChanged != null)
                 SpecialtyNameChanged(this, new EventArgs<string>(name));
+        }
+
+        /// <summary>重算全部定额的费用（已置为未算的才重算）</summary>
+        public void CalcAllRationDataFees(bool refresh)
+        {
+            if (Calcer != null)
+                Calcer.CalcProject(false);
+            if (refresh)
+                RefreshView(false);
+        }
+
+        /// <summary>目录所在的、单位工程下第一级分部的名称</summary>
+        public string GetGSJD(GcCatalog catalog)
+        {
+            for (GcCatalog c = catalog; c != null; c = c.Parent)
+                if (c is Fxgc && c.Parent is Dwgc)
+                    return c.Name;
+            return string.Empty;
+        }
+
+        /// <summary>当前视图中选中清单的工程类别</summary>
+        public string GetQdGcLb(IAppWorkspace app)
+        {
+            IDocumentWorkspace ws = app != null && app.ActiveDocumentWorkspace != null ? app.ActiveDocumentWorkspace : this;
+            XmItem qd = ws.Selection == null ? null : ws.Selection.XmFilter.SelectQdItem;
+            return qd == null ? null : qd.GCLB;
         }
 
         public void WholeRationInvalidate(bool refresh)
@@ -501,7 +507,8 @@ namespace RaldaZa.QD2013
             BaseExpansionView view = ActiveExpansionView as BaseExpansionView;
             if (view != null && view.InvokeAction(name))
                 return true;
-            IWorkspaceAction action = ActionUtils.CreateActionByAssembly<IWorkspaceAction>(GetType().Assembly, name, 1, new object[] { this });
+            IWorkspaceAction action = ActionUtils.CreateActionByAssembly<IWorkspaceAction>(GetType().Assembly, name, 1, new object[] { catalogView })
+                ?? ActionUtils.CreateActionByAssembly<IWorkspaceAction>(GetType().Assembly, name, 1, new object[] { this });
             return action != null && PerformAction(action);
         }
 

@@ -36,6 +36,36 @@ namespace RaldaZa.QD2013
         }
     }
 
+    /// <summary>定额换算的动作：换算后重算当前目录并刷新视图</summary>
+    public abstract class HsBaseAction : DocumentWorkspaceAction
+    {
+        protected void Refresh(IDocumentWorkspace workspace)
+        {
+            if (workspace.Calcer != null)
+                workspace.Calcer.CalcActiveCatalog(false);
+            workspace.RefreshView(false);
+        }
+    }
+
+    /// <summary>视图间共用的动作名</summary>
+    public static class CommonActionName
+    {
+        public const string SetCatalogStateChanged = "SetCatalogStateChanged";
+    }
+
+    /// <summary>视图改了当前目录下的数据：目录置为未算</summary>
+    [Cmd(CommonActionName.SetCatalogStateChanged)]
+    public class SetCatalogStateChangedAction : DocumentWorkspaceAction
+    {
+        public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)
+        {
+            if (workspace.ActiveCatalog != null)
+                workspace.ActiveCatalog.SetCalcState(false);
+            workspace.IsCatalogChanged = true;
+            return null;
+        }
+    }
+
     /// <summary>撤消/重做栈</summary>
     public class HistoryStack
     {
