@@ -19,7 +19,7 @@ namespace RaldaZa.QD2013.PrjCalc
     /// for the table type. An instance holds per-run state in fields, so one instance must not run
     /// two calculations at the same time.
     /// </summary>
-    public class FyCxCalctorForYg : IFyCxCalctor
+    public partial class FyCxCalctorForYg : IFyCxCalctor
     {
         /// <summary>
         /// 正在计算的费用项

@@ -5,5 +5,7 @@ namespace RaldaZa.QD2013.PrjCalc
     /// </summary>
     public class HlTotalRuleTable
     {
+        /// <summary>含量计算回调规则</summary>
+        public HlCalcRuleList Hljsb2 { get; set; }
     }
 }

@@ -2,7 +2,7 @@ using RaldaZa.QD2013.Class;
 using RaldaZa.QD2013.Extensions;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.PrjCalc.Extensions;
-using RaldaZa.QD2013.QdCommon;
+using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.QDCommon.C_费用;
 using RaldaZa.QD2013.QDCommon.Extensions;
@@ -30,7 +30,7 @@ namespace RaldaZa.QD2013.PrjCalc
             try
             {
                 // 回调规则
-                var rules = m9BrJzayArr.Hljsb2;
+                var rules = m_hlTotalRule.Hljsb2;
                 if (rules == null) return;
                 var dict = new Dictionary<string, double>();
                 foreach (var item in fyItems)
@@ -45,12 +45,12 @@ namespace RaldaZa.QD2013.PrjCalc
                         // second is set, the rule never matches.
                         if (rule.HMatch != 0 && rule.HMatch2 != 0)
                         {
-                            if (CheckMatch(item, rule.Nr, rule.HMatch) && CheckMatch(item, rule.Nr2, rule.HMatch2))
+                            if (MatchHlFields(item, rule.Nr, rule.HMatch) && MatchHlFields(item, rule.Nr2, rule.HMatch2))
                             {
                                 matched = true;
                             }
                         }
-                        else if (rule.HMatch != 0 && CheckMatch(item, rule.Nr, rule.HMatch))
+                        else if (rule.HMatch != 0 && MatchHlFields(item, rule.Nr, rule.HMatch))
                         {
                             matched = true;
                         }

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using RaldaZa;
 using RaldaZa.Framework.Utility;
-using RaldaZa.Framework.CORE;
+using RaldaZa.Framework.Core;
 using RaldaZa.FWBase.IData;
 using RaldaZa.FWBase.AppModel;
 using RaldaZa.FWBase.IBusiness;
@@ -26,7 +26,7 @@ namespace RaldaZa.QD2013.PrjCalc
 	{
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SetHlItemValue(HLItem hlItem, HlCalcRuleItem ruleItem, HlTotalType totalType, CalcInfoStack infoStack, double wsCount = 1)
+        private void InvokeHlx(HLItem hlItem, HlCalcRuleItem ruleItem, HlTotalType totalType, CalcInfoStack infoStack, double wsCount = 1)
         {
             // A rule number of 0 or less applies to every item; a positive number restricts the
             // rule to items carrying the same number.
@@ -167,7 +167,7 @@ namespace RaldaZa.QD2013.PrjCalc
                         double sl = hlItem.TotalySl;
                         if (!BusinessUtil.IsNotRound())
                         {
-                            sl = RoundValue(sl, BusinessUtil.IsGcCalcWsRule() ? BusinessUtil.GetHlWsDigits(hlItem, "数量", ((GcCalcWsRule)BusinessUtil.GetCalcRuleItem()).WsHlSl) : iKirJNLE1IH.WsHlBl);
+                            sl = RoundValue(sl, BusinessUtil.IsGcCalcWsRule() ? BusinessUtil.GetHlWsDigits(hlItem, "数量", ((GcCalcWsRule)BusinessUtil.GetCalcRuleItem()).WsHlSl) : iKirJNLE1IH.WS_HLSL);
                         }
 
                         // The difference uses the whole TotalySl, rounded, and ignores wsCount;
@@ -259,13 +259,13 @@ namespace RaldaZa.QD2013.PrjCalc
                         {
                             // Price and quantity are rounded separately before multiplying, so the
                             // total can differ from rounding the unrounded product.
-                            price = RoundValue(price, BusinessUtil.IsGcCalcWsRule() ? BusinessUtil.GetHlWsDigits(hlItem, "单价", ((GcCalcWsRule)BusinessUtil.GetCalcRuleItem()).WsHlSl) : iKirJNLE1IH.WsHlBl);
+                            price = RoundValue(price, BusinessUtil.IsGcCalcWsRule() ? BusinessUtil.GetHlWsDigits(hlItem, "单价", ((GcCalcWsRule)BusinessUtil.GetCalcRuleItem()).WsHlSl) : iKirJNLE1IH.WS_HLSL);
                         }
 
                         double sl = hlItem.TotalySl;
                         if (!BusinessUtil.IsNotRound())
                         {
-                            sl = RoundValue(sl, BusinessUtil.IsGcCalcWsRule() ? BusinessUtil.GetHlWsDigits(hlItem, "数量", ((GcCalcWsRule)BusinessUtil.GetCalcRuleItem()).WsHlSl) : iKirJNLE1IH.WsHlBl);
+                            sl = RoundValue(sl, BusinessUtil.IsGcCalcWsRule() ? BusinessUtil.GetHlWsDigits(hlItem, "数量", ((GcCalcWsRule)BusinessUtil.GetCalcRuleItem()).WsHlSl) : iKirJNLE1IH.WS_HLSL);
                         }
 
                         double hlHj = price * sl;
@@ -298,7 +298,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     }
                     else
                     {
-                        result = RoundValue(result, iKirJNLE1IH.WsZhdj);
+                        result = RoundValue(result, iKirJNLE1IH.WS_ZHDJ);
                     }
                 }
             }

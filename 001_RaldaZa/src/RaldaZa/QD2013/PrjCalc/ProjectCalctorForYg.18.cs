@@ -180,8 +180,8 @@ namespace RaldaZa.QD2013.PrjCalc
                     if (KeepInfo)
                     {
                         item.CalcedInfo = calcStack.CloneInfo(false);
-                        item.Sb_CalcedInfos = pVIryBrHipt(sbCalcStacks);
-                        item.Sd_CalcedInfos = pVIryBrHipt(sdCalcStacks);
+                        item.Sb_CalcedInfos = CloneInfos(sbCalcStacks);
+                        item.Sd_CalcedInfos = CloneInfos(sdCalcStacks);
                         // For the default and ZjFs modes, stored info is divided by quantity so it
                         // holds per-unit values. With zero quantity it is left unscaled.
                         if ((zjfs == default(XmZjfs)) || (zjfs == XmZjfs.ZjFs))

@@ -286,13 +286,12 @@ namespace RaldaZa.QD2013.PrjCalc
             }
             return cFeiLv;
         }
-#if SECOND_COPY
         /// <summary>
         /// This overload passes the stacks' variable lookups directly, with the period number and
         /// period type; after popping, it only zeroes lines that have no computed value and leaves
         /// the others as set by the calculation.
         /// </summary>
-        private FyTable CalcFy(FyTable cFeiLv, CalcInfoStack cs, bool doPop = true, InfoItemOriginType origin = InfoItemOriginType.无, CalcInfoStack ubCalcInfoStack = null,int curPeriodNo=-1,string periodType="上报",Fy_Param_Ext fyParam=null)
+        private FyTable CalcYgFyTable(FyTable cFeiLv, CalcInfoStack cs, bool doPop = true, InfoItemOriginType origin = InfoItemOriginType.无, CalcInfoStack ubCalcInfoStack = null,int curPeriodNo=-1,string periodType="上报",Fy_Param_Ext fyParam=null)
         {
             try
             {
@@ -328,7 +327,6 @@ namespace RaldaZa.QD2013.PrjCalc
             }
             return cFeiLv;
         }
-#endif
         private static double GetVariableValue(QObject element, CalcInfoStack cs, string name)
         {
             double value = 0;

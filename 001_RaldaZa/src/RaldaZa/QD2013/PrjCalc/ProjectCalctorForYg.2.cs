@@ -47,9 +47,9 @@ namespace RaldaZa.QD2013.PrjCalc
 			{
 				return;
 			}
-			if (this.hPhrJxllIVI != document)
+			if (this.m_curDoc != document)
 			{
-				this.hPhrJxllIVI = document;
+				this.m_curDoc = document;
 				if (this.iKirJNLE1IH != null)
 				{
 					qucSo6qmRuc9ftQovxPA(this.iKirJNLE1IH);
@@ -146,19 +146,19 @@ namespace RaldaZa.QD2013.PrjCalc
 					{
 						this.CalcCatalog(gcCatalog, calcInfo, sbInfos, sdInfos);
 					}
-					this.Rbmryv5dysT(targetCata, calcInfo, sbInfos, sdInfos);
+					this.CalcGcXmLists(targetCata, calcInfo, sbInfos, sdInfos);
 					targetCata.FBXMHJ = calcInfo.FindCalcedValue(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251998));
 					targetCata.CSXMHJ = calcInfo.FindCalcedValue(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251934));
 					targetCata.LXXMHJ = calcInfo.FindCalcedValue(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(252014));
-					this.NBwryhwSgrN(targetCata, calcInfo);
+					this.CalcZcSbItems(targetCata, calcInfo);
 					// Fxgc nodes get no fee summary. Dwgc nodes take their own path instead of the
 					// FyHz sequence.
 					if (!(targetCata is Fxgc))
 					{
 						if (targetCata is Dwgc)
 						{
-							this.RlsrybaQe8f(targetCata, calcInfo, -1, H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(233572));
-							this.Dfjry6pmFOl(targetCata, calcInfo, sbInfos, sdInfos);
+							this.Calc_Fxgc(targetCata, calcInfo, -1, H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(233572));
+							this.CalcClHzTotals(targetCata, calcInfo, sbInfos, sdInfos);
 						}
 						else
 						{
@@ -195,8 +195,8 @@ namespace RaldaZa.QD2013.PrjCalc
 					if (this.KeepInfo)
 					{
 						targetCata.CalcedInfo = calcInfo.CloneInfo(true);
-						targetCata.Sb_CalcedInfos = this.pVIryBrHipt(sbInfos);
-						targetCata.Sd_CalcedInfos = this.pVIryBrHipt(sdInfos);
+						targetCata.Sb_CalcedInfos = this.CloneInfos(sbInfos);
+						targetCata.Sd_CalcedInfos = this.CloneInfos(sdInfos);
 					}
 				}
 			}

@@ -151,7 +151,7 @@ namespace RaldaZa.QD2013.PrjCalc
                 return ProjectCalcAccuracyHelper.GetElementAccuracy(FY_ACCURACY_ELEMENT, FY_ACCURACY_NAME, "", GcDefaultSetting.DefWsRule.WsZhdj);
             }
 
-            return prjRule.WS_ZHDJ;
+            return iKirJNLE1IH.WS_ZHDJ;
         }
 
         private static bool IsSameYBh(HLItem x, HLItem jxzc)

@@ -33,7 +33,7 @@ namespace RaldaZa.QD2013.PrjCalc
                 {
                     foreach (FyTable table in periodTables)
                     {
-                        double tableValue = VOTrJyI6XSF(table, infoStack, true, InfoItemOriginType.无, null, -1, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(233572), null);
+                        double tableValue = GetValueByYgTableInfo(table, infoStack, true, InfoItemOriginType.无, null, -1, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(233572), null);
                         if (gfStack != null)
                         {
                             hQ1WgSqNJ8jtnJjEPkua(gfStack);
@@ -57,20 +57,20 @@ namespace RaldaZa.QD2013.PrjCalc
             // This measure pass and the two after it write to gfStack and pass infoStack as the
             // extra stack, so their results stay out of infoStack until the table is worked out
             // again from line 66.
-            double cal_Value_Gf = VOTrJyI6XSF(fyTable, gfStack, true, InfoItemOriginType.措施费, infoStack, periodNo, periodType, ext);
+            double cal_Value_Gf = GetValueByYgTableInfo(fyTable, gfStack, true, InfoItemOriginType.措施费, infoStack, periodNo, periodType, ext);
             anHRxQqNTmBPwv2mONU5(gfStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251898), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251914), cal_Value_Gf, 0);
 
             fyTable = (FyTable)qKk03jqNG2TxMWum4poR(XYC4Gjqm1DTDSZfSeobH(gcCatalog));
-            double cal_Value_Qt = VOTrJyI6XSF(fyTable, gfStack, true, InfoItemOriginType.其它费, infoStack, periodNo, periodType, null);
+            double cal_Value_Qt = GetValueByYgTableInfo(fyTable, gfStack, true, InfoItemOriginType.其它费, infoStack, periodNo, periodType, null);
             anHRxQqNTmBPwv2mONU5(gfStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(233758), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251878), cal_Value_Qt, 0);
 
             fyTable = (FyTable)qF3rrqqmHM6kdlQqIgA2(XYC4Gjqm1DTDSZfSeobH(gcCatalog));
-            VOTrJyI6XSF(fyTable, gfStack, true, InfoItemOriginType.造价汇总, infoStack, periodNo, periodType, null);
+            GetValueByYgTableInfo(fyTable, gfStack, true, InfoItemOriginType.造价汇总, infoStack, periodNo, periodType, null);
 
             fyTable = (FyTable)I60YYIqNXy09kd4jBalS(XYC4Gjqm1DTDSZfSeobH(gcCatalog));
             // The section total reads gfStack as its extra stack, so it must run after the three
             // gfStack passes above.
-            cal_Value = VOTrJyI6XSF(fyTable, infoStack, true, InfoItemOriginType.无, gfStack, periodNo, periodType, null);
+            cal_Value = GetValueByYgTableInfo(fyTable, infoStack, true, InfoItemOriginType.无, gfStack, periodNo, periodType, null);
 
             fyTable = (FyTable)rysBNSqmmGvHikeSxwvW(XYC4Gjqm1DTDSZfSeobH(gcCatalog));
             double cal_Value_Cs = 0d;
@@ -78,11 +78,11 @@ namespace RaldaZa.QD2013.PrjCalc
             // no period number, period type or ext.
             if (OLBlb2qNttAgNWjNWSU8())
             {
-                cal_Value_Cs = JYwrJJbqG5p(fyTable, infoStack, true, InfoItemOriginType.措施费, null);
+                cal_Value_Cs = GetReportTableValue(fyTable, infoStack, true, InfoItemOriginType.措施费, null);
             }
             else
             {
-                cal_Value_Cs = VOTrJyI6XSF(fyTable, infoStack, true, InfoItemOriginType.措施费, null, periodNo, periodType, ext);
+                cal_Value_Cs = GetValueByYgTableInfo(fyTable, infoStack, true, InfoItemOriginType.措施费, null, periodNo, periodType, ext);
             }
             cal_Value = cal_Value_Cs;
             anHRxQqNTmBPwv2mONU5(infoStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251898), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251914), cal_Value, 0);
@@ -100,7 +100,7 @@ namespace RaldaZa.QD2013.PrjCalc
                 for (int i = 0; i < otherTables.Count(); i++)
                 {
                     FyTable table = otherTables.ToArray()[i];
-                    cal_Value = VOTrJyI6XSF(table, infoStack, true, InfoItemOriginType.无, null, periodNo, periodType, null);
+                    cal_Value = GetValueByYgTableInfo(table, infoStack, true, InfoItemOriginType.无, null, periodNo, periodType, null);
                     string flCode = (string)ebG8RPqNKNkbkG3JpGQ1(sHFqP2qN6D4NrSf9KSpA(table));
                     anHRxQqNTmBPwv2mONU5(infoStack, flCode, jHDKJ7qNMTP4kmanx5eF(table), cal_Value, 0);
                 }
@@ -113,13 +113,13 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 this.Calc_XmCatalog_Item(gcCatalog, fyTable, infoStack, periodNo, periodType);
             }
-            cal_Value = VOTrJyI6XSF(fyTable, infoStack, true, InfoItemOriginType.其它费, null, periodNo, periodType, null);
+            cal_Value = GetValueByYgTableInfo(fyTable, infoStack, true, InfoItemOriginType.其它费, null, periodNo, periodType, null);
             anHRxQqNTmBPwv2mONU5(infoStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(233758), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251878), cal_Value, 0);
 
             // The cost summary is worked out last, because it can draw on every value written to
             // infoStack above.
             fyTable = (FyTable)qF3rrqqmHM6kdlQqIgA2(XYC4Gjqm1DTDSZfSeobH(gcCatalog));
-            cal_Value = VOTrJyI6XSF(fyTable, infoStack, true, InfoItemOriginType.造价汇总, null, periodNo, periodType, null);
+            cal_Value = GetValueByYgTableInfo(fyTable, infoStack, true, InfoItemOriginType.造价汇总, null, periodNo, periodType, null);
             anHRxQqNTmBPwv2mONU5(infoStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(233126), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251986), cal_Value, 0);
         }
 

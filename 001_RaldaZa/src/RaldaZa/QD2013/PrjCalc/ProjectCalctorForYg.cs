@@ -20,8 +20,8 @@ namespace RaldaZa.QD2013.PrjCalc
 
         private CalctorHelperForYg Calctor { get; set; }
 
-        private PrjectRule m_prjectRule;
-        private ICalctor m_calctor;
+        private PrjectRule iKirJNLE1IH;
+        private ICalctor tEdrJYN85Ps;
 
         private HlTotalRuleTable m_hlTotalRule;
 
@@ -29,14 +29,14 @@ namespace RaldaZa.QD2013.PrjCalc
         private Document m_doc;
 
         private CalcInfoStack m_parentInfo;
-        private FyCxCalctorForYg m_YgCalctor;
+        private FyCxCalctorForYg haWrJUvaU4g;
 
         private List<CalcInfoStack> m_LeafStackGc;  //工程量项
         private List<CalcInfoStack> m_LeafStackFy;  //费用项
 
-        private Dictionary<string, List<TcClTz>> m_TcClTzDicA;
-        private Dictionary<string, List<TcClTz>> m_TcClTzDicB;
-        private Dictionary<string, List<TcClTz>> m_TcClTzDicC;
+        private Dictionary<string, List<TcClTz>> IoLrKTKFdPk;
+        private Dictionary<string, List<TcClTz>> i0ErKZ9PJGf;
+        private Dictionary<string, List<TcClTz>> nb6rKLw2IGl;
 
         #endregion
 
@@ -44,13 +44,13 @@ namespace RaldaZa.QD2013.PrjCalc
 
         public ProjectCalctorForYg(PrjectRule prjectRule, HlTotalRuleTable hlTotalRule)
         {
-            m_prjectRule = prjectRule;
-            m_calctor = new CeCalctor();
+            iKirJNLE1IH = prjectRule;
+            tEdrJYN85Ps = new CeCalctor();
             m_hlTotalRule = hlTotalRule;
 
             Calctor = new CalctorHelperForYg();
 
-            m_YgCalctor = new FyCxCalctorForYg(prjectRule);
+            haWrJUvaU4g = new FyCxCalctorForYg(prjectRule);
 
             m_parentInfo = NewCalcInfoStack();
 
@@ -81,13 +81,13 @@ namespace RaldaZa.QD2013.PrjCalc
 
         public void Dispose()
         {
-            m_prjectRule = null;
+            iKirJNLE1IH = null;
             m_hlTotalRule = null;
 
-            m_YgCalctor = null;
+            haWrJUvaU4g = null;
 
             m_parentInfo = null;
-            m_calctor = null;
+            tEdrJYN85Ps = null;
             m_curDoc = null;
             m_doc = null;
 
@@ -260,7 +260,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     else if (element is FyTable)
                     {
                         FyTable table = (FyTable)element;
-                        CalcFyTable(table, m_parentInfo, true, InfoItemOriginType.无, null, -1, "SOURCE", null);
+                        CalcYgFyTable(table, m_parentInfo, true, InfoItemOriginType.无, null, -1, "SOURCE", null);
                     }
                 }
                 catch (Exception e)

@@ -33,16 +33,16 @@ namespace RaldaZa.QD2013.PrjCalc
                     // The direct path is only taken when an element is present; a null item always
                     // falls through to the general expression engine, even for expressions the
                     // second check would accept.
-                    if (closure.aIntf != null && AD6T7Wc2v1kuccdFOoxa(strExpres))
+                    if (closure.aIntf != null && IsMatchVar(strExpres))
                     {
-                        value = YDbcwMc2SNXiO6yGWJBy(closure.aIntf, closure.aCalcInfoStack, strExpres);
+                        value = FindVariableValue(closure.aIntf, closure.aCalcInfoStack, strExpres);
                     }
                     else
                     {
                         // The general path hands every identifier in the expression to
                         // closure.iwo, so name lookup behaviour is defined there and not by
                         // Calculate itself.
-                        value = this.A6rrBI4wQak.Calculate(strExpres, new Func<string, object>(closure.iwo));
+                        value = this.calctor.Calculate(strExpres, new Func<string, object>(closure.iwo));
                     }
                 }
                 catch
@@ -90,13 +90,13 @@ namespace RaldaZa.QD2013.PrjCalc
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddNxrGclMx(GcCatalog ct)
         {
-            this.Y8erKuPEWL1(ct, this.UOmrBb6SS9p);
+            this.Y8erKuPEWL1(ct, this.calcInfoStack);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddProjGclFyMx(GcCatalog ct)
         {
-            this.Y8erKuPEWL1(ct, this.UOmrBb6SS9p);
+            this.Y8erKuPEWL1(ct, this.calcInfoStack);
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace RaldaZa.QD2013.PrjCalc
         {
             if (curFyTable == null) return;
             if (infoStack == null) return;
-            if (curProject.IsFb) return;
+            if (curProject.IsFb()) return;
 
             // The quantity is rounded to the configured precision before any ratio is taken,
             // unless rounding is switched off, so the ratio is built from the same figures that
@@ -68,7 +68,7 @@ namespace RaldaZa.QD2013.PrjCalc
         {
             if (curProject == null) return;
             if (infoStack == null) return;
-            if (curProject.IsFb) return;
+            if (curProject.IsFb()) return;
 
             double p_cur_xm_tz = AppSetting.IgnoreRound ? curProject.GCL : CoreDecimal.SDecimal(curProject.GCL, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(curProject, Ccxm.ZBGLJ, GcDefaultSetting.DefWsRule.WsGcl) : GcDefaultSetting.DefWsRule.WsGcl);
             double p_parent_tz = 0;
@@ -195,7 +195,7 @@ namespace RaldaZa.QD2013.PrjCalc
                         foreach (HLItem hlItem in hlItems)
                         {
                             hlItem.ItemDepth = 1;
-                            if (!IsCalcHlItem(hlItem))
+                            if (!IsCalcItem(hlItem))
                             {
                                 continue;
                             }

@@ -108,7 +108,7 @@ namespace RaldaZa.QD2013.PrjCalc
 			{
 				if (temp != null)
 				{
-					temp.JcSlExp = AppSetting.IgnoreRound ? temp.SL.ToString() : UserRound(temp.SL, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(temp, PrecisionDataKey.SL_Jj_JS, GcDefaultSetting.DefWsRule.WsHlSl) : gDFrBGLOWmF.WS_HLSL).ToString();
+					temp.JcSlExp = AppSetting.IgnoreRound ? temp.SL.ToString() : Round(temp.SL, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(temp, PrecisionDataKey.SL_Jj_JS, GcDefaultSetting.DefWsRule.WsHlSl) : gDFrBGLOWmF.WS_HLSL).ToString();
 				}
 			}
 		}
@@ -125,7 +125,7 @@ namespace RaldaZa.QD2013.PrjCalc
 			{
 				foreach (HLItem hl in hls)
 				{
-					this.CalcElement(hl, stack, true);
+					this.CalcFromChildren(hl, stack, true);
 				}
 			}
 		}
@@ -140,7 +140,7 @@ namespace RaldaZa.QD2013.PrjCalc
 		{
 			try
 			{
-				HlCalcRuleList rls = PemrBJRNTUg.Hljsb2;
+				HlCalcRuleList rls = _curExtVarDict.Hljsb2;
 				if (rls != null)
 				{
 					//类别汇总，直接汇总现行市场价，如果设置了市场价，则优先显示 平均市场价
@@ -154,17 +154,17 @@ namespace RaldaZa.QD2013.PrjCalc
 							HlCalcRuleItem rule = rls.GetItem(i);
 
 							bool match = false;
-							if (rule.HMatch != HzxxMatchType.不匹配 && rule.HMatch2 != HzxxMatchType.不匹配)
+							if (rule.HMatch != HTotalMatch.无 && rule.HMatch2 != HTotalMatch.无)
 							{
 								//按两组匹配
-								bool b1 = this.IsMatch(item, rule.Nr, rule.HMatch);
-								bool b2 = this.IsMatch(item, rule.Nr2, rule.HMatch2);
+								bool b1 = this.IsRuleMatched(item, rule.Nr, rule.HMatch);
+								bool b2 = this.IsRuleMatched(item, rule.Nr2, rule.HMatch2);
 								match = b1 && b2;
 							}
-							else if (rule.HMatch != HzxxMatchType.不匹配)
+							else if (rule.HMatch != HTotalMatch.无)
 							{
 								//按单组匹配
-								match = this.IsMatch(item, rule.Nr, rule.HMatch);
+								match = this.IsRuleMatched(item, rule.Nr, rule.HMatch);
 							}
 
 							if (match)
@@ -178,13 +178,13 @@ namespace RaldaZa.QD2013.PrjCalc
 											item.DJ = 1.0;
 										}
 
-										double fm1 = rule.NeedCalc2 ? this.GetRuleValue(rule.Nr2, rule.NeedCalc2, stack) : this.GetRuleValue(rule.Bl, rule.NeedCalc2, stack);
+										double fm1 = rule.NeedCalc2 ? this.GetValueByName(rule.Nr2, rule.NeedCalc2, stack) : this.GetValueByName(rule.Bl, rule.NeedCalc2, stack);
 
 										// The decimal cast rounds the rule value to about 15
 										// significant digits before the multiply; the rule value
 										// is a percentage of SL, e.g. 3 × 200 / 100 = 6.
 										fm1 = (double)(decimal)fm1 * item.SL / 100;
-										fm1 = AppSetting.IgnoreRound ? fm1 : UserRound(fm1, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, PrecisionDataKey.Element_HJ, GcDefaultSetting.DefWsRule.WsHlhj) : gDFrBGLOWmF.WS_HLHJ);
+										fm1 = AppSetting.IgnoreRound ? fm1 : Round(fm1, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, PrecisionDataKey.Element_HJ, GcDefaultSetting.DefWsRule.WsHlhj) : gDFrBGLOWmF.WS_HLHJ);
 										item.HJ = fm1;
 
 										// This continue skips to the next rule, so a unit-material
@@ -206,7 +206,7 @@ namespace RaldaZa.QD2013.PrjCalc
 										{
 											//计算价差
 											double fm_js = (item.DJ - item.JJ) * item.HJ;
-											fm_js = AppSetting.IgnoreRound ? fm_js : UserRound(fm_js, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, PrecisionDataKey.Element_HJ, GcDefaultSetting.DefWsRule.WsHlhj) : gDFrBGLOWmF.WS_HLHJ);
+											fm_js = AppSetting.IgnoreRound ? fm_js : Round(fm_js, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, PrecisionDataKey.Element_HJ, GcDefaultSetting.DefWsRule.WsHlhj) : gDFrBGLOWmF.WS_HLHJ);
 											stack.AddValue(rule.Gslb, fm_js);
 										}
 										break;

@@ -357,7 +357,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     {
                         // The decision rests on the difference between the hmf and dj values of
                         // the row.
-                        return p94DYZc2nOYAq7PwAaSs(a.dyn_GetNum("hmf") - a.dyn_GetNum("dj"));
+                        return IsNotEqZero(a.dyn_GetNum("hmf") - a.dyn_GetNum("dj"));
                     }
 
                 // These types never match, so a rule that uses them as a filter is never applied.

@@ -19,11 +19,11 @@ namespace RaldaZa.QD2013.PrjCalc
         /// read here.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void CalcItemInfoItemValue(HLItem a, HlCalcRuleItem b, HlTotalType c, CalcInfoStack d, double e = 1)
+        private void JnprKM3p5aD(HLItem a, HlCalcRuleItem b, HlTotalType c, CalcInfoStack d, double e = 1)
         {
             // When the rule's value is positive, only a line whose value equals it is added; zero
             // or negative applies the rule to every line.
-            if (Yumdwvc2ifsULZCo2ob8(b) > 0 && EbgAhncEAQ3aRGuBdvTU(a) != Yumdwvc2ifsULZCo2ob8(b))
+            if (RuleSumDepth(b) > 0 && HlGetItemDepth(a) != RuleSumDepth(b))
             {
                 return;
             }
@@ -60,7 +60,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     {
                         // A taxed price of 0.01 or less falls back to the plain price. Either
                         // value is rounded to the configured decimal places before it is added.
-                        z.AccumutionItemValue(c, (a.TaxedPrice > 0.01) ? (Math.Round(a.TaxedPrice, TQOUQTc7aeaZsy3jj6is().WsZsDj)) : Math.Round(a.Price, TQOUQTc7aeaZsy3jj6is().WsZsDj), a.TaxedPrice);
+                        z.AccumutionItemValue(c, (a.TaxedPrice > 0.01) ? (Math.Round(a.TaxedPrice, GetDefWsRule().WsZsDj)) : Math.Round(a.Price, GetDefWsRule().WsZsDj), a.TaxedPrice);
                     });
                     return;
                 case HlTotalType.材料单价:
@@ -74,8 +74,8 @@ namespace RaldaZa.QD2013.PrjCalc
                         // Price and quantity are each rounded before they are multiplied. For
                         // example, 3.456 × 2.004 at two decimals gives 3.46 × 2.00 = 6.92, not
                         // 6.93. When the flag leaves values unrounded, the raw product is used.
-                        double price = fO7d8ic7Ql747Zt1sj7h() ? DcF6L2cEZ9mXHoppdg3H(a) : RoundValue(DcF6L2cEZ9mXHoppdg3H(a), apV5CCc7LmDyq4Gf3QFR() ? TWOE39cGAXqTWcAUadCL(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((GcCalcWsRule)TQOUQTc7aeaZsy3jj6is()).WsHlSl) : Nv8VMNcG624fwHjGXpbp(gDFrBGLOWmF));
-                        double qty = fO7d8ic7Ql747Zt1sj7h() ? h7LV8CcEQAxsnVBANdQq(a) : RoundValue(h7LV8CcEQAxsnVBANdQq(a), apV5CCc7LmDyq4Gf3QFR() ? TWOE39cGAXqTWcAUadCL(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), ((GcCalcWsRule)TQOUQTc7aeaZsy3jj6is()).WsHlSl) : Nv8VMNcG624fwHjGXpbp(gDFrBGLOWmF));
+                        double price = GetIgnoreRound() ? DcF6L2cEZ9mXHoppdg3H(a) : RoundValue(DcF6L2cEZ9mXHoppdg3H(a), GetUseNewAccuracy() ? TWOE39cGAXqTWcAUadCL(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((GcCalcWsRule)GetDefWsRule()).WsHlSl) : Nv8VMNcG624fwHjGXpbp(gDFrBGLOWmF));
+                        double qty = GetIgnoreRound() ? h7LV8CcEQAxsnVBANdQq(a) : RoundValue(h7LV8CcEQAxsnVBANdQq(a), GetUseNewAccuracy() ? TWOE39cGAXqTWcAUadCL(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), ((GcCalcWsRule)GetDefWsRule()).WsHlSl) : Nv8VMNcG624fwHjGXpbp(gDFrBGLOWmF));
                         double hlHj = price * qty;
                         d(delegate(InfoItem z)
                         {
@@ -105,9 +105,9 @@ namespace RaldaZa.QD2013.PrjCalc
                     {
                         // The rate comes from a project setting parsed as a double, so the
                         // comparison below depends on that text being numeric.
-                        double diffRate = ((string)IgLATBc2BDhIpHb6x7Sd(dLXEincjpXvvPhNi6fNv(), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(238136))).Parse<double>();
+                        double diffRate = ((string)ConfigGetValue(GetConfigRw(), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(238136))).Parse<double>();
                         bool overLimit = false;
-                        if ((fHwwDlcjkQIEbap1k8aM(x5cq4mc7WOueGtoSAtV3(), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173034)) || fHwwDlcjkQIEbap1k8aM(x5cq4mc7WOueGtoSAtV3(), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(167978)))
+                        if ((StringEquals(GetCurProvince(), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173034)) || StringEquals(GetCurProvince(), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(167978)))
                             && P7EqYec7MbDJZHp4HDHR(cG1WTic2t3xEbf968eFr(a), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(47654))
                             && a.IsJsJc != false)
                         {
@@ -115,9 +115,9 @@ namespace RaldaZa.QD2013.PrjCalc
                             // divided by the first of them, exceeds diffRate. For example, 12
                             // against 10 gives 2 / 12 ≈ 0.167, which passes a rate of 0.15. A zero
                             // first value makes the division infinite or NaN.
-                            overLimit = Vt9SyZcjhNuMRJXgJp7M(DcF6L2cEZ9mXHoppdg3H(a) - dVjPFgcEPyDZPagqg4ZI(a)) / DcF6L2cEZ9mXHoppdg3H(a) > diffRate;
+                            overLimit = Abs(DcF6L2cEZ9mXHoppdg3H(a) - dVjPFgcEPyDZPagqg4ZI(a)) / DcF6L2cEZ9mXHoppdg3H(a) > diffRate;
                         }
-                        bool matched = (P7EqYec7MbDJZHp4HDHR(x5cq4mc7WOueGtoSAtV3(), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173034)) || fHwwDlcjkQIEbap1k8aM(x5cq4mc7WOueGtoSAtV3(), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(167978)))
+                        bool matched = (P7EqYec7MbDJZHp4HDHR(GetCurProvince(), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173034)) || StringEquals(GetCurProvince(), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(167978)))
                             && P7EqYec7MbDJZHp4HDHR(cG1WTic2t3xEbf968eFr(a), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(47654));
                         // The difference is added when the region and type tests match, or when
                         // the line is over the limit; otherwise nothing is added. The
@@ -129,12 +129,12 @@ namespace RaldaZa.QD2013.PrjCalc
                         }
                         // One region test picks a different base price to subtract, so the same
                         // line can give a different difference depending on the region.
-                        double diff = fHwwDlcjkQIEbap1k8aM(x5cq4mc7WOueGtoSAtV3(), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(167978))
+                        double diff = StringEquals(GetCurProvince(), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(167978))
                             ? DcF6L2cEZ9mXHoppdg3H(a) - WijDHqc2k9kEBtR4PSBD(a)
                             : DcF6L2cEZ9mXHoppdg3H(a) - dVjPFgcEPyDZPagqg4ZI(a);
                         // The quantity is rounded the same way as the quantity for the second
                         // market price, so both totals stay consistent.
-                        double qty = fO7d8ic7Ql747Zt1sj7h() ? h7LV8CcEQAxsnVBANdQq(a) : RoundValue(h7LV8CcEQAxsnVBANdQq(a), apV5CCc7LmDyq4Gf3QFR() ? TWOE39cGAXqTWcAUadCL(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), ((GcCalcWsRule)TQOUQTc7aeaZsy3jj6is()).WsHlSl) : Nv8VMNcG624fwHjGXpbp(gDFrBGLOWmF));
+                        double qty = GetIgnoreRound() ? h7LV8CcEQAxsnVBANdQq(a) : RoundValue(h7LV8CcEQAxsnVBANdQq(a), GetUseNewAccuracy() ? TWOE39cGAXqTWcAUadCL(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), ((GcCalcWsRule)GetDefWsRule()).WsHlSl) : Nv8VMNcG624fwHjGXpbp(gDFrBGLOWmF));
                         double diffTotal = diff * qty;
                         d(delegate(InfoItem z)
                         {
@@ -153,7 +153,7 @@ namespace RaldaZa.QD2013.PrjCalc
                         }
                         // The threshold itself, not the gap, is added, and only when it passes the
                         // check and the line's price is below it.
-                        if (p94DYZc2nOYAq7PwAaSs(threshold) && DcF6L2cEZ9mXHoppdg3H(a) < threshold)
+                        if (IsNotEqZero(threshold) && DcF6L2cEZ9mXHoppdg3H(a) < threshold)
                         {
                             d(delegate(InfoItem z)
                             {
@@ -191,21 +191,21 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 if (a != null)
                 {
-                    value = CalcFyJe(a, b, c, InfoItemOriginType.综合单价, null, null);
-                    if (apV5CCc7LmDyq4Gf3QFR())
+                    value = CalcFyFee(a, b, c, InfoItemOriginType.综合单价, null, null);
+                    if (GetUseNewAccuracy())
                     {
-                        value = RoundValue(value, y7Vv3Pc7OMnf9XnFSLfT(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173216), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), "", ((GcCalcWsRule)TQOUQTc7aeaZsy3jj6is()).WsZhdj));
+                        value = RoundValue(value, GetElementAccuracy(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173216), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), "", ((GcCalcWsRule)GetDefWsRule()).WsZhdj));
                     }
                     else
                     {
-                        value = RoundValue(value, jo2n0wcjITkFXPtdQZkN(gDFrBGLOWmF));
+                        value = RoundValue(value, GetWsZhdj(gDFrBGLOWmF));
                     }
                 }
             }
             catch (Exception ex)
             {
-                dVUY7IcjXanEPHteTgVY(s4hXqlcjdb1i6A3YTi0P(ex));
-                hNLOnmcjtTOFxr64qYO1(s4hXqlcjdb1i6A3YTi0P(ex));
+                dVUY7IcjXanEPHteTgVY(GetExceptionMessage(ex));
+                hNLOnmcjtTOFxr64qYO1(GetExceptionMessage(ex));
             }
             return value;
         }
@@ -214,10 +214,10 @@ namespace RaldaZa.QD2013.PrjCalc
         /// Returns 0 when the fee table resolves to null.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private double CalcFyJe(FyTable a, CalcInfoStack b, bool c = true, InfoItemOriginType d = InfoItemOriginType.无, CalcInfoStack e = null, bool? option = null)
+        private double CalcFyFee(FyTable a, CalcInfoStack b, bool c = true, InfoItemOriginType d = InfoItemOriginType.无, CalcInfoStack e = null, bool? option = null)
         {
             double je = 0d;
-            FyTable fy = MrsrBg0sLne(a, b, c, d, e, option);
+            FyTable fy = DoProjectCalcInner(a, b, c, d, e, option);
             if (fy != null)
             {
                 je = fy.GetJe();
@@ -244,9 +244,9 @@ namespace RaldaZa.QD2013.PrjCalc
         [MethodImpl(MethodImplOptions.NoInlining)]
         private double RoundValue(double a, int b)
         {
-            if (!fO7d8ic7Ql747Zt1sj7h())
+            if (!GetIgnoreRound())
             {
-                return q0ysCMcGhLFnXN0oh7bH(a, b);
+                return Round(a, b);
             }
             return a;
         }

@@ -26,7 +26,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     double subTotal = 0d;
 
                     //取工程量
-                    quantity = IsNoRound() ? GetGcl(item) : RoundNumber(GetGcl(item), UseItemDigits() ? GetItemDigits(item, ResourceStrings.Get(142842), ((GcCalcWsRule)GetCalcWsRule()).WsGcl) : GetGclDigits(gDFrBGLOWmF));
+                    quantity = GetIgnoreRound() ? GetGcl(item) : Round(GetGcl(item), GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142842), ((GcCalcWsRule)GetDefWsRule()).WsGcl) : GetWsGcl(gDFrBGLOWmF));
 
                     //汇总子项
                     if (GetSubItems(item) != null && GetItemCount(GetSubItems(item)) > 0)
@@ -41,21 +41,21 @@ namespace RaldaZa.QD2013.PrjCalc
                     if (itemZjfs == XmZjfs.YjFs || itemZjfs == XmZjfs.ZjFs || IsOwnPrice(item))
                     {
                         price = GetZhdj(item);
-                        total = IsNoRound() ? price * quantity : RoundValue(price * quantity, UseItemDigits() ? GetItemDigits(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetCalcWsRule()).WsXmhj) : GetXmhjDigits(gDFrBGLOWmF));
+                        total = GetIgnoreRound() ? price * quantity : RoundValue(price * quantity, GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetDefWsRule()).WsXmhj) : GetWsXmhj(gDFrBGLOWmF));
                     }
                     else if (itemZjfs == XmZjfs.DjFs)
                     {
                         // In this mode the other fee is spread per unit of quantity; a zero
                         // quantity adds nothing, which avoids dividing by zero.
-                        subTotal += IsZero(quantity) ? 0d : GetOtherFee(item) / quantity;
+                        subTotal += IsEqZero(quantity) ? 0d : GetOtherFee(item) / quantity;
                         // The two unit values are scaled up by quantity, so after this call they
                         // hold whole-item amounts, not per-unit amounts.
                         SetUnitValueA(item, GetUnitValueA(item) * quantity);
                         SetUnitValueB(item, GetUnitValueB(item) * quantity);
-                        price = IsNoRound() ? subTotal : RoundValue(subTotal, UseItemDigits() ? GetItemDigits(item, ResourceStrings.Get(142850), ((GcCalcWsRule)GetCalcWsRule()).WsZhdj) : GetZhdjDigits(gDFrBGLOWmF));
-                        total = IsNoRound() ? price * quantity : RoundValue(price * quantity, UseItemDigits() ? GetItemDigits(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetCalcWsRule()).WsXmhj) : GetXmhjDigits(gDFrBGLOWmF));
+                        price = GetIgnoreRound() ? subTotal : RoundValue(subTotal, GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142850), ((GcCalcWsRule)GetDefWsRule()).WsZhdj) : GetWsZhdj(gDFrBGLOWmF));
+                        total = GetIgnoreRound() ? price * quantity : RoundValue(price * quantity, GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetDefWsRule()).WsXmhj) : GetWsXmhj(gDFrBGLOWmF));
                     }
-                    else if (IsZero(quantity))
+                    else if (IsEqZero(quantity))
                     {
                         // Without a quantity no unit price can be derived, so price and total are
                         // both zero.
@@ -64,17 +64,17 @@ namespace RaldaZa.QD2013.PrjCalc
                     }
                     else
                     {
-                        total = IsNoRound() ? subTotal : RoundValue(subTotal, UseItemDigits() ? GetItemDigits(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetCalcWsRule()).WsXmhj) : GetXmhjDigits(gDFrBGLOWmF));
+                        total = GetIgnoreRound() ? subTotal : RoundValue(subTotal, GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetDefWsRule()).WsXmhj) : GetWsXmhj(gDFrBGLOWmF));
                         total += GetOtherFee(item);
                         // Unit price is taken from the rounded total, e.g. total 100.00 over
                         // quantity 3 gives 33.33.
-                        unitPrice = IsNoRound() ? total / quantity : RoundValue(total / quantity, UseItemDigits() ? GetItemDigits(item, ResourceStrings.Get(142850), ((GcCalcWsRule)GetCalcWsRule()).WsZhdj) : GetZhdjDigits(gDFrBGLOWmF));
+                        unitPrice = GetIgnoreRound() ? total / quantity : RoundValue(total / quantity, GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142850), ((GcCalcWsRule)GetDefWsRule()).WsZhdj) : GetWsZhdj(gDFrBGLOWmF));
                         // diff is how far the rounded unit price times quantity misses the total,
                         // e.g. 33.33 × 3 = 99.99 gives diff -0.01.
-                        diff = (IsNoRound() ? unitPrice * quantity : RoundValue(unitPrice * quantity, UseItemDigits() ? GetItemDigits(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetCalcWsRule()).WsXmhj) : GetXmhjDigits(gDFrBGLOWmF))) - total;
+                        diff = (GetIgnoreRound() ? unitPrice * quantity : RoundValue(unitPrice * quantity, GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetDefWsRule()).WsXmhj) : GetWsXmhj(gDFrBGLOWmF))) - total;
 
                         //单价反算合价有差额时修正单价
-                        if (IsZero(diff))
+                        if (IsEqZero(diff))
                         {
                             price = unitPrice;
                         }
@@ -82,7 +82,7 @@ namespace RaldaZa.QD2013.PrjCalc
                         {
                             // Moves the unit price by the miss per unit and rounds again, so unit
                             // price times quantity lands nearer the total.
-                            price = IsNoRound() ? unitPrice - diff / quantity : RoundValue(unitPrice - diff / quantity, UseItemDigits() ? GetItemDigits(item, ResourceStrings.Get(142850), ((GcCalcWsRule)GetCalcWsRule()).WsZhdj) : GetZhdjDigits(gDFrBGLOWmF));
+                            price = GetIgnoreRound() ? unitPrice - diff / quantity : RoundValue(unitPrice - diff / quantity, GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142850), ((GcCalcWsRule)GetDefWsRule()).WsZhdj) : GetWsZhdj(gDFrBGLOWmF));
                         }
 
                         //费用表计算
@@ -105,12 +105,12 @@ namespace RaldaZa.QD2013.PrjCalc
                                 RestoreJss(fyTable, jssDict);
                             }
                             SetItemFyTable(fyTable, item);
-                            price = IsNoRound() ? price : RoundValue(price, UseItemDigits() ? GetItemDigits(item, ResourceStrings.Get(142850), ((GcCalcWsRule)GetCalcWsRule()).WsZhdj) : GetZhdjDigits(gDFrBGLOWmF));
+                            price = GetIgnoreRound() ? price : RoundValue(price, GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142850), ((GcCalcWsRule)GetDefWsRule()).WsZhdj) : GetWsZhdj(gDFrBGLOWmF));
                         }
 
                         // The total is recomputed from the final price, so the stored total always
                         // equals price times quantity, rounded.
-                        total = IsNoRound() ? price * quantity : RoundValue(price * quantity, UseItemDigits() ? GetItemDigits(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetCalcWsRule()).WsXmhj) : GetXmhjDigits(gDFrBGLOWmF));
+                        total = GetIgnoreRound() ? price * quantity : RoundValue(price * quantity, GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetDefWsRule()).WsXmhj) : GetWsXmhj(gDFrBGLOWmF));
                     }
 
                     // An excluded item keeps its price but adds zero to the total.
@@ -120,16 +120,16 @@ namespace RaldaZa.QD2013.PrjCalc
                     }
 
                     SetZhdj(item, price);
-                    SetGcl(item, IsNoRound() ? GetGcl(item) : RoundNumber(GetGcl(item), UseItemDigits() ? GetItemDigits(item, ResourceStrings.Get(142842), ((GcCalcWsRule)GetCalcWsRule()).WsGcl) : GetGclDigits(gDFrBGLOWmF)));
+                    SetGcl(item, GetIgnoreRound() ? GetGcl(item) : Round(GetGcl(item), GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142842), ((GcCalcWsRule)GetDefWsRule()).WsGcl) : GetWsGcl(gDFrBGLOWmF)));
                     SetZhhj(item, total);
 
                     if (IsFirstPartEnabled(gDFrBGLOWmF))
                     {
-                        SetPartTotal(GetFirstPart(item), IsNoRound() ? GetPartQuantity(GetFirstPart(item)) * GetPartPrice(GetFirstPart(item)) : RoundValue(GetPartQuantity(GetFirstPart(item)) * GetPartPrice(GetFirstPart(item)), UseItemDigits() ? GetItemDigits(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetCalcWsRule()).WsXmhj) : GetXmhjDigits(gDFrBGLOWmF)));
+                        SetPartTotal(GetFirstPart(item), GetIgnoreRound() ? GetPartQuantity(GetFirstPart(item)) * GetPartPrice(GetFirstPart(item)) : RoundValue(GetPartQuantity(GetFirstPart(item)) * GetPartPrice(GetFirstPart(item)), GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetDefWsRule()).WsXmhj) : GetWsXmhj(gDFrBGLOWmF)));
                     }
                     if (IsSecondPartEnabled(gDFrBGLOWmF))
                     {
-                        SetPartTotal(GetSecondPart(item), IsNoRound() ? GetPartQuantity(GetSecondPart(item)) * GetPartPrice(GetSecondPart(item)) : RoundValue(GetPartQuantity(GetSecondPart(item)) * GetPartPrice(GetSecondPart(item)), UseItemDigits() ? GetItemDigits(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetCalcWsRule()).WsXmhj) : GetXmhjDigits(gDFrBGLOWmF)));
+                        SetPartTotal(GetSecondPart(item), GetIgnoreRound() ? GetPartQuantity(GetSecondPart(item)) * GetPartPrice(GetSecondPart(item)) : RoundValue(GetPartQuantity(GetSecondPart(item)) * GetPartPrice(GetSecondPart(item)), GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetDefWsRule()).WsXmhj) : GetWsXmhj(gDFrBGLOWmF)));
                     }
 
                     // Adds this item's total to the info frame popped in the finally block.
@@ -142,7 +142,7 @@ namespace RaldaZa.QD2013.PrjCalc
                         item.CalcedInfo = info.CloneInfo(false);
                         // For mode 0 and ZjFs the saved info is divided by quantity, so it holds
                         // per-unit values.
-                        if ((itemZjfs == 0 || itemZjfs == XmZjfs.ZjFs) && IsNotZero(quantity))
+                        if ((itemZjfs == 0 || itemZjfs == XmZjfs.ZjFs) && IsNotEqZero(quantity))
                         {
                             ScaleInfo(item.CalcedInfo, 1d / quantity);
                         }

@@ -58,10 +58,10 @@ namespace RaldaZa.QD2013.PrjCalc
                 // The tag is set only while the evaluation runs and is reset to empty afterwards.
                 // If CalcFyCx throws, the reset is skipped, because it is inside the same try
                 // block.
-                AeBdMDc7TtBAoN8eL4bH(malrByt1e9f, tag);
+                SetBlQz(malrByt1e9f, tag);
                 malrByt1e9f.IgnoreRound = AppSetting.IgnoreRound;
                 malrByt1e9f.CalcFyCx(table, new VariableProc(calcedInfo.DoOnVariable), null, null, null);
-                AeBdMDc7TtBAoN8eL4bH(malrByt1e9f, "");
+                SetBlQz(malrByt1e9f, "");
             }
             catch
             {
@@ -89,10 +89,10 @@ namespace RaldaZa.QD2013.PrjCalc
             double total = 0d;
             try
             {
-                AeBdMDc7TtBAoN8eL4bH(malrByt1e9f, tag);
+                SetBlQz(malrByt1e9f, tag);
                 malrByt1e9f.IgnoreRound = AppSetting.IgnoreRound;
                 malrByt1e9f.CalcFyCx(table, new VariableProc(f.aCalcInfoStack.DoOnVariable), null, null, null);
-                AeBdMDc7TtBAoN8eL4bH(malrByt1e9f, "");
+                SetBlQz(malrByt1e9f, "");
                 // The per-item pass is skipped when evaluation throws, because the jump goes
                 // straight to the empty catch.
                 if (postProcess)
@@ -129,14 +129,14 @@ namespace RaldaZa.QD2013.PrjCalc
             double secondTotal = Enumerable.Sum<XmItem>((IEnumerable<XmItem>)PEONLPcGWJMJDfQHgII7(item), new Func<XmItem, double>(apy.isp.iut));
             // The rounding precision comes from the per-element accuracy helper when 使用新精度保留 is
             // set. Otherwise it comes from the project default.
-            RkrBwJc2s9DDOrSSpP1c(item, AppSetting.IgnoreRound ? firstTotal : HnUrB7vJUno(firstTotal, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, "_N0000142858", GcDefaultSetting.DefWsRule.WsXmhj) : PUPwOTcjL3k44SGdRBDn(gDFrBGLOWmF)));
-            nNrFQ3c2Z09ihVO4LwUY(item, AppSetting.IgnoreRound ? secondTotal : HnUrB7vJUno(secondTotal, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, "_N0000142858", GcDefaultSetting.DefWsRule.WsXmhj) : PUPwOTcjL3k44SGdRBDn(gDFrBGLOWmF)));
+            XmSetLxclf(item, AppSetting.IgnoreRound ? firstTotal : Round(firstTotal, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, "_N0000142858", GcDefaultSetting.DefWsRule.WsXmhj) : GetWsXmhj(gDFrBGLOWmF)));
+            XmSetTyjxf(item, AppSetting.IgnoreRound ? secondTotal : Round(secondTotal, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, "_N0000142858", GcDefaultSetting.DefWsRule.WsXmhj) : GetWsXmhj(gDFrBGLOWmF)));
             double total = firstTotal + secondTotal;
             if (AppSetting.IgnoreRound)
             {
                 return total;
             }
-            return HnUrB7vJUno(total, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, "_N0000142858", GcDefaultSetting.DefWsRule.WsXmhj) : PUPwOTcjL3k44SGdRBDn(gDFrBGLOWmF));
+            return Round(total, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, "_N0000142858", GcDefaultSetting.DefWsRule.WsXmhj) : GetWsXmhj(gDFrBGLOWmF));
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     {
                         foreach (XmItem item in items)
                         {
-                            aArrKfgN58a(item, listType, stack);
+                            CalcXmItem(item, listType, stack);
                         }
                     }
                     finally
@@ -260,7 +260,7 @@ namespace RaldaZa.QD2013.PrjCalc
             aqs b = new aqs();
             b.xmItem = item;
             b.iwk = this;
-            FyTable table = (FyTable)Hqj5Kscj5PiqxXXcIeph(b.xmItem, KeepConstInfo);
+            FyTable table = (FyTable)ToCalcedZhDjCx(b.xmItem, KeepConstInfo);
             table.FyItems.ForEachElements<FyItem>(new Action<FyItem>(b.iwl), true);
             return table;
         }

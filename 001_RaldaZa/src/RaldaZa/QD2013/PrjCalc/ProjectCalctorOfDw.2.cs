@@ -38,9 +38,9 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 return;
             }
-            if (pcBrBmy0Sag != doc)
+            if (_rootDoc != doc)
             {
-                pcBrBmy0Sag = doc;
+                _rootDoc = doc;
                 // The old config is disposed only when a different document is attached; the same
                 // document reuses its config.
                 if (gDFrBGLOWmF != null) gDFrBGLOWmF.Dispose();
@@ -109,8 +109,8 @@ namespace RaldaZa.QD2013.PrjCalc
                 {
                     DoCalcGcCatalog(child, b);
                 }
-                this.CalcCatalogXm(a, b);
-                this.CalcCatalogFy(a, b);
+                this.CalcAllXmLists(a, b);
+                this.CalcAllZcLists(a, b);
                 if (a is Fxgc)
                 {
                     //暂时无操作
@@ -180,7 +180,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     table = a.FyTableList.FirstOrDefault<FyTable>(n => n.FyId == "1010001");
                     if (PrjectRule.SupportNewSbjjf)
                     {
-                        GCZJ = this.GetFxgcFei(table, b, true, InfoItemOriginType.无, null);
+                        GCZJ = this.CalcFyTotal(table, b, true, InfoItemOriginType.无, null);
                     }
                     else
                     {

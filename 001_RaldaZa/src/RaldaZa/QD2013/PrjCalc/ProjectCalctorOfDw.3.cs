@@ -44,7 +44,7 @@ namespace RaldaZa.QD2013.PrjCalc
                             // later gets the rounded figure. For example, at 2 digits 1234.5678
                             // becomes 1234.57.
                             if (!ProjectPublic.IsNoRound())
-                                result = Math.Round(result, ProjectPublic.UseWsRule() ? ProjectPublic.GetWs("Dwgc", "Je", "", ProjectPublic.GetWsRule().WsGczj) : gDFrBGLOWmF.JeWs);
+                                result = Math.Round(result, ProjectPublic.UseWsRule() ? ProjectPublic.GetWs("Dwgc", "Je", "", ProjectPublic.GetWsRule().WsGczj) : gDFrBGLOWmF.WS_GCZJ);
                             FinishXmList(x, b);
 
                             string lb = null;
@@ -242,8 +242,8 @@ namespace RaldaZa.QD2013.PrjCalc
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void CalcAllZcLists(GcCatalog a, CalcInfoStack b)
         {
-            CalcZcList(a, ZcListType.Zc, b);
-            CalcZcList(a, ZcListType.Sb, b);
+            ProcessOfZcList(a, ZcListType.Zc, b);
+            ProcessOfZcList(a, ZcListType.Sb, b);
         }
 
     }

@@ -132,7 +132,7 @@ namespace RaldaZa.QD2013.PrjCalc
                 {
                     // A catalog with child catalogs is summed from its children. A leaf catalog is
                     // built from its own Fbfx list.
-                    if (catalog.HasCatalogs)
+                    if (catalog.HasCatalogs())
                     {
                         var totals = new Dictionary<string, MyDicKeyValueOfDirTypeStruct>();
                         ProcessOfCatalogTotals(catalog, totals);
@@ -159,7 +159,7 @@ namespace RaldaZa.QD2013.PrjCalc
 
                 if (catalog is Fxgc)
                 {
-                    if (catalog.HasCatalogs)
+                    if (catalog.HasCatalogs())
                     {
                         var totals = new Dictionary<string, MyDicKeyValueOfDirTypeStruct>();
                         SumOfChildZdhzTotalInfo(catalog, totals);

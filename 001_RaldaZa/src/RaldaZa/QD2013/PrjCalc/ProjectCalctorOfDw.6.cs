@@ -30,7 +30,7 @@ namespace RaldaZa.QD2013.PrjCalc
             if (!strNumber.Contains("人工费") ) {
 
                 strNumber = strNumber.Replace("人材机系数", brlv.ToString());
-                number = A6rrBI4wQak.Calculate(strNumber, null);
+                number = calctor.Calculate(strNumber, null);
                 switch (QDCommon.GcCalcWsRule.Instance().WsHlSl)
                 { 
                     case 1:
@@ -63,7 +63,7 @@ namespace RaldaZa.QD2013.PrjCalc
             // Every occurrence of 人工费 is replaced with the parent's value before evaluation. That
             // result is not rounded.
             str = str.ToString().Replace(comstr, prenumber.ToString());
-            number = A6rrBI4wQak.Calculate(str.ToString(), null);
+            number = calctor.Calculate(str.ToString(), null);
             return number.ToString();
         }
         #endregion

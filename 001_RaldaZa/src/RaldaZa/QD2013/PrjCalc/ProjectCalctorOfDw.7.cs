@@ -370,7 +370,7 @@ namespace RaldaZa.QD2013.PrjCalc
                 PushCalcInfo(calcInfoStack);
                 try
                 {
-                    return CalcZhdjFxCalcedXmItem(xmItem, GetXmListType(xmItem), calcInfoStack);
+                    return CalcZhdjFxCalcedXmItem(xmItem, GetItemXmListType(xmItem), calcInfoStack);
                 }
                 finally
                 {
@@ -409,9 +409,9 @@ namespace RaldaZa.QD2013.PrjCalc
             }
             else
             {
-                ApplyRound(GetXmItemSl(xmItem), UseCalcWsRule() ? GetXmItemWs(xmItem, "增收GCXM_GCWS", ((GcCalcWsRule)GetCalcWsRule()).WsGcl) : GetGclWs(gDFrBGLOWmF));
+                ApplyRound(GetXmItemSl(xmItem), GetUseNewAccuracy() ? GetXmItemWs(xmItem, "增收GCXM_GCWS", ((GcCalcWsRule)GetDefWsRule()).WsGcl) : GetWsGcl(gDFrBGLOWmF));
             }
-            ICalcedInfo iCalcedInfo = UOmrBb6SS9p.CloneInfo(false);
+            ICalcedInfo iCalcedInfo = calcInfoStack.CloneInfo(false);
             FyTable fyTable = (FyTable)CreateXmItemFyTable(xmItem, KeepConstInfo);
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             // Constant values are filled in before the table is calculated and collected
@@ -478,9 +478,9 @@ namespace RaldaZa.QD2013.PrjCalc
                 if (fyItem != null && fyTable != null)
                 {
                     CalcFyItemZhdjRows(fyItem, fyTable, calcInfoStack);
-                    if (UseCalcWsRule())
+                    if (GetUseNewAccuracy())
                     {
-                        result = RoundValue(GetFyTableTotal(fyTable), GetConfigWs("DJTZHJ", "[散点-{0}]", "", ((GcCalcWsRule)GetCalcWsRule()).WsZhdj));
+                        result = RoundValue(GetFyTableTotal(fyTable), GetConfigWs("DJTZHJ", "[散点-{0}]", "", ((GcCalcWsRule)GetDefWsRule()).WsZhdj));
                     }
                     else
                     {

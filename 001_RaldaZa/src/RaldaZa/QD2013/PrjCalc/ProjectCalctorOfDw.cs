@@ -9,13 +9,13 @@ namespace RaldaZa.QD2013.PrjCalc
 	/// </summary>
 	public partial class ProjectCalctorOfDw : IProjectCalctor, IDisposable
 	{
-		private PrjectRule prjRule;
+		private PrjectRule gDFrBGLOWmF;
 		private ICalctor calctor;
 		private Document _rootDoc;
 		private Document _curDoc;
 		private AqwmsgfAdjustHelper aqwmCalcHelper;
 		private CalcInfoStack calcInfoStack;
-		private FyCxCalctor FyRule;
+		private FyCxCalctor malrByt1e9f;
 		private HlTotalRuleTable _curExtVarDict;
 
 		public bool ForceCalc { get; set; }
@@ -25,15 +25,15 @@ namespace RaldaZa.QD2013.PrjCalc
 
 		public ProjectCalctorOfDw(PrjectRule prjectRule, HlTotalRuleTable hlTotalRule)
 		{
-			this.prjRule = prjectRule;
+			this.gDFrBGLOWmF = prjectRule;
 			_curExtVarDict = hlTotalRule;
 
 			this.calctor = new CeCalctor();
 			this.calcInfoStack = NewCalcInfoStack();
 			this.KeepInfo = true;
-			this.aqwmCalcHelper = new AqwmsgfAdjustHelper(this, prjRule);
+			this.aqwmCalcHelper = new AqwmsgfAdjustHelper(this, gDFrBGLOWmF);
 
-			this.FyRule = new FyCxCalctor(prjectRule);
+			this.malrByt1e9f = new FyCxCalctor(prjectRule);
 		}
 
 
@@ -45,13 +45,13 @@ namespace RaldaZa.QD2013.PrjCalc
 
 		public void Dispose()
 		{
-			prjRule = null;
+			gDFrBGLOWmF = null;
 			calctor = null;
 			aqwmCalcHelper = null;
 			_rootDoc = null;
 			_curDoc = null;
 			_curExtVarDict = null;
-			FyRule = null;
+			malrByt1e9f = null;
                         calcInfoStack = null;
 			GC.SuppressFinalize(this);
 		}

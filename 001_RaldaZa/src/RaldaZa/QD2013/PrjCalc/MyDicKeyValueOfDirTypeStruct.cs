@@ -1,0 +1,29 @@
+namespace RaldaZa.QD2013.PrjCalc
+{
+    /// <summary>按清单类别（章）累计的人工、材料、机械的数量与合计，电网计算器的自动汇总用</summary>
+    public class MyDicKeyValueOfDirTypeStruct
+    {
+        private double rgSl, zhRgSl, jxSl, jxslCgChecked, jxhjCgChecked, rgHj, clHj, jxHj, deRgHj, deJxHj;
+
+        public double GetRgSl() => rgSl;
+        public void SetRgSl(double v) => rgSl = v;
+        public double GetZhRgSl() => zhRgSl;
+        public void SetZhRgSl(double v) => zhRgSl = v;
+        public double GetJxSl() => jxSl;
+        public void SetJxSl(double v) => jxSl = v;
+        public double GetJxslCgChecked() => jxslCgChecked;
+        public void SetJxslCgChecked(double v) => jxslCgChecked = v;
+        public double GetJxhjCgChecked() => jxhjCgChecked;
+        public void SetJxhjCgChecked(double v) => jxhjCgChecked = v;
+        public double GetRgHj() => rgHj;
+        public void SetRgHj(double v) => rgHj = v;
+        public double GetClHj() => clHj;
+        public void SetClHj(double v) => clHj = v;
+        public double GetJxHj() => jxHj;
+        public void SetJxHj(double v) => jxHj = v;
+        public double GetDeRgHj() => deRgHj;
+        public void SetDeRgHj(double v) => deRgHj = v;
+        public double GetDeJxHj() => deJxHj;
+        public void SetDeJxHj(double v) => deJxHj = v;
+    }
+}
