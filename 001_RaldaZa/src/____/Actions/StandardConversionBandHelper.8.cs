@@ -11,7 +11,6 @@ using 标准换算.Model;
 using RaldaZa.QD2013.QDInterface;
 using System.Windows.Forms;
 using 标准换算.Views;
-using 标准换算.HistoryMementos;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.ExtendedMementos;
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using RaldaZa.Framework.Core;
 
@@ -6,6 +7,10 @@ namespace RaldaZa.QD2013.Model
 {
     public class ClBmFinder<TClItem> : ElementFinder<TClItem> where TClItem : IClBh
     {
+        public ClBmFinder(IEnumerable<TClItem> items) : base(items)
+        {
+        }
+
         public static string GetBm(TClItem clItem)
         {
             return clItem.BH;

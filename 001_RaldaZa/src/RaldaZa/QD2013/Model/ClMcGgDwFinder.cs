@@ -1,11 +1,13 @@
-using RaldaZa.FastDB;
-using RaldaZa.Finder;
-using RaldaZa.Clone;
+using System.Collections.Generic;
 
 namespace RaldaZa.QD2013.Model
 {
     public class ClMcGgDwFinder<TClItem> : ElementFinder<TClItem> where TClItem : IBaseReadClInfo
     {
+        public ClMcGgDwFinder(IEnumerable<TClItem> items) : base(items)
+        {
+        }
+
         public static string GetCode(TClItem clItem)
         {
             return clItem.GetMcDwGgCode();

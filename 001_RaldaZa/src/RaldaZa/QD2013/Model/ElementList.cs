@@ -31,6 +31,10 @@ namespace RaldaZa.QD2013.Model
             set { SetOwner(value); }
         }
 
+        //序列化时根元素的名称
+        [XmlIgnore]
+        public string XmlRootElementName { get; set; }
+
         public Document GetDocument()
         {
             var owner = OwnerAs<Element>();

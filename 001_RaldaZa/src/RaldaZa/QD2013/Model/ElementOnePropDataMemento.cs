@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.Ui;
-using RaldaZa.Framework.UndoableCommand;
 
 namespace RaldaZa.QD2013.Model
 {

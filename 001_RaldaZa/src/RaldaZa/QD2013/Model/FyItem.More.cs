@@ -50,6 +50,12 @@ namespace RaldaZa.QD2013.Model
         [XmlIgnore]
         public string FyName { get => MC; set => MC = value; }
 
+        //计算式取 数量*单价
+        public void GenerateJssBySlAndDj()
+        {
+            JSS = string.Format("{0}*{1}", SL, DJ);
+        }
+
         public ShType GetShType()
         {
             return Type;

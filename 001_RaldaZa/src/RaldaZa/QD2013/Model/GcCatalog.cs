@@ -16,7 +16,7 @@ namespace RaldaZa.QD2013.Model
         private XmList _lxItems;
         private FyTableList _fyTables;
         private TempleteInfo _info;
-        private GcKeyValueList<GcProp> _propItems;
+        private GcPropList _propItems;
         private FlTable _flTable;
         private CatalogCalcInfo _calcInfo;
 
@@ -25,8 +25,6 @@ namespace RaldaZa.QD2013.Model
         public string Bm { get; set; }
 
         public string Memo { get; set; }
-
-        public string Bz { get; set; }
 
         public double JE { get; set; }
 
@@ -54,7 +52,16 @@ namespace RaldaZa.QD2013.Model
         [XmlIgnore]
         public Gcms Gcms => this;
 
-        public GcKeyValueList<GcProp> PropItems { get => OwnedList(ref _propItems); set => _propItems = value; }
+        public GcPropList PropItems { get => OwnedList(ref _propItems); set => _propItems = value; }
+
+        [XmlIgnore]
+        public GcPropList GcPropList => PropItems;
+
+        [XmlIgnore]
+        public GcPropList Props => PropItems;
+
+        [XmlIgnore]
+        public GcPropList GcProps => PropItems;
 
         public FlTable FlTable { get => Owned(ref _flTable); set => _flTable = value; }
 
@@ -194,7 +201,7 @@ namespace RaldaZa.QD2013.Model
         }
 
         //按费用编号取本目录费用表中的合计
-        public double GetFyJe(string bh)
+        public override double GetFyJe(string bh)
         {
             foreach (FyTable t in FyTables)
             {

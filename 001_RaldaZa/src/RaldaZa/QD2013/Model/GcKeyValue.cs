@@ -79,6 +79,23 @@ namespace RaldaZa.QD2013.Model
             return item;
         }
 
+        //该编码项的可选值
+        public string GetOption(string code)
+        {
+            T item = this.FirstOrDefault(i => i.Code == code);
+            return item == null ? null : item.ValueList;
+        }
+
+        //给同名且尚未填值的项填值；没有这样的项时返回 false
+        public bool SetNewItemValueAs(string name, string value, string mc)
+        {
+            T item = this.FirstOrDefault(i => i.Name == name && string.IsNullOrEmpty(i.Value));
+            if (item == null)
+                return false;
+            item.Value = value;
+            return true;
+        }
+
         public T FindOrCreate(string name)
         {
             return this[name] ?? SetValueAs<string>(name, null);

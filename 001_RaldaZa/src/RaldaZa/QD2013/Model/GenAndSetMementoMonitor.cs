@@ -4,6 +4,11 @@ using System.Linq;
 
 namespace RaldaZa.QD2013.Model
 {
+    public enum VistorKindEnum
+    {
+        UserOp
+    }
+
     /// <summary>
     /// 当前打开的备忘监视器（using 块），Notify 把备忘交给最内层的一个
     /// </summary>
@@ -40,6 +45,20 @@ namespace RaldaZa.QD2013.Model
         {
             Element e = m as Element;
             return e == null ? m : new ElementStateMemento(e);
+        }
+
+        //即刻把这些备忘（元素即记下其当前状态）交给最内层的监视器
+        public static void Record(IEnumerable<IMemento> mementos)
+        {
+            if (!_disabled && Monitors.Count > 0)
+                Monitors[Monitors.Count - 1].AddRange(mementos);
+        }
+
+        //结束一次用户操作：最内层的监视器不再收集
+        public static void End(VistorKindEnum kind)
+        {
+            if (Monitors.Count > 0)
+                Monitors[Monitors.Count - 1].Dispose();
         }
 
         //gen 可给出一个备忘、一个元素或一组；监视器交出自己收集的（monitor.CreateMemento）时交给外一层

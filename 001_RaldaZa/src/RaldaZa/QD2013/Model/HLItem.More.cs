@@ -28,6 +28,18 @@ namespace RaldaZa.QD2013.Model
 
         public string FbszjXsExp { get; set; }
 
+        public string RgfXsExp { get; set; }
+
+        public string HsAddExp { get; set; }
+
+        //计算式
+        public string Jss { get; set; }
+
+        public string SlLogExp { get; set; }
+
+        //实际换算前的编码
+        public string SjhsHsBm { get; set; }
+
         //随价换算
         public string YSjhsHlItemBH { get; set; }
 

@@ -51,5 +51,10 @@ namespace RaldaZa.QD2013.Model
         {
             Reset();
         }
+
+        public void Reset()
+        {
+            ClfAdd = RgfAdd = JxfAdd = OldRgfHJ = OldClfHJ = OldJxfHJ = ParentSL = 0d;
+        }
     }
 }

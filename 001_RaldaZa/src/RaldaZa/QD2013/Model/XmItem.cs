@@ -9,7 +9,7 @@ namespace RaldaZa.QD2013.Model
     /// 项目：分部、清单、定额等，有子项、含量（工料机）、项目特征和费用表
     /// </summary>
     [Serializable]
-    public partial class XmItem : Element
+    public partial class XmItem : CustomValueElement
     {
         private XmList _xmItems;
         private HLList _hlItems;
@@ -40,8 +40,6 @@ namespace RaldaZa.QD2013.Model
         public string JSS { get; set; }
 
         public string GCLB { get; set; }
-
-        public string Bz { get; set; }
 
         public string Remark { get; set; }
 
@@ -295,6 +293,14 @@ namespace RaldaZa.QD2013.Model
         public bool IsDlQf()
         {
             return ZhdjFy != null;
+        }
+
+        //综合单价费用表：独立取费的自己的表，否则目录的；create 时没有自己的就建一份
+        public FyTable GetFyTable(bool create)
+        {
+            if (ZhdjFy == null && create)
+                return SetDlqf(true, null);
+            return ZhdjFy ?? ReversalParent<GcCatalog>(false)?.FyTables.Zhdj();
         }
 
         public FyTable SetDlqf(bool dlqf, FyTable table)

@@ -1,6 +1,5 @@
 namespace RaldaZa.QD2013.Model
 {
-    using RaldaZa.Document;
     using RaldaZa.Framework.Extension;
     using System;
     using System.Collections.Generic;
@@ -10,11 +9,10 @@ namespace RaldaZa.QD2013.Model
     /// </summary>
     public class XmTzValueRecall : ElementRecall<XmTz>
     {
-        private readonly Dictionary<string, string> _oldValueDict;
+        private readonly Dictionary<string, string> _oldValueDict = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
-        public XmTzValueRecall()
+        public XmTzValueRecall(XmTz element) : base(element)
         {
-            this._oldValueDict = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 namespace RaldaZa.QD2013.Model
 {
-    using RaldaZa.Database;
     using RaldaZa.Framework.Extension;
     using RaldaZa.QD2013.Model.工具类.ClHz;
     using System;

@@ -1,7 +1,5 @@
 namespace RaldaZa.QD2013.Model
 {
-    using RaldaZa.Database;
-    using RaldaZa.Document;
     using RaldaZa.Framework.Extension;
     using System;
     using System.Xml.Serialization;

@@ -120,12 +120,20 @@ namespace RaldaZa.QD2013.PrjCalc
             return item == null ? 0d : item.Value;
         }
 
+        //费用程序取变量值（VariableProc）：按编码，再按名称
+        public void DoOnVariable(string name, out double value, out bool found)
+        {
+            InfoItem item = FindInfoItem(name) ?? FindInfo(name);
+            found = item != null;
+            value = found ? item.Value : 0d;
+        }
+
         public double ReadInfo(string code)
         {
             return FindCalcedValue(code);
         }
 
-        public InfoItem AddCalcedItem(string code, string caption, double value, int lx)
+        public InfoItem AddCalcedItem(string code, string caption, double value, int lx = 0)
         {
             InfoItem item = FindOrCreate(code);
             if (!string.IsNullOrEmpty(caption))

@@ -7,7 +7,7 @@ namespace RaldaZa.QD2013.PrjCalc
     /// 一项计算值：编码、名称、表达式、值
     /// </summary>
     [Serializable]
-    public class InfoItem
+    public class InfoItem : IInfoItem
     {
         public InfoItem()
         {
@@ -47,11 +47,37 @@ namespace RaldaZa.QD2013.PrjCalc
 
         public string Exp { get => Expression; set => Expression = value; }
 
+        public string Key => Code;
+
+        public string InfoCode => Code;
+
+        //定值：不再累加计算
+        public bool IsFixed { get; set; }
+
+        public int Precision { get; set; }
+
+        //汇总项的合计
+        public double TotalValue { get; set; }
+
         public double JeDouble => Value;
+
+        public double ValueD => Value;
+
+        public double je => Value;
+
+        public T GetValue<T>()
+        {
+            return (T)Convert.ChangeType(Value, typeof(T));
+        }
 
         public double GetCalcedValue()
         {
             return Value;
+        }
+
+        public T GetItemValue<T>()
+        {
+            return GetValue<T>();
         }
 
         public string GetText()

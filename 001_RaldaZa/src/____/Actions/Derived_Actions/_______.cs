@@ -89,7 +89,7 @@ namespace 费用编辑.Actions.Derived_Actions
                                     // method falls through to return null.
                                     if (monitor.Count > 0)
                                     {
-                                        return new HistoryMementos.ElementHistoryMementoGroup("费用项删除", monitor);
+                                        return new RaldaZa.QD2013.HistoryMementos.ElementHistoryMementoGroup("费用项删除", monitor);
                                     }
                                 }
                                 // This branch returns before the tree-node loop below, so nodes

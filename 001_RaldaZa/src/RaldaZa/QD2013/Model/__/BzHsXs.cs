@@ -1,9 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.Math;
-using RaldaZa.QD2013.Utility.类型转换;
-using RaldaZa.QD2013.Model.基础数据;
 
 namespace RaldaZa.QD2013.Model.项目
 {

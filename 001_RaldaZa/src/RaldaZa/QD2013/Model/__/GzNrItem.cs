@@ -1,6 +1,5 @@
 using RaldaZa.Framework.Common;
 using RaldaZa.Framework.Core;
-using RaldaZa.Math;
 using Newtonsoft.Json;
 using System;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using RaldaZa.QD2013.Model;
-using RaldaZa.Framework.Core.Json;
 using RaldaZa.Framework.Core;
 namespace RaldaZa.QD2013.Model.项目
 {

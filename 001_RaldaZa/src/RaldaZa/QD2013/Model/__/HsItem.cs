@@ -1,5 +1,3 @@
-using RaldaZa.QD2013.Model.组价;
-using RaldaZa.XmlCore;
 
 namespace RaldaZa.QD2013.Model.换算
 {

@@ -1,9 +1,6 @@
 using System;
 using System.Xml.Serialization;
-using RaldaZa.QD2013.Compile;
-using RaldaZa.QD2013.Contract;
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.Core.Json;
 
 namespace RaldaZa.QD2013.Model.目录
 {

@@ -1,5 +1,4 @@
 using System;
-using RaldaZa.Framework.DataSource;
 
 namespace RaldaZa.QD2013.Model.实体措施
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using RaldaZa.Framework.Core.Json;
 using RaldaZa.Framework.Core;
 
 namespace RaldaZa.QD2013.Model.选择措施项

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using RaldaZa.Interface;
 using System.Xml.Serialization;
 
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using RaldaZa.QD2013.Model;
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.Core.Json;
-using RaldaZa.QD2013.Contract;
 using RaldaZa.QD2013.工程量.Helps;
 namespace RaldaZa.QD2013.Model.零星材料_通用机械
 {

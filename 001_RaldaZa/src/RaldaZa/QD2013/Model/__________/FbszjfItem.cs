@@ -1,7 +1,6 @@
 using System;
 using RaldaZa.QD2013.Model;
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.Core.Json;
 namespace RaldaZa.QD2013.Model.非泵送垂直运输增加费
 {
     [Serializable]

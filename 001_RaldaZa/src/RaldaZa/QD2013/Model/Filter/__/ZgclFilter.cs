@@ -1,4 +1,3 @@
-using RaldaZa.QD2013.Model.工程量;
 using RaldaZa.QD2013.Model.工具类.ClHz;
 
 namespace RaldaZa.QD2013.Model.Filter.验工

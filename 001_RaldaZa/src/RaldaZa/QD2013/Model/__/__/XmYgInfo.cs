@@ -1,6 +1,5 @@
 namespace RaldaZa.QD2013.Model.验工.项目
 {
-    using RaldaZa.Document;
     using System;
 
     /// <summary>

@@ -1,9 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.Math;
-using RaldaZa.QD2013.Utility.类型转换;
-using RaldaZa.QD2013.Model.基础数据;
 using RaldaZa.QD2013.Model.项目;
 namespace RaldaZa.QD2013.Model.验工.目录
 {
@@ -885,6 +882,11 @@ namespace RaldaZa.QD2013.Model.验工.目录
         {
 
 
+        }
+
+        public string ToMessageString()
+        {
+            return string.Format("{0}~{1}", StartTime, EndTime);
         }
 
         #endregion

@@ -1,14 +1,10 @@
 using System;
 using System.Linq;
-using RaldaZa.QD2013.Model.计价.父类;
 using RaldaZa.QD2013.Model.验工;
 using RaldaZa.QD2013.Model.验工.调差;
-using RaldaZa.QD2013.Model.计价;
-using RaldaZa.QD2013.Model.计价.清单;
 using RaldaZa.Framework;
 using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Extension;
-using RaldaZa.Framework.Column;
 
 namespace RaldaZa.QD2013.Model.验工.调差
 {

@@ -1,0 +1,198 @@
+using System.IO;
+using System.Linq;
+using RaldaZa.Framework.Core;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.PrjCalc;
+using Xunit;
+
+namespace RaldaZa.QD2013.Tests
+{
+    public class DocumentModelTests
+    {
+        // Project > single project > unit project > bill item > quota item > one material line.
+        internal static Document NewProject(out XmItem qd, out XmItem de, out HLItem hl)
+        {
+            var doc = new Document { Name = "P" };
+            var dw = doc.NewItem().NewItem();
+            dw.Name = "U";
+            qd = dw.XmItems.NewItem();
+            qd.XmType = XmElementType.Qdx;
+            qd.BH = "010101001001";
+            qd.SL = 10;
+            de = qd.NewItem();
+            de.XmType = XmElementType.Dex;
+            de.SL = 2;
+            hl = de.HLItems.NewItem();
+            hl.BH = "C1";
+            hl.MC = "Cement";
+            hl.SL = 3;
+            hl.DJ = 4;
+            doc.OnAfterNewDocument();
+            return doc;
+        }
+
+        static void MarkCalced(Document doc)
+        {
+            doc.Calced = true;
+            doc.ForEachCatalogs<GcCatalog>(c => c.Calced = true);
+            doc.ForEachXmItems(x => x.Calced = x.XmItems.Calced = true);
+            doc.ForEachHlItems(h => h.Calced = true);
+        }
+
+        static string TempFile()
+        {
+            return Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".qd");
+        }
+
+        [Fact]
+        public void Project_PriceChangeRecalculatedThenSavedAndReloaded_KeepsItsSums()
+        {
+            var doc = NewProject(out var qd, out var de, out var hl);
+            var dx = doc.Catalogs[0];
+            var dw = dx.Catalogs[0];
+            MarkCalced(doc);
+
+            // A new price in the project's material table reaches the quota line and voids the sums above it.
+            var prices = doc.GetHelpers().CljgHelper;
+            prices.FindAndUpdateMaterial(hl, 5);
+            prices.ApplyLastestCljg(doc);
+            Assert.Equal(5, hl.DJ);
+            Assert.False(de.Calced || qd.Calced || dw.Calced || doc.Calced);
+
+            // Recalculated as the calculators do: line totals, a level per item scaled by its quantity, then the catalogs.
+            hl.UpdateJe();
+            var info = new CalcInfoStack();
+            info.PushInfo();
+            info.AddCalcedItem("ZJ", null, hl.HJ, 0);
+            info.PopInfo(de.SL);
+            de.HJ = de.JE = info.FindCalcedValue("ZJ");
+            qd.DJ = qd.XmItems.Hj / qd.SL;
+            qd.HJ = qd.JE = qd.DJ * qd.SL;
+            dw.JE = dw.XmItems.SumJe();
+            dx.JE = dx.SumJe();
+            Assert.Equal(15, hl.HJ);
+            Assert.Equal(30, doc.SumJe());
+
+            var path = TempFile();
+            try
+            {
+                using (var ws = new DocumentWorkspace())
+                {
+                    ws.Document = doc;
+                    doc.FileName = path;
+                    Assert.True(ws.DoSave());
+                }
+                Assert.False(doc.Modified);
+                Document back;
+                using (var fs = File.OpenRead(path))
+                    back = QObject.FromStream<Document>(fs, "");
+                var qd2 = back.Catalogs[0].Catalogs[0].XmItems[0];
+                var hl2 = qd2.XmItems[0].HLItems[0];
+                Assert.Equal(30, back.SumJe());
+                Assert.Equal(new[] { 10, 3.0, 15, 30 }, new[] { qd2.SL, qd2.DJ, hl2.HJ, qd2.JE });
+                Assert.Equal("C1", back.ClItems[0].BH);
+                Assert.Same(qd2, hl2.GetTopXm());
+                Assert.Same(back, hl2.GetDocument());
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void MaterialPrices_OnlyDifferingLinesTakeTheTablePriceAndVoidTheirSums()
+        {
+            var doc = NewProject(out var qd, out var de, out var hl);
+            var other = de.HLItems.NewItem();
+            other.BH = "C2";
+            other.DJ = 7;
+            var prices = doc.GetHelpers().CljgHelper;
+            prices.FindAndUpdateMaterial(hl, 4);
+            MarkCalced(doc);
+
+            prices.ApplyLastestCljg(doc);
+
+            // C1 already had the table's price; C2 has no entry in the table.
+            Assert.Equal(new[] { 4, 7.0 }, new[] { hl.DJ, other.DJ });
+            Assert.True(hl.Calced && other.Calced && de.Calced);
+            prices.FindAndUpdateMaterial(other, 8);
+            prices.ApplyLastestCljg(qd);
+            Assert.Equal(8, other.DJ);
+            Assert.True(hl.Calced);
+            Assert.False(other.Calced || de.Calced);
+        }
+
+        [Fact]
+        public void MaterialTable_SameCodeForAnotherMaterialGetsANewCode()
+        {
+            var doc = NewProject(out var qd, out var de, out var hl);
+            var prices = doc.GetHelpers().CljgHelper;
+            Assert.False(prices.CheckAndNewMaterialBH(hl, false));
+            var sand = de.HLItems.NewItem();
+            sand.BH = "C1";
+            sand.MC = "Sand";
+
+            Assert.True(prices.CheckAndNewMaterialBH(sand, false));
+            Assert.Equal("C1@1", sand.BH);
+            Assert.Equal(new[] { "C1", "C1@1" }, doc.ClItems.Select(c => c.BH));
+            // Matched by name, spec and unit, the existing entry is found whatever the code.
+            sand.BH = "X";
+            Assert.Equal("C1@1", prices.FindAndNewMaterial(sand, true, true).BH);
+            Assert.Equal(2, doc.ClItems.Count);
+        }
+
+        [Fact]
+        public void CalcState_VoidingAnItemVoidsItsParentsOnly_DeepVoidReachesTheItems()
+        {
+            var doc = NewProject(out var qd, out var de, out var hl);
+            var dw2 = doc.NewItem().NewItem();
+            MarkCalced(doc);
+
+            hl.SetCalcState(false);
+            Assert.False(de.Calced || qd.Calced || qd.XmItems.Calced || doc.Catalogs[0].Catalogs[0].Calced || doc.Calced);
+            Assert.True(dw2.Calced && dw2.Parent.Calced);
+
+            // Marking done does not reach upward; a deep void reaches every catalog and item.
+            de.SetCalcState(true);
+            Assert.False(qd.Calced);
+            doc.SetCalcedFalse(true);
+            Assert.False(dw2.Calced || de.Calced);
+        }
+
+        [Fact]
+        public void CalcInfoStack_PopScalesALevelByQuantityExceptIgnoredItems()
+        {
+            var info = new CalcInfoStack();
+            info.AddCalcedItem("RGF", null, 1, 0);
+            info.PushInfo();
+            info.AddCalcedItem("RGF", null, 2, 0);
+            info.AddCalcedItem("RGF", null, 3, 0);
+            info.AddCalcedItem("GDF", null, 10, 0).IgnoreMultiply = true;
+            info.PopInfo(4);
+            Assert.Equal(21, info.FindCalcedValue("RGF"));
+            Assert.Equal(10, info.FindCalcedValue("GDF"));
+            Assert.Equal(0, info.FindCalcedValue("none"));
+            // A pop with no level left starts from an empty one.
+            info.PopInfo(2);
+            Assert.Equal(42, info.FindCalcedValue("RGF"));
+        }
+
+        [Fact]
+        public void Reload_EmptyFileGivesNoDocument()
+        {
+            var path = TempFile();
+            try
+            {
+                File.WriteAllBytes(path, new byte[0]);
+                Assert.False(new Document().ReadFrom(path));
+                File.Delete(path);
+                Assert.False(new Document().ReadFrom(path));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    }
+}
