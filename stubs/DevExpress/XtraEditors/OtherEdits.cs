@@ -28,10 +28,6 @@ namespace DevExpress.XtraEditors.Repository
         public HorzAlignment ColorAlignment { get; set; }
         public override string GetDisplayText(FormatInfo format, object editValue) => editValue is Color c ? (c.IsEmpty ? string.Empty : c.IsNamedColor ? c.Name : $"{c.R}, {c.G}, {c.B}") : base.GetDisplayText(format, editValue);
     }
-
-    // Program-side editor settings kept in the suite's namespace.
-    public class MyDecimalTextEdit : RepositoryItemTextEdit { }
-    public class MyRepositoryItemCheckEdit : RepositoryItemCheckEdit { }
 }
 
 namespace DevExpress.XtraEditors

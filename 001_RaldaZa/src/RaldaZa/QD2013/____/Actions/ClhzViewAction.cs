@@ -16,6 +16,7 @@ using RaldaZa.UIControl;
 namespace RaldaZa.QD2013.材料汇总.Actions {
     public abstract class ClhzViewAction : DocumentViewExpansionAction<MaterialSummaryForm> {
         public MaterialNavigationManager Manager;
+        protected ClhzViewAction(MaterialSummaryForm view) : base(view) { }
         public cxTreeList OperatingTreeList {
             get {
                 if (View == null) return null;

@@ -6,6 +6,7 @@ using RaldaZa.QD2013.Model;
 using RaldaZa.QD2015.PartFinder;
 using System;
 using System.Linq;
+using RaldaZa.QD2013.装材汇总.Forms;
 
 namespace RaldaZa.QD2013.装材汇总.Actions
 {

@@ -9,6 +9,7 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using RaldaZa.QD2013.装材汇总.Forms;
 
 namespace RaldaZa.QD2013.装材汇总.Actions.Derived_Actions
 {

@@ -7,6 +7,7 @@ using DevExpress.XtraTreeList;
 using RaldaZa.WorkSpaces;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.UIControl;
+using RaldaZa.QD2013.装材汇总.Forms;
 
 namespace RaldaZa.QD2013.装材汇总.Actions.Derived_Actions
 {
