@@ -171,7 +171,7 @@ namespace RaldaZa.QD2013
                 }
                 else
                 {
-                    RaldaZa.Framework.Common.MessageBox.InfoBox(caption, text);
+                    System.Windows.Forms.MessageBox.Show(text, caption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                 }
             };
 

@@ -4,7 +4,6 @@ using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDBusiness.审核相关;
-using RaldaZa.QD2013.QDBusiness.计算应补工程量_顶层所有文档;
 
 namespace RaldaZa.QD2013.QDBusiness
 {
@@ -21,6 +20,24 @@ namespace RaldaZa.QD2013.QDBusiness
 
         public MultiDocumentHelper()
         {
+        }
+
+        public MultiDocumentHelper(GcCatalog mainGcCatalog, GcCatalog shenDingGcCatalog, IDocumentWorkspace workspace)
+        {
+            this.mainGcCatalog = mainGcCatalog;
+            this.shenDingGcCatalog = shenDingGcCatalog;
+            documentWorkspace = workspace;
+        }
+
+        /// <summary>
+        /// 按ID关联送审、审定文档并标记审核类型
+        /// </summary>
+        public void ProcessMultiDocuments()
+        {
+            ReGenerateImportInfos();
+            ReGenerateInfos();
+            MakeRelationshipById();
+            MakeZhdjRelationshipById(false);
         }
 
         /// <summary>

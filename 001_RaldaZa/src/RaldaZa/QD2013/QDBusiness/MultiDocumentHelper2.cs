@@ -19,6 +19,66 @@ namespace RaldaZa.QD2013.QDBusiness
         {
         }
 
+        public MultiDocumentHelper2(Document songShenDoc, Document shenDingDoc)
+        {
+            songShenDocument = songShenDoc;
+            shenDingDocument = shenDingDoc;
+        }
+
+        // 旧模式文件（审定文件无关联记录）：按名称、编号补上关联，再生成字典
+        public void Init(Document songShenDoc, Document shenDingDoc)
+        {
+            if (songShenDoc != null && shenDingDoc != null && GetAllCatalogsInDocument<GcCatalog>(shenDingDoc).All(p => p.RelationalId == 0L))
+            {
+                MakeCatalogRelationshipByName();
+                foreach (Dwgc sdDwgc in GetAllCatalogsInDocument<Dwgc>(shenDingDoc))
+                {
+                    Dwgc ssDwgc = sdDwgc.RelationalCatalog as Dwgc;
+                    if (ssDwgc != null)
+                    {
+                        MakeXmItemRelationship(ssDwgc, sdDwgc);
+                        MakeFyItemRelationship(ssDwgc, sdDwgc);
+                    }
+                }
+            }
+            GenerateSsSdDic(songShenDoc, shenDingDoc);
+        }
+
+        public void ProcessMultiDocuments()
+        {
+            MakeRelationshipById();
+            GenerateVirtualCatalog();
+            GenerateVirtualXmAndFyItem();
+        }
+
+        // 两个文件都待重算
+        public void CalulateMultiDocuments()
+        {
+            songShenDocument?.SetCalcedFalse(true);
+            shenDingDocument?.SetCalcedFalse(true);
+        }
+
+        // 审定项的 RelationalId 按关联重写，无关联的为 0
+        public void UpdateLianJieInfo()
+        {
+            foreach (GcCatalog p in ShenDingCataDic.Values)
+            {
+                p.RelationalId = p.RelationalCatalog == null ? 0L : p.RelationalCatalog.Ident;
+            }
+            foreach (XmItem p in ShenDingXmItemDic.Values)
+            {
+                p.RelationalId = p.RelationalItem == null ? 0L : p.RelationalItem.Ident;
+            }
+            foreach (HLItem p in ShenDingHlDic.Values)
+            {
+                p.RelationalId = p.RelationalHl == null ? 0L : p.RelationalHl.Ident;
+            }
+            foreach (FyItem p in ShenDingFyDic.Values)
+            {
+                p.RelationalId = p.RelationalFyItem == null ? 0L : p.RelationalFyItem.Ident;
+            }
+        }
+
         // 把两个文件中名称相同的单项工程及其下名称相同的单位工程关联起来
         public void MakeCatalogRelationshipByName()
         {

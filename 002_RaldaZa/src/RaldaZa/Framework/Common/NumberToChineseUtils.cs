@@ -367,6 +367,16 @@ namespace RaldaZa.Framework.Common
             }
             return str;
         }
+
+        public static string ConvertToUpperRomanPlus(int number)
+        {
+            return ConvertToRomanPlus(number, new[] { 'I', 'V', 'X', 'L', 'C', 'D', 'M' });
+        }
+
+        public static string ConvertToLowerRomanPlus(int number)
+        {
+            return ConvertToRomanPlus(number, new[] { 'i', 'v', 'x', 'l', 'c', 'd', 'm' });
+        }
         #endregion
     }
 }

@@ -27,6 +27,10 @@ namespace RaldaZa.Framework.Core
         /// </summary>
         public static Action<string, string, bool> ProcessMessage;
         public static Func<string, string, Core.IWaitDialogChanger> WaitFactory;
+        public static Form GoldAppWorkspace;
+        public static object AppWait;
+        public static AppInfo AppInfo = new AppInfo();
+        public static Action ExitApplication;
         /// <summary>
         /// 创建等待窗口
         /// </summary>

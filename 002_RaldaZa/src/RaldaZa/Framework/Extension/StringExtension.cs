@@ -715,6 +715,11 @@ namespace RaldaZa.Framework.Extension
             return !string.IsNullOrEmpty(input);
         }
 
+        public static bool IsNullOrEmpty(this string input)
+        {
+            return string.IsNullOrEmpty(input);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static T EnumParse<T>(this string value)
         {

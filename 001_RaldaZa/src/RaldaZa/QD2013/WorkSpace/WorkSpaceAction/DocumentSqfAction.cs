@@ -14,7 +14,7 @@ namespace RaldaZa.QD2013.WorkSpace.WorkSpaceAction
             tmpForm.TopLevel = true;
             if (!tmpForm.Visible)
             {
-                tmpForm.Show(AppWorkspace.GoldAppWorkspace);
+                tmpForm.Show(AppWorkspace1.GoldAppWorkspace);
             }
             else
             {

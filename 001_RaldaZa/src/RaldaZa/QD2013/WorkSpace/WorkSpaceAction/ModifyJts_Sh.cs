@@ -29,7 +29,7 @@ namespace RaldaZa.QD2013.WorkSpace.WorkSpaceAction
                 //*绑定数据*
                 BindDocumentWorkspace(documentWorkspace, workspace);
 
-                documentWorkspace.AppWorkspace = (AppWorkspace) _appWorkspace;
+                documentWorkspace.AppWorkspace = (AppWorkspace1) _appWorkspace;
 
                 // Both outcomes clear the edit panel, set JjCommon.IsShModel back to true and turn
                 // off IsEditeSsModel. Only OK keeps the edits and prunes the settled items.

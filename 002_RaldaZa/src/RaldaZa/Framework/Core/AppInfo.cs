@@ -1,0 +1,7 @@
+namespace RaldaZa.Framework.Core
+{
+    public class AppInfo
+    {
+        public string ProductName { get; set; }
+    }
+}
