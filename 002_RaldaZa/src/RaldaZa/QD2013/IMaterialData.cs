@@ -17,7 +17,7 @@ namespace RaldaZa.QD2013
         /// <summary>
         /// 数量
         /// </summary>
-        double Quantity
+        double SL
         {
             get;
             set;
@@ -26,7 +26,7 @@ namespace RaldaZa.QD2013
         /// <summary>
         /// 定价单价
         /// </summary>
-        double UnitPrice
+        double DJ
         {
             get;
             set;
@@ -70,7 +70,7 @@ namespace RaldaZa.QD2013
             set;
         }
 
-        double VatRate{
+        double ZZSL{
             get;
             set;
         }
@@ -143,13 +143,13 @@ namespace RaldaZa.QD2013
             get;
         }
 
-        string MaterialName
+        string CLM
         {
             get;
             set;
         }
 
-        string Remarks
+        string BZ
         {
             get;
             set;

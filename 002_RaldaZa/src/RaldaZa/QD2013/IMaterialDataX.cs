@@ -6,37 +6,37 @@ namespace RaldaZa.QD2013
     /// </summary>
     public interface IMaterialDataX
     {
-        string Code
+        string BH
         {
             get;
             set;
         }
 
-        string Name
+        string MC
         {
             get;
             set;
         }
 
-        string Unit
+        string DW
         {
             get;
             set;
         }
 
-        string Specification
+        string GG
         {
             get;
             set;
         }
 
-        string Category
+        string LB
         {
             get;
             set;
         }
 
-        string Brand
+        string PP
         {
             get;
             set;

@@ -14,7 +14,6 @@ using System.IO;
 
 using System.Xml.Linq;
 
-using RaldaZa.Runtime.Administration.Forms;
 
 using RaldaZa.Framework.Core;
 
@@ -23,7 +22,6 @@ using RaldaZa.Framework.Windows;
 
 using RaldaZa.Framework.Extension;
 
-using RaldaZa.QD2013.Global;
 
 using DevExpress.XtraBars;
 

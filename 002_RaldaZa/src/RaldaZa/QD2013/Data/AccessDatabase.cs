@@ -15,6 +15,18 @@ namespace RaldaZa.QD2013.Data
     {
         public DbConnection Connection { get; set; }
 
+        public AccessDatabase()
+        {
+        }
+
+        public AccessDatabase(string conStr) : base(Connect(conStr))
+        {
+        }
+
+        public AccessDatabase(string file, string pwd) : base(GetConnection(file, pwd))
+        {
+        }
+
         private static string GetConnectString(string dbFile, string connPwd)
         {
             if (File.Exists(dbFile))

@@ -47,7 +47,7 @@ namespace RaldaZa.QD2013.Data
         /// <summary>
         /// 获取Catalog数据表
         /// </summary>
-        public MyTable<Catalog> Catalog { get; set; }
+        public MyTable<Entity.Catalog> Catalog { get; set; }
 
         /// <summary>
         /// 获取Listing数据表
@@ -62,7 +62,7 @@ namespace RaldaZa.QD2013.Data
         /// <summary>
         /// 获取Properties数据表
         /// </summary>
-        public MyTable<Properties> Properties { get; set; }
+        public MyTable<Entity.Properties> Properties { get; set; }
 
         /// <summary>
         /// 获取ListingWorkContents数据表

@@ -34,6 +34,40 @@ namespace RaldaZa.QD2013.Data
         public SqliteDatabase() : base()
         {
         }
+
+        public SqliteDatabase(string conStr) : base(Sqlite3ConnCreator(conStr))
+        {
+        }
+
+        public SqliteDatabase(string file, string pwd) : base(CreateSqlite3(file, pwd))
+        {
+        }
+
+        /// <summary>
+        /// Opens the database as the matching constructor does, after copying the file to a .bak beside it.
+        /// </summary>
+        protected void AutoBackup()
+        {
+            InitDatabase(null, 0);
+        }
+
+        protected void AutoBackup(string conStr)
+        {
+            Backup(new SQLiteConnectionStringBuilder { ConnectionString = conStr }.DataSource);
+            InitDatabase(Sqlite3ConnCreator(conStr), 0);
+        }
+
+        protected void AutoBackup(string file, string pwd)
+        {
+            Backup(file);
+            InitDatabase(CreateSqlite3(file, pwd), 0);
+        }
+
+        private static void Backup(string file)
+        {
+            if (System.IO.File.Exists(file))
+                System.IO.File.Copy(file, file + ".bak", true);
+        }
         private static int CompareBytes(byte[] a, byte[] b)
         {
             int c;

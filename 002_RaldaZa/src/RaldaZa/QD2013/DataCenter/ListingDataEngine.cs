@@ -331,6 +331,28 @@ namespace RaldaZa.QD2013.DataCenter
             }
             return table;
         }
+        /// <summary>
+        /// 按编码列表（以 , 或 ; 分隔）取清单
+        /// </summary>
+        public DataTable GetYZGJListingDataByCondition(string path, string bhs)
+        {
+            DataTable table = null;
+            try
+            {
+                var codes = bhs.Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
+                if (codes.Length == 0)
+                    return null;
+                var parameters = codes.Select((c, i) => new System.Data.SQLite.SQLiteParameter("@bh" + i, c.Trim())).ToArray();
+                string sql = "select * from Listing where BH in (" + string.Join(",", parameters.Select(p => p.ParameterName)) + ")";
+                table = new RaldaZa.QD2013.Data.Core.Listing.Listing(path, "").DbHelper.ExecuteDataTable(sql, parameters);
+                table.TableName = "table";
+            }
+            catch
+            {
+            }
+            return table;
+        }
+
         public DataTable GetCatalogData(string path,string filter)
         {
             // Unlike the other methods, this has no try/catch, so errors reach the caller instead

@@ -15,6 +15,9 @@ using RaldaZa.QD2013.Data.Resources.ComposeResource;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.Data.Resources.DAL;
 using RaldaZa.QD2013.Data.Common.Utils;
+using CustomRation = RaldaZa.QD2013.Data.Core.Standard.Model.CustomRation;
+using CustomRationContent = RaldaZa.QD2013.Data.Core.Standard.Model.CustomRationContent;
+using RationCatalog = RaldaZa.QD2013.Data.Core.Standard.Model.RationCatalog;
 
 namespace RaldaZa.QD2013.DataCenter
 {
@@ -101,7 +104,7 @@ namespace RaldaZa.QD2013.DataCenter
                             MC = item.MC,
                             DW = item.DW,
                             LB = item.GCLB,
-                            PYM = PinYin.FirstLetterGo(item.MC),
+                            PYM = RaldaZa.QD2013.Data.Common.Utils.PinYinHelper.FirstLetterGo(item.MC),
                             RCID = rcId,
                             GZNR = item.GZNR,
                             Idx = idx

@@ -558,7 +558,7 @@ namespace RaldaZa.QD2013.DataProcess
             // A DataRow returns DBNull, not null, for a missing value, so this check always passes
             // and DBNull becomes an empty string before splitting.
             if (row["DW"] != null)
-                dw = RaldaZa.QD2013.QDCommon.CommonUtils.DivQdDwList(row["DW"].ToString(), out comment);
+                dw = RaldaZa.QD2013.CommonUtils.DivQdDwList(row["DW"].ToString(), out comment);
 
             if (table.Columns.Contains("ZJNR"))
                 data.ZJNR = row["ZJNR"].ToString();

@@ -51,7 +51,7 @@ namespace RaldaZa.QD2013.QDCommon
             // rebuilds an empty dictionary and checks for the file again.
             if (File.Exists(filePath))
             {
-                XElementEx node = XElementEx.Load(filePath);
+                XElement node = XElementEx.Load(filePath);
                 foreach (XElement element in node.Elements("Item"))
                 {
                     String key = element.AttribAsString("Name");

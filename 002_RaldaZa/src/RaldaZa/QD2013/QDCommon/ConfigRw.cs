@@ -8,7 +8,6 @@ using RaldaZa.Framework;
 using RaldaZa.Framework.Desktop;
 using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.Framework;
 using RaldaZa.QD2013.QDCommon;
 using System.Drawing;
 using System.Xml.Serialization;

@@ -9,6 +9,10 @@ namespace RaldaZa.QD2013.QDCommon
 {
     public partial class GcPropEditorConfigHelper : XmlConfigHelper2<GcPropEditorConfig>
     {
+        public GcPropEditorConfigHelper(string path) : base(path)
+        {
+        }
+
         #region Load 重载父类的方法
         public override void Load(System.Xml.Linq.XElement element)
         {

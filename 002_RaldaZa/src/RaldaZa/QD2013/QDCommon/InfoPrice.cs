@@ -70,7 +70,7 @@ namespace RaldaZa.QD2013.QDCommon
                     if (string.IsNullOrEmpty(mat.PYM))
                     {
                         // The pinyin code is taken from the name followed by the specification.
-                        mat.PYM = PinYin.FirstLetterGo(string.Format("{0}{1}", mat.MC, mat.GG));
+                        mat.PYM = RaldaZa.QD2013.Data.Common.Utils.PinYinHelper.FirstLetterGo(string.Format("{0}{1}", mat.MC, mat.GG));
                     }
                     if (string.IsNullOrEmpty(mat.LB))
                     {

@@ -1,5 +1,4 @@
 using RaldaZa.Framework;
-using RaldaZa.QD2013.Config;
 using RaldaZa.QD2013.QDCommon.ReportHelper.PageSetup;
 
 namespace RaldaZa.QD2013.QDCommon;

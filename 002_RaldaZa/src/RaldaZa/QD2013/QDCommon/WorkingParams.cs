@@ -106,6 +106,12 @@ namespace RaldaZa.QD2013.QDCommon
         public string QtClBh { get; set; }
         public string QtJxBh { get; set; }
 
+        public GljBhConfig(string path) : base(path)
+        {
+            Items = new List<GljBhItem>();
+            Load(path);
+        }
+
         /// <summary>
         /// Carries the lookup key into the predicate passed to FirstOrDefault.
         /// </summary>

@@ -17,6 +17,10 @@ namespace RaldaZa.QD2013.QDCommon
     public abstract class XConfigHelper2<TConfig>
           where TConfig : new()
     {
+        protected XConfigHelper2() { }
+
+        protected XConfigHelper2(string path) { Load(path); }
+
         public abstract void Load(string path);
 
         public TConfig Config { get => config; set => config = value; }

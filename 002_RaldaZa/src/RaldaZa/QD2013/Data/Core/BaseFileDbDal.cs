@@ -14,6 +14,13 @@ namespace RaldaZa.QD2013.Data.Core
 
         }
 
+        public BaseFileDbDal(string path, string pwd)
+        {
+            _path = path;
+            _pwd = pwd;
+            OpenDb(path, pwd);
+        }
+
         public abstract void OpenDb(string path, string pwd);
     }
 

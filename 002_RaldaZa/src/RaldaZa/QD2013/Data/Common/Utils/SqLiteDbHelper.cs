@@ -263,6 +263,11 @@ namespace RaldaZa.QD2013.Data.Common.Utils
         /// <param name="query"></param>
         /// <param name="parameters"></param>
         /// <returns></returns>
+        public int ExecuteNonQuery(IList<string> query)
+        {
+            return ExecuteNonQuery(query, null);
+        }
+
         public int ExecuteNonQuery(IList<string> query, IList<IDataParameter[]> parameters)
         {
             int result = 0;
@@ -437,6 +442,11 @@ namespace RaldaZa.QD2013.Data.Common.Utils
         public DataSet ExecuteDataSet(string sqlStr, string tableName)
         {
             return ExecuteDataSet(sqlStr, tableName, null);
+        }
+
+        public DataSet ExecuteDataSet(string sqlStr)
+        {
+            return ExecuteDataSet(sqlStr, null, null);
         }
         public IDataReader ExecuteReader(string sqlStr)
         {

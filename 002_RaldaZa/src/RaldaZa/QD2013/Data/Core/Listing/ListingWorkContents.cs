@@ -12,7 +12,7 @@ namespace RaldaZa.QD2013.Data.Core.Listing
 	/// <summary>
 	/// 数据访问层接口的实现类(SQLite3数据库)。
 	/// </summary>
-	public class ListingWorkContents : RaldaZa.QD2013.Data.Core.Listing.BaseSqliteDbDal, IListingWorkContents
+	public class ListingWorkContents : BaseSqliteDbDal, IListingWorkContents
 	{
         public ListingWorkContents(string path, string pwd) : base(path, pwd)
         { }

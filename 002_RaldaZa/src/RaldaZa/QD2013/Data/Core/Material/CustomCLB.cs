@@ -12,6 +12,15 @@ namespace RaldaZa.QD2013.Data.Core.Material
     {
         private readonly CustomCLZC m_CustomCLZC = new CustomCLZC();
 
+        public CustomCLB()
+        {
+        }
+
+        public CustomCLB(string path, string pwd) : base(path, pwd)
+        {
+            m_CustomCLZC.OpenDb(path, pwd);
+        }
+
         public int ZcMaxId { get; set; }
 
         public int ZcMaxSort { get; set; }

@@ -9,6 +9,10 @@ namespace RaldaZa.QD2013.Data.Core.Material
 {
     public class CustomCLZC : CLZC
     {
+        public CustomCLZC()
+        {
+        }
+
         public CustomCLZC(string path, string pwd)
             : base(path, pwd)
         {

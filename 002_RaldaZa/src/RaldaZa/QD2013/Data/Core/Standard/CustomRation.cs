@@ -16,6 +16,15 @@ namespace RaldaZa.QD2013.Data.Core.Standard
     {
         //行情内容BLL
         CustomRationContent CRCBLL = new CustomRationContent();
+
+        public CustomRation()
+        {
+        }
+
+        public CustomRation(string path, string pwd) : base(path, pwd)
+        {
+            CRCBLL.OpenDb(path, pwd);
+        }
         /// <summary>
         /// 增加信价行情
         /// </summary>

@@ -11,6 +11,10 @@ namespace RaldaZa.QD2013.Data.Core.Standard
 {
     public class CustomRationContent : RationContent
     {
+        public CustomRationContent()
+        {
+        }
+
         public CustomRationContent(string path, string pwd) : base(path, pwd)
         {
         }

@@ -28,6 +28,11 @@ namespace RaldaZa.QD2013.Data.Core.Standard
             
         }
 
+        public Ration(string path, string pwd)
+            : base(path, pwd)
+        {
+        }
+
         public int GetMaxId()
         {
             return this.GetMaxField("ID");

@@ -22,6 +22,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
         /// 数据包的路径
         /// </summary>
         public string DatabagPath { get; set; }
+        public RationContent() { }
         public RationContent(string path, string pwd) : base(path, pwd) { }
         /// <summary>
         /// 获取最大的ID值

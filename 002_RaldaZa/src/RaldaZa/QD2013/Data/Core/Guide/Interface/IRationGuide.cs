@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Data;
-using RaldaZa.QD2013.Data.Core.Guide.Model;
 
 namespace RaldaZa.QD2013.Data.Core.Guide.Interface
 {
+    using RaldaZa.QD2013.Data.Core.Guide.Model;
     public interface IRationGuide
     {
 

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Data;
-using RaldaZa.QD2013.Data.Core.Listing.Model;
 
 namespace RaldaZa.QD2013.Data.Core.Listing.Interface
 {
+    using RaldaZa.QD2013.Data.Core.Listing.Model;
     public interface ICatalog
     {
         /// <summary>

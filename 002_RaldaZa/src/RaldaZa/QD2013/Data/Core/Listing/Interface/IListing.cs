@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Data;
-using RaldaZa.QD2013.Data.Core.Listing.Model;
 using System.Data.SqlClient;
 
 namespace RaldaZa.QD2013.Data.Core.Listing.Interface
 {
+    using RaldaZa.QD2013.Data.Core.Listing.Model;
     public interface IListing
     {
 

@@ -1,10 +1,10 @@
 using System.Data;
-using RaldaZa.QD2013.Data.Core.Listing.Model;
 using System.Collections.Generic;
 
 
 namespace RaldaZa.QD2013.Data.Core.Listing.Interface
 {
+    using RaldaZa.QD2013.Data.Core.Listing.Model;
 	/// <summary>
 	/// 清单特征 接口层
 	/// </summary>

@@ -1,9 +1,9 @@
 using System.Data;
-using RaldaZa.QD2013.Data.Core.Listing.Model;
 using System.Collections.Generic;
 
 namespace RaldaZa.QD2013.Data.Core.Listing.Interface
 {
+    using RaldaZa.QD2013.Data.Core.Listing.Model;
 	/// <summary>
 	/// 工作内容 接口层
 	/// </summary>

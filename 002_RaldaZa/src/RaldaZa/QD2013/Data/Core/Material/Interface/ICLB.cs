@@ -1,9 +1,9 @@
 using System.Data;
-using RaldaZa.QD2013.Data.Core.Material.Model;
 using System.Collections.Generic;
 
 namespace RaldaZa.QD2013.Data.Core.Material.Interface
 {
+    using RaldaZa.QD2013.Data.Core.Material.Model;
     /// <summary>
     /// Works on BaseModel rather than a dedicated entity type, and list queries return DataTable
     /// rather than DataSet.

@@ -1,8 +1,8 @@
 using System.Data;
-using RaldaZa.QD2013.Data.Core.Material.Model;
 
 namespace RaldaZa.QD2013.Data.Core.Material.Interface
 {
+    using RaldaZa.QD2013.Data.Core.Material.Model;
 	/// <summary>
 	/// 类CLLB 类别 接口层 。
 	/// </summary>

@@ -1,8 +1,8 @@
 using System.Data;
-using RaldaZa.QD2013.Data.Core.Material.Model;
 using System.Collections.Generic;
 namespace RaldaZa.QD2013.Data.Core.Material.Interface
 {
+    using RaldaZa.QD2013.Data.Core.Material.Model;
     /// <summary>
     /// Rows are keyed by the pair clId and parentId, not by a single ID.
     /// </summary>

@@ -37,5 +37,15 @@ namespace RaldaZa.QD2013.Data.Core.Material.Model
         /// 序号
         /// </summary>
         public int Sort { get; set; }
+
+        /// <summary>
+        /// 材料编号
+        /// </summary>
+        public string CLBH { get; set; }
+
+        /// <summary>
+        /// 材料名称
+        /// </summary>
+        public string CLMC { get; set; }
     }
 }

@@ -1,9 +1,9 @@
-using RaldaZa.QD2013.Data.Core.Standard.Model;
 using System.Collections.Generic;
 using System.Data;
 
 namespace RaldaZa.QD2013.Data.Core.Standard.Interface
 {
+    using RaldaZa.QD2013.Data.Core.Standard.Model;
     /// <summary>
     ///     数据层:工程量清单-组价方案(计算式)维护的数据访问
     /// </summary>

@@ -1,9 +1,9 @@
 using System.Data;
-using RaldaZa.QD2013.Data.Core.Standard.Model;
 using System.Collections.Generic;
 
 namespace RaldaZa.QD2013.Data.Core.Standard.Interface
 {
+    using RaldaZa.QD2013.Data.Core.Standard.Model;
     public interface IRationWork
     {
         /// <summary>

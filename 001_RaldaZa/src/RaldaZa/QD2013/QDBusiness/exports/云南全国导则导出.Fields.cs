@@ -1,0 +1,7 @@
+namespace RaldaZa.QD2013.QDBusiness.exports
+{
+    partial class 云南全国导则导出
+    {
+        private System.Collections.Generic.Dictionary<string, RaldaZa.QD2013.Model.GcgkItem> iUirxoFoGjV;
+    }
+}
