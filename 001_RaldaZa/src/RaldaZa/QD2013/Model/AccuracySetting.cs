@@ -1,17 +1,21 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml.Serialization;
 
 namespace RaldaZa.QD2013.Model
 {
     /// <summary>
     /// 精度规则：模式、分组、规则三层，每层由 AccuracyRules 组成
     /// </summary>
+    [Serializable]
     public class AccuracyRule
     {
         public string Name { get; set; }
         public string CoDEname { get; set; }
         /// <summary>保留小数位数</summary>
         public int Value { get; set; }
+        [XmlIgnore]
         public int Accuracy { get => Value; set => Value = value; }
         public double DefaultValue { get; set; }
         public List<AccuracyRule> AccuracyRules { get; set; } = new List<AccuracyRule>();
@@ -32,6 +36,7 @@ namespace RaldaZa.QD2013.Model
     /// <summary>
     /// 工程精度设置
     /// </summary>
+    [Serializable]
     public class AccuracySetting
     {
         public const string UnifiedModel = "统一精度";
@@ -39,6 +44,7 @@ namespace RaldaZa.QD2013.Model
         /// <summary>精度模式（如统一精度）</summary>
         public List<AccuracyRule> AccuracyModels { get; set; } = new List<AccuracyRule>();
 
+        [XmlIgnore]
         public List<AccuracyRule> UnifiedAccuracyGroups
         {
             get

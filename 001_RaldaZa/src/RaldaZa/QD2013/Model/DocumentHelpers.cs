@@ -27,6 +27,9 @@ namespace RaldaZa.QD2013.Model
 
         public GcClTable GcClTable { get => Owned(ref _gcClTable); set => _gcClTable = value; }
 
+        //工程精度设置，ProjectCalcAccuracyHelper 载入与保存
+        public AccuracySetting AccuracySetting { get; set; }
+
         public DocumentHelpers GetHelpers()
         {
             return _helpers ?? (_helpers = new DocumentHelpers(this));

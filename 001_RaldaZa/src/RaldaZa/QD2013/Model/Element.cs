@@ -23,6 +23,9 @@ namespace RaldaZa.QD2013.Model
 
         public long Ident { get; set; }
 
+        [XmlIgnore]
+        public long Id { get => Ident; set => Ident = value; }
+
         public virtual string Name { get; set; }
 
         public bool BXSM { get; set; }
@@ -147,6 +150,17 @@ namespace RaldaZa.QD2013.Model
         public virtual double GetJe(string name)
         {
             return GetPropertyValueAs<double>(name, 0d);
+        }
+
+        public int GetWs(string name, int defaultValue)
+        {
+            return GetElementAccuracy(name, defaultValue);
+        }
+
+        //精度：小数位数
+        public int GetElementAccuracy(string name, int defaultValue)
+        {
+            return ProjectCalcAccuracyHelper.GetElementAccuracy(this, name, defaultValue);
         }
 
         //isSelf：含本元素；deep：含各级子元素；childFirst：先子后父

@@ -30,7 +30,24 @@ namespace RaldaZa.QD2013.Model
 
         public double FyValue { get; set; }
 
+        //标准合价（计算器写入）
+        public double BZHJ { get; set; }
+
+        public string DM { get; set; }
+
         public double HJ2 { get; set; }
+
+        [XmlIgnore]
+        public string FyLB { get => FyLb; set => FyLb = value; }
+
+        [XmlIgnore]
+        public FyList SubItems => FyItems;
+
+        [XmlIgnore]
+        public FyItem ParentFyItem => Parent;
+
+        [XmlIgnore]
+        public double Fyval { get => FyValue; set => FyValue = value; }
 
         //独立取费时本项自己的综合单价表
         public FyTable ZhdjFy { get; set; }

@@ -181,6 +181,12 @@ namespace RaldaZa.QD2013.Model
             ForEachElements(action, deep);
         }
 
+        //deep：含各级子费用
+        public FyItem FindByName(string name, bool deep)
+        {
+            return deep ? FindFyItemByMc(name) : this.FirstOrDefault(f => f.MC == name);
+        }
+
         public double SumHj()
         {
             return this.Sum(f => f.HJ);

@@ -14,6 +14,9 @@ namespace RaldaZa.QD2013.Model
 
         public string Code { get; set; }
 
+        //费用表编号
+        public string FyId { get; set; }
+
         public string MBID { get; set; }
 
         public string MBMC { get; set; }
@@ -48,6 +51,15 @@ namespace RaldaZa.QD2013.Model
         public double Total => FyItems.SumHj();
 
         //按变量名找费用项
+        [XmlIgnore]
+        public double TotalHj => Total;
+
+        [XmlIgnore]
+        public double FyHeji => Total;
+
+        [XmlIgnore]
+        public FyTableType Type => FyType;
+
         public FyItem FindZjxByBl(string bl)
         {
             return FyItems.FindFyItem(f => f.BL == bl);

@@ -14,6 +14,8 @@ namespace RaldaZa.QD2013.Model
             return this.FirstOrDefault(t => t.FyType == type);
         }
 
+        public FyTable ZjhzTable => ZjHz();
+
         public FyTable FyCs() { return Get(FyTableType.FyCs); }
 
         public FyTable Qtf() { return Get(FyTableType.FyQt); }

@@ -143,6 +143,40 @@ namespace RaldaZa.QD2013.Model
             return r;
         }
 
+        [XmlIgnore, NonSerialized]
+        private Dictionary<string, 目录.ZdhzTotalInfo> _zdhzTotalInfo;
+
+        //各章综合单价汇总，按章的键
+        [XmlIgnore]
+        public Dictionary<string, 目录.ZdhzTotalInfo> ZdhzTotalInfo => _zdhzTotalInfo ?? (_zdhzTotalInfo = new Dictionary<string, 目录.ZdhzTotalInfo>());
+
+        [XmlIgnore, NonSerialized]
+        private PrjCalc.CalcInfoStack _fyCalcInfoStack;
+
+        //费用表计算所用的值
+        [XmlIgnore]
+        public PrjCalc.CalcInfoStack FyCalcInfoStack => _fyCalcInfoStack ?? (_fyCalcInfoStack = new PrjCalc.CalcInfoStack());
+
+        [XmlIgnore]
+        public bool NeedCalcFyFee { get; set; }
+
+        [XmlIgnore]
+        public IEnumerable<GcCatalog> Children => GetCatalogs()?.OfType<GcCatalog>() ?? Enumerable.Empty<GcCatalog>();
+
+        [XmlIgnore]
+        public FyTableList FyTableList => FyTables;
+
+        public XmList GetList(XmListType type)
+        {
+            return GetXmList(type);
+        }
+
+        //withParents：含上级目录的
+        public List<GcProp> GetProps(bool withParents)
+        {
+            return withParents ? ReversalProps(true) : PropItems.ToList();
+        }
+
         public FlTable GetFlTable()
         {
             return FlTable;
@@ -151,6 +185,37 @@ namespace RaldaZa.QD2013.Model
         public FyList GetFyItems(FyTableType type)
         {
             return FyTables.Get(type)?.FyItems;
+        }
+
+        //费用汇总：本级该类费用表各项 = 各下级目录同类表中同编号（无编号按名称）项之和；clear 时先清零
+        public void FyHz(FyTableType type, bool clear)
+        {
+            FyTable own = FyTables.Get(type);
+            IElementList children = GetCatalogs();
+            if (own == null || children == null)
+                return;
+            var tables = children.OfType<GcCatalog>().Select(c => c.FyTables.Get(type)).Where(t => t != null).ToList();
+            own.FyItems.ForEachFyItems(f =>
+            {
+                if (clear)
+                    f.HJ = f.JE = 0d;
+                foreach (FyTable t in tables)
+                {
+                    FyItem m = string.IsNullOrEmpty(f.FyId) && string.IsNullOrEmpty(f.BH) ? t.FyItems.FindFyItemByMc(f.MC) : t.FyItems.FindFyItem(string.IsNullOrEmpty(f.FyId) ? f.BH : f.FyId);
+                    if (m != null)
+                    {
+                        f.HJ += m.HJ;
+                        f.JE += m.JE;
+                    }
+                }
+            });
+        }
+
+        //分项工程的主材、设备清单
+        public ZpsClList GetZpsClList(ZcListType type)
+        {
+            Fxgc fx = this as Fxgc;
+            return fx == null ? null : type == ZcListType.Sb ? fx.ZpsSbItems : fx.ZpsZcItems;
         }
 
         public IEnumerable<T> OfClass<T>(bool isSelf) where T : GcCatalog

@@ -1,3 +1,5 @@
+using System.Xml.Serialization;
+
 namespace RaldaZa.QD2013.Model
 {
     public partial class HLItem
@@ -48,6 +50,85 @@ namespace RaldaZa.QD2013.Model
         public string SjhsNameTag { get; set; }
 
         public string SjHsIdents { get; set; }
+
+        //计算值
+        public double Jsz { get; set; }
+
+        //定额合价
+        public double DEHJ { get; set; }
+
+        [XmlIgnore]
+        public double Price { get => DJ; set => DJ = value; }
+
+        [XmlIgnore]
+        public string Unit { get => DW; set => DW = value; }
+
+        [XmlIgnore]
+        public string Lb { get => LB; set => LB = value; }
+
+        [XmlIgnore]
+        public string Clbh => BH;
+
+        [XmlIgnore]
+        public HLList Items => BcpItems;
+
+        [XmlIgnore]
+        public HLList Children => BcpItems;
+
+        [XmlIgnore]
+        public HLList ChildItems => BcpItems;
+
+        [XmlIgnore]
+        public double Gcl { get => SL; set => SL = value; }
+
+        [XmlIgnore]
+        public double GCL { get => SL; set => SL = value; }
+
+        [XmlIgnore]
+        public double Jj => JJ;
+
+        [XmlIgnore]
+        public string Dw => DW;
+
+        [XmlIgnore]
+        public string bh => BH;
+
+        [XmlIgnore]
+        public string JSS => Jss;
+
+        [XmlIgnore]
+        public int Level => ItemDepth;
+
+        public int GetLevel()
+        {
+            return ItemDepth;
+        }
+
+        //各价乘数量
+        public double GetJjHj()
+        {
+            return JJ * SL;
+        }
+
+        public double GetSqJjHj()
+        {
+            return SQJJ * SL;
+        }
+
+        public double GetShJjHj()
+        {
+            return SHJJ * SL;
+        }
+
+        public double GetSqDjHj()
+        {
+            return SQDJ * SL;
+        }
+
+        public double GetShDjHj()
+        {
+            return SHDJ * SL;
+        }
 
         public void UpdateJe()
         {

@@ -75,11 +75,18 @@ namespace RaldaZa.QD2013.Model
         [XmlIgnore]
         public bool IsTop => ParentAs<HLItem>() == null;
 
+        [XmlIgnore, NonSerialized]
+        private int? _itemDepth;
+
+        //计算时可指定；未指定时按上级层数
         [XmlIgnore]
         public int ItemDepth
         {
+            set { _itemDepth = value; }
             get
             {
+                if (_itemDepth.HasValue)
+                    return _itemDepth.Value;
                 int i = 0;
                 for (HLItem p = ParentAs<HLItem>(); p != null; p = p.ParentAs<HLItem>())
                     i++;

@@ -14,6 +14,9 @@ namespace RaldaZa.QD2013.Model
 
         IEnumerable<InfoItem> GetInfoItems();
 
+        //费用程序取变量值（VariableProc）
+        void DoOnVariable(string name, out double value, out bool found);
+
         void ScaleInfo(double scale);
     }
 }

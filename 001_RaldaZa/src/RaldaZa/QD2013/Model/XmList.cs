@@ -45,6 +45,22 @@ namespace RaldaZa.QD2013.Model
             Sort((a, b) => string.CompareOrdinal(a.BH, b.BH));
         }
 
+        //第 i 期各项上报、审定合价之和
+        public double GetSbHj(int i)
+        {
+            return this.Sum(x => x.YG?.Periods == null ? 0d : x.YG.Periods.GetSbHj(i));
+        }
+
+        public double GetSdHj(int i)
+        {
+            return this.Sum(x => x.YG?.Periods == null ? 0d : x.YG.Periods.GetSdHj(i));
+        }
+
+        public object GetRootNode()
+        {
+            return OwnerAs<Element>()?.GetRootNode();
+        }
+
         //送审、控制价合价之和
         public double SumSqJe()
         {

@@ -77,6 +77,17 @@ namespace RaldaZa.QD2013.Model
         [XmlIgnore]
         public bool IsTopItem => ParentAs<ZpsClItem>() == null;
 
+        //主材单重、单价
+        public double GetZcDz()
+        {
+            return DZ;
+        }
+
+        public double GetZcDj()
+        {
+            return DJ;
+        }
+
         public override IElementList GetChildElementList()
         {
             return ZpsClItems;
@@ -91,5 +102,11 @@ namespace RaldaZa.QD2013.Model
 
         [XmlIgnore]
         public ICalcedInfo CalcedInfo { get; set; }
+    }
+
+    public enum ZcListType
+    {
+        Zc,
+        Sb
     }
 }

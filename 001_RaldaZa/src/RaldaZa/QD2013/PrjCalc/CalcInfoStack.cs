@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using RaldaZa.QD2013.Model;
@@ -7,10 +8,10 @@ namespace RaldaZa.QD2013.PrjCalc
     /// <summary>
     /// 计算值的栈：PushInfo 开一层，各项在当前层按编码累加，PopInfo 把本层乘以倍数加回上一层
     /// </summary>
-    public partial class CalcInfoStack
+    public partial class CalcInfoStack : IDisposable
     {
-        private readonly Stack<List<InfoItem>> _levels = new Stack<List<InfoItem>>();
-        private List<InfoItem> _cur = new List<InfoItem>();
+        private readonly Stack<InfoLevel> _levels = new Stack<InfoLevel>();
+        private InfoLevel _cur = new InfoLevel();
 
         public static CalcInfoStack NewCalcInfoStack()
         {
@@ -21,12 +22,31 @@ namespace RaldaZa.QD2013.PrjCalc
         {
         }
 
-        public IEnumerable<InfoItem> CurInfo => _cur;
+        public CalcInfoStack(bool keepConst)
+        {
+            KeepConst = keepConst;
+        }
+
+        public bool KeepConst { get; private set; }
+
+        public InfoLevel CurInfo => _cur;
+
+        public InfoLevel Current => _cur;
+
+        public void Dispose()
+        {
+            Clear(true);
+        }
+
+        public void ResetCurrent()
+        {
+            _cur = new InfoLevel();
+        }
 
         public void PushInfo()
         {
             _levels.Push(_cur);
-            _cur = new List<InfoItem>();
+            _cur = new InfoLevel();
         }
 
         public void PushInfo(int count, bool keep)
@@ -43,8 +63,8 @@ namespace RaldaZa.QD2013.PrjCalc
 
         public void PopInfo(double scale, bool keep = false)
         {
-            List<InfoItem> top = _cur;
-            _cur = _levels.Count > 0 ? _levels.Pop() : new List<InfoItem>();
+            InfoLevel top = _cur;
+            _cur = _levels.Count > 0 ? _levels.Pop() : new InfoLevel();
             foreach (InfoItem i in top)
                 AddCalcedItem(i.Code, i.Name, i.IgnoreMultiply ? i.Value : i.Value * scale, i.Lx);
         }
@@ -52,7 +72,7 @@ namespace RaldaZa.QD2013.PrjCalc
         public void Clear(bool all)
         {
             _levels.Clear();
-            _cur = new List<InfoItem>();
+            _cur = new InfoLevel();
         }
 
         public InfoItem FindInfoItem(string code)
@@ -181,8 +201,81 @@ namespace RaldaZa.QD2013.PrjCalc
 
         public void RestoreInfo(ICalcedInfo info)
         {
-            _cur = new List<InfoItem>();
+            _cur = new InfoLevel();
             AssignInfo(info);
+        }
+
+        public InfoItem GetItem(string code)
+        {
+            return FindInfoItem(code);
+        }
+
+        public object FindCalcedValueCmpStruct(string code)
+        {
+            return FindInfoItem(code);
+        }
+
+        public bool FindCalcedValue(string code, out double value)
+        {
+            value = 0d;
+            return ToFindCalcedValue(code, ref value);
+        }
+
+        public bool FindCalcedValue(string code, out object value)
+        {
+            double d;
+            bool found = FindCalcedValue(code, out d);
+            value = found ? (object)d : null;
+            return found;
+        }
+
+        //汇总规则的计算项：按变量名建，带上规则的匹配方式与内容
+        public InfoItem FindOrCreate(HlCalcRuleItem rule)
+        {
+            InfoItem item = FindOrCreate(rule.Bl);
+            item.HMatch = rule.HMatch;
+            item.Nr = rule.Nr;
+            item.HMatch2 = rule.HMatch2;
+            item.Nr2 = rule.Nr2;
+            return item;
+        }
+
+        //可改变量：按编码，再按名称
+        public double GetCanMdVarValue(string name)
+        {
+            InfoItem item = FindInfoItem(name) ?? FindInfo(name);
+            return item == null ? 0d : item.Value;
+        }
+
+        public void BackSetCanMdVarValue(string name, double value)
+        {
+            (FindInfoItem(name) ?? FindInfo(name) ?? FindOrCreate(name)).Value = value;
+        }
+
+        //取另一栈当前层各项的副本
+        public void CopyFromAnotherStack(CalcInfoStack other)
+        {
+            _cur = new InfoLevel();
+            _cur.AddRange(other._cur.Select(i => i.Clone()));
+        }
+
+        //当前层各值按位数舍入
+        public void FormatWs(int ws)
+        {
+            foreach (InfoItem i in _cur)
+                i.Value = Math.Round(i.Value, ws, MidpointRounding.AwayFromZero);
+        }
+    }
+
+    public class InfoLevel : List<InfoItem>
+    {
+        public List<InfoItem> Items => this;
+
+        public List<InfoItem> InfoItems => this;
+
+        public InfoItem FindByCode(string code)
+        {
+            return Find(i => i.Code == code);
         }
     }
 }

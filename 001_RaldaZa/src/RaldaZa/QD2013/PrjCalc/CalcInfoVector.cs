@@ -35,6 +35,14 @@ namespace RaldaZa.QD2013.PrjCalc
             return _items;
         }
 
+        //按编码，再按名称
+        public void DoOnVariable(string name, out double value, out bool found)
+        {
+            InfoItem item = _items.FirstOrDefault(i => i.Code == name) ?? _items.FirstOrDefault(i => i.Name == name);
+            found = item != null;
+            value = found ? item.Value : 0d;
+        }
+
         public void ScaleInfo(double scale)
         {
             _items.ForEach(i => i.Value *= scale);

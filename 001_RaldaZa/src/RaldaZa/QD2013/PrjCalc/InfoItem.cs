@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using RaldaZa.QD2013.Model;
 
 namespace RaldaZa.QD2013.PrjCalc
@@ -93,6 +94,76 @@ namespace RaldaZa.QD2013.PrjCalc
         public void Clear()
         {
             Value = 0d;
+        }
+
+        //材料汇总规则的匹配方式与内容
+        public HTotalMatch HMatch { get; set; }
+
+        public string Nr { get; set; }
+
+        public HTotalMatch HMatch2 { get; set; }
+
+        public string Nr2 { get; set; }
+
+        //汇总到本项的材料及其单价、数量、合价
+        [NonSerialized]
+        public HLItem hlItem;
+
+        public double hl_dj { get; set; }
+
+        public double hl_sl { get; set; }
+
+        public double hl_hj { get; set; }
+
+        public double hl_wsHj { get; set; }
+
+        public bool isLocked { get; set; }
+
+        public bool IsCalculated { get; set; }
+
+        public bool UseCalc { get; private set; }
+
+        private Dictionary<string, string> _attribs;
+
+        [NonSerialized]
+        private List<object> _origins;
+
+        //本值的来源
+        public List<object> GetOrQueryOrigins()
+        {
+            return _origins ?? (_origins = new List<object>());
+        }
+
+        public void SetOrigins(List<object> origins)
+        {
+            _origins = origins;
+        }
+
+        public void SetSL(double sl)
+        {
+            Value = sl;
+        }
+
+        public double GetSL()
+        {
+            return Value;
+        }
+
+        public void SetUseCalc(bool use)
+        {
+            UseCalc = use;
+        }
+
+        public void SetValue(string name, string value)
+        {
+            (_attribs ?? (_attribs = new Dictionary<string, string>()))[name] = value;
+        }
+
+        public string GetAttribValue(string name)
+        {
+            string v = null;
+            _attribs?.TryGetValue(name, out v);
+            return v;
         }
 
         public InfoItem Clone()
