@@ -5,7 +5,7 @@ namespace RaldaZa.QD2013.QDBusiness
     /// <summary>
     /// 按选项导出工程文件的基类
     /// </summary>
-    public abstract class BaseTypeExport<TOption>
+    public abstract class BaseTypeExport<TOption> : exports.DzExportBase
     {
         public TOption Option { get; set; }
 

@@ -142,11 +142,11 @@ namespace RaldaZa.QD2013.QDBusiness
 
                 // The settlement-type attribute is written only for these two document types; for
                 // any other type the root has no GCZJXX.GS_JSLX attribute.
-                if (Option.DzType == DzWdType.业绩备案导则文件)
+                if (Option.DzWdType == DzWdType.业绩备案导则文件)
                 {
                     Sys_AppendAttribute(doc.Root, "GCZJXX.GS_JSLX", GetValue("GCZJXX.GS_JSLX"));
                 }
-                else if (Option.DzType == DzWdType.竣工决算导则文件)
+                else if (Option.DzWdType == DzWdType.竣工决算导则文件)
                 {
                     // A FunctionMark not listed here also leaves GCZJXX.GS_JSLX unwritten.
                     switch (Option.FunctionMark)
@@ -165,7 +165,7 @@ namespace RaldaZa.QD2013.QDBusiness
 
                 // Completion-settlement files derive the specialty from the project's jszydl
                 // field; all other types take it from the export option.
-                Sys_AppendAttribute(doc.Root, "专业类别", (Option.DzType == DzWdType.竣工决算导则文件 ? GetZylb((string)ProjectDoc.GCMS.o.ProjectInfo["jszydl"]) : Option.Zylb));
+                Sys_AppendAttribute(doc.Root, "专业类别", (Option.DzWdType == DzWdType.竣工决算导则文件 ? GetZylb((string)ProjectDoc.GCMS.o.ProjectInfo["jszydl"]) : Option.Zylb));
                 Sys_AppendAttribute(doc.Root, "工程名称", (string)ProjectDoc.GCMS.o.ProjectInfo["ProjectName"]);
 
                 // VAT amount is rounded to two places here and then written with five, so 12.345

@@ -22,7 +22,7 @@ namespace RaldaZa.QD2013.QDBusiness
         /// </summary>
         /// <param name="vCSXM"></param>
         /// <param name="dwgc"></param>
-        public void DoExport_CSXM(XElement vCSXM, Dwgc dwgc)
+        public void DoExport_CSXM(XElement vCSXM, Dwgc dwgc = null)
         {
             try
             {

@@ -15,7 +15,7 @@ namespace RaldaZa.QD2013.QDBusiness.审核相关
                 return;
             // The Dwgc ancestor owns the relation lists; an item outside a unit project has
             // nothing to remove, so its own link is also left as is.
-            var tempDwgc = xm.ReversalParent<Dwgc>(执行反相关: false);
+            var tempDwgc = xm.ReversalParent<Dwgc>(false);
             if (tempDwgc == null)
                 return;
             if (xm.Type == ShType.Add)

@@ -163,7 +163,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
                         }
 
                         XElement csEle = dwx.Element("str272228");
-                        AppendFyTable(csEle.Elements(), (FyList)dwgc.FyTables.FyCs.Items, FyTableType.FyCs, true, dwgc);
+                        AppendFyTable(csEle.Elements(), (FyList)dwgc.FyTables.FyCs().Items, FyTableType.FyCs, true, dwgc);
 
                         XElement csxmEle = dwx.Element("str272258");
                         foreach (XElement cs in csxmEle.Elements())

@@ -11,7 +11,7 @@ using RaldaZa.QD2013.QDBusiness.预算书.excelreport;
 
 namespace RaldaZa.QD2013.QDBusiness.exports
 {
-    public partial class 重庆导则导出
+    public partial class 重庆导则导出 : DzExportBase
     {
         private RaldaZa.QD2013.Model.Document _projectDoc;
 

@@ -55,7 +55,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 if (b != null)
                 {
                     // GetFlItems returns a GList, and the cast requires that type.
-                    foreach (FlItem item in (GList<FlItem>)this.GetFlItems(this.GetFlTable(b)))
+                    foreach (FlItem item in (GList<FlItem>)GetFlItems(GetFlTable(b)))
                     {
                         XElement element20 = this.AddElement(element, "DetailItem");
                         this.WriteFlItem(element20, item);

@@ -183,7 +183,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 }
 
                 var fyTable = unitItem.FyTable;
-                if (fyTable == null || fyTable.IsEmpty)
+                if (fyTable == null || fyTable.IsEmpty())
                 {
                     // An item without a usable fee table gets one calculated here, so the export
                     // carries fee lines even when none were stored. A stored, non-empty table is

@@ -39,7 +39,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// </summary>
         internal static double GetSummaryTotal(object item)
         {
-            return ((ClHz.ClHzItem)item).HJ;
+            return ((Model.工具类.ClHz.ClHzItem)item).HJ;
         }
 
         internal static object GetMaterialCategory(object item)
@@ -52,7 +52,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// </summary>
         internal static bool GetSummaryIsMainMaterial(object item)
         {
-            return ((ClHz.ClHzItem)item).IsZcCl;
+            return ((Model.工具类.ClHz.ClHzItem)item).IsZcCl;
         }
 
         internal static object GetMaterialRemark(object item)

@@ -8,7 +8,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 	/// <summary>
 	///     云南导则导出类
 	/// </summary>
-	public partial class 云南导则导出
+	public partial class 云南导则导出 : DzExportBase
 	{
 		/// <summary>
 		///     材料数据匹配对象

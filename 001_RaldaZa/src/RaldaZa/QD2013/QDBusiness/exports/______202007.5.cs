@@ -349,7 +349,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                         }
                     }
 
-                    foreach (FyItem zcbfwf in dwgc.FyTables.Zcbfwf.Items)
+                    foreach (FyItem zcbfwf in dwgc.FyTables.Zcbfwf().Items)
                     {
                         XElement ZcbfwfDomNe = AddRow(ZcbfwfRow, "ZCBFWF");
                         ZwtdZcbfwf(ZcbfwfDomNe, zcbfwf);

@@ -9,7 +9,7 @@ using Document = RaldaZa.QD2013.Model.Document;
 
 namespace RaldaZa.QD2013.QDBusiness.exports
 {
-    public partial class 云南导则导出202007
+    public partial class 云南导则导出202007 : DzExportBase
     {
         /// <summary>
         /// Always fills the code map before streaming. Dictionary.Add throws on a duplicate key, so

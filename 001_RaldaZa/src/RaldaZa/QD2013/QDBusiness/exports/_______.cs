@@ -7,7 +7,7 @@ using RaldaZa.QD2013.Model.工具类.ClHz;
 namespace RaldaZa.QD2013.QDBusiness.exports
 {
     //对应最新全国标准导则
-    public partial class 重庆全国导则导出
+    public partial class 重庆全国导则导出 : DzExportBase
     {
         /// <summary>
         /// Sections are appended in a fixed order, and the child order in the output follows the

@@ -133,7 +133,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// is false and whose Value is empty, not null. Check Success before using the value, or a
         /// missing field is exported as an empty string.
         /// </summary>
-        internal static Group get_Item(GroupCollection a, string b)
+        internal static System.Text.RegularExpressions.Group get_Item(GroupCollection a, string b)
 
         {
 

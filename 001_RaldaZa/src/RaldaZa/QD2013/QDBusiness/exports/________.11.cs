@@ -13,7 +13,7 @@ using DevExpress.Data.Filtering;
 
 namespace RaldaZa.QD2013.QDBusiness.exports
 {
-    public partial class 江西全国导则导出
+    public partial class 江西全国导则导出 : DzExportBase
     {
         /// <summary>
         /// The project document this exporter reads from.

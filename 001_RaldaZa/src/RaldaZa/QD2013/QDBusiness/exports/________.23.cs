@@ -192,7 +192,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             var fytable = item.GetFyTable(false);
             // Falls back to Calctor.GetFyTable when the stored table is missing or empty even
             // after the recalculation above.
-            if (fytable == null || fytable.IsEmpty)
+            if (fytable == null || fytable.IsEmpty())
             {
                 fytable = Calctor.GetFyTable(item);
             }

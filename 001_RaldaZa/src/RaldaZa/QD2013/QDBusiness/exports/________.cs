@@ -15,7 +15,7 @@ using RaldaZa.QD2013.QDBusiness;
 
 namespace RaldaZa.QD2013.QDBusiness.exports
 {
-    public partial class 重庆指标导则导出
+    public partial class 重庆指标导则导出 : DzExportBase
     {
         Document projectDoc;
         IDocumentWorkspace _workspace;

@@ -17,7 +17,7 @@ using RaldaZa.QD2013.Data;
 
 namespace RaldaZa.QD2013.QDBusiness.exports
 {
-    public partial class 云南全国导则导出
+    public partial class 云南全国导则导出 : DzExportBase
     {
         public void ExportToStream(IDocumentWorkspace workspace, System.IO.Stream stream)
         {

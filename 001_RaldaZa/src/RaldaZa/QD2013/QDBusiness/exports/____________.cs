@@ -14,7 +14,7 @@ using System.Xml.Linq;
 using YMWorkspace;
 namespace RaldaZa.QD2013.QDBusiness.exports
 {
-	public partial class 重庆导则导出_新点修改版
+	public partial class 重庆导则导出_新点修改版 : DzExportBase
 	{
 		private RaldaZa.QD2013.Model.Document projectDoc;
 

@@ -131,7 +131,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件调整.Derived_WjtzXm
                 return;
             }
 
-            if (vFyTable.FyType != Model.FyTableType.FyZhdj)
+            if (vFyTable.FyType != FyTableType.FyZhdj)
             { return; }
 
             if (ZhdjWjtzXmCfgItems == null) { return; }
@@ -192,7 +192,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件调整.Derived_WjtzXm
                         willSetItem.JXBL = tItem.JXBL;
                         // The memento is raised before the row is marked for recalculation so the
                         // add can be undone as one step.
-                        MementoMonitorVistor.Notify(() => willSetItem.GenerateMemento(Model.MementoKind.Add));
+                        MementoMonitorVistor.Notify(() => willSetItem.GenerateMemento(MementoKind.Add));
                         willSetItem.SetCalced(false, true);
                     }
                     else
@@ -230,7 +230,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件调整.Derived_WjtzXm
                     {
                         // The delete memento is raised before RemoveThis, while the row is still
                         // attached, so undo can restore it in place.
-                        MementoMonitorVistor.Notify(() => willSetItem.GenerateMemento(Model.MementoKind.Delete));
+                        MementoMonitorVistor.Notify(() => willSetItem.GenerateMemento(MementoKind.Delete));
                         willSetItem.RemoveThis();
                     }
                     else
@@ -395,7 +395,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件调整.Derived_WjtzXm
                         willSetItem.FLBL = tItem.QFBL;
                         // Only the whole-document pass copies XMBM onto a newly added row.
                         willSetItem.XMBM = tItem.XMBM;
-                        MementoMonitorVistor.Notify(() => willSetItem.GenerateMemento(Model.MementoKind.Add));
+                        MementoMonitorVistor.Notify(() => willSetItem.GenerateMemento(MementoKind.Add));
                         willSetItem.SetCalced(false, true);
                     }
                     else
@@ -428,7 +428,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件调整.Derived_WjtzXm
                     //复原操作
                     if (tItem.AllowDel)
                     {
-                        MementoMonitorVistor.Notify(() => willSetItem.GenerateMemento(Model.MementoKind.Delete));
+                        MementoMonitorVistor.Notify(() => willSetItem.GenerateMemento(MementoKind.Delete));
                         willSetItem.RemoveThis();
                     }
                     else

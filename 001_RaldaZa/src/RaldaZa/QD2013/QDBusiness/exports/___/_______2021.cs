@@ -14,7 +14,7 @@ using static RaldaZa.QD2013.QDBusiness.exports.云南省.CsDzTypeHelper;
 
 namespace RaldaZa.QD2013.QDBusiness.exports.云南省
 {
-    public partial class 云南_电子标_2021
+    public partial class 云南_电子标_2021 : DzExportBase
     {
         private bool m_IsZb = false;
         private Hashtable m_HashTableSumByFylbId = new Hashtable();
