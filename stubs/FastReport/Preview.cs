@@ -17,7 +17,7 @@ namespace FastReport.Preview
 
         public UIStyle UIStyle { get; set; }
         public bool ToolbarVisible { get; set; } = true;
-        public int PageOffset { get; set; }
+        public System.Drawing.Point PageOffset { get; set; }
         public string SaveInitialDirectory { get; set; }
 
         public void Clear() => _tabs.TabPages.Clear();

@@ -104,7 +104,10 @@ namespace FastReport
             return true;
         }
 
-        public void Show()
+        public void Show() => ShowPrepared(null);
+        public void ShowPrepared() => ShowPrepared(null);
+
+        public void ShowPrepared(IWin32Window owner)
         {
             if (!IsPrepared) Prepare();
             using (var f = new Form { Text = Name ?? Path.GetFileNameWithoutExtension(FileName), Width = 900, Height = 700 })
@@ -112,7 +115,7 @@ namespace FastReport
                 var pc = new PreviewControl { Dock = DockStyle.Fill };
                 pc.ShowReport(this);
                 f.Controls.Add(pc);
-                f.ShowDialog();
+                f.ShowDialog(owner);
             }
         }
 

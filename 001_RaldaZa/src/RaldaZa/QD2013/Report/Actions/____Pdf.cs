@@ -1,5 +1,5 @@
 using RaldaZa.QD2013.Report.FastReport1;
-using RaldaZa.QD2013.MainPage.Base.Actions;
+using RaldaZa.QD2013;
 using RaldaZa.QD2013.Actions;
 
 namespace RaldaZa.QD2013.Report.Actions
@@ -19,7 +19,7 @@ namespace RaldaZa.QD2013.Report.Actions
         /// </summary>
         public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)
         {
-            View.BatchExportPdf();
+            View.ExportToPdf();
             return null;
         }
         #endregion

@@ -1,5 +1,5 @@
 using RaldaZa.QD2013.Actions;
-using RaldaZa.QD2013.MainPage.Base.Actions;
+using RaldaZa.QD2013;
 using RaldaZa.QD2013.Report.FastReport1;
 using DevExpress.XtraEditors;
 using RaldaZa.QD2013.QDCommon;
@@ -23,7 +23,7 @@ namespace RaldaZa.QD2013.Report.Actions
             // The default scheme file is looked up under the current province's folder, so the
             // restored set follows that province.
             var path = Path.Combine(QdPath.GetCurrentProvincePath(), QdConstant.ReportFileName);
-            View.ImportReportSolution(path);
+            View.RestoreReports(path);
             // No undo memento is returned, so this cannot be undone.
             return null;
         }

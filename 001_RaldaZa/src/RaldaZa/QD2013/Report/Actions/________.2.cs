@@ -1,5 +1,5 @@
 using RaldaZa.QD2013.Actions;
-using RaldaZa.QD2013.MainPage.Base.Actions;
+using RaldaZa.QD2013;
 using RaldaZa.QD2013.Report.FastReport1;
 
 namespace RaldaZa.QD2013.Report.Actions
@@ -19,7 +19,7 @@ namespace RaldaZa.QD2013.Report.Actions
         {
             // The path is passed on as returned, including empty when the dialog is cancelled.
             var path = OpenFileDialog();
-            View.ImportReportSolution(path);
+            View.RestoreReports(path);
             // No memento, so the import is not undoable.
             return null;
         }

@@ -33,6 +33,11 @@ namespace RaldaZa.QD2013.Report.FastReport1
 
         }
 
+        // 构造函数开头对基类 object() 构造的调用，无事可做
+        static void DJHlvjnkf8oydYdJatwM(object o)
+        {
+        }
+
 		#endregion
 
 		#region 报表绑定功能

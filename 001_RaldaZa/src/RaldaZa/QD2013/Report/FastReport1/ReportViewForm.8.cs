@@ -184,7 +184,6 @@ namespace RaldaZa.QD2013.Report.FastReport1
             }
         }
 
-#if SECOND_COPY
         internal void ExportToExcel()
         {
             // The same guard and message are used before exporting and before switching styles; in
@@ -219,7 +218,6 @@ namespace RaldaZa.QD2013.Report.FastReport1
             gaRxRrna1un0XDIZ8onN(outFrm);
             VMv5MbnvacV8B2Gk9M15(this);
         }
-#endif
 
         /// <summary>
         /// Mirrors ExportToExcel step for step except for the output type and the filter key used

@@ -133,7 +133,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
         {
             try
             {
-                txKstIL132Z();
+                InitializeComponent();
             }
             catch (Exception ex)
             {

@@ -10,7 +10,7 @@ using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using System.Security.Policy;
 using RaldaZa.QD2013.QDCommon.DatabaseSqlite;
-using RaldaZa.QD2013.QDCommon.AppSetting;
+using static RaldaZa.QD2013.QDCommon.AppSetting;
 
 namespace RaldaZa.QD2013.Report.FastReport1
 {
