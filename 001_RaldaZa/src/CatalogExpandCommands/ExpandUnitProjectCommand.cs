@@ -1,8 +1,6 @@
 using System.Runtime.CompilerServices;
 using CalcInitializer;
-using JhgcKo4Dyb8cyegOpmo;
 using RaldaZa.QD2013;
-using tse2LZTKvFotZcwCLPq;
 
 namespace CatalogExpandCommands
 {

@@ -1,8 +1,6 @@
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
 using System.Windows.Forms;
-using IHnXwKorZJXVYLHlR1D;
-using ofC8fAOLI3sHx1oB3Mq;
 
 namespace CatalogExpandSingleProject
 {

@@ -1,16 +1,10 @@
 using System.Windows.Forms;
-using RaldazaProject.Properties;
-using RaldaZa.QD2013.Gui;
 using RaldaZa.QD2013.Model;
 using RaldaZa.Framework;
-using RaldaZa.QD2013.DbEngine;
-using PSObjects;
 using RaldaZa.Framework.Gui;
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.WorkSpace;
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.DialogForm;
-using RaldaZa.QD2013.DialogForm.AmortizeExpense;
 
 namespace OpenProject
 {

@@ -1,5 +1,4 @@
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.Bll;
 using RaldaZa.QD2013.Model;
 using DevExpress.XtraTreeList.Nodes;
 

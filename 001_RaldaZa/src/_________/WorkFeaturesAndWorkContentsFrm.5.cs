@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using 智能提示;
 
 namespace 工作特征和工作内容
 {

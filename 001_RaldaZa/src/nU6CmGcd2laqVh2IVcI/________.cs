@@ -1,7 +1,5 @@
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.WorkSpace.工程目录;
-using e39iHK5VBORNLByotJh;
-using kKtgZFcJs9hwwvCNeIC;
 
 namespace nU6CmGcd2laqVh2IVcI
 {

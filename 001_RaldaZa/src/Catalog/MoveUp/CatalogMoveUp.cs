@@ -1,7 +1,5 @@
 using System;
 using RaldaZa.QD2013;
-using fbeME8SBHW3T9BFItia;
-using rRE38cpUZHeiaE7D7n9;
 using RaldaZa.QD2013.Model;
 using System.Windows.Forms;
 

@@ -1,10 +1,6 @@
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.BaseUI;
-using RaldaZa.QD2013.Controls;
 using RaldaZa.QD2013.HsUI;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.Interface;
-using RaldaZa.QD2013.Model.Xt;
 using RaldaZa.QD2013.Model.换算;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.QDCommon;

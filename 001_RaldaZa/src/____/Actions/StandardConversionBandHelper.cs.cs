@@ -3,7 +3,6 @@ using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
 
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.Utils;
 
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.HistoryMementos;

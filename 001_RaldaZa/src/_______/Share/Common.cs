@@ -12,7 +12,6 @@ namespace 暂列金额明细表.Share
     using DevExpress.XtraTreeList;
     using DevExpress.XtraTreeList.Columns;
     using DevExpress.Data;
-    using RaldaZa.Framework.DataFormat;
     using DevExpress.XtraTreeList.Nodes;
     using System.Collections;
     using DevExpress.XtraEditors;

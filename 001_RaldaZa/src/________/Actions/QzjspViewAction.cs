@@ -1,11 +1,7 @@
 using System;
 using System.Windows.Forms;
-using RaldaZa.Document;
-using RaldaZa.Framework.Command;
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.Validator;
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.Forms;
 using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
 using RaldaZa.Framework.Extension;

@@ -4,14 +4,9 @@ using System.Windows.Forms;
 using NPOI.HSSF.Util;
 using NPOI.HSSF.UserModel;
 using RaldaZa.Framework.Common;
-using RaldaZa.QD2013.UI.NPOIExcelHelper;
 using RaldaZa.QD2013.Data;
 using RaldaZa.QD2013.Data.Entity;
-using RaldaZa.QD2013.Data.Dal;
 using RaldaZa.QD2013.Service;
-using RaldaZa.QD2013.Service.Common;
-using RaldaZa.QD2013.UI;
-using RaldaZa.QD2013.UI.CommonControls;
 using DevExpress.Data;
 
 namespace 信息价维护.OtherClass

@@ -3,8 +3,6 @@ using System.IO;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Core;
-using RaldaZa.QD2013.Model.DotNetCodes;
 using RaldaZa.Framework.Extension;
 using System.Windows.Forms;
 

@@ -1,6 +1,5 @@
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Repository;
 
 namespace RaldaZa.QD2013.工程量
 {

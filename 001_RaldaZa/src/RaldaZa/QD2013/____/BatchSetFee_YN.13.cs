@@ -6,7 +6,6 @@ namespace RaldaZa.QD2013.取费设置
     using RaldaZa.Framework.Core;
     using System.Windows.Forms;
     using DevExpress.XtraTreeList.Nodes;
-    using RaldaZa.QD2013.定额管理.预估投资;
 
     public partial class BatchSetFee_YN : Form
     {

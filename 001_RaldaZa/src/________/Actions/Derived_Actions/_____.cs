@@ -1,13 +1,7 @@
 using System.Windows.Forms;
 
-using RaldaZa.Document;
-using RaldaZa.Framework.Command;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013;
-using RaldaZa.Framework.DataAccess.Interface;
-using RaldaZa.QD2013.DataAccess;
-using RaldaZa.Framework.Logger;
-using RaldaZa.Framework.DataAccess.Filters;
 using RaldaZa.QD2013.Model;
 
 namespace 签证及索赔计价表.Actions.Derived_Actions

@@ -1,4 +1,3 @@
-using RaldaZa.Document;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,8 +1,5 @@
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
-using RaldaZa.Func;
-using RaldaZa.VersionCtrl;
-using RaldaZa.CloudPrice;
 using RaldaZa.QD2013.TemplateCenter;
 
 namespace RaldaZa.QD2013.ProjectManager.Forms

@@ -1,7 +1,6 @@
 using RaldaZa.QD2013.Model;
 using System.Collections.Generic;
 using RaldaZa.Framework.Common;
-using RaldaZa.Framework.Business.RaldaZaCheckBT;
 namespace RaldaZa.QD2013.QDBusiness.CheckElementBusiness
 {
     /// <summary>

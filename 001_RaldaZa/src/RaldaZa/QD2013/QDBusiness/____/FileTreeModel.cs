@@ -1,4 +1,3 @@
-using RaldaZa.QD2013.QDBusiness.Service;
 
 namespace RaldaZa.QD2013.QDBusiness.企业数据
 {

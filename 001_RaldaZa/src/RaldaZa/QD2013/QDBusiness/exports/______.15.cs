@@ -1,8 +1,3 @@
-using RaldaZa.CloudClientLibs.Moudles;
-using RaldaZa.Platform.Business.Helpers;
-using RaldaZa.QuanDeFengZhuang;
-using RaldaZa.QuanDeFengZhuang.QuanDeWinHelpers;
-using RaldaZa.QuanDeFengZhuang.Tables;
 using DevExpress.XtraSpreadsheet;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
@@ -11,7 +6,6 @@ using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using System.Web;
 using System.Windows.Forms;
-using QDBLL;
 
 namespace RaldaZa.QD2013.QDBusiness.exports
 {

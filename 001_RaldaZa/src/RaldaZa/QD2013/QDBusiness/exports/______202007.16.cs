@@ -1,22 +1,16 @@
 using System;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.DB;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
-using RCommon;
 
 
 using System.IO.Compression;
 using System.Data.SQLite;
 using System.Windows.Forms;
-using RaldaZa.QD2013.QDBLL;
 using NPOI.HSSF.Util;
 using DevExpress.XtraEditors;
-using RaldaZa.QD2013.JS;
-using QDBusiness.QDMTable;
 using RaldaZa.QD2013.QDBusiness;
 using System.Data.SqlClient;
-using RaldaZa.Bee.BLL;
 
 
 namespace RaldaZa.QD2013.QDBusiness.exports

@@ -1,12 +1,10 @@
 using System.Windows.Forms;
-using scCommon;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.BLL;
 using RaldaZa.QD2013.QDBusiness;
 using DevExpress.XtraSpreadsheet;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
-using RaldaZa.Classes;
 using DevExpress.Spreadsheet;
 
 namespace RaldaZa.QD2013.QDBusiness.exports

@@ -1,13 +1,7 @@
 using System.Collections.Generic;
-using RaldaZa.QD2013.QDBusiness.cs;
 using RaldaZa.QD2013.Model;
 using DevExpress.Spreadsheet;
 using System.Windows.Forms;
-using RaldaZa.QD2013.QDTool.CommonModule;
-using RaldaZa.QD2013.QDTool.util;
-using RaldaZa.QD2013.QDBusiness.codelibrary;
-using RaldaZa.QD2013.Model.codelibrary;
-using RaldaZa.QD2013.QDBusiness.SharedResource;
 using DevExpress.Spreadsheet.Functions;
 using DevExpress.Data.Filtering;
 

@@ -4,14 +4,10 @@ using DevExpress.Spreadsheet;
 using DevExpress.SpreadsheetSource;
 using DevExpress.Spreadsheet.Model;
 using System.Windows.Forms;
-using RaldaZa.QD2013.QDBusiness.Plugin;
 using DevExpress.XtraRichEdit;
 using System.Drawing.Imaging;
 using DevExpress.Office.Utils;
-using RaldaZa.QD2013.QDBusiness.QDProject;
-using RaldaZa.QD2013.QDBusiness.QDReport;
 using DevExpress.XtraEditors;
-using RaldaZa.EquipMaker.QD2013.EquipMaker;
 using DevExpress.Pdf;
 using System.Management;
 

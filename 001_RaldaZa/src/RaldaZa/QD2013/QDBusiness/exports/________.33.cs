@@ -1,13 +1,10 @@
 using System.Windows.Forms;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QDModel;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTreeList.Columns;
-using RaldaZa.QD2013.QDBusiness.QueryingCenter;
 using WF = System.Windows.Forms;
-using RaldaZa.QD2013.QDBusiness.QueryingCenter_GCL;
 using NPOI.HSSF.UserModel;
 using NPOI.XSSF.UserModel;
 using NPOI.SS.UserModel;

@@ -8,22 +8,13 @@ using NPOI.HSSF.Util;
 using System.Management;
 using NPOI.HPSF;
 using NPOI.POIFS.FileSystem;
-using RaldaZa.App;
-using RaldaZa.Model;
-using RaldaZa.NewCost;
 using System.Web;
-using RaldaZa.Common;
-using RaldaZa.NeWBusiness.db;
-using RaldaZa.J.print;
 using DevExpress.XtraGrid.Views.BandedGrid;
-using RaldaZa.NeWBusiness;
 using DevExpress.XtraGrid.Views.Layout;
 using System.ServiceModel;
 using System.Runtime.CompilerServices;
 using RaldaZa;
 using RaldaZa.QD2013.QDBusiness.exports;
-using RaldaZa.QD2013.nf;
-using RaldaZa.QD2013.service;
 using DevExpress.Export;
 
 namespace RaldaZa.QD2013.QDBusiness.exports

@@ -1,8 +1,6 @@
 #region
 
-using RaldaZa.QD2013.Facade;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Utility;
 using Npoi = NPOI;
 using NPOI.HPSF;
 using NPOI.HSSF.UserModel;
@@ -10,7 +8,6 @@ using NPOI.HSSF.Util;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using NPOI.XSSF.UserModel;
-using RaldaZa.QD2013.UI;
 using NPOI.XWPF.UserModel;
 using DevExpress.XtraTreeList;
 using Newtonsoft.Json;

@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.WorkPlace;
 using RaldaZa.QD2013.BLL;
-using RaldaZa.QD2013.Model.Enum;
 
 namespace RaldaZa.QD2013.WorkSpace.Forms
 {

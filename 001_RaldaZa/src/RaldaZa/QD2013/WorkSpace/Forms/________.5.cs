@@ -5,17 +5,8 @@ using System.Threading;
 using System.Windows.Forms;
 using RaldaZa.Framework.Common;
 using RaldaZa.Framework.Core;
-using RaldaZa.IO;
-using RaldaZa.Mathematics;
-using RaldaZa.QD2013.DataSources;
-using RaldaZa.QD2013.DocNote;
 using RaldaZa.QD2013.HistoryMementos;
-using RaldaZa.QD2013.JLFileFormats;
-using RaldaZa.QD2013.Java;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Utilities;
-using RaldaZa.QD2013.WorkSpace.DataSources;
-using RaldaZa.QD2013.WorkSpace.UserControls;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -23,7 +14,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.Framework.Data;
-using RaldaZa.Framework.Data.DataSet;
 
 namespace RaldaZa.QD2013.WorkSpace.Forms
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using RaldaZa.Framework.Extension;
 
-using RaldaZa.WorkSpace.BusinessObjects;
 using System.Xml.XPath;
 
 namespace RaldaZa.QD2013.WorkSpace.Units

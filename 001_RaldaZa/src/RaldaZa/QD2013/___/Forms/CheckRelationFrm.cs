@@ -1,4 +1,3 @@
-using RaldaZa.QD2013.工程量.Views;
 using RaldaZa.QD2013.工程量.Helps;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;

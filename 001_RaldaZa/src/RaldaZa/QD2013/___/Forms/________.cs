@@ -3,7 +3,6 @@ using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using rRichTextBox;
 using System;
 using System.Collections.Generic;
 using System.Linq;

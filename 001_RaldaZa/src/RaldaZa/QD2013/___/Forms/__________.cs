@@ -1,7 +1,5 @@
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.管理;
-using RaldaZa.QD2013.工程量.Views.工程项目文件夹.Nodes;
 using DevExpress.XtraTreeList.Columns;
 using System;
 using System.Collections.Generic;

@@ -1,12 +1,6 @@
 using System.Windows.Forms;
-using RaldaZa.Command.Argument;
-using RaldaZa.Document;
 using RaldaZa.Framework;
 using RaldaZa.Framework.Common;
-using RaldaZa.QD2013.Aspect.Expansion;
-using RaldaZa.QD2013.Aspect.ExpansionAction;
-using RaldaZa.QD2013.Aspect.GSJD;
-using RaldaZa.QD2013.Forms.BaseForms;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.装材汇总.Forms;
 using RaldaZa.UIControl;

@@ -1,6 +1,5 @@
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.模板库;
 using RaldaZa.QD2013.工程量.Helps;
 
 namespace RaldaZa.QD2013.DataCenter.TemplateCenter

@@ -2,11 +2,8 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using RaldaZa.EvtData;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Common;
-using RaldaZa.QD2013.Bll;
-using RaldaZa.QD2013.DBUtility;
 
 namespace RaldaZa.QD2013.QDBusiness.文件调整.Derived_WjtzXm
 {

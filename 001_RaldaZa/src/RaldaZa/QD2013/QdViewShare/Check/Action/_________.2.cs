@@ -1,6 +1,5 @@
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDBusiness.CheckElementBusiness;
-using RaldaZa.QD2013.QDBusiness.Dto.ModelProject;
 using System;
 
 namespace RaldaZa.QD2013.QdViewShare.Check.Action

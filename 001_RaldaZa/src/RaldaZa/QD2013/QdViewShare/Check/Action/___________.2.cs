@@ -1,10 +1,6 @@
 using RaldaZa.Framework.Extension;
 using RaldaZa.Framework.Log;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.QDBusiness.Project.MainForm.Logic;
-using RaldaZa.QD2013.QDBusiness.VM.Project.Logic;
-using RaldaZa.QD2013.QDBusiness.VM.Project.Logic.View;
-using RaldaZa.QD2013.QDBusiness.VM.Project.Logic.View.Header;
 using RaldaZa.QD2013.QDCommon;
 using System;
 

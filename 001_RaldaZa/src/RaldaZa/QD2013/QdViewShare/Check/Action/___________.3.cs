@@ -1,12 +1,6 @@
-using RaldaZa.Framework.Dao;
-using RaldaZa.Framework.Dto.Query;
-using RaldaZa.Framework.Dto.Query.Cache;
-using RaldaZa.Framework.IO.Storage;
 using RaldaZa.Framework.Log;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.QDBusiness.BasService;
 using RaldaZa.QD2013.QDBusiness.CheckElementBusiness;
-using RaldaZa.QD2013.QDBusiness.Dto.ModelProject;
 using System;
 
 namespace RaldaZa.QD2013.QdViewShare.Check.Action

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using RaldaZa.LibHelper;
-using RaldaZa.PublicSet;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Container;
@@ -13,13 +11,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.Utils;
-using RaldaZa.FileOper;
-using RaldaZa.QD2013.HelpForm;
-using RaldaZa.QD2013.QdViewShare.QdPublicStatic;
-using RaldaZa.QD2013.SQLiteData;
-using RaldaZa.QD2013.UserReg;
-using RaldaZa.RaldaZaQd.Text;
-using RaldaZa.RaldaZaQd.ZdyJgCs;
 
 namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
 {

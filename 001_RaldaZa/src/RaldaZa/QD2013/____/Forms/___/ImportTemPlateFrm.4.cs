@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using RaldaZa.Framework.ClientBridgeMethod;
 using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Extension;
-using RaldaZa.Framework.ToolKit;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.正统数据;
 
 namespace RaldaZa.QD2013.费用编辑.Forms.措施费 {
     public partial class ImportTemPlateFrm : Form {

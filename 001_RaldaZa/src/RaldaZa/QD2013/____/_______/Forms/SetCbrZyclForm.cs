@@ -1,4 +1,3 @@
-using RaldaZa.QD2013.Model.富铭软件工具.PatterInterface;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Data.Common;
 using System.Data.OleDb;
-using QD.Base.Common;
 using RaldaZa.Framework.Extension;
 
 namespace VELMENEX.RaldaZa.Framework.Core.Common

@@ -1,5 +1,4 @@
 using RaldaZa.Framework.Core;
-using RaldaZa.QD2013.QDCommon.扩展.费用.模型;
 
 namespace RaldaZa.QD2013.QDBusiness.计算.扩展.费用
 {
