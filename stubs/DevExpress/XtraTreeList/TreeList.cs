@@ -52,7 +52,9 @@ namespace DevExpress.XtraTreeList
         public TreeListAppearanceCollection Appearance { get; } = new TreeListAppearanceCollection();
         public TreeListPrintAppearanceCollection AppearancePrint { get; } = new TreeListPrintAppearanceCollection();
         public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
-        public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
+        TreeListOptionsView optionsView;
+        public TreeListOptionsView OptionsView => optionsView ?? (optionsView = CreateOptionsView());
+        protected virtual TreeListOptionsView CreateOptionsView() => new TreeListOptionsView();
         public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
         public TreeListOptionsCustomization OptionsCustomization { get; } = new TreeListOptionsCustomization();
         public TreeListOptionsMenu OptionsMenu { get; } = new TreeListOptionsMenu();

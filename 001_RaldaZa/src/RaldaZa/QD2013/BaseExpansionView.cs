@@ -21,6 +21,14 @@ namespace RaldaZa.QD2013
         UpdateXxj
     }
 
+    public enum ElementSelectorType
+    {
+        Select,
+        SelectAll,
+        SelectDistinct,
+        Focused
+    }
+
     public interface IBaseExpansionView
     {
         IBaseDocumentWorkspace GetWorkspace();

@@ -10,6 +10,19 @@ namespace RaldaZa.UIControl
         public object NodeValue { get => Val; set => Val = value; }
 
         public void SetValue(object value) => Val = value;
+
+        public void SetCellValue(object value) => Val = value;
+
+        public void SetNodeNewValue(object value) => Val = value;
+
+        public object TextValue { get => Val; set => Val = value; }
+
+        public string DisplayText { get => Val as string; set => Val = value; }
+
+        public DevExpress.XtraTreeList.Nodes.TreeListNode TreeListNode => Node;
+
+        /// <summary>The value as a T; with no value yet, the column's field name.</summary>
+        public T NodeValueAs<T>() => (Val ?? Column?.FieldName) is T v ? v : default(T);
     }
 
     public partial class SetNodeValueEventArgs

@@ -8,5 +8,7 @@ namespace RaldaZa.UIControl
         {
             _MyTree = tree;
         }
+
+        public TreeList TreeList => _MyTree;
     }
 }

@@ -14,7 +14,7 @@ namespace RaldaZa.UIControl
     /// lookup, deletion, selection and moves all skip them, so every real root node must sit above
     /// the blank rows.
     /// </summary>
-    public class cxTreeListPlus : cxTreeList
+    public partial class cxTreeListPlus : cxTreeList
     {
 
         #region ========== 属性 ==========

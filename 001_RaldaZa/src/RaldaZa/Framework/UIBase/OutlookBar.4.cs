@@ -23,6 +23,8 @@ namespace RaldaZa.Framework.UIBase
                 : base(e.Button, e.Clicks, e.X, e.Y, e.Delta)
             {
             }
+
+            public OutlookBarButton SelectedButton { get; internal set; }
         }
         #endregion
     }

@@ -5,23 +5,13 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTreeList;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.BillQuantity.Util;
 using RaldaZa.QD2013.工程量.Actions.Derived_Actions;
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.Core.UIFormIDL;
 using RaldaZa.Framework.UIBase;
-using RaldaZa.Framework.UIBase.WinFormApp;
-using RaldaZa.Framework.Core.SelectForm.Filters;
-using RaldaZa.Framework.Core.SelectForm;
-using RaldaZa.Framework.Core.UIElementModels.Derived;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.工程量;
-using RaldaZa.QD2013.QDCommon.Codes;
 using RaldaZa.QD2013.BillQuantity;
-using RaldaZa.Resource.QD2013;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.QD2013.工程量.Selectors.指标名称选择;
-using RaldaZa.Framework.Core.Layer;
 
 namespace RaldaZa.QD2013.BillQuantity
 {
@@ -82,6 +72,7 @@ namespace RaldaZa.QD2013.BillQuantity
         /// 工程量计算书定位到这个子分部子分项或者节点
         /// </summary>
         /// <param name="xm"></param>
+#if SECOND_COPY
         internal void SelectNodeForItem(XmItem xm)
         {
             var state = new ItemSelectionState();
@@ -116,6 +107,7 @@ namespace RaldaZa.QD2013.BillQuantity
                 tlItems.FocusedNode = goal;
             }
         }
+#endif
 
         /// <summary>
         /// 当节点显示的时候的处理事件
@@ -153,14 +145,14 @@ namespace RaldaZa.QD2013.BillQuantity
 
             // The item branch returns early, so when both conditions and both settings hold, the
             // evaluation refresh never runs.
-            if (CommonUtility.EditingItem(xm)
-                && ((ConfigRw)QDConfig.Instance).ValueAs<bool>(ResourceStrings.GetString(504514)))
+            if (IsQdxItem(xm)
+                && AppSetting.ConfigRw.ValueAs<bool>(ResourceStrings.GetString(504514)))
             {
                 ApplyItemToPages(xm);
                 return;
             }
-            if (CommonUtility.EditingEvaluation(xm)
-                && ((ConfigRw)QDConfig.Instance).ValueAs<bool>(ResourceStrings.GetString(504556)))
+            if (IsDexItem(xm)
+                && AppSetting.ConfigRw.ValueAs<bool>(ResourceStrings.GetString(504556)))
             {
                 RefreshPagesForItem(xm);
             }
@@ -193,6 +185,7 @@ namespace RaldaZa.QD2013.BillQuantity
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
+#if SECOND_COPY
         private void OnTreeListKeyDown(object sender, KeyEventArgs e)
         {
             // When the tree is unfocused or an editor is open, copy, paste and cut are taken only
@@ -224,6 +217,7 @@ namespace RaldaZa.QD2013.BillQuantity
                 this.PerformAction(new ShearActionNew(this));
             }
         }
+#endif
 
         /// <summary>
         /// 按键抬起
@@ -243,7 +237,7 @@ namespace RaldaZa.QD2013.BillQuantity
                     return;
 
                 #region 核心处理
-                if (QDConfig.EnterMovesDown)
+                if (GetEnterMovesNextRow())
                 {
                     // MoveOnEdit is switched off so that only this handler moves focus after
                     // Enter.
@@ -336,6 +330,7 @@ namespace RaldaZa.QD2013.BillQuantity
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
+#if SECOND_COPY
         private void OnShowUsedCheckedChanged(object sender, EventArgs e)
         {
             // The option only takes effect when the hosted control is a CheckBox; any other
@@ -357,11 +352,12 @@ namespace RaldaZa.QD2013.BillQuantity
             文档.UsedRationCache.IsValid = false;
             this.NeedRefresh = true;
         }
+#endif
 
         private void OnSpinEdited(object sender, SpinEventArgs e)
         {
             // The spin direction is passed to MovePosition as a flag: true when spinning up.
-            this.tlItems.MovePosition(e.IsSpinUp);
+            this.tlItems.RaiseMouseWheelCoreEvent(e.IsSpinUp);
         }
     }
 }

@@ -30,6 +30,7 @@ namespace RaldaZa.QD2013.BillQuantity
         /// Supplies a tooltip only over an item-tree cell whose name or unit differs from the
         /// item's standard entry. Leaving e.Info unset shows no tooltip.
         /// </summary>
+#if SECOND_COPY
         private void toolTipController_GetActiveObjectInfo(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e)
         {
             if (e.SelectedControl != tlItems)
@@ -73,6 +74,7 @@ namespace RaldaZa.QD2013.BillQuantity
                 }
             }
         }
+#endif
 
         protected override void Dispose(bool disposing)
         {

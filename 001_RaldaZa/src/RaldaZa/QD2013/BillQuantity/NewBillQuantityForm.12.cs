@@ -5,13 +5,11 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using RaldaZa.BillPrice;
 using RaldaZa.Framework.Common;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.DataCenter;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.Resource;
 using RaldaZa.UIControl;
 using DevExpress.Data;
 using DevExpress.XtraEditors;
@@ -20,11 +18,7 @@ using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using QD2013.ElementCalc;
-using QD2013.ElementCalc.Delegate;
 using RaldaZa.QD2013.QDCommon.枚举;
-using RaldaZa.Report;
-using RaldaZa.CooperateStandards;
 
 // ReSharper disable CheckNamespace
 
@@ -57,7 +51,7 @@ namespace RaldaZa.QD2013.BillQuantity
             return ((System.Windows.Forms.Control)control).Controls;
         }
 
-        internal static object GetTreeListLayoutName(object treeList)
+        internal static object GetTreeCaption(object treeList)
         {
             return ((cxTreeList)treeList).LayoutName;
         }
@@ -66,7 +60,7 @@ namespace RaldaZa.QD2013.BillQuantity
         /// A null reference counts as empty. Any non-string argument throws instead of returning
         /// false.
         /// </summary>
-        internal static bool IsTextEmpty(object text)
+        internal static bool IsEmptyText(object text)
         {
             return string.IsNullOrEmpty((string)text);
         }
@@ -84,7 +78,7 @@ namespace RaldaZa.QD2013.BillQuantity
             return string.Concat((string)first, (string)second);
         }
 
-        internal static object CombinePaths(object first, object second, object third)
+        internal static string CombinePaths(object first, object second, object third)
         {
             // Path.Combine throws on a null part. If the second or third part is rooted,
             // everything before it is dropped.
@@ -101,7 +95,7 @@ namespace RaldaZa.QD2013.BillQuantity
             CxTreeListUtils.SaveLayout((cxTreeList)treeList);
         }
 
-        internal static void ShowGridLayoutDesignerOn(object view)
+        internal static void ShowExpansionLayoutDesigner(object view)
         {
             ((IBaseExpansionView)view).ShowGridLayoutDesigner();
         }
@@ -136,7 +130,7 @@ namespace RaldaZa.QD2013.BillQuantity
             ((BaseExpansionView)view).Init((IDocumentWorkspace)workspace);
         }
 
-        internal static object GetCurrentProvince()
+        internal static object GetRegionName()
         {
             return AppSetting.CurProvince;
         }
@@ -145,7 +139,7 @@ namespace RaldaZa.QD2013.BillQuantity
         /// Ordinal, case-sensitive comparison. Two nulls are equal, and null never equals an empty
         /// string.
         /// </summary>
-        internal static bool AreStringsEqual(object first, object second)
+        internal static bool IsStringEqual(object first, object second)
         {
             return (string)first == (string)second;
         }
@@ -155,17 +149,17 @@ namespace RaldaZa.QD2013.BillQuantity
             ((TreeListBand)band).Visible = visible;
         }
 
-        internal static void SetTreeListLayoutName(object treeList, object layoutName)
+        internal static void ApplyTreeListKey(object treeList, object layoutName)
         {
             ((cxTreeList)treeList).LayoutName = (string)layoutName;
         }
 
-        internal static void RestoreTreeListLayout(object treeList)
+        internal static void LoadTreeListLayout(object treeList)
         {
             CxTreeListUtils.RestoreLayout((cxTreeList)treeList);
         }
 
-        internal static object FetchRationLibraryNames()
+        internal static string[] GetRationNames()
         {
             return QdDataCenter.GetRationLibraryNames();
         }
@@ -198,7 +192,7 @@ namespace RaldaZa.QD2013.BillQuantity
             return ((ComboBox.ObjectCollection)items).Add(item);
         }
 
-        internal static bool StringContains(object text, object value)
+        internal static bool IsMatchingText(object text, object value)
         {
             // Ordinal and case-sensitive. A null value throws ArgumentNullException, and an empty
             // value always returns true.
@@ -219,7 +213,7 @@ namespace RaldaZa.QD2013.BillQuantity
             ((BaseExpansionView)view).UpdateActions();
         }
 
-        internal static void AddActiveCatalogChangedHandler(object workspace, object handler)
+        internal static void AddCatalogChangedHandler(object workspace, object handler)
         {
             ((IDocumentWorkspace)workspace).ActiveCatalogChanged += (EventHandler)handler;
         }
@@ -238,7 +232,7 @@ namespace RaldaZa.QD2013.BillQuantity
             return ((ToolStripControlHost)host).Control;
         }
 
-        internal static bool IsNoSyncAutoSum()
+        internal static bool GetDefaultCheckedState()
         {
             return AppSetting.NoSyncAutoSumItem;
         }
@@ -256,7 +250,7 @@ namespace RaldaZa.QD2013.BillQuantity
             ((ToolStripItem)item).Click += (EventHandler)handler;
         }
 
-        internal static bool IsInnerMongoliaRegion()
+        internal static bool IsAdvancedMode()
         {
             return AppSetting.IsNeiMengGu();
         }
@@ -266,7 +260,7 @@ namespace RaldaZa.QD2013.BillQuantity
             ((ToolStripItem)item).Visible = visible;
         }
 
-        internal static void CloseForm(object form)
+        internal static void ReleaseNavigationForm(object form)
         {
             ((Form)form).Close();
         }
@@ -276,7 +270,7 @@ namespace RaldaZa.QD2013.BillQuantity
             ((BaseExpansionView)view).RefreshData();
         }
 
-        internal static object GetQListOwner(object qlist)
+        internal static object GetListOwner(object qlist)
         {
             return ((IQList)qlist).GetOwner();
         }
@@ -286,12 +280,12 @@ namespace RaldaZa.QD2013.BillQuantity
             return ((BaseExpansionView)view).Workspace;
         }
 
-        internal static object GetActiveCatalog(object workspace)
+        internal static object GetItemNavigator(object workspace)
         {
             return ((IDocumentWorkspace)workspace).ActiveCatalog;
         }
 
-        internal static void SetCurrentItem(object catalog, object item)
+        internal static void SelectXmItem(object catalog, object item)
         {
             ((GcCatalog)catalog).CurItem = (XmItem)item;
         }
@@ -321,7 +315,7 @@ namespace RaldaZa.QD2013.BillQuantity
             ((BaseExpansionView)view).GoTofocus((RaldaZa.QD2013.Model.Element)element);
         }
 
-        internal static object GetCurrentRation()
+        internal static string GetBoundRationName()
         {
             return AppSetting.CurRation;
         }
@@ -362,30 +356,36 @@ namespace RaldaZa.QD2013.BillQuantity
             return ((TreeListNode)node).Tag;
         }
 
+#if SECOND_COPY
         internal static bool IsTfItem(object item)
         {
             return ((XmItem)item).IsTfDe;
         }
+#endif
 
         internal static Color GetRedColor()
         {
             return Color.Red;
         }
 
+#if SECOND_COPY
         internal static bool IsZcItem(object item)
         {
             return ((XmItem)item).IsZcDe;
         }
+#endif
 
         internal static Color GetBlueColor()
         {
             return Color.Blue;
         }
 
+#if SECOND_COPY
         internal static bool IsZcYsItem(object item)
         {
             return ((XmItem)item).IsZcYsDe;
         }
+#endif
 
         internal static Color GetMagentaColor()
         {
@@ -489,15 +489,19 @@ namespace RaldaZa.QD2013.BillQuantity
             return ((GcCatalog)catalog).GetXmItems(listType);
         }
 
+#if SECOND_COPY
         internal static void SetActionRunner(object panel, object runner)
         {
             ((BaseDynamicPanel)panel).ActionRuner = (IActionRuner)runner;
         }
+#endif
 
+#if SECOND_COPY
         internal static void InitDynamicPanel(object panel, object workspace)
         {
             ((BaseDynamicPanel)panel).Init((IDocumentWorkspace)workspace);
         }
+#endif
 
         internal static object GetFocusedNode(object treeList)
         {

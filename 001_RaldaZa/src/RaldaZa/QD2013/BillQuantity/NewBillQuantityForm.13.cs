@@ -6,8 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using RaldaZa.Properties;
-using RaldaZa.QD2013.NavigationCustomUserControl;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 
@@ -15,56 +13,28 @@ using RaldaZa.QD2013.Model;
 using DevExpress.Utils;
 using System.Xml.Serialization;
 using DevExpress.XtraEditors.Controls;
-using RaldaZa.QD2013.CommonForm;
 
 using RaldaZa.QD2013.QdViewShare;
-using RaldaZa.QD2013.EtoDataSet;
-using RaldaZa.QD2013.QdFormShare;
-using RaldaZa.QD2013.QdViewShare.Form;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QdViewShare.ControlAssist;
-using RaldaZa.QD2013.QdViewShare.输入栏;
 using System.Windows.Input;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.QD2013.QdViewShare.DockState;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes.Operations;
 using DevExpress.Utils.Text;
-using RaldaZa.QD2013.QdViewShare.Action;
 using DevExpress.XtraTab;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.Utils.Drawing;
-using RaldaZa.QD2013.QdViewShare.智能填写;
 using RaldaZa.QD2013.BillQuantity;
 
-using RaldaZa.QD2013.QdViewShare.基础数据;
 using DevExpress.XtraReports;
 using DevExpress.XtraReports.UI;
-using RaldaZa.QD2013.QdViewShare.基础数据.Single;
 using RaldaZa.QD2013.QdViewShare.基础数据导航;
 using DevExpress.XtraEditors.Repository;
-using RaldaZa.QD2013.QdFormShare.IBExpPrint;
-using RaldaZa.QD2013.建设项目信息;
-using RaldaZa.QD2013.QdViewShare.Printer;
 using DevExpress.XtraPrinting;
-using RaldaZa.QD2013.AidedPrint;
-using QDCommon.ClassShare;
-using RaldaZa.QD2013.ApplicationSpecific;
-using RaldaZa.QD2013.ApplicationSpecific.项目助手;
-using RaldaZa.QD2013.EtoFormShare;
-using RaldaZa.QD2013.QDCommon.Business.SaveSelectPCRiGjValue;
-using RaldaZa.QD2013.AidedPrint.Options;
-using RaldaZa.QD2013.ApplicationSpecific.招标助手;
-using RaldaZa.QD2013.ApplicationSpecific.秒杀;
-using RaldaZa.QD2013.ApplicationSpecific.无忧云;
-using RaldaZa.QD2013.工料机信息.Forms;
 using System.Windows.Forms.VisualStyles;
 using DevExpress.Spreadsheet;
-using RaldaZa.QD2013.QdViewShare.Models;
 using DevExpress.Data;
-using RaldaZa.QD2013.敲敲云.Forms;
-using RaldaZa.QD2013.Old;
 namespace RaldaZa.QD2013.BillQuantity
 {
     public partial class BillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
@@ -253,7 +223,7 @@ namespace RaldaZa.QD2013.BillQuantity
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool InvokeViewAction(object view, object action)
         {
-            return ((BaseExpansionView)view).InvokeAction(action);
+            return ((BaseExpansionView)view).InvokeAction((string)action);
         }
 
         /// <summary>
@@ -580,11 +550,13 @@ namespace RaldaZa.QD2013.BillQuantity
             base.Dispose(disposing);
         }
 
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static System.RuntimeTypeHandle ResolveTypeHandle(int token)
         {
             return TypeLookup.TypeHandles.GetTypeHandle(token);
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static System.Type GetTypeFromHandle(System.RuntimeTypeHandle handle)

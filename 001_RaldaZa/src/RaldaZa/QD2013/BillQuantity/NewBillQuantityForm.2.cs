@@ -1,11 +1,8 @@
 namespace RaldaZa.QD2013.BillQuantity
 {
     using RaldaZa.QD2013.Common;
-    using RaldaZa.QD2013.Facade;
     using RaldaZa.QD2013.Model;
-    using RaldaZa.QD2013.Workbench;
     using RaldaZa.QD2013.工程量.Actions;
-    using RaldaZa.UIComponent.Framework;
     using RaldaZa.UIControl;
     using DevExpress.Utils;
     using DevExpress.XtraTab;
@@ -50,6 +47,7 @@ namespace RaldaZa.QD2013.BillQuantity
             }
         }
 
+#if SECOND_COPY
         public override void UpdateActions()
         {
             Action<ToolStripItemCollection> loopStripItemsAction = null;
@@ -75,6 +73,7 @@ namespace RaldaZa.QD2013.BillQuantity
             };
             loopStripItemsAction(this.treeContextMenu.Items);
         }
+#endif
 
         private Color GetNodeColor(TreeListNode node)
         {
@@ -139,12 +138,12 @@ namespace RaldaZa.QD2013.BillQuantity
             this.tabControl.SelectedPageChanged += new TabPageChangedEventHandler(this.OnPagesTabChanged);
             // The first band caption depends on the edition: edition 0 uses one resource string
             // and every other edition uses another.
-            this.bandHelper = new ExpansionsBandHelper<XtraTabPage, XtraTabControl, IXmViewExpansion>(new XtraPageViewControl(this.tabControl), (IDocumentWorkspace) this.Workspace, (VersionInfo.CurrentEdition == 0) ? ResourceStrings.GetString(504304) : ResourceStrings.GetString(504270), ResourceStrings.GetString(303028));
+            this.bandHelper = new ExpansionsBandHelper<XtraTabPage, XtraTabControl, IXmViewExpansion>(new XtraPageViewControl(this.tabControl), (IDocumentWorkspace) this.Workspace, (GetCurrentCalcSummaryMode() == 0) ? ResourceStrings.GetString(504304) : ResourceStrings.GetString(504270), ResourceStrings.GetString(303028));
         }
 
         public override IEnumerable<Assembly> GetExtendActionAssemblies()
         {
-            return new List<Assembly> { typeof(BillQuantityAssembleMark).Assembly };
+            return new List<Assembly> { typeof(BillQuantityForm).Assembly };
         }
 
         private void OnPagesTabChanged(object sender, EventArgs e)
@@ -164,7 +163,7 @@ namespace RaldaZa.QD2013.BillQuantity
                 XmList xmsList = null;
                 if ((this.Workspace != null) && (this.Workspace.ActiveCatalog != null))
                 {
-                    xmsList = (XmList) this.Workspace.ActiveCatalog.GetXmItems(this.XmListType);
+                    xmsList = (XmList) this.Workspace.ActiveCatalog.GetXmList(this.XmListType);
                 }
                 return xmsList;
             }
@@ -183,6 +182,7 @@ namespace RaldaZa.QD2013.BillQuantity
             }
         }
 
+#if SECOND_COPY
         internal BillQueryContext GetContentPanel()
         {
             // The panel is created lazily once and reused. Its owner is set before the workspace
@@ -197,6 +197,7 @@ namespace RaldaZa.QD2013.BillQuantity
             }
             return this.contentPanel;
         }
+#endif
 
         public XmItem ActiveTopXmNode
         {
@@ -299,7 +300,7 @@ namespace RaldaZa.QD2013.BillQuantity
                             List<TElement> list3 = new List<TElement>();
                             foreach (Fxgc fxgc2 in this.Workspace.ActiveCatalog.GetCatalogs())
                             {
-                                list3.AddRange(Enumerable.Cast<TElement>(((XmList) fxgc2.GetXmItems(this.XmListType))));
+                                list3.AddRange(Enumerable.Cast<TElement>(((XmList) fxgc2.GetXmList(this.XmListType))));
                             }
                             return list3;
                         }
@@ -402,7 +403,7 @@ namespace RaldaZa.QD2013.BillQuantity
             {
                 if ((this.Workspace != null) && (this.Workspace.ActiveCatalog != null))
                 {
-                    return this.Workspace.ActiveCatalog.GetRationName(true);
+                    return this.Workspace.ActiveCatalog.ReversalRation(true);
                 }
                 return null;
             }
@@ -418,7 +419,7 @@ namespace RaldaZa.QD2013.BillQuantity
             text = string.IsNullOrEmpty(this.Workspace.FileName) ? ResourceStrings.GetString(504352) : ResourceStrings.GetString(504330);
             if (item != null)
             {
-                text = text + (item.IsChecked ? ResourceStrings.GetString(504394) : ResourceStrings.GetString(504374));
+                text = text + (IsQdxItem(item) ? ResourceStrings.GetString(504394) : ResourceStrings.GetString(504374));
             }
             else if (this.tlItems.FocusedNode.Tag is GcCatalog)
             {

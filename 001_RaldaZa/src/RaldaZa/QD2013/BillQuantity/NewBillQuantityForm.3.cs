@@ -45,12 +45,12 @@ namespace RaldaZa.QD2013.BillQuantity
             try
             {
                 Func<Element, bool> filter = null;
-                if (ProjectOptions.Current.FilterElements)
-                    filter = xm => !(xm is Badzxm);
+                if (QDCommon.AppSetting.GclSetting.NotShowZeroXm)
+                    filter = PredicateCache.Instance.HasPositiveQuantity;
                 // Remember the active item's ID before rebinding so Band can focus the same item
                 // again in the new tree.
-                if (this.Doc != null && this.Doc.ActiveNode != null && this.Doc.ActiveNode.ActiveItem != null)
-                    activeItemId = this.Doc.ActiveNode.ActiveItem.ID;
+                if (ActiveCatalog != null && ActiveCatalog.CurItem != null)
+                    activeItemId = GetElementIdent(ActiveCatalog.CurItem);
                 // A Dwgc catalog in the Fbfx list, or a Fxgc that has items, binds its own Items;
                 // anything else, including an empty Fxgc, binds XmList.
                 if ((ActiveCatalog is Dwgc && XmListType == XmListType.Fbfx) || (ActiveCatalog is Fxgc && ActiveCatalog.Items.Count > 0))
@@ -62,7 +62,7 @@ namespace RaldaZa.QD2013.BillQuantity
                 // suppressed by refreshDepth.
                 NotifyFocusedNode(tlItems.FocusedNode);
                 AfterFocusedNodeChanged(tlItems.FocusedNode);
-                ReadOnly = ((Document)Doc.OwnerDocument).IsReadOnly;
+                ReadOnly = Document.IsReadOnly;
             }
             finally
             {
@@ -74,6 +74,7 @@ namespace RaldaZa.QD2013.BillQuantity
         /// <summary>
         /// 恢复聚焦节点
         /// </summary>
+#if SECOND_COPY
         void SelectXmItemNode()
         {
             if (Doc == null || Doc.ActiveNode == null || Doc.ActiveNode.ActiveItem == null)
@@ -109,6 +110,7 @@ namespace RaldaZa.QD2013.BillQuantity
             if (focusedNode != null)
                 tlItems.FocusedNode = focusedNode;
         }
+#endif
         /// <summary>
         /// 刷新项目
         /// </summary>
@@ -185,7 +187,7 @@ namespace RaldaZa.QD2013.BillQuantity
             }
             // The specialty check needs the Dwgc above the active node. Without one, or with an
             // empty specialty, the two columns keep their current enabled state.
-            Dwgc dwgc = ((QObject)Doc.ActiveNode).ReversalParent<Dwgc>(false);
+            Dwgc dwgc = ActiveCatalog.ReversalParent<Dwgc>(false);
             if (dwgc == null)
                 return;
             string specialty = (string)dwgc.Specialty.Value;
@@ -218,7 +220,7 @@ namespace RaldaZa.QD2013.BillQuantity
             }
             // Pending tab switches run even during a refresh. Each flag is cleared whether or not
             // a matching page was found, so the request is made only once.
-            if (BillQuantityFlags.SelectFirstTabPending)
+            if (QDCommon.AppSetting.IsSelectPageOfQddh)
             {
                 foreach (XtraTabPage page in this.tabControl.TabPages)
                 {
@@ -228,9 +230,9 @@ namespace RaldaZa.QD2013.BillQuantity
                         break;
                     }
                 }
-                BillQuantityFlags.SelectFirstTabPending = false;
+                QDCommon.AppSetting.IsSelectPageOfQddh = false;
             }
-            if (BillQuantityFlags.SelectSecondTabPending)
+            if (QDCommon.AppSetting.IsSelectPageOfDedh)
             {
                 foreach (XtraTabPage page in this.tabControl.TabPages)
                 {
@@ -240,7 +242,7 @@ namespace RaldaZa.QD2013.BillQuantity
                         break;
                     }
                 }
-                BillQuantityFlags.SelectSecondTabPending = false;
+                QDCommon.AppSetting.IsSelectPageOfDedh = false;
             }
         }
         /// <summary>

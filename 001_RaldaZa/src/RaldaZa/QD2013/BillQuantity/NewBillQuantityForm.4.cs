@@ -1,25 +1,12 @@
-using RaldaZa.BaseGC;
-using RaldaZa.Debug;
-using RaldaZa.FileAssemblies.Model;
-using RaldaZa.QD2013.BillQuantity.Export;
-using RaldaZa.QD2013.HsUI.Actions;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.Tips;
 using RaldaZa.QD2013.工程量.Forms;
-using RaldaZa.QD2013.工程量.Properties;
-using RaldaZa.QD2013.工料机;
-using RaldaZa.QD2013.子目查询.Configuration;
-using RaldaZa.QD2013.子目查询.Export;
-using RaldaZa.QD2013.子目查询.Forms;
-using RaldaZa.Tips;
 using RaldaZa.UIControl;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using NetCom;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -65,7 +52,7 @@ namespace RaldaZa.QD2013.BillQuantity
 			IBaseExpansionView activeExpansionView = this.ActiveExpansionView;
 			if (activeExpansionView != null)
 			{
-				activeExpansionView.RefreshData(isOnlyRepaint);
+				activeExpansionView.RefreshView(isOnlyRepaint);
 			}
 		}
 
@@ -94,14 +81,14 @@ namespace RaldaZa.QD2013.BillQuantity
 				this.itemComboBox.Items.Add(ResourceStrings.ResourceStrings.GetString(177164));
 				this.itemComboBox.EndUpdate();
 			}
-			else if (Utils.QDHelper.IsQd(xmItem))
+			else if (IsQdxItem(xmItem))
 			{
 				this.itemComboBox.BeginUpdate();
 				this.itemComboBox.Buttons[0].Visible = true;
 				List<string> tabs;
 				// For this area code the categories come from the active document instead of the
 				// tree's document. Null entries are skipped.
-				if (XmGlobals.AreaCode == ResourceStrings.ResourceStrings.GetString(228346))
+				if (AppSetting.CurProvince == ResourceStrings.ResourceStrings.GetString(228346))
 				{
 					tabs = ((GcCatalog)this.LeftTreePanelServie.ActiveDocument).GetQyglfLbs();
 				}
@@ -122,6 +109,7 @@ namespace RaldaZa.QD2013.BillQuantity
 		/// prefabricated-component settings, height or labour-day conversion, or a refresh of the
 		/// detail pages. Clicks outside a node or column, or on a node without a Tag, do nothing.
 		/// </summary>
+#if SECOND_COPY
 		private void HandleItemsMouseDown(object sender, MouseEventArgs e)
 		{
 			DevExpress.XtraTreeList.TreeListHitInfo treeListHitInfo = this.tlItems.CalcHitInfo(e.Location);
@@ -132,7 +120,7 @@ namespace RaldaZa.QD2013.BillQuantity
 			XmItem xmItem = treeListHitInfo.Node.Tag as XmItem;
 			if (xmItem != null)
 			{
-				if (Utils.QDHelper.IsQd(xmItem)
+				if (IsQdxItem(xmItem)
 					&& treeListHitInfo.Column.FieldName == ResourceStrings.ResourceStrings.GetString(224702)
 					&& string.IsNullOrEmpty(xmItem.PrefabKey)
 					&& !Utils.QDHelper.IsPrefabricated(xmItem))
@@ -177,7 +165,7 @@ namespace RaldaZa.QD2013.BillQuantity
 					}
 				}
 
-				if (Utils.QDHelper.IsQd(xmItem)
+				if (IsQdxItem(xmItem)
 					&& treeListHitInfo.Column.FieldName == ResourceStrings.ResourceStrings.GetString(256538)
 					&& e.Button == MouseButtons.Left)
 				{
@@ -225,7 +213,7 @@ namespace RaldaZa.QD2013.BillQuantity
 							action = new 工日换算();
 						}
 					}
-					else if ((XmGlobals.AreaCode == ResourceStrings.ResourceStrings.GetString(170308)
+					else if ((AppSetting.CurProvince == ResourceStrings.ResourceStrings.GetString(170308)
 							&& standardCode.StartsWith(ResourceStrings.ResourceStrings.GetString(169244)))
 						|| standardCode.StartsWith(ResourceStrings.ResourceStrings.GetString(504502))
 						|| standardCode.StartsWith(ResourceStrings.ResourceStrings.GetString(171546))
@@ -262,15 +250,16 @@ namespace RaldaZa.QD2013.BillQuantity
 			{
 				// Each item kind has its own configuration switch that decides whether a click
 				// here updates the detail pages.
-				if (Utils.QDHelper.IsQd(xmItem) && ((ConfigRw)XmGlobals.Config).ValueAs<bool>(ResourceStrings.ResourceStrings.GetString(504514)))
+				if (IsQdxItem(xmItem) && AppSetting.ConfigRw.ValueAs<bool>(ResourceStrings.ResourceStrings.GetString(504514)))
 				{
 					this.ApplyItemToPages(xmItem);
 				}
-				else if (Utils.QDHelper.IsDe(xmItem) && ((ConfigRw)XmGlobals.Config).ValueAs<bool>(ResourceStrings.ResourceStrings.GetString(504556)))
+				else if (IsDexItem(xmItem) && AppSetting.ConfigRw.ValueAs<bool>(ResourceStrings.ResourceStrings.GetString(504556)))
 				{
 					this.RefreshPagesForItem(xmItem);
 				}
 			}
 		}
+#endif
 	}
 }

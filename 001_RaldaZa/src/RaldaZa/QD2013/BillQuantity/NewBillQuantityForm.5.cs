@@ -21,6 +21,7 @@ namespace RaldaZa.QD2013.BillQuantity
         /// Draws each item cell. Later steps overwrite what earlier steps set, so the order of the
         /// blocks decides which style wins.
         /// </summary>
+#if SECOND_COPY
         private void PaintItemCell(object sender, CustomDrawNodeCellEventArgs e)
         {
             // Skip cells with no node or appearance to style.
@@ -94,19 +95,19 @@ namespace RaldaZa.QD2013.BillQuantity
                         // non-negative threshold.
                         double ratio = (xm.QuotaItem.Quantity - xm.Quantity) / xm.QuotaItem.Quantity;
                         // Each list type compares the ratio with its own configured threshold.
-                        if (XmListType == XmListType.Fbfx && ratio >= ConfigRw.Current.ValueAs<double>(ResourceStrings.BVFctyIUC6u(392084)))
+                        if (XmListType == XmListType.Fbfx && ratio >= AppSetting.ConfigRw.ValueAs<double>(ResourceStrings.BVFctyIUC6u(392084)))
                         {
                             e.Appearance.BackColor = Color.Pink;
                         }
-                        if (XmListType == XmListType.Cs && ratio >= ConfigRw.Current.ValueAs<double>(ResourceStrings.BVFctyIUC6u(392128)))
+                        if (XmListType == XmListType.Cs && ratio >= AppSetting.ConfigRw.ValueAs<double>(ResourceStrings.BVFctyIUC6u(392128)))
                         {
                             e.Appearance.BackColor = Color.Pink;
                         }
                         // Here the configured colour only marks text when the quantity exceeds the
                         // reference.
-                        if (ConfigRw.Current.ValueAs<bool>(ResourceStrings.BVFctyIUC6u(392168)) && xm.Quantity > xm.QuotaItem.Quantity)
+                        if (AppSetting.ConfigRw.ValueAs<bool>(ResourceStrings.BVFctyIUC6u(392168)) && xm.Quantity > xm.QuotaItem.Quantity)
                         {
-                            e.Appearance.ForeColor = Color.FromArgb(ConfigRw.Current.ValueAs<int>(ResourceStrings.BVFctyIUC6u(392194)));
+                            e.Appearance.ForeColor = Color.FromArgb(AppSetting.ConfigRw.ValueAs<int>(ResourceStrings.BVFctyIUC6u(392194)));
                         }
                     }
 
@@ -182,11 +183,11 @@ namespace RaldaZa.QD2013.BillQuantity
                 e.Appearance.Font = new Font(e.Appearance.Font, FontStyle.Bold);
                 if (record is ZFxgc)
                 {
-                    e.Appearance.BackColor = Color.FromArgb(ConfigRw.Current.ValueAs<int>(ResourceStrings.BVFctyIUC6u(504618)));
+                    e.Appearance.BackColor = Color.FromArgb(AppSetting.ConfigRw.ValueAs<int>(ResourceStrings.BVFctyIUC6u(504618)));
                 }
                 else if (record is Fxgc)
                 {
-                    e.Appearance.BackColor = Color.FromArgb(ConfigRw.Current.ValueAs<int>(ResourceStrings.BVFctyIUC6u(504644)));
+                    e.Appearance.BackColor = Color.FromArgb(AppSetting.ConfigRw.ValueAs<int>(ResourceStrings.BVFctyIUC6u(504644)));
                 }
             }
 
@@ -237,5 +238,6 @@ namespace RaldaZa.QD2013.BillQuantity
                 e.Graphics.DrawString(ResourceStrings.BVFctyIUC6u(504688), new Font(ResourceStrings.BVFctyIUC6u(48), 7f, FontStyle.Bold), Brushes.Red, bounds.X + bounds.Width - 12, bounds.Y);
             }
         }
+#endif
     }
 }

@@ -1,13 +1,5 @@
-using RaldaZa.BaseCore;
-using RaldaZa.BaseUI;
-using RaldaZa.BaseForms;
-using RaldaZa.DataAccess;
-using RaldaZa.GcglExtension;
-using RaldaZa.GridEx;
-using RaldaZa.Linq;
 using RaldaZa.QD2013.Common;
 using RaldaZa.QD2013.Model;
-using RaldaZa.Reports;
 using RaldaZa.UIControl;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -31,6 +23,7 @@ namespace RaldaZa.QD2013.BillQuantity
         /// <summary>
         /// 根据当前清单行的状态设置删除线字体
         /// </summary>
+#if SECOND_COPY
         private void RefreshStrikeoutState(object sender, EventArgs e)
         {
             if (this.tlItems.FocusedNode == null) return;
@@ -55,6 +48,7 @@ namespace RaldaZa.QD2013.BillQuantity
             if (item.IsDeleted || item.IsInvalid)
                 this.tlItems.ActiveEditor.Font = new Font(this.tlItems.Appearance.Row.Font, FontStyle.Strikeout);
         }
+#endif
 
         /// <summary>
         /// 重新计算清单
@@ -65,10 +59,10 @@ namespace RaldaZa.QD2013.BillQuantity
             // Cancelling either prompt leaves the bill unchanged.
             if (this.ModeComboBox.Text == "合价取费")
             {
-                if (!MessageBoxEx.Confirm("全专业总造价文件必须是每个专业的架构相同才可进行汇总！", "消息", MessageBoxDefaultButton.Button1))
+                if (!RaldaZa.Framework.Common.SysUtils.CxMsgYes("全专业总造价文件必须是每个专业的架构相同才可进行汇总！", "消息", MessageBoxDefaultButton.Button1))
                     return;
             }
-            else if (!MessageBoxEx.Confirm(string.Format("当前取费模式:[{0}]", this.ModeComboBox.Text), "消息", MessageBoxDefaultButton.Button1))
+            else if (!RaldaZa.Framework.Common.SysUtils.CxMsgYes(string.Format("当前取费模式:[{0}]", this.ModeComboBox.Text), "消息", MessageBoxDefaultButton.Button1))
                 return;
 
             // The monitor collects mementos while the lists refresh. They are handed to the runner
@@ -78,13 +72,13 @@ namespace RaldaZa.QD2013.BillQuantity
             try
             {
                 if (this.ActiveCatalog is Dwgc)
-                    this.ActiveCatalog.ForEachXmLists(RefreshData, XmListType, true);
+                    this.ActiveCatalog.ForEachXmLists(ReloadWithSelectedMode, XmListType, true);
                 else
-                    this.XmList.RefreshXmList(this.ModeComboBox.Text);
+                    ReloadWithSelectedMode(this.XmList);
 
                 if (mementos.Count > 0)
                 {
-                    ((IRuner)this.Runer).PerformAction(h => mementos, false);
+                    this.Workspace.Runer.PerformAction(h => mementos, false);
                 }
             }
             finally
@@ -154,6 +148,7 @@ namespace RaldaZa.QD2013.BillQuantity
             return text;
         }
 
+#if SECOND_COPY
         private void DrawFooterCell(object sender, DevExpress.XtraTreeList.CustomDrawFooterCellEventArgs e)
         {
             if (this.XmList == null) return;
@@ -223,6 +218,7 @@ namespace RaldaZa.QD2013.BillQuantity
             e.Cache.Paint.DrawString(e.Cache, text, e.Appearance.Font, Brushes.Black, r, format);
             e.Handled = true;
         }
+#endif
 
         private void OnPopupClosed(object sender, ClosedEventArgs e)
         {
@@ -231,6 +227,7 @@ namespace RaldaZa.QD2013.BillQuantity
             this.tlItems.PostEditor();
         }
 
+#if SECOND_COPY
         private void OnCheckedChanged(object sender, EventArgs e)
         {
             CheckEdit checkEdit = sender as CheckEdit;
@@ -249,6 +246,7 @@ namespace RaldaZa.QD2013.BillQuantity
                 xmItem.SetZjfewlBasAttribute(0d);
             }
         }
+#endif
 
         public void OnFocusedNodeChanged()
         {

@@ -1,13 +1,9 @@
 using RaldaZa.QD2013.BillQuantity;
-using RaldaZa.QD2013.Execpt;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QDFramework;
 using RaldaZa.QD2013.QdViewShare.Common;
-using RaldaZa.QD2013.QdViewShare.Forms;
 using RaldaZa.QD2013.QdViewShare.基础数据导航.Forms;
 using RaldaZa.QD2013.QdViewShare;
-using RaldaZa.Utils;
 using DevExpress.XtraTab;
 using DevExpress.XtraTreeList.Nodes;
 using System;
@@ -17,8 +13,6 @@ using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using RaldaZa.Framework.UIBase;
 using RaldaZa.UIControl;
-using RaldaZa.Framework.BaseUtils;
-using RaldaZa.Framework.MVC.Local;
 using System.Drawing;
 
 namespace RaldaZa.QD2013.BillQuantity
@@ -45,6 +39,7 @@ namespace RaldaZa.QD2013.BillQuantity
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
+#if SECOND_COPY
         private void OnTreeFocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
         {
 
@@ -65,6 +60,7 @@ namespace RaldaZa.QD2013.BillQuantity
             newValue.IsFocused = true;
 
         }
+#endif
 
         private void ApplyItemToPages(XmItem value)
         {
@@ -188,7 +184,7 @@ namespace RaldaZa.QD2013.BillQuantity
             {
                 return;
             }
-            if (!((ConfigRw)ConfigContext.GetDefaultContext()).ValueAs<bool>(ResourceStrings.ResourceStrings.GetString(504994)))
+            if (!AppSetting.ConfigRw.ValueAs<bool>(ResourceStrings.ResourceStrings.GetString(504994)))
             {
                 return;
             }
@@ -236,7 +232,7 @@ namespace RaldaZa.QD2013.BillQuantity
             {
                 return;
             }
-            if (((ConfigRw)ConfigContext.GetDefaultContext()).ValueAs<bool>(ResourceStrings.ResourceStrings.GetString(504994)))
+            if (AppSetting.ConfigRw.ValueAs<bool>(ResourceStrings.ResourceStrings.GetString(504994)))
             {
                 if (navigationForm != null)
                 {
@@ -393,7 +389,7 @@ namespace RaldaZa.QD2013.BillQuantity
             {
                 // While the popup exists, the wheel scrolls the popup, and marking the event
                 // handled keeps the tree from scrolling as well.
-                e.Handled = true;
+                e.Cancel = true;
                 navigationForm.EmulationMouseWheel(e.Delta);
             }
         }

@@ -1,4 +1,3 @@
-using RaldaZa.DocumentWindow.BaseDocumentView;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.UIControl;
@@ -9,12 +8,12 @@ using System;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using mirarel;
 
 namespace RaldaZa.QD2013.BillQuantity
 {
     public partial class BillQuantityForm : BaseDocumentExpansionView, IElementSelector, IAddXmCopy
     {
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void HandleItemAction(object sender, System.ComponentModel.CancelEventArgs e)
         {
@@ -122,8 +121,8 @@ namespace RaldaZa.QD2013.BillQuantity
                 || text == ResourceStrings.ResourceStrings.BVFctyIUC6u(281574)
                 || text == ResourceStrings.ResourceStrings.BVFctyIUC6u(169288)
                 || text == ResourceStrings.ResourceStrings.BVFctyIUC6u(169356)
-                || (text == ResourceStrings.ResourceStrings.BVFctyIUC6u(281626) && BaseXmDataStatic.AreaCode == ResourceStrings.ResourceStrings.BVFctyIUC6u(170280))
-                || (text == ResourceStrings.ResourceStrings.BVFctyIUC6u(171372) && BaseXmDataStatic.AreaCode == ResourceStrings.ResourceStrings.BVFctyIUC6u(170290)))
+                || (text == ResourceStrings.ResourceStrings.BVFctyIUC6u(281626) && AppSetting.CurProvince == ResourceStrings.ResourceStrings.BVFctyIUC6u(170280))
+                || (text == ResourceStrings.ResourceStrings.BVFctyIUC6u(171372) && AppSetting.CurProvince == ResourceStrings.ResourceStrings.BVFctyIUC6u(170290)))
             {
                 // With this setting on, this one function name is skipped even though it matches
                 // the labour group.
@@ -138,7 +137,7 @@ namespace RaldaZa.QD2013.BillQuantity
                     action = new RaldaZa.QD2013.HsUI.Actions.工日换算();
                 }
             }
-            else if (BaseXmDataStatic.AreaCode == ResourceStrings.ResourceStrings.BVFctyIUC6u(170308) && text == ResourceStrings.ResourceStrings.BVFctyIUC6u(169244))
+            else if (AppSetting.CurProvince == ResourceStrings.ResourceStrings.BVFctyIUC6u(170308) && text == ResourceStrings.ResourceStrings.BVFctyIUC6u(169244))
             {
                 // These three item types never get a height-surcharge adjustment; the same
                 // exclusion is repeated in the branch below.
@@ -156,7 +155,7 @@ namespace RaldaZa.QD2013.BillQuantity
                 || text == ResourceStrings.ResourceStrings.BVFctyIUC6u(169236))
             {
                 // In this region the second height-surcharge group is never offered.
-                if (BaseXmDataStatic.AreaCode == ResourceStrings.ResourceStrings.BVFctyIUC6u(170250))
+                if (AppSetting.CurProvince == ResourceStrings.ResourceStrings.BVFctyIUC6u(170250))
                 {
                     return;
                 }
@@ -167,7 +166,7 @@ namespace RaldaZa.QD2013.BillQuantity
                     return;
                 }
                 // This name is excluded only in one region, although it passes the checks above.
-                if (text == ResourceStrings.ResourceStrings.BVFctyIUC6u(171546) && BaseXmDataStatic.AreaCode == ResourceStrings.ResourceStrings.BVFctyIUC6u(170280))
+                if (text == ResourceStrings.ResourceStrings.BVFctyIUC6u(171546) && AppSetting.CurProvince == ResourceStrings.ResourceStrings.BVFctyIUC6u(170280))
                 {
                     return;
                 }
@@ -183,6 +182,7 @@ namespace RaldaZa.QD2013.BillQuantity
                 this.SetModified(list.IsChanged);
             }
         }
+#endif
         /// <summary>
         /// Outside one region every name is allowed; inside it, the listed names are blocked. An
         /// empty name is always allowed.
@@ -190,7 +190,7 @@ namespace RaldaZa.QD2013.BillQuantity
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsActionAllowed(XmItem item, string name)
         {
-            if (!(BaseXmDataStatic.AreaCode == ResourceStrings.ResourceStrings.BVFctyIUC6u(170270)))
+            if (!(AppSetting.CurProvince == ResourceStrings.ResourceStrings.BVFctyIUC6u(170270)))
             {
                 return true;
             }

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using DevExpress.XtraTab;
 using RaldaZa.Framework.Extension;
 using RaldaZa.Framework.UIBase;
-using RaldaZa.QD;
-using RaldaZa.QD2013.Configuration;
 using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.工程量.Actions;
@@ -86,6 +84,7 @@ namespace RaldaZa.QD2013.BillQuantity
             XtraMsg("多选时不能复制！");
         }
 
+#if SECOND_COPY
         private void UpdateToolbarVisibility(object sender, EventArgs e)
         {
             // Expand the tree only when the active item is collapsed, so the tree is not expanded
@@ -97,6 +96,7 @@ namespace RaldaZa.QD2013.BillQuantity
             // The main toolbar is shown only for the Lx list type and hidden for every other type.
             MainToolStrip.Visible = XmListType == XmListType.Lx;
         }
+#endif
 
         #endregion
 
@@ -156,7 +156,7 @@ namespace RaldaZa.QD2013.BillQuantity
                     // above.
                     if (!string.IsNullOrEmpty(jslb))
                     {
-                        if (ClientConfiguration.AreaCode == "" || ClientConfiguration.AreaCode == "")
+                        if ((string)GetRegionName() == "" || (string)GetRegionName() == "")
                         {
                             this.EnableItem(GajA23LITC5, false);
                         }
@@ -177,7 +177,7 @@ namespace RaldaZa.QD2013.BillQuantity
             // visible.
             if (BandHelper != null)
             {
-                BandHelper.DoKeepAllVisible(readOnly);
+                BandHelper.SetEditState(readOnly);
             }
 
             if (tabControl != null)

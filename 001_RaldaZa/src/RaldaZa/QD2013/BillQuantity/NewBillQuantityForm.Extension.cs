@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using RaldaZa.Framework.UIBase;
 using RaldaZa.QD2013.QdViewShare;
-using RaldaZa.QD2013.QdViewShare.TreeViewExpansions.BillQuantity;
-using RaldaZa.QD2013.QdViewShare.TreeViewExpansions.ViewHost;
 using RaldaZa.QD2013.QdViewShare.基础数据导航.Forms;
 using RaldaZa.UIControl;
 using DevExpress.Utils;
@@ -21,7 +19,9 @@ namespace RaldaZa.QD2013.BillQuantity
         private int changeDepth;
         public bool ShowDefaultActivePage;
         private RaldaZa.QD2013.Model.XmListType currentListType;
+#if SECOND_COPY
         private BillQueryContext contentPanel;
+#endif
         private RaldaZa.QD2013.工程量.Actions.NewFbfxBandHelper fbfxBandHelper;
         private RaldaZa.QD2013.Model.XmItem currentItem;
         private long activeItemId;
@@ -294,14 +294,14 @@ namespace RaldaZa.QD2013.BillQuantity
                 // The caption is fetched again rather than cached; both reads must return the same
                 // text, or the title may not match the check above. The resource template receives
                 // the caption with a second resource string appended to it.
-                title = FormatText(GetFormatProvider(), ResourceStrings.ResourceStrings.GetString(143984), AppendText(GetTreeCaption(tlItems), ResourceStrings.ResourceStrings.GetString(143996)));
+                title = CombinePaths(GetApplicationStartupPath(), ResourceStrings.ResourceStrings.GetString(143984), ConcatStrings(GetTreeCaption(tlItems), ResourceStrings.ResourceStrings.GetString(143996)));
             }
 
             // Opened only when focus sits inside the tree panel.
-            ShowTreeLayoutDesigner(tlItems, title);
+            RunTreeListLayoutDesigner(tlItems, title);
             // The refresh comes after the designer returns, so column and band changes made in it
             // show in the tree at once; dropping it leaves the old layout on screen.
-            RefreshTreeLayout(tlItems);
+            SaveTreeListLayout(tlItems);
         }
 
         /// <summary>
@@ -339,7 +339,7 @@ namespace RaldaZa.QD2013.BillQuantity
             // any mode.
             ModeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             // From here on every change of pricing mode applies the bill changes immediately.
-            AttachModeChanged(ModeComboBox, new EventHandler(ApplyBillChanges));
+            AddSelectedIndexChangedHandler(ModeComboBox, new EventHandler(ApplyBillChanges));
             // Check box states are synced once the mode combo is ready, so they match the starting
             // state of the form.
             SyncCheckBoxStates();
@@ -351,7 +351,7 @@ namespace RaldaZa.QD2013.BillQuantity
             tlItems.OnFocusedNodeChanged += OnFocusedNodeChanged2;
             // The indicator text and colour callbacks are plain assignments, not event
             // subscriptions, so each replaces any callback set before.
-            tlItems.OnGetIndicatorDrawedString = GetNodeIndicatorText;
+            tlItems.OnGetIndicatorDrawedString = GetXmItemText;
             // The change depth is reset to zero before the colour callback is set; nested change
             // handling counts up from this value.
             changeDepth = 0;

@@ -19,7 +19,6 @@ using RaldaZa.QD2013.QDCommon;
 using RaldaZa.UIControl;
 using DevExpress.XtraRichEdit.Model;
 using DevExpress.XtraEditors;
-using RaldaZa.QD2013.工程量.BeautiTxtIn;
 using RaldaZa.QD2013.工程量;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.BillQuantity;
@@ -44,7 +43,7 @@ namespace RaldaZa.QD2013.BillQuantity
                     currentItem = xmItem;
                     // The id is 0 when there is no item. It is kept so that RefreshData can focus
                     // the same node again after rebanding.
-                    activeItemId = (currentItem != null) ? XmCommon.GetIdWithoutAppendChar(currentItem) : 0L;
+                    activeItemId = (currentItem != null) ? GetElementIdent(currentItem) : 0L;
                     forceRefesh = true;
                 }
 
@@ -89,7 +88,7 @@ namespace RaldaZa.QD2013.BillQuantity
                                     XtraTabPage page3 = tabControl.TabPages.FirstOrDefault(PredicateCache.Instance.IsConfiguredTabTwo);
                                     currentTabPage = page3 == null ? null : (XtraTabPage)page3;
                                 }
-                                else if (xmItem is Fbfx)
+                                else if (xmItem.IsFb())
                                 {
                                     XtraTabPage page4 = tabControl.TabPages.FirstOrDefault(PredicateCache.Instance.IsConfiguredTabThree);
                                     currentTabPage = page4 == null ? null : (XtraTabPage)page4;
@@ -124,7 +123,7 @@ namespace RaldaZa.QD2013.BillQuantity
             catch (Exception ex)
             {
                 // Any other failure is shown to the user instead of propagating to the caller.
-                MessageService.ShowError((object)ex);
+                LogException(ex);
             }
         }
 
@@ -183,7 +182,7 @@ namespace RaldaZa.QD2013.BillQuantity
                     if (e.Data.Data is ListingData)
                     {
                         ListingData listingData = (ListingData)e.Data.Data;
-                        this.PerformAction(new RaldaZa.QD2013.工程量.Actions.Derived_Actions.AddListingPackInfoNew(this, listingData, e.Data.Kind));
+                        this.PerformAction(new RaldaZa.QD2013.工程量.Actions.Derived_Actions.AddListingPackInfo(this, listingData, e.Data.Kind));
                     }
                     else if (e.Data.Data is RationData)
                     {
@@ -209,7 +208,7 @@ namespace RaldaZa.QD2013.BillQuantity
         {
             if (this.Document != null)
             {
-                this.Document.Calculator.ReCalcProject(forceCalc);
+                this.Workspace.Calcer.CalcProject(forceCalc);
             }
         }
 
@@ -221,7 +220,7 @@ namespace RaldaZa.QD2013.BillQuantity
         {
             if (this.Document != null)
             {
-                this.Document.Calculator.ReCalcGcCatalog(forceCalc);
+                this.Workspace.Calcer.CalcActiveCatalog(forceCalc);
             }
         }
 
@@ -233,7 +232,7 @@ namespace RaldaZa.QD2013.BillQuantity
         {
             if (this.Document != null)
             {
-                this.Document.Calculator.ReCalcElement(element, forceCalc);
+                this.Workspace.Calcer.CalcElement(element, forceCalc);
             }
         }
 
@@ -252,6 +251,7 @@ namespace RaldaZa.QD2013.BillQuantity
         /// <summary>
         /// 获取某xmItem的最上级联的费用表。费用表对应标段、单项，若为空，则为null
         /// </summary>
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FyTable CalcZhdjByXmItem(XmItem xmItem)
         {
@@ -269,6 +269,7 @@ namespace RaldaZa.QD2013.BillQuantity
             }
             return (FyTable)this.Document.Calculator.GetZhdjByXM(xmItem);
         }
+#endif
         #endregion
 
         #region 显示项目树
@@ -278,42 +279,45 @@ namespace RaldaZa.QD2013.BillQuantity
         {
             // Configured extension buttons are added to extraActionStrip before the BandItem
             // calls, so they are bound together with the designer buttons.
-            using (List<ActionExt>.Enumerator enumerator = GlobalConfig.GetConifg<ActionExtConifg>().GetVisibleActionExts().GetEnumerator())
+            using (List<ActionExt>.Enumerator enumerator = ActionExtUntil.GclActionExtConifg.GetVisibleActionExts().GetEnumerator())
             {
                 while (enumerator.MoveNext())
                 {
                     var allow = enumerator.Current;
                     ToolStripButton button1 = new ToolStripButton
                     {
-                        Text = ActionService.GetBtnText(allow),
-                        ToolTipText = ActionService.GetTooltipText(allow),
+                        Text = allow.Catption,
+                        Tag = allow.Tag,
                         BackColor = Color.FromArgb(0xe2, 0xea, 0xf9),
                         ForeColor = Color.Black
                     };
                     extraActionStrip.Items.Add(button1);
                 }
             }
-            BandItem(extraActionStrip.Items);
-            BandItem(treeContextMenu.Items);
-            BandItem(toolStrip1.Items);
-            BandItem(MainToolStrip.Items);
+            BandControls(extraActionStrip.Items);
+            BandControls(treeContextMenu.Items);
+            BandControls(toolStrip1.Items);
+            BandControls(MainToolStrip.Items);
         }
 
         #endregion
 
         #region 增加分部整理清单
 
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool AddXmItemCopy(XmItem xmItem, XmNewKind xmkind)
         {
             this.Document.Items.AddXmItem(xmItem, xmkind, XmLevel.Auto);
             return false;
         }
+#endif
 
         #endregion
 
         #region 刷新项目树
 
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ReCalcUpdate()
         {
@@ -323,10 +327,12 @@ namespace RaldaZa.QD2013.BillQuantity
                 this.Document.Calculator.ReCalcGcCatalog(false);
             }
         }
+#endif
 
         /// <summary>
         /// 改变某项目树的数据源
         /// </summary>
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void RefreshData()
         {
@@ -377,7 +383,7 @@ namespace RaldaZa.QD2013.BillQuantity
                 // code, and there the collapse and cs buttons show only for Fbfx and Cs lists
                 // respectively. For other areas these controls keep whatever state they already
                 // have.
-                if (QDHelper.GetAreaCode() == ResourceStrings.GetString(170290))
+                if (AppSetting.CurProvince == ResourceStrings.GetString(170290))
                 {
                     if (currentListType == XmListType.Fbfx)
                     {
@@ -445,6 +451,7 @@ namespace RaldaZa.QD2013.BillQuantity
                 this.refreshDepth--;
             }
         }
+#endif
         #endregion
     }
 }

@@ -55,7 +55,7 @@ namespace RaldaZa.QD2013.BillQuantity
             {
                 // Skip the excluded name and anything already added in the first pass, so no entry
                 // appears twice.
-                if (IsSameText(str3, ResourceStrings.ResourceStrings.GetString(324162)) || list.Contains(str3))
+                if (IsStringEqual(str3, ResourceStrings.ResourceStrings.GetString(324162)) || list.Contains(str3))
                 {
                     continue;
                 }
@@ -75,9 +75,9 @@ namespace RaldaZa.QD2013.BillQuantity
             // Detach before setting Checked so the programmatic default does not run
             // HandleCheckBoxChanged as if the user clicked; reattach afterwards so later user
             // changes are handled.
-            this.SwGAwSU4Pop.CheckedChanged -= new EventHandler(this.HandleCheckBoxChanged);
+            this.SwGAwSU4Pop.Click -= new EventHandler(this.HandleCheckBoxChanged);
             ((CheckBox)this.SwGAwSU4Pop.Control).Checked = GetDefaultCheckedState();
-            this.SwGAwSU4Pop.CheckedChanged += new EventHandler(this.HandleCheckBoxChanged);
+            this.SwGAwSU4Pop.Click += new EventHandler(this.HandleCheckBoxChanged);
             if (IsMatchingText(GetRegionName(), ResourceStrings.ResourceStrings.GetString(170230))
                 || IsMatchingText(GetRegionName(), ResourceStrings.ResourceStrings.GetString(170250))
                 || IsMatchingText(GetRegionName(), ResourceStrings.ResourceStrings.GetString(170260))
@@ -92,7 +92,7 @@ namespace RaldaZa.QD2013.BillQuantity
             }
             // This region uses an exact match (IsSameText), unlike the IsMatchingText checks
             // above.
-            if (IsSameText(GetRegionName(), ResourceStrings.ResourceStrings.GetString(170300)))
+            if (IsStringEqual(GetRegionName(), ResourceStrings.ResourceStrings.GetString(170300)))
             {
                 this.ExportButton.Visible = true;
                 this.PrintButton.Visible = true;
@@ -154,7 +154,7 @@ namespace RaldaZa.QD2013.BillQuantity
             {
                 return;
             }
-            BaseExpansionView expansionView = GetExpansionView(page) as BaseExpansionView;
+            BaseExpansionView expansionView = GetControlTag(page) as BaseExpansionView;
             if (expansionView == null)
             {
                 return;
@@ -211,7 +211,7 @@ namespace RaldaZa.QD2013.BillQuantity
                 this.RefreshActiveExpansionView(false);
                 return;
             }
-            BaseExpansionView expansionView = GetExpansionView(page) as BaseExpansionView;
+            BaseExpansionView expansionView = GetControlTag(page) as BaseExpansionView;
             if (expansionView == null)
             {
                 return;

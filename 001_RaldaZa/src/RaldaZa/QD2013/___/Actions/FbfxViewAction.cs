@@ -181,7 +181,7 @@ namespace RaldaZa.QD2013.工程量.Actions
                 // node becomes the parent node.
                 if (View.SelectCatalog != null && View.SelectCatalog.GetCatalogs().Count == 0)
                 {
-                    list = View.SelectCatalog.GetXmItems(View.XmListType);
+                    list = View.SelectCatalog.GetXmList(View.XmListType);
                     if (OperatingTreeList.Selection.Count > 0)
                     {
                         parentNode = OperatingTreeList.Selection[0];
@@ -239,7 +239,7 @@ namespace RaldaZa.QD2013.工程量.Actions
                     {
                         return false;
                     }
-                    list = lastCatalog.GetXmItems(View.XmListType);
+                    list = lastCatalog.GetXmList(View.XmListType);
 
                     // The catalog may have no visible node in the tree. In that case parentNode
                     // stays null but the call still succeeds with the list set.
@@ -268,7 +268,7 @@ namespace RaldaZa.QD2013.工程量.Actions
                 {
                     if (View.SelectCatalog != null && View.SelectCatalog.GetCatalogs().Count == 0)
                     {
-                        list = View.SelectCatalog.GetXmItems(View.XmListType);
+                        list = View.SelectCatalog.GetXmList(View.XmListType);
                         if (OperatingTreeList.Selection.Count > 0)
                         {
                             node = OperatingTreeList.Selection[0];
@@ -300,7 +300,7 @@ namespace RaldaZa.QD2013.工程量.Actions
                         return false;
                     }
 
-                    RaldaZa.QD2013.Model.XmItem lastxmItem = lastCatalog.GetXmItems(View.XmListType).Last();
+                    RaldaZa.QD2013.Model.XmItem lastxmItem = lastCatalog.GetXmList(View.XmListType).Last();
                     list = (RaldaZa.QD2013.Model.XmList)lastxmItem.XmItems;
 
                     TreeListNode parentNode = TreeListToolV3.GetNodesByData<RaldaZa.QD2013.Model.XmItem>(OperatingTreeList, (xmItem) =>
@@ -421,11 +421,11 @@ namespace RaldaZa.QD2013.工程量.Actions
         /// </summary>
         public RaldaZa.QD2013.Model.XmZjfs GetCurZJFS()
         {
-            if (View.cboZJFS.Text == ResourceStrings.ResourceStrings.GetString(164518))
+            if (View.ModeComboBox.Text == ResourceStrings.ResourceStrings.GetString(164518))
             {
                 return RaldaZa.QD2013.Model.XmZjfs.HjFs;
             }
-            if (View.cboZJFS.Text == ResourceStrings.ResourceStrings.GetString(142524)) 
+            if (View.ModeComboBox.Text == ResourceStrings.ResourceStrings.GetString(142524)) 
             {
                 return RaldaZa.QD2013.Model.XmZjfs.DjFs;
             }

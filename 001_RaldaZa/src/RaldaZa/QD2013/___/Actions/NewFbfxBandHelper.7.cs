@@ -307,11 +307,13 @@ namespace RaldaZa.QD2013.工程量.Actions
             return string.Concat((string)first, (string)second);
         }
 
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetFormRationDatas(object form)
         {
             return ((BillQuantityForm)form).GetRationDatas();
         }
+#endif
 
         /// <summary>
         /// These Count helpers throw on null lists, so an absent list must be checked before

@@ -1,7 +1,6 @@
 using RaldaZa.QD2013.DataProcess;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.QD2013.ResourceFile;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.QD2013.BillQuantity;
 namespace RaldaZa.QD2013.工程量.Actions
@@ -10,6 +9,10 @@ namespace RaldaZa.QD2013.工程量.Actions
     {
         private IDocumentWorkspace m_DocWorkspace;
 
+        public NewFbfxBandHelper(BillQuantityForm view) : base(view)
+        {
+        }
+
         private RationNavigationManager m_RationNavigationManager;
         public RationNavigationManager RationNavigationManager
         {
@@ -17,7 +20,7 @@ namespace RaldaZa.QD2013.工程量.Actions
             {
                 // Created on first access with the QdVersion at that moment; a later version
                 // change is not picked up by this cached instance.
-                return m_RationNavigationManager ?? (m_RationNavigationManager = new RationNavigationManager(View.QdVersion));
+                return m_RationNavigationManager ?? (m_RationNavigationManager = new RationNavigationManager(View.RationName));
             }
         }
 
@@ -28,7 +31,7 @@ namespace RaldaZa.QD2013.工程量.Actions
             {
                 // Created on first access with the form's current file name. If the file changes
                 // later, this instance still holds the old name.
-                return m_ListingNavigationManager ?? (m_ListingNavigationManager = new ListingNavigationManager(View.FindForm().CurFileName));
+                return m_ListingNavigationManager ?? (m_ListingNavigationManager = new ListingNavigationManager(View.Document.GcInfo.Listing));
             }
         }
 
@@ -58,9 +61,9 @@ namespace RaldaZa.QD2013.工程量.Actions
             }
             // Any open cell editor is switched to browse mode before the views are rebuilt, so the
             // refresh is not done under an active edit.
-            if (View.TreeListOperator.TreeCellState == RaldaZa.UIControl.TreeCellState.tcsEdit)
+            if (View.tlItems.CellState == RaldaZa.UIControl.TreeCellState.tcsEdit)
             {
-                View.TreeListOperator.TreeCellState = RaldaZa.UIControl.TreeCellState.tcsBrowse;
+                View.tlItems.CellState = RaldaZa.UIControl.TreeCellState.tcsBrowse;
             }
             // Both expansion views are refreshed, first with true and then with false.
             View.RefreshActiveExpansionView(true);
@@ -167,16 +170,16 @@ namespace RaldaZa.QD2013.工程量.Actions
         {
             // rowNo is a visible index, so collapsed or hidden rows are not counted. An index with
             // no node gives null, and the method then does nothing.
-            TreeListNode node = (TreeListNode)View.TreeListOperator.TreeList.GetNodeByVisibleIndex(rowNo);
+            TreeListNode node = (TreeListNode)View.tlItems.GetNodeByVisibleIndex(rowNo);
             if (node == null)
                 return;
             // Focus is turned off before the node is changed and back on afterwards.
             View.TreeListOperator.Focus(false);
-            View.TreeListOperator.FocusedNode = node;
+            View.tlItems.FocusedNode = node;
             View.TreeListOperator.Focus(true);
             // The cast expects the node's TagObject to be an XmItem. Any other tag type throws
             // here, after the focus has already moved.
-            View.SetActiveXmItem((XmItem)node.TagObject);
+            SetActiveXmItem(View, node.Tag);
         }
 
     }

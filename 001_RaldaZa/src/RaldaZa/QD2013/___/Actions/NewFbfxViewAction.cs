@@ -9,21 +9,7 @@ using System.Data;
 using RaldaZa.Framework.Core;
 using DevExpress.XtraTreeList;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QDCommon.BusinessCommon;
-using RaldaZa.QD2013.QDCommon.中间文件;
-using RaldaZa.QD2013.QDCommon.计算核心;
-using RaldaZa.QD2013.BillQuantity.表达式解析;
 using RaldaZa.Framework.Common;
-using RaldaZa.Framework.Common.Components;
-using RaldaZa.Framework.Common.SysMgr;
-using RaldaZa.QD2013.QDCommon.数据中间库;
-using RaldaZa.QD2013.QDCommon.Helper;
-using RaldaZa.QD2013.QDCommon.Model.计价文件设置;
-using RaldaZa.QD2013.QDCommon.表格解决方案.Excel;
-using RaldaZa.QD2013.QDCommon.表格解决方案.TreeList;
-using RaldaZa.QD2013.QDCommon.表格解决方案.TreeList.TreeListV2;
-using RaldaZa.QD2013.QDCommon.表格解决方案.TreeList.TreeListV3;
-using RaldaZa.QD2013.QDCommon.类扩展方法;
 using RaldaZa.QD2013.QDCommon.枚举;
 using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.Model;
@@ -272,7 +258,7 @@ namespace RaldaZa.QD2013.工程量.Actions
             }
             else if (SelectGcItem != null)//表示在清单查询中起作用
             {
-                list = (XmList)SelectGcItem.GetXmItems(XmListType);
+                list = (XmList)SelectGcItem.GetXmList(XmListType);
                 if (OperatingTreeList.Selection.Count > 0)
                 {
                     node = (TreeListNode)OperatingTreeList.Selection[0];
@@ -362,11 +348,11 @@ namespace RaldaZa.QD2013.工程量.Actions
         {
             // The method is read from the combo box's display text. Any text other than these two
             // labels, including empty text, maps to YjFs.
-            if (this.View.cboZJFS.Text == "人材机法")
+            if (this.View.ModeComboBox.Text == "人材机法")
             {
                 return XmZjfs.HjFs;
             }
-            if (this.View.cboZJFS.Text == "定额基价法")
+            if (this.View.ModeComboBox.Text == "定额基价法")
             {
                 return XmZjfs.DjFs;
             }
@@ -422,7 +408,7 @@ namespace RaldaZa.QD2013.工程量.Actions
                 // and the selected catalog row is the parent.
                 if (View.SelectCatalog != null && View.SelectCatalog.GetCatalogs().Count == 0)
                 {
-                    list = (XmList)View.SelectCatalog.GetXmItems(XmListType);
+                    list = (XmList)View.SelectCatalog.GetXmList(XmListType);
                     if (OperatingTreeList.Selection.Count > 0)
                     {
                         parentNode = (TreeListNode)OperatingTreeList.Selection[0];
@@ -478,7 +464,7 @@ namespace RaldaZa.QD2013.工程量.Actions
                 {
                     return false;
                 }
-                list = (XmList)lastCatalog.GetXmItems(XmListType);
+                list = (XmList)lastCatalog.GetXmList(XmListType);
                 // The catalog's node becomes the parent if it is shown. If it is not, parentNode
                 // stays null but the method still succeeds.
                 TreeListNode tn = OperatingTreeList.GetNodesByData<GcCatalog>(t =>
@@ -536,7 +522,7 @@ namespace RaldaZa.QD2013.工程量.Actions
             }
             if (View.SelectCatalog != null && View.SelectCatalog.GetCatalogs().Count == 0)
             {
-                list = (XmList)View.SelectCatalog.GetXmItems(XmListType);
+                list = (XmList)View.SelectCatalog.GetXmList(XmListType);
                 if (OperatingTreeList.Selection.Count > 0)
                 {
                     node = (TreeListNode)OperatingTreeList.Selection[0];
@@ -572,7 +558,7 @@ namespace RaldaZa.QD2013.工程量.Actions
             {
                 return false;
             }
-            XmItem lastXmItem = ((IEnumerable<XmItem>)lastCatalog.GetXmItems(XmListType)).Last();
+            XmItem lastXmItem = ((IEnumerable<XmItem>)lastCatalog.GetXmList(XmListType)).Last();
             list = (XmList)lastXmItem.XmItems;
             // The new parent is the last item of that catalog. Its node is located in the tree,
             // and if it is not shown, node stays null.

@@ -28,6 +28,10 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 
         private TreeListNode _curParentNode;
 
+        public AddRationPackInfoNew(BillQuantityForm form, RationData data, InvokeDataActionKind kind) : base(form, data, kind)
+        {
+        }
+
         /// <summary>
         /// This method adds or replaces a quota item at the current tree position. It always
         /// returns null. For a replacement, the undo entry is recorded through Runer.PerformAction
@@ -336,7 +340,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 
                 var rationDatas =
                     new RationNavigationManager().GetRationData(bh, true,
-                        (string)((BillQuantityForm)View).CjVsRRDVuYv(), false, false);
+                        ((BillQuantityForm)View).GetRationSelection(), false, false);
                 if (rationDatas == null)
                 {
                     continue;

@@ -1,0 +1,116 @@
+using System;
+using System.Windows.Forms;
+using RaldaZa.Framework.UIBase;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.QDCommon;
+
+namespace RaldaZa.QD2013.BillQuantity
+{
+    public partial class BillQuantityForm
+    {
+        private ToolStripCheckBox SwGAwSU4Pop;
+        private ToolStripButton GajA23LITC5;
+
+        /// <summary>持有工作空间与文档的视图（即本窗体）</summary>
+        public BillQuantityForm DocHolder
+        {
+            get { return this; }
+        }
+
+        public static readonly string ShowErrorMsgWhileSelectNodeHasLinkBefore = string.Empty;
+
+        public void CalcRelationActiveCatalog(bool forceCalc = false)
+        {
+            if (this.Document != null)
+                this.Workspace.Calcer.CalcRelationActiveCatalog(forceCalc);
+        }
+
+        private static void XtraMsg(string text)
+        {
+            RaldaZa.Framework.Common.SysUtils.ShowCxMsg(text);
+        }
+
+        /// <summary>不同步自动汇总：写入程序设置与本文档设置</summary>
+        private void HandleCheckBoxChanged(object sender, EventArgs e)
+        {
+            bool value = ((CheckBox)GetHostedControl(SwGAwSU4Pop)).Checked;
+            SetNoSyncAutoSumItem(value);
+            if (Document != null)
+                SetGcNoSyncAutoSumItem(GetDocumentSettings(Document), value);
+        }
+
+        public override void RefreshData()
+        {
+            RefreshDataEx();
+        }
+
+        private static void SearchFocusControls(Control.ControlCollection controls, ref bool found)
+        {
+            foreach (Control c in controls)
+            {
+                if (found) return;
+                if (IsControlFocused(c)) found = true;
+                else SearchFocusControls(c.Controls, ref found);
+            }
+        }
+
+        internal static void InitializeModule()
+        {
+            QX8I9PKxZ28Ha9doAO3.EpkMbIKhb3wXvfxQu1L.gE38L3mzZd8OL();
+        }
+
+        /// <summary>计价方式：选项里以“|”分隔的列表</summary>
+        internal static object GetPricingModes()
+        {
+            return GetDefaultCalcMode(GetFbFxOptions());
+        }
+
+        internal static object[] ToItemArray(object text)
+        {
+            return ((string)text).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        internal static void FillComboItems(object comboBox, object[] items)
+        {
+            AddComboBoxObjectItems(GetComboItems(comboBox), items);
+        }
+
+        internal static object GetToolStripItemText(object a)
+        {
+            return ((ToolStripItem)a).Text;
+        }
+
+        internal static object GetControlText(object a)
+        {
+            return ((Control)a).Text;
+        }
+
+        internal static object GetConfigReader()
+        {
+            return AppSetting.ConfigRw;
+        }
+
+        internal static double AbsoluteValue(double a)
+        {
+            return Math.Abs(a);
+        }
+
+        internal static double GetXmItemDj(object a)
+        {
+            return ((XmItem)a).Dj;
+        }
+
+        internal static double GetXmItemSl(object a)
+        {
+            return ((XmItem)a).Sl;
+        }
+
+        private sealed partial class PredicateCache
+        {
+            internal void NotifyBandRationIfNamed(IBaseExpansionView view, string name)
+            {
+                NotifyViewState(view, ViewNotifyState.BandRationChanged);
+            }
+        }
+    }
+}
