@@ -46,7 +46,7 @@ namespace RaldaZa.QD2013
                 return Enumerable.Empty<XmItem>();
             GcCatalog scope = Scope();
             if (scope != null)
-                return scope.GetXmItems(_listType);
+                return scope.GetXmItems(_listType, true);
             return _selectItems.SelectMany(x => x.GetXmItems(true, true)).Distinct();
         }
 

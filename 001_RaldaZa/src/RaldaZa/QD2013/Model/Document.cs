@@ -92,7 +92,7 @@ namespace RaldaZa.QD2013.Model
         [XmlIgnore]
         public Dictionary<string, List<XmItem>> CsXmItemsDic { get; set; }
 
-        public override IElementList GetCatalogs()
+        public override IGcCatalogList GetCatalogs()
         {
             return Catalogs;
         }

@@ -22,10 +22,21 @@ namespace RaldaZa.QD2013.Model
 
         public CatalogList<Fxgc> Catalogs { get => OwnedList(ref _catalogs); set => _catalogs = value; }
 
+        private ElementList<目录.QdRelationItem> _qdRelaionItemsTypeList;
+        private ElementList<目录.QdRelationItem> _qdRelaionItemsAddTypeList;
+        private ElementList<目录.QdRelationItem> _qdRelaionItemsDeleteTypeList;
+
+        //清单关联：本身的、隐含增加的、隐含删除的
+        public ElementList<目录.QdRelationItem> QdRelaionItemsTypeList { get => OwnedList(ref _qdRelaionItemsTypeList); set => _qdRelaionItemsTypeList = value; }
+
+        public ElementList<目录.QdRelationItem> QdRelaionItemsAddTypeList { get => OwnedList(ref _qdRelaionItemsAddTypeList); set => _qdRelaionItemsAddTypeList = value; }
+
+        public ElementList<目录.QdRelationItem> QdRelaionItemsDeleteTypeList { get => OwnedList(ref _qdRelaionItemsDeleteTypeList); set => _qdRelaionItemsDeleteTypeList = value; }
+
         [XmlIgnore]
         public CatalogList<Fxgc> Fxgcs => Catalogs;
 
-        public override IElementList GetCatalogs()
+        public override IGcCatalogList GetCatalogs()
         {
             return Catalogs;
         }

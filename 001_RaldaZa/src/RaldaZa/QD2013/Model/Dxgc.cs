@@ -14,6 +14,9 @@ namespace RaldaZa.QD2013.Model
 
         public double DeRgf { get; set; }
 
+        //验工时加的固定分部
+        public bool YgGdFz { get; set; }
+
         public CatalogList<Dwgc> Catalogs { get => OwnedList(ref _catalogs); set => _catalogs = value; }
 
         [XmlIgnore]
@@ -22,7 +25,7 @@ namespace RaldaZa.QD2013.Model
         [XmlIgnore]
         public string Mc { get => Name; set => Name = value; }
 
-        public override IElementList GetCatalogs()
+        public override IGcCatalogList GetCatalogs()
         {
             return Catalogs;
         }

@@ -21,6 +21,16 @@ namespace RaldaZa.QD2013.Model
             SetOwner(owner);
         }
 
+        //构造时登记本元素；给了所有者时挂上
+        public void AddInstance(Element e)
+        {
+        }
+
+        public void AddInstance(Element e, object owner)
+        {
+            e.SetOwner(owner);
+        }
+
         public long Ident { get; set; }
 
         [XmlIgnore]

@@ -63,7 +63,19 @@ namespace RaldaZa.QD2013.Model
             }
         }
 
-        public static List<XmItem> GetXmItems(this Element e, XmListType type = XmListType.All, bool deep = true, bool isSelf = false)
+        //该类的项目列表本身（项目的为其子项列表）
+        public static XmList GetXmItems(this Element e, XmListType type)
+        {
+            var x = e as XmItem;
+            return x != null ? x.XmItems : (e as GcCatalog)?.GetXmList(type);
+        }
+
+        public static List<XmItem> GetXmItems(this Element e)
+        {
+            return GetXmItems(e, XmListType.All, true);
+        }
+
+        public static List<XmItem> GetXmItems(this Element e, XmListType type, bool deep, bool isSelf = false)
         {
             var x = e as XmItem;
             if (x != null)
@@ -117,6 +129,17 @@ namespace RaldaZa.QD2013.Model
         public static void ForEachHlItems(this Element e, Action<HLItem> action, bool deep = true, bool isSelf = false)
         {
             GetHlItems(e, XmListType.All, deep, isSelf).ForEach(action);
+        }
+
+        //只取该类费用表中的项
+        public static void ForEachFyItems(this Element e, Action<FyItem> action, FyTableType type, bool deep, bool isSelf)
+        {
+            e.ForEachFyItems(f =>
+            {
+                FyTable t = f.ReversalParent<FyTable>(false);
+                if (t != null && (t.FyType & type) != 0)
+                    action(f);
+            }, deep, isSelf);
         }
 
         public static void ForEachFyItems(this Element e, Action<FyItem> action, bool deep = true, bool isSelf = false)

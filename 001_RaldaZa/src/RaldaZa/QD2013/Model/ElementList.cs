@@ -64,6 +64,14 @@ namespace RaldaZa.QD2013.Model
             return NewItem();
         }
 
+        //删去符合条件的各项
+        public int Remove(Predicate<T> match)
+        {
+            var items = FindAll(match);
+            items.ForEach(e => e.RemoveThis());
+            return items.Count;
+        }
+
         public T AddItem(T item)
         {
             Add(item);

@@ -17,6 +17,10 @@ namespace RaldaZa.QD2013.Model
 
         public bool AllowDownToAdjust { get; set; }
 
+        //主材改动后可生成主材定额
+        [XmlIgnore]
+        public bool CanAddZcDe { get; set; }
+
         [XmlIgnore]
         public XmList Xms => XmItems;
 
@@ -32,7 +36,7 @@ namespace RaldaZa.QD2013.Model
         [XmlIgnore]
         public double Je { get => JE; set => JE = value; }
 
-        public override IElementList GetCatalogs()
+        public override IGcCatalogList GetCatalogs()
         {
             return Catalogs;
         }
@@ -40,6 +44,14 @@ namespace RaldaZa.QD2013.Model
         public Fxgc NewItem()
         {
             return Catalogs.NewItem();
+        }
+
+        public T NewItem<T>() where T : Fxgc, new()
+        {
+            var c = new T();
+            c.Ident = global::RaldaZa.Framework.Core.Identifier.GuidToLongId();
+            Catalogs.Add(c);
+            return c;
         }
     }
 }

@@ -26,6 +26,15 @@ namespace RaldaZa.QD2013.Model
 
         public double XTFL { get; set; }
 
+        //费率由用户自定（不随系统费率）
+        public bool IsCustomFl { get; set; }
+
+        public void SetIsCustomFl(string fieldName, string value)
+        {
+            if (fieldName == nameof(FL))
+                IsCustomFl = !string.IsNullOrEmpty(value);
+        }
+
         public double JXFL { get; set; }
 
         public double FyValue { get; set; }

@@ -26,8 +26,6 @@ namespace RaldaZa.QD2013.Model
 
         public string Memo { get; set; }
 
-        public double JE { get; set; }
-
         public double Hj { get; set; }
 
         public long RelationalId { get; set; }
@@ -231,7 +229,7 @@ namespace RaldaZa.QD2013.Model
             this.ForEachCatalogs(action);
         }
 
-        public virtual IElementList GetCatalogs()
+        public virtual IGcCatalogList GetCatalogs()
         {
             return null;
         }

@@ -6,7 +6,7 @@ namespace RaldaZa.QD2013.Model
     /// 工程描述：工程概况项及审核信息，目录节点都带有
     /// </summary>
     [Serializable]
-    public partial class Gcms : CustomValueElement
+    public partial class Gcms : ValuationElement
     {
         private GcKeyValueList<GcgkItem> _gcgk;
 

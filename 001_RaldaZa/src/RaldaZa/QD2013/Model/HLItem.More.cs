@@ -13,6 +13,9 @@ namespace RaldaZa.QD2013.Model
 
         public double Xs { get; set; }
 
+        //人材机类别
+        public string RcjLb { get; set; }
+
         public double YG_SL { get; set; }
 
         public double YG_HJ { get; set; }

@@ -12,6 +12,9 @@ namespace RaldaZa.QD2013.Model
 
         double GetFyValue(string name);
 
+        //按编码，再按名称取值
+        double GetDouble(string code);
+
         IEnumerable<InfoItem> GetInfoItems();
 
         //费用程序取变量值（VariableProc）

@@ -3,9 +3,13 @@ namespace RaldaZa.QD2013.Model
     /// <summary>
     /// 计算结果中的一项（ICalcedInfo.GetInfoItems 的项）
     /// </summary>
-    public interface IInfoItem
+    public interface IInfoBase
     {
         string Name { get; }
+    }
+
+    public interface IInfoItem : IInfoBase
+    {
         double Value { get; }
         double ValueD { get; }
         /// <summary>金额</summary>

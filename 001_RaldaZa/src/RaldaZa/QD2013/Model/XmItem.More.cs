@@ -46,6 +46,14 @@ namespace RaldaZa.QD2013.Model
 
         public bool IsCustomDe { get; set; }
 
+        //清单关联可取消
+        public bool IsCanCancelQdRelation { get; set; }
+
+        public bool SFRD { get; set; }
+
+        //暂估项
+        public bool IsProvisional { get; set; }
+
         public bool JqKwl { get; set; }
 
         public bool LockDj { get; set; }

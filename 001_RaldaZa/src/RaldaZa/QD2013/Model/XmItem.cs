@@ -9,7 +9,7 @@ namespace RaldaZa.QD2013.Model
     /// 项目：分部、清单、定额等，有子项、含量（工料机）、项目特征和费用表
     /// </summary>
     [Serializable]
-    public partial class XmItem : CustomValueElement
+    public partial class XmItem : ValuationElement
     {
         private XmList _xmItems;
         private HLList _hlItems;
@@ -34,8 +34,6 @@ namespace RaldaZa.QD2013.Model
         public double DJ { get; set; }
 
         public double HJ { get; set; }
-
-        public double JE { get; set; }
 
         public string JSS { get; set; }
 

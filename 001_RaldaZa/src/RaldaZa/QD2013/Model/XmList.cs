@@ -40,6 +40,11 @@ namespace RaldaZa.QD2013.Model
             Insert(Math.Max(0, Math.Min(index, Count)), item);
         }
 
+        public void InsertItem(XmItem item, int index)
+        {
+            InsertItem(index, item);
+        }
+
         public void SortByBh()
         {
             Sort((a, b) => string.CompareOrdinal(a.BH, b.BH));

@@ -5,6 +5,7 @@ namespace RaldaZa.QD2013.Model
     [Flags]
     public enum XmListType
     {
+        None = 0,
         Fbfx = 1,
         Cs = 2,
         Lx = 4,

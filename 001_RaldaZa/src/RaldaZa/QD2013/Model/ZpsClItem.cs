@@ -63,6 +63,8 @@ namespace RaldaZa.QD2013.Model
 
         public bool Expanded { get; set; }
 
+        public bool QZGCL { get; set; }
+
         public ZpsClList ZpsClItems { get => OwnedList(ref _zpsClItems); set => _zpsClItems = value; }
 
         [XmlIgnore]

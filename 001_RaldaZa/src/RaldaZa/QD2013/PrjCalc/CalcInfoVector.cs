@@ -43,6 +43,14 @@ namespace RaldaZa.QD2013.PrjCalc
             value = found ? item.Value : 0d;
         }
 
+        public double GetDouble(string code)
+        {
+            double v;
+            bool found;
+            DoOnVariable(code, out v, out found);
+            return v;
+        }
+
         public void ScaleInfo(double scale)
         {
             _items.ForEach(i => i.Value *= scale);

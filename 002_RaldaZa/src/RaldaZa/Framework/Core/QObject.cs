@@ -67,6 +67,11 @@ namespace RaldaZa.Framework.Core
         /// 判断本对象是否正在进行序列化或反序列化操作。
         /// </summary>
         /// <returns></returns>
+        //构造后的本类初始化：基类构造已挂好所有者，无需另做
+        public static void 初始化本类(object obj)
+        {
+        }
+
         public static bool IsSerializeringOrDeSerializering()
         {
             // These flags come from ObjectState, not from this instance, so this is true while any

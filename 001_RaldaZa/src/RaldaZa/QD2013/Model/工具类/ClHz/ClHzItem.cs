@@ -52,6 +52,8 @@ namespace RaldaZa.QD2013.Model.工具类.ClHz
         [XmlIgnore] public string Key => string.Join("|", BH, MC, GG, DW);
 
         public double HJ { get; set; }
+        public int ID { get; set; }
+        public bool IsZcCl { get; set; }
         public double XXJ { get; set; }
         public string XXJ_ID { get; set; }
         public string XXJ_NO { get; set; }
