@@ -1,6 +1,5 @@
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.QDBusiness;
-using ExtensionMethods;
 
 namespace BidListCommands
 {

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using RaldaZa.QD2013;
-using tgLYY76fG12GOieVGOs;
 namespace ChongqingBidding
 {
 	/// <summary>

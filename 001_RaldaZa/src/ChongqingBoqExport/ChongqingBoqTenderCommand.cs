@@ -1,4 +1,3 @@
-using Commands;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013;
 using ResourceStrings;

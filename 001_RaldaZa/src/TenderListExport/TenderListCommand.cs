@@ -1,5 +1,4 @@
 using RaldaZa.QD2013.QDBusiness;
-using Commands;
 using RaldaZa.QD2013;
 using ResourceStrings;
 

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.QDBusiness.电子数据交换导则;
-using Commands;
 using ResourceStrings;
 
 namespace YunnanGuidelineExport

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using RaldaZa.Framework.Service;
 using 换算信息.Actions;
 using RaldaZa;
 

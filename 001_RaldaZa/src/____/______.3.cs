@@ -1,7 +1,6 @@
 using RaldaZa.Framework.Common;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.CommonItemment;
 using RaldaZa.QD2013.Model;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;

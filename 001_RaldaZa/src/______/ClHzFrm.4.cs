@@ -1,10 +1,7 @@
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;
-using RaldaZa.SystemData;
 using RaldaZa.Utility;
-using RaldaZa.UIDataModules;
-using RaldaZa.Win32.XFunctions;
 using DevExpress.XtraGrid;
 using RaldaZa.QD2013;
 //窗体的命名空间为所属功能包+"扩展"

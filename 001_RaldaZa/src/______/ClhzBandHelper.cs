@@ -1,11 +1,7 @@
-using RaldaZa.Commons;
 using RaldaZa.Framework;
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.Methods;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Tables.PropertyDescriptors;
-using RaldaZa.QD2013.Tables.TableColumns;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList.Nodes;
 using System;

@@ -1,17 +1,11 @@
 using System.Windows.Forms;
 using RaldaZa.QD2013;
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.Command;
-using RaldaZa.Framework.Commands;
-using RaldaZa.Framework.CommandAtrributes;
 using RaldaZa.Framework.Extension;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.Model;
-using RaldaZa.Log;
-using RaldaZa.Framework.GlobalVariable;
-using RaldaZa.QD2013.SettingService;
 
 namespace 总承包服务费
 {

@@ -1,8 +1,5 @@
-using RaldaZa.DataSetHelper;
-using RaldaZa.DataSetHelper.DataPermissions;
 using RaldaZa.QD2013.BaseForm;
 using RaldaZa.UIControl;
-using RaldaZa.UIDispose;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using System.Windows.Forms;

@@ -5,9 +5,7 @@ using DevExpress.XtraTreeList.Nodes;
 
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.Implement;
 using RaldaZa.QD2013.Model;
-using RaldaZa.Resource.HG_DLL;
 using RaldaZa.UIControl;
 
 namespace 专项技术措施暂估价

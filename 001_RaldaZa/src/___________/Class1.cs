@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using RaldaZa.Expansion;
-using RaldaZa.工程列表;
 
 namespace 材料_工程设备_暂估价
 {

@@ -5,7 +5,6 @@ using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
 using RaldaZa.Framework.Extension;
-using RaldaZa.Framework.Enum;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 
@@ -16,6 +15,10 @@ namespace 换算信息.Actions
     /// </summary>
     public class ConversionInfoBandHelper : ElementListBandHelper<ConversionInfoFrm>
     {
+        public ConversionInfoBandHelper(ConversionInfoFrm form)
+            : base(form)
+        {
+        }
 
         private IDocumentWorkspace _Workspace
         {

@@ -1,7 +1,5 @@
 using RaldaZa.UIControl;
 using RaldaZa.Framework.Extension;
-using RaldaZa.Framework.Component;
-using RaldaZa.Framework.Enum;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
 

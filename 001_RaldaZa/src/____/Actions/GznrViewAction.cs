@@ -5,7 +5,6 @@ using RaldaZa.Framework.Common;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.项目;
-using RaldaZa.QD2013.Model.费用;
 
 namespace 工作内容.Actions
 {

@@ -3,7 +3,6 @@ using System.Data;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using System.Collections.Generic;
-using MatPriceServiceFrm;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Data.Entity;

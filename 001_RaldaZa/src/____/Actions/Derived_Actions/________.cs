@@ -11,7 +11,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using System.Windows.Forms;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.Framework.Core.Exceptions;
 
 namespace 费用编辑.Actions.Derived_Actions
 {

@@ -11,6 +11,10 @@ namespace 总承包服务费.Actions.Derived_Actions
     public class 增加子项: ZcbfwfViewAction<IBaseZcbfwfFormExpansion>
     {
         private readonly IBaseZcbfwfFormExpansion _view;
+        public 增加子项(IBaseZcbfwfFormExpansion zcbView) : base(zcbView)
+        {
+            _view = zcbView;
+        }
 
 
         /// <summary>

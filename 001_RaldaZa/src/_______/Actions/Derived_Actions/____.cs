@@ -13,6 +13,10 @@ namespace 暂列金额明细表.Actions.Derived_Actions {
     private readonly IBaseFeeFormExpansion fyView;
     #endregion
 
+    public 增加子项(IBaseFeeFormExpansion fyView) : base(fyView) {
+      this.fyView = fyView;
+    }
+
     #region Instance Method
     public override RaldaZa.QD2013.IHistoryMemento PerformAction(RaldaZa.QD2013.IDocumentWorkspace workspace) {
 

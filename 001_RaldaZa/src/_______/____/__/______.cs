@@ -12,6 +12,8 @@ namespace 总价措施费扩展.综合单价.动作
     [Cmd("措施综合单价.取消独立取费")]
     public class 取消独立取费 : CsZhDjViewAction<IZhDjFormExpansion>
     {
+        public 取消独立取费(IZhDjFormExpansion view) : base(view)
+        { }
         public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)
         {
             base.CheckView();

@@ -10,6 +10,10 @@ namespace 签证及索赔计价表.Actions.Derived_Actions
     public class 载入模板 : QzjspViewAction<IBaseQzjspFormExpansion>
     {
         private readonly IBaseQzjspFormExpansion qzjspView;
+        public 载入模板(IBaseQzjspFormExpansion qzjspView) : base(qzjspView)
+        {
+            this.qzjspView = qzjspView;
+        }
         public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)
         {
             CheckView();

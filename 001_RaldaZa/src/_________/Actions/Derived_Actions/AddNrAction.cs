@@ -7,7 +7,6 @@ namespace 工作特征和工作内容.Actions.Derived_Actions
     using RaldaZa.UIControl;
     using DevExpress.XtraTreeList;
     using DevExpress.XtraTreeList.Nodes;
-    using 工作特征和工作内容.Forms;
 
     /// <summary>
     /// Appends a new entry under the selected entry's parent, or at root level when nothing is

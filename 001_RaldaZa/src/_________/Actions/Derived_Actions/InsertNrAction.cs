@@ -7,7 +7,6 @@ namespace 工作特征和工作内容.Actions.Derived_Actions
     using RaldaZa.UIControl;
     using DevExpress.XtraTreeList;
     using DevExpress.XtraTreeList.Nodes;
-    using 工作特征和工作内容.Forms;
 
     /// <summary>
     /// Inserts a new work-content entry before the selected one, keeping the data list and tree in

@@ -4,7 +4,6 @@ using System.Linq;
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.设计界面;
 using RaldaZa.QD2013.QDCommon;
 using 工作特征和工作内容.Actions;
 using DevExpress.XtraTreeList.Nodes;

@@ -8,7 +8,6 @@ using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.Model.项目;
 using RaldaZa.QD2013.HistoryMementos;
-using RaldaZa.QD2013.设计界面;
 
 namespace 工作特征和工作内容.Actions.Derived_Actions
 {

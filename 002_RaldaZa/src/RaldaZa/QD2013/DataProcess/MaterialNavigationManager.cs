@@ -9,7 +9,9 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using RaldaZa.QD2013.QD2013Model.DataCenter;
-using SelectGg;
+using CLLB = RaldaZa.QD2013.Data.Core.Material.Model.CLLB;
+using CustomCLB = RaldaZa.QD2013.Data.Core.Material.Model.CustomCLB;
+using CustomCLZC = RaldaZa.QD2013.Data.Core.Material.Model.CustomCLZC;
 
 namespace RaldaZa.QD2013.DataProcess
 {

@@ -1,5 +1,6 @@
 namespace RaldaZa.QD2013.Model
 {
+    using RaldaZa.Framework.Extension;
     using RaldaZa.QD2013.QDCommon;
     using System;
 

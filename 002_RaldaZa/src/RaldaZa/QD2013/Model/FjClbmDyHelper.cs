@@ -5,7 +5,6 @@ using System.Linq;
 using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QDCommon.Helper;
 
 namespace RaldaZa.QD2013.Model
 {

@@ -1,0 +1,14 @@
+// Stand-in for the hardware lock device: no device is found, so every call refuses.
+using System;
+
+namespace JjLockDevice
+{
+    public static class LockDevice
+    {
+        static Exception NoDevice() => new InvalidOperationException("No lock device found.");
+
+        public static void JTpTLUB03KvtcWEaGjgJ(object owner) => throw NoDevice();
+
+        public static string GetAreaLockId(string province) => throw NoDevice();
+    }
+}
