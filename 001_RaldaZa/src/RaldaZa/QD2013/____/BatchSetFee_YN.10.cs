@@ -4,10 +4,8 @@ using System.Data.SQLite;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.Framework.Core;
-using RaldaZa.JsonRpc;
 using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
-using RaldaZa.UIExtension;
 
 namespace RaldaZa.QD2013.取费设置
 {

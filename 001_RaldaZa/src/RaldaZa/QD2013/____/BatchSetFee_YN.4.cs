@@ -2,16 +2,13 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.UIControl;
-using RaldaZa.DbOperate;
 using RaldaZa.QD2013.Model;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.UIControl.Controls;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Popup;
 using DevExpress.XtraEditors.Controls;
-using RaldaZa.Define;
 
 namespace RaldaZa.QD2013.取费设置
 {

@@ -3,8 +3,6 @@ using DevExpress.XtraTreeList;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.验工;
 using RaldaZa.QD2013.Model.工具类;
-using RaldaZa.QD2013.Expansion.工具类;
-using RaldaZa.QD2013.Expansion;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.Model.验工.目录;

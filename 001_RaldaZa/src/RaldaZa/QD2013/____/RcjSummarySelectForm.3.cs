@@ -1,4 +1,3 @@
-using RaldaZa.Emnus;
 using RaldaZa.UIControl;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;

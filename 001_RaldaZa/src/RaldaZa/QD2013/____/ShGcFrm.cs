@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using RaldaZa.Framework.Enums;
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.Model;
 using DevExpress.Utils;
@@ -14,7 +13,6 @@ using RaldaZa.UIControl;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Mask;
-using RaldaZa.Framework.Win;
 
 namespace RaldaZa.QD2013.工程概况
 {

@@ -10,7 +10,6 @@ using RaldaZa.Framework.Extension;
 using RaldaZa.Framework.UIBase.Extension;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.工具类.ClHz;
-using RaldaZa.QD2013.业务工具箱;
 using RaldaZa.Framework;
 using RaldaZa.Framework.Core;
 using RaldaZa.UIControl;

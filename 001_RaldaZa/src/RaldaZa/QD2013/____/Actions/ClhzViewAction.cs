@@ -1,14 +1,11 @@
 using DevExpress.XtraBars;
 using DevExpress.XtraTreeList.Nodes;
-using rLogger;
 using System;
 using System.Collections.Generic;
 
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.UI.ActionFactory;
 using RaldaZa.QD2013.DataProcess;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QDCommon.SqlHelper;
 using RaldaZa.QD2013.Model.工具类;
 using RaldaZa.QD2013.Model.工具类.ClHz;
 using RaldaZa.UIControl;

@@ -2,7 +2,6 @@ using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.费用编辑.Forms.造价分析;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.TreeNodes;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList.Nodes;
 using VELMENEX.RaldaZa.Framework.Core.Common;
@@ -97,8 +96,8 @@ namespace RaldaZa.QD2013.费用编辑.Actions
                     // The area is written to both the catalog and the view model. The Catalog
                     // column reads its value from obj.Jzmj in DoGetNodeValue1, so the cell only
                     // shows the new area once this copy is set as well.
-                    obj.Catalog.Jzmj = Utility.ToDouble(e.Val, 0);
-                    obj.Jzmj = Utility.ToDouble(e.Val, 0);
+                    obj.Catalog.Jzmj = VELMENEX.RaldaZa.Framework.Core.Common.Utility.ToDouble(e.Val, 0);
+                    obj.Jzmj = VELMENEX.RaldaZa.Framework.Core.Common.Utility.ToDouble(e.Val, 0);
 
                     //单方单价
                     obj.Dfzj = obj.Jzmj == 0 ? 0 : Math.Round(obj.Je / obj.Jzmj, 2, MidpointRounding.AwayFromZero);
@@ -114,8 +113,8 @@ namespace RaldaZa.QD2013.费用编辑.Actions
                         // same rounding and zero-area rule.
                         foreach (var item in obj.ZjfxViewModelItems)
                         {
-                            item.Catalog.Jzmj = Utility.ToDouble(e.Val, 0);
-                            item.Jzmj = Utility.ToDouble(e.Val, 0);
+                            item.Catalog.Jzmj = VELMENEX.RaldaZa.Framework.Core.Common.Utility.ToDouble(e.Val, 0);
+                            item.Jzmj = VELMENEX.RaldaZa.Framework.Core.Common.Utility.ToDouble(e.Val, 0);
                             item.Dfzj = item.Jzmj == 0 ? 0 : Math.Round(item.Je / item.Jzmj, 2, MidpointRounding.AwayFromZero);
                         }
                     }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.Im;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.Model;
 using DevExpress.XtraTreeList.Nodes;

@@ -1,9 +1,7 @@
 using RaldaZa.Framework;
 using RaldaZa.Framework.Extension;
-using RaldaZa.ImportExports;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2015.PartFinder;
 using System;
 using System.Linq;
 using RaldaZa.QD2013.装材汇总.Forms;

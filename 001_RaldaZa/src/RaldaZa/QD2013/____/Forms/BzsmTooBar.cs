@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using rRichTextBox;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using rRichTextBox;
 using RaldaZa.QD2013.Model;
 
 

@@ -62,7 +62,7 @@ namespace RaldaZa.QD2013.材料汇总.Helper
                         if (isTcBand && element.YG.Periods.Count >= idx)
                         {
                             // A value that does not convert is stored as 0.
-                            element.YG.Periods[idx - 1].DJ = Utility.ToDouble(value, 0d);
+                            element.YG.Periods[idx - 1].DJ = VELMENEX.RaldaZa.Framework.Core.Common.Utility.ToDouble(value, 0d);
                             // The summary row is recalculated first, and the linked entries then
                             // copy the value already stored on it rather than converting the raw
                             // cell value again.
@@ -86,7 +86,7 @@ namespace RaldaZa.QD2013.材料汇总.Helper
                     case "JBJGZS_F0":
                         if (isTcBand && element.YG.Periods.Count >= idx)
                         {
-                            element.YG.Periods[idx - 1].JBJGZS_F0 = Utility.ToDouble(value, 0d);
+                            element.YG.Periods[idx - 1].JBJGZS_F0 = VELMENEX.RaldaZa.Framework.Core.Common.Utility.ToDouble(value, 0d);
                             element.CalcAboutYg(View.Workspace.ActiveCatalog as Dwgc);
                             foreach (HLRec item in element.HLRecList)
                             {
@@ -101,7 +101,7 @@ namespace RaldaZa.QD2013.材料汇总.Helper
                     case "XXJGZS_Ft":
                         if (isTcBand && element.YG.Periods.Count >= idx)
                         {
-                            element.YG.Periods[idx - 1].XXJGZS_Ft = Utility.ToDouble(value, 0d);
+                            element.YG.Periods[idx - 1].XXJGZS_Ft = VELMENEX.RaldaZa.Framework.Core.Common.Utility.ToDouble(value, 0d);
                             element.CalcAboutYg(View.Workspace.ActiveCatalog as Dwgc);
                             foreach (HLRec item in element.HLRecList)
                             {
@@ -118,14 +118,14 @@ namespace RaldaZa.QD2013.材料汇总.Helper
                     // is 2, Periods[2] is written.
                     case StringConst.CdJqj:
                         if (element.YG.Periods.Count >= AppSetting.CurPeriodNo + 1)
-                            element.YG.Periods[AppSetting.CurPeriodNo].JQJ = Utility.ToDouble(value, 0d);
+                            element.YG.Periods[AppSetting.CurPeriodNo].JQJ = VELMENEX.RaldaZa.Framework.Core.Common.Utility.ToDouble(value, 0d);
                         // Recalculation and marking linked entries run even when the period does
                         // not exist and nothing was written.
                         element.CalcAboutYg(View.Workspace.ActiveCatalog as Dwgc);
                         foreach (HLRec item in element.HLRecList)
                         {
                             if (item.HlItem.YG.Periods.Count >= AppSetting.CurPeriodNo + 1)
-                                item.HlItem.YG.Periods[AppSetting.CurPeriodNo].JQJ = Utility.ToDouble(value, 0d);
+                                item.HlItem.YG.Periods[AppSetting.CurPeriodNo].JQJ = VELMENEX.RaldaZa.Framework.Core.Common.Utility.ToDouble(value, 0d);
                             item.HlItem.SetCalced(false, true);
                         }
                         _workspace.Calcer.CalcActiveCatalog(false);
@@ -140,7 +140,7 @@ namespace RaldaZa.QD2013.材料汇总.Helper
                                 // The edited flag stops GetNodeValueExtand from resetting SDJGSL
                                 // to SDSL the next time the cell is read.
                                 element.YG.Periods[idx - 1].IsSDJGSLEdited = true;//手动设置标记
-                                element.YG.Periods[idx - 1].SDJGSL = Utility.ToDouble(value, 0d);
+                                element.YG.Periods[idx - 1].SDJGSL = VELMENEX.RaldaZa.Framework.Core.Common.Utility.ToDouble(value, 0d);
                             }
                             else
                             {
@@ -153,12 +153,12 @@ namespace RaldaZa.QD2013.材料汇总.Helper
                     case StringConst.CdJcl:
                         // For rows in the StringConst.HzclLb category, the selection can only be
                         // turned on here, never off.
-                        if (element.LB != StringConst.HzclLb || Utility.ToBoolean(value, false))
+                        if (element.LB != StringConst.HzclLb || VELMENEX.RaldaZa.Framework.Core.Common.Utility.ToBoolean(value, false))
                         {
-                            element.YG.XZ = Utility.ToBoolean(value, false);
+                            element.YG.XZ = VELMENEX.RaldaZa.Framework.Core.Common.Utility.ToBoolean(value, false);
                             foreach (HLRec item in element.HLRecList)
                             {
-                                item.HlItem.YG.XZ = Utility.ToBoolean(value, false);
+                                item.HlItem.YG.XZ = VELMENEX.RaldaZa.Framework.Core.Common.Utility.ToBoolean(value, false);
                             }
                         }
                         break;

@@ -1,6 +1,5 @@
 using RaldaZa.Framework;
 using RaldaZa.Framework.Common;
-using RaldaZa.Framework.Document;
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;

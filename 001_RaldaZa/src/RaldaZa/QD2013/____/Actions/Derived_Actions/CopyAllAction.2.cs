@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 
-using RaldaZa.Actions;
 using RaldaZa.QD2013.QdViewShare;
 using RaldaZa.QD2013.Model;
 

@@ -1,14 +1,11 @@
 using RaldaZa.QD2013;
 using RaldaZa.Framework.Common;
-using RaldaZa.QD2013.Forms;
 using RaldaZa.UIControl;
 using System.Windows.Forms;
-using RaldaZa.QD2013.WorkFeatures;
 using RaldaZa.QD2013.QdViewShare;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Actions;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.QD2013.Views;
 
 namespace RaldaZa.QD2013.工作特征.Actions.Derived_Actions
 {

@@ -1,4 +1,3 @@
-using RaldaZa.Common;
 using RaldaZa.Framework.Common;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.HistoryMementos;

@@ -6,7 +6,6 @@ using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.QdViewShare.Common;
 using RaldaZa.QD2013;
 using System.Windows.Forms;
-using RaldaZa.QD2013.Model.ObjModel;
 
 namespace RaldaZa.QD2013.费用编辑.Actions.Derived_Actions
 {

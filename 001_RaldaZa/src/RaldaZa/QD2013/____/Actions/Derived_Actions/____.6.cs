@@ -3,6 +3,7 @@ using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.Framework.Common;
+using 工作特征和工作内容;
 
 namespace RaldaZa.QD2013.工作特征.Actions.Derived_Actions
 {

@@ -1,7 +1,6 @@
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.InterFace;
 using RaldaZa.QD2013.Model.工具类;
 using RaldaZa.QD2013.Model.工具类.ClHz;
 using System.Windows.Forms;

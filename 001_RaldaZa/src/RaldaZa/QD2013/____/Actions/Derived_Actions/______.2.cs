@@ -1,8 +1,5 @@
 using RaldaZa.QD2013.Model;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.QD2013.Model.Facade;
-using RaldaZa.QD2013.UserControls;
-using RaldaZa.InfoManage;
 using 费用编辑.Forms;
 using 费用编辑.Actions;
 

@@ -1,6 +1,5 @@
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.Framework.Common;
-using RaldaZa.QD2013.Model.InterFace;
 using RaldaZa.QD2013.Model.工具类.ClHz;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList.Nodes;

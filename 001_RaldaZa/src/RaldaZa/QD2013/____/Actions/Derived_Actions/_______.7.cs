@@ -1,14 +1,9 @@
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.Bim;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Enums;
-using RaldaZa.QD2013.Factories;
 using RaldaZa.QD2013.TemplateCenter;
 using 费用编辑.Actions;
-using RaldaZa.ExceptionExpansion;
 using RaldaZa.QD2013.Interface;
-using RaldaZa.QD2013.Memento;
 using RaldaZa.QD2013.HistoryMementos;
 using 费用编辑.Forms;
 

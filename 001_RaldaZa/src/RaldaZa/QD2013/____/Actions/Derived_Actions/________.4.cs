@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using RaldaZa.Framework;
 using RaldaZa.Framework.Common;
-using RaldaZa.Framework.Document;
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;

@@ -6,8 +6,6 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     using RaldaZa.QD2013.Model.工具类.ClHz;
     using RaldaZa.QD2013.HistoryMementos;
     using RaldaZa.QD2013.QDCommon;
-    using ScoreCommon.Historys;
-    using Attribute;
 
     /// <summary>
     /// Sets each selected summary material's market price to its budget price, with one undo group

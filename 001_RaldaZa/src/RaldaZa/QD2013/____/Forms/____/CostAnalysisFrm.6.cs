@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using RaldaZa.UIControl;
-using 费用编辑.Code;
-using 费用编辑.SpreadsheetClass;
 
 namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
 {

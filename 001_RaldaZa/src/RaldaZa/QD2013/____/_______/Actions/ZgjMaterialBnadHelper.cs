@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using RaldaZa.QD2013.Model.ClHz;
 using RaldaZa.QD2013.Model.工具类.ClHz;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList.Columns;
@@ -16,6 +15,8 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Actions
         private const string NotAssociatedText = "NotAssociated";
 
         private readonly IDocumentWorkspace _workspace;
+
+        public ZgjMaterialBnadHelper(BaseClExpansionForm view) : base(view) { }
 
         public override bool SetNodeValueExtand(NodeValueChangeExtandEventArgs e)
         {

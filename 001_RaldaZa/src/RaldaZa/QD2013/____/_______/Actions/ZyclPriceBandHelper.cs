@@ -16,6 +16,8 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Actions
     {
         private readonly IDocumentWorkspace workspace_;
 
+        public ZyclPriceBandHelper(BaseClExpansionForm view) : base(view) { }
+
         /// <summary>
         /// Returns true only when ZyCbrClID changed; association and price edits are applied here
         /// and return false.

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.QDModels;
 using System.Windows.Forms;
 using RaldaZa.QD2013.QdViewShare.Common;
-using RaldaZa.QD2013.Commons;
 using RaldaZa.QD2013.HistoryMementos;
 
 namespace RaldaZa.QD2013.取费设置.Actions.Derived_Actions.综合单价

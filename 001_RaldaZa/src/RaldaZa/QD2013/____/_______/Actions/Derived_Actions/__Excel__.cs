@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
-using CxPumsControl;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 

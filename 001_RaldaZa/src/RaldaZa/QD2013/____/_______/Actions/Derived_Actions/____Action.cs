@@ -1,7 +1,6 @@
 using RaldaZa.QD2013.Actions;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.材料汇总.主要材料价格表.Forms;
-using RaldaZa.QD2013.Office;
 using RaldaZa.UIControl;
 using System.Windows.Forms;
 
