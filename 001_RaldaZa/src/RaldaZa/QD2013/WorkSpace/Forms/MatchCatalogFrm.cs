@@ -1,7 +1,6 @@
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QdViewShare;
-using RaldaZa.QD2013.WorkSpace.QdController;
 using RaldaZa.UIControl;
 using System;
 using System.Collections.Generic;

@@ -88,7 +88,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     {
                         // Each tick appends a new group and option pair, so after SetGroupName
                         // changes the group text, unticking finds pairs only under the new name.
-                        LbzymcList.Add(new bxk<string, string>(this.GroupBoxbmc.Text, cbx.Text));//增加值
+                        LbzymcList.Add(new Tuple<string, string>(this.GroupBoxbmc.Text, cbx.Text));//增加值
                     }
                     else
                     {

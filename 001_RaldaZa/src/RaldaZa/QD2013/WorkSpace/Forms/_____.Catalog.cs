@@ -12,8 +12,6 @@ using RaldaZa.QD2013.WorkSpace.Core;
 using RaldaZa.Framework.Core;
 using RaldaZa.Framework.UIBase;
 using RaldaZa.Framework.UIBase.Extension;
-using RaldaZa.Framework.Model;
-using RaldaZa.QD2013.提取清单;
 using Document = RaldaZa.QD2013.Model.Document;
 
 namespace RaldaZa.QD2013.WorkSpace.Forms

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.SystemFrameWork;
 using RaldaZa.QD2013.WorkSpace.Forms;
 
 namespace RaldaZa.QD2013.WorkSpace.WorkSpaceAction

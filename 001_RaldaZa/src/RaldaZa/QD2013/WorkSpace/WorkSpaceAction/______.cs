@@ -1,5 +1,4 @@
 using RaldaZa.Framework;
-using RaldaZa.Framework.CmdManager;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
@@ -7,7 +6,6 @@ using RaldaZa.QD2013.Model.价格指数;
 using RaldaZa.QD2013.Res;
 using RaldaZa.QD2013.WorkSpace.WorkSpaceAction;
 using RaldaZa.QD2013.WorkSpace.价格指数;
-using CsharpUI.Common.Opper;
 using System;
 using System.Windows.Forms;
 

@@ -1,8 +1,5 @@
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.Bills;
-using RaldaZa.QD2013.Model.Definitions;
 using RaldaZa.QD2013.Model.工具类.ClHz;
-using RaldaZa.QD2013.Model.工具类.Item;
 using System.Windows.Forms;
 
 namespace RaldaZa.QD2013.WorkSpace.Forms.UnifiedPricing

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.Interface;
 using RaldaZa.Framework.Utility;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.WorkSpace;

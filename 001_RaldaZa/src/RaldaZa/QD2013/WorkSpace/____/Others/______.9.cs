@@ -10,14 +10,11 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
-using RaldaZa.QD2013.Business;
 using RaldaZa.QD2013.Common;
 using System.Drawing.Imaging;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Utils.Win;
-using RaldaZa.QD2013.WindowsApp.UIControl;
 using DevExpress.XtraPrinting;
-using RaldaZa.QD2013.WindowsApp.登录;
 
 namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
 {
