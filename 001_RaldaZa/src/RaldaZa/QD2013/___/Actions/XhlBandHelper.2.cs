@@ -5,7 +5,6 @@ using RaldaZa.QD2013.Model;
 using DevExpress.XtraTreeList.Columns;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.GClass;
 
 namespace RaldaZa.QD2013.消耗量.Actions
 {

@@ -1,11 +1,7 @@
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.UI;
 using RaldaZa.QD2013.BLL;
 using RaldaZa.QD2013.Consumption.Forms;
-using RaldaZa.QD2013.Infrastructure.Models;
-using RaldaZa.QD2013.Infrastructure.Services;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.Events;
 using System;
 using System.Linq;
 using System.Text;

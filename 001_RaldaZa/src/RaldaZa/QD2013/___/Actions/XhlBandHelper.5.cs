@@ -5,10 +5,7 @@ using DevExpress.XtraTreeList;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.QD2013.DbProvider;
 using RaldaZa.QD2013.Consumption.Forms;
-using RaldaZa.QD2013.WsGmldEdit;
-using HWJS2014.Business.ConstValue;
 
 namespace RaldaZa.QD2013.消耗量.Actions
 {

@@ -6,12 +6,8 @@ using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Extension;
 
 using RaldaZa.QD2013.Consumption.Forms;
-using RaldaZa.QD2013.Forms;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.Services.PQ;
-using RaldaZa.QD2013.工料机.Forms;
-using HistoryBrowser;
 
 namespace RaldaZa.QD2013.消耗量.Actions
 {

@@ -1,9 +1,7 @@
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.Core.History;
 using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Workbooks.WorkbookDocument;
 using RaldaZa.QD2013.工程量.右键菜单窗体;
 using DevExpress.XtraTreeList.Nodes;
 using System.Collections.Generic;
@@ -17,6 +15,13 @@ namespace RaldaZa.QD2013.工程量.Actions
     public class 自动生成目录节点 : FbfxViewAction
     {
         private bool refreshAndFocus;
+
+        public 自动生成目录节点(BillQuantityForm view) : this(view, true) { }
+
+        public 自动生成目录节点(BillQuantityForm view, bool refreshAndFocus) : base(view)
+        {
+            this.refreshAndFocus = refreshAndFocus;
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)

@@ -1,4 +1,3 @@
-using RaldaZa.Framework.Enumeration;
 using RaldaZa.QD2013.工程量.右键菜单窗体;
 using System;
 using System.Linq;
@@ -23,6 +22,13 @@ namespace RaldaZa.QD2013.工程量.Actions
     public class 自动生成目录节点New : NewFbfxViewAction
     {
         private bool focusGeneratedCatalog;
+
+        public 自动生成目录节点New(BillQuantity.BillQuantityForm view) : this(view, true) { }
+
+        public 自动生成目录节点New(BillQuantity.BillQuantityForm view, bool focusGeneratedCatalog) : base(view)
+        {
+            this.focusGeneratedCatalog = focusGeneratedCatalog;
+        }
 
         public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)
         {

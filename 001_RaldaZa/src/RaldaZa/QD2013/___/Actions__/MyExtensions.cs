@@ -5,7 +5,6 @@ using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.Model;
 using System.Windows.Forms;
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.工程量.Action;
 
 namespace RaldaZa.QD2013.工程量.Actions四级
 {

@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using RaldaZa.QD2013.工程量.Forms;
 
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.Imp;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.核查;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList.Nodes;
 

@@ -1,17 +1,9 @@
-using RaldaZa.CodeEngine.CommonOperation;
-using RaldaZa.QD2013.IDAL;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.StaticProperty;
 using DevExpress.XtraSplashScreen;
 using DevExpress.XtraTreeList.Nodes;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using RaldaZa.QD2013.Config;
-using RaldaZa.QD2013.工程量.SystemTable;
-using RaldaZa.QD2013.工程量.XmzyTable;
-using RaldaZa.QD2013.工程量.XmFunction;
-using RaldaZa.QD2013.工程量.Tools;
 using DevExpress.XtraTreeList;
 
 namespace RaldaZa.QD2013.工程量.Forms

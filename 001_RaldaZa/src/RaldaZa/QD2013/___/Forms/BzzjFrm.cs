@@ -10,9 +10,6 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraEditors.Repository;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.Model;
-using RaldaZa.Model;
-using RaldaZa.Controller;
-using RaldaZa.Model.GdModel;
 using NPOI.HSSF.Util;
 
 namespace RaldaZa.QD2013.工程量.Forms

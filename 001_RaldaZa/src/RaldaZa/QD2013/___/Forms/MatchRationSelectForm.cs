@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 using System.Reflection;
-using RaldaZa.QD2013.BLL.Chmx;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.工程量.Forms;
 using RaldaZa.QD2013.工程量;

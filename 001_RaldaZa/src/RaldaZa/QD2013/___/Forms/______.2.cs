@@ -1,8 +1,6 @@
-using RaldaZa.QD2013.Bll;
 using RaldaZa.QD2013.Common;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.Repository;
 using RaldaZa.UIControl;
 using RaldaZa.Utility;
 using System;

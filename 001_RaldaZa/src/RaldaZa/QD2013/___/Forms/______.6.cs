@@ -1,20 +1,10 @@
 using System;
 using System.Windows.Forms;
 
-using RaldaZa.Framework.CrossCutting;
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.Constant;
-using RaldaZa.QD2013.Controller;
-using RaldaZa.QD2013.Data.DBService;
-using RaldaZa.QD2013.DataBll;
-using RaldaZa.QD2013.Forms;
 using RaldaZa.QD2013.Helper;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.TransModel;
-using RaldaZa.QD2013.Model.XmlModel;
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.QD2013.UIModel;
-using RaldaZa.QD2013.功能;
 using RaldaZa.UIControl;
 
 using DevExpress.Utils;

@@ -2,7 +2,6 @@ using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.QDCommon.Configs;
-using RaldaZa.QD2013.工程量.Controls;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -16,6 +16,7 @@ using VELMENEX.RaldaZa.Framework.Core.Common;
 
 namespace RaldaZa.QD2013.工程量.Forms
 {
+	using Utility = VELMENEX.RaldaZa.Framework.Core.Common.Utility;
 	public class 非泵送垂直运输增加费窗体 : Form
 	{
 		private List<FbszjfItem> fbszjfItems;

@@ -1,23 +1,7 @@
 using RaldaZa.Framework.UIBase;
-using RaldaZa.ProjectBase.Base.Layout.Right;
-using RaldaZa.ProjectBase.Base.Layout.Right.VirtualTree;
-using RaldaZa.ProjectBase.Base.Object.CA.CAFactory;
-using RaldaZa.ProjectBase.Business.Fj.List;
-using RaldaZa.ProjectBase.Business.GCL.Object.工程信息.MiniExplore;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.Cxis;
-using RaldaZa.QD2013.Messager;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.UI;
-using RaldaZa.QD2013.Model.UI.Message;
-using RaldaZa.QD2013.Model.UI.Session;
-using RaldaZa.QD2013.Model.工程量清单;
-using RaldaZa.QD2013.Model.组价;
-using RaldaZa.QD2013.Model.组价.Enum;
-using RaldaZa.QD2013.Model.组价.组价文件;
-using RaldaZa.QD2013.Model.组价.表达式;
-using RaldaZa.QD2013.QDBusiness.企业数据.组价库;
 using DevExpress.XtraGrid.Views.Card;
 using System;
 using System.Collections.Generic;
@@ -29,15 +13,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Data;
-using RaldaZa.QD2013.Model.组价.组价文件.定额;
-using RaldaZa.QD2013.Model.组价.组价文件.工序单价;
-using RaldaZa.QD2013.Model.组价.组价文件.工序单价.AO;
-using RaldaZa.QD2013.Model.组价.组价文件.常规组价;
-using RaldaZa.Components.Class.Json;
-using RaldaZa.QD2013.Model.数据库._2017XML库;
-using RaldaZa.UIControl.VirtualTree;
-using RaldaZa.QD2013.附录窗体;
-using RaldaZa.QD2013.Model.业务.BaseQueryParam.组价;
 
 namespace RaldaZa.QD2013.工程量.右键菜单窗体
 {

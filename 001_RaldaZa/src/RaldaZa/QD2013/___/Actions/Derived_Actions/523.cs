@@ -1,11 +1,9 @@
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Util;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using RaldaZa.QD2013.HistoryMementos;
-using RaldaZa.QD2013.Action;
 using RaldaZa.QD2013.基础单价.右键菜单窗体;
 
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions

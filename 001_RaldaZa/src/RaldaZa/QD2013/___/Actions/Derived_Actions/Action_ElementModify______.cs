@@ -1,27 +1,18 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using RaldaZa.Framework.Core.CustomAttributes;
 using RaldaZa.QD2013.BillQuantity;
-using RaldaZa.QD2013.BillQuantity.Foundation;
 using RaldaZa.QD2013.Consumption.Forms;
 using RaldaZa.QD2013.DataCenter;
-using RaldaZa.QD2013.Document;
-using RaldaZa.QD2013.Feeding;
-using RaldaZa.QD2013.Format;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Interface;
-using RaldaZa.QD2013.Interface.DataProvider;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.工具类;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.Reports;
-using RaldaZa.UIControl.Basic;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.Framework.Extension;
 using RaldaZa.Framework.Common;
-using RaldaZa.QD2013.BackstageManagementProgram.Model.PublicData;
 using RaldaZa.UIControl;
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 {

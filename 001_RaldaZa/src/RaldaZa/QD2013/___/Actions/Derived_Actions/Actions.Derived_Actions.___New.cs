@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using RaldaZa.QD2013.BillQuantity;
-using RaldaZa.QD2013.Forms;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
 

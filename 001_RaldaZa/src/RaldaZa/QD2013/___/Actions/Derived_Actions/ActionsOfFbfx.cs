@@ -6,24 +6,12 @@ using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.Model;
 using System;
 using RaldaZa.QD2013.BillQuantity;
-using RaldaZa.QD2013.接口;
 using DevExpress.XtraTreeList.Nodes;
-using static RaldaZa.QD2013.工程量.WorkContents.工程量Helper;
-using RaldaZa.QD2013.工程量.WorkContents;
 using DevExpress.XtraSpreadsheet;
 using DevExpress.Spreadsheet;
-using RaldaZa.QD2013.测试引擎;
-using RaldaZa.QD2013.工程量.WorkContents.工程量Forms;
-using RaldaZa.实用工具包;
-using RaldaZa.QD2013.工程量.实用工具包;
-using RaldaZa.QD2013.工程量.AllEnums;
 using DevExpress.XtraTreeList;
-using RaldaZa.QD2013.工程量.工程量Modification;
-using RaldaZa.Engine.接口;
 using RaldaZa.QD2013.HistoryMementos;
 
-using RaldaZa.QD2013.导航树;
-using RaldaZa.Macros.名称处理器;
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 {
     [Cmd("工程量.临时删除")]

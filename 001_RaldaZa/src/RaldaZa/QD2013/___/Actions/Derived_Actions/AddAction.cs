@@ -2,7 +2,6 @@ using RaldaZa.UIControl;
 using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
-using RaldaZa.WinFw.Actions;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions

@@ -5,8 +5,6 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.BillQuantity;
-using RaldaZa.QD2013.WPSForm.Bills;
-using RaldaZa.QD2013.WPSForm;
 
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 {

@@ -1,7 +1,4 @@
-using RaldaZa.QD2013.XmGljg;
-using RaldaZa.QD2013.Interface.Action;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Commands.Action;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;
 

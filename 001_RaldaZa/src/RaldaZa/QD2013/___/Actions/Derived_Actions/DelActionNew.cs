@@ -13,44 +13,18 @@ using DevExpress.XtraTreeList.StyleFormatConditions;
 
 using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Common;
-using RaldaZa.Framework.MvvmBehaviors;
-using RaldaZa.Framework.UIControls;
-using RaldaZa.HBBusiness;
-using RaldaZa.Interface.WorldBuilder;
-using RaldaZa.Library.RaldaZaUI.Forms.QssExecuter;
-using RaldaZa.Library.TableTool.Exceller;
-using RaldaZa.QD.XmjlUI.头文件相关3;
-using RaldaZa.QD.XmjlUI.管理中心;
-using RaldaZa.QD2013.Actions.QD_Actions.进价参考;
-using RaldaZa.QD2013.AppHelper;
-using RaldaZa.QD2013.Behaviors;
 using RaldaZa.QD2013.BillQuantity;
-using RaldaZa.QD2013.BillQuantity.ViewModelFiles;
 using RaldaZa.QD2013.Common;
-using RaldaZa.QD2013.Common.AdditionalUseControls;
-using RaldaZa.QD2013.Forms.FormsLibrary;
-using RaldaZa.QD2013.Forms.FormsLibrary.管理中心_AB_SY;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.ModelHelper;
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.QD2013.QDBusiness.定额一次费用汇总;
 using RaldaZa.QD2013.QDBusiness.审核相关;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.ViewModelFiles;
-using RaldaZa.QD2013.ViewModels;
 using RaldaZa.QD2013.工程量.Actions.Derived_Actions;
-using RaldaZa.QDwinForms.Dingem;
-using RaldaZa.QDwinForms.QDlibrary;
-using RaldaZa.QDwinForms.qlib;
 using RaldaZa.UIControl;
 using Newtonsoft.Json;
 using NPOI.HSSF.Util;
-using RaldaZa.QD2013.MenZhengTemplate;
 using System.Linq.Expressions;
-using RaldaZa.QD2013.ViewModelFiles.FBFX;
-using RaldaZa.QD2013.Bill.Derived_Actions;
-using RaldaZa.QD2013.QDEngine.ExpressionCalculator;
 
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 {

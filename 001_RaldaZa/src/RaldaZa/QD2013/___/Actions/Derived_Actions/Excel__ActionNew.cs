@@ -1,6 +1,5 @@
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.QD2013.QdViewShare.Excel导入;
 
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 {

@@ -1,7 +1,5 @@
 using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Util;
-using RaldaZa.QD2013.Action;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.基础单价.右键菜单窗体;
 

@@ -1,7 +1,6 @@
 using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.工程量.右键菜单窗体;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.Tree.AllItem;
 using DevExpress.XtraTreeList.Nodes;
 using System;
 using System.Windows.Forms;

@@ -1,25 +1,16 @@
-using RaldaZa.Core.Command;
-using RaldaZa.DataTool;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.工具类;
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.QD2013.QDBusiness.AddRdj;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QDViewShare.报价文件;
-using RaldaZa.QD2013.QdViewShare.其它材料价格引用;
-using RaldaZa.QD2013.ViewShare;
 using RaldaZa.UIControl;
-using RaldaZa.USSpread.Helpers;
-using RaldaZa.USSpread.ViewBuilder;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSpreadsheet.Commands;
 using DevExpress.XtraTreeList.Nodes;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using XtraTreeListConst = RaldaZa.Framework.Core.QdItemConstString;
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 {
     [Cmd("工程量.新调用其它材料库")]

@@ -4,20 +4,14 @@ using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.Framework.Common;
 using RaldaZa.Framework.Core;
-using RaldaZa.QD2013.Classes;
-using RaldaZa.QD2013.DepositoriesModel;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.QD2013.QDExpression;
-using RaldaZa.QD2013.QDXML;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.BillQuantity;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;
-using RaldaZa.Interface.QDInterface;
-using RaldaZa.QD2013.BasicCollections;
 using RaldaZa.Framework.Extension;
 
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions

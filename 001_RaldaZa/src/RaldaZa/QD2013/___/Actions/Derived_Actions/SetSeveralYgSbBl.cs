@@ -2,25 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using RaldaZa.Cost;
-using RaldaZa.Cost.PC;
-using RaldaZa.Extension;
 
 using RaldaZa.QD2013.Actions;
 using RaldaZa.QD2013.BillQuantity;
-using RaldaZa.QD2013.Composites.YG;
-using RaldaZa.QD2013.Helpers.Yg;
-using RaldaZa.QD2013.Interfaces;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.Framework.Extension;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.Model.验工.项目;
-using RaldaZa.QD2013.YG;
 using RaldaZa.QD2013.工程量.Forms;
 using RaldaZa.QD2013.Model.验工.调差;
-using RaldaZa.QD2013.YGBare;
 
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 {

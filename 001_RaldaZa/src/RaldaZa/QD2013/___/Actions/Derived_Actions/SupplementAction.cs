@@ -5,13 +5,9 @@ using RaldaZa.QD2013.Data.Core.Material.Model;
 using RaldaZa.QD2013.DataProcess;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.OperateFacades.Forms;
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.QD2013.QdFacade;
-using RaldaZa.QD2013.QdViewShare.用户补充数据导航;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList.Nodes;
-using QDInteface;
 using RaldaZa.QD2013.Consumption.Forms;
 
 namespace RaldaZa.QD2013.消耗量.Actions.Derived_Actions

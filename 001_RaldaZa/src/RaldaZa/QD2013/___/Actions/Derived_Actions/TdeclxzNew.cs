@@ -2,11 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using RaldaZa.Framework.Actions;
-using RaldaZa.Framework.Interfaces;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.QdViewShare.QdTree;
-using RaldaZa.QD2013.Model.CommandFactory;
 using System.ServiceModel;
 using RaldaZa.QD2013.Model.DataCenter;
 using RaldaZa.QD2013.DataProcess;
@@ -15,16 +11,10 @@ using RaldaZa.QD2013.工程量.Forms;
 using System.Data;
 using System.Xml.Linq;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.Framework.QdException;
 using RaldaZa.QD2013.BillQuantity;
-using RaldaZa.QD2013.BillQuantity.Actions;
-using RaldaZa.QD2013.工程量.CommandFactory;
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.Export;
 using RaldaZa.Framework.Extension;
 using DevExpress.XtraBars;
-using RaldaZa.QD2013.工程量.Forms.RationControl;
-using RaldaZa.QD2013.QdViewShare.Common.RationControl;
 
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 {
@@ -37,6 +27,8 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
     {
         private MaterialNavigationManager materialNavigation;
         private BillQuantityForm billQuantityForm;
+
+        public TdeclxzNew(BillQuantityForm view) : base(view) { }
 
         private RationData Rdata;
 

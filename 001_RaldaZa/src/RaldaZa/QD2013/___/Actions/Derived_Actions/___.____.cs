@@ -7,14 +7,11 @@ using RaldaZa.QD2013.工程量.Forms;
 using RaldaZa.QD2013.DataProcess;
 using System.Windows.Forms;
 using RaldaZa.QD2013.HistoryMementos;
-using RaldaZa.QD2013.DataProcess.Native;
 using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Common;
-using RaldaZa.QD2013.新公路;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.QDCommon.枚举;
 using RaldaZa.QD2013.TemplateCenter;
-using RaldaZa.DataManage;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.工程量.Actions四级;
 

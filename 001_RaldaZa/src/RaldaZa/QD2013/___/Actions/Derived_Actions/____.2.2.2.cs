@@ -1,12 +1,7 @@
 using RaldaZa.QD2013.BillQuantity;
-using RaldaZa.QD2013.创建操作;
 using RaldaZa.QD2013.基础单价.右键菜单窗体;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.定额;
 using RaldaZa.QD2013.工程量.Forms;
-using RaldaZa.QD2013.工序;
-using RaldaZa.QD2013.数据;
-using RaldaZa.ShareRes.SdfClasses;
 using System.Windows.Forms;
 
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions

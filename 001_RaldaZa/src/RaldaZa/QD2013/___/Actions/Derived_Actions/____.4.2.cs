@@ -1,5 +1,4 @@
 using RaldaZa.QD2013.BillQuantity;
-using RaldaZa.QD2013.创建操作;
 using RaldaZa.QD2013.基础单价.右键菜单窗体;
 
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions

@@ -1,6 +1,4 @@
-using RaldaZa.Framework.Model;
 using RaldaZa.QD2013.BillQuantity;
-using RaldaZa.QD2013.DataSource;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.工程量.Forms;

@@ -2,20 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using RaldaZa.QD2013.Infra;
 using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.HistoryMementos;
-using RaldaZa.QD2013.Infra.Actions;
 using RaldaZa.QD2013.Model.项目;
-using RaldaZa.QD2013.QDCommon.AppSetting;
+using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.DataProcess;
-using RaldaZa.QD2013.BillQuantity.Constants;
-using RaldaZa.QD2013.Common.BillQuantity;
-using RaldaZa.QD2013.定额.SelectTemplate;
 using RaldaZa.QD2013.基础单价;
 using RaldaZa.QD2013.基础单价.右键菜单窗体;
-using RaldaZa.QD2013.工程量.右键菜单窗口;
 using RaldaZa.QD2013.Common;
 
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions

@@ -60,7 +60,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void LocateItem(object a, object b)
         {
-            ((RaldaZa.QD2013.BillQuantity.BillQuantityForm)a).srDsRjgqXcD((XmItem)b);
+            ((RaldaZa.QD2013.BillQuantity.BillQuantityForm)a).GoTofocus((XmItem)b);
         }
     }
 }

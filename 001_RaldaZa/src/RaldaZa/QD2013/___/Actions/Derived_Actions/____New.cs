@@ -41,7 +41,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
             List<IMemento> hsLogMementos;
             using (var form = new 重套窗体())
             {
-                form.Init( workspace, 重套定额 );
+                form.Init( workspace, "重套定额" );
                 form.ShowDialog();
                 if (form.DialogResult == DialogResult.OK)
                 {
@@ -99,7 +99,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                             // collected; otherwise null, and nothing is recorded for undo.
                             if (m.Count > 0)
                             {
-                                return new ElementHistoryMementoGroup( 重套定额, m );
+                                return new ElementHistoryMementoGroup( "重套定额", m );
                             }
                         }
                     }

@@ -5,7 +5,6 @@ using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.Consumption.Forms;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.UIControl;
-using RaldaZa.QD2013.QdViewShare.用户补充数据导航;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace RaldaZa.QD2013.消耗量.Actions.Derived_Actions

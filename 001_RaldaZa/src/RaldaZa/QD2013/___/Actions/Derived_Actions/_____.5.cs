@@ -2,9 +2,7 @@ using RaldaZa.QD2013.BillQuantity;
 
 using RaldaZa.Framework.Core;
 
-using RaldaZa.Framework.Action;
 
-using RaldaZa.QD2013.FbfxView;
 
 using RaldaZa.QD2013.QDCommon;
 
@@ -31,7 +29,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
             }
 
             #region 让用户选择新建文件或现有文件生成文件路径，
-            using (PelvoRioViewDll calc = new PelvoRioViewDll(3717508))
+            using (PelvoRioViewDll calc = new PelvoRioViewDll(StringTable.Get(3717508)))
             {
                 string fileDir;
                 string fileName;

@@ -71,7 +71,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                 workspace.Calcer.CalcActiveCatalog(false);
                 View.RefreshData();
 
-                HistoryMementoGroup hg = new ElementHistoryMementoGroup("合并后定额项", sqMonitor);
+                ElementHistoryMementoGroup hg = new ElementHistoryMementoGroup("合并后定额项", sqMonitor);
                 return hg;
             }
         }

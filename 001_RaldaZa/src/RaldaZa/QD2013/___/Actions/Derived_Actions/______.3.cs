@@ -1,5 +1,4 @@
 using RaldaZa.QD2013.BillQuantity;
-using RaldaZa.WinFw.Actions;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.QD2013.Model;
 
@@ -7,6 +6,8 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 {
     public abstract class 增加分部小计 : FbfxViewAction
     {
+        protected const string SubTotalItemDefaultName = "分部小计";
+
         public 增加分部小计(BillQuantityForm billQuantityForm)
             : base(billQuantityForm)
         {

@@ -1,5 +1,4 @@
 using System.Linq;
-using RaldaZa.Framework.Model;
 using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;

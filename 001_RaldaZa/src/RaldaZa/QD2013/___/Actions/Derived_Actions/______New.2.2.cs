@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using RaldaZa.Infrastructure;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.QDBusiness;

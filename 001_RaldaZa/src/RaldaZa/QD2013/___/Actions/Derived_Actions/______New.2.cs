@@ -3,10 +3,7 @@ using RaldaZa.UIControl;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.Framework.Common;
-using RaldaZa.QD2013.Repository;
 using RaldaZa.QD2013.BillQuantity;
-using RaldaZa.Repository.Repository;
-using RaldaZa.QD2013.WPSForm.Bills;
 
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 {

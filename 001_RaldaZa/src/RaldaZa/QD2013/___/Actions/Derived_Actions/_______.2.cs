@@ -4,14 +4,11 @@ using System.Windows.Forms;
 using RaldaZa.Framework.Common;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.Model;
-using RaldaZa.TemplateReport;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.基础单价.右键菜单窗体;
-using RaldaZa.QD2013.报表.范文替换.File范文数据替换;
-using RaldaZa.QD2013.投标系统功能实现;
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 {
     [Cmd("工程量.定额按编号排序")]

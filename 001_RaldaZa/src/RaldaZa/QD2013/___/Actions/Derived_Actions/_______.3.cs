@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.UI;
 using DevExpress.XtraTreeList.Nodes;
 
 

@@ -1,9 +1,7 @@
-using RaldaZa.QD2013.Provider;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;
 using RaldaZa.UIControl;
 using System.Collections.Generic;
-using RaldaZa.App.Actions;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 

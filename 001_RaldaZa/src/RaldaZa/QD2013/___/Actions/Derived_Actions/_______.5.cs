@@ -3,12 +3,10 @@ using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using RaldaZa.Framework.StatusAgents;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.Model.工具类;
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.QD2013.QdViewShare.其它材料价格引用;
 
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 {

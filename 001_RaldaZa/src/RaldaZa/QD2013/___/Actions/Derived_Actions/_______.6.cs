@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.BillQuantity.Handlers;
 using System.Windows.Forms;
 using RaldaZa.Framework.Common;
 using RaldaZa.UIControl;

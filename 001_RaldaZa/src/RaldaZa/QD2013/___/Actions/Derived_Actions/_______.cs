@@ -1,7 +1,5 @@
 using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.Model;
-using RaldaZa.Util.MathHelper;
-using RaldaZa.Utils.StringHelper;
 using DevExpress.XtraSpreadsheet.Commands;
 using DevExpress.XtraSpreadsheet.Model;
 using NPOI.POIFS.FileSystem;

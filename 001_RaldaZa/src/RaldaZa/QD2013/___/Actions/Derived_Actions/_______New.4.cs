@@ -1,4 +1,3 @@
-using RaldaZa.Common;
 using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.工程量.Actions;
 using RaldaZa.QD2013.Model;

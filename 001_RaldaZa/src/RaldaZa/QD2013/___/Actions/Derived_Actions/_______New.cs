@@ -9,7 +9,7 @@ using System.Linq;
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 {
     [Cmd("工程量.保存到补充定额")]
-    public class 保存到补充定额New : FLib.工程量.Actions.NewFbfxViewAction
+    public class 保存到补充定额New : 工程量.Actions.NewFbfxViewAction
     {
         public 保存到补充定额New(BillQuantityForm view) : base(view)
         {

@@ -1,19 +1,8 @@
-using RaldaZa.CompareHintRes.调整和排序;
-using RaldaZa.ExcelSheetExport;
 using RaldaZa.QD2013.BillQuantity;
-using RaldaZa.QD2013.创建操作;
 using RaldaZa.QD2013.基础单价.右键菜单窗体;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.数据;
-using RaldaZa.QD2013.数据输出;
-using RaldaZa.QD2013.文档设置窗体;
-using RaldaZa.QD2013.分部分项.取费;
-using RaldaZa.QD2013.工料机市场价;
 using RaldaZa.QD2013.工程量.Forms;
-using RaldaZa.ShareRes.Comparer;
-using RaldaZa.ShareRes.SdfClasses;
-using RaldaZa.ShareRes.弹出对话框;
 using System.Collections.Generic;
 using System.Windows.Forms;
 

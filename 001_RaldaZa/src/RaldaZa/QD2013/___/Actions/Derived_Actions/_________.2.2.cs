@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using RaldaZa.Commanding;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;

@@ -1,9 +1,6 @@
 using RaldaZa.QD2013.BillQuantity;
-using RaldaZa.QD2013.创建操作;
 using RaldaZa.QD2013.基础单价.右键菜单窗体;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.数据;
-using RaldaZa.ShareRes.SdfClasses;
 
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 {

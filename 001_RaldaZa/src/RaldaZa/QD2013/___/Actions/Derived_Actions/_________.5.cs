@@ -3,7 +3,6 @@ using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013;
 using RaldaZa.Framework.Common;
-using RaldaZa.QD2013.BillQuantity.Handlers;
 
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 {

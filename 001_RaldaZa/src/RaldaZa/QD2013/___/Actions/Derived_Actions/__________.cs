@@ -8,7 +8,6 @@ using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.基础单价.右键菜单窗体;
-using RaldaZa.QD2013.Services;
 
 
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions

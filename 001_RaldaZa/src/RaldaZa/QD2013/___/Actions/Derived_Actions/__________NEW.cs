@@ -3,11 +3,8 @@ using System.Data.SQLite;
 using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.DataProcess;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Forms;
 using RaldaZa.QD2013.HistoryMementos;
-using RaldaZa.QD2013.QdViewShare.增加;
 using RaldaZa.QD2013.QdViewShare.Common;
-using RaldaZa.QD2013.QformulaLib;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.QD2013.QDCommon;
 

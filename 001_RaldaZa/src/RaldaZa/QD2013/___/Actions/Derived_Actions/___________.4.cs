@@ -1,5 +1,4 @@
 using RaldaZa.Framework.Common;
-using RaldaZa.Model;
 using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.基础单价.右键菜单窗体;

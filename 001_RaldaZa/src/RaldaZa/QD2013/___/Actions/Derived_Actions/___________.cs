@@ -2,7 +2,6 @@ using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.工程量.右键菜单窗体;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QDCommon.General;
 using System.Windows.Forms;
 
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions

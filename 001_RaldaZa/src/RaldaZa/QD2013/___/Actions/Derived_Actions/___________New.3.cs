@@ -4,7 +4,6 @@ using DevExpress.Spreadsheet;
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.BillQuantity;
-using 清单新模块.Actions.LiangQiGong.GongChengLiang;
 
 namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 {

@@ -1,4 +1,3 @@
-using RaldaZa.QD2013.Calculate;
 using RaldaZa.QD2013.Model;
 
 namespace RaldaZa.QD2013.工程量.Actions.Traditional_Actions

@@ -3,28 +3,20 @@ namespace RaldaZa.QD2013.工程量.Actions四级.Derived_Actions
     using System;
     using System.Runtime.CompilerServices;
     using RaldaZa.QD2013.Model;
-    using ActionManagement.CommandDispatch;
-    using RaldaZa.LocalRefReport;
     using RaldaZa.UIControl;
-    using RaldaZa.XmlManager;
-    using RaldaZa.ActionManagement;
 
 	using System.Windows.Forms;
 
 	using DevExpress.XtraTreeList;
 	using DevExpress.XtraTreeList.Nodes;
-	using RaldaZa.VariableManagement;
 
 	using D = System.IDisposable;
 	using B = System.Boolean;
 	using I = System.Int32;
 	using S = System.String;
 	using O = System.Object;
-	using RaldaZa.QD2013.资料整理.ActionFactory.Action;
-    using RaldaZa.QD2013.资料整理;
     using RaldaZa.QD2013.工程量;
     using RaldaZa.QD2013.工程量.Actions;
-    using RaldaZa.QD2013.Model.Value;
 
 	/// <summary>
 	/// 插入归属小计

@@ -1,13 +1,8 @@
 using System.Windows.Forms;
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.Core.Actions;
 using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.Service;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QDCore;
-using RaldaZa.QD2013.QDCore.Provider;
-using RaldaZa.QD2013.QDResource.Lib;
 using RaldaZa.QD2013.WorkSpace.工程目录.Others;
 using RaldaZa.QD2013.工程量.Actions;
 
@@ -48,7 +43,7 @@ namespace RaldaZa.QD2013.工程量.Actions四级.Derived_Actions
 			}
 			// In step-by-step summary mode the command is refused before any recalculation or
 			// dialog.
-			if (AppSetting.CurCalcHzFs == 枚举.工程汇总方式.逐级汇总)
+			if (AppSetting.CurCalcHzFs == QDCommon.枚举.工程汇总方式.逐级汇总)
 			{
 				MessageBox.Show("逐级汇总方式下不可使用‘局部汇总’命令！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return null;

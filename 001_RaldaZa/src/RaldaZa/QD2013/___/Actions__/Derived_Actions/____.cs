@@ -1,4 +1,3 @@
-using RaldaZa.Framework.Actions;
 using RaldaZa.QD2013.工程量.Actions;
 using DevExpress.XtraTreeList;
 

@@ -5,7 +5,6 @@ using RaldaZa.QD2013.工程量.Actions;
 using RaldaZa.QD2013.工程量.Forms;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.BillQuantity;
-using RaldaZa.QD2013.QDCommon.Forms;
 using RaldaZa.QD2013.WorkSpace.Forms;
 
 namespace RaldaZa.QD2013.工程量.Actions四级.Derived_Actions

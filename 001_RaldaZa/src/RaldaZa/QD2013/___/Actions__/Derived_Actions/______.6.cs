@@ -3,7 +3,6 @@ using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.BillQuantity;
-using RaldaZa.QD2013.HsUI.Actions;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.工程量.Actions;
 using RaldaZa.UIControl;

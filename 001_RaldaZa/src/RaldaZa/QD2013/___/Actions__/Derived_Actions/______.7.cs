@@ -7,7 +7,6 @@ using RaldaZa.QD2013.工程量.Actions;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;
-using RaldaZa.QD2013.HsUI.Actions;
 namespace RaldaZa.QD2013.工程量.Actions四级.Derived_Actions
 {
     [Cmd("工程量.超高垂直运输")]

@@ -1,11 +1,7 @@
 using System;
-using RaldaZa.Framework.Base;
-using RaldaZa.Framework.WinFormsUI;
-using RaldaZa.Framework.Action;
 using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.GLJ;
 using DevExpress.XtraTreeList.Nodes;
 using System.Windows.Forms;
 using RaldaZa.QD2013.工程量.Actions;
