@@ -5,11 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.DataProcess;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Util;
 using RaldaZa.UIControl;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.QD2013.DocOperation;
 using DevExpress.XtraTreeList;
 
 namespace RaldaZa.QD2013.BaseNavigation

@@ -1,4 +1,3 @@
-using RaldaZa.Lib.Utils;
 using RaldaZa.QD2013.DataProcess;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
@@ -10,9 +9,6 @@ using DevExpress.Utils.Drawing;
 using DevExpress.Utils.Frames;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using rRichTextBox.Docks;
-using rRichTextBox.Main;
-using rRichTextBox.Main.Port;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,15 +1,6 @@
 using BrightIdeasSoftware;
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.DataBase;
-using RaldaZa.Framework.Interface;
-using RaldaZa.Framework.Interface.Bar;
-using RaldaZa.Framework.Interface.Ration;
-using RaldaZa.Framework.UI;
-using RaldaZa.Framework.UIInterface;
-using RaldaZa.QD2013.BaseFrm;
 using RaldaZa.QD2013.DataProcess;
-using RaldaZa.QD2013.Filter;
-using RaldaZa.QD2013.FormBusiness;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Properties;
 using RaldaZa.QD2013.QDCommon;

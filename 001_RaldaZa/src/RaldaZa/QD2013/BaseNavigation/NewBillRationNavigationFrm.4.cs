@@ -1,10 +1,6 @@
-using RaldaZa.Interface;
 using RaldaZa.QD2013.BaseForm;
 using RaldaZa.QD2013.DataProcess;
-using RaldaZa.QD2013.FormControl;
 using RaldaZa.QD2013.Model;
-using RaldaZa.Software;
-using RaldaZa.Software.FormWebService;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;

@@ -1,15 +1,7 @@
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.Core.Extensions;
-using RaldaZa.Framework.Core.FileDataTypeConverters;
-using RaldaZa.Framework.Core.Forms;
 using RaldaZa.Framework.Core.Parsers;
-using RaldaZa.Framework.Core.Services;
-using RaldaZa.Framework.Core.Settings;
-using RaldaZa.FReport;
-using RaldaZa.FReport.Settings;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QdViewShare;
-using RaldaZa.QDBaseInfoInput;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;

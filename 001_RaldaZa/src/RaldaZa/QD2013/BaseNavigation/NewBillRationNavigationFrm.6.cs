@@ -1,8 +1,4 @@
-using RaldaZa.FileStorage;
 using RaldaZa.Framework.Common;
-using RaldaZa.QD2013.BaseNavigation.FrmInstall;
-using RaldaZa.QD2013.BaseNavigation.FrmNavigation;
-using RaldaZa.QD2013.Data.Common.Model;
 using RaldaZa.QD2013.Data.Common.Utils;
 using RaldaZa.QD2013.DataProcess;
 using RaldaZa.QD2013.Model.DataCenter;

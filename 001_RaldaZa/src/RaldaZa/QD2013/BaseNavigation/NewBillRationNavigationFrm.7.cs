@@ -8,12 +8,7 @@ using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.Lib;
-using RaldaZa.QD2013.Common.Data;
 using RaldaZa.QD2013.DataProcess;
-using RaldaZa.UIForm;
-using RaldaZa.IData;
-using RaldaZa.IService;
 using RaldaZa.UIControl;
 
 namespace RaldaZa.QD2013.BaseNavigation

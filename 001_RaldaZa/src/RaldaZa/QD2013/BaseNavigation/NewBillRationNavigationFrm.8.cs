@@ -7,7 +7,6 @@ using RaldaZa.UIControl;
 using RaldaZa.QD2013.DataProcess;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.项目;
-using RaldaZa.QD2013.Model.定额;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;

@@ -1,11 +1,7 @@
 using System;
 using System.Windows.Forms;
 using RaldaZa.Utility;
-using RaldaZa.DWOA.BLL;
-using RaldaZa.DWOA.Model;
-using RaldaZa.MaterialSelect.BLL;
 using RaldaZa.QD2013;
-using RaldaZa.DWOA.DAL;
 
 namespace RaldaZa.QD2013.BaseNavigation
 {
@@ -41,9 +37,9 @@ namespace RaldaZa.QD2013.BaseNavigation
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (gngTbAehC6P != null))
+            if (disposing && (components != null))
             {
-                gngTbAehC6P.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using RaldaZa.QD2013.BaseModel;
 using RaldaZa.QD2013.DataProcess;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.Model;
@@ -17,8 +16,6 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraEditors;
 using System.Data;
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.Model.VO;
-using RaldaZa.QD2013.CML;
 
 
 namespace RaldaZa.QD2013.BaseNavigation

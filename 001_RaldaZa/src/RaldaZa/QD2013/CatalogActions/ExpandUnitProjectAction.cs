@@ -9,15 +9,11 @@ namespace RaldaZa.QD2013.CatalogActions
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
     using System.Drawing.Drawing2D;
-    using System.Ext;
-    using System.Funs;
     using System.IO.IsolatedStorage;
     using RaldaZa.QD2013;
-    using RaldaZa.QD2013.ExportExcel;
     using RaldaZa.QD2013.Model;
     using RaldaZa.QD2013.Properties;
     using RaldaZa.QD2013.WorkSpace;
-    using RaldaZa.QD2013.WorkSpace.InitGongcheng;
     using RaldaZa.QD2013.WorkSpace.工程目录;
     using DevExpress.Utils;
     using DevExpress.XtraEditors;

@@ -1,11 +1,6 @@
 using RaldaZa.Framework.Extension;
-using RaldaZa.Msg;
-using RaldaZa.QD2013.InterFaces;
-using RaldaZa.QD2013.Logic;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.PublicResource;
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.Res.MSG;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;

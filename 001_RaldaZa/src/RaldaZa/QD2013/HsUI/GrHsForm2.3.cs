@@ -10,9 +10,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.Data;
-using RaldaZa.QD2013.QDBusiness.Customize;
-using Itop.Cwsv2017.WinUI.WinUI;
 
 namespace RaldaZa.QD2013.HsUI
 {

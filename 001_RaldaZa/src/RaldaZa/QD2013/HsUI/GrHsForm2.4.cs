@@ -3,19 +3,15 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList;
-using RaldaZa.QD2013.HsSection1;
 using System.Linq;
 using System.Management;
 using DevExpress.XtraEditors.Repository;
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.QD2013.QDService;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013;
 using RaldaZa.UIControl;
-using RaldaZa.UIControl.XmMx;
 using System.Collections;
 using System.Linq.Expressions;
-using RaldaZa.QdData.Basic;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.Framework.Extension;
 
@@ -161,9 +157,9 @@ namespace RaldaZa.QD2013.HsUI
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && oX1TsnmTobl != null)
+			if (disposing && components != null)
 			{
-				oX1TsnmTobl.Dispose();
+				components.Dispose();
 			}
 			base.Dispose(disposing);
 		}

@@ -242,8 +242,8 @@ namespace RaldaZa.QD2013.HsUI
             this.tlRations.TabIndex = 5;
             this.tlRations.TreeLevelWidth = 12;
             this.tlRations.TreeLineStyle = DevExpress.XtraTreeList.LineStyle.Percent50;
-            this.tlRations.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.atnTLHeyLiA);
-            this.tlRations.FocusedColumnChanged += new DevExpress.XtraTreeList.FocusedColumnChangedEventHandler(this.kviTLew7DE6);
+            this.tlRations.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.tlRations_FocusedNodeChanged);
+            this.tlRations.FocusedColumnChanged += new DevExpress.XtraTreeList.FocusedColumnChangedEventHandler(this.tlRations_FocusedColumnChanged);
             // 
             // tSHTaZZtWxB
             // 
@@ -904,7 +904,7 @@ namespace RaldaZa.QD2013.HsUI
             this.tlNr.TabIndex = 5;
             this.tlNr.TreeLevelWidth = 12;
             this.tlNr.TreeLineStyle = DevExpress.XtraTreeList.LineStyle.Percent50;
-            this.tlNr.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.vAfTLjxIko1);
+            this.tlNr.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.tlNr_FocusedNodeChanged);
             // 
             // Vr8TsBrJ5xj
             // 

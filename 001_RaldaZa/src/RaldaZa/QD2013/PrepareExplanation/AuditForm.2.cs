@@ -6,9 +6,9 @@ using System.Windows.Forms;
 
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Calc;
 using RaldaZa.QD2013.编制说明;
 using RaldaZa.QD2013.QDCommon;
+using RaldaZa.QD2013.WorkSpace.Units;
 
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.API.Native;

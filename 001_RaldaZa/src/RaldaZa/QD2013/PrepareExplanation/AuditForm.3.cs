@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Common;
 using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.WorkSpace.Units;
 using RaldaZa.QD2013.BLL;
 using RaldaZa.QD2013.编制说明;
 using DevExpress.XtraBars;

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
 using DevExpress.XtraEditors;
 using DevExpress.XtraRichEdit.Model.History;
-using RaldaZa.QD2013.ValueSignatures;
-using RaldaZa.QD2013.Model.InfoItems;
 using RaldaZa.QD2013.编制说明;
 
 namespace RaldaZa.QD2013.PrepareExplanation

@@ -3,7 +3,6 @@ using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.Framework.Common;
-using RaldaZa.Framework.Base.Forms;
 
 
 namespace RaldaZa.QD2013.QdViewShare

@@ -6,11 +6,9 @@ using DevExpress.XtraTreeList.Nodes;
 
 using RaldaZa.Framework.Extension;
 using RaldaZa.Framework.Common;
-using RaldaZa.QD2013.Popup;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.HistoryMementos;
-using RaldaZa.QD2013.Views.TreeListForms;
 
 namespace RaldaZa.QD2013.QdViewShare
 {

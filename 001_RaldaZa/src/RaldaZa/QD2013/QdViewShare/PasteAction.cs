@@ -5,7 +5,6 @@ using RaldaZa.Framework.Common;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.QdViewAPI;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.HistoryMementos;

@@ -12,7 +12,6 @@ using RaldaZa.QD2013.Model;
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.Framework.Core;
-using RaldaZa.QD2013.QdViewShare.数据分享库;
 
 namespace RaldaZa.QD2013.QdViewShare
 {

@@ -2,16 +2,11 @@ namespace RaldaZa.QD2013.QdViewShare
 {
     using RaldaZa.Framework;
     using RaldaZa.Framework.Common;
-    using RaldaZa.QD2013.BaseViews;
-    using RaldaZa.QD2013.BaseViews.FunctionView.QdHelpSet;
-    using RaldaZa.QD2013.Engine;
-    using RaldaZa.QD2013.Lib;
     using RaldaZa.QD2013.Model;
     using RaldaZa.QD2013.QDCommon;
     using RaldaZa.UIControl;
     using DevExpress.XtraEditors.Repository;
     using DevExpress.XtraTreeList;
-    using util;
 
     /// <summary>
     /// 审核功能项的帮助,单位项目工程特征GCLXSX的操作帮助

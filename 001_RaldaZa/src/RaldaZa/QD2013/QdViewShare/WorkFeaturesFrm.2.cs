@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using RaldaZa.QD2013.QDViews;
 using RaldaZa.QD2013.Model;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.UIControl;
@@ -261,11 +260,11 @@ namespace RaldaZa.QD2013.QdViewShare
 
         protected override void Dispose(bool disposing)
         {
-            // Only JcNTDWTDZLa is disposed here; the remaining components are left to the base
+            // Only components is disposed here; the remaining components are left to the base
             // class.
-            if (disposing && JcNTDWTDZLa != null)
+            if (disposing && components != null)
             {
-                JcNTDWTDZLa.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

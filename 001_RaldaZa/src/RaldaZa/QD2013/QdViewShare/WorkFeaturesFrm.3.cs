@@ -7,7 +7,6 @@ using DevExpress.Utils;
 using System.Drawing;
 using DevExpress.XtraEditors.Repository;
 using RaldaZa.Utility;
-using XYSZXGljCommon.Common;
 using System.Data;
 using NPOI.HSSF.UserModel;
 using TreeNode = DevExpress.XtraTreeList.Nodes.TreeListNode;

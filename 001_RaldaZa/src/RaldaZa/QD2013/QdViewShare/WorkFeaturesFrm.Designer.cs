@@ -109,7 +109,7 @@ namespace RaldaZa.QD2013.QdViewShare
             this.rbText.TabIndex = 2;
             this.rbText.Text = LayoutString(351010);
             this.rbText.UseVisualStyleBackColor = false;
-            this.rbText.CheckedChanged += new EventHandler(this.RadioButton_CheckedChanged);
+            this.rbText.CheckedChanged += new EventHandler(this.rbTextOrList_CheckedChanged);
             this.pnlList.AutoSize = true;
             this.pnlList.Controls.Add(this.rbList);
             this.pnlList.Dock = DockStyle.Left;
@@ -128,7 +128,7 @@ namespace RaldaZa.QD2013.QdViewShare
             this.rbList.TabStop = true;
             this.rbList.Text = LayoutString(351038);
             this.rbList.UseVisualStyleBackColor = false;
-            this.rbList.CheckedChanged += new EventHandler(this.RadioButton_CheckedChanged);
+            this.rbList.CheckedChanged += new EventHandler(this.rbTextOrList_CheckedChanged);
             this.lblMode.Dock = DockStyle.Left;
             this.lblMode.Location = new Point(0, 0);
             this.lblMode.Name = LayoutString(139584);
@@ -459,7 +459,7 @@ namespace RaldaZa.QD2013.QdViewShare
             this.rtxTextTz.Leave += new EventHandler(this.rtxTextTz_Leave);
             this.rtxTextTz.TextChanged += new EventHandler(this.rtxTextTz_TextChanged);
             this.timer1.Interval = 5000;
-            this.timer1.Tick += new EventHandler(this.timer1_Tick);
+            this.timer1.Tick += new EventHandler(this.timer_Tick);
             this.splitContainer1.Dock = DockStyle.Fill;
             this.splitContainer1.FixedPanel = FixedPanel.Panel1;
             this.splitContainer1.Location = new Point(0, 0);

@@ -1,11 +1,8 @@
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.DataProcess;
-using RaldaZa.QD2013.Guixing.GuixingManager;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QdView;
-using RaldaZa.QdView.ElementUtils;
 using RaldaZa.UIControl;
 using System;
 using System.Collections.Generic;

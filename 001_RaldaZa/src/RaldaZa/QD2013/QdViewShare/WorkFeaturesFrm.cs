@@ -298,10 +298,10 @@ namespace RaldaZa.QD2013.QdViewShare
             _suspendCount = _suspendCount + 1;
 
             // Both radio handlers are detached before Checked is set below, so switching the
-            // buttons here does not run radioButton_CheckedChanged. The finally block re-attaches
+            // buttons here does not run rbTextOrList_CheckedChanged. The finally block re-attaches
             // them even if loading fails.
-            rbList.CheckedChanged -= new EventHandler(this.radioButton_CheckedChanged);
-            rbText.CheckedChanged -= new EventHandler(this.radioButton_CheckedChanged);
+            rbList.CheckedChanged -= new EventHandler(this.rbTextOrList_CheckedChanged);
+            rbText.CheckedChanged -= new EventHandler(this.rbTextOrList_CheckedChanged);
 
             try
             {
@@ -348,8 +348,8 @@ namespace RaldaZa.QD2013.QdViewShare
             {
                 _suspendCount = _suspendCount - 1;
 
-                rbList.CheckedChanged += new EventHandler(this.radioButton_CheckedChanged);
-                rbText.CheckedChanged += new EventHandler(this.radioButton_CheckedChanged);
+                rbList.CheckedChanged += new EventHandler(this.rbTextOrList_CheckedChanged);
+                rbText.CheckedChanged += new EventHandler(this.rbTextOrList_CheckedChanged);
             }
 
             // The standard feature entries come from the batch item in batch mode, so they can

@@ -6,10 +6,8 @@ using System.Xml.Linq;
 using System.Linq;
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.QdViewApp;
 using System.IO;
 using DevExpress.XtraSplashScreen;
-using RaldaZa.QD2013.QdViewApp.Extensions;
 using DevExpress.XtraRichEdit;
 
 namespace RaldaZa.QD2013.QdViewShare

@@ -1,7 +1,6 @@
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QdView;
 
 namespace RaldaZa.QD2013.QdViewShare
 {

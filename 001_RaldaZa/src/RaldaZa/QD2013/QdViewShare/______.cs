@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.Framework.Common;
-using RaldaZa.Framework.Base.Forms;
 
 namespace RaldaZa.QD2013.QdViewShare
 {

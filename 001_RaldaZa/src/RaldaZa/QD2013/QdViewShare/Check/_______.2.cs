@@ -67,7 +67,7 @@ namespace RaldaZa.QD2013.QdViewShare.Check
         private void 一键审取费窗体_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Clearing this field on close releases the single instance.
-            dHSZ4urjvZK = null;
+            _Instance = null;
         }
 
         private void 一键审取费窗体_Load(object sender, EventArgs e)
@@ -77,9 +77,9 @@ namespace RaldaZa.QD2013.QdViewShare.Check
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && this.iURZ44xsEiF != null)
+            if (disposing && this.components != null)
             {
-                this.iURZ44xsEiF.Dispose();
+                this.components.Dispose();
             }
             base.Dispose(disposing);
         }

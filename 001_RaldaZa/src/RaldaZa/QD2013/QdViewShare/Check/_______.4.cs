@@ -5,7 +5,6 @@ using System.Data.SQLite;
 using DevExpress.XtraSpreadsheet.Menu;
 using DevExpress.XtraSpreadsheet.Export;
 using DevExpress.Export;
-using RaldaZa.Spreadsheet;
 using DevExpress.Utils.Drawing;
 using Newtonsoft.Json.Linq;
 using System.Management;

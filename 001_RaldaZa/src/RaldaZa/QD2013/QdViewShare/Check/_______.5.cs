@@ -8,7 +8,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Columns;
 using System.Xml.Linq;
-using RaldaZa.Mvvm;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.HistoryMementos;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using RaldaZa.Framework.Handy;
 using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.DataProcess;

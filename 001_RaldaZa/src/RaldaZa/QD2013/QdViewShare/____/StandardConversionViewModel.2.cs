@@ -8,12 +8,9 @@ using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.QdViewShare.定额换算.HS;
 using RaldaZa.QD2013.QdViewShare.定额换算;
 using RaldaZa.QD2013.Model.项目;
-using RaldaZa.Framework.Logging;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.Model.工具类;
-using RaldaZa.QD2013.QdViewShare.定额换算.Query;
-using RaldaZa.QD2013.UI;
 
 namespace RaldaZa.QD2013.QdViewShare.标准换算
 {

@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using RaldaZa.QD2013.Base;
-using RaldaZa.QD2013.Base.Log;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.提取模板项目;
 using RaldaZa.QD2013.QdViewShare.CombineForm;

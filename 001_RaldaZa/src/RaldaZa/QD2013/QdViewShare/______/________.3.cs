@@ -5,8 +5,6 @@ using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
 using System.Collections.Generic;
 using RaldaZa.QD2013.DataProcess;
-using RaldaZa.QD2013.DataProcess.ExcelPickUp;
-using RaldaZa.QD2013.DataProcess.ExcelPickUp.PickUpMbType;
 using RaldaZa.QD2013.Model.提取模板项目;
 using RaldaZa.QD2013.QdViewShare.CombineForm;
 using DevExpress.XtraBars;

@@ -1,10 +1,4 @@
-using RaldaZa.Admin;
-using RaldaZa.CommonBase;
-using RaldaZa.Data;
-using RaldaZa.General;
-using RaldaZa.PrintTemplateEngine;
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.Base;
 using RaldaZa.QD2013.QdViewShare.CombineForm;
 using Newtonsoft.Json;
 using System.Windows.Forms;
@@ -15,17 +9,11 @@ using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
 using Newtonsoft.Json.Converters;
 using DevExpress.XtraEditors.Controls;
-using RaldaZa.Utils;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraEditors;
 using RaldaZa.UIControl;
-using RaldaZa.QDB;
-using RaldaZa.QD2013.System;
-using RaldaZa.QD2013.QdViewShare.新建项目;
 using DevExpress.Utils;
-using 清单计价VSTO.UI;
-using RaldaZa.QD2013.QdViewShare.更多功能;
 
 namespace RaldaZa.QD2013.QdViewShare.提取模板项目
 {

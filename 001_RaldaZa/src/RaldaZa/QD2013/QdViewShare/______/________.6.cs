@@ -1,16 +1,9 @@
 using RaldaZa.Framework;
 using RaldaZa.Framework.Extension;
-using RaldaZa.LogHelper;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.统计报告;
-using RaldaZa.QD2013.Model.计价工程;
 using RaldaZa.QD2013.Model.工具类;
-using RaldaZa.QD2013.Model.专业设置;
 using RaldaZa.QD2013.QdViewShare.CombineForm;
-using RaldaZa.QD2013.QdViewShare.工作簿项目窗体;
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.QD2013.井通讯;
-using RaldaZa.QD2013.整套工程;
 using RaldaZa.UIControl;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;

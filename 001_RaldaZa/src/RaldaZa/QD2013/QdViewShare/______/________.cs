@@ -2,11 +2,8 @@ using RaldaZa.Framework.Core.Parsers;
 
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.DataProcess;
-using RaldaZa.QD2013.F8;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.提取模板项目;
-using RaldaZa.QD2013.QD2013Api.Models;
-using RaldaZa.QD2013.QdViewShare.SQL;
 using RaldaZa.UIControl;
 using DevExpress.Utils;
 using DevExpress.XtraBars;

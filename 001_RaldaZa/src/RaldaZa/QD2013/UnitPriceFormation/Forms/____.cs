@@ -1,15 +1,9 @@
 using System.Windows.Forms;
-using RaldaZa.DAL;
-using RaldaZa.DAL.DataAccess;
-using RaldaZa.DataBaseDefined;
-using RaldaZa.QD2013.UnitPriceFormation.DAL;
-using RaldaZa.QD2013.UnitPriceFormation.Entity;
 using RaldaZa.QD2013.DAL;
 using RaldaZa.UIControl;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
 using DevExpress.XtraTreeList.Nodes;
-using Common = RaldaZa.QD2013.UnitPriceFormation.Entity.Common;
 using RaldaZa.QD2013;
 using DevExpress.XtraTreeList;
 

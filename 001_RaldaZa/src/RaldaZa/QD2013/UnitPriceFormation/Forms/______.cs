@@ -5,7 +5,6 @@ using DevExpress.XtraEditors;
 using 总价措施费扩展.共享;
 using 总价措施费扩展.综合单价.布局;
 using 总价措施费扩展.综合单价.接口;
-using 总价措施费扩展.综合单价.视图状态;
 using System;
 using System.Collections;
 using System.Windows.Forms;

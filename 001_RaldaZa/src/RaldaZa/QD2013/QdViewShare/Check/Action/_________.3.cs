@@ -1,9 +1,6 @@
 using RaldaZa.Framework.Log;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.QDBusiness.Fee.Value;
-using RaldaZa.QD2013.QDBusiness.VM.Project.Logic;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QDCommon.GcgkRes;
 using System;
 
 namespace RaldaZa.QD2013.QdViewShare.Check.Action

@@ -1,13 +1,8 @@
-using RaldaZa.Framework.Dto.Query;
 using RaldaZa.Framework.Extension;
 using RaldaZa.Framework.Log;
-using RaldaZa.Framework.Ui.WinForms.FunctionBase;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDBusiness.CheckElementBusiness;
-using RaldaZa.QD2013.QDBusiness.GcRuleHandler.TypeRule.Dto;
-using RaldaZa.QD2013.QDBusiness.Project.ProjectDownload.Dto;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QDCommon.GcgkRes;
 using System;
 
 namespace RaldaZa.QD2013.QdViewShare.Check.Action

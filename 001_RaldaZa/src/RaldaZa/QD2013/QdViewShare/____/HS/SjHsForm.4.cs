@@ -1,24 +1,9 @@
 using System;
 using System.Windows.Forms;
-using RaldaZa.Properties;
 using RaldaZa.QD2013.Model.项目;
-using RaldaZa.QD2013.QD.Instance;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.DataAccess.IPagedData;
-using RaldaZa.UIControl.Help;
-using RaldaZa.Utilities.Methods;
-using RaldaZa.CacheHelper;
-using RaldaZa.Constants;
-using RaldaZa.QD2013.QD2013DAO;
-using RaldaZa.Components.QD2013.SwithOver;
-using RaldaZa.CalculateVariables;
-using RaldaZa.Components.QD2013.STFY;
-using RaldaZa.QD2013.CalculatePrice.Core;
-using RaldaZa.ToolsMethods.定额换算;
-using RaldaZa.QD2013.CalculateSJHS;
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.QD2013.QD2013JS;
 
 namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
 {

@@ -12,7 +12,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using System.Text.RegularExpressions;
 using DevExpress.XtraEditors.Repository;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Repository.Migrations;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList;
@@ -201,9 +200,9 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         }
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (JaEZ7gKEAfl != null))
+            if (disposing && (components != null))
             {
-                JaEZ7gKEAfl.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

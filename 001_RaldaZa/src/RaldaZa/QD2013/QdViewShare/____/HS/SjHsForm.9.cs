@@ -1,10 +1,7 @@
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.HSEW;
-using RaldaZa.QD2013.Model.SysTables;
 using RaldaZa.QD2013.Model.项目;
-using RaldaZa.QD2013.QDBLL.HsTree;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.QDCommon;
 using DevExpress.XtraTreeList.Nodes;
@@ -23,7 +20,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         int CheckStatusWhenInitTree()
         {
             int i = 0;
-            sjHsTreeView.NodesIterator.DoOperation(p =>
+            tlAdjustItems.NodesIterator.DoOperation(p =>
             {
                 // Rows with Sjsysj set are handled only here and return early, so the later checks
                 // never see them. One such row can add up to 2: one for the province code and one
@@ -70,7 +67,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         /// </summary>
         private void SaveHs()
         {
-            sjHsTreeView.NodesIterator.DoOperation(t =>
+            tlAdjustItems.NodesIterator.DoOperation(t =>
             {
                 XmItem xm = t.Tag as XmItem;
                 // Only quota-type project items own conversion rows, so all other nodes are

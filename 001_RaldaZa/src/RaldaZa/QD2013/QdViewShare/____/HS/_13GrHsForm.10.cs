@@ -4,25 +4,11 @@ using System.Collections.Generic;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraEditors;
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.utils.converter;
-using RaldaZa.QD2013.QdViewShare.工料机.工料机;
-using RaldaZa.BLL;
-using RaldaZa.DAL;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.QdViewShare.定额换算.HsForm.QxCgHs;
-using RaldaZa.QD2013.QdViewShare.工料机.工料机.工料机表达式替换.工料机名称替换;
-using RaldaZa.PublicModels.Models.通用数据表;
 
-using RaldaZa.PublicModels.Models.工料机类别;
-using RaldaZa.Service.工料机表达式附加;
-using RaldaZa.QD2013.QdViewShare.工料机.取费类型取值;
-using RaldaZa.QD2013.Model.取费类型取值;
-using RaldaZa.Service.空白类型分类;
 using System.ServiceModel;
 using System.Data.OleDb;
-using MainRuanYingGj2013.UI.工料机.调整市场价;
 
-using RaldaZa.工料机.工料机调整市场价;
 
 namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
 {
@@ -116,6 +102,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         }
 
 
+        partial void sc_construct();
         public XmItemCgHsGroup()
         {
             // Any further setup is done by sc_construct; the list fields are not set here.
@@ -165,6 +152,7 @@ public partial class XgFyItem
 
 
     #endregion
+    partial void sc_construct();
     public XgFyItem()
     {
         // Fields keep their defaults unless sc_construct sets them: Selected false, MC null.

@@ -6,10 +6,7 @@ using System.Linq;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.Framework;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.DBHelper._13;
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.QD2013.QDBusiness._13;
-using RaldaZa.QD2013.QdViewShare.图形定义;
 
 namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
 {

@@ -2,14 +2,10 @@ using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.QdViewShare;
-using RaldaZa.QD2013.QdViewShare.定额换算.GF;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using FrameLogin;
-using FrameLogin.Extension;
-using FrameLogin.QdModelProject;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -148,9 +144,9 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (EejTUlwF8nW != null))
+            if (disposing && (components != null))
             {
-                EejTUlwF8nW.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

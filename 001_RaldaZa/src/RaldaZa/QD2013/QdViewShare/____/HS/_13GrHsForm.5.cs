@@ -3,26 +3,15 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using RaldaZa.Model.Common;
-using RaldaZa.Utility.Code;
-using RaldaZa.BCL;
-using RaldaZa.BCL.IO;
 using RaldaZa.UIControl;
 
 using RaldaZa.QD2013.BLL;
 using RaldaZa.QD2013.Properties;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.BLL.Common;
-using RaldaZa.QD2013.Forms;
-using Garvanex.Rcp;
-using RaldaZa.QD2013.IviewService;
-using RaldaZa.QD2013.DockViews.CustomDockView;
-using RaldaZa.QD2013.BLL.Interactions;
 using RaldaZa.QD2013.HistoryMementos;
-using RaldaZa.QD2013.CommonForms;
 using DevExpress.XtraBars;
 using DevExpress.XtraTreeList;
-using Garvanex.Rcp.Entitys;
 
 namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
 {

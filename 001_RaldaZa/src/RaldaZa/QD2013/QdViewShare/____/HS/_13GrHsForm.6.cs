@@ -1,23 +1,14 @@
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Nsoft.Model;
-using RaldaZa.QD2013.NsoftLib;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.QDCommon.枚举;
-using RaldaZa.QD2013.QdViewShare.状态栏;
-using RaldaZa.QD2013.QdViewShare.专家系统.选择优化设计方案;
-using RaldaZa.QD2013.QdViewShare.组织机构;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using RaldaZa.QD2013.QDCommon.社会消息;
-using RaldaZa.QD2013.QDCommon.HS;
-using RaldaZa.QD2013.Model.IDAO;
-using RaldaZa.QD2013.NsoftLib.IDAO;
 using RaldaZa.QD2013.HistoryMementos;
 
 namespace RaldaZa.QD2013.QdViewShare.定额换算.HS

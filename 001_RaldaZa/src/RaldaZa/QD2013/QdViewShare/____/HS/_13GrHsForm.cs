@@ -1,7 +1,6 @@
 #pragma warning disable 1570
 #region 引用
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.Controls;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.QDCommon;

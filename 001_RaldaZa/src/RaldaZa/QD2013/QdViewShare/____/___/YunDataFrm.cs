@@ -1,10 +1,7 @@
-using RaldaZa.Framework.Client.UserControls.UITools;
 using RaldaZa.Framework.Common;
-using RaldaZa.Framework.Common.Helper;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.BaseNavigation;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.QdViewShare.数据分享库;
 using RaldaZa.QD2013.QDBusiness.企业数据;
 using RaldaZa.QD2013.QDCommon;
 using DevExpress.Utils;

@@ -1,11 +1,7 @@
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.项目;
-using RaldaZa.QD2013.QDBLL.HsTree;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QdViewShare.SDGL;
-using RaldaZa.QD2013.QdViewShare.定额换算.HS.界面显示;
-using RaldaZa.QD2013.HsUI.Actions;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;
 using System;
@@ -13,10 +9,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Columns;
-using RaldaZa.QD2013.QDApi;
 using System.Data.SQLite;
 using System.Data.OleDb;
-using RaldaZa.QD2013.HsTree;
 
 namespace RaldaZa.QD2013.QdViewShare.定额换算.HS.Actions
 {
