@@ -94,6 +94,9 @@ namespace 费用编辑.Forms
 		cxTreeList OperatingTreeList { get; }
 		FyTable FyTable { get; }
 		string GetFyTableType();
+		bool ChangeOtherFxgc { get; }
+		System.Collections.Generic.List<FyTable> GetFyTablesInCurDWGC();
+		object GetActiveXmItem();
 	}
 }
 

@@ -340,7 +340,7 @@ namespace RaldaZa.UIControl
         /// </summary>
         /// <param name="parentNode">父级节点</param>
         /// <returns></returns>
-        public TreeListNode GetLastNodePlus(TreeListNode parentNode)
+        public TreeListNode GetLastNodePlus(TreeListNode parentNode = null)
         {
             TreeListNode retNode = null;
 
@@ -396,7 +396,7 @@ namespace RaldaZa.UIControl
         /// (传入 null 或不传参数时则是获取整棵树的所有子级节点数量)
         /// </param>
         /// <returns></returns>
-        public Int32 GetNodesCountPlus(TreeListNode parentNode)
+        public Int32 GetNodesCountPlus(TreeListNode parentNode = null)
         {
             // Child collections hold no blank rows, so only the root count needs adjusting.
             if (parentNode == null)

@@ -22,6 +22,11 @@ namespace RaldaZa.Framework.Common
             MessageBox.Show(Parent, aMessage, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
+        public static void ShowCxInfo(string aMessage)
+        {
+            ShowCxMsg(aMessage);
+        }
+
         public static bool CxMsgOK(string AText, string caption = "启明提示")
         {
             return MessageBox.Show(Parent, AText, caption, MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.OK;

@@ -7,6 +7,8 @@ namespace RaldaZa.QD2013.QDCommon.Configs
 {
     public class LkLcConfigHelper : XmlConfigHelper<LkLcInfo>
     {       
+        public LkLcConfigHelper(string path) { Items = new System.Collections.Generic.List<LkLcInfo>(); Load(path); }
+
         /// <summary>
         /// A null element leaves Items unchanged. Each "Lc" child adds one entry, in document
         /// order.

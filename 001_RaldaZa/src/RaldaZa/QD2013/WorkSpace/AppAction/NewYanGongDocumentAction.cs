@@ -1,5 +1,6 @@
 using RaldaZa.QD2013.WorkSpace.Forms;
 using RaldaZa.QD2013.Model;
+using DocumentCloseAction;
 
 namespace RaldaZa.QD2013.WorkSpace.AppAction {
     /// <summary>
@@ -22,7 +23,7 @@ namespace RaldaZa.QD2013.WorkSpace.AppAction {
             // cancels it, no new project is started.
             CloseDocumentAction closeAction = new CloseDocumentAction((IDocumentWorkspace) appWorkspace.ActiveDocumentWorkspace);
             appWorkspace.PerformAction(closeAction);
-            if (closeAction.IsCanceled()) {
+            if (closeAction.Aborted) {
                 return;
             }
             Document doc = null;

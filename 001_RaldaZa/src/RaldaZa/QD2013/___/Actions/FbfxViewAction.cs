@@ -18,6 +18,8 @@ namespace RaldaZa.QD2013.工程量.Actions
         {
         }
 
+        protected string WarningCaption => ResourceStrings.ResourceStrings.GetString(139226);
+
          public RaldaZa.UIControl.cxTreeListPlus OperatingTreeList
         {
             get

@@ -177,7 +177,7 @@ namespace RaldaZa.QD2013.消耗量.Actions
                     if (materail == null)
                     {
                         MaterialNavigationManager _operate = new MaterialNavigationManager();
-                        _operate.Init();
+                        _operate.GetMaterialCatalog();
                         _operate.GetCustomCl();
                         AddCustomMaterialFrm addCus = new AddCustomMaterialFrm
                         {
@@ -187,7 +187,7 @@ namespace RaldaZa.QD2013.消耗量.Actions
                         // A cancelled dialog leaves newhl null, so nothing is replaced.
                         if (addCus.ShowDialog() == DialogResult.OK && addCus.customCl != null)
                         {
-                            string code = _operate.AddCustomCl(addCus.customCl);
+                            string code = _operate.InsertCustomMaterial(addCus.customCl);
                             // An empty code means the custom material was not saved, so the method
                             // returns without changing the item.
                             if (!code.IsNullOrEmpty())

@@ -35,8 +35,8 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                 if (应用组价方式于选定定额窗体.ShowDialog() == DialogResult.OK)
                 {
                     // The views are refreshed only when the dialog closes with OK.
-                    base.View.RefreshView(extend: true);
-                    base.View.RefreshActiveExpansionView(extend: false);
+                    base.View.RefreshView(isOnlyRepaint: true);
+                    base.View.RefreshActiveExpansionView(isOnlyRepaint: false);
                 }
                 // Always returns null, so this command leaves no undo entry whatever the dialog
                 // changed.

@@ -41,7 +41,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
             if (mdSaved)
             {
                 this.OperatingTreeList.Refresh();
-                View.RefreshActiveExpansionView(extend: false);
+                View.RefreshActiveExpansionView(isOnlyRepaint: false);
                 return new ElementHistoryMementoGroup(ResourceStrings.ResourceStrings.GetString(530126), mtlist);
             }
             return null;
