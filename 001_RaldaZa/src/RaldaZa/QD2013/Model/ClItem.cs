@@ -69,12 +69,34 @@ namespace RaldaZa.QD2013.Model
 
         public bool IsZg { get; set; }
 
+        //修改标记
+        public string XGBJ { get; set; }
+
         [XmlIgnore]
         public override string Name { get => MC; set => MC = value; }
 
         public virtual string GetYBh()
         {
             return BH;
+        }
+
+        public void ReCalcShDjByZZSL() => SHDJ = SQDJ * (1 + ZZSL / 100.0);
+
+        //按键值类型取汇总用的键
+        public string GetHashCode(ClHashType type)
+        {
+            switch (type)
+            {
+                case ClHashType.YBm:
+                    return GetYBh();
+                case ClHashType.FullBm:
+                    return BH;
+                case ClHashType.McDwGg:
+                    return string.Join("|", MC, DW, GG);
+                case ClHashType.McDwGgDj0:
+                    return DJ == 0d ? string.Join("|", MC, DW, GG) : string.Join("|", MC, DW, GG, DJ);
+            }
+            return string.Join("|", MC, DW, GG, DJ);
         }
     }
 }

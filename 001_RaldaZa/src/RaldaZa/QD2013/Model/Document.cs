@@ -36,6 +36,9 @@ namespace RaldaZa.QD2013.Model
 
         public int CurrentPeriosdIdx { get; set; }
 
+        //清单数量小数位数
+        public int QdSlPrecision { get; set; }
+
         [XmlIgnore]
         public bool FirstGuideIdent { get; set; }
 
@@ -66,6 +69,10 @@ namespace RaldaZa.QD2013.Model
         public ElementList<ClItem> ClItems { get => OwnedList(ref _clItems); set => _clItems = value; }
 
         public GcInfo GcInfo { get => Owned(ref _gcInfo); set => _gcInfo = value; }
+
+        private ShGcTable _shGcTable;
+
+        public ShGcTable ShGcTable { get => OwnedList(ref _shGcTable); set => _shGcTable = value; }
 
         [XmlIgnore]
         public string FileName { get; set; }

@@ -236,6 +236,14 @@ namespace RaldaZa.QD2013.Model
             SetCalced(state, !state);
         }
 
+        //取另一元素的计算、选中状态
+        public void SetElementState(Element e)
+        {
+            Calced = e.Calced;
+            ShTypeCalced = e.ShTypeCalced;
+            Selected = e.Selected;
+        }
+
         //计算结果失效时上级的结果也失效
         public virtual void SetCalced(bool calced, bool upward)
         {

@@ -59,6 +59,13 @@ namespace RaldaZa.QD2013.Model
             return NewItem();
         }
 
+        public void InsertItem(T item, int index, bool setOwner)
+        {
+            Insert(Math.Max(0, Math.Min(index, Count)), item);
+            if (setOwner)
+                item.SetOwner(this);
+        }
+
         public T AddItem()
         {
             return NewItem();

@@ -80,6 +80,21 @@ namespace RaldaZa.QD2013.Model
     [Serializable]
     public class FlItem : FlBaseItem<FlList>
     {
+        //代码
+        public string dm { get; set; }
+
+        public string sfzc { get; set; }
+
+        [XmlIgnore]
+        public string Gclb { get => Lb; set => Lb = value; }
+
+        [XmlIgnore]
+        public double FlLv { get => Fl; set => Fl = value; }
+
+        public object Get(string name)
+        {
+            return GetPropertyValue(name);
+        }
     }
 
     /// <summary>

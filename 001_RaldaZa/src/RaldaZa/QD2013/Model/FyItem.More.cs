@@ -44,6 +44,28 @@ namespace RaldaZa.QD2013.Model
 
         public string DM { get; set; }
 
+        //生产厂家、产地
+        public string SCCJ { get; set; }
+
+        public string CD { get; set; }
+
+        //数量计算式
+        public string SLJSS { get; set; }
+
+        public string F子目代码 { get; set; }
+
+        public string F费率代码 { get; set; }
+
+        //项目价值、服务内容、总承包服务费类别
+        public double XMJZ { get; set; }
+
+        public string FWNR { get; set; }
+
+        public string ZcbFwfLb { get; set; }
+
+        [XmlIgnore]
+        public string LB { get => FyLb; set => FyLb = value; }
+
         public double HJ2 { get; set; }
 
         [XmlIgnore]

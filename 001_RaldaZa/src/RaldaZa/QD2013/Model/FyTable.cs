@@ -96,9 +96,41 @@ namespace RaldaZa.QD2013.Model
             return FyItems;
         }
 
+        public System.Collections.Generic.IEnumerator<FyItem> GetEnumerator()
+        {
+            return FyItems.GetEnumerator();
+        }
+
         public override double GetJe()
         {
             return JE;
         }
+
+        //费用项按费率变量名重取费率表中的费率
+        public void ResetFl(FlTable flTable, IQfParam param, bool upward)
+        {
+            FyItems.ForEachFyItems(f =>
+            {
+                FlItem fl = string.IsNullOrEmpty(f.BL) || flTable == null ? null : flTable.GetFlItem(f.BL);
+                if (fl != null)
+                    f.FL = fl.Fl;
+            });
+            SetCalced(false, upward);
+        }
+
+        public void ResetFl(IQfParam param)
+        {
+            ResetFl(ReversalParent<GcCatalog>(false)?.FlTable, param, false);
+        }
+
+        public void ResetFl(bool upward)
+        {
+            ResetFl(ReversalParent<GcCatalog>(false)?.FlTable, null, upward);
+        }
+    }
+
+    //取费参数
+    public interface IQfParam
+    {
     }
 }

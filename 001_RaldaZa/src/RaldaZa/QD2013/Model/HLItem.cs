@@ -94,6 +94,20 @@ namespace RaldaZa.QD2013.Model
             }
         }
 
+        public void UpdateZZSLAndReCalc(double zzsl, IGenAndSetMementoMonitor monitor, bool recalc)
+        {
+            monitor?.Add(GenerateMemento(MementoKind.ChangedPropValue, nameof(ZZSL), nameof(SHDJ)));
+            ZZSL = zzsl;
+            ReCalcShDjByZZSL();
+            if (recalc)
+                SetCalcState(false);
+        }
+
+        public void ForEachElements(Action<HLItem> action, bool isSelf, bool deep, bool childFirst)
+        {
+            ForEachElements<HLItem>(action, isSelf, deep, childFirst);
+        }
+
         public override string GetYBh()
         {
             return string.IsNullOrEmpty(YBH) ? BH : YBH;

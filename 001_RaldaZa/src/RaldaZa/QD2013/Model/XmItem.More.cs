@@ -9,6 +9,41 @@ namespace RaldaZa.QD2013.Model
     {
         public string QfLb { get; set; }
 
+        //标记符号、颜色
+        public string MarkSymbol { get; set; }
+
+        public int MarkColor { get; set; }
+
+        public string ThTag { get; set; }
+
+        public string LxclTyjxTag { get; set; }
+
+        //由电子清单导入的清单项
+        public bool IsDzQdx { get; set; }
+
+        public void DeteleTyGrTag(string code)
+        {
+            TyGrTag = RemoveTag(TyGrTag, code);
+        }
+
+        public void RemoveGrTag(string code)
+        {
+            GrTag = RemoveTag(GrTag, code);
+        }
+
+        public void RemoveThTag(string code)
+        {
+            ThTag = RemoveTag(ThTag, code);
+        }
+
+        //标签为以 , 或 ; 分隔的编号
+        static string RemoveTag(string tags, string code)
+        {
+            if (string.IsNullOrEmpty(tags))
+                return tags;
+            return string.Join(",", tags.Split(new[] { ',', ';' }, System.StringSplitOptions.RemoveEmptyEntries).Where(t => t != code));
+        }
+
         public string FsXx { get; set; }
 
         public string JSSES { get; set; }

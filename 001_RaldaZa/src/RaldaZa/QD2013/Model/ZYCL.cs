@@ -9,7 +9,7 @@ namespace RaldaZa.QD2013.Model
     /// so the two stay equal only when new idents go through GenerateNewIdent.
     /// </summary>
     [Serializable]
-    public class ZYCL : ClHzBaseItem
+    public partial class ZYCL : ClHzBaseItem
     {
         private bool _myself;
         private bool _isAssociated;

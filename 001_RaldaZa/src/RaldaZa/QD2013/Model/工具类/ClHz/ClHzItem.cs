@@ -70,7 +70,6 @@ namespace RaldaZa.QD2013.Model.工具类.ClHz
         public string Xmtz { get; set; }
         public string Bmdms { get; set; }
         public string GLLX { get; set; }
-        public string XGBJ { get; set; }
         public string Type { get; set; }
         public string Uid { get; set; }
         public string cxsm { get; set; }
@@ -168,8 +167,6 @@ namespace RaldaZa.QD2013.Model.工具类.ClHz
 
         //改各来源含量
         public void UpDateItems(Action<HLItem> action) => HLRecList.ForEach(r => action(r.HlItem));
-
-        public void ReCalcShDjByZZSL() => SHDJ = SQDJ * (1 + ZZSL / 100.0);
 
         public void UpdateZZSLCalc(double zzsl, IGenAndSetMementoMonitor monitor, bool recalc)
         {
