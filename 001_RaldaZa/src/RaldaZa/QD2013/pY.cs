@@ -1,7 +1,6 @@
 namespace RaldaZa.QD2013
 {
     using RaldaZa.Framework.Core;
-    using RaldaZa.Manage;
     using RaldaZa.QD2013.BillQuantity;
     using RaldaZa.QD2013.HistoryMementos;
     using RaldaZa.QD2013.Model;
@@ -9,7 +8,6 @@ namespace RaldaZa.QD2013
     using System.Linq;
     using System.Collections.Generic;
     using System.Windows.Forms;
-    using RaldaZa.WinForms;
     using RaldaZa.QD2013.工程量.Actions.Derived_Actions;
 
     namespace 工程量.Actions.Derived_Actions

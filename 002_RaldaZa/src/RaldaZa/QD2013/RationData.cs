@@ -57,6 +57,13 @@ namespace RaldaZa.QD2013
 
         public int CatalogId { get; set; }
 
+        public string Code { get => BH; set => BH = value; }
+        public string Name { get => MC; set => MC = value; }
+
+        public RaldaZa.QD2013.Model.XmItem ToXmItem() => RaldaZa.QD2013.Model.DataConvertUtils.Data2DeItem(this);
+
+        public void CopyToXm(RaldaZa.QD2013.Model.XmItem xm) => RaldaZa.QD2013.Model.DataConvertUtils.Data2DeItem(this, xm);
+
         /// <summary>
         /// 包含的子定额
         /// </summary>

@@ -681,6 +681,50 @@ namespace RaldaZa.QD2013.DataCenter
             catch { }
             return null;
         }
+
+        internal DataTable GetRationData(string path, string classId)
+        {
+            try
+            {
+                var dt = new SqLiteDbHelper(path).ExecuteDataTable("select * from Ration where RAT_CATALOG_ID=@id", new[] { new SQLiteParameter("@id", classId) });
+                dt.TableName = "RationDataCommon";
+                return dt;
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        internal DataTable GetListingGuidRation(string path, string sqlWhere)
+        {
+            try
+            {
+                var dt = DataCenterCache.RationDbCache.FindOrCreate(path).GetList(sqlWhere);
+                dt.TableName = "RationDataCommon";
+                return dt;
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        internal DataTable GetCustomRationDataByConditionAndClassId(string path, string range, string key)
+        {
+            try
+            {
+                range = conRes.GetAnalyzeString(range, "BH");
+                string sql = "select ID,BH,RCID,MC,DW,JXF,CLF,ZHJ,DJ,RGF,Workid,jbdw,GZNR,BZ,dwxs FROM CustomRation where (BH like @k or MC like @k or PYM like @k)" + (string.IsNullOrEmpty(range) ? "" : " and " + range);
+                var dt = new SqLiteDbHelper(path).ExecuteDataTable(sql, new[] { new SQLiteParameter("@k", "%" + key + "%") });
+                dt.TableName = "RationDataCommon";
+                return dt;
+            }
+            catch
+            {
+                return null;
+            }
+        }
     }
 
 }

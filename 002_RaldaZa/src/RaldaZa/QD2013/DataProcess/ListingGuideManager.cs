@@ -139,7 +139,7 @@ namespace RaldaZa.QD2013.DataProcess
         {
             if (CurRationLibrary == null)
                 return null;
-            return RationDataEngine.GetRationDetailData(CurRationLibrary.Path, rationId, "");
+            return RationDataEngine.GetRationContentById(CurRationLibrary.Path, rationId, "");
         }
 
         /// <summary>

@@ -211,7 +211,7 @@ namespace RaldaZa.QD2013.DataProcess
 				return null;
 
 			// classId is concatenated into the filter text unquoted, so it must be a numeric id.
-			return RationEngine.GetCustomRation(RationLibrary.Path, "C_CATALOG_SYSTEM_ID = " + classId);
+			return RationEngine.GetAllCustomRationData(RationLibrary.Path, "C_CATALOG_SYSTEM_ID = " + classId);
 		}
 
 		/// <summary>
@@ -222,7 +222,7 @@ namespace RaldaZa.QD2013.DataProcess
 			if (null == RationLibrary)
 				return null;
 
-			return RationEngine.GetCustomRation(RationLibrary.Path, condition);
+			return RationEngine.GetAllCustomRationData(RationLibrary.Path, condition);
 		}
 
 		public DataTable GetRationDataByBh(string bh)
@@ -230,7 +230,7 @@ namespace RaldaZa.QD2013.DataProcess
 			if (null == RationLibrary)
 				return null;
 
-			return RationEngine.GetRationDataByBh(RationLibrary.Path, bh);
+			return RationEngine.GetAllRationData(RationLibrary.Path, bh);
 		}
 
 		public DataTable GetRationDataByBhBm(string bh)
@@ -238,7 +238,7 @@ namespace RaldaZa.QD2013.DataProcess
 			if (null == RationLibrary)
 				return null;
 
-			return RationEngine.GetRationDataByBhBm(RationLibrary.Path, bh);
+			return RationEngine.GetRationDataWithBM(RationLibrary.Path, bh);
 		}
 
 		/// <summary> 获得定额详细信息 </summary>
@@ -256,7 +256,7 @@ namespace RaldaZa.QD2013.DataProcess
 				YueJiaZhiShu = QdPath.GetExtendedProvinceValue(RationLibrary.ProjectName);
 			}
 
-			return RationEngine.GetRationDetailData(RationLibrary.Path, rationId, YueJiaZhiShu);
+			return RationEngine.GetRationContentById(RationLibrary.Path, rationId, YueJiaZhiShu);
 		}
 
 		/// <summary>获得定额组成内容 </summary>
@@ -329,7 +329,7 @@ namespace RaldaZa.QD2013.DataProcess
 			if (null == RationLibrary)
 				return null;
 
-			return RationEngine.GetRationDataByCondition(RationLibrary.Path, key);
+			return RationEngine.SearchRationData(RationLibrary.Path, key);
 		}
 
 		public DataTable GetRationDataByConditionAndClassId(string rangebh, string key)
@@ -337,7 +337,7 @@ namespace RaldaZa.QD2013.DataProcess
 			if (null == RationLibrary)
 				return null;
 
-			return RationEngine.GetRationDataByConditionAndClassId(RationLibrary.Path, rangebh, key);
+			return RationEngine.SearchRationDataInRange(RationLibrary.Path, rangebh, key);
 		}
 
 		public DataTable GetCustomRationDataByConditionAndClassId(string rangebh, string key)
@@ -1217,7 +1217,7 @@ namespace RaldaZa.QD2013.DataProcess
 		{
 			if (null == RationLibrary)
 				return false;
-			return RationEngine.InsertRations(RationLibrary.Path, list, sort, rcid);
+			return RationEngine.batchInsertCustomRationData(RationLibrary.Path, list, sort, rcid);
 		}
 
 		/// <summary> 创建下通用定额库（批量） </summary>
@@ -1225,7 +1225,7 @@ namespace RaldaZa.QD2013.DataProcess
 		{
 			if (null == RationLibrary)
 				return false;
-			return RationEngine.InsertRations(RationLibrary.Path, list);
+			return RationEngine.batchInsertCustomRationData(RationLibrary.Path, list);
 		}
 
 		public bool ReplaceRations(List<BaseModel> addList, string deleteIdList)
