@@ -1,4 +1,5 @@
 using RaldaZa.QD2013.Model.项目;
+using System.Xml.Serialization;
 
 namespace RaldaZa.QD2013.Model
 {
@@ -7,5 +8,13 @@ namespace RaldaZa.QD2013.Model
         private GzNr _gznrs;
 
         public GzNr GZNRS { get => Owned(ref _gznrs); set => _gznrs = value; }
+
+        [XmlIgnore]
+        public GzNr Gznr { get => GZNRS; set => GZNRS = value; }
+
+        [XmlIgnore]
+        public GzNr GzNr { get => GZNRS; set => GZNRS = value; }
+
+        public GzNr GetGzNr() => GZNRS;
     }
 }

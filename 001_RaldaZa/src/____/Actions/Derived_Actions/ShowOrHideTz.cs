@@ -37,7 +37,7 @@ namespace 工作内容.Actions.Derived_Actions
             ses(xmListType);
 
 
-            WorkContentDisplaySettings c = new WorkContentDisplaySettings();
+            var c = new 工作特征和工作内容.WorkContentDisplaySettings2();
             c.Workspace = workspace;
             // The dialog is always disposed, including when it is cancelled or throws.
             try

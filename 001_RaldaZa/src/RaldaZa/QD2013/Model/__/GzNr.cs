@@ -1,7 +1,6 @@
 using RaldaZa.Framework.Common;
 using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Extension;
-using RaldaZa.Math;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

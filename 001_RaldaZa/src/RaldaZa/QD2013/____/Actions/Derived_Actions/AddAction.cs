@@ -5,17 +5,12 @@ using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.项目;
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.Framework.Environment;
-using RaldaZa.Framework.Interface;
-using RaldaZa.Framework.ComponentModel;
-using RaldaZa.Framework.Reflection;
 
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.工作内容;
 using 工作内容;
 using 工作内容.Actions;
 
-using XmView = RaldaZa.QD2013.项目.ProjectView;
 
 namespace RaldaZa.QD2013.工作内容.Actions.Derived_Actions
 {
