@@ -5,12 +5,14 @@ namespace fuO4kLtPfcZPpu5wl4S
 {
     internal partial class RegionPeriodNames
     {
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RegionPeriodNames()
         {
             N40SjE5UeiwVBfAvKLR.I9vTi15yOhQM5GNpEA9.EBOjMW6zKNpmd();
             ljMeF38SScGvHREmqXMd(this);
         }
+#endif
 
         private static string Text(int id)
         {

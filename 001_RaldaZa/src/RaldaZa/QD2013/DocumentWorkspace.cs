@@ -74,7 +74,7 @@ namespace RaldaZa.QD2013
         public object CalcHelper { get; set; }
         public object Calculator { get; set; }
         public object ComputeService { get; set; }
-        public object DataProvider { get; set; }
+        public IDataProvider DataProvider { get; set; }
         public object FunctionCenter { get; set; }
         public object Setting { get; set; }
         public bool IsCatalogChanged { get; set; }

@@ -31,6 +31,7 @@ namespace RaldaZa.QD2013
     public interface IAppWorkspace : IEnumerable
     {
         IDocumentWorkspace ActiveDocumentWorkspace { get; set; }
+        IDataProvider DataProvider { get; }
         Form MainForm { get; }
         Control FindControl();
         Form FindForm();
@@ -80,6 +81,7 @@ namespace RaldaZa.QD2013
     public interface IElementSelection
     {
         IXmSelectionFilter XmFilter { get; }
+        IElementSelector Selector { get; }
     }
 
     public interface IBaseDocumentWorkspace
@@ -123,7 +125,7 @@ namespace RaldaZa.QD2013
         object CalcHelper { get; }
         object Calculator { get; }
         object ComputeService { get; }
-        object DataProvider { get; }
+        IDataProvider DataProvider { get; }
         object FunctionCenter { get; }
         object Setting { get; }
         bool Dirty { get; set; }

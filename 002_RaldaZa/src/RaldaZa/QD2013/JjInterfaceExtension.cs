@@ -1,3 +1,5 @@
+using RaldaZa.QD2013.Model;
+
 namespace RaldaZa.QD2013
 {
     /// <summary>

@@ -536,6 +536,7 @@ namespace RaldaZa.QD2013.DataProcess
 
         #region (定额获取/编码获取/名称获取)
 
+#if SECOND_COPY
         /// <summary>
         /// 根据定额库、编码数组、定额名称数组查找符合条件的所有定额，根据编码和名称获取每一条定额对应的数据信息（不含构成要素，不分页，执行效率高，专用于算量）
         /// </summary>
@@ -549,6 +550,7 @@ namespace RaldaZa.QD2013.DataProcess
         {
             return DeBmUtils.GetRationData(DynamicDbProvider.Instance.Factory, ration, bhArray, mcArray, logic);
         }
+#endif
 
         /// <summary>
         /// 根据指定的定额库和编码获取ration数据（完整的信息，包括pp指标明细，定额工程量明细等等，有缓存）

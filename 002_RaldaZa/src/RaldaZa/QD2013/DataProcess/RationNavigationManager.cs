@@ -347,6 +347,7 @@ namespace RaldaZa.QD2013.DataProcess
 
 			return RationEngine.GetCustomRationDataByConditionAndClassId(RationLibrary.Path, rangebh, key);
 		}
+#if SECOND_COPY
         /// <summary>
         /// 获取人定义材料/机械、管理费和利润
         /// </summary>
@@ -357,6 +358,7 @@ namespace RaldaZa.QD2013.DataProcess
 
 			return RationEngine.GetOptionalContent(RationLibrary.Path, ratid);
 		}
+#endif
 
 		public DataTable GetRationDataById(int id)
 		{
