@@ -96,7 +96,7 @@ namespace 费用编辑.Forms
 		string GetFyTableType();
 		bool ChangeOtherFxgc { get; }
 		System.Collections.Generic.List<FyTable> GetFyTablesInCurDWGC();
-		object GetActiveXmItem();
+		XmItem GetActiveXmItem();
 	}
 }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -289,6 +290,21 @@ namespace 暂列金额明细表
         public string GetFyTableType()
         {
             return "暂列金额明细表文件";
+        }
+
+        public bool ChangeOtherFxgc { get; set; }
+
+        public XmItem GetActiveXmItem() => Workspace?.ActiveObject as XmItem;
+
+        /// <summary>当前单位工程各目录的暂列金额表</summary>
+        public List<FyTable> GetFyTablesInCurDWGC()
+        {
+            var list = new List<FyTable>();
+            Dwgc dw = Workspace?.CurrentDwgc;
+            if (dw == null) return list;
+            list.Add(dw.FyTables.Zlj());
+            dw.ForEachCatalogs<GcCatalog>(c => list.Add(c.FyTables.Zlj()));
+            return list.Where(t => t != null).Distinct().ToList();
         }
 
         #endregion

@@ -2,7 +2,6 @@ using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
 using RaldaZa.Framework.Extension;
-using RaldaZa.StandardFormat;
 using System;
 using System.Windows.Forms;
 
@@ -63,7 +62,7 @@ namespace 专业工程暂估价.Actions
                     num = 1;
                     continue;
                 }
-                cxTreeListNode previousNode = operatingTreeList.Nodes[operatingTreeList.Nodes.IndexOf(item) - 1];
+                cxTreeListNode previousNode = (cxTreeListNode)operatingTreeList.Nodes[operatingTreeList.Nodes.IndexOf(item) - 1];
                 FyItem fyItem = previousNode.DataAs<FyItem>();
                 FyItem fyItem2 = item.DataAs<FyItem>();
                 if (fyItem.BH.TryToInt() < fyItem2.BH.TryToInt())

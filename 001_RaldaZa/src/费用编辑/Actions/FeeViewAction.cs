@@ -7,7 +7,7 @@ namespace 费用编辑.Actions
     /// <summary>
     /// 费用表视图上的动作；编号与变量名的分配沿用暂列金额明细表的 FeeViewAction
     /// </summary>
-    public abstract class FeeViewAction<T> : DocumentWorkspaceAction where T : class
+    public abstract class FeeViewAction<T> : DocumentWorkspaceAction where T : class, 费用编辑.Forms.IBaseFeeFormExpansion
     {
         private readonly T fyView;
 
@@ -30,6 +30,14 @@ namespace 费用编辑.Actions
         public void SetFyItemProp(FyItem fyItem, FyList fyList, string FyTableType, bool updateBl = true, string prevBh = "", string fyItemBl = "")
         {
             new Numbering().SetFyItemProp(fyItem, fyList, FyTableType, updateBl, prevBh, fyItemBl);
+        }
+
+        /// <summary>当前项目改为独立取费，用视图的费用表</summary>
+        public void Setdlqf(IDocumentWorkspace workspace)
+        {
+            XmItem xm = fyView.GetActiveXmItem();
+            if (xm != null)
+                workspace.Runer.PerformElementChange(xm, x => x.SetDlqf(true, fyView.FyTable) != null, false);
         }
 
         private sealed class Numbering : 暂列金额明细表.Actions.FeeViewAction<暂列金额明细表.IBaseFeeFormExpansion>

@@ -27,7 +27,7 @@ namespace 费用编辑.Forms
             return catalog.FyTables.Get(type);
         }
 
-        public object GetActiveXmItem() => Workspace?.ActiveObject as XmItem;
+        public XmItem GetActiveXmItem() => Workspace?.ActiveObject as XmItem;
 
         /// <summary>当前单位工程各目录中同类的费用表</summary>
         public List<FyTable> GetFyTablesInCurDWGC()

@@ -44,6 +44,17 @@ namespace RaldaZa.QD2013.BillQuantity
         /// InvalidCastException. A null argument passes the cast and fails at the first member
         /// access.
         /// </summary>
+        /// <summary>按计价方式名设置清单各项的组价方式（记入备忘）</summary>
+        internal static void UpdateXmListZjfs(object xmList, object mode)
+        {
+            XmZjfs zjfs = XmZjfsUitls.ParseString((string)mode);
+            ((XmList)xmList).ForEachElements<XmItem>(x =>
+            {
+                MementoMonitorVistor.Notify(() => x.GenerateMemento(MementoKind.ChangedPropValue));
+                x.ZJFS = zjfs;
+            });
+        }
+
         internal static object GetControls(object control)
         {
             // Returns the live collection, so any change to it changes the control's children at

@@ -19,7 +19,7 @@ namespace RaldaZa.QD2013.工程量.Actions {
 		/// These accessors cast untyped arguments, so a wrong type throws InvalidCastException and
 		/// a null item or element throws NullReferenceException.
 		/// </summary>
-		internal static int GetXmItemIdent(object xmItem) {
+		internal static long GetXmItemIdent(object xmItem) {
 			return ((XmItem)xmItem).DeHsIdent;
 		}
 
