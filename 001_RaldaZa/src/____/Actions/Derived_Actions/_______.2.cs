@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.Attributes;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
@@ -9,7 +8,6 @@ using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.HistoryMementos;
-using RaldaZa.QD2013.Forms;
 using 费用编辑.Forms;
 
 namespace 费用编辑.Actions.Derived_Actions

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using RaldaZa.QD2013;
 using 费用编辑.Forms;
 using RaldaZa.QD2013.Model;
-using 费用编辑.Actions.old_公共方法;
 using System.Windows.Forms;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.UIControl;

@@ -1,6 +1,4 @@
-using RaldaZa.PlatUtils;
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.Forms;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Util;
 
 namespace 签证及索赔计价表.Actions.Derived_Actions
 {

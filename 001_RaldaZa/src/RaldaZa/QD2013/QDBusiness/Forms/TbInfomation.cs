@@ -2,7 +2,6 @@ using System;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.Model;
-using RaldaZa.Framework.CDB;
 
 namespace RaldaZa.QD2013.QDBusiness.Forms
 {

@@ -1,9 +1,7 @@
-using RaldaZa.OFT;
 using NPOI.HSSF.UserModel;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.工具类;
-using RaldaZa.QD2013.QDBusiness.page;
 
 namespace RaldaZa.QD2013.QDBusiness.exports
 {

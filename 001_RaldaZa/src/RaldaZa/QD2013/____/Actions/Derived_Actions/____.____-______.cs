@@ -1,12 +1,8 @@
 using RaldaZa.Framework.Core;
-using RaldaZa.QD2013.Forms.FeeForm;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.ToolKit;
 using RaldaZa.QD2013.Properties;
-using RaldaZa.QD2013.ToolKit;
 using RaldaZa.UIControl;
-using RaldaZa.工具类库.ml;
 using DevExpress.XtraTreeList.Nodes;
 using System;
 using System.Collections.Generic;
