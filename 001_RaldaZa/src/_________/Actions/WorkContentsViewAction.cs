@@ -9,7 +9,6 @@ using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.项目;
 using RaldaZa.UIControl;
-using RTFProcess;
 
 namespace 工作特征和工作内容.Actions
 {

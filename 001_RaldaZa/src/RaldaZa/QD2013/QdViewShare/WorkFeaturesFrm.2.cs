@@ -17,7 +17,7 @@ namespace RaldaZa.QD2013.QdViewShare
         {
             // While the counter is above zero the change comes from this panel toggling its own
             // radio buttons, so the handler must not re-enter and record a second edit.
-            if (hEkTDje4Duo > 0)
+            if (_suspendCount > 0)
             {
                 return;
             }
@@ -32,10 +32,10 @@ namespace RaldaZa.QD2013.QdViewShare
             // Unchecking and rechecking rbText under the guard makes the text mode be applied
             // again; without the increment, rbTextOrList_CheckedChanged would run its full logic
             // for each toggle.
-            hEkTDje4Duo++;
+            _suspendCount++;
             rbText.Checked = false;
             rbText.Checked = true;
-            hEkTDje4Duo--;
+            _suspendCount--;
             XmTzTextChange = true;
             // In a batch call the change is only flagged; the item and its owner are not updated
             // or refreshed here.
@@ -105,16 +105,16 @@ namespace RaldaZa.QD2013.QdViewShare
             }
             // The guard is tested after the checks, so a toggle raised by this panel itself still
             // passes through the config and lock checks when not in a batch.
-            if (hEkTDje4Duo > 0)
+            if (_suspendCount > 0)
             {
                 return;
             }
-            hEkTDje4Duo++;
+            _suspendCount++;
             // Both buttons are set from the sender so exactly one stays checked, whichever raised
             // the event.
             rbText.Checked = (sender == rbText);
             rbList.Checked = (sender == rbList);
-            hEkTDje4Duo--;
+            _suspendCount--;
             XmTzTextChange = true;
             UseText = rbText.Checked;
             if (IsBatchCall) return;
@@ -167,11 +167,11 @@ namespace RaldaZa.QD2013.QdViewShare
             {
                 return;
             }
-            if (suUTDlxquyp == null)
+            if (_workFeatures == null)
             {
                 return;
             }
-            WorkFeature workFeature = suUTDlxquyp.Where(filter.lnw).FirstOrDefault();
+            WorkFeature workFeature = _workFeatures.Where(filter.lnw).FirstOrDefault();
             if (workFeature == null)
             {
                 return;

@@ -3,7 +3,6 @@ using System.Linq;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
 using RaldaZa.Framework.Common;
-using RaldaZa.QD2013.ClassContainer;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList.Nodes;

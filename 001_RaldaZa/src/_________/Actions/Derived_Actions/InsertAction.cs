@@ -1,6 +1,5 @@
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.ClassContainer;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.UIControl;

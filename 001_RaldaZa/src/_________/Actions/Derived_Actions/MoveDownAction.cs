@@ -1,8 +1,6 @@
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.详单;
-using RaldaZa.QD2013.Model.定额;
 using RaldaZa.QD2013.Model.项目;
 using RaldaZa.Framework.Common;
 using RaldaZa.UIControl;
@@ -10,7 +8,6 @@ using HwHp17KdMbb9H16exS3;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;
 using RaldaZa.Framework;
-using RTFProcess;
 
 namespace 工作特征和工作内容.Actions.Derived_Actions
 {

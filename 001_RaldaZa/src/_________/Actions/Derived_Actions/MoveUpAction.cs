@@ -1,8 +1,6 @@
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.详单;
-using RaldaZa.QD2013.Model.定额;
 using RaldaZa.Framework.Common;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList.Nodes;

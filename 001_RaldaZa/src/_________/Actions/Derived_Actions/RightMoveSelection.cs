@@ -2,20 +2,13 @@ using RaldaZa;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.ModelTool;
-using RaldaZa.QD2013.ViewModels;
-using RaldaZa.Contracts;
 using RaldaZa.Framework;
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.SpreadSheet.Utilites.ListSource;
 using DevExpress.Spreadsheet;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
 using System.Windows.Forms;
-using RaldaZa.Log;
-using RaldaZa.Framework.HelpAttributes;
-using RaldaZa.QD2013.Forms;
 
 namespace 工作特征和工作内容.Actions.Derived_Actions {
     [Cmd("工作特征2.右移")]

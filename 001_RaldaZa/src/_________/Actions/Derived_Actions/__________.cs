@@ -5,12 +5,8 @@ using RaldaZa.Framework.Common;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.AccountData.Model;
-using RaldaZa.QD2013.Model.Compare;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model.项目;
-using RaldaZa.QD2013.Model.项目.GzTz;
-using RaldaZa.QD2013.产品部;
 namespace 工作特征和工作内容.Actions.Derived_Actions
 {
     /// <summary>
