@@ -11,5 +11,6 @@ namespace RaldaZa.QD2013.BillQuantity
         public bool AutoCalc { get; set; }
         public bool HideEmpty { get; set; }
         public bool ShowTotal { get; set; }
+        public bool ShowParentIndex { get; set; }
     }
 }

@@ -108,7 +108,7 @@ namespace RaldaZa.QD2013.BillQuantity
                 // "2.3". That case reads row.Parent, so a non-sub row must have a parent.
                 if (row.IsSubItem)
                     text += (row.RowIndex + 1);
-                else if (BillSettings.ShowParentIndex)
+                else if (BillQuantityViewOptions.Current.ShowParentIndex)
                     text = string.Format("{0}.{1}", row.Parent.RowIndex + 1, row.RowIndex + 1);
 
                 // The audit type adds a prefix to the code built above. Any other ShType leaves

@@ -1,8 +1,14 @@
 using System;
+using System.ComponentModel;
+using System.Reflection;
 using System.Windows.Forms;
 using RaldaZa.Framework.UIBase;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
+using RaldaZa.UIControl;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Columns;
 
 namespace RaldaZa.QD2013.BillQuantity
 {
@@ -18,6 +24,63 @@ namespace RaldaZa.QD2013.BillQuantity
         }
 
         public static readonly string ShowErrorMsgWhileSelectNodeHasLinkBefore = string.Empty;
+
+        private DocumentWorkspace LeftTreePanelServie => Workspace as DocumentWorkspace;
+
+        private static void RefreshColumns(TreeList tl)
+        {
+            tl.LayoutChanged();
+        }
+
+        /// <summary>建出所有声明的控件字段（无设计器）</summary>
+        private static void InitializeControls(BillQuantityForm f)
+        {
+            f.tlItems = new cxTreeListPlus();
+            foreach (FieldInfo fi in typeof(BillQuantityForm).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                Type t = fi.FieldType;
+                string ns = t.Namespace ?? "";
+                if (fi.GetValue(f) != null || t.IsAbstract || typeof(Form).IsAssignableFrom(t) || !typeof(Component).IsAssignableFrom(t) || t.GetConstructor(Type.EmptyTypes) == null
+                    || !(ns == "System.Windows.Forms" || ns.StartsWith("DevExpress") || ns == "RaldaZa.UIControl" || ns == "RaldaZa.Framework.UIBase"))
+                    continue;
+                object c = Activator.CreateInstance(t);
+                fi.SetValue(f, c);
+                if (c is TreeListBand b) f.tlItems.Bands.Add(b);
+                else if (c is TreeListColumn col) f.tlItems.Columns.Add(col);
+                else if (c is RepositoryItem r) f.tlItems.RepositoryItems.Add(r);
+            }
+        }
+
+        private void InitializeView()
+        {
+            SuspendLayout();
+            tlItems.Dock = DockStyle.Fill;
+            treePanel.Dock = DockStyle.Fill;
+            treePanel.Controls.Add(tlItems);
+            pnlBottom.Dock = DockStyle.Bottom;
+            splitter.Dock = DockStyle.Bottom;
+            toolStrip1.Dock = MainToolStrip.Dock = extraActionStrip.Dock = DockStyle.Top;
+            toolStrip1.Items.AddRange(new ToolStripItem[] { ModeComboBox, cboRationSelector, SwGAwSU4Pop, GajA23LITC5 });
+            Controls.AddRange(new Control[] { treePanel, splitter, pnlBottom, extraActionStrip, MainToolStrip, toolStrip1 });
+            tlItems.ContextMenuStrip = treeContextMenu;
+            tlItems.FocusedNodeChanged += OnTreeListFocusedNodeChanged;
+            tlItems.NodeCellStyle += OnCustomNodeCellStyle;
+            tlItems.HiddenEditor += CloseNavigationForm;
+            tlItems.MouseDown += OnTreeListMouseDown;
+            tlItems.KeyPress += OnTreeListKeyPress;
+            tlItems.KeyDown += HandleNavigationKeyDown;
+            repoTextEdit.Spin += OnSpinEdited;
+            itemComboBox.Closed += OnPopupClosed;
+            repoComboBox.SelectedIndexChanged += RefreshItemTree;
+            cboRationSelector.SelectedIndexChanged += ApplyRationToViews;
+            treeContextMenu.Opened += UpdateContextMenuState;
+            selectAllMenuItem.Click += RefreshItemTree2;
+            copyMenuItem.Click += UpdateItemButtons;
+            foreach (ToolStripCheckBox cb in new[] { ShowSubtotalCheck, ShowZeroCheck, ShowHiddenCheck, AutoCalcCheck, hideEmptyCheck, ShowTotalCheck })
+                cb.AsControl.CheckedChanged += OnCheckBoxesChanged;
+            Resize += ResizeBottomPanel;
+            ResumeLayout(false);
+        }
 
         public void CalcRelationActiveCatalog(bool forceCalc = false)
         {
