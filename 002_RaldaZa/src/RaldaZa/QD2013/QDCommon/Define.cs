@@ -23,6 +23,10 @@ namespace RaldaZa.QD2013.QDCommon
         /// 投标文件
         /// </summary>
         public FileButton FileButton { get; set; }
+
+        public ToolBar LeftToolBar { get { return ToolBar ?? (ToolBar = new ToolBar()); } }
+
+        public ButtonItem WebButtonBar { get { return AppButton ?? (AppButton = new AppButton()); } }
     }
 
     /// <summary>
@@ -171,6 +175,8 @@ namespace RaldaZa.QD2013.QDCommon
             get { return caption; }
             set { caption = value; }
         }
+
+        public string Text { get { return caption; } }
     }
 
     /// <summary>
@@ -249,6 +255,13 @@ namespace RaldaZa.QD2013.QDCommon
             get { return type; }
             set { type = value; }
         }
+
+        public string Text { get { return caption; } }
+        public string HintText { get { return hint; } }
+        public string ItemType { get { return type; } }
+        public string UserControlPath { get { return action; } }
+        public string Defaultdesc { get; set; }
+        public System.Drawing.Image BigImage { get; set; }
     }
 
 }
