@@ -93,7 +93,6 @@ namespace FastReport
             p.Value = value;
         }
 
-        public object GetParameterValue(string complexName) => Parameters.FindByName(complexName)?.Value;
 
         public bool Prepare() => Prepare(false);
 
