@@ -2,20 +2,20 @@
 // Small types of the data namespaces that the program imports.
 namespace DevExpress.Data.Helpers
 {
-    public interface IDataControllerSort { }
+    internal class Marker { }
 }
 
 namespace DevExpress.Data.Summary
 {
-    public enum SummaryItemTypeEx { None, Sum, Min, Max, Count, Average, Custom }
+    internal class Marker { }
 }
 
 namespace DevExpress.Data.Filtering
 {
-    public abstract class CriteriaOperator { }
+    internal class Marker { }
 }
 
 namespace DevExpress.Data.Utils.ServiceGenerator
 {
-    public interface IServiceGenerator { }
+    internal class Marker { }
 }

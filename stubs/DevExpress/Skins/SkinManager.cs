@@ -1,5 +1,5 @@
 // Stand-in for the DevExpress UI suite: a plain Windows Forms replacement, not the real library.
 namespace DevExpress.Skins
 {
-    public static class SkinManager { }
+    internal class Marker { }
 }

@@ -48,7 +48,7 @@ namespace DevExpress.Utils.Win
 
 namespace DevExpress.Utils.Text
 {
-    public static class TextUtils { }
+    internal class Marker { }
 }
 
 namespace DevExpress.Utils
@@ -71,5 +71,5 @@ namespace DevExpress.Utils.Design
 
 namespace DevExpress.Utils.Gesture
 {
-    public interface IGestureClient { }
+    internal class Marker { }
 }

@@ -26,7 +26,7 @@ namespace DevExpress.XtraEditors.Popup
 
 namespace DevExpress.XtraEditors.Internal
 {
-    public interface IEditorBackgroundProvider { }
+    internal class Marker { }
 }
 
 namespace DevExpress.XtraEditors.ButtonPanel
