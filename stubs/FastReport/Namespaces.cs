@@ -1,4 +1,4 @@
-// Stand-in for the FastReport report engine: the engine's page size, and one type for each namespace the program imports.
+// Stand-in for the FastReport report engine: the engine's page size, and an internal marker in each namespace the program only imports.
 namespace FastReport.Engine
 {
     public class ReportEngine
@@ -8,11 +8,11 @@ namespace FastReport.Engine
     }
 }
 
-namespace FastReport.Table { public class TableObject : Base { } }
-namespace FastReport.Barcode { public class BarcodeObject : Base { } }
-namespace FastReport.Dialog { public class DialogPage : Base { } }
-namespace FastReport.Editor { public class SyntaxEdit : Base { } }
-namespace FastReport.Design.StandardDesigner { public class DesignerForm : Base { } }
-namespace FastReport.Export.Html { public class HTMLExport : Base { } }
-namespace FastReport.Export.Image { public class ImageExport : Base { } }
-namespace FastReport.Export.PdfSimple { public class PDFSimpleExport : Pdf.PDFExport { } }
+namespace FastReport.Table { internal class Marker { } }
+namespace FastReport.Barcode { internal class Marker { } }
+namespace FastReport.Dialog { internal class Marker { } }
+namespace FastReport.Editor { internal class Marker { } }
+namespace FastReport.Design.StandardDesigner { internal class Marker { } }
+namespace FastReport.Export.Html { internal class Marker { } }
+namespace FastReport.Export.Image { internal class Marker { } }
+namespace FastReport.Export.PdfSimple { internal class Marker { } }

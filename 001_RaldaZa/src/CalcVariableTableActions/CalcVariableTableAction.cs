@@ -1,8 +1,6 @@
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using e39iHK5VBORNLByotJh;
-using kKtgZFcJs9hwwvCNeIC;
 using System.Windows.Forms;
 
 namespace CalcVariableTableActions

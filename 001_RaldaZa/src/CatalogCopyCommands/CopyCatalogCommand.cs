@@ -2,12 +2,10 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using CalcInitializer;
-using JhgcKo4Dyb8cyegOpmo;
 using StringLookup;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
-using tse2LZTKvFotZcwCLPq;
 
 namespace CatalogCopyCommands
 {

@@ -1,8 +1,6 @@
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
-using e39iHK5VBORNLByotJh;
-using kKtgZFcJs9hwwvCNeIC;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -4,9 +4,6 @@ using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.TemplateCenter;
 using System;
 using System.Windows.Forms;
-using CC7mf7aHXwqZdgZ4SJk;
-using IHnXwKorZJXVYLHlR1D;
-using ofC8fAOLI3sHx1oB3Mq;
 
 namespace CatalogReset
 {

@@ -1,8 +1,6 @@
 using System.Security.Cryptography;
-using RaldaZa.Framework.Core.ExtendMethods;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
-using ISO2022;
 
 namespace CatalogState
 {

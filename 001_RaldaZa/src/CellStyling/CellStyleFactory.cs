@@ -4,9 +4,6 @@ using System.Linq;
 using NPOI.SS.UserModel;
 using DateStyling;
 using o5kdYhK7KW767LQh2kJ;
-using TitleStyling;
-using RightStyling;
-using LeftStyling;
 
 namespace CellStyling
 {

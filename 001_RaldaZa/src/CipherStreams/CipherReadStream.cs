@@ -1,9 +1,7 @@
 using System;
 using System.IO;
 using System.Security.Cryptography;
-using RaldaZa.Framework.Core.Res;
 using RaldaZa.QD2013;
-using ISO2022;
 
 namespace CipherStreams
 {

@@ -1,4 +1,3 @@
-using RdxhTbegxEnmjqDCeFq;
 
 namespace DisplayNames
 {

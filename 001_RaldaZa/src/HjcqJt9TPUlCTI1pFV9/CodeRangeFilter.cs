@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using RaldaZa.QD2013.Model;
-using DciokA9h55groqkLFSS;
 using System.Runtime.CompilerServices;
 
 namespace HjcqJt9TPUlCTI1pFV9

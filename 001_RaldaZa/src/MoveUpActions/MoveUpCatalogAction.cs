@@ -1,8 +1,6 @@
 using System;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
-using e39iHK5VBORNLByotJh;
-using kKtgZFcJs9hwwvCNeIC;
 using System.Runtime;
 using System.Windows.Forms;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using RaldaZa.QD2013.WorkSpace.业绩备案;
 
 namespace PerformanceFilingExport
 {

@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using RaldaZa.QD2013.ProjectManager.Forms;
 using RaldaZa.QD2013.WorkSpace.Forms;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.BuildProject.Common;
 using DocumentWorkflow;
-using Helpers2;
 using Resources;
 namespace ProjectCommands
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using RaldaZa.Framework.GcFindEngine;
 using System.Windows.Forms;
 
 namespace ResultsGrid

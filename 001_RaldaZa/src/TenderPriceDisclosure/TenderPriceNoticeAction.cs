@@ -1,4 +1,3 @@
-using aUU6Cv3jq1T5iCKD1ZH;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.QDBusiness.锁;

@@ -5,7 +5,6 @@ using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using System.Data.SQLite;
 using RaldaZa.Framework.Common;
-using RaldaZa.Framework.MsgLogy;
 using System.Windows.Forms;
 using System.Web;
 

@@ -1,6 +1,5 @@
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Utils;
 using System.Windows.Forms;
 using RaldaZa.QD2013.QDCommon;
 using System.ServiceModel;
@@ -8,7 +7,6 @@ using RaldaZa.QD2013.WorkSpace.Forms;
 using System.Data.SQLite;
 using System.Data.Common;
 using RaldaZa.QD2013.Report;
-using RaldaZa.QD2013.WorkSpace.Utils;
 
 namespace VariableTableCommands
 {

@@ -3,17 +3,10 @@ using RaldaZa.QD2013.Common;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.TemplateCenter;
-using RaldaZa.QD2013.Tools.DBPublicTools;
 using System;
 using System.Windows.Forms;
 using RaldaZa.QD2013.WorkSpace.Forms;
 using RaldaZa.QD2013.WorkSpace;
-using RaldaZa.QD2013.GlobalCommon.Ef;
-using RaldaZa.QD2013.GlobalCommon;
-using RaldaZa.QD2013.QD.GLQD;
-using CC7mf7aHXwqZdgZ4SJk;
-using IHnXwKorZJXVYLHlR1D;
-using ofC8fAOLI3sHx1oB3Mq;
 
 namespace VoQtyhGPY6iuVNyuUyd
 {

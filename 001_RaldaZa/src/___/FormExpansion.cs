@@ -1,16 +1,13 @@
-using RaldaZa.Framework.UpdateLog;
 using RaldaZa.QD2013.BaseForm;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Interface;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.PeEngine;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraNavBar;
-using RaldaZa.Framework.XFile;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -18,9 +15,7 @@ using System.Windows.Forms;
 using System.Linq;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils.Drawing;
-using RaldaZa.Framework.UI;
 using DevExpress.XtraRichEdit;
-using RaldaZa.Framework.XLog;
 using System.Collections;
 using System.Text.RegularExpressions;
 using DevExpress.XtraTreeList.Columns;
@@ -28,15 +23,7 @@ using RaldaZa.Framework.Extension;
 using DevExpress.XtraTreeList;
 using RaldaZa.QD2013.Model.验工.目录;
 using RaldaZa.UIControl;
-using RaldaZa.QD2013.Model.修改纪录;
 using RaldaZa.QD2013.Model.验工;
-using RaldaZa.QD2013.Model.清单;
-using RaldaZa.QD2013.Model.签认资料;
-using RaldaZa.Framework.Encrypt;
-using RaldaZa.QD2013.DataTran;
-using RaldaZa.Framework.DataBase;
-using RaldaZa.QD2013.Model.预算;
-using RaldaZa.QD2013.Model.参数;
 
 namespace 计日工
 {

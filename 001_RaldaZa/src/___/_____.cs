@@ -3,15 +3,9 @@ namespace 计日工
     using RaldaZa.Framework.Core;
     using RaldaZa.QD2013.BaseForm;
     using RaldaZa.QD2013.BLL;
-    using RaldaZa.QD2013.BLL.工程.事件;
     using RaldaZa.QD2013.Model;
     using RaldaZa.QD2013.Model.验工.项目;
     using RaldaZa.QD2013.QDCommon.Configs;
-    using RaldaZa.QD2013.QDCommon.Enum;
-    using RaldaZa.QD2013.QDCommon.KeyValue;
-    using RaldaZa.QD2013.QDCommon.Models;
-    using RaldaZa.QD2013.QDCommon.精度.Utils;
-    using RaldaZa.SkinsForm.Control.DevEx;
     using RaldaZa.UIControl;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;

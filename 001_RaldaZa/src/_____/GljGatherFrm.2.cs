@@ -1,7 +1,5 @@
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.Utils;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.图形;
 using RaldaZa.UIControl;
 using DevExpress.XtraPrinting;
 using System;

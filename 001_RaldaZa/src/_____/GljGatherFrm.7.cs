@@ -3,18 +3,11 @@ using System.Windows.Forms;
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.Model;
 using RaldaZa.Framework.Extension;
-using RaldaZa.Framework.UIComponet;
 using RaldaZa.QD2013.消耗量;
-using RaldaZa.QD2013.Database;
 using RaldaZa.Framework.Core.Common;
 using VELMENEX.RaldaZa.Framework.Core.Common;
-using RaldaZa.Framework.UIComponet.Document;
-using RaldaZa.QD2013.消耗量.Horz;
 using RaldaZa.Framework.Core;
-using RaldaZa.QD2013.消耗量.FormatTxt;
-using ns;
 using System.Linq.Expressions;
-using RaldaZa.Framework.BaseInterface;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.UIControl;
 

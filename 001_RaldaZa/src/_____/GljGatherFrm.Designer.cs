@@ -1,4 +1,3 @@
-using Utility;
 using RaldaZa.QD2013;
 using System;
 using System.Text.RegularExpressions;
@@ -9,7 +8,6 @@ using DevExpress.Utils;
 using DevExpress.XtraTreeList.Helpers;
 using DevExpress.XtraTreeList.Columns.Customization;
 using DevExpress.XtraTreeList.ViewInfo.Updating;
-using RaldaZa.DataBase;
 using Newtonsoft.Json;
 
 namespace 工料机汇总

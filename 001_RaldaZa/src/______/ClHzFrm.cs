@@ -7,20 +7,14 @@ using RaldaZa.UIControl;
 using System.Net;
 using System.IO;
 
-using RaldaZa.QD2013.BaseFrms.ViewColumn;
-using RaldaZa.QD2013.FyAreaSummer_n.Frms;
 
 using System.Management;
 
 using DevExpress.XtraGrid.Views.Grid;
-using RaldaZa.QD2013.ResourceModels;
-using RaldaZa.QD2013.FyAreaSummer_n;
 using DevExpress.XtraTreeList.ViewInfo;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.QD2013.BaseOperation;
-using RaldaZa.QD2013.BaseOperation.BOControl;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.QDCommon.Web;
 using RaldaZa.QD2013.Model.工具类;

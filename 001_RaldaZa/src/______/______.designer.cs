@@ -1,5 +1,4 @@
 using RaldaZa.QD2013.BaseForm;
-using RaldaZa.QD2013.BaseForm.GLF;
 using RaldaZa.QD2013.Common;
 using RaldaZa.QD2013.QdViewShare.Common;
 using DevExpress.XtraEditors.Repository;

@@ -1,16 +1,9 @@
-using RaldaZa.ExtraDecorator;
-using RaldaZa.ExtraDecorator.qdformexpansion;
-using RaldaZa.ExtraDecorator.qdformexpansion.interfaces;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.BaseForm;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.QdAction;
 using RaldaZa.QD2013.QdViewShare;
 using RaldaZa.QD2013.QdViewShare.Common;
-using RaldaZa.QD2013.QdViewShare.Enums;
-using RaldaZa.QD2013.QdViewShare.ExtendMethod;
 using RaldaZa.UIControl;
-using RaldaZa.UIControl.ShareFormCore;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;

@@ -1,6 +1,5 @@
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.BaseForm;
-using RaldaZa.QD2013.BLL.清单;
 using RaldaZa.QD2013.Model;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

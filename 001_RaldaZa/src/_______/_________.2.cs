@@ -1,4 +1,3 @@
-using RaldaZa.QD2013.BaseSet;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QdViewShare.Common;
 using RaldaZa.UIControl;
@@ -13,20 +12,8 @@ using System.Drawing;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using RaldaZa.QD2013.Model.变更资料;
-using RaldaZa.QD2013.Acc;
-using RaldaZa.QD2013.Business;
-using RaldaZa.QD2013.Model.政策性调整真实项目;
 using RaldaZa.QD2013.QDCommon.Configs;
-using RaldaZa.QD2013.Model.企业定额;
-using RaldaZa.Framework.Tasks;
-using RaldaZa.QD2013.CommandClasses;
-using RaldaZa.Framework.SystemTools.DB;
-using RaldaZa.QD2013.Model.指标;
-using RaldaZa.Framework.SystemTools.Interface;
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.Model.工料算价;
-using RaldaZa.QD2013.Model.合同_签证文件;
 
 namespace 暂列金额明细表
 {

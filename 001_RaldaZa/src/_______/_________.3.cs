@@ -2,15 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using RaldaZa.QD2013.BaseBasic.Interface.BaseForm;
-using RaldaZa.QD2013.BaseBasic.Utils;
 using RaldaZa.QD2013.BaseForm;
-using RaldaZa.QD2013.QdDataModel.Common.BaseStructure;
-using RaldaZa.QD2013.QdDataModel.Common.QdStructure.BaseOption;
-using RaldaZa.QD2013.QdDataModel.Common.QdStructure.BaseProjectMakeUp;
-using RaldaZa.QD2013.QdDataModel.Common.QdStructure.EngineeringMarket;
-using RaldaZa.QD2013.QdDataModel.Common.SystemsStructure;
-using RaldaZa.QD2013.QdLogicDispose;
 using RaldaZa.QD2013.QdViewShare.Common;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
@@ -20,8 +12,6 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Repository;
 using Microsoft.CSharp.RuntimeBinder;
 using rRichTextBox.Common;
-using 公共控件类.工具类;
-using 暂列金额明细表.Properties;
 
 namespace 暂列金额明细表
 {

@@ -1,5 +1,4 @@
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.BaseDAL;
 using RaldaZa.QD2013.BaseForm;
 using RaldaZa.QD2013.Model;
 using DevExpress.Data;

@@ -1,4 +1,3 @@
-using RaldaZa.BaseControl;
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.BaseForm;
@@ -12,16 +11,12 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.计价系统2018.Forms.设置暂列金额明细;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using 暂列金额明细表.Properties;
 using 暂列金额明细表.Share;
-using RaldaZa.计价系统2018.Utility;
-using RaldaZa.计价系统2018.Forms.VariableManage;
 
 namespace 暂列金额明细表
 {

@@ -9,13 +9,10 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.Utils;
-using RaldaZa.World;
 using RaldaZa.Framework;
 using RaldaZa.Framework.Extension;
-using RaldaZa.Calculation;
 using RaldaZa.QD2013.BaseForm;
 using RaldaZa.QD2013.Model;
-using RaldaZa.FormatChange;
 namespace 专业工程暂估价
 {
 	public partial class 专业工程暂估价窗体:BaseQtFyExpansionView,IBaseZyzgjFormExpansion

@@ -1,18 +1,15 @@
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Utility;
 using RaldaZa.UIControl;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.QD2013.DataAccess.SQLite;
 using RaldaZa.QD2013.BaseForm;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Collections;
-using RaldaZa.QD2013.DutyReport;
 using 签证及索赔计价表.Actions;
 
 namespace 签证及索赔计价表

@@ -2,11 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.GclExpansionView;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.项目;
-using RaldaZa.QD2013.Utils;
-using RaldaZa.QD2013.Utils.WinForm;
 using 工作特征和工作内容.Actions;
 using 工作特征和工作内容.Actions.Derived_Actions;
 

@@ -4,14 +4,12 @@ using System.Windows.Forms;
 
 using System.ServiceModel;
 
-using RaldaZa.QD2013.QdTrans;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTreeList.Columns;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
-using RaldaZa.CustomRepository;
 
 namespace 工作特征和工作内容
 {

@@ -1,13 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using RaldaZa.Calc.ScriptEngine;
-using RaldaZa.Calc.WS;
 using RaldaZa.Framework.Extension;
-using RaldaZa.JsFzf.JsFzfView;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.BaseForm;
-using RaldaZa.QD2013.Commands;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.QdViewShare;

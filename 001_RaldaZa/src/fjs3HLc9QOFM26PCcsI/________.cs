@@ -1,6 +1,4 @@
 using RaldaZa.QD2013;
-using e39iHK5VBORNLByotJh;
-using kKtgZFcJs9hwwvCNeIC;
 using RaldaZa.QD2013.WorkSpace.工程目录;
 
 namespace fjs3HLc9QOFM26PCcsI

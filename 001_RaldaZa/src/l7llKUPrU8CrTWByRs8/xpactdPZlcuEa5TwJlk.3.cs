@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.FileType;
 
 namespace l7llKUPrU8CrTWByRs8
 {

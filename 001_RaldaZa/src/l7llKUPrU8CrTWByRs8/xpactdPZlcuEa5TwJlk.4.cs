@@ -1,5 +1,4 @@
 using RaldaZa.Framework.Common;
-using RaldaZa.QD2013.Model.FileType;
 
 namespace l7llKUPrU8CrTWByRs8
 {

@@ -8,12 +8,8 @@ using System.Text;
 using System.Xml.Linq;
 using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.Interface.Dal;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.ElementEx;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QDCommon.Models;
-using RaldaZa.QD2013.Commond;
 
 
 namespace l7llKUPrU8CrTWByRs8

@@ -4,9 +4,7 @@ using System.Xml.Linq;
 using RaldaZa.Framework;
 using RaldaZa.Framework.Common;
 using RaldaZa.Framework.Extension;
-using RaldaZa.Model;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.FileType;
 
 
 namespace l7llKUPrU8CrTWByRs8

@@ -35,7 +35,7 @@ namespace BufferHolders
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void AbortSignal()
         {
-            Debugging.Bootstrapper.EBOjMW6zKNpmd();
+            N40SjE5UeiwVBfAvKLR.I9vTi15yOhQM5GNpEA9.EBOjMW6zKNpmd();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool AlwaysTrue()

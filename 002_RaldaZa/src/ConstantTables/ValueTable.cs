@@ -36,7 +36,7 @@ namespace ConstantTables
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void HaltSignal()
         {
-            Debugging.Bootstrapper.EBOjMW6zKNpmd();
+            N40SjE5UeiwVBfAvKLR.I9vTi15yOhQM5GNpEA9.EBOjMW6zKNpmd();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool AlwaysTrue()

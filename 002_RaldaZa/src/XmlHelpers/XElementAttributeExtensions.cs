@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using StringHelpers;
 
 #nullable disable
 namespace XmlHelpers;
@@ -14,7 +13,7 @@ internal static class XElementAttributeExtensions
         {
             // A missing attribute and an empty attribute both return defaultValue without trying a
             // conversion.
-            return text.ConvertTo<T>(defaultValue);
+            return RaldaZa.Framework.Extension.ObjExtension.ToOrOther<T>(text, defaultValue);
         }
 
         return defaultValue;

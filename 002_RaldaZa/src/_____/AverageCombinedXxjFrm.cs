@@ -198,7 +198,7 @@ namespace 信息价维护
             // Indexes are removed from highest to lowest, using the ascending sort done when they
             // were collected. Removing a lower index first would shift every later row down by
             // one, so the wrong items would be removed.
-            foreach (int i in selectRowIndex.Reverse())
+            foreach (int i in Enumerable.Reverse(selectRowIndex))
             {
                 _listNewInfoPrice.RemoveAt(i);
             }
@@ -339,7 +339,7 @@ namespace 信息价维护
                 // rate 1.1 becomes 110.
                 item.CLDJ = item.CLDJ * rate;
                 item.bhscldj = item.bhscldj * rate;
-                item.JGM = _avgXxjHelper.spoTfa9tXX(item.JGM);
+                item.JGM = _avgXxjHelper.GetAvgJgm(item.JGM);
             }
 
             xxjDb.Connection.Close();

@@ -1,9 +1,6 @@
 using RaldaZa.Framework.Common;
-using RaldaZa.Framework.DB;
 using RaldaZa.Framework.Extension;
-using RaldaZa.Framework.Process;
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.ClassRelated;
 using RaldaZa.QD2013.Data;
 using RaldaZa.QD2013.Data.Entity;
 using RaldaZa.QD2013.DataProcess;

@@ -4,11 +4,8 @@ using System.Windows.Forms;
 using RaldaZa.QD2013.Data;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
-using RaldaZa.QD2013.Util;
 using System.Collections.Generic;
 using RaldaZa.UIControl;
-using RaldaZa.QD2013.UI.General;
-using RaldaZa.QD2013.UI.Base;
 
 namespace 信息价维护
 {

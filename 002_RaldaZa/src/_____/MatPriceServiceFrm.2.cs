@@ -1,6 +1,5 @@
 using RaldaZa.QD2013.Data;
 using RaldaZa.QD2013.DataProcess;
-using RaldaZa.QD2013.GLJ_Sel;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using System;

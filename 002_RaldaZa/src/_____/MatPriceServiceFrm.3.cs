@@ -2,13 +2,11 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.Licence.Runtime;
 using RaldaZa.UIControl;
 using System.Data.SQLite;
 using DevExpress.XtraEditors;
 using RaldaZa.QD2013.QDCommon;
 using System.Data;
-using RaldaZa.SQLHelper;
 
 namespace 信息价维护
 {

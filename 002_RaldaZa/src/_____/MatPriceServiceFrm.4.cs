@@ -7,14 +7,9 @@ namespace 信息价维护
     using System.Linq;
     using System.Windows.Forms;
     using RaldaZa.Framework.Extension;
-    using RaldaZa.QD2013.CloudDataSyncToXXbs;
-    using RaldaZa.QD2013.CloudDataSyncToXXbs.Model;
     using RaldaZa.QD2013.Data;
     using RaldaZa.QD2013.Data.Entity;
     using RaldaZa.QD2013.QDCommon;
-    using RaldaZa.QD2013.SXPalm;
-    using RaldaZa.QD2013.SXPalm.Model;
-    using RaldaZa.QD2013.UICommon;
     using RaldaZa.UIControl;
     using DevExpress.Utils;
     using DevExpress.XtraTreeList;

@@ -1,8 +1,6 @@
-using RaldaZa.Core.Extensions;
 using RaldaZa.QD2013.Data;
 using RaldaZa.QD2013.DataProcess;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QDDocument;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList.Columns;
 using System;

@@ -100,7 +100,7 @@ namespace DevExpress.XtraPrinting.Export
 
     public class XlPageLayoutBuilder
     {
-        protected LayoutControlCollection layoutControls = new LayoutControlCollection();
+        protected internal LayoutControlCollection layoutControls = new LayoutControlCollection();
         public XlPageLayoutBuilder(Page page, Native.XlExportContext context) { }
         protected PointF InitialLayoutLocation => PointF.Empty;
     }
@@ -118,6 +118,22 @@ namespace DevExpress.XtraPrinting.Export.Xl
 namespace DevExpress.XtraPrinting.BrickExporters
 {
     public class BrickBaseExporter { }
+
+    /// <summary>Lays a page's bricks out, moved to the clip rectangle, into the builder.</summary>
+    public class PageExporter : BrickBaseExporter
+    {
+        private readonly Native.PSPage page;
+        public PageExporter(Native.PSPage page) { this.page = page; }
+        public void ProcessLayout(Export.XlPageLayoutBuilder builder, PointF pos, RectangleF clipRect)
+        {
+            foreach (Native.Brick brick in page.Bricks)
+            {
+                RectangleF r = brick.Rect;
+                r.Offset(clipRect.X + pos.X, clipRect.Y + pos.Y);
+                builder.layoutControls.Add(r);
+            }
+        }
+    }
 
     public class ExportersFactory
     {

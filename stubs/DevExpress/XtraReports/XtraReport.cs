@@ -51,5 +51,7 @@ namespace DevExpress.XtraReports.UI
         public List<Page> Pages => PrintingSystem.Pages;
         public void CreateDocument() { }
         public void CreateLayoutViewDocument() { }
+        public object DataSource { get; set; }
+        public void LoadLayout(string fileName) { }
     }
 }

@@ -1,6 +1,4 @@
 using RaldaZa.QD2013;
-using fbeME8SBHW3T9BFItia;
-using rRE38cpUZHeiaE7D7n9;
 using RaldaZa.QD2013.QDCommon;
 using System.Windows.Forms;
 using RaldaZa.QD2013.WorkSpace.工程目录;

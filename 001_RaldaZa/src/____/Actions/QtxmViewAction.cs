@@ -1,25 +1,13 @@
 using RaldaZa.QD2013;
 using System;
 using RaldaZa.UIControl;
-using RaldaZa.QD2013.ProjectFile;
-using RaldaZa.WorkBox;
 using RaldaZa.QD2013.Model;
-using RaldaZa.UIControl.EditForm;
-using RaldaZa.QD2013.DataExpress;
-using RaldaZa.QD2013.QD2013Component._09.表格;
-using RaldaZa.QD2013.DataExpress.Access;
-using RaldaZa.QD2013.QD2013Component._09.表格.帮助类;
 using DevExpress.XtraTreeList.Nodes;
-using static RaldaZa.QD2013.ExpansionManager;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Blending;
 using RaldaZa.Framework.Extension;
-using RaldaZa.UIControl.Extension;
 using System.Xml.Serialization;
-using RaldaZa.CommonInterface.ShXll;
-using RaldaZa.CommonInterface.ToLua;
-using RaldaZa.QD2013.QD2013Component._09.表格.Extension;
 using 其他项目.Actions;
 
 namespace 其他项目.Actions

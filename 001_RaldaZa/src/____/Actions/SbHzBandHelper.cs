@@ -1,7 +1,5 @@
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.工具类.SbHz;
-using 设备汇总.Forms;
 
 namespace 设备汇总.Actions
 {

@@ -1,13 +1,11 @@
 using System;
 using RaldaZa.QD2013;
 using RaldaZa.Framework.Common;
-using RaldaZa.QD2013.Model.工具类.SbHz;
 using RaldaZa.QD2013.Model;
 using RaldaZa.Framework.Core;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList.Nodes;
 using System.Windows.Forms;
-using 设备汇总.Forms;
 using RaldaZa.QD2013.Model.工具类;
 using System.Data.SQLite;
 

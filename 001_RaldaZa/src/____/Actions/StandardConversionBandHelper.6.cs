@@ -4,7 +4,6 @@ using DevExpress.XtraGrid.Columns;
 using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.IQD;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.换算;

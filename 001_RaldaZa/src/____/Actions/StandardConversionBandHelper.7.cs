@@ -1,5 +1,4 @@
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.Helpers;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.项目;
 using RaldaZa.QD2013.Model.工具类;
@@ -8,7 +7,6 @@ using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.QDCommon.Configs;
 using RaldaZa.QD2013.QdViewShare.定额换算.HS;
 using RaldaZa.QD2013.QdViewShare.标准换算;
-using RaldaZa.QD2013.Utility;
 using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Extension;
 using DevExpress.XtraBars;

@@ -7,12 +7,8 @@ using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.换算;
 using RaldaZa.QD2013.QDCommon;
-using 标准换算.Model;
-using RaldaZa.QD2013.QDInterface;
 using System.Windows.Forms;
-using 标准换算.Views;
 using RaldaZa.QD2013.HistoryMementos;
-using RaldaZa.QD2013.ExtendedMementos;
 
 namespace 标准换算.Actions
 {

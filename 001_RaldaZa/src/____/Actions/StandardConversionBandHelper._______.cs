@@ -6,13 +6,8 @@ using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.QD2013.QdViewShare.工程类别刷新;
-using RaldaZa.QD2013.QdViewShare.变更费用再计算;
-using RaldaZa.QD2013.TgRecalculate;
-using QDScript;
 using RaldaZa.QD2013.DataCenter.DataCache;
 using RaldaZa.QD2013.QdViewShare.定额换算.HS;
-using RaldaZa.QD2013.QDBusiness.SourceTraceData;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.Model.项目;
 

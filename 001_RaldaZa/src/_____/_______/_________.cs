@@ -3,7 +3,6 @@ Generic;
 using RaldaZa.QD2013;
 using RaldaZa.Framework.Core;
 using System.Windows.Forms;
-using 其他费扩展.材料检验试验费.视图;
 
 namespace 其他费扩展.材料检验试验费
 {

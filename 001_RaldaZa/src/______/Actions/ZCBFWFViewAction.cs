@@ -6,17 +6,8 @@ using RaldaZa;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.BLL;
-using RaldaZa.QD2013.ExportTool;
-using RaldaZa.FileManager;
-using RaldaZa.Framework.CXForm;
-using RaldaZa.Workspace.Actions;
 using RaldaZa.QD2013.Actions;
-using RaldaZa.UIControls;
-using RaldaZa.Excel;
 using RaldaZa.Framework;
-using RaldaZa.QD2013.ImportMap;
-using RaldaZa.StandardData.XmlEntity;
-using RaldaZa.QD2013.BX.Model;
 using RaldaZa.Framework.Extension;
 
 namespace 总承包服务费.Actions

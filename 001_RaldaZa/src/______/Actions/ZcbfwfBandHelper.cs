@@ -7,12 +7,8 @@ using RaldaZa.QD2013;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.验工文件操作;
 using RaldaZa.UIControl;
-using RaldaZa.ZCBFWF;
-using RaldaZa.ZCBFWF.FormsMgr;
 using DevExpress.XtraTreeList.Columns;
-using RaldaZa.QD2013.SZDocumentColumnHelper;
 namespace 总承包服务费.Actions
 {
     public partial class ZcbfwfBandHelper : ElementListBandHelper<总承包服务费窗体>

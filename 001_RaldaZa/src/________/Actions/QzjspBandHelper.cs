@@ -5,7 +5,6 @@ using RaldaZa.QD2013;
 using RaldaZa.QD2013.Actions;
 using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
-using RaldaZa.QD2013.Repository;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 

@@ -22,6 +22,10 @@ namespace RaldaZa.QD2013
         {
             return CopyToClipboard(obj, GetDefFormat(obj.GetType()));
         }
+        public static bool WriteToClipboard(this RaldaZa.Framework.Core.QObject obj)
+        {
+            return CopyToClipboard(obj);
+        }
         /// <summary>
         /// 结果对象放入到剪贴板，使用指定的格式
         /// </summary>

@@ -47,6 +47,11 @@ namespace RaldaZa.UIControl
             }
         }
 
+        public static void ShowLayoutDesigner(this cxTreeList treeList, String defaultLayoutFileName, bool isYg=false)
+        {
+            RunLayoutDesigner(treeList, defaultLayoutFileName, isYg);
+        }
+
         public static void RestoreLayout(this cxTreeList treeList)
         {
             new CxTreeListLayoutHelper<cxTreeList>(treeList).RestoreLayout();

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.Core;
 using RaldaZa.QD2013.Model;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
@@ -26,7 +25,7 @@ namespace RaldaZa.Framework.Common
         {
             string str = thiz.xmlAttributeValue(xName);
             if (!string.IsNullOrEmpty(str))
-                return str.Trans<XTResult>(defaultValue);
+                return str.ToOrOther<XTResult>(defaultValue);
 
             return defaultValue;
         }

@@ -7,7 +7,7 @@ namespace RaldaZa.QD2013.Model
     /// 工料机汇总项：送审、审定的单价和数量
     /// </summary>
     [Serializable]
-    public class ClItem : Element
+    public partial class ClItem : Element
     {
         public ClItem()
         {

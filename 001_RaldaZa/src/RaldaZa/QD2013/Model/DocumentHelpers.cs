@@ -99,6 +99,17 @@ namespace RaldaZa.QD2013.Model
             return hl.BH != bh;
         }
 
+        //工程用到的信息价、价格文件，按标识
+        public XxjFileItem GetXxjFile(long id)
+        {
+            return _doc.GcClTable.XxjFileItems.FirstOrDefault(f => f.Ident == id);
+        }
+
+        public JxtbFileItem GetJxtbFile(long id)
+        {
+            return _doc.GcClTable.JxtbFileItems.FirstOrDefault(f => f.Ident == id);
+        }
+
         public void FindAndUpdateMaterial(ClItem item, double dj)
         {
             FindAndNewMaterial(item, false, false).DJ = dj;

@@ -16,7 +16,7 @@ namespace RaldaZa.QD2013.Model
     /// <summary>
     /// 元素检查：Check 为 true 表示该元素有问题
     /// </summary>
-    public abstract class ElementCheck
+    public abstract partial class ElementCheck
     {
         public abstract bool Check(Element element);
     }

@@ -7,7 +7,7 @@ namespace RaldaZa.QD2013.Model
     /// 目录下的费用表，按费用表类型取
     /// </summary>
     [Serializable]
-    public class FyTableList : ElementList<FyTable>
+    public partial class FyTableList : ElementList<FyTable>
     {
         public FyTable Get(FyTableType type)
         {

@@ -6,7 +6,7 @@ namespace RaldaZa.QD2013.Model
     /// 工程信息：计价类型、清单、编制类别等
     /// </summary>
     [Serializable]
-    public class GcInfo : Element
+    public partial class GcInfo : Element
     {
         public string JJLX { get; set; }
 

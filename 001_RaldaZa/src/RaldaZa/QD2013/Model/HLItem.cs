@@ -133,7 +133,7 @@ namespace RaldaZa.QD2013.Model
     }
 
     [Serializable]
-    public class HLList : ElementList<HLItem>
+    public partial class HLList : ElementList<HLItem>
     {
     }
 }

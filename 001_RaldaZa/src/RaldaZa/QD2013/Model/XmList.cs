@@ -31,6 +31,7 @@ namespace RaldaZa.QD2013.Model
         public override XmItem NewItem()
         {
             XmItem item = base.NewItem();
+            item.SrXh = this.Max(x => x.SrXh) + 1;
             item.SetCalcState(false);
             return item;
         }
@@ -43,6 +44,13 @@ namespace RaldaZa.QD2013.Model
         public void InsertItem(XmItem item, int index)
         {
             InsertItem(index, item);
+        }
+
+        //按输入顺序：新建的项依次编号，未编号的在前，同号的保持原序
+        public void SortByInput()
+        {
+            var old = this.ToList();
+            Sort((a, b) => a.SrXh != b.SrXh ? a.SrXh.CompareTo(b.SrXh) : old.IndexOf(a).CompareTo(old.IndexOf(b)));
         }
 
         public void SortByBh()

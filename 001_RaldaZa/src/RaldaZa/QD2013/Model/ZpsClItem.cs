@@ -7,7 +7,7 @@ namespace RaldaZa.QD2013.Model
     /// 装饰主材、设备项，可有下级组成
     /// </summary>
     [Serializable]
-    public class ZpsClItem : Element
+    public partial class ZpsClItem : Element
     {
         private ZpsClList _zpsClItems;
 

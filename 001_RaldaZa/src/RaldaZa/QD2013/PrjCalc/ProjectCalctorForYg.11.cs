@@ -1,6 +1,4 @@
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.Calc;
-using RaldaZa.QD2013.Model.Interface;
 using RaldaZa.QD2013.QDCommon;
 using rRichTextBoxLib.TreeView;
 using System;

@@ -1,11 +1,6 @@
-using RaldaZa.QD2013.Class;
-using RaldaZa.QD2013.Extensions;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.PrjCalc.Extensions;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QDCommon.C_费用;
-using RaldaZa.QD2013.QDCommon.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -14,9 +9,6 @@ using XmItemList = System.Collections.Generic.List<RaldaZa.QD2013.Model.XmItem>;
 using CalcInfoList = System.Collections.Generic.List<RaldaZa.QD2013.QDCommon.CalcInfo>;
 using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Extension;
-using RaldaZa.Framework.Utilities;
-using RaldaZa.QD2013.PrjCalc.XmCalc;
-using RaldaZa.CmpForYg;
 
 namespace RaldaZa.QD2013.PrjCalc
 {

@@ -1,7 +1,6 @@
 using System;
 using RaldaZa.QD2013.Model;
 using RaldaZa.Framework.Common;
-using RaldaZa.QD2013.QD2013Common;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.Framework.Core;
 

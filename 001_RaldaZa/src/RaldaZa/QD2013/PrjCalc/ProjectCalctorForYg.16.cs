@@ -1,10 +1,8 @@
 namespace RaldaZa.QD2013.PrjCalc
 {
     using RaldaZa.Framework.Core;
-    using RaldaZa.Framework.Y2013.Base;
     using RaldaZa.QD2013.Model;
     using RaldaZa.QD2013.QDCommon;
-    using RaldaZa.QD2013.QDPrjRule;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;

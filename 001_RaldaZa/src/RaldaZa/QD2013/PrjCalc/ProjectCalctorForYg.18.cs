@@ -2,9 +2,7 @@ namespace RaldaZa.QD2013.PrjCalc
 {
     using RaldaZa.Framework.Core;
     using RaldaZa.Framework.Extension;
-    using RaldaZa.Framework.Fx.Interact.Table;
     using RaldaZa.QD2013.Model;
-    using RaldaZa.QD2013.Model.YgSummaryItem.ItemList;
     using RaldaZa.QD2013.Model.验工.项目;
     using RaldaZa.QD2013.QDBusiness;
     using RaldaZa.QD2013.QDCommon;

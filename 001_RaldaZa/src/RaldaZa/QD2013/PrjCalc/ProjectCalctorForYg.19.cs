@@ -1,6 +1,5 @@
 using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Core.Parsers;
-using RaldaZa.Framework.Tools;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.验工.项目;
 using System;

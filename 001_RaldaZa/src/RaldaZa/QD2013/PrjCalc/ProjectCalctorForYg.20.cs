@@ -1,12 +1,7 @@
 using System;
-using RaldaZa.Check;
-using RaldaZa.Extension;
-using RaldaZa.QD2013.CalcData;
-using RaldaZa.QD2013.Enums;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.验工;
 using RaldaZa.QD2013.Model.验工.费用;
-using RaldaZa.QD2013.PrjCalc.Fee;
 using System.Diagnostics.CodeAnalysis;
 using RaldaZa.Framework.Extension;
 

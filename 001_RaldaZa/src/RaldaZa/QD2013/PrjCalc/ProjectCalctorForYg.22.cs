@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.ProjectKinds;
 using RaldaZa.QD2013.QDCommon;
 
 namespace RaldaZa.QD2013.PrjCalc

@@ -1,8 +1,5 @@
 using System;
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.Core.GcNoGuiCustomDi;
-using RaldaZa.Framework.Core.GcDebug;
-using RaldaZa.QD2013.Model.计算;
 using RaldaZa.QD2013.Model.验工.项目;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.Model;

@@ -1,7 +1,6 @@
 using System;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.Framework.ComFunc;
 using RaldaZa.QD2013.Model.验工.项目;
 using RaldaZa.Framework.Core;
 

@@ -7,7 +7,6 @@ using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.ModelLayerAdapter.V;
 
 namespace RaldaZa.QD2013.PrjCalc
 {

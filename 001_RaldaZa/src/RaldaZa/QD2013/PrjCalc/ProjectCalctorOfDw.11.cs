@@ -1,8 +1,6 @@
 using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.PrjCalc.ProjectRt.Uff;
-using RaldaZa.QD2013.PrjCalc.Report;
 using RaldaZa.QD2013.QDCommon;
 using System;
 using System.Collections.Generic;

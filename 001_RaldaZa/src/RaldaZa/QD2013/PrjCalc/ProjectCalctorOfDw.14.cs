@@ -1,8 +1,6 @@
 using System;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.BusinessCalc;
 using System.Windows.Forms;
-using RaldaZa.BasicData.MetaData;
 using RaldaZa.QD2013.Interface;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.Framework.Extension;

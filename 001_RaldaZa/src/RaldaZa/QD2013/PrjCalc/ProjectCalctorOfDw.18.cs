@@ -4,20 +4,8 @@ using System.Linq;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.General;
-using RaldaZa.QD2013.General;
-using RaldaZa.QD2013.Fl.Client;
-using RaldaZa.QD2013.Fl.Calct;
-using RaldaZa.QD2013.QdFl;
-using RaldaZa.QD2013.QDBmp;
-using RaldaZa.QD2013.PrjCalc.Store;
 using RaldaZa.QD2013.PrjCalc;
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.Model.Han;
-using RaldaZa.QD2013.QdXAdapter;
-using RaldaZa.QD2013.QdContent.CalcProvide;
-using RaldaZa.QD2013.QdContent;
-using RaldaZa.QD2013.PrjCalc.Store.v2014;
 
 namespace RaldaZa.QD2013.PrjCalc
 {

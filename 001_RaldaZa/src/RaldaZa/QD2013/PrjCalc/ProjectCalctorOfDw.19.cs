@@ -1,6 +1,5 @@
 using RaldaZa.Framework;
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.Dal;
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDBusiness;

@@ -1,4 +1,3 @@
-using RaldaZa.Lib;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.QDCommon;

@@ -4,10 +4,6 @@ using System.Windows.Forms;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.BLL;
 using RaldaZa.QD2013.Model;
-using RaldaZa.Utility.SQLiteH;
-using RaldaZa.GCCS.BLL;
-using RaldaZa.GCCS.Model;
-using RaldaZa.SysConfig.BLL;
 
 
 namespace RaldaZa.QD2013.PrjCalc

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.Win;
-using RaldaZa.QD2013.GuiJiao;
 namespace RaldaZa.QD2013.PrjCalc
 {
     public partial class ProjectCalctorOfDw : IProjectCalctor, IDisposable

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.PrjCalc.Summary;
 
 namespace RaldaZa.QD2013.PrjCalc
 {

@@ -3,7 +3,6 @@ using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.Model;
 using System.Windows.Forms;
 using rRichTextBox;
-using RaldaZa.QD2013.CRichTextBox;
 namespace RaldaZa.QD2013.PrjCalc
 {
     public partial class ProjectCalctorOfDw : IProjectCalctor, IDisposable

@@ -1,7 +1,6 @@
 using System;
 using RaldaZa.QD2013.Model;
 using RaldaZa.Framework.Core.Parsers;
-using RaldaZa.Framework.ParsingTools;
 namespace RaldaZa.QD2013.PrjCalc
 {
 	/// <summary>

@@ -8,6 +8,7 @@ using RaldaZa.QD2013.Business;
 using RaldaZa.QD2013.Gfxmqd2013;
 using RaldaZa.QD2013.Model;
 using Newtonsoft.Json;
+using RaldaZa.Framework.Extension;
 
 namespace RaldaZa.QD2013.QDBusiness
 {

@@ -16,6 +16,7 @@ using RaldaZa.QD2013.QDControl.DataControl;
 using RaldaZa.QD2013.QDCommon.Dialog;
 using RaldaZa.QD2013.QDBusiness.Report.b22;
 using System.Xml;
+using RaldaZa.Framework.Extension;
 
 namespace RaldaZa.QD2013.QDBusiness
 {

@@ -6,6 +6,7 @@ using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.DataCenter.DataProcess;
 using RaldaZa.QD2013.QDBusiness.企业数据;
 using RaldaZa.QD2013.QDCommon;
+using ImportKindBar = DataActions.DataActionPanel;
 
 namespace RaldaZa.QD2013.QdViewShare
 {

@@ -10,6 +10,7 @@ using RaldaZa.QD2013.QDBusiness.企业数据;
 using RaldaZa.QD2013.QDCommon;
 using IDocumentWorkspace = RaldaZa.QD2013.IDocumentWorkspace;
 using IShareData = RaldaZa.QD2013.QDCommon.IShareData;
+using DiyTitlebar = DataActions.DataActionPanel;
 
 namespace RaldaZa.QD2013.QdViewShare
 {

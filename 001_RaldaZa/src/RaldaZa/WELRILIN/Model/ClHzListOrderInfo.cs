@@ -1,4 +1,5 @@
 using System;
+using RaldaZa.QD2013.Model;
 
 namespace RaldaZa.WELRILIN.Model
 {

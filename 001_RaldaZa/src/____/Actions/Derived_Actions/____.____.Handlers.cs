@@ -1,4 +1,3 @@
-using RaldaZa.QD2010;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;

@@ -1,13 +1,7 @@
 namespace 其他费扩展.独立费.视图
 {
-    using RaldaZa.EngineFunction.EngineCoreFunction.UICoreFunction;
     using RaldaZa.QD2013;
     using RaldaZa.QD2013.BaseForm;
-    using RaldaZa.QD2013.CommandUI;
-    using RaldaZa.QD2013.DataSource;
-    using RaldaZa.QD2013.HelperFunction;
-    using RaldaZa.QD2013.ICBaseCommand;
-    using RaldaZa.QD2013.ICQuotaFundFunction;
     using RaldaZa.QD2013.Model;
     using 其他费扩展.独立费.布局;
     using 其他费扩展.独立费.接口;

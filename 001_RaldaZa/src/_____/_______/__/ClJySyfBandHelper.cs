@@ -4,7 +4,6 @@ using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
 using RaldaZa.Framework.Core.Parsers;
 using System.Collections.Generic;
-using 其他费扩展.材料检验试验费.视图;
 using RaldaZa.QD2013.HistoryMementos;
 namespace 其他费扩展.材料检验试验费.布局
 {

@@ -4,12 +4,10 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.Calc;
 using RaldaZa.QD2013.DataCenter;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.QDCommon.枚举;
-using 总承包服务费.Forms;
 
 
 namespace 总承包服务费.Actions.Derived_Actions

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.CommonForms;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.DataCenter;
 using RaldaZa.QD2013.HistoryMementos;

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.File;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.View;
 using RaldaZa.UIControl;
 
 namespace 工作特征和工作内容.Actions.Derived_Actions

@@ -1,13 +1,12 @@
 using RaldaZa.Framework;
+using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Properties;
 using RaldaZa.UIControl;
-using RaldaZa.Window;
 using DevExpress.XtraTreeList;
 using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using 材料_工程设备_暂估价.Derived_MDIForm;
 
 namespace 材料_工程设备_暂估价.Actions.Derived_Actions
 {

@@ -682,6 +682,19 @@ namespace RaldaZa.QD2013.DataCenter
             return null;
         }
 
+        /// <summary> 预制构件的组成定额(SOURCE_RAT_ID, SOURCE_RAT_SL) </summary>
+        public DataTable GetYzgjZcByBh(string path, string rationId)
+        {
+            try
+            {
+                return new SqLiteDbHelper(path).ExecuteDataTable("select SOURCE_RAT_ID, SOURCE_RAT_SL from YzgjZc where RAT_ID=@id", new[] { new SQLiteParameter("@id", rationId) });
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
         internal DataTable GetRationData(string path, string classId)
         {
             try

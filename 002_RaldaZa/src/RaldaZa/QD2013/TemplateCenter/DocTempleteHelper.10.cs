@@ -1,7 +1,6 @@
 using QDDocument;
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.TemplateCenter.Properties;
 using NPOI.SS.UserModel;
 using System.Collections.Generic;
 using System.Linq;

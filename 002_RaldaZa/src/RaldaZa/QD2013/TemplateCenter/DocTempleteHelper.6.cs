@@ -1,7 +1,5 @@
 using RaldaZa.Framework.Controls;
 using RaldaZa.Framework.Core;
-using RaldaZa.QD2013.Controls;
-using RaldaZa.QD2013.Controls.FxRate;
 using RaldaZa.QD2013.LabelCenter;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon.枚举;
@@ -17,10 +15,8 @@ using System.Runtime.CompilerServices;
 using System.Xml.Linq;
 using RaldaZa.Framework.Controls.Flash;
 using RaldaZa.QD2013.DAL;
-using RaldaZa.QD2013.LabelCenter.枚举;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.TemplateCenter.Suix;
-using RaldaZa.QD2013.TemplateCenter.枚举;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

@@ -1,10 +1,7 @@
 using RaldaZa.Framework.Common;
 using RaldaZa.Framework.Core;
-using RaldaZa.Models.Models;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.QDBusiness.Para;
 using RaldaZa.QD2013.TemplateCenter;
-using RaldaZa.Models.Extensions;
 using static RaldaZa.QD2013.QDBusiness.文件类型转换.导入云南导则20200729;
 
 namespace RaldaZa.QD2013.QDBusiness.文件类型转换

@@ -1,6 +1,5 @@
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.Model;
-using RaldaZa.Util;
 using DevExpress.XtraEditors;
 
 namespace RaldaZa.QD2013.QDBusiness.文件类型转换

@@ -5,16 +5,10 @@ using System.Runtime;
 using System.Data.Common;
 using System.Data.SQLite;
 using RaldaZa.Framework.Common;
-using RaldaZa.Framework.DAL;
 using RaldaZa.QD2013.Model.工具类.ClHz;
 
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.QD2013.Public;
-using RaldaZa.Framework.Report;
-using static RaldaZa.QD2013.Model.工具类.MathHz;
 using System.Collections.Concurrent;
-using RaldaZa.Framework.Utils;
-using RaldaZa.Framework.Interface;
 using PdfSharp.Pdf;
 
 namespace RaldaZa.QD2013.QDBusiness.文件类型转换

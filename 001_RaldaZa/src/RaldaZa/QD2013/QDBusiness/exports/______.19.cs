@@ -17,10 +17,10 @@ namespace RaldaZa.QD2013.QDBusiness.exports {
         private void SetLimitValue(XElement mainNode, XElement detailNode, GcCatalog Gc) {
             // Clears the four limit attributes up front so a node still carries them as empty
             // strings when Tag9 is empty and the method returns early.
-            XshrMbsHbZK(mainNode, "Fld1", "");
-            XshrMbsHbZK(mainNode, "Fld4", "");
-            XshrMbsHbZK(mainNode, "Fld3", "");
-            XshrMbsHbZK(mainNode, "Fld2", "");
+            AddAttribute(mainNode, "Fld1", "");
+            AddAttribute(mainNode, "Fld4", "");
+            AddAttribute(mainNode, "Fld3", "");
+            AddAttribute(mainNode, "Fld2", "");
             try {
                 var flds1 = "";
                 var flds2 = "";
@@ -44,11 +44,11 @@ namespace RaldaZa.QD2013.QDBusiness.exports {
                     // decided separately below, so one entry can produce an Item, a Col, both or
                     // neither.
                     if (!caption.IsNullOrEmpty()) {
-                        var nd = aNDrMCsmUdq(mainNode, "Item");
-                        XshrMbsHbZK(nd, "Text", caption);
-                        XshrMbsHbZK(nd, "MenuText", tzName);
-                        XshrMbsHbZK(nd, "Value", value);
-                        XshrMbsHbZK(nd, "Format", "");
+                        var nd = AddElement(mainNode, "Item");
+                        AddAttribute(nd, "Text", caption);
+                        AddAttribute(nd, "MenuText", tzName);
+                        AddAttribute(nd, "Value", value);
+                        AddAttribute(nd, "Format", "");
                         // When the same limit name occurs more than once, the last value read
                         // wins.
                         if (tzName != null) {
@@ -72,9 +72,9 @@ namespace RaldaZa.QD2013.QDBusiness.exports {
                     if (colCaption.IsNullOrEmpty()) {
                         continue;
                     }
-                    var col = aNDrMCsmUdq(detailNode, "Col");
-                    XshrMbsHbZK(col, "Text", colCaption);
-                    XshrMbsHbZK(col, "Value", value);
+                    var col = AddElement(detailNode, "Col");
+                    AddAttribute(col, "Text", colCaption);
+                    AddAttribute(col, "Value", value);
                 }
                 // The attributes are set after the loop so each one holds the final collected
                 // value, or the empty string when no matching entry was found.
@@ -93,70 +93,70 @@ namespace RaldaZa.QD2013.QDBusiness.exports {
             var hlf = new 重庆导则导出.bei();
             hlf.kmo = this;
 
-            XshrMbsHbZK(node, "Catalog", CV7rUKvIDlk().ToString());
-            XshrMbsHbZK(node, "MenuText", Dwgc == null ? "" : (string)aY6ebhJtO9bOd7HAYFi6(Dwgc));
-            XshrMbsHbZK(node, "FileName", Dwgc == null ? "" : (string)hDMEp2JUG7YAC9n7aGpL(wEPAZrJU7VaAlE31xpMW(Dwgc)));
-            fearMJpHBCG(node, "Taxrate", Dwgc == null ? 0 : JX9tgeJUyGu3H0bKGvHn(Dwgc));
-            XshrMbsHbZK(node, "RptMbPath", Dwgc == null ? "" : Q1DrMDr9dnE((string)hDMEp2JUG7YAC9n7aGpL(wEPAZrJU7VaAlE31xpMW(Dwgc))));
-            XshrMbsHbZK(node, "TaxMethod", ConvertPayTaxModeToStr(CaR1hTJtN9cuEVUOhGuA(ProjectDoc)));
+            AddAttribute(node, "Catalog", CV7rUKvIDlk().ToString());
+            AddAttribute(node, "MenuText", Dwgc == null ? "" : (string)aY6ebhJtO9bOd7HAYFi6(Dwgc));
+            AddAttribute(node, "FileName", Dwgc == null ? "" : (string)hDMEp2JUG7YAC9n7aGpL(wEPAZrJU7VaAlE31xpMW(Dwgc)));
+            AddNumberAttribute(node, "Taxrate", Dwgc == null ? 0 : JX9tgeJUyGu3H0bKGvHn(Dwgc));
+            AddAttribute(node, "RptMbPath", Dwgc == null ? "" : Q1DrMDr9dnE((string)hDMEp2JUG7YAC9n7aGpL(wEPAZrJU7VaAlE31xpMW(Dwgc))));
+            AddAttribute(node, "TaxMethod", ConvertPayTaxModeToStr(CaR1hTJtN9cuEVUOhGuA(ProjectDoc)));
             // Reads the current catalogue id after it has been written to the node, then advances
             // it by one so the next unit project is numbered differently.
             int Id = CV7rUKvIDlk();
             dARrUB9Dvap(Id + 1);
 
             if (Dwgc != null) {
-                var topSec = aNDrMCsmUdq(node, "TopSec");
-                var cols = aNDrMCsmUdq(node, "ColDefine");
+                var topSec = AddElement(node, "TopSec");
+                var cols = AddElement(node, "ColDefine");
                 //生成模板上的列统计
                 SetLimitValue(topSec, cols, Dwgc);
                 // Appends a trailing empty column after the columns added by SetLimitValue.
                 if (cols != null) {
-                    var col = aNDrMCsmUdq(cols, "Col");
-                    XshrMbsHbZK(col, "Text", "");
-                    XshrMbsHbZK(col, "Value", "");
+                    var col = AddElement(cols, "Col");
+                    AddAttribute(col, "Text", "");
+                    AddAttribute(col, "Value", "");
                 }
             }
 
-            GenerateFeeSection(aNDrMCsmUdq(node, "FeeFx"), Dwgc);
+            GenerateFeeSection(AddElement(node, "FeeFx"), Dwgc);
 
-            var csNode = aNDrMCsmUdq(node, "CsItem");
+            var csNode = AddElement(node, "CsItem");
             if (Dwgc != null) {
                 VVHrMqbcRVM(csNode, Dwgc);
             }
-            var gcNode = aNDrMCsmUdq(node, "GcItem");
+            var gcNode = AddElement(node, "GcItem");
             UcwrUrEXN8Y(gcNode, Dwgc);
             if (Dwgc != null) {
-                var fxgcNode = aNDrMCsmUdq(node, "FxgcItem");
+                var fxgcNode = AddElement(node, "FxgcItem");
                 smYrULn5wQY(fxgcNode, Dwgc);
             }
-            var titleNode = aNDrMCsmUdq(node, "title");
+            var titleNode = AddElement(node, "title");
             if (Dwgc != null) {
                 ENirUsSXpQM(titleNode, Dwgc);
-                var hjNode = aNDrMCsmUdq(node, "HjGcItem");
+                var hjNode = AddElement(node, "HjGcItem");
                 TWirUaSiVSS(hjNode, Dwgc);
-                var rowNode = aNDrMCsmUdq(node, "RowDefine");
+                var rowNode = AddElement(node, "RowDefine");
                 r0xrUn0UjAg(rowNode, Dwgc);
 
                 var cjList = Dwgc.GetHlItems(XmListType.Fbfx | XmListType.Cs, true, true);
                 // The HLItem list is written only for the QD2013ZYQD kind. The FBFX and CS subsets
                 // below are written for every kind.
                 if (cjList.Count > 0 && Kind == "QD2013ZYQD") {
-                    var hlNode = aNDrMCsmUdq(node, "HLItem");
+                    var hlNode = AddElement(node, "HLItem");
                     jowrUEPrLAA(hlNode, cjList);
                 }
                 var fbfxlist = cjList.FindAll(qqq => qqq.Feename == "FBFX");
                 if (fbfxlist.Count > 0) {
-                    var fbfxNode = aNDrMCsmUdq(node, "FbFxItem");
+                    var fbfxNode = AddElement(node, "FbFxItem");
                     sPgrUw4koMW(fbfxNode, fbfxlist);
                 }
                 var cslist = cjList.FindAll(qqq => qqq.Feename == "CS");
                 if (cslist.Count > 0) {
-                    var csSbfxNode = aNDrMCsmUdq(node, "CsSbfxItem");
+                    var csSbfxNode = AddElement(node, "CsSbfxItem");
                     sPgrUw4koMW(csSbfxNode, cslist);
                 }
             }
 
-            hlf.jscx = aNDrMCsmUdq(node, "Body");
+            hlf.jscx = AddElement(node, "Body");
             // Body numbering starts at 1 and increases once per generated entry, including the
             // unit-project entry when it is emitted first.
             hlf.id = 1;
@@ -176,7 +176,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports {
                 }
             }
 
-            var bottomSec = aNDrMCsmUdq(node, "BottomSec");
+            var bottomSec = AddElement(node, "BottomSec");
             lOnrUSi40HN(bottomSec, Dwgc);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -192,19 +192,19 @@ namespace RaldaZa.QD2013.QDBusiness.exports {
             if (node == null) {
                 return;
             }
-            var sumNode = aNDrMCsmUdq(node, "FeeSum");
-            XshrMbsHbZK(sumNode, "Code", "");
-            XshrMbsHbZK(sumNode, "Caption", "");
-            XshrMbsHbZK(sumNode, "Base", "");
-            XshrMbsHbZK(sumNode, "BaseNote", "");
-            XshrMbsHbZK(sumNode, "Remark", "");
+            var sumNode = AddElement(node, "FeeSum");
+            AddAttribute(sumNode, "Code", "");
+            AddAttribute(sumNode, "Caption", "");
+            AddAttribute(sumNode, "Base", "");
+            AddAttribute(sumNode, "BaseNote", "");
+            AddAttribute(sumNode, "Remark", "");
             // The sum row uses a 100 rate with zero tax rate and zero amounts as fixed
             // placeholders.
-            fearMJpHBCG(sumNode, "Rate", 100d);
-            fearMJpHBCG(sumNode, "Taxrate", 0d);
-            fearMJpHBCG(sumNode, "Amount", 0d);
-            fearMJpHBCG(sumNode, "TaxAmount", 0d);
-            XshrMbsHbZK(sumNode, "Format", "");
+            AddNumberAttribute(sumNode, "Rate", 100d);
+            AddNumberAttribute(sumNode, "Taxrate", 0d);
+            AddNumberAttribute(sumNode, "Amount", 0d);
+            AddNumberAttribute(sumNode, "TaxAmount", 0d);
+            AddAttribute(sumNode, "Format", "");
         }
     }
 }

@@ -32,27 +32,27 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 {
                     var act = new Action<XElement, FyItem>((m, n) =>
                     {
-                        XElement node = m.aNDrMCsmUdq("上报材料");
-                        node.XshrMbsHbZK("材料编码", n.编码);
-                        node.XshrMbsHbZK("材料名称", n.名称);
-                        node.XshrMbsHbZK("规格型号", n.规格型号);
-                        node.XshrMbsHbZK("单位", n.单位);
-                        node.fearMJpHBCG("数量", n.数量);
-                        node.fearMJpHBCG("报批价格", n.单价);
-                        node.fearMJpHBCG("市场价格", n.调整价);
+                        XElement node = AddElement(m, "上报材料");
+                        AddAttribute(node, "材料编码", n.编码);
+                        AddAttribute(node, "材料名称", n.名称);
+                        AddAttribute(node, "规格型号", n.规格型号);
+                        AddAttribute(node, "单位", n.单位);
+                        AddNumberAttribute(node, "数量", n.数量);
+                        AddNumberAttribute(node, "报批价格", n.单价);
+                        AddNumberAttribute(node, "市场价格", n.调整价);
                         // The hash code of the flag is written, not the flag itself.
-                        node.fearMJpHBCG("是否价差调整", n.是否价差调整值.GetHashCode());
-                        node.XshrMbsHbZK("序号", "");
-                        node.XshrMbsHbZK("申报材料编码", "");
-                        node.XshrMbsHbZK("申报材料名称", "");
-                        node.XshrMbsHbZK("申报单价", "");
-                        node.XshrMbsHbZK("批复价格", "");
-                        node.XshrMbsHbZK("批复编码", "");
+                        AddNumberAttribute(node, "是否价差调整", n.是否价差调整值.GetHashCode());
+                        AddAttribute(node, "序号", "");
+                        AddAttribute(node, "申报材料编码", "");
+                        AddAttribute(node, "申报材料名称", "");
+                        AddAttribute(node, "申报单价", "");
+                        AddAttribute(node, "批复价格", "");
+                        AddAttribute(node, "批复编码", "");
                         // A coefficient of 0 or 1 adds no remark. Any other value, such as 1.05,
                         // adds a remark that states it.
                         if (n.系数 != 0 && n.系数 != 1)
                         {
-                            node.XshrMbsHbZK("备注", string.Format("包含系数，系数为{0}", n.系数));
+                            AddAttribute(node, "备注", string.Format("包含系数，系数为{0}", n.系数));
                         }
                     });
                     act(parent, i);
@@ -65,29 +65,29 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// </summary>
         private void ExportProjectInfo(XElement parent, Dwgc project)
         {
-            XElement node = parent.aNDrMCsmUdq("项目信息");
-            node.XshrMbsHbZK("申报材料名称", "");
-            node.XshrMbsHbZK("构件名称", "");
-            node.XshrMbsHbZK("构件GUID号", "");
-            node.XshrMbsHbZK("计价引用序号", "");
-            node.fearMJpHBCG("含量", 0.0);
-            node.fearMJpHBCG("施工期间价格调整风险比", 0.0);
-            node.fearMJpHBCG("预算包干项目计算基数", 0.0);
-            node.fearMJpHBCG("设计概算", 0.0);
-            node.fearMJpHBCG("中签额", 0.0);
-            node.XshrMbsHbZK("备注", "");
+            XElement node = AddElement(parent, "项目信息");
+            AddAttribute(node, "申报材料名称", "");
+            AddAttribute(node, "构件名称", "");
+            AddAttribute(node, "构件GUID号", "");
+            AddAttribute(node, "计价引用序号", "");
+            AddNumberAttribute(node, "含量", 0.0);
+            AddNumberAttribute(node, "施工期间价格调整风险比", 0.0);
+            AddNumberAttribute(node, "预算包干项目计算基数", 0.0);
+            AddNumberAttribute(node, "设计概算", 0.0);
+            AddNumberAttribute(node, "中签额", 0.0);
+            AddAttribute(node, "备注", "");
         }
         private void ExportUnitInfo(XElement parent, Dwgc project)
         {
-            parent.fearMJpHBCG("监理单位信息", 0.0);
-            XElement node = parent.aNDrMCsmUdq("建设单位信息");
-            node.XshrMbsHbZK("申报材料名称", "");
-            node.XshrMbsHbZK("构件名称", "");
-            node.XshrMbsHbZK("构件GUID号", "");
-            node.fearMJpHBCG("编制人证号", 0.0);
-            node.fearMJpHBCG("审核人证号", 0.0);
-            node.fearMJpHBCG("编制单位", 0.0);
-            node.XshrMbsHbZK("备注", "");
+            AddNumberAttribute(parent, "监理单位信息", 0.0);
+            XElement node = AddElement(parent, "建设单位信息");
+            AddAttribute(node, "申报材料名称", "");
+            AddAttribute(node, "构件名称", "");
+            AddAttribute(node, "构件GUID号", "");
+            AddNumberAttribute(node, "编制人证号", 0.0);
+            AddNumberAttribute(node, "审核人证号", 0.0);
+            AddNumberAttribute(node, "编制单位", 0.0);
+            AddAttribute(node, "备注", "");
         }
         /// <summary>
         /// Writes one sub-component per item with its replaced materials nested inside it. An empty
@@ -97,52 +97,52 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         {
             foreach (HLItem i in items)
             {
-                XElement node = parent.aNDrMCsmUdq("下级构件");
-                node.XshrMbsHbZK("分部序号", i.BH);
-                node.XshrMbsHbZK("构件名称", i.MC);
-                node.XshrMbsHbZK("构件GUID号", i.GG);
-                node.XshrMbsHbZK("计价引用序号", i.DW);
-                node.XshrMbsHbZK("引用序号", i.GetYBh());
-                node.fearMJpHBCG("数量", i.LB.O92rMtB1Caq());
+                XElement node = AddElement(parent, "下级构件");
+                AddAttribute(node, "分部序号", i.BH);
+                AddAttribute(node, "构件名称", i.MC);
+                AddAttribute(node, "构件GUID号", i.GG);
+                AddAttribute(node, "计价引用序号", i.DW);
+                AddAttribute(node, "引用序号", i.GetYBh());
+                AddNumberAttribute(node, "数量", i.LB.O92rMtB1Caq());
                 // Top-level items never get the parent jump flag.
                 if (!i.IsTop)
                 {
-                    node.fearMJpHBCG("父级跳转标志", i.MC.ftcrMo9bT9U());
+                    AddNumberAttribute(node, "父级跳转标志", i.MC.ftcrMo9bT9U());
                 }
                 // The main-material fee flag and the positioning quantity are written only for
                 // items whose Zycl is set.
                 if (i.Zycl)
                 {
-                    node.fearMJpHBCG("主材费用标志", i.MC.kFGrMh3piYk());
-                    node.fearMJpHBCG("定位引量", i.GetDwYl());
+                    AddNumberAttribute(node, "主材费用标志", i.MC.kFGrMh3piYk());
+                    AddNumberAttribute(node, "定位引量", i.GetDwYl());
                 }
-                node.fearMJpHBCG("价格形式", i.MC.svGrMFpofwo());
+                AddNumberAttribute(node, "价格形式", i.MC.svGrMFpofwo());
                 // Only the exact text 甲供 gives 2. Any other value, including null or empty, gives
                 // 1.
-                node.fearMJpHBCG("甲供材料标志", i.Gyfs == "甲供" ? 2 : 1);
+                AddNumberAttribute(node, "甲供材料标志", i.Gyfs == "甲供" ? 2 : 1);
                 node.L0UrMyFr0w8("单位是否整合", i.IsZg);
                 node.L0UrMyFr0w8("赶工构件", false);
                 node.L0UrMyFr0w8("强制赶工", false);
-                node.fearMJpHBCG("预算包干系数", 0.0);
-                node.fearMJpHBCG("专业措施费金额", 0.0);
-                node.fearMJpHBCG("人工费单价", i.DJ);
-                node.fearMJpHBCG("含量", i.SL);
+                AddNumberAttribute(node, "预算包干系数", 0.0);
+                AddNumberAttribute(node, "专业措施费金额", 0.0);
+                AddNumberAttribute(node, "人工费单价", i.DJ);
+                AddNumberAttribute(node, "含量", i.SL);
                 // Both the consumption category and the three-material category take CC.
-                node.XshrMbsHbZK("人材机消耗量类别", i.CC);
-                node.XshrMbsHbZK("三材类别", i.CC);
-                node.XshrMbsHbZK("费用扩展", "");
-                node.XshrMbsHbZK("甲方名称", i.PP);
+                AddAttribute(node, "人材机消耗量类别", i.CC);
+                AddAttribute(node, "三材类别", i.CC);
+                AddAttribute(node, "费用扩展", "");
+                AddAttribute(node, "甲方名称", i.PP);
                 // The remark is prefixed with an IsJj marker ending in $. For example, IsJj true
                 // with BZ "abc" gives "5(IsJj)=>True$abc".
                 string remark = String.Format("5(IsJj)=>{0}$", i.IsJj);
-                node.XshrMbsHbZK("备注", remark + i.BZ);
+                AddAttribute(node, "备注", remark + i.BZ);
                 // Each entry in BcpItems becomes its own replaced-material child. An empty list
                 // leaves the component without any.
                 foreach (HLItem j in i.BcpItems)
                 {
-                    XElement replaced = node.aNDrMCsmUdq("被替换材料");
-                    replaced.XshrMbsHbZK("被替换材料编码", j.BH);
-                    replaced.fearMJpHBCG("含量", j.SL);
+                    XElement replaced = AddElement(node, "被替换材料");
+                    AddAttribute(replaced, "被替换材料编码", j.BH);
+                    AddNumberAttribute(replaced, "含量", j.SL);
                 }
             }
         }
@@ -154,20 +154,20 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         {
             foreach (HLItem i in items)
             {
-                XElement node = parent.aNDrMCsmUdq("上报材料");
-                node.XshrMbsHbZK("申报材料编码", i.BH);
-                node.XshrMbsHbZK("申报材料名称", i.GetYBh());
-                node.XshrMbsHbZK("材料编码", i.MC);
-                node.XshrMbsHbZK("材料名称", i.GG);
-                node.XshrMbsHbZK("规格型号", i.DW);
-                node.fearMJpHBCG("含量", i.SL);
-                node.fearMJpHBCG("申报单价", i.DJ);
-                node.fearMJpHBCG("批复价格", i.HJ);
-                node.XshrMbsHbZK("人材机消耗量类别", i.CC);
-                node.XshrMbsHbZK("三材类别", i.CC);
-                node.XshrMbsHbZK("甲方名称", i.PP);
-                node.XshrMbsHbZK("费用扩展", "");
-                node.XshrMbsHbZK("备注", i.BZ);
+                XElement node = AddElement(parent, "上报材料");
+                AddAttribute(node, "申报材料编码", i.BH);
+                AddAttribute(node, "申报材料名称", i.GetYBh());
+                AddAttribute(node, "材料编码", i.MC);
+                AddAttribute(node, "材料名称", i.GG);
+                AddAttribute(node, "规格型号", i.DW);
+                AddNumberAttribute(node, "含量", i.SL);
+                AddNumberAttribute(node, "申报单价", i.DJ);
+                AddNumberAttribute(node, "批复价格", i.HJ);
+                AddAttribute(node, "人材机消耗量类别", i.CC);
+                AddAttribute(node, "三材类别", i.CC);
+                AddAttribute(node, "甲方名称", i.PP);
+                AddAttribute(node, "费用扩展", "");
+                AddAttribute(node, "备注", i.BZ);
             }
         }
         private void ExportSubItems(XElement parent, FyTable table, FlTable flTable)
@@ -184,12 +184,12 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 // never add a second one.
                 if (parent.Element("子目") == null)
                 {
-                    XElement node = parent.aNDrMCsmUdq("子目");
-                    node.XshrMbsHbZK("申报材料编码", "");
-                    node.XshrMbsHbZK("定额名称", "");
-                    node.XshrMbsHbZK("定额单位", "");
-                    node.XshrMbsHbZK("定额系数", "");
-                    node.fearMJpHBCG("数量", 0.0);
+                    XElement node = AddElement(parent, "子目");
+                    AddAttribute(node, "申报材料编码", "");
+                    AddAttribute(node, "定额名称", "");
+                    AddAttribute(node, "定额单位", "");
+                    AddAttribute(node, "定额系数", "");
+                    AddNumberAttribute(node, "数量", 0.0);
                 }
             }
             catch (Exception e)
@@ -201,20 +201,20 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         }
         private void ExportResourceInfo(XElement parent, Dwgc project)
         {
-            XElement node = parent.aNDrMCsmUdq("工料机信息");
-            node.XshrMbsHbZK("定额单位", "");
-            node.XshrMbsHbZK("数量", "");
-            node.fearMJpHBCG("单价", 0.0);
-            XElement material = node.aNDrMCsmUdq("材料");
-            material.XshrMbsHbZK("申报材料编码", "");
-            material.XshrMbsHbZK("定额名称", "");
-            material.XshrMbsHbZK("定额单位", "");
-            material.XshrMbsHbZK("定额系数", "");
-            material.XshrMbsHbZK("单位", "");
-            material.fearMJpHBCG("合价", 0.0);
-            material.fearMJpHBCG("单价", 0.0);
-            material.fearMJpHBCG("数量", 0.0);
-            material.XshrMbsHbZK("备注", "");
+            XElement node = AddElement(parent, "工料机信息");
+            AddAttribute(node, "定额单位", "");
+            AddAttribute(node, "数量", "");
+            AddNumberAttribute(node, "单价", 0.0);
+            XElement material = AddElement(node, "材料");
+            AddAttribute(material, "申报材料编码", "");
+            AddAttribute(material, "定额名称", "");
+            AddAttribute(material, "定额单位", "");
+            AddAttribute(material, "定额系数", "");
+            AddAttribute(material, "单位", "");
+            AddNumberAttribute(material, "合价", 0.0);
+            AddNumberAttribute(material, "单价", 0.0);
+            AddNumberAttribute(material, "数量", 0.0);
+            AddAttribute(material, "备注", "");
         }
     }
 }

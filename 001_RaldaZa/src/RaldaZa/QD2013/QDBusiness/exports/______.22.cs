@@ -24,15 +24,15 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 			ProjectDoc.ForEachXmItems(collector.kng, true, true);
 			foreach (XmItem xmItem in collector.zyXms)
 			{
-				XElement element = aNDrMCsmUdq(parent, "分部分项工程量清单");
-				XshrMbsHbZK(element, "编码", xmItem.Code);
-				XshrMbsHbZK(element, "项目名称", xmItem.Name);
-				XshrMbsHbZK(element, "计量单位", xmItem.Unit);
-				fearMJpHBCG(element, "数量", xmItem.JlGcl);
-				fearMJpHBCG(element, "单价", xmItem.Price);
-				fearMJpHBCG(element, "合价", xmItem.JlHj);
-				fearMJpHBCG(element, "含税合价", xmItem.JlHsHj);
-				XshrMbsHbZK(element, "备注", xmItem.Remark);
+				XElement element = AddElement(parent, "分部分项工程量清单");
+				AddAttribute(element, "编码", xmItem.Code);
+				AddAttribute(element, "项目名称", xmItem.Name);
+				AddAttribute(element, "计量单位", xmItem.Unit);
+				AddNumberAttribute(element, "数量", xmItem.JlGcl);
+				AddNumberAttribute(element, "单价", xmItem.Price);
+				AddNumberAttribute(element, "合价", xmItem.JlHj);
+				AddNumberAttribute(element, "含税合价", xmItem.JlHsHj);
+				AddAttribute(element, "备注", xmItem.Remark);
 			}
         }
         private void ExportGljHz(XElement parent)
@@ -49,12 +49,12 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                     {
                         continue;
                     }
-                    XElement xelement = aNDrMCsmUdq(parent, "工料机汇总分析");
-                    XshrMbsHbZK(xelement, "编码", clHzItem.Code);
-                    XshrMbsHbZK(xelement, "名称", clHzItem.Name);
-                    XshrMbsHbZK(xelement, "规格", clHzItem.GgXhm);
-                    XshrMbsHbZK(xelement, "计量单位", (string)jdFf1RJ9L9lRokkRYYHw(clHzItem));
-                    fearMJpHBCG(xelement, "单价", clHzItem.Dwdj_clf);
+                    XElement xelement = AddElement(parent, "工料机汇总分析");
+                    AddAttribute(xelement, "编码", clHzItem.Code);
+                    AddAttribute(xelement, "名称", clHzItem.Name);
+                    AddAttribute(xelement, "规格", clHzItem.GgXhm);
+                    AddAttribute(xelement, "计量单位", (string)jdFf1RJ9L9lRokkRYYHw(clHzItem));
+                    AddNumberAttribute(xelement, "单价", clHzItem.Dwdj_clf);
                 }
             }
         }
@@ -64,10 +64,10 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// </summary>
         private void ExportMainMaterials(XElement parent)
         {
-            XElement element = aNDrMCsmUdq(parent, "主要材料与工程设备");
-            XshrMbsHbZK(element, "项目名称", "");
-            XshrMbsHbZK(element, "暂估价_是否计入", "");
-            fearMJpHBCG(element, "单价", 0.0);
+            XElement element = AddElement(parent, "主要材料与工程设备");
+            AddAttribute(element, "项目名称", "");
+            AddAttribute(element, "暂估价_是否计入", "");
+            AddNumberAttribute(element, "单价", 0.0);
         }
 		public 重庆导则导出()
 		{
@@ -90,31 +90,31 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 #endif
         private void SetCodeAndName(XElement element, string code, string name)
 		{
-			XshrMbsHbZK(element, "编码", code);
-			XshrMbsHbZK(element, "名称", name);
+			AddAttribute(element, "编码", code);
+			AddAttribute(element, "名称", name);
 		}
 		private void SetXmItemAttributes(XElement element, XmItem xmItem)
 		{
-            XshrMbsHbZK(element, "项目编码", xmItem.Code);
-            XshrMbsHbZK(element, "名称", xmItem.Name);
-            XshrMbsHbZK(element, "计量单位", xmItem.Unit);
-            fearMJpHBCG(element, "数量", xmItem.JlGcl);
-            fearMJpHBCG(element, "单价", xmItem.Price);
-            fearMJpHBCG(element, "合价", xmItem.JlHj);
-            XshrMbsHbZK(element, "备注", xmItem.Remark);
+            AddAttribute(element, "项目编码", xmItem.Code);
+            AddAttribute(element, "名称", xmItem.Name);
+            AddAttribute(element, "计量单位", xmItem.Unit);
+            AddNumberAttribute(element, "数量", xmItem.JlGcl);
+            AddNumberAttribute(element, "单价", xmItem.Price);
+            AddNumberAttribute(element, "合价", xmItem.JlHj);
+            AddAttribute(element, "备注", xmItem.Remark);
 		}
 		private void AddFyItem(XElement parent, FyItem fyItem)
 		{
 			// Each fee item becomes a child element named 备注 under the given parent; 计算基础 is
 			// always written empty.
-			XElement element = aNDrMCsmUdq(parent, "备注");
-			XshrMbsHbZK(element, "项目编码", (string)GiFMCVJ9W5r1GVOe6KxU(fyItem));
-			XshrMbsHbZK(element, "项目名称", fyItem.Name);
-			XshrMbsHbZK(element, "项目简述", fyItem.Description);
-			fearMJpHBCG(element, "数量", arsjQ9J9knw2yhcy7EPB(fyItem));
-			fearMJpHBCG(element, "收费标准", fyItem.Rate);
-			fearMJpHBCG(element, "金额", fyItem.Price);
-			XshrMbsHbZK(element, "计算基础", "");
+			XElement element = AddElement(parent, "备注");
+			AddAttribute(element, "项目编码", (string)GiFMCVJ9W5r1GVOe6KxU(fyItem));
+			AddAttribute(element, "项目名称", fyItem.Name);
+			AddAttribute(element, "项目简述", fyItem.Description);
+			AddNumberAttribute(element, "数量", arsjQ9J9knw2yhcy7EPB(fyItem));
+			AddNumberAttribute(element, "收费标准", fyItem.Rate);
+			AddNumberAttribute(element, "金额", fyItem.Price);
+			AddAttribute(element, "计算基础", "");
 		}
 	}
 }

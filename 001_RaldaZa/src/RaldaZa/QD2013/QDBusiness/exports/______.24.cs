@@ -15,21 +15,21 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// </summary>
         void addRow(GcCatalog cata, XElement xe, ref int fxBh, Fxgc fxgc)
         {
-            var row = this.aNDrMCsmUdq(xe, "Row");
-            this.fearMJpHBCG(row, "费项序号", fxBh);
-            this.XshrMbsHbZK(row, "Name", cata.Name);
+            var row = this.AddElement(xe, "Row");
+            this.AddNumberAttribute(row, "费项序号", fxBh);
+            this.AddAttribute(row, "Name", cata.Name);
 
             // Measure-type exports write both amounts as zero rather than reading the catalogue's
             // totals.
             if (this.Kind.Contains("措施"))
             {
-                this.fearMJpHBCG(row, "不含规费管理费金额", 0d);
-                this.fearMJpHBCG(row, "金额", 0d);
+                this.AddNumberAttribute(row, "不含规费管理费金额", 0d);
+                this.AddNumberAttribute(row, "金额", 0d);
             }
             else
             {
-                this.fearMJpHBCG(row, "不含规费管理费金额", cata.GetFyJe("分部分项工程费总价"));
-                this.fearMJpHBCG(row, "金额", cata.GetFyJe("总造价"));
+                this.AddNumberAttribute(row, "不含规费管理费金额", cata.GetFyJe("分部分项工程费总价"));
+                this.AddNumberAttribute(row, "金额", cata.GetFyJe("总造价"));
             }
 
             string bz = cata.Bz;
@@ -46,7 +46,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                     bz = String.Format("{0} {1}.{2}", bz, index, fxgc.Name);
             }
 
-            this.XshrMbsHbZK(row, "单位", bz);
+            this.AddAttribute(row, "单位", bz);
             fxBh++;
 
             if (this.ProjectDoc.GcInfo.JJLX == "清单计价" && this.Kind.Contains("分部分项"))

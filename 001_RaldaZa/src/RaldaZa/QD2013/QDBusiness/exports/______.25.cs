@@ -16,35 +16,35 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// </summary>
         private void XmlExport(XElement xe, GcCatalog cata)
         {
-            XElement xele = aNDrMCsmUdq(xe, "单位工程");
+            XElement xele = AddElement(xe, "单位工程");
             // Every fee line and the opening total come from this one table.
             FyTable fy = cata.FyTables.FyCs();
-            XshrMbsHbZK(xele, "类型", "建设单位");
-            XshrMbsHbZK(xele, "名称", cata.Name);
-            fearMJpHBCG(xele, "合计", fy.JE);
-            XshrMbsHbZK(xele, "描述", "");
+            AddAttribute(xele, "类型", "建设单位");
+            AddAttribute(xele, "名称", cata.Name);
+            AddNumberAttribute(xele, "合计", fy.JE);
+            AddAttribute(xele, "描述", "");
             foreach (FyItem item in fy.FyItems)
             {
-                XElement element = this.aNDrMCsmUdq(xele, "费用");
-                this.XshrMbsHbZK(element, "编号", item.BH);
-                this.XshrMbsHbZK(element, "名称", item.MC);
-                this.XshrMbsHbZK(element, "取费基数", item.JSS);
-                this.XshrMbsHbZK(element, "计算费率", item.CExp);
-                this.fearMJpHBCG(element, "费率", item.FL);
+                XElement element = this.AddElement(xele, "费用");
+                this.AddAttribute(element, "编号", item.BH);
+                this.AddAttribute(element, "名称", item.MC);
+                this.AddAttribute(element, "取费基数", item.JSS);
+                this.AddAttribute(element, "计算费率", item.CExp);
+                this.AddNumberAttribute(element, "费率", item.FL);
                 // A fee line's own amount is written only for measure-type exports, or for bill
                 // exports when the line name contains "措施费"; every other line gets zero.
                 if (this.Kind.Contains("措施") || (this.Kind.Contains("清单") && (item.MC != null) && item.MC.Contains("措施费")))
                 {
-                    this.fearMJpHBCG(element, "合计", item.JE);
+                    this.AddNumberAttribute(element, "合计", item.JE);
                 }
                 else
                 {
-                    this.fearMJpHBCG(element, "合计", 0d);
+                    this.AddNumberAttribute(element, "合计", 0d);
                 }
                 // The rate flag depends only on the line name containing "费率"; a null name gives
                 // false.
                 this.L0UrMyFr0w8(element, "是否费率", ((item.MC != null) && item.MC.Contains("费率")));
-                this.XshrMbsHbZK(element, "描述", item.Bz);
+                this.AddAttribute(element, "描述", item.Bz);
                 if ((item.MC != null) && item.MC.Contains("工程造价"))
                 {
                     // Overwrites the unit's total, first taken from the summary table's amount,
@@ -64,25 +64,25 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         private void ItemExport(XElement xe, XElement xele, FyItem fyItem)
         {
             string bh = fyItem.BH;
-            XElement element = this.aNDrMCsmUdq(xele, "清单汇总");
-            this.XshrMbsHbZK(element, "编号", bh);
-            this.XshrMbsHbZK(element, "序号", this.kTerMfB6unM(bh));
-            this.XshrMbsHbZK(element, "名称", fyItem.MC);
-            this.XshrMbsHbZK(element, "取费基数", fyItem.JSS);
-            this.XshrMbsHbZK(element, "计算费率", fyItem.CExp);
-            this.fearMJpHBCG(element, "费率", fyItem.FL);
+            XElement element = this.AddElement(xele, "清单汇总");
+            this.AddAttribute(element, "编号", bh);
+            this.AddAttribute(element, "序号", this.kTerMfB6unM(bh));
+            this.AddAttribute(element, "名称", fyItem.MC);
+            this.AddAttribute(element, "取费基数", fyItem.JSS);
+            this.AddAttribute(element, "计算费率", fyItem.CExp);
+            this.AddNumberAttribute(element, "费率", fyItem.FL);
             // Tender and bill exports always write a zero total, so only other kinds carry the
             // computed amount.
             if (this.Kind.Contains("招标") || this.Kind.Contains("清单"))
             {
-                this.fearMJpHBCG(element, "合计", 0d);
+                this.AddNumberAttribute(element, "合计", 0d);
             }
             else
             {
-                this.fearMJpHBCG(element, "合计", fyItem.JE);
+                this.AddNumberAttribute(element, "合计", fyItem.JE);
             }
-            this.fearMJpHBCG(element, "数量", this.Y87rMv6kDQ0(fyItem.MC));
-            this.XshrMbsHbZK(element, "描述", fyItem.Bz);
+            this.AddNumberAttribute(element, "数量", this.Y87rMv6kDQ0(fyItem.MC));
+            this.AddAttribute(element, "描述", fyItem.Bz);
             foreach (FyItem item in fyItem.FyItems)
             {
                 // Children are appended under the root element passed as both arguments, not under
@@ -98,11 +98,11 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// <param name="cata"></param>
         private void XmlExport1(XElement xe, GcCatalog cata)
         {
-            XElement xele = aNDrMCsmUdq(xe, "单位工程");
-            XshrMbsHbZK(xele, "编码", cata.Bm);
-            XshrMbsHbZK(xele, "名称", cata.Name);
-            fearMJpHBCG(xele, "合计", cata.JE);
-            fearMJpHBCG(xele, "分部分项", cata.GetFyJe("分部分项工程量清单"));
+            XElement xele = AddElement(xe, "单位工程");
+            AddAttribute(xele, "编码", cata.Bm);
+            AddAttribute(xele, "名称", cata.Name);
+            AddNumberAttribute(xele, "合计", cata.JE);
+            AddNumberAttribute(xele, "分部分项", cata.GetFyJe("分部分项工程量清单"));
             mofrMMFEpj9(xele, cata.CsItems);
         }
         #endregion

@@ -130,7 +130,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         }
         internal static void CallWriteDocumentContent(object exporter, object document)
         {
-                ((云南导则导出)exporter).WriteDocumentContent((XDocument)document);
+                ((云南导则导出)exporter).ExportToDocument((XDocument)document);
         }
         /// <summary>
         /// Set all writer settings before CreateXmlWriter, because the writer takes its settings

@@ -74,59 +74,59 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                     }
                 }
 
-                mZCr3bVI3x9(xmNode, XMemArgName, 取出单位工程名称(xm));                                                         // 取出单位工程名称
-                tZPr35jFD3u(xmNode, XMemArgBase, (string)xm.Attrs.XmGlf);                                                // xmItem.Base
-                tZPr35jFD3u(xmNode, XMemArgProject, (string)xm.Attrs.XmGcxm);                                             // xmItem.Gcxm
-                tZPr35jFD3u(xmNode, XMemArgDesigner, (string)xm.Attrs.XmSjdw);                                            // xmItem.Sjdw
-                tZPr35jFD3u(xmNode, XMemArgJober, (string)xm.Attrs.XmZbr);                                                // xmItem.Zbr
-                mZCr3bVI3x9(xmNode, XMemArgWillingPrice, 取出单位工程名称(xm));                                                 // xmItem.Hb
-                mZCr3bVI3x9(xmNode, XMemArgLaborRate, BBTr3Rlr4CM(bct.LaborRate));                                                 // FyBase.LaborRate
-                mZCr3bVI3x9(xmNode, XMemArgMaterialRate, BBTr3Rlr4CM(bct.MaterialRate));                                                 // FyBase.MaterialRate
-                mZCr3bVI3x9(xmNode, XMemArgMachineRate, BBTr3Rlr4CM(bct.MachineRate));                                                 // FyBase.MachineRate
-                mZCr3bVI3x9(xmNode, XMemArgSmOverheadRate, BBTr3Rlr4CM(bct.OverheadRate));                                                 // FyBase.OverheadRate
-                mZCr3bVI3x9(xmNode, XMemArgProfitRate, BBTr3Rlr4CM(bct.ProfitRate));                                                 // FyBase.ProfitRate
-                mZCr3bVI3x9(xmNode, XMemArgRiskRate, BBTr3Rlr4CM(bct.RiskRate));                                                 // FyBase.RiskRate
-                mZCr3bVI3x9(xmNode, XMemArgNormLaborRate, BBTr3Rlr4CM(bct.NormLaborRate));                                                 // FyBase.NormLaborRate
-                mZCr3bVI3x9(xmNode, XMemArgTaxRate, BBTr3Rlr4CM(bct.TaxRate));
-                mZCr3bVI3x9(xmNode, XMemArgRate, BBTr3Rlr4CM(bct.EffectiveRate));
+                CreateAttribute(xmNode, XMemArgName, 取出单位工程名称(xm));                                                         // 取出单位工程名称
+                CreateAttribute(xmNode, XMemArgBase, (string)xm.Attrs.XmGlf);                                                // xmItem.Base
+                CreateAttribute(xmNode, XMemArgProject, (string)xm.Attrs.XmGcxm);                                             // xmItem.Gcxm
+                CreateAttribute(xmNode, XMemArgDesigner, (string)xm.Attrs.XmSjdw);                                            // xmItem.Sjdw
+                CreateAttribute(xmNode, XMemArgJober, (string)xm.Attrs.XmZbr);                                                // xmItem.Zbr
+                CreateAttribute(xmNode, XMemArgWillingPrice, 取出单位工程名称(xm));                                                 // xmItem.Hb
+                CreateAttribute(xmNode, XMemArgLaborRate, BBTr3Rlr4CM(bct.LaborRate));                                                 // FyBase.LaborRate
+                CreateAttribute(xmNode, XMemArgMaterialRate, BBTr3Rlr4CM(bct.MaterialRate));                                                 // FyBase.MaterialRate
+                CreateAttribute(xmNode, XMemArgMachineRate, BBTr3Rlr4CM(bct.MachineRate));                                                 // FyBase.MachineRate
+                CreateAttribute(xmNode, XMemArgSmOverheadRate, BBTr3Rlr4CM(bct.OverheadRate));                                                 // FyBase.OverheadRate
+                CreateAttribute(xmNode, XMemArgProfitRate, BBTr3Rlr4CM(bct.ProfitRate));                                                 // FyBase.ProfitRate
+                CreateAttribute(xmNode, XMemArgRiskRate, BBTr3Rlr4CM(bct.RiskRate));                                                 // FyBase.RiskRate
+                CreateAttribute(xmNode, XMemArgNormLaborRate, BBTr3Rlr4CM(bct.NormLaborRate));                                                 // FyBase.NormLaborRate
+                CreateAttribute(xmNode, XMemArgTaxRate, BBTr3Rlr4CM(bct.TaxRate));
+                CreateAttribute(xmNode, XMemArgRate, BBTr3Rlr4CM(bct.EffectiveRate));
                 // Reads the current name attribute, falling back to "$InitRoot" when it is absent,
                 // then appends the software root after a comma, giving for example
                 // "$InitRoot,<SoftwareRoot>".
                 string FbfxRoot = xmNode.ElementAttrValue(XMemArgName, "$InitRoot");
                 FbfxRoot += "," + Category.SoftwareRoot;
-                tZPr35jFD3u(xmNode, XMemArgEleName, FbfxRoot);
-                tZPr35jFD3u(xmNode, RootName, (string)xm.Attrs.XmGlf);
+                CreateAttribute(xmNode, XMemArgEleName, FbfxRoot);
+                CreateAttribute(xmNode, RootName, (string)xm.Attrs.XmGlf);
                 // With no Dwgc ancestor the null-conditional passes null to N59r3c0GPX8 instead of
                 // throwing here.
-                tZPr35jFD3u(xmNode, XMemArgName, N59r3c0GPX8(xm.ReversalParent<Dwgc>(true)?.GetDWGCROOT()));
-                kI5r3yxmjpK(xmNode, XMemArgName, GetRateType(xm.ReversalParent<Dwgc>(true).GetDWGCROOT()));
-                kI5r3yxmjpK(xmNode, XMemArgName, xm.GetRoot());                                                       // INITROOT
+                CreateAttribute(xmNode, XMemArgName, N59r3c0GPX8(xm.ReversalParent<Dwgc>(true)?.GetDWGCROOT()));
+                CreateAttribute(xmNode, XMemArgName, GetRateType(xm.ReversalParent<Dwgc>(true).GetDWGCROOT()));
+                CreateAttribute(xmNode, XMemArgName, xm.GetRoot());                                                       // INITROOT
                 // Safety and other measure rates are left out when IsKCQD is set.
                 if (!IsKCQD)
                 {
-                    mZCr3bVI3x9(xmNode, StandOtherRateName, BBTr3Rlr4CM(bct.AQWMSGRate));                                                   // FyBase.AQWMSGRate
-                    mZCr3bVI3x9(xmNode, QualityRateName, BBTr3Rlr4CM(bct.QTCSRate));                                                   // FyBase.QTCSRate
+                    CreateAttribute(xmNode, StandOtherRateName, BBTr3Rlr4CM(bct.AQWMSGRate));                                                   // FyBase.AQWMSGRate
+                    CreateAttribute(xmNode, QualityRateName, BBTr3Rlr4CM(bct.QTCSRate));                                                   // FyBase.QTCSRate
                 }
-                mZCr3bVI3x9(xmNode, RegulateRateName, BBTr3Rlr4CM(bct.RegulateRate));                                                   // FyBase.RegulateRate
+                CreateAttribute(xmNode, RegulateRateName, BBTr3Rlr4CM(bct.RegulateRate));                                                   // FyBase.RegulateRate
                 if (!IsKCQD)
                 {
-                    mZCr3bVI3x9(xmNode, 税率Name, BBTr3Rlr4CM(bct.TaxRate));                                                   // TaxRate
+                    CreateAttribute(xmNode, 税率Name, BBTr3Rlr4CM(bct.TaxRate));                                                   // TaxRate
                 }
                 // The fixture rate is written only under the 2013 pricing rules.
                 if (JjGfDate == 2013)
                 {
-                    mZCr3bVI3x9(xmNode, RateDFJYHisName, BBTr3Rlr4CM(bct.FixtureRate));                                                   // Base.FixtureRate2013
+                    CreateAttribute(xmNode, RateDFJYHisName, BBTr3Rlr4CM(bct.FixtureRate));                                                   // Base.FixtureRate2013
                 }
                 // The LSSS rate needs both conditions: not IsKCQD and the 2013 pricing rules.
                 if (!IsKCQD && JjGfDate == 2013)
                 {
-                    mZCr3bVI3x9(xmNode, SafeProdRateName, BBTr3Rlr4CM(bct.LSSSRate));                                                   // FyBase.LSSSRate
+                    CreateAttribute(xmNode, SafeProdRateName, BBTr3Rlr4CM(bct.LSSSRate));                                                   // FyBase.LSSSRate
                 }
 
                 // One child node is created per HL item, in the order GetHL returns them.
                 foreach (var hli in xm.GetHL())
                 {
-                    var xmNode1 = tBkr3mh0i5L(xmNode, HZGSYZItemName);
+                    var xmNode1 = CreateElement(xmNode, HZGSYZItemName);
                     ExportHlItem(xmNode1, hli);
                 }
             }
@@ -148,15 +148,15 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             {
                 // The ID comes from the hash code of Tag1, so it is only as stable as that
                 // object's GetHashCode.
-                kI5r3yxmjpK(fbfxNode, IDName, fbfx.Tag1.GetHashCode());
-                mZCr3bVI3x9(fbfxNode, CodeName, fbfx.strCode);
-                mZCr3bVI3x9(fbfxNode, NameName, fbfx.strName);
-                VJ2r3CdHD7D(fbfxNode, isLockName, fbfx.IsLock);
+                CreateAttribute(fbfxNode, IDName, fbfx.Tag1.GetHashCode());
+                CreateAttribute(fbfxNode, CodeName, fbfx.strCode);
+                CreateAttribute(fbfxNode, NameName, fbfx.strName);
+                CreateAttribute(fbfxNode, isLockName, fbfx.IsLock);
                 // The Expr flag is written only in handler mode, and is true for items that are
                 // not virtual.
                 if (IsHanlder())
                 {
-                    VJ2r3CdHD7D(fbfxNode, ExprName, !fbfx.IsVirtual);
+                    CreateAttribute(fbfxNode, ExprName, !fbfx.IsVirtual);
                 }
 
             }
@@ -212,11 +212,11 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             {
 
                 // The ID comes from the hash code of Uid.
-                kI5r3yxmjpK(node, IDName, cl.Uid.GetHashCode());
+                CreateAttribute(node, IDName, cl.Uid.GetHashCode());
                 //清单中 cl 行的相关数据
-                kI5r3yxmjpK(node, CodeName, cl.Code);
-                VJ2r3CdHD7D(node, isLockName, cl.IsSJ);
-                VJ2r3CdHD7D(node, ExprName, !cl.IsVirtual);
+                CreateAttribute(node, CodeName, cl.Code);
+                CreateAttribute(node, isLockName, cl.IsSJ);
+                CreateAttribute(node, ExprName, !cl.IsVirtual);
             }
             catch (Exception ex)
             {
@@ -237,7 +237,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 {
                     // Each item's node is added before its sub-items are visited, so the output is
                     // in pre-order with a parent always ahead of its children.
-                    var baseNode = tBkr3mh0i5L(node, FyItemName);
+                    var baseNode = CreateElement(node, FyItemName);
                     KePr3z8STHE(baseNode, item1);
                     // Sub-items are appended to the same node as their parent, so the nesting of
                     // the fee list is written as one flat sequence.

@@ -96,14 +96,14 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             XElement 子级节点;
             foreach (FyItem 费用 in 费项列表)
             {
-                子级节点 = 创建子节点(父级节点, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(275014));
-                设置属性(子级节点, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), 费用.名称);
-                设置数值属性(子级节点, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268772), 费用.费率);
-                设置数值属性(子级节点, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25780), 费用.金额);
-                设置数值属性(子级节点, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), 费用.计算基数);
-                设置属性(子级节点, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(159650));
-                设置属性(子级节点, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(191442), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(31918));
-                设置属性(子级节点, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), 费用.备注);
+                子级节点 = AddChildElement(父级节点, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(275014));
+                AddAttribute(子级节点, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), 费用.名称);
+                AddAttribute(子级节点, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268772), 费用.费率);
+                AddAttribute(子级节点, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25780), 费用.金额);
+                AddAttribute(子级节点, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), 费用.计算基数);
+                AddAttribute(子级节点, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(159650));
+                AddAttribute(子级节点, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(191442), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(31918));
+                AddAttribute(子级节点, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), 费用.备注);
 
                 // Recursion writes each item's children as elements nested inside its own element.
                 // The depth follows the fee tree with no limit, so a cycle in 子费项列表 would never

@@ -162,31 +162,31 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             // The attributes are written in a fixed order. Reordering these calls changes
             // attribute order in the exported XML, even though the values themselves stay the
             // same.
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), amount01);
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(271120), amount02);
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(271238), amount03);
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298242), amount04);
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298266), amount05);
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(271726), amount06);
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(271760), amount07);
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(271802), amount08);
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(271856), amount09);
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(271918), amount10);
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298306), amount11);
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298356), amount12);
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298390), amount13);
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298420), amount14);
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298430), amount15);
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298444), amount16);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), amount01);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(271120), amount02);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(271238), amount03);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298242), amount04);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298266), amount05);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(271726), amount06);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(271760), amount07);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(271802), amount08);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(271856), amount09);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(271918), amount10);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298306), amount11);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298356), amount12);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298390), amount13);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298420), amount14);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298430), amount15);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298444), amount16);
             // This attribute is the sum of the next two. For example, amount17 = 1200.5 and
             // amount18 = 300 give 1500.5. If either code is absent, its part counts as 0.
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298464), amount17 + amount18);
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268584), amount17);
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298510), amount18);
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298544), amount19);
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298562), amount20);
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(270624), amount21);
-            jBErYsqiBm0(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298582), amount22);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298464), amount17 + amount18);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268584), amount17);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298510), amount18);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298544), amount19);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298562), amount20);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(270624), amount21);
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298582), amount22);
         }
 
         /// <summary>
@@ -203,10 +203,10 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             {
                 // The child must be created first, because the three attribute writes target it
                 // and not parent.
-                XElement xElement = dQPrYT0G5lA(parent, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268816));
-                whkrYZIDgXM(xElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), name);
-                jBErYsqiBm0(xElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), amount);
-                whkrYZIDgXM(xElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), note);
+                XElement xElement = AddElement(parent, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268816));
+                AddAttribute(xElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), name);
+                AddNumberAttribute(xElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), amount);
+                AddAttribute(xElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), note);
             }
             catch
             {

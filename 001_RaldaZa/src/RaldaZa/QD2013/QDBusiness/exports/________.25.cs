@@ -19,14 +19,14 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             {
                 // Each section element is created before any data is written, so all eight
                 // sections exist in the output even when no unit project is supplied.
-                XElement dwgcElement = dQPrYT0G5lA(xElement, "Dwgc");
-                XElement jsgsElement = dQPrYT0G5lA(xElement, "Jsgs");
-                XElement showQdElement = dQPrYT0G5lA(xElement, "showqd");
-                XElement zfstxzElement = dQPrYT0G5lA(xElement, "Zfstxz");
-                XElement jgsmElement = dQPrYT0G5lA(xElement, "Jgsm");
-                XElement gcxxElement = dQPrYT0G5lA(xElement, "Gcxx");
-                XElement factorsElement = dQPrYT0G5lA(xElement, "Factors");
-                XElement gcqdElement = dQPrYT0G5lA(xElement, "Gcqd");
+                XElement dwgcElement = AddElement(xElement, "Dwgc");
+                XElement jsgsElement = AddElement(xElement, "Jsgs");
+                XElement showQdElement = AddElement(xElement, "showqd");
+                XElement zfstxzElement = AddElement(xElement, "Zfstxz");
+                XElement jgsmElement = AddElement(xElement, "Jgsm");
+                XElement gcxxElement = AddElement(xElement, "Gcxx");
+                XElement factorsElement = AddElement(xElement, "Factors");
+                XElement gcqdElement = AddElement(xElement, "Gcqd");
                 if (dwgcModel != null)
                 {
                     zbfrYDS8UXy(dwgcElement, dwgcModel.GetZFHT());
@@ -67,18 +67,18 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         {
             if (fyTable == null)
             {
-                whkrYZIDgXM(xElement, "Code", "");
+                AddAttribute(xElement, "Code", "");
             }
             else
             {
-                whkrYZIDgXM(xElement, "Code", fyTable.Bh);
+                AddAttribute(xElement, "Code", fyTable.Bh);
             }
             
-            jBErYsqiBm0(xElement, "Fee", fyTable == null ? 0 : fyTable.GetTotalFee(""));
-            jBErYsqiBm0(xElement, "Sqr", 0);
+            AddNumberAttribute(xElement, "Fee", fyTable == null ? 0 : fyTable.GetTotalFee(""));
+            AddNumberAttribute(xElement, "Sqr", 0);
             // The date is always a fixed placeholder, because no application date is exported.
-            whkrYZIDgXM(xElement, "Sqrq", "1970-01-01");
-            whkrYZIDgXM(xElement, "Rate", "");
+            AddAttribute(xElement, "Sqrq", "1970-01-01");
+            AddAttribute(xElement, "Rate", "");
 
             if (fyTable == null)
             {
@@ -91,11 +91,11 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 // element, so nested detail comes first.
                 if (fyItem.GetBHSSubItems().Any())
                 {
-                    XElement subItemsElement = dQPrYT0G5lA(xElement, "SubItems");
+                    XElement subItemsElement = AddElement(xElement, "SubItems");
 
                     JNWrYjWqutd(subItemsElement, fyItem);
                 }
-                XElement itemElement = dQPrYT0G5lA(xElement, "Item");
+                XElement itemElement = AddElement(xElement, "Item");
                 
                 KdYrYAA2D1Z(itemElement, fyItem);
             }
@@ -107,13 +107,13 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// </summary>
         private void JNWrYjWqutd(XElement xElement, FyItem fyItem)
         {
-            whkrYZIDgXM(xElement, "Code", fyItem.Code);
-            whkrYZIDgXM(xElement, "Name", fyItem.Name);
-            jBErYsqiBm0(xElement, "Fee", fyItem.BHSFee);
-            jBErYsqiBm0(xElement, "Sqr", 0);
-            whkrYZIDgXM(xElement, "Sqrq", "");
-            jBErYsqiBm0(xElement, "year", 0);
-            whkrYZIDgXM(xElement, "Rate", fyItem.Rate);
+            AddAttribute(xElement, "Code", fyItem.Code);
+            AddAttribute(xElement, "Name", fyItem.Name);
+            AddNumberAttribute(xElement, "Fee", fyItem.BHSFee);
+            AddNumberAttribute(xElement, "Sqr", 0);
+            AddAttribute(xElement, "Sqrq", "");
+            AddNumberAttribute(xElement, "year", 0);
+            AddAttribute(xElement, "Rate", fyItem.Rate);
 
             // item
             foreach (FyItem subFyItem in fyItem.GetBHSSubItems())
@@ -122,11 +122,11 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 // written only as Item elements.
                 if (subFyItem.GetBHSSubItems().Any())
                 {
-                    XElement subItemsElement = dQPrYT0G5lA(xElement, "SubItems");
+                    XElement subItemsElement = AddElement(xElement, "SubItems");
 
                     JNWrYjWqutd(subItemsElement, subFyItem);
                 }
-                XElement subItemElement = dQPrYT0G5lA(xElement, "Item");
+                XElement subItemElement = AddElement(xElement, "Item");
                 KdYrYAA2D1Z(subItemElement, subFyItem);
             }
         }
@@ -137,15 +137,15 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// </summary>
         private void KdYrYAA2D1Z(XElement xElement, FyItem fyItem)
         {
-            whkrYZIDgXM(xElement, "Code", fyItem.Code);
-            whkrYZIDgXM(xElement, "Name", fyItem.Name);
-            jBErYsqiBm0(xElement, "total", fyItem.GetTotalFee());
-            whkrYZIDgXM(xElement, "time", Convert.ToString(fyItem.ShowText));
-            jBErYsqiBm0(xElement, "Fee", fyItem.BHSFee);
-            jBErYsqiBm0(xElement, "Sqr", 0);
-            whkrYZIDgXM(xElement, "Sqrq", "");
-            jBErYsqiBm0(xElement, "year", 0);
-            whkrYZIDgXM(xElement, "Rate", fyItem.Rate);
+            AddAttribute(xElement, "Code", fyItem.Code);
+            AddAttribute(xElement, "Name", fyItem.Name);
+            AddNumberAttribute(xElement, "total", fyItem.GetTotalFee());
+            AddAttribute(xElement, "time", Convert.ToString(fyItem.ShowText));
+            AddNumberAttribute(xElement, "Fee", fyItem.BHSFee);
+            AddNumberAttribute(xElement, "Sqr", 0);
+            AddAttribute(xElement, "Sqrq", "");
+            AddNumberAttribute(xElement, "year", 0);
+            AddAttribute(xElement, "Rate", fyItem.Rate);
         }
 
         /// <summary>
@@ -154,14 +154,14 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// </summary>
         private void BKsrYWnu5uR(XElement xElement, FyTable fyTable = null)
         {
-            whkrYZIDgXM(xElement, "Code", fyTable == null ? "" : fyTable.Bh);
+            AddAttribute(xElement, "Code", fyTable == null ? "" : fyTable.Bh);
             if (fyTable != null)
             {
-                jBErYsqiBm0(xElement, "Fee", fyTable.GetTotalFee(""));
+                AddNumberAttribute(xElement, "Fee", fyTable.GetTotalFee(""));
             }
             // Sqrq is set to the text "true" here, not a date as in the other sections.
-            whkrYZIDgXM(xElement, "Sqrq", "true");
-            whkrYZIDgXM(xElement, "Rate", "");
+            AddAttribute(xElement, "Sqrq", "true");
+            AddAttribute(xElement, "Rate", "");
             if (fyTable == null)
             {
                 return;
@@ -172,11 +172,11 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             {
                 if (fyItem.Any<FyItem>())
                 {
-                    XElement subItemsElement = dQPrYT0G5lA(xElement, "SubItems");
+                    XElement subItemsElement = AddElement(xElement, "SubItems");
 
                     SgKrYeXrIGp(subItemsElement, fyItem);
                 }
-                XElement itemElement = dQPrYT0G5lA(xElement, "Item");
+                XElement itemElement = AddElement(xElement, "Item");
                 Ge1rYHXRccB(itemElement, fyItem);
             }
         }
@@ -187,20 +187,20 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// </summary>
         private void SgKrYeXrIGp(XElement xElement, FyItem fyItem)
         {
-            whkrYZIDgXM(xElement, "Code", fyItem.Code);
-            whkrYZIDgXM(xElement, "Name", fyItem.Name);
-            jBErYsqiBm0(xElement, "Fee", fyItem.BHSFee);
-            jBErYsqiBm0(xElement, "year", 0);
-            whkrYZIDgXM(xElement, "Rate", fyItem.Rate);
+            AddAttribute(xElement, "Code", fyItem.Code);
+            AddAttribute(xElement, "Name", fyItem.Name);
+            AddNumberAttribute(xElement, "Fee", fyItem.BHSFee);
+            AddNumberAttribute(xElement, "year", 0);
+            AddAttribute(xElement, "Rate", fyItem.Rate);
 
             foreach (FyItem subFyItem in fyItem)
             {
                 if (subFyItem.Any<FyItem>())
                 {
-                    XElement subItemsElement = dQPrYT0G5lA(xElement, "SubItems");
+                    XElement subItemsElement = AddElement(xElement, "SubItems");
                     SgKrYeXrIGp(subItemsElement, subFyItem);
                 }
-                XElement subItemElement = dQPrYT0G5lA(xElement, "Item");
+                XElement subItemElement = AddElement(xElement, "Item");
                 Ge1rYHXRccB(subItemElement, subFyItem);
             }
 

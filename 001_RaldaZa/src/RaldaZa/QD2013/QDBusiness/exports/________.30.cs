@@ -18,13 +18,13 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// different accessor than the detail form at line 35.
         /// </summary>
         private void WriteFyItemSummary(XElement a, FyItem b) {
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), (string) edo4vgJWT26jvt3n4rkL(b));
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268772), (string) ACIxoHJC6GWjmB8WXp35((object) kBjPN9JumVgL0DRtFdE3(b)));
-            jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25780), aPwGwjJuN2dYEnE5Rffk(b));
-            jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), rPp6sbJuqBh1wQaJUN6j(b));
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), "");
-            jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(191442), 0d);
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), (string) VAnCsYJuzvaLwHbYO32d(b));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), (string) edo4vgJWT26jvt3n4rkL(b));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268772), (string) ACIxoHJC6GWjmB8WXp35((object) kBjPN9JumVgL0DRtFdE3(b)));
+            AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25780), aPwGwjJuN2dYEnE5Rffk(b));
+            AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), rPp6sbJuqBh1wQaJUN6j(b));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), "");
+            AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(191442), 0d);
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), (string) VAnCsYJuzvaLwHbYO32d(b));
         }
 
         /// <summary>
@@ -32,14 +32,14 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// target format is read by position, so keep new attributes at the end or match the spec.
         /// </summary>
         private void WriteFyItemDetail(XElement a, FyItem b) {
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), (string) XvGnSiJuhL8DvHyot3GY(b));
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268070), (string) Eiq2foJCcXeDT6b20Lle(b));
-            jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268096), NBahx0JCJY9Q2F8d08Ki(b));
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268772), (string) ACIxoHJC6GWjmB8WXp35((object) kBjPN9JumVgL0DRtFdE3(b)));
-            jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268082), ViF3CDJCKcMFcCjOjPlo(b));
-            jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25780), aPwGwjJuN2dYEnE5Rffk(b));
-            jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), GLJoqtJCjjF1JJ0dRcWJ(b));
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), (string) VAnCsYJuzvaLwHbYO32d(b));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), (string) XvGnSiJuhL8DvHyot3GY(b));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268070), (string) Eiq2foJCcXeDT6b20Lle(b));
+            AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268096), NBahx0JCJY9Q2F8d08Ki(b));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268772), (string) ACIxoHJC6GWjmB8WXp35((object) kBjPN9JumVgL0DRtFdE3(b)));
+            AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268082), ViF3CDJCKcMFcCjOjPlo(b));
+            AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25780), aPwGwjJuN2dYEnE5Rffk(b));
+            AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), GLJoqtJCjjF1JJ0dRcWJ(b));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), (string) VAnCsYJuzvaLwHbYO32d(b));
         }
 
         /// <summary>
@@ -47,10 +47,10 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// value, with no placeholders.
         /// </summary>
         private void WriteFyItemBrief(XElement a, FyItem b) {
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), (string) edo4vgJWT26jvt3n4rkL(b));
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268070), (string) Eiq2foJCcXeDT6b20Lle(b));
-            jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), rPp6sbJuqBh1wQaJUN6j(b));
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), (string) VAnCsYJuzvaLwHbYO32d(b));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), (string) edo4vgJWT26jvt3n4rkL(b));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268070), (string) Eiq2foJCcXeDT6b20Lle(b));
+            AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), rPp6sbJuqBh1wQaJUN6j(b));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), (string) VAnCsYJuzvaLwHbYO32d(b));
         }
         
         /// <summary>
@@ -60,17 +60,17 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// </summary>
         private void WriteFyTableAttributes(XElement a, FyTable b = null) {
             if (b != null) {
-                whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), (string) edo4vgJWT26jvt3n4rkL(b));
-                jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), rPp6sbJuqBh1wQaJUN6j(b));
+                AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), (string) edo4vgJWT26jvt3n4rkL(b));
+                AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), rPp6sbJuqBh1wQaJUN6j(b));
                 // The two trailing attributes are always empty here, even for a real table, while
                 // the fee items below do get a value for the last one.
-                whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), "");
-                whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), "");
+                AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), "");
+                AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), "");
                 // Returns early so the null-table branch below never adds a second copy of the
                 // first attribute.
                 return;
             }
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), "");
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), "");
         }
 
         /// <summary>
@@ -103,11 +103,11 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             FyTable table = (FyTable) gBYY7ZJC7GmDSpFnK50S(myMRU3Jui4lVYwn4YmMA(ProjectDoc));
             WriteFyTableAttributes(a, table);
             foreach (FyItem item in (GList<FyItem>) lWYvqfJukuFm4VOgF0OC(table)) {
-                var itemE = dQPrYT0G5lA(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(303260));
+                var itemE = AddElement(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(303260));
                 // Each child gets two attributes of its own before the shared detail fields, so
                 // these two come first on every item element.
-                whkrYZIDgXM(itemE, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268054), (string) zC382wJCMYynaq5oHdV5(item));
-                whkrYZIDgXM(itemE, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(230622), (string) RcZwIWJCOmPpVhK7X7Ah(item));
+                AddAttribute(itemE, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268054), (string) zC382wJCMYynaq5oHdV5(item));
+                AddAttribute(itemE, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(230622), (string) RcZwIWJCOmPpVhK7X7Ah(item));
                 WriteFyItemDetail(itemE, item);
             }
         }
@@ -118,15 +118,15 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// numeric formatter used by the other empty-item writers.
         /// </summary>
         private void WriteEmptyPricedItem(XElement a) {
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268054), "");
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), "");
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268472), "");
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268070), "");
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268096), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(31912));
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268082), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(31912));
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(31912));
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(191442), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(31918));
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), "");
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268054), "");
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), "");
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268472), "");
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268070), "");
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268096), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(31912));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268082), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(31912));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(31912));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(191442), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(31918));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), "");
         }
 
         /// <summary>
@@ -134,15 +134,15 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// numeric writer, so both placeholder kinds may not format zero the same way.
         /// </summary>
         private void WriteEmptyRatedItem(XElement a) {
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268054), "");
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), "");
-            jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268096), 0d);
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268772), "");
-            jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25780), 0d);
-            jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), 0d);
-            jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298616), 0d);
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), "");
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), "");
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268054), "");
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), "");
+            AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268096), 0d);
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268772), "");
+            AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25780), 0d);
+            AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), 0d);
+            AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(298616), 0d);
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), "");
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), "");
         }
 
         /// <summary>
@@ -150,10 +150,10 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// fields.
         /// </summary>
         private void WriteEmptyBasicItem(XElement a) {
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), "");
-            jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), 0d);
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), "");
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), "");
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), "");
+            AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), 0d);
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), "");
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), "");
         }
 
         /// <summary>
@@ -162,25 +162,25 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// attributes from the output, not leave them empty.
         /// </summary>
         private void WriteClHzItem(XElement a, ClHz.ClHzItem b) {
-            jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), cQqaN9JCauOCQ5GOnnXX(b));
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268054), (string) TfWN7gJCt9M2wiuFf3VO(b));
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), (string) ExMJVsJCUe2tmQRG2W8V(b));
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268472), (string) kQOGpJJC9XvR0DQymlFO(b));
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268070), (string) veUfdnJCn65lpQrhXOoO(b));
-            jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268082), Plsy5PJCeqmYGjTfmojW(b));
-            jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299722), 0d);
-            jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299750), 0d);
-            jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268096), dxZM2vJCioyXAdPrMm5g(b));
-            jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), uQdGYgJCk2K6KWGaDm2B(b));
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299780), "");
-            jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299412), 0d);
-            jBErYsqiBm0(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268556), 0d);
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299626), "");
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299806), (string) athFLdJCh60YOiVuKyML(b));
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(289900), (string) NMAT2nJCyNSYEdcFsxNG(b));
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(289930), "");
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268632), (string) En4WfgJCssJstJk6LYd0(b));
-            whkrYZIDgXM(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), (string) QKuuuOJCIBQkJFrVNCcg(b));
+            AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), cQqaN9JCauOCQ5GOnnXX(b));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268054), (string) TfWN7gJCt9M2wiuFf3VO(b));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), (string) ExMJVsJCUe2tmQRG2W8V(b));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268472), (string) kQOGpJJC9XvR0DQymlFO(b));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268070), (string) veUfdnJCn65lpQrhXOoO(b));
+            AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268082), Plsy5PJCeqmYGjTfmojW(b));
+            AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299722), 0d);
+            AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299750), 0d);
+            AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268096), dxZM2vJCioyXAdPrMm5g(b));
+            AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), uQdGYgJCk2K6KWGaDm2B(b));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299780), "");
+            AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299412), 0d);
+            AddNumberAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268556), 0d);
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299626), "");
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299806), (string) athFLdJCh60YOiVuKyML(b));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(289900), (string) NMAT2nJCyNSYEdcFsxNG(b));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(289930), "");
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268632), (string) En4WfgJCssJstJk6LYd0(b));
+            AddAttribute(a, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), (string) QKuuuOJCIBQkJFrVNCcg(b));
         }
 
         /// <summary>

@@ -37,46 +37,46 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             // The original exception and its stack trace are dropped.
             try
             {
-                SiQrxAT3l1v(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268054), XlpOsnJtrCyfp4DW9AnH(clHzItem));
-                SiQrxAT3l1v(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), V1PVSrJtjYDOVyCDEEph(clHzItem));
-                SiQrxAT3l1v(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268472), JAZayWJt7EcO4xvWMfjV(clHzItem));
-                SiQrxAT3l1v(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268070), R1G2q6JtG7SKbRHyxGMg(clHzItem));
-                cgtrxeFBssg(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268096), J7pefeJtENsE3qMHRDpE(clHzItem));
-                SiQrxAT3l1v(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299412), "");
-                cgtrxeFBssg(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268556), aVOXemJt2EU2pbj9OD1b(clHzItem));
-                cgtrxeFBssg(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(270758), 0d);
-                cgtrxeFBssg(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(274224), 0d);
-                cgtrxeFBssg(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(274200), 0d);
-                cgtrxeFBssg(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(274174), 0d);
-                cgtrxeFBssg(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(274154), 0d);
-                cgtrxeFBssg(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299440), 0d);
-                cgtrxeFBssg(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299470), 0d);
-                cgtrxeFBssg(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268530), jxJw6MJtbjx8vgNb9VyH(clHzItem));
-                cgtrxeFBssg(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299494), 0d);
-                cgtrxeFBssg(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299514), 0d);
-                cgtrxeFBssg(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299530), 0d);
-                cgtrxeFBssg(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268502), s3FOqPJtqJ3TYdnTBark(clHzItem));
+                AddAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268054), XlpOsnJtrCyfp4DW9AnH(clHzItem));
+                AddAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), V1PVSrJtjYDOVyCDEEph(clHzItem));
+                AddAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268472), JAZayWJt7EcO4xvWMfjV(clHzItem));
+                AddAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268070), R1G2q6JtG7SKbRHyxGMg(clHzItem));
+                AddNumberAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268096), J7pefeJtENsE3qMHRDpE(clHzItem));
+                AddAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299412), "");
+                AddNumberAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268556), aVOXemJt2EU2pbj9OD1b(clHzItem));
+                AddNumberAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(270758), 0d);
+                AddNumberAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(274224), 0d);
+                AddNumberAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(274200), 0d);
+                AddNumberAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(274174), 0d);
+                AddNumberAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(274154), 0d);
+                AddNumberAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299440), 0d);
+                AddNumberAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299470), 0d);
+                AddNumberAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268530), jxJw6MJtbjx8vgNb9VyH(clHzItem));
+                AddNumberAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299494), 0d);
+                AddNumberAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299514), 0d);
+                AddNumberAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299530), 0d);
+                AddNumberAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268502), s3FOqPJtqJ3TYdnTBark(clHzItem));
                 // The category code is derived from the item's name text by 材料类别号, not taken from
                 // a stored field.
-                cgtrxeFBssg(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(191442), 材料类别号((string)y6teYBJtcLGSC7l7xkYw(clHzItem)));
-                SiQrxAT3l1v(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299554), "");
-                cgtrxeFBssg(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299568), 0d);
+                AddNumberAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(191442), 材料类别号((string)y6teYBJtcLGSC7l7xkYw(clHzItem)));
+                AddAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299554), "");
+                AddNumberAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299568), 0d);
                 // This flag is true only when the same name text matches a fixed text, so it is
                 // computed from the name rather than stored on the item.
                 ABmrxWsQEF0(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299586), UBlFPrJCVI45CIehwcxd(y6teYBJtcLGSC7l7xkYw(clHzItem), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(164830)));
-                cgtrxeFBssg(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299606), 0d);
+                AddNumberAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299606), 0d);
                 ABmrxWsQEF0(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268584), uNFh2IJtJieOcX8GXHM6(clHzItem));
                 ABmrxWsQEF0(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(271760), false);
                 // Maps the item's type text to a numeric code: the first matching text gives 1,
                 // the second 2, the third 3, and any other text gives 0. The checks run in this
                 // order, so an item matching more than one text takes the lowest code.
-                cgtrxeFBssg(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268654), UBlFPrJCVI45CIehwcxd(UDhxnMJt6FTCLAeiyT2s(clHzItem), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268686)) ? 1 : (UBlFPrJCVI45CIehwcxd(UDhxnMJt6FTCLAeiyT2s(clHzItem), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(180640)) ? 2 : (UBlFPrJCVI45CIehwcxd(UDhxnMJt6FTCLAeiyT2s(clHzItem), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268674)) ? 3 : 0)));
-                SiQrxAT3l1v(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299626), "");
-                SiQrxAT3l1v(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268612), q1emUnJtKR7CmHTihMLY(clHzItem));
-                SiQrxAT3l1v(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(289900), kpWPKtJtMGCfyAryH8gi(clHzItem));
-                SiQrxAT3l1v(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(289930), "");
-                SiQrxAT3l1v(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268632), iE8rVDJtTK9s9PDILiad(clHzItem));
-                SiQrxAT3l1v(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), wnAPdvJtWjC7G44KamJO(clHzItem));
+                AddNumberAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268654), UBlFPrJCVI45CIehwcxd(UDhxnMJt6FTCLAeiyT2s(clHzItem), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268686)) ? 1 : (UBlFPrJCVI45CIehwcxd(UDhxnMJt6FTCLAeiyT2s(clHzItem), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(180640)) ? 2 : (UBlFPrJCVI45CIehwcxd(UDhxnMJt6FTCLAeiyT2s(clHzItem), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268674)) ? 3 : 0)));
+                AddAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299626), "");
+                AddAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268612), q1emUnJtKR7CmHTihMLY(clHzItem));
+                AddAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(289900), kpWPKtJtMGCfyAryH8gi(clHzItem));
+                AddAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(289930), "");
+                AddAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268632), iE8rVDJtTK9s9PDILiad(clHzItem));
+                AddAttribute(cp信息dxElement, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), wnAPdvJtWjC7G44KamJO(clHzItem));
             }
             catch
             {
@@ -125,11 +125,11 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// </summary>
         private void 费用树信息(XElement element, FyItem item = null)
         {
-            SiQrxAT3l1v(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), (item == null ? "" : pXWCBaJX7yrbFtnWBPAQ(item)));
+            AddAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), (item == null ? "" : pXWCBaJX7yrbFtnWBPAQ(item)));
             if (item != null)
-                cgtrxeFBssg(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), K6BxPlJdlUFUg3Xm5VS3(item));
-            SiQrxAT3l1v(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(180558));
-            SiQrxAT3l1v(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), (item == null ? "" : hlfrbPJXOALuQkXHBrId(item)));
+                AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), K6BxPlJdlUFUg3Xm5VS3(item));
+            AddAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(180558));
+            AddAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), (item == null ? "" : hlfrbPJXOALuQkXHBrId(item)));
             if (item != null)
             {
                 // Children that are subtrees get a subtree element and are walked in full; leaf
@@ -138,9 +138,9 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 foreach (var child in NZG15hJX4VYO0LkkavV2(item))
                 {
                     if (CEIVGMJXwD1Vv92kuglE(child))
-                        费用子树信息(abXrxjnfCtm(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299314)), child);
+                        费用子树信息(AddElement(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299314)), child);
                     else
-                        费用项信息(abXrxjnfCtm(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299374)), child);
+                        费用项信息(AddElement(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299374)), child);
                 }
             }
         }
@@ -151,17 +151,17 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// </summary>
         private void kjbsldjb(XElement element, FyItem item = null)
         {
-            SiQrxAT3l1v(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), (item == null ? "" : pXWCBaJX7yrbFtnWBPAQ(item)));
+            AddAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), (item == null ? "" : pXWCBaJX7yrbFtnWBPAQ(item)));
             if (item != null)
-                cgtrxeFBssg(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), K6BxPlJdlUFUg3Xm5VS3(item));
-            SiQrxAT3l1v(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232646));
+                AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), K6BxPlJdlUFUg3Xm5VS3(item));
+            AddAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232646));
 
-            SiQrxAT3l1v(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), (item == null ? "" : hlfrbPJXOALuQkXHBrId(item)));
+            AddAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), (item == null ? "" : hlfrbPJXOALuQkXHBrId(item)));
             if (item != null)
             {
                 foreach (var child in NZG15hJX4VYO0LkkavV2(item))
                 {
-                    var childElement = abXrxjnfCtm(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(269344));
+                    var childElement = AddElement(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(269344));
                     费用项信息(childElement, child);
                 }
             }
@@ -179,11 +179,11 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             {
                 if (CEIVGMJXwD1Vv92kuglE(child))
                 {
-                    var subTree = abXrxjnfCtm(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299314));
+                    var subTree = AddElement(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299314));
                     费用子树信息(subTree, child);
                 }
                 else
-                    费用项信息(abXrxjnfCtm(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299374)), child);
+                    费用项信息(AddElement(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299374)), child);
             }
         }
         /// <summary>
@@ -192,15 +192,15 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// </summary>
         private void 费用项信息(XElement element, FyItem item)
         {
-            SiQrxAT3l1v(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), pXWCBaJX7yrbFtnWBPAQ(item));
-            SiQrxAT3l1v(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299354), yD85ZPJdzrQdHQ2s5Yhp(item));
+            AddAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), pXWCBaJX7yrbFtnWBPAQ(item));
+            AddAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299354), yD85ZPJdzrQdHQ2s5Yhp(item));
             // The value is passed through a conversion helper before it is written, rather than
             // written as stored.
-            SiQrxAT3l1v(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268772), oD1TM3JXFcYOGxKfdN4d(IgqM5OJXLvU0N9yF7fOH(item)));
-            cgtrxeFBssg(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25780), QZwbepJXaLNhIrlTndXQ(item));
-            cgtrxeFBssg(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), K6BxPlJdlUFUg3Xm5VS3(item));
-            SiQrxAT3l1v(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), jZWFKbJdNSUl7s0ajdQq(item));
-            SiQrxAT3l1v(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), hlfrbPJXOALuQkXHBrId(item));
+            AddAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268772), oD1TM3JXFcYOGxKfdN4d(IgqM5OJXLvU0N9yF7fOH(item)));
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25780), QZwbepJXaLNhIrlTndXQ(item));
+            AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), K6BxPlJdlUFUg3Xm5VS3(item));
+            AddAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), jZWFKbJdNSUl7s0ajdQq(item));
+            AddAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), hlfrbPJXOALuQkXHBrId(item));
         }
     }
 }

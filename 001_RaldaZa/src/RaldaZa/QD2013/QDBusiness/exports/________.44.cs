@@ -21,15 +21,15 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 			// Writes the fee line's attributes in a fixed order. String values go through
 			// SiQrxAT3l1v and numeric values through cgtrxeFBssg, so the helper must match the
 			// value's type.
-			SiQrxAT3l1v(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), (string)GetElementName(item));
-			SiQrxAT3l1v(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268772), (string)oD1TM3JXFcYOGxKfdN4d((object)IgqM5OJXLvU0N9yF7fOH(item)));
-			cgtrxeFBssg(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25780), QZwbepJXaLNhIrlTndXQ(item));
-			cgtrxeFBssg(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), GetJe(item));
+			AddAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), (string)GetElementName(item));
+			AddAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268772), (string)oD1TM3JXFcYOGxKfdN4d((object)IgqM5OJXLvU0N9yF7fOH(item)));
+			AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25780), QZwbepJXaLNhIrlTndXQ(item));
+			AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), GetJe(item));
 			// This attribute is always written with an empty string, whatever the item holds.
-			SiQrxAT3l1v(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), (string)"");
+			AddAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), (string)"");
 			// This attribute is always written as zero, so the item's own data never reaches it.
-			cgtrxeFBssg(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(191442), 0d);
-			SiQrxAT3l1v(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), (string)hlfrbPJXOALuQkXHBrId(item));
+			AddNumberAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(191442), 0d);
+			AddAttribute(element, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), (string)hlfrbPJXOALuQkXHBrId(item));
 		}
 
 		internal static bool AlwaysTrue()

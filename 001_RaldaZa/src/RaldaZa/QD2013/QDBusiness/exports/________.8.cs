@@ -23,32 +23,32 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             foreach (FyItem fyitem in dwgc.FyListManager.GetAll())
             {
                 node = AddNode(nodeObj, "JBFYItem");
-                AddAttribut(node, "序号", fyitem.XHao);
-                AddAttribut(node, "阿拉伯数字编号", fyitem.XHao);
-                AddAttribut(node, "序号名称", fyitem.XHao);
-                AddAttribut(node, "费用名称", fyitem.XHao);
-                AddAttribut(node, "计算公式", fyitem.JSGS);
-                AddAttribut(node, "费率", fyitem.FeiLv.ToString());
-                AddAttribut(node, "是否可能修改", fyitem.SFKXG ? "1" : "0");
-                AddAttribut(node, "备用", fyitem.BeiYong);
-                AddAttribut(node, "锁定行标记", fyitem.LockRow ? "1" : "0");
+                AddAttribute(node, "序号", fyitem.XHao);
+                AddAttribute(node, "阿拉伯数字编号", fyitem.XHao);
+                AddAttribute(node, "序号名称", fyitem.XHao);
+                AddAttribute(node, "费用名称", fyitem.XHao);
+                AddAttribute(node, "计算公式", fyitem.JSGS);
+                AddAttribute(node, "费率", fyitem.FeiLv.ToString());
+                AddAttribute(node, "是否可能修改", fyitem.SFKXG ? "1" : "0");
+                AddAttribute(node, "备用", fyitem.BeiYong);
+                AddAttribute(node, "锁定行标记", fyitem.LockRow ? "1" : "0");
                 // Only these four exact, case-sensitive XMMC values get a ClItems section. Any
                 // other fee item keeps just the nine attributes written above.
                 if (fyitem.XMMC == "分部分项工程费")
                 {
                     node = node.Element(New("ClItems"));
-                    AddAttribut(node, "合计", "0");
-                    AddAttribut(node, "生产工人工资合计", "0");
-                    AddAttribut(node, "市场价材料费合计", "0");
-                    AddAttribut(node, "机械费合计", "0");
-                    AddAttribut(node, "管理费及利润合计", "0");
-                    AddAttribut(node, "导出项目文件", "");
-                    AddAttribut(node, "工料机文件", "");
-                    AddAttribut(node, "单价总价", "0");
-                    AddAttribut(node, "生产工人工资总价", "0");
-                    AddAttribut(node, "市场价材料费总价", "0");
-                    AddAttribut(node, "机械费总价", "0");
-                    AddAttribut(node, "管理费及利润总价", "0");
+                    AddAttribute(node, "合计", "0");
+                    AddAttribute(node, "生产工人工资合计", "0");
+                    AddAttribute(node, "市场价材料费合计", "0");
+                    AddAttribute(node, "机械费合计", "0");
+                    AddAttribute(node, "管理费及利润合计", "0");
+                    AddAttribute(node, "导出项目文件", "");
+                    AddAttribute(node, "工料机文件", "");
+                    AddAttribute(node, "单价总价", "0");
+                    AddAttribute(node, "生产工人工资总价", "0");
+                    AddAttribute(node, "市场价材料费总价", "0");
+                    AddAttribute(node, "机械费总价", "0");
+                    AddAttribute(node, "管理费及利润总价", "0");
                     // When the list is null or empty, the section keeps only its zero totals and
                     // blank file names. The loop then moves on to the next fee item.
                     if (fyitem.GXFYFYL_YSJ == null || fyitem.GXFYFYL_YSJ.Count <= 0)
@@ -58,19 +58,19 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                     foreach (ClHzItem clhzitem in fyitem.GXFYFYL_YSJ)
                     {
                         node = AddNode(node, "ClItem");
-                        AddAttribut(node, "编号", clhzitem.BH);
-                        AddAttribut(node, "原编号", clhzitem.GetYBh());
-                        AddAttribut(node, "名称", clhzitem.MC);
-                        AddAttribut(node, "规格", clhzitem.GG);
-                        AddAttribut(node, "单位", clhzitem.DW);
-                        AddAttribut(node, "数量", clhzitem.SL.ToString());
-                        AddAttribut(node, "单价", clhzitem.DJ.ToString());
-                        AddAttribut(node, "合计", clhzitem.HJ.ToString());
-                        AddAttribut(node, "生产工人工资单价", clhzitem.CC.ToString());
-                        AddAttribut(node, "生产工人工资合计", clhzitem.CC.ToString());
-                        AddAttribut(node, "市场价材料费合计", clhzitem.PP.ToString());
-                        AddAttribut(node, "机械费合计", clhzitem.Zldj.ToString());
-                        AddAttribut(node, "管理费及利润合计", clhzitem.BZ.ToString());
+                        AddAttribute(node, "编号", clhzitem.BH);
+                        AddAttribute(node, "原编号", clhzitem.GetYBh());
+                        AddAttribute(node, "名称", clhzitem.MC);
+                        AddAttribute(node, "规格", clhzitem.GG);
+                        AddAttribute(node, "单位", clhzitem.DW);
+                        AddAttribute(node, "数量", clhzitem.SL.ToString());
+                        AddAttribute(node, "单价", clhzitem.DJ.ToString());
+                        AddAttribute(node, "合计", clhzitem.HJ.ToString());
+                        AddAttribute(node, "生产工人工资单价", clhzitem.CC.ToString());
+                        AddAttribute(node, "生产工人工资合计", clhzitem.CC.ToString());
+                        AddAttribute(node, "市场价材料费合计", clhzitem.PP.ToString());
+                        AddAttribute(node, "机械费合计", clhzitem.Zldj.ToString());
+                        AddAttribute(node, "管理费及利润合计", clhzitem.BZ.ToString());
                     }
                     continue;
                 }
@@ -80,18 +80,18 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 if (fyitem.XMMC == "措施项目费")
                 {
                     node = node.Element(New("ClItems"));
-                    AddAttribut(node, "合计", "0");
-                    AddAttribut(node, "生产工人工资合计", "0");
-                    AddAttribut(node, "市场价材料费合计", "0");
-                    AddAttribut(node, "机械费合计", "0");
-                    AddAttribut(node, "管理费及利润合计", "0");
-                    AddAttribut(node, "导出项目文件", "");
-                    AddAttribut(node, "工料机文件", "");
-                    AddAttribut(node, "单价总价", "0");
-                    AddAttribut(node, "生产工人工资总价", "0");
-                    AddAttribut(node, "市场价材料费总价", "0");
-                    AddAttribut(node, "机械费总价", "0");
-                    AddAttribut(node, "管理费及利润总价", "0");
+                    AddAttribute(node, "合计", "0");
+                    AddAttribute(node, "生产工人工资合计", "0");
+                    AddAttribute(node, "市场价材料费合计", "0");
+                    AddAttribute(node, "机械费合计", "0");
+                    AddAttribute(node, "管理费及利润合计", "0");
+                    AddAttribute(node, "导出项目文件", "");
+                    AddAttribute(node, "工料机文件", "");
+                    AddAttribute(node, "单价总价", "0");
+                    AddAttribute(node, "生产工人工资总价", "0");
+                    AddAttribute(node, "市场价材料费总价", "0");
+                    AddAttribute(node, "机械费总价", "0");
+                    AddAttribute(node, "管理费及利润总价", "0");
                     // CSFYFL is tested for null before ItemList is read. ItemList itself is
                     // expected to be non-null whenever CSFYFL is set.
                     if ((fyitem.CSFYFL == null) || (fyitem.CSFYFL.ItemList.Count <= 0))
@@ -101,24 +101,24 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                     foreach (ClHzItem clhzitem in fyitem.CSFYFL.ItemList)
                     {
                         node = AddNode(node, "ClItem");
-                        AddAttribut(node, "编号", clhzitem.BH);
-                        AddAttribut(node, "原编号", clhzitem.GetYBh());
-                        AddAttribut(node, "名称", clhzitem.MC);
-                        AddAttribut(node, "规格", clhzitem.GG);
-                        AddAttribut(node, "单位", clhzitem.DW);
-                        AddAttribut(node, "数量", clhzitem.SL.ToString());
-                        AddAttribut(node, "单价", clhzitem.DJ.ToString());
+                        AddAttribute(node, "编号", clhzitem.BH);
+                        AddAttribute(node, "原编号", clhzitem.GetYBh());
+                        AddAttribute(node, "名称", clhzitem.MC);
+                        AddAttribute(node, "规格", clhzitem.GG);
+                        AddAttribute(node, "单位", clhzitem.DW);
+                        AddAttribute(node, "数量", clhzitem.SL.ToString());
+                        AddAttribute(node, "单价", clhzitem.DJ.ToString());
                         // Here each total is worked out from quantity times unit price rather than
                         // read from HJ. For example, SL 2.5 and DJ 40 give 合计 100. ToString uses
                         // the current culture's number format.
-                        AddAttribut(node, "合计", (clhzitem.SL * clhzitem.DJ).ToString());
-                        AddAttribut(node, "生产工人工资单价", clhzitem.CC.ToString());
-                        AddAttribut(node, "生产工人工资合计", (clhzitem.SL * clhzitem.CC).ToString());
-                        AddAttribut(node, "市场价材料费合计", (clhzitem.SL * clhzitem.PP).ToString());
-                        AddAttribut(node, "机械费单价", clhzitem.Zldj.ToString());
-                        AddAttribut(node, "机械费合计", (clhzitem.SL * clhzitem.Zldj).ToString());
-                        AddAttribut(node, "管理费及利润单价", clhzitem.BZ.ToString());
-                        AddAttribut(node, "管理费及利润合计", (clhzitem.SL * clhzitem.BZ).ToString());
+                        AddAttribute(node, "合计", (clhzitem.SL * clhzitem.DJ).ToString());
+                        AddAttribute(node, "生产工人工资单价", clhzitem.CC.ToString());
+                        AddAttribute(node, "生产工人工资合计", (clhzitem.SL * clhzitem.CC).ToString());
+                        AddAttribute(node, "市场价材料费合计", (clhzitem.SL * clhzitem.PP).ToString());
+                        AddAttribute(node, "机械费单价", clhzitem.Zldj.ToString());
+                        AddAttribute(node, "机械费合计", (clhzitem.SL * clhzitem.Zldj).ToString());
+                        AddAttribute(node, "管理费及利润单价", clhzitem.BZ.ToString());
+                        AddAttribute(node, "管理费及利润合计", (clhzitem.SL * clhzitem.BZ).ToString());
                     }
                     continue;
                 }
@@ -127,11 +127,11 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 if (fyitem.XMMC == "规费")
                 {
                     node = node.Element(New("ClItems"));
-                    AddAttribut(node, "合计", "0");
-                    AddAttribut(node, "生产工人工资总价", "0");
-                    AddAttribut(node, "市场价材料费总价", "0");
-                    AddAttribut(node, "机械费总价", "0");
-                    AddAttribut(node, "管理费及利润总价", "0");
+                    AddAttribute(node, "合计", "0");
+                    AddAttribute(node, "生产工人工资总价", "0");
+                    AddAttribute(node, "市场价材料费总价", "0");
+                    AddAttribute(node, "机械费总价", "0");
+                    AddAttribute(node, "管理费及利润总价", "0");
                     if ((fyitem.GFF == null) || (fyitem.GFF.GFFList.Count <= 0))
                     {
                         continue;
@@ -139,9 +139,9 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                     foreach (ClHzItem clhzitem in fyitem.GFF.GFFList)
                     {
                         node = AddNode(node, "ClItem");
-                        AddAttribut(node, "编号", clhzitem.BH);
-                        AddAttribut(node, "名称", clhzitem.MC);
-                        AddAttribut(node, "合计", clhzitem.HJ.ToString());
+                        AddAttribute(node, "编号", clhzitem.BH);
+                        AddAttribute(node, "名称", clhzitem.MC);
+                        AddAttribute(node, "合计", clhzitem.HJ.ToString());
                     }
                     continue;
                 }
@@ -152,11 +152,11 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                     continue;
                 }
                 node = node.Element(New("ClItems"));
-                AddAttribut(node, "合计", "0");
-                AddAttribut(node, "生产工人工资总价", "0");
-                AddAttribut(node, "市场价材料费总价", "0");
-                AddAttribut(node, "机械费总价", "0");
-                AddAttribut(node, "管理费及利润总价", "0");
+                AddAttribute(node, "合计", "0");
+                AddAttribute(node, "生产工人工资总价", "0");
+                AddAttribute(node, "市场价材料费总价", "0");
+                AddAttribute(node, "机械费总价", "0");
+                AddAttribute(node, "管理费及利润总价", "0");
                 if ((fyitem.QTXMFHJ == null) || (fyitem.QTXMFHJ.Count <= 0))
                 {
                     continue;
@@ -164,9 +164,9 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 foreach (ClHzItem clhzitem in fyitem.QTXMFHJ)
                 {
                     node = AddNode(node, "ClItem");
-                    AddAttribut(node, "编号", clhzitem.BH);
-                    AddAttribut(node, "名称", clhzitem.MC);
-                    AddAttribut(node, "合计", clhzitem.HJ.ToString());
+                    AddAttribute(node, "编号", clhzitem.BH);
+                    AddAttribute(node, "名称", clhzitem.MC);
+                    AddAttribute(node, "合计", clhzitem.HJ.ToString());
                 }
             }
         }
@@ -182,31 +182,31 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             // same attributes whether or not there is a fee table.
             if (fytable == null)
             {
-                AddAttribut(nodeObj, "AllSum", "0");
-                AddAttribut(nodeObj, "ClSum", "0");
-                AddAttribut(nodeObj, "FdSum", "0");
+                AddAttribute(nodeObj, "AllSum", "0");
+                AddAttribute(nodeObj, "ClSum", "0");
+                AddAttribute(nodeObj, "FdSum", "0");
             }
             else
             {
                 // The sums are always written as "0" and are not added up from the items that
                 // follow.
-                AddAttribut(nodeObj, "AllSum", "0");
-                AddAttribut(nodeObj, "ClSum", "0");
-                AddAttribut(nodeObj, "FdSum", "0");
+                AddAttribute(nodeObj, "AllSum", "0");
+                AddAttribute(nodeObj, "ClSum", "0");
+                AddAttribute(nodeObj, "FdSum", "0");
                 // Each fee item becomes one FyItem child, in the order GetAll returns them. The
                 // four numbering and name attributes all take XHao.
                 foreach (FyItem fyitem in fytable.FyListManager.GetAll())
                 {
                     XElement node = AddNode(nodeObj, "FyItem");
-                    AddAttribut(node, "序号", fyitem.XHao);
-                    AddAttribut(node, "阿拉伯数字编号", fyitem.XHao);
-                    AddAttribut(node, "序号名称", fyitem.XHao);
-                    AddAttribut(node, "费用名称", fyitem.XHao);
-                    AddAttribut(node, "计算公式", fyitem.JSGS);
-                    AddAttribut(node, "费率", fyitem.FeiLv.ToString());
-                    AddAttribut(node, "是否可能修改", fyitem.SFKXG ? "1" : "0");
-                    AddAttribut(node, "备用", fyitem.BeiYong);
-                    AddAttribut(node, "锁定行标记", fyitem.LockRow ? "1" : "0");
+                    AddAttribute(node, "序号", fyitem.XHao);
+                    AddAttribute(node, "阿拉伯数字编号", fyitem.XHao);
+                    AddAttribute(node, "序号名称", fyitem.XHao);
+                    AddAttribute(node, "费用名称", fyitem.XHao);
+                    AddAttribute(node, "计算公式", fyitem.JSGS);
+                    AddAttribute(node, "费率", fyitem.FeiLv.ToString());
+                    AddAttribute(node, "是否可能修改", fyitem.SFKXG ? "1" : "0");
+                    AddAttribute(node, "备用", fyitem.BeiYong);
+                    AddAttribute(node, "锁定行标记", fyitem.LockRow ? "1" : "0");
                 }
             }
         }
@@ -220,18 +220,18 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             foreach (ClHzItem clhzItem in list)
             {
                 XElement node2 = AddNode(nodeObj, "ClItem");
-                AddAttribut(node2, "编号", clhzItem.BH);
-                AddAttribut(node2, "原编号", clhzItem.GetYBh());
-                AddAttribut(node2, "名称", clhzItem.MC);
-                AddAttribut(node2, "规格", clhzItem.GG);
-                AddAttribut(node2, "单位", clhzItem.DW);
-                AddAttribut(node2, "数量", clhzItem.SL.ToString());
-                AddAttribut(node2, "单价", clhzItem.DJ.ToString());
-                AddAttribut(node2, "合计", clhzItem.HJ.ToString());
-                AddAttribut(node2, "生产工人工资单价", clhzItem.CC.ToString());
-                AddAttribut(node2, "市场价材料费合计", clhzItem.PP.ToString());
-                AddAttribut(node2, "机械费合计", clhzItem.Zldj.ToString());
-                AddAttribut(node2, "管理费及利润合计", clhzItem.BZ.ToString());
+                AddAttribute(node2, "编号", clhzItem.BH);
+                AddAttribute(node2, "原编号", clhzItem.GetYBh());
+                AddAttribute(node2, "名称", clhzItem.MC);
+                AddAttribute(node2, "规格", clhzItem.GG);
+                AddAttribute(node2, "单位", clhzItem.DW);
+                AddAttribute(node2, "数量", clhzItem.SL.ToString());
+                AddAttribute(node2, "单价", clhzItem.DJ.ToString());
+                AddAttribute(node2, "合计", clhzItem.HJ.ToString());
+                AddAttribute(node2, "生产工人工资单价", clhzItem.CC.ToString());
+                AddAttribute(node2, "市场价材料费合计", clhzItem.PP.ToString());
+                AddAttribute(node2, "机械费合计", clhzItem.Zldj.ToString());
+                AddAttribute(node2, "管理费及利润合计", clhzItem.BZ.ToString());
             }
         }
 
@@ -244,19 +244,19 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             foreach (ClHzItem clhzItem in clhzlist)
             {
                 XElement element = AddNode(nodeObj, "ClItem");
-                AddAttribut(element, "编号", clhzItem.BH);
-                AddAttribut(element, "原编号", clhzItem.GetYBh());
-                AddAttribut(element, "名称", clhzItem.MC);
-                AddAttribut(element, "规格", clhzItem.GG);
-                AddAttribut(element, "单位", clhzItem.DW);
-                AddAttribut(element, "数量", clhzItem.SL);
-                AddAttribut(element, "单价", clhzItem.DJ);
-                AddAttribut(element, "合计", clhzItem.HJ);
-                AddAttribut(element, "生产工人工资单价", clhzItem.CC);
-                AddAttribut(element, "生产工人工资合计", clhzItem.CC);
-                AddAttribut(element, "市场价材料费合计", clhzItem.PP);
-                AddAttribut(element, "机械费合计", clhzItem.Zldj);
-                AddAttribut(element, "管理费及利润合计", clhzItem.BZ);
+                AddAttribute(element, "编号", clhzItem.BH);
+                AddAttribute(element, "原编号", clhzItem.GetYBh());
+                AddAttribute(element, "名称", clhzItem.MC);
+                AddAttribute(element, "规格", clhzItem.GG);
+                AddAttribute(element, "单位", clhzItem.DW);
+                AddAttribute(element, "数量", clhzItem.SL);
+                AddAttribute(element, "单价", clhzItem.DJ);
+                AddAttribute(element, "合计", clhzItem.HJ);
+                AddAttribute(element, "生产工人工资单价", clhzItem.CC);
+                AddAttribute(element, "生产工人工资合计", clhzItem.CC);
+                AddAttribute(element, "市场价材料费合计", clhzItem.PP);
+                AddAttribute(element, "机械费合计", clhzItem.Zldj);
+                AddAttribute(element, "管理费及利润合计", clhzItem.BZ);
             }
         }
 
@@ -267,16 +267,16 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             // strings, and numeric fields use the double literal 0d so they go through the numeric
             // AddAttribut overload.
             XElement node = AddNode(nodeObj, "Node294894");
-            AddAttribut(node, "原编号", "");
-            AddAttribut(node, "Attr148164", "");
-            AddAttribut(node, "Attr246526", "");
-            AddAttribut(node, "Attr181092", "");
-            AddAttribut(node, "数量", 0d);
-            AddAttribut(node, "Attr294932", 0d);
-            AddAttribut(node, "Attr294944", 0d);
-            AddAttribut(node, "Attr294956", 0d);
-            AddAttribut(node, "Attr294968", 0d);
-            AddAttribut(node, "管理费及利润合计", "");
+            AddAttribute(node, "原编号", "");
+            AddAttribute(node, "Attr148164", "");
+            AddAttribute(node, "Attr246526", "");
+            AddAttribute(node, "Attr181092", "");
+            AddAttribute(node, "数量", 0d);
+            AddAttribute(node, "Attr294932", 0d);
+            AddAttribute(node, "Attr294944", 0d);
+            AddAttribute(node, "Attr294956", 0d);
+            AddAttribute(node, "Attr294968", 0d);
+            AddAttribute(node, "管理费及利润合计", "");
         }
 
         //空白合计项
@@ -284,15 +284,15 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         {
             // The zero total goes on the parent element itself. The placeholder row is then added
             // beneath it.
-            AddAttribut(nodeObj, "Attr294980", 0d);
+            AddAttribute(nodeObj, "Attr294980", 0d);
             XElement node = AddNode(nodeObj, "Node294994");
-            AddAttribut(node, "原编号", "");
-            AddAttribut(node, "Attr148164", "");
-            AddAttribut(node, "Attr246526", "");
-            AddAttribut(node, "Attr295018", 0d);
-            AddAttribut(node, "Attr295032", 0d);
-            AddAttribut(node, "Attr295048", 0d);
-            AddAttribut(node, "管理费及利润合计", "");
+            AddAttribute(node, "原编号", "");
+            AddAttribute(node, "Attr148164", "");
+            AddAttribute(node, "Attr246526", "");
+            AddAttribute(node, "Attr295018", 0d);
+            AddAttribute(node, "Attr295032", 0d);
+            AddAttribute(node, "Attr295048", 0d);
+            AddAttribute(node, "管理费及利润合计", "");
         }
 
         //空白费用分组
@@ -301,19 +301,19 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             // This is a placeholder fee group with a single blank item, so the group element is
             // never written without a child.
             XElement node = AddNode(nodeObj, "Node295324");
-            AddAttribut(node, "Attr275502", "");
-            AddAttribut(node, "Attr278284", "");
-            AddAttribut(node, "Attr245986", 0d);
+            AddAttribute(node, "Attr275502", "");
+            AddAttribute(node, "Attr278284", "");
+            AddAttribute(node, "Attr245986", 0d);
             XElement item = AddNode(node, "Node295334");
-            AddAttribut(item, "编号", "");
-            AddAttribut(item, "Attr276618", "");
-            AddAttribut(item, "Attr275502", "");
-            AddAttribut(item, "Attr276628", "");
-            AddAttribut(item, "Attr278268", "");
-            AddAttribut(item, "Attr295350", 0d);
-            AddAttribut(item, "Attr245986", 0d);
-            AddAttribut(item, "Attr278284", 0d);
-            AddAttribut(item, "管理费及利润合计", "");
+            AddAttribute(item, "编号", "");
+            AddAttribute(item, "Attr276618", "");
+            AddAttribute(item, "Attr275502", "");
+            AddAttribute(item, "Attr276628", "");
+            AddAttribute(item, "Attr278268", "");
+            AddAttribute(item, "Attr295350", 0d);
+            AddAttribute(item, "Attr245986", 0d);
+            AddAttribute(item, "Attr278284", 0d);
+            AddAttribute(item, "管理费及利润合计", "");
         }
     }
 }

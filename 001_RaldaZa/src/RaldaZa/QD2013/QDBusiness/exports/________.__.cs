@@ -18,11 +18,11 @@ public partial class 重庆全国导则导出
 	/// 0.
 	/// </summary>
 	private void WriteFyTable(XElement node, FyTable table = null) {
-		SiQrxAT3l1v(node, StringTable.YOOnZ6LLN90(4466), table == null ? "" : table.GetName());
-		cgtrxeFBssg(node, StringTable.YOOnZ6LLN90(25886), table == null ? 0d : table.GetSumfy());
-		cgtrxeFBssg(node, StringTable.YOOnZ6LLN90(299024), 0d);
-		SiQrxAT3l1v(node, StringTable.YOOnZ6LLN90(165450), StringTable.YOOnZ6LLN90(299058));
-		SiQrxAT3l1v(node, StringTable.YOOnZ6LLN90(190268), "");
+		AddAttribute(node, StringTable.YOOnZ6LLN90(4466), table == null ? "" : table.GetName());
+		AddNumberAttribute(node, StringTable.YOOnZ6LLN90(25886), table == null ? 0d : table.GetSumfy());
+		AddNumberAttribute(node, StringTable.YOOnZ6LLN90(299024), 0d);
+		AddAttribute(node, StringTable.YOOnZ6LLN90(165450), StringTable.YOOnZ6LLN90(299058));
+		AddAttribute(node, StringTable.YOOnZ6LLN90(190268), "");
 		if (table == null)
 		{
 			return;
@@ -41,61 +41,61 @@ public partial class 重庆全国导则导出
 			}
 			if (row.HasChildren)
 			{
-				var xm = abXrxjnfCtm(node, StringTable.YOOnZ6LLN90(274518));
+				var xm = AddElement(node, StringTable.YOOnZ6LLN90(274518));
 				WriteFyGroup(xm, row);
 			}
 			else
 			{
-				var xn = abXrxjnfCtm(node, StringTable.YOOnZ6LLN90(274568));
+				var xn = AddElement(node, StringTable.YOOnZ6LLN90(274568));
 				WriteFyItem(xn, row);
 			}
 		}
 	}
 	private void WriteFyGroup(XElement node, FyItem item) {
-		SiQrxAT3l1v(node, StringTable.YOOnZ6LLN90(4466), item.FyName);
-		SiQrxAT3l1v(node, StringTable.YOOnZ6LLN90(268070), item.FyCode);
-		cgtrxeFBssg(node, StringTable.YOOnZ6LLN90(25886), item.FyYsSum);
-		cgtrxeFBssg(node, StringTable.YOOnZ6LLN90(299024), 0d);
-		SiQrxAT3l1v(node, StringTable.YOOnZ6LLN90(165450), "");
-		cgtrxeFBssg(node, StringTable.YOOnZ6LLN90(191442), 0d);
-		SiQrxAT3l1v(node, StringTable.YOOnZ6LLN90(190268), item.FyId);
+		AddAttribute(node, StringTable.YOOnZ6LLN90(4466), item.FyName);
+		AddAttribute(node, StringTable.YOOnZ6LLN90(268070), item.FyCode);
+		AddNumberAttribute(node, StringTable.YOOnZ6LLN90(25886), item.FyYsSum);
+		AddNumberAttribute(node, StringTable.YOOnZ6LLN90(299024), 0d);
+		AddAttribute(node, StringTable.YOOnZ6LLN90(165450), "");
+		AddNumberAttribute(node, StringTable.YOOnZ6LLN90(191442), 0d);
+		AddAttribute(node, StringTable.YOOnZ6LLN90(190268), item.FyId);
 		// Unlike the top level, a child with children is written both as a group and again as a
 		// plain item. No name or type filter is applied here.
 		foreach (FyItem child in item.GetFyItems())
 		{
 			if (child.HasChildren)
 			{
-				var xm = abXrxjnfCtm(node, StringTable.YOOnZ6LLN90(274518));
+				var xm = AddElement(node, StringTable.YOOnZ6LLN90(274518));
 				WriteFyGroup(xm, child);
 			}
-			var xn = abXrxjnfCtm(node, StringTable.YOOnZ6LLN90(274568));
+			var xn = AddElement(node, StringTable.YOOnZ6LLN90(274568));
 			WriteFyItem(xn, child);
 		}
 	}
 	private void WriteFyItem(XElement node, FyItem item) {
-		SiQrxAT3l1v(node, StringTable.YOOnZ6LLN90(4466), item.FyName);
-		SiQrxAT3l1v(node, StringTable.YOOnZ6LLN90(268070), item.FyCode);
-		cgtrxeFBssg(node, StringTable.YOOnZ6LLN90(268096), item.FyGcl);
-		SiQrxAT3l1v(node, StringTable.YOOnZ6LLN90(268772), Convert.ToString(item.LxfyDyConfId));
-		cgtrxeFBssg(node, StringTable.YOOnZ6LLN90(268082), item.BhrtFyRate);
-		cgtrxeFBssg(node, StringTable.YOOnZ6LLN90(25780), item.FyValue);
-		cgtrxeFBssg(node, StringTable.YOOnZ6LLN90(25886), item.FyYsSum);
-		cgtrxeFBssg(node, StringTable.YOOnZ6LLN90(299024), 0d);
-		SiQrxAT3l1v(node, StringTable.YOOnZ6LLN90(165450), "");
-		cgtrxeFBssg(node, StringTable.YOOnZ6LLN90(191442), 0d);
-		SiQrxAT3l1v(node, StringTable.YOOnZ6LLN90(190268), item.FyId);
+		AddAttribute(node, StringTable.YOOnZ6LLN90(4466), item.FyName);
+		AddAttribute(node, StringTable.YOOnZ6LLN90(268070), item.FyCode);
+		AddNumberAttribute(node, StringTable.YOOnZ6LLN90(268096), item.FyGcl);
+		AddAttribute(node, StringTable.YOOnZ6LLN90(268772), Convert.ToString(item.LxfyDyConfId));
+		AddNumberAttribute(node, StringTable.YOOnZ6LLN90(268082), item.BhrtFyRate);
+		AddNumberAttribute(node, StringTable.YOOnZ6LLN90(25780), item.FyValue);
+		AddNumberAttribute(node, StringTable.YOOnZ6LLN90(25886), item.FyYsSum);
+		AddNumberAttribute(node, StringTable.YOOnZ6LLN90(299024), 0d);
+		AddAttribute(node, StringTable.YOOnZ6LLN90(165450), "");
+		AddNumberAttribute(node, StringTable.YOOnZ6LLN90(191442), 0d);
+		AddAttribute(node, StringTable.YOOnZ6LLN90(190268), item.FyId);
 	}
 	private void WriteUnitProject(System.Xml.Linq.XElement forder, RaldaZa.QD2013.Model.Dwgc dw = null) {
 		try
 		{
-			System.Xml.Linq.XElement level1 = abXrxjnfCtm(forder, "index01");
-			System.Xml.Linq.XElement level2 = abXrxjnfCtm(forder, "index02");
-			System.Xml.Linq.XElement level3 = abXrxjnfCtm(forder, "index03");
-			System.Xml.Linq.XElement level4 = abXrxjnfCtm(forder, "index04");
-			System.Xml.Linq.XElement level5 = abXrxjnfCtm(forder, "index05");
-			System.Xml.Linq.XElement level6 = abXrxjnfCtm(forder, "index06");
-			System.Xml.Linq.XElement level7 = abXrxjnfCtm(forder, "index07");
-			System.Xml.Linq.XElement level8 = abXrxjnfCtm(forder, "index08");
+			System.Xml.Linq.XElement level1 = AddElement(forder, "index01");
+			System.Xml.Linq.XElement level2 = AddElement(forder, "index02");
+			System.Xml.Linq.XElement level3 = AddElement(forder, "index03");
+			System.Xml.Linq.XElement level4 = AddElement(forder, "index04");
+			System.Xml.Linq.XElement level5 = AddElement(forder, "index05");
+			System.Xml.Linq.XElement level6 = AddElement(forder, "index06");
+			System.Xml.Linq.XElement level7 = AddElement(forder, "index07");
+			System.Xml.Linq.XElement level8 = AddElement(forder, "index08");
 			// Without a unit project, every section still gets its header attributes, so the
 			// export keeps a fixed set of eight section nodes.
 			if (dw == null)
@@ -137,11 +137,11 @@ public partial class 重庆全国导则导出
 						}
 						if (row.HasChildren)
 						{
-							var xn = abXrxjnfCtm(level2, StringTable.YOOnZ6LLN90(302770));
+							var xn = AddElement(level2, StringTable.YOOnZ6LLN90(302770));
 							qqhrqy0r9Fb(xn, row);
 							continue;
 						}
-						var xo = abXrxjnfCtm(level2, StringTable.YOOnZ6LLN90(274602));
+						var xo = AddElement(level2, StringTable.YOOnZ6LLN90(274602));
 						PrXrqJZNXTx(xo, row);
 						continue;
 					}
@@ -156,7 +156,7 @@ public partial class 重庆全国导则导出
 								// is empty, the child falls through to section 4.
 								if (child.FyName.Contains(StringTable.YOOnZ6LLN90(180434)) && !level3.IsEmpty)
 								{
-									var xr = abXrxjnfCtm(level3, StringTable.YOOnZ6LLN90(302814));
+									var xr = AddElement(level3, StringTable.YOOnZ6LLN90(302814));
 									m9krqBDGNIE(xr, child);
 									continue;
 								}
@@ -166,12 +166,12 @@ public partial class 重庆全国导则导出
 								}
 								if (child.HasChildren)
 								{
-									var xs = abXrxjnfCtm(level4, StringTable.YOOnZ6LLN90(302898));
+									var xs = AddElement(level4, StringTable.YOOnZ6LLN90(302898));
 									BoirqtRi2tf(xs, child);
 								}
 								else
 								{
-									var xt = abXrxjnfCtm(level4, StringTable.YOOnZ6LLN90(274660));
+									var xt = AddElement(level4, StringTable.YOOnZ6LLN90(274660));
 									OmYrqfCOsAa(xt, child);
 								}
 							}
@@ -181,7 +181,7 @@ public partial class 重庆全国导则导出
 						{
 							continue;
 						}
-						var xv = abXrxjnfCtm(level4, StringTable.YOOnZ6LLN90(274660));
+						var xv = AddElement(level4, StringTable.YOOnZ6LLN90(274660));
 						OmYrqfCOsAa(xv, row);
 						continue;
 					}
@@ -193,11 +193,11 @@ public partial class 重庆全国导则导出
 						}
 						if (row.HasChildren)
 						{
-							var xw = abXrxjnfCtm(level6, StringTable.YOOnZ6LLN90(302962));
+							var xw = AddElement(level6, StringTable.YOOnZ6LLN90(302962));
 							O1Frq1ePvem(xw, row);
 							continue;
 						}
-						var xx = abXrxjnfCtm(level6, StringTable.YOOnZ6LLN90(274778));
+						var xx = AddElement(level6, StringTable.YOOnZ6LLN90(274778));
 						ghfrqlaQWeV(xx, row);
 						continue;
 					}
@@ -209,27 +209,27 @@ public partial class 重庆全国导则导出
 						{
 							if (!level7.IsEmpty)
 							{
-								var xy = abXrxjnfCtm(level7, StringTable.YOOnZ6LLN90(299158));
+								var xy = AddElement(level7, StringTable.YOOnZ6LLN90(299158));
 								GnnrqjkYvTT(xy, row);
 							}
 							if (level8.IsEmpty)
 							{
 								continue;
 							}
-							var xz = abXrxjnfCtm(level8, StringTable.YOOnZ6LLN90(299262));
+							var xz = AddElement(level8, StringTable.YOOnZ6LLN90(299262));
 							e4yrqepYjHF(xz, row);
 							continue;
 						}
 						if (!level7.IsEmpty)
 						{
-							var xa = abXrxjnfCtm(level7, StringTable.YOOnZ6LLN90(303024));
+							var xa = AddElement(level7, StringTable.YOOnZ6LLN90(303024));
 							CX4rqAoE7uZ(xa, row);
 						}
 						if (level8.IsEmpty)
 						{
 							continue;
 						}
-						var xb = abXrxjnfCtm(level8, StringTable.YOOnZ6LLN90(303072));
+						var xb = AddElement(level8, StringTable.YOOnZ6LLN90(303072));
 						MxYrqHUbKhJ(xb, row);
 						continue;
 					}
@@ -237,12 +237,12 @@ public partial class 重庆全国导则导出
 					{
 						if (row.HasChildren)
 						{
-							var xq = abXrxjnfCtm(level1, StringTable.YOOnZ6LLN90(274518));
+							var xq = AddElement(level1, StringTable.YOOnZ6LLN90(274518));
 							WriteFyGroup(xq, row);
 						}
 						else
 						{
-							var xp = abXrxjnfCtm(level1, StringTable.YOOnZ6LLN90(274568));
+							var xp = AddElement(level1, StringTable.YOOnZ6LLN90(274568));
 							WriteFyItem(xp, row);
 						}
 					}

@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using System.Data.SQLite;
 using RaldaZa.QD2013.QDBusiness;
+using RaldaZa.Framework.Extension;
 
 namespace RaldaZa.QD2013.QDBusiness.exports
 {

@@ -30,7 +30,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                         return;
 
                     }
-                    var fyitemNode = vkXrVDcOWg1(x, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(175880));
+                    var fyitemNode = AddElement(x, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(175880));
                     增加取费节点(fyitemNode, fyitem2);
 
                 };
@@ -46,7 +46,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// </summary>
         void GcgxDefaults(XElement dwgc, Dwgc item)
         {
-            var xmNode = vkXrVDcOWg1(dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(294894));
+            var xmNode = AddElement(dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(294894));
             iMSrVQOwfsm(xmNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(294918), "", 20);
             iMSrVQOwfsm(xmNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(148164), "", 255);
             iMSrVQOwfsm(xmNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(246526), "", 255);
@@ -67,7 +67,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         {
             // This value is written on dwgc itself, before the child node is created.
             FaSrVWtgGWo(dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(294980), 0);
-            var xmNode = vkXrVDcOWg1(dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(294994));
+            var xmNode = AddElement(dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(294994));
             iMSrVQOwfsm(xmNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(294918), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(31912), 20);
             iMSrVQOwfsm(xmNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(148164), "", 255);
             iMSrVQOwfsm(xmNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(246526), "", 255);
@@ -98,7 +98,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                     i++;
                 }
                 bhs.Add(bh);
-                XElement RowNodeclfxNode = vkXrVDcOWg1(rjrgfNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(295064));
+                XElement RowNodeclfxNode = AddElement(rjrgfNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(295064));
                 // The unique code goes here. The field written from GetYBh() below keeps the raw
                 // value, so duplicates can still appear there.
                 iMSrVQOwfsm(RowNodeclfxNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(295074), bh, 20);
@@ -128,11 +128,11 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 // The value is 2 when Gyfs equals this one string and 1 for anything else,
                 // including null or empty.
                 FaSrVWtgGWo(RowNodeclfxNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(278874), (item.Gyfs == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(180640)) ? 2 : 1);
-                gjrrVAUZaua(RowNodeclfxNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(278906), item.IsZg);
+                SetBoolAttribute(RowNodeclfxNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(278906), item.IsZg);
 
                 // These two flags are always written as false, whatever the item holds.
-                gjrrVAUZaua(RowNodeclfxNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(295146), false);
-                gjrrVAUZaua(RowNodeclfxNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(295164), false);
+                SetBoolAttribute(RowNodeclfxNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(295146), false);
+                SetBoolAttribute(RowNodeclfxNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(295164), false);
                 FaSrVWtgGWo(RowNodeclfxNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(278896), (item.JJ));
                 FaSrVWtgGWo(RowNodeclfxNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(295188), 0);
 
@@ -158,7 +158,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 //创建要素附属
                 foreach (var yl in item.BcpItems)
                 {
-                    var RowNoderedrlNode = vkXrVDcOWg1(RowNodeclfxNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(278238));
+                    var RowNoderedrlNode = AddElement(RowNodeclfxNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(278238));
                     iMSrVQOwfsm(RowNoderedrlNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(278252), (yl.BH), 20);
                     FaSrVWtgGWo(RowNoderedrlNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), (yl.SL));
                 }
@@ -182,7 +182,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                     i++;
                 }
                 bhs.Add(retn);
-                XElement RowNodeclfxNode = vkXrVDcOWg1(rjrgfNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(295252));
+                XElement RowNodeclfxNode = AddElement(rjrgfNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(295252));
                 iMSrVQOwfsm(RowNodeclfxNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139026), item.BH, 20);
                 iMSrVQOwfsm(RowNodeclfxNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(294918), retn, 20);
 
@@ -224,7 +224,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                     i++;
                 }
                 bhs.Add(retn);
-                XElement clhzdetailNode = vkXrVDcOWg1(clhzNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(295252));
+                XElement clhzdetailNode = AddElement(clhzNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(295252));
                 //基本信息
                 iMSrVQOwfsm(clhzdetailNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139026), item.BH, 20);
                 iMSrVQOwfsm(clhzdetailNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(294918), retn, 20);
@@ -266,7 +266,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             {
                 Action<FyList> act = (item2) =>
                 {
-                    var fbNode = vkXrVDcOWg1(fysNodes, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(276004));
+                    var fbNode = AddElement(fysNodes, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(276004));
                     iMSrVQOwfsm(fbNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(276628), "", 255);
                     iMSrVQOwfsm(fbNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(276618), "", 255);
                     iMSrVQOwfsm(fbNode, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139026), "", 255);

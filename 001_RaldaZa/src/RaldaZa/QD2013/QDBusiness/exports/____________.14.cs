@@ -27,7 +27,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 				// Recorded after the code is chosen, so later rows treat it as taken and fall back
 				// to the counter.
 				kju.fxBhs.Add(bh);
-				XElement row = kju.kjt.vkXrVDcOWg1(kju.xe, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(276030));
+				XElement row = kju.kjt.AddElement(kju.xe, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(276030));
 				// The code is written with a limit of 20 and the name with a limit of 255.
 				kju.kjt.iMSrVQOwfsm(row, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(248106), bh, 20);
 				kju.kjt.iMSrVQOwfsm(row, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(148164), cata.Name, 255);
@@ -75,7 +75,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 
 			internal void kjx(RaldaZa.QD2013.Model.GcCatalog cata)
 			{
-				XElement table = kjw.vkXrVDcOWg1(xe, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(295796));
+				XElement table = kjw.AddElement(xe, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(295796));
 				// The cast throws if the collection returns a table of another type.
 				RaldaZa.QD2013.Model.FyTable fyTable = (RaldaZa.QD2013.Model.FyTable)cata.FyTables.FyCs();
 				kjw.iMSrVQOwfsm(table, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(237572), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(31912), 20);
@@ -84,7 +84,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 				kjw.Lu2rVj4xCsw(table, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(256082), "");
 				foreach (RaldaZa.QD2013.Model.FyItem item in fyTable.FyItems)
 				{
-					XElement row = kjw.vkXrVDcOWg1(table, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(275986));
+					XElement row = kjw.AddElement(table, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(275986));
 					// The item number is combined with the running counter, so each row gets a
 					// distinct code. The counter advances at the end of each iteration.
 					kjw.iMSrVQOwfsm(row, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139026), string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(294724), item.BH, kjw.VP1rRaYYvlP()), 20);
@@ -102,7 +102,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 					{
 						kjw.MYwrVVlXv9J(row, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(245986), 0d, 2);
 					}
-					kjw.gjrrVAUZaua(row, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(294742), item.MC != null && item.MC.Contains(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(247798)));
+					kjw.SetBoolAttribute(row, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(294742), item.MC != null && item.MC.Contains(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(247798)));
 					kjw.Lu2rVj4xCsw(row, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(256082), item.Bz);
 					kjw.FaSrVWtgGWo(row, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(278284), kjw.tZGrVqQpBMP(item.MC));
 					// An item whose name matches overwrites the table's total amount. If several
@@ -118,14 +118,14 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 				// is never written without rows.
 				if (table.Element(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(275986)) == null)
 				{
-					XElement emptyRow = kjw.vkXrVDcOWg1(table, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(275986));
+					XElement emptyRow = kjw.AddElement(table, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(275986));
 					kjw.iMSrVQOwfsm(emptyRow, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139026), "", 255);
 					kjw.iMSrVQOwfsm(emptyRow, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(148164), "", 255);
 					kjw.Lu2rVj4xCsw(emptyRow, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(276628), "");
 					kjw.Lu2rVj4xCsw(emptyRow, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(278268), "");
 					kjw.FaSrVWtgGWo(emptyRow, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(239408), 100d);
 					kjw.MYwrVVlXv9J(emptyRow, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(245986), 0d, 2);
-					kjw.gjrrVAUZaua(emptyRow, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(294742), false);
+					kjw.SetBoolAttribute(emptyRow, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(294742), false);
 					kjw.Lu2rVj4xCsw(emptyRow, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(256082), "");
 					kjw.Lu2rVj4xCsw(emptyRow, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(278284), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(313492));
 				}

@@ -52,7 +52,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             /// </summary>
             internal void ExportCatalog(GcCatalog cata)
             {
-                XElement cataXe = owner.vkXrVDcOWg1(xe, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(295812));
+                XElement cataXe = owner.AddElement(xe, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(295812));
                 owner.Lu2rVj4xCsw(cataXe, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(248106), cata.Bm);
                 owner.Lu2rVj4xCsw(cataXe, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(148164), cata.Name);
                 owner.MYwrVVlXv9J(cataXe, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(245986), owner.B1qrV9U8i2X(cata.JE), 2);
@@ -122,7 +122,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 
             internal void ExportFyItem(XElement vXe, FyItem fyx)
             {
-                XElement fXe = owner.vkXrVDcOWg1(vXe, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(295876));
+                XElement fXe = owner.AddElement(vXe, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(295876));
                 owner.Lu2rVj4xCsw(fXe, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(248106), fyx.BH);
                 owner.Lu2rVj4xCsw(fXe, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(275502), (string)Ata56o6k8aOx04JP65Nb(fyx));
                 owner.Lu2rVj4xCsw(fXe, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(276998), (string)lZ2h7b6k1eB5vlxbSWHk(fyx));

@@ -1,6 +1,6 @@
 namespace RaldaZa.QD2013.Report.FastReport1
 {
-    partial class ReportViewForm
+    public partial class ReportViewForm
     {
         private System.Windows.Forms.ImageList imageList;
         private System.Windows.Forms.ContextMenuStrip treeContextMenu;

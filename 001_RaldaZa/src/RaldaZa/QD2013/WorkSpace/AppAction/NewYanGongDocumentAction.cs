@@ -29,7 +29,7 @@ namespace RaldaZa.QD2013.WorkSpace.AppAction {
             Document doc = null;
             // Returns false when the user backs out of the chooser, in which case nothing is
             // opened and the current state stays as it was after closing.
-            if (!新建验工窗体.SelectDocument(appWorkspace.MainForm, out doc)) {
+            if (!新建验工窗体.GetNewDoument(appWorkspace.MainForm, out doc)) {
                 return;
             }
             // The chosen document opens in a fresh workspace; the second argument is passed as

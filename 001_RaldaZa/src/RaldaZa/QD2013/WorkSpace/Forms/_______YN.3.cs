@@ -1,9 +1,7 @@
 using RaldaZa.Framework;
 using RaldaZa.Framework.Common;
 using RaldaZa.Framework.Core;
-using RaldaZa.QD2013.Business.Document.Tentity;
 using RaldaZa.QD2013.Common;
-using RaldaZa.QD2013.Main;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.QDCommon;
@@ -28,7 +26,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         {
             // Builds a changed-property memento with an empty property-name array; callers keep it
             // so edits made in this dialog can be undone.
-            return (IMemento)Document.CreateMemento(MementoKind.ChangedPropValue, new string[0]);
+            return (IMemento)Document.GenerateMemento(MementoKind.ChangedPropValue, new string[0]);
         }
     }
 }

@@ -181,6 +181,9 @@ namespace RaldaZa.QD2013.WorkSpace.Units
             }
         }
 
+        /// <summary>The value entered for this field.</summary>
+        public string Value { get; set; }
+
         /// <summary>
         /// Returns true only when the named property exists, is writable and accepted the value;
         /// every failure, including a null or empty name, returns false without throwing.

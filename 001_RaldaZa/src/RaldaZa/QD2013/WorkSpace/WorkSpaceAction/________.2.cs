@@ -4,8 +4,6 @@ using RaldaZa.QD2013.Model.验工.项目;
 using RaldaZa.QD2013.Model.验工.调差;
 using RaldaZa.QD2013.Model.验工.费用;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QDCommon.UserControls;
-using RaldaZa.QD2013.QDUtils;
 using RaldaZa.QD2013.WorkSpace.Forms;
 using ListDiff;
 using System;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.Framework.Common;
 using RaldaZa.Framework.Core;
-using RaldaZa.QD2013.DataService;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.验工;
 using RaldaZa.QD2013.Model.验工.项目;

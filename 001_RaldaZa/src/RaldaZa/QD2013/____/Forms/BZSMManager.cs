@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.Infomation.Calc;
 
 namespace RaldaZa.QD2013.编制说明.Forms
 {

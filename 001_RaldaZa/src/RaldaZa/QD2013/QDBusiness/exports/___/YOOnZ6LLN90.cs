@@ -20,11 +20,11 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
         {
             try
             {
-                hJYrU9dPHaG(parentElement, "ProjectNumber", xmItem.Ident);
-                mthrU3WCg8Q(parentElement, "ProjectName", xmItem.Name);
-                mthrU3WCg8Q(parentElement, "remark", xmItem.Bz);
-                HhqrURDxeeX(parentElement, "AMPOrder", xmItem.IndexInList());
-                mthrU3WCg8Q(parentElement, "Code", xmItem.BH);
+                AddAmountAttribute(parentElement, "ProjectNumber", xmItem.Ident);
+                AddAttribute(parentElement, "ProjectName", xmItem.Name);
+                AddAttribute(parentElement, "remark", xmItem.Bz);
+                AddIntAttribute(parentElement, "AMPOrder", xmItem.IndexInList());
+                AddAttribute(parentElement, "Code", xmItem.BH);
                 // Only items whose CsGs matches this project's MC get a ProductFeeDivisionEntry.
                 // Items belonging to other projects are skipped, and an empty list adds no
                 // entries.
@@ -34,7 +34,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                     {
                         continue;
                     }
-                    XElement csTzElement = t4SrUQHTlMA(parentElement, "ProductFeeDivisionEntry");
+                    XElement csTzElement = AddElement(parentElement, "ProductFeeDivisionEntry");
                     fR5rzh50OAU(csTzElement, dgTzItem);
                 }
             }
@@ -75,7 +75,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
         {
             foreach(FyItem fyItem in fyTable)
             {
-                XElement childEle = t4SrUQHTlMA(parentElement, "Costitem");
+                XElement childEle = AddElement(parentElement, "Costitem");
                 z98rzjrNVlZ(childEle, fyItem);
             }
         }
@@ -97,7 +97,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
 
             foreach (var item in cZZHzs)
             {
-                XElement itemNode = t4SrUQHTlMA(parentNode, "MainResourceEntry");
+                XElement itemNode = AddElement(parentNode, "MainResourceEntry");
                 AGDrzD0Rlj5(itemNode, item);
             }
         }
@@ -118,7 +118,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
 
             foreach (ZGCL item in zGClTable)
             {
-                XElement itemNode = t4SrUQHTlMA(parentNode, "MainResourceEntry");
+                XElement itemNode = AddElement(parentNode, "MainResourceEntry");
                 AGDrzD0Rlj5(itemNode, item);
             }
 
@@ -144,7 +144,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
             foreach(FyItem fyItem in fyTable)
             {
                 fyOrder++;
-                XElement itemElement = t4SrUQHTlMA(parentElement, "FeeItem");
+                XElement itemElement = AddElement(parentElement, "FeeItem");
                 TQ4rzlOYq4u(itemElement, fyItem, fyOrder);
             }
         }
@@ -169,7 +169,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                 if (fxgc.Equals("子图"))
                     continue;
 
-                XElement fxgcNode = t4SrUQHTlMA(parentNode, "ProjectEntries");
+                XElement fxgcNode = AddElement(parentNode, "ProjectEntries");
                 yn8rzOJ8LES(fxgcNode, fxgc);
             }
         }
@@ -187,7 +187,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
             int fyOrder = 1;
             foreach (var item in fyTable)
             {
-                XElement childEle = t4SrUQHTlMA(parentElement, "Costitem");
+                XElement childEle = AddElement(parentElement, "Costitem");
                 PM4rzSA9OYS(childEle, item, ref fyOrder);
             }
         }
@@ -206,7 +206,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
             int i = 1;
             foreach (var item in YYlT8Sag45m)
             {
-                XElement pathNode = t4SrUQHTlMA(xmlParentNode, "PropertyOperation");
+                XElement pathNode = AddElement(xmlParentNode, "PropertyOperation");
                 var index = i;
                 PxarzX51LlZ(pathNode, item, index);
                 // Each key is stored against the index written to its node, so other nodes can
@@ -232,26 +232,26 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                 // caller still gets a node, just an empty one.
                 if (clhzItem != null)
                 {
-                    mthrU3WCg8Q(parentElement, "Code", (string)Dm57ZXJidi8lK1KmKhHb(clhzItem));
-                    mthrU3WCg8Q(parentElement, "ProjectName", (string)Nvi7X6JiXylQlyhZ12yL(clhzItem));
-                    mthrU3WCg8Q(parentElement, "DataCode", (string)nHCwEUJitCGgGFcqnd08(clhzItem));
-                    mthrU3WCg8Q(parentElement, "ElementCode", (string)RLp4tjJiUe64duUBNswy(clhzItem));
-                    hJYrU9dPHaG(parentElement, "UnitPriceMaterialType", mD5AWrJi9uwmH8DQrTtN(clhzItem));
-                    hJYrU9dPHaG(parentElement, "AllElementsCode", YQGku8Jin8dJhMvH8HjK(clhzItem));
-                    hJYrU9dPHaG(parentElement, "DataSourceId", U2R0cRJiiCGKPLZDV34J(clhzItem));
+                    AddAttribute(parentElement, "Code", (string)Dm57ZXJidi8lK1KmKhHb(clhzItem));
+                    AddAttribute(parentElement, "ProjectName", (string)Nvi7X6JiXylQlyhZ12yL(clhzItem));
+                    AddAttribute(parentElement, "DataCode", (string)nHCwEUJitCGgGFcqnd08(clhzItem));
+                    AddAttribute(parentElement, "ElementCode", (string)RLp4tjJiUe64duUBNswy(clhzItem));
+                    AddAmountAttribute(parentElement, "UnitPriceMaterialType", mD5AWrJi9uwmH8DQrTtN(clhzItem));
+                    AddAmountAttribute(parentElement, "AllElementsCode", YQGku8Jin8dJhMvH8HjK(clhzItem));
+                    AddAmountAttribute(parentElement, "DataSourceId", U2R0cRJiiCGKPLZDV34J(clhzItem));
                     // The same value read from the item is converted one of two ways, depending on
                     // the flag checked again below. The flag decides how MeasurementCategory is
                     // written and whether the indexed fields are emitted.
-                    HhqrURDxeeX(parentElement, "MeasurementCategory", cAi28RJ9fvGWtGY6MmT3() ? GE8rUAWZrE2((string)Ej6i7QJiBtvcItSgS4Tl(clhzItem)) : UwDrUjiXOZ0((string)Ej6i7QJiBtvcItSgS4Tl(clhzItem)));
-                    mthrU3WCg8Q(parentElement, "remark", "");
+                    AddIntAttribute(parentElement, "MeasurementCategory", cAi28RJ9fvGWtGY6MmT3() ? GE8rUAWZrE2((string)Ej6i7QJiBtvcItSgS4Tl(clhzItem)) : UwDrUjiXOZ0((string)Ej6i7QJiBtvcItSgS4Tl(clhzItem)));
+                    AddAttribute(parentElement, "remark", "");
                     // ElementIndex and AMPOrder are written only when this flag is set, and both
                     // use the same index. With the default index of 0, both come out as 0.
                     if (cAi28RJ9fvGWtGY6MmT3())
                     {
-                        HhqrURDxeeX(parentElement, "ElementIndex", index);
-                        mthrU3WCg8Q(parentElement, "MaterialName", (string)MVobVeJik68M3gNSrsx1(clhzItem));
-                        mthrU3WCg8Q(parentElement, "ElementDescription", (string)HbqmJJJienbSj3rACU7t(clhzItem));
-                        HhqrURDxeeX(parentElement, "AMPOrder", index);
+                        AddIntAttribute(parentElement, "ElementIndex", index);
+                        AddAttribute(parentElement, "MaterialName", (string)MVobVeJik68M3gNSrsx1(clhzItem));
+                        AddAttribute(parentElement, "ElementDescription", (string)HbqmJJJienbSj3rACU7t(clhzItem));
+                        AddIntAttribute(parentElement, "AMPOrder", index);
                     }
                 }
             }

@@ -24,11 +24,11 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
             {
                 // The sequence number is written as text, unlike the project writer, which passes
                 // the integer.
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), xh.ToString());
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), F4vsa5JixRMXctfiMqEy(pt));
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268070), ARCruwJBKDqBoi9ElmLI(pt));
-                hJYrU9dPHaG(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268082), AGo9pEJngLVFnH7Q6FlD(pt));
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), h7PaFXJiZNCgVkiZPQ1t(pt));
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), xh.ToString());
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), F4vsa5JixRMXctfiMqEy(pt));
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268070), ARCruwJBKDqBoi9ElmLI(pt));
+                AddAmountAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268082), AGo9pEJngLVFnH7Q6FlD(pt));
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), h7PaFXJiZNCgVkiZPQ1t(pt));
                 return;
             }
             catch (Exception ex)
@@ -44,19 +44,19 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
         {
             try
             {
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), Dm57ZXJidi8lK1KmKhHb(fb));
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), Nvi7X6JiXylQlyhZ12yL(fb));
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(269508), nHCwEUJitCGgGFcqnd08(fb));
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268070), RLp4tjJiUe64duUBNswy(fb));
-                hJYrU9dPHaG(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(269534), CuFrzCGxj3S(mD5AWrJi9uwmH8DQrTtN(fb)));
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), Dm57ZXJidi8lK1KmKhHb(fb));
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), Nvi7X6JiXylQlyhZ12yL(fb));
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(269508), nHCwEUJitCGgGFcqnd08(fb));
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268070), RLp4tjJiUe64duUBNswy(fb));
+                AddAmountAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(269534), CuFrzCGxj3S(mD5AWrJi9uwmH8DQrTtN(fb)));
                 // In tender-baseline mode the unit price and the total are forced to 0 instead of
                 // left blank, unlike the project and fee rows, which write empty strings.
-                hJYrU9dPHaG(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268096), IsZb == true ? 0d : YQGku8Jin8dJhMvH8HjK(fb));
+                AddAmountAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268096), IsZb == true ? 0d : YQGku8Jin8dJhMvH8HjK(fb));
                 // The total is the quantity times the unit price, put through the same rounding as
                 // the quantity. For example, a quantity of 2.5 at 40.00 gives 100.00.
-                hJYrU9dPHaG(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), IsZb == true ? 0d : CuFrzCGxj3S(mD5AWrJi9uwmH8DQrTtN(fb) * YQGku8Jin8dJhMvH8HjK(fb)));
-                HhqrURDxeeX(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268796), XCUrUeoWquX(Ej6i7QJiBtvcItSgS4Tl(fb)));
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), mioq2mJBnQjx3RhbabHh(fb));
+                AddAmountAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), IsZb == true ? 0d : CuFrzCGxj3S(mD5AWrJi9uwmH8DQrTtN(fb) * YQGku8Jin8dJhMvH8HjK(fb)));
+                AddIntAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268796), XCUrUeoWquX(Ej6i7QJiBtvcItSgS4Tl(fb)));
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), mioq2mJBnQjx3RhbabHh(fb));
 
                 return;
             }
@@ -75,13 +75,13 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
             if (ele == null || fy == null) return;
             try
             {
-                hJYrU9dPHaG(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(289168), YnJxsAJiaUIZJJkfvNTw(fy));
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), HeSKdpJB6FFfgwFjZ5NG(fy));
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), F4vsa5JixRMXctfiMqEy(fy));
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190998), jtCY5hJBihvfZBhsi64Y(fy));
-                hJYrU9dPHaG(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268082), AGo9pEJngLVFnH7Q6FlD(fy));
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), h7PaFXJiZNCgVkiZPQ1t(fy));
-                HhqrURDxeeX(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(285462), JadK0QJiI1L484ch45VP(fy));
+                AddAmountAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(289168), YnJxsAJiaUIZJJkfvNTw(fy));
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), HeSKdpJB6FFfgwFjZ5NG(fy));
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), F4vsa5JixRMXctfiMqEy(fy));
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190998), jtCY5hJBihvfZBhsi64Y(fy));
+                AddAmountAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268082), AGo9pEJngLVFnH7Q6FlD(fy));
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), h7PaFXJiZNCgVkiZPQ1t(fy));
+                AddIntAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(285462), JadK0QJiI1L484ch45VP(fy));
             }
             catch (Exception ex)
             {
@@ -97,26 +97,26 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
         {
             try
             {
-                hJYrU9dPHaG(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(289330), YnJxsAJiaUIZJJkfvNTw(xm));
-                HhqrURDxeeX(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), xh);
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), wOrQyhJ9Pojd8WjTSLmN(xm));
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268070), fP9A8XJig0PadYOgPxuH(xm));
-                hJYrU9dPHaG(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268096), VxKAT1JiDriJWvZTBhmu(xm));
+                AddAmountAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(289330), YnJxsAJiaUIZJJkfvNTw(xm));
+                AddIntAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), xh);
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), wOrQyhJ9Pojd8WjTSLmN(xm));
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268070), fP9A8XJig0PadYOgPxuH(xm));
+                AddAmountAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268096), VxKAT1JiDriJWvZTBhmu(xm));
                 // Only a priced bid carries the two amount fields; the baseline file sends them as
                 // empty strings.
                 if (IsZb == false)
                 {
-                    hJYrU9dPHaG(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25780), OYk1f2JiwGtb0BpsPNbX(xm));
-                    hJYrU9dPHaG(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), kqM944Ji3bkWqdmD4FCD(xm));
+                    AddAmountAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25780), OYk1f2JiwGtb0BpsPNbX(xm));
+                    AddAmountAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), kqM944Ji3bkWqdmD4FCD(xm));
                 }
                 else
                 {
-                    mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25780), "");
-                    mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), "");
+                    AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25780), "");
+                    AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), "");
                 }
-                HhqrURDxeeX(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268796), G13rUWTFJRn(xm));
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), TwhZKNJiO4N4FxdoLUnW(xm));
-                HhqrURDxeeX(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(285462), JadK0QJiI1L484ch45VP(xm));
+                AddIntAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268796), G13rUWTFJRn(xm));
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), TwhZKNJiO4N4FxdoLUnW(xm));
+                AddIntAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(285462), JadK0QJiI1L484ch45VP(xm));
 
                 return;
             }
@@ -134,10 +134,10 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
         {
             try
             {
-                hJYrU9dPHaG(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(138742), YnJxsAJiaUIZJJkfvNTw(fy));
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), HeSKdpJB6FFfgwFjZ5NG(fy));
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), F4vsa5JixRMXctfiMqEy(fy));
-                hJYrU9dPHaG(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4478), PV6ghRJiAWdMBtrdDjym(fy));
+                AddAmountAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(138742), YnJxsAJiaUIZJJkfvNTw(fy));
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), HeSKdpJB6FFfgwFjZ5NG(fy));
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), F4vsa5JixRMXctfiMqEy(fy));
+                AddAmountAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4478), PV6ghRJiAWdMBtrdDjym(fy));
                 // In tender-baseline mode the rate and amount are written as empty strings rather
                 // than zero, so the element keeps the attribute with no value.
                 if (IsZb == false)
@@ -145,18 +145,18 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                     // When the rate field is empty and the base amount qualifies, the rate is
                     // written as 100 so the row still reads as a full-rate line; otherwise the
                     // stored rate is written as is.
-                    hJYrU9dPHaG(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(269152), (WBJSDvJi5bWP1hRAqHdl(qkZC9pJihgcVo7l2FZsf(fy)) && IkPy8tJBBSWovNoHjtW7(AGo9pEJngLVFnH7Q6FlD(fy))) ? 100d : qkZC9pJihgcVo7l2FZsf(fy));
-                    hJYrU9dPHaG(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), h9oFqQJBkpoDVNujPfNr(fy));
+                    AddAmountAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(269152), (WBJSDvJi5bWP1hRAqHdl(qkZC9pJihgcVo7l2FZsf(fy)) && IkPy8tJBBSWovNoHjtW7(AGo9pEJngLVFnH7Q6FlD(fy))) ? 100d : qkZC9pJihgcVo7l2FZsf(fy));
+                    AddAmountAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), h9oFqQJBkpoDVNujPfNr(fy));
                 }
                 else
                 {
-                    mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(269152), "");
-                    mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), "");
+                    AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(269152), "");
+                    AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(25886), "");
                 }
-                HhqrURDxeeX(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(167946), AhgrzQiogA4(fy));
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), h7PaFXJiZNCgVkiZPQ1t(fy));
-                HhqrURDxeeX(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(285462), JadK0QJiI1L484ch45VP(fy));
-                hJYrU9dPHaG(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(269248), SOORMoJBeeZnRKUgy7M4(fy));
+                AddIntAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(167946), AhgrzQiogA4(fy));
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), h7PaFXJiZNCgVkiZPQ1t(fy));
+                AddIntAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(285462), JadK0QJiI1L484ch45VP(fy));
+                AddAmountAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(269248), SOORMoJBeeZnRKUgy7M4(fy));
 
             }
             catch (Exception ex)
@@ -175,13 +175,13 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
             try
             {
                 // The same source value is written to both the first field and the last one.
-                HhqrURDxeeX(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(289168), JadK0QJiI1L484ch45VP(fy));
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), HeSKdpJB6FFfgwFjZ5NG(fy));
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), F4vsa5JixRMXctfiMqEy(fy));
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190998), jtCY5hJBihvfZBhsi64Y(fy));
-                hJYrU9dPHaG(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268082), h9oFqQJBkpoDVNujPfNr(fy));
-                mthrU3WCg8Q(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), h7PaFXJiZNCgVkiZPQ1t(fy));
-                HhqrURDxeeX(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(285462), JadK0QJiI1L484ch45VP(fy));
+                AddIntAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(289168), JadK0QJiI1L484ch45VP(fy));
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(165450), HeSKdpJB6FFfgwFjZ5NG(fy));
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(4466), F4vsa5JixRMXctfiMqEy(fy));
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190998), jtCY5hJBihvfZBhsi64Y(fy));
+                AddAmountAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(268082), h9oFqQJBkpoDVNujPfNr(fy));
+                AddAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), h7PaFXJiZNCgVkiZPQ1t(fy));
+                AddIntAttribute(ele, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(285462), JadK0QJiI1L484ch45VP(fy));
             }
             catch (Exception ex)
             {

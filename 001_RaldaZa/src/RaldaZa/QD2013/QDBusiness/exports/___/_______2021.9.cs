@@ -79,28 +79,28 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                     }
                 }
 
-                hJYrU9dPHaG(xeGclbBzJg, GFKeys.GFKey_Attr_构件_编号, xm.SortId);
-                mthrU3WCg8Q(xeGclbBzJg, GFKeys.GFKey_Attr_REF, xm.InfoAs<string>(GFKeys.GFKey_Info_标准_编号));
-                mthrU3WCg8Q(xeGclbBzJg, GFKeys.GFKey_Attr_构件_名称, (string)(xm.Name));
-                mthrU3WCg8Q(xeGclbBzJg, GFKeys.GFKey_Attr_构件_标准, (string)(xm.InfoAs<string>(GFKeys.GFKey_Info_标准_名称)));
-                mthrU3WCg8Q(xeGclbBzJg, GFKeys.GFKey_Attr_构件_单位, (string)(xm.InfoAs<string>(GFKeys.GFKey_Info_标准_单位)));
-                hJYrU9dPHaG(xeGclbBzJg, GFKeys.GFKey_Attr_构件_工程量, xm.InfoAs<double>(GFKeys.GFKey_Info_标准_定额含量));
+                AddAmountAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_编号, xm.SortId);
+                AddAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_REF, xm.InfoAs<string>(GFKeys.GFKey_Info_标准_编号));
+                AddAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_名称, (string)(xm.Name));
+                AddAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_标准, (string)(xm.InfoAs<string>(GFKeys.GFKey_Info_标准_名称)));
+                AddAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_单位, (string)(xm.InfoAs<string>(GFKeys.GFKey_Info_标准_单位)));
+                AddAmountAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_工程量, xm.InfoAs<double>(GFKeys.GFKey_Info_标准_定额含量));
                 // In tender mode every price-like attribute is written as 0 while identity, unit
                 // and quantity are still exported.
-                hJYrU9dPHaG(xeGclbBzJg, GFKeys.GFKey_Attr_构件_定额工料机价, IsZb ? 0 : Round2(xm.InfoAs<double>(GFKeys.GFKey_Info_标准_定额工料机单价_最终定额工料机单价)));
+                AddAmountAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_定额工料机价, IsZb ? 0 : Round2(xm.InfoAs<double>(GFKeys.GFKey_Info_标准_定额工料机单价_最终定额工料机单价)));
 
-                hJYrU9dPHaG(xeGclbBzJg, GFKeys.GFKey_Attr_构件_人工费费率, IsZb ? 0 : Round2(laborRate));
-                hJYrU9dPHaG(xeGclbBzJg, GFKeys.GFKey_Attr_构件_材料费率, IsZb ? 0 : Round2(materialRate));
-                hJYrU9dPHaG(xeGclbBzJg, GFKeys.GFKey_Attr_构件_机械费率, IsZb ? 0 : Round2(machineRate));
-                hJYrU9dPHaG(xeGclbBzJg, GFKeys.GFKey_Attr_构件_管理费率, IsZb ? 0 : Round2(overheadRate));
-                hJYrU9dPHaG(xeGclbBzJg, GFKeys.GFKey_Attr_构件_利润率, IsZb ? 0 : Round2(profitRate));
-                hJYrU9dPHaG(xeGclbBzJg, GFKeys.GFKey_Attr_构件_风险率, IsZb ? 0 : Round2(riskRate));
-                hJYrU9dPHaG(xeGclbBzJg, GFKeys.GFKey_Attr_构件_定额人工单价, IsZb ? 0 : Round2(normLaborRate));
+                AddAmountAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_人工费费率, IsZb ? 0 : Round2(laborRate));
+                AddAmountAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_材料费率, IsZb ? 0 : Round2(materialRate));
+                AddAmountAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_机械费率, IsZb ? 0 : Round2(machineRate));
+                AddAmountAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_管理费率, IsZb ? 0 : Round2(overheadRate));
+                AddAmountAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_利润率, IsZb ? 0 : Round2(profitRate));
+                AddAmountAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_风险率, IsZb ? 0 : Round2(riskRate));
+                AddAmountAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_定额人工单价, IsZb ? 0 : Round2(normLaborRate));
 
                 // 工程设备费
                 if (IsZb)
                 {
-                    HhqrURDxeeX(xeGclbBzJg, GFKeys.GFKey_Attr_构件_设备费, 0);
+                    AddIntAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_设备费, 0);
                 }
                 else
                 {
@@ -139,23 +139,23 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                         }
                         factoryPrice += (installPrice * item.InfoAs<double>(GFKeys.GFKey_Info_标准_定额含量));
                     }
-                    hJYrU9dPHaG(xeGclbBzJg, GFKeys.GFKey_Attr_构件_设备费, Round2(factoryPrice));
+                    AddAmountAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_设备费, Round2(factoryPrice));
                 }
 
                 // These fees are skipped completely, not written as 0, when the project comes from
                 // a template, so the attributes are missing from the file.
                 if (!IsZtFromTemplate())
                 {
-                    hJYrU9dPHaG(xeGclbBzJg, GFKeys.GFKey_Attr_构件_风险管理费, IsZb ? 0 : Round2(riskfee));
-                    hJYrU9dPHaG(xeGclbBzJg, GFKeys.GFKey_Attr_构件_总承包服务费, IsZb ? 0 : Round2(tnkrfee));
+                    AddAmountAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_风险管理费, IsZb ? 0 : Round2(riskfee));
+                    AddAmountAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_总承包服务费, IsZb ? 0 : Round2(tnkrfee));
                 }
-                hJYrU9dPHaG(xeGclbBzJg, GFKeys.GFKey_Attr_构件_调整, IsZb ? 0 : Round2(regulateRate));
+                AddAmountAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_调整, IsZb ? 0 : Round2(regulateRate));
 
                 if (!IsZtFromTemplate())
                 {
-                    hJYrU9dPHaG(xeGclbBzJg, GFKeys.GFKey_Attr_构件_增值税, IsZb ? 0 : Round2(regulatefee));
+                    AddAmountAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_增值税, IsZb ? 0 : Round2(regulatefee));
                 }
-                hJYrU9dPHaG(xeGclbBzJg, GFKeys.GFKey_Attr_构件_安全文明施工费, IsZb ? 0 : Round2(xm.GetFee()));
+                AddAmountAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_安全文明施工费, IsZb ? 0 : Round2(xm.GetFee()));
 
                 string gclxs = "";
                 switch (xm.ZjFs)
@@ -177,25 +177,25 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
 
                 strffwj = strffwj + (GFKeys.GFKey_ZJFF_Vol + XmZjAction.GetBhlFileByZjff(xm));
 
-                mthrU3WCg8Q(xeGclbBzJg, GFKeys.GFKey_Attr_构件_计算方法, strffwj);
+                AddAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_计算方法, strffwj);
                 AdfrUVlk7lE(xeGclbBzJg, GFKeys.GFKey_Attr_构件_是否计日工, xm.CNsewG);
                 // The day-labour quantity is written only when the flag attribute just written
                 // reads back as true; a missing attribute counts as false.
                 if (xeGclbBzJg.AttribAs<bool>(GFKeys.GFKey_Attr_构件_是否计日工, false))
-                    hJYrU9dPHaG(xeGclbBzJg, GFKeys.GFKey_Attr_构件_日工数量, xm.GetRgsl());
+                    AddAmountAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_日工数量, xm.GetRgsl());
 
                 xeGclbBzJg.SetAttributeValue(GFKeys.GFKey_Attr_构件_是否砌筑工程, xm.IsQzgc);
 
                 if (JjGfDate == 2013) // 云南2013的模板需要导出检回模板费用
                 {
                     if (IsExportYnDz)
-                        hJYrU9dPHaG(xeGclbBzJg, GFKeys.GFKey_Attr_构件_检回模板费费率, IsZb ? 0 : Round2(fixtureRate));
+                        AddAmountAttribute(xeGclbBzJg, GFKeys.GFKey_Attr_构件_检回模板费费率, IsZb ? 0 : Round2(fixtureRate));
                 }
 
                 //只有在定额表时需要导出表体
                 if (!IsZb)
                 {
-                    var xeGJYSJT = t4SrUQHTlMA(xeGclbBzJg, GFKeys.GFKey_Element_构件_估价引述表体);
+                    var xeGJYSJT = AddElement(xeGclbBzJg, GFKeys.GFKey_Element_构件_估价引述表体);
                     this.SetGJYSJT(xeGJYSJT, (XmList)(xm.GetItem(GFKeys.GFKey_XmSubList_人材机汇总列表)));
 
                     var tableFyt = (FyTable)(xm.GetItem(GFKeys.GFKey_FyTable));
@@ -236,7 +236,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
             foreach (var item in ((GList<XmItem>)(xmlist)))
             {
                 // Adds one quotation-content element per summary child, in list order.
-                XElement item1 = t4SrUQHTlMA(xeGfxmmx, GFKeys.GFKey_Element_构件_估价引述表体_引述内容);
+                XElement item1 = AddElement(xeGfxmmx, GFKeys.GFKey_Element_构件_估价引述表体_引述内容);
                 SSBrzym0t5u(item1, item);
             }
         }
@@ -247,30 +247,30 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                 return;
             try
             {
-                mthrU3WCg8Q(xe, GFKeys.GFKey_Attr_构件_估价引述表体_引述内容_定额编码, (string)(hl.GetRefId()));
-                mthrU3WCg8Q(xe, GFKeys.GFKey_Attr_构件_估价引述表体_引述内容_名称型号规范, (string)(hl.Name));
-                mthrU3WCg8Q(xe, GFKeys.GFKey_Attr_构件_估价引述表体_引述内容_材料编码, (string)(hl.GetIdCode()));
-                mthrU3WCg8Q(xe, GFKeys.GFKey_Attr_构件_估价引述表体_引述内容_定额单位, (string)(hl.InfoAs<string>(GFKeys.GFKey_Info_单位)));
-                hJYrU9dPHaG(xe, GFKeys.GFKey_Attr_构件_估价引述表体_引述内容_定额工料机价, hl.InfoAs<double>(GFKeys.GFKey_Info_定额工料机单价));
+                AddAttribute(xe, GFKeys.GFKey_Attr_构件_估价引述表体_引述内容_定额编码, (string)(hl.GetRefId()));
+                AddAttribute(xe, GFKeys.GFKey_Attr_构件_估价引述表体_引述内容_名称型号规范, (string)(hl.Name));
+                AddAttribute(xe, GFKeys.GFKey_Attr_构件_估价引述表体_引述内容_材料编码, (string)(hl.GetIdCode()));
+                AddAttribute(xe, GFKeys.GFKey_Attr_构件_估价引述表体_引述内容_定额单位, (string)(hl.InfoAs<string>(GFKeys.GFKey_Info_单位)));
+                AddAmountAttribute(xe, GFKeys.GFKey_Attr_构件_估价引述表体_引述内容_定额工料机价, hl.InfoAs<double>(GFKeys.GFKey_Info_定额工料机单价));
 
                 // Resource quantity for the whole item is quota quantity times the item's quota
                 // content, rounded to 4 places, e.g. 0.12345 × 2 = 0.2469.
                 var gcl = Math.Round(hl.InfoAs<double>(GFKeys.GFKey_Info_定额数量) * xm.InfoAs<double>(GFKeys.GFKey_Info_标准_定额含量), 4, MidpointRounding.AwayFromZero);
-                hJYrU9dPHaG(xe, GFKeys.GFKey_Attr_构件_估价引述表体_引述内容_工程量, gcl);
+                AddAmountAttribute(xe, GFKeys.GFKey_Attr_构件_估价引述表体_引述内容_工程量, gcl);
 
                 // Total price is scaled the same way but rounded to 2 places, with halves rounded
                 // away from zero.
                 var hj = Math.Round(hl.InfoAs<double>(GFKeys.GFKey_Info_合价) * xm.InfoAs<double>(GFKeys.GFKey_Info_标准_定额含量), 2, MidpointRounding.AwayFromZero);
-                hJYrU9dPHaG(xe, GFKeys.GFKey_Attr_构件_估价引述表体_引述内容_合价, hj);
+                AddAmountAttribute(xe, GFKeys.GFKey_Attr_构件_估价引述表体_引述内容_合价, hj);
 
                 var isZgsb = hl.IsZgsb();
                 AdfrUVlk7lE(xe, GFKeys.GFKey_Attr_构件_估价引述表体_引述内容_是否暂估设备, isZgsb);
                 if (isZgsb)
-                    mthrU3WCg8Q(xe, GFKeys.GFKey_Attr_构件_估价引述表体_引述内容_暂估设备编码, (string)(hl.GetRefId()));
+                    AddAttribute(xe, GFKeys.GFKey_Attr_构件_估价引述表体_引述内容_暂估设备编码, (string)(hl.GetRefId()));
 
                 // Writes the running number handed in by the caller, which keeps counting across
                 // all summary children of the item.
-                mthrU3WCg8Q(xe, GFKeys.GFKey_Attr_构件_估价引述表体_引述内容_定额编码排序, dzbm.ToString());
+                AddAttribute(xe, GFKeys.GFKey_Attr_构件_估价引述表体_引述内容_定额编码排序, dzbm.ToString());
             }
             catch (Exception ex)
             {
@@ -301,7 +301,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                             }).ThenBy((HLItem t) => t.InfoAs<int>(GFKeys.GFKey_Info_顺序)).ToList())
                         {
                             dzbm++;
-                            XElement item_1 = t4SrUQHTlMA(xe, GFKeys.GFKey_Element_构件_清单工料机计算结果);
+                            XElement item_1 = AddElement(xe, GFKeys.GFKey_Element_构件_清单工料机计算结果);
                             this.SetGJYSJT_Nr(item_1, projHL, item, dzbm);
                         }
                     }

@@ -12,8 +12,6 @@ using RaldaZa.QD2013.Model.工具类;
 using RaldaZa.QD2013.Model.工具类.ClHz;
 using RaldaZa.QD2013.Model.材料;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.Skin;
-using RaldaZa.XmGlZb;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraNavBar;

@@ -1,4 +1,3 @@
-using RaldaZa.Actions;
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;

@@ -1,0 +1,56 @@
+using System.Xml.Serialization;
+
+namespace RaldaZa.QD2013.Model
+{
+    //导出与比对界面用的费用项名称
+    public partial class FyItem
+    {
+        [XmlIgnore]
+        public double Price { get => DJ; set => DJ = value; }
+
+        [XmlIgnore]
+        public double Quantity { get => SL; set => SL = value; }
+
+        [XmlIgnore]
+        public double Amount { get => JE; set => JE = value; }
+
+        //计算基数的值与代码
+        [XmlIgnore]
+        public double BaseAmount { get => JS; set => JS = value; }
+
+        [XmlIgnore]
+        public string FeeBaseCode { get => Jsjc; set => Jsjc = value; }
+
+        [XmlIgnore]
+        public string 计算基础 { get => Jsjc; set => Jsjc = value; }
+
+        [XmlIgnore]
+        public string ItemName { get => MC; set => MC = value; }
+
+        [XmlIgnore]
+        public string ItemUnit { get => DW; set => DW = value; }
+
+        [XmlIgnore]
+        public string FeeType { get => FyType; set => FyType = value; }
+
+        [XmlIgnore]
+        public string Description { get => Remark; set => Remark = value; }
+
+        [XmlIgnore]
+        public int Index => IndexInList();
+
+        public double FeeTotalSum()
+        {
+            return HJ;
+        }
+    }
+
+    public partial class HLItem
+    {
+        [XmlIgnore]
+        public string Category { get => LB; set => LB = value; }
+
+        [XmlIgnore]
+        public double Number { get => SL; set => SL = value; }
+    }
+}

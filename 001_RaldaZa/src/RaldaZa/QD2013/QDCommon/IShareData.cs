@@ -1,0 +1,7 @@
+namespace RaldaZa.QD2013.QDCommon
+{
+    /// <summary>共享数据视图（标记）</summary>
+    public interface IShareData
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace RaldaZa.Utility.Xml
+{
+    /// <summary>
+    /// XML 节点基类。
+    /// </summary>
+    internal abstract class SimpleXmlNode
+    {
+    }
+}
