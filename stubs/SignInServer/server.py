@@ -8,7 +8,7 @@ REFUSAL = {"code": "1101", "message": "登录服务为替身，拒绝登录", "t
 
 class Refuse(BaseHTTPRequestHandler):
     def do_GET(self):
-        body = base64.b64encode(json.dumps(REFUSAL, ensure_ascii=False).encode("utf-8"))
+        body = base64.b64encode(json.dumps(REFUSAL, ensure_ascii=False, separators=(",", ":")).encode("utf-8"))
         self.send_response(200)
         self.send_header("Content-Length", str(len(body)))
         self.end_headers()

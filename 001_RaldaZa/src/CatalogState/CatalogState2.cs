@@ -37,5 +37,10 @@ namespace CatalogState
 		{
 			gxds4Xm34jt8RutCQHIi(this);
 		}
+
+		// 构造函数开头对基类构造的调用，无事可做
+		static void gxds4Xm34jt8RutCQHIi(object o)
+		{
+		}
 	}
 }

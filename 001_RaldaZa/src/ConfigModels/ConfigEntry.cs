@@ -77,6 +77,11 @@ namespace ConfigModels
             fAOrnCvjaAJwGCPp2Sxb(this);
         }
 
+        // 构造函数开头对基类构造的调用，无事可做
+        static void fAOrnCvjaAJwGCPp2Sxb(object o)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         static void InitializeComponent()
         {

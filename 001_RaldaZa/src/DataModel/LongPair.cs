@@ -51,6 +51,11 @@ namespace DataModel
 			etp9A39V63CW6RHFWce(this);
 		}
 
+		// 构造函数开头对基类构造的调用，无事可做
+		static void etp9A39V63CW6RHFWce(object o)
+		{
+		}
+
 		/// <summary>
 		/// NoInlining means the constant result stays behind a real call rather than being folded
 		/// into callers by the JIT.

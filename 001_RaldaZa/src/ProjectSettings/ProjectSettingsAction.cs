@@ -17,7 +17,7 @@ namespace ProjectSettings
 			{
 				return null;
 			}
-			工程设置窗体 @object = new 工程设置窗体();
+			工程设置窗体_YN @object = new 工程设置窗体_YN();
 			using (@object)
 			{
 				// The monitor must be live while the dialog is shown, so that every change made

@@ -22,6 +22,11 @@ namespace QuotaExport
 			InitializeInstance(this);
 		}
 
+		// 构造函数开头对基类构造的调用，无事可做
+		static void InitializeInstance(object o)
+		{
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override IHistoryMemento PerformAction(IDocumentWorkspace docWs)
 		{
@@ -316,6 +321,11 @@ namespace QuotaExport
 			{
 				ItemTotalsCollector.LoadDependencies();
 				InitializeCollector(this);
+			}
+
+			// 构造函数开头对基类构造的调用，无事可做
+			static void InitializeCollector(object o)
+			{
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -37,6 +37,11 @@ namespace TableSettingsActions
             PBkV76rM3OyMiAkhDM2Q(this);
         }
 
+        // 构造函数开头对基类构造的调用，无事可做
+        static void PBkV76rM3OyMiAkhDM2Q(object o)
+        {
+        }
+
 
     }
 }

@@ -21,6 +21,11 @@ namespace Timing
             TimeRange.InitializeInstance(this);
         }
 
+        // 构造函数开头对基类构造的调用，无事可做
+        static void InitializeInstance(object o)
+        {
+        }
+
         /// <summary>
         /// Always true, regardless of any state.
         /// </summary>

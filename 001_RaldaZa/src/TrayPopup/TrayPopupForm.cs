@@ -157,6 +157,11 @@ namespace TrayPopup {
             targetBounds = new Rectangle(workingArea.Right - Width - 1, workingArea.Bottom - Height - 1, Width, Height);
 		}
 
+		// 构造函数开头对基类构造的调用，无事可做
+		static void InitializeFormBase(object o)
+		{
+		}
+
 		private void HideTimer_Tick(object sender, EventArgs e) {
             switch (State) {
                 case PopupState.Appearing: {

@@ -41,6 +41,11 @@ internal partial class LoadLib
 		}
 	}
 
+	// 构造函数开头对基类构造的调用，无事可做
+	static void SlgosohVIURnidCZNLpb(object o)
+	{
+	}
+
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public Delegate GetFunction(int a, Type b)
 	{

@@ -13,6 +13,7 @@ using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.验工.调差;
 using RaldaZa.QD2013.Model.验工.项目;
 using RaldaZa.QD2013.QDCommon;
+using RaldaZa.WELRILIN.Model;
 using RaldaZa.UIControl;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList;
@@ -683,7 +684,12 @@ namespace 工料机汇总
 		
 		internal static void DisposeView(object a, bool b)
 		{
-			((BaseExpansionView) a).Dispose(b);
+			((GljGatherFrm) a).DisposeBase(b);
+		}
+
+		private void DisposeBase(bool disposing)
+		{
+			base.Dispose(disposing);
 		}
 
 		

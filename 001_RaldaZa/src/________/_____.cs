@@ -33,6 +33,11 @@ namespace 签证及索赔计价表
             InitializeInstance(this);
         }
 
+        // 构造函数开头对基类构造的调用，无事可做
+        static void InitializeInstance(object o)
+        {
+        }
+
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static 项目内插件()
         {

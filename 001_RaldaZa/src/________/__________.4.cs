@@ -426,7 +426,12 @@ namespace 签证及索赔计价表
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void DisposeExpansionView(object a, bool b)
 		{
-			((BaseExpansionView)a).Dispose(b);
+			((签证及索赔计价表窗体)a).DisposeBase(b);
+		}
+
+		private void DisposeBase(bool disposing)
+		{
+			base.Dispose(disposing);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static Type GetTypeByHandle(RuntimeTypeHandle a)

@@ -32,6 +32,11 @@ namespace 工作特征和工作内容
             this.listBoxContent.ForeColor = Color.Red;
         }
 
+        // 构造函数开头对基类构造的调用，无事可做
+        static void ApplyFormSettings(object o)
+        {
+        }
+
         public IDocumentWorkspace Workspace
         {
             get { return _docSpace; }

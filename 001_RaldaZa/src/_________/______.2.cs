@@ -12,6 +12,11 @@ namespace 工作特征和工作内容
 			InitializeComponent();
 		}
 
+		// 构造函数开头对基类构造的调用，无事可做
+		static void zo6DjTAnmmWKg0vSuA7E(object o)
+		{
+		}
+
 		/// <summary>
 		/// Buttons are tested in a fixed order, and the first one checked wins. If none is checked,
 		/// the last value is returned, so callers get a string even when Init matched no button.

@@ -104,6 +104,11 @@ namespace fUhdEweurSqbE4ZdXyP
             ylInVtvjQaTETbyfZKl3(this);
         }
 
+        // 构造函数开头对基类构造的调用，无事可做
+        static void ylInVtvjQaTETbyfZKl3(object o)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         static bool IsEqual(object a, object b)
         {
@@ -131,6 +136,11 @@ namespace fUhdEweurSqbE4ZdXyP
 			{
 				InitializeStatics();
 				JSHpMQlmryE52mSCpuOI(this);
+			}
+
+			// 构造函数开头对基类构造的调用，无事可做
+			static void JSHpMQlmryE52mSCpuOI(object o)
+			{
 			}
 
             /// <summary>
@@ -164,6 +174,11 @@ namespace fUhdEweurSqbE4ZdXyP
 			{
 				InitializeStatics();
 				KWe2xulmYLIgcAcjTQap(this);
+			}
+
+			// 构造函数开头对基类构造的调用，无事可做
+			static void KWe2xulmYLIgcAcjTQap(object o)
+			{
 			}
 
             [MethodImpl(MethodImplOptions.NoInlining)]

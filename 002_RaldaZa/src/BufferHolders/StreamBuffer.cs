@@ -32,6 +32,11 @@ namespace BufferHolders
             this.Count = count;
             this.Length = length;
         }
+
+        // 构造函数开头对基类构造的调用，无事可做
+        static void G48ZrjDg1coj8ZRnF55(object o)
+        {
+        }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void AbortSignal()
         {

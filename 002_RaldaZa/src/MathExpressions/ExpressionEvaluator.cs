@@ -41,6 +41,11 @@ namespace MathExpressions
             Initialize();
 			FYxpRAcoSaGe0sInV1Vm(this);
         }
+
+        // 构造函数开头对基类构造的调用，无事可做
+        static void FYxpRAcoSaGe0sInV1Vm(object o)
+        {
+        }
         #endregion
 
         #region Private -|-------------- Methods

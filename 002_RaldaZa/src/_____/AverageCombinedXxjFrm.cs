@@ -198,7 +198,7 @@ namespace 信息价维护
             // Indexes are removed from highest to lowest, using the ascending sort done when they
             // were collected. Removing a lower index first would shift every later row down by
             // one, so the wrong items would be removed.
-            foreach (int i in Enumerable.Reverse(selectRowIndex))
+            foreach (int i in selectRowIndex.Reverse())
             {
                 _listNewInfoPrice.RemoveAt(i);
             }

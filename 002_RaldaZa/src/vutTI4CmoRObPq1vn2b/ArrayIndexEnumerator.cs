@@ -21,6 +21,11 @@ internal partial class ArrayIndexEnumerator
         }
     }
 
+    // 构造函数开头对基类构造的调用，无事可做
+    static void kcjPDcDuUSGm2n5RKA2j(object o)
+    {
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static int GetRank(object array)
     {

@@ -18,6 +18,11 @@ namespace Catalog.Entries
 			SetIsMarked(bj);
 		}
 
+		// 构造函数开头对基类构造的调用，无事可做
+		static void KNjOMg4nhIMuQKos70He(object o)
+		{
+		}
+
 		public string Name
 		{
 			get { return _name; }

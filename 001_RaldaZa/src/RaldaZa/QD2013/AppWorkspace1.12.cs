@@ -351,20 +351,20 @@ namespace RaldaZa.QD2013
                 }
             }
         }
+    }
 
-        /// <summary>读工程文件</summary>
-        private static class WorkspaceUtils
+    /// <summary>读工程文件</summary>
+    internal static class WorkspaceUtils
+    {
+        public static Document LoadDocument(Control owner, string fileName)
         {
-            public static Document LoadDocument(Control owner, string fileName)
-            {
-                Document doc;
-                return YanGongDocument.GenerateDocument(fileName, out doc) ? doc : null;
-            }
+            Document doc;
+            return YanGongDocument.GenerateDocument(fileName, out doc) ? doc : null;
+        }
 
-            public static bool LoadDocument(Control owner, string fileName, out Document songShenDoc, out Document shenDingDoc)
-            {
-                return MultDocument.GenerateDocumentByM1(fileName, out songShenDoc, out shenDingDoc);
-            }
+        public static bool LoadDocument(Control owner, string fileName, out Document songShenDoc, out Document shenDingDoc)
+        {
+            return MultDocument.GenerateDocumentByM1(fileName, out songShenDoc, out shenDingDoc);
         }
     }
 }

@@ -536,9 +536,10 @@ namespace RaldaZa.QD2013
             Dirty = true;
         }
 
-        public void PerformElementAdd(Element element)
+        public bool PerformElementAdd(Element element)
         {
             Push(element.GenerateMemento(MementoKind.Add));
+            return true;
         }
 
         public void PerformElementDelete(Element element)

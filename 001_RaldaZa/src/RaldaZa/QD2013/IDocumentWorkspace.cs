@@ -57,7 +57,7 @@ namespace RaldaZa.QD2013
     {
         bool PerformAction(IWorkspaceAction action);
         bool PerformAction(Func<IDocumentWorkspace, IHistoryMemento> action, bool refresh = true);
-        void PerformElementAdd(Element element);
+        bool PerformElementAdd(Element element);
         void PerformElementDelete(Element element);
         void PerformElementDelete(IEnumerable<Element> elements);
         void PerformElementMoveTo(Element element, int offset);

@@ -22,7 +22,7 @@ namespace Settings.Precision
         public override void PerformAction(IAppWorkspace workspace)
         {
 
-            工程属性窗体 __dlg = new 工程属性窗体();
+            工程属性窗体_YN __dlg = new 工程属性窗体_YN();
 
             try
             {

@@ -16,6 +16,11 @@ namespace Workspace.Actions
             filePath = path;
         }
 
+        // 构造函数开头对基类构造的调用，无事可做
+        static void wiHA1rS3Sa6K7ZNe7Gc2(object o)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         static void InitializeStatics()
         {

@@ -19,6 +19,11 @@ namespace Workspace.SaveExit
             NsxFUQS3grB1NXA0xEw9(this);
         }
 
+        // 构造函数开头对基类构造的调用，无事可做
+        static void NsxFUQS3grB1NXA0xEw9(object o)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         static void CloseWorkspace(object workspace)
         {

@@ -24,6 +24,25 @@ namespace RaldaZa.QD2013.Model
         [XmlIgnore]
         public string 计算基础 { get => Jsjc; set => Jsjc = value; }
 
+        //与 Jsjc 只差大小写
+        [XmlIgnore]
+        public string JSJC { get => Jsjc; set => Jsjc = value; }
+
+        [XmlIgnore]
+        public double 数量 { get => SL; set => SL = value; }
+
+        [XmlIgnore]
+        public string 单位 { get => DW; set => DW = value; }
+
+        [XmlIgnore]
+        public string DanWei { get => DW; set => DW = value; }
+
+        [XmlIgnore]
+        public string 编码 { get => BH; set => BH = value; }
+
+        [XmlIgnore]
+        public string F费名称_ { get => MC; set => MC = value; }
+
         [XmlIgnore]
         public string ItemName { get => MC; set => MC = value; }
 
@@ -45,6 +64,21 @@ namespace RaldaZa.QD2013.Model
         }
     }
 
+    public partial class FyList
+    {
+        //按名称找费用项，没有且 create 时新建
+        public FyItem FindOrCreate(string name, bool deep, bool create)
+        {
+            FyItem f = FindByName(name, deep);
+            if (f == null && create)
+            {
+                f = NewItem();
+                f.MC = name;
+            }
+            return f;
+        }
+    }
+
     public partial class HLItem
     {
         [XmlIgnore]
@@ -52,5 +86,9 @@ namespace RaldaZa.QD2013.Model
 
         [XmlIgnore]
         public double Number { get => SL; set => SL = value; }
+
+        //汇总时：含量数量中不按定额计的部分
+        [XmlIgnore]
+        public double HlSlNounDeSl { get; set; }
     }
 }

@@ -159,7 +159,7 @@ namespace RaldaZa.QD2013.Model
     }
 
     [Serializable]
-    public class FyList : ElementList<FyItem>
+    public partial class FyList : ElementList<FyItem>
     {
         public FyItem FindFyItem(Func<FyItem, bool> match)
         {
@@ -168,7 +168,7 @@ namespace RaldaZa.QD2013.Model
 
         public FyItem FindFyItem(string code)
         {
-            return FindFyItem(f => f.FyId == code || f.BH == code);
+            return FindFyItem(f => f.IsCode(code));
         }
 
         public FyItem FindFyItemByMc(string mc)

@@ -8,7 +8,7 @@ namespace RaldaZa.QD2013.Model
     /// 费用表：按取费模板生成的费用项
     /// </summary>
     [Serializable]
-    public class FyTable : Element
+    public partial class FyTable : Element
     {
         private FyList _fyItems;
 

@@ -10,6 +10,9 @@ namespace RaldaZa.QD2013.Model
 
         public bool AllowModifyOtherCost { get; set; }
 
+        //措施费率自动取
+        public bool AllowAutoFl { get; set; }
+
         //编码：未设时取上级编码加两位序号；下级目录依次编，isCreate 时下级全部重编
         public void NewGcCatalogBm(Document doc, bool isCreate)
         {

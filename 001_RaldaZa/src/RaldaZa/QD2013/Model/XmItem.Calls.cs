@@ -1,8 +1,72 @@
+using System.Xml.Serialization;
+
 namespace RaldaZa.QD2013.Model
 {
     public partial class XmItem
     {
         //输入顺序号：列表新建项时给
         public long SrXh { get; set; }
+
+        private 项目.SjHsList _sjHsList;
+
+        //随价换算
+        public 项目.SjHsList SjHsList { get => OwnedList(ref _sjHsList); set => _sjHsList = value; }
+
+        [XmlIgnore]
+        public XmElementType Kind => XmType;
+
+        [XmlIgnore]
+        public bool Collapse { get => !Expanded; set => Expanded = !value; }
+
+        //离昆里程系数：取本项所在目录（未设时上级目录）的，给各工料机
+        public void AssignLkLcXs()
+        {
+            GcCatalog c = ReversalParent<GcCatalog>(false, p => p.LkLcXs != 0);
+            if (c == null)
+                return;
+            HLItems.ForEachElements(h => h.LkLcXs = c.LkLcXs, true);
+            SetCalced(false, true);
+        }
+
+        [XmlIgnore]
+        public string XmNumber { get => BH; set => BH = value; }
+    }
+
+    public partial class GcCatalog
+    {
+        [XmlIgnore]
+        public IGcCatalogList Subs => GetCatalogs();
+
+        [XmlIgnore]
+        public Document Document => GetDocument();
+
+        [XmlIgnore]
+        public GcPropList Properties => PropItems;
+    }
+
+    public partial class Element
+    {
+        public IMemento GetMemento()
+        {
+            return GenerateMemento(MementoKind.ChangedPropValue);
+        }
+
+        //加入 T 列表的备忘
+        public IMemento NewMementoAdd<T>()
+        {
+            return GenerateMemento(MementoKind.Add);
+        }
+
+        public object GetProperty(string name)
+        {
+            return GetPropertyValue(name);
+        }
+    }
+
+    public partial class ZGCL
+    {
+        //与 ZjxChae 只差大小写
+        [XmlIgnore]
+        public double Zjxchae { get => ZjxChae; set => ZjxChae = value; }
     }
 }

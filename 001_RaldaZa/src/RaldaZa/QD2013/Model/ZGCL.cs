@@ -10,7 +10,7 @@ namespace RaldaZa.QD2013.Model
     /// ZYCL mirrors it into ZyCbrClID.
     /// </summary>
     [Serializable]
-    public class ZGCL : ClHzItem
+    public partial class ZGCL : ClHzItem
     {
         private bool _isAssociated;
         private string _zgclID;

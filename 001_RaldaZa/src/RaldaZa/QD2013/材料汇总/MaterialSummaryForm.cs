@@ -35,7 +35,6 @@ namespace RaldaZa.QD2013.材料汇总
         public string on { get; set; } = "";
         public List<ClHzItem> LastTimeSelectList { get; set; } = new List<ClHzItem>();
         public object NodeTag => tvFilter.SelectedNode?.Tag;
-        public IEnumerable<TElement> SelectElementsAs<TElement>(ElementSelectorType type) where TElement : Element => (type == ElementSelectorType.SelectAll ? tlMain.GetNodeList() : tlMain.GetSelectedNodes()).Select(n => n.Tag).OfType<TElement>().ToList();
 
         public override void RefreshData()
         {

@@ -26,6 +26,11 @@ namespace RaldaZa.Secure.SS
 			FJ2Qu7hRMXpiMoEOeCEv(this);
 		}
 
+		// 构造函数开头对基类构造的调用，无事可做
+		static void FJ2Qu7hRMXpiMoEOeCEv(object o)
+		{
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool AlwaysTrue()
 		{

@@ -1,3 +1,4 @@
+using RaldaZa.QD2010;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;

@@ -24,7 +24,6 @@ using DevExpress.XtraGrid.Views.Base;
 using RaldaZa.Framework.Common;
 using System.Windows.Forms;
 using System.Linq;
-using RaldaZa.QD;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using System.Runtime.CompilerServices;

@@ -1,0 +1,23 @@
+using System.Xml.Serialization;
+
+namespace RaldaZa.QD2013.Model
+{
+    public partial class HLItem
+    {
+        //含税价、不含税价（除税价）
+        public double Hsj { get; set; }
+
+        public double Bhsj { get; set; }
+
+        [XmlIgnore]
+        public double TaxPrice { get => Hsj; set => Hsj = value; }
+
+        [XmlIgnore]
+        public double ExTaxPrice { get => Bhsj; set => Bhsj = value; }
+
+        //含税、除税市场价
+        public double TaxMarketPrice { get; set; }
+
+        public double ExTaxMarketPrice { get; set; }
+    }
+}
