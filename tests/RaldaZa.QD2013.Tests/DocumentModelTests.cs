@@ -179,6 +179,27 @@ namespace RaldaZa.QD2013.Tests
         }
 
         [Fact]
+        public void FeeCalculator_RecalculatesTheBillItemsUnitPriceTableFromTheLabourCost()
+        {
+            NewProject(out var qd, out var de, out var hl);
+            var table = qd.SetDlqf(true, new FyTable { FyType = FyTableType.FyZhdj });
+            FyItem Add(string bl, string jss) { var f = table.FyItems.NewItem(); f.BL = bl; f.JSS = jss; return f; }
+            Add("RGF", "");
+            Add("GLF", "RGF*%").FL = 0.1;
+            Add("ZHDJ", "GLF+RGF").IsHjx = true;
+            var info = new CalcInfoStack();
+            info.AddCalcedItem("RGF", null, 100, 0);
+            var calc = new FyCxCalctorForYg(new PrjectRule());
+            calc.CalcFyCx(table, info.DoOnVariable, null);
+            Assert.Equal(110, table.JE);
+
+            info.SetValue("RGF", 250);
+            calc.CalcFyCx(table, info.DoOnVariable, null);
+            Assert.Equal(new[] { 250, 25, 275.0 }, table.FyItems.Select(f => f.HJ));
+            Assert.Equal(275, qd.GetFyTable(false).JE);
+        }
+
+        [Fact]
         public void Reload_EmptyFileGivesNoDocument()
         {
             var path = TempFile();

@@ -2,9 +2,9 @@ using RaldaZa.QD2013;
 
 namespace CatalogActions
 {
-    internal class CatalogHistoryAction : y6cBleIXQyu6kNcSt9W.DocumentActionBase
+    internal class CatalogHistoryAction : DocumentActionBase
     {
-        public CatalogHistoryAction(SEbZVpaZgqmjjsR3g9x.ActionContext context) : base(context) { }
+        public CatalogHistoryAction(ActionContext context) : base(context) { }
         override public IHistoryMemento PerformAction(IDocumentWorkspace document)
         {
             // Only marks the active catalog as changed; returning null records no undo step for

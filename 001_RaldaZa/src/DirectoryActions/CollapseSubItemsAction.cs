@@ -13,7 +13,7 @@ namespace DirectoryActions
         {
             // Passes 5 and false on every run; the returned null means no undo history is
             // recorded.
-            Lxe4vBTxLd4(5, false);
+            ExpandToLevel(5, false);
             return null;
         }
     }

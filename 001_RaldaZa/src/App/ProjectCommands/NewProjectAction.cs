@@ -1,4 +1,5 @@
 using RaldaZa.QD2013;
+using DocumentWorkflow;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.ProjectManager.Forms;
 using RaldaZa.QD2013.QDCommon;
@@ -12,11 +13,11 @@ namespace App.ProjectCommands
     {
         public override void PerformAction(IAppWorkspace a)
         {
-            DocumentWorkspaceCommand cmd = new DocumentWorkspaceCommand((IDocumentWorkspace)a.ActiveDocumentWorkspace);
+            CloseWorkspaceAction cmd = new CloseWorkspaceAction((IDocumentWorkspace)a.ActiveDocumentWorkspace);
             // The workspace command runs before anything is built, and when its check returns true
             // the new-project flow stops here.
             a.PerformAction(cmd);
-            if (cmd.UoQWTL1pR6W())
+            if (cmd.IsCancelRequested)
                 return;
 
             Document doc = null;

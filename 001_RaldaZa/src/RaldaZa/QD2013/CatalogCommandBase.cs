@@ -5,7 +5,11 @@ namespace RaldaZa.QD2013
     {
     }
 
-    public interface CatalogViewHost : ICatalogView
+    public interface CatalogViewHost : ActionContext
+    {
+    }
+
+    public interface ActionContext : ICatalogView
     {
     }
 
@@ -58,6 +62,13 @@ namespace RaldaZa.QD2013
         protected void HfNDR124Sjb(int level, bool expand)
         {
             ExpandToLevel(level, expand);
+        }
+    }
+
+    public abstract class DocumentActionBase : CatalogCommandBase
+    {
+        protected DocumentActionBase(ActionContext context) : base(context)
+        {
         }
     }
 

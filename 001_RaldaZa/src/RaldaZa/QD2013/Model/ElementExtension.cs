@@ -9,6 +9,12 @@ namespace RaldaZa.QD2013.Model
     /// </summary>
     public static class ElementExtension
     {
+        //各元素金额之和
+        public static double SumJe(this IEnumerable<Element> items)
+        {
+            return items.Sum(e => e.GetJe());
+        }
+
         static IEnumerable<GcCatalog> Catalogs(Element e, bool deep = true, bool childFirst = false)
         {
             IElementList list = e is GcCatalog ? e.GetChildElementList() : null;

@@ -7,7 +7,7 @@ namespace RaldaZa.QD2013.Model
     /// 分项工程，可再分下级分项
     /// </summary>
     [Serializable]
-    public class Fxgc : GcCatalog
+    public partial class Fxgc : GcCatalog
     {
         private CatalogList<Fxgc> _catalogs;
         private ZpsClList _zpsZcItems;

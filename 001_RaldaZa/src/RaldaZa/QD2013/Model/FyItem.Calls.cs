@@ -19,6 +19,9 @@ namespace RaldaZa.QD2013.Model
         public double BaseAmount { get => JS; set => JS = value; }
 
         [XmlIgnore]
+        public double Jsje { get => JS; set => JS = value; }
+
+        [XmlIgnore]
         public string FeeBaseCode { get => Jsjc; set => Jsjc = value; }
 
         [XmlIgnore]

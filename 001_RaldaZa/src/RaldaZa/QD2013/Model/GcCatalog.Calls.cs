@@ -111,6 +111,19 @@ namespace RaldaZa.QD2013.Model
     public partial class FyTableList
     {
         public FyTable Dlqf() { return Get(FyTableType.FyDlqf); }
+
+        //造价汇总、措施费、其他项目表
+        [XmlIgnore]
+        public FyTable FyZjhz => ZjHz();
+
+        [XmlIgnore]
+        public FyTable Fyhz => ZjHz();
+
+        [XmlIgnore]
+        public FyTable CsfTable => FyCs();
+
+        [XmlIgnore]
+        public FyTable QtxmTable => Get(FyTableType.FyQtxm);
     }
 
     public partial class ClItem

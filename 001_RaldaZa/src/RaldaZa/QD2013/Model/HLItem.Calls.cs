@@ -7,7 +7,7 @@ namespace RaldaZa.QD2013.Model
         //锁定的工料机不随调价改动
         public bool IsLocked { get; set; }
 
-        //按类别：机械台班（含仪器仪表）、仪器仪表、燃料动力、电
+        //按类别：机械台班（含仪器仪表）、仪器仪表、燃料动力；电（以千瓦时计）
         public bool IsJxtb()
         {
             return LB == ClUtils.JxClLb || IsYqYb();
@@ -25,7 +25,7 @@ namespace RaldaZa.QD2013.Model
 
         public bool IsDlf()
         {
-            return (MC ?? "").StartsWith("电");
+            return MC == "电" || (DW ?? "").StartsWith("kW", System.StringComparison.OrdinalIgnoreCase);
         }
 
         //同一编码的工料机按这些属性区分

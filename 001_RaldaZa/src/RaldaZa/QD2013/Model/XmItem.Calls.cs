@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Xml.Serialization;
 
 namespace RaldaZa.QD2013.Model
@@ -15,6 +16,10 @@ namespace RaldaZa.QD2013.Model
         [XmlIgnore]
         public XmElementType Kind => XmType;
 
+        //措施项目
+        [XmlIgnore]
+        public bool IsMeasure => GetXmListType() == XmListType.Cs;
+
         [XmlIgnore]
         public bool Collapse { get => !Expanded; set => Expanded = !value; }
 
@@ -30,6 +35,13 @@ namespace RaldaZa.QD2013.Model
 
         [XmlIgnore]
         public string XmNumber { get => BH; set => BH = value; }
+
+        //代码；明细子目代码取原编号
+        [XmlIgnore]
+        public string Dm { get => BH; set => BH = value; }
+
+        [XmlIgnore]
+        public string Gcmxzdm => GetYbh();
     }
 
     public partial class GcCatalog
@@ -42,6 +54,23 @@ namespace RaldaZa.QD2013.Model
 
         [XmlIgnore]
         public GcPropList Properties => PropItems;
+
+        //造价
+        [XmlIgnore]
+        public double Zj => GetJe();
+    }
+
+    public partial class Fxgc
+    {
+        [XmlIgnore]
+        public string Fxgcxmh { get => Bm; set => Bm = value; }
+
+        [XmlIgnore]
+        public string Dw { get => Unit; set => Unit = value; }
+
+        //项目有下级的为汇总分项
+        [XmlIgnore]
+        public bool isHz => Items.Any(x => x.HasChild());
     }
 
     public partial class Element

@@ -7,21 +7,16 @@ using RaldaZa.QD2013.Actions;
 using RaldaZa.QD2013.Model;
 using RaldaZa.Framework.Common;
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.Parser;
-using RaldaZa.QD2013.工料机修改;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using RaldaZa.QD2013.HistoryMementos;
 using System.Text.RegularExpressions;
-using UICPkg;
 using RaldaZa.Framework.Core;
 using 费用编辑.Forms;
 using RaldaZa.UIControl;
-using RaldaZa.QD2013.Model._507;
 using RaldaZa.QD2013.Model.验工.费用;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.Model.报表;
 
 namespace RaldaZa.QD2013.费用编辑.Actions
 {
@@ -127,7 +122,7 @@ namespace RaldaZa.QD2013.费用编辑.Actions
             }
             else
             {
-                this.cxTreeList.OnSetNodeValue = new EventHandler<SetNodeValueEventArgs>(SetNodeValueExtand);
+                this.cxTreeList.OnSetNodeValue = new EventHandler<SetNodeValueEventArgs>(DoSetNodeValue);
             }
 
         }
@@ -196,7 +191,7 @@ namespace RaldaZa.QD2013.费用编辑.Actions
                 fun.Invoke(null, elementList);
 
                 treeList.OnGetNodeValue = new EventHandler<GetNodeValueEventArgs>(DoGetNodeValue1);
-                treeList.OnSetNodeValue = new EventHandler<SetNodeValueEventArgs>(SetNodeValueExtand);
+                treeList.OnSetNodeValue = new EventHandler<SetNodeValueEventArgs>(DoSetNodeValue);
                 if (forceNode != null)
                     treeList.FocusedNode = forceNode;
             }

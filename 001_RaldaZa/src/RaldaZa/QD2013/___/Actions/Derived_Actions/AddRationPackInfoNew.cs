@@ -74,7 +74,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                 TreeListNode curNode;
                 using (var childHisMentos = new GenAndSetMementoMonitor())
                 {
-                    xmItem = dvCaG9fvE7y(IIaaGNKFh5c, XmElementType.Dex, CKNaGYFZHZY, out insertKind, out ghNode,
+                    xmItem = GetXmItemForRation(actionData, XmElementType.Dex, actionKind, out insertKind, out ghNode,
                         out curNode);
                     // The node is kept in a field so that PickUpTemplateItems can later place
                     // template items under the same parent.
@@ -84,7 +84,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                     {
                         if (insertKind == InvokeDataActionKind.Add)
                         {
-                            DataConvertUtils.Data2DeItem(IIaaGNKFh5c, xmItem);
+                            DataConvertUtils.Data2DeItem(actionData, xmItem);
                             UpdateDiMoMaterials(xmItem);
 
                             if (!((GcCatalog)workspace.Document).IsQdjj())
@@ -173,7 +173,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                                         var relationalItem = (XmItem)xmItem.RelationalItem;
                                         var relationalId = xmItem.RelationalId;
                                         xmItem.CalcelAlltHs();
-                                        DataConvertUtils.Data2DeItem2(IIaaGNKFh5c, xmItem);
+                                        DataConvertUtils.Data2DeItem2(actionData, xmItem);
                                         UpdateDiMoMaterials(xmItem);
 
                                         if (!((GcCatalog)workspace.Document).IsQdjj())
@@ -203,7 +203,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                                         // put back when NotUpdateMc is set.
                                         string mc = xmItem.MC;
                                         xmItem.CalcelAlltHs();
-                                        DataConvertUtils.Data2DeItem2(IIaaGNKFh5c, xmItem);
+                                        DataConvertUtils.Data2DeItem2(actionData, xmItem);
                                         UpdateDiMoMaterials(xmItem);
 
                                         if (!((GcCatalog)workspace.Document).IsQdjj())

@@ -1,37 +1,18 @@
 using System;
 using System.Linq;
-using RaldaZa.QD2013.Element;
-using RaldaZa.QD2013.Commands;
 using DevExpress.XtraBars;
 using RaldaZa.QD2013.Consumption.Forms;
-using RaldaZa.QD2013.Controls;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.Model;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.Framework.Extension;
 using RaldaZa.UIControl;
-using RaldaZa.QD2013.TreeListStyle;
-using RaldaZa.QD2013.RFBasicSource;
-using RaldaZa.QD2013.MD.TreeListStyle;
-using RaldaZa.QD2013.QDFactory;
-using RaldaZa.QD2013.Extensions;
-using RaldaZa.QD2013.Actions.Derived_Actions;
 using RaldaZa.QD2013.HistoryMementos;
 using Newtonsoft.Json.Linq;
-using RaldaZa.QD2013.Commands.Derived_Commands;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QDCommon.Forms;
-using RaldaZa.QD2013.QdBusiness;
-using RaldaZa.QD2013.QDSystemConfig;
-using RaldaZa.QD2013.Commands.Derived_Commands.数据库操作;
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.QD2013.QDBusiness.ShowXmResult;
-using RaldaZa.QD2013.价差功能.ActionTypes;
-using RaldaZa.QD2013.JJ;
 using RaldaZa.QD2013.消耗量.Actions;
 
-using RaldaZa.QD2013.QDBusiness.ConsumptionAmountCalculator;
-using RaldaZa.QD2013.PublicControl;
 
 namespace RaldaZa.QD2013.基础单价.Actions.Derived_Actions
 {
@@ -92,7 +73,7 @@ namespace RaldaZa.QD2013.基础单价.Actions.Derived_Actions
                                 gdlNewGdl.LB = "HL";
                             }
 
-                            gdlNewGdl.SetClZlb();
+                            RaldaZa.QD2013.Model.Utils.JxzlbHelper.SetClZlb(gdlNewGdl);
                             if (gdlNewGdl.HasChild())
                             {
                                 foreach (var t_hlItem in gdlNewGdl.BcpItems)
