@@ -19,7 +19,7 @@ namespace ProjectCommands
             // close, nothing else runs.
             CloseWorkspaceAction closeAction = new CloseWorkspaceAction((IDocumentWorkspace)a.ActiveDocumentWorkspace);
             a.PerformAction(closeAction);
-            if (closeAction.IsCancelRequested())
+            if (closeAction.IsCancelRequested)
                 return;
 
             Document document = null;

@@ -42,9 +42,9 @@ namespace 暂列金额明细表
         {
             // The disposing check keeps managed components from being touched when called from a
             // finalizer.
-            if (disposing && this.hiDaiWdgg3L != null)
+            if (disposing && this.components != null)
             {
-                this.hiDaiWdgg3L.Dispose();
+                this.components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -143,9 +143,9 @@ namespace 专业工程暂估价
 		
 		protected override void Dispose(bool disposing)
 		{
-			if(disposing&&Ee3aNWEAnKd!=null)
+			if(disposing&&components!=null)
 			{
-				Ee3aNWEAnKd.Dispose();
+				components.Dispose();
 			}
 			base.Dispose(disposing);
 		}

@@ -42,6 +42,17 @@ namespace RaldaZa.QD2013
                 return (T)Value;
             return (T)Convert.ChangeType(Value, typeof(T));
         }
+
+        /// <summary>计算式(JSS)、费率(BL)改值写入费用行；别的行、别的列不动</summary>
+        public bool ConfigJssAndBl()
+        {
+            FyItem fy = Element as FyItem;
+            if (fy != null && FieldName == "JSS")
+                fy.JSS = ValueAs<string>();
+            else if (fy != null && FieldName == "BL")
+                fy.BL = ValueAs<string>();
+            return true;
+        }
     }
 
     /// <summary>

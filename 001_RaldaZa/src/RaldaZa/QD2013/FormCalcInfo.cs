@@ -37,5 +37,10 @@ namespace RaldaZa.QD2013
             using (var form = new FormCalcInfo(readOnly, info, onSelect))
                 form.ShowDialog(owner);
         }
+
+        public static void ShowCalcInfo(ICalcedInfo info, IWin32Window owner, Action<InfoItem> onSelect)
+        {
+            ShowCalcInfo(false, info, owner, onSelect);
+        }
     }
 }

@@ -105,7 +105,7 @@ namespace 信息价维护.OtherFrm
 
 		private void btnSimplify_Click(object sender, EventArgs e)
 		{
-			string text = this.excelHelper.cBPTyeQ5Sd();
+			string text = this.excelHelper.Openwbook();
 			if (text == null)
 			{
 				return;

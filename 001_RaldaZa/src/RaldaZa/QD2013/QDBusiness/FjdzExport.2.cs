@@ -191,7 +191,7 @@ namespace RaldaZa.QD2013.QDBusiness
 
                 //工程技术经济指标
                 XElement vGCJSJJZB = getxmlelement(doc.Root, "工程技术经济指标");
-                DoExport_JJZB(vGCJSJJZB, ProjectDoc);
+                ExportDocInfo(vGCJSJJZB, ProjectDoc);
             }
             catch
             {

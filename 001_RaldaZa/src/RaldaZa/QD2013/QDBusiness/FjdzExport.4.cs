@@ -224,7 +224,7 @@ namespace RaldaZa.QD2013.QDBusiness
                     foreach (Dwgc category in dxgc.Catalogs)
                     {
                         element2 = AddNode(element, ExportString.DWGCS);
-                        AddDwgcInfoNode(element2, category, index);
+                        mXorkgIZI2u(element2, category, index);
                         index++;
                     }
                 }

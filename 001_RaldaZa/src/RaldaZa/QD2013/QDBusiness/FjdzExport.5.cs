@@ -135,11 +135,11 @@ namespace RaldaZa.QD2013.QDBusiness
                 LGGrBj4Gwcm(hjElement, "JSCSF");
                 XElement dwElement = LGGrBj4Gwcm(element, "DW");
 
-                eCHrkBsrRRH(dwElement, dwgc, hjElement, jghzElement);
+                WriteFbinfoFjf(dwElement, dwgc, hjElement, jghzElement);
 
                 double total = 0;
 
-                gymrkkQk5yb(dwgc, jghzElement, ref total);
+                WriteFbData(dwgc, jghzElement, ref total);
 
                 // Unless the project is null, the total built up by the price summary is replaced
                 // by the project's GCF value, read as 0 when missing or unparsable, so that stored

@@ -37,7 +37,7 @@ namespace RaldaZa.QD2013.QDBusiness {
                 // container element is still created, empty, when there is no model.
                 foreach (GcProp gcProp in myFxgcModel.ReversalProps(false)) {
                     XElement gcPropElement = LGGrBj4Gwcm(gcPropsElement, YOOnZ6LLN90(256892));
-                    UBhrk6MSLXQ(gcPropElement, gcProp);
+                    AddGCPro(gcPropElement, gcProp);
                 }
             }
 
@@ -49,11 +49,11 @@ namespace RaldaZa.QD2013.QDBusiness {
                     // holds a fee line that has no children of its own.
                     if (Nss1C7ccEsXCfjmb3p2H(flItem.Items) == 0) {
                         XElement fl = LGGrBj4Gwcm(flItemsElement, YOOnZ6LLN90(256908));
-                        sQZrkGPm2aK(fl, flItem);
+                        AddGCJSCL(fl, flItem);
                     } else {
                         foreach (FlItem childFlItem in flItem.Items) {
                             XElement fl = LGGrBj4Gwcm(flItemsElement, YOOnZ6LLN90(256908));
-                            sQZrkGPm2aK(fl, childFlItem);
+                            AddGCJSCL(fl, childFlItem);
                         }
                     }
                 }

@@ -95,7 +95,7 @@ namespace RaldaZa.QD2013.QDBusiness
                     foreach (GcProp item in fxglItem.ReversalProps(false))
                     {
                         XElement csxmMxItem_XMSXItem = csxmMxItem_XMSX.AddNode(Strings.CSXM_MXLB_XMSX_XMSXITEM);
-                        this.AddCSXM_MXLB_XMSX_XMSXItem(csxmMxItem_XMSXItem, item);
+                        this.AddGCPro(csxmMxItem_XMSXItem, item);
                     }
                 }
                 //分类统计
@@ -110,14 +110,14 @@ namespace RaldaZa.QD2013.QDBusiness
                         if (parentItem.Items.Count == 0)
                         {
                             XElement csxmMxItem_FLTJXMItem = csxmMxItem_FLTJXM.AddNode(Strings.CSXM_MxItem_FLTJXMItem);
-                            this.AddCSXM_MXLB_FLTJXM_FLTJXMItem(csxmMxItem_FLTJXMItem, parentItem);
+                            this.AddGCJSCL(csxmMxItem_FLTJXMItem, parentItem);
                         }
                         else
                         {
                             foreach (var item in parentItem.Items)
                             {
                                 XElement csxmMxItem_FLTJXMItem = csxmMxItem_FLTJXM.AddNode(Strings.CSXM_MxItem_FLTJXMItem);
-                                this.AddCSXM_MXLB_FLTJXM_FLTJXMItem(csxmMxItem_FLTJXMItem, item);
+                                this.AddGCJSCL(csxmMxItem_FLTJXMItem, item);
                             }
                         }
 

@@ -267,7 +267,7 @@ namespace RaldaZa.QD2013.QDBusiness
             GetAllGcgk();
 
             XDocument xdoc = (XDocument)XDocument.Parse(Resources["2017BaseSchema"]);
-            ProcessXdoc2(xdoc);
+            DoExport(xdoc);
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Indent = true;
             // Passing false writes UTF-8 with no byte-order mark at the start of the file.
@@ -281,7 +281,7 @@ namespace RaldaZa.QD2013.QDBusiness
         public XDocument TestReport()
         {
             XDocument xdoc = (XDocument)XDocument.Parse(Resources["2017BaseSchema"]);
-            ProcessXdoc2(xdoc);
+            DoExport(xdoc);
             return xdoc;
         }
 

@@ -590,9 +590,10 @@ namespace RaldaZa.QD2013.QdViewShare
         /// </summary>
         internal static void DisposeView(object view, bool disposing)
         {
-            ((BaseExpansionView)view).Dispose(disposing);
+            ((WorkFeaturesFrm)view).Dispose(disposing);
         }
 
+#if SECOND_COPY
         /// <summary>
         /// The token is resolved at run time. The result goes to ResolveTypeFromHandle to obtain
         /// the Type.
@@ -601,6 +602,7 @@ namespace RaldaZa.QD2013.QdViewShare
         {
             return BrJmaAKt9iJwMMiNonl.B7ZhccKJM7BHr1OpWdU.Y5I8L3cIkec1v(token);
         }
+#endif
 
         internal static System.Type ResolveTypeFromHandle(System.RuntimeTypeHandle handle)
         {

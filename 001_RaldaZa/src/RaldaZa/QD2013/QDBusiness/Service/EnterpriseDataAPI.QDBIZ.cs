@@ -15,5 +15,14 @@ namespace RaldaZa.QD2013.QDBusiness.Service
         public static string RequestGet(string url, string data, int timeout, string desc, string token, bool a, bool b, bool c) => null;
 
         public static Stream RequestGetStream(string url, string data, int timeout, string desc, string token, bool a, bool b, bool c) => null;
+
+        public static ResultMessage RequestGetResultMessage(string url, string data, int timeout, string desc, string token, bool a, bool b) => null;
+    }
+
+    public class ResultMessage
+    {
+        public int ErrId { get; set; }
+
+        public string Message { get; set; }
     }
 }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml.Linq;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.XmdCache;
 using RaldaZa.Framework.Extension;
 using System.Xml.XPath;
 using RaldaZa.QD2013.Model.工具类.ClHz;

@@ -69,7 +69,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
             wUFyuAcl7VCn4J5jfkG0(a, b.AttribAsString(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(278862)));
             // The integer read from the file is passed through QZyrelreYng together with the item
             // before it is stored, so the stored value may differ from the raw attribute.
-            aUigslc3YVNiCNnXFnpE(a, QZyrelreYng(a, b.AttribAs<int>(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(278284), 0)));
+            aUigslc3YVNiCNnXFnpE(a, GetZY(a, b.AttribAs<int>(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(278284), 0)));
             // Only an attribute value of exactly 2 selects the first text. Any other value,
             // including a missing attribute read as 0, selects the second.
             sAwGROclGUOLBlocO0uF(a, b.AttribAs<double>(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(278874), 0d) == 2d ? HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(180640) : HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(238498));

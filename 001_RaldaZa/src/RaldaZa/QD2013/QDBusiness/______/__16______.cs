@@ -76,7 +76,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
 
             document.UpdateGcgk();
             document.InitProperties();
-            AppendExtInfo(document, element);
+            SetDateByAddInfo(document, element);
             ListingManager = new ListingNavigationManager(document.QdProperty.ListingName);
 
             // xh is extended at every level (single, unit, division) and is never reset inside the
@@ -227,7 +227,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
                         // The fee tables are updated before FinishDwgc so that it sees the final
                         // values.
                         dwgc.UpdateFyTables();
-                        FinishDwgc(dwgc, document, version, isNewFile);
+                        设置报表模板(dwgc, document, version, isNewFile);
                     }
                 }
             }

@@ -144,8 +144,8 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
                 // Kind and the match helper must be set before initDocument and entry parsing,
                 // which run after this point.
                 this.Kind = (string)element.Attribute("kind");
-                this.initMatchHelper();
-                this.initDocument(this.doc);
+                this.Y1FreJCJa1O();
+                this.uJVreyuMqjI(this.doc);
                 XElement externFees = element.Element("ExternFees");
                 if (externFees != null)
                 {
@@ -178,7 +178,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
                         {
                             dxgc.IsZb = true;
                         }
-                        this.parseCalVo(dxgc, enumerable, ref num);
+                        this.ImportDwgcList(dxgc, enumerable, ref num);
                     }
                 }
                 else
@@ -193,7 +193,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
                         {
                             subDx.IsZb = true;
                         }
-                        this.parseCalVo(subDx, dspItem.Elements(StringResource.Get(166688)), ref num);
+                        this.ImportDwgcList(subDx, dspItem.Elements(StringResource.Get(166688)), ref num);
                     }
                 }
                 // Totals are pushed up only after every sub-project is filled; calling this

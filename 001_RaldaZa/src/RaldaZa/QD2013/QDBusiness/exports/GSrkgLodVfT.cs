@@ -103,7 +103,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 					if (list3.Count > 0)
 					{
 						XElement sbRoot2 = this.GetElement(sbRoot, "C_存列工程量汇总");
-						this.WriteMaterialSummary(sbRoot2, list3);
+						this.增加计算材料Node(sbRoot2, list3);
 					}
 				}
 				finally

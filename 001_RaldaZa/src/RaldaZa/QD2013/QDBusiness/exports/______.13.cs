@@ -24,7 +24,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
       // held before.
       this.LoadGcgkItems();
       XDocument xdocument = new XDocument();
-      this.il1rMjAPVTT(xdocument);
+      this.生成工程节点(xdocument);
       xmlWriterSettings = new XmlWriterSettings();
       xmlWriterSettings.Indent = true;
       // UTF-8 without a byte-order mark.

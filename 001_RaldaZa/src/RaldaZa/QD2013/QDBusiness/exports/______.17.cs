@@ -55,7 +55,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 foreach (Dxgc dxgc in catalogs)
                 {
                     XElement dxgcNode = AddElement(root, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(239440));
-                    X33rMiHe13H(dxgcNode, dxgc, index);
+                    导出单项工程(dxgcNode, dxgc, index);
                     index++;
                 }
             }

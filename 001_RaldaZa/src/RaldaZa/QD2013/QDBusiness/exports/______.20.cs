@@ -221,8 +221,8 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 foreach (FyItem item in 费用表四.Items)
                 {
                     total += item.金额;
-                    WriteFyItem(section1, item);
-                    WriteFyItem(section2, item);
+                    AddFyItem(section1, item);
+                    AddFyItem(section2, item);
                 }
                 SetNumberAttribute(section1, StringTable.Get(245986), total);
                 SetNumberAttribute(section2, StringTable.Get(245986), total);

@@ -126,12 +126,12 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                         if (this.GetFyKind(item10) == "01" || this.GetFyCode(item10) == "01")
                         {
                             XElement element32 = this.AddElement(element12, "LXXMs");
-                            this.WriteFeeSummary(element32, true, item10);
+                            this.分部信息(element32, true, item10);
                         }
                         else if (this.GetFyKind(item10) == "03" || this.GetFyCode(item10) == "03")
                         {
                             XElement element31 = this.AddElement(element12, "DPZJFY");
-                            this.WriteFeeSummary(element31, false, item10);
+                            this.分部信息(element31, false, item10);
                         }
                     }
                 }
@@ -162,7 +162,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 if (element12.Element("DPZJFY") == null)
                 {
                     XElement element36 = this.AddElement(element12, "DPZJFY");
-                    this.WriteFeeSummary(element36, false, null);
+                    this.分部信息(element36, false, null);
                 }
             }
             catch

@@ -192,7 +192,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 }
                 if (fyTable != null)
                 {
-                    WriteFys2016(node, fyTable.FyList);
+                    WriteFyList(node, fyTable.FyList);
                 }
             }
             catch

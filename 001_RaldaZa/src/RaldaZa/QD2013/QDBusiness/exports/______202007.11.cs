@@ -175,7 +175,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 					{
 						var itemFy = addSubNode(items,"XMFYSZSMITEM");
 						exportSubXM(itemFy,item3);
-						exportHLList(node,(HLList)item3.HLList);
+						AddHLList(node,(HLList)item3.HLList);
 					}
 				}
 			}

@@ -219,7 +219,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                             XElement det = AddRow(ZbysRow, "ZBYS_R");
                             // dz carries the sum of the values returned by every item row written
                             // above, so this row must come after both loops.
-                            DetLCXZSDZHFYBlock2Dat(det, dwgc, dj, dz);
+                            ExportSubtotal(det, dwgc, dj, dz);
 
                         }
                         dj++;
@@ -235,7 +235,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                     foreach (XmItem xm in dwgc.XmItems.Where(IsXmRowItem).ToList())
                     {
                         XElement XmElement = AddRow(XmxxRow, "XMXX_R");
-                        DetXmItemToRow(XmElement, xm, xmList);
+                        AddDwgcXm(XmElement, xm, xmList);
                     }
 
                     foreach (Fxgc xcgc in dwgc.Catalogs)
@@ -246,7 +246,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                         if (xcgc.Name != "措施项目")
                         {
                             XElement CatalogElement = AddRow(FbfxRow, "FBFX_R");
-                            DetCatalogToRow(CatalogElement, xcgc);
+                            ExportFxgc(CatalogElement, xcgc);
                             foreach (ZFxgc zcfxgc in xcgc.Catalogs)
                             {
                                 XElement cCatalogElement = AddRow(CatalogElement, "FBFX_R");
@@ -275,7 +275,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                         {
                             XElement CsGroupRow = AddRow(CsxmRow, "CSXM_G");
                             ZwtdDxfyGroup(CsGroupRow, csxm);
-                            ZwtdDxfyChildren((FyList)csxm.CalcedCodes, CsGroupRow);
+                            InsertFyOrDwgc((FyList)csxm.CalcedCodes, CsGroupRow);
                         }
                         else if (csxm.CalcedCodes == null || csxm.Code.Trim() != "CS")
                         {
@@ -303,7 +303,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                         }
                     }
 
-                    ZwtdGfsj(GfsjRow, (FyTable)dwgc.FyTables.Gfsj);
+                    ZbInitFyTable(GfsjRow, (FyTable)dwgc.FyTables.Gfsj);
 
                     foreach (ZGCL gcl in dwgc.JiXieCls)
                     {
@@ -334,7 +334,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                             continue;
                         }
                         XElement DomNe10 = AddRow(RgysbRow, "RGYSB_R");
-                        ZwtdRGYSB(DomNe10, jsk, QD);
+                        ZbGcInfo(DomNe10, jsk, QD);
                         QD += 1;
                     }
 
@@ -362,12 +362,12 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                         if (fyxm.Code == "ZJ" || fyxm.Name == "ZJ" || fyxm.Code == "安装工日" || fyxm.Name == "安装工日")
                         {
                             XElement ZbFyRow = AddRow(FyxmRow, "FYXM_ZB");
-                            DetZCCLRowFN2Xml(ZbFyRow, true, fyxm);
+                            AddFyItemProperty2020YNGGCounty221(ZbFyRow, true, fyxm);
                         }
                         else if (fyxm.Code == "ZCCL" || fyxm.Name == "ZCCL")
                         {
                             XElement ZcclFyRow = AddRow(FyxmRow, STATIC_YDTools.RowToTag("72N$20"));
-                            DetZCCLRowFN2Xml(ZcclFyRow, false, fyxm);
+                            AddFyItemProperty2020YNGGCounty221(ZcclFyRow, false, fyxm);
                         }
                     }
 
@@ -381,7 +381,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                         foreach (ZYCL zycl in dwgc.ZyclItems)
                         {
                             XElement ZyclDomNe = AddRow(ZyclRow, "ZYCL_R");
-                            DetZwtdZycl(ZyclDomNe, zycl, dwgc);
+                            InsertZydmghCosts(ZyclDomNe, zycl, dwgc);
                         }
                     }
                 }
@@ -399,7 +399,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                     if (STATIC_YDTools.IsExportClhz() && (xzcx.Materials == null || xzcx.Materials.Count == 0))
                     {
                         XElement XzRowNe = AddRow(ClhzRow, "CLHZ_R");
-                        WFNXZWTDX(XzRowNe, 0, null);
+                        AddAttribute(XzRowNe, 0, null);
                     }
                     else
                     {
@@ -412,7 +412,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                             {
                                 XElement XzRow = AddRow(ClhzRow, "CLHZ_R");
                                 rowkn++;
-                                WFNXZWTDX(XzRow, rowkn, xzitemcx);
+                                AddAttribute(XzRow, rowkn, xzitemcx);
                                 IsFindItem = true;
                             }
                             // Detail rows are never written in tender-control mode. When the SD
@@ -439,7 +439,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                         if (!IsFindItem)//未找到项目
                         {
                             XElement XzRowNe = AddRow(ClhzRow, "CLHZ_R");
-                            WFNXZWTDX(XzRowNe, 0, null);
+                            AddAttribute(XzRowNe, 0, null);
                             IsFindItem = true;
                         }
                     }
@@ -449,7 +449,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 if (FyxmRow.Element(STATIC_YDTools.RowToTag("72N$20")) == null)
                 {
                     XElement RowNe = AddRow(FyxmRow, STATIC_YDTools.RowToTag("72N$20"));
-                    DetZCCLRowFN2Xml(RowNe, false, null);
+                    AddFyItemProperty2020YNGGCounty221(RowNe, false, null);
                 }
             }
             catch (Exception ex)

@@ -189,7 +189,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                         HandleQd(qdElement, qd);
                         // Sub-items are written under item, not under qdElement, so every line's
                         // sub-items sit side by side at the item level.
-                        HandleHlItems(item, (HLList)qd.Subs);
+                        AddHLList(item, (HLList)qd.Subs);
                     }
                 }
             }

@@ -46,7 +46,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 foreach (RaldaZa.QD2013.Model.Dxgc item in catalogs)
                 {
                     rowEL = rh4rRk1QlcB(doc.Root, "grouppresentage");
-                    v1rrRVGBqaB(rowEL, item, pre);
+                    WriteProject(rowEL, item, pre);
                     pre++;
                 }
             }

@@ -132,7 +132,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                                 // Unlike the other keys, fbfy is written at once as its own
                                 // fee_item node, so it lands ahead of the f_ nodes and repeats if
                                 // the name repeats.
-                                this.SetFeeNode(a, "fee_item", item.Value, item.Name);
+                                this.jKlrY2RPQNl(a, "fee_item", item.Value, item.Name);
                                 break;
                         }
                     }

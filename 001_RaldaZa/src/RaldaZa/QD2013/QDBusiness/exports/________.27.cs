@@ -1,7 +1,6 @@
 using RaldaZa.QD2013.Model;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using RaldaZa.QD2013.QDBasic;
 using RaldaZa.Framework;
 using NPOI.HPSF;
 

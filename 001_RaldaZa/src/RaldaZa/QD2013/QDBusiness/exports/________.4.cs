@@ -87,7 +87,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 RaldaZa.QD2013.Model.工具类.ClHz.ClHzItemList items = clHelper.Items;
                 // With no materials, the clhz element is left without items.
                 if (items.Count > 0)
-                    WriteClhzItems(mainE, items);
+                    AddClhz(mainE, items);
             }
             finally
             {

@@ -161,7 +161,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             SetNumberValue(tableE, LookupString(25886), fyItem.Amount);
             SetTextValue(tableE, LookupString(165450), fyItem.FeeBaseCode);
             SetTextValue(tableE, LookupString(190268), fyItem.Name);
-            ExportFyList(tableE, fyItem.Children);
+            ExpFyItemXml(tableE, fyItem.Children);
         }
 
         /// <summary>

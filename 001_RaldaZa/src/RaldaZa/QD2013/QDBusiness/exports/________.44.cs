@@ -143,7 +143,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 
 		internal static void ProcessDocument(object exporter, object document)
 		{
-			((重庆全国导则导出)exporter).mpOWWuyeVVR((XDocument)document);
+			((重庆全国导则导出)exporter).WriteProjectInfo((XDocument)document);
 		}
 
 		internal static void SetWriterEncoding(object settings, object encoding)

@@ -57,7 +57,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             // sees current results.
             ProjectDoc.AfterExprCalc(true);
             this.WriteGcgkList();
-            this.WriteZbData(xml);
+            this.ProjectDocSave(xml);
 
             //写入部分保存
             using (XmlWriter writer = XmlWriter.Create(stream, setting))

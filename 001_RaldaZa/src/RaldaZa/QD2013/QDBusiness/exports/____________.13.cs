@@ -21,7 +21,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 
                 CreateString(sencodeF, "ProductCode", tKeyVal.Value, 255);
 
-                SetFyTable(sencodeF, tKeyVal.Key);
+                增加FYNode(sencodeF, tKeyVal.Key);
             }
         }
 

@@ -71,7 +71,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                         序号++;
                     }
                     IndexNode = FindNode(xd.Root, "工程集合");
-                    WriteProject(IndexNode, 名称, item);
+                    Create_CSSS_1(IndexNode, 名称, item);
                 }
             }
             // The summary, fee and material sections are written only after all projects.

@@ -2,7 +2,7 @@ using System.Xml.Linq;
 
 namespace RaldaZa.QD2013.QDBusiness.exports
 {
-    partial class 云南导则导出
+    partial class 云南导则导出 : DzExportBase
     {
         private void WriteString(XElement element, string name, string value) => AddAttribute(element, name, value);
 

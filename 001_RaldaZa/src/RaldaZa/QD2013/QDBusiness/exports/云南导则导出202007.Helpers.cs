@@ -2,7 +2,7 @@ using System.Xml.Linq;
 
 namespace RaldaZa.QD2013.QDBusiness.exports
 {
-    partial class 云南导则导出202007
+    partial class 云南导则导出202007 : DzExportBase
     {
         private void AddNodeText(XElement parent, string name, object value) => addChildNode(parent, name, value);
 

@@ -2,7 +2,7 @@ using System.Xml.Linq;
 
 namespace RaldaZa.QD2013.QDBusiness.exports
 {
-    partial class 重庆全国导则导出
+    partial class 重庆全国导则导出 : DzExportBase
     {
         private XElement createXElement(XElement parent, string name) => AddChildElement(parent, name);
 

@@ -3,7 +3,7 @@ using RaldaZa.QD2013.Model;
 
 namespace RaldaZa.QD2013.QDBusiness.exports
 {
-    partial class 重庆导则导出
+    partial class 重庆导则导出 : DzExportBase
     {
         private XElement 添加子节点(XElement parent, string name) => AddChildElement(parent, name);
 

@@ -2,7 +2,7 @@ using System.Xml.Linq;
 
 namespace RaldaZa.QD2013.QDBusiness.exports
 {
-    partial class 重庆导则导出_新点修改版
+    partial class 重庆导则导出_新点修改版 : DzExportBase
     {
         private void AddValue(XElement element, string name, double value) => SetNumber(element, name, value);
 

@@ -2,7 +2,7 @@ using System.Xml.Linq;
 
 namespace RaldaZa.QD2013.QDBusiness.exports
 {
-    partial class 重庆指标导则导出
+    partial class 重庆指标导则导出 : DzExportBase
     {
         private XElement CreateParentElement(XElement parent, string name) => AddChildElement(parent, name);
 

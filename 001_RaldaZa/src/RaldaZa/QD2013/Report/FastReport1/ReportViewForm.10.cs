@@ -74,12 +74,12 @@ namespace RaldaZa.QD2013.Report.FastReport1
 
             var frm = new MultiOutFrm((UIs.DocumentViews.IDocumentWorkspace)this.DocumentWorkspace, (ReportScheme)this.DocumentWorkspace.DBSaveMutex.LoadItems<ReportScheme>(true),
                 this.BuildData, this.zn7sto8rsrI, this.i4XskthD7ua,
-                this.es7st1LZegf, MultiOutFrm.OutPutType.Print, this.A00stVS1ipP, (string)this.RTwsv7xYjqR.SelectedItem);
+                this.es7st1LZegf, MultiOutFrm.OutPutType.Print, this.A00stVS1ipP, (string)this.toolStripComboBox.SelectedItem);
             // A style marked IsTableStyle takes precedence. NxesthXIgx1 is used only when no such
             // style exists or its ReportStyles is null.
             var tableStyle1 = this.es7st1LZegf.Find((o) => o.IsTableStyle)?.ReportStyles;
             frm.tableStyle = tableStyle1 ?? this.NxesthXIgx1;
-            frm.BuildPrintSetting(this.UIxsfybOYDB.PreParePrintSetting);
+            frm.BuildPrintSetting(this.printSetupControl.PreParePrintSetting);
             frm.ShowDialog();
             this.Refresh();
         }
@@ -123,7 +123,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
 
         private void tsCbFileNames_SelectedIndexChanged(object sender, EventArgs e)
         {
-            var reportName = (string)this.RTwsv7xYjqR.SelectedItem;
+            var reportName = (string)this.toolStripComboBox.SelectedItem;
             if (string.IsNullOrEmpty(reportName)) return;
 
             this.ReBindReport(reportName);

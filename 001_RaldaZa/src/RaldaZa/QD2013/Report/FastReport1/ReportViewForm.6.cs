@@ -58,7 +58,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
 
             if (cItem == null)
             {
-                CegstYuh9I4.Clear();
+                previewControl.Clear();
                 zn7sto8rsrI.Clear();
                 return;
             }
@@ -76,7 +76,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 // The preview control is attached only once, when the report has none yet.
                 if (this.zn7sto8rsrI.Preview == null)
                 {
-                    this.zn7sto8rsrI.Preview = this.CegstYuh9I4;
+                    this.zn7sto8rsrI.Preview = this.previewControl;
                 }
             }
             catch { }

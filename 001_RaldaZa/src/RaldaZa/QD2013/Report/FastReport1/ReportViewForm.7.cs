@@ -127,11 +127,11 @@ namespace RaldaZa.QD2013.Report.FastReport1
             int pageNo = 1;
             if (e.KeyCode == Keys.Return)
             {
-                if (BaLsfdgMbsf.Text != null)
+                if (toolStripTextBox.Text != null)
                 {
-                    if (Int32.TryParse(BaLsfdgMbsf.Text. ToString(),out pageNo))
+                    if (Int32.TryParse(toolStripTextBox.Text. ToString(),out pageNo))
                     {
-                        CegstYuh9I4.PageNo = pageNo;
+                        previewControl.PageNo = pageNo;
                     }
                 }
             }
@@ -140,38 +140,38 @@ namespace RaldaZa.QD2013.Report.FastReport1
         private void tslblnextPage_Click(object sender, EventArgs e)
         {
             // This is the "first page" handler despite its name. It always jumps to page 1.
-            CegstYuh9I4.PageNo = 1;
-            BaLsfdgMbsf.Text = CegstYuh9I4.PageNo.ToString();
+            previewControl.PageNo = 1;
+            toolStripTextBox.Text = previewControl.PageNo.ToString();
         }
 
         private void tslblPre_Click(object sender, EventArgs e)
         {
             // Page numbers are not bounds-checked here. Any limiting to the valid page range is
             // left to the preview control.
-            CegstYuh9I4.PageNo--;
-            BaLsfdgMbsf.Text = CegstYuh9I4.PageNo.ToString();
+            previewControl.PageNo--;
+            toolStripTextBox.Text = previewControl.PageNo.ToString();
         }
 
         private void tslblnext_Click(object sender, EventArgs e)
         {
-            CegstYuh9I4.PageNo++;
-            BaLsfdgMbsf.Text = CegstYuh9I4.PageNo.ToString();
+            previewControl.PageNo++;
+            toolStripTextBox.Text = previewControl.PageNo.ToString();
         }
 
         private void tslblendpage_Click(object sender, EventArgs e)
         {
-            CegstYuh9I4.PageNo = CegstYuh9I4.PageCount;
-            BaLsfdgMbsf.Text = CegstYuh9I4.PageNo.ToString();
+            previewControl.PageNo = previewControl.PageCount;
+            toolStripTextBox.Text = previewControl.PageNo.ToString();
         }
 
         private void previewControl_Click(object sender, EventArgs e)
         {
-            if (Kq0NL6n4owhkBZ4IAIc0(CegstYuh9I4))
+            if (Kq0NL6n4owhkBZ4IAIc0(previewControl))
                 F2dSCan4Pf2sd5p4QAXq(zn7sto8rsrI, p4i6iln4v3DcO5GsxKbC(zn7sto8rsrI));
         }
         private void ReportViewForm_Loaded(object sender, EventArgs e)
         {
-            feftXGn43PknlkwNvp4m(CegstYuh9I4);
+            feftXGn43PknlkwNvp4m(previewControl);
         }
         private void InitReport()
         {
@@ -250,22 +250,22 @@ namespace RaldaZa.QD2013.Report.FastReport1
             if (!opZ6A9nvjgsdfXxluNOB())
                 return;
             if (ePl8E6nv7wKpGAAryCm5())
-                RTwsv7xYjqR.SelectedIndex = 2;
+                toolStripComboBox.SelectedIndex = 2;
             else if (WLwKcon4eWgaZEIjdLJw())
-                RTwsv7xYjqR.SelectedIndex = 3;
+                toolStripComboBox.SelectedIndex = 3;
             else if (isCategory)
-                RTwsv7xYjqR.SelectedIndex = 1;
+                toolStripComboBox.SelectedIndex = 1;
             else
-                RTwsv7xYjqR.SelectedIndex = 0;
+                toolStripComboBox.SelectedIndex = 0;
         }
         private void LoadReportSchemes()
         {
             // The selection handler is detached while the list is refilled, so clearing and
             // reselecting do not fire it. The finally block reattaches it even if loading throws.
-            RTwsv7xYjqR.SelectedIndexChanged -= EdVst609bmI;
+            toolStripComboBox.SelectedIndexChanged -= EdVst609bmI;
             try
             {
-                RTwsv7xYjqR.Items.Clear();
+                toolStripComboBox.Items.Clear();
                 int specifyIndex = -1;
                 string schemeName = (string)j67bHXnvq2A0l85xpt2M(m_baseDocument);
                 // Falls back to the document's filter when no scheme name is stored. If that is
@@ -278,7 +278,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 for (int i = 0; i < defaultSchemes.Count; i++)
                 {
                     ReportScheme reportScheme = defaultSchemes[i];
-                    RTwsv7xYjqR.Items.Add(reportScheme.Title);
+                    toolStripComboBox.Items.Add(reportScheme.Title);
                     // Only the first match sets the index. Later titles are still added to the
                     // list.
                     if (specifyIndex != -1)
@@ -298,12 +298,12 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 // When nothing matches, SelectedIndex is left unset after Clear.
                 if (specifyIndex != -1)
                 {
-                    RTwsv7xYjqR.SelectedIndex = specifyIndex;
+                    toolStripComboBox.SelectedIndex = specifyIndex;
                 }
             }
             finally
             {
-                RTwsv7xYjqR.SelectedIndexChanged += EdVst609bmI;
+                toolStripComboBox.SelectedIndexChanged += EdVst609bmI;
             }
         }
     }

@@ -134,7 +134,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             this.mybsfsm5A9U.DrawMode = TreeViewDrawMode.OwnerDrawText;
             this.mybsfsm5A9U.DrawNode += CKFsk7YekjB;
 
-            nDMWxwnveDWGiwVnLC4V(this.UIxsfybOYDB, new Action(RefreshData), new Action(Oa7skJ5EILe));
+            nDMWxwnveDWGiwVnLC4V(this.printSetupControl, new Action(RefreshData), new Action(Oa7skJ5EILe));
 
             // The style folder is created only when it does not exist yet, so a repeated Init
             // leaves existing files untouched.
@@ -166,9 +166,9 @@ namespace RaldaZa.QD2013.Report.FastReport1
         void ShowPropertyForm(object sender, EventArgs e)
         {
             PropertyFrm dialog = new PropertyFrm();
-            XwyGlanvhSs0S9Eb8dZk(this.UIxsfybOYDB, true);
-            this.UIxsfybOYDB.Dock = DockStyle.Fill;
-            tdaUSAnvsLl5Nf65vpQk(this.UIxsfybOYDB, dialog);
+            XwyGlanvhSs0S9Eb8dZk(this.printSetupControl, true);
+            this.printSetupControl.Dock = DockStyle.Fill;
+            tdaUSAnvsLl5Nf65vpQk(this.printSetupControl, dialog);
             gaRxRrna1un0XDIZ8onN(dialog);
         }
 
@@ -209,12 +209,12 @@ namespace RaldaZa.QD2013.Report.FastReport1
             // Same preparation step as LoadReportScheme, run again so the export reads the current
             // scheme rather than the one loaded when the screen opened.
             wSbl3jnORTKTBSBb45aY(qfmskZyL2K6(), false);
-            MultiOutFrm outFrm = new MultiOutFrm((IDocumentWorkspace)VcxqACnLQ6cAQotXHvjJ(this), (ReportScheme)A02DTAnOoDhHu3YBy8pD(fn3lIBnLLt0wekfw5ubg(VcxqACnLQ6cAQotXHvjJ(this)), true), new Func<WaitDialogChanger, GcCatalog, FastReport.Report, bool>(BuildData), zn7sto8rsrI, new Action<FastReport.Report, GcCatalog>(i4XskthD7ua), es7st1LZegf, MultiOutFrm.OutPutType.Excel, A00stVS1ipP, (string)B0Nmd5nvZKJ5xEMaQO9x(RTwsv7xYjqR));
+            MultiOutFrm outFrm = new MultiOutFrm((IDocumentWorkspace)VcxqACnLQ6cAQotXHvjJ(this), (ReportScheme)A02DTAnOoDhHu3YBy8pD(fn3lIBnLLt0wekfw5ubg(VcxqACnLQ6cAQotXHvjJ(this)), true), new Func<WaitDialogChanger, GcCatalog, FastReport.Report, bool>(BuildData), zn7sto8rsrI, new Action<FastReport.Report, GcCatalog>(i4XskthD7ua), es7st1LZegf, MultiOutFrm.OutPutType.Excel, A00stVS1ipP, (string)B0Nmd5nvZKJ5xEMaQO9x(toolStripComboBox));
             // Falls back to the default styles when the selected filter is not found or has no
             // styles; Excel uses one filter key and PDF another.
             string styles = es7st1LZegf.Find(BUqst5yjWvu)?.ReportStyles;
             XiAXxTnvQt8dDkWcio3a(outFrm, styles ?? NxesthXIgx1);
-            v9VQ0knvLWBSvrdwy7a1(outFrm, dE2YmmnL1J4lcZ1ZSJMK(UIxsfybOYDB));
+            v9VQ0knvLWBSvrdwy7a1(outFrm, dE2YmmnL1J4lcZ1ZSJMK(printSetupControl));
             gaRxRrna1un0XDIZ8onN(outFrm);
             VMv5MbnvacV8B2Gk9M15(this);
         }
@@ -241,10 +241,10 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 DOcstHufqcm.Wait(1000);
             }
             wSbl3jnORTKTBSBb45aY(qfmskZyL2K6(), false);
-            MultiOutFrm outFrm = new MultiOutFrm((IDocumentWorkspace)VcxqACnLQ6cAQotXHvjJ(this), (ReportScheme)A02DTAnOoDhHu3YBy8pD(fn3lIBnLLt0wekfw5ubg(VcxqACnLQ6cAQotXHvjJ(this)), true), new Func<WaitDialogChanger, GcCatalog, FastReport.Report, bool>(BuildData), zn7sto8rsrI, new Action<FastReport.Report, GcCatalog>(i4XskthD7ua), es7st1LZegf, MultiOutFrm.OutPutType.Pdf, A00stVS1ipP, (string)B0Nmd5nvZKJ5xEMaQO9x(RTwsv7xYjqR));
+            MultiOutFrm outFrm = new MultiOutFrm((IDocumentWorkspace)VcxqACnLQ6cAQotXHvjJ(this), (ReportScheme)A02DTAnOoDhHu3YBy8pD(fn3lIBnLLt0wekfw5ubg(VcxqACnLQ6cAQotXHvjJ(this)), true), new Func<WaitDialogChanger, GcCatalog, FastReport.Report, bool>(BuildData), zn7sto8rsrI, new Action<FastReport.Report, GcCatalog>(i4XskthD7ua), es7st1LZegf, MultiOutFrm.OutPutType.Pdf, A00stVS1ipP, (string)B0Nmd5nvZKJ5xEMaQO9x(toolStripComboBox));
             string styles = es7st1LZegf.Find(u5kstCNL8QA)?.ReportStyles;
             XiAXxTnvQt8dDkWcio3a(outFrm, styles ?? NxesthXIgx1);
-            v9VQ0knvLWBSvrdwy7a1(outFrm, dE2YmmnL1J4lcZ1ZSJMK(UIxsfybOYDB));
+            v9VQ0knvLWBSvrdwy7a1(outFrm, dE2YmmnL1J4lcZ1ZSJMK(printSetupControl));
             gaRxRrna1un0XDIZ8onN(outFrm);
             VMv5MbnvacV8B2Gk9M15(this);
         }

@@ -55,7 +55,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
 
                 // This path exports the preview's current report, so the template path computed
                 // above has no effect on the file written.
-                ReportExcel.SaveNewXls(this.oF9svrUk1y6.FileName, this.CegstYuh9I4.Report);
+                ReportExcel.SaveNewXls(this.oF9svrUk1y6.FileName, this.previewControl.Report);
 
                 if (!Util.DialogYesNo(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(517316), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139552)))
                     return;
@@ -98,7 +98,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 // The report already in the preview is exported as it is; only when it was loaded
                 // from a different template file is the selected template loaded, prepared and
                 // shown again before saving.
-                if (this.CegstYuh9I4.Report.FileName != strPath)
+                if (this.previewControl.Report.FileName != strPath)
                 {
                     this.zn7sto8rsrI.Clear();
                     // The report is cleared and reloaded from a string before the template file is
@@ -108,14 +108,14 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     // The report gets this document's catalog data before Prepare, because the
                     // prepared pages are built from whatever data is registered at that point.
                     i4XskthD7ua(this.zn7sto8rsrI, (RaldaZa.QD2013.Model.GcCatalog)this.Document.Tag);
-                    this.zn7sto8rsrI.Preview = this.CegstYuh9I4;
+                    this.zn7sto8rsrI.Preview = this.previewControl;
                     this.zn7sto8rsrI.Prepare();
                     this.zn7sto8rsrI.ShowPrepared();
                     ReportExcel.SaveXls(this.qRssfbQsIca.FileName, this.zn7sto8rsrI);
                 }
                 else
                 {
-                    ReportExcel.SaveXls(this.qRssfbQsIca.FileName, this.CegstYuh9I4.Report);
+                    ReportExcel.SaveXls(this.qRssfbQsIca.FileName, this.previewControl.Report);
                 }
 
                 if (!Util.DialogYesNo(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(517986), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139552)))
@@ -172,7 +172,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 return;
             }
 
-            this.CegstYuh9I4.Print();
+            this.previewControl.Print();
         }
 
         private void tsmiExport_Click(object sender, EventArgs e)

@@ -33,7 +33,7 @@ namespace RaldaZa.QD2013.QDBusiness.企业数据.分享库
                 // The download always uses the token from AxZrHbeRyZU, not one supplied by the
                 // caller, and has a timeout value of 10, compared with 5 for the other calls.
                 stream = RaldaZa.QD2013.QDBusiness.Service.BaseAPI.RequestGetStream(EnterpriseDataAPI.GetHostUrl() + "/dbapi/DownloadShareLastVersionFile/" + releaseid,
-           "", 10, "GET", EnterpriseDataAPI.AxZrHbeRyZU(), true, false, true);
+           "", 10, "GET", EnterpriseDataAPI.GetServiceCode(), true, false, true);
                 if (stream != null)
                 {
                     FileStream spath = File.Create(FilePath);
@@ -99,7 +99,7 @@ namespace RaldaZa.QD2013.QDBusiness.企业数据.分享库
         public static string GetReleaseIdByShareCode(string sharecode)
         {
             // ToStr is applied to the response before it is returned.
-            return BaseAPI.RequestGet(GetHostUrl() + "/dbapi/GetReleaseIdByShareCode/" + sharecode, "", 5, "GET", EnterpriseDataAPI.AxZrHbeRyZU(), true, false, true).ToStr();
+            return BaseAPI.RequestGet(GetHostUrl() + "/dbapi/GetReleaseIdByShareCode/" + sharecode, "", 5, "GET", EnterpriseDataAPI.GetServiceCode(), true, false, true).ToStr();
         }
     }
 }

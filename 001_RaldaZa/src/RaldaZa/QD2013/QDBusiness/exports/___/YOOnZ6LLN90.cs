@@ -188,7 +188,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
             foreach (var item in fyTable)
             {
                 XElement childEle = AddElement(parentElement, "Costitem");
-                PM4rzSA9OYS(childEle, item, ref fyOrder);
+                CreateItemData(childEle, item, ref fyOrder);
             }
         }
 
@@ -208,7 +208,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
             {
                 XElement pathNode = AddElement(xmlParentNode, "PropertyOperation");
                 var index = i;
-                PxarzX51LlZ(pathNode, item, index);
+                AddAttributeRow(pathNode, item, index);
                 // Each key is stored against the index written to its node, so other nodes can
                 // look up the same number. Add is used rather than an indexer, so a repeated key
                 // within one run throws instead of overwriting.

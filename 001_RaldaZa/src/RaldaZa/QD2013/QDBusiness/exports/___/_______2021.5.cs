@@ -156,7 +156,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
 
                 #region 项目子项费用
                 XElement tmp1 = this.AddXElementNode(target, "项目子项费用");
-                this.项目子项费用写入(tmp1, source.Catalogs);
+                this.CreateFxgcEntries(tmp1, source.Catalogs);
                 #endregion
 
                 #region 工程量清单及计价
@@ -170,7 +170,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                 this.写入工程量清单及计价_其他项目(tmp5, (FyTable)source.FyTables.QtxmTable);
 
                 XElement tmp6 = this.AddXElementNode(target, "暂估价材料表");
-                this.写入暂估价材料表(tmp6, (ZGClTable)source.ZGClTable);
+                this.CreateZgClEntries(tmp6, (ZGClTable)source.ZGClTable);
 
                 XElement tmp7 = this.AddXElementNode(target, "措施费项目明细表");
                 this.写入措施费项目明细表(tmp7, (FyTable)source.FyTables.CsfTable);
@@ -194,7 +194,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                     foreach (var wwg in source.XmList.Where(p => p.Xh == "2").ToList())
                     {
                         var t_qd = this.AddXElementNode(tmp3, "Row");
-                        this.写入工程量清单及计价_综合单价清单与计价表(t_qd, wwg, deList);
+                        this.CreateXmItemElement(t_qd, wwg, deList);
                     }
 
                     foreach (FyItem fyi_s in source.FyTables.DjcsTable.List())
@@ -213,7 +213,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                         {
                             var t_group = this.AddXElementNode(tmp2, "Column3");
                             this.写入单价措施分组(t_group, fyi_s);
-                            this.写入单价措施子项((FyList)fyi_s.SubItems, t_group);
+                            this.写费用项((FyList)fyi_s.SubItems, t_group);
                         }
                         else
                         {
@@ -255,14 +255,14 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                             foreach (XmItem child in xm.Children)
                             {
                                 var t_child = this.AddXElementNode(tmp9, "Column5");
-                                this.写入明细库(t_child, child, mx_index);
+                                this.raIrzApffdo(t_child, child, mx_index);
                                 mx_index++;
                             }
                             continue;
                         }
 
                         var t_mx = this.AddXElementNode(tmp9, "Column5");
-                        this.写入明细库(t_mx, xm, mx_index);
+                        this.raIrzApffdo(t_mx, xm, mx_index);
                         mx_index++;
                     }
 
@@ -293,12 +293,12 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                         if (hz.Name == "暂列金额" || hz.Name == "暂定计费")
                         {
                             var t_hz = this.AddXElementNode(tmp11, "Column8");
-                            this.写入标后造价汇总(t_hz, true, hz);
+                            this.WriteFyItem(t_hz, true, hz);
                         }
                         else if (hz.Name == "总承包服务费")
                         {
                             var t_hz = this.AddXElementNode(tmp11, "Column9");
-                            this.写入标后造价汇总(t_hz, false, hz);
+                            this.WriteFyItem(t_hz, false, hz);
                         }
                     }
 
@@ -338,7 +338,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                     {
                         var t_0 = this.AddXElementNode(tmp14, "Column12");
 
-                        this.写入主要材料价差表(t_0, 0, null);
+                        this.CreateClHzItemElement(t_0, 0, null);
                     }
                     else
                     {
@@ -351,7 +351,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                             {
                                 var t_1 = this.AddXElementNode(tmp14, "Column12");
                                 clhz_index++;
-                                this.写入主要材料价差表(t_1, clhz_index, itemx);
+                                this.CreateClHzItemElement(t_1, clhz_index, itemx);
                             }
 
                             // Hidden items are left out of the main material table. The table
@@ -372,7 +372,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                 if (tmp11.Element("Column9") == null)
                 {
                     var t_3 = this.AddXElementNode(tmp11, "Column9");
-                    this.写入标后造价汇总(t_3, false, null);
+                    this.WriteFyItem(t_3, false, null);
                 }
                 #endregion
 

@@ -2,7 +2,7 @@ using System.Xml.Linq;
 
 namespace RaldaZa.QD2013.QDBusiness.exports.云南省
 {
-    partial class 云南_电子标_2021
+    partial class 云南_电子标_2021 : DzExportBase
     {
         private XElement AddXElementNode(XElement parent, string name) => AddChildElement(parent, name);
 

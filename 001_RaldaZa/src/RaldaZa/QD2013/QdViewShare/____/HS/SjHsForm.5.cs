@@ -171,7 +171,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             List<SjHsMaterial> list = p86Z8zDRZdI.DataProvider.GetSjHsMaterialList(tn.Tag.ToString()).ToList();
             // The list is sorted first and then ordered by key. OrderBy is stable, so items with
             // equal keys keep the order from the sort.
-            list.Sort(SGeZ8UH9EmP);
+            list.Sort(比较换算材料);
             var ordered = list.OrderBy<SjHsMaterial, int>(bsh.mdd.mdh);
 
             // Clearing DataSource first makes the grid rebind even when the new list has the same

@@ -32,7 +32,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             string parsedB = "";
             // Both keys are replaced only when both parse; if either fails, the raw keys are
             // compared, so parsed and unparsed keys are never compared with each other.
-            if (z2VZ89eDYbf(keyA, ref parsedA) && z2VZ89eDYbf(keyB, ref parsedB))
+            if (TryFormatMaterialCode(keyA, ref parsedA) && TryFormatMaterialCode(keyB, ref parsedB))
             {
                 keyA = parsedA;
                 keyB = parsedB;

@@ -23,7 +23,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         private List<string> GetAllFyNames()
         {
             List<string> sl = new List<string>();
-            foreach (TreeListNode item in hBZZ87h0G4n.Nodes)
+            foreach (TreeListNode item in tlRationGroups.Nodes)
             {
                 if ((item.Tag as XgFyItem).Selected)
                 {
@@ -35,7 +35,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         private List<CgHsGroup> GetFyCgHsGroups()
         {
             List<CgHsGroup> hgs = new List<CgHsGroup>();
-            foreach (TreeListNode item in hBZZ87h0G4n.Nodes)
+            foreach (TreeListNode item in tlRationGroups.Nodes)
             {
                 if ((item.Tag as XgFyItem).Selected)
                 {
@@ -55,7 +55,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         private List<CgHsGroup> GetAllFyNamesGroups()
         {
             List<CgHsGroup> hgs = new List<CgHsGroup>();
-            foreach (TreeListNode item in hBZZ87h0G4n.Nodes)
+            foreach (TreeListNode item in tlRationGroups.Nodes)
             {
                 List<CgHsGroup> xghgs = (item.Tag as XgFyItem).HsGroupList;
                 if (xghgs != null)
@@ -72,7 +72,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         private Dictionary<string, List<CgHsGroup>> GetSelectFyNamesGroups()
         {
             Dictionary<string, List<CgHsGroup>> dic = new Dictionary<string, List<CgHsGroup>>();
-            foreach (TreeListNode item in hBZZ87h0G4n.Nodes)
+            foreach (TreeListNode item in tlRationGroups.Nodes)
             {
                 if ((item.Tag as XgFyItem).Selected)
                 {

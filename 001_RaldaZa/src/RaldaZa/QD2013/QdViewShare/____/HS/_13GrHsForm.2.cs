@@ -40,11 +40,11 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         {
             get
             {
-                if (hBZZ87h0G4n.FocusedNode != null && hBZZ87h0G4n.FocusedNode.Tag != null)
+                if (tlRationGroups.FocusedNode != null && tlRationGroups.FocusedNode.Tag != null)
                 {
                     // The focused node's Tag is cast with as, so a Tag that is not an XgFyItem
                     // throws here instead of returning null.
-                    return (hBZZ87h0G4n.FocusedNode.Tag as XgFyItem).HsGroupList;
+                    return (tlRationGroups.FocusedNode.Tag as XgFyItem).HsGroupList;
                 }
                 return null;
             }

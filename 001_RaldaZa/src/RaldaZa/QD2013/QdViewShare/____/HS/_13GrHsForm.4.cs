@@ -75,14 +75,14 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         //excel导入
         private void jsxToolStripButtonItem_Click(object sender, EventArgs e)
         {
-            this.hBZZ87h0G4n.ParseExcelAndWriteData();
+            this.tlRationGroups.ParseExcelAndWriteData();
         }
 
         private void tlRations_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
         {
             // Throws if no node is focused or its Tag is not an XgFyItem, since the cast result is
             // used without a null check.
-            List<CgHsGroup> hsGroupList = (hBZZ87h0G4n.FocusedNode.Tag as XgFyItem).HsGroupList;
+            List<CgHsGroup> hsGroupList = (tlRationGroups.FocusedNode.Tag as XgFyItem).HsGroupList;
             var newHsGroup = new CgHsGroup();
             if (hsGroupList != null)
                 hsGroupList.ForEach(p => newHsGroup = p);
@@ -96,7 +96,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             //获取显示的带换算定额
             List<CgHsGroup> allHsGroups = Ma5TUsNRIlc();
             var rowList = new List<string>();
-            foreach (TreeListNode node in hBZZ87h0G4n.Nodes)
+            foreach (TreeListNode node in tlRationGroups.Nodes)
             {
                 // Only codes of rows already in the tree may match, so groups for codes not shown
                 // are never attached.
@@ -128,7 +128,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                             // A matched group is added to every row's list, not only the row with
                             // that code; Contains keeps one copy per row when several items match
                             // it.
-                            hBZZ87h0G4n.Nodes.Cast<TreeListNode>().ForEach(p =>
+                            tlRationGroups.Nodes.Cast<TreeListNode>().ForEach(p =>
                             {
                                 var row = p.Tag as XgFyItem;
                                 if (row != null && row.HsGroupList != null && !row.HsGroupList.Contains(model))
@@ -138,7 +138,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                     }
                 }
             }
-            hBZZ87h0G4n.RefreshDataSource();
+            tlRationGroups.RefreshDataSource();
         }
         #endregion
 

@@ -14,6 +14,7 @@ using RaldaZa.QD2013.QdViewShare.CombineForm;
 using RaldaZa.QD2013.QdViewShare.提取模板项目;
 using RaldaZa.QD2013.工程量.Actions四级;
 using RaldaZa.UIControl;
+using RaldaZa.WELRILIN.Model;
 using DevExpress.XtraTreeList.Nodes;
 using System;
 using System.Collections.Generic;

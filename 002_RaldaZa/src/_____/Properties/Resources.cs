@@ -1,0 +1,17 @@
+using System.Drawing;
+
+namespace 信息价维护.Properties
+{
+    internal static class Resources
+    {
+        /// <summary>Excel 封面示意图；程序集中没有时为 null</summary>
+        internal static Image ExcelCoverImage
+        {
+            get
+            {
+                var s = typeof(Resources).Assembly.GetManifestResourceStream("信息价维护.Properties.ExcelCoverImage.png");
+                return s == null ? null : Image.FromStream(s);
+            }
+        }
+    }
+}
