@@ -24,7 +24,7 @@ var fixedOut = props.Descendants("Compile").Where(e => (string)e.Attribute("Fixe
 var files = new[] { "001_RaldaZa", "002_RaldaZa", "003_RaldaZa" }
     .SelectMany(d => Directory.GetFiles(d, "*.cs", SearchOption.AllDirectories))
     .Select(f => f.Replace('\\', '/')).Where(f => !fixedOut.ContainsKey(f)).OrderBy(f => f, StringComparer.Ordinal).ToList();
-var parse = new CSharpParseOptions(LanguageVersion.Latest);
+var parse = new CSharpParseOptions(LanguageVersion.CSharp13);
 var trees = files.ToDictionary(f => f, f => CSharpSyntaxTree.ParseText(File.ReadAllText(f), parse, f, Encoding.UTF8));
 var comp = CSharpCompilation.Create("RaldaZa.QD2013", trees.Values, refs,
     new CSharpCompilationOptions(OutputKind.DynamicallyLinkedLibrary, allowUnsafe: true));

@@ -21,10 +21,19 @@ namespace FastReport.Preview
         public string SaveInitialDirectory { get; set; }
 
         public void Clear() => _tabs.TabPages.Clear();
+        public Report Report { get; private set; }
+        public int PageCount => _tabs.TabCount;
+        public int PageNo
+        {
+            get => _tabs.SelectedIndex + 1;
+            set { if (value >= 1 && value <= _tabs.TabCount) _tabs.SelectedIndex = value - 1; }
+        }
+        public void Print() => Report?.Print();
 
         internal void ShowReport(Report report)
         {
             Clear();
+            Report = report;
             foreach (var t in report.Tables)
             {
                 var page = new TabPage(t.TableName);

@@ -311,7 +311,7 @@ namespace 标准换算
 
             if (WMXlVb5S9xtoZfUqK3u4(FC7AcM5SeyVbSWfgB8Qc(EIWolh5SnMgB5mhuwaNq(e)) as HsItem) is IEnumerable<TonHsItem>)
             {
-                QjnK7c5Sxp89uZFav4Af(tlcViewColumn_1, this.lQKaotBH8Nn);
+                QjnK7c5Sxp89uZFav4Af(tlcViewColumn_1, this.repositoryItemPopupContainerEdit1);
                 return;
             }
 

@@ -27,7 +27,7 @@ namespace 标准换算
             // follow that same order, so a row outside the filter keeps the previous popup.
             int index = this.GetHsItem().FindAll(item => item.xs > 0).IndexOf(e.Node.DataAs<HsItem>());
             if (index != -1)
-                this.lQKaotBH8Nn.PopupControl = this.nBtaouADiNO[index].PopupControl;
+                this.repositoryItemPopupContainerEdit1.PopupControl = this.nBtaouADiNO[index].PopupControl;
         }   
           
         void 费用取值器_LoadingEvent(object sender, EventArgs e)
@@ -133,9 +133,9 @@ namespace 标准换算
         }
  protected override void Dispose(bool disposing)
         {
-            if (disposing && this.ai9aoClMLtO != null)
+            if (disposing && this.components != null)
             {
-                this.ai9aoClMLtO.Dispose();
+                this.components.Dispose();
             }
             base.Dispose(disposing);
 

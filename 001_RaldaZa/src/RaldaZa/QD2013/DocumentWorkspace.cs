@@ -542,9 +542,10 @@ namespace RaldaZa.QD2013
             return true;
         }
 
-        public void PerformElementDelete(Element element)
+        public bool PerformElementDelete(Element element)
         {
             PerformElementDelete(new[] { element });
+            return true;
         }
 
         public void PerformElementDelete(IEnumerable<Element> elements)

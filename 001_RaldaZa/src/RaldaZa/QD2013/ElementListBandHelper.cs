@@ -101,6 +101,16 @@ namespace RaldaZa.QD2013
             return Workspace != null && Workspace.PerformAction(action);
         }
 
+        protected void treeList_AfterExpand(object sender, NodeEventArgs e)
+        {
+            if (expandEventEnabled) expanded.Add(e.Node.Tag);
+        }
+
+        protected void treeList_AfterCollapse(object sender, NodeEventArgs e)
+        {
+            if (expandEventEnabled) expanded.Remove(e.Node.Tag);
+        }
+
         /// <summary>
         /// 重建树：list 中（及其子列表中）通过 filter 的元素各成一个节点，再聚焦 Ident 为 focusId 的元素
         /// </summary>
@@ -111,8 +121,8 @@ namespace RaldaZa.QD2013
                 this.treeList = treeList;
                 treeList.OnGetNodeValue = DoGetNodeValue;
                 treeList.OnSetNodeValue = DoSetNodeValue;
-                treeList.AfterExpand += (s, e) => { if (expandEventEnabled) expanded.Add(e.Node.Tag); };
-                treeList.AfterCollapse += (s, e) => { if (expandEventEnabled) expanded.Remove(e.Node.Tag); };
+                treeList.AfterExpand += treeList_AfterExpand;
+                treeList.AfterCollapse += treeList_AfterCollapse;
             }
             TreeListNode focus = null;
             DisableExpandOrCollapseEvent();

@@ -58,7 +58,7 @@ namespace RaldaZa.QD2013
         bool PerformAction(IWorkspaceAction action);
         bool PerformAction(Func<IDocumentWorkspace, IHistoryMemento> action, bool refresh = true);
         bool PerformElementAdd(Element element);
-        void PerformElementDelete(Element element);
+        bool PerformElementDelete(Element element);
         void PerformElementDelete(IEnumerable<Element> elements);
         void PerformElementMoveTo(Element element, int offset);
         bool PerformElementChange<T>(T element, Func<T, bool> change, bool refresh) where T : Element;

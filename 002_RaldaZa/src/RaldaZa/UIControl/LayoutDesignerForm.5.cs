@@ -16,6 +16,7 @@ namespace RaldaZa.UIControl
             set { yQmZ3CFkcr = value; }
         }
 
+#if SECOND_COPY
         private void treeView_AfterCollapse(object sender, TreeViewEventArgs e)
         {
             // Only the item's flag is updated here; the tree's own state is left to the control.
@@ -274,5 +275,6 @@ namespace RaldaZa.UIControl
             walker.action = walker.atj;
             walker.action(IJuZnSp8cd.Nodes);
         }
+#endif
     }
 }

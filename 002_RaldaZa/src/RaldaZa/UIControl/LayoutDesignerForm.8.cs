@@ -12,6 +12,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using RaldaZa.Framework.Common;
+using 全国信息价维护;
 
 namespace RaldaZa.UIControl
 {
@@ -29,13 +30,13 @@ namespace RaldaZa.UIControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetColumnEditorType(object column, object value)
         {
-            ((ColumnLayoutInfo)column).EditorType = (string)value;
+            ((TreeListColumnConfig)column).EditorType = (string)value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetColumnEditorParameters(object column, object value)
         {
-            ((ColumnLayoutInfo)column).EditorParameters = (string)value;
+            ((TreeListColumnConfig)column).EditorParameters = (string)value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -132,13 +133,13 @@ namespace RaldaZa.UIControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool GetColumnIsFrozen(object column)
         {
-            return ((ColumnLayoutInfo)column).IsFrozen;
+            return ((TreeListColumnConfig)column).IsFrozen;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetColumnEditorType(object column)
         {
-            return ((ColumnLayoutInfo)column).EditorType;
+            return ((TreeListColumnConfig)column).EditorType;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -180,7 +181,7 @@ namespace RaldaZa.UIControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetColumnAutoVisible(object column, bool value)
         {
-            ((ColumnLayoutInfo)column).IsAutoVisibleColumn = value;
+            ((TreeListColumnConfig)column).IsAutoVisibleColumn = value;
         }
 
         /// <summary>
@@ -204,7 +205,7 @@ namespace RaldaZa.UIControl
         internal static bool GetColumnIsExpanded(object column)
         {
             // This reads the expanded flag of the column layout unchanged.
-            return ((ColumnLayoutInfo)column).IsExpanded;
+            return ((TreeListColumnConfig)column).IsExpanded;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -216,7 +217,7 @@ namespace RaldaZa.UIControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetColumnEditorParameters(object column)
         {
-            return ((ColumnLayoutInfo)column).EditorParameters;
+            return ((TreeListColumnConfig)column).EditorParameters;
         }
 
         /// <summary>
@@ -257,7 +258,7 @@ namespace RaldaZa.UIControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetColumnCustomizationCaption(object column, object value)
         {
-            ((ColumnLayoutInfo)column).CustomizationCaption = (string)value;
+            ((TreeListColumnConfig)column).CustomizationCaption = (string)value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -344,13 +345,13 @@ namespace RaldaZa.UIControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetColumnName(object column)
         {
-            return ((ColumnLayoutInfo)column).ColumnName;
+            return ((TreeListColumnConfig)column).ColumnName;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetColumnPrecisionName(object column, object value)
         {
-            ((ColumnLayoutInfo)column).PrecisionName = (string)value;
+            ((TreeListColumnConfig)column).PrecisionName = (string)value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -169,8 +169,8 @@ namespace RaldaZa.UIControl
         {
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(XmlLayout);
-            XmlNode root = aT5RdlqOMTOPmRrgove.I4Wy2fqgbMHrZwM9dCE.y4EFvtgifv(doc, sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(147898), null);
-            XmlNode section = aT5RdlqOMTOPmRrgove.I4Wy2fqgbMHrZwM9dCE.y4EFvtgifv(doc, sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(147926), root);
+            XmlNode root = TreeListExtension.AppendNode(doc, sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(147898), null);
+            XmlNode section = TreeListExtension.AppendNode(doc, sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(147926), root);
             // The group is appended, not looked up, so calling this again on an already saved
             // layout can add a second group beside the first.
             XmlNode group = XmlDocumentExtensions.AppendNode(doc, section, sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(148016), sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(2212), new KeyValuePair<string, string>[]

@@ -35,6 +35,8 @@ namespace RaldaZa.QD2013.Model
 
         public string CC { get; set; }
 
+        public const string FiledName_CC = nameof(CC);
+
         public string Gyfs { get; set; }
 
         public string Jjkmc { get; set; }

@@ -34,6 +34,9 @@ namespace RaldaZa.QD2013.Model
 
         public string ReportScheme { get; set; }
 
+        //文档的计算模式
+        public string DocCalcMode { get; set; }
+
         public int CurrentPeriosdIdx { get; set; }
 
         //清单数量小数位数

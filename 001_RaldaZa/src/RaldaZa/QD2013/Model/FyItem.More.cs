@@ -124,6 +124,9 @@ namespace RaldaZa.QD2013.Model
             return IsDlQf();
         }
 
+        [XmlIgnore]
+        public bool IsMatched { get; set; }
+
         public FyTable SetDlqf(bool dlqf, FyTable table)
         {
             ZhdjFy = XmItem.DlqfTable(this, ZhdjFy, dlqf, table);

@@ -133,6 +133,11 @@ namespace RaldaZa.QD2013.Model
             return SHDJ * SL;
         }
 
+        //取用的信息价
+        public string XXJ_ID { get; set; }
+
+        public string XXJ_NO { get; set; }
+
         public void UpdateJe()
         {
             HJ = SL * DJ;

@@ -83,7 +83,7 @@ namespace RaldaZa.QD2013.QdViewShare
 
         public override void BandActions()
         {
-            BandActions(DyGTDiWL7iB.Items);
+            BandActions(toolBar.Items);
         }
 
         private void rbTextOrList_CheckedChanged(object sender, EventArgs e)
@@ -205,7 +205,7 @@ namespace RaldaZa.QD2013.QdViewShare
         public override void SetFontSize(int size)
         {
             HyLTDeZK9T4.Font = new Font("ËÎÌå", size);
-            DyGTDiWL7iB.Font = new Font("ËÎÌå", size);
+            toolBar.Font = new Font("ËÎÌå", size);
             tlTzs.Appearance.Row.Font = new Font("ËÎÌå", size);
             FontSizeSetting.SetColumnHeaderFont<RaldaZa.UIControl.cxTreeList>(tlTzs, size);
         }
@@ -215,14 +215,14 @@ namespace RaldaZa.QD2013.QdViewShare
             rtxTextTz.ReadOnly = readOnly;
             if (readOnly)
             {
-                foreach (ToolStripItem item in DyGTDiWL7iB.Items)
+                foreach (ToolStripItem item in toolBar.Items)
                 {
                     item.Enabled = false;
                 }
             }
             else
             {
-                foreach (ToolStripItem item in DyGTDiWL7iB.Items)
+                foreach (ToolStripItem item in toolBar.Items)
                 {
                     item.Enabled = true;
                 }
@@ -234,7 +234,7 @@ namespace RaldaZa.QD2013.QdViewShare
 
         private void SplitButton_ButtonClick(object sender, EventArgs e)
         {
-            MwOTj4rIRs1.ShowDropDown();
+            toolStripSplitButton1.ShowDropDown();
         }
 
         private void tlTzs_KeyDown(object sender, KeyEventArgs e)

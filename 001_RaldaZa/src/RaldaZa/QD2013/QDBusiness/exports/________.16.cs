@@ -3,7 +3,6 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.PrjCalc;
-using RaldaZa.QD2013.QDBusiness.YN_SXKJ;
 using RaldaZa.QD2013.QDCommon;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;

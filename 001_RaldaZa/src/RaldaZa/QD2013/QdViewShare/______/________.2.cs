@@ -219,7 +219,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
         private void ChooseMbBgbh_CheckedChanged(object sender, EventArgs e)
         {
             //选中了哪一个就显示父模板项目还是子模板项目
-            switch (Un5TqUymF0e.SelectedIndex)
+            switch (cbg_tqwz.SelectedIndex)
             {
                 case 0:
                     VRxTMm8b4gC.Visible = false;

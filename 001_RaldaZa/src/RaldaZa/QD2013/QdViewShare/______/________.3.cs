@@ -140,7 +140,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
         /// <returns></returns>
         public void CombineFormInit()
         {
-            Init(fWNTqQIYg2N, new List<XmItem> { ETuTq3PDfIV });
+            Init(fWNTqQIYg2N, new List<XmItem> { _deItem });
         }
 
         /// <summary>
@@ -148,7 +148,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
         /// </summary>
         public void DoAction()
         {
-            Workspaces.ExecActionAndAddHistory(qNgTqWOyh1S, this);
+            Workspaces.ExecActionAndAddHistory(_tabViewModel, this);
         }
 
 
@@ -160,10 +160,10 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
         {
             // The combo choice is read again at execution time, so the index used here is the
             // current selection rather than one cached earlier.
-            SelectedIndex = Un5TqUymF0e.SelectedIndex;
+            SelectedIndex = cbg_tqwz.SelectedIndex;
             var index = SelectedIndex;
             var rationNavigationManager = new RationNavigationManager();
-            var parentXmItem = ETuTq3PDfIV.ParentAs<XmItem>();
+            var parentXmItem = _deItem.ParentAs<XmItem>();
 
             // When ReRationHistory reports true, items are restored only under an existing parent
             // XmItem; without a parent nothing is restored and null is returned.
@@ -173,7 +173,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                 {
                     if (parentXmItem != null)
                     {
-                        RecoveryData(workspace, tlMain, index, rationNavigationManager, ETuTq3PDfIV, parentXmItem, null);
+                        RecoveryData(workspace, tlMain, index, rationNavigationManager, _deItem, parentXmItem, null);
                     }
                     return null;
                 }
@@ -184,7 +184,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                 {
                     if (parentXmItem != null)
                     {
-                        RecoveryData(workspace, tlMain, index, rationNavigationManager, ETuTq3PDfIV, parentXmItem, null);
+                        RecoveryData(workspace, tlMain, index, rationNavigationManager, _deItem, parentXmItem, null);
                     }
                 }
                 return null;
@@ -196,7 +196,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
             // a target list.
             if (index == 1 || index == 2)
             {
-                RecoveryData(workspace, tlMain, index, rationNavigationManager, ETuTq3PDfIV, null, null);
+                RecoveryData(workspace, tlMain, index, rationNavigationManager, _deItem, null, null);
                 return null;
             }
 
@@ -207,7 +207,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
             {
                 // Choice 0 restores into the XmList above the nearest GcCatalog ancestor of the
                 // current item.
-                RecoveryData(workspace, tlMain, index, rationNavigationManager, ETuTq3PDfIV, null, ETuTq3PDfIV.ReversalParent<GcCatalog>(false).ParentAs<XmList>());
+                RecoveryData(workspace, tlMain, index, rationNavigationManager, _deItem, null, _deItem.ReversalParent<GcCatalog>(false).ParentAs<XmList>());
                 return null;
             }
             // Any other index does nothing; every path returns a null memento.
@@ -220,7 +220,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
         private void cbxZYGCTM_SelectedIndexChanged(object sender, EventArgs e)
         {
 
-            SelectedIndex = Un5TqUymF0e.SelectedIndex;
+            SelectedIndex = cbg_tqwz.SelectedIndex;
             // Changing the mapping choice closes the dialog with OK at once, so the choice is made
             // before rows are edited.
             this.DialogResult = DialogResult.OK;
@@ -236,7 +236,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
         {
 
             //选择行数据，弹出窗口
-            var jtwzWindows = new JtwzFrm(qNgTqWOyh1S, Un5TqUymF0e.SelectedIndex, tlMain.FocusedNode.DataAs<PickUpMbItemViewModel>()?.Jtwz?.BH);
+            var jtwzWindows = new JtwzFrm(_tabViewModel, cbg_tqwz.SelectedIndex, tlMain.FocusedNode.DataAs<PickUpMbItemViewModel>()?.Jtwz?.BH);
 
             try
             {
@@ -249,7 +249,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                         // Manual choices are recorded per view model in a separate dictionary for
                         // each mode, so choices 1 and 2 keep their own assignments; choice 0
                         // records nothing.
-                        if (Un5TqUymF0e.SelectedIndex == 1)
+                        if (cbg_tqwz.SelectedIndex == 1)
                         {
                             //记录专业暂估工程量数据
                             if (!psfTqe7KE8P.ContainsKey(tlMain.FocusedNode.DataAs<PickUpMbItemViewModel>()))
@@ -261,7 +261,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                                 psfTqe7KE8P[tlMain.FocusedNode.DataAs<PickUpMbItemViewModel>()] = xmItem.BH;
                             }
                         }
-                        else if (Un5TqUymF0e.SelectedIndex == 2)
+                        else if (cbg_tqwz.SelectedIndex == 2)
                         {
                             //记录人工价格表数据
                             if (!JRcTqH7a0FK.ContainsKey(tlMain.FocusedNode.DataAs<PickUpMbItemViewModel>()))

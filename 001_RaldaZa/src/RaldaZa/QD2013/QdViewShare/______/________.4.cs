@@ -25,9 +25,9 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
         {
             if (disposing)
             {
-                if (VwETqqsAqNm != null)
+                if (components != null)
                 {
-                    VwETqqsAqNm.Dispose();
+                    components.Dispose();
                 }
             }
             base.Dispose(disposing);

@@ -107,11 +107,11 @@ namespace RaldaZa.QD2013.Report.FastReport1
 		{
 			int max = 0;
 			CountNodes(nodes, ref max);
-			e63sJYqQKys.Visible = true;
-			e63sJYqQKys.Properties.Minimum = 0;
-			e63sJYqQKys.Properties.Maximum = max;
-			e63sJYqQKys.Position = 0;
-			e63sJYqQKys.Properties.Step = 1;
+			progressBar.Visible = true;
+			progressBar.Properties.Minimum = 0;
+			progressBar.Properties.Maximum = max;
+			progressBar.Position = 0;
+			progressBar.Properties.Step = 1;
 		}
 
 		private void UpdateCtrls(bool bEnabled = true)
@@ -149,9 +149,9 @@ namespace RaldaZa.QD2013.Report.FastReport1
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && k7EsJv9wSsn != null)
+			if (disposing && components != null)
 			{
-				k7EsJv9wSsn.Dispose();
+				components.Dispose();
 			}
 			base.Dispose(disposing);
 		}

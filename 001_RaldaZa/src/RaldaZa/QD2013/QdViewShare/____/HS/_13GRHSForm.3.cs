@@ -194,7 +194,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                 return;
             }
             // The document action runs before the formula text is rebuilt, and it receives false.
-            GotoDocument(kwMTUc4lS7y).PerformAction(otMTUyAuydh, false);
+            GotoDocument(documentWorkspace).PerformAction(otMTUyAuydh, false);
             ftl_GetXmItemCgHsGroup();
 
             this.MessageBoxShowSuccess($"操作成功");

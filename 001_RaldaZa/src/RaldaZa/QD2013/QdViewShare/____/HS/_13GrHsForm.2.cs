@@ -61,9 +61,9 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             node.Nodes.Clear();
             try
             {
-                if (vdrTUvL38PW != null)
+                if (selectedDeItems != null)
                 {
-                    var source = vdrTUvL38PW;
+                    var source = selectedDeItems;
                     foreach (XmItem xmItem in source)
                     {
                         string spaceOrReplace = xmItem.name;
@@ -208,7 +208,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             }
             // The conversion runs through PerformAction with ApplyCheckedConversions, which
             // returns a HistoryMemento for the workspace.
-            kwMTUc4lS7y.PerformAction(new Func<IDocumentWorkspace, HistoryMemento>(ApplyCheckedConversions), false);
+            documentWorkspace.PerformAction(new Func<IDocumentWorkspace, HistoryMemento>(ApplyCheckedConversions), false);
             MessageBox.Show(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(322904), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139552));
         }
 

@@ -102,7 +102,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                 // are never attached.
                 rowList.Add((node.Tag as XgFyItem).HsValue.Code);
             }
-            foreach (XmItem item in vdrTUvL38PW)
+            foreach (XmItem item in selectedDeItems)
             {
                 if (!string.IsNullOrEmpty(item.custMemo))
                 {

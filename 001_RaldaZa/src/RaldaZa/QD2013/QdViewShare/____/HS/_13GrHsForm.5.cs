@@ -21,12 +21,12 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         {
             // Re-read the selection on every index change so the tree always reflects the current
             // choice; a null result leaves the previous list and tree as they were.
-            var xmItem = this.IJKTUFK0Lhl.GetSelectDeItems();
+            var xmItem = this.xmSelector.GetSelectDeItems();
             if (xmItem != null)
             {
                 // Items measured in "项" are lump sums and get no conversion factor, so they are
                 // kept out of the list the tree and GenHistory use.
-                vdrTUvL38PW = xmItem.Where(_currentDe => _currentDe.JlUnit != "项");
+                selectedDeItems = xmItem.Where(_currentDe => _currentDe.JlUnit != "项");
                 RefreshTree(tlRations);
             }
         }
@@ -50,7 +50,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                     }
                 }
 
-                foreach (XmItem currentXmitem in this.vdrTUvL38PW)
+                foreach (XmItem currentXmitem in this.selectedDeItems)
                 {
                     _13GrHsUtils.SetXmitemFactorValue(currentXmitem);
 

@@ -23,7 +23,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         {
             // Quota items are looked up by the conversion entry's code. Only the first match is
             // used, and a null or empty result gives null.
-            List<XmItem> rations = ((IDataProvider)DkIQgpTidhQJSY7bIF0F(kwMTUc4lS7y)).GetRation((string)KbJ8EQTtebkt7biDVq8y(hsitem), true);
+            List<XmItem> rations = ((IDataProvider)DkIQgpTidhQJSY7bIF0F(documentWorkspace)).GetRation((string)KbJ8EQTtebkt7biDVq8y(hsitem), true);
             if (rations == null)
                 return null;
             if (nubUYITiXlYSwaBGmnqm(rations) <= 0)
@@ -54,8 +54,8 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
 
             // This step runs before the quota item is assigned the value computed from the same
             // source on the next line.
-            zOss3kTiBIL3om1iCvS8(icBXWmTiidj8scgT6Xvi(TlmCE7Tin7TtgInd5wEn(IlrPD1Ti9GU6kvrbTJQv(kwMTUc4lS7y))), false);
-            FUPl4pTieChiW1LvQ5wZ(de, h9uDyLTiksHqshlg3VZl(icBXWmTiidj8scgT6Xvi(TlmCE7Tin7TtgInd5wEn(IlrPD1Ti9GU6kvrbTJQv(kwMTUc4lS7y))), de, ""));
+            zOss3kTiBIL3om1iCvS8(icBXWmTiidj8scgT6Xvi(TlmCE7Tin7TtgInd5wEn(IlrPD1Ti9GU6kvrbTJQv(documentWorkspace))), false);
+            FUPl4pTieChiW1LvQ5wZ(de, h9uDyLTiksHqshlg3VZl(icBXWmTiidj8scgT6Xvi(TlmCE7Tin7TtgInd5wEn(IlrPD1Ti9GU6kvrbTJQv(documentWorkspace))), de, ""));
             DT4Bv9TiE1B9tfjZkBR8(de, hBCAwOTiGkUec25aEDhO(hsitem));
             // These are the tables the quota item is attached to. The list names one table twice.
             YkdKeJTixOdUf19W1M8C(de, new string[] { "定额子目表", "价格计算表", "补充定额录入表", "设备购置费报表", "补充定额录入表", "工料机单价", "定额补充费用" });
@@ -72,7 +72,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             state.fyItem = new FyItem();
             // The fee list belongs to the enclosing unit project. With no such ancestor there is
             // nowhere to place the fee, so null is returned.
-            Dwgc dwgc = ((QObject)uEpEvATi5wp8VtfBPkj7(kwMTUc4lS7y)).ReversalParent<Dwgc>(true);
+            Dwgc dwgc = ((QObject)uEpEvATi5wp8VtfBPkj7(documentWorkspace)).ReversalParent<Dwgc>(true);
             if (dwgc == null)
                 return null;
 

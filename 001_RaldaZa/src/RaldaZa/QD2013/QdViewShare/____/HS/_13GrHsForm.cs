@@ -268,9 +268,9 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             tlNr.OnSetNodeValue = new EventHandler<SetNodeValueEventArgs>(TlNr_SetNodeValue);
             // The focus handler is detached while nodes are cleared so that clearing does not fire
             // it against rows being removed, and it is reattached before new rows are added.
-            tlNr.FocusedNodeChanged -= XpVTUdBFGer;
+            tlNr.FocusedNodeChanged -= tlRations_FocusedNodeChanged;
             tlNr.ClearNodes();
-            tlNr.FocusedNodeChanged += XpVTUdBFGer;
+            tlNr.FocusedNodeChanged += tlRations_FocusedNodeChanged;
             foreach (CgHsGroup hsGroup in hsGroups.OrderBy(g => g.MC))
             {
                 // A group with no chosen option defaults to its first option, or stays null when
@@ -373,9 +373,9 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         #region pulic void nosense
         private void ToggleRations_Click(object a, System.EventArgs b) => k3XTMqBqJTN(tlRations);
 
-        private void NoRations_Click(object a, System.EventArgs b) => ccsTMxHQ5Eu(tlRations, false);
+        private void NoRations_Click(object a, System.EventArgs b) => SelectNodeAndParent(tlRations, false);
 
-        private void AllRations_Click(object a, System.EventArgs b) => ccsTMxHQ5Eu(tlRations, true);
+        private void AllRations_Click(object a, System.EventArgs b) => SelectNodeAndParent(tlRations, true);
 
         #endregion
 

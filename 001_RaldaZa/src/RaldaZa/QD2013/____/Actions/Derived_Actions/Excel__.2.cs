@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using RaldaZa.Command.Argument;
-using RaldaZa.Document;
 using RaldaZa.QD2013.装材汇总.Forms;
 
 namespace RaldaZa.QD2013.装材汇总.Actions.Derived_Actions

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.Interface;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Helper;
-using RaldaZa.QD2013.Forms;
 using RaldaZa.QD2013.装材汇总.Forms;
 using RaldaZa.QD2013.HistoryMementos;
 

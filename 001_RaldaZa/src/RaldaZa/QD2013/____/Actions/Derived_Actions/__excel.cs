@@ -1,6 +1,5 @@
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.HistoryMementos;
-using RaldaZa.QD2013.Model.InterFace;
 namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
 {
     [Cmd("材料汇总.导出excel")]
