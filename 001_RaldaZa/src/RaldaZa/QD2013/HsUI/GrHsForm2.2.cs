@@ -39,9 +39,9 @@ namespace RaldaZa.QD2013.HsUI
                 // rows; any failure inside leaves a partly filled list, and EndUnboundLoad still
                 // runs in the finally.
                 t.Nodes.Clear();
-                if (jdHTsr8wyO4 != null)
+                if (_selectItems != null)
                 {
-                    foreach (var item in jdHTsr8wyO4)
+                    foreach (var item in _selectItems)
                     {
                         string v = item.Name;
                         // Only items tagged as property, material, machine, combination or items,

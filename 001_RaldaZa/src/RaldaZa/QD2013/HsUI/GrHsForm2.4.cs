@@ -114,7 +114,7 @@ namespace RaldaZa.QD2013.HsUI
 			{
 				nodeNames.Add((string)jvOljQ6lkp8VMETSZVnp(aD1oVb6lXnOLNXxXGWFG(pVJGOy63T20huBmgj76W(node) as XgFyItem)));
 			}
-			foreach (XmItem item in jdHTsr8wyO4)
+			foreach (XmItem item in _selectItems)
 			{
 				// Items whose code text fails this check are skipped.
 				if (!aVqYY06legRBmmJtUu3g(O4ej2W6lcvNWHpi17jyD(item)))

@@ -16,14 +16,14 @@ namespace RaldaZa.QD2013.HsUI
     {
         private void cmdOutput_Click(object sender, System.EventArgs e)
         {
-            IEnumerable<XmItem> groups = nisTsLLsGyp.GetSelectDeItems();
+            IEnumerable<XmItem> groups = _selector.GetSelectDeItems();
             // A null selection means nothing to output; the dialog state is left unchanged.
             if (groups == null)
             {
                 return;
             }
             // Items flagged Sfsys are excluded from the output selection.
-            jdHTsr8wyO4 = from g in groups where !g.Sfsys select g;
+            _selectItems = from g in groups where !g.Sfsys select g;
             Dl6TLm8clpH(tlRations);
         }
 

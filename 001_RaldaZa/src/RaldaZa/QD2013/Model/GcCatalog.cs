@@ -45,6 +45,9 @@ namespace RaldaZa.QD2013.Model
         [XmlIgnore]
         public bool IsMatched { get; set; }
 
+        //目录树中折叠
+        public bool Collapse { get; set; }
+
         public TempleteInfo Info { get => Owned(ref _info); set => _info = value; }
 
         [XmlIgnore]

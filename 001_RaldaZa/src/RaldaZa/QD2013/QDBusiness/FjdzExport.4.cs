@@ -216,7 +216,7 @@ namespace RaldaZa.QD2013.QDBusiness
                 if (dxgc == null || dxgc.Catalogs.Count == 0)
                 {
                     XElement element1 = AddNode(element, ExportString.DWGCS);
-                    AddDwgcInfoNode(element1, null, -1);
+                    mXorkgIZI2u(element1, null, -1);
                 }
                 else
                 {

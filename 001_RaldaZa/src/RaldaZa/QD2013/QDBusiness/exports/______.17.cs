@@ -62,7 +62,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             else
             {
                 XElement dxgcNode = AddElement(root, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(239440));
-                X33rMiHe13H(dxgcNode, null, 1);
+                导出单项工程(dxgcNode, null, 1);
             }
 
             // These closing sections are appended after every sub-project node, so they always

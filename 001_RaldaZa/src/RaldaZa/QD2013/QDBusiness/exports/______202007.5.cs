@@ -250,15 +250,15 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                             foreach (ZFxgc zcfxgc in xcgc.Catalogs)
                             {
                                 XElement cCatalogElement = AddRow(CatalogElement, "FBFX_R");
-                                DetCatalogToRow(cCatalogElement, zcfxgc);
+                                ExportFxgc(cCatalogElement, zcfxgc);
                                 foreach (ZFxgc xzfxgc in zcfxgc.Catalogs)
                                 {
                                     XElement cCatalogElement1 = AddRow(cCatalogElement, "FBFX_R");
-                                    DetCatalogToRow(cCatalogElement1, xzfxgc);
+                                    ExportFxgc(cCatalogElement1, xzfxgc);
                                     foreach (ZFxgc lzfxgc in xzfxgc.Catalogs)
                                     {
                                         XElement cCatalogElement2 = AddRow(cCatalogElement1, "FBFX_R");
-                                        DetCatalogToRow(cCatalogElement2, lzfxgc);
+                                        ExportFxgc(cCatalogElement2, lzfxgc);
                                     }
 
                                 }
@@ -328,7 +328,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                             foreach (XmItem jskChild in jsk.Children)
                             {
                                 var RgDomNe = AddRow(RgysbRow, "RGYSB_R");
-                                ZwtdRGYSB(RgDomNe, jskChild, QD);
+                                ZbGcInfo(RgDomNe, jskChild, QD);
                                 QD += 1;
                             }
                             continue;

@@ -53,7 +53,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             else
             {
                 rowEL = rh4rRk1QlcB(doc.Root, "grouppresentage");
-                v1rrRVGBqaB(rowEL, null, 1);
+                WriteProject(rowEL, null, 1);
             }
         }
 

@@ -48,7 +48,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             if (DxList.Count == 0)
             {
                 IndexNode = FindNode(xd.Root, "工程集合");
-                WriteProject(IndexNode, "未命名工程", null);
+                Create_CSSS_1(IndexNode, "未命名工程", null);
             }
             else
             {

@@ -156,9 +156,9 @@ namespace RaldaZa.QD2013.Report.FastReport1
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (ut3stNythb9 != null))
+            if (disposing && (components != null))
             {
-                ut3stNythb9.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -13,6 +13,7 @@ namespace RaldaZa.QD2013.装材汇总.Forms
 
         public 提取定额主材设备Form()
         {
+            Text = "提取定额主材设备";
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new System.Drawing.Size(520, 420);
             var ok = new Button { Text = "确定", DialogResult = DialogResult.OK };
