@@ -17,4 +17,4 @@ class Refuse(BaseHTTPRequestHandler):
     do_POST = do_GET
 
 
-HTTPServer(("127.0.0.1", int(sys.argv[1]) if len(sys.argv) > 1 else 18080), Refuse).serve_forever()
+HTTPServer(("localhost", int(sys.argv[1]) if len(sys.argv) > 1 else 18080), Refuse).serve_forever()

@@ -44,7 +44,7 @@ namespace ProjectCommands
             }
             else
             {
-                document = (Document)NewProjectFrm.GenerateNewDocument((Form)a.MainForm);
+                document = (Document)NewProjectFrm_cq.GenerateNewDocument((Form)a.MainForm);
             }
 
             // A null document means the creation dialog was dismissed, so nothing is opened.
@@ -63,6 +63,11 @@ namespace ProjectCommands
         {
             StartupInitializer.Initialize();
             InitializeInstance(this);
+        }
+
+        // 构造函数开头对基类构造的调用，无事可做
+        static void InitializeInstance(object o)
+        {
         }
     }
 }

@@ -14,7 +14,7 @@ namespace XmlAttributeExtensions
             string s = node.GetAttributeValue(attName);
             if (!string.IsNullOrEmpty(s))
             {
-                return JDMbJUMia2aLP6GGgM5.oWPSvQM2Ls1ICpRv1yL.fKaoyFBXwa1<T>(s, defautValue);
+                return RaldaZa.Framework.Extension.ObjExtension.ToOrOther<T>(s, defautValue);
             }
             else
             {

@@ -201,7 +201,7 @@ namespace 专业工程暂估价
 
         public override void BandActions()
         {
-            BandActions(this.toolStripBottom.Items);
+            BandControls(this.toolStripBottom.Items);
         }
 
         public override void RefreshData() {

@@ -207,7 +207,7 @@ namespace 签证及索赔计价表
 
         public override void BandActions()
         {
-            BandActions(toolStrip1.Items);
+            BandControls(toolStrip1.Items);
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ internal static class AttributeExtensions
         T result;
         if (flag)
         {
-            result = Y9PrCZJSf2kG6ue4KVU.MVl5JVJ211msPBVI76X.vJRHMWgkQVt<T>(text, defaultValue);
+            result = RaldaZa.Framework.Extension.ObjExtension.ToOrOther<T>(text, defaultValue);
         }
         else
         {

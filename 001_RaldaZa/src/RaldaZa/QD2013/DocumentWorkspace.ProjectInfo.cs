@@ -18,6 +18,8 @@ namespace RaldaZa.QD2013
         {
             if (document == null)
                 return;
+            if (popProjectInfo == null)
+                History.Changed += (s, e) => FillPopProjectInfo();
             if (popProjectInfo == null || popProjectInfo.IsDisposed)
             {
                 ListView lv = new ListView { Dock = DockStyle.Fill, View = System.Windows.Forms.View.Details, FullRowSelect = true };
@@ -25,7 +27,6 @@ namespace RaldaZa.QD2013
                 lv.Columns.Add("合计", 120, HorizontalAlignment.Right);
                 popProjectInfo = new Form { Text = GetFriendlyName(), FormBorderStyle = FormBorderStyle.SizableToolWindow, ShowInTaskbar = false, Width = 360, Height = 300 };
                 popProjectInfo.Controls.Add(lv);
-                History.Changed += (s, e) => FillPopProjectInfo();
                 popProjectInfo.Show(MainForm.TopLevel ? MainForm : null);
             }
             FillPopProjectInfo();

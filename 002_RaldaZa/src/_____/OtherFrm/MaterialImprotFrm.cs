@@ -601,7 +601,7 @@ namespace 信息价维护.OtherFrm
 						}) + "。") + Environment.NewLine, "提示信息");
 						return null;
 					}
-					this.excelHelper.nplT8F8RAc(this.txtPath.Text, this.cbSheet.Text);
+					this.excelHelper.ObtainRateinfoFromExcel(this.txtPath.Text, this.cbSheet.Text);
 					// Rows are read up to and including LastRowNum, but the first missing row ends
 					// the read, so data after a fully blank row is not imported.
 					for (int j = headerRowIndex; j < sheet.LastRowNum + 1; j++)

@@ -241,11 +241,11 @@ namespace RaldaZa.QD2013.PrjCalc
                         }
                         if (contents.Contains("*"))
                         {
-                            flag = contents.Split(new char[] { ',' }).Any<string>(it => it == parentHl.Zlb);
+                            flag = contents.Split(new char[] { ',' }).Any<string>(it => it == parentHl.ZLB);
                         }
                         else
                         {
-                            flag = contents == parentHl.Zlb;
+                            flag = contents == parentHl.ZLB;
                         }
                         break;
                     }
@@ -256,11 +256,11 @@ namespace RaldaZa.QD2013.PrjCalc
                 case HTotalMatch.子类别:
                     if (contents.Contains("*"))
                     {
-                        flag = contents.Split(new char[] { ',' }).Any<string>(it => it == hl.Zlb);
+                        flag = contents.Split(new char[] { ',' }).Any<string>(it => it == hl.ZLB);
                     }
                     else
                     {
-                        flag = contents == hl.Zlb;
+                        flag = contents == hl.ZLB;
                     }
                     break;
 

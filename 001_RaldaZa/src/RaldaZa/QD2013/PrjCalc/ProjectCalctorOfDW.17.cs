@@ -512,7 +512,7 @@ namespace RaldaZa.QD2013.PrjCalc
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetBlQz(object fyCxCalctor)
         {
-            return ((FyCxCalctorForYg)fyCxCalctor).BlQz;
+            return ((FyCxCalctor)fyCxCalctor).BlQz;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -524,7 +524,7 @@ namespace RaldaZa.QD2013.PrjCalc
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetBlQz(object fyCxCalctor, object value)
         {
-            ((FyCxCalctorForYg)fyCxCalctor).BlQz = (string)value;
+            ((FyCxCalctor)fyCxCalctor).BlQz = (string)value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -314,7 +314,7 @@ namespace RaldaZa.QD2013.PrjCalc
         /// </summary>
         static void SetIgnoreRound(object a, bool value)
         {
-            ((FyCxCalctorForYg)a).IgnoreRound = value;
+            ((FyCxCalctor)a).IgnoreRound = value;
         }
         /// <summary>
         /// b must be a FyItem or null. A null reference passes the cast and clears the related
@@ -322,7 +322,7 @@ namespace RaldaZa.QD2013.PrjCalc
         /// </summary>
         static void SetRelatedFyItem(object a, object b)
         {
-            ((FyCxCalctorForYg)a).RelatedFyItem = (RaldaZa.QD2013.Model.FyItem)b;
+            ((FyCxCalctor)a).RelatedFyItem = (RaldaZa.QD2013.Model.FyItem)b;
         }
         static bool ItemIsYj(object a)
         {

@@ -14,7 +14,7 @@ namespace RaldaZa.QD2013.PrjCalc
 		private Document _curDoc;
 		private AqwmsgfAdjustHelper aqwmCalcHelper;
 		private CalcInfoStack calcInfoStack;
-		private FyCxCalctorForYg malrByt1e9f;
+		private FyCxCalctor malrByt1e9f;
 		private HlTotalRuleTable _curExtVarDict;
 
 		public bool ForceCalc { get; set; }
@@ -32,7 +32,7 @@ namespace RaldaZa.QD2013.PrjCalc
 			this.KeepInfo = true;
 			this.aqwmCalcHelper = new AqwmsgfAdjustHelper(this, gDFrBGLOWmF);
 
-			this.malrByt1e9f = new FyCxCalctorForYg(prjectRule);
+			this.malrByt1e9f = new FyCxCalctor(prjectRule);
 		}
 
 

@@ -239,7 +239,7 @@ namespace RaldaZa.QD2013.QDBusiness
                 SetNumberAttr(ndwgc, EncryptedStrings.Get(203996), RoundNumber(hzfxfxitem.Sl, 3));
             }
 
-            SetAttr(ndwgc, EncryptedStrings.Get(243358), FormatNumber(hzfxfxitem.Xh, 0));
+            SetAttr(ndwgc, EncryptedStrings.Get(243358), FormatNumber(hzfxfxitem.XH, 0));
 
             // The same unit rule applies here: four decimals for that unit, three otherwise.
             if (hzfxfxitem.Dw == EncryptedStrings.Get(257202))

@@ -129,7 +129,7 @@ namespace RaldaZa.QD2013.QDBusiness
 
                 // The stored short province name is widened to the full administrative name; any
                 // other value is passed through unchanged.
-                string area = (string)ProjectDoc.GCMS.o.ProjectInfo["fc_ShengFen"];
+                string area = (string)ProjectDoc.Gcms.o.ProjectInfo["fc_ShengFen"];
                 if (area == "福建")
                 {
                     area = "福建省";
@@ -165,8 +165,8 @@ namespace RaldaZa.QD2013.QDBusiness
 
                 // Completion-settlement files derive the specialty from the project's jszydl
                 // field; all other types take it from the export option.
-                Sys_AppendAttribute(doc.Root, "专业类别", (Option.DzWdType == DzWdType.竣工决算导则文件 ? GetZylb((string)ProjectDoc.GCMS.o.ProjectInfo["jszydl"]) : Option.Zylb));
-                Sys_AppendAttribute(doc.Root, "工程名称", (string)ProjectDoc.GCMS.o.ProjectInfo["ProjectName"]);
+                Sys_AppendAttribute(doc.Root, "专业类别", (Option.DzWdType == DzWdType.竣工决算导则文件 ? GetZylb((string)ProjectDoc.Gcms.o.ProjectInfo["jszydl"]) : Option.Zylb));
+                Sys_AppendAttribute(doc.Root, "工程名称", (string)ProjectDoc.Gcms.o.ProjectInfo["ProjectName"]);
 
                 // VAT amount is rounded to two places here and then written with five, so 12.345
                 // becomes "12.35000"; a missing or unparsable value writes an empty attribute.
@@ -259,7 +259,7 @@ namespace RaldaZa.QD2013.QDBusiness
         }
         internal string GetGcgkValue(string a)
         {
-            GcgkItem item = ((Gcms)ProjectDoc.GCMS).Gcgk.Find(x => x.Name == a);
+            GcgkItem item = ((Gcms)ProjectDoc.Gcms).Gcgk.Find(x => x.Name == a);
             if (item == null)
             {
                 return "";

@@ -239,7 +239,7 @@ namespace RaldaZa.QD2013.QDBusiness
             string separator = getDfCount ? "：" : ":";
 
             // Text mode returns straight away, so XmTzItems are never read for text features.
-            if (td.IsText)
+            if (td.UseText)
             {
                 string text = td.Text ?? "";
                 string[] mainList = text.Split(new string[] { ";" }, StringSplitOptions.None);

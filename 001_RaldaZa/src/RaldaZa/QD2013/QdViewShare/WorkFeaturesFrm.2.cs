@@ -83,7 +83,7 @@ namespace RaldaZa.QD2013.QdViewShare
 
         public override void BandActions()
         {
-            BandActions(toolBar.Items);
+            BandControls(toolBar.Items);
         }
 
         private void rbTextOrList_CheckedChanged(object sender, EventArgs e)

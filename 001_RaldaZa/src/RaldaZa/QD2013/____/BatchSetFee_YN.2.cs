@@ -30,7 +30,7 @@ namespace RaldaZa.QD2013.取费设置
                 // across units.
                 foreach (var additionInfo in configInfo)
                 {
-                    xpqaJxD7JV7((string)additionInfo.Value.name);
+                    xpqaJxD7JV7((string)additionInfo.Value.Name);
                     xpqaJxD7JV7((string)additionInfo.Value.mrValue);
                     int width = 80;
                     DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn =
@@ -153,8 +153,8 @@ namespace RaldaZa.QD2013.取费设置
                     // Duplicate setting names across units keep the first GcProp met in the walk,
                     // so the default shown for a column comes from the earliest unit that has that
                     // setting.
-                    if (!dic.ContainsKey((string)item.name))
-                        dic.Add((string)item.name, item);
+                    if (!dic.ContainsKey((string)item.Name))
+                        dic.Add((string)item.Name, item);
                 }
             }
         }

@@ -719,7 +719,7 @@ namespace RaldaZa.QD2013.材料汇总
 			this.radioButton1.TabStop = true;
 			this.radioButton1.Text = EncryptedStrings.Get(261516);
 			this.radioButton1.UseVisualStyleBackColor = true;
-			this.radioButton1.CheckedChanged += new EventHandler(this.radioButton_CheckedChanged);
+			this.radioButton1.CheckedChanged += new EventHandler(this.RadioButtonCheckedChanged);
 			// 
 			// radioButton2
 			// 
@@ -731,7 +731,7 @@ namespace RaldaZa.QD2013.材料汇总
 			this.radioButton2.TabStop = true;
 			this.radioButton2.Text = EncryptedStrings.Get(484170);
 			this.radioButton2.UseVisualStyleBackColor = true;
-			this.radioButton2.CheckedChanged += new EventHandler(this.radioButton_CheckedChanged);
+			this.radioButton2.CheckedChanged += new EventHandler(this.RadioButtonCheckedChanged);
 			// 
 			// radioButton3
 			// 
@@ -743,7 +743,7 @@ namespace RaldaZa.QD2013.材料汇总
 			this.radioButton3.TabStop = true;
 			this.radioButton3.Text = EncryptedStrings.Get(484454);
 			this.radioButton3.UseVisualStyleBackColor = true;
-			this.radioButton3.CheckedChanged += new EventHandler(this.radioButton_CheckedChanged);
+			this.radioButton3.CheckedChanged += new EventHandler(this.RadioButtonCheckedChanged);
 			// 
 			// exportButton
 			// 

@@ -124,7 +124,7 @@ namespace RaldaZa.QD2013.材料汇总
                 CurrentNodeData.Zjxchae = first != null ? first.ZjxChae : 0;
                 CurrentNodeData.Djexp = 0;
                 CurrentNodeData.GlClmc = "";
-                CurrentNodeData.GlBh = "";
+                CurrentNodeData.glbh = "";
                 CurrentNodeData.GlDesc = "无";
                 // The linked unit is cleared only in the default mode.
                 if (Mode == default(AdjustmentMode))
@@ -139,7 +139,7 @@ namespace RaldaZa.QD2013.材料汇总
                 GlCBRZyClItems.ForEach(m => sl += m.Sl);
                 CurrentNodeData.Djexp = sl;
                 CurrentNodeData.GlClmc = "";
-                CurrentNodeData.GlBh = "";
+                CurrentNodeData.glbh = "";
                 CurrentNodeData.GlDesc = "无";
                 if (Mode == default(AdjustmentMode))
                 {
@@ -185,7 +185,7 @@ namespace RaldaZa.QD2013.材料汇总
             }
             CurrentNodeData.Djexp = b;
             CurrentNodeData.GlClmc = e;
-            CurrentNodeData.GlBh = d;
+            CurrentNodeData.glbh = d;
             CurrentNodeData.GlDw = f;
             CurrentNodeData.FoldFlag = true;
             uVZsLpmE0lZ.Document.SetModified();

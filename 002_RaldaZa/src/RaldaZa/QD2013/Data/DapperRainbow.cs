@@ -166,6 +166,14 @@ namespace Dapper.Rainbow
             return Execute(sql);
         }
 
+        public DataTable QueryTable(string sql, object param = null)
+        {
+            var table = new DataTable();
+            using (var reader = connection.ExecuteReader(sql, param, Tx))
+                table.Load(reader);
+            return table;
+        }
+
         public void Dispose()
         {
             if (connection == null)

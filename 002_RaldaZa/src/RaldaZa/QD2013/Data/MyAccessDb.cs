@@ -546,6 +546,62 @@ namespace RaldaZa.QD2013.Data
                 }
 
             }
+
+            public int UpdateBySql(string sql, Array array)
+            {
+                return database.Execute(sql, array);
+            }
+
+            public int UpdateXXJbysql(string sql)
+            {
+                return database.Execute(sql);
+            }
+
+            public bool DeleteAll()
+            {
+                return database.Execute("delete from 材料表") > 0;
+            }
+
+            public bool DeleteByCLM(string list)
+            {
+                return database.Execute("delete from 材料表 where CLM in @CLM", new { CLM = list.Split(',') }) > 0;
+            }
+
+            public bool DeleteLLBAll()
+            {
+                return database.Execute("delete from XXJCLLB") > 0;
+            }
+
+            public bool DeleteBybm(int lbbm)
+            {
+                return database.Execute("delete from XXJCLLB where LBBM=@LBBM", new { LBBM = lbbm }) > 0;
+            }
+
+            public bool DeleteCLlistBybm(string list)
+            {
+                return database.Execute("delete from XXJCLLB where LBBM in @LBBM", new { LBBM = list.Split(',') }) > 0;
+            }
+
+            public DataTable SelectAll()
+            {
+                return database.QueryTable("select * from 材料表");
+            }
+
+            public DataTable selectSortID(int parentId)
+            {
+                return database.QueryTable("select max(sortid)+1 from XXJCLLB where ParentID=@ParentID", new { ParentID = parentId });
+            }
+
+            public DataTable GetIdx(int id)
+            {
+                return database.QueryTable("select sortid from XXJCLLB where ID=@ID", new { ID = id });
+            }
+
+            public DataTable GetVer()
+            {
+                return database.QueryTable("select ver from sjbVer");
+            }
+
             public int UpdateXxj(long ID, object data)
             {
                 var param = new DynamicParameters(data);

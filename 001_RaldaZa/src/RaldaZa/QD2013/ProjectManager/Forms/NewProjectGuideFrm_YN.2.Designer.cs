@@ -233,14 +233,14 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             this.btn_Cancel.TabIndex = 15;
             this.btn_Cancel.Text = "取消(&C)";
             this.btn_Cancel.UseVisualStyleBackColor = true;
-            this.btn_Cancel.Click += new EventHandler(this.btn_Cancel_Click);
+            this.btn_Cancel.Click += new EventHandler(this.btnCancel_Click);
             this.btn_Ok.Location = new System.Drawing.Point(288, 8);
             this.btn_Ok.Name = "btn_Ok";
             this.btn_Ok.Size = new System.Drawing.Size(83, 25);
             this.btn_Ok.TabIndex = 14;
             this.btn_Ok.Text = "确定(&O)";
             this.btn_Ok.UseVisualStyleBackColor = true;
-            this.btn_Ok.Click += new EventHandler(this.btn_Ok_Click);
+            this.btn_Ok.Click += new EventHandler(this.btnOk_Click);
             this.btn_BackGround.Location = new System.Drawing.Point(96, 8);
             this.btn_BackGround.Name = "btn_BackGround";
             this.btn_BackGround.Size = new System.Drawing.Size(83, 25);

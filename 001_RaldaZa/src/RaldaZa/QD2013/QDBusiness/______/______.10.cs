@@ -40,7 +40,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
                     continue;
 
                 var autoGZltem = autoGZ.XmTzItems.NewItem();
-                autoGZltem.Mc = mc;
+                autoGZltem.MC = mc;
                 autoGZltem.JSS = jss;
             }
         }

@@ -48,7 +48,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
                     fy.Bz = row.AttribAs<string>(TextResource.Get(256082));
                     // Item codes combine a fixed prefix with a sequence number starting at 1
                     // within each table, so codes stay unique per table.
-                    fy.Dm = TextResource.Get(274644) + zljNo.ToString();
+                    fy.DM = TextResource.Get(274644) + zljNo.ToString();
                     zljNo++;
                 }
                 FyItem zljTotal = fyList.Find(IsZljTotal);
@@ -86,7 +86,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
                     if (fy.Je != 0d)
                         fy.Startup = true;
                     fy.Bz = row.AttribAs<string>(TextResource.Get(256082));
-                    fy.Dm = TextResource.Get(274758) + zyzgjNo.ToString();
+                    fy.DM = TextResource.Get(274758) + zyzgjNo.ToString();
                     zyzgjNo++;
                 }
                 FyItem zyzgjTotal = fyList.FindFyItemByMc(TextResource.Get(263586));
@@ -132,7 +132,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
                     fy.Fylb = row.AttribAs<string>(TextResource.Get(277114));
                     fy.Je = row.AttribAs<double>(TextResource.Get(245986), 0d);
                     fy.Bz = row.AttribAs<string>(TextResource.Get(256082));
-                    fy.Dm = TextResource.Get(274838) + zcbfwfNo.ToString();
+                    fy.DM = TextResource.Get(274838) + zcbfwfNo.ToString();
                     zcbfwfNo++;
                 }
                 FyItem zcbfwfTotal = fyList.Find(IsZcbfwfTotal);
@@ -210,7 +210,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
                     // As in the contractor service fees, a rate of 100 is treated as no rate.
                     fy.Fl = rate == 100d ? 0d : rate;
                     fy.Bz = row.AttribAs<string>(TextResource.Get(256082));
-                    fy.Dm = TextResource.Get(274554) + qtfyNo.ToString();
+                    fy.DM = TextResource.Get(274554) + qtfyNo.ToString();
                     qtfyNo++;
                 }
                 FyItem qtfyTotal = fyList.Find(IsQtFyTotal);

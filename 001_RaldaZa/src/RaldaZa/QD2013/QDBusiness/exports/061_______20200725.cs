@@ -69,7 +69,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             bool isImport_gz = false;
             try
             {
-                AddNodeText(Node, "Code", item.Bh);
+                AddNodeText(Node, "Code", item.BH);
                 AddNodeText(Node, "Name", item.Name);
 
                 //是否全费用计价
@@ -87,7 +87,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 {
                     // hl1BillCode is written only when the flag is true, so consumers must treat
                     // the element as optional.
-                    AddNodeText(Node, "hl1BillCode", item.Bh);
+                    AddNodeText(Node, "hl1BillCode", item.BH);
                 }
                 AddDT(Node, "Index", item.IndexInList());
             }
@@ -145,7 +145,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 
                 // F2_SubCode takes priority over Bh when it is filled in. A null or empty sub-code
                 // falls back to Bh.
-                AddNodeText(Node, "Code", string.IsNullOrEmpty(item.F2_SubCode) ? item.Bh : item.F2_SubCode);
+                AddNodeText(Node, "Code", string.IsNullOrEmpty(item.F2_SubCode) ? item.BH : item.F2_SubCode);
 
                 AddNodeText(Node, "Name", item.Name);
                 AddNodeText(Node, "IsZb", item.IsZb);
@@ -218,7 +218,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             {
                 AddNodeText(Node, "hl1AId", item.Ident);
 
-                AddNodeText(Node, "Code", string.IsNullOrEmpty(item.F2_SubCode) ? item.Bh : item.F2_SubCode);
+                AddNodeText(Node, "Code", string.IsNullOrEmpty(item.F2_SubCode) ? item.BH : item.F2_SubCode);
 
                 AddNodeText(Node, "Name", item.Name);
 

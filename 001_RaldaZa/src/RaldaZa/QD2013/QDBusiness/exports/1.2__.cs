@@ -112,10 +112,10 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                     GcgkItem item = items.Current;
                     // Keys are trimmed, and only the first item with a given trimmed name is kept.
                     // Items with an empty name are skipped.
-                    if (String.IsNullOrEmpty(item.mc)) continue;
-                    if (!GcgkItems.ContainsKey(item.mc.Trim()))
+                    if (String.IsNullOrEmpty(item.MC)) continue;
+                    if (!GcgkItems.ContainsKey(item.MC.Trim()))
                     {
-                        GcgkItems.Add(item.mc.Trim(), item);
+                        GcgkItems.Add(item.MC.Trim(), item);
                     }
                 }
             }

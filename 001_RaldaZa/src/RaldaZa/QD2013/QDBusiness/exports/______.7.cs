@@ -142,7 +142,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             // isUp false never writes its children.
             if (fy != null && isUp)
             {
-                foreach (var item in fy.SubItem)
+                foreach (var item in fy.SubItems)
                 {
                     // Each child gets its own new node and is written with the same isUp, so the
                     // whole SubItem tree is walked to any depth.

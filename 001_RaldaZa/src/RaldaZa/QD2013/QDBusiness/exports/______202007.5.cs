@@ -13,7 +13,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         {
             try
             {
-                SetAttributeValue(FyRoot, STATIC_YDTools.RowToTag("63C$20"), (dwgc != null ? dwgc.ID : 0L));
+                SetAttributeValue(FyRoot, STATIC_YDTools.RowToTag("63C$20"), (dwgc != null ? dwgc.Id : 0L));
                 SetAttributeValue(FyRoot, STATIC_YDTools.RowToTag("63B$20"), (dwgc==null?"":dwgc.Name));
                 string Jelx = GetFyValues(STATIC_YDTools.RowToTag("60G$20"), dwgc);
                 if (string.IsNullOrEmpty(Jelx)) {

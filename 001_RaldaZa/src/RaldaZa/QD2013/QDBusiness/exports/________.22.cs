@@ -39,7 +39,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 {
                     // The catalog with GUID "1-" is left out of the fxgc list, while its siblings
                     // are written in catalog order.
-                    if (fxgc.GUID == "1-")
+                    if (fxgc.Guid == "1-")
                     {
                         continue;
                     }
@@ -164,7 +164,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 // These fields always go out empty or as zero so the element keeps the full layout
                 // the guideline expects.
                 this.SetStringNode(a, "id", "");
-                this.SetStringNode(a, "dxth", b.GUID);
+                this.SetStringNode(a, "dxth", b.Guid);
                 this.SetStringNode(a, "skill_fee_coefficient_calc_way", "");
                 this.SetStringNode(a, "skill_fee_coefficient_ns_goalseek", "");
                 this.SetDoubleNode(a, "skill_fee_coefficient_total_amount", 0.00);

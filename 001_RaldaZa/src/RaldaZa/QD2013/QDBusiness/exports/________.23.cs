@@ -59,19 +59,19 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 setCdata(xe, "qyhs", qyhss);
                 setCdata(xe, "jslx", GetJSLX(item));
                 setCdata(xe, "key268070", GetBH(item));
-                setNumber(xe, "key268096", GetJE(item));
+                SetNumber(xe, "key268096", GetJE(item));
                 setCdata(xe, "XH2", "");
-                setNumber(xe, "key268082", GetSJ(item));
-                setNumber(xe, "key302256", 0);
-                setNumber(xe, "key298734", 0);
-                setNumber(xe, "key302276", 0);
-                setNumber(xe, "cjsxmqddj", 0);
-                setNumber(xe, "key302304", 0);
-                setNumber(xe, "cjsxmqdsl", GetZJ(item));
-                setValue(xe, "key268116", GetZT(item));
+                SetNumber(xe, "key268082", GetSJ(item));
+                SetNumber(xe, "key302256", 0);
+                SetNumber(xe, "key298734", 0);
+                SetNumber(xe, "key302276", 0);
+                SetNumber(xe, "cjsxmqddj", 0);
+                SetNumber(xe, "key302304", 0);
+                SetNumber(xe, "cjsxmqdsl", GetZJ(item));
+                SetValue(xe, "key268116", GetZT(item));
 
                 setCdata(xe, "jsgslx", GetJSGSLX(item.ReversalParent<Dwgc>(true)));
-                setNumber(xe, "zydzs", 2);
+                SetNumber(xe, "zydzs", 2);
 
                 setCdata(xe, "glxjsqdgz", "");
                 setCdata(xe, "mbgcqdgz", "");
@@ -141,15 +141,15 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         {
             setCdata(xe, "key298788", "");
             setCdata(xe, "key298814", GetBZ(item));
-            setNumber(xe, "key268096", GetJE(item));
-            setNumber(xe, "key191442", 2);
+            SetNumber(xe, "key268096", GetJE(item));
+            SetNumber(xe, "key191442", 2);
             setCdata(xe, "zjfdm", "");
         }
 
         private void SetJJRGBB(XElement xe, XmItem item)
         {
             setCdata(xe, "JSZZJE", GetJSLX(item));
-            setNumber(xe, "cjsxmqdsl", 0);
+            SetNumber(xe, "cjsxmqdsl", 0);
             setCdata(xe, "zjfdm", "");
         }
 
@@ -158,17 +158,17 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             setCdata(xe, "XMZZJE", GetXMZZJE(item));
             setCdata(xe, "JSZZJE", GetJSZZJE(item));
             setCdata(xe, "key268070", GetBH(item));
-            setNumber(xe, "key268096", GetJE(item));
-            setNumber(xe, "key268082", GetSJ(item));
-            setNumber(xe, "cjsxmqdsl", GetZJ(item));
-            setNumber(xe, "key298832", GetFyValue(item, "key192962"));
-            setNumber(xe, "key298854", 2);
-            setNumber(xe, "key298886", 2);
+            SetNumber(xe, "key268096", GetJE(item));
+            SetNumber(xe, "key268082", GetSJ(item));
+            SetNumber(xe, "cjsxmqdsl", GetZJ(item));
+            SetNumber(xe, "key298832", GetFyValue(item, "key192962"));
+            SetNumber(xe, "key298854", 2);
+            SetNumber(xe, "key298886", 2);
             setCdata(xe, "key298910", GetMC(GetOwner(item)));
             setCdata(xe, "jsgslx", GetJSGSLX(item.ReversalParent<Dwgc>(true)));
             setCdata(xe, "key298934", "");
-            setNumber(xe, "key298962", 0);
-            setNumber(xe, "key298978", 0);
+            SetNumber(xe, "key298962", 0);
+            SetNumber(xe, "key298978", 0);
 
             // The method code here is the fixed prefix, then GetDJFS, then GetSFWJ. The unit-level
             // code above starts with "0" and uses the pricing-method name instead.
@@ -204,7 +204,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             setCdata(xe, "XMZZJE", "");
             setCdata(xe, "JSZZJE", "");
             setCdata(xe, "key268070", "");
-            setNumber(xe, "key268096", 0);
+            SetNumber(xe, "key268096", 0);
             setCdata(xe, "jsgslx", "");
             setCdata(xe, "key298934", "");
             setCdata(xe, "zjfdm", "");
@@ -232,9 +232,9 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             setCdata(xe, "cjsxmqdzzmc", item.FYMC);
             // ItemOrder keeps the fee row's sequence, so the nested output does not depend on
             // element position alone.
-            setNumber(xe, "XH2", item.ItemOrder);
-            setNumber(xe, "cjsxmqddj", item.je);
-            setNumber(xe, "cjsxmqdsl", item.sl);
+            SetNumber(xe, "XH2", item.ItemOrder);
+            SetNumber(xe, "cjsxmqddj", item.je);
+            SetNumber(xe, "cjsxmqdsl", item.SL);
             setCdata(xe, "cjsxmqdzzgs", item.GSBiaoDanHao);
             setCdata(xe, "cjsxmqdzzdm", item.Code);
             SetFyList(xe, item.Items);

@@ -20,7 +20,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// </summary>
         private void fyxm_export(XElement root, FyTable table = null)
         {
-            this.attr_setValue(root, "Code", table == null ? "" : table.FYID);
+            this.attr_setValue(root, "Code", table == null ? "" : table.FyId);
             if (table != null)
             {
                 // UnitValue is only written when a table exists, so readers must accept its
@@ -94,7 +94,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         /// </summary>
         private void fyxm_export2(XElement root, FyTable table = null)
         {
-            this.attr_setValue(root, "Code", table == null ? "" : table.FYID);
+            this.attr_setValue(root, "Code", table == null ? "" : table.FyId);
             if (table != null)
             {
                 this.attr_setNumber(root, "UnitValue", table.Total);

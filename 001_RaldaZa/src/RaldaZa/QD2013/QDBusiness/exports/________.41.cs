@@ -35,7 +35,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             //名称
             addChildNode(xmlnode, "名称", fy.Name);
 
-            addChildNode(xmlnode, "单价", fy.Dj);
+            addChildNode(xmlnode, "单价", fy.DJ);
 
             //工程量
             addChildNode(xmlnode, "工程量", fy.Tzbgsl.ToString());

@@ -56,7 +56,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                     SetRound(sheet, "材料二次搬运调整率", ToDouble(items.脚手架搭拆费), 2);
                 }
 
-                var calcText = string.Format("", items.XmTz.IsText);
+                var calcText = string.Format("", items.XmTz.UseText);
                 var jsfStr = items.FeeType switch
                 {
                     XmZjfs.DjFs => "定额计费",
@@ -119,7 +119,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             Action<XElement, string, string> write = WriteTzItem;
             // Text-form features write one node and return, so item pairs are skipped even if
             // present.
-            if (tz.IsText)
+            if (tz.UseText)
             {
                 var textNode = AddElement(xm, "");
                 write(textNode, "", tz.Text);

@@ -178,7 +178,7 @@ namespace RaldaZa.QD2013.UnitPriceFormation.Forms
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void BandActions()
         {
-            base.BandActions(this.toolStrip1.Items);
+            base.BandControls(this.toolStrip1.Items);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -42,7 +42,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms {
 
             List<HLItem> list = new List<HLItem>();
             foreach (var selected in selectedCatalogs) {
-                foreach (HLItem hl in selected.Catalog.GetHlItems(XmListType.Fbfx | XmListType.Cs, true, true)) {
+                foreach (HLItem hl in selected.catalog.GetHlItems(XmListType.Fbfx | XmListType.Cs, true, true)) {
                     // A rate item reached from more than one selected catalog is adjusted only
                     // once, so its value is not collected twice.
                     if (list.Contains(hl)) continue;

@@ -60,12 +60,12 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 AdjustPriceCatalog c = node.Tag as AdjustPriceCatalog;
                 if ((c != null) && c.IsSelected)
                 {
-                    if (c.Catalog is Dwgc)
+                    if (c.catalog is Dwgc)
                     {
                         catalogList.Add(node.Tag as Dwgc);
                         selectedCatalogs.Add(c);
                     }
-                    else if (c.Catalog is Document)
+                    else if (c.catalog is Document)
                     {
                         selectedDocument = c;
                     }

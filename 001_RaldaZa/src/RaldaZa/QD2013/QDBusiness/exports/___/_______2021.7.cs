@@ -157,7 +157,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                 {
                     // Only sub-items whose name is in the list are summed. If none match, the
                     // amount is 0.
-                    List<XmItem> items = mb.XmItem.FindAll(t => list.Contains(t.Mc));
+                    List<XmItem> items = mb.XmItems.FindAll(t => list.Contains(t.Mc));
                     if (items != null)
                     {
                         je = ElementExtension.SumJe(items);

@@ -268,9 +268,9 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             tlNr.OnSetNodeValue = new EventHandler<SetNodeValueEventArgs>(TlNr_SetNodeValue);
             // The focus handler is detached while nodes are cleared so that clearing does not fire
             // it against rows being removed, and it is reattached before new rows are added.
-            tlNr.FocusedNodeChanged -= tlRations_FocusedNodeChanged;
+            tlNr.FocusedNodeChanged -= XpVTUdBFGer;
             tlNr.ClearNodes();
-            tlNr.FocusedNodeChanged += tlRations_FocusedNodeChanged;
+            tlNr.FocusedNodeChanged += XpVTUdBFGer;
             foreach (CgHsGroup hsGroup in hsGroups.OrderBy(g => g.MC))
             {
                 // A group with no chosen option defaults to its first option, or stays null when

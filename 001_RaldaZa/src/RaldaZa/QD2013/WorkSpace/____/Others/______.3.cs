@@ -250,7 +250,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
 
             if (nodeKeyValue == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(167494))
             {
-                if (item != null) e.Value = item.Bm;
+                if (item != null) e.Value = item.BM;
             }
             else if (nodeKeyValue == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(183704))
             {

@@ -172,7 +172,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
             {
                 XmItem xm = col as XmItem;
                 // XH is zero-based, so it is shifted by one for display, e.g. XH 0 shows as 1.
-                number = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(52220), (object)(xm.XH + 1));
+                number = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(52220), (object)(xm.Xh + 1));
             }
             return number;
         }

@@ -442,17 +442,17 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                 var bl = new BLL.GcCatalogService();
                 // The key is the workspace document ID together with the unit name. The same unit
                 // name under another document gets its own record.
-                GcCatalog temp = bl.GetDataBySelfIDAndCodeName(idw.Document.ID, unitname);
+                GcCatalog temp = bl.GetDataBySelfIDAndCodeName(idw.Document.Id, unitname);
                 // Missing record: create one with only SelfID and Code set, then store it.
                 if (temp == null)
                 {
                     temp = new GcCatalog();
-                    temp.SelfID = idw.Document.ID;
+                    temp.SelfID = idw.Document.Id;
                     temp.Code = unitname;
                     bl.Add(temp);
                     // Read back after Add so _gcCatalog is the record the service returns, not the
                     // local object. If this lookup still finds nothing, _gcCatalog is null.
-                    temp = bl.GetDataBySelfIDAndCodeName(idw.Document.ID,unitname);
+                    temp = bl.GetDataBySelfIDAndCodeName(idw.Document.Id,unitname);
                 }
                 _gcCatalog = temp;
                 // Control creation comes after the catalog step. It comes before the copies, so a
@@ -509,16 +509,16 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                 _dwgc = ddwgc;
                 var bl = new BLL.GcCatalogService();
                 // Same lookup key: the workspace document ID plus the unit name.
-                GcCatalog temp = bl.GetDataBySelfIDAndCodeName(idw.Document.ID, unitname);
+                GcCatalog temp = bl.GetDataBySelfIDAndCodeName(idw.Document.Id, unitname);
                 if (temp == null)
                 {
                     temp = new GcCatalog();
-                    temp.SelfID = idw.Document.ID;
+                    temp.SelfID = idw.Document.Id;
                     temp.Code = unitname;
                     // Create-then-reread, as in the other overload. Two forms opened for the same
                     // unit can both reach this point before either record is stored.
                     bl.Add(temp);
-                    temp = bl.GetDataBySelfIDAndCodeName(idw.Document.ID, unitname);
+                    temp = bl.GetDataBySelfIDAndCodeName(idw.Document.Id, unitname);
                 }
                 _gcCatalog = temp;
                 // Controls are created after the catalog step, as in the other overloads.
