@@ -358,8 +358,10 @@ namespace RaldaZa.QD2013
     {
         public static Document LoadDocument(Control owner, string fileName)
         {
-            Document doc;
-            return YanGongDocument.GenerateDocument(fileName, out doc) ? doc : null;
+            Document doc = new RaldaZa.Framework.Common.ZjgcFileType().Load<Document>(fileName, new RaldaZa.Framework.Common.OpenFileParams());
+            if (doc != null)
+                doc.FileName = fileName;
+            return doc;
         }
 
         public static bool LoadDocument(Control owner, string fileName, out Document songShenDoc, out Document shenDingDoc)

@@ -512,9 +512,19 @@ namespace RaldaZa.QD2013
             return action != null && PerformAction(action);
         }
 
+        /// <summary>命令抛出的异常如主窗体的命令一样提示并记录，返回 false</summary>
         public bool PerformAction(IWorkspaceAction action)
         {
-            return action != null && PerformAction(action.PerformAction, true);
+            try
+            {
+                return action != null && PerformAction(action.PerformAction, true);
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message, "处理程序命令异常!");
+                RaldaZa.Framework.Core.LogHelper.LogError(e);
+                return false;
+            }
         }
 
         public bool PerformAction(Func<IDocumentWorkspace, IHistoryMemento> action, bool refresh = true)

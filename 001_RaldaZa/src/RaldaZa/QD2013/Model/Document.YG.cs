@@ -28,9 +28,16 @@ namespace RaldaZa.QD2013.Model
             CurrentPeriosdIdx = idx;
         }
 
-        public DocumentType GetDocumentType()
+        //AppSetting.CurDocType 的取值：验工、审核（送审/审定）、普通
+        public string GetDocumentType()
         {
-            return DocumentType;
+            switch (DocumentType)
+            {
+                case DocumentType.dtYanGong: return "严划线";
+                case DocumentType.dtSongShen:
+                case DocumentType.dtShenDing: return "市级标准文本命令模板";
+                default: return "省级标准文本命令模板";
+            }
         }
 
         //各目录、项目、含量、费用项都补足到第 idx 期

@@ -18,7 +18,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
         {
             using (var monitor = new GenAndSetMementoMonitor())
             {
-                if (SysUtils.CxMsgYes(string.Format("是否补充「{0}」的【材料编码】", new object[0]), "提示", MessageBoxDefaultButton.Button1))
+                if (SysUtils.CxMsgYes(string.Format("是否补充「{0}」的【材料编码】", MenuToolTipText), "提示", MessageBoxDefaultButton.Button1))
                 {
                     foreach (ClHzItem item in this.View.GetClHzList())
                     {

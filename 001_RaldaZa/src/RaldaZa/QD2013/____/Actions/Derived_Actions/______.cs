@@ -19,7 +19,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
         {
             using (var monitor = new GenAndSetMementoMonitor())
             {
-                if (SysUtils.CxMsgYes(string.Format("是否清空「{0}」的【修改标记】操作", new object[0]), "提示", MessageBoxDefaultButton.Button1))
+                if (SysUtils.CxMsgYes(string.Format("是否清空「{0}」的【修改标记】操作", MenuToolTipText), "提示", MessageBoxDefaultButton.Button1))
                 {
                     foreach (TreeListNode node in this.OperatingTreeList.Nodes)
                     {
