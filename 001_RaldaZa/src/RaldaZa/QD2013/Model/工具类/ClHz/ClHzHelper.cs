@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using RaldaZa.QD2013.Model.Filter;
+using RaldaZa.QD2013.Model.材料;
 
 namespace RaldaZa.QD2013.Model.工具类.ClHz
 {
@@ -40,6 +41,21 @@ namespace RaldaZa.QD2013.Model.工具类.ClHz
                 foreach (XmItem xm in e.GetXmItems((XmListType)ly, true))
                     foreach (HLItem hl in xm.HLItems)
                         Add(map, hl, hl.SL * xm.SL, expandBcp, keepBcp);
+            //文档中记下的锁定价、主要材料、选中标记（HzCl）按编码回填到汇总项
+            Document doc = roots.OfType<Element>().Select(e => e.GetDocument()).FirstOrDefault(d => d != null);
+            if (doc != null && doc.HzCl.Count > 0)
+            {
+                var finder = doc.HzCl.GetFinder(false);
+                foreach (ClHzItem item in ClHzList)
+                {
+                    HzClExtendInfo info = finder.FinItem(item.BH);
+                    if (info == null)
+                        continue;
+                    item.IsLockDj = info.IsLockDj;
+                    item.IsZycl = info.IsZycl;
+                    item.XZ = info.XZ;
+                }
+            }
             if (Config.IsOnlyJjcl)
                 ClHzList.RemoveAll(i => !i.HasJjcl);
             for (int i = 0; i < ClHzList.Count; i++)
