@@ -70,22 +70,21 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void CatalogCoding_DialogChoiceSetsTheAutoCodingRule_CancelKeepsIt()
         {
-            const string cmd = "目录.目录编码";
-                using (var ws = Open(DocumentModelTests.NewProject(out _, out _, out _)))
+            using (var ws = Open(DocumentModelTests.NewProject(out _, out _, out _)))
+            {
+                void Choose(string mode, DialogResult result) => Assert.True(Run<CatalogBmFrm>(ws, "目录.目录编码", f =>
                 {
-                    void Choose(string mode, DialogResult result) => Assert.True(Run<CatalogBmFrm>(ws, cmd, f =>
-                    {
-                        f.Controls.OfType<RadioButton>().Single(r => r.Text == mode).Checked = true;
-                        f.DialogResult = result;
-                    }));
-                    Choose("FsPure", DialogResult.OK);
-                    Assert.True(CatalogBmSetting.OnlyAllowedAutoBm);
-                    Choose("Handwork", DialogResult.Cancel);
-                    Assert.True(CatalogBmSetting.OnlyAllowedAutoBm);
-                    Choose("Handwork", DialogResult.OK);
-                    Assert.False(CatalogBmSetting.OnlyAllowedAutoBm);
-                    Assert.Empty(ws.History.UndoStack);
-                }
+                    f.Controls.OfType<RadioButton>().Single(r => r.Text == mode).Checked = true;
+                    f.DialogResult = result;
+                }));
+                Choose("FsPure", DialogResult.OK);
+                Assert.True(CatalogBmSetting.OnlyAllowedAutoBm);
+                Choose("Handwork", DialogResult.Cancel);
+                Assert.True(CatalogBmSetting.OnlyAllowedAutoBm);
+                Choose("Handwork", DialogResult.OK);
+                Assert.False(CatalogBmSetting.OnlyAllowedAutoBm);
+                Assert.Empty(ws.History.UndoStack);
+            }
         }
 
         [Fact]
