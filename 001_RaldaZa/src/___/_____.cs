@@ -52,21 +52,21 @@ namespace 计日工
                 if (!flag)
                 {
                     XmItem item2 = this.OperatingProject.JrgTable.XmItems.Add();
-                    item2.Yg.Periods.Add();
+                    item2.YG.Periods.Add();
                     item2.Name = enFyContent.直接费.ToDescription();
                     item2.Rate = 1d;
                 }
                 if (!flag2)
                 {
                     XmItem item3 = this.OperatingProject.JrgTable.XmItems.Add();
-                    item3.Yg.Periods.Add();
+                    item3.YG.Periods.Add();
                     item3.Name = enFyContent.特殊费用.ToDescription();
                     item3.Rate = 1d;
                 }
                 if (!flag3)
                 {
                     XmItem item4 = this.OperatingProject.JrgTable.XmItems.Add();
-                    item4.Yg.Periods.Add();
+                    item4.YG.Periods.Add();
                     item4.Name = enFyContent.暂列金额.ToDescription();
                     item4.Rate = 1d;
                 }

@@ -199,12 +199,12 @@ namespace 标准换算
 
         private IEnumerable<KdHsItem> GetKdHsItems()
         {
-             return HTmao6RXrM4;
+             return 宽度换算文件;
         }
 
         private void SetKdHsItems(IEnumerable<KdHsItem> value)
         {
-             HTmao6RXrM4 = value;
+             宽度换算文件 = value;
         }
 
         private CrHsItem GetCrHsItem()
@@ -219,12 +219,12 @@ namespace 标准换算
 
         private List<IEnumerable<TonHsItem>> GetTonHsItems()
         {
-             return gANaoIiiffv;
+             return 主材吨位修改产生的单价文件;
         }
 
         private void SetTonHsItems(List<IEnumerable<TonHsItem>> value)
         {
-             gANaoIiiffv = value;
+             主材吨位修改产生的单价文件 = value;
         }
 
         /// <summary>
@@ -245,7 +245,7 @@ namespace 标准换算
         {
              get
             {
-                return vZeaoF0rhGq;
+                return tlChild;
             }
         }
 
@@ -323,12 +323,12 @@ namespace 标准换算
 
         private void PopupContainerEdit_QueryResultValue(object sender, QueryResultValueEventArgs e)
         {
-            if (jG3bpC5S5hR1ghxyJpWP(this.vZeaoF0rhGq) != null)
+            if (jG3bpC5S5hR1ghxyJpWP(this.tlChild) != null)
             {
-                if (FC7AcM5SeyVbSWfgB8Qc(jG3bpC5S5hR1ghxyJpWP(this.vZeaoF0rhGq)) != null)
+                if (FC7AcM5SeyVbSWfgB8Qc(jG3bpC5S5hR1ghxyJpWP(this.tlChild)) != null)
                 {
 
-                    HsItem kdhs = FC7AcM5SeyVbSWfgB8Qc(jG3bpC5S5hR1ghxyJpWP(this.vZeaoF0rhGq)) as HsItem;
+                    HsItem kdhs = FC7AcM5SeyVbSWfgB8Qc(jG3bpC5S5hR1ghxyJpWP(this.tlChild)) as HsItem;
                     if (kdhs != null)
                     {
                         // The group index is the row's position among the rows flagged bool_1, so
@@ -361,7 +361,7 @@ namespace 标准换算
 
         private void HandleMainTreeListEvent(object sender, EventArgs e)
         {
-            FRcvrp5SQQrr2nbviYyh(this.vZeaoF0rhGq);
+            FRcvrp5SQQrr2nbviYyh(this.tlChild);
         }
     }
 }

@@ -32,7 +32,7 @@ namespace 标准换算
           
         void 费用取值器_LoadingEvent(object sender, EventArgs e)
         { 
-            HsItem hsItem = this.vZeaoF0rhGq.FocusedNode.DataAs<HsItem>();
+            HsItem hsItem = this.tlChild.FocusedNode.DataAs<HsItem>();
             if (hsItem == null)
                 return;
 
@@ -112,11 +112,11 @@ namespace 标准换算
         {
             TreeListHitInfo hitObj;
             
-            if (this.vZeaoF0rhGq != e.SelectedControl)
+            if (this.tlChild != e.SelectedControl)
                 return;
 
             TreeListNode node;
-            hitObj = this.vZeaoF0rhGq.CalcHitInfo(e.ControlMousePosition);
+            hitObj = this.tlChild.CalcHitInfo(e.ControlMousePosition);
             if (hitObj == null)
                 return;
 

@@ -95,11 +95,11 @@ namespace 标准换算
             刷新主材换算();
             填充主材列表();
             填充系数列表();
-            BandHelper.Band(OperatingMainTreeList, 主材编辑换算表, 0L, null, true);
+            BandHelper.Band(OperatingMainTreeList, _主材编辑换算表, 0L, null, true);
             // Copies the item's own DIY values into the coefficient rows before they are bound, so
             // the second tree shows the current item's settings.
             同步系数列表();
-            BandHelper.Band(OperatingXsTreeList, 涉及到管理集的系数列表, 0L, null, true);
+            BandHelper.Band(OperatingXsTreeList, _涉及到管理集的系数列表, 0L, null, true);
         }
 
         public override void RefreshView(bool isOnlyRepaint = false)
@@ -125,7 +125,7 @@ namespace 标准换算
             // calling again does not clear user-synced values.
             if (是否已经添加了换算系数列 == false)
             {
-                涉及到管理集的系数列表.Clear();
+                _涉及到管理集的系数列表.Clear();
                 foreach (GljXsItem item in 换算管理集.以GlJXS标识类型显示的系数())
                 {
                     // Each row is a new object copying Bh, D1Title, IsBuile and Name, so later DIY
@@ -137,7 +137,7 @@ namespace 标准换算
                             (item.IsBuile)
                     };
                     gljXsItem.Name = (item.Name);
-                    涉及到管理集的系数列表.Add(gljXsItem);
+                    _涉及到管理集的系数列表.Add(gljXsItem);
                 }
                 是否已经添加了换算系数列 = true;
             }
@@ -148,7 +148,7 @@ namespace 标准换算
             XmItem 当前项目 = (XmItem)(gclTreeList.FocusedNode == null ? null : gclTreeList.FocusedNode.TreeList.GetDataRecordByNode(gclTreeList.FocusedNode));
             if (当前项目 != null)
             {
-                foreach (var xsitem in 涉及到管理集的系数列表)
+                foreach (var xsitem in _涉及到管理集的系数列表)
                 {
                     // Lookup is by Bh; rows with no matching entry in the item's adjustment view
                     // keep whatever DIY they already had.
@@ -165,7 +165,7 @@ namespace 标准换算
         {
             ScViewModel = new StandardConversionViewModel();
             换算管理集 = new 单步演算引擎.换算管理集();
-            涉及到管理集的系数列表 = new List<GljXsItem>();
+            _涉及到管理集的系数列表 = new List<GljXsItem>();
             InitBzHsXsItems();
         }
 

@@ -29,13 +29,13 @@ namespace 材料汇总扩展
             {
                 return;
             }
-            if (rSUnr1I4nME.SelectedIndex == -1)
+            if (cboFilter.SelectedIndex == -1)
                 return;
 
             // The node tag holds the catalogue id set in LoadML and AddXXJ.
             mlId = (string)node.Tag;
             id = "";
-            obj = XXJData[rSUnr1I4nME.SelectedIndex];
+            obj = XXJData[cboFilter.SelectedIndex];
             if (obj != null)
             {
                 id = obj.id;
@@ -94,10 +94,10 @@ namespace 材料汇总扩展
         {
             // The update is ended in the finally block so the node tree redraws even when mlList
             // is null and the method returns early.
-            vP0nrk4xc0r.BeginUpdate();
+            tvMain.BeginUpdate();
             try
             {
-                vP0nrk4xc0r.Nodes.Clear();
+                tvMain.Nodes.Clear();
                 tlMain.ClearNodes();
                 // A null list leaves both trees empty.
                 if (mlList == null)
@@ -106,20 +106,20 @@ namespace 材料汇总扩展
                 }
                 foreach (XQ_XXJ_ML ml in mlList)
                 {
-                    TreeNode mlNode = vP0nrk4xc0r.Nodes.Add(ml.mc);
+                    TreeNode mlNode = tvMain.Nodes.Add(ml.mc);
                     mlNode.Tag = ml.id;
                     AddXXJ(mlNode, ml.children);
                 }
-                if (vP0nrk4xc0r.Nodes.Count > 0)
+                if (tvMain.Nodes.Count > 0)
                 {
                     // Selecting the first catalogue node raises treeView_AfterSelect, which loads
                     // that node's materials when online in XXML mode.
-                    vP0nrk4xc0r.SelectedNode = vP0nrk4xc0r.Nodes[0];
+                    tvMain.SelectedNode = tvMain.Nodes[0];
                 }
             }
             finally
             {
-                vP0nrk4xc0r.EndUpdate();
+                tvMain.EndUpdate();
             }
         }
 
@@ -209,7 +209,7 @@ namespace 材料汇总扩展
             // Appending to both collections together keeps XXJData[i] matching
             // rSUnr1I4nME.Items[i], which addNode, queryclick and delNode rely on.
             this.XXJData.Add(obj);
-            this.rSUnr1I4nME.Items.Add(obj.mc);
+            this.cboFilter.Items.Add(obj.mc);
         }
 
         private bool Isexist(XQ_XXJ obj)
@@ -227,10 +227,10 @@ namespace 材料汇总扩展
         private void delNode(object sender, EventArgs e)
         {
             XQ_XXJ obj;
-            if (rSUnr1I4nME.SelectedIndex == -1)
+            if (cboFilter.SelectedIndex == -1)
                 return;
             else
-                obj = XXJData[rSUnr1I4nME.SelectedIndex];
+                obj = XXJData[cboFilter.SelectedIndex];
 
             // System categories can never be deleted, and the server is not contacted for them.
             if (obj.IsSystem)
@@ -256,12 +256,12 @@ namespace 材料汇总扩展
             if (response.StatusCode == System.Net.HttpStatusCode.OK)
             {
                 //删除
-                XXJData.RemoveAt(rSUnr1I4nME.SelectedIndex);
+                XXJData.RemoveAt(cboFilter.SelectedIndex);
                 //重新加载下拉
-                rSUnr1I4nME.Items.RemoveAt(rSUnr1I4nME.SelectedIndex);
+                cboFilter.Items.RemoveAt(cboFilter.SelectedIndex);
                 //清空tlMain内容
                 tlMain.ClearNodes();
-                vP0nrk4xc0r.Nodes.Clear();
+                tvMain.Nodes.Clear();
             }
         }
 
@@ -338,14 +338,14 @@ namespace 材料汇总扩展
                 // instead of searching by name.
                 if (filter == "")
                 {
-                    addNode(vP0nrk4xc0r.SelectedNode);
+                    addNode(tvMain.SelectedNode);
                     return;
                 }
                 // With no category chosen, there is no id to search within, so nothing happens.
-                if (rSUnr1I4nME.SelectedIndex == -1)
+                if (cboFilter.SelectedIndex == -1)
                     return;
                 id = "";
-                obj = XXJData[rSUnr1I4nME.SelectedIndex];
+                obj = XXJData[cboFilter.SelectedIndex];
                 if (obj != null)
                 {
                     id = obj.id;
@@ -361,12 +361,12 @@ namespace 材料汇总扩展
                 return;
             }
             // With no selected node or tag, InitData is called without a scope.
-            if (vP0nrk4xc0r.SelectedNode == null || vP0nrk4xc0r.SelectedNode.Tag == null)
+            if (tvMain.SelectedNode == null || tvMain.SelectedNode.Tag == null)
             {
                 InitData(null, null, null, null);
                 return;
             }
-            InitData((string)vP0nrk4xc0r.SelectedNode.Tag.ToString(), null, null, null);
+            InitData((string)tvMain.SelectedNode.Tag.ToString(), null, null, null);
         }
 
         #endregion

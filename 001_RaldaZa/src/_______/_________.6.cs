@@ -299,7 +299,7 @@ namespace 暂列金额明细表
                     }
                     break;
                 case "BZ":
-                    fyNewItem.BZ = Convert.ToString(Value);
+                    fyNewItem.Bz = Convert.ToString(Value);
                     break;
                 default:
                     // Other columns fall back to the base class handling.

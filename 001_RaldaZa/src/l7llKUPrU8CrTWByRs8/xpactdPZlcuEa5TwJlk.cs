@@ -166,7 +166,7 @@ namespace l7llKUPrU8CrTWByRs8
                     xmItem.BdValues.Volume=xElement.AttribAs<double>("VolSum",0);
                 }
                 // Recurses into the item so that its sub-parts fill its own children list.
-                qbkrW9qhk5c(a, xElement,xmItem.children);
+                qbkrW9qhk5c(a, xElement,xmItem.Children);
 
             }
             return;

@@ -119,7 +119,7 @@ namespace 信息价维护
                     if (node == null)
                         continue;
                     XXJMaterialData data = node.Tag as XXJMaterialData;
-                    ids = string.Concat(ids, string.Format(sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(2802), data.Id), sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(2816));
+                    ids = string.Concat(ids, string.Format(sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(2802), data.ID), sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(2816));
                 }
             }
             // The user is asked to confirm even when no row was collected. An empty list then
@@ -183,7 +183,7 @@ namespace 信息价维护
                 // 1、删除界面上树节点
                 selnode.Remove();
                 // 2、删除数据表中记录
-                this.E6jgMKUfhu.DeleteMaterialClass(Convert.ToString(curMcls.Id));
+                this.E6jgMKUfhu.DeleteMaterialClass(Convert.ToString(curMcls.ID));
             }
             // After deleting, the selection moves to the next sibling, otherwise to the previous
             // one, otherwise to the parent.

@@ -15,7 +15,7 @@ namespace 信息价维护
             }
             MaterialClass materialClass = treeNode.Tag as MaterialClass;
             // A selected node with no MaterialClass tag passes 0 for both ids.
-            int id = ((materialClass != null) ? Convert.ToInt32(materialClass.Id) : 0);
+            int id = ((materialClass != null) ? Convert.ToInt32(materialClass.ID) : 0);
             int subId = ((materialClass != null) ? Convert.ToInt32(materialClass.SubId) : 0);
             信息价维护.OtherFrm.AddMulu addMulu = new 信息价维护.OtherFrm.AddMulu(subId, id, "材料信息价");
             try

@@ -132,9 +132,9 @@ namespace RaldaZa.QD2013
 
         private void CloseActiveWorkspace(bool isSave)
         {
-            if (this._curDocWs != null)
+            if (this._curDocWs != null && (!isSave || this._curDocWs.DoSave()))
             {
-                CloseDocumentWorkspace(this._curDocWs, isSave);
+                RemoveDocumentWorkspace(this._curDocWs);
             }
         }
 

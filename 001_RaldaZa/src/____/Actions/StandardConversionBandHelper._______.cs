@@ -322,7 +322,7 @@ namespace 标准换算.Actions
 
             if (currentXmItem == null)
             {
-                Yl0aoHoIbyM(mementos, xmItem, newXmItem, rationPrice, num2, rgf, false);
+                AddHs(mementos, xmItem, newXmItem, rationPrice, num2, rgf, false);
             }
             else
             {
@@ -341,8 +341,8 @@ namespace 标准换算.Actions
 
                 // With a second adjustment quota both are applied with the same step count. The
                 // final true flag marks the second one.
-                Yl0aoHoIbyM(mementos, xmItem, newXmItem, rationPrice, num2, rgf, false);
-                Yl0aoHoIbyM(mementos, xmItem, currentXmItem, rationPriceCurr, tempNum2, rgf, true);
+                AddHs(mementos, xmItem, newXmItem, rationPrice, num2, rgf, false);
+                AddHs(mementos, xmItem, currentXmItem, rationPriceCurr, tempNum2, rgf, true);
             }
 
             // The calculator is turned off before the view closes and the mementos are committed.

@@ -53,7 +53,7 @@ namespace 标准换算.Actions
             var curele = element as GljXsItem;
             // The tag is used only when the row is a GljXsItem; a tag of another type also yields
             // null.
-            SjHsItem sjhsitem = curele != null ? element.tag as SjHsItem: null;
+            SjHsItem sjhsitem = curele != null ? element.Tag as SjHsItem: null;
             if (fieldname == "HS.Sjhscoderyf")
             {
                 o = GetXsValue(1, sjhsitem != null ? sjhsitem.cbjs : "");

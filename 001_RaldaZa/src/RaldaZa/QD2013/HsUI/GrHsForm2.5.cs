@@ -158,7 +158,7 @@ namespace RaldaZa.QD2013.HsUI
                                             // workload is collected once here, and it is notified
                                             // as changed.
                                             qdxmItem.Yssl = 1d;
-                                            qdxmItem.Lb = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(178434);
+                                            qdxmItem.LB = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(178434);
                                             qdxmItem.CollectWorkW();
                                             qdxmItem.SetSzhChanged();
                                             MementoMonitorVistor.Notify(() => qdxmItem.Changed());

@@ -65,14 +65,14 @@ namespace RaldaZa.QD2013.PrjCalc
                         // Child items are summed with scale 1.0. In the unit-price mode the result
                         // is treated as a per-unit amount, which is why that branch adds to hj
                         // rather than replacing it.
-                        hj = v3prJcdH63T(item.XmItems, listType, calcStack, 1.0, sbCalcStacks, sdCalcStacks);
+                        hj = CalcXmList(item.XmItems, listType, calcStack, 1.0, sbCalcStacks, sdCalcStacks);
                     }
                     // Fixed-price modes and a locked price keep the stored DJ. Only the total is
                     // recomputed, and any child sum in hj is discarded.
                     if ((zjfs == XmZjfs.YjFs) || (zjfs == XmZjfs.ZjFs) || item.LockDj)
                     {
                         dj = item.DJ;
-                        hj = AppSetting.IgnoreRound ? (dj * sl) : NejrJKLLlr2(dj * sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ);
+                        hj = AppSetting.IgnoreRound ? (dj * sl) : RoundValue(dj * sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ);
                     }
                     else if (zjfs == XmZjfs.DjFs)
                     {
@@ -84,8 +84,8 @@ namespace RaldaZa.QD2013.PrjCalc
                         // reset.
                         item.Lxclf *= sl;
                         item.Tyjxf *= sl;
-                        dj = AppSetting.IgnoreRound ? hj : NejrJKLLlr2(hj, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.综合单价, GcDefaultSetting.DefWsRule.WsZhdj) : iKirJNLE1IH.WS_ZHDJ);
-                        hj = AppSetting.IgnoreRound ? (dj * sl) : NejrJKLLlr2(dj * sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ);
+                        dj = AppSetting.IgnoreRound ? hj : RoundValue(hj, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.综合单价, GcDefaultSetting.DefWsRule.WsZhdj) : iKirJNLE1IH.WS_ZHDJ);
+                        hj = AppSetting.IgnoreRound ? (dj * sl) : RoundValue(dj * sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ);
                     }
                     else if (sl.IsEqZero())
                     {
@@ -96,16 +96,16 @@ namespace RaldaZa.QD2013.PrjCalc
                     {
                         // Default mode: the total is rounded first, and the unit price is then
                         // derived from it.
-                        hj = AppSetting.IgnoreRound ? hj : NejrJKLLlr2(hj, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ);
+                        hj = AppSetting.IgnoreRound ? hj : RoundValue(hj, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ);
                         hj += HZErJFmVg5v(item);
 
                         // Unit price is the rounded total divided by quantity, rounded to price
                         // precision.
-                        double zhdj = AppSetting.IgnoreRound ? (hj / sl) : NejrJKLLlr2(hj / sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.综合单价, GcDefaultSetting.DefWsRule.WsZhdj) : iKirJNLE1IH.WS_ZHDJ);
+                        double zhdj = AppSetting.IgnoreRound ? (hj / sl) : RoundValue(hj / sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.综合单价, GcDefaultSetting.DefWsRule.WsZhdj) : iKirJNLE1IH.WS_ZHDJ);
                         // diff is how far the rounded price times quantity misses the total.
                         // Example with 2 decimals for both: hj = 10, sl = 3 gives zhdj = 3.33,
                         // 3.33 * 3 = 9.99 and diff = -0.01.
-                        double diff = (AppSetting.IgnoreRound ? (zhdj * sl) : NejrJKLLlr2(zhdj * sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ)) - hj;
+                        double diff = (AppSetting.IgnoreRound ? (zhdj * sl) : RoundValue(zhdj * sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ)) - hj;
                         if (diff.IsEqZero())
                         {
                             dj = zhdj;
@@ -116,7 +116,7 @@ namespace RaldaZa.QD2013.PrjCalc
                             // precision. In the example, 3.33 + 0.00333 rounds back to 3.33, so
                             // the correction only changes dj when price precision is finer than
                             // the correction.
-                            dj = AppSetting.IgnoreRound ? (zhdj - (diff / sl)) : NejrJKLLlr2(zhdj - (diff / sl), AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.综合单价, GcDefaultSetting.DefWsRule.WsZhdj) : iKirJNLE1IH.WS_ZHDJ);
+                            dj = AppSetting.IgnoreRound ? (zhdj - (diff / sl)) : RoundValue(zhdj - (diff / sl), AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.综合单价, GcDefaultSetting.DefWsRule.WsZhdj) : iKirJNLE1IH.WS_ZHDJ);
                         }
 
                         // For this region and major version, the price derived above is replaced
@@ -143,8 +143,8 @@ namespace RaldaZa.QD2013.PrjCalc
                                 }
                                 // Runs after the JSS values are restored, so it sees the table
                                 // with its original JSS entries.
-                                g1RrJS6nN7k(table, item);
-                                dj = AppSetting.IgnoreRound ? dj : NejrJKLLlr2(dj, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.综合单价, GcDefaultSetting.DefWsRule.WsZhdj) : iKirJNLE1IH.WS_ZHDJ);
+                                AttGzLjCalc(table, item);
+                                dj = AppSetting.IgnoreRound ? dj : RoundValue(dj, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.综合单价, GcDefaultSetting.DefWsRule.WsZhdj) : iKirJNLE1IH.WS_ZHDJ);
                                 // Per-period prices are computed here with each period's own
                                 // quantity, pushed into the reported and approved stacks.
                                 CalcPeriodZhdj(item, sbCalcStacks, sdCalcStacks);
@@ -153,7 +153,7 @@ namespace RaldaZa.QD2013.PrjCalc
 
                         // The total is always rebuilt from the final price, so HJ equals DJ * SL
                         // at total precision.
-                        hj = AppSetting.IgnoreRound ? (dj * sl) : NejrJKLLlr2(dj * sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ);
+                        hj = AppSetting.IgnoreRound ? (dj * sl) : RoundValue(dj * sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ);
                     }
                     // A temporarily deleted item keeps its price but contributes a zero total.
                     if (item.TempDel)
@@ -165,13 +165,13 @@ namespace RaldaZa.QD2013.PrjCalc
                     item.HJ = hj;
                     if (iKirJNLE1IH.IsCalcSq)
                     {
-                        item.SQ.HJ = AppSetting.IgnoreRound ? (item.SQ.DJ * item.SQ.SL) : NejrJKLLlr2(item.SQ.DJ * item.SQ.SL, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ);
+                        item.SQ.HJ = AppSetting.IgnoreRound ? (item.SQ.DJ * item.SQ.SL) : RoundValue(item.SQ.DJ * item.SQ.SL, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ);
                     }
                     if (iKirJNLE1IH.IsCalcKzj)
                     {
-                        item.KZJ.HJ = AppSetting.IgnoreRound ? (item.KZJ.DJ * item.KZJ.SL) : NejrJKLLlr2(item.KZJ.DJ * item.KZJ.SL, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ);
+                        item.KZJ.HJ = AppSetting.IgnoreRound ? (item.KZJ.DJ * item.KZJ.SL) : RoundValue(item.KZJ.DJ * item.KZJ.SL, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ);
                     }
-                    E4HryNE7QI3(item, listType, calcStack);
+                    ChongJianYouXiuTypeHandle(item, listType, calcStack);
                     // Adds this item's total to the enclosing stack level before it is popped.
                     calcStack.AddCalcedItem(KjCalcedType.InfoItemSing, KjCalcedType.InfoItemPlus, hj, 999);
                     item.Calced = true;

@@ -297,10 +297,10 @@ namespace RaldaZa.QD2013.PrjCalc
 				// Each array is indexed by position, and the same arrays are read for both sbInfos
 				// and sdInfos starting from index 0. Each array must therefore be at least as long
 				// as the longer of the two lists.
-				double[] array = this.Tpjry4NTGfK(targetCata, calcInfo, list, sbInfos, sdInfos);
-				double[] array2 = this.Tpjry4NTGfK(targetCata, calcInfo, list2, sbInfos, sdInfos);
-				double[] array3 = this.Tpjry4NTGfK(targetCata, calcInfo, list3, sbInfos, sdInfos);
-				double[] array4 = this.Tpjry4NTGfK(targetCata, calcInfo, list4, sbInfos, sdInfos);
+				double[] array = this.CalcShigongClTzValues(targetCata, calcInfo, list, sbInfos, sdInfos);
+				double[] array2 = this.CalcShigongClTzValues(targetCata, calcInfo, list2, sbInfos, sdInfos);
+				double[] array3 = this.CalcShigongClTzValues(targetCata, calcInfo, list3, sbInfos, sdInfos);
+				double[] array4 = this.CalcShigongClTzValues(targetCata, calcInfo, list4, sbInfos, sdInfos);
 				int num = 0;
 				foreach (CalcInfoStack calcInfoStack in sbInfos)
 				{

@@ -58,11 +58,11 @@ namespace RaldaZa.QD2013.PrjCalc
             // extra stack, so their results stay out of infoStack until the table is worked out
             // again from line 66.
             double cal_Value_Gf = GetValueByYgTableInfo(fyTable, gfStack, true, InfoItemOriginType.措施费, infoStack, periodNo, periodType, ext);
-            anHRxQqNTmBPwv2mONU5(gfStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251898), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251914), cal_Value_Gf, 0);
+            AddLocalVar(gfStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251898), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251914), cal_Value_Gf, 0);
 
             fyTable = (FyTable)qKk03jqNG2TxMWum4poR(XYC4Gjqm1DTDSZfSeobH(gcCatalog));
             double cal_Value_Qt = GetValueByYgTableInfo(fyTable, gfStack, true, InfoItemOriginType.其它费, infoStack, periodNo, periodType, null);
-            anHRxQqNTmBPwv2mONU5(gfStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(233758), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251878), cal_Value_Qt, 0);
+            AddLocalVar(gfStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(233758), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251878), cal_Value_Qt, 0);
 
             fyTable = (FyTable)qF3rrqqmHM6kdlQqIgA2(XYC4Gjqm1DTDSZfSeobH(gcCatalog));
             GetValueByYgTableInfo(fyTable, gfStack, true, InfoItemOriginType.造价汇总, infoStack, periodNo, periodType, null);
@@ -85,12 +85,12 @@ namespace RaldaZa.QD2013.PrjCalc
                 cal_Value_Cs = GetValueByYgTableInfo(fyTable, infoStack, true, InfoItemOriginType.措施费, null, periodNo, periodType, ext);
             }
             cal_Value = cal_Value_Cs;
-            anHRxQqNTmBPwv2mONU5(infoStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251898), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251914), cal_Value, 0);
+            AddLocalVar(infoStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251898), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251914), cal_Value, 0);
 
             // This total is the measure value plus a value already on infoStack, so that value
             // must be written before this method runs.
             cal_Value = cal_Value_Cs + F5748UqmiYG1XWDmMesn(infoStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251934));
-            anHRxQqNTmBPwv2mONU5(infoStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251950), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251966), cal_Value, 0);
+            AddLocalVar(infoStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251950), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251966), cal_Value, 0);
 
             IEnumerable<FyTable> otherTables = ((IEnumerable<FyTable>)XYC4Gjqm1DTDSZfSeobH(gcCatalog)).Where(aox.ioj.ipr);
             if (otherTables.Any())
@@ -114,13 +114,13 @@ namespace RaldaZa.QD2013.PrjCalc
                 this.Calc_XmCatalog_Item(gcCatalog, fyTable, infoStack, periodNo, periodType);
             }
             cal_Value = GetValueByYgTableInfo(fyTable, infoStack, true, InfoItemOriginType.其它费, null, periodNo, periodType, null);
-            anHRxQqNTmBPwv2mONU5(infoStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(233758), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251878), cal_Value, 0);
+            AddLocalVar(infoStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(233758), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251878), cal_Value, 0);
 
             // The cost summary is worked out last, because it can draw on every value written to
             // infoStack above.
             fyTable = (FyTable)qF3rrqqmHM6kdlQqIgA2(XYC4Gjqm1DTDSZfSeobH(gcCatalog));
             cal_Value = GetValueByYgTableInfo(fyTable, infoStack, true, InfoItemOriginType.造价汇总, null, periodNo, periodType, null);
-            anHRxQqNTmBPwv2mONU5(infoStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(233126), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251986), cal_Value, 0);
+            AddLocalVar(infoStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(233126), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251986), cal_Value, 0);
         }
 
         /// <summary>

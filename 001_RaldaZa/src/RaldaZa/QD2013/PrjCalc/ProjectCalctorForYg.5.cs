@@ -89,11 +89,11 @@ namespace RaldaZa.QD2013.PrjCalc
                         return result;
                     }
 
-                    result = v3prJcdH63T(xmItems, xmType, item, 1.0, sbInfos, sdInfos);//计算
+                    result = CalcXmList(xmItems, xmType, item, 1.0, sbInfos, sdInfos);//计算
 
                     result = AppSetting.IgnoreRound ? result : GcMath2.Round(result, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(250644), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142858), "", GcDefaultSetting.DefWsRule.WsGczj) : iKirJNLE1IH.WS_GCZJ);
 
-                    cn2rJ1Sn8NC(xmItems, xmType);
+                    HandleForYn(xmItems, xmType);
 
                     #region
                     // Per-period planned and actual sums, one entry per current period.
@@ -387,8 +387,8 @@ namespace RaldaZa.QD2013.PrjCalc
         internal void CalcZcSbItems(GcCatalog gc, CalcInfoStack item)
         {
             // Zc items are processed before Sb items on the same stack.
-            vajryFDUtWL(gc, ZcListType.Zc, item);
-            vajryFDUtWL(gc, ZcListType.Sb, item);
+            CalcZcFee(gc, ZcListType.Zc, item);
+            CalcZcFee(gc, ZcListType.Sb, item);
         }
         #endregion
     }

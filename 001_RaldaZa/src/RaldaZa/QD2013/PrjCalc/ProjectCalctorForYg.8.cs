@@ -259,7 +259,7 @@ namespace RaldaZa.QD2013.PrjCalc
             }
             // The calculated info is cloned before building the fee table so that later steps read
             // a snapshot.
-            ICalcedInfo calcedInfo = a7trJMWkmMK.CloneInfo(false);
+            ICalcedInfo calcedInfo = m_parentInfo.CloneInfo(false);
             FyTable fyTable = (FyTable)gKA45aqmk3G03kJWsEgY(xmItem, KeepConstInfo);
             Dictionary<string, string> fyValues = new Dictionary<string, string>();
             // Fee values are saved before the table is recalculated and restored after, for items
@@ -275,7 +275,7 @@ namespace RaldaZa.QD2013.PrjCalc
             }
             if (sa7T71qNwGHg9fJETLMe() && leLX51qmn24iyoTBgAfu(Q1P2bjqz2HFmb5yHbgmt(), H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173084)))
             {
-                g1RrJS6nN7k(fyTable, xmItem);
+                AttGzLjCalc(fyTable, xmItem);
             }
             return fyTable;
         }
@@ -489,7 +489,7 @@ namespace RaldaZa.QD2013.PrjCalc
                         break;
                     }
             }
-            vgnryMvZ4v9(xm, tableType);
+            CalcByListType(xm, tableType);
         }
     }
 }

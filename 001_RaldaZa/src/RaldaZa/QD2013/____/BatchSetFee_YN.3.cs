@@ -47,7 +47,7 @@ namespace RaldaZa.QD2013.取费设置
 
 		private bool IsItemChecked(string text)
 		{
-			foreach (object item in lRbaBY3wmcV.CheckedItems)
+			foreach (object item in chkListLevels.CheckedItems)
 			{
 				// Exact, case-sensitive text match against the checked items.
 				if ((string)item == text)

@@ -209,8 +209,8 @@ namespace RaldaZa.QD2013.取费设置
             EditValue();
             // SelectedIndex must be valid here; with no selection SelectedItem is null and
             // ToString throws.
-            ApplyToSameTypeProjects(lRbaBY3wmcV.SelectedItem.ToString(),
-                lRbaBY3wmcV.GetItemChecked(lRbaBY3wmcV.SelectedIndex));
+            ApplyToSameTypeProjects(chkListLevels.SelectedItem.ToString(),
+                chkListLevels.GetItemChecked(chkListLevels.SelectedIndex));
         }
 
         private void EditValue()

@@ -30,24 +30,24 @@ namespace RaldaZa.QD2013.材料汇总
         public override void Init(IDocumentWorkspace workspace)
         {
             nv42pPUQkNBSimDpBVpU(this, workspace);
-            this.ALwLi1nCj9u.Nodes.Clear();
-            this.ALwLi1nCj9u.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(460478))
+            this.treeViewFilter.Nodes.Clear();
+            this.treeViewFilter.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(460478))
             {
                 Tag = new DZt2D1N85ffvHLrJFGC.EwrYlRNB6jZS4p8FKuB(this, this.CnpLiuCFuAc)
             });
-            this.ALwLi1nCj9u.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253500))
+            this.treeViewFilter.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253500))
             {
                 Tag = new uKwTvvNN7vbAP8YswaV.JcDpCoN1gmIZwJsKdYF(this, this.CnpLiuCFuAc)
             });
-            this.ALwLi1nCj9u.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253524))
+            this.treeViewFilter.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253524))
             {
                 Tag = new XQl6F4N3LO8xKTr6svN.pp93LHN5BfXk7uTsBgl(this, this.CnpLiuCFuAc)
             });
-            this.ALwLi1nCj9u.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474830))
+            this.treeViewFilter.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474830))
             {
                 Tag = new BR4km9NbXp2CMFWB2t7.puNfe5No6BUFgIka8c0(this, this.CnpLiuCFuAc)
             });
-            this.ALwLi1nCj9u.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253548))
+            this.treeViewFilter.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253548))
             {
                 Tag = new NYL8d7NPccFth4nI5rL.vNfkblNAAohkHevw7HR(this, this.CnpLiuCFuAc)
             });
@@ -95,7 +95,7 @@ namespace RaldaZa.QD2013.材料汇总
             }
             else
             {
-                this.ALwLi1nCj9u.SelectedNode = this.ALwLi1nCj9u.Nodes[0];
+                this.treeViewFilter.SelectedNode = this.treeViewFilter.Nodes[0];
             }
             this.vUvLRYY5sSt();
             GJcND2UQR6U1NyuZDne3(this, this.OperatingTreeList);
@@ -138,14 +138,14 @@ namespace RaldaZa.QD2013.材料汇总
         public void 显示调差汇总数据()
         {
             this.Gi2LRcWM2oF();
-            if (this.ALwLi1nCj9u.SelectedNode == null)
+            if (this.treeViewFilter.SelectedNode == null)
             {
                 return;
             }
             // The kind is told apart by the node's display text, not its Tag. The texts compared
             // here must stay equal to the ones used when the nodes were added in Init, or no
             // branch matches and the two labels keep their old values.
-            string text = this.ALwLi1nCj9u.SelectedNode.Text;
+            string text = this.treeViewFilter.SelectedNode.Text;
             if (text == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253500))
             {
                 // The flags are reset for this category before the two totals are computed, so the

@@ -102,11 +102,11 @@ namespace RaldaZa.QD2013.材料汇总
         private void ShowToolItems()
         {
             // With no selected category, the toolbar is left as it is.
-            if (ALwLi1nCj9u.SelectedNode == null)
+            if (treeViewFilter.SelectedNode == null)
             {
                 return;
             }
-            string category = (string)ALwLi1nCj9u.SelectedNode.Tag;
+            string category = (string)treeViewFilter.SelectedNode.Tag;
             // This only shows the items and never hides them. For other categories, such as
             // Category5, the current visibility stays, so HideToolItems must run before this.
             if (category == "Category1" || category == "Category2" || category == "Category3" || category == "Category4")
@@ -132,7 +132,7 @@ namespace RaldaZa.QD2013.材料汇总
         /// </summary>
         public void RefreshColumnsSetting()
         {
-            string category = (string)ALwLi1nCj9u.SelectedNode?.Tag;
+            string category = (string)treeViewFilter.SelectedNode?.Tag;
             string tableName = "";
             TcYgTzf tzf;
 

@@ -100,7 +100,7 @@ public partial class MaterialSummaryYgForm : BaseDocumentExpansionView, IElement
 		// throw on Add.
 		if (GL0Lid10MN5.Count == 0)
 		{
-			foreach (TreeNode item in ALwLi1nCj9u.Nodes)
+			foreach (TreeNode item in treeViewFilter.Nodes)
 			{
 				if (item != null && !(OpenedDocumentWorkspace.Document is Dwgc) && item.Tag != null && item.Tag.In<object>(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(475122), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(475146)))
 				{

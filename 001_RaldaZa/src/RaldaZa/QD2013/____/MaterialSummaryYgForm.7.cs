@@ -51,7 +51,7 @@ namespace RaldaZa.QD2013.材料汇总
         /// </summary>
         private void RemoveTreeNode(KeyValuePair<int, TreeNode> pair)
         {
-            ALwLi1nCj9u.Nodes.Remove(pair.Value);
+            treeViewFilter.Nodes.Remove(pair.Value);
         }
 
         /// <summary>
@@ -60,9 +60,9 @@ namespace RaldaZa.QD2013.材料汇总
         /// </summary>
         private void InsertTreeNode(KeyValuePair<int, TreeNode> pair)
         {
-            if (!ALwLi1nCj9u.Nodes.Contains(pair.Value))
+            if (!treeViewFilter.Nodes.Contains(pair.Value))
             {
-                ALwLi1nCj9u.Nodes.Insert(pair.Key, pair.Value);
+                treeViewFilter.Nodes.Insert(pair.Key, pair.Value);
             }
         }
 

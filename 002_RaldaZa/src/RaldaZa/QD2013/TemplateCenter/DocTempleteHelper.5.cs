@@ -235,7 +235,7 @@ namespace RaldaZa.QD2013.TemplateCenter
         public static void ResetFyTable(FyTable fyTable, bool isFromZbDz = false)
         {
             var templateInfoItem = TemplateManager.GetTemplateByType(fyTable.GUID);
-            ResetFyTable(fyTable, templateInfoItem, fyTable.Mbid, isFromZbDz);
+            ResetFyTable(fyTable, templateInfoItem, fyTable.MBID, isFromZbDz);
         }
 
         /// <summary>

@@ -15,12 +15,12 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 
         private void 写费用行(XElement 报价单文本行, FyItem item)
         {
-            Add(报价单文本行, "wzmlx", item.name);
+            Add(报价单文本行, "wzmlx", item.Name);
             Add(报价单文本行, "item_buildArea", item.itemBuildArea);
             Add(报价单文本行, "year1", item.year1);
             // unit is converted to a string before it is written, unlike the other fields passed
             // to Add.
-            Add(报价单文本行, "unit", Convert.ToString(item.unit));
+            Add(报价单文本行, "unit", Convert.ToString(item.Unit));
             Add(报价单文本行, "year2", item.year2);
             Add(报价单文本行, "year3", item.year3);
             Add(报价单文本行, "sumCosts", item.sumCosts);
@@ -30,7 +30,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 
         private void 写报价单(XElement 报价单最顶层, FyTable 费用表 = null)
         {
-            Add(报价单最顶层, "wzmlx", 费用表 == null ? "" : 费用表.name);
+            Add(报价单最顶层, "wzmlx", 费用表 == null ? "" : 费用表.Name);
             AddDoubleZero(报价单最顶层, "totalCost");
             if (费用表 != null)
             {
@@ -57,8 +57,8 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 
         private void 写报价单明细(XElement 报价单文本行, FyItem item)
         {
-            Add(报价单文本行, "code", item.code);
-            Add(报价单文本行, "wzmlx", item.name);
+            Add(报价单文本行, "code", item.Code);
+            Add(报价单文本行, "wzmlx", item.Name);
             Add(报价单文本行, "remark", "");
             Add(报价单文本行, "item_buildArea", item.itemBuildArea);
             AddDoubleZero(报价单文本行, "reserve1");
@@ -79,7 +79,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 
         private void 写总价表(XElement 报价单总价文本行, FyTable 费用表 = null)
         {
-            Add(报价单总价文本行, "wzmlx", 费用表 == null ? "" : 费用表.name);
+            Add(报价单总价文本行, "wzmlx", 费用表 == null ? "" : 费用表.Name);
             AddDoubleZero(报价单总价文本行, "totalCost");
             AddDoubleZero(报价单总价文本行, "werj");
             AddDoubleZero(报价单总价文本行, "insuranceFee");
@@ -110,11 +110,11 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 
         private void 写总价明细行(XElement 报价单总价文本行, FyItem item)
         {
-            Add(报价单总价文本行, "wzmlx", item.name);
+            Add(报价单总价文本行, "wzmlx", item.Name);
             Add(报价单总价文本行, "werf", "");
             Add(报价单总价文本行, "item_buildArea", item.itemBuildArea);
             Add(报价单总价文本行, "year1", item.year1);
-            Add(报价单总价文本行, "unit", Convert.ToString(item.unit));
+            Add(报价单总价文本行, "unit", Convert.ToString(item.Unit));
             Add(报价单总价文本行, "year2", item.year2);
             Add(报价单总价文本行, "year3", item.year3);
             AddDoubleZero(报价单总价文本行, "totalCost");
@@ -131,7 +131,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 
         private void 写总价分组行(XElement 报价单总价文本行, FyItem item)
         {
-            Add(报价单总价文本行, "wzmlx", item.name);
+            Add(报价单总价文本行, "wzmlx", item.Name);
             Add(报价单总价文本行, "werf", "");
             Add(报价单总价文本行, "item_buildArea", item.itemBuildArea);
             // Group lines put the item's sumCosts into totalCost, whereas detail lines leave
@@ -145,9 +145,9 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             // Recurses once per nesting level with no guard, so a cycle in children would not
             // terminate; nested group lines go inside this line, while the matching detail line
             // follows as its sibling.
-            foreach (var 子项 in item.children)
+            foreach (var 子项 in item.Children)
             {
-                if (子项.hasChildren)
+                if (子项.HasChildren)
                 {
                     var 分组行 = AddChild(报价单总价文本行, "line");
                     写总价分组行(分组行, 子项);

@@ -78,7 +78,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             {
                 // The three flags are OR-ed so that one summary covers all three item sources
                 // together rather than only one of them.
-                Q43AIvJcaMByr6cRRlq5(helper, ProjectDoc, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
+                HzAutoDetect(helper, ProjectDoc, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
                 var items = (List<ClHzItem>)get_ClHzList(helper);
                 foreach (var item in items)
                 {

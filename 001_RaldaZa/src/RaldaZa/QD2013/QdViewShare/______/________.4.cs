@@ -84,7 +84,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                         var pickItem = sonnode.DataAs<PickUpMbItemViewModel>();
                         // A pick with this Bh is never turned into a ration line, though its
                         // earlier linked lines are still removed above.
-                        if (pickItem != null && pickItem.item == originItem && pickItem.Bh != "QWT000012")
+                        if (pickItem != null && pickItem.item == originItem && pickItem.BH != "QWT000012")
                         {
                             var result = rnm.GetRationData(pickItem.RefBh, false, originItem.XmID, false, false);
 

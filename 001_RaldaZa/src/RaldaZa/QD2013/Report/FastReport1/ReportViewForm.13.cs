@@ -130,7 +130,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                         TreeNode groupNode;
                         if (parentNode == null)
                         {
-                            groupNode = form.mybsfsm5A9U.Nodes.Add(group.Name);
+                            groupNode = form.reportTreeView.Nodes.Add(group.Name);
                         }
                         else
                         {

@@ -80,11 +80,11 @@ namespace RaldaZa.QD2013.Report.FastReport1 {
                 if (nodes == null) return;
                 // Once a node is selected, the rest of the walk does nothing, so only the first
                 // ReportItem found depth-first is chosen.
-                if (mybsfsm5A9U.SelectedNode != null) return;
+                if (reportTreeView.SelectedNode != null) return;
                 foreach (TreeNode m in nodes) {
-                    if (m.Tag is ReportItem && mybsfsm5A9U.SelectedNode == null) {
+                    if (m.Tag is ReportItem && reportTreeView.SelectedNode == null) {
                         i = i + 1;
-                        mybsfsm5A9U.SelectedNode = m;
+                        reportTreeView.SelectedNode = m;
                         // Report nodes are not descended into.
                         continue;
                     }

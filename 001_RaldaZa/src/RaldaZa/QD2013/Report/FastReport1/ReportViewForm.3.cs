@@ -12,9 +12,9 @@ namespace RaldaZa.QD2013.Report.FastReport1
         {
             List<TreeNode> checkedItems = new List<TreeNode>();
             List<TreeNode> checkedGroups = new List<TreeNode>();
-            CollectCheckedNodes(mybsfsm5A9U.Nodes, checkedItems, checkedGroups);
+            CollectCheckedNodes(reportTreeView.Nodes, checkedItems, checkedGroups);
 
-            if (checkedItems.Count == 0 && checkedGroups.Count == 0 && mybsfsm5A9U.SelectedNode == null)
+            if (checkedItems.Count == 0 && checkedGroups.Count == 0 && reportTreeView.SelectedNode == null)
             {
                 MessageBox.Show("<unreadable:517450>", "提示");
                 return;
@@ -107,7 +107,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
 
             // Not null here, because the first check returned when nothing was checked and no node
             // was selected.
-            TreeNode node = mybsfsm5A9U.SelectedNode;
+            TreeNode node = reportTreeView.SelectedNode;
             try
             {
                 if (node.Text == "报表模版" || node.Text == "<unreadable:131710>" || node.Text == "<unreadable:131610>")
@@ -155,7 +155,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             // Detach the selection handler so that replacing the node and setting SelectedNode
             // below do not run it mid-move. The finally block reattaches it on every exit,
             // including the early returns.
-            mybsfsm5A9U.AfterSelect -= new TreeViewEventHandler(ReportTree_AfterSelect);
+            reportTreeView.AfterSelect -= new TreeViewEventHandler(ReportTree_AfterSelect);
             try
             {
                 TreeNode node = GetSelectedNode();
@@ -207,12 +207,12 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 // removal the clone sits at 2, one place higher.
                 node.Parent.Nodes.Insert(node.Index - 1, newNode);
                 node.Remove();
-                mybsfsm5A9U.SelectedNode = newNode;
+                reportTreeView.SelectedNode = newNode;
                 RefreshView(true);
             }
             finally
             {
-                mybsfsm5A9U.AfterSelect += new TreeViewEventHandler(ReportTree_AfterSelect);
+                reportTreeView.AfterSelect += new TreeViewEventHandler(ReportTree_AfterSelect);
             }
         }
     }

@@ -25,7 +25,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             // The handler is detached so the remove and reinsert below do not fire selection
             // handling midway; the finally block always reattaches it, including on the early
             // returns.
-            mybsfsm5A9U.AfterSelect -= new System.Windows.Forms.TreeViewEventHandler(this.mytree_AfterSelect);
+            reportTreeView.AfterSelect -= new System.Windows.Forms.TreeViewEventHandler(this.mytree_AfterSelect);
             try
             {
                 TreeNode curNode = GetCurNode();
@@ -89,13 +89,13 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 // before it.
                 curNode.Parent.Nodes.Insert(nextNode.Index + 1, newNode);
                 curNode.Remove();
-                mybsfsm5A9U.SelectedNode = newNode;
+                reportTreeView.SelectedNode = newNode;
 
                 RefreshTreeList(true);
             }
             finally
             {
-                mybsfsm5A9U.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.mytree_AfterSelect);
+                reportTreeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.mytree_AfterSelect);
             }
         }
 

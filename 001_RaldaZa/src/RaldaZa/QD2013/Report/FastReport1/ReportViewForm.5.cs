@@ -31,7 +31,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
         /// </summary>
         private void treeView1_AfterCheck(object sender, TreeViewEventArgs e)
         {
-            mybsfsm5A9U.AfterCheck -= treeView1_AfterCheck;
+            reportTreeView.AfterCheck -= treeView1_AfterCheck;
             Action<TreeNodeCollection> action = null;
             bool isChecked = e.Node.Checked;
             XElement element = null;
@@ -70,7 +70,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             {
                 element.Document.SaveToFile(GetSchemeFileName());
             }
-            mybsfsm5A9U.AfterCheck += treeView1_AfterCheck;
+            reportTreeView.AfterCheck += treeView1_AfterCheck;
         }
 
         private void treeView1_MouseDown(object sender, MouseEventArgs e)
@@ -104,7 +104,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             if ((e.Label ?? e.Node.Text) == e.Node.Text) { return; } edit = true;
             try
             {
-                mybsfsm5A9U.BeginUpdate();
+                reportTreeView.BeginUpdate();
                 // Falls back to the node text when the label is empty.
                 string label = (string.IsNullOrEmpty(e.Label) ? e.Node.Text : e.Label);
                 TreeNode paraent = GetCurrentGroupNode();
@@ -180,7 +180,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 // that boolean.
                 e.CancelEdit = !edit;
                 e.Node.setTag(edit);
-                mybsfsm5A9U.EndUpdate();
+                reportTreeView.EndUpdate();
             }
         }
 
@@ -190,8 +190,8 @@ namespace RaldaZa.QD2013.Report.FastReport1
         private void btnExport_Click(object sender, EventArgs e)
         {
             List<TreeNode> nodes = new List<TreeNode>();
-            GetCheckedNodes(mybsfsm5A9U.Nodes, nodes, null);
-            if (nodes.Count == 0 && mybsfsm5A9U.SelectedNode == null)
+            GetCheckedNodes(reportTreeView.Nodes, nodes, null);
+            if (nodes.Count == 0 && reportTreeView.SelectedNode == null)
             {
                 MessageBox.Show(R.未选择模板导出对象, "提示");
                 return;
@@ -237,7 +237,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 return;
             }
 
-            TreeNode node = mybsfsm5A9U.SelectedNode;
+            TreeNode node = reportTreeView.SelectedNode;
             // A single checked node takes precedence over the selection.
             if (nodes.Count == 1)
             {

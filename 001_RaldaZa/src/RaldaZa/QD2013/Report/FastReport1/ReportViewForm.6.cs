@@ -34,24 +34,24 @@ namespace RaldaZa.QD2013.Report.FastReport1
             // later one.
             this.AVtsteFlM0L = new CancellationTokenSource();
 
-            if ( mybsfsm5A9U.SelectedNode == null )
+            if ( reportTreeView.SelectedNode == null )
                 return;
 
-            Dgisf7GTT4d.Text = mybsfsm5A9U.SelectedNode.Text + "已发生报表：";
+            Dgisf7GTT4d.Text = reportTreeView.SelectedNode.Text + "已发生报表：";
 
             cItem = null;
-            TreeNode wj = mybsfsm5A9U.SelectedNode;
-            if (mybsfsm5A9U.SelectedNode.Tag is ReportItem)
+            TreeNode wj = reportTreeView.SelectedNode;
+            if (reportTreeView.SelectedNode.Tag is ReportItem)
             {
                 kQKsffqeEHb.Visible = true;
-                cItem = mybsfsm5A9U.SelectedNode.Tag as ReportItem;
+                cItem = reportTreeView.SelectedNode.Tag as ReportItem;
             }
             // When a group is selected, the first report found by following first children is
             // previewed, and the item-only control is hidden.
-            if (mybsfsm5A9U.SelectedNode.Tag is ReportGroup)
+            if (reportTreeView.SelectedNode.Tag is ReportGroup)
             {
                 kQKsffqeEHb.Visible = false;
-                TreeNode gruople = FindFirstCatalog( mybsfsm5A9U.SelectedNode.Nodes);
+                TreeNode gruople = FindFirstCatalog( reportTreeView.SelectedNode.Nodes);
                 cItem = (gruople == null ? null : gruople.Tag) as ReportItem;
                 wj = gruople;
             }
@@ -81,9 +81,9 @@ namespace RaldaZa.QD2013.Report.FastReport1
             }
             catch { }
 
-            CMTstDUH3Gb = mybsfsm5A9U.SelectedNode.Text;
-            if (mybsfsm5A9U.SelectedNode.Parent != null)
-                BYestjNte0h = mybsfsm5A9U.SelectedNode.Parent.Text;
+            CMTstDUH3Gb = reportTreeView.SelectedNode.Text;
+            if (reportTreeView.SelectedNode.Parent != null)
+                BYestjNte0h = reportTreeView.SelectedNode.Parent.Text;
 
             // The token is read into a local before the task is created, so the lambda keeps this
             // run's token even after the field is replaced.
@@ -139,7 +139,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             // The handler is detached and the counter raised so that selection changes made inside
             // InitReportControls do not re-enter it. Both are restored in finally, even when an
             // exception is thrown.
-            mybsfsm5A9U.AfterSelect -= new TreeViewEventHandler(this.DelegateSelectedReport);
+            reportTreeView.AfterSelect -= new TreeViewEventHandler(this.DelegateSelectedReport);
             y33stA5jfjN++;
             try
             {
@@ -147,7 +147,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             }
             finally
             {
-                mybsfsm5A9U.AfterSelect += new TreeViewEventHandler(this.DelegateSelectedReport);
+                reportTreeView.AfterSelect += new TreeViewEventHandler(this.DelegateSelectedReport);
                 y33stA5jfjN--;
             }
 
@@ -185,7 +185,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     }
                 }
 
-                Report.GenerateData.GenerateDataHelper gener = qabstl3MBaM;
+                Report.GenerateData.GenerateDataHelper gener = _generateDataHelper;
                 string exparam = gener.MakeReportParamExpression(
                     ReportInterface == null ? null : ReportInterface.ProjectModel,
                     p != null ? p : (ReportInterface == null ? null : ReportInterface.CurrentComponet as GcCatalog));

@@ -33,7 +33,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             if (!CanOutPut(true))
                 return;
             List<TreeNode> nodes = new List<TreeNode>();
-            GetTreeNodeAllChecked(mybsfsm5A9U.Nodes, nodes, null);
+            GetTreeNodeAllChecked(reportTreeView.Nodes, nodes, null);
             if (nodes.Count == 0)
             {
                 DmlJtZnabofubedTEK73("选择需要输出的报表！", HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139552));
@@ -114,7 +114,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             if (!CanOutPut(true))
                 return;
             QILIcYn4piwmgdBrAVtS(zn7sto8rsrI);
-            if (dJWFgrna8wxLOk9IHhlp(mybsfsm5A9U) != null)
+            if (dJWFgrna8wxLOk9IHhlp(reportTreeView) != null)
             {
                 Oa7skJ5EILe();
             }
@@ -178,15 +178,15 @@ namespace RaldaZa.QD2013.Report.FastReport1
             // The old report and data helper are dropped before new ones are built. This keeps a
             // rebuild from mixing state from the previous document.
             zn7sto8rsrI = null;
-            qabstl3MBaM = null;
+            _generateDataHelper = null;
             zS5NOun4SOyrDTWjaS6b();
             zn7sto8rsrI = new FastReport.Report();
             zn7sto8rsrI.IsValid = () =>
             {
                 return false;
             };
-            qabstl3MBaM = new GenerateDataHelper();
-            nMD6QRn4lo2sNdaPIDR6(qabstl3MBaM, m_baseDocument);
+            _generateDataHelper = new GenerateDataHelper();
+            nMD6QRn4lo2sNdaPIDR6(_generateDataHelper, m_baseDocument);
         }
         /// <summary>
         /// Rebuilds the scheme list, the report and its data for the current document, then selects
@@ -234,10 +234,10 @@ namespace RaldaZa.QD2013.Report.FastReport1
 
             // A node that is already selected is shown directly. Otherwise the tree is walked to
             // pick one.
-            if (dJWFgrna8wxLOk9IHhlp(mybsfsm5A9U) != null)
+            if (dJWFgrna8wxLOk9IHhlp(reportTreeView) != null)
                 Oa7skJ5EILe();
             else
-                VisitReportNodes(mybsfsm5A9U.Nodes);
+                VisitReportNodes(reportTreeView.Nodes);
 
             if (WLwKcon4eWgaZEIjdLJw())
                 jvPReBn4zk6pi4tgaHHq(DfrREXn4NqlcZ00wgm8P(m_baseDocument), false, false);

@@ -122,17 +122,17 @@ namespace RaldaZa.QD2013.Report.FastReport1
 
             // The data helper and the report object must exist before LoadReportScheme, which
             // applies the scheme and filters to them.
-            this.qabstl3MBaM = new GenerateDataHelper();
-            nMD6QRn4lo2sNdaPIDR6(this.qabstl3MBaM, VcxqACnLQ6cAQotXHvjJ(this));
+            this._generateDataHelper = new GenerateDataHelper();
+            nMD6QRn4lo2sNdaPIDR6(this._generateDataHelper, VcxqACnLQ6cAQotXHvjJ(this));
 
             this.zn7sto8rsrI = new FastReport.Report();
             LoadReportScheme();
 
             // The tree draws its own node text, so CKFsk7YekjB must handle every node.
-            pGHsXGnvnJXPXXlBIxF1(this.mybsfsm5A9U, true);
-            ox59yJnviDLwJCItRlRs(this.mybsfsm5A9U, false);
-            this.mybsfsm5A9U.DrawMode = TreeViewDrawMode.OwnerDrawText;
-            this.mybsfsm5A9U.DrawNode += CKFsk7YekjB;
+            pGHsXGnvnJXPXXlBIxF1(this.reportTreeView, true);
+            ox59yJnviDLwJCItRlRs(this.reportTreeView, false);
+            this.reportTreeView.DrawMode = TreeViewDrawMode.OwnerDrawText;
+            this.reportTreeView.DrawNode += CKFsk7YekjB;
 
             nDMWxwnveDWGiwVnLC4V(this.printSetupControl, new Action(RefreshData), new Action(Oa7skJ5EILe));
 
@@ -174,7 +174,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
 
         void EditDataSource(object sender, EventArgs e)
         {
-            ReportSqlDataDeisignFrm dataDesignFrm = new ReportSqlDataDeisignFrm(this.qabstl3MBaM, YItstJuIHu7());
+            ReportSqlDataDeisignFrm dataDesignFrm = new ReportSqlDataDeisignFrm(this._generateDataHelper, YItstJuIHu7());
             gaRxRrna1un0XDIZ8onN(dataDesignFrm);
             // The data settings are reloaded only when the design dialog returns a positive
             // result, so a cancelled edit keeps the current data.
@@ -284,7 +284,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             MfRst9FXLMm = null;
             try
             {
-                MfRst9FXLMm = NnbskyiF6qN(this.mybsfsm5A9U.SelectedNode);
+                MfRst9FXLMm = NnbskyiF6qN(this.reportTreeView.SelectedNode);
             }
             catch (Exception exp)
             {

@@ -38,7 +38,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             if (!CanOutPut(true))
                 return;
 
-            TreeNode node = this.mybsfsm5A9U.SelectedNode;
+            TreeNode node = this.reportTreeView.SelectedNode;
             if (node == null)
                 return;
 
@@ -81,7 +81,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             if (!CanOutPut(true))
                 return;
 
-            TreeNode node = this.mybsfsm5A9U.SelectedNode;
+            TreeNode node = this.reportTreeView.SelectedNode;
             if (node == null)
                 return;
 
@@ -157,11 +157,11 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 return;
 
             Point point = new Point(e.X, e.Y);
-            TreeNode node = this.mybsfsm5A9U.GetNodeAt(point);
+            TreeNode node = this.reportTreeView.GetNodeAt(point);
             if (node == null)
                 return;
 
-            this.mybsfsm5A9U.SelectedNode = node;
+            this.reportTreeView.SelectedNode = node;
         }
 
         private void tsbnPrint_Click(object sender, EventArgs e)

@@ -195,7 +195,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 cS9RMVdg71NQG57e6hxK(treeList);
             }
 
-            LegLnbjUZVO((string)Ed92RkdgULVqhQ0ENuQ4(this.c0eLuHBOglf), (string)Ed92RkdgULVqhQ0ENuQ4(this.cOqLuW4Ng68));
+            LoadData((string)Ed92RkdgULVqhQ0ENuQ4(this.c0eLuHBOglf), (string)Ed92RkdgULVqhQ0ENuQ4(this.cOqLuW4Ng68));
         }
 
         private FyTable i3jLn1co3UF(GcCatalog catalog, string tableName)

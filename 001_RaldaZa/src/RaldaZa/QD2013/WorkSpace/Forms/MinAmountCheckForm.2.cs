@@ -98,7 +98,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 }
 
                 // The sequence is counted in whichever tree belongs to the selected tab.
-                cxTreeList treeList = YK3Lplyiarh.SelectedIndex == 0 ? tlMinAmountCheckForGc : tlMinAmountCheckForDwgc;
+                cxTreeList treeList = tabControl.SelectedIndex == 0 ? tlMinAmountCheckForGc : tlMinAmountCheckForDwgc;
                 if (e.Node.Level == 0)
                 {
                     // Top-level numbers start at 1 from the node's position among the roots.
@@ -206,7 +206,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
             // On this tab the items belong to the workspace's current catalog, so there is no tree
             // walk.
-            if (YK3Lplyiarh.SelectedTab.Name == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(448192))
+            if (tabControl.SelectedTab.Name == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(448192))
             {
                 RecordItemChange(Workspace.CurrentGcCatalog, rateItem.ItemName, e.Value.ToString());
                 return;

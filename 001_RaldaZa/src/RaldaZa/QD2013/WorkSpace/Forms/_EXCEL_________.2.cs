@@ -96,7 +96,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
         private void xvULm47cQn2(object sender, EventArgs e)
         {
-            using var frm = new 自动匹配设置(EfELm5dKQf8);
+            using var frm = new 自动匹配设置(setting);
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 ndjLmgTyfX6();

@@ -73,7 +73,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
             IEnumerable<XmItemModel> sourceList = OpbLmmIKIle;
 
-            if (EfELm5dKQf8.IsQd9Code)
+            if (setting.IsQd9Code)
             {
                 // In Qd9 code mode, codes match on their first nine characters only:
                 // "010101001001" and "010101001002" share "010101001" and link to each other. A
@@ -88,15 +88,15 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
             // The name, features and unit checks each narrow the code match further. Turning all
             // of them off links on code alone.
-            if (EfELm5dKQf8.ChkMC)
+            if (setting.ChkMC)
             {
                 sourceList = sourceList.Where(u => item.MC == u.XmItem.MC);
             }
-            if (EfELm5dKQf8.ChkXMTZ)
+            if (setting.ChkXMTZ)
             {
                 sourceList = sourceList.Where(u => item.XmTzText == u.XmItem.XmTzText);
             }
-            if (EfELm5dKQf8.ChkDW)
+            if (setting.ChkDW)
             {
                 sourceList = sourceList.Where(u => item.DW == u.XmItem.DW);
             }
@@ -127,7 +127,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
             IEnumerable<XmItemModel> sourceList = OpbLmmIKIle;
 
-            if (EfELm5dKQf8.IsQd9Code)
+            if (setting.IsQd9Code)
             {
                 // Same nine-character prefix rule as in drag_dropCreate. The two methods differ
                 // only in the target node, so keep them in step.
@@ -139,15 +139,15 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 sourceList = sourceList.Where(u => item.BH == u.XmItem.BH);
             }
 
-            if (EfELm5dKQf8.ChkMC)
+            if (setting.ChkMC)
             {
                 sourceList = sourceList.Where(u => item.MC == u.XmItem.MC);
             }
-            if (EfELm5dKQf8.ChkXMTZ)
+            if (setting.ChkXMTZ)
             {
                 sourceList = sourceList.Where(u => item.XmTzText == u.XmItem.XmTzText);
             }
-            if (EfELm5dKQf8.ChkDW)
+            if (setting.ChkDW)
             {
                 sourceList = sourceList.Where(u => item.DW == u.XmItem.DW);
             }

@@ -122,7 +122,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 						listingData = (ListingData)this.mananger.GetFullQd(text);
 						this.listingDatas.Add(text, listingData);
 					}
-					this.form.nOSLCCFA6is(xm, listingData);
+					this.form.ApplyListingData(xm, listingData);
 					return;
 				}
 				if (this.form.APVLClo7OXs.Checked && xm.IsDex())
@@ -139,7 +139,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 					// Items whose code has no reference data are left unchanged.
 					if (rationData != null)
 					{
-						this.form.PeQLCbjTASt(xm, rationData);
+						this.form.ApplyRationData(xm, rationData);
 					}
 				}
 			}

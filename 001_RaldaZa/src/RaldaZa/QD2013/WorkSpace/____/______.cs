@@ -19,7 +19,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
         private bool ShouldShow(AccuracyModel m)
         {
             // Exact case-sensitive string comparison; throws if no tab is selected.
-            return m.Name == this.OSWZ95yPUsd.SelectedTab.Text;
+            return m.Name == this.tcl_工程信息.SelectedTab.Text;
         }
     }
 }

@@ -233,7 +233,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
         /// </summary>
         private void OnTabPageChanged(object sender, EventArgs e)
         {
-            if (OSWZ95yPUsd.SelectedTab == null)
+            if (tcl_工程信息.SelectedTab == null)
             {
                 return;
             }

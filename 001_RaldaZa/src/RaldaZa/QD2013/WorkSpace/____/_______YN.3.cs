@@ -37,7 +37,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             // A tab is switched only when the checked option names a tab other than the selected
             // one; with neither option checked the target name stays null and any selected tab
             // counts as different.
-            if (OSWZ95yPUsd.SelectedTab.Name != tabName)
+            if (tcl_工程信息.SelectedTab.Name != tabName)
                 q8vZVxwUIGq();
             I5YZ92PeEB2--;
         }
@@ -91,7 +91,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
         {
             if (UyhZ94g3GNf)
                 return;
-            if (OSWZ95yPUsd.SelectedTab != null && OSWZ95yPUsd.SelectedTab.Name == "工程属性")
+            if (tcl_工程信息.SelectedTab != null && tcl_工程信息.SelectedTab.Name == "工程属性")
             {
                 X2jZVic3Acy();
             }
@@ -100,7 +100,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
         {
             if (UyhZ94g3GNf)
                 return;
-            if (OSWZ95yPUsd.SelectedTab != null && OSWZ95yPUsd.SelectedTab.Name == "工程属性")
+            if (tcl_工程信息.SelectedTab != null && tcl_工程信息.SelectedTab.Name == "工程属性")
             {
                 DqQZVN87Y9f();
             }

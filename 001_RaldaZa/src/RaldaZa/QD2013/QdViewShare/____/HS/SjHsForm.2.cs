@@ -46,14 +46,14 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                         newNode.Name = cpm;
                         newNode.Text = cpm;
                         newNode.ToolTipText = gljg;
-                        puIZ7Bv8DNN.Nodes[0].Nodes.Add(newNode);
+                        treeView1.Nodes[0].Nodes.Add(newNode);
                     }
                 }
                 if (!String.IsNullOrEmpty(tipText))
                 {
                     // Substring(4) drops the leading "\r\n  " of the first line, so the tooltip
                     // starts directly with the first gljg.
-                    puIZ7Bv8DNN.Nodes[0].ToolTipText = tipText.Substring(4);
+                    treeView1.Nodes[0].ToolTipText = tipText.Substring(4);
                 }
             }
         }
@@ -132,9 +132,9 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void BindMaterials(List<SjHsMaterial> materials)
         {
-            aNAZ7OZbe0s.DataSource = materials;
-            aNAZ7OZbe0s.DisplayMember = "Cpm";
-            aNAZ7OZbe0s.ValueMember = "Zjgj";
+            repositoryItemLookUpEdit1.DataSource = materials;
+            repositoryItemLookUpEdit1.DisplayMember = "Cpm";
+            repositoryItemLookUpEdit1.ValueMember = "Zjgj";
         }
 
         /// <summary>

@@ -33,7 +33,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             // Batch updates on the shared editor stay open until EndUpdate at the end, so every
             // branch, including one that matches no column, must fall through to it rather than
             // return early.
-            aNAZ7OZbe0s.BeginUpdate();
+            repositoryItemLookUpEdit1.BeginUpdate();
             string metaName = e.Column.FieldName;
             if (metaName == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(365202))
             {
@@ -51,7 +51,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                 {
                     // Leaf rows in this column get the shared editor without an XmItem check, and
                     // its list is refreshed from VUHZ77O8UnT each time the cell is edited.
-                    e.RepositoryItem = aNAZ7OZbe0s;
+                    e.RepositoryItem = repositoryItemLookUpEdit1;
                     xy8Z8oq72jl(VUHZ77O8UnT);
                 }
             }
@@ -81,7 +81,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                 if (e.Node.Nodes.Count <= 0 && e.Node.DataAs<XmItem>() != null)
                     e.RepositoryItem = e.Node.DataAs<XmItem>().Category.Contains(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(166826)) ? oJ0Z76rIb35 : null;
             }
-            aNAZ7OZbe0s.EndUpdate();
+            repositoryItemLookUpEdit1.EndUpdate();
         }
         #endregion 换算回调函数
         /// <summary>
@@ -137,8 +137,8 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
 
             // With no grid row selected, e.Value is left as it is, so the edit keeps its current
             // value.
-            if (!(LP8Z7KT4JKr.SelectedRows.Count > 0)) return;
-            SjHsMaterial hz = LP8Z7KT4JKr.SelectedRows[0].DataBoundItem as SjHsMaterial;
+            if (!(dataGridView1.SelectedRows.Count > 0)) return;
+            SjHsMaterial hz = dataGridView1.SelectedRows[0].DataBoundItem as SjHsMaterial;
             if (hz == null) return;
             e.Value = hz.Code;
             // The material name is kept beside the code, which is the only value handed back to
@@ -165,7 +165,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
 
         private void tvMaterialType_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
         {
-            TreeNode tn = puIZ7Bv8DNN.SelectedNode;
+            TreeNode tn = treeView1.SelectedNode;
             if (tn == null) return;
             if (tn.Tag == null) return;
             List<SjHsMaterial> list = p86Z8zDRZdI.DataProvider.GetSjHsMaterialList(tn.Tag.ToString()).ToList();
@@ -176,20 +176,20 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
 
             // Clearing DataSource first makes the grid rebind even when the new list has the same
             // shape.
-            LP8Z7KT4JKr.DataSource = null;
-            LP8Z7KT4JKr.DataSource = ordered.ToList();
-            LP8Z7KT4JKr.Refresh();
+            dataGridView1.DataSource = null;
+            dataGridView1.DataSource = ordered.ToList();
+            dataGridView1.Refresh();
         }
         private void dgvMaterial_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             // The row number is drawn right-aligned in the row header, with 4 pixels kept clear at
             // its right edge. Numbering starts at 1.
-            Rectangle rectangle = new Rectangle(e.RowBounds.Location.X, e.RowBounds.Location.Y, LP8Z7KT4JKr.RowHeadersWidth - 4, e.RowBounds.Height);
-            TextRenderer.DrawText(e.Graphics, (e.RowIndex + 1).ToString(), LP8Z7KT4JKr.RowHeadersDefaultCellStyle.Font, rectangle, LP8Z7KT4JKr.RowHeadersDefaultCellStyle.ForeColor, TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
+            Rectangle rectangle = new Rectangle(e.RowBounds.Location.X, e.RowBounds.Location.Y, dataGridView1.RowHeadersWidth - 4, e.RowBounds.Height);
+            TextRenderer.DrawText(e.Graphics, (e.RowIndex + 1).ToString(), dataGridView1.RowHeadersDefaultCellStyle.Font, rectangle, dataGridView1.RowHeadersDefaultCellStyle.ForeColor, TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
         }
         private void dgvMaterial_DoubleClick(object sender, System.EventArgs e)
         {
-            if (LP8Z7KT4JKr.SelectedRows.Count == 0) return;
+            if (dataGridView1.SelectedRows.Count == 0) return;
 
             if (V7JZ7J4bOUd.OwnerEdit == null) return;
             // A double-click on a row closes the pop-up, which then asks for its result value from

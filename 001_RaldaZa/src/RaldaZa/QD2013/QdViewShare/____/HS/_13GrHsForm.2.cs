@@ -66,7 +66,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                     var source = selectedDeItems;
                     foreach (XmItem xmItem in source)
                     {
-                        string spaceOrReplace = xmItem.name;
+                        string spaceOrReplace = xmItem.Name;
 
                         // Under any of these flags the item is matched by Get2Replace() instead of
                         // its plain name, both for listing it and for checking it.
@@ -84,7 +84,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                                 // is checked, or if the item has conversion items under a catalog
                                 // whose name contains the given text. Only the name match decides
                                 // the initial check state.
-                                if (hsitem.name == spaceOrReplace || jMiTUzIXrBX.Checked || (xmItem.HasCgHsItem && xmItem.ReversalParent<GcCatalog>(true).name.Contains(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(172036))))
+                                if (hsitem.name == spaceOrReplace || jMiTUzIXrBX.Checked || (xmItem.HasCgHsItem && xmItem.ReversalParent<GcCatalog>(true).Name.Contains(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(172036))))
                                 {
                                     addthis = true;
                                 }

@@ -103,7 +103,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
       // Message 4149 is sent with the item spacing packed into one value: x in the high 16 bits, y
       // in the low 16. For example, x = 80 and y = 60 give 80 * 65536 + 60 = 5242940. Values above
       // 65535 would spill into the other half.
-      局部汇总窗体.AXWTtOVEvGe(new IntPtr((long) lst.Handle), 4149, 0, x * 65536 + y);
+      局部汇总窗体.SendMessage(new IntPtr((long) lst.Handle), 4149, 0, x * 65536 + y);
     }
 
     /// <summary>

@@ -38,7 +38,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
                         TreeNode node = new TreeNode();
                         node.Text = template.Name;
                         node.Tag = template;
-                        U2Fseqdv5yL.Nodes.Add(node);
+                        treeViewOpenTemplates.Nodes.Add(node);
                     }
                 }
             }
@@ -70,15 +70,15 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
                 TreeNode node = new TreeNode();
                 node.Text = template.Name;
                 node.Tag = template;
-                U2Fseqdv5yL.Nodes.Add(node);
+                treeViewOpenTemplates.Nodes.Add(node);
                 // Each pass moves the selection, so the last file in the listing ends up selected.
-                U2Fseqdv5yL.SelectedNode = node;
+                treeViewOpenTemplates.SelectedNode = node;
             }
         }
 
         private void FastEmptyTemplateDelete(object sender, EventArgs e)
         {
-            aD6seUfu49p.DeleteSelectedNodes();
+            treeListEquipment.DeleteSelectedNodes();
         }
 
         /// <summary>

@@ -43,8 +43,8 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
                 tn.Text = tmps.GetName();
                 tn.Tag = tmps;
 
-                this.U2Fseqdv5yL.Nodes.Add(tn);
-                this.U2Fseqdv5yL.SelectedNode = tn;
+                this.treeViewOpenTemplates.Nodes.Add(tn);
+                this.treeViewOpenTemplates.SelectedNode = tn;
 
                 var fy = new RaldaZa.QD2013.Model.FyTable();
                 string tmpXml = SaveTemplate(fileName, fy);
@@ -55,10 +55,10 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
                 // then refreshed to show the imported rows.
                 XDocument xdoc = XDocument.Parse(tmpXml);
                 this.F3vseWZtrKX = xdoc;
-                this.aD6seUfu49p.RefreshDataSource();
+                this.treeListEquipment.RefreshDataSource();
 
                 MessageBox.Show("导入完成", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                this.U2Fseqdv5yL.Refresh();
+                this.treeViewOpenTemplates.Refresh();
             }
         }
         /// <summary>
@@ -219,15 +219,15 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
                 }
             };
             // The root call passes "1" or "0" depending on the checkbox.
-            if (YyjsH46Q17F.AsControl.Checked)
+            if (toolStripCheckBox1.AsControl.Checked)
             {
-                action(aD6seUfu49p.Nodes.ToList(), "1");
+                action(treeListEquipment.Nodes.ToList(), "1");
             }
             else
             {
-                action(aD6seUfu49p.Nodes.ToList(), "0");
+                action(treeListEquipment.Nodes.ToList(), "0");
             }
-            aD6seUfu49p.Refresh();
+            treeListEquipment.Refresh();
         }
         protected override void Dispose(bool disposing)
         {

@@ -104,17 +104,17 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 			if (!this.JYosS3oA48p.GetMergeFirstCell(e.RowIndex, e.ColumnIndex - 2, out top, out left, out rows, out columns)) return;
 			// Grid columns are shifted by 2 from sheet columns, so the merge origin at sheet
 			// column left is drawn at grid column left + 2; rows map one to one.
-			r = this.dWlsSzlGUoE.GetCellDisplayRectangle(left + 2, top, false);
+			r = this.dataGridView1.GetCellDisplayRectangle(left + 2, top, false);
 			// Widen the origin cell's rectangle to span the whole merge, e.g. columns = 3 adds the
 			// widths of the next two grid columns.
-			for (int m = left + 2 + 1; m < left + 2 + columns; m++) r.Width += this.dWlsSzlGUoE.Columns[m].Width;
-			for (int m = top + 1; m < top + rows; m++) r.Height += this.dWlsSzlGUoE.Rows[m].Height;
+			for (int m = left + 2 + 1; m < left + 2 + columns; m++) r.Width += this.dataGridView1.Columns[m].Width;
+			for (int m = top + 1; m < top + rows; m++) r.Height += this.dataGridView1.Rows[m].Height;
 
 			SolidBrush backBrush = new SolidBrush(e.CellStyle.BackColor);
 			try
 			{
 				e.Graphics.FillRectangle(backBrush, r);
-				string str = this.dWlsSzlGUoE.Rows[top].Cells[left + 2].Value.ToString();
+				string str = this.dataGridView1.Rows[top].Cells[left + 2].Value.ToString();
 				if (!string.IsNullOrEmpty(str))
 				{
 					try
@@ -175,7 +175,7 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 			r.Width = r.Width - 2;
 			r.Height = r.Height - 2;
 
-			Pen pen = new Pen(this.dWlsSzlGUoE.GridColor);
+			Pen pen = new Pen(this.dataGridView1.GridColor);
 			try
 			{
 				e.Graphics.DrawRectangle(pen, r);
@@ -222,7 +222,7 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 		{
 			// Merged spans cross cell boundaries, so the whole grid is repainted on scroll to
 			// redraw regions that are only partly visible.
-			this.dWlsSzlGUoE.Invalidate();
+			this.dataGridView1.Invalidate();
 		}
 
 		private void grid_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
@@ -231,7 +231,7 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 			// column edge, so clicks near a resize border do not open it.
 			if (e.ColumnIndex <= 2) return;
 
-			Rectangle cRect = this.dWlsSzlGUoE.GetColumnDisplayRectangle(e.ColumnIndex, true);
+			Rectangle cRect = this.dataGridView1.GetColumnDisplayRectangle(e.ColumnIndex, true);
 			int nGridWidth = cRect.Width;
 			if (nGridWidth < 5) return;
 			if (e.X < 5) return;
@@ -260,11 +260,11 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 			// The column offset adds up the widths of all earlier columns from column 0.
 			for (int i = 0; i < e.ColumnIndex; i++)
 			{
-				nTotalColWidth += this.dWlsSzlGUoE.Columns[i].Width;
+				nTotalColWidth += this.dataGridView1.Columns[i].Width;
 			}
 
 			Point menuLocation = new Point(e.Location.X + nTotalColWidth, e.Location.Y);
-			this.ysnsgE2FYBF.Show(this.dWlsSzlGUoE, menuLocation);
+			this.ysnsgE2FYBF.Show(this.dataGridView1, menuLocation);
 		}
 
 		private void IzyclExcelForm_ResizeBegin(object sender, System.EventArgs e)
@@ -283,8 +283,8 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 			if (_f.State < 0) return;
 			// The bound check allows State equal to Rows.Count, so Rows[_f.State] is reached for
 			// that value too.
-			if (_f.State > this.dWlsSzlGUoE.Rows.Count) return;
-			this.dWlsSzlGUoE.CurrentCell = this.dWlsSzlGUoE.Rows[_f.State].Cells[0];
+			if (_f.State > this.dataGridView1.Rows.Count) return;
+			this.dataGridView1.CurrentCell = this.dataGridView1.Rows[_f.State].Cells[0];
 		}
 
 	}//cls

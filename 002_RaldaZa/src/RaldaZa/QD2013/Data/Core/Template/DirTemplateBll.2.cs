@@ -32,7 +32,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             //父节点
             XElement searchResult = SearchInNodes(row1.FirstOrDefault(), parentId);
             //建立元素
-            XElement newRow = QwxsDoaAKPF(rows.FirstOrDefault(), parentId);
+            XElement newRow = CreateBlankNode(rows.FirstOrDefault(), parentId);
             // Keys that match existing attributes overwrite them, and new keys add attributes; an
             // empty dictionary leaves the row as built.
             foreach (var item in columns)
@@ -74,7 +74,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             XElement searchResult = SearchInNodes(row1.FirstOrDefault(), parentId);
 
             //建立元素
-            XElement newRow = QwxsDoaAKPF(rows.FirstOrDefault(), parentId);
+            XElement newRow = CreateBlankNode(rows.FirstOrDefault(), parentId);
 
             //建立关系
             if (searchResult.LastNode == null)
@@ -105,7 +105,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             XElement searchResult = SearchInNodes(row1.FirstOrDefault(), id);
 
             //建立元素
-            XElement newRow = QwxsDoaAKPF(rows.FirstOrDefault(), id);
+            XElement newRow = CreateBlankNode(rows.FirstOrDefault(), id);
 
             //建立关系
             searchResult.Add(newRow);
@@ -137,7 +137,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             XElement searchResult = SearchInNodes(row1.FirstOrDefault(), id);
 
             //建立元素
-            XElement newRow = QwxsDoaAKPF(rows.FirstOrDefault(), id);
+            XElement newRow = CreateBlankNode(rows.FirstOrDefault(), id);
             foreach (var item in columns)
             {
                 newRow.SetAttributeValue(item.Key, item.Value);
