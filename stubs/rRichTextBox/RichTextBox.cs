@@ -15,7 +15,9 @@ namespace rRichTextBox
         readonly ToolStripComboBox cbMode = new ToolStripComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
         string mode = Direct, state = View;
 
-        public Rtb Context { get; } = new Rtb { Dock = DockStyle.Fill };
+        public Box Context { get; } = new Box { Dock = DockStyle.Fill };
+        /// <summary>Takes a null Rtf as empty, as .NET does (Mono throws).</summary>
+        public class Box : Rtb { public new string Rtf { get => base.Rtf; set => base.Rtf = value ?? ""; } }
         public ToolStripButton btnEdit, btnCut, btnCopy, btnPaste, btnFontColor, btnFontBackColor, btnFont, btnBold, btnItalic, btnUnderline,
             btnAlignLeft, btnAlignCenter, btnAlignRight, btnInsTbl, btnOpen, btnSaveAs, btnInsertCalcedData, btnInsertProjectData;
         public ToolStripComboBox tsFontName = new ToolStripComboBox(), tsFontSize = new ToolStripComboBox();

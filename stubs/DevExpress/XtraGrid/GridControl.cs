@@ -133,9 +133,11 @@ namespace DevExpress.XtraGrid.Views.Base
     }
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 
-    public class BaseView : Component
+    public class BaseView : Component, ISupportInitialize
     {
         int lockCount;
+        public void BeginInit() { }
+        public void EndInit() { }
         public string Name { get; set; }
         public GridControl GridControl { get; set; }
         public ColumnViewOptionsBehavior OptionsBehavior { get; } = new ColumnViewOptionsBehavior();

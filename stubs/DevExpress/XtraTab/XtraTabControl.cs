@@ -48,8 +48,10 @@ namespace DevExpress.XtraTab
     public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
 
     /// <summary>A TabControl whose hidden pages stay in TabPages.</summary>
-    public class XtraTabControl : System.Windows.Forms.TabControl
+    public class XtraTabControl : System.Windows.Forms.TabControl, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         XtraTabPage prev;
         bool syncing;
         DefaultBoolean showHeader = DefaultBoolean.Default;

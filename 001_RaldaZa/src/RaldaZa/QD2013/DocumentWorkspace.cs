@@ -74,7 +74,7 @@ namespace RaldaZa.QD2013
         public object CalcHelper { get; set; }
         public object Calculator { get; set; }
         public object ComputeService { get; set; }
-        public IDataProvider DataProvider { get; set; }
+        public IDataProvider DataProvider { get { return App == null ? null : App.DataProvider; } }
         public object FunctionCenter { get; set; }
         public object Setting { get; set; }
         public bool IsCatalogChanged { get; set; }
@@ -366,11 +366,11 @@ namespace RaldaZa.QD2013
                 form.TopLevel = false;
             view.Dock = DockStyle.Fill;
             page.Controls.Add(view);
-            TcExpansions.TabPages.Add(page);
-            view.Visible = true;
             BaseExpansionView ev = view as BaseExpansionView;
             if (ev != null)
                 ev.Init((IDocumentWorkspace)this);
+            TcExpansions.TabPages.Add(page);
+            view.Visible = true;
             return page;
         }
 

@@ -4,7 +4,7 @@ namespace RaldaZa.QD2013.Model
 {
     public partial class Dwgc
     {
-        public LxclTyjxList LxclTyjxList { get; set; }
+        public LxclTyjxList LxclTyjxList { get; set; } = new LxclTyjxList { Items = new ElementList<RaldaZa.QD2013.工程量.Helps.LxclTyjxItem>() };
 
         [System.Xml.Serialization.XmlIgnore]
         public bool IsLxclTyjxListLoaded { get; set; }

@@ -7,7 +7,7 @@ namespace RaldaZa.QD2013.QDCommon
 {
     public abstract class XConfigHelper<T>
     {
-        List<T> items;
+        List<T> items = new List<T>();
         public List<T> Items { get => items; set => items = value; }
 
         public abstract void Load(string path);
