@@ -1,4 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Threading;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -42,6 +47,52 @@ namespace RaldaZa.QD2013.Tests
                 window.Close();
                 Assert.True(window.IsDisposed || !window.Visible);
             }
+        }
+
+        [Fact]
+        public void Login_ReachesTheAccountServer_WhichRefuses()
+        {
+            // The login window signs in through UcSysAPI; the account server here is the refusing stand-in.
+            // UcSysAPI reads its settings at BaseDirectory + name, as the exe's folder ends with a separator.
+            string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
+            string dir = bin;
+            while (!File.Exists(Path.Combine(dir, "stubs/SignInServer/server.py")))
+                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            using (var server = Process.Start(new ProcessStartInfo("python3", Path.Combine(dir, "stubs/SignInServer/server.py")) { UseShellExecute = false }))
+            {
+                AppDomain domain = AppDomain.CreateDomain("login", null, new AppDomainSetup { ApplicationBase = bin });
+                try
+                {
+                    domain.DoCallBack(TryLogin);
+                    Assert.Equal(false, domain.GetData("ok"));
+                    Assert.False(string.IsNullOrEmpty((string)domain.GetData("message")));
+                    Assert.True(string.IsNullOrEmpty((string)domain.GetData("token")));
+                }
+                finally
+                {
+                    AppDomain.Unload(domain);
+                    server.Kill();
+                }
+            }
+        }
+
+        static void TryLogin()
+        {
+            var api = new RaldaZa.Framework.Core.CXAPI.UcSysAPI();
+            for (int i = 0; ; i++)
+            {
+                try
+                {
+                    AppDomain.CurrentDomain.SetData("ok", api.IsLoginResult("user1", "secret", out _));
+                    break;
+                }
+                catch (WebException) when (i < 50)
+                {
+                    Thread.Sleep(200);
+                }
+            }
+            AppDomain.CurrentDomain.SetData("message", api.ReturnInfo);
+            AppDomain.CurrentDomain.SetData("token", api.TokenID);
         }
     }
 }

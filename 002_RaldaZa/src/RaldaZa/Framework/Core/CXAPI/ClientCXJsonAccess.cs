@@ -59,11 +59,21 @@ namespace RaldaZa.Framework.Core.CXAPI
             int i = 0;
             while (i < arr_paramname.Length)
             {
-                text += ClientCXJsonAccess.ToStrParam(InputInfo, arr_paramname[i]);
+                text += ClientCXJsonAccess.ToFormParam(InputInfo, arr_paramname[i]);
                 i++;
             }
             text += CommunicationKey;
             return ClientCXJsonAccess.GetMD5Hash(text);
+        }
+        // 请求内容是 {name=value&...} 的形式，不是 JSON，按参数名取值
+        public static string ToFormParam(string form, string name)
+        {
+            foreach (string pair in form.Trim('{', '}').Split('&'))
+            {
+                if (pair.StartsWith(name + "="))
+                    return pair.Substring(name.Length + 1);
+            }
+            return "";
         }
         public static string GetMD5Hash(string input)
         {
