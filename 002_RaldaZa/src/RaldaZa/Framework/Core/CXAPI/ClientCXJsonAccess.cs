@@ -3,6 +3,7 @@ using System.Net;
 using System.Text;
 using System.Security.Cryptography;
 using System;
+using RaldaZa.Framework.Extension;
 
 namespace RaldaZa.Framework.Core.CXAPI
 {
@@ -56,24 +57,16 @@ namespace RaldaZa.Framework.Core.CXAPI
         public static string GetBackSign(string[] arr_paramname, string InputInfo, string CommunicationKey)
         {
             string text = "";
+            // 请求内容是 {name=value&...} 的形式，不是 JSON
+            var form = InputInfo.Trim('{', '}').ParseQueryString();
             int i = 0;
             while (i < arr_paramname.Length)
             {
-                text += ClientCXJsonAccess.ToFormParam(InputInfo, arr_paramname[i]);
+                text += form[arr_paramname[i]];
                 i++;
             }
             text += CommunicationKey;
             return ClientCXJsonAccess.GetMD5Hash(text);
-        }
-        // 请求内容是 {name=value&...} 的形式，不是 JSON，按参数名取值
-        public static string ToFormParam(string form, string name)
-        {
-            foreach (string pair in form.Trim('{', '}').Split('&'))
-            {
-                if (pair.StartsWith(name + "="))
-                    return pair.Substring(name.Length + 1);
-            }
-            return "";
         }
         public static string GetMD5Hash(string input)
         {
