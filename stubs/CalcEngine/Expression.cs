@@ -20,8 +20,8 @@ namespace CalcEngine
             ParmMax = parmMax;
             Function = function;
         }
-        public int ParmMin { get; }
-        public int ParmMax { get; }
+        internal int ParmMin { get; }
+        internal int ParmMax { get; }
         public CalcEngineFunction Function { get; }
     }
 

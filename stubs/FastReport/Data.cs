@@ -24,7 +24,7 @@ namespace FastReport
 {
     public class Dictionary : Base
     {
-        public List<Data.DataSourceBase> DataSources { get; } = new List<Data.DataSourceBase>();
+        internal List<Data.DataSourceBase> DataSources { get; } = new List<Data.DataSourceBase>();
         public Base FindDataComponent(string name) => DataSources.Find(d => d.Name == name);
     }
 }

@@ -23,8 +23,8 @@ namespace FastReport
 
     public class ReportPage : Base
     {
-        public float PaperWidth { get; set; }
-        public float PaperHeight { get; set; }
+        internal float PaperWidth { get; set; }
+        internal float PaperHeight { get; set; }
     }
 
     public class PageCollection : List<Base> { }

@@ -9,9 +9,9 @@ namespace ListDiff
 
     public class ListDiffAction<S, D>
     {
-        public ListDiffActionType ActionType;
-        public S SourceItem;
-        public D DestinationItem;
+        private ListDiffActionType ActionType;
+        private S SourceItem;
+        private D DestinationItem;
 
         public ListDiffAction(ListDiffActionType type, S source, D dest)
         {

@@ -17,14 +17,12 @@ namespace DevExpress.LookAndFeel
         public LookAndFeelStyle Style { get => style; set { style = value; OnStyleChanged(); } }
         public string SkinName { get => skin; set { skin = value; OnStyleChanged(); } }
         public bool UseDefaultLookAndFeel { get; set; } = true;
-        public bool UseWindowsXPTheme { get; set; }
-        public string ActiveSkinName => UseDefaultLookAndFeel && this != Default ? Default.ActiveSkinName : skin;
-        public LookAndFeelStyle ActiveStyle => UseDefaultLookAndFeel && this != Default ? Default.ActiveStyle : style;
-        public event EventHandler StyleChanged;
+        private bool UseWindowsXPTheme { get; set; }
+        private event EventHandler StyleChanged;
         public UserLookAndFeel LookAndFeel { get => this; set => Assign(value); }
         public void SetSkinStyle(string skinName) { skin = skinName; style = LookAndFeelStyle.Skin; UseDefaultLookAndFeel = false; OnStyleChanged(); }
         public void SetSkinStyle(string skinName, string paletteName) => SetSkinStyle(skinName);
-        public void SetDefaultStyle() { UseDefaultLookAndFeel = true; OnStyleChanged(); }
+        private void SetDefaultStyle() { UseDefaultLookAndFeel = true; OnStyleChanged(); }
         public void SetStyle(LookAndFeelStyle s, bool xp, bool useDefault) { style = s; UseWindowsXPTheme = xp; UseDefaultLookAndFeel = useDefault; OnStyleChanged(); }
         public void Assign(UserLookAndFeel l) { style = l.style; skin = l.skin; UseDefaultLookAndFeel = l.UseDefaultLookAndFeel; UseWindowsXPTheme = l.UseWindowsXPTheme; OnStyleChanged(); }
         public void Reset() => SetDefaultStyle();

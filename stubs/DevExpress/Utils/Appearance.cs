@@ -36,7 +36,7 @@ namespace DevExpress.Utils
         public bool UseFont { get; set; }
         public bool UseForeColor { get; set; }
         public bool UseTextOptions { get; set; }
-        public bool UseImage { get; set; }
+        private bool UseImage { get; set; }
         public void Assign(AppearanceOptions o) { UseBackColor = o.UseBackColor; UseBorderColor = o.UseBorderColor; UseFont = o.UseFont; UseForeColor = o.UseForeColor; UseTextOptions = o.UseTextOptions; UseImage = o.UseImage; }
     }
 
@@ -52,7 +52,7 @@ namespace DevExpress.Utils
         public Color BorderColor { get => border; set { border = value; Options.UseBorderColor = true; } }
         public Color ForeColor { get => fore; set { fore = value; Options.UseForeColor = true; } }
         public Font Font { get => font ?? System.Windows.Forms.Control.DefaultFont; set { font = value; Options.UseFont = value != null; } }
-        public LinearGradientMode GradientMode { get; set; }
+        private LinearGradientMode GradientMode { get; set; }
         public Image Image { get; set; }
         public string Name { get; set; }
         public event EventHandler Changed;
@@ -64,8 +64,8 @@ namespace DevExpress.Utils
         public void Reset() { back = back2 = border = fore = Color.Empty; font = null; Options.Assign(new AppearanceOptions()); TextOptions.Assign(new TextOptions()); }
         public int FontSizeDelta { get; set; }
         public Brush GetForeBrush(Drawing.GraphicsCache cache) => cache.GetSolidBrush(GetForeColor());
-        public Color GetForeColor() => fore.IsEmpty ? SystemColors.ControlText : fore;
-        public Color GetBackColor() => back.IsEmpty ? SystemColors.Window : back;
+        internal Color GetForeColor() => fore.IsEmpty ? SystemColors.ControlText : fore;
+        internal Color GetBackColor() => back.IsEmpty ? SystemColors.Window : back;
         public StringFormat GetStringFormat() => TextOptions.GetStringFormat();
         public void FillRectangle(object cache, Rectangle r) { }
         public void Dispose() { }

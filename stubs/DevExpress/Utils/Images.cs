@@ -41,13 +41,6 @@ namespace DevExpress.Utils
         public DXMouseEventArgs(MouseButtons buttons, int clicks, int x, int y, int delta) : base(buttons, clicks, x, y, delta) { }
         public DXMouseEventArgs(MouseEventArgs e) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta) { }
         public bool Handled { get; set; }
-        public static DXMouseEventArgs GetMouseArgs(MouseEventArgs e) => e as DXMouseEventArgs ?? new DXMouseEventArgs(e);
-        public static DXMouseEventArgs GetMouseArgs(Control control, EventArgs e)
-        {
-            if (e is MouseEventArgs m) return GetMouseArgs(m);
-            var p = control.PointToClient(Control.MousePosition);
-            return new DXMouseEventArgs(Control.MouseButtons, 1, p.X, p.Y, 0);
-        }
     }
 }
 

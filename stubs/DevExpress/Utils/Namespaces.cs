@@ -12,7 +12,7 @@ namespace DevExpress.Utils.Controls
         public BaseOptionChangedEventArgs() { }
         public BaseOptionChangedEventArgs(string name, object oldValue, object newValue) { Name = name; OldValue = oldValue; NewValue = newValue; }
         public string Name { get; }
-        public object OldValue { get; }
+        private object OldValue { get; }
         public object NewValue { get; set; }
     }
     public delegate void BaseOptionChangedEventHandler(object sender, BaseOptionChangedEventArgs e);

@@ -67,7 +67,7 @@ namespace DevExpress.Utils
     public class ToolTipControllerEventArgsBase : EventArgs
     {
         public Control SelectedControl { get; protected set; }
-        public object SelectedObject { get; set; }
+        internal object SelectedObject { get; set; }
     }
 
     public class ToolTipControllerGetActiveObjectInfoEventArgs : ToolTipControllerEventArgsBase
@@ -86,7 +86,6 @@ namespace DevExpress.Utils
         public ToolTipController(IContainer container) { container?.Add(this); }
         public int InitialDelay { get => tip.InitialDelay; set => tip.InitialDelay = value; }
         public int ReshowDelay { get => tip.ReshowDelay; set => tip.ReshowDelay = value; }
-        public int AutoPopDelay { get => tip.AutoPopDelay; set => tip.AutoPopDelay = value; }
         public bool Active { get => tip.Active; set => tip.Active = value; }
         public bool AllowHtmlText { get; set; }
         public bool Rounded { get; set; }
@@ -98,13 +97,8 @@ namespace DevExpress.Utils
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
         public void SetToolTip(Control c, string text) => tip.SetToolTip(c, text);
-        public string GetToolTip(Control c) => tip.GetToolTip(c);
         public void SetTitle(Control c, string title) { }
         public void SetSuperTip(Control c, SuperToolTip s) => tip.SetToolTip(c, s?.ToString());
-        public void ShowHint(string text, Point p) { var f = Form.ActiveForm; if (f != null) tip.Show(text, f, f.PointToClient(p)); }
-        public void ShowHint(string text, string title, Control c, ToolTipLocation loc) => tip.Show(text, c);
-        public void ShowHint(ToolTipControlInfo info) => ShowHint(info.Text ?? info.SuperTip?.ToString(), Control.MousePosition);
-        public void ShowHint(string text) => ShowHint(text, Control.MousePosition);
         protected override void Dispose(bool disposing) { if (disposing) tip.Dispose(); base.Dispose(disposing); }
     }
 }

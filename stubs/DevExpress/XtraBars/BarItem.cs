@@ -14,7 +14,7 @@ namespace DevExpress.XtraBars
     /// <summary>A list that tells its owner when it changes.</summary>
     public class BarCollection<T> : Collection<T>
     {
-        public event EventHandler CollectionChanged;
+        internal event EventHandler CollectionChanged;
         public void AddRange(IEnumerable<T> items) { foreach (T i in items) Add(i); }
         protected void OnChanged() { CollectionChanged?.Invoke(this, EventArgs.Empty); }
         protected override void InsertItem(int index, T item) { base.InsertItem(index, item); OnChanged(); }
@@ -85,7 +85,7 @@ namespace DevExpress.XtraBars
     {
         public BarItemLink(BarItem item) { Item = item; }
         public BarItem Item { get; }
-        public bool BeginGroup { get; set; }
+        internal bool BeginGroup { get; set; }
     }
 
     public class BarItemLinkCollection : BarCollection<BarItemLink>
@@ -99,7 +99,7 @@ namespace DevExpress.XtraBars
     {
         public LinkPersistInfo(BarItem item) { Item = item; }
         public BarItem Item { get; }
-        public bool BeginGroup { get; set; }
+        internal bool BeginGroup { get; set; }
     }
 
     public class LinksInfo : BarCollection<LinkPersistInfo> { }

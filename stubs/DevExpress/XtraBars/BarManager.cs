@@ -71,7 +71,7 @@ namespace DevExpress.XtraBars
             strip.Closed += (s, a) => CloseUp?.Invoke(this, EventArgs.Empty);
             strip.Show(p);
         }
-        public void HidePopup() { strip?.Close(); }
+        private void HidePopup() { strip?.Close(); }
         protected override void Dispose(bool disposing) { if (disposing) strip?.Dispose(); base.Dispose(disposing); }
     }
 

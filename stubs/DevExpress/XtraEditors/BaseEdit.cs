@@ -28,8 +28,7 @@ namespace DevExpress.XtraEditors
         protected virtual RepositoryItem CreateRepositoryItem() => new RepositoryItem();
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItem Properties => props;
-        public virtual string EditorTypeName => props.EditorTypeName;
-        public object OldEditValue { get; private set; }
+        private object OldEditValue { get; set; }
         public bool IsModified { get; set; }
         public virtual bool ReadOnly { get => props.ReadOnly; set => props.ReadOnly = value; }
         public BorderStyles BorderStyle { get => props.BorderStyle; set => props.BorderStyle = value; }
@@ -123,7 +122,6 @@ namespace DevExpress.XtraEditors
         }
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); MaskBox.Focus(); }
         public int SelectionStart { get => MaskBox.SelectionStart; set => MaskBox.SelectionStart = value; }
-        public int SelectionLength { get => MaskBox.SelectionLength; set => MaskBox.SelectionLength = value; }
         public string SelectedText { get => MaskBox.SelectedText; set => MaskBox.SelectedText = value; }
         public override void SelectAll() => MaskBox.SelectAll();
         public void Select(int start, int length) => MaskBox.Select(start, length);

@@ -30,7 +30,7 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public new BorderStyles BorderStyle { get => border; set { border = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; } }
-        public bool ShowCaption { get; set; }
+        internal bool ShowCaption { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -38,7 +38,7 @@ namespace DevExpress.XtraEditors
     public class GroupControl : PanelControl
     {
         public GroupControl() { Padding = new Padding(2, 20, 2, 2); ShowCaption = true; }
-        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
+        private AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
@@ -90,7 +90,6 @@ namespace DevExpress.XtraEditors
         public new int ImageIndex { get => ImageOptions.ImageIndex; set => ImageOptions.ImageIndex = value; }
         public new object ImageList { get => ImageOptions.ImageList; set => ImageOptions.ImageList = value; }
         public new Image Image { get => ImageOptions.Image; set => ImageOptions.Image = value; }
-        public ImageLocation ImageLocation { get => ImageOptions.Location; set => ImageOptions.Location = value; }
         protected override void OnCreateControl()
         {
             base.OnCreateControl();

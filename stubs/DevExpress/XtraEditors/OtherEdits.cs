@@ -10,20 +10,17 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemProgressBar : RepositoryItem
     {
-        public override string EditorTypeName => "ProgressBarControl";
         protected override BaseEdit CreateEditorCore() => new ProgressBarControl();
         public int Minimum { get; set; }
         public int Maximum { get; set; } = 100;
         public int Step { get; set; } = 10;
         public bool ShowTitle { get; set; }
-        public ProgressViewStyle ProgressViewStyle { get; set; }
     }
     public enum ProgressViewStyle { Broken, Solid }
 
     public class RepositoryItemColorEdit : RepositoryItemPopupBase
     {
         public RepositoryItemColorEdit() { TextEditStyle = TextEditStyles.DisableTextEditor; }
-        public override string EditorTypeName => "ColorEdit";
         protected override BaseEdit CreateEditorCore() => new ColorEdit();
         public HorzAlignment ColorAlignment { get; set; }
         public override string GetDisplayText(FormatInfo format, object editValue) => editValue is Color c ? (c.IsEmpty ? string.Empty : c.IsNamedColor ? c.Name : $"{c.R}, {c.G}, {c.B}") : base.GetDisplayText(format, editValue);
@@ -39,7 +36,7 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemProgressBar();
         public new RepositoryItemProgressBar Properties => (RepositoryItemProgressBar)base.Properties;
         public int Position { get { try { return Convert.ToInt32(EditValue); } catch { return Properties.Minimum; } } set => EditValue = Math.Max(Properties.Minimum, Math.Min(Properties.Maximum, value)); }
-        public event EventHandler PositionChanged;
+        private event EventHandler PositionChanged;
         public void PerformStep() => Position += Properties.Step;
         public void Increment(int value) => Position += value;
         protected override void OnEditValueChanged() { base.OnEditValueChanged(); PositionChanged?.Invoke(this, EventArgs.Empty); }
@@ -53,7 +50,7 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemColorEdit();
         public new RepositoryItemColorEdit Properties => (RepositoryItemColorEdit)base.Properties;
         public Color Color { get => EditValue is Color c ? c : EditValue is int i ? Color.FromArgb(i) : Color.Empty; set => EditValue = value; }
-        public event EventHandler ColorChanged;
+        private event EventHandler ColorChanged;
         protected override void OnEditValueChanged() { base.OnEditValueChanged(); ColorChanged?.Invoke(this, EventArgs.Empty); }
         protected override void UpdateDisplay() { base.UpdateDisplay(); MaskBox.BackColor = Color.IsEmpty ? SystemColors.Window : Color; }
         protected override object GetPopupValue() => picked;

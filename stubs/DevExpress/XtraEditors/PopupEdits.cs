@@ -22,12 +22,11 @@ namespace DevExpress.XtraEditors
         }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemPopupBase();
         public new RepositoryItemPopupBase Properties => (RepositoryItemPopupBase)base.Properties;
-        public bool IsPopupOpen => drop != null && drop.Visible;
+        private bool IsPopupOpen => drop != null && drop.Visible;
         protected virtual bool AcceptOnOuterClose => false;
         protected virtual Control CreatePopupContent() => null;
         protected virtual object GetPopupValue() => EditValue;
         public event EventHandler Popup { add => Properties.Popup += value; remove => Properties.Popup -= value; }
-        public event CancelEventHandler QueryPopUp { add => Properties.QueryPopUp += value; remove => Properties.QueryPopUp -= value; }
         public event CloseUpEventHandler CloseUp { add => Properties.CloseUp += value; remove => Properties.CloseUp -= value; }
         public event ClosedEventHandler Closed { add => Properties.Closed += value; remove => Properties.Closed -= value; }
         public virtual void ShowPopup()
@@ -51,7 +50,7 @@ namespace DevExpress.XtraEditors
             Properties.RaisePopup(EventArgs.Empty);
         }
         public void ClosePopup() => ClosePopup(PopupCloseMode.Normal, true);
-        public void CancelPopup() => ClosePopup(PopupCloseMode.Cancel, false);
+        internal void CancelPopup() => ClosePopup(PopupCloseMode.Cancel, false);
         protected void ClosePopup(PopupCloseMode mode, bool acceptValue)
         {
             if (!IsPopupOpen) return;
@@ -88,7 +87,6 @@ namespace DevExpress.XtraEditors
         }
         public object SelectedItem { get { int i = SelectedIndex; return i >= 0 ? Properties.Items[i] : null; } set => EditValue = ComboBoxItemCollection.ValueOf(value); }
         public event EventHandler SelectedIndexChanged { add => Properties.SelectedIndexChanged += value; remove => Properties.SelectedIndexChanged -= value; }
-        public event EventHandler SelectedValueChanged { add => Properties.SelectedValueChanged += value; remove => Properties.SelectedValueChanged -= value; }
         protected override void OnEditValueChanged()
         {
             base.OnEditValueChanged();
@@ -176,7 +174,7 @@ namespace DevExpress.XtraEditors
             get { var v = EditValue; if (v is DateTime d) return d; return v != null && DateTime.TryParse(v.ToString(), out var p) ? p : Properties.NullDate; }
             set => EditValue = value;
         }
-        public event EventHandler DateTimeChanged;
+        private event EventHandler DateTimeChanged;
         protected override void OnEditValueChanged() { base.OnEditValueChanged(); DateTimeChanged?.Invoke(this, EventArgs.Empty); }
         protected override object GetPopupValue() => picked;
         protected override Control CreatePopupContent()
@@ -196,7 +194,7 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemLookUpEditBase();
         public new RepositoryItemLookUpEditBase Properties => (RepositoryItemLookUpEditBase)base.Properties;
         protected override object GetPopupValue() => popupValue;
-        public object GetSelectedDataRow() => Properties.GetDataSourceRowByKeyValue(EditValue);
+        private object GetSelectedDataRow() => Properties.GetDataSourceRowByKeyValue(EditValue);
         public int ItemIndex { get { var rows = Properties.Rows; return rows == null ? -1 : rows.IndexOf(GetSelectedDataRow()); } set { var rows = Properties.Rows; EditValue = rows != null && value >= 0 && value < rows.Count ? RepositoryItemLookUpEditBase.Field(rows[value], Properties.ValueMember) : null; } }
         protected override Control CreatePopupContent()
         {
@@ -239,7 +237,6 @@ namespace DevExpress.XtraEditors
         public bool Checked { get => CheckState == CheckState.Checked; set => CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
         public CheckState CheckState { get => Properties.GetCheckState(EditValue); set => EditValue = Properties.GetValue(value); }
         public event EventHandler CheckedChanged { add => Properties.CheckedChanged += value; remove => Properties.CheckedChanged -= value; }
-        public event EventHandler CheckStateChanged { add => Properties.CheckStateChanged += value; remove => Properties.CheckStateChanged -= value; }
         public override string Text { get => Properties.Caption; set { Properties.Caption = value; box.Text = value; } }
         protected override void OnEditValueChanged() { base.OnEditValueChanged(); Properties.RaiseCheckedChanged(EventArgs.Empty); }
         protected override void UpdateDisplay() { syncing = true; try { box.CheckState = CheckState; } finally { syncing = false; } }

@@ -25,7 +25,6 @@ namespace DevExpress.XtraEditors
     {
         public AppearanceObject Normal { get; } = new AppearanceObject();
         public AppearanceObject Selected { get; } = new AppearanceObject();
-        public AppearanceObject Pressed { get; } = new AppearanceObject();
     }
 
     public class TileItem : ITileItem
@@ -96,7 +95,7 @@ namespace DevExpress.XtraEditors
         public Orientation Orientation { get => flow.FlowDirection == FlowDirection.TopDown ? Orientation.Vertical : Orientation.Horizontal; set { flow.FlowDirection = value == Orientation.Vertical ? FlowDirection.TopDown : FlowDirection.LeftToRight; flow.WrapContents = value != Orientation.Vertical; } }
         public TileControlScrollMode ScrollMode { get; set; }
         public VertAlignment VerticalContentAlignment { get; set; }
-        public bool ShowGroupText { get; set; } = true;
+        private bool ShowGroupText { get; set; } = true;
         public TileItem SelectedItem { get => selected; set { selected = value; Paint(); } }
         public event TileItemClickEventHandler ItemClick;
         protected virtual void OnItemClick(TileItem item)

@@ -7,7 +7,6 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemTreeListLookUpEdit : RepositoryItemLookUpEditBase
     {
-        public override string EditorTypeName => "TreeListLookUpEdit";
         protected override BaseEdit CreateEditorCore() => new TreeListLookUpEdit();
         public TreeList TreeList { get; set; }
         public override void Assign(RepositoryItem item) { base.Assign(item); if (item is RepositoryItemTreeListLookUpEdit t) TreeList = t.TreeList; }

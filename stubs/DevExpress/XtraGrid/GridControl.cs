@@ -119,8 +119,8 @@ namespace DevExpress.XtraGrid.Views.Base
     public class FocusedRowChangedEventArgs : EventArgs
     {
         public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle) { PrevFocusedRowHandle = prevFocusedRowHandle; FocusedRowHandle = focusedRowHandle; }
-        public int PrevFocusedRowHandle { get; }
-        public int FocusedRowHandle { get; }
+        private int PrevFocusedRowHandle { get; }
+        private int FocusedRowHandle { get; }
     }
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 
@@ -154,7 +154,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumnCollection Columns { get; }
         public ColumnViewOptionsView OptionsView { get; } = new ColumnViewOptionsView();
         public event CancelEventHandler ShowingEditor;
-        public event FocusedRowChangedEventHandler FocusedRowChanged;
+        private event FocusedRowChangedEventHandler FocusedRowChanged;
         public event CellValueChangedEventHandler CellValueChanged;
         public int RowCount => GridControl?.Rows.Count ?? 0;
         public int FocusedRowHandle

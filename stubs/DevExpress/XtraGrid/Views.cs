@@ -14,8 +14,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int RowHandle1 { get; }
         public int RowHandle2 { get; }
         public GridColumn Column { get; }
-        public object CellValue1 { get; }
-        public object CellValue2 { get; }
+        private object CellValue1 { get; }
+        private object CellValue2 { get; }
         public bool Merge { get; set; }
         public bool Handled { get; set; }
     }

@@ -7,7 +7,7 @@ namespace DevExpress.XtraPdfViewer
     /// <summary>Holds the loaded PDF bytes; there is no renderer, so Print does nothing.</summary>
     public class PdfViewer : Control
     {
-        public byte[] DocumentBytes { get; private set; }
+        private byte[] DocumentBytes { get; set; }
         public void LoadDocument(Stream stream) { MemoryStream m = new MemoryStream(); stream.CopyTo(m); DocumentBytes = m.ToArray(); }
         public void LoadDocument(string path) { DocumentBytes = File.ReadAllBytes(path); }
         public void Print() { }

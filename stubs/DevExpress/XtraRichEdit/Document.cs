@@ -44,13 +44,13 @@ namespace DevExpress.XtraRichEdit.API.Native
         internal SubDocument(RichTextBox box) { this.box = box; }
 
         public DocumentRange Range => CreateRange(0, box.TextLength);
-        public DocumentPosition CreatePosition(int offset)
+        internal DocumentPosition CreatePosition(int offset)
         {
             DocumentPosition p = new DocumentPosition(offset);
             positions.Add(new WeakReference<DocumentPosition>(p));
             return p;
         }
-        public DocumentRange CreateRange(int start, int length) => new DocumentRange(CreatePosition(start), CreatePosition(start + length));
+        private DocumentRange CreateRange(int start, int length) => new DocumentRange(CreatePosition(start), CreatePosition(start + length));
         public string GetText(DocumentRange range) => box.Text.Substring(range.Start.Offset, range.Length);
         public void BeginUpdate() { box.SuspendLayout(); }
         public void EndUpdate() { box.ResumeLayout(); }

@@ -42,7 +42,7 @@ namespace DevExpress.XtraTab
     public class TabPageChangedEventArgs : EventArgs
     {
         public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
-        public XtraTabPage PrevPage { get; }
+        private XtraTabPage PrevPage { get; }
         public XtraTabPage Page { get; }
     }
     public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);

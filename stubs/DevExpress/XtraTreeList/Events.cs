@@ -35,7 +35,7 @@ namespace DevExpress.XtraTreeList
     public class BeforeFocusNodeEventArgs : NodeEventArgs
     {
         public BeforeFocusNodeEventArgs(TreeListNode node) : base(node) { }
-        public bool CanFocus { get; set; } = true;
+        internal bool CanFocus { get; set; } = true;
     }
     public class CellEventArgs : NodeEventArgs
     {

@@ -108,7 +108,7 @@ namespace DevExpress.XtraTreeList
         public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
         public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
         public event CustomDrawNodeCellEventHandler CustomDrawNodeCell;
-        public event CustomDrawNodeIndicatorEventHandler CustomDrawNodeIndicator;
+        private event CustomDrawNodeIndicatorEventHandler CustomDrawNodeIndicator;
         public event CustomDrawBandHeaderEventHandler CustomDrawBandHeader;
         public event CustomDrawFooterCellEventHandler CustomDrawFooterCell;
         public event BandEventHandler BandWidthChanged;

@@ -47,9 +47,9 @@ namespace RaldaZa.QD2013
         public bool ConfigJssAndBl()
         {
             FyItem fy = Element as FyItem;
-            if (fy != null && FieldName == "JSS")
+            if (fy != null && FieldName == nameof(FyItem.JSS))
                 fy.JSS = ValueAs<string>();
-            else if (fy != null && FieldName == "BL")
+            else if (fy != null && FieldName == nameof(FyItem.BL))
                 fy.BL = ValueAs<string>();
             return true;
         }

@@ -23,7 +23,7 @@ namespace DevExpress.Utils.Drawing
         public XPaint Paint { get; } = new XPaint();
         public Pen GetPen(Color c) { if (!pens.TryGetValue(c, out var p)) pens[c] = p = new Pen(c); return p; }
         public Pen GetPen(Color c, int width) => new Pen(c, width);
-        public Brush GetSolidBrush(Color c) { if (!brushes.TryGetValue(c, out var b)) brushes[c] = b = new SolidBrush(c); return b; }
+        internal Brush GetSolidBrush(Color c) { if (!brushes.TryGetValue(c, out var b)) brushes[c] = b = new SolidBrush(c); return b; }
         public void FillRectangle(Brush b, Rectangle r) => Graphics.FillRectangle(b, r);
         public void FillRectangle(Brush b, RectangleF r) => Graphics.FillRectangle(b, r);
         public void FillRectangle(Color c, Rectangle r) => Graphics.FillRectangle(GetSolidBrush(c), r);

@@ -19,11 +19,11 @@ namespace DevExpress.Utils.Menu
         public ImageOptions ImageOptions { get; } = new ImageOptions();
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
-        public bool BeginGroup { get; set; }
+        internal bool BeginGroup { get; set; }
         public object Tag { get; set; }
         public Keys Shortcut { get; set; }
         public event EventHandler Click;
-        public void GenerateClickEvent() => Click?.Invoke(this, EventArgs.Empty);
+        private void GenerateClickEvent() => Click?.Invoke(this, EventArgs.Empty);
         internal virtual ToolStripItem ToToolStrip()
         {
             var i = new ToolStripMenuItem(Caption, Image) { Enabled = Enabled, Visible = Visible, Tag = this, ShortcutKeys = Shortcut };
@@ -58,7 +58,7 @@ namespace DevExpress.Utils.Menu
         public DXSubMenuItem() { }
         public DXSubMenuItem(string caption) : base(caption) { }
         public DXMenuItemCollection Items { get; } = new DXMenuItemCollection();
-        public event EventHandler BeforePopup;
+        private event EventHandler BeforePopup;
         internal override ToolStripItem ToToolStrip()
         {
             var i = (ToolStripMenuItem)base.ToToolStrip();

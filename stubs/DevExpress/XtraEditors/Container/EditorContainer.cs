@@ -15,8 +15,8 @@ namespace DevExpress.XtraEditors.Container
         public ToolTipController ToolTipController { get; set; }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public BaseEdit ActiveEditor { get; protected set; }
-        public bool IsInitializing { get; private set; }
-        public event KeyEventHandler EditorKeyDown;
+        internal bool IsInitializing { get; private set; }
+        private event KeyEventHandler EditorKeyDown;
         public event KeyEventHandler EditorKeyUp;
         public event KeyPressEventHandler EditorKeyPress;
         public virtual void BeginInit() => IsInitializing = true;

@@ -24,8 +24,8 @@ namespace DevExpress.XtraEditors.Controls
         public int Width { get; set; } = -1;
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
-        public bool IsLeft { get; set; }
-        public ImageLocation ImageLocation { get; set; }
+        internal bool IsLeft { get; set; }
+        private ImageLocation ImageLocation { get; set; }
         public Image Image { get; set; }
         public ImageOptions ImageOptions { get; } = new ImageOptions();
         public object Tag { get; set; }
@@ -33,7 +33,7 @@ namespace DevExpress.XtraEditors.Controls
         public SuperToolTip SuperTip { get; set; }
         public Keys Shortcut { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public EditorButtonCollection Collection { get; internal set; }
+        internal EditorButtonCollection Collection { get; set; }
         public int Index => Collection?.IndexOf(this) ?? -1;
         public string GetText()
         {
@@ -53,7 +53,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButtonCollection : Collection<EditorButton>
     {
-        public event EventHandler CollectionChanged;
+        internal event EventHandler CollectionChanged;
         internal EditorButton DefaultButton;
         public void AddRange(EditorButton[] buttons) { foreach (var b in buttons) Add(b); }
         public EditorButton this[string caption] { get { foreach (var b in this) if (b.Caption == caption) return b; return null; } }
@@ -79,7 +79,7 @@ namespace DevExpress.XtraEditors.Controls
     {
         public ChangingEventArgs(object oldValue, object newValue) : this(oldValue, newValue, false) { }
         public ChangingEventArgs(object oldValue, object newValue, bool cancel) : base(cancel) { OldValue = oldValue; NewValue = newValue; }
-        public object OldValue { get; }
+        private object OldValue { get; }
         public object NewValue { get; set; }
     }
     public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);

@@ -16,7 +16,7 @@ namespace DevExpress.XtraEditors.Controls
     public class ClosedEventArgs : EventArgs
     {
         public ClosedEventArgs(PopupCloseMode closeMode) { CloseMode = closeMode; }
-        public PopupCloseMode CloseMode { get; }
+        private PopupCloseMode CloseMode { get; }
     }
     public delegate void ClosedEventHandler(object sender, ClosedEventArgs e);
 
@@ -26,8 +26,8 @@ namespace DevExpress.XtraEditors.Controls
         public CloseUpEventArgs(object value, bool acceptValue) : this(value, acceptValue, PopupCloseMode.Normal) { }
         public CloseUpEventArgs(object value, bool acceptValue, PopupCloseMode closeMode) { Value = value; AcceptValue = acceptValue; CloseMode = closeMode; }
         public object Value { get; set; }
-        public bool AcceptValue { get; set; }
-        public PopupCloseMode CloseMode { get; }
+        internal bool AcceptValue { get; set; }
+        private PopupCloseMode CloseMode { get; }
     }
     public delegate void CloseUpEventHandler(object sender, CloseUpEventArgs e);
 
@@ -64,7 +64,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ComboBoxItemCollection : CollectionBase
     {
-        public event CollectionChangeEventHandler CollectionChanged;
+        private event CollectionChangeEventHandler CollectionChanged;
         public object this[int index] { get => List[index]; set => List[index] = value; }
         public int Add(object item) => List.Add(item);
         public void AddRange(object[] items) { foreach (var i in items) List.Add(i); }

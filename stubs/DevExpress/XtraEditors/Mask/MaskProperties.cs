@@ -10,7 +10,7 @@ namespace DevExpress.XtraEditors.Mask
         public MaskType MaskType { get; set; }
         public string EditMask { get; set; } = string.Empty;
         public bool UseMaskAsDisplayFormat { get; set; }
-        public bool IgnoreMaskBlank { get; set; } = true;
+        private bool IgnoreMaskBlank { get; set; } = true;
         public CultureInfo Culture { get; set; }
         public void Assign(MaskProperties m) { MaskType = m.MaskType; EditMask = m.EditMask; UseMaskAsDisplayFormat = m.UseMaskAsDisplayFormat; IgnoreMaskBlank = m.IgnoreMaskBlank; }
     }

@@ -33,7 +33,6 @@ namespace DevExpress.XtraEditors.Repository
         public ContextMenuStrip ContextMenuStrip { get; set; }
         public BaseEdit OwnerEdit { get; internal set; }
         public bool IsLockUpdate => updates > 0;
-        public virtual string EditorTypeName => "BaseEdit";
 
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
@@ -47,7 +46,7 @@ namespace DevExpress.XtraEditors.Repository
         public event MouseEventHandler MouseDown;
         public event MouseEventHandler MouseUp;
         public event CancelEventHandler Validating;
-        public event EventHandler PropertiesChanged;
+        private event EventHandler PropertiesChanged;
 
         public void BeginUpdate() => updates++;
         public void EndUpdate() { if (updates > 0 && --updates == 0) OnPropertiesChanged(); }
@@ -56,7 +55,7 @@ namespace DevExpress.XtraEditors.Repository
         protected internal virtual void OnPropertiesChanged() { if (updates > 0) return; OwnerEdit?.RefreshProperties(); PropertiesChanged?.Invoke(this, EventArgs.Empty); }
 
         protected virtual BaseEdit CreateEditorCore() => new TextEdit();
-        public BaseEdit CreateEditor() { var e = CreateEditorCore(); e.inplace = true; e.AssignProperties(this); return e; }
+        internal BaseEdit CreateEditor() { var e = CreateEditorCore(); e.inplace = true; e.AssignProperties(this); return e; }
 
         public virtual void Assign(RepositoryItem item)
         {

@@ -13,7 +13,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemPopupBase : RepositoryItemButtonEdit
     {
         protected override EditorButton CreateDefaultButton() => new EditorButton(ButtonPredefines.Combo);
-        public override string EditorTypeName => "PopupBaseEdit";
         public Size PopupFormSize { get; set; }
         public Size PopupFormMinSize { get; set; }
         public bool PopupSizeable { get; set; } = true;
@@ -22,13 +21,13 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowPopupCloseButton { get; set; } = true;
         public bool CloseOnLostFocus { get; set; } = true;
         public bool CloseOnOuterMouseClick { get; set; } = true;
-        public bool ImmediatePopup { get; set; }
-        public bool AllowDropDownWhenReadOnly { get; set; }
+        internal bool ImmediatePopup { get; set; }
+        internal bool AllowDropDownWhenReadOnly { get; set; }
         public ShowDropDown ShowDropDown { get; set; }
         public AppearanceObject AppearanceDropDown { get; } = new AppearanceObject();
         public event EventHandler Popup;
-        public event CancelEventHandler QueryPopUp;
-        public event CancelEventHandler QueryCloseUp;
+        private event CancelEventHandler QueryPopUp;
+        private event CancelEventHandler QueryCloseUp;
         public event CloseUpEventHandler CloseUp;
         public event ClosedEventHandler Closed;
         protected internal void RaisePopup(EventArgs e) => Popup?.Invoke(Sender, e);
@@ -49,13 +48,12 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemComboBox : RepositoryItemPopupBase
     {
-        public override string EditorTypeName => "ComboBoxEdit";
         protected override BaseEdit CreateEditorCore() => new ComboBoxEdit();
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
-        public int DropDownRows { get; set; } = 7;
-        public bool Sorted { get; set; }
+        internal int DropDownRows { get; set; } = 7;
+        private bool Sorted { get; set; }
         public event EventHandler SelectedIndexChanged;
-        public event EventHandler SelectedValueChanged;
+        private event EventHandler SelectedValueChanged;
         protected internal void RaiseSelectedIndexChanged(EventArgs e) { SelectedIndexChanged?.Invoke(Sender, e); SelectedValueChanged?.Invoke(Sender, e); }
         public override void Assign(RepositoryItem item)
         {
@@ -66,10 +64,9 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemImageComboBox : RepositoryItemComboBox
     {
-        public override string EditorTypeName => "ImageComboBoxEdit";
         protected override BaseEdit CreateEditorCore() => new ImageComboBoxEdit();
         public new ImageComboBoxItemCollection Items { get; } = new ImageComboBoxItemCollection();
-        public object SmallImages { get; set; }
+        private object SmallImages { get; set; }
         public override string GetDisplayText(FormatInfo format, object editValue) => Items.GetItem(editValue)?.Description ?? base.GetDisplayText(format, editValue);
         public override void Assign(RepositoryItem item)
         {
@@ -80,7 +77,6 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemCheckedComboBoxEdit : RepositoryItemPopupBase
     {
-        public override string EditorTypeName => "CheckedComboBoxEdit";
         protected override BaseEdit CreateEditorCore() => new CheckedComboBoxEdit();
         public CheckedListBoxItemCollection Items { get; } = new CheckedListBoxItemCollection();
         public char SeparatorChar { get; set; } = ',';
@@ -89,7 +85,7 @@ namespace DevExpress.XtraEditors.Repository
         public string ValueMember { get; set; } = string.Empty;
         public bool ShowButtons { get; set; } = true;
         public string SelectAllItemCaption { get; set; }
-        public int DropDownRows { get; set; } = 7;
+        internal int DropDownRows { get; set; } = 7;
         public override void Assign(RepositoryItem item)
         {
             base.Assign(item);
@@ -99,7 +95,6 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
     {
-        public override string EditorTypeName => "PopupContainerEdit";
         protected override BaseEdit CreateEditorCore() => new PopupContainerEdit();
         public PopupContainerControl PopupControl { get; set; }
         public PopupSizeMode PopupSizeMode { get; set; }
@@ -116,11 +111,10 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemDateEdit : RepositoryItemPopupBase
     {
         public RepositoryItemDateEdit() { DisplayFormat.FormatType = EditFormat.FormatType = FormatType.DateTime; DisplayFormat.FormatString = EditFormat.FormatString = "d"; }
-        public override string EditorTypeName => "DateEdit";
         protected override BaseEdit CreateEditorCore() => new DateEdit();
         public DateTime MinValue { get; set; } = DateTime.MinValue;
         public DateTime MaxValue { get; set; } = DateTime.MaxValue;
-        public DateTime NullDate { get; set; } = DateTime.MinValue;
+        internal DateTime NullDate { get; set; } = DateTime.MinValue;
         public bool ShowToday { get; set; } = true;
         public string EditMask { get => Mask.EditMask; set => Mask.EditMask = value; }
         public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();
@@ -134,7 +128,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
     {
         public RepositoryItemTimeEdit() { DisplayFormat.FormatType = EditFormat.FormatType = FormatType.DateTime; DisplayFormat.FormatString = EditFormat.FormatString = "T"; }
-        public override string EditorTypeName => "TimeEdit";
     }
 
     public class RepositoryItemLookUpEditBase : RepositoryItemPopupBase
@@ -142,17 +135,17 @@ namespace DevExpress.XtraEditors.Repository
         public object DataSource { get; set; }
         public string DisplayMember { get; set; } = string.Empty;
         public string ValueMember { get; set; } = string.Empty;
-        public int DropDownRows { get; set; } = 7;
+        internal int DropDownRows { get; set; } = 7;
         public bool ShowHeader { get; set; } = true;
         internal System.Collections.IList Rows => ListBindingHelper.GetList(DataSource) as System.Collections.IList;
         internal static object Field(object row, string member) => string.IsNullOrEmpty(member) || row == null ? row : TypeDescriptor.GetProperties(row).Find(member, true)?.GetValue(row);
-        public object GetDataSourceRowByKeyValue(object value)
+        internal object GetDataSourceRowByKeyValue(object value)
         {
             var rows = Rows; if (rows == null) return null;
             foreach (var r in rows) if (Equals(Field(r, ValueMember), value) || Field(r, ValueMember)?.ToString() == value?.ToString()) return r;
             return null;
         }
-        public object GetDisplayValueByKeyValue(object value) => Field(GetDataSourceRowByKeyValue(value), DisplayMember);
+        private object GetDisplayValueByKeyValue(object value) => Field(GetDataSourceRowByKeyValue(value), DisplayMember);
         public override string GetDisplayText(FormatInfo format, object editValue)
         {
             var d = GetDisplayValueByKeyValue(editValue);
@@ -167,13 +160,11 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase
     {
-        public override string EditorTypeName => "LookUpEdit";
         protected override BaseEdit CreateEditorCore() => new LookUpEdit();
     }
 
     public class RepositoryItemCheckEdit : RepositoryItem
     {
-        public override string EditorTypeName => "CheckEdit";
         protected override BaseEdit CreateEditorCore() => new CheckEdit();
         public string Caption { get; set; } = string.Empty;
         public CheckStyles CheckStyle { get; set; }
@@ -181,10 +172,10 @@ namespace DevExpress.XtraEditors.Repository
         public int RadioGroupIndex { get; set; } = -1;
         public object ValueChecked { get; set; } = true;
         public object ValueUnchecked { get; set; } = false;
-        public object ValueGrayed { get; set; }
-        public bool AllowGrayed { get; set; }
+        private object ValueGrayed { get; set; }
+        internal bool AllowGrayed { get; set; }
         public event EventHandler CheckedChanged;
-        public event EventHandler CheckStateChanged;
+        private event EventHandler CheckStateChanged;
         protected internal void RaiseCheckedChanged(EventArgs e) { CheckedChanged?.Invoke(Sender, e); CheckStateChanged?.Invoke(Sender, e); }
         public CheckState GetCheckState(object value)
         {

@@ -11,15 +11,14 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemTextEdit : RepositoryItem
     {
         TextEditStyles style;
-        public override string EditorTypeName => "TextEdit";
         protected override BaseEdit CreateEditorCore() => new TextEdit();
         public MaskProperties Mask { get; } = new MaskProperties();
         public int MaxLength { get; set; }
-        public char PasswordChar { get; set; }
+        internal char PasswordChar { get; set; }
         public bool UseSystemPasswordChar { get; set; }
-        public CharacterCasing CharacterCasing { get; set; }
+        internal CharacterCasing CharacterCasing { get; set; }
         public bool ValidateOnEnterKey { get; set; }
-        public string NullValuePrompt { get; set; }
+        private string NullValuePrompt { get; set; }
         public bool HideSelection { get; set; } = true;
         public bool AutoComplete { get; set; } = true;
         public TextEditStyles TextEditStyle { get => style; set { style = value; OnPropertiesChanged(); } }
@@ -34,10 +33,9 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit
     {
-        public override string EditorTypeName => "MemoEdit";
         protected override BaseEdit CreateEditorCore() => new MemoEdit();
         public bool AcceptsReturn { get; set; } = true;
-        public bool AcceptsTab { get; set; }
+        internal bool AcceptsTab { get; set; }
         public ScrollBars ScrollBars { get; set; } = ScrollBars.Vertical;
         public bool WordWrap { get; set; } = true;
         public int LinesCount { get; set; }
@@ -52,7 +50,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public RepositoryItemButtonEdit() { Buttons.Add(CreateDefaultButton()); Buttons.DefaultButton = Buttons[0]; }
         protected virtual EditorButton CreateDefaultButton() => new EditorButton();
-        public override string EditorTypeName => "ButtonEdit";
         protected override BaseEdit CreateEditorCore() => new ButtonEdit();
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
         public event ButtonPressedEventHandler ButtonClick;
@@ -69,12 +66,11 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
     {
         public RepositoryItemSpinEdit() { Buttons.DefaultButton = null; Buttons[0].Kind = ButtonPredefines.SpinUp; Buttons.Add(new EditorButton(ButtonPredefines.SpinDown)); }
-        public override string EditorTypeName => "SpinEdit";
         protected override BaseEdit CreateEditorCore() => new SpinEdit();
         public decimal MinValue { get; set; }
         public decimal MaxValue { get; set; }
         public decimal Increment { get; set; } = 1m;
-        public bool IsFloatValue { get; set; } = true;
+        private bool IsFloatValue { get; set; } = true;
         public override void Assign(RepositoryItem item)
         {
             base.Assign(item);
