@@ -147,7 +147,7 @@ namespace RaldaZa.QD2013.Actions
                 if (openFrm.IsCloseCurrentDocument)
                 {
                     var app = workspace.App;
-                    new CloseYsWjAction(workspace).PerformAction(app);
+                    new DocumentCloseAction.CloseDocumentAction(workspace).PerformAction(app);
                 }
                 if (openFrm.IsOpenNewDocument)
                 {

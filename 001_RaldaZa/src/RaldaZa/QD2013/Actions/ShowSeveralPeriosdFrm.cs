@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.Model.验工.目录;
 
 namespace RaldaZa.QD2013.Actions
 {

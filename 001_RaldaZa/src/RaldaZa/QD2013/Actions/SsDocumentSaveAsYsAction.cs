@@ -89,7 +89,7 @@ namespace RaldaZa.QD2013.Actions
             // current project goes away.
             if (saveFrm.IsCloseCurrentDocument)
             {
-                AppWorkspaceAction action = new CloseCurDocumentAction(workspace);
+                AppWorkspaceAction action = new DocumentCloseAction.CloseDocumentAction(workspace);
                 if (action != null)
                 {
                     action.PerformAction(workspace.App);

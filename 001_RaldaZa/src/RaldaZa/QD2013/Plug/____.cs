@@ -13,7 +13,7 @@ namespace RaldaZa.QD2013.Plug
             // Set before the window is built, so its construction sees it; each call replaces the
             // previous handler.
             JjCommon.UpdateShGcIntf = new UpdateShBg();
-            return new 审核报告窗体();
+            return new PrepareExplanation.AuditForm();
         }
     }
 }
