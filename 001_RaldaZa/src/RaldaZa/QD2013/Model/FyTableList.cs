@@ -32,6 +32,8 @@ namespace RaldaZa.QD2013.Model
 
         public FyTable Zygczgj() { return Get(FyTableType.FyZyzgj); }
 
+        public FyTable Zypwbhgj() { return Get(FyTableType.FyZypwbhgj); }
+
         public FyTable Spxcqz() { return Get(FyTableType.FySpxcqz); }
 
         public FyTable Yzgj() { return Get(FyTableType.FyYzGj); }

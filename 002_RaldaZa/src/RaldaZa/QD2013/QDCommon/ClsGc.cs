@@ -45,6 +45,8 @@ namespace RaldaZa.QD2013.QDCommon
         {
             Reset();
         }
+
+        public static GcCalcWsRule Current => GcDefaultSetting.DefWsRule;
     }
     #endregion
 
