@@ -117,7 +117,7 @@ namespace GridEditing
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void DisposeContainer(object container, bool disposing)
-        { ((ContainerControl)container).Dispose(disposing); }
+        { ((GridEditorPanel)container).Dispose(disposing); }
 
         /// <summary>
         /// SuspendLayout calls nest. Layout resumes only after an equal number of ResumeLayout
@@ -384,7 +384,7 @@ namespace GridEditing
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static uint HashString(object text)
-        { return StringHasher.ComputeStringHash(((string)text)); }
+        { return RaldaZa.QD2013.AppWorkspace1.ComputeStringHash(((string)text)); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetCfgItemItems(object item)

@@ -14,8 +14,8 @@ namespace HjcqJt9TPUlCTI1pFV9
     class CodeRangeFilter
     {
         private bool isParsed;
-        private List<hHiVjq9sqOstx3moorI> includeRanges;
-        private List<hHiVjq9sqOstx3moorI> excludeRanges;
+        private List<CodeRanges.CodeRangeFilter> includeRanges;
+        private List<CodeRanges.CodeRangeFilter> excludeRanges;
         private string sourceText;
         private string lb;
         private string itemsText;
@@ -29,8 +29,8 @@ namespace HjcqJt9TPUlCTI1pFV9
             // Starts unparsed with empty lists and empty items text, so an unconfigured filter
             // excludes nothing and includes nothing.
             SetParsed(false);
-            SetIncludeRanges(new List<hHiVjq9sqOstx3moorI>());
-            SetExcludeRanges(new List<hHiVjq9sqOstx3moorI>());
+            SetIncludeRanges(new List<CodeRanges.CodeRangeFilter>());
+            SetExcludeRanges(new List<CodeRanges.CodeRangeFilter>());
             SetItemsText("");
         }
 
@@ -47,25 +47,25 @@ namespace HjcqJt9TPUlCTI1pFV9
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private List<hHiVjq9sqOstx3moorI> GetIncludeRanges()
+        private List<CodeRanges.CodeRangeFilter> GetIncludeRanges()
         {
             return includeRanges;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SetIncludeRanges(List<hHiVjq9sqOstx3moorI> ranges)
+        private void SetIncludeRanges(List<CodeRanges.CodeRangeFilter> ranges)
         {
             includeRanges = ranges;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private List<hHiVjq9sqOstx3moorI> GetExcludeRanges()
+        private List<CodeRanges.CodeRangeFilter> GetExcludeRanges()
         {
             return excludeRanges;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SetExcludeRanges(List<hHiVjq9sqOstx3moorI> ranges)
+        private void SetExcludeRanges(List<CodeRanges.CodeRangeFilter> ranges)
         {
             excludeRanges = ranges;
         }
@@ -91,7 +91,7 @@ namespace HjcqJt9TPUlCTI1pFV9
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void AddRanges(string text, List<hHiVjq9sqOstx3moorI> ranges)
+        private void AddRanges(string text, List<CodeRanges.CodeRangeFilter> ranges)
         {
             if (string.IsNullOrEmpty(text))
             {
@@ -102,7 +102,7 @@ namespace HjcqJt9TPUlCTI1pFV9
             string[] parts = text.Split(new char[]{ ',', ';'});
             for (int i = 0; i < parts.Length; ++i)
             {
-                hHiVjq9sqOstx3moorI range = new hHiVjq9sqOstx3moorI(parts[i]);
+                CodeRanges.CodeRangeFilter range = new CodeRanges.CodeRangeFilter(parts[i]);
                 // Each range takes the category current at parse time.
                 range.SetMode(GetCategory());
                 ranges.Add(range);
@@ -244,7 +244,7 @@ namespace HjcqJt9TPUlCTI1pFV9
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool ContainsCode(string code, List<hHiVjq9sqOstx3moorI> ranges)
+        private bool ContainsCode(string code, List<CodeRanges.CodeRangeFilter> ranges)
         {
             // An empty list matches nothing, so without include ranges no code passes.
             return ranges.Any(qfRange => qfRange.IsCodeInRange(code));

@@ -94,7 +94,7 @@ namespace 签证及索赔计价表
             this.repositoryItemComboBox2.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Minus)});
             this.repositoryItemComboBox2.Name = "repositoryItemComboBox2";
-            this.repositoryItemComboBox2.Closed += new DevExpress.XtraEditors.Controls.ClosedEventHandler(this.repositoryItemComboBox2_Closed);
+            this.repositoryItemComboBox2.Closed += new DevExpress.XtraEditors.Controls.ClosedEventHandler(this.tlQzjspDetail_CloseUp);
             // 
             // repositoryItemTextEdit1
             // 
@@ -346,7 +346,7 @@ namespace 签证及索赔计价表
             this.tlQzjspDetail.Size = new System.Drawing.Size(984, 291);
             this.tlQzjspDetail.TabIndex = 2;
             this.tlQzjspDetail.OnFocusedNodeChanged += new System.Action<object, DevExpress.XtraTreeList.Nodes.TreeListNode, DevExpress.XtraTreeList.Nodes.TreeListNode>(this.tlQzjspDetail_FocusedNodeChanged);
-            this.tlQzjspDetail.CustomDrawNodeCell += new DevExpress.XtraTreeList.CustomDrawNodeCellEventHandler(this.tlQzjspDetail_CustomDrawNodeCell);
+            this.tlQzjspDetail.CustomDrawNodeCell += new DevExpress.XtraTreeList.CustomDrawNodeCellEventHandler(this.tlQzjspDetail_DrawFyItemRed);
             this.tlQzjspDetail.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tlQzjspDetail_KeyDown);
             // 
             // treeListBand1

@@ -16,6 +16,9 @@ namespace 专项技术措施暂估价
     /// </summary>
     public class ZXJSCSZGJBandHelper : ElementListBandHelper<专项技术措施暂估价窗体>
     {
+        public ZXJSCSZGJBandHelper(专项技术措施暂估价窗体 form) : base(form)
+        {
+        }
         public override void DoAfterSeValue(Element element, string fieldname)
         {
             View.Workspace.RefreshView(true);

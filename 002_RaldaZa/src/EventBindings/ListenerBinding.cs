@@ -16,5 +16,10 @@ namespace EventBindings
             Source = source;
             Listener = listener;
         }
+
+        // 构造函数开头对基类构造的调用，无事可做
+        static void Initialize(object o)
+        {
+        }
     }
 }

@@ -26,6 +26,9 @@ namespace SerialModel {
             Text = new TextValue(null);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
+        public SerialNode(double numberValue) : this(0, null, 0, null, numberValue, 0) {
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public void WriteByte(byte value) {
             // Doubling needs a non-empty Buffer. A zero-length buffer stays at zero and the write
             // then throws. For example, 64 bytes grow to 128.
@@ -89,6 +92,9 @@ namespace Groups {
         public NamedGroup(string name, SerialNode[] items) {
             Name = name;
             Items = items;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public NamedGroup(string name) : this(name, null) {
         }
         public int count {
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -55,7 +55,7 @@ namespace App.ProjectCommands
             }
             else
             {
-                doc = NewProjectFrm.GenerateNewDocument(null);
+                doc = NewProjectFrm_cq.GenerateNewDocument(null);
             }
 
             // A null document means the wizard produced nothing, so no workspace is opened.

@@ -32,6 +32,14 @@ namespace 费用编辑.Actions
             new Numbering().SetFyItemProp(fyItem, fyList, FyTableType, updateBl, prevBh, fyItemBl);
         }
 
+        /// <summary>在其他费项下增加子项</summary>
+        public FyItem QTFFyItemAdd(IDocumentWorkspace workspace, FyItem parent)
+        {
+            FyItem item = parent.FyItems.Add();
+            SetFyItemProp(item, fyView.FyTable.FyItems, fyView.GetFyTableType(), true);
+            return item;
+        }
+
         /// <summary>当前项目改为独立取费，用视图的费用表</summary>
         public void Setdlqf(IDocumentWorkspace workspace)
         {

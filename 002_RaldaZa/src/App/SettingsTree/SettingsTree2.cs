@@ -246,6 +246,11 @@
                 return (string)left == (string)right;
             }
 
+            // 构造函数开头对基类构造的调用，无事可做
+            static void InitializeInstance(object o)
+            {
+            }
+
             internal static void EnsureInitialized()
             {
                 RuntimeBootstrap.Initialize();

@@ -1,7 +1,4 @@
-using RaldaZa.QD2013.Core;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.WorkSpace.Class;
-using RaldaZa.QD2013.WorkSpace.Helper;
 using RaldaZa.UIControl;
 using System;
 using System.Drawing;
@@ -52,9 +49,9 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (wNnLp1GIBNx != null))
+            if (disposing && (components != null))
             {
-                wNnLp1GIBNx.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
 using System.IO;
-using RaldaZa.QD2013.QDCommon.DefaultConfig;
 using RaldaZa.QD2013.QDBusiness;
 
 namespace RaldaZa.QD2013.WorkSpace.Forms

@@ -21,20 +21,14 @@ using QdBool = System.Boolean;
 using LenType = System.Int32;
 using TextType = System.String;
 using DateType = System.DateTime;
-using QdType = Model.Element;
 using ListType = System.Collections.IList;
 using ArrayType = System.Array;
-using Util = RaldaZa.QD2013.Util;
-using Table = Model.DataTable;
-using Row = Model.DataRow;
-using Column = Model.DataColumn;
 using Var = System.Object;
 using Int = System.Int32;
 using Double = System.Double;
 using String = System.String;
 using Object = System.Object;
 using Button = System.Object;
-using QdNetMvc = BLL.ServiceReference;
 
 namespace RaldaZa.QD2013.WorkSpace.Forms
 {

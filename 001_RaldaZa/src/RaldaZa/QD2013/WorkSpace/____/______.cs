@@ -1,12 +1,8 @@
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.UI;
 using RaldaZa.UIControl;
-using RaldaZa.QD2013.Model.工程精度;
 using DevExpress.XtraGrid.Views.Grid;
-using RaldaZa.QD2013.Data.Logic;
-using RaldaZa.CxThreadProcess;
 
 namespace RaldaZa.QD2013.WorkSpace.输入设置
 {
@@ -16,7 +12,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
         /// Keeps a precision entry only when its name exactly equals the selected tab's caption, so
         /// renaming either one hides the entry.
         /// </summary>
-        private bool ShouldShow(AccuracyModel m)
+        private bool ShouldShow(AccuracyRule m)
         {
             // Exact case-sensitive string comparison; throws if no tab is selected.
             return m.Name == this.tcl_工程信息.SelectedTab.Text;

@@ -14,9 +14,9 @@ namespace RaldaZa.QD2013.WorkSpace.Forms.UnifiedPricing
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && D1WLhNjO2Ih != null)
+            if (disposing && components != null)
             {
-                D1WLhNjO2Ih.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

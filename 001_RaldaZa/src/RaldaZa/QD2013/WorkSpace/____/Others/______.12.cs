@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.Model;
-using RaldaZa.Report;
-using RaldaZa.WorkSpace;
 namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
 {
     public partial class 局部汇总窗体 : Form
@@ -34,10 +32,10 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                     if (!qdItem.Selected) qdItem.RemoveThis();
                 }
             };
-            Action<CatalogList<ZFxgc>> DeleteZmlItems = null;
+            Action<CatalogList<Fxgc>> DeleteZmlItems = null;
             // Assigned after the null declaration so the delegate body can call itself
             // recursively; a single-statement initialiser could not refer to DeleteZmlItems.
-            DeleteZmlItems = delegate(CatalogList<ZFxgc> mlItems)
+            DeleteZmlItems = delegate(CatalogList<Fxgc> mlItems)
             {
                 // Walks backwards because RemoveThis drops the item from this list; going forwards
                 // would skip the element that slides into the removed slot.

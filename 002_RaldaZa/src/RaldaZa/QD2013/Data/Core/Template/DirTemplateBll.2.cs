@@ -52,8 +52,8 @@ namespace RaldaZa.QD2013.Data.Core.Template
 
             // Saving and then reloading replaces the in-memory tree with the file's contents.
             // newRow then belongs to the old tree, but its id can still be read.
-            lN9sDYboeX8.Save(e3SsDkq9Wt6);
-            lN9sDYboeX8 = (XElement)XElement.Load(e3SsDkq9Wt6);
+            lN9sDYboeX8.Save(path);
+            lN9sDYboeX8 = (XElement)XElement.Load(path);
 
             return newRow.Attribute("id").Value;
         }
@@ -84,8 +84,8 @@ namespace RaldaZa.QD2013.Data.Core.Template
 
             row1.FirstOrDefault().Attribute("rtn").Value = (rows.FirstOrDefault() + 1).ToString();
 
-            lN9sDYboeX8.Save(e3SsDkq9Wt6);
-            lN9sDYboeX8 = (XElement)XElement.Load(e3SsDkq9Wt6);
+            lN9sDYboeX8.Save(path);
+            lN9sDYboeX8 = (XElement)XElement.Load(path);
 
             return newRow.Attribute("id").Value;
         }
@@ -114,8 +114,8 @@ namespace RaldaZa.QD2013.Data.Core.Template
             // FirstOrDefault used by Insert.
             row1.Single<XElement>().Attribute("rtn").Value = (rows.FirstOrDefault() + 1).ToString();
 
-            lN9sDYboeX8.Save(e3SsDkq9Wt6);
-            lN9sDYboeX8 = (XElement)XElement.Load(e3SsDkq9Wt6);
+            lN9sDYboeX8.Save(path);
+            lN9sDYboeX8 = (XElement)XElement.Load(path);
 
             //返回数据
             return newRow.Attribute("id").Value;
@@ -149,8 +149,8 @@ namespace RaldaZa.QD2013.Data.Core.Template
             // Single throws unless there is exactly one top-level tr.
             row1.Single<XElement>().Attribute("rtn").Value = (rows.FirstOrDefault() + 1).ToString();
 
-            lN9sDYboeX8.Save(e3SsDkq9Wt6);
-            lN9sDYboeX8 = (XElement)XElement.Load(e3SsDkq9Wt6);
+            lN9sDYboeX8.Save(path);
+            lN9sDYboeX8 = (XElement)XElement.Load(path);
 
             //返回数据
             return newRow.Attribute("id").Value;
@@ -164,7 +164,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         public void Update(string fieldName, string fieldValue, string id)
         {
             //透过ID值找到父节点
-            lN9sDYboeX8 = (XElement)XElement.Load(e3SsDkq9Wt6);
+            lN9sDYboeX8 = (XElement)XElement.Load(path);
             // The tree is reloaded first, so the search sees what was last saved to the file
             // rather than any unsaved edits.
             XElement source = lN9sDYboeX8.Elements("tr").Select(r => r).FirstOrDefault();
@@ -177,7 +177,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             //更新元素
             searchResult.Attribute(fieldName).Value = fieldValue;
 
-            lN9sDYboeX8.Save(e3SsDkq9Wt6);
+            lN9sDYboeX8.Save(path);
         }
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             searchResult.SetAttributeValue("r2", searchSource.Attribute("r2").Value);
             searchResult.SetAttributeValue("r2Desc", searchSource.Attribute("r2Desc").Value);
 
-            lN9sDYboeX8.Save(e3SsDkq9Wt6);
+            lN9sDYboeX8.Save(path);
 
             // The source row is returned, not the updated target.
             return searchSource;
@@ -226,8 +226,8 @@ namespace RaldaZa.QD2013.Data.Core.Template
                 // If Save fails after Remove, the row stays removed in memory but not in the file,
                 // and the reload is skipped.
                 searchResult.Remove();
-                lN9sDYboeX8.Save(e3SsDkq9Wt6);
-                lN9sDYboeX8 = (XElement)XElement.Load(e3SsDkq9Wt6);
+                lN9sDYboeX8.Save(path);
+                lN9sDYboeX8 = (XElement)XElement.Load(path);
             }
             catch
             {
@@ -236,11 +236,11 @@ namespace RaldaZa.QD2013.Data.Core.Template
 
         private void UpdataDoc()
         {
-            lN9sDYboeX8.Save(e3SsDkq9Wt6);
+            lN9sDYboeX8.Save(path);
         }
         private void GetData()
         {
-            lN9sDYboeX8 = (XElement)XElement.Load(e3SsDkq9Wt6);
+            lN9sDYboeX8 = (XElement)XElement.Load(path);
         }
 
         /// <summary>

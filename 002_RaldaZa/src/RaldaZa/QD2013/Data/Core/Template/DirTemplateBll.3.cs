@@ -129,7 +129,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             // The query is lazy, so this re-reads the counter. It still gets the pre-insert value,
             // because the counter attribute has not changed yet.
             r.FirstOrDefault().Attribute("PROPERTYID").Value = (ids.FirstOrDefault() + 1).ToString();
-            lN9sDYboeX8.Save(e3SsDkq9Wt6);
+            lN9sDYboeX8.Save(path);
             xbCsDnbsPfR();
             return (string)newEle.Attribute("ID");
         }
@@ -152,7 +152,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             // The counter advances just as in InsertPropertyTable, so ids stay unique across both
             // insert paths.
             r.FirstOrDefault().Attribute("PROPERTYID").Value = (ids.FirstOrDefault() + 1).ToString();
-            lN9sDYboeX8.Save(e3SsDkq9Wt6);
+            lN9sDYboeX8.Save(path);
             xbCsDnbsPfR();
             return (string)newEle.Attribute("ID");
         }
@@ -169,7 +169,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             {
                 // The attribute named by fieldName must already exist on the row, or this throws.
                 e.Attribute(fieldName).Value = fieldValue;
-                lN9sDYboeX8.Save(e3SsDkq9Wt6);
+                lN9sDYboeX8.Save(path);
             }
         }
         /// <summary>
@@ -185,7 +185,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             if (r != null && e != null)
             {
                 e.Remove();
-                lN9sDYboeX8.Save(e3SsDkq9Wt6);
+                lN9sDYboeX8.Save(path);
                 xbCsDnbsPfR();
             }
         }

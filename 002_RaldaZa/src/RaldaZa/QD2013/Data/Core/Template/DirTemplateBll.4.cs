@@ -26,7 +26,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             // original; the element itself never moves, so references to it stay attached.
             element.AddAfterSelf(node);
             node.Remove();
-            this.lN9sDYboeX8.Save(this.e3SsDkq9Wt6);
+            this.lN9sDYboeX8.Save(this.path);
             this.xbCsDnbsPfR();
         }
 
@@ -49,7 +49,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             // reference the caller holds to the old element is detached afterwards.
             node.AddAfterSelf(element);
             element.Remove();
-            this.lN9sDYboeX8.Save(this.e3SsDkq9Wt6);
+            this.lN9sDYboeX8.Save(this.path);
             this.xbCsDnbsPfR();
         }
 
@@ -106,7 +106,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
                 enumerable2.FirstOrDefault<XElement>().Add(item);
             }
             (from q in enumerable2 select q).FirstOrDefault<XElement>().Attribute("count").Value = (enumerable3.FirstOrDefault<int>() + 1).ToString();
-            this.lN9sDYboeX8.Save(this.e3SsDkq9Wt6);
+            this.lN9sDYboeX8.Save(this.path);
             this.xbCsDnbsPfR();
             return item.Attribute("index").Value;
         }
@@ -127,7 +127,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             XElement item = this.CreateSelectItem(enumerable3.FirstOrDefault<int>());
             element.AddBeforeSelf(item);
             (from q in enumerable2 select q).FirstOrDefault<XElement>().Attribute("count").Value = (enumerable3.FirstOrDefault<int>() + 1).ToString();
-            this.lN9sDYboeX8.Save(this.e3SsDkq9Wt6);
+            this.lN9sDYboeX8.Save(this.path);
             this.xbCsDnbsPfR();
             return item.Attribute("index").Value;
         }
@@ -150,7 +150,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             // Throws when the entry lacks an attribute named fieldName; no new attribute is
             // created. This edit saves without the refresh call the other changes make.
             element2.Attribute(fieldName).Value = fieldValue;
-            this.lN9sDYboeX8.Save(this.e3SsDkq9Wt6);
+            this.lN9sDYboeX8.Save(this.path);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -169,7 +169,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             }
             element.AddAfterSelf(node);
             node.Remove();
-            this.lN9sDYboeX8.Save(this.e3SsDkq9Wt6);
+            this.lN9sDYboeX8.Save(this.path);
             this.xbCsDnbsPfR();
         }
     }

@@ -43,7 +43,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
                     sourSta.Remove();
                     // Each successful change is written to disk straight away and the cached
                     // template is then reloaded.
-                    lN9sDYboeX8.Save(e3SsDkq9Wt6);
+                    lN9sDYboeX8.Save(path);
                     RefreshTemplate();
                 }
             }
@@ -68,7 +68,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             if (staNode != null && sourSta != null)
             {
                 sourSta.Remove();
-                lN9sDYboeX8.Save(e3SsDkq9Wt6);
+                lN9sDYboeX8.Save(path);
                 RefreshTemplate();
             }
         }
@@ -142,7 +142,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             // it.
             sourceStaNode.FirstOrDefault().SetAttributeValue("staNum", guess);
 
-            lN9sDYboeX8.Save(e3SsDkq9Wt6);
+            lN9sDYboeX8.Save(path);
         }
 
         #endregion
