@@ -232,16 +232,24 @@ namespace RaldaZa.QD2013
 
         public bool DoSave()
         {
+            return DoSave(true, true);
+        }
+
+        //关闭全部时逐个保存：两个开关都为 true，即完整保存（结束编辑、记入最近文件）
+        public bool DoSave(bool endEdit, bool addToMru)
+        {
             if (document == null)
                 return false;
             if (string.IsNullOrEmpty(document.FileName))
                 return DoSaveAs();
-            EndEdit();
+            if (endEdit)
+                EndEdit();
             Notify(ViewNotifyState.SaveData, false);
             using (FileStream fs = File.Create(document.FileName))
                 document.SaveToStream(fs);
             document.Modified = false;
-            AddToMruList();
+            if (addToMru)
+                AddToMruList();
             return true;
         }
 

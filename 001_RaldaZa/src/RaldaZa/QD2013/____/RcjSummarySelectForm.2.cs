@@ -179,7 +179,7 @@ namespace RaldaZa.QD2013.材料汇总
                 }
             }
             // With text entered, only items that have hole records are kept.
-            if (!string.IsNullOrEmpty(EyysZSXXZZ5.Text))
+            if (!string.IsNullOrEmpty(filterTextBox.Text))
             {
                 BandList = BandList.Where(m => (m.HLRecList != null) && m.HLRecList.Any()).ToList();
             }

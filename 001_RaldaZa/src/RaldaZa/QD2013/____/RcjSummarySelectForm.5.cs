@@ -563,6 +563,16 @@ namespace RaldaZa.QD2013.材料汇总
             {
                 return ((ZYCL)item).Myself;
             }
+
+            internal static bool GetZgclMyself(object item)
+            {
+                return ((ZGCL)item).Myself;
+            }
+
+            internal static bool IsInArray(object value, string[] array)
+            {
+                return Array.IndexOf(array, (string)value) >= 0;
+            }
         }
     }
 }

@@ -40,7 +40,7 @@ namespace RaldaZa.QD2013.材料汇总
         /// </summary>
         private bool FindMaterialNode(ClHzItem i)
         {
-            return i.MC.Contains(this.EyysZSXXZZ5.Text);
+            return i.MC.Contains(this.filterTextBox.Text);
         }
         /// <summary>
         /// Adds i to newBandList when the quota line k has no supplementary items, or when i's

@@ -1,6 +1,4 @@
 using RaldaZa.QD2013.Core;
-using RaldaZa.QD2013.EnumCommon;
-using RaldaZa.QD2013.Extension.材料汇总.Controls;
 using RaldaZa.QD2013.Model;
 using System;
 using System.Text.RegularExpressions;

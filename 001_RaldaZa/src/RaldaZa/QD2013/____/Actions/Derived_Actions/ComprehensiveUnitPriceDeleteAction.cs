@@ -11,7 +11,6 @@ using RaldaZa.UIControl;
 using DevExpress.XtraTreeList.Nodes;
 using 费用编辑.Actions;
 using 费用编辑.Forms;
-using 费用编辑.Helper.TreeListDragDrop;
 
 namespace RaldaZa.QD2013.费用编辑.Actions.Derived_Actions
 {
@@ -148,7 +147,7 @@ namespace RaldaZa.QD2013.费用编辑.Actions.Derived_Actions
                     }
 
                     ////刷新 费用汇总
-                    var svForm = this.FyView as IntegratedUnitPriceFrm;
+                    var svForm = this.FyView as 综合单价窗体;
                     if (svForm != null)
                     {
                         svForm.RefreshView(true);

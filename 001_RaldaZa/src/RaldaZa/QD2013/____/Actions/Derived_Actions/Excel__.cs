@@ -1,5 +1,3 @@
-using RaldaZa.Command.Argument;
-using RaldaZa.Document;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList.Nodes;
 using System.Windows.Forms;

@@ -1,7 +1,6 @@
 using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.HistoryMementos;
-using RaldaZa.QD2013.MainForm.Forms;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.UIControl;
@@ -17,6 +16,13 @@ namespace RaldaZa.QD2013.装材汇总.Actions.Derived_Actions
     {
         private ZpsClItem _targetZpsClItem;
         private InvokeDataActionKind lastInvokeDateActionKind;
+
+        public 套装材(装材汇总Form view, ZpsClItem item, InvokeDataActionKind kind)
+            : base(view)
+        {
+            _targetZpsClItem = item;
+            lastInvokeDateActionKind = kind;
+        }
 
         public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)
         {

@@ -1,14 +1,8 @@
 using System.Windows.Forms;
-using RaldaZa.CommonUnicode;
-using RaldaZa.Model.CommonClass;
 using RaldaZa.QD2013.BaseNavigation;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QdModel;
-using RaldaZa.QDViewModel.ViewActions;
-using RaldaZa.Setting;
 using RaldaZa.UIControl;
-using RaldaZa.QDViewModel.ViewDocuments;
 using RaldaZa.QD2013.装材汇总.Forms;
 using RaldaZa.QD2013.QdViewShare.基础数据导航.Forms;
 using DevExpress.XtraTreeList.Nodes;

@@ -1,7 +1,6 @@
 namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
 {
     using RaldaZa.Framework.Common;
-    using RaldaZa.Framework.DockForms;
     using RaldaZa.QD2013.HistoryMementos;
     using RaldaZa.QD2013.Model;
     using RaldaZa.QD2013.Model.工具类.ClHz;

@@ -1,5 +1,4 @@
 using RaldaZa.Framework.Core;
-using RaldaZa.QD2013.Forms.FeeForm;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Properties;
 using RaldaZa.QD2013.费用编辑.Forms.Shared;

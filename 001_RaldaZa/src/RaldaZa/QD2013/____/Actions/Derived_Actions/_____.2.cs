@@ -1,6 +1,5 @@
 using RaldaZa.Framework;
 using RaldaZa.Framework.Common;
-using RaldaZa.Framework.Document;
 using RaldaZa.QD2013.材料汇总.Forms;
 
 namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions

@@ -7,6 +7,7 @@ using RaldaZa.QD2013.QDCommon;
 using System.Windows.Forms;
 using System.ServiceModel;
 using RaldaZa.Framework;
+using RaldaZa.QD2013.装材汇总.Forms;
 
 namespace RaldaZa.QD2013.装材汇总.Actions.Derived_Actions
 {
@@ -14,6 +15,13 @@ namespace RaldaZa.QD2013.装材汇总.Actions.Derived_Actions
     {
         private RationData m_定额数据;
         private InvokeDataActionKind mInvokeDataKind;
+
+        public 套定额编号(装材汇总Form view, RationData data, InvokeDataActionKind kind)
+            : base(view)
+        {
+            m_定额数据 = data;
+            mInvokeDataKind = kind;
+        }
 
         public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)
         {

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.Forms;
 using RaldaZa.QD2013.HistoryMementos;
-using RaldaZa.QD2013.WorkFeatures;
 using RaldaZa.QD2013.QdViewShare;
 using RaldaZa.QD2013.Model;
 

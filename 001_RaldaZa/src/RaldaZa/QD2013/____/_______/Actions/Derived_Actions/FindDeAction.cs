@@ -1,4 +1,3 @@
-using RaldaZa.UIControl.Services;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.Model;
 

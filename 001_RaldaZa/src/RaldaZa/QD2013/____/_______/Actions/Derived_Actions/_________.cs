@@ -8,7 +8,7 @@ using System.Windows.Forms;
 namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Actions.Derived_Actions
 {
     [Cmd("主要材料表.从人材机汇总中选择")]
-    public class 从人材机汇总中选择 : Model.ZyclPriceViewAction
+    public class 从人材机汇总中选择 : ZyclPriceViewAction
     {
         public 从人材机汇总中选择(BaseClExpansionForm form) : base(form)
         {
