@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using RaldaZa.QD2013.DataCenter.DataCenter;
 using RaldaZa.QD2013.DataCenter.DataProcess;
-using RaldaZa.QD2013.QDMODEL.ModularModel;
 using RaldaZa.Framework.Core.CXAPI;
 using System.IO;
 using System.Data;

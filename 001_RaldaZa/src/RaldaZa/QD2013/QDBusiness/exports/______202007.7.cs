@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using RaldaZa.QD2013.Model;
 using System.Xml.Linq;
-using RaldaZa.QD2013.QDBusiness.bid;
 
 namespace RaldaZa.QD2013.QDBusiness.exports
 {
@@ -113,13 +112,13 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 // Tax always gets the unit "元" whatever fy.Unit holds; every other item keeps its
                 // own unit.
                 AddStringAttribute(bqbgNode, "dw", fy.Name == "税金" ? "元" : fy.Unit);
-                AddDecimalAttribute(bqbgNode, "jine", ToMoney(fy.SumHj()));
+                AddDecimalAttribute(bqbgNode, "jine", ToMoney(fy.HJ));
                 AddStringAttribute(bqbgNode, "bz", fy.Remark);
                 AddIntAttribute(bqbgNode, "xh", order);
 
                 // Returns the unrounded sum while the attribute holds the ToMoney value, so totals
                 // built from these returns can differ from the sum of the exported amounts.
-                return fy.SumHj();
+                return fy.HJ;
             }
             catch (Exception ex)
             {

@@ -1,4 +1,3 @@
-using RaldaZa.QD2013.XModel.DAL;
 using System;
 using QD = RaldaZa.QD2013.Model;
 using System.Xml.Linq;

@@ -1,9 +1,14 @@
+using System;
 using System.Xml.Linq;
 
 namespace RaldaZa.QD2013.QDBusiness.exports
 {
     partial class 云南导则导出202007 : DzExportBase
     {
+        private static decimal ToMoney(double value) => Math.Round((decimal)value, 2, MidpointRounding.AwayFromZero);
+
+        private void AddDecimalAttribute(XElement element, string name, decimal value) => SetAttribute(element, name, value);
+
         private void AddNodeText(XElement parent, string name, object value) => addChildNode(parent, name, value);
 
         private void addSubNodeValue(XElement parent, string name, object value) => addChildNode(parent, name, value);

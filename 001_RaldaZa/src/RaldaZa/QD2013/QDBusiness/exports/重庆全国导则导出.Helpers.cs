@@ -6,6 +6,8 @@ namespace RaldaZa.QD2013.QDBusiness.exports
     {
         private XElement createXElement(XElement parent, string name) => AddChildElement(parent, name);
 
+        private XElement groupDataset(XElement parent, string name) => AddChildElement(parent, name);
+
         private void MoveAttr(XElement element, string name, object value) => SetAttr(element, name, value);
 
         private void WriteAttr(XElement element, string name, object value) => SetAttr(element, name, value);

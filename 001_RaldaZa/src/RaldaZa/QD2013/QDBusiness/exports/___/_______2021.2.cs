@@ -3,7 +3,6 @@ using System.Net.NetworkInformation;
 using System.Data.SQLite;
 using System.Windows.Forms;
 using RaldaZa.Utility;
-using RaldaZa.QD2013.Common.QData;
 using RaldaZa.QD2013.Common;
 using RaldaZa.QD2013.Model;
 

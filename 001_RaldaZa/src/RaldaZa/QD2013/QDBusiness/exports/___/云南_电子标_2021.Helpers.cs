@@ -4,6 +4,8 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
 {
     partial class 云南_电子标_2021 : DzExportBase
     {
+        private bool Is2020Standard() => QDCommon.AppSetting.IsYunNanSheng20Project();
+
         private XElement AddXElementNode(XElement parent, string name) => AddChildElement(parent, name);
 
         private XElement AddGroupXmlNode(XElement parent, string name) => AddChildElement(parent, name);

@@ -76,7 +76,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                             }
                             // Marks the item as uncalculated so the catalog recalculation below
                             // picks it up.
-                            element.SetCalced(calced: false, setUplimit: true);
+                            element.SetCalced(calced: false, upward: true);
                             // Recurses into children only when the dialog asks for it and the
                             // item's ZJFS is not DjFs.
                             if (form.IncludeChildNodes && element.ZJFS != XmZjfs.DjFs)

@@ -61,7 +61,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                 if (dxJxXm == null && QDCommon.建筑物檐高Unit.Jzwygs.Count > 0)
                 {
                     dxJxXm = new XmItem();
-                    ListingData listingData = new ListingNavigationManager(workspace.Document.GcInfo.Listing).GetFullQd(QDCommon.建筑物檐高Unit.Jzwygs[0].BH.GetYbh());
+                    ListingData listingData = new ListingNavigationManager(workspace.Document.GcInfo.Listing).GetFullQd(QdBmUtils.GetYbh(QDCommon.建筑物檐高Unit.Jzwygs[0].BH));
 
                     dxJxXm.BH = listingData.BH;
                     dxJxXm.MC = listingData.MC;
