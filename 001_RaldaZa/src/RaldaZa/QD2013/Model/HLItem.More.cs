@@ -7,7 +7,7 @@ namespace RaldaZa.QD2013.Model
         //信息价
         public double XXJ { get; set; }
 
-        public double FDJ { get; set; }
+        public string FDJ { get; set; }
 
         public double Fl { get; set; }
 

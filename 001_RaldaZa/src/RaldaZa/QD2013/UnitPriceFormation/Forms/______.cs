@@ -76,7 +76,7 @@ namespace RaldaZa.QD2013.UnitPriceFormation.Forms
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void RestoreLayout(RaldaZa.UIControl.cxTreeList treeList)
         {
-            new CxTreeListLayoutHelper<RaldaZa.UIControl.cxTreeList>(treeList).RestoreLayoutFromRegistry();
+            new CxTreeListLayoutHelper<RaldaZa.UIControl.cxTreeList>(treeList).RestoreLayout();
         }
 
         public RaldaZa.QD2013.Model.FyTable FyTable
@@ -124,7 +124,7 @@ namespace RaldaZa.QD2013.UnitPriceFormation.Forms
                     // it.
                     if (activeFyItem.ReversalParent<Dwgc>(false) != null)
                     {
-                        FyTable = (RaldaZa.QD2013.Model.FyTable)currFyitem.Parent;
+                        FyTable = (RaldaZa.QD2013.Model.FyTable)currFyitem.ParentAsElement();
                     }
                     else
                     {
@@ -178,7 +178,7 @@ namespace RaldaZa.QD2013.UnitPriceFormation.Forms
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void BandActions()
         {
-            base.BandControls(this.toolStrip1.Items);
+            base.BandControls(this.toolStrip.Items);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -186,7 +186,7 @@ namespace RaldaZa.QD2013.UnitPriceFormation.Forms
         {
             RaldaZa.QD2013.Model.FyItem fyitem;
 
-            fyitem = list.Owner as RaldaZa.QD2013.Model.FyItem;
+            fyitem = list.GetOwner() as RaldaZa.QD2013.Model.FyItem;
             // When the list does not belong to a fee item, the tree is only recalculated and
             // refreshed; no node is focused.
             if (fyitem == null)
@@ -283,7 +283,7 @@ namespace RaldaZa.QD2013.UnitPriceFormation.Forms
         {
             // Only the size follows the setting; the toolbar font family comes from a fixed
             // resource.
-            this.toolStrip1.Font = new System.Drawing.Font(ResourceStrings.ResourceStrings.GetString(48), size);
+            this.toolStrip.Font = new System.Drawing.Font(ResourceStrings.ResourceStrings.GetString(48), size);
             // The row font keeps its current family and only changes size.
             this.treeListControl.Appearance.Row.Font = new System.Drawing.Font(this.treeListControl.Appearance.Row.Font.FontFamily, size);
             FontSizeSetting.SetColumnHeaderFont(this.treeListControl, size);
@@ -294,7 +294,7 @@ namespace RaldaZa.QD2013.UnitPriceFormation.Forms
         {
             // Every toolbar item is switched, including separators and the layout buttons, so
             // read-only mode locks the whole toolbar.
-            foreach (ToolStripItem button in toolStrip1.Items)
+            foreach (ToolStripItem button in toolStrip.Items)
             {
                 button.Enabled = !readOnly;
             }
