@@ -17,7 +17,7 @@ namespace RaldaZa.QD2013.Tests
     // Jobs that came into the build, run through the program's own entries: commands by name on an open document or the main window.
     public class CommandJobTests
     {
-        static DocumentWorkspace Open(Document doc)
+        internal static DocumentWorkspace Open(Document doc)
         {
             var ws = new DocumentWorkspace();
             ws.InitDocument(doc);
@@ -26,7 +26,7 @@ namespace RaldaZa.QD2013.Tests
 
         // Runs a command. The first modal dialog it opens goes to answer, which closes it; any other
         // dialog (such as an error box) is closed and fails the test, so nothing waits for a click.
-        static bool Run<T>(Func<bool> invoke, Action<T> answer) where T : Form
+        internal static bool Run<T>(Func<bool> invoke, Action<T> answer) where T : Form
         {
             Form seen = null, extra = null;
             bool result;
@@ -47,17 +47,17 @@ namespace RaldaZa.QD2013.Tests
             return result;
         }
 
-        static bool Run<T>(DocumentWorkspace ws, string cmd, Action<T> answer) where T : Form
+        internal static bool Run<T>(DocumentWorkspace ws, string cmd, Action<T> answer) where T : Form
         {
             return Run(() => ws.InvokeAction(cmd), answer);
         }
 
-        static bool Run(DocumentWorkspace ws, string cmd)
+        internal static bool Run(DocumentWorkspace ws, string cmd)
         {
             return Run<Form>(ws, cmd, null);
         }
 
-        static string[] Rows(Form f)
+        internal static string[] Rows(Form f)
         {
             return f.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text + "=" + i.SubItems[i.SubItems.Count - 1].Text).ToArray();
         }

@@ -32,11 +32,9 @@ namespace 材料_工程设备_暂估价
             if (t == null)
                 return;
             if (bandHelper == null)
-            {
                 bandHelper = new ClgcsbzgjBandHelper { View = this };
-                bandHelper.GetAndSetVal(treeList);
-            }
             bandHelper.Band(treeList, t.FyItems, 0, null, true);
+            bandHelper.GetAndSetVal(treeList);
         }
     }
 }

@@ -232,25 +232,23 @@ namespace RaldaZa.QD2013
 
         public bool DoSave()
         {
-            return DoSave(true, true);
-        }
-
-        //关闭全部时逐个保存：两个开关都为 true，即完整保存（结束编辑、记入最近文件）
-        public bool DoSave(bool endEdit, bool addToMru)
-        {
             if (document == null)
                 return false;
             if (string.IsNullOrEmpty(document.FileName))
                 return DoSaveAs();
-            if (endEdit)
-                EndEdit();
+            EndEdit();
             Notify(ViewNotifyState.SaveData, false);
             using (FileStream fs = File.Create(document.FileName))
                 document.SaveToStream(fs);
             document.Modified = false;
-            if (addToMru)
-                AddToMruList();
+            AddToMruList();
             return true;
+        }
+
+        //关闭全部时逐个保存，两处都传 (true, true)
+        public bool DoSave(bool a, bool b)
+        {
+            return DoSave();
         }
 
         public bool DoSaveAs()

@@ -33,11 +33,9 @@ namespace 其他费扩展.材料检验试验费
             if (t == null)
                 return;
             if (bandHelper == null)
-            {
                 bandHelper = new ClJySyfBandHelper(this);
-                bandHelper.GetAndSetVal(treeList);
-            }
             bandHelper.Band(treeList, t.FyItems, 0, null, true);
+            bandHelper.GetAndSetVal(treeList);
         }
     }
 }

@@ -35,14 +35,6 @@ namespace RaldaZa.QD2013.Model
             return Catalogs.NewItem();
         }
 
-        public T NewItem<T>() where T : Dwgc, new()
-        {
-            var c = new T();
-            c.Ident = global::RaldaZa.Framework.Core.Identifier.GuidToLongId();
-            Catalogs.Add(c);
-            return c;
-        }
-
         public double SumJe()
         {
             return Catalogs.Sum(c => c.JE);

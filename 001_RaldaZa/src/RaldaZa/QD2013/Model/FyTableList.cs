@@ -32,8 +32,6 @@ namespace RaldaZa.QD2013.Model
 
         public FyTable Zygczgj() { return Get(FyTableType.FyZyzgj); }
 
-        public FyTable Zypwbhgj() { return Get(FyTableType.FyZypwbhgj); }
-
         public FyTable Spxcqz() { return Get(FyTableType.FySpxcqz); }
 
         public FyTable Yzgj() { return Get(FyTableType.FyYzGj); }

@@ -23,7 +23,6 @@ namespace RaldaZa.QD2013.Model
         FyDlqf = 1 << 14,
         FyYzGj = 1 << 15,
         FyCljysyf = 1 << 16,
-        FyZypwbhgj = 1 << 17,
-        FyAll = (1 << 18) - 1
+        FyAll = (1 << 17) - 1
     }
 }

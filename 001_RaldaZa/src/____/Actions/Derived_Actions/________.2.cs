@@ -58,9 +58,9 @@ namespace 费用编辑.Actions.Derived_Actions
 
                 if (FyView.ChangeOtherFxgc)
                 {
-                    // Called with the focused node's item, which must be the newly added child for
-                    // the parent lookups in AddNecessaryItemsIfNecessary to find the right rows.
-                    AddNecessaryItemsIfNecessary(treeList.FocusedNode.Tag as FyItem, arrMemento);
+                    // Called with the newly added child, for the parent lookups in
+                    // AddNecessaryItemsIfNecessary to find the right rows.
+                    AddNecessaryItemsIfNecessary(fyItem, arrMemento);
                 }
 
                 // The local addition and every synced addition form one group, so a single undo

@@ -20,26 +20,6 @@ namespace 总价措施费扩展.综合单价.布局
         {
         }
 
-        private readonly HashSet<object> collapsed = new HashSet<object>();
-        private cxTreeList stateTree;
-
-        /// <summary>
-        /// Collapses again the nodes the user had collapsed before Band rebuilt and expanded the tree.
-        /// </summary>
-        public void RestoreState(cxTreeList treeList)
-        {
-            if (stateTree != treeList)
-            {
-                stateTree = treeList;
-                treeList.AfterCollapse += (s, e) => { if (!treeList.IsLockUpdate) collapsed.Add(e.Node.Tag); };
-                treeList.AfterExpand += (s, e) => { if (!treeList.IsLockUpdate) collapsed.Remove(e.Node.Tag); };
-            }
-            foreach (TreeListNode node in treeList.GetNodeList())
-            {
-                if (node.HasChildren && collapsed.Contains(node.Tag)) node.Expanded = false;
-            }
-        }
-
         public override void DoAfterSeValue(string fieldname)
         {
             View.Workspace.RefreshView(true);

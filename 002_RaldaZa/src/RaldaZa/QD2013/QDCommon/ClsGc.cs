@@ -45,8 +45,6 @@ namespace RaldaZa.QD2013.QDCommon
         {
             Reset();
         }
-
-        public static GcCalcWsRule Current => GcDefaultSetting.DefWsRule;
     }
     #endregion
 

@@ -37,7 +37,7 @@ namespace RaldaZa.QD2013.Consumption.Forms
             cboLib.SelectedIndexChanged += (s, e) => LoadLib((BaseLibrary)cboLib.SelectedItem);
             txt.TextChanged += (s, e) => Fill();
             grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) DialogResult = DialogResult.OK; };
-            cboLib.Items.AddRange(QdDataCenter.GetMaterialLibrary().Cast<object>().ToArray());
+            cboLib.Items.AddRange(QdDataCenter.GetXxjMaterialLibrary().Cast<object>().ToArray());
             if (cboLib.Items.Count > 0) cboLib.SelectedIndex = 0;
         }
 

@@ -112,13 +112,13 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 // Tax always gets the unit "元" whatever fy.Unit holds; every other item keeps its
                 // own unit.
                 AddStringAttribute(bqbgNode, "dw", fy.Name == "税金" ? "元" : fy.Unit);
-                AddDecimalAttribute(bqbgNode, "jine", ToMoney(fy.HJ));
+                AddDecimalAttribute(bqbgNode, "jine", ToMoney(fy.SumHj()));
                 AddStringAttribute(bqbgNode, "bz", fy.Remark);
                 AddIntAttribute(bqbgNode, "xh", order);
 
                 // Returns the unrounded sum while the attribute holds the ToMoney value, so totals
                 // built from these returns can differ from the sum of the exported amounts.
-                return fy.HJ;
+                return fy.SumHj();
             }
             catch (Exception ex)
             {

@@ -143,7 +143,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             ProjectTotal = ProjectDoc.SumJe();
             // The second argument -1 is the fallback passed to GetGcgkValue, so a project without
             // this overview entry keeps -1 here and can be told apart from a real share of 0.
-            ProjectScale = GetGcgkDouble(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(255160), -1);
+            ProjectScale = GetGcgkValue(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(255160), -1);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

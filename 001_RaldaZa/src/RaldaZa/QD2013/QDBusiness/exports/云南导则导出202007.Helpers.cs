@@ -1,11 +1,10 @@
-using System;
 using System.Xml.Linq;
 
 namespace RaldaZa.QD2013.QDBusiness.exports
 {
     partial class 云南导则导出202007 : DzExportBase
     {
-        private static decimal ToMoney(double value) => Math.Round((decimal)value, 2, MidpointRounding.AwayFromZero);
+        private decimal ToMoney(double value) => (decimal)RoundValue(value, 2);
 
         private void AddDecimalAttribute(XElement element, string name, decimal value) => SetAttribute(element, name, value);
 
