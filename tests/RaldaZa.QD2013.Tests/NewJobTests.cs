@@ -257,6 +257,58 @@ namespace RaldaZa.QD2013.Tests
         }
 
         [Fact]
+        public void OtherFeeAddChild_SyncedToOtherTables_PutsTheChildUnderTheRowWithTheSameVariable()
+        {
+            using (var ws = FeePage(new 材料_工程设备_暂估价插件(), FyTableType.FyClGcSbZgj, out var view, out _, "Steel"))
+            {
+                var other = new FyTable { FyType = FyTableType.FyClGcSbZgj };
+                ((Dwgc)ws.ActiveCatalog).NewItem().FyTables.Add(other);
+                var steel = other.FyItems.NewItem();
+                steel.BL = "P0";
+                view.ChangeOtherFxgc = true;
+                view.OperatingTreeList.FocusedNode = view.OperatingTreeList.Nodes[0];
+                Assert.True(Run(ws, "其他费_增加子项"));
+                Assert.Same(steel, Assert.Single(other.FyItems));
+                Assert.Single(steel.FyItems);
+            }
+        }
+
+        // No project calculator is in the build yet (the workspace's Calcer is null); the fee pages' edits ask for one.
+        class NoCalc : ICalcer
+        {
+            public void Calc(CalcType type, bool force) { }
+            public void CalcProject(bool force) { }
+            public void CalcActiveCatalog(bool force) { }
+            public void CalcRelationActiveCatalog(bool force) { }
+            public void CalcElement(Element element, bool force) { }
+            public void CalcTopXm() { }
+            public double CalcExp(string expression) => 0;
+            public double CalcValue(string formula) => 0;
+            public FyTable CalcZhdjByXmItem(XmItem xmItem) => null;
+        }
+
+        // A user's cell edit reaches the page's band helper through the tree's OnSetNodeValue.
+        [Fact]
+        public void FeePages_EditingTheQuantityCellSetsTheQuantityAndItsExpression()
+        {
+            using (var ws = FeePage(new 材料_工程设备_暂估价插件(), FyTableType.FyClGcSbZgj, out var view, out var table, "Steel"))
+            {
+                ws.Calcer = new NoCalc();
+                var tree = view.OperatingTreeList;
+                table.FyItems[0].DJ = 40;
+                tree.Nodes[0].SetValue(tree.Columns["JSSL"], "2.5");
+                Assert.Equal("2.5Q40", table.FyItems[0].JSS);
+            }
+            using (var ws = FeePage(new 材料检验试验费插件(), FyTableType.FyCljysyf, out var view, out var table, "Test"))
+            {
+                ws.Calcer = new NoCalc();
+                var tree = view.OperatingTreeList;
+                tree.Nodes[0].SetValue(tree.Columns["SLJSS"], "2*3");
+                Assert.Equal(6, table.FyItems[0].SL);
+            }
+        }
+
+        [Fact]
         public void SetFormula_StoresTheNamedFormulaAndItsCodeForm_LongerNamesFirst_CancelKeepsIt()
         {
             using (var ws = FeePage(new 材料检验试验费插件(), FyTableType.FyCljysyf, out var view, out var table, "Labour", "Labour tax", "Total"))
