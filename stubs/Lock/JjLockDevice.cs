@@ -7,8 +7,6 @@ namespace JjLockDevice
     {
         static Exception NoDevice() => new InvalidOperationException("No lock device found.");
 
-        public static void JTpTLUB03KvtcWEaGjgJ(object owner) => throw NoDevice();
-
         public static string GetAreaLockId(string province) => throw NoDevice();
     }
 }

@@ -377,7 +377,7 @@ namespace RaldaZa.QD2013
             if (a != null)
             {
                 object licenseKey;
-                // When the attribute's value fails the zgCxfHuvtKFGbvcxq5pN test, a fixed key from
+                // When the attribute's value is empty, a fixed key from
                 // the string table is used instead of the attribute value.
                 if (string.IsNullOrEmpty(a.Name))
                 {
@@ -389,7 +389,7 @@ namespace RaldaZa.QD2013
                 }
 
                 // A failed check returns silently. Any message to the user has to come from
-                // r3mHnKup5pwkq6yBE2Rb itself.
+                // ExistName itself.
                 if (!Lock.SafeJjLock.MySafeJjLock.ExistName((string)licenseKey))
                     return;
             }

@@ -71,12 +71,7 @@ namespace RaldaZa.QD2013
         public Element CustomValueElement { get; set; }
         public Element SubWorkarea { get; set; }
         public ICalcer Calcer { get; set; }
-        public object CalcHelper { get; set; }
-        public object Calculator { get; set; }
-        public object ComputeService { get; set; }
         public IDataProvider DataProvider { get { return App == null ? null : App.DataProvider; } }
-        public object FunctionCenter { get; set; }
-        public object Setting { get; set; }
         public bool IsCatalogChanged { get; set; }
         public bool IsLockSave { get; set; }
         public bool LockAgainCheck { get; set; }

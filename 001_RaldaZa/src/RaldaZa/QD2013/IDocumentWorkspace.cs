@@ -122,12 +122,7 @@ namespace RaldaZa.QD2013
         List<Element> ChangedItems { get; }
         long IdSeed { get; }
         ICalcer Calcer { get; }
-        object CalcHelper { get; }
-        object Calculator { get; }
-        object ComputeService { get; }
         IDataProvider DataProvider { get; }
-        object FunctionCenter { get; }
-        object Setting { get; }
         bool Dirty { get; set; }
         bool IsReadOnly { get; set; }
         bool IsCatalogChanged { get; set; }

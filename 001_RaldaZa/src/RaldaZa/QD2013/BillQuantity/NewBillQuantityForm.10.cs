@@ -145,13 +145,13 @@ namespace RaldaZa.QD2013.BillQuantity
 
             // The item branch returns early, so when both conditions and both settings hold, the
             // evaluation refresh never runs.
-            if (IsQdxItem(xm)
+            if (CommonUtility.EditingItem(xm)
                 && AppSetting.ConfigRw.ValueAs<bool>(ResourceStrings.GetString(504514)))
             {
                 ApplyItemToPages(xm);
                 return;
             }
-            if (IsDexItem(xm)
+            if (CommonUtility.EditingEvaluation(xm)
                 && AppSetting.ConfigRw.ValueAs<bool>(ResourceStrings.GetString(504556)))
             {
                 RefreshPagesForItem(xm);

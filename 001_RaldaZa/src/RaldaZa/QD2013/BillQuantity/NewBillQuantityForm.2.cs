@@ -138,7 +138,7 @@ namespace RaldaZa.QD2013.BillQuantity
             this.tabControl.SelectedPageChanged += new TabPageChangedEventHandler(this.OnPagesTabChanged);
             // The first band caption depends on the edition: edition 0 uses one resource string
             // and every other edition uses another.
-            this.bandHelper = new ExpansionsBandHelper<XtraTabPage, XtraTabControl, IXmViewExpansion>(new XtraPageViewControl(this.tabControl), (IDocumentWorkspace) this.Workspace, (GetCurrentCalcSummaryMode() == 0) ? ResourceStrings.GetString(504304) : ResourceStrings.GetString(504270), ResourceStrings.GetString(303028));
+            this.bandHelper = new ExpansionsBandHelper<XtraTabPage, XtraTabControl, IXmViewExpansion>(new XtraPageViewControl(this.tabControl), (IDocumentWorkspace) this.Workspace, (VersionInfo.CurrentEdition == 0) ? ResourceStrings.GetString(504304) : ResourceStrings.GetString(504270), ResourceStrings.GetString(303028));
         }
 
         public override IEnumerable<Assembly> GetExtendActionAssemblies()
@@ -419,7 +419,7 @@ namespace RaldaZa.QD2013.BillQuantity
             text = string.IsNullOrEmpty(this.Workspace.FileName) ? ResourceStrings.GetString(504352) : ResourceStrings.GetString(504330);
             if (item != null)
             {
-                text = text + (IsQdxItem(item) ? ResourceStrings.GetString(504394) : ResourceStrings.GetString(504374));
+                text = text + (item.IsChecked ? ResourceStrings.GetString(504394) : ResourceStrings.GetString(504374));
             }
             else if (this.tlItems.FocusedNode.Tag is GcCatalog)
             {

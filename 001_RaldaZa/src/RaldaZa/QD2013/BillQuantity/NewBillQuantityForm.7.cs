@@ -389,7 +389,7 @@ namespace RaldaZa.QD2013.BillQuantity
             {
                 // While the popup exists, the wheel scrolls the popup, and marking the event
                 // handled keeps the tree from scrolling as well.
-                e.Cancel = true;
+                e.Handled = true;
                 navigationForm.EmulationMouseWheel(e.Delta);
             }
         }

@@ -294,7 +294,7 @@ namespace RaldaZa.QD2013.BillQuantity
                 // The caption is fetched again rather than cached; both reads must return the same
                 // text, or the title may not match the check above. The resource template receives
                 // the caption with a second resource string appended to it.
-                title = CombinePaths(GetApplicationStartupPath(), ResourceStrings.ResourceStrings.GetString(143984), ConcatStrings(GetTreeCaption(tlItems), ResourceStrings.ResourceStrings.GetString(143996)));
+                title = FormatText(GetFormatProvider(), ResourceStrings.ResourceStrings.GetString(143984), AppendText(GetTreeCaption(tlItems), ResourceStrings.ResourceStrings.GetString(143996)));
             }
 
             // Opened only when focus sits inside the tree panel.

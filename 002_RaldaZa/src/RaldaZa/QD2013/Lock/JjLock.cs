@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization.Json;
 using System.Text;
-using static JjLockDevice.LockDevice;
 
 namespace RaldaZa.QD2013.Lock
 {

@@ -21,7 +21,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             Dictionary<string, string> columns)
         {
             //透过ID值找到父节点
-            IEnumerable<XElement> row1 = from r in lN9sDYboeX8.Elements("tr")
+            IEnumerable<XElement> row1 = from r in root.Elements("tr")
                                          select r;
             // This query is lazy and is re-run on each FirstOrDefault, so it reads the id
             // attribute of the first top-level tr at that moment; with no top-level tr it yields
@@ -52,8 +52,8 @@ namespace RaldaZa.QD2013.Data.Core.Template
 
             // Saving and then reloading replaces the in-memory tree with the file's contents.
             // newRow then belongs to the old tree, but its id can still be read.
-            lN9sDYboeX8.Save(path);
-            lN9sDYboeX8 = (XElement)XElement.Load(path);
+            root.Save(path);
+            root = (XElement)XElement.Load(path);
 
             return newRow.Attribute("id").Value;
         }
@@ -67,7 +67,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         {
             // This matches the other Insert overload except that no column values are set on the
             // new row.
-            IEnumerable<XElement> row1 = from r in lN9sDYboeX8.Elements("tr")
+            IEnumerable<XElement> row1 = from r in root.Elements("tr")
                                          select r;
             IEnumerable<int> rows = from r in row1
                                     select int.Parse(r.Attribute("id").Value);
@@ -84,8 +84,8 @@ namespace RaldaZa.QD2013.Data.Core.Template
 
             row1.FirstOrDefault().Attribute("rtn").Value = (rows.FirstOrDefault() + 1).ToString();
 
-            lN9sDYboeX8.Save(path);
-            lN9sDYboeX8 = (XElement)XElement.Load(path);
+            root.Save(path);
+            root = (XElement)XElement.Load(path);
 
             return newRow.Attribute("id").Value;
         }
@@ -98,7 +98,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         public string InsertChild(string id)
         {
             //透过ID值找到父节点
-            IEnumerable<XElement> row1 = from r in lN9sDYboeX8.Elements("tr")
+            IEnumerable<XElement> row1 = from r in root.Elements("tr")
                                          select r;
             IEnumerable<int> rows = from r in row1
                                     select int.Parse(r.Attribute("id").Value);
@@ -114,8 +114,8 @@ namespace RaldaZa.QD2013.Data.Core.Template
             // FirstOrDefault used by Insert.
             row1.Single<XElement>().Attribute("rtn").Value = (rows.FirstOrDefault() + 1).ToString();
 
-            lN9sDYboeX8.Save(path);
-            lN9sDYboeX8 = (XElement)XElement.Load(path);
+            root.Save(path);
+            root = (XElement)XElement.Load(path);
 
             //返回数据
             return newRow.Attribute("id").Value;
@@ -130,7 +130,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             Dictionary<string, string> columns)
         {
             //透过ID值找到父节点
-            IEnumerable<XElement> row1 = from r in lN9sDYboeX8.Elements("tr")
+            IEnumerable<XElement> row1 = from r in root.Elements("tr")
                                          select r;
             IEnumerable<int> rows = from r in row1
                                     select int.Parse(r.Attribute("id").Value);
@@ -149,8 +149,8 @@ namespace RaldaZa.QD2013.Data.Core.Template
             // Single throws unless there is exactly one top-level tr.
             row1.Single<XElement>().Attribute("rtn").Value = (rows.FirstOrDefault() + 1).ToString();
 
-            lN9sDYboeX8.Save(path);
-            lN9sDYboeX8 = (XElement)XElement.Load(path);
+            root.Save(path);
+            root = (XElement)XElement.Load(path);
 
             //返回数据
             return newRow.Attribute("id").Value;
@@ -164,10 +164,10 @@ namespace RaldaZa.QD2013.Data.Core.Template
         public void Update(string fieldName, string fieldValue, string id)
         {
             //透过ID值找到父节点
-            lN9sDYboeX8 = (XElement)XElement.Load(path);
+            root = (XElement)XElement.Load(path);
             // The tree is reloaded first, so the search sees what was last saved to the file
             // rather than any unsaved edits.
-            XElement source = lN9sDYboeX8.Elements("tr").Select(r => r).FirstOrDefault();
+            XElement source = root.Elements("tr").Select(r => r).FirstOrDefault();
             XElement searchResult = SearchInNodes(source, id);
             // An unknown id is ignored without error. An attribute named fieldName that the row
             // lacks makes the next line throw.
@@ -177,7 +177,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             //更新元素
             searchResult.Attribute(fieldName).Value = fieldValue;
 
-            lN9sDYboeX8.Save(path);
+            root.Save(path);
         }
 
         /// <summary>
@@ -187,7 +187,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         public XElement Copy(string soureId, string id)
         {
             // Unlike Update, this does not reload, so it works on the in-memory tree.
-            XElement source = lN9sDYboeX8.Elements("tr").Select(r => r).FirstOrDefault();
+            XElement source = root.Elements("tr").Select(r => r).FirstOrDefault();
             XElement searchSource = SearchInNodes(source, soureId);
 
             XElement searchResult = SearchInNodes(source, id);
@@ -203,7 +203,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             searchResult.SetAttributeValue("r2", searchSource.Attribute("r2").Value);
             searchResult.SetAttributeValue("r2Desc", searchSource.Attribute("r2Desc").Value);
 
-            lN9sDYboeX8.Save(path);
+            root.Save(path);
 
             // The source row is returned, not the updated target.
             return searchSource;
@@ -215,7 +215,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         public void Delete(string id)
         {
             //透过ID值找到节点
-            XElement source = lN9sDYboeX8.Elements("tr").Select(r => r).FirstOrDefault();
+            XElement source = root.Elements("tr").Select(r => r).FirstOrDefault();
             // If the id is not found, searchResult is null and Remove throws, which the empty
             // catch swallows.
             XElement searchResult = SearchInNodes(source, id.ToString());
@@ -226,8 +226,8 @@ namespace RaldaZa.QD2013.Data.Core.Template
                 // If Save fails after Remove, the row stays removed in memory but not in the file,
                 // and the reload is skipped.
                 searchResult.Remove();
-                lN9sDYboeX8.Save(path);
-                lN9sDYboeX8 = (XElement)XElement.Load(path);
+                root.Save(path);
+                root = (XElement)XElement.Load(path);
             }
             catch
             {
@@ -236,11 +236,11 @@ namespace RaldaZa.QD2013.Data.Core.Template
 
         private void UpdataDoc()
         {
-            lN9sDYboeX8.Save(path);
+            root.Save(path);
         }
         private void GetData()
         {
-            lN9sDYboeX8 = (XElement)XElement.Load(path);
+            root = (XElement)XElement.Load(path);
         }
 
         /// <summary>

@@ -64,7 +64,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         /// </summary>
         public DirTemplate GetNodesByNodeId(string id)
         {
-            var ele = lN9sDYboeX8.Elements("Category").Select(x => x.Element("DirTemplate")).FirstOrDefault();
+            var ele = root.Elements("Category").Select(x => x.Element("DirTemplate")).FirstOrDefault();
             var result = SearchInNodes(ele, id);
             if (result == null)
                 return null;
@@ -81,7 +81,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             }
             else
             {
-                var ele = lN9sDYboeX8.Elements("Category").Select(x => x.Element("DirTemplate")).FirstOrDefault();
+                var ele = root.Elements("Category").Select(x => x.Element("DirTemplate")).FirstOrDefault();
                 var r = SearchInNodes(ele, id);
                 if (r == null)
                 {
@@ -95,7 +95,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         {
             if (string.IsNullOrEmpty(id))
                 return "";
-            var ele = lN9sDYboeX8.Elements("Category").Select(x => x.Element("DirTemplate")).FirstOrDefault();
+            var ele = root.Elements("Category").Select(x => x.Element("DirTemplate")).FirstOrDefault();
             // The select table is expected to be the second child node, right after the property
             // table.
             return SearchInNodes(ele, id).FirstNode.NextNode.ToString();
@@ -106,7 +106,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         /// <param name="nodeId">节点id</param>
         public string InsertPropertyTable(string nodeId)
         {
-            var element = lN9sDYboeX8.Elements("Category").Select(x => x.Element("DirTemplate"));
+            var element = root.Elements("Category").Select(x => x.Element("DirTemplate"));
             // The outer FieldProperty element is the table itself. Its PROPERTYID attribute holds
             // the id counter, and its nested FieldProperty elements are the rows.
             var r = SearchInNodes(element.FirstOrDefault(), nodeId).Elements("FieldProperty");
@@ -129,7 +129,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             // The query is lazy, so this re-reads the counter. It still gets the pre-insert value,
             // because the counter attribute has not changed yet.
             r.FirstOrDefault().Attribute("PROPERTYID").Value = (ids.FirstOrDefault() + 1).ToString();
-            lN9sDYboeX8.Save(path);
+            root.Save(path);
             xbCsDnbsPfR();
             return (string)newEle.Attribute("ID");
         }
@@ -141,7 +141,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         /// <param name="id">被插入项的id</param>
         public string InsertPropertyTableAt(string nodeId, string id)
         {
-            var element = lN9sDYboeX8.Elements("Category").Select(x => x.Element("DirTemplate"));
+            var element = root.Elements("Category").Select(x => x.Element("DirTemplate"));
             var r = SearchInNodes(element.FirstOrDefault(), nodeId).Elements("FieldProperty");
             var ids = r.Select(x => int.Parse(x.Attribute("PROPERTYID").Value));
             // The row is looked up anywhere below the table, so it may be a nested row; the new
@@ -152,7 +152,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             // The counter advances just as in InsertPropertyTable, so ids stay unique across both
             // insert paths.
             r.FirstOrDefault().Attribute("PROPERTYID").Value = (ids.FirstOrDefault() + 1).ToString();
-            lN9sDYboeX8.Save(path);
+            root.Save(path);
             xbCsDnbsPfR();
             return (string)newEle.Attribute("ID");
         }
@@ -161,7 +161,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         /// </summary>
         public void UpdatePropertyTable(string fieldName, string fieldValue, string nodeId, string id)
         {
-            var ele = lN9sDYboeX8.Elements("Category").Select(x => x.Element("DirTemplate")).FirstOrDefault();
+            var ele = root.Elements("Category").Select(x => x.Element("DirTemplate")).FirstOrDefault();
             var r = SearchInNodes(ele, nodeId);
             var r1 = r.Elements("FieldProperty").Select(x => x.Element("FieldProperty"));
             var e = SearchInPropertyNodes(r1.FirstOrDefault(), id);
@@ -169,7 +169,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             {
                 // The attribute named by fieldName must already exist on the row, or this throws.
                 e.Attribute(fieldName).Value = fieldValue;
-                lN9sDYboeX8.Save(path);
+                root.Save(path);
             }
         }
         /// <summary>
@@ -177,7 +177,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         /// </summary>
         public void DeletePropertyTable(string nodeId, string id)
         {
-            var ele = lN9sDYboeX8.Elements("Category").Select(x => x.Element("DirTemplate")).FirstOrDefault();
+            var ele = root.Elements("Category").Select(x => x.Element("DirTemplate")).FirstOrDefault();
             var r = SearchInNodes(ele, nodeId);
             var r1 = r.Elements("FieldProperty").Select(x => x.Element("FieldProperty"));
             // Removing the row also removes any rows nested under it.
@@ -185,7 +185,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             if (r != null && e != null)
             {
                 e.Remove();
-                lN9sDYboeX8.Save(path);
+                root.Save(path);
                 xbCsDnbsPfR();
             }
         }
