@@ -93,7 +93,7 @@ namespace RaldaZa.QD2013
                 }
                 catch (OutOfMemoryException)
                 {
-                    AppUtils.ShowMsg("内存内存不足,打开文件失败。请先保存文件，之后重启晨曦智能计价客户端，即可打开该文件。");
+                    RepairTool.RepairManager.TryToRepareWorkSpace(this, "内存内存不足,打开文件失败。请先保存文件，之后重启晨曦智能计价客户端，即可打开该文件。");
                     this.RemoveDocumentWorkspace(newWorkspace);
                     DisposeDocument(blankDocument);
                     return false;
@@ -264,7 +264,7 @@ namespace RaldaZa.QD2013
                         }
                         catch (OutOfMemoryException)
                         {
-                            AppUtils.ShowMsg("内存内存不足,打开文件失败。请先保存文件，之后重启晨曦智能计价客户端，即可打开该文件。");
+                            RepairTool.RepairManager.TryToRepareWorkSpace(this, "内存内存不足,打开文件失败。请先保存文件，之后重启晨曦智能计价客户端，即可打开该文件。");
                             this.RemoveDocumentWorkspace(newWorkspace);
                             DisposeDocument(songShenDoc);
                             DisposeDocument(shenDingDoc);
@@ -398,7 +398,7 @@ namespace RaldaZa.QD2013
                         }
                         catch (OutOfMemoryException)
                         {
-                            AppUtils.ShowMsg("内存内存不足,打开文件失败。请先保存文件，之后重启晨曦智能计价客户端，即可打开该文件。");
+                            RepairTool.RepairManager.TryToRepareWorkSpace(this, "内存内存不足,打开文件失败。请先保存文件，之后重启晨曦智能计价客户端，即可打开该文件。");
                             this.RemoveDocumentWorkspace(newWorkspace);
                             DisposeDocument(document);
                             return false;
