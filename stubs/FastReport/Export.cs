@@ -1,6 +1,5 @@
 // Stand-in for the FastReport report engine: exports write the report's data tables, one sheet or page each.
 using System;
-using System.Data;
 using System.IO;
 using NPOI.SS.UserModel;
 
@@ -39,7 +38,7 @@ namespace FastReport.Export.OoXML
 {
     public class Excel2007Export : ExportBase
     {
-        public enum PrintFitMode { NoScaling, FitSheetOnOnePage, FitAllColumsOnOnePage, FitAllRowsOnOnePage }
+        public enum PrintFitMode { FitAllColumsOnOnePage }
         public PrintFitMode PrintFit { get; set; }
         public override void Export(Report report, Stream stream) => WriteBook(report, new NPOI.XSSF.UserModel.XSSFWorkbook(), stream);
     }

@@ -4,7 +4,7 @@ using FastReport.Utils;
 
 namespace FastReport.Utils
 {
-    public enum UIStyle { Office2003, Office2007Blue, Office2007Silver, Office2007Black, VisualStudio2005, VistaGlass }
+    public enum UIStyle { Office2007Blue }
 }
 
 namespace FastReport.Preview

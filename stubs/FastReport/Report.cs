@@ -81,11 +81,6 @@ namespace FastReport
             ds.Table = data;
         }
 
-        public void RegisterData(DataSet data)
-        {
-            foreach (DataTable t in data.Tables) RegisterData(t, t.TableName);
-        }
-
         public void SetParameterValue(string complexName, object value)
         {
             var p = Parameters.FindByName(complexName);

@@ -12,7 +12,7 @@ namespace BrightIdeasSoftware
 
     public class OLVColumn : ColumnHeader
     {
-        public enum ButtonSizingMode { TextBounds, CellBounds, FixedBounds }
+        public enum ButtonSizingMode { FixedBounds }
 
         public string AspectName { get; set; }
         public AspectGetterDelegate AspectGetter { get; set; }

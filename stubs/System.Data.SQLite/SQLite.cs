@@ -57,7 +57,6 @@ namespace System.Data.SQLite
         public override void Open() => SQLiteException.Run(Inner.Open);
         public override void Close() => Inner.Close();
         public new SQLiteTransaction BeginTransaction() => (SQLiteTransaction)base.BeginTransaction();
-        public new SQLiteTransaction BeginTransaction(IsolationLevel il) => (SQLiteTransaction)base.BeginTransaction(il);
         protected override DbTransaction BeginDbTransaction(IsolationLevel il) =>
             new SQLiteTransaction(this, SQLiteException.Run(() => Inner.BeginTransaction(il)));
         public new SQLiteCommand CreateCommand() => new SQLiteCommand(this);
@@ -80,7 +79,6 @@ namespace System.Data.SQLite
 
         internal SQLiteTransaction(SQLiteConnection conn, M.SqliteTransaction inner) { _conn = conn; Inner = inner; }
 
-        public new SQLiteConnection Connection => _conn;
         protected override DbConnection DbConnection => _conn;
         public override IsolationLevel IsolationLevel => Inner.IsolationLevel;
         public override void Commit() => SQLiteException.Run(Inner.Commit);
@@ -96,7 +94,6 @@ namespace System.Data.SQLite
     public class SQLiteCommand : DbCommand
     {
         public SQLiteCommand() { }
-        public SQLiteCommand(string commandText) { CommandText = commandText; }
         public SQLiteCommand(SQLiteConnection connection) { Connection = connection; }
         public SQLiteCommand(string commandText, SQLiteConnection connection) { CommandText = commandText; Connection = connection; }
 
@@ -190,8 +187,6 @@ namespace System.Data.SQLite
         protected override DbParameter GetParameter(string parameterName) => _list[IndexOf(parameterName)];
         protected override void SetParameter(int index, DbParameter value) => _list[index] = (SQLiteParameter)value;
         protected override void SetParameter(string parameterName, DbParameter value) => _list[IndexOf(parameterName)] = (SQLiteParameter)value;
-        public new SQLiteParameter this[int index] { get => _list[index]; set => _list[index] = value; }
-        public new SQLiteParameter this[string parameterName] { get => _list[IndexOf(parameterName)]; set => _list[IndexOf(parameterName)] = value; }
     }
 
     public class SQLiteDataReader : DbDataReader
@@ -260,7 +255,6 @@ namespace System.Data.SQLite
 
     public class SQLiteDataAdapter : DbDataAdapter
     {
-        public SQLiteDataAdapter() { }
         public SQLiteDataAdapter(SQLiteCommand cmd) { SelectCommand = cmd; }
         public new SQLiteCommand SelectCommand { get => (SQLiteCommand)base.SelectCommand; set => base.SelectCommand = value; }
     }

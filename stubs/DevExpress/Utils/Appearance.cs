@@ -1,14 +1,13 @@
 // Stand-in for the DevExpress UI suite: a plain Windows Forms replacement, not the real library.
 using System;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 
 namespace DevExpress.Utils
 {
     public enum HorzAlignment { Default, Near, Center, Far }
-    public enum VertAlignment { Default, Top, Center, Bottom, Near = Top, Far = Bottom }
-    public enum WordWrap { Default, Wrap, NoWrap }
-    public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
+    public enum VertAlignment { Top, Center, Bottom, Near = Top }
+    public enum WordWrap { Wrap = 1, NoWrap }
+    public enum Trimming { None, EllipsisCharacter }
 
     public class TextOptions
     {
@@ -36,15 +35,13 @@ namespace DevExpress.Utils
         public bool UseFont { get; set; }
         public bool UseForeColor { get; set; }
         public bool UseTextOptions { get; set; }
-        private bool UseImage { get; set; }
-        public void Assign(AppearanceOptions o) { UseBackColor = o.UseBackColor; UseBorderColor = o.UseBorderColor; UseFont = o.UseFont; UseForeColor = o.UseForeColor; UseTextOptions = o.UseTextOptions; UseImage = o.UseImage; }
+        public void Assign(AppearanceOptions o) { UseBackColor = o.UseBackColor; UseBorderColor = o.UseBorderColor; UseFont = o.UseFont; UseForeColor = o.UseForeColor; UseTextOptions = o.UseTextOptions; }
     }
 
     public class AppearanceObject : IDisposable
     {
         Color back, back2, border, fore; Font font;
         public AppearanceObject() { }
-        public AppearanceObject(AppearanceObject parent) { if (parent != null) Assign(parent); }
         public AppearanceOptions Options { get; } = new AppearanceOptions();
         public TextOptions TextOptions { get; } = new TextOptions();
         public Color BackColor { get => back; set { back = value; Options.UseBackColor = true; } }
@@ -52,22 +49,19 @@ namespace DevExpress.Utils
         public Color BorderColor { get => border; set { border = value; Options.UseBorderColor = true; } }
         public Color ForeColor { get => fore; set { fore = value; Options.UseForeColor = true; } }
         public Font Font { get => font ?? System.Windows.Forms.Control.DefaultFont; set { font = value; Options.UseFont = value != null; } }
-        private LinearGradientMode GradientMode { get; set; }
         public Image Image { get; set; }
         public string Name { get; set; }
         public event EventHandler Changed;
         public void Assign(AppearanceObject a)
         {
-            back = a.back; back2 = a.back2; border = a.border; fore = a.fore; font = a.font; GradientMode = a.GradientMode; Image = a.Image;
+            back = a.back; back2 = a.back2; border = a.border; fore = a.fore; font = a.font; Image = a.Image;
             Options.Assign(a.Options); TextOptions.Assign(a.TextOptions); Changed?.Invoke(this, EventArgs.Empty);
         }
-        public void Reset() { back = back2 = border = fore = Color.Empty; font = null; Options.Assign(new AppearanceOptions()); TextOptions.Assign(new TextOptions()); }
         public int FontSizeDelta { get; set; }
         public Brush GetForeBrush(Drawing.GraphicsCache cache) => cache.GetSolidBrush(GetForeColor());
         internal Color GetForeColor() => fore.IsEmpty ? SystemColors.ControlText : fore;
         internal Color GetBackColor() => back.IsEmpty ? SystemColors.Window : back;
         public StringFormat GetStringFormat() => TextOptions.GetStringFormat();
-        public void FillRectangle(object cache, Rectangle r) { }
         public void Dispose() { }
     }
 
@@ -76,19 +70,7 @@ namespace DevExpress.Utils
         public HorzAlignment HAlignment { get => TextOptions.HAlignment; set => TextOptions.HAlignment = value; }
     }
 
-    public class AppearanceDefault
-    {
-        public AppearanceDefault() { }
-        public AppearanceDefault(Color foreColor, Color backColor) { ForeColor = foreColor; BackColor = backColor; }
-        public AppearanceDefault(Color foreColor, Color backColor, HorzAlignment hAlignment) : this(foreColor, backColor) { HAlignment = hAlignment; }
-        public Color ForeColor { get; set; }
-        public Color BackColor { get; set; }
-        public Color BorderColor { get; set; }
-        public Font Font { get; set; }
-        public HorzAlignment HAlignment { get; set; }
-    }
-
-    public enum FormatType { None, Numeric, DateTime, Custom }
+    public enum FormatType { None, Numeric, DateTime }
 
     public class FormatInfo
     {

@@ -1,6 +1,4 @@
 // Stand-in for the DevExpress UI suite: a plain Windows Forms replacement, not the real library.
-using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -13,13 +11,9 @@ namespace DevExpress.Utils
         public ImageCollection() { }
         public ImageCollection(IContainer container) { container?.Add(this); }
         public ImageList.ImageCollection Images => list.Images;
-        public Size ImageSize { get => list.ImageSize; set => list.ImageSize = value; }
-        public Color TransparentColor { get => list.TransparentColor; set => list.TransparentColor = value; }
-        public ImageListStreamer ImageStream { get => list.ImageStream; set => list.ImageStream = value; }
         public ImageList ImageList => list;
         public void BeginInit() { }
         public void EndInit() { }
-        public static implicit operator ImageList(ImageCollection c) => c?.list;
     }
 
     public class ImageOptions
@@ -34,13 +28,6 @@ namespace DevExpress.Utils
         public int ImageIndex { get; set; } = -1;
         public object Images { get; set; }
         public object ImageList { get => Images; set => Images = value; }
-    }
-
-    public class DXMouseEventArgs : MouseEventArgs
-    {
-        public DXMouseEventArgs(MouseButtons buttons, int clicks, int x, int y, int delta) : base(buttons, clicks, x, y, delta) { }
-        public DXMouseEventArgs(MouseEventArgs e) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta) { }
-        public bool Handled { get; set; }
     }
 }
 

@@ -2,25 +2,14 @@
 // Small types of the suite's minor namespaces that the program imports.
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Windows.Forms;
 
 namespace DevExpress.Utils.Controls
 {
     public class BaseOptionChangedEventArgs : EventArgs
     {
-        public BaseOptionChangedEventArgs() { }
-        public BaseOptionChangedEventArgs(string name, object oldValue, object newValue) { Name = name; OldValue = oldValue; NewValue = newValue; }
+        public BaseOptionChangedEventArgs(string name, object newValue) { Name = name; NewValue = newValue; }
         public string Name { get; }
-        private object OldValue { get; }
         public object NewValue { get; set; }
-    }
-    public delegate void BaseOptionChangedEventHandler(object sender, BaseOptionChangedEventArgs e);
-
-    public class BaseOptions
-    {
-        public event BaseOptionChangedEventHandler Changed;
-        protected void OnChanged(BaseOptionChangedEventArgs e) => Changed?.Invoke(this, e);
     }
 }
 
@@ -34,16 +23,12 @@ namespace DevExpress.Utils.Extensions
 
 namespace DevExpress.Utils.Frames
 {
-    public class NotePanel : Panel { }
+    internal class Marker { }
 }
 
 namespace DevExpress.Utils.Win
 {
-    public interface IPopupControl
-    {
-        Control PopupWindow { get; }
-        void ClosePopup();
-    }
+    internal class Marker { }
 }
 
 namespace DevExpress.Utils.Text
@@ -62,11 +47,7 @@ namespace DevExpress.Utils
 
 namespace DevExpress.Utils.Design
 {
-    [AttributeUsage(AttributeTargets.All)]
-    public class DXDisplayNameAttribute : System.ComponentModel.DisplayNameAttribute
-    {
-        public DXDisplayNameAttribute(Type resourceFinder, string resourceName) : base(resourceName) { }
-    }
+    internal class Marker { }
 }
 
 namespace DevExpress.Utils.Gesture

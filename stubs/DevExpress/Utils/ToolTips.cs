@@ -7,17 +7,16 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    public enum ToolTipLocation { Default, BottomLeft, BottomCenter, BottomRight, TopLeft, TopCenter, TopRight, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom }
-    public enum ToolTipAnchor { Default, Object, Cursor }
-    public enum ToolTipStyle { Default, WindowsXP, Windows7 }
-    public enum ToolTipType { Default, Standard, SuperTip, Flyout }
+    public enum ToolTipLocation { }
+    public enum ToolTipAnchor { }
+    public enum ToolTipStyle { }
+    public enum ToolTipType { }
 
     public class ToolTipItem
     {
         public string Text { get; set; }
         public Image Image { get; set; }
         public ImageOptions ImageOptions { get; } = new ImageOptions();
-        public bool AllowHtmlText { get; set; }
     }
     public class ToolTipTitleItem : ToolTipItem { }
 
@@ -31,14 +30,11 @@ namespace DevExpress.Utils
         public ToolTipItem Title { get; set; } = new ToolTipTitleItem();
         public ToolTipItem Contents { get; set; } = new ToolTipItem();
         public ToolTipItem Footer { get; set; } = new ToolTipItem();
-        public bool AllowHtmlText { get; set; }
     }
 
     public class SuperToolTip
     {
         public ToolTipItemCollection Items { get; } = new ToolTipItemCollection();
-        public int MaxWidth { get; set; }
-        public DefaultBoolean AllowHtmlText { get; set; }
         public bool IsEmpty => Items.Count == 0;
         public void Setup(SuperToolTipSetupArgs info)
         {
@@ -52,28 +48,20 @@ namespace DevExpress.Utils
 
     public class ToolTipControlInfo
     {
-        public ToolTipControlInfo() { }
         public ToolTipControlInfo(object obj, string text) { Object = obj; Text = text; }
-        public ToolTipControlInfo(object obj, string text, string title) : this(obj, text) { Title = title; }
         public object Object { get; set; }
         public string Text { get; set; }
-        public string Title { get; set; }
-        public SuperToolTip SuperTip { get; set; }
-        public ToolTipType ToolTipType { get; set; }
-        public ToolTipLocation ToolTipLocation { get; set; }
-        public bool Interval { get; set; }
     }
 
     public class ToolTipControllerEventArgsBase : EventArgs
     {
         public Control SelectedControl { get; protected set; }
-        internal object SelectedObject { get; set; }
     }
 
     public class ToolTipControllerGetActiveObjectInfoEventArgs : ToolTipControllerEventArgsBase
     {
-        public ToolTipControllerGetActiveObjectInfoEventArgs(Control control, object selectedObject, ToolTipControlInfo info, Point controlMousePosition)
-        { SelectedControl = control; SelectedObject = selectedObject; Info = info; ControlMousePosition = controlMousePosition; }
+        public ToolTipControllerGetActiveObjectInfoEventArgs(Control control, ToolTipControlInfo info, Point controlMousePosition)
+        { SelectedControl = control; Info = info; ControlMousePosition = controlMousePosition; }
         public ToolTipControlInfo Info { get; set; }
         public Point ControlMousePosition { get; }
     }
@@ -86,8 +74,6 @@ namespace DevExpress.Utils
         public ToolTipController(IContainer container) { container?.Add(this); }
         public int InitialDelay { get => tip.InitialDelay; set => tip.InitialDelay = value; }
         public int ReshowDelay { get => tip.ReshowDelay; set => tip.ReshowDelay = value; }
-        public bool Active { get => tip.Active; set => tip.Active = value; }
-        public bool AllowHtmlText { get; set; }
         public bool Rounded { get; set; }
         public bool ShowBeak { get; set; }
         public ToolTipAnchor ToolTipAnchor { get; set; }
@@ -96,9 +82,6 @@ namespace DevExpress.Utils
         public ToolTipType ToolTipType { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
-        public void SetToolTip(Control c, string text) => tip.SetToolTip(c, text);
-        public void SetTitle(Control c, string title) { }
-        public void SetSuperTip(Control c, SuperToolTip s) => tip.SetToolTip(c, s?.ToString());
         protected override void Dispose(bool disposing) { if (disposing) tip.Dispose(); base.Dispose(disposing); }
     }
 }

@@ -8,8 +8,8 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
-    public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
+    public enum BarItemVisibility { Always, Never }
+    public enum BarDockStyle { }
 
     /// <summary>A list that tells its owner when it changes.</summary>
     public class BarCollection<T> : Collection<T>
@@ -85,7 +85,6 @@ namespace DevExpress.XtraBars
     {
         public BarItemLink(BarItem item) { Item = item; }
         public BarItem Item { get; }
-        internal bool BeginGroup { get; set; }
     }
 
     public class BarItemLinkCollection : BarCollection<BarItemLink>
@@ -99,7 +98,6 @@ namespace DevExpress.XtraBars
     {
         public LinkPersistInfo(BarItem item) { Item = item; }
         public BarItem Item { get; }
-        internal bool BeginGroup { get; set; }
     }
 
     public class LinksInfo : BarCollection<LinkPersistInfo> { }

@@ -1,7 +1,6 @@
 // Stand-in for the DevExpress UI suite: a plain Windows Forms replacement, not the real library.
 using System;
 using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraBars
@@ -16,8 +15,6 @@ namespace DevExpress.XtraBars
         public Control Form { get; set; }
         public int MaxItemId { get; set; }
         public object Images { get; set; }
-        public event ItemClickEventHandler ItemClick;
-        internal void RaiseItemClick(ItemClickEventArgs e) { ItemClick?.Invoke(this, e); }
     }
 
     public class Bar
@@ -45,7 +42,6 @@ namespace DevExpress.XtraBars
     /// <summary>A menu of bar items shown as a ContextMenuStrip.</summary>
     public class PopupMenu : Component, ISupportInitialize
     {
-        ContextMenuStrip strip;
         public PopupMenu() { }
         public PopupMenu(IContainer container) { container?.Add(this); }
         public PopupMenu(BarManager manager) { Manager = manager; }
@@ -54,25 +50,12 @@ namespace DevExpress.XtraBars
         public string Name { get; set; }
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
-        public bool Visible => strip != null && strip.Visible;
+        public bool Visible => false;
         public event EventHandler CloseUp;
         public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
         public void ClearLinks() { ItemLinks.Clear(); }
         public void BeginInit() { }
         public void EndInit() { }
-        public void ShowPopup(Point p) { ShowPopup(null, p); }
-        public void ShowPopup(BarManager manager, Point p)
-        {
-            HidePopup();
-            strip = new ContextMenuStrip();
-            foreach (LinkPersistInfo i in LinksPersistInfo) ItemLinks.Add(i.Item).BeginGroup = i.BeginGroup;
-            LinksPersistInfo.Clear();
-            MenuBuilder.Fill(strip.Items, ItemLinks);
-            strip.Closed += (s, a) => CloseUp?.Invoke(this, EventArgs.Empty);
-            strip.Show(p);
-        }
-        private void HidePopup() { strip?.Close(); }
-        protected override void Dispose(bool disposing) { if (disposing) strip?.Dispose(); base.Dispose(disposing); }
     }
 
     static class MenuBuilder
@@ -83,7 +66,6 @@ namespace DevExpress.XtraBars
             {
                 BarItem b = l.Item;
                 if (b.Visibility == BarItemVisibility.Never) continue;
-                if (l.BeginGroup && items.Count > 0) items.Add(new ToolStripSeparator());
                 ToolStripMenuItem m = new ToolStripMenuItem(b.Caption, b.LargeGlyph) { Enabled = b.Enabled, ToolTipText = b.Hint, Tag = b };
                 if (b is BarLinkContainerItem sub) Fill(m.DropDownItems, sub.ItemLinks);
                 else m.Click += (s, e) => b.OnClick(l);
@@ -98,7 +80,6 @@ namespace DevExpress.XtraBars.Helpers.Docking
     public class BarDockControls : System.Collections.CollectionBase
     {
         public int Add(BarDockControl c) => List.Add(c);
-        public BarDockControl this[int i] => (BarDockControl)List[i];
     }
 }
 

@@ -13,9 +13,7 @@ namespace DevExpress.XtraEditors
     public class BaseControl : Control
     {
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public SuperToolTip SuperTip { get; set; }
         public string ToolTip { get; set; }
-        public ToolTipController ToolTipController { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -28,7 +26,6 @@ namespace DevExpress.XtraEditors
         protected virtual RepositoryItem CreateRepositoryItem() => new RepositoryItem();
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItem Properties => props;
-        private object OldEditValue { get; set; }
         public bool IsModified { get; set; }
         public virtual bool ReadOnly { get => props.ReadOnly; set => props.ReadOnly = value; }
         public BorderStyles BorderStyle { get => props.BorderStyle; set => props.BorderStyle = value; }
@@ -40,17 +37,16 @@ namespace DevExpress.XtraEditors
             set
             {
                 if (Equals(editValue, value)) return;
-                if (inplace && !IsHandleCreated) { OldEditValue = editValue; editValue = value; UpdateDisplay(); return; }
-                var e = new ChangingEventArgs(editValue, value);
-                OnEditValueChanging(e);
+                if (inplace && !IsHandleCreated) { editValue = value; UpdateDisplay(); return; }
+                var e = new ChangingEventArgs(value);
+                props.RaiseEditValueChanging(e);
                 if (e.Cancel) { UpdateDisplay(); return; }
-                OldEditValue = editValue; editValue = e.NewValue;
+                editValue = e.NewValue;
                 OnEditValueChanged();
             }
         }
         internal void SetEditValueSilent(object v) => editValue = v;
         internal bool inplace;
-        protected virtual void OnEditValueChanging(ChangingEventArgs e) => props.RaiseEditValueChanging(e);
         protected virtual void OnEditValueChanged() { UpdateDisplay(); IsModified = true; props.RaiseEditValueChanged(EventArgs.Empty); }
         protected virtual void UpdateDisplay() => Invalidate();
         protected internal virtual void RefreshProperties() { if (!props.Enabled) Enabled = false; if (!props.Appearance.BackColor.IsEmpty) BackColor = props.Appearance.BackColor; if (!props.Appearance.ForeColor.IsEmpty) ForeColor = props.Appearance.ForeColor; if (props.Appearance.Options.UseFont) Font = props.Appearance.Font; }
@@ -58,7 +54,6 @@ namespace DevExpress.XtraEditors
         protected override void OnCreateControl() { base.OnCreateControl(); RefreshProperties(); UpdateDisplay(); }
 
         public event EventHandler EditValueChanged { add => props.EditValueChanged += value; remove => props.EditValueChanged -= value; }
-        public event ChangingEventHandler EditValueChanging { add => props.EditValueChanging += value; remove => props.EditValueChanging -= value; }
         protected override void OnClick(EventArgs e) { base.OnClick(e); props.RaiseClick(e); }
         protected override void OnDoubleClick(EventArgs e) { base.OnDoubleClick(e); props.RaiseDoubleClick(e); }
         protected override void OnEnter(EventArgs e) { base.OnEnter(e); props.RaiseEnter(e); }
@@ -103,7 +98,7 @@ namespace DevExpress.XtraEditors
         protected virtual bool DoSpin(bool up) { var e = new SpinEventArgs(up); Properties.RaiseSpin(e); return e.Handled; }
         public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;
         public override string Text { get => MaskBox.Text; set => MaskBox.Text = value ?? string.Empty; }
-        protected virtual string GetEditText() => EditValue is string s ? s : Properties.GetDisplayText(Properties.EditFormat, EditValue);
+        string GetEditText() => EditValue is string s ? s : Properties.GetDisplayText(Properties.EditFormat, EditValue);
         void SetBoxText(string t) { if (syncing || MaskBox.Text == t) return; syncing = true; try { MaskBox.Text = t; } finally { syncing = false; } OnTextChanged(EventArgs.Empty); }
         void ShowEditText() => SetBoxText(GetEditText());
         protected override void UpdateDisplay() { if (MaskBox.Focused) ShowEditText(); else SetBoxText(EditValue is string s ? s : DisplayText); }
@@ -114,22 +109,14 @@ namespace DevExpress.XtraEditors
             MaskBox.ReadOnly = p.ReadOnly || p.TextEditStyle == TextEditStyles.DisableTextEditor;
             MaskBox.Visible = p.TextEditStyle != TextEditStyles.HideTextEditor;
             MaskBox.MaxLength = p.MaxLength > 0 ? p.MaxLength : 32767;
-            MaskBox.PasswordChar = p.PasswordChar;
             MaskBox.UseSystemPasswordChar = p.UseSystemPasswordChar;
-            MaskBox.CharacterCasing = p.CharacterCasing;
             MaskBox.TextAlign = p.Appearance.TextOptions.HAlignment == HorzAlignment.Far ? HorizontalAlignment.Right : p.Appearance.TextOptions.HAlignment == HorzAlignment.Center ? HorizontalAlignment.Center : HorizontalAlignment.Left;
             MaskBox.BorderStyle = p.BorderStyle == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
         }
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); MaskBox.Focus(); }
-        public int SelectionStart { get => MaskBox.SelectionStart; set => MaskBox.SelectionStart = value; }
-        public string SelectedText { get => MaskBox.SelectedText; set => MaskBox.SelectedText = value; }
         public override void SelectAll() => MaskBox.SelectAll();
         public void Select(int start, int length) => MaskBox.Select(start, length);
-        public void DeselectAll() => MaskBox.DeselectAll();
-        public void ScrollToCaret() => MaskBox.ScrollToCaret();
         public void Copy() => MaskBox.Copy();
-        public void Cut() => MaskBox.Cut();
-        public void Paste() => MaskBox.Paste();
         public void Undo() => MaskBox.Undo();
         public void AppendText(string text) => MaskBox.AppendText(text);
         public void Clear() => MaskBox.Clear();
@@ -140,11 +127,10 @@ namespace DevExpress.XtraEditors
         public MemoEdit() { MaskBox.Multiline = true; MaskBox.AcceptsReturn = true; MaskBox.ScrollBars = ScrollBars.Vertical; Size = new Size(100, 96); }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemMemoEdit();
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
-        public string[] Lines { get => MaskBox.Lines; set => MaskBox.Lines = value; }
         protected internal override void RefreshProperties()
         {
             base.RefreshProperties();
-            MaskBox.AcceptsReturn = Properties.AcceptsReturn; MaskBox.AcceptsTab = Properties.AcceptsTab;
+            MaskBox.AcceptsReturn = Properties.AcceptsReturn;
             MaskBox.ScrollBars = Properties.ScrollBars; MaskBox.WordWrap = Properties.WordWrap;
         }
     }
@@ -178,7 +164,6 @@ namespace DevExpress.XtraEditors
             Properties.RaiseButtonClick(e);
         }
         public event ButtonPressedEventHandler ButtonClick { add => Properties.ButtonClick += value; remove => Properties.ButtonClick -= value; }
-        public event ButtonPressedEventHandler ButtonPressed { add => Properties.ButtonPressed += value; remove => Properties.ButtonPressed -= value; }
     }
 
     public class SpinEdit : ButtonEdit

@@ -9,15 +9,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors
 {
-    public class FormShowingEffect { }
-
     public class XtraForm : Form
-    {
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-    }
-
-    public class XtraUserControl : UserControl
     {
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -30,47 +22,22 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public new BorderStyles BorderStyle { get => border; set { border = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; } }
-        internal bool ShowCaption { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
     }
 
     public class GroupControl : PanelControl
     {
-        public GroupControl() { Padding = new Padding(2, 20, 2, 2); ShowCaption = true; }
-        private AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
+        public GroupControl() { Padding = new Padding(2, 20, 2, 2); }
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            if (ShowCaption) TextRenderer.DrawText(e.Graphics, Text, AppearanceCaption.Options.UseFont ? AppearanceCaption.Font : Font, new Rectangle(4, 2, Width - 8, 16), ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+            TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(4, 2, Width - 8, 16), ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
         }
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); Invalidate(); }
     }
 
-    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
-
-    public class LabelControl : Label
-    {
-        public LabelControl() { AutoSize = true; }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public LabelAutoSizeMode AutoSizeMode { get => AutoSize ? LabelAutoSizeMode.Default : LabelAutoSizeMode.None; set => AutoSize = value != LabelAutoSizeMode.None && value != LabelAutoSizeMode.Vertical; }
-        public SuperToolTip SuperTip { get; set; }
-        public ImageOptions ImageOptions { get; } = new ImageOptions();
-        public BorderStyles BorderStyle { get; set; }
-        protected override void OnCreateControl()
-        {
-            base.OnCreateControl();
-            if (Appearance.Options.UseForeColor) ForeColor = Appearance.ForeColor;
-            if (Appearance.Options.UseBackColor) BackColor = Appearance.BackColor;
-            if (Appearance.Options.UseFont) Font = Appearance.Font;
-        }
-    }
-
-    public class SimpleButtonImageOptions : ImageCollectionImageOptions
-    {
-        public ImageLocation Location { get; set; }
-    }
+    public class SimpleButtonImageOptions : ImageCollectionImageOptions { }
 
     public class BaseButton : Button
     {
@@ -86,9 +53,7 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public SimpleButtonImageOptions ImageOptions { get; } = new SimpleButtonImageOptions();
         public bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set { SetStyle(ControlStyles.Selectable, value); TabStop = value; } }
-        public SuperToolTip SuperTip { get; set; }
         public new int ImageIndex { get => ImageOptions.ImageIndex; set => ImageOptions.ImageIndex = value; }
-        public new object ImageList { get => ImageOptions.ImageList; set => ImageOptions.ImageList = value; }
         public new Image Image { get => ImageOptions.Image; set => ImageOptions.Image = value; }
         protected override void OnCreateControl()
         {

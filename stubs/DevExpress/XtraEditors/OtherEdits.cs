@@ -16,7 +16,6 @@ namespace DevExpress.XtraEditors.Repository
         public int Step { get; set; } = 10;
         public bool ShowTitle { get; set; }
     }
-    public enum ProgressViewStyle { Broken, Solid }
 
     public class RepositoryItemColorEdit : RepositoryItemPopupBase
     {
@@ -36,24 +35,17 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemProgressBar();
         public new RepositoryItemProgressBar Properties => (RepositoryItemProgressBar)base.Properties;
         public int Position { get { try { return Convert.ToInt32(EditValue); } catch { return Properties.Minimum; } } set => EditValue = Math.Max(Properties.Minimum, Math.Min(Properties.Maximum, value)); }
-        private event EventHandler PositionChanged;
         public void PerformStep() => Position += Properties.Step;
-        public void Increment(int value) => Position += value;
-        protected override void OnEditValueChanged() { base.OnEditValueChanged(); PositionChanged?.Invoke(this, EventArgs.Empty); }
         protected override void UpdateDisplay() { bar.Minimum = Properties.Minimum; bar.Maximum = Math.Max(Properties.Minimum, Properties.Maximum); bar.Step = Properties.Step; bar.Value = Math.Max(bar.Minimum, Math.Min(bar.Maximum, Position)); }
     }
 
     public class ColorEdit : PopupBaseEdit
     {
-        Color picked;
         public ColorEdit() { SetEditValueSilent(Color.Empty); }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemColorEdit();
         public new RepositoryItemColorEdit Properties => (RepositoryItemColorEdit)base.Properties;
         public Color Color { get => EditValue is Color c ? c : EditValue is int i ? Color.FromArgb(i) : Color.Empty; set => EditValue = value; }
-        private event EventHandler ColorChanged;
-        protected override void OnEditValueChanged() { base.OnEditValueChanged(); ColorChanged?.Invoke(this, EventArgs.Empty); }
         protected override void UpdateDisplay() { base.UpdateDisplay(); MaskBox.BackColor = Color.IsEmpty ? SystemColors.Window : Color; }
-        protected override object GetPopupValue() => picked;
         public override void ShowPopup()
         {
             if (Properties.ReadOnly) return;

@@ -1,6 +1,5 @@
 // Stand-in for the DevExpress UI suite: a plain Windows Forms replacement, not the real library.
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -13,11 +12,10 @@ namespace DevExpress.XtraEditors
     public class PopupBaseEdit : ButtonEdit
     {
         ToolStripDropDown drop;
-        PopupCloseMode closeMode;
         bool accept;
         public PopupBaseEdit()
         {
-            MaskBox.Click += (s, e) => { if (Properties.TextEditStyle != TextEditStyles.Standard || Properties.ShowDropDown == ShowDropDown.SingleClick && Properties.ImmediatePopup) ShowPopup(); };
+            MaskBox.Click += (s, e) => { if (Properties.TextEditStyle != TextEditStyles.Standard) ShowPopup(); };
             MaskBox.KeyDown += (s, e) => { if (e.KeyCode == Keys.F4 || e.Alt && e.KeyCode == Keys.Down) { ShowPopup(); e.Handled = true; } };
         }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemPopupBase();
@@ -27,13 +25,9 @@ namespace DevExpress.XtraEditors
         protected virtual Control CreatePopupContent() => null;
         protected virtual object GetPopupValue() => EditValue;
         public event EventHandler Popup { add => Properties.Popup += value; remove => Properties.Popup -= value; }
-        public event CloseUpEventHandler CloseUp { add => Properties.CloseUp += value; remove => Properties.CloseUp -= value; }
-        public event ClosedEventHandler Closed { add => Properties.Closed += value; remove => Properties.Closed -= value; }
         public virtual void ShowPopup()
         {
-            if (IsPopupOpen || Properties.ReadOnly && !Properties.AllowDropDownWhenReadOnly || !Properties.Enabled) return;
-            var q = new CancelEventArgs(); Properties.RaiseQueryPopUp(q);
-            if (q.Cancel) return;
+            if (IsPopupOpen || Properties.ReadOnly || !Properties.Enabled) return;
             var content = CreatePopupContent();
             if (content == null) return;
             var sz = Properties.PopupFormSize;
@@ -43,29 +37,27 @@ namespace DevExpress.XtraEditors
             var host = new ToolStripControlHost(content) { AutoSize = false, Size = content.Size, Margin = Padding.Empty, Padding = Padding.Empty };
             drop = new ToolStripDropDown { Padding = Padding.Empty, AutoSize = true };
             drop.Items.Add(host);
-            closeMode = PopupCloseMode.Normal; accept = AcceptOnOuterClose;
+            accept = AcceptOnOuterClose;
             var d = drop;
             d.Closed += (s, e) => OnPopupClosed(d, content);
             d.Show(this, new Point(0, Height));
             Properties.RaisePopup(EventArgs.Empty);
         }
-        public void ClosePopup() => ClosePopup(PopupCloseMode.Normal, true);
-        internal void CancelPopup() => ClosePopup(PopupCloseMode.Cancel, false);
-        protected void ClosePopup(PopupCloseMode mode, bool acceptValue)
+        public void ClosePopup() => ClosePopup(true);
+        internal void CancelPopup() => ClosePopup(false);
+        void ClosePopup(bool acceptValue)
         {
             if (!IsPopupOpen) return;
-            var q = new CancelEventArgs(); Properties.RaiseQueryCloseUp(q);
-            if (q.Cancel) return;
-            closeMode = mode; accept = acceptValue; drop.Close();
+            accept = acceptValue; drop.Close();
         }
         void OnPopupClosed(ToolStripDropDown d, Control content)
         {
             if (drop == d) drop = null;
-            var e = new CloseUpEventArgs(accept ? GetPopupValue() : EditValue, accept, closeMode);
+            var e = new CloseUpEventArgs(accept ? GetPopupValue() : EditValue);
             content.Parent = null;
             Properties.RaiseCloseUp(e);
-            if (e.AcceptValue && accept) EditValue = e.Value;
-            Properties.RaiseClosed(new ClosedEventArgs(closeMode));
+            if (accept) EditValue = e.Value;
+            Properties.RaiseClosed(new ClosedEventArgs());
         }
         protected override void OnPressButton(EditorButton button)
         {
@@ -94,11 +86,10 @@ namespace DevExpress.XtraEditors
             if (i != lastIndex) { lastIndex = i; Properties.RaiseSelectedIndexChanged(EventArgs.Empty); }
         }
         protected override object GetPopupValue() => popupValue;
-        protected virtual string ItemText(object item) => item?.ToString() ?? string.Empty;
         protected override Control CreatePopupContent()
         {
             var list = new ListBox { IntegralHeight = false, BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle, Font = Font };
-            foreach (var i in Properties.Items) list.Items.Add(ItemText(i));
+            foreach (var i in Properties.Items) list.Items.Add(i?.ToString() ?? string.Empty);
             list.SelectedIndex = Math.Min(SelectedIndex, list.Items.Count - 1);
             list.Height = Math.Max(1, Math.Min(Properties.Items.Count, Properties.DropDownRows)) * list.ItemHeight + 4;
             popupValue = EditValue;
@@ -122,12 +113,6 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemCheckedComboBoxEdit Properties => (RepositoryItemCheckedComboBoxEdit)base.Properties;
         protected override bool AcceptOnOuterClose => true;
         string Join() => string.Join(Properties.SeparatorChar + " ", Properties.Items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.Value?.ToString()));
-        public void SetEditValue(object value)
-        {
-            var parts = (value?.ToString() ?? string.Empty).Split(Properties.SeparatorChar).Select(p => p.Trim()).ToList();
-            foreach (var i in Properties.Items) i.CheckState = parts.Contains(i.Value?.ToString()) ? CheckState.Checked : CheckState.Unchecked;
-            EditValue = value;
-        }
         public void CheckAll() { foreach (var i in Properties.Items) i.CheckState = CheckState.Checked; EditValue = Join(); }
         protected override object GetPopupValue()
         {
@@ -154,7 +139,6 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemPopupContainerEdit();
         public new RepositoryItemPopupContainerEdit Properties => (RepositoryItemPopupContainerEdit)base.Properties;
         protected override bool AcceptOnOuterClose => true;
-        public event QueryResultValueEventHandler QueryResultValue { add => Properties.QueryResultValue += value; remove => Properties.QueryResultValue -= value; }
         protected override Control CreatePopupContent()
         {
             var c = Properties.PopupControl;
@@ -174,8 +158,6 @@ namespace DevExpress.XtraEditors
             get { var v = EditValue; if (v is DateTime d) return d; return v != null && DateTime.TryParse(v.ToString(), out var p) ? p : Properties.NullDate; }
             set => EditValue = value;
         }
-        private event EventHandler DateTimeChanged;
-        protected override void OnEditValueChanged() { base.OnEditValueChanged(); DateTimeChanged?.Invoke(this, EventArgs.Empty); }
         protected override object GetPopupValue() => picked;
         protected override Control CreatePopupContent()
         {
@@ -243,7 +225,7 @@ namespace DevExpress.XtraEditors
         protected internal override void RefreshProperties()
         {
             base.RefreshProperties();
-            box.Text = Properties.Caption; box.AutoCheck = !Properties.ReadOnly; box.ThreeState = Properties.AllowGrayed;
+            box.Text = Properties.Caption; box.AutoCheck = !Properties.ReadOnly;
             box.Appearance = System.Windows.Forms.Appearance.Normal;
         }
     }

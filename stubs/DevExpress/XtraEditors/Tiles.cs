@@ -7,10 +7,9 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors
 {
-    public enum TileItemContentAlignment { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight, Manual }
-    public enum TileItemContentShowMode { Default, Always, Hover }
-    public enum TileControlScrollMode { Default, None, ScrollBar, ScrollButtons }
-    public enum TileItemSize { Default, Small, Medium, Wide, Large }
+    public enum TileItemContentAlignment { MiddleLeft, MiddleCenter }
+    public enum TileItemContentShowMode { Always, Hover }
+    public enum TileControlScrollMode { None, ScrollButtons }
 
     public interface ITileItem { object Tag { get; set; } string Text { get; set; } }
 
@@ -35,13 +34,11 @@ namespace DevExpress.XtraEditors
         public int Id { get; set; }
         public bool Visible { get; set; } = true;
         public bool Enabled { get; set; } = true;
-        public TileItemSize ItemSize { get; set; }
         public TileItemContentAlignment TextAlignment { get; set; }
         public TileItemContentShowMode TextShowMode { get; set; }
         public Image BackgroundImage { get; set; }
         public TileItemContentAlignment BackgroundImageAlignment { get; set; }
         public SuperToolTip SuperTip { get; set; }
-        public TileItemAppearances AppearanceItem { get; } = new TileItemAppearances();
         public TileGroup Group { get; internal set; }
         public TileControl Control => Group?.Control;
         public event TileItemClickEventHandler ItemClick;
@@ -95,10 +92,9 @@ namespace DevExpress.XtraEditors
         public Orientation Orientation { get => flow.FlowDirection == FlowDirection.TopDown ? Orientation.Vertical : Orientation.Horizontal; set { flow.FlowDirection = value == Orientation.Vertical ? FlowDirection.TopDown : FlowDirection.LeftToRight; flow.WrapContents = value != Orientation.Vertical; } }
         public TileControlScrollMode ScrollMode { get; set; }
         public VertAlignment VerticalContentAlignment { get; set; }
-        private bool ShowGroupText { get; set; } = true;
         public TileItem SelectedItem { get => selected; set { selected = value; Paint(); } }
         public event TileItemClickEventHandler ItemClick;
-        protected virtual void OnItemClick(TileItem item)
+        void OnItemClick(TileItem item)
         {
             if (AllowSelectedItem) SelectedItem = item;
             var e = new TileItemEventArgs(item);
@@ -112,13 +108,13 @@ namespace DevExpress.XtraEditors
             foreach (var g in Groups)
             {
                 if (!g.Visible) continue;
-                if (ShowGroupText && !string.IsNullOrEmpty(g.Text)) flow.Controls.Add(new Label { Text = g.Text, AutoSize = true, Margin = new Padding(3, 8, 3, 2) });
+                if (!string.IsNullOrEmpty(g.Text)) flow.Controls.Add(new Label { Text = g.Text, AutoSize = true, Margin = new Padding(3, 8, 3, 2) });
                 foreach (var it in g.Items)
                 {
                     if (!it.Visible) continue;
                     var item = it;
                     var b = new Button { Text = it.Text, Tag = it, Enabled = it.Enabled, FlatStyle = FlatStyle.Flat, Image = it.BackgroundImage, TextImageRelation = TextImageRelation.ImageBeforeText, Width = Math.Max(ItemSize, Width - 30), Height = Math.Min(ItemSize, 60) };
-                    if (Orientation == Orientation.Horizontal) b.Width = it.ItemSize == TileItemSize.Wide ? ItemSize * 2 : ItemSize;
+                    if (Orientation == Orientation.Horizontal) b.Width = ItemSize;
                     if (it.SuperTip != null) new ToolTip().SetToolTip(b, it.SuperTip.ToString());
                     b.Click += (s, e) => OnItemClick(item);
                     flow.Controls.Add(b);

@@ -19,7 +19,6 @@ namespace DevExpress.XtraGrid
             AllowUserToAddRows = false;
             ReadOnly = true;
             DataSourceChanged += (s, e) => Rebuild();
-            CurrentCellChanged += (s, e) => (mainView as ColumnView)?.OnFocusChanged();
             DataBindingComplete += (s, e) => { if (mainView is Views.Card.CardView cv) foreach (DataGridViewRow r in Rows) r.HeaderCell.Value = cv.GetCardCaption(r.Index); };
             CellBeginEdit += (s, e) => { if (mainView is ColumnView v && !v.RaiseShowingEditor()) e.Cancel = true; };
             CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) (mainView as ColumnView)?.OnCellValueChanged(e.RowIndex, Columns[e.ColumnIndex]); };
@@ -84,7 +83,6 @@ namespace DevExpress.XtraGrid.Columns
         protected readonly List<GridColumn> list = new List<GridColumn>();
         internal ColumnView View;
         public int Count => list.Count;
-        public GridColumn this[int index] => list[index];
         public GridColumn this[string fieldName] => list.Find(c => c.FieldName == fieldName);
         public virtual void Add(GridColumn c) { list.Add(c); c.View = View; View?.ColumnsChanged(); }
         public void AddRange(GridColumn[] columns) { foreach (GridColumn c in columns) Add(c); }
@@ -98,8 +96,8 @@ namespace DevExpress.XtraGrid.Columns
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public enum ScrollVisibility { Never, Always, Auto }
-    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
+    public enum ScrollVisibility { Auto }
+    public enum ShowFilterPanelMode { Never }
 
     public class ColumnViewOptionsBehavior
     {
@@ -115,14 +113,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool ShowColumnHeaders { get; set; } = true;
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
     }
-
-    public class FocusedRowChangedEventArgs : EventArgs
-    {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle) { PrevFocusedRowHandle = prevFocusedRowHandle; FocusedRowHandle = focusedRowHandle; }
-        private int PrevFocusedRowHandle { get; }
-        private int FocusedRowHandle { get; }
-    }
-    public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 
     public class CellValueChangedEventArgs : EventArgs
     {
@@ -148,13 +138,11 @@ namespace DevExpress.XtraGrid.Views.Base
     /// <summary>A view whose row handles are the grid's row indexes.</summary>
     public class ColumnView : BaseView
     {
-        int focused = -1;
         public ColumnView() { Columns = CreateColumns(); Columns.View = this; }
         protected virtual GridColumnCollection CreateColumns() => new GridColumnCollection();
         public GridColumnCollection Columns { get; }
         public ColumnViewOptionsView OptionsView { get; } = new ColumnViewOptionsView();
         public event CancelEventHandler ShowingEditor;
-        private event FocusedRowChangedEventHandler FocusedRowChanged;
         public event CellValueChangedEventHandler CellValueChanged;
         public int RowCount => GridControl?.Rows.Count ?? 0;
         public int FocusedRowHandle
@@ -170,14 +158,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object GetRow(int rowHandle) => GridControl != null && rowHandle >= 0 && rowHandle < RowCount ? GridControl.Rows[rowHandle].DataBoundItem : null;
         internal void ColumnsChanged() { GridControl?.Rebuild(); }
         GridColumn ColumnOf(DataGridViewColumn c) => c.Tag as GridColumn ?? Columns[c.DataPropertyName];
-        internal void OnFocusChanged()
-        {
-            int now = FocusedRowHandle;
-            if (now == focused) return;
-            int prev = focused;
-            focused = now;
-            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, now));
-        }
         internal void OnCellValueChanged(int row, DataGridViewColumn c)
         {
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(row, ColumnOf(c), GridControl.Rows[row].Cells[c.Index].Value));

@@ -1,7 +1,6 @@
 // Stand-in for the DevExpress UI suite: a plain Windows Forms replacement, not the real library.
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
@@ -10,12 +9,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
     public class CellMergeEventArgs : EventArgs
     {
-        public CellMergeEventArgs(int rowHandle1, int rowHandle2, GridColumn column, object value1, object value2) { RowHandle1 = rowHandle1; RowHandle2 = rowHandle2; Column = column; CellValue1 = value1; CellValue2 = value2; }
+        public CellMergeEventArgs(int rowHandle1, int rowHandle2, GridColumn column) { RowHandle1 = rowHandle1; RowHandle2 = rowHandle2; Column = column; }
         public int RowHandle1 { get; }
         public int RowHandle2 { get; }
         public GridColumn Column { get; }
-        private object CellValue1 { get; }
-        private object CellValue2 { get; }
         public bool Merge { get; set; }
         public bool Handled { get; set; }
     }
@@ -52,7 +49,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
     public class GridBandOptions
     {
         public bool FixedWidth { get; set; }
-        public bool AllowMove { get; set; } = true;
     }
 
     public class BandedGridColumn : GridColumn
@@ -62,7 +58,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
     public class BandedGridColumnCollection : GridColumnCollection
     {
-        public new BandedGridColumn this[int index] => (BandedGridColumn)list[index];
         public BandedGridColumn Add() { BandedGridColumn c = new BandedGridColumn(); Add(c); return c; }
     }
 

@@ -9,7 +9,6 @@ namespace DevExpress.XtraPdfViewer
     {
         private byte[] DocumentBytes { get; set; }
         public void LoadDocument(Stream stream) { MemoryStream m = new MemoryStream(); stream.CopyTo(m); DocumentBytes = m.ToArray(); }
-        public void LoadDocument(string path) { DocumentBytes = File.ReadAllBytes(path); }
         public void Print() { }
     }
 }

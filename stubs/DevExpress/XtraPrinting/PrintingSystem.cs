@@ -1,6 +1,5 @@
 // Stand-in for the DevExpress UI suite: a plain Windows Forms replacement, not the real library.
 // No document engine: exports write nothing.
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -8,9 +7,9 @@ using System.IO;
 
 namespace DevExpress.XtraPrinting
 {
-    public enum TextAlignment { TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight, TopJustify, MiddleJustify, BottomJustify }
-    public enum XlsExportMode { SingleFile, SingleFilePageByPage, DifferentFiles }
-    public enum TextExportMode { Value, Text }
+    public enum TextAlignment { MiddleCenter, MiddleRight }
+    public enum XlsExportMode { SingleFilePageByPage }
+    public enum TextExportMode { Text }
 
     public struct PaddingInfo
     {

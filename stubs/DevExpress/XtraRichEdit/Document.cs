@@ -8,7 +8,7 @@ using System.Windows.Forms;
 namespace DevExpress.XtraRichEdit.API.Native
 {
     [Flags]
-    public enum SearchOptions { None = 0, CaseSensitive = 1 }
+    public enum SearchOptions { CaseSensitive = 1 }
 
     /// <summary>A place in the text; it moves with the edits before it.</summary>
     public class DocumentPosition

@@ -6,9 +6,9 @@ using DevExpress.XtraRichEdit.API.Native;
 
 namespace DevExpress.XtraRichEdit
 {
-    public enum DocumentFormat { Undefined, PlainText, Rtf, Html, OpenXml, Doc }
-    public enum RichEditViewType { Simple, Draft, PrintLayout }
-    public enum PrintPreviewFormKind { Auto, Bars, Ribbon }
+    public enum DocumentFormat { PlainText, Rtf }
+    public enum RichEditViewType { }
+    public enum PrintPreviewFormKind { }
 
     public class PrintingOptions
     {

@@ -41,8 +41,7 @@ namespace DevExpress.XtraTab
 
     public class TabPageChangedEventArgs : EventArgs
     {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
-        private XtraTabPage PrevPage { get; }
+        public TabPageChangedEventArgs(XtraTabPage page) { Page = page; }
         public XtraTabPage Page { get; }
     }
     public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
@@ -104,7 +103,7 @@ namespace DevExpress.XtraTab
         {
             XtraTabPage old = prev;
             prev = SelectedTabPage;
-            if (old != prev) SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(old, prev));
+            if (old != prev) SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev));
         }
     }
 }

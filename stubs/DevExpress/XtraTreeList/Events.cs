@@ -1,6 +1,5 @@
 // Stand-in for the DevExpress UI suite: a plain Windows Forms replacement, not the real library.
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
@@ -18,7 +17,6 @@ namespace DevExpress.XtraTreeList
     public delegate void GetCustomNodeCellEditEventHandler(object sender, GetCustomNodeCellEditEventArgs e);
     public delegate void GetCustomNodeCellStyleEventHandler(object sender, GetCustomNodeCellStyleEventArgs e);
     public delegate void CustomDrawNodeCellEventHandler(object sender, CustomDrawNodeCellEventArgs e);
-    public delegate void CustomDrawNodeIndicatorEventHandler(object sender, CustomDrawNodeIndicatorEventArgs e);
     public delegate void CustomDrawBandHeaderEventHandler(object sender, CustomDrawBandHeaderEventArgs e);
     public delegate void CustomDrawFooterCellEventHandler(object sender, CustomDrawFooterCellEventArgs e);
     public delegate void BandEventHandler(object sender, BandEventArgs e);
@@ -35,7 +33,6 @@ namespace DevExpress.XtraTreeList
     public class BeforeFocusNodeEventArgs : NodeEventArgs
     {
         public BeforeFocusNodeEventArgs(TreeListNode node) : base(node) { }
-        internal bool CanFocus { get; set; } = true;
     }
     public class CellEventArgs : NodeEventArgs
     {

@@ -2,7 +2,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Drawing;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 
@@ -14,8 +13,6 @@ namespace DevExpress.XtraTreeList
         public TreeListNode Node { get; set; }
         public TreeListColumn Column { get; set; }
         public TreeListBand Band { get; set; }
-        internal Point HitPoint { get; set; }
-        public bool InBand => HitInfoType == HitInfoType.Band || HitInfoType == HitInfoType.BandEdge;
     }
 
     public class FilterConditionBase
@@ -53,7 +50,6 @@ namespace DevExpress.XtraTreeList
 
     public class FilterConditionCollection : CollectionBase, IEnumerable<FilterCondition>
     {
-        public FilterCondition this[int index] => (FilterCondition)List[index];
         public int Add(FilterCondition condition) => List.Add(condition);
         public void AddRange(FilterCondition[] conditions) { foreach (var c in conditions) Add(c); }
         public void Remove(FilterCondition condition) => List.Remove(condition);

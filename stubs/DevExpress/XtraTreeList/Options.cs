@@ -1,20 +1,17 @@
 // Stand-in for the DevExpress UI suite: a plain Windows Forms replacement, not the real library.
-using System;
 using DevExpress.Utils;
-using DevExpress.Utils.Controls;
 
 namespace DevExpress.XtraTreeList
 {
-    public enum LineStyle { None, Percent50, Dark, Light, Wide, Large, Solid }
-    public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedRow, ShowForFocusedCell, ShowOnlyInEditor }
-    public enum TreeListEditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused, DoubleClick }
-    public enum HitInfoType { None, Empty, Cell, Row, RowIndent, RowIndicator, RowPreview, RowFooter, Button, StateImage, SelectImage, Column, ColumnEdge, ColumnButton, Band, BandEdge, BandButton, SummaryFooter, HScrollBar, VScrollBar, CustomizationForm, FixedLeftDiv, FixedRightDiv, NodeCheckBox, FilterPanel, AutoFilterRow }
-    public enum NodeCheckBoxStyle { Default, Check, Radio, None }
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
-    public enum FilterConditionEnum { None, Equal, NotEqual, Between, NotBetween, Less, Greater, GreaterOrEqual, LessOrEqual, Expression }
-    public enum FocusedNodeChangedType { CurrentChanged, NodeRemoved }
+    public enum LineStyle { None, Percent50, Dark, Solid }
+    public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedRow, ShowForFocusedCell }
+    public enum TreeListEditorShowMode { MouseDown = 1, MouseUp, Click, MouseDownFocused, DoubleClick }
+    public enum HitInfoType { None, Empty, Cell, Row, RowIndent, RowIndicator, Button, Column, ColumnEdge, ColumnButton, Band, HScrollBar, VScrollBar, NodeCheckBox }
+    public enum NodeCheckBoxStyle { Check }
+    public enum DrawFocusRectStyle { None, CellFocus }
+    public enum FilterConditionEnum { Equal = 1, NotEqual, Between, NotBetween, Less, Greater, GreaterOrEqual, LessOrEqual }
 
-    public class TreeListOptionsBehavior : BaseOptions
+    public class TreeListOptionsBehavior
     {
         public bool AllowExpandOnDblClick { get; set; } = true;
         public bool AutoNodeHeight { get; set; } = true;
@@ -34,9 +31,8 @@ namespace DevExpress.XtraTreeList
         public bool SmartMouseHover { get; set; } = true;
     }
 
-    public class TreeListOptionsView : BaseOptions
+    public class TreeListOptionsView
     {
-        public bool AllowCellMerge { get; set; }
         public bool AutoCalcPreviewLineCount { get; set; }
         public bool AutoWidth { get; set; } = true;
         public DefaultBoolean ColumnHeaderAutoHeight { get; set; }
@@ -58,7 +54,7 @@ namespace DevExpress.XtraTreeList
         public DefaultBoolean ShowTreeLines { get; set; }
     }
 
-    public class TreeListOptionsSelection : BaseOptions
+    public class TreeListOptionsSelection
     {
         public bool EnableAppearanceFocusedCell { get; set; } = true;
         public bool EnableAppearanceFocusedRow { get; set; } = true;
@@ -69,7 +65,7 @@ namespace DevExpress.XtraTreeList
         public bool UseIndicatorForSelection { get; set; }
     }
 
-    public class TreeListOptionsCustomization : BaseOptions
+    public class TreeListOptionsCustomization
     {
         public bool AllowBandMoving { get; set; } = true;
         public bool AllowBandResizing { get; set; } = true;
@@ -77,25 +73,24 @@ namespace DevExpress.XtraTreeList
         public bool AllowColumnMoving { get; set; } = true;
         public bool AllowColumnResizing { get; set; } = true;
         public bool AllowFilter { get; set; } = true;
-        public bool AllowGroup { get; set; }
         public bool AllowPartialColumnScrolling { get; set; }
         public bool AllowQuickHideColumns { get; set; } = true;
         public bool AllowSort { get; set; } = true;
     }
 
-    public class TreeListOptionsMenu : BaseOptions
+    public class TreeListOptionsMenu
     {
         public bool EnableColumnMenu { get; set; } = true;
         public bool EnableFooterMenu { get; set; } = true;
         public bool ShowAutoFilterRowItem { get; set; } = true;
     }
 
-    public class TreeListOptionsNavigation : BaseOptions
+    public class TreeListOptionsNavigation
     {
         public bool EnterMovesNextColumn { get; set; }
     }
 
-    public class TreeListOptionsPrint : BaseOptions
+    public class TreeListOptionsPrint
     {
         public bool PrintHorzLines { get; set; } = true;
         public bool PrintVertLines { get; set; } = true;
@@ -103,7 +98,7 @@ namespace DevExpress.XtraTreeList
         public bool AutoWidth { get; set; } = true;
     }
 
-    public class TreeListOptionsScrollAnnotations : BaseOptions
+    public class TreeListOptionsScrollAnnotations
     {
         public bool ShowCallouts { get; set; }
         public bool ShowFocusedNode { get; set; }
@@ -136,6 +131,5 @@ namespace DevExpress.XtraTreeList
 
     public class TreeListPrintAppearanceCollection : TreeListAppearanceCollection
     {
-        public AppearanceObject Lines { get; } = new AppearanceObject();
     }
 }

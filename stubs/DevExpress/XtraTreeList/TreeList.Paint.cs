@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
-using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
@@ -295,7 +294,7 @@ namespace DevExpress.XtraTreeList
             TextRenderer.DrawText(cache.Graphics, text, a.Font, Rectangle.Inflate(r, -2, 0), a.GetForeColor(), flags);
         }
 
-        protected virtual void RaiseCustomDrawNodeIndicator(CustomDrawNodeIndicatorEventArgs e) => CustomDrawNodeIndicator?.Invoke(this, e);
+        protected virtual void RaiseCustomDrawNodeIndicator(CustomDrawNodeIndicatorEventArgs e) { }
         protected virtual void RaiseCustomDrawNodeImages(CustomDrawNodeImagesEventArgs e) { }
         protected virtual void RaiseCustomDrawNodeButton(CustomDrawNodeButtonEventArgs e) { }
         protected virtual void RaiseCustomDrawNodeIndent(CustomDrawNodeIndentEventArgs e) { }
@@ -305,7 +304,7 @@ namespace DevExpress.XtraTreeList
         // ---- hit testing ----
         public TreeListHitInfo CalcHitInfo(Point pt)
         {
-            var hi = new TreeListHitInfo { HitPoint = pt };
+            var hi = new TreeListHitInfo();
             var area = DataArea;
             if (!area.Contains(pt)) { hi.HitInfoType = vScroll.Visible && pt.X >= area.Right ? HitInfoType.VScrollBar : hScroll.Visible && pt.Y >= area.Bottom ? HitInfoType.HScrollBar : HitInfoType.None; return hi; }
             int head = HeaderH;

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml;
 using DevExpress.Utils;
 using DevExpress.Utils.Controls;
 using DevExpress.XtraEditors.Container;
@@ -52,9 +51,7 @@ namespace DevExpress.XtraTreeList
         public TreeListAppearanceCollection Appearance { get; } = new TreeListAppearanceCollection();
         public TreeListPrintAppearanceCollection AppearancePrint { get; } = new TreeListPrintAppearanceCollection();
         public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
-        TreeListOptionsView optionsView;
-        public TreeListOptionsView OptionsView => optionsView ?? (optionsView = CreateOptionsView());
-        protected virtual TreeListOptionsView CreateOptionsView() => new TreeListOptionsView();
+        public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
         public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
         public TreeListOptionsCustomization OptionsCustomization { get; } = new TreeListOptionsCustomization();
         public TreeListOptionsMenu OptionsMenu { get; } = new TreeListOptionsMenu();
@@ -77,8 +74,6 @@ namespace DevExpress.XtraTreeList
         public bool IsLoading => IsInitializing;
         public bool IsDesignMode => DesignMode;
         public bool IsLockUpdate => lockUpdate > 0;
-        public int AllNodesCount => GetNodeList().Count;
-        public int VisibleCount => GetVisibleNodes().Count;
         public bool HasFocus => ContainsFocus;
 
         public object DataSource
@@ -108,7 +103,6 @@ namespace DevExpress.XtraTreeList
         public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
         public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
         public event CustomDrawNodeCellEventHandler CustomDrawNodeCell;
-        private event CustomDrawNodeIndicatorEventHandler CustomDrawNodeIndicator;
         public event CustomDrawBandHeaderEventHandler CustomDrawBandHeader;
         public event CustomDrawFooterCellEventHandler CustomDrawFooterCell;
         public event BandEventHandler BandWidthChanged;
@@ -199,12 +193,6 @@ namespace DevExpress.XtraTreeList
             LayoutChanged();
             return true;
         }
-        public bool MoveNode(TreeListNode sourceNode, TreeListNode destinationNode, bool modifySource, int index)
-        {
-            if (!MoveNode(sourceNode, destinationNode, modifySource)) return false;
-            SetNodeIndex(sourceNode, index);
-            return true;
-        }
         public int GetNodeIndex(TreeListNode node) => node?.owner == null ? -1 : node.owner.IndexOf(node);
         public void SetNodeIndex(TreeListNode node, int index)
         {
@@ -270,7 +258,6 @@ namespace DevExpress.XtraTreeList
         {
             if (node == focusedNode) return;
             var b = new BeforeFocusNodeEventArgs(node); BeforeFocusNode?.Invoke(this, b);
-            if (!b.CanFocus) return;
             CloseEditor();
             var old = focusedNode;
             focusedNode = node;
@@ -289,9 +276,7 @@ namespace DevExpress.XtraTreeList
         protected virtual void RaiseFocusedColumnChanged(int newVisibleIndex, int oldVisibleIndex) => FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(GetColumnByVisibleIndex(newVisibleIndex)));
         public TreeListColumn GetColumnByVisibleIndex(int visibleIndex) { var v = VisibleColumns; return visibleIndex >= 0 && visibleIndex < v.Count ? v[visibleIndex] : null; }
         public object FocusedValue => focusedNode == null || FocusedColumn == null ? null : focusedNode.GetValue(FocusedColumn);
-        public void SetFocusedNodeCellValue(object columnId, object value) => focusedNode?.SetValue(columnId, value);
         internal void OnSelectionChanged() => Invalidate();
-        public void SelectAll() => Selection.Add(GetNodeList());
         public void ClearSelection() => Selection.Clear();
         protected virtual void RaiseColumnButtonClick() { }
 
@@ -432,33 +417,6 @@ namespace DevExpress.XtraTreeList
         public void ClearSorting() { foreach (TreeListColumn c in Columns) c.SortOrder = SortOrder.None; }
         public void BestFitColumns() { foreach (var c in VisibleColumns) c.Width = Math.Max(c.MinWidth, MeasureColumn(c)); }
         protected virtual void OnOptionsBehaviorChanged(object sender, BaseOptionChangedEventArgs e) => Invalidate();
-
-        // ---- layout persistence ----
-        public void SaveLayoutToXml(string xmlFile) { using (var s = File.Create(xmlFile)) SaveLayoutToStream(s); }
-        public void RestoreLayoutFromXml(string xmlFile) { if (File.Exists(xmlFile)) using (var s = File.OpenRead(xmlFile)) RestoreLayoutFromStream(s); }
-        internal void SaveLayoutToStream(Stream stream)
-        {
-            var doc = new XmlDocument();
-            var root = doc.AppendChild(doc.CreateElement("TreeListLayout"));
-            foreach (TreeListColumn c in Columns)
-            {
-                var e = (XmlElement)root.AppendChild(doc.CreateElement("Column"));
-                e.SetAttribute("Name", c.Name); e.SetAttribute("FieldName", c.FieldName);
-                e.SetAttribute("Width", c.Width.ToString()); e.SetAttribute("VisibleIndex", c.VisibleIndex.ToString());
-            }
-            doc.Save(stream);
-        }
-        internal void RestoreLayoutFromStream(Stream stream)
-        {
-            var doc = new XmlDocument(); doc.Load(stream);
-            foreach (XmlElement e in doc.DocumentElement.SelectNodes("Column"))
-            {
-                var c = Columns.ColumnByName(e.GetAttribute("Name")) ?? Columns.ColumnByFieldName(e.GetAttribute("FieldName"));
-                if (c == null) continue;
-                c.Width = int.Parse(e.GetAttribute("Width")); c.VisibleIndex = int.Parse(e.GetAttribute("VisibleIndex"));
-            }
-            LayoutChanged();
-        }
 
         // Writes the visible rows and columns as tab-separated text, which spreadsheet programs open.
         public void ExportToXls(string filePath)

@@ -5,12 +5,7 @@ using System.Drawing;
 
 namespace DevExpress.Utils.Drawing
 {
-    public enum ObjectState { Normal = 0, Hot = 1, Pressed = 2, Disabled = 4, Selected = 8 }
-
-    public class XPaint
-    {
-        public virtual void DrawString(GraphicsCache cache, string s, Font font, Brush brush, Rectangle r, StringFormat format) => cache.DrawString(s, font, brush, r, format);
-    }
+    public enum ObjectState { Normal = 0 }
 
     // Wraps a Graphics and keeps the pens and brushes it hands out until disposed.
     public class GraphicsCache : IDisposable
@@ -18,24 +13,16 @@ namespace DevExpress.Utils.Drawing
         readonly Dictionary<Color, Pen> pens = new Dictionary<Color, Pen>();
         readonly Dictionary<Color, SolidBrush> brushes = new Dictionary<Color, SolidBrush>();
         public GraphicsCache(Graphics g) { Graphics = g; }
-        public GraphicsCache(System.Windows.Forms.PaintEventArgs e) : this(e.Graphics) { }
         public Graphics Graphics { get; }
-        public XPaint Paint { get; } = new XPaint();
         public Pen GetPen(Color c) { if (!pens.TryGetValue(c, out var p)) pens[c] = p = new Pen(c); return p; }
-        public Pen GetPen(Color c, int width) => new Pen(c, width);
         internal Brush GetSolidBrush(Color c) { if (!brushes.TryGetValue(c, out var b)) brushes[c] = b = new SolidBrush(c); return b; }
         public void FillRectangle(Brush b, Rectangle r) => Graphics.FillRectangle(b, r);
         public void FillRectangle(Brush b, RectangleF r) => Graphics.FillRectangle(b, r);
         public void FillRectangle(Color c, Rectangle r) => Graphics.FillRectangle(GetSolidBrush(c), r);
         public void DrawRectangle(Pen p, Rectangle r) => Graphics.DrawRectangle(p, r);
         public void DrawLine(Pen p, Point a, Point b) => Graphics.DrawLine(p, a, b);
-        public void DrawLine(Point a, Point b, Color c, int width) => Graphics.DrawLine(GetPen(c), a, b);
-        public void DrawImage(Image i, Rectangle r) => Graphics.DrawImage(i, r);
-        public void DrawImage(Image i, Point p) => Graphics.DrawImage(i, p);
         public void DrawString(string s, Font f, Brush b, Rectangle r, StringFormat sf) => Graphics.DrawString(s, f, b, r, sf);
         public void DrawString(string s, Font f, Brush b, RectangleF r, StringFormat sf) => Graphics.DrawString(s, f, b, r, sf);
-        public void DrawString(string s, Font f, Brush b, Rectangle r) => Graphics.DrawString(s, f, b, r);
-        public void DrawString(string s, Font f, Color c, Rectangle r, StringFormat sf) => Graphics.DrawString(s, f, GetSolidBrush(c), r, sf);
         public void Dispose() { foreach (var p in pens.Values) p.Dispose(); foreach (var b in brushes.Values) b.Dispose(); pens.Clear(); brushes.Clear(); }
     }
 
@@ -45,7 +32,6 @@ namespace DevExpress.Utils.Drawing
         public ObjectInfoArgs(GraphicsCache cache) { Cache = cache; }
         public ObjectInfoArgs(GraphicsCache cache, Rectangle bounds, ObjectState state) { Cache = cache; Bounds = bounds; State = state; }
         public GraphicsCache Cache { get; set; }
-        public Graphics Graphics => Cache?.Graphics;
         public Rectangle Bounds { get; set; }
         public ObjectState State { get; set; }
     }

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraBars.Alerter
 {
-    public enum AlertFormShowingEffect { FadeIn, SlideHorizontal, SlideVertical, MoveHorizontal, MoveVertical }
+    public enum AlertFormShowingEffect { MoveHorizontal }
 
     public class AlertInfo
     {

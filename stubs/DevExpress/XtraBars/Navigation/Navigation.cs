@@ -1,13 +1,12 @@
 // Stand-in for the DevExpress UI suite: a plain Windows Forms replacement, not the real library.
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
 
 namespace DevExpress.XtraBars.Navigation
 {
-    public enum TileBarItemSize { Default, Medium, Wide, Large }
-    public enum BackColorMode { Default, UseTileBackColor, UseBeakColor }
+    public enum TileBarItemSize { Wide }
+    public enum BackColorMode { UseBeakColor }
 
     public class TileBarDropDownOptions
     {
@@ -24,7 +23,7 @@ namespace DevExpress.XtraBars.Navigation
 
     public class TileBarItem : XtraEditors.TileItem
     {
-        public new TileBarItemSize ItemSize { get; set; }
+        public TileBarItemSize ItemSize { get; set; }
     }
 
     public class NavigationPageBase : Panel { }

@@ -8,8 +8,8 @@ using DevExpress.Utils;
 namespace DevExpress.XtraBars.Ribbon
 {
     [Flags]
-    public enum RibbonItemStyles { Default = 0, Large = 1, SmallWithText = 2, SmallWithoutText = 4, All = 7 }
-    public enum RibbonControlColorScheme { Default, Yellow, Blue, Green, Orange, DarkBlue, Teal, Purple, Red }
+    public enum RibbonItemStyles { Large = 1 }
+    public enum RibbonControlColorScheme { Green }
 
     public class RibbonForm : XtraEditors.XtraForm
     {
@@ -123,7 +123,6 @@ namespace DevExpress.XtraBars.Ribbon
             foreach (BarItemLink l in links)
             {
                 BarItem b = l.Item;
-                if (l.BeginGroup && items.Count > 0) items.Add(new ToolStripSeparator());
                 Image img = b.LargeGlyph;
                 ToolStripItem t;
                 if (b is BarLinkContainerItem sub)

@@ -2,32 +2,20 @@
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
-using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum PopupCloseMode { Normal, Cancel, Immediate, ButtonClick, CloseUpKey }
-    public enum ShowDropDown { SingleClick, DoubleClick, Never }
-    public enum CheckStyles { Standard, Radio, UserDefined, Style1, Style2, Style3, Style4, Style5, Style6, Style7, Style8, Style9, Style10, Style11, Style12, Style13, Style14, Style15, Style16 }
-    public enum StyleIndeterminate { Checked, Unchecked, Grayed, Inactive, InactiveChecked }
+    public enum CheckStyles { }
+    public enum StyleIndeterminate { Checked, Unchecked, Grayed, Inactive }
 
-    public class ClosedEventArgs : EventArgs
-    {
-        public ClosedEventArgs(PopupCloseMode closeMode) { CloseMode = closeMode; }
-        private PopupCloseMode CloseMode { get; }
-    }
+    public class ClosedEventArgs : EventArgs { }
     public delegate void ClosedEventHandler(object sender, ClosedEventArgs e);
 
     public class CloseUpEventArgs : EventArgs
     {
-        public CloseUpEventArgs(object value) : this(value, true) { }
-        public CloseUpEventArgs(object value, bool acceptValue) : this(value, acceptValue, PopupCloseMode.Normal) { }
-        public CloseUpEventArgs(object value, bool acceptValue, PopupCloseMode closeMode) { Value = value; AcceptValue = acceptValue; CloseMode = closeMode; }
+        public CloseUpEventArgs(object value) { Value = value; }
         public object Value { get; set; }
-        internal bool AcceptValue { get; set; }
-        private PopupCloseMode CloseMode { get; }
     }
     public delegate void CloseUpEventHandler(object sender, CloseUpEventArgs e);
 
@@ -64,7 +52,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ComboBoxItemCollection : CollectionBase
     {
-        private event CollectionChangeEventHandler CollectionChanged;
         public object this[int index] { get => List[index]; set => List[index] = value; }
         public int Add(object item) => List.Add(item);
         public void AddRange(object[] items) { foreach (var i in items) List.Add(i); }
@@ -76,18 +63,13 @@ namespace DevExpress.XtraEditors.Controls
         public void BeginUpdate() { }
         public void EndUpdate() { }
         internal static object ValueOf(object item) => item is ComboBoxItem c ? c.Value : item;
-        protected override void OnClearComplete() => CollectionChanged?.Invoke(this, new CollectionChangeEventArgs(CollectionChangeAction.Refresh, null));
-        protected override void OnInsertComplete(int index, object value) => CollectionChanged?.Invoke(this, new CollectionChangeEventArgs(CollectionChangeAction.Add, value));
-        protected override void OnRemoveComplete(int index, object value) => CollectionChanged?.Invoke(this, new CollectionChangeEventArgs(CollectionChangeAction.Remove, value));
     }
 
     public class ImageComboBoxItem : ComboBoxItem
     {
         public ImageComboBoxItem() { }
-        public ImageComboBoxItem(object value) : base(value) { Description = value?.ToString(); }
         public ImageComboBoxItem(string description, object value) : base(value) { Description = description; }
         public ImageComboBoxItem(string description, object value, int imageIndex) : this(description, value) { ImageIndex = imageIndex; }
-        public ImageComboBoxItem(string description, int imageIndex) : this(description, null, imageIndex) { }
         public string Description { get; set; }
         public int ImageIndex { get; set; } = -1;
         public override string ToString() => Description ?? base.ToString();

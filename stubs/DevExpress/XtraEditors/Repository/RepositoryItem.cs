@@ -21,7 +21,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool AllowFocused { get; set; } = true;
         public bool AllowMouseWheel { get; set; } = true;
         public string NullText { get; set; } = string.Empty;
-        public string AccessibleName { get; set; }
         public BorderStyles BorderStyle { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
@@ -32,7 +31,6 @@ namespace DevExpress.XtraEditors.Repository
         public FormatInfo EditFormat { get; } = new FormatInfo();
         public ContextMenuStrip ContextMenuStrip { get; set; }
         public BaseEdit OwnerEdit { get; internal set; }
-        public bool IsLockUpdate => updates > 0;
 
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
@@ -46,13 +44,12 @@ namespace DevExpress.XtraEditors.Repository
         public event MouseEventHandler MouseDown;
         public event MouseEventHandler MouseUp;
         public event CancelEventHandler Validating;
-        private event EventHandler PropertiesChanged;
 
         public void BeginUpdate() => updates++;
         public void EndUpdate() { if (updates > 0 && --updates == 0) OnPropertiesChanged(); }
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
-        protected internal virtual void OnPropertiesChanged() { if (updates > 0) return; OwnerEdit?.RefreshProperties(); PropertiesChanged?.Invoke(this, EventArgs.Empty); }
+        internal void OnPropertiesChanged() { if (updates > 0) return; OwnerEdit?.RefreshProperties(); }
 
         protected virtual BaseEdit CreateEditorCore() => new TextEdit();
         internal BaseEdit CreateEditor() { var e = CreateEditorCore(); e.inplace = true; e.AssignProperties(this); return e; }
@@ -72,12 +69,11 @@ namespace DevExpress.XtraEditors.Repository
             var s = format.GetDisplayText(editValue);
             return s.Length == 0 && (editValue == null || editValue is DBNull) ? NullText : s;
         }
-        public virtual void Connect(object owner) { }
         public virtual void Disconnect(object owner) { }
 
         internal object Sender => (object)OwnerEdit ?? this;
-        protected internal virtual void RaiseEditValueChanged(EventArgs e) => EditValueChanged?.Invoke(Sender, e);
-        protected internal virtual void RaiseEditValueChanging(ChangingEventArgs e) => EditValueChanging?.Invoke(Sender, e);
+        internal void RaiseEditValueChanged(EventArgs e) => EditValueChanged?.Invoke(Sender, e);
+        internal void RaiseEditValueChanging(ChangingEventArgs e) => EditValueChanging?.Invoke(Sender, e);
         protected internal void RaiseClick(EventArgs e) => Click?.Invoke(Sender, e);
         protected internal void RaiseDoubleClick(EventArgs e) => DoubleClick?.Invoke(Sender, e);
         protected internal void RaiseEnter(EventArgs e) => Enter?.Invoke(Sender, e);
@@ -93,15 +89,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemCollection : Collection<RepositoryItem>
     {
         public void AddRange(RepositoryItem[] items) { foreach (var i in items) Add(i); }
-        public RepositoryItem this[string name] { get { foreach (var i in this) if (i.Name == name) return i; return null; } }
     }
 
-    public class PersistentRepository : Component
-    {
-        public PersistentRepository() { }
-        public PersistentRepository(IContainer container) { container?.Add(this); }
-        public RepositoryItemCollection Items { get; } = new RepositoryItemCollection();
-        public void BeginInit() { }
-        public void EndInit() { }
-    }
 }

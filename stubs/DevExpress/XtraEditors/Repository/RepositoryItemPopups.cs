@@ -8,7 +8,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public enum PopupSizeMode { Default, UseEditorWidth, WidthAndHeight }
+    public enum PopupSizeMode { WidthAndHeight }
 
     public class RepositoryItemPopupBase : RepositoryItemButtonEdit
     {
@@ -21,18 +21,11 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowPopupCloseButton { get; set; } = true;
         public bool CloseOnLostFocus { get; set; } = true;
         public bool CloseOnOuterMouseClick { get; set; } = true;
-        internal bool ImmediatePopup { get; set; }
-        internal bool AllowDropDownWhenReadOnly { get; set; }
-        public ShowDropDown ShowDropDown { get; set; }
         public AppearanceObject AppearanceDropDown { get; } = new AppearanceObject();
         public event EventHandler Popup;
-        private event CancelEventHandler QueryPopUp;
-        private event CancelEventHandler QueryCloseUp;
         public event CloseUpEventHandler CloseUp;
         public event ClosedEventHandler Closed;
         protected internal void RaisePopup(EventArgs e) => Popup?.Invoke(Sender, e);
-        protected internal void RaiseQueryPopUp(CancelEventArgs e) => QueryPopUp?.Invoke(Sender, e);
-        protected internal void RaiseQueryCloseUp(CancelEventArgs e) => QueryCloseUp?.Invoke(Sender, e);
         protected internal void RaiseCloseUp(CloseUpEventArgs e) => CloseUp?.Invoke(Sender, e);
         protected internal void RaiseClosed(ClosedEventArgs e) => Closed?.Invoke(Sender, e);
         public override void Assign(RepositoryItem item)
@@ -40,8 +33,8 @@ namespace DevExpress.XtraEditors.Repository
             base.Assign(item);
             if (item is RepositoryItemPopupBase p)
             {
-                PopupFormSize = p.PopupFormSize; PopupFormMinSize = p.PopupFormMinSize; PopupSizeable = p.PopupSizeable; ShowPopupCloseButton = p.ShowPopupCloseButton; ImmediatePopup = p.ImmediatePopup;
-                Popup = p.Popup; QueryPopUp = p.QueryPopUp; QueryCloseUp = p.QueryCloseUp; CloseUp = p.CloseUp; Closed = p.Closed;
+                PopupFormSize = p.PopupFormSize; PopupFormMinSize = p.PopupFormMinSize; PopupSizeable = p.PopupSizeable; ShowPopupCloseButton = p.ShowPopupCloseButton;
+                Popup = p.Popup; CloseUp = p.CloseUp; Closed = p.Closed;
             }
         }
     }
@@ -51,14 +44,12 @@ namespace DevExpress.XtraEditors.Repository
         protected override BaseEdit CreateEditorCore() => new ComboBoxEdit();
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
         internal int DropDownRows { get; set; } = 7;
-        private bool Sorted { get; set; }
         public event EventHandler SelectedIndexChanged;
-        private event EventHandler SelectedValueChanged;
-        protected internal void RaiseSelectedIndexChanged(EventArgs e) { SelectedIndexChanged?.Invoke(Sender, e); SelectedValueChanged?.Invoke(Sender, e); }
+        protected internal void RaiseSelectedIndexChanged(EventArgs e) => SelectedIndexChanged?.Invoke(Sender, e);
         public override void Assign(RepositoryItem item)
         {
             base.Assign(item);
-            if (item is RepositoryItemComboBox c) { Items.Clear(); foreach (var i in c.Items) Items.Add(i); DropDownRows = c.DropDownRows; Sorted = c.Sorted; SelectedIndexChanged = c.SelectedIndexChanged; SelectedValueChanged = c.SelectedValueChanged; }
+            if (item is RepositoryItemComboBox c) { Items.Clear(); foreach (var i in c.Items) Items.Add(i); DropDownRows = c.DropDownRows; SelectedIndexChanged = c.SelectedIndexChanged; }
         }
     }
 
@@ -66,12 +57,11 @@ namespace DevExpress.XtraEditors.Repository
     {
         protected override BaseEdit CreateEditorCore() => new ImageComboBoxEdit();
         public new ImageComboBoxItemCollection Items { get; } = new ImageComboBoxItemCollection();
-        private object SmallImages { get; set; }
         public override string GetDisplayText(FormatInfo format, object editValue) => Items.GetItem(editValue)?.Description ?? base.GetDisplayText(format, editValue);
         public override void Assign(RepositoryItem item)
         {
             base.Assign(item);
-            if (item is RepositoryItemImageComboBox c) { Items.Clear(); foreach (var i in c.Items) Items.Add(i); SmallImages = c.SmallImages; }
+            if (item is RepositoryItemImageComboBox c) { Items.Clear(); foreach (var i in c.Items) Items.Add(i); }
         }
     }
 
@@ -172,26 +162,23 @@ namespace DevExpress.XtraEditors.Repository
         public int RadioGroupIndex { get; set; } = -1;
         public object ValueChecked { get; set; } = true;
         public object ValueUnchecked { get; set; } = false;
-        private object ValueGrayed { get; set; }
-        internal bool AllowGrayed { get; set; }
         public event EventHandler CheckedChanged;
-        private event EventHandler CheckStateChanged;
-        protected internal void RaiseCheckedChanged(EventArgs e) { CheckedChanged?.Invoke(Sender, e); CheckStateChanged?.Invoke(Sender, e); }
+        protected internal void RaiseCheckedChanged(EventArgs e) => CheckedChanged?.Invoke(Sender, e);
         public CheckState GetCheckState(object value)
         {
             if (Equals(value, ValueChecked) || ValueChecked != null && value != null && ValueChecked.ToString() == value.ToString()) return CheckState.Checked;
             if (Equals(value, ValueUnchecked) || ValueUnchecked != null && value != null && ValueUnchecked.ToString() == value.ToString()) return CheckState.Unchecked;
-            return AllowGrayed || NullStyle == StyleIndeterminate.Grayed ? CheckState.Indeterminate : NullStyle == StyleIndeterminate.Checked ? CheckState.Checked : CheckState.Unchecked;
+            return NullStyle == StyleIndeterminate.Grayed ? CheckState.Indeterminate : NullStyle == StyleIndeterminate.Checked ? CheckState.Checked : CheckState.Unchecked;
         }
-        public object GetValue(CheckState state) => state == CheckState.Checked ? ValueChecked : state == CheckState.Unchecked ? ValueUnchecked : ValueGrayed;
+        public object GetValue(CheckState state) => state == CheckState.Checked ? ValueChecked : state == CheckState.Unchecked ? ValueUnchecked : null;
         public override string GetDisplayText(FormatInfo format, object editValue) => GetCheckState(editValue) == CheckState.Checked ? "\u2611" : "\u2610";
         public override void Assign(RepositoryItem item)
         {
             base.Assign(item);
             if (item is RepositoryItemCheckEdit c)
             {
-                Caption = c.Caption; CheckStyle = c.CheckStyle; NullStyle = c.NullStyle; RadioGroupIndex = c.RadioGroupIndex; ValueChecked = c.ValueChecked; ValueUnchecked = c.ValueUnchecked; ValueGrayed = c.ValueGrayed; AllowGrayed = c.AllowGrayed;
-                CheckedChanged = c.CheckedChanged; CheckStateChanged = c.CheckStateChanged;
+                Caption = c.Caption; CheckStyle = c.CheckStyle; NullStyle = c.NullStyle; RadioGroupIndex = c.RadioGroupIndex; ValueChecked = c.ValueChecked; ValueUnchecked = c.ValueUnchecked;
+                CheckedChanged = c.CheckedChanged;
             }
         }
     }

@@ -1,8 +1,5 @@
 // Stand-in for the DevExpress UI suite: a plain Windows Forms replacement, not the real library.
-using System;
-using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
 
@@ -14,12 +11,8 @@ namespace DevExpress.XtraEditors.Repository
         protected override BaseEdit CreateEditorCore() => new TextEdit();
         public MaskProperties Mask { get; } = new MaskProperties();
         public int MaxLength { get; set; }
-        internal char PasswordChar { get; set; }
         public bool UseSystemPasswordChar { get; set; }
-        internal CharacterCasing CharacterCasing { get; set; }
         public bool ValidateOnEnterKey { get; set; }
-        private string NullValuePrompt { get; set; }
-        public bool HideSelection { get; set; } = true;
         public bool AutoComplete { get; set; } = true;
         public TextEditStyles TextEditStyle { get => style; set { style = value; OnPropertiesChanged(); } }
         public event SpinEventHandler Spin;
@@ -27,7 +20,7 @@ namespace DevExpress.XtraEditors.Repository
         public override void Assign(RepositoryItem item)
         {
             base.Assign(item);
-            if (item is RepositoryItemTextEdit t) { Mask.Assign(t.Mask); MaxLength = t.MaxLength; PasswordChar = t.PasswordChar; CharacterCasing = t.CharacterCasing; ValidateOnEnterKey = t.ValidateOnEnterKey; NullValuePrompt = t.NullValuePrompt; style = t.style; }
+            if (item is RepositoryItemTextEdit t) { Mask.Assign(t.Mask); MaxLength = t.MaxLength; ValidateOnEnterKey = t.ValidateOnEnterKey; style = t.style; }
         }
     }
 
@@ -35,14 +28,13 @@ namespace DevExpress.XtraEditors.Repository
     {
         protected override BaseEdit CreateEditorCore() => new MemoEdit();
         public bool AcceptsReturn { get; set; } = true;
-        internal bool AcceptsTab { get; set; }
         public ScrollBars ScrollBars { get; set; } = ScrollBars.Vertical;
         public bool WordWrap { get; set; } = true;
         public int LinesCount { get; set; }
         public override void Assign(RepositoryItem item)
         {
             base.Assign(item);
-            if (item is RepositoryItemMemoEdit m) { AcceptsReturn = m.AcceptsReturn; AcceptsTab = m.AcceptsTab; ScrollBars = m.ScrollBars; WordWrap = m.WordWrap; LinesCount = m.LinesCount; }
+            if (item is RepositoryItemMemoEdit m) { AcceptsReturn = m.AcceptsReturn; ScrollBars = m.ScrollBars; WordWrap = m.WordWrap; LinesCount = m.LinesCount; }
         }
     }
 
@@ -70,11 +62,10 @@ namespace DevExpress.XtraEditors.Repository
         public decimal MinValue { get; set; }
         public decimal MaxValue { get; set; }
         public decimal Increment { get; set; } = 1m;
-        private bool IsFloatValue { get; set; } = true;
         public override void Assign(RepositoryItem item)
         {
             base.Assign(item);
-            if (item is RepositoryItemSpinEdit s) { MinValue = s.MinValue; MaxValue = s.MaxValue; Increment = s.Increment; IsFloatValue = s.IsFloatValue; }
+            if (item is RepositoryItemSpinEdit s) { MinValue = s.MinValue; MaxValue = s.MaxValue; Increment = s.Increment; }
         }
     }
 }

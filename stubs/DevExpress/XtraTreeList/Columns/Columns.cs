@@ -6,20 +6,16 @@ using System.ComponentModel;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using UnboundColumnType = DevExpress.XtraTreeList.Data.UnboundColumnType;
-using DevExpress.XtraTreeList;
 
 namespace DevExpress.XtraTreeList.Columns
 {
-    public enum FixedStyle { None, Left, Right }
+    public enum FixedStyle { None, Left }
 
     public class TreeListOptionsColumn
     {
         public bool AllowEdit { get; set; } = true;
-        public bool AllowFocus { get; set; } = true;
-        public bool AllowMerge { get; set; }
         public bool AllowMove { get; set; } = true;
         public bool AllowMoveToCustomizationForm { get; set; } = true;
-        public bool AllowSize { get; set; } = true;
         public bool AllowSort { get; set; } = true;
         public bool FixedWidth { get; set; }
         public bool ReadOnly { get; set; }
@@ -146,10 +142,8 @@ namespace DevExpress.XtraTreeList.Columns
         public TreeList TreeList => tree ?? ParentBand?.TreeList;
         public TreeListBand ParentBand { get; }
         public TreeListBand this[int index] => (TreeListBand)List[index];
-        public TreeListBand this[string name] { get { foreach (TreeListBand b in List) if (b.Name == name) return b; return null; } }
         public TreeListBand Add() { var b = new TreeListBand(); Add(b); return b; }
         public TreeListBand Add(TreeListBand band) { band.owner = this; if (!List.Contains(band)) List.Add(band); return band; }
-        public TreeListBand AddBand(string caption) { var b = Add(); b.Caption = caption; return b; }
         public void AddRange(TreeListBand[] bands) { foreach (var b in bands) Add(b); }
         public void Insert(int index, TreeListBand band) { band.owner = this; List.Insert(index, band); }
         public void MoveTo(int newIndex, TreeListBand band) { if (band.owner != null && band.owner != this) band.owner.Remove(band); else if (List.Contains(band)) List.Remove(band); Insert(Math.Min(Math.Max(newIndex, 0), Count), band); }

@@ -48,7 +48,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public bool Checked { get => checkState == CheckState.Checked; set => CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
         public CheckState CheckState { get => checkState; set { checkState = value; TreeList?.Invalidate(); } }
         public int Index => owner == null ? -1 : owner.IndexOf(this);
-        public TreeListNode FirstNode => nodes?.FirstNode;
         public TreeListNode LastNode => nodes?.LastNode;
         public TreeListNode NextNode { get { int i = Index; return i >= 0 && i + 1 < owner.Count ? owner[i + 1] : null; } }
         public TreeListNode PrevNode { get { int i = Index; return i > 0 ? owner[i - 1] : null; } }

@@ -1,6 +1,5 @@
 // Stand-in for the DevExpress UI suite: a plain Windows Forms replacement, not the real library.
 using System.Collections.Generic;
-using System.Drawing;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraTreeList.Columns;
 
@@ -20,7 +19,7 @@ namespace DevExpress.XtraTreeList.ViewInfo
 
     public class ColumnInfo : StyleObjectInfoArgs
     {
-        public enum ColumnInfoType { Column, ColumnButton, BehindColumn, EmptyColumn }
+        public enum ColumnInfoType { Column, ColumnButton }
         public ColumnInfo(TreeListColumn column) { Column = column; }
         public TreeListColumn Column { get; }
         public ColumnInfoType Type { get; set; }
