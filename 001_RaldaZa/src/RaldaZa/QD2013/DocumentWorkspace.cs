@@ -108,18 +108,6 @@ namespace RaldaZa.QD2013
         }
 
         public Document ActiveDocument { get { return document; } }
-        public Document CurrentDocument { get { return document; } }
-        public Document MainDocument { get { return document; } }
-        public Document ProjectDoc { get { return document; } }
-        public Document Docs { get { return document; } }
-        public Document WorkSpaceData { get { return document; } }
-        public Document ProjectDocument() { return document; }
-        public GcCatalog ProjectItems() { return document; }
-        public GcCatalog Catalog { get { return activeCatalog; } }
-        public GcCatalog CurrentGcCatalog { get { return activeCatalog; } }
-        public GcCatalog DocumentGcProvider { get { return activeCatalog; } }
-        public GcCatalog CurrentDirectory() { return activeCatalog; }
-        public GcCatalog CurrentWorkspace() { return activeCatalog; }
         public Element ActiveObject { get { return (Element)activeCatalog ?? document; } }
         public object ActiveView { get { return ActiveExpansionView; } }
         public BaseExpansionView View { get { return ActiveExpansionView as BaseExpansionView; } }

@@ -99,18 +99,10 @@ namespace RaldaZa.QD2013
         IAppWorkspace App { get; }
         Document Document { get; }
         Document ActiveDocument { get; }
-        Document CurrentDocument { get; }
-        Document MainDocument { get; }
-        Document ProjectDoc { get; }
-        Document Docs { get; }
-        Document WorkSpaceData { get; }
         Document ShenDingDocument { get; set; }
         Document SongShenDocument { get; set; }
         GcCatalog ActiveCatalog { get; set; }
         GcCatalog ActivePreCatalog { get; set; }
-        GcCatalog Catalog { get; }
-        GcCatalog CurrentGcCatalog { get; }
-        GcCatalog DocumentGcProvider { get; }
         Dwgc CurrentDwgc { get; }
         Element ActiveObject { get; }
         Element CustomValueElement { get; }
@@ -163,10 +155,6 @@ namespace RaldaZa.QD2013
         bool KillMdiChildren();
         string GetFriendlyName();
         long GetNewId(long seed);
-        GcCatalog CurrentDirectory();
-        GcCatalog CurrentWorkspace();
-        GcCatalog ProjectItems();
-        Document ProjectDocument();
         void WholeRationInvalidate(bool refresh);
         void AddYgColunm();
         void ShowCurrentYgColunm();
