@@ -20,16 +20,8 @@ namespace RaldaZa.QD2013.Model.工具类.ClHz
     public class ClHzHelper : IDisposable
     {
         public ClHzConfig Config { get; } = new ClHzConfig();
-        public ClHzConfig Options => Config;
 
         public ClHzItemList ClHzList { get; private set; } = new ClHzItemList();
-        public ClHzItemList Items => ClHzList;
-        public ClHzItemList ClHzs => ClHzList;
-        public ClHzItemList DataList => ClHzList;
-        public ClHzItemList HzItems => ClHzList;
-        public ClHzItemList Materials => ClHzList;
-        public ClHzItemList sh => ClHzList;
-        public ClHzItemList GetDataList() => ClHzList;
 
         //root：元素或元素的集合；expandBcp：配合比拆到组成材料；keepBcp：配合比本身也列出
         public void HzAutoDetect(object root, ClHzXmLy ly, bool expandBcp, bool keepBcp)
@@ -79,18 +71,6 @@ namespace RaldaZa.QD2013.Model.工具类.ClHz
                 foreach (HLItem c in hl.BcpItems)
                     Add(map, c, c.SL * yl, true, keepBcp);
         }
-
-        public void Hz(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
-        public void Bg(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
-        public void Calculate(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
-        public void ClHzHandle(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
-        public void GetClHzList(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
-        public void GetClhzText(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
-        public void Init(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
-        public void LoadClHz(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
-        public void LoadData(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
-        public void Summarize(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
-        public void DwGcRange(object root, ClHzXmLy ly, bool a, bool b) => HzAutoDetect(root, ly, a, b);
 
         public List<ClHzItem> HzFlResult(ElementFilter<ClHzItem> filter) => ClHzList.Where(filter.PassesFilter).ToList();
 
