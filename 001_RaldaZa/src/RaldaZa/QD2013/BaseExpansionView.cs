@@ -33,12 +33,10 @@ namespace RaldaZa.QD2013
     {
         IBaseDocumentWorkspace GetWorkspace();
         void Notify(ViewNotifyState state);
-        void OnViewNotify(ViewNotifyState state);
         bool PerformExpansionViewAction(string actionName, Dictionary<string, object> dirObjects);
         void RefreshData();
         void RefreshDocView();
         void RefreshView(bool isOnlyRepaint = false);
-        void Repaint(bool isOnlyRepaint);
         void ReCalcUpdate();
         void SetControlsVisiableState(bool isVisiable = true);
         void SetEditState(bool readOnly);
@@ -115,11 +113,6 @@ namespace RaldaZa.QD2013
             RefreshView(false);
         }
 
-        public virtual void Repaint(bool isOnlyRepaint)
-        {
-            RefreshView(isOnlyRepaint);
-        }
-
         public virtual void ReCalcUpdate()
         {
             RefreshView(true);
@@ -131,11 +124,6 @@ namespace RaldaZa.QD2013
                 RefreshData();
             else if (state == ViewNotifyState.UpdateActions)
                 UpdateActions();
-        }
-
-        public void OnViewNotify(ViewNotifyState state)
-        {
-            Notify(state);
         }
 
         public virtual void UpdateActions()

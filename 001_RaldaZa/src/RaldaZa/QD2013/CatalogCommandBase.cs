@@ -58,11 +58,6 @@ namespace RaldaZa.QD2013
         protected BaseCommand(CommandContext context) : base(context)
         {
         }
-
-        protected void HfNDR124Sjb(int level, bool expand)
-        {
-            ExpandToLevel(level, expand);
-        }
     }
 
     public abstract class DocumentActionBase : CatalogCommandBase

@@ -109,7 +109,6 @@ namespace RaldaZa.QD2013
 
         public Document ActiveDocument { get { return document; } }
         public Element ActiveObject { get { return (Element)activeCatalog ?? document; } }
-        public object ActiveView { get { return ActiveExpansionView; } }
         public BaseExpansionView View { get { return ActiveExpansionView as BaseExpansionView; } }
         public string FileName { get { return document == null ? null : document.FileName; } }
         public IRuner Runer { get { return this; } }
@@ -369,11 +368,6 @@ namespace RaldaZa.QD2013
                 RefreshNodes();
             if (ActiveExpansionView != null)
                 ActiveExpansionView.RefreshData();
-        }
-
-        public void RefreshActiveExpansionViewPlus(bool extend)
-        {
-            RefreshActiveExpansionView(extend);
         }
 
         public void RefreshView(bool isOnlyRepaint = false)

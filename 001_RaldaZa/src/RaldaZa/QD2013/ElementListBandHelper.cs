@@ -27,7 +27,6 @@ namespace RaldaZa.QD2013
         public TreeListBand Band { get { return Column == null ? null : Column.ParentBand; } }
         public Element Element { get; private set; }
         public string FieldName { get; private set; }
-        public string PropName { get { return FieldName; } }
         public object NewValue { get; private set; }
         public object Value { get; set; }
 

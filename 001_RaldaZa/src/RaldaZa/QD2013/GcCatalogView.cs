@@ -66,11 +66,6 @@ namespace RaldaZa.QD2013
             RefreshData(doc, focusActive);
         }
 
-        public void ddEZvIJ1Ti9(Document doc, bool focusActive)
-        {
-            RefreshData(doc, focusActive);
-        }
-
         /// <summary>按节点所挂的目录重设文字并重建其下的子目录节点</summary>
         public void RefreshTreeNode(TreeNode node)
         {
@@ -90,11 +85,6 @@ namespace RaldaZa.QD2013
             }
         }
 
-        public void g4kD7UKEAkD(TreeNode node)
-        {
-            RefreshTreeNode(node);
-        }
-
         public void SetGCValue(TreeNode node)
         {
             RefreshTreeNode(node);
@@ -103,11 +93,6 @@ namespace RaldaZa.QD2013
         public TreeNode GetTreeNode(Element element)
         {
             return element == null ? null : Find(tree.Nodes, element);
-        }
-
-        public TreeNode EeqD7NkItcE(Element element)
-        {
-            return GetTreeNode(element);
         }
 
         private static TreeNode Find(TreeNodeCollection nodes, object tag)

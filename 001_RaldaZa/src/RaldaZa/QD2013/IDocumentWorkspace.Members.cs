@@ -10,6 +10,5 @@ namespace RaldaZa.QD2013
         string GetQdGcLb(IAppWorkspace app);
         void CalcAllRationDataFees(bool refresh);
         void InitPeriosdColumns();
-        void RefreshActiveExpansionViewPlus(bool extend);
     }
 }

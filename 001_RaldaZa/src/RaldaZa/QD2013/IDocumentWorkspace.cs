@@ -107,7 +107,6 @@ namespace RaldaZa.QD2013
         Element ActiveObject { get; }
         Element CustomValueElement { get; }
         Element SubWorkarea { get; }
-        object ActiveView { get; }
         string ActiveExpansionViewName { get; }
         IRuner Runer { get; }
         IElementSelection Selection { get; }

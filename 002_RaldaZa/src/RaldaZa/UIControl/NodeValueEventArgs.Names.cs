@@ -7,15 +7,11 @@ namespace RaldaZa.UIControl
 
         public object CellValue { get => Val; set => Val = value; }
 
-        public object NodeValue { get => Val; set => Val = value; }
-
         public void SetValue(object value) => Val = value;
 
         public void SetCellValue(object value) => Val = value;
 
         public void SetNodeNewValue(object value) => Val = value;
-
-        public object TextValue { get => Val; set => Val = value; }
 
         public string DisplayText { get => Val as string; set => Val = value; }
 
@@ -28,9 +24,5 @@ namespace RaldaZa.UIControl
     public partial class SetNodeValueEventArgs
     {
         public object Value { get => Val; set => Val = value; }
-
-        public object NewValue { get => Val; set => Val = value; }
-
-        public object NodeValue { get => Val; set => Val = value; }
     }
 }

@@ -25,12 +25,8 @@ namespace RaldaZa.UIControl
             return node;
         }
 
-        public TreeListNode AddRationNode(TreeListNode parent, object row) => AddNode(parent, row);
         public TreeListNode InsertNode(TreeListNode parent, object values) => AppendNode(values, parent);
-        public List<TreeListNode> AllNodes() => GetNodeList();
-        public object GetRow(TreeListNode node) => GetDataRecordByNode(node);
         public int GetAbsoluteIndex(TreeListNode node) => GetNodeList().IndexOf(node);
-        public int CalcNodeVisibleIndex(TreeListNode node) => GetVisibleIndexByNode(node);
         public TreeListNode GetSelectedNode() => Selection.Count > 0 ? Selection[0] : FocusedNode;
 
         public void SetFocusedNodeByTag(object tag)
@@ -42,13 +38,6 @@ namespace RaldaZa.UIControl
         }
 
         public void SetNodeExpanded(TreeListNode node) => node.Expanded = true;
-        public void ExpandAllDataNode() => ExpandAll();
-        public void BeginUpdateNodeSets() => BeginUpdate();
-        public void EndUpdateNodeSets() => EndUpdate();
-        public void RefeshData() => RefreshDataSource();
-        public void RefreshViewForce() => LayoutChanged();
-        public void RepaintVisibleRows() => Invalidate();
-        public void OptimumColumnWidth() => BestFitColumns();
         public void ClearNodeTags() => this.ClearNodeTags2();
 
         /// <summary>Restores the layout from LayoutName, or from the default layout file.</summary>
@@ -85,20 +74,10 @@ namespace RaldaZa.UIControl
 
         public TreeListColumn AddColumn(TreeListBand parentBand, string caption, string category, string fieldName, bool frozen, string horzAlignment, int precision, bool visible, int width)
             => TreeListExtension.AddColumn(this, parentBand, caption, category, fieldName, frozen, horzAlignment, precision, visible, width);
-
-        public TreeListColumn AddBandColumn(TreeListBand parentBand, string caption, string category, string fieldName, bool frozen, string horzAlignment, int precision, bool visible, int width)
-            => AddColumn(parentBand, caption, category, fieldName, frozen, horzAlignment, precision, visible, width);
-
-        public TreeListColumn CreateBandColumn(TreeListBand parentBand, string caption, string category, string fieldName, bool frozen, string horzAlignment, int precision, bool visible, int width)
-            => AddColumn(parentBand, caption, category, fieldName, frozen, horzAlignment, precision, visible, width);
-
-        public TreeListColumn AddColumnForFormatCondition(TreeListBand parentBand, string caption, string category, string fieldName, bool frozen, string horzAlignment, int precision, bool visible, int width)
-            => AddColumn(parentBand, caption, category, fieldName, frozen, horzAlignment, precision, visible, width);
     }
 
     public partial class cxTreeListPlus
     {
-        public TreeListNode AddBaseNode(TreeListNode parent, object nodeData) => AppendObjectPlus(parent, nodeData);
         public void MovePosition(bool up) => MoveNodeToPlus(FocusedNode, up ? SiblingNodeMoveMode.snmmPrev : SiblingNodeMoveMode.snmmNext);
         public void RefreshNodes() => LayoutChanged();
 

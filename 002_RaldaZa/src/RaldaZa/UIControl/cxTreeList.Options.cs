@@ -42,38 +42,22 @@ namespace RaldaZa.UIControl
         // Editing.
         public bool IsReadOnly { get => OptionsBehavior.ReadOnly; set => OptionsBehavior.ReadOnly = value; }
         public bool AllowEdit { get => OptionsBehavior.Editable; set => OptionsBehavior.Editable = value; }
-        public bool AllowEditing { get => AllowEdit; set => AllowEdit = value; }
-        public bool AllowEditNode { get => AllowEdit; set => AllowEdit = value; }
-        public bool DataEditable { get => AllowEdit; set => AllowEdit = value; }
-        public bool EnableEdit { get => AllowEdit; set => AllowEdit = value; }
         public void SetEnabled(bool enabled) => AllowEdit = enabled;
         public bool IsEditing { get => ActiveEditor != null; set { if (!value) CloseEditor(); } }
-        public TreeCellState TreeState { get => CellState; set => CellState = value; }
         public bool ImmediatePost { get => OptionsBehavior.ImmediateEditor; set => OptionsBehavior.ImmediateEditor = value; }
-        public bool ImmediateUpdate { get => ImmediatePost; set => ImmediatePost = value; }
         public bool EnableEnterMove { get => OptionsNavigation.EnterMovesNextColumn; set => OptionsNavigation.EnterMovesNextColumn = value; }
-        public bool ChangeCellOnEnter { get => EnableEnterMove; set => EnableEnterMove = value; }
         public bool CustomEditable { get; set; }
         public string EditColumnName { get; set; }
 
         // View.
         public bool CheckBoxVisible { get => OptionsView.ShowCheckBoxes; set => OptionsView.ShowCheckBoxes = value; }
-        public bool CheckBoxes { get => CheckBoxVisible; set => CheckBoxVisible = value; }
-        public bool ShowCheckBox { get => CheckBoxVisible; set => CheckBoxVisible = value; }
-        public bool DisplayCheckBox { get => CheckBoxVisible; set => CheckBoxVisible = value; }
-        public bool ShowTreeChecks { get => CheckBoxVisible; set => CheckBoxVisible = value; }
-        public bool DisplayRowNumber { get => AllowCustomDrawIndicatorText; set => AllowCustomDrawIndicatorText = value; }
         public bool DisplayFocusRect { get => OptionsView.ShowFocusedFrame; set => OptionsView.ShowFocusedFrame = value; }
-        public bool DisplayFocusFrame { get => DisplayFocusRect; set => DisplayFocusRect = value; }
         public bool HighlightFocusedNode { get => OptionsSelection.EnableAppearanceFocusedRow; set => OptionsSelection.EnableAppearanceFocusedRow = value; }
         public bool FullRowSelect { get => !OptionsSelection.EnableAppearanceFocusedCell; set => OptionsSelection.EnableAppearanceFocusedCell = !value; }
-        public bool LineSelect { get => FullRowSelect; set => FullRowSelect = value; }
         public bool LineVisible { get => OptionsView.ShowTreeLines == DefaultBoolean.True; set => OptionsView.ShowTreeLines = value ? DefaultBoolean.True : DefaultBoolean.False; }
         public bool ColumnAutoWidth { get => OptionsView.AutoWidth; set => OptionsView.AutoWidth = value; }
-        public bool ColumnAutoResize { get => ColumnAutoWidth; set => ColumnAutoWidth = value; }
         public bool ColumnAutoHeight { get => OptionsView.ColumnHeaderAutoHeight == DefaultBoolean.True; set => OptionsView.ColumnHeaderAutoHeight = value ? DefaultBoolean.True : DefaultBoolean.False; }
         public bool DisplayHint { get => OptionsBehavior.ShowToolTips; set => OptionsBehavior.ShowToolTips = value; }
-        public bool CustomDrawHeader { get => AllowCustomDrawColumnHeader; set => AllowCustomDrawColumnHeader = value; }
         public bool CustomDrawCell { get; set; }
         public bool CustomDrawBand { get; set; }
         public bool CustomDrawFooter { get; set; }
@@ -86,12 +70,9 @@ namespace RaldaZa.UIControl
         public bool DisplayCode { get; set; }
         public bool LineWrap { get; set; }
         public int LevelIndent { get => TreeLevelWidth; set => TreeLevelWidth = value; }
-        public int IndentWidth { get => LevelIndent; set => LevelIndent = value; }
         public bool LevelAutoIndent { get; set; }
         public int CellIndent { get; set; }
         public int LeftIndent { get; set; }
-        public int HeaderHeight { get => ColumnPanelRowHeight; set => ColumnPanelRowHeight = value; }
-        public int CellHeight { get => RowHeight; set => RowHeight = value; }
         public int ImageIndexLevel { get; set; }
         public System.Drawing.Color ColumnsBackColor { get => Appearance.HeaderPanel.BackColor; set => Appearance.HeaderPanel.BackColor = value; }
         public bool AllowHorzScrollBar { get => !OptionsView.AutoWidth; set => OptionsView.AutoWidth = !value; }
@@ -100,26 +81,19 @@ namespace RaldaZa.UIControl
 
         // Sorting, sizing, expanding.
         public bool AllowSort { get => OptionsCustomization.AllowSort; set => OptionsCustomization.AllowSort = value; }
-        public bool EnableSort { get => AllowSort; set => AllowSort = value; }
         public bool AllowResize { get => OptionsCustomization.AllowColumnResizing; set => OptionsCustomization.AllowColumnResizing = value; }
         public bool AllowResizeRow { get => OptionsBehavior.ResizeNodes; set => OptionsBehavior.ResizeNodes = value; }
         public bool DblClickExpand { get => OptionsBehavior.AllowExpandOnDblClick; set => OptionsBehavior.AllowExpandOnDblClick = value; }
         public bool DefaultExpanded { get; set; }
-        public bool DefaultExpandAll { get => DefaultExpanded; set => DefaultExpanded = value; }
-        public bool DataAutoExpand { get => DefaultExpanded; set => DefaultExpanded = value; }
-        public bool LevelAutoExpand { get => DefaultExpanded; set => DefaultExpanded = value; }
         public bool CustomExpand { get; set; }
         public bool MultiLevel { get; set; }
         public bool AllowSelect { get; set; }
         public bool IncrementalSearch { get; set; }
         public bool KeyNavigation { get; set; } = true;
-        public bool KeyNavigate { get => KeyNavigation; set => KeyNavigation = value; }
 
         // Checking.
         public bool LeafCheckable { get; set; }
         public bool CheckChildren { get; set; }
-        public bool CheckChildNodes { get => CheckChildren; set => CheckChildren = value; }
-        public bool CheckRecursive { get => CheckChildren; set => CheckChildren = value; }
         public bool CheckOnClick { get; set; }
         public bool LevelCheck { get; set; }
         public int CheckLevel { get; set; }
@@ -127,40 +101,22 @@ namespace RaldaZa.UIControl
 
         // Clipboard, add, delete, drag.
         public bool AllowCopy { get; set; }
-        public bool EnableCopy { get => AllowCopy; set => AllowCopy = value; }
-        public bool CopyEnabled { get => AllowCopy; set => AllowCopy = value; }
-        public bool AllowCopyNode { get => AllowCopy; set => AllowCopy = value; }
         public bool AllowCut { get; set; }
-        public bool EnableCut { get => AllowCut; set => AllowCut = value; }
-        public bool CutEnabled { get => AllowCut; set => AllowCut = value; }
         public bool AllowPaste { get; set; }
-        public bool EnablePaste { get => AllowPaste; set => AllowPaste = value; }
         public bool EnableUndo { get; set; }
         public bool ImportEnabled { get; set; }
         public bool AllowDelete { get; set; }
-        public bool AllowDeleteNode { get => AllowDelete; set => AllowDelete = value; }
-        public bool AllowDeleteRow { get => AllowDelete; set => AllowDelete = value; }
-        public bool DeleteEnabled { get => AllowDelete; set => AllowDelete = value; }
-        public bool EnableDelete { get => AllowDelete; set => AllowDelete = value; }
         public bool DelKeyEnabled { get; set; }
         public bool DeleteConfirm { get; set; }
         public bool DeleteChildren { get; set; }
-        public bool DeleteWithChildren { get => DeleteChildren; set => DeleteChildren = value; }
         public bool AllowAddNode { get; set; }
-        public bool AllowAddRow { get => AllowAddNode; set => AllowAddNode = value; }
         public bool AllowAddChild { get; set; }
         public bool AllowInsert { get; set; }
-        public bool AllowInsertNode { get => AllowInsert; set => AllowInsert = value; }
         public bool AllowAutoAddNode { get; set; }
-        public bool AllowAutoAppend { get => AllowAutoAddNode; set => AllowAutoAddNode = value; }
         public bool FocusNewNode { get; set; }
         public bool AllowDragNode { get; set; }
-        public bool AllowDrag { get => AllowDragNode; set => AllowDragNode = value; }
-        public bool AllowDragDrop { get => AllowDragNode; set => AllowDragNode = value; }
-        public bool AllowDragRow { get => AllowDragNode; set => AllowDragNode = value; }
         public bool AllowMoveNode { get; set; }
         public bool AllowRefresh { get; set; } = true;
-        public bool DataRefreshEnabled { get => AllowRefresh; set => AllowRefresh = value; }
         public bool DisableRefresh { get => !AllowRefresh; set => AllowRefresh = !value; }
         public bool IncludeHidden { get; set; }
         public bool LazyLoading { get; set; }
@@ -193,12 +149,8 @@ namespace RaldaZa.UIControl
         public TreeListColumn LevelColumn { get; set; }
         public TreeListColumn CustomProgresssBarColumn { get; set; }
         public ImageList NodeImages { get; set; }
-        public ImageList NodeImageList { get => NodeImages; set => NodeImages = value; }
-        public ImageList DisplayImageList { get => NodeImages; set => NodeImages = value; }
-        public ImageList ImageList { get => NodeImages; set => NodeImages = value; }
         public ImageList IndicatorImages { get; set; }
         public ImageList DisplayStateImageList { get; set; }
-        public ContextMenuStrip NodeMenu { get => ContextMenuStrip; set => ContextMenuStrip = value; }
         public Control LinkedView { get; set; }
         public Control LinkControl { get; set; }
         public TreeList LinkedTreeList { get; set; }

@@ -49,8 +49,6 @@ namespace RaldaZa.Framework.UIBase
         public int ButtonHeight { get => buttonHeight; set { buttonHeight = value; Invalidate(); } }
         public int ButtonWidth { get; set; } = 80;
         public OutlookBarButton SelectedButton { get => selected; set { selected = value; Invalidate(); } }
-        public OutlookBarButton ActiveButton { get => SelectedButton; set => SelectedButton = value; }
-        public OutlookBarButton SelectedGroup => SelectedButton;
         public ImageList ImageList { get; set; }
         public int CaptionHeight { get; set; }
 
@@ -63,33 +61,13 @@ namespace RaldaZa.Framework.UIBase
         public Color BorderColor { get; set; } = SystemColors.ControlDark;
         public Color HoverBorderColor { get; set; } = SystemColors.ControlDark;
         public Color SelectedBorderColor { get; set; } = SystemColors.ControlDark;
-        public Color CaptionTextColor { get => ForeColor; set => ForeColor = value; }
-        public Color BackgroundColor { get => BackColor; set => BackColor = value; }
-        public Color GroupBackColor { get => BackColor; set => BackColor = value; }
-        public Color GradientBeginColor { get => BackColor; set => BackColor = value; }
         public Color GradientEndColor { get; set; }
         public Color GroupHoverColor { get; set; }
         public Color GroupSelectedColor { get; set; }
         public Color EffectColor { get; set; }
         public Color ButtonColor { get => GradientButtonNormalLight; set => GradientButtonNormalLight = GradientButtonNormalDark = value; }
-        public Color ItemBackColor { get => ButtonColor; set => ButtonColor = value; }
-        public Color ButtonColorPassive { get => ButtonColor; set => ButtonColor = value; }
-        public Color ItemBeginColor { get => GradientButtonNormalLight; set => GradientButtonNormalLight = value; }
-        public Color ItemEndColor { get => GradientButtonNormalDark; set => GradientButtonNormalDark = value; }
         public Color ItemHoverColor { get => GradientButtonHoverLight; set => GradientButtonHoverLight = GradientButtonHoverDark = value; }
-        public Color SelectedHoverColor { get => ItemHoverColor; set => ItemHoverColor = value; }
-        public Color ButtonHoverLightColor { get => GradientButtonHoverLight; set => GradientButtonHoverLight = value; }
-        public Color ButtonHoverDarkColor { get => GradientButtonHoverDark; set => GradientButtonHoverDark = value; }
-        public Color HoverBeginColor { get => GradientButtonHoverLight; set => GradientButtonHoverLight = value; }
-        public Color HoverEndColor { get => GradientButtonHoverDark; set => GradientButtonHoverDark = value; }
-        public Color ButtonColorHoveringTop { get => GradientButtonHoverLight; set => GradientButtonHoverLight = value; }
-        public Color ButtonColorHoveringBottom { get => GradientButtonHoverDark; set => GradientButtonHoverDark = value; }
         public Color ItemSelectedColor { get => GradientButtonSelectedLight; set => GradientButtonSelectedLight = GradientButtonSelectedDark = value; }
-        public Color SelectedColor { get => ItemSelectedColor; set => ItemSelectedColor = value; }
-        public Color ButtonSelectedLightColor { get => GradientButtonSelectedLight; set => GradientButtonSelectedLight = value; }
-        public Color ButtonSelectedDarkColor { get => GradientButtonSelectedDark; set => GradientButtonSelectedDark = value; }
-        public Color ButtonColorSelectedTop { get => GradientButtonSelectedLight; set => GradientButtonSelectedLight = value; }
-        public Color ButtonColorSelectedBottom { get => GradientButtonSelectedDark; set => GradientButtonSelectedDark = value; }
 
         public OutlookBar()
         {

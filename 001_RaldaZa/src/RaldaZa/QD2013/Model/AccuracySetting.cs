@@ -15,8 +15,6 @@ namespace RaldaZa.QD2013.Model
         public string CoDEname { get; set; }
         /// <summary>保留小数位数</summary>
         public int Value { get; set; }
-        [XmlIgnore]
-        public int Accuracy { get => Value; set => Value = value; }
         public double DefaultValue { get; set; }
         public List<AccuracyRule> AccuracyRules { get; set; } = new List<AccuracyRule>();
 

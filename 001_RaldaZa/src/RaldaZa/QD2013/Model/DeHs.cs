@@ -166,11 +166,6 @@ namespace RaldaZa.QD2013.Model
             return log;
         }
 
-        public BaseDeHsLog AddHsLog(HsType kind, string name, string oprs, string remark)
-        {
-            return AddHs(kind, name, oprs, remark);
-        }
-
         //取消一条换算
         public void CalcelHs(long ident)
         {

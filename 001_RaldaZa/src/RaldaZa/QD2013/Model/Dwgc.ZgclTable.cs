@@ -7,8 +7,5 @@ namespace RaldaZa.QD2013.Model
         private ZGClTable _zgclTable;
 
         public ZGClTable ZgclTable { get => OwnedList(ref _zgclTable); set => _zgclTable = value; }
-
-        [XmlIgnore]
-        public ZGClTable ZGClTable => ZgclTable;
     }
 }

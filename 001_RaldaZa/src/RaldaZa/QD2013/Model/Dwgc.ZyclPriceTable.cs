@@ -7,8 +7,5 @@ namespace RaldaZa.QD2013.Model
         private ZyClPriceTable _zyclPriceTable;
 
         public ZyClPriceTable ZyclPriceTable { get => OwnedList(ref _zyclPriceTable); set => _zyclPriceTable = value; }
-
-        [XmlIgnore]
-        public ZyClPriceTable ZyClPriceTable => ZyclPriceTable;
     }
 }

@@ -162,11 +162,6 @@ namespace RaldaZa.QD2013.Model
             return GetPropertyValueAs<double>(name, 0d);
         }
 
-        public int GetWs(string name, int defaultValue)
-        {
-            return GetElementAccuracy(name, defaultValue);
-        }
-
         //精度：小数位数
         public int GetElementAccuracy(string name, int defaultValue)
         {
@@ -296,11 +291,6 @@ namespace RaldaZa.QD2013.Model
 
         void IDisposable.Dispose()
         {
-        }
-
-        public IMemento CreateMemento(MementoKind kind = MementoKind.ChangedPropValue)
-        {
-            return GenerateMemento(kind);
         }
     }
 }

@@ -66,11 +66,6 @@ namespace RaldaZa.QD2013.Model
                 item.SetOwner(this);
         }
 
-        public T AddItem()
-        {
-            return NewItem();
-        }
-
         //删去符合条件的各项
         public int Remove(Predicate<T> match)
         {

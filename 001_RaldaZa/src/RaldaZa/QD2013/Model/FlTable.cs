@@ -123,11 +123,6 @@ namespace RaldaZa.QD2013.Model
             return FindElement<FlItem>(f => f.Name == name);
         }
 
-        public FlItem FindFv(string name)
-        {
-            return FindItem(name);
-        }
-
         //费率值；没有该项时为 null
         public object this[string name] => FindItem(name)?.Fl;
     }

@@ -21,9 +21,6 @@ namespace RaldaZa.QD2013.Model
         [XmlIgnore]
         public bool CanAddZcDe { get; set; }
 
-        [XmlIgnore]
-        public XmList Xms => XmItems;
-
         public ZpsClList ZpsZcItems { get => OwnedList(ref _zpsZcItems); set => _zpsZcItems = value; }
 
         public ZpsClList ZpsSbItems { get => OwnedList(ref _zpsSbItems); set => _zpsSbItems = value; }

@@ -9,27 +9,17 @@ namespace RaldaZa.QD2013.Model
         public double Price { get => DJ; set => DJ = value; }
 
         [XmlIgnore]
-        public double Quantity { get => SL; set => SL = value; }
-
-        [XmlIgnore]
         public double Amount { get => JE; set => JE = value; }
 
         //计算基数的值与代码
-        [XmlIgnore]
-        public double BaseAmount { get => JS; set => JS = value; }
 
         [XmlIgnore]
         public double Jsje { get => JS; set => JS = value; }
 
         [XmlIgnore]
-        public string FeeBaseCode { get => Jsjc; set => Jsjc = value; }
-
-        [XmlIgnore]
         public string 计算基础 { get => Jsjc; set => Jsjc = value; }
 
         //与 Jsjc 只差大小写
-        [XmlIgnore]
-        public string JSJC { get => Jsjc; set => Jsjc = value; }
 
         [XmlIgnore]
         public double 数量 { get => SL; set => SL = value; }
@@ -38,25 +28,10 @@ namespace RaldaZa.QD2013.Model
         public string 单位 { get => DW; set => DW = value; }
 
         [XmlIgnore]
-        public string DanWei { get => DW; set => DW = value; }
-
-        [XmlIgnore]
         public string 编码 { get => BH; set => BH = value; }
 
         [XmlIgnore]
-        public string F费名称_ { get => MC; set => MC = value; }
-
-        [XmlIgnore]
         public string ItemName { get => MC; set => MC = value; }
-
-        [XmlIgnore]
-        public string ItemUnit { get => DW; set => DW = value; }
-
-        [XmlIgnore]
-        public string FeeType { get => FyType; set => FyType = value; }
-
-        [XmlIgnore]
-        public string Description { get => Remark; set => Remark = value; }
 
         [XmlIgnore]
         public int Index => IndexInList();
@@ -86,9 +61,6 @@ namespace RaldaZa.QD2013.Model
     {
         [XmlIgnore]
         public string Category { get => LB; set => LB = value; }
-
-        [XmlIgnore]
-        public double Number { get => SL; set => SL = value; }
 
         //汇总时：含量数量中不按定额计的部分
         [XmlIgnore]

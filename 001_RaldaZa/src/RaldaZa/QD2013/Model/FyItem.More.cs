@@ -69,16 +69,7 @@ namespace RaldaZa.QD2013.Model
         public double HJ2 { get; set; }
 
         [XmlIgnore]
-        public string FyLB { get => FyLb; set => FyLb = value; }
-
-        [XmlIgnore]
         public FyList SubItems => FyItems;
-
-        [XmlIgnore]
-        public FyItem ParentFyItem => Parent;
-
-        [XmlIgnore]
-        public double Fyval { get => FyValue; set => FyValue = value; }
 
         //独立取费时本项自己的综合单价表
         public FyTable ZhdjFy { get; set; }
@@ -87,16 +78,10 @@ namespace RaldaZa.QD2013.Model
         public bool DlqfRefreshed { get; set; }
 
         [XmlIgnore]
-        public ShType ShType { get => Type; set => Type = value; }
-
-        [XmlIgnore]
         public string Dw { get => DW; set => DW = value; }
 
         [XmlIgnore]
         public string Unit { get => DW; set => DW = value; }
-
-        [XmlIgnore]
-        public string FyName { get => MC; set => MC = value; }
 
         //计算式取 数量*单价
         public void GenerateJssBySlAndDj()
@@ -117,11 +102,6 @@ namespace RaldaZa.QD2013.Model
         public bool IsDlQf()
         {
             return ZhdjFy != null;
-        }
-
-        public bool IsDlqf()
-        {
-            return IsDlQf();
         }
 
         [XmlIgnore]

@@ -84,9 +84,6 @@ namespace RaldaZa.QD2013.Model
         public override string Name { get => MC; set => MC = value; }
 
         [XmlIgnore]
-        public string FYMC { get => MC; set => MC = value; }
-
-        [XmlIgnore]
         public string 名称 { get => MC; set => MC = value; }
 
         [XmlIgnore]

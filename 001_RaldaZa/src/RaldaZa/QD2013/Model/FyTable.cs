@@ -51,11 +51,6 @@ namespace RaldaZa.QD2013.Model
         public double Total => FyItems.SumHj();
 
         //按变量名找费用项
-        [XmlIgnore]
-        public double TotalHj => Total;
-
-        [XmlIgnore]
-        public double FyHeji => Total;
 
         [XmlIgnore]
         public FyTableType Type => FyType;
@@ -82,9 +77,6 @@ namespace RaldaZa.QD2013.Model
         {
             return FyItems;
         }
-
-        [XmlIgnore]
-        public FyList FyList => FyItems;
 
         public FyItem Add()
         {

@@ -65,8 +65,6 @@ namespace RaldaZa.QD2013.Model
 
     public partial class GcInfo
     {
-        [XmlIgnore]
-        public string ZYLB { get => Zylb; set => Zylb = value; }
     }
 
     public partial class Element

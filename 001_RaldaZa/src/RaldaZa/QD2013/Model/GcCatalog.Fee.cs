@@ -10,9 +10,6 @@ namespace RaldaZa.QD2013.Model
         [XmlIgnore]
         public XmItem CurItem { get; set; }
 
-        [XmlIgnore]
-        public GcPropList DefPropItems => PropItems;
-
         public GcCatalog ParentDirectory()
         {
             return Parent;

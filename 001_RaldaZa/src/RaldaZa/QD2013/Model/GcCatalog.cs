@@ -56,13 +56,7 @@ namespace RaldaZa.QD2013.Model
         public GcPropList PropItems { get => OwnedList(ref _propItems); set => _propItems = value; }
 
         [XmlIgnore]
-        public GcPropList GcPropList => PropItems;
-
-        [XmlIgnore]
         public GcPropList Props => PropItems;
-
-        [XmlIgnore]
-        public GcPropList GcProps => PropItems;
 
         public FlTable FlTable { get => Owned(ref _flTable); set => _flTable = value; }
 
@@ -93,9 +87,6 @@ namespace RaldaZa.QD2013.Model
 
         [XmlIgnore]
         public double LXXMHJ { get => CalcInfo.LXXMHJ; set => CalcInfo.LXXMHJ = value; }
-
-        [XmlIgnore]
-        public XmList XmList => XmItems;
 
         [XmlIgnore]
         public XmList Items => XmItems;
@@ -163,14 +154,6 @@ namespace RaldaZa.QD2013.Model
 
         [XmlIgnore]
         public IEnumerable<GcCatalog> Children => GetCatalogs()?.OfType<GcCatalog>() ?? Enumerable.Empty<GcCatalog>();
-
-        [XmlIgnore]
-        public FyTableList FyTableList => FyTables;
-
-        public XmList GetList(XmListType type)
-        {
-            return GetXmList(type);
-        }
 
         //withParents：含上级目录的
         public List<GcProp> GetProps(bool withParents)
@@ -297,11 +280,6 @@ namespace RaldaZa.QD2013.Model
                     return LxItems;
             }
             return null;
-        }
-
-        public XmList XmListOfType(XmListType type)
-        {
-            return GetXmList(type);
         }
 
         public IEnumerable<XmList> GetXmLists(XmListType type)

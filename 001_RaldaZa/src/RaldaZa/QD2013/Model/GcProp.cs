@@ -36,9 +36,6 @@ namespace RaldaZa.QD2013.Model
         public bool InVisible { get; set; }
 
         [XmlIgnore]
-        public bool IsInvisible => InVisible;
-
-        [XmlIgnore]
         public bool Visible { get => !InVisible; set => InVisible = !value; }
 
         //显示名称；未设时同 Name

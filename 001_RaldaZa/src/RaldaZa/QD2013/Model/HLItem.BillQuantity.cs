@@ -9,12 +9,6 @@ namespace RaldaZa.QD2013.Model
 
         public double Bhsj { get; set; }
 
-        [XmlIgnore]
-        public double TaxPrice { get => Hsj; set => Hsj = value; }
-
-        [XmlIgnore]
-        public double ExTaxPrice { get => Bhsj; set => Bhsj = value; }
-
         //含税、除税市场价
         public double TaxMarketPrice { get; set; }
 

@@ -70,25 +70,10 @@ namespace RaldaZa.QD2013.Model
         public string Lb { get => LB; set => LB = value; }
 
         [XmlIgnore]
-        public string Clbh => BH;
-
-        [XmlIgnore]
         public HLList Items => BcpItems;
 
         [XmlIgnore]
-        public HLList Children => BcpItems;
-
-        [XmlIgnore]
-        public HLList ChildItems => BcpItems;
-
-        [XmlIgnore]
-        public double Gcl { get => SL; set => SL = value; }
-
-        [XmlIgnore]
         public double GCL { get => SL; set => SL = value; }
-
-        [XmlIgnore]
-        public double Jj => JJ;
 
         [XmlIgnore]
         public string Dw => DW;

@@ -11,9 +11,6 @@ namespace RaldaZa.QD2013.Model
     public interface IInfoItem : IInfoBase
     {
         double Value { get; }
-        double ValueD { get; }
-        /// <summary>金额</summary>
-        double je { get; }
         T GetValue<T>();
     }
 }

@@ -43,33 +43,7 @@ namespace RaldaZa.QD2013.Model
         [XmlIgnore]
         public string Xmmc { get => MC; set => MC = value; }
 
-        [XmlIgnore]
-        public string XmCode { get => BH; set => BH = value; }
-
         //工程量表达式
-        [XmlIgnore]
-        public string Formula { get => SLBDS; set => SLBDS = value; }
-
-        [XmlIgnore]
-        public XmList ChildElements => XmItems;
-
-        [XmlIgnore]
-        public XmElementType ElementType => XmType;
-
-        [XmlIgnore]
-        public string Title => Name;
-
-        [XmlIgnore]
-        public string MingCheng => MC;
-
-        [XmlIgnore]
-        public string BM => BH;
-
-        [XmlIgnore]
-        public string XuHao => Xh;
-
-        [XmlIgnore]
-        public bool IsLock => IsLocked;
 
         [XmlIgnore]
         public bool IsYg => YG != null;
@@ -84,13 +58,7 @@ namespace RaldaZa.QD2013.Model
         public bool IsQdItem => IsQdx();
 
         [XmlIgnore]
-        public double Zhdj => DJ;
-
-        [XmlIgnore]
         public double Cost => GetJe();
-
-        [XmlIgnore]
-        public double ValueAsFloat => Value;
 
         //汇总时用的文本属性
         [XmlIgnore]
@@ -116,11 +84,6 @@ namespace RaldaZa.QD2013.Model
             return _tags != null && _tags.Contains(tag);
         }
 
-        public double GetFyValue(string name)
-        {
-            return GetFyJe(name);
-        }
-
         public bool IsSelected()
         {
             return Selected;
@@ -130,11 +93,6 @@ namespace RaldaZa.QD2013.Model
         public void SetDirty(bool dirty)
         {
             SetCalcState(!dirty);
-        }
-
-        public FyTable GetFyTableSet(bool create)
-        {
-            return GetFyTable(create);
         }
 
         //已算的综合单价组成

@@ -33,9 +33,6 @@ namespace RaldaZa.QD2013.Model
             SetCalced(false, true);
         }
 
-        [XmlIgnore]
-        public string XmNumber { get => BH; set => BH = value; }
-
         //代码；明细子目代码取原编号
         [XmlIgnore]
         public string Dm { get => BH; set => BH = value; }
@@ -51,9 +48,6 @@ namespace RaldaZa.QD2013.Model
 
         [XmlIgnore]
         public Document Document => GetDocument();
-
-        [XmlIgnore]
-        public GcPropList Properties => PropItems;
 
         //造价
         [XmlIgnore]
@@ -95,7 +89,5 @@ namespace RaldaZa.QD2013.Model
     public partial class ZGCL
     {
         //与 ZjxChae 只差大小写
-        [XmlIgnore]
-        public double Zjxchae { get => ZjxChae; set => ZjxChae = value; }
     }
 }

@@ -9,12 +9,6 @@ namespace RaldaZa.QD2013.Model
 
         public GzNr GZNRS { get => Owned(ref _gznrs); set => _gznrs = value; }
 
-        [XmlIgnore]
-        public GzNr Gznr { get => GZNRS; set => GZNRS = value; }
-
-        [XmlIgnore]
-        public GzNr GzNr { get => GZNRS; set => GZNRS = value; }
-
         public GzNr GetGzNr() => GZNRS;
     }
 }

@@ -124,9 +124,6 @@ namespace RaldaZa.QD2013.Model
         public bool IsMatched { get; set; }
 
         [XmlIgnore]
-        public ShType ShType { get => Type; set => Type = value; }
-
-        [XmlIgnore]
         public XmItem ParentItem => ParentXm;
 
         [XmlIgnore]

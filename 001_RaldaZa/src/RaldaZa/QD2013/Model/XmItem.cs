@@ -171,15 +171,6 @@ namespace RaldaZa.QD2013.Model
         public string Code { get => BH; set => BH = value; }
 
         [XmlIgnore]
-        public string Xmbm { get => BH; set => BH = value; }
-
-        [XmlIgnore]
-        public string XmName { get => MC; set => MC = value; }
-
-        [XmlIgnore]
-        public double Quantity { get => SL; set => SL = value; }
-
-        [XmlIgnore]
         public double Gcl { get => SL; set => SL = value; }
 
         [XmlIgnore]
@@ -192,20 +183,12 @@ namespace RaldaZa.QD2013.Model
         public double Price { get => DJ; set => DJ = value; }
 
         [XmlIgnore]
-        public XmZjfs Zjfs { get => ZJFS; set => ZJFS = value; }
-
-        [XmlIgnore]
         public XmElementType XmElementType { get => XmType; set => XmType = value; }
 
         [XmlIgnore]
         public XmTz Xmtz { get => XmTz; set => XmTz = value; }
 
         //与 HLItems 只差大小写：读文件时按名取成员不分大小写，所以须可写
-        [XmlIgnore]
-        public HLList HlItems { get => HLItems; set => HLItems = value; }
-
-        [XmlIgnore]
-        public XmList Children => XmItems;
 
         [XmlIgnore]
         public XmList Items => XmItems;

@@ -48,9 +48,6 @@ namespace RaldaZa.QD2013.Model
         public bool Shown { get; set; } = true;
 
         [XmlIgnore]
-        public string XmTzOption { get => ValueList; set => ValueList = value; }
-
-        [XmlIgnore]
         public int Index => IndexInList();
 
         public string GetTzText()

@@ -68,9 +68,6 @@ namespace RaldaZa.QD2013.Model
         public ZpsClList ZpsClItems { get => OwnedList(ref _zpsClItems); set => _zpsClItems = value; }
 
         [XmlIgnore]
-        public ZpsClList SubList => ZpsClItems;
-
-        [XmlIgnore]
         public double Sl { get => SL; set => SL = value; }
 
         [XmlIgnore]

@@ -80,19 +80,9 @@ namespace RaldaZa.QD2013.PrjCalc
             return _cur.FirstOrDefault(i => i.Code == code);
         }
 
-        public InfoItem Find(string code)
-        {
-            return FindInfoItem(code);
-        }
-
         public InfoItem FindInfo(string name)
         {
             return _cur.FirstOrDefault(i => i.Name == name);
-        }
-
-        public InfoItem GetInfoItem(string name)
-        {
-            return FindInfo(name);
         }
 
         public void Add(InfoItem item)
@@ -148,11 +138,6 @@ namespace RaldaZa.QD2013.PrjCalc
             value = found ? item.Value : 0d;
         }
 
-        public double ReadInfo(string code)
-        {
-            return FindCalcedValue(code);
-        }
-
         public InfoItem AddCalcedItem(string code, string caption, double value, int lx = 0)
         {
             InfoItem item = FindOrCreate(code);
@@ -161,16 +146,6 @@ namespace RaldaZa.QD2013.PrjCalc
             item.Value += value;
             item.Lx = lx;
             return item;
-        }
-
-        public InfoItem AppendCalcedItem(string code, string caption, double value, int lx)
-        {
-            return AddCalcedItem(code, caption, value, lx);
-        }
-
-        public InfoItem AppendInfo(string code, string caption, double value, int lx)
-        {
-            return AddCalcedItem(code, caption, value, lx);
         }
 
         public InfoItem AddInfo(string name, string exp, double value)
@@ -194,25 +169,10 @@ namespace RaldaZa.QD2013.PrjCalc
                 AddCalcedItem(i.Code, i.Name, i.Value, i.Lx);
         }
 
-        public void AddInfoItemArray(ICalcedInfo info)
-        {
-            AssignInfo(info);
-        }
-
         public void RestoreInfo(ICalcedInfo info)
         {
             _cur = new InfoLevel();
             AssignInfo(info);
-        }
-
-        public InfoItem GetItem(string code)
-        {
-            return FindInfoItem(code);
-        }
-
-        public object FindCalcedValueCmpStruct(string code)
-        {
-            return FindInfoItem(code);
         }
 
         public bool FindCalcedValue(string code, out double value)

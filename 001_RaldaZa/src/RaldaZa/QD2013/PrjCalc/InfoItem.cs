@@ -50,8 +50,6 @@ namespace RaldaZa.QD2013.PrjCalc
 
         public string Key => Code;
 
-        public string InfoCode => Code;
-
         //定值：不再累加计算
         public bool IsFixed { get; set; }
 
@@ -59,12 +57,6 @@ namespace RaldaZa.QD2013.PrjCalc
 
         //汇总项的合计
         public double TotalValue { get; set; }
-
-        public double JeDouble => Value;
-
-        public double ValueD => Value;
-
-        public double je => Value;
 
         public T GetValue<T>()
         {

@@ -18,8 +18,6 @@ namespace RaldaZa.QD2013.QDBusiness
     {
         public string Name { get; set; }
         public FjDzType Type { get; set; }
-        public FjDzType DzType { get => Type; set => Type = value; }
-        public FjDzType FjDzType { get => Type; set => Type = value; }
         public FjDzType FunctionMark { get; set; }
         public DzWdType DzWdType { get; set; }
         /// <summary>导则定义文件</summary>

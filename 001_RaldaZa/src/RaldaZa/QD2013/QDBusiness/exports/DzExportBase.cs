@@ -36,16 +36,9 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             return element;
         }
 
-        protected XElement AddNode(XElement parent, string name) => AddChildElement(parent, name);
-
-        protected XElement AddChild(XElement parent, string name) => AddChildElement(parent, name);
-
         protected XElement CreateElement(XElement parent, string name) => AddChildElement(parent, name);
 
-        protected XElement AddElement(XElement parent, string name) => AddChildElement(parent, name);
-
         // 每次调用新增一个子节点
-        protected XElement GetNode(XElement parent, string name) => AddChildElement(parent, name);
 
         // 子节点的值
         protected void SetNodeValue(XElement element, string name, object value)
@@ -74,10 +67,6 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 
         protected void AddAttribute(XElement element, string name, object value) => SetAttribute(element, name, value);
 
-        protected void XAttributeSet(XElement element, string name, object value) => SetAttribute(element, name, value);
-
-        protected void XAttributeSet_S(XElement element, string name, string value) => SetString(element, name, value);
-
         protected void SetValue(XElement element, string name, object value, int maxLength = 0)
         {
             SetAttribute(element, name, value is string s ? Cut(s, maxLength) : value);
@@ -90,35 +79,15 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             element.SetAttributeValue(name, Cut(value, maxLength));
         }
 
-        protected void SetStringAttribute(XElement element, string name, string value) => SetString(element, name, value);
-
-        protected void SetText(XElement element, string name, string value) => SetString(element, name, value);
-
-        protected void SetTextValue(XElement element, string name, string value) => SetString(element, name, value);
-
         protected void SetNumber(XElement element, string name, double value, int digits = -1)
         {
             element.SetAttributeValue(name, NumText(digits < 0 ? value : RoundValue(value, digits)));
         }
 
-        protected void SetDouble(XElement element, string name, double value) => SetNumber(element, name, value);
-
-        protected void SetDoubleAttribute(XElement element, string name, double value) => SetNumber(element, name, value);
-
-        protected void SetNumberAttribute(XElement element, string name, double value) => SetNumber(element, name, value);
-
-        protected void SetNumberValue(XElement element, string name, double value) => SetNumber(element, name, value);
-
-        protected void SetNumberAttr(XElement element, string name, double value) => SetNumber(element, name, value);
-
-        protected void AddNumberAttribute(XElement element, string name, double value) => SetNumber(element, name, value);
-
         protected void SetInt(XElement element, string name, int value)
         {
             element.SetAttributeValue(name, value);
         }
-
-        protected void SetIntAttribute(XElement element, string name, int value) => SetInt(element, name, value);
 
         protected void SetBool(XElement element, string name, bool value)
         {
@@ -126,12 +95,6 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         }
 
         protected double RoundValue(double value, int digits = 2) => GcMathEx.Round(value, digits);
-
-        protected double RoundNum(double value, int digits) => RoundValue(value, digits);
-
-        protected double RoundNumber(double value, int digits) => RoundValue(value, digits);
-
-        protected double Round(double value, int digits) => RoundValue(value, digits);
 
         protected bool IsZero(double value) => value.IsEqZero();
 
@@ -161,8 +124,6 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 
         // 当前省份配置文件
         protected object GetResource(object fileName) => QdPath.GetCurProvinceConfigFile((string)fileName);
-
-        protected object ResolveMatchSource(object fileName) => GetResource(fileName);
 
         protected string LookupString(int id) => HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(id);
 

@@ -7,10 +7,6 @@ namespace RaldaZa.QD2013.QDBusiness.exports
     {
         private XElement 添加子节点(XElement parent, string name) => AddChildElement(parent, name);
 
-        private void XSetAttribute(XElement element, string name, string value) => SetString(element, name, value);
-
-        private void SetBoolAttribute(XElement element, string name, bool value) => SetBool(element, name, value);
-
         private void 写入值(XElement element, string name, double value) => SetNumber(element, name, value);
 
         private double 取计算值(ICalcedInfo info, string name) => GetCalcedValue(info, name);

@@ -43,12 +43,6 @@ namespace RaldaZa.QD2013.QdViewShare.Common
             set { calcedInfo = value; Fill(); }
         }
 
-        public ICalcedInfo ValueSource
-        {
-            get { return CalcedInfo; }
-            set { CalcedInfo = value; }
-        }
-
         /// <summary>列标题</summary>
         public object[] ShowFields
         {
@@ -69,12 +63,6 @@ namespace RaldaZa.QD2013.QdViewShare.Common
         {
             get { return txtExp.Text; }
             set { txtExp.Text = value; }
-        }
-
-        public string JssString
-        {
-            get { return Expression; }
-            set { Expression = value; }
         }
 
         public override string Text

@@ -29,7 +29,6 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         }
 
         public bool IsBackup => chkBackup.Checked;
-        public bool BfFile => IsBackup;
         public bool IsUpdate => chkUpdate.Checked;
     }
 }

@@ -19,7 +19,6 @@ namespace RaldaZa.QD2013.Model.工具类.ClHz
         //用量 = 含量 × 上级数量
         public double CLYL { get; set; }
         public bool Locked { get; set; }
-        public double HoleQty => CLYL;
         public XmItem GetDyDe() => HlItem?.XmItem;
     }
 

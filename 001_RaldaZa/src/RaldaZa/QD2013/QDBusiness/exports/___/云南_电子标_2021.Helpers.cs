@@ -6,18 +6,6 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
     {
         private bool Is2020Standard() => QDCommon.AppSetting.IsYunNanSheng20Project();
 
-        private XElement AddXElementNode(XElement parent, string name) => AddChildElement(parent, name);
-
-        private XElement AddGroupXmlNode(XElement parent, string name) => AddChildElement(parent, name);
-
-        private XElement AddChildNode(XElement parent, string name) => AddChildElement(parent, name);
-
-        private void SetXElementNodeAttrValue(XElement element, string name, object value) => SetAttribute(element, name, value);
-
-        private void setAttrVal(XElement element, string name, object value) => SetAttribute(element, name, value);
-
-        private void SetTextAttribute(XElement element, string name, string value) => SetString(element, name, value);
-
         private void AddXmlNode(XElement parent, string name, object value) => addChildNode(parent, name, value);
 
         private void AddXmlNodeStr(XElement parent, string name, object value) => addChildNode(parent, name, (value ?? "").ToString());

@@ -54,21 +54,11 @@ namespace RaldaZa.QD2013.QdViewShare.基础数据导航.Forms
             else if (key == Keys.Up) ScrollItem(120);
         }
 
-        public void EmulationDirectionKey(Keys key)
-        {
-            LocationItem(key);
-        }
-
         public void ScrollItem(int delta)
         {
             if (list.Items.Count == 0) return;
             int i = list.SelectedIndex - Math.Sign(delta);
             list.SelectedIndex = Math.Max(0, Math.Min(list.Items.Count - 1, i));
-        }
-
-        public void EmulationMouseWheel(int delta)
-        {
-            ScrollItem(delta);
         }
 
         public void SetValue()
