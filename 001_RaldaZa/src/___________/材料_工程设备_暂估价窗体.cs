@@ -14,11 +14,7 @@ namespace 材料_工程设备_暂估价
         public 材料_工程设备_暂估价窗体()
         {
             foreach (string f in new[] { "BH", "MC", "DW", "JSSL", "DJ", "SCCJ", "XMBZ", "GCNR" })
-            {
-                var c = treeList.Columns.Add();
-                c.FieldName = c.Caption = f;
-                c.Visible = true;
-            }
+                treeList.AddColumn(caption: f, fieldName: f);
             Controls.Add(treeList);
         }
 

@@ -15,11 +15,7 @@ namespace 其他费扩展.材料检验试验费
         public 材料检验试验费窗体()
         {
             foreach (string f in new[] { "MC", "DW", "SLJSS", "SL", "ZHDJ" })
-            {
-                var c = treeList.Columns.Add();
-                c.FieldName = c.Caption = f;
-                c.Visible = true;
-            }
+                treeList.AddColumn(caption: f, fieldName: f);
             Controls.Add(treeList);
         }
 
