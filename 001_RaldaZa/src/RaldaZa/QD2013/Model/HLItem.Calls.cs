@@ -92,9 +92,9 @@ namespace RaldaZa.QD2013.Model
             switch (lb)
             {
                 case HlHsLb.Rg:
-                    return h.LB == ClUtils.RgClLb;
+                    return OfLb(h, ClRcjType.Rg);
                 case HlHsLb.Jx:
-                    return h.IsJxtb();
+                    return OfLb(h, ClRcjType.Jx);
                 case HlHsLb.Zc:
                     return h.LB == ClUtils.ZcClLb;
                 case HlHsLb.Sb:
