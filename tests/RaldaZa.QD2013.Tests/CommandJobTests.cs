@@ -265,6 +265,7 @@ namespace RaldaZa.QD2013.Tests
 
                 tree.Selection.Clear();
                 tree.Selection.Add(tree.Nodes[1]);
+                view.MenuToolTipText = AppString.Str7588; // the lock menu item's text, as its opening sets it
                 Assert.True(Run(ws, "材料汇总.锁定市场价"));
                 Assert.True(doc.HzCl.GetFinder(false).FinItem("C2").IsLockDj);
                 Assert.Equal(new[] { false, true }, view.GetClHzList().Select(i => i.IsLockDj));

@@ -206,6 +206,7 @@ namespace RaldaZa.QD2013.Tests
                 var tree = view.tlMain;
                 tree.Selection.Clear();
                 tree.Selection.Add(tree.Nodes[1]);
+                view.MenuToolTipText = AppString.Str7588; // the lock menu item's text, as its opening sets it
                 Assert.True(Run(ws, "材料汇总.锁定市场价"));
 
                 Assert.True(Run<Form>(ws, "材料汇总.市场价设置", f =>

@@ -1,9 +1,9 @@
-// Hidden-string accessor, returns string.Empty; no decoder.
+// Hidden-string accessor: returns a stable key made from its own number ("s" + n), never the text; no decoder.
 namespace HwHp17KdMbb9H16exS3
 {
     public class H3gSDMKsHDQ8wrt746O
     {
-        public static string YOOnZ6LLN90(int id) => string.Empty;
+        public static string YOOnZ6LLN90(int id) => "s" + id;
     }
 }
 

@@ -1,18 +1,18 @@
-// Hidden-string accessor, returns string.Empty; no decoder.
+// Hidden-string accessor: returns a stable key made from its own number ("s" + n), never the text; no decoder.
 namespace ResourceStrings
 {
     public class ResourceStrings
     {
-        public static string Get(int id) => string.Empty;
-        public static string GetString(int id) => string.Empty;
-        public static string BVFctyIUC6u(int id) => string.Empty;
+        public static string Get(int id) => "s" + id;
+        public static string GetString(int id) => "s" + id;
+        public static string BVFctyIUC6u(int id) => "s" + id;
     }
 
     public static class StringTable
     {
-        public static string Get(int id) => string.Empty;
-        public static string GetString(int id) => string.Empty;
-        public static string lCt3WjtfUFd(int id) => string.Empty;
+        public static string Get(int id) => "s" + id;
+        public static string GetString(int id) => "s" + id;
+        public static string lCt3WjtfUFd(int id) => "s" + id;
     }
 }
 

@@ -1,10 +1,10 @@
-// Hidden-string accessor, returns string.Empty; no decoder.
+// Hidden-string accessor: returns a stable key made from its own number ("s" + n), never the text; no decoder.
 namespace Resources
 {
     public class StringResources
     {
-        public static string GetString(int id) => string.Empty;
-        public static string cp20Ar5uOTg(int id) => string.Empty;
+        public static string GetString(int id) => "s" + id;
+        public static string cp20Ar5uOTg(int id) => "s" + id;
     }
 }
 

@@ -1,9 +1,9 @@
-// Hidden-string accessor, returns string.Empty; no decoder.
+// Hidden-string accessor: returns a stable key made from its own number ("s" + n), never the text; no decoder.
 namespace StringLookup
 {
     public class StringResources
     {
-        public static string ry2dlVIvIiM(int id) => string.Empty;
+        public static string ry2dlVIvIiM(int id) => "s" + id;
     }
 }
 

@@ -1,9 +1,9 @@
-// Hidden-string accessor, returns string.Empty; no decoder.
+// Hidden-string accessor: returns a stable key made from its own number ("s" + n), never the text; no decoder.
 namespace ResourceHub
 {
     public class StringLookup
     {
-        public static string HXmL7Rp51Te(int id) => string.Empty;
+        public static string HXmL7Rp51Te(int id) => "s" + id;
     }
 }
 

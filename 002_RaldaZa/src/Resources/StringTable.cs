@@ -1,8 +1,8 @@
-// Hidden-string accessor, returns string.Empty; no decoder.
+// Hidden-string accessor: returns a stable key made from its own number ("s" + n), never the text; no decoder.
 namespace Resources
 {
     public static class StringTable
     {
-        public static string Marsbs3Rmfa(int id) => string.Empty;
+        public static string Marsbs3Rmfa(int id) => "s" + id;
     }
 }

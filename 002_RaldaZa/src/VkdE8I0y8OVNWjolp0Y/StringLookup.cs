@@ -1,9 +1,9 @@
-// Hidden-string accessor, returns string.Empty; no decoder.
+// Hidden-string accessor: returns a stable key made from its own number ("s" + n), never the text; no decoder.
 namespace VkdE8I0y8OVNWjolp0Y
 {
     public class StringLookup
     {
-        public static string jqHaF7P1wga(int id) => string.Empty;
+        public static string jqHaF7P1wga(int id) => "s" + id;
     }
 }
 

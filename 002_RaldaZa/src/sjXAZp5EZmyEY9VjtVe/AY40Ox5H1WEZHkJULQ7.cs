@@ -1,9 +1,9 @@
-// Hidden-string accessor, returns string.Empty; no decoder.
+// Hidden-string accessor: returns a stable key made from its own number ("s" + n), never the text; no decoder.
 namespace sjXAZp5EZmyEY9VjtVe
 {
     public class AY40Ox5H1WEZHkJULQ7
     {
-        public static string Marsbs3Rmfa(int id) => string.Empty;
+        public static string Marsbs3Rmfa(int id) => "s" + id;
     }
 }
 

@@ -115,7 +115,7 @@ namespace RaldaZa.QD2013
                         // InvokeAction later receives the short name; when no type matches, the
                         // Tag is left unchanged.
                         string assemblyQualifiedName = item.Tag.ToString();
-                        var actionDetail = assemblyQualifiedName.Length == 0 ? null : this.GetType().Assembly.GetType(assemblyQualifiedName); // hidden tags read empty (README)
+                        var actionDetail = this.GetType().Assembly.GetType(assemblyQualifiedName);
                         if (actionDetail != null)
                         {
                             item.Tag = actionDetail.Name;

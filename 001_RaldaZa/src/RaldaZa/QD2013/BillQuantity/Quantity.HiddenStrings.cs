@@ -1,8 +1,8 @@
-// Hidden-string accessor, returns string.Empty; no decoder.
+// Hidden-string accessor: returns the key it is given, never the text; no decoder.
 namespace RaldaZa.QD2013.BillQuantity
 {
     public static class Quantity
     {
-        public static string GetName(string key) => string.Empty;
+        public static string GetName(string key) => key;
     }
 }

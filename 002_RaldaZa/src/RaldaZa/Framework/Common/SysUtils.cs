@@ -69,7 +69,7 @@ namespace RaldaZa.Framework.Common
             Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
-        // Hidden-string accessor, returns string.Empty; no decoder.
-        public static string GetWenZi(int id) => string.Empty;
+        // Hidden-string accessor: returns a stable key made from its own number ("s" + n), never the text; no decoder.
+        public static string GetWenZi(int id) => "s" + id;
     }
 }

@@ -1,4 +1,4 @@
-// Hidden-string table, every entry string.Empty; no decoder.
+// Hidden-string table: each entry is a stable key made from its own number ("s" + n), never the text; no decoder.
 namespace RaldaZa.QD2013.QDCommon
 {
     internal static class LoaderStr
@@ -7,7 +7,7 @@ namespace RaldaZa.QD2013.QDCommon
 
         public sealed class Table
         {
-            public string this[int id] => string.Empty;
+            public string this[int id] => "s" + id;
         }
     }
 }
