@@ -23,11 +23,10 @@ namespace RaldaZa.UIControl
             return Array.FindIndex(array, match);
         }
 
-        /// <summary>Adds an element under parentNode, or under the document when it is null.</summary>
+        /// <summary>The element of that name under parentNode (or the document when it is null), made when absent.</summary>
         public static XmlNode AppendNode(this XmlDocument xmlDoc, string elementName, XmlNode parentNode)
         {
-            XmlNode node = xmlDoc.CreateElement(elementName);
-            return (parentNode ?? xmlDoc).AppendChild(node);
+            return xmlDoc.GetOrCreateNode(elementName, parentNode);
         }
     }
 }
