@@ -1,4 +1,4 @@
-// Stand-in for the hardware lock device: no device is found, so every call refuses.
+// Stand-in for the hardware lock device: no device is found, so every call refuses (the native library it calls is native/lock.c).
 using System;
 
 namespace JjLockDevice

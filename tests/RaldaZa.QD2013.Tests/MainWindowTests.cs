@@ -94,5 +94,34 @@ namespace RaldaZa.QD2013.Tests
             AppDomain.CurrentDomain.SetData("message", api.ReturnInfo);
             AppDomain.CurrentDomain.SetData("token", api.TokenID);
         }
+
+        [Fact]
+        public void Start_StopsAtTheLockCheck_WithItsMessage_BeforeTheMainWindow()
+        {
+            string shown = null;
+            Assert.True(CommandJobTests.Run<Form>(() => { AppStart.Start(); return true; }, f => { shown = f.Text; f.Close(); }));
+            Assert.NotNull(shown);
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is AppWorkspace1);
+        }
+
+        [Fact]
+        public void LockedDocumentCommand_RunByNameOnAnOpenDocument_IsRefusedAndLeavesTheDocument()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            using (var window = new AppWorkspace1())
+            {
+                window.Show();
+                var ws = window.AddNewDocumentWorkspace();
+                ws.InitDocument(doc);
+                window.ActiveDocumentWorkspace = ws;
+                bool dirty = ws.Dirty;
+                // 工程.导出为定额计价 is marked [CheckDog]; the lock refuses, so it runs nothing and shows no dialog.
+                Assert.False(CommandJobTests.Run<Form>(() => ws.InvokeAction("工程.导出为定额计价"), null));
+                Assert.Empty(ws.History.UndoStack);
+                Assert.Equal(dirty, ws.Dirty);
+                ws.Dirty = false;
+                window.Close();
+            }
+        }
     }
 }

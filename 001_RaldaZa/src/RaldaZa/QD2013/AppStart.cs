@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using RaldaZa.QD2013.Lock;
 using RaldaZa.QD2013.QDCommon;
 
 namespace RaldaZa.QD2013
@@ -22,9 +23,23 @@ namespace RaldaZa.QD2013
             AppSetting.Init();
         }
 
+        /// <summary>
+        /// The lock is checked first: when it refuses, its message is shown and the program ends. The
+        /// watch for the same account signed in elsewhere runs while the main window does, and warns
+        /// and ends the program through the main window's CheckSerial.
+        /// </summary>
         public static void Start()
         {
-            Application.Run(new AppWorkspace1());
+            JjLockCheckResult check = JjLockCheckHelper.DoCheck();
+            if (!check.CheckResult)
+            {
+                MessageBox.Show(check.Message);
+                return;
+            }
+            AppWorkspace1 main = new AppWorkspace1();
+            JjLockCheckHelper.开始检测同一帐号踢出(() => main.BeginInvoke(new Action(main.CheckSerial)));
+            Application.Run(main);
+            AppWorkspace1.StopSameAccountKickOutCheck();
         }
     }
 }

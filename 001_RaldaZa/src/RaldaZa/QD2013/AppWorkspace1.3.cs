@@ -406,7 +406,7 @@ namespace RaldaZa.QD2013
         /// 检查密钥，禁止没有密钥的时候执行程序
         /// </summary>
         /// <param name="action"></param>
-        private bool CheckActionAllowed(IAppAction action)
+        internal bool CheckActionAllowed(object action)
         {
             var b = ActionUtils.CustomAttributeAs<CheckDogAttribute>(action);
 

@@ -36,13 +36,12 @@ namespace RaldaZa.QD2013
 			base.Close();
 		}
 
-#if SECOND_COPY
 		/// <summary>
 		/// Warns that the transfer code changed, passes any open document to eventShowFunc, then
 		/// always exits the process; an exception from either step is swallowed so the exit still
 		/// runs.
 		/// </summary>
-		private void CheckSerial()
+		internal void CheckSerial()
 		{
 			try
 			{
@@ -58,7 +57,6 @@ namespace RaldaZa.QD2013
 			}
 			Environment.Exit(0);
 		}
-#endif
 
 		private bool ShowButton(Category item)
 		{

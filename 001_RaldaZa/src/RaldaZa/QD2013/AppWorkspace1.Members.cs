@@ -33,6 +33,8 @@ namespace RaldaZa.QD2013
         private object LianHuanSubProj0;
         private object LianHuanSubProj1;
         private bool OnlyReadDocument;
+        // CheckSerial hands the open document to it before the exit; no file of the first commit sets it.
+        private Action<IDocumentWorkspace> eventShowFunc;
 
         private void ExitApplicationInternal()
         {

@@ -495,11 +495,13 @@ namespace RaldaZa.QD2013
             return action != null && PerformAction(action);
         }
 
-        /// <summary>命令抛出的异常如主窗体的命令一样提示并记录，返回 false</summary>
+        /// <summary>主窗体对其命令所作的检查（[CheckDog] 的锁检测等）同样用于文档命令；命令抛出的异常如主窗体的命令一样提示并记录，返回 false</summary>
         public bool PerformAction(IWorkspaceAction action)
         {
             try
             {
+                if (App is AppWorkspace1 main && !main.CheckActionAllowed(action))
+                    return false;
                 return action != null && PerformAction(action.PerformAction, true);
             }
             catch (Exception e)

@@ -727,9 +727,15 @@ namespace RaldaZa.QD2013.DataCenter
         {
             try
             {
-                range = conRes.GetAnalyzeString(range, "BH");
+                // The range condition's quoted values go in as parameters.
+                var ps = new List<SQLiteParameter> { new SQLiteParameter("@k", "%" + key + "%") };
+                range = System.Text.RegularExpressions.Regex.Replace(conRes.GetAnalyzeString(range, "BH"), "'([^']*)'", m =>
+                {
+                    ps.Add(new SQLiteParameter("@r" + ps.Count, m.Groups[1].Value));
+                    return "@r" + (ps.Count - 1);
+                });
                 string sql = "select ID,BH,RCID,MC,DW,JXF,CLF,ZHJ,DJ,RGF,Workid,jbdw,GZNR,BZ,dwxs FROM CustomRation where (BH like @k or MC like @k or PYM like @k)" + (string.IsNullOrEmpty(range) ? "" : " and " + range);
-                var dt = new SqLiteDbHelper(path).ExecuteDataTable(sql, new[] { new SQLiteParameter("@k", "%" + key + "%") });
+                var dt = new SqLiteDbHelper(path).ExecuteDataTable(sql, ps.ToArray());
                 dt.TableName = "RationDataCommon";
                 return dt;
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Data.SQLite;
 using RaldaZa.QD2013.Data.Common.Utils;
 using RaldaZa.QD2013.Data.Core.Listing.Interface;
@@ -63,7 +64,10 @@ namespace RaldaZa.QD2013.Data.Core.Listing
 
         public bool DeleteList(string IDlist)
         {
-            return DbHelper.ExecuteNonQuery("delete from WorkContents where " + GlobalConst.IdField + " in (" + IDlist + ")") > 0;
+            string[] ids = IDlist.Split(',');
+            string names = string.Join(",", ids.Select((id, i) => "@ID" + i));
+            return DbHelper.ExecuteNonQuery("delete from WorkContents where " + GlobalConst.IdField + " in (" + names + ")",
+                ids.Select((id, i) => new SQLiteParameter("@ID" + i, id.Trim())).ToArray()) > 0;
         }
 
         public bool DeleteEncumbrance()

@@ -1,3 +1,5 @@
+// Stand-in for the Dapper.Rainbow library (no registry here serves it): a database whose table
+// properties are filled by name, over Dapper; only the members the program calls.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -7,9 +9,6 @@ using System.Reflection;
 
 namespace Dapper.Rainbow
 {
-    /// <summary>
-    /// The program's Dapper.Rainbow: a database whose table properties are filled by name.
-    /// </summary>
     public abstract class Database<TDatabase> : IDisposable where TDatabase : Database<TDatabase>, new()
     {
         public class Table<T>
