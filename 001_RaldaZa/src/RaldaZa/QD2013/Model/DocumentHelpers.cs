@@ -52,7 +52,7 @@ namespace RaldaZa.QD2013.Model
     /// <summary>
     /// 工程的材料价格表（Document.ClItems）：定额材料按编码对到表中的一项，价格以表为准
     /// </summary>
-    public class CljgHelper
+    public partial class CljgHelper
     {
         private readonly Document _doc;
 

@@ -33,8 +33,8 @@ namespace RaldaZa.QD2013.Consumption.Forms
         /// <summary>小数位数</summary>
         public int Precision { get; set; } = 4;
 
-        /// <summary>当前项（清单或定额）的含量列表</summary>
-        public HLList HLList => (Workspace?.ActiveObject as XmItem)?.HLItems;
+        /// <summary>当前项（工程量页选中的清单或定额）的含量列表</summary>
+        public HLList HLList => (Workspace?.Selection?.XmFilter.SelectItem ?? Workspace?.ActiveObject as XmItem)?.HLItems;
 
         public override void RefreshData()
         {

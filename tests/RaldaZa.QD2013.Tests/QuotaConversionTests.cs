@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList.Nodes;
+using RaldaZa.QD2013.Consumption.Forms;
+using RaldaZa.QD2013.Model;
+using RaldaZa.UIControl;
+using Xunit;
+using static RaldaZa.QD2013.Tests.CommandJobTests;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // The quota-conversion jobs: the consumption (消耗量) commands, run by name from the consumption view, the
+    // conversion pages and the quota navigation.
+    public class QuotaConversionTests
+    {
+        // The bill screen (another area, not in the build yet) is the page whose selection the consumption view shows.
+        class BillPage : BaseDocumentExpansionView, IElementSelection, IXmSelectionFilter
+        {
+            public XmItem Item;
+            public IXmSelectionFilter XmFilter => this;
+            public IElementSelector Selector => null;
+            public XmItem SelectItem => Item;
+            public XmItem SelectDeItem => Item;
+            public XmItem SelectQdItem => Item?.GetParent() as XmItem;
+            public GcCatalog SelectGcCatalog => null;
+            public List<XmItem> SelectItems => new List<XmItem> { Item };
+            public List<XmItem> SelectDeItems => SelectItems;
+            public List<XmItem> SelectDistinctItems => SelectItems;
+            public IEnumerable<XmItem> SelectTopItemsPlus => SelectItems;
+            public List<XmItem> DeItems => SelectItems;
+            public List<XmItem> QdItems => new List<XmItem> { SelectQdItem };
+        }
+
+        // No project calculator is in the build yet; the consumption commands ask for one after each change.
+        class NoCalc : ICalcer
+        {
+            public void Calc(CalcType type, bool force) { }
+            public void CalcProject(bool force) { }
+            public void CalcActiveCatalog(bool force) { }
+            public void CalcRelationActiveCatalog(bool force) { }
+            public void CalcElement(Element element, bool force) { }
+            public void CalcTopXm() { }
+            public double CalcExp(string expression) => 0;
+            public double CalcValue(string formula) => 0;
+            public FyTable CalcZhdjByXmItem(XmItem xmItem) => null;
+        }
+
+        // A project whose quota item holds Cement and Sand, open with the quota item chosen on the bill page and
+        // the consumption view showing its materials.
+        static DocumentWorkspace Consumption(out XmItem de, out ConsumeCompositionsFrm view)
+        {
+            var doc = DocumentModelTests.NewProject(out _, out de, out _);
+            var sand = de.HLItems.NewItem();
+            sand.BH = "C2";
+            sand.MC = "Sand";
+            sand.DJ = 7;
+            var ws = Open(doc);
+            ws.Calcer = new NoCalc();
+            ws.ActiveCatalog = doc.Catalogs[0].Catalogs[0];
+            ws.AddExpansionView("工程量", new BillPage { Item = de });
+            view = new ConsumeCompositionsFrm();
+            view.Init((IDocumentWorkspace)ws);
+            view.RefreshData();
+            return ws;
+        }
+
+        static string[] Rows(cxTreeList tree) => tree.Nodes.Cast<TreeListNode>().Select(n => ((HLItem)n.Tag).MC).ToArray();
+
+        static void Ok(Form f) => f.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+
+        [Fact]
+        public void BatchDelete_RemovesTheTickedMaterialsFromTheQuotaItemAndTheView_Undoable()
+        {
+            using (var ws = Consumption(out var de, out var view))
+            {
+                var tree = view.tlMaterial;
+                tree.FocusedNode = tree.Nodes[1];
+                Assert.True(Run<MaterialBatchReplaceFrm>(() => view.InvokeAction("消耗量.批量删除"), f =>
+                {
+                    var ticked = f.Controls.OfType<cxTreeList>().Single().Nodes.Cast<TreeListNode>().Where(n => n.Checked);
+                    Assert.Equal(new[] { "Sand" }, ticked.Select(n => ((HLItem)n.Tag).MC));
+                    Ok(f);
+                }));
+                Assert.Equal(new[] { "Cement" }, de.HLItems.Select(h => h.MC));
+                Assert.Equal(new[] { "Cement" }, Rows(tree));
+                ws.UnDo();
+                Assert.Equal(new[] { "Cement", "Sand" }, de.HLItems.Select(h => h.MC));
+            }
+        }
+
+        [Fact]
+        public void BatchReplace_TurnsTheTickedMaterialsIntoTheOneEntered_Undoable()
+        {
+            using (var ws = Consumption(out var de, out var view))
+            {
+                view.tlMaterial.FocusedNode = view.tlMaterial.Nodes[0];
+                Assert.True(Run<MaterialBatchReplaceFrm>(() => view.InvokeAction("消耗量.批量替换"), f =>
+                {
+                    var boxes = f.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<TextBox>().ToArray();
+                    Assert.Equal("C1", boxes[0].Text);
+                    boxes[0].Text = "C9";
+                    boxes[1].Text = "Lime";
+                    boxes[4].Text = "6";
+                    Ok(f);
+                }));
+                Assert.Equal(new object[] { "C9", "Lime", 6.0, "C2", "Sand" }, new object[] { de.HLItems[0].BH, de.HLItems[0].MC, de.HLItems[0].DJ, de.HLItems[1].BH, de.HLItems[1].MC });
+                Assert.Single(ws.History.UndoStack);
+                ws.UnDo();
+                Assert.Equal(new object[] { "C1", "Cement", 4.0 }, new object[] { de.HLItems[0].BH, de.HLItems[0].MC, de.HLItems[0].DJ });
+            }
+        }
+
+        // The batch commands need a chosen material row: without one no dialog opens and nothing changes.
+        [Fact]
+        public void BatchDelete_WithNoMaterialRowChosen_OpensNothingAndKeepsTheMaterials()
+        {
+            using (var ws = Consumption(out var de, out var view))
+            {
+                view.tlMaterial.FocusedNode = null;
+                Assert.True(Run<Form>(() => view.InvokeAction("消耗量.批量删除"), null));
+                Assert.Equal(new[] { "Cement", "Sand" }, de.HLItems.Select(h => h.MC));
+                Assert.Empty(ws.History.UndoStack);
+            }
+        }
+
+        [Fact]
+        public void CallSupplementaryLibrary_OpensTheLibraryDialog_CancelAddsNothing()
+        {
+            using (var ws = Consumption(out var de, out var view))
+            {
+                Assert.True(Run<CallSupplementaryLibraryFrm>(() => view.InvokeAction("消耗量.调用补充库"), f => f.DialogResult = DialogResult.Cancel));
+                Assert.Equal(2, de.HLItems.Count);
+                Assert.Empty(ws.History.UndoStack);
+            }
+        }
+    }
+}
