@@ -68,6 +68,8 @@ namespace RaldaZa.QD2013.Tests
 
         static string[] Rows(cxTreeList tree) => tree.Nodes.Cast<TreeListNode>().Select(n => ((HLItem)n.Tag).MC).ToArray();
 
+        static bool Run(DocumentWorkspace ws, ConsumeCompositionsFrm view, string cmd) => Run<Form>(() => view.InvokeAction(cmd), null);
+
         static void Ok(Form f) => f.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "确定").PerformClick();
 
         [Fact]
@@ -109,6 +111,89 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Single(ws.History.UndoStack);
                 ws.UnDo();
                 Assert.Equal(new object[] { "C1", "Cement", 4.0 }, new object[] { de.HLItems[0].BH, de.HLItems[0].MC, de.HLItems[0].DJ });
+            }
+        }
+
+        [Fact]
+        public void Delete_RemovesTheSelectedMaterialOnceConfirmed_NoKeepsIt_Undoable()
+        {
+            using (var ws = Consumption(out var de, out var view))
+            {
+                var tree = view.tlMaterial;
+                tree.Selection.Clear();
+                tree.Selection.Add(tree.Nodes[1]);
+                Assert.True(Run<Form>(() => view.InvokeAction("消耗量.删除"), f => f.DialogResult = DialogResult.No));
+                Assert.Equal(2, de.HLItems.Count);
+
+                Assert.True(Run<Form>(() => view.InvokeAction("消耗量.删除"), f => f.DialogResult = DialogResult.Yes));
+                Assert.Equal(new[] { "Cement" }, de.HLItems.Select(h => h.MC));
+                Assert.Equal(new[] { "Cement" }, Rows(tree));
+                ws.UnDo();
+                Assert.Equal(new[] { "Cement", "Sand" }, de.HLItems.Select(h => h.MC));
+            }
+        }
+
+        [Fact]
+        public void Insert_PutsANewLineBeforeTheFocusedMaterial_Undoable()
+        {
+            using (var ws = Consumption(out var de, out var view))
+            {
+                view.tlMaterial.FocusedNode = view.tlMaterial.Nodes[1];
+                Assert.True(Run(ws, view, "消耗量.插入"));
+                Assert.Equal(new[] { "C1", "A-1", "C2" }, de.HLItems.Select(h => h.BH));
+                Assert.True(de.HLItems[1].IsInsert);
+                Assert.Equal(new[] { "C1", "A-1", "C2" }, view.tlMaterial.Nodes.Cast<TreeListNode>().Select(n => ((HLItem)n.Tag).BH));
+                ws.UnDo();
+                Assert.Equal(new[] { "C1", "C2" }, de.HLItems.Select(h => h.BH));
+            }
+        }
+
+        [Fact]
+        public void CopyThenPaste_PutsACopyOfTheChosenMaterialAfterTheFocusedOne_Undoable()
+        {
+            using (var ws = Consumption(out var de, out var view))
+            {
+                var tree = view.tlMaterial;
+                tree.Selection.Clear();
+                tree.Selection.Add(tree.Nodes[0]);
+                Assert.True(Run(ws, view, "消耗量.复制"));
+                tree.FocusedNode = tree.Nodes[1];
+                Assert.True(Run(ws, view, "消耗量.粘贴"));
+                Assert.Equal(new[] { "Cement", "Sand", "Cement" }, de.HLItems.Select(h => h.MC));
+                Assert.NotSame(de.HLItems[0], de.HLItems[2]);
+                Assert.Equal(3.0, de.HLItems[2].SL);
+                ws.UnDo();
+                Assert.Equal(new[] { "Cement", "Sand" }, de.HLItems.Select(h => h.MC));
+            }
+        }
+
+        [Fact]
+        public void TemporaryDelete_MarksTheSelectedMaterial_CancelUnmarksIt_BothUndoable()
+        {
+            using (var ws = Consumption(out var de, out var view))
+            {
+                var tree = view.tlMaterial;
+                tree.Selection.Clear();
+                tree.Selection.Add(tree.Nodes[0]);
+                Assert.True(Run(ws, view, "消耗量.临时删除"));
+                Assert.Equal(new[] { true, false }, de.HLItems.Select(h => h.TempDel));
+                Assert.True(Run(ws, view, "消耗量.取消临时删除"));
+                Assert.False(de.HLItems[0].TempDel);
+                ws.UnDo();
+                Assert.True(de.HLItems[0].TempDel);
+                ws.UnDo();
+                Assert.False(de.HLItems[0].TempDel);
+            }
+        }
+
+        [Fact]
+        public void FindMaterial_OpensTheMaterialSearch_AndChangesNothing()
+        {
+            using (var ws = Consumption(out var de, out var view))
+            {
+                Assert.True(Run<MaterialSearchFrm>(() => view.InvokeAction("消耗量.查找材料"), f => f.DialogResult = DialogResult.Cancel));
+                Assert.Equal(2, de.HLItems.Count);
+                Assert.Empty(ws.History.UndoStack);
             }
         }
 

@@ -22,7 +22,6 @@ namespace RaldaZa.QD2013.Model
 
         public bool ShDel { get; set; }
 
-        [XmlIgnore]
         public bool TempDel { get; set; }
 
         public double JcSl { get; set; }
