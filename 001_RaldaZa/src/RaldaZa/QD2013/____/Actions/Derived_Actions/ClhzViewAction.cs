@@ -3,10 +3,7 @@ using System.Linq;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.工具类.ClHz;
 using RaldaZa.QD2013.HistoryMementos;
-using RaldaZa.QD2013.QD;
-using RaldaZa.QD2013.Bll;
 using RaldaZa.QD2013.材料汇总;
-using RaldaZa.QD2013.Forms;
 
 namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
 {

@@ -2,9 +2,6 @@ using System.Windows.Forms;
 using RaldaZa.QD2013.Actions;
 using RaldaZa.QD2013.Consumption.Forms;
 using RaldaZa.QD2013.ValuationBasis;
-using RaldaZa.QD2013.Calculation;
-using RaldaZa.QD2013.Globals;
-using RaldaZa.QD2013.Helpers;
 namespace RaldaZa.QD2013.计价依据.Actions.Derived_Actions
 {
     [Cmd( "计价依据.查阅" )]

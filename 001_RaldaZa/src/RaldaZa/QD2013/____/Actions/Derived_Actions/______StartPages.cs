@@ -1,18 +1,11 @@
 using System;
-using RaldaZa.Actions;
 
 using System.Text.RegularExpressions;
 using RaldaZa.QD2013.Actions;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.DataSetExtention;
-using RaldaZa.QD2013.PageBaseClasses;
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.QD2013.QDBusiness.ClassUtilities;
 using RaldaZa.QD2013.ValuationBasis;
-using RaldaZa.QD2013.CustomControls;
 using RaldaZa.QD2013.HistoryMementos;
-using RaldaZa.QD2013.Source;
-using RaldaZa.QD2013.Extentions;
 using RaldaZa;
 using RaldaZa.QD2013;
 
@@ -34,7 +27,7 @@ namespace RaldaZa.QD2013.计价依据.Actions.Derived_Actions
         {
             string MenuText = View.mi根据当前时间.Text;
 
-            Regex pattern = new Regex("默认(.*?)前的最近文件");
+            Regex pattern = new Regex("默认(?<day>.*?)前的最近文件");
             if (pattern.IsMatch(MenuText))
             {
                 string day = pattern.Match(MenuText).Groups["day"].Value;
@@ -129,7 +122,7 @@ namespace RaldaZa.QD2013.计价依据.Actions.Derived_Actions
         {
             string MenuText = View.mi根据当前时间.Text;
 
-            Regex pattern = new Regex("当前时间(.*?)使用的文件");
+            Regex pattern = new Regex("当前时间(?<day>.*?)使用的文件");
             if (pattern.IsMatch(MenuText))
             {
                 string day = pattern.Match(MenuText).Groups["day"].Value;

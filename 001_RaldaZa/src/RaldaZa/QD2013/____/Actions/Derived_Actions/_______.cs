@@ -1,9 +1,7 @@
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.工具类.ClHz;
-using RaldaZa.QD2013.MyAttributes;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.第3次修改接口定义;
 using System.Windows.Forms;
 
 namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions

@@ -8,8 +8,6 @@ using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model.工具类.ClHz;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.材料汇总.造价助手;
-using ScoreCommon.Historys;
-using Attribute;
 
 namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
 {
