@@ -257,7 +257,7 @@ namespace RaldaZa.QD2013.Tests
             sand.MC = "Sand";
             using (var ws = Open(doc))
             {
-                var view = new MaterialSummaryForm();
+                var view = new MaterialSummaryYgForm();
                 ws.AddExpansionView("材料汇总", view);
                 ws.ActiveCatalog = doc.Catalogs[0].Catalogs[0];
                 var tree = view.tlMain;
@@ -265,8 +265,8 @@ namespace RaldaZa.QD2013.Tests
 
                 tree.Selection.Clear();
                 tree.Selection.Add(tree.Nodes[1]);
-                view.MenuToolTipText = AppString.Str7588; // the lock menu item's text, as its opening sets it
-                Assert.True(Run(ws, "材料汇总.锁定市场价"));
+                // the grid's menu item with the lock text: its click sets the menu text and runs 材料汇总.锁定市场价
+                Assert.True(Run<Form>(() => { view.tlMain.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == AppString.Str7588).PerformClick(); return true; }, null));
                 Assert.True(doc.HzCl.GetFinder(false).FinItem("C2").IsLockDj);
                 Assert.Equal(new[] { false, true }, view.GetClHzList().Select(i => i.IsLockDj));
                 ws.UnDo();

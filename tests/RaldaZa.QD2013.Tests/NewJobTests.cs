@@ -200,14 +200,14 @@ namespace RaldaZa.QD2013.Tests
             sand.JJ = 6;
             using (var ws = Open(doc))
             {
-                var view = new MaterialSummaryForm();
+                var view = new MaterialSummaryYgForm();
                 ws.AddExpansionView("材料汇总", view);
                 ws.ActiveCatalog = doc.Catalogs[0].Catalogs[0];
                 var tree = view.tlMain;
                 tree.Selection.Clear();
                 tree.Selection.Add(tree.Nodes[1]);
-                view.MenuToolTipText = AppString.Str7588; // the lock menu item's text, as its opening sets it
-                Assert.True(Run(ws, "材料汇总.锁定市场价"));
+                // the grid's menu item with the lock text: its click sets the menu text and runs 材料汇总.锁定市场价
+                Assert.True(Run<Form>(() => { view.tlMain.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == AppString.Str7588).PerformClick(); return true; }, null));
 
                 Assert.True(Run<Form>(ws, "材料汇总.市场价设置", f =>
                 {

@@ -1,15 +1,7 @@
-using RaldaZa.QD2013.DataExportTask;
-using RaldaZa.QD2013.Extra;
-using RaldaZa.QD2013.Extra.材料预算对单;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.Filter.验工;
-using RaldaZa.QD2013.Model.储存对象;
-using RaldaZa.QD2013.Model.材料汇总;
 using RaldaZa.QD2013.Model.工具类.ClHz;
-using RaldaZa.QD2013.WCFClientManagerService;
 using RaldaZa.QD2013.材料汇总.Helper;
-using RaldaZa.工具.AcHelpers;
-using RaldaZa.合同.ContractSegments.Model;
 using DevExpress.Utils;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
@@ -57,7 +49,7 @@ namespace RaldaZa.QD2013.材料汇总
             ipLNgjUQIIdkvyDk38rR(this.CnpLiuCFuAc, TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)), ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
             PRQH4BUQZBMRva3Dienx(this.treeListClHz, JvqQmOUQ9iMVC49xQTwK(NkCPOOUQtiC5kVACSrSN(this.treeListClHz), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474846)));
             FM03LiUQQBeyRIQvH37A(this.treeListClHz);
-            this.IEoLityrGOH.Items.AddRange(RaldaZa.QD2013.Model.CLLBHelper.GetMatTypeList());
+            this.IEoLityrGOH.Items.AddRange(RaldaZa.WELRILIN.Model.CLLBHelper.GetMatTypeList());
             n6ousSUQOroYZiLrZZbI(this);
             // The two controls are hidden only when all three conditions hold. Otherwise they stay
             // visible.

@@ -8,13 +8,8 @@ using System.Windows.Forms;
 
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.验工.调差;
-using RaldaZa.QD2013.QdExecuteService;
-using RaldaZa.QD2013.QdMemoryData;
-using RaldaZa.QD2013.QdViewMessage;
 using RaldaZa.QD2013.QdViewShare;
-using RaldaZa.QD2013.QdModelState;
 using RaldaZa.QD2013.Common;
-using RaldaZa.QD2013.Common.Extensions;
 using RaldaZa.QD2013.材料汇总.Helper;
 
 namespace RaldaZa.QD2013.材料汇总
@@ -38,19 +33,19 @@ namespace RaldaZa.QD2013.材料汇总
                 {
                     if (ColumnName == "Category1")
                     {
-                        iCalcedInfo = iCalcedInfo + item["Field1"];
+                        iCalcedInfo = iCalcedInfo + item.GetDouble("Field1");
                     }
                     else if (ColumnName == "Category2")
                     {
-                        iCalcedInfo = iCalcedInfo + item["Field2"];
+                        iCalcedInfo = iCalcedInfo + item.GetDouble("Field2");
                     }
                     else if (ColumnName == "Category3")
                     {
-                        iCalcedInfo = iCalcedInfo + item["Field3"];
+                        iCalcedInfo = iCalcedInfo + item.GetDouble("Field3");
                     }
                     else if (ColumnName == "Category4")
                     {
-                        iCalcedInfo = iCalcedInfo + item["Field4"];
+                        iCalcedInfo = iCalcedInfo + item.GetDouble("Field4");
                     }
                 }
             }
@@ -74,19 +69,19 @@ namespace RaldaZa.QD2013.材料汇总
                 {
                     if (ColumnName == "Category1")
                     {
-                        iCalcedInfo = item["Field1"];
+                        iCalcedInfo = item.GetDouble("Field1");
                     }
                     else if (ColumnName == "Category2")
                     {
-                        iCalcedInfo = item["Field2"];
+                        iCalcedInfo = item.GetDouble("Field2");
                     }
                     else if (ColumnName == "Category3")
                     {
-                        iCalcedInfo = item["Field3"];
+                        iCalcedInfo = item.GetDouble("Field3");
                     }
                     else if (ColumnName == "Category4")
                     {
-                        iCalcedInfo = item["Field4"];
+                        iCalcedInfo = item.GetDouble("Field4");
                     }
                 }
             }
@@ -106,7 +101,7 @@ namespace RaldaZa.QD2013.材料汇总
             {
                 return;
             }
-            string category = (string)treeViewFilter.SelectedNode.Tag;
+            string category = treeViewFilter.SelectedNode.Tag as string;
             // This only shows the items and never hides them. For other categories, such as
             // Category5, the current visibility stays, so HideToolItems must run before this.
             if (category == "Category1" || category == "Category2" || category == "Category3" || category == "Category4")
@@ -132,7 +127,7 @@ namespace RaldaZa.QD2013.材料汇总
         /// </summary>
         public void RefreshColumnsSetting()
         {
-            string category = (string)treeViewFilter.SelectedNode?.Tag;
+            string category = treeViewFilter.SelectedNode?.Tag as string;
             string tableName = "";
             TcYgTzf tzf;
 
@@ -140,7 +135,7 @@ namespace RaldaZa.QD2013.材料汇总
             // unmatched method leaves the table name empty.
             if (category == "Category1")
             {
-                tzf = this.DocumentData.Dwgc.YgTcSetting.Category1Tzf;
+                tzf = (Workspace.ActiveCatalog as Dwgc).YG.RgTzf;
                 if (tzf == TcYgTzf.tytZJXXJGCETZF)
                 {
                     tableName = "MaterialSummaryTable_ZJXXJG";
@@ -160,7 +155,7 @@ namespace RaldaZa.QD2013.材料汇总
             }
             else if (category == "Category4")
             {
-                tzf = this.DocumentData.Dwgc.YgTcSetting.Category4Tzf;
+                tzf = (Workspace.ActiveCatalog as Dwgc).YG.JxTzf;
                 if (tzf == TcYgTzf.tytZJXXJGCETZF)
                 {
                     tableName = "MaterialSummaryTable_ZJXXJG";
@@ -180,7 +175,7 @@ namespace RaldaZa.QD2013.材料汇总
             }
             else if (category == "Category2")
             {
-                tzf = this.DocumentData.Dwgc.YgTcSetting.Category2Tzf;
+                tzf = (Workspace.ActiveCatalog as Dwgc).YG.ClTzf;
                 if (tzf == TcYgTzf.tytZJXXJGCETZF)
                 {
                     tableName = "MaterialSummaryTable_ZJXXJG";
@@ -209,13 +204,16 @@ namespace RaldaZa.QD2013.材料汇总
             }
 
             // The period index is zero-based, so the first period gives the suffix "1".
-            string period = Convert.ToString(YgTcHelper.GetCurrentPeriodIndex() + 1);
+            string period = Convert.ToString(RaldaZa.QD2013.QDCommon.AppSetting.CurPeriodNo + 1);
+            // Only a category's table replaces the columns: the filter nodes that Init adds carry
+            // filter items, not category names, and then the columns set up with the view stay.
+            if (tableName.Length == 0)
+                return;
             // Clears the old columns first, so columns from the previous category do not stay.
             treeListClHz.ClearColumns();
             // Loads the period-specific layout first, then the general layout. For Category1 with
             // tytZJXXJGCETZF in the first period, this loads "MaterialSummaryTable_ZJXXJG_1" and
-            // then "MaterialSummaryTable_ZJXXJG". With no selected node the category is null and
-            // both names are built from an empty table name.
+            // then "MaterialSummaryTable_ZJXXJG".
             treeListClHz.LoadColumns(tableName + "_" + period);
             treeListClHz.LoadColumns(tableName);
         }
@@ -262,7 +260,7 @@ namespace RaldaZa.QD2013.材料汇总
         {
             // The dialog opens with the default setting, and its result is applied straight to the
             // tree list.
-            treeListClHz.ApplyColumnsSetting(treeListClHz.ShowColumnsSetting(ColumnsSettingHelper.GetDefaultSetting()));
+            RaldaZa.UIControl.CxTreeListUtils.ShowLayoutDesigner(treeListClHz, treeListClHz.LayoutName);
         }
 
         /// <summary>

@@ -14,8 +14,6 @@ using RaldaZa.QD2013.Model.帮助类;
 
 using RaldaZa.QD2013.材料汇总.Helper;
 using RaldaZa.UIControl;
-using RaldaZa.CommonHelper;
-using RaldaZa.FbxDataDealHelper.Event;
 
 namespace RaldaZa.QD2013.材料汇总
 {

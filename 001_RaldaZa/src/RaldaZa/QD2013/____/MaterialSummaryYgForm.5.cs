@@ -1,4 +1,5 @@
 using System;
+using r0U231tuJeSpNsMluCo;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -14,7 +15,6 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.QD2013.材料汇总.Helper;
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.材料汇总.DataSource;
 
 namespace RaldaZa.QD2013.材料汇总;
 public partial class MaterialSummaryYgForm : BaseDocumentExpansionView, IElementSelector, IMaterialSummaryView

@@ -33,9 +33,9 @@ namespace RaldaZa.QD2013.材料汇总
             }
             // Detach the handler while setting the index so a programmatic selection does not run
             // the user-selection logic; it is reattached right after.
-            this.Kc3LiymD8TJ.SelectedIndexChanged -= cbx显示工料类型_SelectedIndexChanged;
+            this.Kc3LiymD8TJ.SelectedIndexChanged -= toolStripComboBox_SelectedIndexChanged;
             this.Kc3LiymD8TJ.SelectedIndex = index;
-            this.Kc3LiymD8TJ.SelectedIndexChanged += cbx显示工料类型_SelectedIndexChanged;
+            this.Kc3LiymD8TJ.SelectedIndexChanged += toolStripComboBox_SelectedIndexChanged;
         }
 
         void btn隐藏列_ItemClick(object sender, ToolStripItemClickedEventArgs e)

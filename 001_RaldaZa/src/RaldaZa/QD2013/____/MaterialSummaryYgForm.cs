@@ -7,22 +7,9 @@ using System.IO;
 using System.Linq;
 using System.Web;
 using System.Windows.Forms;
-using RaldaZa.FastSelector;
-using RaldaZa.Lib;
-using RaldaZa.QD2013.BLL.Cl;
-using RaldaZa.QD2013.BLL.ClHz;
-using RaldaZa.QD2013.BLL.MainFrame;
-using RaldaZa.QD2013.GCJS;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.Cl;
-using RaldaZa.QD2013.Model.MainframeModel.VisualTree;
-using RaldaZa.QD2013.Model.Report;
-using RaldaZa.QD2013.Model.Report.DataReport;
-using RaldaZa.QD2013.Model.ReportTemplate;
 using RaldaZa.QD2013.Model.工具类.ClHz;
-using RaldaZa.QD2013.UI.SqlServerReportHelper;
 using RaldaZa.UIControl;
-using Raldaza.工作窗口.GCJS;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTab;
@@ -39,7 +26,6 @@ using HorizontalAlignment = System.Windows.Forms.HorizontalAlignment;
 using RaldaZa.QD2013.材料汇总.Helper;
 using RaldaZa.QD2013.BLL;
 using DevExpress.XtraNavBar;
-using mirarel;
 
 // ReSharper disable once CheckNamespace
 

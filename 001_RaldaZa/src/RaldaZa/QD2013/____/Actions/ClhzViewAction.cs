@@ -11,9 +11,9 @@ using RaldaZa.QD2013.Model.工具类.ClHz;
 using RaldaZa.UIControl;
 
 namespace RaldaZa.QD2013.材料汇总.Actions {
-    public abstract class ClhzViewAction : DocumentViewExpansionAction<MaterialSummaryForm> {
+    public abstract class ClhzViewAction : DocumentViewExpansionAction<MaterialSummaryYgForm> {
         public MaterialNavigationManager Manager;
-        protected ClhzViewAction(MaterialSummaryForm view) : base(view) { }
+        protected ClhzViewAction(MaterialSummaryYgForm view) : base(view) { }
         public cxTreeList OperatingTreeList {
             get {
                 if (View == null) return null;

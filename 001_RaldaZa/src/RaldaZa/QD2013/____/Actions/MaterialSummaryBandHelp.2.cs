@@ -10,7 +10,7 @@ using RaldaZa.QD2013.Model.工具类.ClHz;
 
 namespace RaldaZa.QD2013.材料汇总.Actions
 {
-	public partial class MaterialSummaryBandHelp : ElementListBandHelper<MaterialSummaryForm>
+	public partial class MaterialSummaryBandHelp : ElementListBandHelper<MaterialSummaryYgForm>
 	{
     }
 }

@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 
 namespace RaldaZa.QD2013.材料汇总.Actions
 {
-    public partial class MaterialSummaryBandHelp : ElementListBandHelper<MaterialSummaryForm>
+    public partial class MaterialSummaryBandHelp : ElementListBandHelper<MaterialSummaryYgForm>
     {
         /// <summary>
         /// Both ref values stay as the caller passed them when the text is null, empty or

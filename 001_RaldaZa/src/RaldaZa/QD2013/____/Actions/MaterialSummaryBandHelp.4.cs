@@ -14,7 +14,7 @@ using System.Windows.Forms;
 
 namespace RaldaZa.QD2013.材料汇总.Actions
 {
-	public partial class MaterialSummaryBandHelp : ElementListBandHelper<MaterialSummaryForm>
+	public partial class MaterialSummaryBandHelp : ElementListBandHelper<MaterialSummaryYgForm>
 	{
 		/// <summary>
 		/// Maps a column field name to the value shown for one summarized material row. Field names

@@ -16,7 +16,7 @@ using RaldaZa.QD2013.QDCommon;
 
 namespace RaldaZa.QD2013.材料汇总.Actions
 {
-    public partial class MaterialSummaryBandHelp:ElementListBandHelper<MaterialSummaryForm>
+    public partial class MaterialSummaryBandHelp:ElementListBandHelper<MaterialSummaryYgForm>
     {
         public void UpdateHlByClItem(string clbh, ClHzItem item)
         {

@@ -14,7 +14,7 @@ using RaldaZa.QD2013.材料汇总;
 using RaldaZa.QD2013.Model;
 namespace RaldaZa.QD2013.材料汇总.Actions
 {
-    public partial class MaterialSummaryBandHelp : ElementListBandHelper<MaterialSummaryForm>
+    public partial class MaterialSummaryBandHelp : ElementListBandHelper<MaterialSummaryYgForm>
     {
         protected override void OnMouseDoubleClick(Band b)
         {

@@ -8,7 +8,7 @@ using RaldaZa.QD2013.Actions;
 
 namespace RaldaZa.QD2013.材料汇总.Actions
 {
-    public partial class MaterialSummaryBandHelp : ElementListBandHelper<MaterialSummaryForm>
+    public partial class MaterialSummaryBandHelp : ElementListBandHelper<MaterialSummaryYgForm>
     {
         private readonly IDocumentWorkspace _documentWorkspace;
         private readonly RaldaZa.QD2013.Model.Document _document;

@@ -19,7 +19,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions
 			private static Process queryProcess;
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			public 批量载入信息价(MaterialSummaryForm materialSummaryForm)
+			public 批量载入信息价(MaterialSummaryYgForm materialSummaryForm)
 				: base(materialSummaryForm)
 			{
 			}

@@ -9,12 +9,10 @@ using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.Model.合价;
 using DevExpress.XtraTreeList.Columns;
 using RaldaZa.QD2013.Model.工具类.ClHz;
 using RaldaZa.QD2013.Model.验工.调差;
 using DevExpress.XtraGrid.Columns;
-using RaldaZa.QD2013.Common.Interface;
 
 namespace RaldaZa.QD2013.材料汇总.Helper
 {
@@ -26,6 +24,12 @@ namespace RaldaZa.QD2013.材料汇总.Helper
         private readonly Document _document;
 
         #endregion
+
+        public MaterialSummaryYgBandHelper(MaterialSummaryYgForm view) : base(view)
+        {
+            _workspace = view.Workspace;
+            _document = view.Workspace?.Document;
+        }
 
         #region 重载 - 绑定列
 

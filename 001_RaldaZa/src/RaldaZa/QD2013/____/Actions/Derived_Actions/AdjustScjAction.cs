@@ -10,7 +10,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     [Cmd("材料汇总.市场价调整")]
     public class AdjustScjAction : ClhzViewAction
     {
-        public AdjustScjAction(MaterialSummaryForm materialSummaryForm)
+        public AdjustScjAction(MaterialSummaryYgForm materialSummaryForm)
             : base(materialSummaryForm)
         {
         }

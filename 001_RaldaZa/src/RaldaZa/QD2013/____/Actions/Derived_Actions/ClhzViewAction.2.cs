@@ -26,7 +26,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     [Cmd("材料汇总.计算税后单价")]
     public class 计算税后单价 : ClhzViewAction
     {
-        public 计算税后单价(MaterialSummaryForm materialSummaryForm)
+        public 计算税后单价(MaterialSummaryYgForm materialSummaryForm)
             : base(materialSummaryForm)
         {
         }
@@ -63,7 +63,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     [Cmd("材料汇总.设置主要材料")]
     public class 设置主要材料 : ClhzViewAction
     {
-        public 设置主要材料(MaterialSummaryForm materialSummaryForm)
+        public 设置主要材料(MaterialSummaryYgForm materialSummaryForm)
             : base(materialSummaryForm)
         {
         }
@@ -144,7 +144,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     [Cmd("材料汇总.设置供应方式")]
     public class SetGyFsAction : ClhzViewAction
     {
-        public SetGyFsAction(MaterialSummaryForm materialSummaryForm) : base(materialSummaryForm)
+        public SetGyFsAction(MaterialSummaryYgForm materialSummaryForm) : base(materialSummaryForm)
         {
         }
 

@@ -11,7 +11,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     [Cmd("材料汇总.成本分析")]
     public class 成本分析 : ClhzViewAction
     {
-        public 成本分析(MaterialSummaryForm materialSummaryForm)
+        public 成本分析(MaterialSummaryYgForm materialSummaryForm)
             : base(materialSummaryForm)
         {
 
@@ -40,7 +40,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     [Cmd("材料汇总.批量选择")]
     public class 批量选择 : ClhzViewAction
     {
-        public 批量选择(MaterialSummaryForm materialSummaryForm)
+        public 批量选择(MaterialSummaryYgForm materialSummaryForm)
             : base(materialSummaryForm)
         {
 
@@ -114,7 +114,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     [Cmd("材料汇总.机械一体化")]
     public class 机械一体化 : ClhzViewAction
     {
-        public 机械一体化(MaterialSummaryForm materialSummaryForm)
+        public 机械一体化(MaterialSummaryYgForm materialSummaryForm)
             : base(materialSummaryForm)
         {
 
@@ -148,7 +148,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
         //查看对应子目
 
 
-        public SearcheDeAction(MaterialSummaryForm materialSummaryForm)
+        public SearcheDeAction(MaterialSummaryYgForm materialSummaryForm)
             : base(materialSummaryForm)
         {
 

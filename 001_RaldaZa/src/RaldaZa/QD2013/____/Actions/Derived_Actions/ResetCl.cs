@@ -12,7 +12,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     [Cmd("材料汇总.还原材料")]
     public class ResetCl : ClhzViewAction
     {
-        public ResetCl(MaterialSummaryForm materialSummaryForm)
+        public ResetCl(MaterialSummaryYgForm materialSummaryForm)
             : base(materialSummaryForm)
         {
         }

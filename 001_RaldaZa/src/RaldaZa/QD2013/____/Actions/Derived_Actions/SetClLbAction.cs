@@ -11,7 +11,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
 	[Cmd("材料汇总.设置材料类别")]
 	public class SetClLbAction : ClhzViewAction
 	{
-        public SetClLbAction(MaterialSummaryForm materialSummaryForm)
+        public SetClLbAction(MaterialSummaryYgForm materialSummaryForm)
             : base(materialSummaryForm)
         {
         }

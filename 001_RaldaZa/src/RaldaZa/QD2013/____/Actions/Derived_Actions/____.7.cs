@@ -14,7 +14,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     [Cmd("材料汇总.应用价格")]
     public class 应用价格 : ClhzViewAction
     {
-        public 应用价格(MaterialSummaryForm YyDjForm) : base(YyDjForm)
+        public 应用价格(MaterialSummaryYgForm YyDjForm) : base(YyDjForm)
         {
         }
 

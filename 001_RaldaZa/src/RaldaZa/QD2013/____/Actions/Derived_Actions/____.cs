@@ -9,7 +9,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     [Cmd("材料汇总.补充编码")]
     public class 补充编码 : ClhzViewAction
     {
-        public 补充编码(MaterialSummaryForm materialSummaryForm) : base(materialSummaryForm) { }
+        public 补充编码(MaterialSummaryYgForm materialSummaryForm) : base(materialSummaryForm) { }
         /// <summary>
         /// Fills in a material code only where one is missing. Returns an undo group only if
         /// anything was recorded.

@@ -8,7 +8,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     public class 市场价设置 : ClhzViewAction
     {
 
-        public 市场价设置(MaterialSummaryForm materialSummaryForm)
+        public 市场价设置(MaterialSummaryYgForm materialSummaryForm)
             : base(materialSummaryForm)
         {
         }

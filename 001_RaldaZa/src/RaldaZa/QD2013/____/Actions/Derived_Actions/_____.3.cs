@@ -12,7 +12,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     [Cmd("材料汇总.锁定市场价")]
     public class 锁定市场价 : ClhzViewAction
     {
-        public 锁定市场价(MaterialSummaryForm materialSummaryForm)
+        public 锁定市场价(MaterialSummaryYgForm materialSummaryForm)
             : base(materialSummaryForm)
         {
         }

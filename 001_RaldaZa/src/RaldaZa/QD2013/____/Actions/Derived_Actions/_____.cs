@@ -11,7 +11,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     [Cmd("材料汇总.更新含税价")]
     public  class 更新含税价 : ClhzViewAction
     {
-        public 更新含税价(MaterialSummaryForm materialSummaryForm):base(materialSummaryForm)
+        public 更新含税价(MaterialSummaryYgForm materialSummaryForm):base(materialSummaryForm)
         {
         }
 

@@ -10,7 +10,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     [Cmd("材料汇总.清空修改标记")]
     public class 清空修改标记 : ClhzViewAction
     {
-        public 清空修改标记(MaterialSummaryForm materialSummaryForm) : base(materialSummaryForm) { }
+        public 清空修改标记(MaterialSummaryYgForm materialSummaryForm) : base(materialSummaryForm) { }
         /// <summary>
         /// Clears the modification marks on each top-level node's material and its linked items.
         /// Returns one undo group, or null when the user declines or nothing was recorded.

@@ -8,7 +8,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     [Cmd("材料汇总.按增值税率计算")]
     public class 按增值税率计算 : ClhzViewAction
     {
-        public 按增值税率计算(MaterialSummaryForm materialSummaryForm) : base(materialSummaryForm)
+        public 按增值税率计算(MaterialSummaryYgForm materialSummaryForm) : base(materialSummaryForm)
         {
         }
 

@@ -13,7 +13,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     [Cmd("材料汇总.批量设置信息价")]
     public class 批量设置信息价 : ClhzViewAction
     {
-        public 批量设置信息价(MaterialSummaryForm materialSummaryForm) : base(materialSummaryForm) { }
+        public 批量设置信息价(MaterialSummaryYgForm materialSummaryForm) : base(materialSummaryForm) { }
 
 
         /// <summary>

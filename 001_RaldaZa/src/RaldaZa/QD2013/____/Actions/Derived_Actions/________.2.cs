@@ -12,7 +12,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     [Cmd("材料汇总.批量设置增值税率")]
     public class 批量设置增值税率 : ClhzViewAction
     {
-        public 批量设置增值税率(MaterialSummaryForm materialSummaryForm) : base(materialSummaryForm) { }
+        public 批量设置增值税率(MaterialSummaryYgForm materialSummaryForm) : base(materialSummaryForm) { }
 
         public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)
         {

@@ -12,7 +12,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     [Cmd("材料汇总.市场价等于含税价")]
     public class 市场价等于含税价 : 市场价等于其它价
     {
-        public 市场价等于含税价(MaterialSummaryForm materialSummaryForm):base(materialSummaryForm)
+        public 市场价等于含税价(MaterialSummaryYgForm materialSummaryForm):base(materialSummaryForm)
         {
         }
 

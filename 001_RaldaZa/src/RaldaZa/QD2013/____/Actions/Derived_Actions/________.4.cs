@@ -13,7 +13,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     [Cmd("材料汇总.市场价等于信息价")]
     public class 市场价等于信息价 : ClhzViewAction
     {
-        public 市场价等于信息价(MaterialSummaryForm materialSummaryForm)
+        public 市场价等于信息价(MaterialSummaryYgForm materialSummaryForm)
             : base(materialSummaryForm)
         {
         }

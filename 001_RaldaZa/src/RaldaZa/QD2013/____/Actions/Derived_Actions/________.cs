@@ -14,7 +14,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     [Cmd("材料汇总.市场价等于预算价")]
     public class 市场价等于预算价 : ClhzViewAction
     {
-        public 市场价等于预算价(MaterialSummaryForm materialSummaryForm)
+        public 市场价等于预算价(MaterialSummaryYgForm materialSummaryForm)
             : base(materialSummaryForm)
         {
         }

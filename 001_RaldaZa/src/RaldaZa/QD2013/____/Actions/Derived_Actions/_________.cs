@@ -16,7 +16,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     {
         private static Process _process;
 
-        public 批量查看信息价出处(MaterialSummaryForm materialSummaryForm)
+        public 批量查看信息价出处(MaterialSummaryYgForm materialSummaryForm)
             : base(materialSummaryForm)
         {
         }

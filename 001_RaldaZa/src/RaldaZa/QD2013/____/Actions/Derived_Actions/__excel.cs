@@ -5,7 +5,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     [Cmd("材料汇总.导出excel")]
     public class 导出excel : ClhzViewAction
     {
-        public 导出excel(MaterialSummaryForm materialSummaryForm) : base(materialSummaryForm) { }
+        public 导出excel(MaterialSummaryYgForm materialSummaryForm) : base(materialSummaryForm) { }
         /// <summary>
         /// The export leaves the document unchanged, so it returns null and adds no undo entry.
         /// </summary>

@@ -12,7 +12,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
     /// </summary>
     public abstract class 市场价等于其它价 : ClhzViewAction
     {
-        protected 市场价等于其它价(MaterialSummaryForm materialSummaryForm) : base(materialSummaryForm)
+        protected 市场价等于其它价(MaterialSummaryYgForm materialSummaryForm) : base(materialSummaryForm)
         {
         }
 
