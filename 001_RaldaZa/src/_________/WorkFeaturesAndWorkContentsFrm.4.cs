@@ -446,10 +446,12 @@ namespace 工作特征和工作内容
         {
             ((WorkFeaturesAndWorkContentsFrm)view).Dispose(disposing);
         }
+#if SECOND_COPY
         internal static System.RuntimeTypeHandle ResolveTypeHandle(int token)
         {
             return BrJmaAKt9iJwMMiNonl.B7ZhccKJM7BHr1OpWdU.Y5I8L3cIkec1v(token);
         }
+#endif
         internal static System.Type GetTypeFromHandle(System.RuntimeTypeHandle handle)
         {
             // Converts a handle from ResolveTypeHandle into its System.Type.

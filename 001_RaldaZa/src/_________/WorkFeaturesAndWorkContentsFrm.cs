@@ -10,6 +10,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTreeList.Columns;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
+using RaldaZa.UIControl;
 
 namespace 工作特征和工作内容
 {
@@ -43,7 +44,7 @@ namespace 工作特征和工作内容
                 state == RaldaZa.QD2013.ViewNotifyState.ViewUnActive ||
                 state == RaldaZa.QD2013.ViewNotifyState.ViewUninit)
             {
-                SaveXmTzItem();
+                CommitTextChange();
             }
 
         }
@@ -51,7 +52,7 @@ namespace 工作特征和工作内容
         #region 显示表头布局设计器
         public override void ShowGridLayoutDesigner()
         {
-            tlTzs.ShowHeaderLayoutDesigner("");
+            tlTzs.ShowLayoutDesigner("");
         }
         #endregion
 
@@ -110,7 +111,7 @@ namespace 工作特征和工作内容
                 var item = QdItem;
                 if (item != null)
                 {
-                    return (RaldaZa.QD2013.Model.XmTz)item.CurrentTz;
+                    return (RaldaZa.QD2013.Model.XmTz)item.XmTz;
                 }
                 return null;
             }
@@ -149,7 +150,7 @@ namespace 工作特征和工作内容
             {
                 if (XmTz != null)
                 {
-                    XmTz.XmTzText = value;
+                    XmTz.Text = value;
                 }
             }
         }
@@ -203,7 +204,7 @@ namespace 工作特征和工作内容
             if (element is RaldaZa.QD2013.Model.XmTzItem)
             {
                 // Only the id from ExtInt64[0] is kept, not the element itself.
-                focusedTzItemId = ((RaldaZa.QD2013.Model.XmTzItem)element).ExtInt64[0];
+                focusedTzItemId = ((RaldaZa.QD2013.Model.XmTzItem)element).Ident;
             }
             // Focus is taken for any element, not only feature rows.
             Focus();
@@ -251,7 +252,9 @@ namespace 工作特征和工作内容
         public System.Windows.Forms.RadioButton rbList;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Panel panel2;
+#if SECOND_COPY
         private System.Windows.Forms.Panel pnlTzList;
+#endif
         private DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn1;
         private DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn2;
         private DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn3;
@@ -295,7 +298,9 @@ namespace 工作特征和工作内容
         private DevExpress.XtraTreeList.Columns.TreeListBand treeListBand4;
         private DevExpress.XtraTreeList.Columns.TreeListBand treeListBand5;
         private DevExpress.XtraTreeList.Columns.TreeListBand treeListBand6;
+#if SECOND_COPY
         public RaldaZa.UIControl.cxTreeList tlQdGznr;
+#endif
         private DevExpress.XtraTreeList.Columns.TreeListBand treeListBand7;
         private DevExpress.XtraTreeList.Columns.TreeListBand treeListBand8;
         private DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn4;
