@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.QDCommon;
+using RaldaZa.QD2013.WorkSpace.Forms;
+using RaldaZa.QD2013.取费设置;
 using Xunit;
 using 工作特征和工作内容;
 using static RaldaZa.QD2013.Tests.CommandJobTests;
@@ -83,6 +86,64 @@ namespace RaldaZa.QD2013.Tests
                 Assert.NotSame(tzs[0], tzs[1]);
                 ws.UnDo();
                 Assert.Equal(new[] { "A", "B" }, Names(tzs));
+            }
+        }
+
+        // Every modal dialog that the call opens goes to answer once, nested ones included; returns their types.
+        static string[] Dialogs(Func<bool> invoke, Action<Form> answer)
+        {
+            var seen = new List<Form>();
+            using (var timer = new Timer { Interval = 20 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
+                    if (f == null) return;
+                    seen.Add(f);
+                    answer(f);
+                };
+                timer.Start();
+                Assert.True(invoke());
+            }
+            return seen.Select(f => f.GetType().Name).ToArray();
+        }
+
+        // Both cloud commands need a signed-in account: the sign-in window's request is refused (the
+        // account service is a refusing stand-in), its answer is shown, and cancelling leaves all as it was.
+        [Theory]
+        [InlineData("综合单价.导出到云平台")]
+        [InlineData("取费设置.导入云模板")]
+        public void CloudCommands_SignInIsRefusedAndShown_NothingChanges(string command)
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var fx = (Fxgc)doc.Catalogs[0].Catalogs[0].NewItem();
+            UserInfo.IsLogin = false;
+            using (var ws = Open(doc))
+            {
+                ws.AddExpansionView("取费设置", new BaseFeeConfigForm());
+                ws.ActiveCatalog = fx;
+                var seen = Dialogs(() => ws.InvokeAction(command), f =>
+                {
+                    if (f is LoginForm)
+                    {
+                        foreach (var box in f.Controls.OfType<TextBox>())
+                            box.Text = "user1";
+                        // Clicked after the timer's tick, so that the timer can answer the box it opens.
+                        f.BeginInvoke(new Action(() =>
+                        {
+                            f.Controls.OfType<Button>().Single(b => b.Text == "登录").PerformClick();
+                            f.DialogResult = DialogResult.Cancel;
+                        }));
+                    }
+                    else
+                        f.Close();
+                });
+                Assert.Equal(2, seen.Length);
+                Assert.Equal(nameof(LoginForm), seen[0]);
+                Assert.DoesNotContain(nameof(ExportCloudTemplate), seen);
+                Assert.DoesNotContain(nameof(ImportCloudTemplate), seen);
+                Assert.False(UserInfo.IsLogin);
+                Assert.Empty(ws.History.UndoStack);
             }
         }
     }
