@@ -89,6 +89,30 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // Pasting features into a bill item of a frozen bill is refused with a message, and nothing changes.
+        [Fact]
+        public void WorkFeatures_PasteIntoAFrozenBill_IsRefusedWithAMessage()
+        {
+            var doc = DocumentModelTests.NewProject(out var qd, out _, out _);
+            var tzs = qd.XmTz.XmTzItems;
+            tzs.Add().Name = "A";
+            using (var ws = Open(doc))
+            {
+                var view = Page<WorkFeaturesAndWorkContentsFrm>(ws, new 特征及内容(), qd);
+                var tree = view.OperatingTzTreeList;
+                tree.FocusedNode = tree.Nodes[0];
+                tree.Selection.Clear();
+                tree.Selection.Add(tree.Nodes[0]);
+                Assert.True(view.InvokeAction("工作特征2.复制"));
+                doc.FrozenZbQd = true;
+                string caption = null;
+                Assert.True(Run<Form>(() => view.InvokeAction("工作特征2.粘贴"), f => { caption = f.Text; f.Close(); }));
+                Assert.Equal("粘贴", caption);
+                Assert.Equal(new[] { "A" }, Names(tzs));
+                Assert.Empty(ws.History.UndoStack);
+            }
+        }
+
         // Every modal dialog that the call opens goes to answer once, nested ones included; returns their types.
         static string[] Dialogs(Func<bool> invoke, Action<Form> answer)
         {
