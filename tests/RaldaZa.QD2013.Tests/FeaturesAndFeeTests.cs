@@ -113,6 +113,26 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The special-measures provisional sum page (a plug-in of the other-fee pages) lists its fee table of the unit project.
+        [Fact]
+        public void SpecialMeasuresProvisionalSumPage_ListsTheUnitProjectsTableRows()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = doc.Catalogs[0].Catalogs[0];
+            var table = new FyTable { FyType = FyTableType.ZXJSCSZGJ };
+            dw.FyTables.Add(table);
+            table.FyItems.NewItem().MC = "Shoring";
+            table.FyItems.NewItem().MC = "Dewatering";
+            using (var ws = Open(doc))
+            {
+                var plugin = new 专项技术措施暂估价.专项技术措施暂估价明细插件();
+                var view = (专项技术措施暂估价.专项技术措施暂估价窗体)plugin.GenerateControl();
+                ws.ActiveCatalog = dw;
+                ws.AddExpansionView(plugin.GetName(), view);
+                Assert.Equal(table.FyItems.Cast<object>(), view.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
+            }
+        }
+
         // Every modal dialog that the call opens goes to answer once, nested ones included; returns their types.
         static string[] Dialogs(Func<bool> invoke, Action<Form> answer)
         {
