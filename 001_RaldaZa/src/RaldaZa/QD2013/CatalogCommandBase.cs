@@ -60,7 +60,7 @@ namespace RaldaZa.QD2013
         }
     }
 
-    public abstract class DocumentActionBase : CatalogCommandBase
+    public abstract partial class DocumentActionBase : CatalogCommandBase
     {
         protected DocumentActionBase(ActionContext context) : base(context)
         {

@@ -5,7 +5,6 @@ using RaldaZa.QD2013.Model;
 using System.Xml.Linq;
 using System.Xml;
 using System.IO;
-using RaldaZa.QD2013.QDException;
 
 namespace RaldaZa.QD2013.QDBusiness.exports
 {
@@ -13,24 +12,24 @@ namespace RaldaZa.QD2013.QDBusiness.exports
     {
         /// <summary>
         /// Rebuilds the lookup from the overview rows on every call, so a rerun never keeps stale
-        /// keys. Rows with an empty RowGuid are skipped, and for a duplicate RowGuid the first row
+        /// keys. Rows with an empty Code are skipped, and for a duplicate Code the first row
         /// wins.
         /// </summary>
         void InitRDFs()
         {
             GetRdfDictionary().Clear();
             if (ProjectDoc == null) return;
-            foreach (GcgkItem p in ((Gcms)ProjectDoc.ShareObject).Gcgk)
+            foreach (GcgkItem p in ProjectDoc.Gcms.Gcgk)
             {
-                if (string.IsNullOrEmpty(p.RowGuid))
+                if (string.IsNullOrEmpty(p.Code))
                 {
                     continue;
                 }
-                if (GetRdfDictionary().ContainsKey(p.RowGuid))
+                if (GetRdfDictionary().ContainsKey(p.Code))
                 {
                     continue;
                 }
-                GetRdfDictionary().Add(p.RowGuid, p);
+                GetRdfDictionary().Add(p.Code, p);
             }
         }
 
@@ -43,10 +42,10 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         public void ExportToStream(IDocumentWorkspace workspace, Stream stream)
         {
             PrepareWorkspace(workspace);
-            ProjectDoc = workspace.ProjectDocument();
+            ProjectDoc = (Document)workspace.Document;
             // Recalculation must run before ExPort_Init, because SumJe reads the amounts it
             // refreshes.
-            workspace.DataSource.RecalculateAll(ProjectDoc, true);
+            workspace.Calcer.CalcProject(true);
             // GetSG reads this lookup, so it must be filled before ExportToDocument writes any
             // attribute.
             InitRDFs();
@@ -148,7 +147,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             {
                 return "";
             }
-            return GetRdfDictionary()[rdfguid].SG ?? "";
+            return GetRdfDictionary()[rdfguid].Value ?? "";
         }
 
         /// <summary>
@@ -238,10 +237,10 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 AddTextAttribute(gcms, "QDR", ProjectDoc.GetDrawLineName());
                 AddTextAttribute(gcms, "RDNO", ProjectDoc.GetDrawLineNum());
                 // This writes one ITEM per overview row, including rows with empty or repeated
-                // RowGuid, which InitRDFs skips.
-                foreach (var item in ((Gcms)ProjectDoc.ShareObject).Gcgk)
+                // Code, which InitRDFs skips.
+                foreach (var item in ProjectDoc.Gcms.Gcgk)
                 {
-                    AddTextAttribute(gcms, item.RowGuid, item.SG ?? "");
+                    AddTextAttribute(gcms, item.Code, item.Value ?? "");
                 }
             }
             catch (Exception)
@@ -269,7 +268,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 AddAttribute(node, "CraftsmanCount", 0);
                 // The null branches here serve the placeholder element created when there are no
                 // catalogs.
-                AddAttribute(node, "GCID", dxgc == null ? "" : dxgc.RowGuid);
+                AddAttribute(node, "GCID", dxgc == null ? "" : dxgc.Guid);
                 AddAttribute(node, "DJMC", dxgc == null ? 0d : dxgc.SumJe());
                 AddAttribute(node, "GFJJ", i);
                 // A missing single-item project, or one with no unit projects, still gets one

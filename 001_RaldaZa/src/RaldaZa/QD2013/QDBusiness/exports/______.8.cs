@@ -383,10 +383,12 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         {
                 return ((GcCatalog)catalog).XmItems;
         }
+#if SECOND_COPY
         internal static object GetInfoName(object info)
         {
                 return ((IInfoBase)info).Name;
         }
+#endif
         /// <summary>
         /// Culture-sensitive uppercasing using the current thread culture; a null text throws.
         /// </summary>

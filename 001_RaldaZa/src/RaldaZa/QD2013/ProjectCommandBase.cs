@@ -1,0 +1,52 @@
+using System.Windows.Forms;
+using RaldaZa.QD2013.QDBusiness;
+using RaldaZa.QD2013.QDBusiness.exports;
+
+namespace RaldaZa.QD2013
+{
+    /// <summary>工程导出命令：把当前工程按导出类型写到用户选定的文件</summary>
+    public abstract class ProjectCommandBase : DocumentWorkspaceAction
+    {
+        // 选定要写的文件，取消时为 null；name 为命令给出的文件名
+        protected static string ChooseExportFile(IDocumentWorkspace workspace, string name)
+        {
+            using (SaveFileDialog dlg = new SaveFileDialog { FileName = string.IsNullOrEmpty(name) ? workspace.GetFriendlyName() : name })
+            {
+                return dlg.ShowDialog(workspace.MainForm) == DialogResult.OK ? dlg.FileName : null;
+            }
+        }
+
+        // 云南导则格式文件：isForYn 时写云南电子文件的标记，type 为导出类型（招标工程量清单、控制价、投标报价）
+        protected internal static bool ExportYnGuideline(IDocumentWorkspace workspace, string name, bool isForYn, FjDzType type)
+        {
+            if (workspace == null || workspace.Document == null)
+                return false;
+            string fileName = ChooseExportFile(workspace, name);
+            if (fileName == null)
+                return false;
+            new 云南导则导出().ExportToFile(workspace, fileName, isForYn, type);
+            return true;
+        }
+
+        // 公布用的招标清单、招标控制价
+        protected void ExportTenderList(IDocumentWorkspace workspace, string name, FjDzType type)
+        {
+            ExportYnGuideline(workspace, name, false, type);
+        }
+
+        // 云南导则投标文件（导出选项已在云南导则窗体中选定）
+        protected void ExportGuideline(IDocumentWorkspace workspace, string name)
+        {
+            ExportYnGuideline(workspace, name, true, FjDzType.投标报价);
+        }
+    }
+
+    public abstract class CommandBase : ProjectCommandBase
+    {
+        // 招标清单(含定额)(公布用) 所调：与 招标清单(公布用) 的 ExportTenderList 同形
+        protected void I8xA7gR6xnJ(IDocumentWorkspace workspace, string name, FjDzType type)
+        {
+            ExportTenderList(workspace, name, type);
+        }
+    }
+}

@@ -1,0 +1,167 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.QDCommon;
+using Xunit;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // The project-level commands that write a bid or guideline file, run by name on an open document.
+    public class BidFileTests
+    {
+        // Project "P" > single project > unit project "U" with two bill items.
+        static Document TwoItemProject()
+        {
+            var doc = new Document { Name = "P" };
+            var dw = doc.NewItem().NewItem();
+            dw.Name = "U";
+            var first = dw.XmItems.NewItem();
+            first.XmType = XmElementType.Qdx;
+            first.BH = "010101001001";
+            first.MC = "Excavation";
+            first.SL = 10;
+            var second = dw.XmItems.NewItem();
+            second.XmType = XmElementType.Qdx;
+            second.BH = "010401001001";
+            second.MC = "Brick wall";
+            second.SL = 2.5;
+            doc.OnAfterNewDocument();
+            return doc;
+        }
+
+        // No project calculator is in this branch yet (the workspace's Calcer is null); the exports ask it to
+        // recalculate first, so the written amounts are not checked here.
+        class NoCalc : ICalcer
+        {
+            public void Calc(CalcType type, bool force) { }
+            public void CalcProject(bool force) { }
+            public void CalcActiveCatalog(bool force) { }
+            public void CalcRelationActiveCatalog(bool force) { }
+            public void CalcElement(Element element, bool force) { }
+            public void CalcTopXm() { }
+            public double CalcExp(string expression) => 0;
+            public double CalcValue(string formula) => 0;
+            public FyTable CalcZhdjByXmItem(XmItem xmItem) => null;
+        }
+
+        static DocumentWorkspace Open(Document doc)
+        {
+            var ws = CommandJobTests.Open(doc);
+            ws.Calcer = new NoCalc();
+            return ws;
+        }
+
+        static string TempFile(string ext)
+        {
+            return Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ext);
+        }
+
+        static void Walk(Control c, Action<Control> act)
+        {
+            act(c);
+            foreach (Control child in c.Controls)
+                Walk(child, act);
+        }
+
+        static void Click(Form dialog, string text)
+        {
+            Button button = null;
+            Walk(dialog, c => { if (c is Button b && b.Text == text) button = b; });
+            button.PerformClick();
+        }
+
+        // Answers the save-file dialog (Mono's: a file-type box, then the file-name box) with the given path.
+        static void SaveAs(Form dialog, string path)
+        {
+            var boxes = new System.Collections.Generic.List<ComboBox>();
+            Walk(dialog, c => { if (c.GetType() == typeof(ComboBox)) boxes.Add((ComboBox)c); });
+            boxes.Last().Text = path;
+            Click(dialog, "Save");
+        }
+
+        // Runs a command whose modal dialogs are answered in turn; a dialog beyond the answers fails the test.
+        static bool Run(DocumentWorkspace ws, string cmd, params Action<Form>[] answers)
+        {
+            var seen = new System.Collections.Generic.List<Form>();
+            Form extra = null;
+            bool result;
+            using (var timer = new Timer { Interval = 20 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
+                    if (f == null) return;
+                    seen.Add(f);
+                    if (seen.Count <= answers.Length) answers[seen.Count - 1](f);
+                    else { extra = extra ?? f; f.Close(); }
+                };
+                timer.Start();
+                result = ws.InvokeAction(cmd);
+            }
+            Assert.True(extra == null, "unexpected dialog " + extra?.Text);
+            Assert.Equal(answers.Length, seen.Count);
+            return result;
+        }
+
+        // The bill items of the written guideline file: code and quantity, under the attribute names that the
+        // exporter takes from the program's string table.
+        static (string, double)[] BillItems(XDocument xml)
+        {
+            string code = StringStore.Table.Get(4466), quantity = StringStore.Table.Get(268096);
+            return xml.Descendants("ZJCode").Select(e => ((string)e.Attribute(code), (double)e.Attribute(quantity))).ToArray();
+        }
+
+        static void AssertTwoItemFile(string file, string kind)
+        {
+            var xml = XDocument.Load(file);
+            Assert.Equal(kind, (string)xml.Root.Attribute("XMBS"));
+            Assert.Equal("U", (string)xml.Root.Element("DXGC").Element("DWGC").Attribute("MC"));
+            Assert.Equal(new[] { ("010101001001", 10d), ("010401001001", 2.5d) }, BillItems(xml));
+        }
+
+        // The public tender list is written in the Yunnan guideline format as a budget file.
+        [Fact]
+        public void TenderList_WritesBothBillItemsWithCodesAndQuantities()
+        {
+            string file = TempFile(".xml");
+            try
+            {
+                using (var ws = Open(TwoItemProject()))
+                    Assert.True(Run(ws, "工程.招标清单(公布用)", f => SaveAs(f, file)));
+                AssertTwoItemFile(file, "预算文件");
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        // The Yunnan guideline command asks for its export options first, then writes an index file; cancelled
+        // options write nothing.
+        [Fact]
+        public void YunnanGuideline_AfterTheOptionsWritesAnIndexFile_CancelWritesNothing()
+        {
+            string file = TempFile(".xml");
+            string province = AppSetting.CurProvince;
+            AppSetting.CurProvince = "云南省";
+            try
+            {
+                using (var ws = Open(TwoItemProject()))
+                {
+                    Assert.True(Run(ws, "工程.云南导则投标", f => f.DialogResult = DialogResult.Cancel));
+                    Assert.False(File.Exists(file));
+                    Assert.True(Run(ws, "工程.云南导则投标", f => Click(f, "确定"), f => SaveAs(f, file)));
+                }
+                AssertTwoItemFile(file, "指标");
+            }
+            finally
+            {
+                AppSetting.CurProvince = province;
+                File.Delete(file);
+            }
+        }
+    }
+}
