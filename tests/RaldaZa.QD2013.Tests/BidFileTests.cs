@@ -28,6 +28,7 @@ namespace RaldaZa.QD2013.Tests
             second.BH = "010401001001";
             second.MC = "Brick wall";
             second.SL = 2.5;
+            dw.FyTables.Add(new FyTable { FyType = FyTableType.FyZjhz });
             doc.OnAfterNewDocument();
             return doc;
         }
@@ -160,6 +161,30 @@ namespace RaldaZa.QD2013.Tests
             finally
             {
                 AppSetting.CurProvince = province;
+                File.Delete(file);
+            }
+        }
+
+        // The Chongqing bid is written in the national guideline format: the project item carries the project's
+        // name, and each unit's part list holds its bill items, all under the string table's names.
+        [Fact]
+        public void ChongqingBid_WritesTheProjectNameAndBothBillItems()
+        {
+            string file = TempFile(".txt");
+            try
+            {
+                using (var ws = Open(TwoItemProject()))
+                    Assert.True(Run(ws, "工程.重庆投标", f => SaveAs(f, file)));
+                var xml = XDocument.Load(file);
+                string name = StringStore.Table.Get(4466), code = StringStore.Table.Get(188588), quantity = StringStore.Table.Get(268096);
+                Assert.Equal("P", (string)xml.Root.Element("ProjectItem").Attribute(name));
+                var unit = xml.Root.Descendants(StringStore.Table.Get(271098)).Single();
+                Assert.Equal("U", (string)unit.Attribute(name));
+                var items = unit.Element(StringStore.Table.Get(271120)).Descendants().Where(e => e.Attribute(code) != null);
+                Assert.Equal(new[] { ("010101001001", 10d), ("010401001001", 2.5d) }, items.Select(e => ((string)e.Attribute(code), (double)e.Attribute(quantity))).ToArray());
+            }
+            finally
+            {
                 File.Delete(file);
             }
         }

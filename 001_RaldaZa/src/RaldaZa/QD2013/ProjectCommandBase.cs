@@ -28,6 +28,24 @@ namespace RaldaZa.QD2013
             return true;
         }
 
+        // 重庆全国导则格式文件（投标报价）
+        protected internal static bool ExportCqGuideline(IDocumentWorkspace workspace, string name)
+        {
+            if (workspace == null || workspace.Document == null)
+                return false;
+            string fileName = ChooseExportFile(workspace, name);
+            if (fileName == null)
+                return false;
+            new 重庆全国导则导出().ExportToFile(workspace, fileName);
+            return true;
+        }
+
+        // 重庆招标工程量清单、控制价：全国导则格式，该格式不记导出类型
+        protected void ExportBoq(IDocumentWorkspace workspace, string name, FjDzType type)
+        {
+            ExportCqGuideline(workspace, name);
+        }
+
         // 公布用的招标清单、招标控制价
         protected void ExportTenderList(IDocumentWorkspace workspace, string name, FjDzType type)
         {
@@ -43,10 +61,25 @@ namespace RaldaZa.QD2013
 
     public abstract class CommandBase : ProjectCommandBase
     {
+        // 重庆招标工程量清单 所调：与另一份同名命令的 ExportBoq 同形
+        protected void eZgA7shZdKr(IDocumentWorkspace workspace, string name, FjDzType type)
+        {
+            ExportBoq(workspace, name, type);
+        }
+
         // 招标清单(含定额)(公布用) 所调：与 招标清单(公布用) 的 ExportTenderList 同形
         protected void I8xA7gR6xnJ(IDocumentWorkspace workspace, string name, FjDzType type)
         {
             ExportTenderList(workspace, name, type);
+        }
+    }
+
+    /// <summary>重庆招投标导出：全国导则格式文件，默认文件名由命令给出</summary>
+    public abstract class CqztbActionBase : ProjectCommandBase
+    {
+        protected void TxtKgkbDeh8(IDocumentWorkspace workspace, string fileName)
+        {
+            ExportCqGuideline(workspace, fileName);
         }
     }
 }

@@ -9,6 +9,8 @@ namespace RaldaZa.QD2013.QDBusiness.exports
     //对应最新全国标准导则
     public partial class 重庆全国导则导出 : DzExportBase
     {
+#if SECOND_COPY
+        // 另一版的整份文件写法；构建的是 ________.35.cs 的 ExportToStream / WriteProjectInfo(XDocument)
         /// <summary>
         /// Sections are appended in a fixed order, and the child order in the output follows the
         /// call order, so reordering these pairs changes the file layout.
@@ -28,6 +30,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             XElement section6 = AddChild(root, StringTable.Get(301568));
             WriteSection6(section6);
         }
+#endif
 
         void WriteProjectInfo(XElement node)
         {
@@ -87,8 +90,8 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 // sources and appended after all single project nodes.
                 using (ClHzHelper helper = new ClHzHelper())
                 {
-                    helper.Summarize(ProjectDoc, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
-                    foreach (ClHzItem item in helper.Items)
+                    helper.HzAutoDetect(ProjectDoc, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
+                    foreach (ClHzItem item in helper.ClHzList)
                     {
                         XElement material = AddChild(node, StringTable.Get(268388));
                         WriteMaterialItem(material, item);
@@ -112,14 +115,14 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 SetNumber(node, StringTable.Get(268054), index);
                 SetAttr(node, StringTable.Get(4466), dx == null ? "" : dx.Name);
                 SetAttr(node, StringTable.Get(298598), ProjectDoc.Name);
-                SetNumber(node, StringTable.Get(25886), dx == null ? 0d : dx.TotalCost);
-                SetAttr(node, StringTable.Get(188588), dx == null ? "" : FormatZylb(GetZylb(dx.Zylb.Code)));
+                SetNumber(node, StringTable.Get(25886), dx == null ? 0d : dx.SumJe());
+                SetAttr(node, StringTable.Get(188588), dx == null ? "" : FormatZylb(GetZylb(dx.Info.Ration)));
                 SetNumber(node, StringTable.Get(274468), ProjectScale);
                 SetAttr(node, StringTable.Get(296142), StringTable.Get(276536));
                 // This percentage is always written as 100 for every single project.
                 SetNumber(node, StringTable.Get(298616), 100d);
                 SetAttr(node, StringTable.Get(165450), "");
-                SetAttr(node, StringTable.Get(190268), dx == null ? "" : dx.Remark);
+                SetAttr(node, StringTable.Get(190268), dx == null ? "" : dx.Memo);
                 XElement catalogInfo = AddChild(node, StringTable.Get(298212));
                 WriteCatalogInfo(catalogInfo, dx);
                 int unitIndex = 1;
@@ -160,11 +163,11 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 SetAttr(node, StringTable.Get(298598), ProjectDoc.Name);
                 // Written as 1 when the document is a tender and 2 otherwise.
                 SetNumber(node, StringTable.Get(270876), ProjectDoc.IsTender ? 1 : 2);
-                SetNumber(node, StringTable.Get(270910), ProjectDoc.ProjectInfo.TaxType);
-                SetNumber(node, StringTable.Get(25886), dw == null ? 0d : dw.TotalCost);
+                SetNumber(node, StringTable.Get(270910), (int)ProjectDoc.PayTaxMode);
+                SetNumber(node, StringTable.Get(25886), dw == null ? 0d : dw.JE);
                 // The unit specialty is derived from both the parent single project's specialty
                 // code and its own code, so the unit must have a Dxgc parent when dw is not null.
-                SetAttr(node, StringTable.Get(188588), dw == null ? "" : ResetZylbForDwgc(dw.ParentAs<Dxgc>().Zylb.Code, dw.Zylb.Code));
+                SetAttr(node, StringTable.Get(188588), dw == null ? "" : ResetZylbForDwgc(dw.ParentAs<Dxgc>().Info.Ration, dw.Info.Ration));
                 SetAttr(node, StringTable.Get(301984), "");
                 SetNumber(node, StringTable.Get(274468), ProjectScale);
                 SetAttr(node, StringTable.Get(296142), StringTable.Get(276536));
@@ -188,16 +191,16 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 XElement feeList2 = AddChild(node, StringTable.Get(298420));
                 if (dw != null)
                 {
-                    foreach (FyItem fee in dw.FeeSummary.Root.Items)
+                    foreach (FyItem fee in dw.FyTables.ZjHz().FyItems)
                     {
                         // An item is matched by either its code or its name against the same
                         // string; an item matching the first string never reaches the second
                         // check.
-                        if (fee.Code == StringTable.Get(180558) || fee.Name == StringTable.Get(180558))
+                        if (fee.BH == StringTable.Get(180558) || fee.MC == StringTable.Get(180558))
                         {
                             WriteFeeItem1(feeList1, fee);
                         }
-                        else if (fee.Code == StringTable.Get(232646) || fee.Name == StringTable.Get(232646))
+                        else if (fee.BH == StringTable.Get(232646) || fee.MC == StringTable.Get(232646))
                         {
                             WriteFeeItem2(feeList2, fee);
                         }
@@ -206,8 +209,8 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                     // block.
                     using (ClHzHelper helper = new ClHzHelper())
                     {
-                        helper.Summarize(dw, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
-                        ClHzItemList items = helper.Items;
+                        helper.HzAutoDetect(dw, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
+                        ClHzItemList items = helper.ClHzList;
                         if (items.Count > 0)
                         {
                             foreach (ClHzItem item in items)

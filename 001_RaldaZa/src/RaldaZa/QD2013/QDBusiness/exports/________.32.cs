@@ -2,12 +2,9 @@ using System.Collections.Generic;
 using System.IO;
 using RaldaZa.QD2013.Model;
 using DevExpress.XtraPrinting;
-using RaldaZa.QD2013.Model.ExportModels;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.PrjCalc;
-using RaldaZa.ZenlaRex;
 using DevExpress.XtraSpreadsheet;
-using RaldaZa.QD2013.QDBusiness.service;
 
 
 namespace RaldaZa.QD2013.QDBusiness.exports

@@ -1,6 +1,5 @@
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Service;
-using RaldaZa.QD2014.Base;
 using System;
 using System.Linq;
 using System.Text;
@@ -140,10 +139,10 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         public void ExportToStream(IDocumentWorkspace workspace, System.IO.Stream stream)
         {
             dW9rMED14FX(workspace);
-            ProjectDoc = Helper导出ExcelData.GetDocument_WorkSpace(workspace);
+            ProjectDoc = (Document)workspace.Document;
             // The project is calculated before anything is read, so the area, investment and scale
             // written below reflect current values.
-            workspace.Calculator.Calculate(ProjectDoc, true);
+            workspace.Calcer.CalcProject(true);
             // The general-item lookup is rebuilt here because every GetGcgk* call below reads from
             // it.
             LoadGcgkItems();
@@ -219,16 +218,16 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             {
                 AddAttribute(doc.Root, "ProjectOwner", GetGcgkValue("建设单位"));
                 AddAttribute(doc.Root, "DesignUnitName", GetGcgkValue("勘察设计单位"));
-                AddAttribute(doc.Root, "IndexType", GetStandardTypeCode(ProjectDoc.ProjectInfo.IndexStandard));
+                AddAttribute(doc.Root, "IndexType", GetStandardTypeCode(ProjectDoc.GcInfo.BZLB));
                 // Only "类型一" maps to 1. Every other value, including null, is written as 2.
-                AddNumberAttribute(doc.Root, "ProjectType", ProjectDoc.ProjectInfo.ProjectType == "类型一" ? 1 : 2);
-                AddNumberAttribute(doc.Root, "DesignProjectSize", ProjectDoc.BuildingInfo.Area);
+                AddNumberAttribute(doc.Root, "ProjectType", ProjectDoc.GcInfo.GCLX == "类型一" ? 1 : 2);
+                AddNumberAttribute(doc.Root, "DesignProjectSize", ProjectDoc.Jzmj);
                 AddAttribute(doc.Root, "ReView", "广联达概预算GLD9.1");
                 AddAttribute(doc.Root, "ExportStandard", "全国导则");
                 AddNumberAttribute(doc.Root, "ProjectScale", ProjectScale);
                 AddAttribute(doc.Root, "DesignFloor", "");
                 AddAttribute(doc.Root, "PriceInfoDate", GetPriceInfoDate());
-                AddNumberAttribute(doc.Root, "DesignInvestment", ProjectDoc.ProjectInfo.Investment);
+                AddNumberAttribute(doc.Root, "DesignInvestment", GetGcgkDouble("设计投资"));
                 XElement versionElement = AddElement(doc.Root, "ExportVersion");
                 WriteVersionInfo(versionElement);
                 XElement projectItemElement = AddElement(doc.Root, "ProjectItem");
