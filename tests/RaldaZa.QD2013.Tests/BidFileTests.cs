@@ -188,5 +188,41 @@ namespace RaldaZa.QD2013.Tests
                 File.Delete(file);
             }
         }
+
+        // A guideline whose options page asks for the construction unit: confirming without it is refused with the
+        // field's name, and closing the options then writes nothing.
+        [Fact]
+        public void YunnanGuideline_AMissingRequiredField_IsRefusedAndNothingIsWritten()
+        {
+            string province = AppSetting.CurProvince;
+            AppSetting.CurProvince = "BidFileTests";
+            string folder = QdPath.GetCurrentProvincePath();
+            Directory.CreateDirectory(folder);
+            // The options the command asks for are the guideline's entry under the export type it passes.
+            string type = ResourceStrings.ResourceStrings.GetString(131246);
+            new XElement("电子数据交换导则",
+                new XElement("汇总项", new XAttribute("名称", type),
+                    new XElement("页面信息", new XAttribute("名称", "工程信息"),
+                        new XElement("页签", new XAttribute("名称", "建设单位"), new XAttribute("变量名称", "JSDW"),
+                            new XAttribute("编辑器", ""), new XAttribute("选项列表", ""))))).Save(Path.Combine(folder, "电子数据交换导则.xml"));
+            try
+            {
+                using (var ws = Open(TwoItemProject()))
+                {
+                    Form options = null;
+                    string message = null;
+                    Assert.True(Run(ws, "工程.云南导则投标",
+                        f => { options = f; f.BeginInvoke((Action)(() => Click(f, "确定"))); },
+                        f => { message = f.Text + ":" + f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(f); f.Close(); options.BeginInvoke((Action)options.Close); }));
+                    Assert.Equal("提示:字段名称 - 建设单位", message);
+                    Assert.Equal(DialogResult.Cancel, options.DialogResult);
+                }
+            }
+            finally
+            {
+                AppSetting.CurProvince = province;
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }
