@@ -167,6 +167,7 @@ namespace RaldaZa.QD2013
             if (DocumentChanging != null)
                 DocumentChanging(this, new EventArgs<Document>(doc));
             document = doc;
+            Calcer = doc == null ? null : new ProjectCalcer(this);
             activeCatalog = null;
             idSeed = 0;
             if (doc != null)

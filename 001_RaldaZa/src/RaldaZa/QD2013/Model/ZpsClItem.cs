@@ -94,7 +94,7 @@ namespace RaldaZa.QD2013.Model
     }
 
     [Serializable]
-    public class ZpsClList : ElementList<ZpsClItem>
+    public partial class ZpsClList : ElementList<ZpsClItem>
     {
         [XmlIgnore]
         public bool Calced { get; set; }

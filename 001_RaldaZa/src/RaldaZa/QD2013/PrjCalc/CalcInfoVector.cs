@@ -55,5 +55,14 @@ namespace RaldaZa.QD2013.PrjCalc
         {
             _items.ForEach(i => i.Value *= scale);
         }
+
+        //按编码取项，没有时新建
+        public InfoItem FindOrCreate(string code)
+        {
+            InfoItem item = _items.FirstOrDefault(i => i.Code == code);
+            if (item == null)
+                _items.Add(item = new InfoItem { Code = code, Name = code });
+            return item;
+        }
     }
 }

@@ -8,7 +8,7 @@ namespace RaldaZa.QD2013.PrjCalc
     /// 一项计算值：编码、名称、表达式、值
     /// </summary>
     [Serializable]
-    public class InfoItem : IInfoItem
+    public partial class InfoItem : IInfoItem
     {
         public InfoItem()
         {

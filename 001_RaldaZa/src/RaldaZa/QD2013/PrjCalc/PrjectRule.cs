@@ -5,7 +5,7 @@ namespace RaldaZa.QD2013.PrjCalc
     /// <summary>
     /// 工程计算规则：各类数值保留的小数位数及计算开关
     /// </summary>
-    public class PrjectRule : IDisposable
+    public partial class PrjectRule : IDisposable
     {
         public static bool SupportNewSbjjf { get; set; }
         public static bool SupportTS { get; set; }

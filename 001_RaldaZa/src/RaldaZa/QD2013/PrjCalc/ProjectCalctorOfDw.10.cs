@@ -163,7 +163,7 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 // With isSetInfoType, the stack is switched to total precision; otherwise it uses
                 // unit-price precision. Nothing changes when rounding is ignored.
-                infoStack.SwitchNum(isSetInfoType ? gDFrBGLOWmF.WS_HJ : gDFrBGLOWmF.WS_DJ);
+                infoStack.FormatWs(isSetInfoType ? gDFrBGLOWmF.WS_HJ : gDFrBGLOWmF.WS_DJ);
             }
         }
         /// <summary>

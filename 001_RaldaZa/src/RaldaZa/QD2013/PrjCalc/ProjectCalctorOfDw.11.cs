@@ -308,7 +308,7 @@ namespace RaldaZa.QD2013.PrjCalc
 					// Depth is set before calculating the child, so nested children get depth
 					// relative to this item.
 					child.ItemDepth = hl.ItemDepth + 1;
-					CalcElement(child, stack, calcChild);
+					CalcFromChildren(child, stack, calcChild);
 					// Only children with ZC set count toward the sum.
 					num += child.ZC ? child.GetLJHJ() : 0.0;
 				}

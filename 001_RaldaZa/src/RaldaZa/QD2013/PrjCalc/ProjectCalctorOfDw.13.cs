@@ -4,6 +4,7 @@ using System.Linq;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.Framework.Core;
+using RaldaZa.Framework.Extension;
 
 namespace RaldaZa.QD2013.PrjCalc
 {
@@ -317,7 +318,7 @@ namespace RaldaZa.QD2013.PrjCalc
                         }
 
                         // The level is compared as text, so "02" does not match level 2.
-                        string level = a.Level().ToString();
+                        string level = a.GetLevel().ToString();
                         nrRule = nrRule.Replace(" ", "");
                         return nrRule.Split(',').ToList().Contains(level);
                     }

@@ -17,8 +17,10 @@ namespace RaldaZa.QD2013.PrjCalc
         /// read here.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void JnprKM3p5aD(HLItem a, HlCalcRuleItem b, HlTotalType c, CalcInfoStack d, double e = 1)
+        private void JnprKM3p5aD(HLItem a, HlCalcRuleItem b, HlTotalType c, CalcInfoStack stack, double e = 1)
         {
+            // d runs an action on the summary item of rule b in the stack.
+            Action<Action<InfoItem>> d = x => x(stack.FindOrCreate(b));
             // When the rule's value is positive, only a line whose value equals it is added; zero
             // or negative applies the rule to every line.
             if (RuleSumDepth(b) > 0 && HlGetItemDepth(a) != RuleSumDepth(b))
@@ -58,7 +60,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     {
                         // A taxed price of 0.01 or less falls back to the plain price. Either
                         // value is rounded to the configured decimal places before it is added.
-                        z.AccumutionItemValue(c, (a.TaxedPrice > 0.01) ? (Math.Round(a.TaxedPrice, GetDefWsRule().WsZsDj)) : Math.Round(a.Price, GetDefWsRule().WsZsDj), a.TaxedPrice);
+                        z.AccumutionItemValue(c, (a.TaxedPrice > 0.01) ? (Math.Round(a.TaxedPrice, ((GcCalcWsRule)GetDefWsRule()).WsHldj)) : Math.Round(a.Price, ((GcCalcWsRule)GetDefWsRule()).WsHldj), a.TaxedPrice);
                     });
                     return;
                 case HlTotalType.材料单价:

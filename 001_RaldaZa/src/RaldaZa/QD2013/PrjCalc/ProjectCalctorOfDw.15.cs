@@ -17,7 +17,7 @@ namespace RaldaZa.QD2013.PrjCalc
 
             try
             {
-                XmZjfs itemZjfs = GetItemZjfs(item);
+                XmZjfs itemZjfs = XmZJFS(item);
                 // Every push here is matched by the PopInfo in the finally block, so the info
                 // stack stays balanced even when pricing throws.
                 PushInfo(info);
@@ -26,22 +26,22 @@ namespace RaldaZa.QD2013.PrjCalc
                     double subTotal = 0d;
 
                     //取工程量
-                    quantity = GetIgnoreRound() ? GetGcl(item) : Round(GetGcl(item), GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142842), ((GcCalcWsRule)GetDefWsRule()).WsGcl) : GetWsGcl(gDFrBGLOWmF));
+                    quantity = GetIgnoreRound() ? GetXmSl(item) : Round(GetXmSl(item), GetUseNewAccuracy() ? GetElementAccuracyOf(item, ResourceStrings.Get(142842), ((GcCalcWsRule)GetDefWsRule()).WsGcl) : GetWsGcl(gDFrBGLOWmF));
 
                     //汇总子项
-                    if (GetSubItems(item) != null && GetItemCount(GetSubItems(item)) > 0)
+                    if (GetXmItems(item) != null && GetXmItemCount(GetXmItems(item)) > 0)
                     {
                         // Sub-items are priced first; their sum feeds this item's unit price or
                         // total below.
-                        subTotal = CalcXmItems((IEnumerable<XmItem>)GetSubItems(item), listType, info, 1d);
+                        subTotal = CalcXmItems((IEnumerable<XmItem>)GetXmItems(item), listType, info, 1d);
                     }
 
                     // For these modes, or when the item carries its own price, the stored unit
                     // price is kept and only the total is recomputed.
-                    if (itemZjfs == XmZjfs.YjFs || itemZjfs == XmZjfs.ZjFs || IsOwnPrice(item))
+                    if (itemZjfs == XmZjfs.YjFs || itemZjfs == XmZjfs.ZjFs || XmLockDj(item))
                     {
-                        price = GetZhdj(item);
-                        total = GetIgnoreRound() ? price * quantity : RoundValue(price * quantity, GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetDefWsRule()).WsXmhj) : GetWsXmhj(gDFrBGLOWmF));
+                        price = GetDj(item);
+                        total = GetIgnoreRound() ? price * quantity : RoundValue(price * quantity, GetUseNewAccuracy() ? GetElementAccuracyOf(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetDefWsRule()).WsXmhj) : GetWsXmhj(gDFrBGLOWmF));
                     }
                     else if (itemZjfs == XmZjfs.DjFs)
                     {
@@ -50,10 +50,10 @@ namespace RaldaZa.QD2013.PrjCalc
                         subTotal += IsEqZero(quantity) ? 0d : GetOtherFee(item) / quantity;
                         // The two unit values are scaled up by quantity, so after this call they
                         // hold whole-item amounts, not per-unit amounts.
-                        SetUnitValueA(item, GetUnitValueA(item) * quantity);
-                        SetUnitValueB(item, GetUnitValueB(item) * quantity);
-                        price = GetIgnoreRound() ? subTotal : RoundValue(subTotal, GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142850), ((GcCalcWsRule)GetDefWsRule()).WsZhdj) : GetWsZhdj(gDFrBGLOWmF));
-                        total = GetIgnoreRound() ? price * quantity : RoundValue(price * quantity, GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetDefWsRule()).WsXmhj) : GetWsXmhj(gDFrBGLOWmF));
+                        XmSetLxclf(item, XmLxclf(item) * quantity);
+                        XmSetTyjxf(item, XmTyjxf(item) * quantity);
+                        price = GetIgnoreRound() ? subTotal : RoundValue(subTotal, GetUseNewAccuracy() ? GetElementAccuracyOf(item, ResourceStrings.Get(142850), ((GcCalcWsRule)GetDefWsRule()).WsZhdj) : GetWsZhdj(gDFrBGLOWmF));
+                        total = GetIgnoreRound() ? price * quantity : RoundValue(price * quantity, GetUseNewAccuracy() ? GetElementAccuracyOf(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetDefWsRule()).WsXmhj) : GetWsXmhj(gDFrBGLOWmF));
                     }
                     else if (IsEqZero(quantity))
                     {
@@ -64,14 +64,14 @@ namespace RaldaZa.QD2013.PrjCalc
                     }
                     else
                     {
-                        total = GetIgnoreRound() ? subTotal : RoundValue(subTotal, GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetDefWsRule()).WsXmhj) : GetWsXmhj(gDFrBGLOWmF));
+                        total = GetIgnoreRound() ? subTotal : RoundValue(subTotal, GetUseNewAccuracy() ? GetElementAccuracyOf(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetDefWsRule()).WsXmhj) : GetWsXmhj(gDFrBGLOWmF));
                         total += GetOtherFee(item);
                         // Unit price is taken from the rounded total, e.g. total 100.00 over
                         // quantity 3 gives 33.33.
-                        unitPrice = GetIgnoreRound() ? total / quantity : RoundValue(total / quantity, GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142850), ((GcCalcWsRule)GetDefWsRule()).WsZhdj) : GetWsZhdj(gDFrBGLOWmF));
+                        unitPrice = GetIgnoreRound() ? total / quantity : RoundValue(total / quantity, GetUseNewAccuracy() ? GetElementAccuracyOf(item, ResourceStrings.Get(142850), ((GcCalcWsRule)GetDefWsRule()).WsZhdj) : GetWsZhdj(gDFrBGLOWmF));
                         // diff is how far the rounded unit price times quantity misses the total,
                         // e.g. 33.33 × 3 = 99.99 gives diff -0.01.
-                        diff = (GetIgnoreRound() ? unitPrice * quantity : RoundValue(unitPrice * quantity, GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetDefWsRule()).WsXmhj) : GetWsXmhj(gDFrBGLOWmF))) - total;
+                        diff = (GetIgnoreRound() ? unitPrice * quantity : RoundValue(unitPrice * quantity, GetUseNewAccuracy() ? GetElementAccuracyOf(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetDefWsRule()).WsXmhj) : GetWsXmhj(gDFrBGLOWmF))) - total;
 
                         //单价反算合价有差额时修正单价
                         if (IsEqZero(diff))
@@ -82,58 +82,58 @@ namespace RaldaZa.QD2013.PrjCalc
                         {
                             // Moves the unit price by the miss per unit and rounds again, so unit
                             // price times quantity lands nearer the total.
-                            price = GetIgnoreRound() ? unitPrice - diff / quantity : RoundValue(unitPrice - diff / quantity, GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142850), ((GcCalcWsRule)GetDefWsRule()).WsZhdj) : GetWsZhdj(gDFrBGLOWmF));
+                            price = GetIgnoreRound() ? unitPrice - diff / quantity : RoundValue(unitPrice - diff / quantity, GetUseNewAccuracy() ? GetElementAccuracyOf(item, ResourceStrings.Get(142850), ((GcCalcWsRule)GetDefWsRule()).WsZhdj) : GetWsZhdj(gDFrBGLOWmF));
                         }
 
                         //费用表计算
-                        if (IsFyTableEnabled() && TextEquals(GetRegionCode(), ResourceStrings.Get(173084)) && (listType == XmListType.Fbfx || listType == XmListType.Cs))
+                        if (CheckYunNanSheng() && StringEquals(GetMajorVersionTag(), ResourceStrings.Get(173084)) && (listType == XmListType.Fbfx || listType == XmListType.Cs))
                         {
-                            fyTable = (FyTable)GetFyTable(item, KeepConstInfo);
+                            fyTable = (FyTable)ItemToCalcedZhDjCx(item, KeepConstInfo);
                             jssDict = new Dictionary<string, string>();
                             // JSS values are saved only when the item has no fee table of its own
                             // or its table has changed. RestoreJss then puts them back after
                             // CalcFyTable has run.
-                            if (!HasOwnFyTable(item) || IsFyTableChanged(fyTable))
+                            if (!ItemIsDlQf(item) || FyRgMbGd(fyTable))
                             {
-                                SaveJss(fyTable, jssDict);
+                                ResetSpecialItemJss(fyTable, jssDict);
                             }
                             // When the fee table is used, its result replaces the unit price found
                             // above.
-                            price = CalcFyTable(fyTable, info, true, ResourceStrings.Get(254018), quantity);
-                            if (GetWordCount(jssDict) > 0)
+                            price = CalcFyTableInStack(fyTable, info, true, ResourceStrings.Get(254018), quantity);
+                            if (DictCount(jssDict) > 0)
                             {
                                 RestoreJss(fyTable, jssDict);
                             }
                             SetItemFyTable(fyTable, item);
-                            price = GetIgnoreRound() ? price : RoundValue(price, GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142850), ((GcCalcWsRule)GetDefWsRule()).WsZhdj) : GetWsZhdj(gDFrBGLOWmF));
+                            price = GetIgnoreRound() ? price : RoundValue(price, GetUseNewAccuracy() ? GetElementAccuracyOf(item, ResourceStrings.Get(142850), ((GcCalcWsRule)GetDefWsRule()).WsZhdj) : GetWsZhdj(gDFrBGLOWmF));
                         }
 
                         // The total is recomputed from the final price, so the stored total always
                         // equals price times quantity, rounded.
-                        total = GetIgnoreRound() ? price * quantity : RoundValue(price * quantity, GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetDefWsRule()).WsXmhj) : GetWsXmhj(gDFrBGLOWmF));
+                        total = GetIgnoreRound() ? price * quantity : RoundValue(price * quantity, GetUseNewAccuracy() ? GetElementAccuracyOf(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetDefWsRule()).WsXmhj) : GetWsXmhj(gDFrBGLOWmF));
                     }
 
                     // An excluded item keeps its price but adds zero to the total.
-                    if (IsExcluded(item))
+                    if (GetTempDel(item))
                     {
                         total = 0d;
                     }
 
-                    SetZhdj(item, price);
-                    SetGcl(item, GetIgnoreRound() ? GetGcl(item) : Round(GetGcl(item), GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142842), ((GcCalcWsRule)GetDefWsRule()).WsGcl) : GetWsGcl(gDFrBGLOWmF)));
+                    SetXmDj(item, price);
+                    SetXmSl(item, GetIgnoreRound() ? GetXmSl(item) : Round(GetXmSl(item), GetUseNewAccuracy() ? GetElementAccuracyOf(item, ResourceStrings.Get(142842), ((GcCalcWsRule)GetDefWsRule()).WsGcl) : GetWsGcl(gDFrBGLOWmF)));
                     SetZhhj(item, total);
 
-                    if (IsFirstPartEnabled(gDFrBGLOWmF))
+                    if (GetIsCalcSq(gDFrBGLOWmF))
                     {
-                        SetPartTotal(GetFirstPart(item), GetIgnoreRound() ? GetPartQuantity(GetFirstPart(item)) * GetPartPrice(GetFirstPart(item)) : RoundValue(GetPartQuantity(GetFirstPart(item)) * GetPartPrice(GetFirstPart(item)), GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetDefWsRule()).WsXmhj) : GetWsXmhj(gDFrBGLOWmF)));
+                        SetStoreHj(GetSq(item), GetIgnoreRound() ? GetStoreSl(GetSq(item)) * GetStoreDj(GetSq(item)) : RoundValue(GetStoreSl(GetSq(item)) * GetStoreDj(GetSq(item)), GetUseNewAccuracy() ? GetElementAccuracyOf(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetDefWsRule()).WsXmhj) : GetWsXmhj(gDFrBGLOWmF)));
                     }
-                    if (IsSecondPartEnabled(gDFrBGLOWmF))
+                    if (GetIsCalcKzj(gDFrBGLOWmF))
                     {
-                        SetPartTotal(GetSecondPart(item), GetIgnoreRound() ? GetPartQuantity(GetSecondPart(item)) * GetPartPrice(GetSecondPart(item)) : RoundValue(GetPartQuantity(GetSecondPart(item)) * GetPartPrice(GetSecondPart(item)), GetUseNewAccuracy() ? GetItemDigits(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetDefWsRule()).WsXmhj) : GetWsXmhj(gDFrBGLOWmF)));
+                        SetStoreHj(GetKzj(item), GetIgnoreRound() ? GetStoreSl(GetKzj(item)) * GetStoreDj(GetKzj(item)) : RoundValue(GetStoreSl(GetKzj(item)) * GetStoreDj(GetKzj(item)), GetUseNewAccuracy() ? GetElementAccuracyOf(item, ResourceStrings.Get(142858), ((GcCalcWsRule)GetDefWsRule()).WsXmhj) : GetWsXmhj(gDFrBGLOWmF)));
                     }
 
                     // Adds this item's total to the info frame popped in the finally block.
-                    AddInfoItem(info, ResourceStrings.Get(253206), ResourceStrings.Get(253218), total, 999);
+                    AddCalcedItem(info, ResourceStrings.Get(253206), ResourceStrings.Get(253218), total, 999);
                     item.Calced = true;
 
                     //保留计算信息
@@ -144,17 +144,17 @@ namespace RaldaZa.QD2013.PrjCalc
                         // per-unit values.
                         if ((itemZjfs == 0 || itemZjfs == XmZjfs.ZjFs) && IsNotEqZero(quantity))
                         {
-                            ScaleInfo(item.CalcedInfo, 1d / quantity);
+                            CalcedScaleInfo(item.CalcedInfo, 1d / quantity);
                         }
-                        if (IsExcluded(item))
+                        if (GetTempDel(item))
                         {
                             // Excluded items keep a zeroed copy of the info, which matches their
                             // zero total.
-                            ScaleInfo(item.CalcedInfo, 0d);
+                            CalcedScaleInfo(item.CalcedInfo, 0d);
                         }
                     }
 
-                    if (!IsExcluded(item))
+                    if (!GetTempDel(item))
                     {
                         AddItemInfo(item, info, listType);
                     }
@@ -166,15 +166,15 @@ namespace RaldaZa.QD2013.PrjCalc
                     quantity = 1d;
                     if (itemZjfs == XmZjfs.DjFs)
                     {
-                        quantity = GetGcl(item);
+                        quantity = GetXmSl(item);
                     }
-                    if (IsExcluded(item))
+                    if (GetTempDel(item))
                     {
                         quantity = 0d;
                     }
                     info.PopInfo(quantity, false);
 
-                    if (!item.ShTypeCalced && IsMultiDocument())
+                    if (!item.ShTypeCalced && CheckShModel())
                     {
                         MultiDocumentHelper.SetItemChangeType(item, (List<IMemento>)null);
                     }
@@ -182,8 +182,8 @@ namespace RaldaZa.QD2013.PrjCalc
             }
             catch (Exception exp)
             {
-                WriteLog(GetFailMsg(exp));
-                ShowErrMsgBox(GetFailMsg(exp));
+                LogError(GetExceptionMessage(exp));
+                TraceError(GetExceptionMessage(exp));
             }
         }
 
@@ -199,7 +199,7 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 return;
             }
-            if (IsEmptyValue(GetIdentKey(xItem)))
+            if (IsNullOrEmptyString(GetShortGclb(xItem)))
             {
                 return;
             }
@@ -235,16 +235,16 @@ namespace RaldaZa.QD2013.PrjCalc
                     break;
             }
 
-            identKey = (string)GetIdentKey(xItem);
+            identKey = (string)GetShortGclb(xItem);
             info.PushCurIDentInfo(identKey, ig, true);
             // Pushes the ident key twice: once alone and once with the list-type prefix.
-            info.PushCurIDentInfo((string)ConcatText(keyPrefix, ResourceStrings.Get(53256), identKey), ig, true);
+            info.PushCurIDentInfo((string)ConcatStrings(keyPrefix, ResourceStrings.Get(53256), identKey), ig, true);
 
-            if (IsEmptyValue(identKey))
+            if (IsNullOrEmptyString(identKey))
             {
                 return;
             }
-            AddInfoItem(info, ConcatText(identKey, ResourceStrings.Get(108), nameSuffix), ConcatPair(identKey, codeSuffix), GetItemTotal(xItem), 987);
+            AddCalcedItem(info, ConcatStrings(identKey, ResourceStrings.Get(108), nameSuffix), ConcatStrings(identKey, codeSuffix), GetXmHj(xItem), 987);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -273,6 +273,9 @@ namespace RaldaZa.QD2013.PrjCalc
         /// </summary>
         private FyTable CalcFyTableInfo(FyTable table, CalcInfoStack stack, bool postProcess = true, InfoItemOriginType origin = InfoItemOriginType.无, CalcInfoStack outerStack = null)
         {
+            // Callers pass a table found by FirstOrDefault and take a null result as "no table".
+            if (table == null)
+                return null;
             aqt f = new aqt();
             f.aCalcInfoStack = stack;
             f.origin = origin;
@@ -326,6 +329,8 @@ namespace RaldaZa.QD2013.PrjCalc
         /// </summary>
         private FyTable DoProjectCalcInner(FyTable table, CalcInfoStack stack, bool postProcess = true, InfoItemOriginType origin = InfoItemOriginType.无, CalcInfoStack outerStack = null, bool? calcOption = null)
         {
+            if (table == null)
+                return null;
             aqu f = new aqu();
             f.aCalcInfoStack = stack;
             f.origin = origin;

@@ -67,7 +67,7 @@ namespace RaldaZa.QD2013.PrjCalc
         }
         static object CatalogGetDlzcItems(object a, RaldaZa.QD2013.Model.ZcListType b)
         {
-            return ((RaldaZa.QD2013.Model.GcCatalog)a).GetDlzcItems(b);
+            return ((RaldaZa.QD2013.Model.GcCatalog)a).GetZpsClList(b);
         }
         static double ClListGetJgHj(object a)
         {
@@ -191,7 +191,7 @@ namespace RaldaZa.QD2013.PrjCalc
         /// </summary>
         static double CnRound(double a, int b)
         {
-            return RaldaZa.Framework.Extension.CnMath.Round(a, b);
+            return RaldaZa.Framework.CnMath.Round(a, b);
         }
         /// <summary>
         /// This is the XmItem counterpart of GetClItemCount. The two are not interchangeable
@@ -531,7 +531,7 @@ namespace RaldaZa.QD2013.PrjCalc
         }
         static object GetCalcedInfoItems(object a)
         {
-            return ((CalcedInfo)a).InfoItems;
+            return ((CalcInfoVector)a).GetInfoItems();
         }
         /// <summary>
         /// Renaming an entry does not re-key any lookup itself. FindOrCreateInfo may not find the

@@ -295,7 +295,7 @@ namespace RaldaZa.QD2013.PrjCalc
         /// </summary>
         internal static object CalcedFindOrCreate(object a, object b)
         {
-            return ((CalcedInfo)a).FindOrCreate((string)b);
+            return ((CalcInfoVector)a).FindOrCreate((string)b);
         }
 
         internal static void InfoSetLx(object a, int value)

@@ -1,6 +1,8 @@
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.QDCommon;
+using RaldaZa.Framework.Core.Parsers;
+using RaldaZa.Framework.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -71,7 +73,7 @@ namespace RaldaZa.QD2013.PrjCalc
                 if (!ForceCalc && a.Calced && a.CalcedInfo != null)
                 {
                     //如果已经计算过且计算结果不为空则复制
-                    b.AddInfoItemArray(a.CalcedInfo);
+                    b.AssignInfo(a.CalcedInfo);
                     // Even on a cache hit, a Document or Dxgc flagged NeedCalcFyFee rebuilds its
                     // fee tables, since the cached info items cover only the stack values and not
                     // the table rows.
@@ -92,19 +94,19 @@ namespace RaldaZa.QD2013.PrjCalc
                         // The summary item is read from this catalog's own FyCalcInfoStack, so it
                         // must come after the FyCs table is calculated; moving it earlier would
                         // pick up the previous 措施费小计.
-                        var fy = a.FyTableList.FindElement<FyItem>(n => n.FyId == "4900101010002002", true);
+                        var fy = a.FyTables.FindElement<FyItem>(n => n.FyId == "4900101010002002", true);
                         if (fy != null)
                         {
                             // 预算2014模板 总价措施项目清单汇总表 对其进行单独计算
-                            fy.UpJe = a.FyCalcInfoStack.ReadInfo("措施费小计");
-                            fy.UpJeView = a.FyCalcInfoStack.ReadInfo("措施费小计");
+                            fy.UpJe = a.FyCalcInfoStack.GetCanMdVarValue("措施费小计");
+                            fy.UpJeView = a.FyCalcInfoStack.GetCanMdVarValue("措施费小计");
                         }
                     }
                     return;
                 }
                 // Children are calculated first because every level's fee tables read the
                 // subtotals that the children have pushed onto the shared stack.
-                foreach (GcCatalog child in a.Catalogs)
+                foreach (GcCatalog child in a.Children)
                 {
                     DoCalcGcCatalog(child, b);
                 }
@@ -133,7 +135,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     // into cfs under each table's 小计 id.
                     if (Global.CheckCurProject("变更文件"))
                     {
-                        IEnumerable<FyTable> enumerable = from n in a.FyTableList.ToArray<FyTable>()
+                        IEnumerable<FyTable> enumerable = from n in a.FyTables.ToArray<FyTable>()
                                                           where (n.UpSE == "14%") || (n.UpText.Contains("社保基金费") || (n.UpText.Contains("社保费") || n.UpText.Contains("土地开发费")))
                                                           select n;
                         if (enumerable.Any<FyTable>())
@@ -151,7 +153,7 @@ namespace RaldaZa.QD2013.PrjCalc
                                         // change-file fee subtotal stays current.
                                         cfs.ResetCurrent();
                                     }
-                                    cfs.AppendInfo(FyTableType.GetXiaoji(table2.FyId).ToString(), table2.UpText, num, 0);
+                                    cfs.AddCalcedItem(FyTableTypeUitls.GetXiaoji(table2.FyId).ToString(), table2.UpText, num, 0);
                                 }
                             }
                             finally
@@ -163,20 +165,20 @@ namespace RaldaZa.QD2013.PrjCalc
                             }
                         }
                     }
-                    FyTable table = a.FyTableList.FirstOrDefault<FyTable>(n => n.FyId == "1010001");
+                    FyTable table = a.FyTables.FirstOrDefault<FyTable>(n => n.FyId == "1010001");
                     num5 = this.CalcFyFee(table, cfs, true, InfoItemOriginType.措施费, b, false);
-                    cfs.AppendInfo("4900301010001", "措施费小计", num5, 0);
-                    table = a.FyTableList.FirstOrDefault<FyTable>(n => n.FyId == "1020001");
+                    cfs.AddCalcedItem("4900301010001", "措施费小计", num5, 0);
+                    table = a.FyTables.FirstOrDefault<FyTable>(n => n.FyId == "1020001");
                     num5 = this.CalcFyFee(table, cfs, true, InfoItemOriginType.其它费, b, false);
-                    cfs.AppendInfo("4900301010002", "其它费小计", num5, 0);
-                    table = a.FyTableList.FirstOrDefault<FyTable>(n => n.FyId == "1030001");
+                    cfs.AddCalcedItem("4900301010002", "其它费小计", num5, 0);
+                    table = a.FyTables.FirstOrDefault<FyTable>(n => n.FyId == "1030001");
                     this.CalcFyFee(table, cfs, true, InfoItemOriginType.造价汇总, b, false);
-                    table = a.FyTableList.FirstOrDefault<FyTable>(n => n.FyId == "1");
+                    table = a.FyTables.FirstOrDefault<FyTable>(n => n.FyId == "1");
                     num5 = this.CalcFyFee(table, b, true, InfoItemOriginType.无, cfs, null);
                     // The 措施费 table is calculated a second time against b: with the new social
                     // insurance rule by GetFxgcFei, otherwise by CalcFyFee. This result becomes
                     // the 措施费小计 that the parent level sees.
-                    table = a.FyTableList.FirstOrDefault<FyTable>(n => n.FyId == "1010001");
+                    table = a.FyTables.FirstOrDefault<FyTable>(n => n.FyId == "1010001");
                     if (PrjectRule.SupportNewSbjjf)
                     {
                         GCZJ = this.CalcFyTotal(table, b, true, InfoItemOriginType.无, null);
@@ -186,14 +188,14 @@ namespace RaldaZa.QD2013.PrjCalc
                         GCZJ = this.CalcFyFee(table, b, true, InfoItemOriginType.无, null, null);
                     }
                     num5 = GCZJ;
-                    b.AppendInfo("4900301010001", "措施费小计", num5, 0);
+                    b.AddCalcedItem("4900301010001", "措施费小计", num5, 0);
                     // The measures subtotal is added to the amount already in b, and the sum is
                     // stored under a second key.
-                    num5 = GCZJ + b.ReadInfo(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251934));
-                    b.AppendInfo(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251950), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251966), num5, 0);
+                    num5 = GCZJ + b.GetCanMdVarValue(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251934));
+                    b.AddCalcedItem(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251950), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251966), num5, 0);
                     // Every table whose FyId matches that key is calculated and given its own
                     // subtotal, so one catalog may contribute several such subtotals.
-                    var ContractLists = a.FyTableList.Where(n => n.FyId == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251966));
+                    var ContractLists = a.FyTables.Where(n => n.FyId == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251966));
                     if (ContractLists.Any())
                     {
                         FyTable[] TableArray = ContractLists.ToArray<FyTable>();
@@ -203,10 +205,10 @@ namespace RaldaZa.QD2013.PrjCalc
                             FyTable table4 = TableArray[i];
 
                             num5 = this.CalcFyFee(table4, b, true, InfoItemOriginType.无, null, null);
-                            b.AppendInfo(FyTableType.GetXiaoji(table4.FyId).ToString(), table4.UpText, num5, 0);
+                            b.AddCalcedItem(FyTableTypeUitls.GetXiaoji(table4.FyId).ToString(), table4.UpText, num5, 0);
                         }
                     }
-                    FyTable Item = a.FyTableList.FirstOrDefault(n => n.FyId == "1020001");
+                    FyTable Item = a.FyTables.FirstOrDefault(n => n.FyId == "1020001");
 
                     // With SupportTS, the items of the 其它费 table are calculated one by one before
                     // the table total, so the total is built from up-to-date item values.
@@ -215,12 +217,12 @@ namespace RaldaZa.QD2013.PrjCalc
                         CalcFyFeeTable(a, Item, b);
                     }
                     num5 = CalcFyFee(Item, b, true, InfoItemOriginType.其它费, null, null);
-                    b.AppendInfo("4900301010002", "其它费小计", num5, 0);
+                    b.AddCalcedItem("4900301010002", "其它费小计", num5, 0);
                     // The cost summary table comes last because it reads the 措施费 and 其它费 subtotals
                     // appended just above.
-                    table = a.FyTableList.FirstOrDefault(n => n.FyId == "1030001");
+                    table = a.FyTables.FirstOrDefault(n => n.FyId == "1030001");
                     num5 = CalcFyFee(table, b, true, InfoItemOriginType.造价汇总, null, null);
-                    b.AppendInfo(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(233126), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251986), num5, 0);
+                    b.AddCalcedItem(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(233126), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251986), num5, 0);
                 }
                 else
                 {
@@ -236,23 +238,23 @@ namespace RaldaZa.QD2013.PrjCalc
                     {
                         CalcFyFeeTable(a, FyTableType.FyDlqf, true);
                     }
-                    var fy = a.FyTableList.FindElement<FyItem>(n => n.FyId == "4900101010002002", true);
+                    var fy = a.FyTables.FindElement<FyItem>(n => n.FyId == "4900101010002002", true);
                     if (fy != null)
                     {
                         // 预算2014模板 总价措施项目清单汇总表 对其进行单独计算
-                        fy.UpJe = a.FyCalcInfoStack.ReadInfo("措施费小计");
-                        fy.UpJeView = a.FyCalcInfoStack.ReadInfo("措施费小计");
+                        fy.UpJe = a.FyCalcInfoStack.GetCanMdVarValue("措施费小计");
+                        fy.UpJeView = a.FyCalcInfoStack.GetCanMdVarValue("措施费小计");
                     }
                 }
                 // The fee items are refreshed, then loaded from the stack values that the branches
                 // above just wrote.
                 a.UpdateFeiItems();
-                a.FeiItems.Gczj = b.ReadInfo(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251998));
-                a.FeiItems.Csxmfhj = b.ReadInfo(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251934));
-                a.FeiItems.Qtxmfhj = b.ReadInfo(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(252014));
+                a.FeiItems.Gczj = b.GetCanMdVarValue(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251998));
+                a.FeiItems.Csxmfhj = b.GetCanMdVarValue(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251934));
+                a.FeiItems.Qtxmfhj = b.GetCanMdVarValue(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(252014));
                 if ((a is Document) && Global.SupportShsh)
                 {
-                    new ShCalcInfoHelper().Update_SourceDoc_QD_and_FY(a, b);
+                    new ShCalcInfoHelper().AddShInfo(a, b);
                 }
                 // The result is marked calculated before caching. When KeepInfo is off, Calced is
                 // set but CalcedInfo keeps its old value; if that is null, the next call
@@ -278,7 +280,7 @@ namespace RaldaZa.QD2013.PrjCalc
             // result of FirstOrDefault without checking it.
             if (A_1 != null && context.calcInfoStack != null)
             {
-                ((FyList)A_1).ForEachFyItems(new Action<FyItem>(context.CalcFyItem), true);
+                A_1.FyItems.ForEachFyItems(new Action<FyItem>(context.CalcFyItem), true);
             }
         }
         void UpdateYzgj(GcCatalog A_0, CalcInfoStack A_1)

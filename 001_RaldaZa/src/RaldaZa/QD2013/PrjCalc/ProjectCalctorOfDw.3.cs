@@ -37,7 +37,7 @@ namespace RaldaZa.QD2013.PrjCalc
                                 result = x.SumJe();
                                 return result;
                             }
-                            result = CalcXmListJe(x, b, c, 1D);
+                            result = CalcXmItems(x, b, c, 1D);
                             // Rounding happens before the total is stored, so every record written
                             // later gets the rounded figure. For example, at 2 digits 1234.5678
                             // becomes 1234.57.
@@ -79,13 +79,13 @@ namespace RaldaZa.QD2013.PrjCalc
                                     key = "单位统计";
                                     name = "零星小计";
                                     double fx = SumSelectedJe(x);
-                                    info.Put(c, "所有分析项目", "所有分析项目", fx, 0);
+                                    AddCalcedItem(c, "所有分析项目", "所有分析项目", fx, 0);
                                     double zlje = SumByKind(x, "zljeJe");
                                     double dsqyjg = SumByKind(x, "dsqyjgJe");
                                     double fwf = SumByKind(x, "fwfJe");
-                                    info.Put(c, "zljeJe", "zljeJe", zlje, 0);
-                                    info.Put(c, "dsqyjgJe", "dsqyjgJe", dsqyjg, 0);
-                                    info.Put(c, "fwfJe", "fwfJe", fwf, 0);
+                                    AddCalcedItem(c, "zljeJe", "zljeJe", zlje, 0);
+                                    AddCalcedItem(c, "dsqyjgJe", "dsqyjgJe", dsqyjg, 0);
+                                    AddCalcedItem(c, "fwfJe", "fwfJe", fwf, 0);
                                     break;
                                 default:
                                     break;
@@ -96,10 +96,10 @@ namespace RaldaZa.QD2013.PrjCalc
                             {
                                 // The entries that follow are put under the identity pushed here.
                                 c.PushCurIDentInfo(lb, dwlb, false);
-                                info.Put(c, key, name, result, 0);
-                                info.Put(c, "累计上价", "累计上价", ljsj, 0);
-                                info.Put(c, "实际售价", "实际售价", sj, 0);
-                                info.Put(c, "烟酒价格", "烟酒价格", jj, 0);
+                                AddCalcedItem(c, key, name, result, 0);
+                                AddCalcedItem(c, "累计上价", "累计上价", ljsj, 0);
+                                AddCalcedItem(c, "实际售价", "实际售价", sj, 0);
+                                AddCalcedItem(c, "烟酒价格", "烟酒价格", jj, 0);
                             }
                             FillCsInfo(a, x, b, c);
                             // The snapshot is taken after every Put, including those in
@@ -122,8 +122,8 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 // Exceptions are logged and swallowed. The caller receives whatever result held at
                 // the moment of failure, which may be 0 or the rounded total.
-                Error(e.ToString());
-                CalcLog(e.ToString());
+                LogError(e.ToString());
+                TraceError(e.ToString());
             }
             return result;
         }
@@ -151,10 +151,10 @@ namespace RaldaZa.QD2013.PrjCalc
                     continue;
                 // The IsCsGs check comes before the dictionary lookup, so CsGsDic is indexed only
                 // with codes that pass it.
-                if (!CsGsHelper.IsCsGs(code))
+                if (!CsGsHelper.CsGsDic.ContainsKey(code))
                     continue;
-                string name = CsGsHelper.CsGsDic[code].Name;
-                info.Put(stack, name, code, item.Je, 0);
+                string name = CsGsHelper.CsGsDic[code].CSGS;
+                AddCalcedItem(stack, name, code, item.Je, 0);
             }
         }
 
@@ -234,7 +234,7 @@ namespace RaldaZa.QD2013.PrjCalc
             if (ProjectPublic.GetAreaCode() == "DW")
                 return;
             double djsj = a.GetXmList(XmListType.Fbfx).Sum(d => d.Ljsj);
-            info.Put(b, "累计上价", "累计上价", djsj, 0);
+            AddCalcedItem(b, "累计上价", "累计上价", djsj, 0);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -91,8 +91,8 @@ namespace RaldaZa.QD2013.PrjCalc
             }
             catch (Exception ex)
             {
-                WriteErrorLog(ex.Message);
-                ShowErrorMessage(ex.Message);
+                LogError(ex.Message);
+                TraceError(ex.Message);
             }
             return total;
         }
@@ -108,7 +108,7 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 // The sub-list is priced first so each child's Hj and DeHj are set, but its total
                 // is discarded. Only this level's Hj values add to the returned total.
-                CalcOfZcList(item.SubList);
+                CalcOfZcList(item.ZpsClItems);
                 // Hj applies both percentage rates to the quantity, e.g. Price 100, YzfRate 5, Sl
                 // 2, CbfRate 10 gives 100*1.05*2*1.10 = 231. DeHj applies only YzfRate, giving
                 // 210.
@@ -135,7 +135,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     if (catalog.HasCatalogs())
                     {
                         var totals = new Dictionary<string, MyDicKeyValueOfDirTypeStruct>();
-                        ProcessOfCatalogTotals(catalog, totals);
+                        SumOfChildZdhzTotalInfo(catalog, totals);
                     }
                     else
                     {
@@ -145,8 +145,8 @@ namespace RaldaZa.QD2013.PrjCalc
             }
             catch (Exception ex)
             {
-                WriteErrorLog(ex.Message);
-                ShowErrorMessage(ex.Message);
+                LogError(ex.Message);
+                TraceError(ex.Message);
             }
         }
         /// <summary>汇总各级项目的指定汇总信息(<see cref="GcCatalog.ZdhzTotalInfo"/>)</summary>
@@ -195,8 +195,8 @@ namespace RaldaZa.QD2013.PrjCalc
             }
             catch (Exception ex)
             {
-                WriteErrorLog(ex.Message);
-                ShowErrorMessage(ex.Message);
+                LogError(ex.Message);
+                TraceError(ex.Message);
             }
         }
         /// <summary>将所有子级的汇总信息累加到本级，并写入<paramref name="totals"/></summary>

@@ -307,7 +307,7 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 // Every push is matched by a pop in the finally below, so the stack stays balanced
                 // even when calculation fails.
-                PushCalcInfo(calcInfoStack);
+                PushInfo(calcInfoStack);
                 try
                 {
                     // Stored results are reused unless ForceCalc is set or the item is not marked
@@ -315,14 +315,14 @@ namespace RaldaZa.QD2013.PrjCalc
                     if ((!ForceCalc) && xmItem.CalcedInfo != null &&
                         (xmItem.Calced))
                     {
-                        RestoreCalcedInfo(calcInfoStack, xmItem.CalcedInfo);
+                        AssignInfo(calcInfoStack, xmItem.CalcedInfo);
                     }
                     else
                     {
                         CalcZhdjFxCalcedXmItem(xmItem, wzType, calcInfoStack);
                     }
 
-                    if (!xmItem.ShTypeCalced && IsMultiDocument())
+                    if (!xmItem.ShTypeCalced && CheckShModel())
                     {
                         MultiDocumentHelper.SetItemChangeType(xmItem, null);
                     }
@@ -331,22 +331,22 @@ namespace RaldaZa.QD2013.PrjCalc
                 {
                     // Qdx and Dex items pop with quantity 0, and others pop with their own
                     // quantity.
-                    if (IsQdxItem(xmItem) || IsDexItem(xmItem))
+                    if (ItemIsQdx(xmItem) || ItemIsDex(xmItem))
                     {
                         calcInfoStack.PopInfo(0, false);
-                        AddCalcLog(calcInfoStack, "工料机计算", "工料机计算", 0, 9);
+                        AddCalcedItem(calcInfoStack, "工料机计算", "工料机计算", 0, 9);
                     }
                     else
                     {
-                        calcInfoStack.PopInfo(GetXmItemSl(xmItem), false);
-                        AddCalcLog(calcInfoStack, "工料机计算", "工料机计算", GetXmItemLogSl(xmItem), 9);
+                        calcInfoStack.PopInfo(GetXmSl(xmItem), false);
+                        AddCalcedItem(calcInfoStack, "工料机计算", "工料机计算", GetXmSl(xmItem), 9);
                     }
                 }
             }
             catch (Exception ex)
             {
-                WriteErrorLog(GetErrorMessage(ex));
-                ShowErrorMessage(GetErrorMessage(ex));
+                LogError(GetExceptionMessage(ex));
+                TraceError(GetExceptionMessage(ex));
             }
         }
 
@@ -366,7 +366,7 @@ namespace RaldaZa.QD2013.PrjCalc
             if (IsGljsItem(xmItem) && ToInt32(GetXmdjTag(xmItem)) == 0)
             {
                 CalcInfoStack calcInfoStack = NewCalcInfoStack();
-                PushCalcInfo(calcInfoStack);
+                PushInfo(calcInfoStack);
                 try
                 {
                     return CalcZhdjFxCalcedXmItem(xmItem, GetItemXmListType(xmItem), calcInfoStack);
@@ -385,13 +385,13 @@ namespace RaldaZa.QD2013.PrjCalc
             EnsureXmItemCalced(xmItem, false);
             FyTable fyTable;
             // Only Beijing with provincial adjustment enabled uses the provincial path.
-            if (IsProvinceZhdj() && StringEquals(GetCurrentProvince(), "北京市"))
+            if (IsProvinceZhdj() && StringEquals(GetCurProvince(), "北京市"))
             {
                 fyTable = CalcZhdjByProvince(xmItem);
             }
             else
             {
-                fyTable = CalcZhdjFyTable(xmItem);
+                fyTable = PrepareFyTableWithConstInfo(xmItem);
             }
             return fyTable;
         }
@@ -402,31 +402,31 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 return null;
             }
-            if (SkipSlRound())
+            if (GetIgnoreRound())
             {
-                GetXmItemSl(xmItem);
+                GetXmSl(xmItem);
             }
             else
             {
-                ApplyRound(GetXmItemSl(xmItem), GetUseNewAccuracy() ? GetXmItemWs(xmItem, "增收GCXM_GCWS", ((GcCalcWsRule)GetDefWsRule()).WsGcl) : GetWsGcl(gDFrBGLOWmF));
+                Round(GetXmSl(xmItem), GetUseNewAccuracy() ? GetElementAccuracyOf(xmItem, "增收GCXM_GCWS", ((GcCalcWsRule)GetDefWsRule()).WsGcl) : GetWsGcl(gDFrBGLOWmF));
             }
             ICalcedInfo iCalcedInfo = calcInfoStack.CloneInfo(false);
-            FyTable fyTable = (FyTable)CreateXmItemFyTable(xmItem, KeepConstInfo);
+            FyTable fyTable = (FyTable)ItemToCalcedZhDjCx(xmItem, KeepConstInfo);
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             // Constant values are filled in before the table is calculated and collected
             // afterwards, only for items without children.
-            if (!IsParentXmItem(xmItem))
+            if (!HasChild(xmItem))
             {
-                FillFyTableConstValues(fyTable, dictionary);
+                ResetSpecialItemJss(fyTable, dictionary);
             }
-            CalcFyTable(fyTable, iCalcedInfo, false, "综合调价");
-            if (!IsParentXmItem(xmItem))
+            CalcFyTableTotal(fyTable, iCalcedInfo, false, "综合调价");
+            if (!HasChild(xmItem))
             {
-                CollectFyTableValues(fyTable, dictionary);
+                RestoreJss(fyTable, dictionary);
             }
-            if (IsProvinceZhdj() && StringEquals(GetCurrentProvince(), "北京市"))
+            if (IsProvinceZhdj() && StringEquals(GetCurProvince(), "北京市"))
             {
-                AdjustFyTableByProvince(fyTable, xmItem);
+                CalcFyFromLbGjj(fyTable, xmItem);
             }
             return fyTable;
         }
@@ -444,7 +444,7 @@ namespace RaldaZa.QD2013.PrjCalc
             }
             // Each call works on its own stack, so nothing leaks between calls.
             CalcInfoStack calcInfoStack = NewCalcInfoStack();
-            PushCalcInfo(calcInfoStack);
+            PushInfo(calcInfoStack);
             try
             {
                 return CalcFyItemZhdj(fyItem, calcInfoStack);
@@ -457,7 +457,7 @@ namespace RaldaZa.QD2013.PrjCalc
 
         private FyTable CalcFyItemZhdj(FyItem fyItem, CalcInfoStack calcInfoStack)
         {
-            FyTable fyTable = (FyTable)CreateFyItemTable(fyItem);
+            FyTable fyTable = (FyTable)FyItemGetZhDjZc(fyItem);
             CalcFyTableZhdj(fyItem, fyTable, calcInfoStack);
             return fyTable;
         }
@@ -479,18 +479,18 @@ namespace RaldaZa.QD2013.PrjCalc
                     CalcFyItemZhdjRows(fyItem, fyTable, calcInfoStack);
                     if (GetUseNewAccuracy())
                     {
-                        result = RoundValue(GetFyTableTotal(fyTable), GetConfigWs("DJTZHJ", "[散点-{0}]", "", ((GcCalcWsRule)GetDefWsRule()).WsZhdj));
+                        result = RoundValue(ElementGetJe(fyTable), GetElementAccuracy("DJTZHJ", "[散点-{0}]", "", ((GcCalcWsRule)GetDefWsRule()).WsZhdj));
                     }
                     else
                     {
-                        result = RoundValue(result, GetZhdjWs(gDFrBGLOWmF));
+                        result = RoundValue(result, GetWsZhdj(gDFrBGLOWmF));
                     }
                 }
             }
             catch (Exception ex)
             {
-                WriteErrorLog(GetErrorMessage(ex));
-                ShowErrorMessage(GetErrorMessage(ex));
+                LogError(GetExceptionMessage(ex));
+                TraceError(GetExceptionMessage(ex));
             }
             return result;
         }

@@ -1,5 +1,6 @@
 using System;
 using RaldaZa.QD2013.Model;
+using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Core.Parsers;
 namespace RaldaZa.QD2013.PrjCalc
 {
@@ -108,7 +109,7 @@ namespace RaldaZa.QD2013.PrjCalc
 					calcInfoStack.Clear(false);
 					CalcRiddenValueOfDocAndRftl(_curDoc);
 
-					_CalcXmList(xmList, xmList.XiangmuList, calcInfoStack, 1d);
+					CalcXmItems(xmList, xmList.XmListType, calcInfoStack, 1d);
 				}
 				finally
 				{
@@ -120,7 +121,7 @@ namespace RaldaZa.QD2013.PrjCalc
 			catch (Exception ex)
 			{
 				ExceptionHelper.HandleException(ex);
-				LogHelper.Error(ex.ToString());
+				LogHelper.LogError(ex.ToString());
 			}
 			finally
 			{
@@ -159,7 +160,7 @@ namespace RaldaZa.QD2013.PrjCalc
 						else if (element is XmItem)
 							this._CalcXmItem((XmItem)element, false);
 						else if (element is FyTable)
-							this._CalcFyTable((FyTable)element, calcInfoStack, true, InfoItemOriginType.无);
+							this.CalcFyTableInfo((FyTable)element, calcInfoStack, true, InfoItemOriginType.无);
 
 
 					}
@@ -178,7 +179,7 @@ namespace RaldaZa.QD2013.PrjCalc
 			catch (Exception ex)
 			{
 				ExceptionHelper.HandleException(ex);
-				LogHelper.Error(ex.ToString());
+				LogHelper.LogError(ex.ToString());
 			}
 			finally
 			{
@@ -208,7 +209,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     calcInfoStack.Clear(false);
                     // Catalogs are calculated first, and then the appendix action runs on the same
                     // stack.
-                    RaldaZa.QD2013.Model.ElementExtension.ForEachCatalogs<GcCatalog>(doc, _CalcCatalogOfDoc, true, true);
+                    RaldaZa.QD2013.Model.ElementExtension.ForEachCatalogs<GcCatalog>(doc, DoCalcGcCatalog, true, true);
 
                     DocToAppendixAction(doc,calcInfoStack);
                 }
@@ -221,7 +222,7 @@ namespace RaldaZa.QD2013.PrjCalc
             catch (Exception ex)
             {
                 ExceptionHelper.HandleException(ex);
-                LogHelper.Error(ex.ToString());
+                LogHelper.LogError(ex.ToString());
             }
             finally
             {
@@ -246,7 +247,7 @@ namespace RaldaZa.QD2013.PrjCalc
                 {
                     // First pass sets the chosen price variable to 0, which gives the part of the
                     // total that does not depend on it (oldTotalPrice).
-                    _CalcList(ElementExtension.GetHlItems(xmItem), hbPriceUtils, true);
+                    CalcGljByInfo(ElementExtension.GetHlItems(xmItem), hbPriceUtils, true);
                     // Only the variable that matches dyExp is read. The other two stay 0, so only
                     // the matching branch below uses a real old price.
                     if (dyExp == "人工单价")
@@ -258,7 +259,7 @@ namespace RaldaZa.QD2013.PrjCalc
 
 
                     hbPriceUtils.BackSetCanMdVarValue(dyExp, 0);
-                    oldTotalPrice = _CalcFyItem(xmItem.GetFyTable(false), hbPriceUtils, false);
+                    oldTotalPrice = CalcFyFee(xmItem.GetFyTable(false), hbPriceUtils, false);
                 }
                 finally
                 {
@@ -270,12 +271,12 @@ namespace RaldaZa.QD2013.PrjCalc
                 hbPriceUtils.PushInfoAndClear();
                 try
                 {
-                    _CalcList(ElementExtension.GetHlItems(xmItem), hbPriceUtils, true);
+                    CalcGljByInfo(ElementExtension.GetHlItems(xmItem), hbPriceUtils, true);
                     // Setting the price to 1 and subtracting the base total gives the change in
                     // total per unit of price. For example, totals of 100 at 0 and 125 at 1 give
                     // 25.
                     hbPriceUtils.BackSetCanMdVarValue(dyExp, 1);
-                    subjectTotalPrice = _CalcFyItem(xmItem.GetFyTable(false), hbPriceUtils, false) - oldTotalPrice;
+                    subjectTotalPrice = CalcFyFee(xmItem.GetFyTable(false), hbPriceUtils, false) - oldTotalPrice;
                 }
                 finally
                 {
@@ -284,7 +285,7 @@ namespace RaldaZa.QD2013.PrjCalc
                 // This is the price needed to reach the item value. With value 150, base 100 and
                 // slope 25, newPrice is (150 - 100) / 25 = 2. If the slope is near zero, the
                 // unscaled difference is kept.
-                newPrice = xmItem.ValueAsFloat - oldTotalPrice;
+                newPrice = xmItem.Value - oldTotalPrice;
                 if (Math.Abs(subjectTotalPrice) > double.Epsilon)
                 {
                     newPrice = newPrice / subjectTotalPrice;
@@ -338,7 +339,7 @@ namespace RaldaZa.QD2013.PrjCalc
         {
             if (clearStack)
                 calcInfoStack.Clear(false);
-            gcCatalog.ForEachCatalogs<GcCatalog>(_CalcChildCatalog, true, true);
+            gcCatalog.ForEachCatalogs<GcCatalog>(DoCalcGcCatalog, true, true);
             // The aqwm adjustment runs only after all child catalogs have been calculated.
             aqwmCalcHelper.AdjustCatalog(gcCatalog);
             DocToAppendixAction(gcCatalog, calcInfoStack);

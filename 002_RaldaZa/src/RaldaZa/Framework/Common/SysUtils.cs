@@ -5,7 +5,7 @@ using System.Diagnostics;
 namespace RaldaZa.Framework.Common
 {
 	[CLSCompliant(false)]
-	public static class SysUtils
+	public static partial class SysUtils
 	{
         /// <summary>
         /// Resolves the owner on every call from the process's main window handle.

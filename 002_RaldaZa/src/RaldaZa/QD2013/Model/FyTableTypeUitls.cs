@@ -5,7 +5,7 @@ namespace RaldaZa.QD2013.Model
     /// <summary>
     /// ./FyTableType 助手 类
     /// </summary>
-    public static class FyTableTypeUitls
+    public static partial class FyTableTypeUitls
     {
         /// <summary>
         /// 一般的

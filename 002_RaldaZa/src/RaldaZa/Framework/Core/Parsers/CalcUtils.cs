@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace RaldaZa.Framework.Core.Parsers
 {
-    public static class CalcUtils
+    public static partial class CalcUtils
     {
         static readonly List<ICalctor> Calctors = new List<ICalctor>();
 

@@ -1,0 +1,112 @@
+using System;
+using System.Linq;
+using RaldaZa.Framework.Core.Parsers;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.PrjCalc;
+using RaldaZa.QD2013.QDCommon;
+
+namespace RaldaZa.QD2013
+{
+    /// <summary>
+    /// 文档工作区的工程计算器（IDocumentWorkspace.Calcer）：交给工程计算器 ProjectCalctorOfDw 计算工作区的文档
+    /// </summary>
+    public class ProjectCalcer : ICalcer
+    {
+        private readonly IDocumentWorkspace workspace;
+        private readonly ProjectCalctorOfDw calctor;
+
+        public ProjectCalcer(IDocumentWorkspace workspace)
+        {
+            this.workspace = workspace;
+            calctor = new ProjectCalctorOfDw(new PrjectRule(), new HlTotalRuleTable());
+        }
+
+        //导出等处用的工程计算帮助
+        public IProjectCalctorHelper Helper => calctor;
+
+        private Document Document => workspace.Document;
+
+        public void Calc(CalcType type, bool force)
+        {
+            if (type == CalcType.Project)
+                CalcProject(force);
+        }
+
+        //整个文档：各目录由下而上，再调整各目录金额
+        public void CalcProject(bool force)
+        {
+            if (Document == null)
+                return;
+            Global.CurDocument = Document;
+            calctor.Calc((Element)Document, force);
+        }
+
+        //当前目录（连同其下级目录）
+        public void CalcActiveCatalog(bool force)
+        {
+            GcCatalog catalog = workspace.ActiveCatalog;
+            if (catalog == null || catalog is Document)
+            {
+                CalcProject(force);
+                return;
+            }
+            Global.CurDocument = Document;
+            bool old = calctor.ForceCalc;
+            try
+            {
+                calctor.ForceCalc = force;
+                calctor.DoCalcGcCatalog(catalog);
+            }
+            catch (Exception e)
+            {
+                ExceptionHelper.HandleException(e);
+            }
+            finally
+            {
+                calctor.ForceCalc = old;
+            }
+        }
+
+        //当前目录及其上级各目录的金额
+        public void CalcRelationActiveCatalog(bool force)
+        {
+            CalcActiveCatalog(force);
+            if (workspace.ActiveCatalog != null && !(workspace.ActiveCatalog is Document))
+                CalcProject(false);
+        }
+
+        public void CalcElement(Element element, bool force)
+        {
+            Global.CurDocument = Document;
+            calctor.Calc(element, force);
+        }
+
+        //当前目录的各项目列表
+        public void CalcTopXm()
+        {
+            GcCatalog catalog = workspace.ActiveCatalog ?? Document;
+            if (catalog == null)
+                return;
+            foreach (XmList list in catalog.XmLists)
+                calctor.Calc(list, false);
+        }
+
+        public double CalcExp(string expression)
+        {
+            return calctor.CalcExp(expression);
+        }
+
+        //公式中的名称取当前目录的计算值
+        public double CalcValue(string formula)
+        {
+            GcCatalog catalog = workspace.ActiveCatalog ?? Document;
+            ICalcedInfo info = catalog == null ? null : catalog.CalcedInfo;
+            return CalcUtils.Calculate(formula, name => info == null ? 0d : (object)info.GetDouble(name));
+        }
+
+        public FyTable CalcZhdjByXmItem(XmItem xmItem)
+        {
+            return calctor.CalcZhdjByXmItem(xmItem);
+        }
+    }
+}

@@ -1,0 +1,125 @@
+using System;
+using System.Linq;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.PrjCalc;
+using Xunit;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // Recalculation through the calculator that the document workspace creates for its document.
+    public class RecalculationTests
+    {
+        // Prices and totals keep two decimals (the calculator's default rule), rounded as written
+        // (through decimal), midpoints away from zero.
+        static double R2(double v) => (double)Math.Round(Convert.ToDecimal(v), 2, MidpointRounding.AwayFromZero);
+
+        static HLItem Line(XmItem de, string bh, string lb, double sl, double dj)
+        {
+            var hl = de.HLItems.NewItem();
+            hl.BH = bh;
+            hl.MC = bh;
+            hl.LB = lb;
+            hl.SL = sl;
+            hl.DJ = dj;
+            return hl;
+        }
+
+        static XmItem Bill(Dwgc dw, string bh, double sl, double deSl, out XmItem de)
+        {
+            var qd = dw.XmItems.NewItem();
+            qd.XmType = XmElementType.Qdx;
+            qd.BH = bh;
+            qd.SL = sl;
+            de = qd.NewItem();
+            de.XmType = XmElementType.Dex;
+            de.BH = bh + "-1";
+            de.SL = deSl;
+            return qd;
+        }
+
+        // One unit project with two bill items; each bill has one quota item with labour, material
+        // and machine lines.
+        static Document Project(out Dwgc dw, out XmItem qd1, out XmItem de1, out XmItem qd2, out XmItem de2)
+        {
+            var doc = new Document { Name = "P" };
+            dw = (Dwgc)doc.NewItem().NewItem();
+            dw.Name = "U";
+            qd1 = Bill(dw, "010101001001", 12.5, 1.2, out de1);
+            Line(de1, "R1", "人工", 0.35, 86.4);
+            Line(de1, "C1", "材料", 1.02, 47.3);
+            Line(de1, "J1", "机械", 0.08, 612.55);
+            qd2 = Bill(dw, "010101002001", 3, 0.75, out de2);
+            Line(de2, "R2", "人工", 1.4, 86.4);
+            Line(de2, "C2", "材料", 2.5, 13.07);
+            Line(de2, "J2", "机械", 0.11, 420);
+            doc.OnAfterNewDocument();
+            return doc;
+        }
+
+        // The calculator's rule for items priced by unit price (the default way): a quota item's price
+        // is the sum of consumption times price of its lines, a bill item's price the sum of its quota
+        // items' totals (their quantities are per unit of the bill), each total the price times the
+        // quantity.
+        static double QuotaPrice(XmItem de) => R2(de.HLItems.Sum(h => h.SL * h.DJ));
+
+        [Fact]
+        public void CalcProject_PricesQuotaAndBillItemsAndTotalsTheUnitProject()
+        {
+            using (var ws = CommandJobTests.Open(Project(out var dw, out var qd1, out var de1, out var qd2, out var de2)))
+            {
+                Assert.IsType<ProjectCalcer>(ws.Calcer);
+                ws.Calcer.CalcProject(true);
+
+                double de1Dj = QuotaPrice(de1), de1Hj = R2(de1Dj * de1.SL);
+                double de2Dj = QuotaPrice(de2), de2Hj = R2(de2Dj * de2.SL);
+                double qd1Dj = R2(de1Hj), qd1Hj = R2(qd1Dj * qd1.SL);
+                double qd2Dj = R2(de2Hj), qd2Hj = R2(qd2Dj * qd2.SL);
+                Assert.Equal(new[] { de1Dj, de1Hj, de2Dj, de2Hj }, new[] { de1.DJ, de1.HJ, de2.DJ, de2.HJ });
+                Assert.Equal(new[] { qd1Dj, qd1Hj, qd2Dj, qd2Hj }, new[] { qd1.DJ, qd1.HJ, qd2.DJ, qd2.HJ });
+                Assert.Equal(qd1Hj + qd2Hj, dw.JE, 6);
+                Assert.Equal(dw.JE, ws.Document.GetJe(), 6);
+                Assert.True(qd1.Calced && dw.Calced);
+            }
+        }
+
+        [Fact]
+        public void ChangedMaterialPrice_Recalculated_ChangesOnlyTheTotalsThatDependOnIt()
+        {
+            using (var ws = CommandJobTests.Open(Project(out var dw, out var qd1, out var de1, out var qd2, out var de2)))
+            {
+                ws.Calcer.CalcProject(true);
+                double qd2Hj = qd2.HJ, de2Hj = de2.HJ, before = dw.JE;
+
+                // The price update as the program makes it: the project's material table, then the lines.
+                var c1 = de1.HLItems.Single(h => h.BH == "C1");
+                var prices = ws.Document.GetHelpers().CljgHelper;
+                prices.FindAndUpdateMaterial(c1, 52.1);
+                prices.ApplyLastestCljg(ws.Document);
+                ws.Calcer.CalcProject(false);
+
+                double de1Hj = R2(QuotaPrice(de1) * de1.SL), qd1Hj = R2(R2(de1Hj) * qd1.SL);
+                Assert.Equal(52.1, c1.DJ);
+                Assert.Equal(new[] { de1Hj, qd1Hj }, new[] { de1.HJ, qd1.HJ });
+                Assert.Equal(new[] { de2Hj, qd2Hj }, new[] { de2.HJ, qd2.HJ });
+                Assert.Equal(qd1Hj + qd2Hj, dw.JE, 6);
+                Assert.NotEqual(before, dw.JE);
+            }
+        }
+
+        [Fact]
+        public void BillItemWithEmptyQuantity_KeepsItsPriceAndAddsNothingToTheUnitProject()
+        {
+            using (var ws = CommandJobTests.Open(Project(out var dw, out var qd1, out var de1, out var qd2, out var de2)))
+            {
+                qd2.SL = 0;
+                ws.Calcer.CalcProject(true);
+
+                // With no quantity the bill still takes its price from its quota items; its total is zero.
+                Assert.Equal(R2(R2(QuotaPrice(de2) * de2.SL)), qd2.DJ);
+                Assert.Equal(0, qd2.HJ);
+                Assert.Equal(qd1.HJ, dw.JE, 6);
+                Assert.True(qd1.HJ > 0);
+            }
+        }
+    }
+}
