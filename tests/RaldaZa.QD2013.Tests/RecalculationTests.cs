@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.PrjCalc;
+using RaldaZa.QD2013.WorkSpace.Forms;
 using Xunit;
 
 namespace RaldaZa.QD2013.Tests
@@ -119,6 +120,19 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal(0, qd2.HJ);
                 Assert.Equal(qd1.HJ, dw.JE, 6);
                 Assert.True(qd1.HJ > 0);
+            }
+        }
+
+        [Fact]
+        public void MinAmountCheck_CalculatesAnUncalculatedProjectBeforeItShowsTheCheck()
+        {
+            using (var ws = CommandJobTests.Open(Project(out var dw, out var qd1, out var de1, out var qd2, out var de2)))
+            {
+                Assert.False(ws.Document.Calced);
+                Assert.True(CommandJobTests.Run<MinAmountCheckForm>(ws, "工程.最低金额检查", f => f.DialogResult = System.Windows.Forms.DialogResult.OK));
+
+                Assert.True(ws.Document.Calced);
+                Assert.Equal(R2(R2(QuotaPrice(de1) * de1.SL) * qd1.SL) + R2(R2(QuotaPrice(de2) * de2.SL) * qd2.SL), dw.JE, 6);
             }
         }
     }

@@ -32,13 +32,14 @@ namespace RaldaZa.QD2013
                 CalcProject(force);
         }
 
-        //整个文档：各目录由下而上，再调整各目录金额
+        //整个文档：各目录由下而上，调整各目录金额，再算文档自己（其下各目录已算过）
         public void CalcProject(bool force)
         {
             if (Document == null)
                 return;
             Global.CurDocument = Document;
             calctor.Calc((Element)Document, force);
+            CalcCatalog(Document, false);
         }
 
         //当前目录（连同其下级目录）
@@ -46,10 +47,13 @@ namespace RaldaZa.QD2013
         {
             GcCatalog catalog = workspace.ActiveCatalog;
             if (catalog == null || catalog is Document)
-            {
                 CalcProject(force);
-                return;
-            }
+            else
+                CalcCatalog(catalog, force);
+        }
+
+        private void CalcCatalog(GcCatalog catalog, bool force)
+        {
             Global.CurDocument = Document;
             bool old = calctor.ForceCalc;
             try

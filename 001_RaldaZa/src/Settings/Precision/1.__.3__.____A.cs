@@ -39,7 +39,7 @@ namespace Settings.Precision
                         // then the view is refreshed to show the new values.
                         ProjectCalcAccuracyHelper.SaveDocAccuracy(workspace.ActiveDocumentWorkspace.Document);
                         (workspace.ActiveDocumentWorkspace).Calcer.CalcProject(true);
-                        (workspace.ActiveDocumentWorkspace).RefreshActiveExpansionViewPlus(false);
+                        (workspace.ActiveDocumentWorkspace).RefreshActiveExpansionView(false);
                     }
 
 

@@ -18,6 +18,29 @@ namespace RaldaZa.QD2013.Model
         }
     }
 
+    public partial class GcCatalog
+    {
+        // 来源（如 zxcp）
+        public string SourceType { get; set; }
+
+        // 工程概况中按名称的值；数量、单价、基数
+        public string GetValue(string name) => Gcms.Gcgk.GetValueAsString(name);
+
+        public string Ref_数量 => GetValue("Ref_数量");
+
+        public string Ref_单价 => GetValue("Ref_单价");
+
+        public string Ref_基数 => GetValue("Ref_基数");
+    }
+
+    public partial class Dxgc
+    {
+        // 分部信息的标识、单项工程类型（1 为装饰专业）
+        public string SectionInfoId { get; set; }
+
+        public int DxgcType { get; set; }
+    }
+
     [System.Serializable]
     public class GcFeiItems
     {

@@ -285,7 +285,7 @@ namespace RaldaZa.QD2013.PrjCalc
                 // This is the price needed to reach the item value. With value 150, base 100 and
                 // slope 25, newPrice is (150 - 100) / 25 = 2. If the slope is near zero, the
                 // unscaled difference is kept.
-                newPrice = xmItem.Value - oldTotalPrice;
+                newPrice = xmItem.DJ - oldTotalPrice;
                 if (Math.Abs(subjectTotalPrice) > double.Epsilon)
                 {
                     newPrice = newPrice / subjectTotalPrice;

@@ -7,7 +7,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
     /// Plain record with no validation: MinJe, Je and MaxJe are not kept in order, and Result is
     /// only stored, never computed from them.
     /// </summary>
-    public class GkItemTag
+    public partial class GkItemTag
     {
         private string m_Xh;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Util;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
@@ -121,34 +120,34 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             string fieldName = e.Column.FieldName;
             if (fieldName == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(448144))
             {
-                e.SetValue(rateItem.MaxValue);
+                e.SetValue(rateItem.MaxJe);
             }
             else if (fieldName == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(448136))
             {
-                e.SetValue(rateItem.Id);
+                e.SetValue(rateItem.Xh);
             }
             else if (fieldName == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(236242))
             {
                 // The pass column shows one of two fixed texts, chosen by Adjust.
-                e.SetValue(rateItem.Adjust
+                e.SetValue(rateItem.Result
                     ? HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(448186)
                     : HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(448180));
             }
             else if (fieldName == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(166034))
             {
-                e.SetValue(rateItem.Name);
+                e.SetValue(rateItem.Mc);
             }
             else if (fieldName == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(448158))
             {
-                e.SetValue(rateItem.Amount);
+                e.SetValue(rateItem.Je);
             }
             else if (fieldName == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(178174))
             {
-                e.SetValue(rateItem.Rate);
+                e.SetValue(rateItem.Range);
             }
             else if (fieldName == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(448166))
             {
-                e.SetValue(rateItem.MinValue);
+                e.SetValue(rateItem.MinJe);
             }
         }
 
@@ -178,14 +177,14 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 // A failed parse leaves rate at 0, so unreadable input sets the amount to 0 rather
                 // than keeping the old rate.
                 double.TryParse(e.Value.ToString(), out rate);
-                rateItem.Rate = rate;
+                rateItem.Range = rate;
                 // The rate is a percentage of the base. For example, base 2000 and rate 3 give
                 // 2000 * 3 / 100 = 60.
-                rateItem.Amount = rateItem.MaxValue * rate / 100d;
+                rateItem.Je = rateItem.MaxJe * rate / 100d;
                 // Pass means the amount lies between the minimum and the base, inclusive. With
                 // rate at or below 100 the amount never exceeds the base, so then only the minimum
                 // decides.
-                rateItem.Adjust = rateItem.Amount >= rateItem.MinValue && rateItem.Amount <= rateItem.MaxValue;
+                rateItem.Result = rateItem.Je >= rateItem.MinJe && rateItem.Je <= rateItem.MaxJe;
                 return;
             }
 
@@ -200,15 +199,15 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             // A failed parse leaves the base at 0, so the amount also becomes 0. The raw text, not
             // this parsed value, is what gets recorded below.
             double.TryParse(e.Value.ToString(), out maxValue);
-            rateItem.MaxValue = maxValue;
-            rateItem.Amount = rateItem.MaxValue * rateItem.Rate / 100d;
-            rateItem.Adjust = rateItem.Amount >= rateItem.MinValue && rateItem.Amount <= rateItem.MaxValue;
+            rateItem.MaxJe = maxValue;
+            rateItem.Je = rateItem.MaxJe * rateItem.Range / 100d;
+            rateItem.Result = rateItem.Je >= rateItem.MinJe && rateItem.Je <= rateItem.MaxJe;
 
             // On this tab the items belong to the workspace's current catalog, so there is no tree
             // walk.
             if (tabControl.SelectedTab.Name == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(448192))
             {
-                RecordItemChange(Workspace.CurrentGcCatalog, rateItem.ItemName, e.Value.ToString());
+                RecordItemChange(Workspace.ActiveCatalog, rateItem.Mc, e.Value.ToString());
                 return;
             }
 
@@ -223,7 +222,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             if (parentNode != null)
             {
                 GcCatalog catalog = parentNode.DataAs<GcCatalog>();
-                RecordItemChange(catalog, rateItem.ItemName, e.Value.ToString());
+                RecordItemChange(catalog, rateItem.Mc, e.Value.ToString());
             }
         }
 

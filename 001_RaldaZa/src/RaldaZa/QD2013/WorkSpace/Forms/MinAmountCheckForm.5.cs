@@ -1,5 +1,3 @@
-using RaldaZa.Func;
-using RaldaZa.Lib;
 using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
 using System;
@@ -19,10 +17,10 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             double range = 0;
             string ml = xe.Attribute("CheckLevel")?.Value ?? "";
             string rangeText;
-            cata.Gcms.Gcgk.GetValueAs<string>(ml, out rangeText);
+            rangeText = cata.Gcms.Gcgk.GetValueAs<string>(ml);
             // A missing or non-numeric value leaves range at 0.
             double.TryParse(rangeText, out range);
-            double z = GetCatalogAmount(cata, ml);
+            double z = GetCatalogFee(cata, ml);
             int m = 0;
             if (ml == "level90")
             {
@@ -43,10 +41,10 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             {
                 Mc = xe.Attribute("Name")?.Value,
                 Range = m,
-                Min = ma,
-                Mount = z,
-                Max = range,
-                Pass = z >= ma && z <= range,
+                MinJe = ma,
+                Je = z,
+                MaxJe = range,
+                Result = z >= ma && z <= range,
                 CATALOG_GUID = ml,
             };
         }

@@ -70,7 +70,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             this.tabControl.SelectedIndex = 0;
             this.tabControl.Size = new System.Drawing.Size(888, 477);
             this.tabControl.TabIndex = 0;
-            this.tabControl.SelectedIndexChanged += new System.EventHandler(this.tabControl_SelectedIndexChanged);
+            this.tabControl.SelectedIndexChanged += new System.EventHandler(this.OnTabSelectedIndexChanged);
             // 
             // tabPageGc
             // 
@@ -121,7 +121,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             this.bandGcValue4,
             this.bandGcValue5});
             this.tlMinAmountCheckForGc.CellState = RaldaZa.UIControl.TreeCellState.tcsBrowse;
-            this.tlMinAmountCheckForGc.CheckBoxes = false;
+            this.tlMinAmountCheckForGc.CheckBoxVisible = false;
             this.tlMinAmountCheckForGc.Columns.AddRange(new DevExpress.XtraTreeList.Columns.TreeListColumn[] {
             this.colGcCode,
             this.colGcName,
@@ -141,7 +141,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             this.tlMinAmountCheckForGc.DataTextField = "Text";
             this.tlMinAmountCheckForGc.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tlMinAmountCheckForGc.ImageIndexFieldName = "";
-            this.tlMinAmountCheckForGc.ImmediateUpdate = true;
+            this.tlMinAmountCheckForGc.ImmediatePost = true;
             this.tlMinAmountCheckForGc.IncludeHidden = false;
             this.tlMinAmountCheckForGc.IndicatorWidth = 35;
             this.tlMinAmountCheckForGc.IsReadOnly = false;
@@ -150,7 +150,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             this.tlMinAmountCheckForGc.LookAndFeel.SkinName = "Office 2013";
             this.tlMinAmountCheckForGc.LookAndFeel.UseDefaultLookAndFeel = false;
             this.tlMinAmountCheckForGc.Name = "tlMinAmountCheckForGc";
-            this.tlMinAmountCheckForGc.NodeMenu = null;
+            this.tlMinAmountCheckForGc.ContextMenuStrip = null;
             this.tlMinAmountCheckForGc.OnGetNodeValue = null;
             this.tlMinAmountCheckForGc.OnSetNodeValue = null;
             this.tlMinAmountCheckForGc.OptionsBehavior.EditorShowMode = DevExpress.XtraTreeList.TreeListEditorShowMode.MouseUp;
@@ -169,7 +169,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             this.tlMinAmountCheckForGc.TabIndex = 25;
             this.tlMinAmountCheckForGc.TreeLevelWidth = 12;
             this.tlMinAmountCheckForGc.TreeLineStyle = DevExpress.XtraTreeList.LineStyle.Percent50;
-            this.tlMinAmountCheckForGc.CustomDrawNodeCell += new DevExpress.XtraTreeList.CustomDrawNodeCellEventHandler(this.tlMinAmountCheck_CustomDrawNodeCell);
+            this.tlMinAmountCheckForGc.CustomDrawNodeCell += new DevExpress.XtraTreeList.CustomDrawNodeCellEventHandler(this.treeList1_CustomDrawNodeCell);
             // 
             // bandGcTitle
             // 
@@ -377,7 +377,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             this.bandDwgcValue4,
             this.bandDwgcValue5});
             this.tlMinAmountCheckForDwgc.CellState = RaldaZa.UIControl.TreeCellState.tcsBrowse;
-            this.tlMinAmountCheckForDwgc.CheckBoxes = false;
+            this.tlMinAmountCheckForDwgc.CheckBoxVisible = false;
             this.tlMinAmountCheckForDwgc.Columns.AddRange(new DevExpress.XtraTreeList.Columns.TreeListColumn[] {
             this.colDwgcCode,
             this.colDwgcName,
@@ -397,7 +397,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             this.tlMinAmountCheckForDwgc.DataTextField = "Text";
             this.tlMinAmountCheckForDwgc.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tlMinAmountCheckForDwgc.ImageIndexFieldName = "";
-            this.tlMinAmountCheckForDwgc.ImmediateUpdate = true;
+            this.tlMinAmountCheckForDwgc.ImmediatePost = true;
             this.tlMinAmountCheckForDwgc.IncludeHidden = false;
             this.tlMinAmountCheckForDwgc.IndicatorWidth = 35;
             this.tlMinAmountCheckForDwgc.IsReadOnly = false;
@@ -406,7 +406,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             this.tlMinAmountCheckForDwgc.LookAndFeel.SkinName = "Office 2013";
             this.tlMinAmountCheckForDwgc.LookAndFeel.UseDefaultLookAndFeel = false;
             this.tlMinAmountCheckForDwgc.Name = "tlMinAmountCheckForDwgc";
-            this.tlMinAmountCheckForDwgc.NodeMenu = null;
+            this.tlMinAmountCheckForDwgc.ContextMenuStrip = null;
             this.tlMinAmountCheckForDwgc.OnGetNodeValue = null;
             this.tlMinAmountCheckForDwgc.OnSetNodeValue = null;
             this.tlMinAmountCheckForDwgc.OptionsBehavior.EditorShowMode = DevExpress.XtraTreeList.TreeListEditorShowMode.MouseUp;
@@ -425,7 +425,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             this.tlMinAmountCheckForDwgc.TabIndex = 26;
             this.tlMinAmountCheckForDwgc.TreeLevelWidth = 12;
             this.tlMinAmountCheckForDwgc.TreeLineStyle = DevExpress.XtraTreeList.LineStyle.Percent50;
-            this.tlMinAmountCheckForDwgc.CustomDrawNodeCell += new DevExpress.XtraTreeList.CustomDrawNodeCellEventHandler(this.tlMinAmountCheck_CustomDrawNodeCell);
+            this.tlMinAmountCheckForDwgc.CustomDrawNodeCell += new DevExpress.XtraTreeList.CustomDrawNodeCellEventHandler(this.treeList1_CustomDrawNodeCell);
             // 
             // bandDwgcTitle
             // 
@@ -608,7 +608,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             this.btnClose.TabIndex = 2;
             this.btnClose.Text = "关闭";
             this.btnClose.UseVisualStyleBackColor = true;
-            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
+            this.btnClose.Click += new System.EventHandler(this.CloseButton_Click);
             // 
             // MinAmountCheckForm
             // 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using RaldaZa.QD2013.WorkSpace.Properties;
 using RaldaZa.QD2013.Model;
 using System.Xml.Linq;
 using System.Xml.XPath;
@@ -10,8 +9,6 @@ using RaldaZa.UIControl;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.QD2013.Dal;
-using VELMENEX.Framework.Function;
 using VELMENEX.Framework.UIBase;
 using System.Data;
 
@@ -48,11 +45,11 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             this.tlMinAmountCheckForGc.BeginUnboundLoad();
             // Totals must exist before the tags are built, because the fallback quantity and price
             // values come from the catalog. Pass false as this call does.
-            if (!Workspace.CustomValueElement.Calced)
+            if (!Workspace.Document.Calced)
             {
                 new ComputeManager(Workspace).CalcGcgkItem(false);
             }
-            foreach (GkItemTag tagone in GetTags((GcCatalog)Workspace.CustomValueElement))
+            foreach (GkItemTag tagone in GetTags(Workspace.Document))
             {
                 TreeListNode node = tlMinAmountCheckForGc.AppendNode(null, tagone);
                 if (tagone.GkItemTags != null)
@@ -72,7 +69,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             this.tlMinAmountCheckForDwgc.BeginUnboundLoad();
 
             int i = 1;
-            foreach (var dxx in ((GcCatalog<Dxgc>)this.Workspace.CustomValueElement).Catalogs)
+            foreach (var dxx in this.Workspace.Document.Catalogs)
             {
                 // Groups with no unit projects get no node at all.
                 if (dxx.Catalogs.Any())
@@ -176,7 +173,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                         throw new Exception("附表中发现一个定额编码不存在，请修改后重试。定额编码是：" + code
                             + Environment.NewLine + "附表有误的标准造价文件是：").AddFile(CoreConstant.YYQDFilePath + @"Default\base\DefaultAttributeData.xml");
 
-                    item.Name = ele.Attribute(CoreConstant.ATTRIBUTE_PANEL_NAME).Value;
+                    item.Mc = ele.Attribute(CoreConstant.ATTRIBUTE_PANEL_NAME).Value;
                     if (qfxm) item.Unit = ele.Attribute(CoreConstant.ATTRIBUTE_PANEL_UNIT).Value;
 
                     var dcj = item.GetDcj();
@@ -184,7 +181,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     // shown.
                     dcj.Xh = string.Empty;
                     dcj.Code = string.Empty;
-                    dcj.Name = "";
+                    dcj.Mc = "";
                     dcj.Unit = qfxm ? item.Unit : ele.Attribute(CoreConstant.ATTRIBUTE_PANEL_UNIT).Value;
 
                     // A formula attribute on the element takes precedence. Without one, the value
