@@ -3,6 +3,7 @@ using System.Linq;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.PrjCalc;
 using RaldaZa.QD2013.WorkSpace.Forms;
+using RaldaZa.QD2013.WorkSpace.Forms.UnifiedPricing;
 using Xunit;
 
 namespace RaldaZa.QD2013.Tests
@@ -133,6 +134,30 @@ namespace RaldaZa.QD2013.Tests
 
                 Assert.True(ws.Document.Calced);
                 Assert.Equal(R2(R2(QuotaPrice(de1) * de1.SL) * qd1.SL) + R2(R2(QuotaPrice(de2) * de2.SL) * qd2.SL), dw.JE, 6);
+            }
+        }
+        static void Click(System.Windows.Forms.Form f, string button)
+        {
+            var b = (System.Windows.Forms.Button)f.GetType().GetField(button, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f);
+            b.PerformClick();
+        }
+
+        // The material picker of the unified pricing forms: "all", "select all", OK hand back every
+        // material of the project (one per code), each with all its consumption records locked.
+        [Fact]
+        public void LockingMaterials_AllSelectAllOk_HandsBackEveryMaterialOfTheProjectLocked()
+        {
+            using (var ws = CommandJobTests.Open(Project(out var dw, out var qd1, out var de1, out var qd2, out var de2)))
+            using (var f = new LockingMaterialsForm(ws, true))
+            {
+                f.Show();
+                Click(f, "groupButton1");
+                Click(f, "bottomButton1");
+                Click(f, "bottomButton4");
+
+                Assert.Equal(System.Windows.Forms.DialogResult.OK, f.DialogResult);
+                Assert.Equal(new[] { "C1", "C2", "J1", "J2", "R1", "R2" }, f.BandList.Select(i => i.BH).OrderBy(b => b));
+                Assert.All(f.BandList, i => Assert.True(i.HLRecList.All(r => r.Locked)));
             }
         }
     }

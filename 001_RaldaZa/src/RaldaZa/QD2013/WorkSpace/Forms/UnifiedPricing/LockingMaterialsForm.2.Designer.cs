@@ -288,13 +288,13 @@ namespace RaldaZa.QD2013.WorkSpace.Forms.UnifiedPricing
             this.gllist.ContextMenuStrip = null;
             this.gllist.CopyEnabled = true;
             this.gllist.CutEnabled = true;
-            this.gllist.DataEditable = true;
+            this.gllist.AllowEdit = true;
             this.gllist.DataRefreshEnabled = true;
             this.gllist.DataSource = null;
             this.gllist.DisplayFieldName = StringTable.Get(323082);
             this.gllist.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gllist.ImageIndexFieldName = StringTable.Get(139026);
-            this.gllist.ImmediateUpdate = true;
+            this.gllist.ImmediatePost = true;
             this.gllist.ImportEnabled = false;
             this.gllist.IndicatorWidth = 40;
             this.gllist.IsReadOnly = false;
@@ -303,7 +303,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms.UnifiedPricing
             this.gllist.LookAndFeel.SkinName = StringTable.Get(245206);
             this.gllist.LookAndFeel.UseDefaultLookAndFeel = false;
             this.gllist.Name = StringTable.Get(460616);
-            this.gllist.OnFocusedNodeChanged = null;
+            this.gllist.OnFocusedNodeChanged -= null;
             this.gllist.OnGetNodeValue = null;
             this.gllist.OnSetNodeValue = null;
             this.gllist.OptionsBehavior.AllowExpandOnDblClick = false;

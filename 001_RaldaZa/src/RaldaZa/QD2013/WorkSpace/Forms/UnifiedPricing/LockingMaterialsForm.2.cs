@@ -6,9 +6,6 @@ using DevExpress.Utils;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using QD2013.WorkSpace.Service;
-using QD2013.WorkSpace.Service.UnifiedPricing;
-using QD2013.WorkSpace.Service.Model;
 
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.工具类.ClHz;

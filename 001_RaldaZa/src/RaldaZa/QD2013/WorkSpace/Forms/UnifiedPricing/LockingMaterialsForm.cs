@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.Model.工具类.ClHz;
 using RaldaZa.UIControl;
-using RaldaZa.Framework.HelperTools.DevExpress;
 using RaldaZa.QD2013.Service;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList.Columns;
@@ -85,7 +84,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms.UnifiedPricing
             if (string.IsNullOrWhiteSpace(tbSearch.Text))
             {
                 gllist.Nodes.Clear();
-                chz.ClHzList.ForEach(ShowClHzItem);
+                chz.ClHzList.ForEach(AppendMaterialNode);
             }
             else
                 Filter(searchText, tbSearch.Text);
@@ -131,7 +130,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms.UnifiedPricing
             BandList = new List<ClHzItem>();
             // HzRootCatalog picks the whole project instead of the current directory. Items are
             // gathered from all three sources combined by the flags.
-            chz.GetClHzList(HzRootCatalog ? workspace.ProjectItems() : workspace.CurrentDirectory(), ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
+            chz.HzAutoDetect(HzRootCatalog ? workspace.Document : workspace.ActiveCatalog, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
             chz.ClHzList.ForEach(SetHLRecList);
         }
         void SetColumns()
