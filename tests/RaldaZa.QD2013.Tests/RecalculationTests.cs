@@ -124,6 +124,59 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The other ways of pricing a bill item: a fixed price keeps its unit price; pricing by total
+        // takes the unit price from the rounded total and rebuilds the total from that price.
+        [Fact]
+        public void PriceModes_FixedPriceKeepsItsPrice_TotalModeRebuildsTheTotalFromTheRoundedPrice()
+        {
+            using (var ws = CommandJobTests.Open(Project(out var dw, out var qd1, out var de1, out var qd2, out var de2)))
+            {
+                qd1.ZJFS = XmZjfs.YjFs;
+                qd1.DJ = 100.5;
+                qd2.ZJFS = XmZjfs.HjFs;
+                qd2.SL = 7;
+                ws.Calcer.CalcProject(true);
+
+                Assert.Equal(new[] { 100.5, R2(100.5 * qd1.SL) }, new[] { qd1.DJ, qd1.HJ });
+                double total = R2(QuotaPrice(de2) * de2.SL);
+                double price = R2(total / qd2.SL);
+                double miss = R2(price * qd2.SL) - total;
+                if (miss != 0)
+                    price = R2(price - miss / qd2.SL);
+                Assert.Equal(new[] { price, R2(price * qd2.SL) }, new[] { qd2.DJ, qd2.HJ });
+                Assert.Equal(qd1.HJ + qd2.HJ, dw.JE, 6);
+            }
+        }
+
+        [Fact]
+        public void TemporarilyDeletedBillItem_KeepsItsPriceButAddsNothing()
+        {
+            using (var ws = CommandJobTests.Open(Project(out var dw, out var qd1, out var de1, out var qd2, out var de2)))
+            {
+                qd1.TempDel = true;
+                ws.Calcer.CalcProject(true);
+
+                Assert.Equal(R2(R2(QuotaPrice(de1) * de1.SL)), qd1.DJ);
+                Assert.Equal(0, qd1.HJ);
+                Assert.Equal(qd2.HJ, dw.JE, 6);
+            }
+        }
+
+        // The bill screen recalculates the item it edits: the item and its quota items are priced again.
+        [Fact]
+        public void CalcElement_OnABillItem_PricesItAgainFromItsQuotaLines()
+        {
+            using (var ws = CommandJobTests.Open(Project(out var dw, out var qd1, out var de1, out var qd2, out var de2)))
+            {
+                ws.Calcer.CalcProject(true);
+                de1.HLItems.Single(h => h.BH == "R1").DJ = 120;
+                ws.Calcer.CalcElement(qd1, true);
+
+                double de1Hj = R2(QuotaPrice(de1) * de1.SL);
+                Assert.Equal(new[] { de1Hj, R2(de1Hj), R2(R2(de1Hj) * qd1.SL) }, new[] { de1.HJ, qd1.DJ, qd1.HJ });
+            }
+        }
+
         [Fact]
         public void MinAmountCheck_CalculatesAnUncalculatedProjectBeforeItShowsTheCheck()
         {
