@@ -12,7 +12,7 @@ namespace FastReport.Export
 
         protected static void WriteBook(Report report, IWorkbook book, Stream stream)
         {
-            foreach (var t in report.Tables)
+            foreach (var t in report.PreparedTables)
             {
                 var sheet = book.CreateSheet(string.IsNullOrEmpty(t.TableName) ? "Sheet" + (book.NumberOfSheets + 1) : t.TableName);
                 var head = sheet.CreateRow(0);
@@ -23,7 +23,8 @@ namespace FastReport.Export
                     for (int c = 0; c < t.Columns.Count; c++)
                     {
                         var v = t.Rows[r][c];
-                        if (v is IConvertible && !(v is string) && !(v is DateTime) && !(v is bool)) row.CreateCell(c).SetCellValue(Convert.ToDouble(v));
+                        if (v is DBNull) row.CreateCell(c);
+                        else if (v is IConvertible && !(v is string) && !(v is DateTime) && !(v is bool)) row.CreateCell(c).SetCellValue(Convert.ToDouble(v));
                         else row.CreateCell(c).SetCellValue(Convert.ToString(v));
                     }
                 }
@@ -54,7 +55,7 @@ namespace FastReport.Export.BIFF8
 
 namespace FastReport.Export.Pdf
 {
-    // The PDF has one blank page for each report page: the stand-in lays out no text.
+    // The PDF has one blank page for each prepared table (at least one): the stand-in lays out no text.
     public class PDFExport : ExportBase
     {
         public bool EmbeddingFonts { get; set; }
@@ -71,7 +72,7 @@ namespace FastReport.Export.Pdf
             {
                 doc.Info.Title = Title ?? "";
                 doc.Info.Subject = Subject ?? "";
-                for (int i = 0; i < Math.Max(1, report.Pages.Count); i++) doc.AddPage();
+                for (int i = 0; i < Math.Max(1, System.Linq.Enumerable.Count(report.PreparedTables)); i++) doc.AddPage();
                 doc.Save(stream, false);
             }
         }

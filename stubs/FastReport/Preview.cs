@@ -34,10 +34,10 @@ namespace FastReport.Preview
         {
             Clear();
             Report = report;
-            foreach (var t in report.Tables)
+            foreach (var t in report.PreparedTables)
             {
                 var page = new TabPage(t.TableName);
-                page.Controls.Add(new DataGridView { Dock = DockStyle.Fill, DataSource = t, ReadOnly = true });
+                page.Controls.Add(new DataGridView { Dock = DockStyle.Fill, DataSource = t, ReadOnly = true, AllowUserToAddRows = false });
                 _tabs.TabPages.Add(page);
             }
         }

@@ -91,8 +91,21 @@ namespace FastReport
 
         public bool Prepare() => Prepare(false);
 
+        // Prepares the report's data: a copy of each of its tables, named after the report when it
+        // has a name. Appending keeps the tables prepared before, so several reports loaded one
+        // after another make one prepared report.
         public bool Prepare(bool append)
         {
+            if (!append) prepared.Clear();
+            var tables = Tables.ToList();
+            foreach (var t in tables)
+            {
+                var copy = t.Copy();
+                string name = string.IsNullOrEmpty(Name) ? t.TableName : tables.Count == 1 ? Name : Name + "-" + t.TableName;
+                copy.TableName = name;
+                for (int i = 2; prepared.Exists(p => p.TableName == copy.TableName); i++) copy.TableName = name + i;
+                prepared.Add(copy);
+            }
             IsPrepared = true;
             Preview?.ShowReport(this);
             return true;
@@ -101,9 +114,15 @@ namespace FastReport
         public void Show() => ShowPrepared(null);
         public void ShowPrepared() => ShowPrepared(null);
 
+        // With a preview control attached the prepared report shows there; otherwise in a window.
         public void ShowPrepared(IWin32Window owner)
         {
             if (!IsPrepared) Prepare();
+            if (Preview != null)
+            {
+                Preview.ShowReport(this);
+                return;
+            }
             using (var f = new Form { Text = Name ?? Path.GetFileNameWithoutExtension(FileName), Width = 900, Height = 700 })
             {
                 var pc = new PreviewControl { Dock = DockStyle.Fill };
@@ -139,5 +158,8 @@ namespace FastReport
         }
 
         internal IEnumerable<DataTable> Tables => Dictionary.DataSources.Where(d => d.Table != null).Select(d => d.Table);
+
+        readonly List<DataTable> prepared = new List<DataTable>();
+        internal IEnumerable<DataTable> PreparedTables => prepared;
     }
 }

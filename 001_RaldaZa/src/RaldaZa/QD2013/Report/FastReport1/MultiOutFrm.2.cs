@@ -4,7 +4,6 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
 using RaldaZa;
-using LiHD1oNM3rKgRn2mukn;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace RaldaZa.QD2013.Report.FastReport1

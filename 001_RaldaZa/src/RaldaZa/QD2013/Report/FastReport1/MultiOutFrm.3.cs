@@ -20,7 +20,6 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using FastReport;
 using FastReport.Preview;
-using LiHD1oNM3rKgRn2mukn;
 
 
 namespace RaldaZa.QD2013.Report.FastReport1
@@ -599,7 +598,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool SaveDocument(object a,object b)
         {
-            return((TbVpuONfoBrBx0asFfD)a).Save((string)b);
+            return((IReportBinder)a).Save((string)b);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

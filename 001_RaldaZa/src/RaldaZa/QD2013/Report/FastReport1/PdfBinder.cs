@@ -13,7 +13,7 @@ using DevExpress.XtraPdfViewer;
 
 namespace RaldaZa.QD2013.Report.FastReport1
 {
-    public class PdfBinder : IDisposable
+    public class PdfBinder : IDisposable, IReportBinder
     {
         PdfDocument m_OutputDocument;
         Stream outputStream;

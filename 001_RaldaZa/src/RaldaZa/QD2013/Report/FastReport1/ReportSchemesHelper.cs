@@ -50,7 +50,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             return null;
         }
 
-        private static string getSchemeFileName()
+        internal static string getSchemeFileName()
         {
             return Path.Combine(QdPath.GetCurrentProvincePath(), @"Model", "ReportsScheme.xml");
         }

@@ -2,29 +2,20 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using RaldaZa.SyntheticFee.GUI;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 
 using RaldaZa.Framework.Utility;
 using RaldaZa.Framework.UIBase;
-using RaldaZa.QD2013.BasicData;
 using RaldaZa.QD2013.BLL;
 using RaldaZa.QD2013.Common;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Report.Designer;
 
 using FastReport;
-using RaldaZa.BaseObjects.GCInterface;
-using RaldaZa.BaseObjects.Controls;
-using RaldaZa.BaseObjects.UIInterface;
-using RaldaZa.UIs.DocumentViews;
-using RaldaZa.BaseObjects.DataInterface;
 using DevExpress.XtraEditors.Controls;
 using Newtonsoft.Json;
 using FastReport.Export.Pdf;
-using RaldaZa.QD2013.Common.CrossPlatform.ShareModels;
 
 namespace RaldaZa.QD2013.Report.FastReport1
 {
@@ -70,16 +61,16 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 DOcstHufqcm.Wait(1000);
             }
 
-            qfmskZyL2K6().Visible = false;
+            wSbl3jnORTKTBSBb45aY(qfmskZyL2K6(), false);
 
-            var frm = new MultiOutFrm((UIs.DocumentViews.IDocumentWorkspace)this.DocumentWorkspace, (ReportScheme)this.DocumentWorkspace.DBSaveMutex.LoadItems<ReportScheme>(true),
+            var frm = new MultiOutFrm(this.Workspace, ReportSchemesHelper.GetDefaultScheme(this.Document, true),
                 this.BuildData, this.zn7sto8rsrI, this.i4XskthD7ua,
                 this.es7st1LZegf, MultiOutFrm.OutPutType.Print, this.A00stVS1ipP, (string)this.toolStripComboBox.SelectedItem);
             // A style marked IsTableStyle takes precedence. NxesthXIgx1 is used only when no such
             // style exists or its ReportStyles is null.
-            var tableStyle1 = this.es7st1LZegf.Find((o) => o.IsTableStyle)?.ReportStyles;
-            frm.tableStyle = tableStyle1 ?? this.NxesthXIgx1;
-            frm.BuildPrintSetting(this.printSetupControl.PreParePrintSetting);
+            var tableStyle1 = this.es7st1LZegf.Find(IsTableStyle)?.ReportStyles;
+            frm.ReportStyles = tableStyle1 ?? this.NxesthXIgx1;
+            frm.PrintSetup = this.printSetupControl.PrintSetup;
             frm.ShowDialog();
             this.Refresh();
         }
@@ -88,6 +79,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
         {
         }
 
+#if SECOND_COPY // another version's publishing of parameter names to its key drive (KeyDrive, CurrentModel.TotalXmRations); nothing calls these two
         /// <summary>
         /// Rebuilds the parameter names from the current project's items and publishes them to
         /// KeyDrive.Current. With no current model the joined list is empty.
@@ -121,6 +113,8 @@ namespace RaldaZa.QD2013.Report.FastReport1
             this.IsLoadExecuting = KeyDrive.Current.Check(0);
         }
 
+#endif
+
         private void tsCbFileNames_SelectedIndexChanged(object sender, EventArgs e)
         {
             var reportName = (string)this.toolStripComboBox.SelectedItem;
@@ -138,8 +132,8 @@ namespace RaldaZa.QD2013.Report.FastReport1
 
             // The report has to be selected before LoadItems, because the scheme and filters are
             // reloaded for whichever report is current.
-            this.DocumentWorkspace.DBSaveMutex.SelectReport(reportName);
-            this.dHostchcnj5 = (ReportScheme)this.DocumentWorkspace.DBSaveMutex.LoadItems<ReportScheme>(true);
+            this.Document.ReportScheme = reportName;
+            this.dHostchcnj5 = ReportSchemesHelper.GetDefaultScheme(this.Document, true);
             ACFskTdwPv3(this.dHostchcnj5, this.es7st1LZegf);
         }
 
@@ -151,7 +145,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 return true;
             }
 
-            return KeyDrive.Current.IsAuthorized();
+            return RaldaZa.QD2013.Lock.SafeJjLock.MySafeJjLock.ExistMainId();
         }
 
         protected override void Dispose(bool disposing)

@@ -1,4 +1,3 @@
-using RaldaZa.QD2013.Data.BasicData;
 using DevExpress.Spreadsheet;
 using System;
 using System.Collections.Generic;
@@ -9,8 +8,6 @@ using FastReport;
 using FastReport.Preview;
 using FastReport.Export.Html;
 using RaldaZa.QD2013.Report.GenerateData;
-using RaldaZa.QD2013.Report.FastReport;
-using RaldaZa.QD2013.Bll;
 using RaldaZa.QD2013.Report.FastReport1;
 using RaldaZa.QD2013.Report;
 using RaldaZa.QD2013.Report.Common;
@@ -115,8 +112,10 @@ namespace RaldaZa.QD2013.Report.FastReport1
             // 
             this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream")));
             this.imageList.TransparentColor = System.Drawing.Color.Transparent;
+#if SECOND_COPY // the names of the two images of the resource stream above; the build has no .resx (README), the stream is empty and naming its images would throw
             this.imageList.Images.SetKeyName(0, "image0");
             this.imageList.Images.SetKeyName(1, "image1");
+#endif
             // 
             // saveFileDialog1
             // 
@@ -629,8 +628,8 @@ namespace RaldaZa.QD2013.Report.FastReport1
             this.reportTreeView.TabIndex = 1;
             this.reportTreeView.AfterLabelEdit += new System.Windows.Forms.NodeLabelEditEventHandler(this.reportTreeView_AfterLabelEdit);
             this.reportTreeView.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.reportTreeView_AfterCheck);
-            this.reportTreeView.BeforeSelect += new System.Windows.Forms.TreeViewCancelEventHandler(this.reportTreeView_BeforeSelect);
-            this.reportTreeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.reportTreeView_AfterSelect);
+            this.reportTreeView.BeforeSelect += new System.Windows.Forms.TreeViewCancelEventHandler(this.DelegateUnSelectedReport);
+            this.reportTreeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.DelegateSelectedReport);
             this.reportTreeView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.reportTreeView_MouseDown);
             this.reportTreeView.MouseUp += new System.Windows.Forms.MouseEventHandler(this.reportTreeView_MouseUp);
             // 
@@ -756,7 +755,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             this.toolStripComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.toolStripComboBox.Name = "toolStripComboBox";
             this.toolStripComboBox.Size = new System.Drawing.Size(92, 27);
-            this.toolStripComboBox.SelectedIndexChanged += new System.EventHandler(this.toolStripComboBox_SelectedIndexChanged);
+            this.toolStripComboBox.SelectedIndexChanged += new System.EventHandler(this.tsCbFileNames_SelectedIndexChanged);
             // 
             // saveFileDialog4
             // 

@@ -8,10 +8,8 @@ using System.Windows.Forms;
 using FastReport.Preview;
 using FastReport.Utils;
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.IView;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Report.GenerateData;
-using RaldaZa.QD2013.View;
 
 namespace RaldaZa.QD2013.Report.FastReport1
 {
@@ -484,7 +482,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void ApplyCatalog(object a, object b)
         {
-            ((tZjkY9Nxn5nGFa0m7RQ.QivLZmNhKMHiFTPwAV6)a).GBysKoHkuae((GcCatalog)b);
+            ((PrintSetupControl)a).Catalog = (GcCatalog)b;
         }
 
         /// <summary>
@@ -660,7 +658,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 object a,
                 object b)
         {
-            ((tZjkY9Nxn5nGFa0m7RQ.QivLZmNhKMHiFTPwAV6)a).kYVsKcpuqCu((PrintSetup)b);
+            ((PrintSetupControl)a).PrintSetup = (PrintSetup)b;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -8,7 +8,6 @@ using System.Xml.Linq;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.Model;
 using FastReport;
-using Message = RaldaZa.Framework.Core.Message;
 
 namespace RaldaZa.QD2013.Report.FastReport1 {
     public partial class ReportViewForm : BaseDocumentExpansionView {

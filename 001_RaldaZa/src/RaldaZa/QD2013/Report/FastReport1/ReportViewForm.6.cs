@@ -7,9 +7,7 @@ using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.验工.公用;
 using System.Threading;
 using System.Threading.Tasks;
-using qdProject;
 using DevExpress.XtraEditors;
-using RaldaZa.QD2013.过程类;
 namespace RaldaZa.QD2013.Report.FastReport1
 {
     public partial class ReportViewForm : BaseDocumentExpansionView
@@ -68,7 +66,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 string path = GetReportPath(wj);
                 // Null.frx is loaded first so that a missing template file never leaves the
                 // previous report's layout on screen.
-                this.zn7sto8rsrI.Load("Report\\Null.frx");
+                this.zn7sto8rsrI.Load(System.IO.Path.Combine("Report", "Null.frx"));
                 if (System.IO.File.Exists(path))
                 {
                     this.zn7sto8rsrI.Load(path);
@@ -166,12 +164,12 @@ namespace RaldaZa.QD2013.Report.FastReport1
             string conparamexpression = null;
             try
             {
-                if (ReportInterface == null)
+                if (Workspace == null)
                     return;
 
                 // Project overview items with no name are skipped. A null value is written as an
                 // empty string.
-                foreach (GcgkItem gkItem in ((Gcms)ReportInterface.ProjectModel.GetGcms()).Gcgk)
+                foreach (GcgkItem gkItem in Document.Gcms.Gcgk)
                 {
                     if (gkItem.Name == null)
                         continue;
@@ -185,10 +183,10 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     }
                 }
 
-                Report.GenerateData.GenerateDataHelper gener = _generateDataHelper;
+                RaldaZa.QD2013.Report.GenerateData.GenerateDataHelper gener = _generateDataHelper;
                 string exparam = gener.MakeReportParamExpression(
-                    ReportInterface == null ? null : ReportInterface.ProjectModel,
-                    p != null ? p : (ReportInterface == null ? null : ReportInterface.CurrentComponet as GcCatalog));
+                    Document,
+                    p != null ? p : Workspace.ActiveCatalog);
                 conparamexpression = exparam;
 
                 zn7sto8rsrI.Parameters.Clear();
@@ -197,18 +195,18 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     sreport.Parameters.Clear();
                 }
 
-                sreport.SetParameterValue(GcgkItem.GcgkItem.部分工程之和已签订施工合同金额, 0);
-                sreport.SetParameterValue(GcgkItem.GcgkItem.部分工程之和已签订施工合同工程量, "");
-                sreport.SetParameterValue(GcgkItem.GcgkItem.部分工程之和截至当月末完成工程量, 0);
-                sreport.SetParameterValue(GcgkItem.GcgkItem.部分工程之和截至当月末完成金额, 0);
-                sreport.SetParameterValue(GcgkItem.GcgkItem.部分工程之和截至上月完成工程量, "");
-                sreport.SetParameterValue(GcgkItem.GcgkItem.部分工程之和截至上月完成金额, "");
-                sreport.SetParameterValue(GcgkItem.GcgkItem.部分工程之和本月完成金额, "");
-                sreport.SetParameterValue(GcgkItem.GcgkItem.备注, "");
-                sreport.SetParameterValue(GcgkItem.GcgkItem.作废原因, "");
-                sreport.SetParameterValue(GcgkItem.GcgkItem.反馈原因, "");
-                sreport.SetParameterValue(GcgkItem.GcgkItem.附加原因, "");
-                sreport.SetParameterValue(GcgkItem.GcgkItem.附件选择, "");
+                sreport.SetParameterValue(GcgkItemNames.部分工程之和已签订施工合同金额, 0);
+                sreport.SetParameterValue(GcgkItemNames.部分工程之和已签订施工合同工程量, "");
+                sreport.SetParameterValue(GcgkItemNames.部分工程之和截至当月末完成工程量, 0);
+                sreport.SetParameterValue(GcgkItemNames.部分工程之和截至当月末完成金额, 0);
+                sreport.SetParameterValue(GcgkItemNames.部分工程之和截至上月完成工程量, "");
+                sreport.SetParameterValue(GcgkItemNames.部分工程之和截至上月完成金额, "");
+                sreport.SetParameterValue(GcgkItemNames.部分工程之和本月完成金额, "");
+                sreport.SetParameterValue(GcgkItemNames.备注, "");
+                sreport.SetParameterValue(GcgkItemNames.作废原因, "");
+                sreport.SetParameterValue(GcgkItemNames.反馈原因, "");
+                sreport.SetParameterValue(GcgkItemNames.附加原因, "");
+                sreport.SetParameterValue(GcgkItemNames.附件选择, "");
 
                 double _b;
                 int _i;
@@ -227,7 +225,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                         _b += p.getPeriodValue("完成工程量", _i, YgPeriodType.yptSd);
                         _i += 1;
                     };
-                    sreport.SetParameterValue(GcgkItem.GcgkItem.截至当月末完成工程量, _b);
+                    sreport.SetParameterValue(GcgkItemNames.截至当月末完成工程量, _b);
                     _b = 0;
                     _i = 0;
                     while (_i < WgYearMonthConfig.GetDyCount() + 1)
@@ -235,7 +233,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                         _b += p.getPeriodValue("本期完成工程量", _i, YgPeriodType.yptSd);
                         _i += 1;
                     };
-                    sreport.SetParameterValue(GcgkItem.GcgkItem.本期完成工程量, _b);
+                    sreport.SetParameterValue(GcgkItemNames.本期完成工程量, _b);
                     _b = 0;
                     _i = 0;
                     while (_i < WgYearMonthConfig.GetDyCount() + 1)
@@ -243,7 +241,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                         _b += p.getPeriodValue("完成金额", _i, YgPeriodType.yptSd);
                         _i += 1;
                     };
-                    sreport.SetParameterValue(GcgkItem.GcgkItem.截至当月末完成金额, _b);
+                    sreport.SetParameterValue(GcgkItemNames.截至当月末完成金额, _b);
                     _b = 0;
                     _i = 0;
                     while (_i < WgYearMonthConfig.GetDyCount() + 1)
@@ -251,28 +249,28 @@ namespace RaldaZa.QD2013.Report.FastReport1
                         _b += p.getPeriodValue("上月完成金额", _i, YgPeriodType.yptSd);
                         _i += 1;
                     };
-                    sreport.SetParameterValue(GcgkItem.GcgkItem.截至上月末完成金额, _b);
+                    sreport.SetParameterValue(GcgkItemNames.截至上月末完成金额, _b);
                     _b = 0;
                     _i = 0;
                     while (_i < WgYearMonthConfig.GetDyCount() + 1)
                     {
-                        _b += p.getPeriodValue(GcJlJsjl.GcJlJsjl.合同变更, _i, YgPeriodType.yptSd);
+                        _b += p.getPeriodValue(GcJlJsjlNames.合同变更, _i, YgPeriodType.yptSd);
                         _i += 1;
                     };
-                    sreport.SetParameterValue(GcgkItem.GcgkItem.拨款金额, _b);
+                    sreport.SetParameterValue(GcgkItemNames.拨款金额, _b);
 
                     // The contract change value comes from the grandparent of the catalog. A null
                     // result counts as 0.
-                    object checkData = p.Parent.Parent.getCheckData(GcJlJsjl.GcJlJsjl.合同变更);
+                    object checkData = p.Parent.Parent.getCheckData(GcJlJsjlNames.合同变更);
                     _b = checkData == null ? 0d : Convert.ToDouble(checkData);
-                    sreport.SetParameterValue(GcgkItem.GcgkItem.合同变更, _b);
+                    sreport.SetParameterValue(GcgkItemNames.合同变更, _b);
 
                     // The WP values take only the current period index, not a running total.
-                    sreport.SetParameterValue(GcgkItem.GcgkItem.WP截至当月末完成工程量, p.getPeriodValue("完成工程量", WgYearMonthConfig.GetDyCount(), YgPeriodType.yptSd));
-                    sreport.SetParameterValue(GcgkItem.GcgkItem.WP本月完成工程量, p.getPeriodValue("本期完成工程量", WgYearMonthConfig.GetDyCount(), YgPeriodType.yptSd));
-                    sreport.SetParameterValue(GcgkItem.GcgkItem.WP截至当月末完成金额, p.getPeriodValue("完成金额", WgYearMonthConfig.GetDyCount(), YgPeriodType.yptSd));
-                    sreport.SetParameterValue(GcgkItem.GcgkItem.WP截至上月末完成金额, p.getPeriodValue("上月完成金额", WgYearMonthConfig.GetDyCount(), YgPeriodType.yptSd));
-                    sreport.SetParameterValue(GcgkItem.GcgkItem.WP本期施工拨款金额, p.getPeriodValue(GcJlJsjl.GcJlJsjl.合同变更, WgYearMonthConfig.GetDyCount(), YgPeriodType.yptSd));
+                    sreport.SetParameterValue(GcgkItemNames.WP截至当月末完成工程量, p.getPeriodValue("完成工程量", WgYearMonthConfig.GetDyCount(), YgPeriodType.yptSd));
+                    sreport.SetParameterValue(GcgkItemNames.WP本月完成工程量, p.getPeriodValue("本期完成工程量", WgYearMonthConfig.GetDyCount(), YgPeriodType.yptSd));
+                    sreport.SetParameterValue(GcgkItemNames.WP截至当月末完成金额, p.getPeriodValue("完成金额", WgYearMonthConfig.GetDyCount(), YgPeriodType.yptSd));
+                    sreport.SetParameterValue(GcgkItemNames.WP截至上月末完成金额, p.getPeriodValue("上月完成金额", WgYearMonthConfig.GetDyCount(), YgPeriodType.yptSd));
+                    sreport.SetParameterValue(GcgkItemNames.WP本期施工拨款金额, p.getPeriodValue(GcJlJsjlNames.合同变更, WgYearMonthConfig.GetDyCount(), YgPeriodType.yptSd));
                 }
 
                 // The expression is a '$'-separated list of name=value pairs. A pair without '='
@@ -304,14 +302,14 @@ namespace RaldaZa.QD2013.Report.FastReport1
 
                 // Only macro entries whose key starts with CONFIGKEY_REPORTMACROSCFG are used.
                 // Each value is a comma-separated list of macro names.
-                foreach (CfgItem ki in ((ConfigRw)Model).GetGoupItems(CfgFilterType.All)[ConfigFilesName.CONFIGKEY_REPORTMACROS].FindAll(
+                foreach (CfgItem ki in AppSetting.ConfigRw.GetGoupItems(CfgFilterType.All)[ConfigFilesName.CONFIGKEY_REPORTMACROS].FindAll(
                     (item) =>
                     {
-                        return item.CfgKey.IndexOf( ConfigFilesName.CONFIGKEY_REPORTMACROSCFG) == 0;
+                        return item.Name.IndexOf( ConfigFilesName.CONFIGKEY_REPORTMACROSCFG) == 0;
                     }
                     ))
                 {
-                    string[] configs = ki.CfgValue.Split(new char[] { ',' });
+                    string[] configs = ki.Value.Split(new char[] { ',' });
                     for (int pi = 0; pi < configs.Length; pi++)
                     {
                         string item = configs[pi];
@@ -319,7 +317,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                         // Each macro name is looked up under the CONFIGKEY_REPORTMACROSCFG2
                         // prefix. Macros with no value are skipped and leave any existing
                         // parameter unchanged.
-                        string _CfgValue = (string)((ConfigRw)Model).GetValue(ConfigFilesName.CONFIGKEY_REPORTMACROSCFG2 + item);
+                        string _CfgValue = (string)AppSetting.ConfigRw.GetValue(ConfigFilesName.CONFIGKEY_REPORTMACROSCFG2 + item);
 
                         if (string.IsNullOrEmpty(_CfgValue))
                             continue;
@@ -339,7 +337,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             catch (Exception localException) {
                 // Any failure while filling parameters is logged and not rethrown, so the
                 // parameters set before the failure stay in place.
-                LogPrint.Error(localException);
+                RaldaZa.Framework.Core.LogHelper.LogError(localException);
             }
         }
 

@@ -11,8 +11,6 @@ using DevExpress.Spreadsheet;
 using Newtonsoft.Json.Linq;
 using RaldaZa.Framework;
 using Newtonsoft.Json;
-using RaldaZa.QD2013.DestClient.ClientProxy;
-using RaldaZa.QD2013.ReportPublish;
 using System.Drawing.Printing;
 using System.Xml.Linq;
 namespace RaldaZa.QD2013.Report.FastReport1
@@ -41,7 +39,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             }
             // Seeds the save dialog with a file name taken from the open document. A cancelled
             // dialog ends the export before any report is built.
-            qRssfbQsIca.FileName = (string)KVdaNZnan0HVhkMxTOpK(m_baseDocument);
+            qRssfbQsIca.FileName = (string)KVdaNZnan0HVhkMxTOpK(Document);
             if (qRssfbQsIca.ShowDialog() != DialogResult.OK)
                 return;
             PdfBinder pdf = new PdfBinder();
@@ -60,7 +58,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     var scheme = node.Tag as ReportItem;
                     if (scheme == null)
                         continue;
-                    xml = mJ2skucOtwp((XElement)scheme.Item);
+                    xml = mJ2skucOtwp(scheme.RelatedElement);
                     xml = (string)MGp6tdnauqcXRojg3ZB5(k2FxERna6Xbxq7wUrE6t(), HfvsRfnLsZDUeMHB1bms(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(175066), xml));
                     PreviewControl pre = new PreviewControl();
                     // A node is skipped when this check on its layout text fails. The skipped node
@@ -73,7 +71,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     // old layout.
                     tempRpt.LoadFromString(xml);
                     ReportViewHelper.RegisterData(tempRpt, scheme.Name);
-                    i4XskthD7ua(tempRpt, m_baseDocument as GcCatalog);
+                    i4XskthD7ua(tempRpt, Document as GcCatalog);
                     // Setting IsPrepared keeps the binder from treating each layout as unprepared.
                     tempRpt.IsPrepared = true;
                 }
@@ -85,7 +83,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 {
                     // Excel conversion reads the PDF file just written, so it must come after
                     // FillReport has finished.
-                    JJReportSevice.Convert2Excel(qRssfbQsIca.FileName);
+                    ReportViewHelper.ExportToXls(System.IO.Path.ChangeExtension(qRssfbQsIca.FileName, ".xlsx"), tempRpt);
                 }
                 Oa7skJ5EILe();
             }
@@ -186,7 +184,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 return false;
             };
             _generateDataHelper = new GenerateDataHelper();
-            nMD6QRn4lo2sNdaPIDR6(_generateDataHelper, m_baseDocument);
+            nMD6QRn4lo2sNdaPIDR6(_generateDataHelper, Workspace);
         }
         /// <summary>
         /// Rebuilds the scheme list, the report and its data for the current document, then selects
@@ -194,7 +192,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
         /// </summary>
         public override void RefreshData()
         {
-            if (kJ4Qg6n4FmorF0BuS9vX(m_baseDocument))
+            if (kJ4Qg6n4FmorF0BuS9vX(Document))
             {
                 A00stVS1ipP = new Dictionary<long, string>();
                 MmreWpn48CNFVj7qVqVd();
@@ -204,11 +202,11 @@ namespace RaldaZa.QD2013.Report.FastReport1
             UpdateSchemeIndex();
             using (WaitDialogChanger waitDialog = new WaitDialogChanger(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(498738), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(498768), null))
             {
-                if (m_baseDocument is Dxgc)
+                if (Document is Dxgc)
                 {
                     // For a Dxgc document with no report schemes, refresh stops early unless the
                     // condition on this line allows it to continue.
-                    if ((m_baseDocument.Detail as List<ReportScheme>).Count == 0 && !WLwKcon4eWgaZEIjdLJw())
+                    if (ReportSchemesHelper.GetDefaultSchemes(Document).Count == 0 && !WLwKcon4eWgaZEIjdLJw())
                         return;
                 }
 
@@ -223,13 +221,13 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 // The report scheme is reloaded into storage only under this comparison with the
                 // last document type. The type is then recorded so the next refresh compares
                 // against it.
-                if (s5fhFqnO7HUrNShxoxpi(m_baseDocument.GetType().ToString(), ibHst3hi6vL))
+                if (s5fhFqnO7HUrNShxoxpi(Document.GetType().ToString(), ibHst3hi6vL))
                 {
                     wSbl3jnORTKTBSBb45aY(qfmskZyL2K6(), false);
-                    dHostchcnj5 = EnsureReport(m_baseDocument, true);
-                    ReloadReportSchemeToDb1(dHostchcnj5, es7st1LZegf);
+                    dHostchcnj5 = ReportSchemesHelper.GetDefaultScheme(Document, true);
+                    ACFskTdwPv3(dHostchcnj5, es7st1LZegf);
                 }
-                ibHst3hi6vL = m_baseDocument.GetType().ToString();
+                ibHst3hi6vL = Document.GetType().ToString();
             }
 
             // A node that is already selected is shown directly. Otherwise the tree is walked to
@@ -237,16 +235,16 @@ namespace RaldaZa.QD2013.Report.FastReport1
             if (dJWFgrna8wxLOk9IHhlp(reportTreeView) != null)
                 Oa7skJ5EILe();
             else
-                VisitReportNodes(reportTreeView.Nodes);
+                SelectFirstReportItem(reportTreeView.Nodes);
 
             if (WLwKcon4eWgaZEIjdLJw())
-                jvPReBn4zk6pi4tgaHHq(DfrREXn4NqlcZ00wgm8P(m_baseDocument), false, false);
+                jvPReBn4zk6pi4tgaHHq(DfrREXn4NqlcZ00wgm8P(Document), false, false);
         }
         private void UpdateSchemeIndex()
         {
             // Computed before the early return, but only used when the index is chosen. The order
             // of the checks sets priority: index 2, then 3, then Category (1), then 0.
-            bool isCategory = xAQ20hna2VTMbWd7Hw5p(RJP3jxnvrUOrCL7I0WQN(m_baseDocument), "Category");
+            bool isCategory = xAQ20hna2VTMbWd7Hw5p(RJP3jxnvrUOrCL7I0WQN(Document), "Category");
             if (!opZ6A9nvjgsdfXxluNOB())
                 return;
             if (ePl8E6nv7wKpGAAryCm5())
@@ -262,23 +260,23 @@ namespace RaldaZa.QD2013.Report.FastReport1
         {
             // The selection handler is detached while the list is refilled, so clearing and
             // reselecting do not fire it. The finally block reattaches it even if loading throws.
-            toolStripComboBox.SelectedIndexChanged -= EdVst609bmI;
+            toolStripComboBox.SelectedIndexChanged -= tsCbFileNames_SelectedIndexChanged;
             try
             {
                 toolStripComboBox.Items.Clear();
                 int specifyIndex = -1;
-                string schemeName = (string)j67bHXnvq2A0l85xpt2M(m_baseDocument);
+                string schemeName = (string)j67bHXnvq2A0l85xpt2M(Document);
                 // Falls back to the document's filter when no scheme name is stored. If that is
                 // also empty, the first default scheme passing the check below is chosen.
                 if (string.IsNullOrEmpty(schemeName))
                 {
-                    schemeName = GetFilter(m_baseDocument);
+                    schemeName = GetFilterStyleName(Document);
                 }
-                List<ReportScheme> defaultSchemes = ReportSchemesHelper.GetDefaultSchemes(m_baseDocument);
+                List<ReportScheme> defaultSchemes = ReportSchemesHelper.GetDefaultSchemes(Document);
                 for (int i = 0; i < defaultSchemes.Count; i++)
                 {
                     ReportScheme reportScheme = defaultSchemes[i];
-                    toolStripComboBox.Items.Add(reportScheme.Title);
+                    toolStripComboBox.Items.Add(reportScheme.Name);
                     // Only the first match sets the index. Later titles are still added to the
                     // list.
                     if (specifyIndex != -1)
@@ -290,7 +288,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                             specifyIndex = i;
                         }
                     }
-                    else if (schemeName == reportScheme.Title)
+                    else if (schemeName == reportScheme.Name)
                     {
                         specifyIndex = i;
                     }
@@ -303,7 +301,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             }
             finally
             {
-                toolStripComboBox.SelectedIndexChanged += EdVst609bmI;
+                toolStripComboBox.SelectedIndexChanged += tsCbFileNames_SelectedIndexChanged;
             }
         }
     }

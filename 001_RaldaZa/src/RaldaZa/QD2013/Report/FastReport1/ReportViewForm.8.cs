@@ -1,16 +1,10 @@
 using RaldaZa.Framework;
 using RaldaZa.Framework.UIBase;
 using RaldaZa.QD2013.BLL;
-using RaldaZa.QD2013.BLL.Facade;
-using RaldaZa.QD2013.Grid;
-using RaldaZa.QD2013.Location;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.Common2;
 using RaldaZa.QD2013.Properties;
 using RaldaZa.QD2013.Report.GenerateData;
-using RaldaZa.QD2013.Resources;
 using RaldaZa.QD2013.Tools;
-using RaldaZa.QD2013.UI;
 using RaldaZa.QD2013.Utils;
 using DevExpress.XtraEditors;
 using FastReport.Export.Html;
@@ -66,7 +60,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     new Dictionary<string, string>
                     {
                         {"Style", "1"},
-                        {"Document", Convert.ToString(document.DocumentId)},
+                        {"Document", Convert.ToString(document.Ident)},
                         {"UserId", (string)n2hTfwnvCMU1cNHKUtIt(pl0gBJnvuBTknx0bC4Dw(document))}
                     });
             }

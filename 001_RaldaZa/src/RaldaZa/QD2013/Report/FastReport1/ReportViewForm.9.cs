@@ -12,10 +12,7 @@ using rRichTextBox;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPdfViewer;
 using System.IO;
-using RaldaZa.QD2013.Win.ReleaseUpdate;
-using RaldaZa.QD2013.Win.Export;
 using RaldaZa.Win;
-using RaldaZa.Win.Excel;
 using System.Data.SQLite;
 using ICSharpCode.SharpZipLib.Zip;
 
@@ -49,13 +46,13 @@ namespace RaldaZa.QD2013.Report.FastReport1
 
             try
             {
-                XElement report = (node.Tag as ReportItem)?.ReportData;
+                XElement report = (node.Tag as ReportItem)?.RelatedElement;
                 string strPath = mJ2skucOtwp(report);
                 strPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, string.Concat(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(175066), strPath));
 
                 // This path exports the preview's current report, so the template path computed
                 // above has no effect on the file written.
-                ReportExcel.SaveNewXls(this.oF9svrUk1y6.FileName, this.previewControl.Report);
+                ReportViewHelper.ExportToXls(this.oF9svrUk1y6.FileName, this.previewControl.Report);
 
                 if (!Util.DialogYesNo(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(517316), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139552)))
                     return;
@@ -91,7 +88,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
 
             try
             {
-                XElement report = (node.Tag as ReportItem)?.ReportData;
+                XElement report = (node.Tag as ReportItem)?.RelatedElement;
                 string strPath = mJ2skucOtwp(report);
                 strPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, string.Concat(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(175066), strPath));
 
@@ -111,11 +108,11 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     this.zn7sto8rsrI.Preview = this.previewControl;
                     this.zn7sto8rsrI.Prepare();
                     this.zn7sto8rsrI.ShowPrepared();
-                    ReportExcel.SaveXls(this.qRssfbQsIca.FileName, this.zn7sto8rsrI);
+                    ReportViewHelper.ExportToXls(this.qRssfbQsIca.FileName, this.zn7sto8rsrI);
                 }
                 else
                 {
-                    ReportExcel.SaveXls(this.qRssfbQsIca.FileName, this.previewControl.Report);
+                    ReportViewHelper.ExportToXls(this.qRssfbQsIca.FileName, this.previewControl.Report);
                 }
 
                 if (!Util.DialogYesNo(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(517986), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139552)))
@@ -230,9 +227,8 @@ namespace RaldaZa.QD2013.Report.FastReport1
             try
             {
                 string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(175066));
-                // The archive is only written when the target file already exists; a path to a new
-                // file returns without creating anything.
-                if (!File.Exists(zipFile))
+                // No file chosen (the save dialog was cancelled): nothing is written.
+                if (string.IsNullOrEmpty(zipFile))
                 {
                     return;
                 }

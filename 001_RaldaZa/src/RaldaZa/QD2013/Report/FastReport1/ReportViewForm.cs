@@ -7,30 +7,19 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using RaldaZa.Framework.ExcelEdit.DataInterface;
-using RaldaZa.QD2013.ModelView;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using RaldaZa.Framework.Beans;
-using RaldaZa.QD2013.ControlsViews;
 using System.Diagnostics.Contracts;
-using RaldaZa.Framework.Beans.Validation;
 using RaldaZa.Framework;
 using FastReport.Export;
 using System.Drawing.Printing;
 using System.IO.Compression;
-using RaldaZa.Framework.Utils;
-using ViewUtilities;
-using ViewUtilities.Base;
 using RaldaZa.QD2013.Model;
 using System.Diagnostics.CodeAnalysis;
 using RaldaZa.Framework.UIBase;
 using System.Windows.Forms.VisualStyles;
 using FastReport.Data;
 using RaldaZa.QD2013.Report.GenerateData;
-using RaldaZa.QD2013.Report.Scheme;
-using RaldaZa.QD2013.Utility.IntegrationUtility;
-using RaldaZa.QD2013.Report.Filter;
 using FastReport.Table;
 
 namespace RaldaZa.QD2013.Report.FastReport1
@@ -92,7 +81,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
         private ToolStripButton toolStripButton18;
         private SaveFileDialog saveFileDialog1;
         private SaveFileDialog saveFileDialog2;
-        private tZjkY9Nxn5nGFa0m7RQ.QivLZmNhKMHiFTPwAV6 filterView;
+        private PrintSetupControl filterView => printSetupControl;
         private ToolStripButton toolStripButton19;
         private ToolStripButton toolStripButton20;
         private ToolStripButton toolStripButton21;
@@ -154,7 +143,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
         {
             // This runs after component setup, so the button exists when it is hidden. If setup
             // threw before creating it, this line fails.
-            toolStripButton28.Visible = false;
+            previewButton21.Visible = false;
             _itemNames = new List<string>();
             FillItemNames();
         }
@@ -209,11 +198,11 @@ namespace RaldaZa.QD2013.Report.FastReport1
             // Only one build runs at a time: a build still in progress is cancelled and its report
             // aborted before a new one starts. The wait is capped at 2000 ms, so a build that
             // ignores cancellation can still be running when this build continues.
-            if (_cancellation != null && _runningBuilds > 0)
+            if (AVtsteFlM0L != null && y3mstWnuwoV > 0)
             {
-                _cancellation.Cancel();
-                _report.Abort();
-                _buildTask.Wait(2000);
+                AVtsteFlM0L.Cancel();
+                zn7sto8rsrI.Abort();
+                DOcstHufqcm.Wait(2000);
             }
             A882tlnLwNYCB8BdCxUG(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(498324));
             result = false;
@@ -222,9 +211,9 @@ namespace RaldaZa.QD2013.Report.FastReport1
             // the data store, so switching back to a project already built reuses its file instead
             // of copying again.
             long key = wBbBQVnLRx3kkOO6s1Ch(LAUXronLVOi414UTyKba(VcxqACnLQ6cAQotXHvjJ(this)));
-            if (_dataFileCache.ContainsKey(key))
+            if (A00stVS1ipP.ContainsKey(key))
             {
-                DataFilePath = _dataFileCache[key];
+                DataFilePath = A00stVS1ipP[key];
             }
             else
             {
@@ -251,14 +240,14 @@ namespace RaldaZa.QD2013.Report.FastReport1
 
             try
             {
-                ReportFilterItem entity = _filterItems.Find(new Predicate<ReportFilterItem>(NAGstmpYhdo));
+                ReportFilterItem entity = es7st1LZegf.Find(new Predicate<ReportFilterItem>(NAGstmpYhdo));
                 // A matching filter item with no style, or no matching item at all, falls back to
                 // the default report style.
                 string filename = entity?.ReportStyles;
                 // Data is generated only the first time a key is seen. A cached key reuses the
                 // data already written to its file, so a later change to the report style does not
                 // regenerate it.
-                if (!_dataFileCache.ContainsKey(key))
+                if (!A00stVS1ipP.ContainsKey(key))
                 {
                     tmoSYAnaEDfNqnpcrulc(_generateDataHelper, waiter, JMEwkonLPaKDpo8P4Ksg(), filename ?? _defaultReportStyle);
                 }
@@ -266,9 +255,9 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 result = true;
                 // The key is added only after generation returns without an exception, so a failed
                 // build leaves no cache entry and the next call copies and generates again.
-                if (!_dataFileCache.ContainsKey(key))
+                if (!A00stVS1ipP.ContainsKey(key))
                 {
-                    _dataFileCache.Add(key, DataFilePath);
+                    A00stVS1ipP.Add(key, DataFilePath);
                 }
             }
             catch (Exception ex)
@@ -306,6 +295,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             return string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(498698), ex, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(498716));
         }
 
+#if SECOND_COPY // another version's LoadReportTree, on report items with characteristic types, visibility and column indexes that the built ReportItem has not; the built one (ACFskTdwPv3) fills the tree through ReportTreeContext in ReportViewForm.13.cs
         /// <summary>
         /// Rebuilds the report tree from the scheme's groups. Each group's name is used as the
         /// characteristic filter for its items. Afterwards the node whose Name equals ReportName is
@@ -446,6 +436,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 reportTreeView.SelectedNode = theNode;
             }
         }
+#endif
 
         private string GetDataFile1Path()
         {
@@ -464,7 +455,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
         /// </summary>
         private void CreateDataFile()
         {
-            var d = Path.Combine(Application.StartupPath, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(175066), wvnXBYnaMNAh1mwR8qg5() == DataProvider.SQLite ? HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(515430) : HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(515408));
+            var d = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(175066), wvnXBYnaMNAh1mwR8qg5() == DataProvider.SQLite ? HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(515430) : HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(515408));
             var v = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 
             if (!File.Exists(d)) throw new Exception(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(515454));

@@ -32,6 +32,7 @@ namespace RaldaZa.QD2013.Report.GenerateData
             DataSourceConfig.Register();
             using (var conn = Open(DbFile ?? dataFile))
             {
+                WriteCatalogData(conn, FocusedCatalog ?? ActiveCatalog ?? (Workspace == null ? null : Workspace.ActiveCatalog));
                 foreach (DataElement data in DataSourceConfig.DataElements.Values)
                 {
                     if (string.IsNullOrEmpty(data.Sql)) continue;
@@ -41,6 +42,58 @@ namespace RaldaZa.QD2013.Report.GenerateData
                 }
             }
             IsGenerateData = true;
+        }
+
+        /// <summary>
+        /// 报表的基础数据：目录下的清单项（清单）及其造价汇总表的费用（造价汇总）
+        /// </summary>
+        private static void WriteCatalogData(SQLiteConnection conn, GcCatalog catalog)
+        {
+            Execute(conn, "DROP TABLE IF EXISTS [清单]");
+            Execute(conn, "CREATE TABLE [清单] (XH INTEGER, BH TEXT, MC TEXT, DW TEXT, SL REAL, DJ REAL, HJ REAL)");
+            Execute(conn, "DROP TABLE IF EXISTS [造价汇总]");
+            Execute(conn, "CREATE TABLE [造价汇总] (XH INTEGER, BH TEXT, MC TEXT, HJ REAL)");
+            if (catalog == null) return;
+            using (var tran = conn.BeginTransaction())
+            {
+                int xh = 0;
+                catalog.ForEachXmItems(x =>
+                {
+                    if (x.IsQdx())
+                        Insert(conn, "INSERT INTO [清单] VALUES (@XH, @BH, @MC, @DW, @SL, @DJ, @HJ)", ++xh, x.BH, x.MC, x.DW, x.SL, x.DJ, x.HJ);
+                });
+                xh = 0;
+                foreach (FyTable table in catalog.FyTables)
+                {
+                    if (table.FyType != FyTableType.FyZjhz) continue;
+                    foreach (FyItem fy in table.FyItems)
+                        Insert(conn, "INSERT INTO [造价汇总] VALUES (@XH, @BH, @MC, @HJ)", ++xh, fy.BH, fy.MC, fy.HJ);
+                }
+                tran.Commit();
+            }
+        }
+
+        private static void Insert(SQLiteConnection conn, string sql, params object[] values)
+        {
+            using (var cmd = new SQLiteCommand(sql, conn))
+            {
+                var names = System.Text.RegularExpressions.Regex.Matches(sql, "@[A-Z]+");
+                for (int i = 0; i < values.Length; i++)
+                    cmd.Parameters.Add(new SQLiteParameter(names[i].Value, values[i] ?? (object)System.DBNull.Value));
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// 报表的参数表达式：目录各计算变量的 名=值，以 $ 分隔
+        /// </summary>
+        public string MakeReportParamExpression(Document document, GcCatalog catalog)
+        {
+            if (catalog == null || catalog.CalcedInfo == null) return "";
+            var pairs = new System.Collections.Generic.List<string>();
+            foreach (var item in catalog.CalcedInfo.GetInfoItems())
+                pairs.Add(item.Code + "=" + item.Value);
+            return string.Join("$", pairs);
         }
 
         /// <summary>

@@ -1,0 +1,223 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList.Nodes;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.QDCommon;
+using RaldaZa.QD2013.Report.FastReport1;
+using RaldaZa.UIControl;
+using Xunit;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // The report page of a document and its 报表.* commands, as the program opens them after a
+    // (study-edition) login: the page is added to the document's workspace and shows the unit
+    // project's reports from the report set that ships beside the program.
+    public class ReportTests
+    {
+        const string BillReport = "分部分项工程量清单";
+
+        static IEnumerable<Control> All(Control control)
+        {
+            foreach (Control c in control.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c))
+                    yield return d;
+            }
+        }
+
+        // A document whose unit project has two bill items (and a quota line under the first).
+        static Document Project(out Dwgc unit)
+        {
+            var doc = DocumentModelTests.NewProject(out var qd, out _, out _);
+            unit = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            qd.MC = "Earthwork";
+            qd.DW = "m3";
+            var wall = unit.XmItems.NewItem();
+            wall.XmType = XmElementType.Qdx;
+            wall.BH = "010401001001";
+            wall.MC = "Brick wall";
+            wall.SL = 25.5;
+            return doc;
+        }
+
+        // Logs in as the program does after a successful sign-in (study edition, which may output
+        // reports), runs the job on the report page of the document, then signs out again.
+        static void OnReportPage(Document doc, Dwgc unit, Action<DocumentWorkspace, ReportViewForm> job)
+        {
+            AppStart.Init(_ => { });
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            UserInfo.IsLogin = true;
+            UserInfo.IsStudyVersion = true;
+            try
+            {
+                using (var window = new AppWorkspace1())
+                {
+                    window.Show();
+                    var ws = window.AddNewDocumentWorkspace();
+                    ws.InitDocument(doc);
+                    window.ActiveDocumentWorkspace = ws;
+                    ws.ActiveCatalog = unit;
+                    var view = new ReportViewForm();
+                    ws.AddExpansionView("报表", view);
+                    job(ws, view);
+                    window.RemoveDocumentWorkspace(ws);
+                    window.Close();
+                }
+            }
+            finally
+            {
+                UserInfo.IsLogin = false;
+                UserInfo.IsStudyVersion = false;
+                Environment.CurrentDirectory = cwd;
+            }
+        }
+
+        static string[] ReportList(ReportViewForm view)
+        {
+            var tree = All(view).OfType<TreeView>().Single();
+            var list = new List<string>();
+            void Walk(TreeNodeCollection nodes, string path)
+            {
+                foreach (TreeNode n in nodes)
+                {
+                    list.Add(path + n.Text);
+                    Walk(n.Nodes, path + n.Text + "/");
+                }
+            }
+            Walk(tree.Nodes, "");
+            return list.ToArray();
+        }
+
+        // The rows the preview shows, once the report page has built them on its data task.
+        static string[] PreviewRows(ReportViewForm view)
+        {
+            var grid = Wait(() => All(view).OfType<DataGridView>().FirstOrDefault(g => g.Rows.Count > 0));
+            return grid.Rows.Cast<DataGridViewRow>()
+                .Select(r => $"{r.Cells["BH"].Value}|{r.Cells["MC"].Value}|{r.Cells["SL"].Value}").ToArray();
+        }
+
+        static T Wait<T>(Func<T> found) where T : class
+        {
+            var watch = Stopwatch.StartNew();
+            T result;
+            while ((result = found()) == null && watch.ElapsedMilliseconds < 20000)
+                Application.DoEvents();
+            Assert.NotNull(result);
+            return result;
+        }
+
+        // Ticks the named report under the unit project in the batch-output window and outputs.
+        static void OutputBillReportOf(Dwgc unit, MultiOutFrm frm)
+        {
+            var tree = All(frm).OfType<cxTreeListPlus>().Single();
+            TreeListNode unitNode = null;
+            void Find(TreeListNodes nodes)
+            {
+                foreach (TreeListNode n in nodes)
+                {
+                    if (n.Tag == unit) unitNode = n;
+                    Find(n.Nodes);
+                }
+            }
+            Find(tree.Nodes);
+            unitNode.Nodes.Cast<TreeListNode>().Single(n => (n.Tag as ReportItem)?.Name == BillReport).Checked = true;
+            All(frm).OfType<Button>().Single(b => b.Text == "导  出").PerformClick();
+        }
+
+        [Fact]
+        public void ReportPage_ListsTheReportSet_PreviewOfTheBillReportShowsTheUnitsBillItems()
+        {
+            var doc = Project(out var unit);
+            OnReportPage(doc, unit, (ws, view) =>
+            {
+                Assert.Same(view, ws.ActiveExpansionView);
+                Assert.Equal(new[] { "报表", "报表/单位工程", "报表/单位工程/" + BillReport, "报表/单位工程/造价汇总表" }, ReportList(view));
+                Assert.Equal(BillReport, All(view).OfType<TreeView>().Single().SelectedNode.Text);
+                Assert.Equal(new[] { "010101001001|Earthwork|10", "010401001001|Brick wall|25.5" }, PreviewRows(view));
+            });
+        }
+
+        [Fact]
+        public void BatchOutput_ToExcelWritesTheBillItemsWorkbook_ToPdfWritesAPdf_NoReportTickedIsRefused()
+        {
+            var doc = Project(out var unit);
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            doc.FileName = Path.Combine(dir, "P.qd");
+            OnReportPage(doc, unit, (ws, view) =>
+            {
+                Assert.True(CommandJobTests.Run<MultiOutFrm>(() => view.InvokeAction("报表.批量导出Excel"), f => OutputBillReportOf(unit, f)));
+                using (var stream = File.OpenRead(Path.Combine(dir, "P.xlsx")))
+                {
+                    ISheet sheet = new XSSFWorkbook(stream).GetSheetAt(0);
+                    var head = sheet.GetRow(0).Cells.Select(c => c.StringCellValue).ToList();
+                    string Cell(int row, string column) => sheet.GetRow(row).GetCell(head.IndexOf(column)).ToString();
+                    Assert.Equal(3, sheet.PhysicalNumberOfRows);
+                    Assert.Equal(new[] { "010101001001", "Earthwork", "10" }, new[] { Cell(1, "BH"), Cell(1, "MC"), Cell(1, "SL") });
+                    Assert.Equal(new[] { "010401001001", "Brick wall", "25.5" }, new[] { Cell(2, "BH"), Cell(2, "MC"), Cell(2, "SL") });
+                }
+
+                Assert.True(CommandJobTests.Run<MultiOutFrm>(() => view.InvokeAction("报表.批量导出Pdf"), f => OutputBillReportOf(unit, f)));
+                var pdf = File.ReadAllBytes(Path.Combine(dir, "P.pdf"));
+                Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(pdf, 0, 4));
+
+                // Output with no report ticked: the window says so and writes nothing.
+                File.Delete(Path.Combine(dir, "P.pdf"));
+                string refusal = null;
+                Assert.True(CommandJobTests.Run<MultiOutFrm>(() => view.InvokeAction("报表.批量导出Pdf"), f =>
+                {
+                    using (var timer = new Timer { Interval = 20 })
+                    {
+                        timer.Tick += (s, e) =>
+                        {
+                            var box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && x != f);
+                            if (box == null) return;
+                            refusal = All(box).Select(c => c.Text).FirstOrDefault(t => t.Contains("报表")) ?? box.Text;
+                            box.Close();
+                        };
+                        timer.Start();
+                        All(f).OfType<Button>().Single(b => b.Text == "导  出").PerformClick();
+                    }
+                    f.Close();
+                }));
+                Assert.NotNull(refusal);
+                Assert.False(File.Exists(Path.Combine(dir, "P.pdf")));
+            });
+        }
+        // Answers the program's open or save file dialog with a path, as a user types it and confirms.
+        static void ChooseFile(Form dialog, string path)
+        {
+            All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            ((Button)dialog.AcceptButton).PerformClick();
+        }
+
+        [Fact]
+        public void ReportSolution_ExportedThenImported_GivesBackTheSameReportSet()
+        {
+            var doc = Project(out var unit);
+            string zip = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".zip");
+            string reports = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "s175066", "报表", "单位工程");
+            string bill = Path.Combine(reports, BillReport + ".frx");
+            string template = File.ReadAllText(bill);
+            OnReportPage(doc, unit, (ws, view) =>
+            {
+                var list = ReportList(view);
+                Assert.True(CommandJobTests.Run<Form>(() => view.InvokeAction("报表.导出报表解决方案"), f => ChooseFile(f, zip)));
+                Assert.True(File.Exists(zip));
+
+                File.Delete(bill);
+                Assert.True(CommandJobTests.Run<Form>(() => view.InvokeAction("报表.导入报表解决方案"), f => ChooseFile(f, zip)));
+                Assert.Equal(template, File.ReadAllText(bill));
+                Assert.Equal(list, ReportList(view));
+            });
+        }
+    }
+}
