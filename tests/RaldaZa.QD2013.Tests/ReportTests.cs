@@ -114,22 +114,29 @@ namespace RaldaZa.QD2013.Tests
             return result;
         }
 
-        // Ticks the named report under the unit project in the batch-output window and outputs.
-        static void OutputBillReportOf(Dwgc unit, MultiOutFrm frm)
+        // Ticks the bill report under each of the unit projects in the batch-output window and outputs.
+        static void OutputBillReportOf(MultiOutFrm frm, params Dwgc[] units)
         {
             var tree = All(frm).OfType<cxTreeListPlus>().Single();
-            TreeListNode unitNode = null;
-            void Find(TreeListNodes nodes)
+            void Tick(TreeListNodes nodes)
             {
                 foreach (TreeListNode n in nodes)
                 {
-                    if (n.Tag == unit) unitNode = n;
-                    Find(n.Nodes);
+                    if (units.Contains(n.Tag))
+                        n.Nodes.Cast<TreeListNode>().Single(r => (r.Tag as ReportItem)?.Name == BillReport).Checked = true;
+                    Tick(n.Nodes);
                 }
             }
-            Find(tree.Nodes);
-            unitNode.Nodes.Cast<TreeListNode>().Single(n => (n.Tag as ReportItem)?.Name == BillReport).Checked = true;
+            Tick(tree.Nodes);
             All(frm).OfType<Button>().Single(b => b.Text == "导  出").PerformClick();
+        }
+
+        static string[] SheetRows(ISheet sheet)
+        {
+            var head = sheet.GetRow(0).Cells.Select(c => c.StringCellValue).ToList();
+            string Cell(IRow row, string column) => row.GetCell(head.IndexOf(column)).ToString();
+            return Enumerable.Range(1, sheet.LastRowNum).Select(i => sheet.GetRow(i))
+                .Select(r => $"{Cell(r, "BH")}|{Cell(r, "MC")}|{Cell(r, "SL")}").ToArray();
         }
 
         [Fact]
@@ -154,18 +161,15 @@ namespace RaldaZa.QD2013.Tests
             doc.FileName = Path.Combine(dir, "P.qd");
             OnReportPage(doc, unit, (ws, view) =>
             {
-                Assert.True(CommandJobTests.Run<MultiOutFrm>(() => view.InvokeAction("报表.批量导出Excel"), f => OutputBillReportOf(unit, f)));
+                Assert.True(CommandJobTests.Run<MultiOutFrm>(() => view.InvokeAction("报表.批量导出Excel"), f => OutputBillReportOf(f, unit)));
                 using (var stream = File.OpenRead(Path.Combine(dir, "P.xlsx")))
                 {
-                    ISheet sheet = new XSSFWorkbook(stream).GetSheetAt(0);
-                    var head = sheet.GetRow(0).Cells.Select(c => c.StringCellValue).ToList();
-                    string Cell(int row, string column) => sheet.GetRow(row).GetCell(head.IndexOf(column)).ToString();
-                    Assert.Equal(3, sheet.PhysicalNumberOfRows);
-                    Assert.Equal(new[] { "010101001001", "Earthwork", "10" }, new[] { Cell(1, "BH"), Cell(1, "MC"), Cell(1, "SL") });
-                    Assert.Equal(new[] { "010401001001", "Brick wall", "25.5" }, new[] { Cell(2, "BH"), Cell(2, "MC"), Cell(2, "SL") });
+                    var book = new XSSFWorkbook(stream);
+                    Assert.Equal(1, book.NumberOfSheets);
+                    Assert.Equal(new[] { "010101001001|Earthwork|10", "010401001001|Brick wall|25.5" }, SheetRows(book.GetSheetAt(0)));
                 }
 
-                Assert.True(CommandJobTests.Run<MultiOutFrm>(() => view.InvokeAction("报表.批量导出Pdf"), f => OutputBillReportOf(unit, f)));
+                Assert.True(CommandJobTests.Run<MultiOutFrm>(() => view.InvokeAction("报表.批量导出Pdf"), f => OutputBillReportOf(f, unit)));
                 var pdf = File.ReadAllBytes(Path.Combine(dir, "P.pdf"));
                 Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(pdf, 0, 4));
 
@@ -192,6 +196,35 @@ namespace RaldaZa.QD2013.Tests
                 Assert.False(File.Exists(Path.Combine(dir, "P.pdf")));
             });
         }
+        // Each unit project's data is generated for it: a second unit in the same output gets its own
+        // items, not the first unit's.
+        [Fact]
+        public void BatchOutput_OfTwoUnitProjects_GivesEachUnitsBillItems()
+        {
+            var doc = Project(out var unit);
+            var other = ((Dxgc)doc.Catalogs[0]).NewItem();
+            other.Name = "V";
+            var pile = other.XmItems.NewItem();
+            pile.XmType = XmElementType.Qdx;
+            pile.BH = "010301001001";
+            pile.MC = "Pile";
+            pile.SL = 8;
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            doc.FileName = Path.Combine(dir, "P.qd");
+            OnReportPage(doc, unit, (ws, view) =>
+            {
+                Assert.True(CommandJobTests.Run<MultiOutFrm>(() => view.InvokeAction("报表.批量导出Excel"), f => OutputBillReportOf(f, unit, other)));
+                using (var stream = File.OpenRead(Path.Combine(dir, "P.xlsx")))
+                {
+                    var book = new XSSFWorkbook(stream);
+                    Assert.Equal(2, book.NumberOfSheets);
+                    Assert.Equal(new[] { "010101001001|Earthwork|10", "010401001001|Brick wall|25.5" }, SheetRows(book.GetSheetAt(0)));
+                    Assert.Equal(new[] { "010301001001|Pile|8" }, SheetRows(book.GetSheetAt(1)));
+                }
+            });
+        }
+
         // Answers the program's open or save file dialog with a path, as a user types it and confirms.
         static void ChooseFile(Form dialog, string path)
         {
@@ -200,7 +233,7 @@ namespace RaldaZa.QD2013.Tests
         }
 
         [Fact]
-        public void ReportSolution_ExportedThenImported_GivesBackTheSameReportSet()
+        public void ReportSolution_ExportedThenImported_GivesBackTheSameReportSet_DefaultSetRestoresALostReport()
         {
             var doc = Project(out var unit);
             string zip = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".zip");
@@ -217,6 +250,11 @@ namespace RaldaZa.QD2013.Tests
                 Assert.True(CommandJobTests.Run<Form>(() => view.InvokeAction("报表.导入报表解决方案"), f => ChooseFile(f, zip)));
                 Assert.Equal(template, File.ReadAllText(bill));
                 Assert.Equal(list, ReportList(view));
+
+                // The default set, shipped with the province's settings, restores a lost report too.
+                File.Delete(bill);
+                Assert.True(CommandJobTests.Run<Form>(() => view.InvokeAction("报表.恢复默认报表"), null));
+                Assert.Equal(template, File.ReadAllText(bill));
             });
         }
     }

@@ -136,7 +136,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
 		/// </summary>
 		private string CreateFile()
 		{
-			string sourceFile = Path.Combine(Application.StartupPath, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(175066), GetDataProvider() == DataProvider.SQLite ? HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(515430) : HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(515408));
+			string sourceFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(175066), GetDataProvider() == DataProvider.SQLite ? HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(515430) : HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(515408));
 			string text = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 			if (!File.Exists(sourceFile))
 			{

@@ -120,7 +120,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
         }
 
         /// <summary>
-        /// 逐个单位工程（目录节点）取数，其下勾选的报表依次装入、登记数据与公共参数后接着准备；
+        /// 逐个目录节点取该目录的数据，其下勾选的报表依次装入、登记数据与公共参数后接着准备；
         /// Excel、PDF 输出时建立对应的装订器
         /// </summary>
         private void OutPutExcle(TreeListNodes nodes, OutPutType type)
@@ -141,7 +141,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 List<ReportItem> items = GetTagInfoByNode(node);
                 if (items.Count > 0)
                 {
-                    getData(null, catalog, report1);
+                    SetDatasourcePath(GetCatalogData(catalog));
                     foreach (ReportItem item in items)
                     {
                         var name = new cwh { name = (string)GetItemName(item) };
@@ -161,6 +161,28 @@ namespace RaldaZa.QD2013.Report.FastReport1
         }
 
         private bool prepared;
+
+        /// <summary>
+        /// 单位的报表数据库：每个目录一份（按标识记在共用的字典里），首次输出时复制空库并由数据生成器写入该目录的数据
+        /// </summary>
+        private string GetCatalogData(GcCatalog catalog)
+        {
+            long id = GetIdent(catalog);
+            string path;
+            if (localExpDictionary.TryGetValue(id, out path))
+                return path;
+            path = CreateFile();
+            var helper = new RaldaZa.QD2013.Report.GenerateData.GenerateDataHelper();
+            SetWorkspace(helper, documentWorkspace);
+            InitDb(helper, path);
+            SetIsGenerateData(helper, false);
+            SetFocusedCatalog(helper, catalog);
+            SetActiveCatalog(helper, catalog);
+            SetPrintSetup(helper, PrintSetup);
+            GenerateData(helper, null, path, ReportStyles);
+            localExpDictionary.Add(id, path);
+            return path;
+        }
 
         /// <summary>报表文件：程序旁的报表目录下，报表所在分组、报表名（方案中没有文件名时为 名称.frx）</summary>
         private string GetReportFile(ReportItem item)
