@@ -74,13 +74,21 @@ namespace RaldaZa.QD2013.Tests
             button.PerformClick();
         }
 
-        // Answers the save-file dialog (Mono's: a file-type box, then the file-name box) with the given path.
+        // Answers the save-file dialog (Mono's: a file-type box, then the file-name box) with the given path. Mono lists
+        // the dialog's folder on a worker thread that posts to the dialog, so the answer waits for the listing of
+        // the (empty) folder the test runs in.
         static void SaveAs(Form dialog, string path)
         {
-            var boxes = new System.Collections.Generic.List<ComboBox>();
-            Walk(dialog, c => { if (c.GetType() == typeof(ComboBox)) boxes.Add((ComboBox)c); });
-            boxes.Last().Text = path;
-            Click(dialog, "Save");
+            var wait = new Timer { Interval = 300 };
+            wait.Tick += (s, e) =>
+            {
+                wait.Dispose();
+                var boxes = new System.Collections.Generic.List<ComboBox>();
+                Walk(dialog, c => { if (c.GetType() == typeof(ComboBox)) boxes.Add((ComboBox)c); });
+                boxes.Last().Text = path;
+                Click(dialog, "Save");
+            };
+            wait.Start();
         }
 
         // Runs a command whose modal dialogs are answered in turn; a dialog beyond the answers fails the test.
@@ -89,6 +97,8 @@ namespace RaldaZa.QD2013.Tests
             var seen = new System.Collections.Generic.List<Form>();
             Form extra = null;
             bool result;
+            string current = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "BidFileTests")).FullName;
             using (var timer = new Timer { Interval = 20 })
             {
                 timer.Tick += (s, e) =>
@@ -100,7 +110,14 @@ namespace RaldaZa.QD2013.Tests
                     else { extra = extra ?? f; f.Close(); }
                 };
                 timer.Start();
-                result = ws.InvokeAction(cmd);
+                try
+                {
+                    result = ws.InvokeAction(cmd);
+                }
+                finally
+                {
+                    Environment.CurrentDirectory = current;
+                }
             }
             Assert.True(extra == null, "unexpected dialog " + extra?.Text);
             Assert.Equal(answers.Length, seen.Count);

@@ -19,12 +19,23 @@ namespace RaldaZa.QD2013
         // 云南导则格式文件：isForYn 时写云南电子文件的标记，type 为导出类型（招标工程量清单、控制价、投标报价）
         protected internal static bool ExportYnGuideline(IDocumentWorkspace workspace, string name, bool isForYn, FjDzType type)
         {
+            return Export(workspace, name, type, null, isForYn);
+        }
+
+        // 按导出类型写文件，fileName 为对话框中默认的文件名（没有时用 name）
+        protected static bool Export(IDocumentWorkspace workspace, string name, FjDzType type, string fileName)
+        {
+            return Export(workspace, name, type, fileName, false);
+        }
+
+        private static bool Export(IDocumentWorkspace workspace, string name, FjDzType type, string fileName, bool isForYn)
+        {
             if (workspace == null || workspace.Document == null)
                 return false;
-            string fileName = ChooseExportFile(workspace, name);
-            if (fileName == null)
+            string path = ChooseExportFile(workspace, string.IsNullOrEmpty(fileName) ? name : fileName);
+            if (path == null)
                 return false;
-            new 云南导则导出().ExportToFile(workspace, fileName, isForYn, type);
+            new 云南导则导出().ExportToFile(workspace, path, isForYn, type);
             return true;
         }
 
