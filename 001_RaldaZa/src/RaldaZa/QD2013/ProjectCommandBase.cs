@@ -72,12 +72,6 @@ namespace RaldaZa.QD2013
 
     public abstract class CommandBase : ProjectCommandBase
     {
-        // 重庆招标工程量清单 所调：与另一份同名命令的 ExportBoq 同形
-        protected void eZgA7shZdKr(IDocumentWorkspace workspace, string name, FjDzType type)
-        {
-            ExportBoq(workspace, name, type);
-        }
-
         // 招标清单(含定额)(公布用) 所调：与 招标清单(公布用) 的 ExportTenderList 同形
         protected void I8xA7gR6xnJ(IDocumentWorkspace workspace, string name, FjDzType type)
         {
