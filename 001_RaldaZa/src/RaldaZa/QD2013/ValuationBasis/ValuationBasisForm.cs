@@ -29,11 +29,15 @@ namespace RaldaZa.QD2013.ValuationBasis
             LoadWjTzInfo();
         }
 
-        /// <summary>重新读取文件调整项目，勾选已执行的</summary>
+        /// <summary>列出文件调整项目（本工程第一次显示时读取），勾选已执行的</summary>
         public void LoadWjTzInfo()
         {
-            WjtzHelper.Document = Workspace == null ? null : Workspace.Document as Document;
-            WjtzHelper.LoadWjtzXms();
+            Document doc = Workspace == null ? null : Workspace.Document;
+            if (WjtzHelper.Document != doc || WjtzHelper.WjtzXms.Count == 0)
+            {
+                WjtzHelper.Document = doc;
+                WjtzHelper.LoadWjtzXms();
+            }
             mi根据当前时间.Text = string.Format("执行当前时间{0:yyyy-MM-dd}使用的文件", DateTime.Today);
             lvWjtz.BeginUpdate();
             lvWjtz.Items.Clear();

@@ -1,0 +1,185 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.QDBusiness;
+using RaldaZa.QD2013.QDCommon;
+using RaldaZa.QD2013.ValuationBasis;
+using RaldaZa.QD2013.材料汇总;
+using RaldaZa.QD2013.装材汇总.Forms;
+using Xunit;
+using static RaldaZa.QD2013.Tests.CommandJobTests;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // The material pages as the program opens them: the material summary page with its commands on
+    // the grid's menu, the installation-material and valuation-basis commands by name.
+    public class MaterialPageTests
+    {
+        // The unit project's material summary page, opened on a project whose one quota line uses
+        // cement (3 per quota, quota quantity 2, price 4) and a labour row.
+        static DocumentWorkspace SummaryPage(out MaterialSummaryYgForm view, out HLItem cement, out HLItem labour)
+        {
+            var doc = DocumentModelTests.NewProject(out _, out var de, out cement);
+            labour = de.HLItems.NewItem();
+            labour.BH = "R1";
+            labour.MC = "Worker";
+            labour.LB = "人工";
+            labour.SL = 1;
+            labour.DJ = 100;
+            var ws = Open(doc);
+            view = new MaterialSummaryYgForm();
+            ws.AddExpansionView("材料汇总", view);
+            ws.ActiveCatalog = doc.Catalogs[0].Catalogs[0];
+            return ws;
+        }
+
+        static string[] Names(MaterialSummaryYgForm view) => view.tlMain.Nodes.Select(n => n.GetDisplayText(view.tlMain.Columns["Mc"])).ToArray();
+
+        static void Select(MaterialSummaryYgForm view, int row)
+        {
+            view.tlMain.Selection.Clear();
+            view.tlMain.Selection.Add(view.tlMain.Nodes[row]);
+            view.tlMain.FocusedNode = view.tlMain.Nodes[row];
+        }
+
+        // Clicks the grid's menu item, which runs its command; the first dialog goes to answer.
+        static void Menu(MaterialSummaryYgForm view, string text, Action<Form> answer)
+        {
+            Run(() => { view.tlMain.ContextMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == text).PerformClick(); return true; }, answer);
+        }
+
+        [Fact]
+        public void SummaryPage_ListsTheUnitProjectsMaterials_TheLabourNodeOnlyLabour()
+        {
+            using (var ws = SummaryPage(out var view, out _, out _))
+            {
+                Assert.Equal(new[] { "Cement", "Worker" }, Names(view));
+                var tree = (TreeView)view.Controls.Find("treeViewFilter", true).Single();
+                Assert.Equal(5, tree.Nodes.Count);
+                tree.SelectedNode = tree.Nodes[1];
+                ws.RefreshActiveExpansionView(false);
+                Assert.Equal(new[] { "Worker" }, Names(view));
+                tree.SelectedNode = tree.Nodes[0];
+                ws.RefreshActiveExpansionView(false);
+                Assert.Equal(2, view.tlMain.Nodes.Count);
+            }
+        }
+
+        [Fact]
+        public void MarketPriceEqualsTaxPrice_ConfirmedTakesTheTaxInclusivePrice_RefusedKeepsIt_UndoRestores()
+        {
+            using (var ws = SummaryPage(out var view, out var cement, out _))
+            {
+                cement.SHDJ = 5;
+                ws.RefreshActiveExpansionView(false);
+                Select(view, 0);
+                Menu(view, "市场价等于含税价", f => f.DialogResult = DialogResult.No);
+                Assert.Equal(4, cement.DJ);
+                Menu(view, "市场价等于含税价", f => f.DialogResult = DialogResult.Yes);
+                Assert.Equal(5, cement.DJ);
+                Assert.Equal(5, view.GetClHzList()[0].DJ);
+                // 合价 = quantity 3 x 2 at the new price
+                Assert.Equal(30, view.GetClHzList()[0].HJ);
+                ws.UnDo();
+                Assert.Equal(4, cement.DJ);
+            }
+        }
+
+        [Fact]
+        public void CostAnalysis_ShowsTheItemsUsingTheSelectedMaterialWithTheirAmounts()
+        {
+            using (var ws = SummaryPage(out var view, out _, out _))
+            {
+                Select(view, 0);
+                Menu(view, "成本分析", null);
+                var form = Application.OpenForms.OfType<相关项目合计窗体>().Single();
+                try
+                {
+                    var rows = form.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().ToList();
+                    Assert.Equal(2, rows.Count);
+                    Assert.Equal(new[] { "Cement", "6", "24" }, new[] { rows[0].Text, rows[0].SubItems[4].Text, rows[0].SubItems[5].Text });
+                    Assert.Equal("24", rows[1].SubItems[5].Text);
+                }
+                finally
+                {
+                    form.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void LoadInfoPrices_WithNoRowChecked_IsRefused_TheOnlineServiceRefusesTheCheckedRows()
+        {
+            using (var ws = SummaryPage(out var view, out _, out _))
+            {
+                string said = null;
+                Assert.True(Run<Form>(ws, "材料汇总.批量载入信息价", f => { said = f.Text; f.Close(); }));
+                Assert.NotNull(said);
+                view.GetClHzList()[0].IsChecked = 1;
+                Assert.True(Run<Form>(ws, "材料汇总.批量载入信息价", f => f.Close()));
+                Assert.Equal("", view.on);
+                Assert.Empty(ws.History.UndoStack);
+            }
+        }
+
+        [Fact]
+        public void HaulDistance_SetsTheTransportRateOfTheChosenMaterial_CancelKeepsIt()
+        {
+            var doc = new Document { Name = "P" };
+            var dw = doc.NewItem().NewItem();
+            var fx = (Fxgc)dw.NewItem();
+            var pipe = fx.ZpsZcItems.NewItem();
+            var cable = fx.ZpsZcItems.NewItem();
+            doc.OnAfterNewDocument();
+            using (var ws = Open(doc))
+            {
+                var view = new 装材汇总Form();
+                ws.AddExpansionView("装材汇总", view);
+                ws.ActiveCatalog = fx;
+                void Set(decimal rate, string button) => Assert.True(Run<Form>(ws, "装材汇总.运距设置", f =>
+                {
+                    var pnl = f.Controls[0];
+                    pnl.Controls.OfType<NumericUpDown>().Single().Value = rate;
+                    pnl.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick();
+                }));
+                Set(3, "取消");
+                Assert.Equal(new[] { 0.0, 0.0 }, new[] { pipe.YzfRate, cable.YzfRate });
+                Assert.False(view.IsChange);
+                Set(3, "确定");
+                // the focused first row is the chosen one
+                Assert.Equal(new[] { 3.0, 0.0 }, new[] { pipe.YzfRate, cable.YzfRate });
+                Assert.True(view.IsChange);
+            }
+        }
+
+        [Fact]
+        public void FileAdjustByCurrentDate_ExecutesTheLatestAdjustmentDueByToday_NotALaterOne()
+        {
+            string dir = QdPath.GetGcWjTzFile();
+            string file = Path.Combine(dir, "MaterialPageTests.xml");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(file, "<Wjtzs>" +
+                "<Wjtz ID='a' Name='Old' Group='g' PerformDate='" + DateTime.Today.AddDays(-9).ToString("yyyy-MM-dd") + "'/>" +
+                "<Wjtz ID='b' Name='Due' Group='g' PerformDate='" + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + "'/>" +
+                "<Wjtz ID='c' Name='Later' Group='g' PerformDate='" + DateTime.Today.AddDays(5).ToString("yyyy-MM-dd") + "'/></Wjtzs>");
+            try
+            {
+                using (var ws = Open(DocumentModelTests.NewProject(out _, out _, out _)))
+                {
+                    var view = new ValuationBasisForm();
+                    ws.AddExpansionView("计价依据", view);
+                    ws.ActiveCatalog = ws.Document.Catalogs[0].Catalogs[0];
+                    view.LoadWjTzInfo();
+                    Assert.True(Run(ws, "计价依据.根据当前时间执行文件调整"));
+                    Assert.Equal(new[] { "Due" }, WjtzHelper.WjtzXms.Where(x => x.IsExec).Select(x => x.Name));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+    }
+}
