@@ -8,19 +8,12 @@ using System.Windows.Forms;
 using RaldaZa.QD2013.Common;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.工具类.ClHz;
-using RaldaZa.QD2013.Model.工具类.文本;
 using RaldaZa.QD2013. 材料汇总.主要材料价格表;
-using RaldaZa.QD2013.Spread;
-using RaldaZa.QD2013.UI.计价加载窗口;
 using RaldaZa.UIControl;
-using RaldaZa.UIControl.Util;
-using RaldaZa.Util.ExtensionMethod;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using SpreadDevelopUtil;
-using SpreadDevelopUtil.Extension;
 #endregion
 namespace RaldaZa.QD2013.材料汇总
 {

@@ -3,19 +3,13 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.Untile;
-using RaldaZa.QD2013.材料汇总.BaseForms;
 using RaldaZa.QD2013.材料汇总.主要材料价格表;
-using RaldaZa.QD2013.材料汇总.其他材料表;
 using RaldaZa.QD2013.材料汇总.主要材料价格表.Forms;
-using RaldaZa.QD2013.材料汇总.主要材料价格表.island;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.Model.工具类.ClHz;
 using RaldaZa.UIControl;
 using RaldaZa.Framework.Common;
-using RaldaZa.QD2013.材料汇总.主要材料汇总表;
-using RaldaZa.QD2013.Model.Enum;
 
 namespace RaldaZa.QD2013.材料汇总 {
     public partial class NewZyClPriceTableFrom : BaseClExpansionForm, IZyclPriceView {

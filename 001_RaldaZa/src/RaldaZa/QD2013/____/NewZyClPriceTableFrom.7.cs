@@ -1,11 +1,8 @@
 using RaldaZa.QD2013.DAL;
-using RaldaZa.QD2013.Forms;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.工具类;
 using RaldaZa.QD2013.Model.工具类.ClHz;
 using RaldaZa.UIControl;
-using RaldaZa.UIControl.Treelist;
-using RaldaZa.工具包;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;

@@ -9,10 +9,8 @@ using RaldaZa.QD2013.Model;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.QD2013.Model.工具类.ClHz;
-using RaldaZa.QD2013.Model.新清单;
 using RaldaZa.QD2013.材料汇总.主要材料价格表;
 using RaldaZa.QD2013.材料汇总.主要材料价格表.Forms;
-using RaldaZa.QD2013.Utility;
 using RaldaZa.UIControl;
 
 namespace RaldaZa.QD2013.材料汇总

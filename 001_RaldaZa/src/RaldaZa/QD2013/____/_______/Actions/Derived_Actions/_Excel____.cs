@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using RaldaZa.QD2013.Excel;
 using RaldaZa.QD2013.材料汇总.Helper;
 using RaldaZa.QD2013.材料汇总.主要材料价格表.Forms;
 using RaldaZa.QD2013.Model;
