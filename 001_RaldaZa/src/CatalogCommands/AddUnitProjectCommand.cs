@@ -31,15 +31,15 @@ namespace CatalogCommands
                 throw new Exception(StringResources.cp20Ar5uOTg(359126));
             }
             // The unit project is always attached under the nearest Dxgc ancestor, not directly
-            // under the selected node; the isIndex argument is passed through as shown.
-            Dxgc jx = gcCatalog.ReversalParent<Dxgc>(isIndex: true);
+            // under the selected node (the selected node itself when it is one).
+            Dxgc jx = gcCatalog.ReversalParent<Dxgc>(isSelf: true);
             if (jx == null)
             {
                 throw new Exception(StringResources.cp20Ar5uOTg(359238));
             }
             // If the ancestor has no node in the tree, the command quietly does nothing rather
             // than adding an element that could not be shown.
-            TreeNode paretN = (TreeNode)GcCatalogView.EeqD7NkItcE(jx);
+            TreeNode paretN = GcCatalogView.GetTreeNode(jx);
             if (paretN == null)
             {
                 return null;
@@ -59,11 +59,11 @@ namespace CatalogCommands
             }
             else if (AppSetting.CurProvince == StringResources.cp20Ar5uOTg(36))
             {
-                j = (Dwgc)DWGCConfigForm_jx.GetNewDwgc(jx);
+                j = (Dwgc)DWGCConfigForm_cq.GetNewDwgc(jx);
             }
             else
             {
-                j = (Dwgc)DWGCConfigForm.GetNewDwgc(jx);
+                j = (Dwgc)DWGCConfigForm_cq.GetNewDwgc(jx);
             }
             // A null result means the setup dialog produced no unit project, so nothing is
             // registered or changed.
@@ -116,7 +116,7 @@ namespace CatalogCommands
             newNode.Tag = j;
             paretN.Nodes.Add(newNode);
             // The node is registered with the view before being selected.
-            GcCatalogView.g4kD7UKEAkD(newNode);
+            GcCatalogView.RefreshTreeNode(newNode);
             GcCatalogView.f88DyFs4o7x.SelectedNode = newNode;
 
             return null;

@@ -48,6 +48,8 @@ namespace InputSettingsCommands
     }
 }
 
+// 目录.增加单项工程的第二份（程序用的是 VoQtyhGPY6iuVNyuUyd/AddSingleProjectCommand.cs）
+#if SECOND_COPY
 namespace SingleProjectCommands
 {
     [Cmd("目录.增加单项工程")]
@@ -129,3 +131,4 @@ namespace SingleProjectCommands
         }
     }
 }
+#endif

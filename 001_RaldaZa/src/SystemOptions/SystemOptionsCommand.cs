@@ -63,7 +63,7 @@ namespace SystemOptions
         }
         internal static void InitializeForm(object form)
         {
-            ((RaldaZa.QD2013.WorkSpace.Forms.AppConfigForm)form).dJM8LTMMAIY();
+            ((RaldaZa.QD2013.WorkSpace.Forms.AppConfigForm)form).LoadOptions();
         }
         internal static System.Windows.Forms.DialogResult ShowConfigDialog(object form)
         {
@@ -72,7 +72,7 @@ namespace SystemOptions
         }
         internal static void ApplyConfig(object form)
         {
-            ((RaldaZa.QD2013.WorkSpace.Forms.AppConfigForm)form).fSW8LKAIeRv();
+            ((RaldaZa.QD2013.WorkSpace.Forms.AppConfigForm)form).ApplySettings();
         }
         internal static object GetCalcer(object documentWorkspace)
         {
@@ -93,6 +93,11 @@ namespace SystemOptions
         internal static void RunStartupInit()
         {
             Bootstrap2.StartupBootstrap.AL9fnHYzDFiGH();
+        }
+
+        // 构造函数开头对基类构造的调用，无事可做
+        static void InitializeInstance(object o)
+        {
         }
     }
 }

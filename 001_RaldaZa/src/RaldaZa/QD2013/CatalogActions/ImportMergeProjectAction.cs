@@ -49,7 +49,7 @@ namespace RaldaZa.QD2013.CatalogActions
                 // and tree are left as they were.
                 if (importProjectForm.ShowDialog() == DialogResult.OK)
                 {
-                    GcCatalogView.ddEZvIJ1Ti9((Document)a.Document, true);
+                    GcCatalogView.RefreshData((Document)a.Document, true);
                 }
 
             }

@@ -1,0 +1,186 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.QDCommon;
+using RaldaZa.QD2013.WorkSpace.Forms;
+using RaldaZa.QD2013.WorkSpace.工程目录;
+using Xunit;
+using static RaldaZa.QD2013.Tests.CommandJobTests;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // New project, settings and the catalog commands, run by name as the main window and the workspace dispatch them.
+    public class NewProjectTests
+    {
+        // The workspace's calculator, recording what the commands ask it to calculate.
+        class Calcer : ICalcer
+        {
+            public readonly List<object> Calced = new List<object>();
+            public void Calc(CalcType type, bool force) { }
+            public void CalcProject(bool force) { Calced.Add("project"); }
+            public void CalcActiveCatalog(bool force) { }
+            public void CalcRelationActiveCatalog(bool force) { }
+            public void CalcElement(Element element, bool force) { Calced.Add(element); }
+            public void CalcTopXm() { }
+            public double CalcExp(string expression) => 0;
+            public double CalcValue(string formula) => 0;
+            public FyTable CalcZhdjByXmItem(XmItem xmItem) => null;
+        }
+
+        static void Click(Control f, string text)
+        {
+            f.Controls.OfType<Button>().Single(b => b.Text == text).PerformClick();
+        }
+
+        // The editor beside an option's caption on the options window's pages.
+        static Control Option(Form f, string name)
+        {
+            var page = f.Controls.OfType<TabControl>().Single().TabPages.Cast<TabPage>().Single(p => p.Controls.OfType<Label>().Any(l => l.Text == name));
+            var controls = page.Controls.Cast<Control>().ToList();
+            return controls[controls.FindIndex(c => c is Label && c.Text == name) + 1];
+        }
+
+        static void WithUserSettings(Action run)
+        {
+            AppSetting.Init();
+            try { run(); }
+            finally
+            {
+                File.Delete(QdPath.GetUserInputConfigFile());
+                AppSetting.Init();
+            }
+        }
+
+        [Fact]
+        public void SystemOptions_AChangedOptionIsSavedAndShownOnTheNextStart_CancelKeepsIt()
+        {
+            WithUserSettings(() =>
+            {
+                using (var window = new AppWorkspace1())
+                {
+                    Assert.False(AppSetting.ShowRationOrderNum);
+                    Assert.True(Run<AppConfigForm>(() => window.InvokeAction("工程.系统选项"), f =>
+                    {
+                        ((CheckBox)Option(f, "ShowRationOrderNum")).Checked = true;
+                        f.DialogResult = DialogResult.Cancel;
+                    }));
+                    Assert.False(AppSetting.ShowRationOrderNum);
+
+                    Assert.True(Run<AppConfigForm>(() => window.InvokeAction("系统选项"), f =>
+                    {
+                        ((CheckBox)Option(f, "ShowRationOrderNum")).Checked = true;
+                        ((ComboBox)Option(f, "DegreeRadian")).SelectedItem = "RAD";
+                        Click(f, "确定");
+                    }));
+                    Assert.True(AppSetting.ShowRationOrderNum);
+
+                    // The next start reads the options from the files again.
+                    AppSetting.Init();
+                    Assert.True(AppSetting.ShowRationOrderNum);
+                    bool shown = false;
+                    Assert.True(Run<AppConfigForm>(() => window.InvokeAction("系统选项"), f =>
+                    {
+                        shown = ((CheckBox)Option(f, "ShowRationOrderNum")).Checked && (string)((ComboBox)Option(f, "DegreeRadian")).SelectedItem == "RAD";
+                        f.DialogResult = DialogResult.Cancel;
+                    }));
+                    Assert.True(shown);
+                    window.Close();
+                }
+            });
+        }
+
+        [Fact]
+        public void InputSettings_AChangedProjectSettingGoesIntoTheProjectAndRecalculatesIt()
+        {
+            WithUserSettings(() =>
+            {
+                var doc = DocumentModelTests.NewProject(out _, out _, out _);
+                using (var window = new AppWorkspace1())
+                {
+                    window.Show();
+                    var ws = window.AddNewDocumentWorkspace();
+                    ws.InitDocument(doc);
+                    window.ActiveDocumentWorkspace = ws;
+                    var calcer = new Calcer();
+                    ws.Calcer = calcer;
+                    Assert.True(Run<InputConfigForm>(() => window.InvokeAction("输入设置"), f =>
+                    {
+                        // Only the settings kept with the project are listed.
+                        Assert.Throws<InvalidOperationException>(() => Option(f, "ShowRationOrderNum"));
+                        ((CheckBox)Option(f, "CalcSetting.AdjustNewRule20170905")).Checked = true;
+                        Click(f, "确定");
+                    }));
+                    Assert.True(doc.Settings.GetBool("CalcSetting.AdjustNewRule20170905"));
+                    Assert.True(AppSetting.AdjustNewRule20170905());
+                    Assert.Equal(new object[] { "project" }, calcer.Calced);
+                    window.RemoveDocumentWorkspace(ws);
+                    window.Close();
+                }
+            });
+        }
+
+        [Fact]
+        public void DeleteCatalog_AskedNoKeepsIt_YesDeletesTheUnitProjectAndItsNode_UndoBringsItBack()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dx = doc.Catalogs[0];
+            var dw = dx.Catalogs[0];
+            using (var ws = Open(doc))
+            {
+                ws.GoTofocus(dw);
+                Assert.True(Run<Form>(ws, "目录.删除", f => f.DialogResult = DialogResult.No));
+                Assert.Equal(new[] { dw }, dx.Catalogs.ToArray());
+                Assert.Empty(ws.History.UndoStack);
+
+                ws.GoTofocus(dw);
+                Assert.True(Run<Form>(ws, "目录.删除", f => f.DialogResult = DialogResult.Yes));
+                Assert.Empty(dx.Catalogs);
+                Assert.Null(ws.CatalogView.GetTreeNode(dw));
+                Assert.Single(ws.History.UndoStack);
+                ws.UnDo();
+                Assert.Equal(new[] { dw }, dx.Catalogs.ToArray());
+            }
+        }
+
+        [Fact]
+        public void ImportMergeProject_AddsTheOtherFilesSingleProjectsToTheCatalogTree_Undoable()
+        {
+            var other = new Document { Name = "Q" };
+            other.NewItem().Name = "S2";
+            other.OnAfterNewDocument();
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".qd");
+            Assert.True(other.SaveTo(file));
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dx = doc.Catalogs[0];
+            try
+            {
+                using (var ws = Open(doc))
+                {
+                    Assert.True(Run<ImportCatalog>(ws, "目录.导入(合并)工程", f => f.DialogResult = DialogResult.Cancel));
+                    Assert.Equal(new[] { dx }, doc.Catalogs.ToArray());
+
+                    Assert.True(Run<ImportCatalog>(ws, "目录.导入(合并)工程", f =>
+                    {
+                        f.FileName = file;
+                        Click(f, "确定");
+                    }));
+                    Assert.Equal(2, doc.Catalogs.Count);
+                    Assert.Same(dx, doc.Catalogs[0]);
+                    var added = doc.Catalogs[1];
+                    Assert.Equal("S2", added.Name);
+                    Assert.NotNull(ws.CatalogView.GetTreeNode(added));
+                    Assert.Single(ws.History.UndoStack);
+                    ws.UnDo();
+                    Assert.Equal(new[] { dx }, doc.Catalogs.ToArray());
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+    }
+}
