@@ -145,6 +145,76 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // A unit project with a section under it that carries a fee table.
+        static Document WithSection(out Dwgc dw, out Fxgc fx)
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            fx = dw.NewItem();
+            fx.Name = "F";
+            var qd = fx.XmItems.NewItem();
+            qd.XmType = XmElementType.Qdx;
+            qd.BH = "010101001002";
+            var table = fx.FyTables.NewItem();
+            table.FyType = FyTableType.FyCs;
+            doc.OnAfterNewDocument();
+            return doc;
+        }
+
+        [Fact]
+        public void ResetCatalog_SectionsTakeTheUnitProjectsTemplateAndLoseTheirSheets_UndoRestoresTheSheets()
+        {
+            var doc = WithSection(out var dw, out var fx);
+            dw.Info.MBID = "T1";
+            var sheet = fx.FyTables[0];
+            using (var ws = Open(doc))
+            {
+                var calcer = new Calcer();
+                ws.Calcer = calcer;
+                ws.GoTofocus(dw);
+                Assert.True(Run(ws, "目录.重置"));
+                Assert.Equal("T1", fx.Info.MBID);
+                Assert.Empty(fx.FyTables);
+                Assert.Equal(new object[] { dw }, calcer.Calced);
+                Assert.Single(ws.History.UndoStack);
+                ws.UnDo();
+                Assert.Equal(new[] { sheet }, fx.FyTables.ToArray());
+            }
+        }
+
+        [Fact]
+        public void AddSubItem_MovesTheSectionsItemsIntoANamedSubSection_Undoable_AUnitProjectIsRefused()
+        {
+            var doc = WithSection(out var dw, out var fx);
+            var qd = fx.XmItems[0];
+            using (var ws = Open(doc))
+            {
+                ws.Calcer = new Calcer();
+                ws.GoTofocus(dw);
+                Assert.False(Run<Form>(ws, "目录.增加子分项工程", f => f.Close()));
+                Assert.Empty(fx.Catalogs);
+
+                ws.GoTofocus(fx);
+                Assert.True(Run<frmAddCatalog>(ws, "目录.增加子分项工程", f => f.DialogResult = DialogResult.Cancel));
+                Assert.Empty(fx.Catalogs);
+                Assert.True(Run<frmAddCatalog>(ws, "目录.增加子分项工程", f =>
+                {
+                    f.Controls.OfType<TextBox>().Single().Text = " Sub ";
+                    Click(f, "确定");
+                }));
+                var sub = Assert.IsType<ZFxgc>(fx.Catalogs.Single());
+                Assert.Equal("Sub", sub.Name);
+                Assert.Equal(1, sub.ZFxLevel);
+                Assert.Empty(fx.XmItems);
+                Assert.Equal(qd.BH, sub.XmItems.Single().BH);
+                Assert.Same(sub, ws.CatalogView.TreeView.SelectedNode.Tag);
+                Assert.Single(ws.History.UndoStack);
+                ws.UnDo();
+                Assert.Empty(fx.Catalogs);
+                Assert.Equal(new[] { qd }, fx.XmItems.ToArray());
+            }
+        }
+
         [Fact]
         public void ImportMergeProject_AddsTheOtherFilesSingleProjectsToTheCatalogTree_Undoable()
         {

@@ -43,7 +43,7 @@ namespace RaldaZa.QD2013.Model
     }
 
     [Serializable]
-    public class GcPropList : GcKeyValueList<GcProp>
+    public partial class GcPropList : GcKeyValueList<GcProp>
     {
         public GcPropList()
         {

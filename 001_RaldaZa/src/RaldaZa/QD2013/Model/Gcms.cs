@@ -17,7 +17,7 @@ namespace RaldaZa.QD2013.Model
     }
 
     [Serializable]
-    public class GcgkItem : GcKeyValue
+    public partial class GcgkItem : GcKeyValue
     {
         public string LB { get; set; }
 

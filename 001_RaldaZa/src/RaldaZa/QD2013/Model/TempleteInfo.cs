@@ -6,7 +6,7 @@ namespace RaldaZa.QD2013.Model
     /// 目录所用的模板：定额、取费模板、信息价、机械台班
     /// </summary>
     [Serializable]
-    public class TempleteInfo : Element
+    public partial class TempleteInfo : Element
     {
         public string Ration { get; set; }
 

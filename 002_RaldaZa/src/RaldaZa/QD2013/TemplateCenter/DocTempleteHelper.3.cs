@@ -28,8 +28,8 @@ namespace RaldaZa.QD2013.TemplateCenter
             {
                 foreach (GcCatalog child in gcCatalog.Children)
                 {
-                    IMemento OldImemento = MementoMonitorVistor.Notify(() => { return child.Memo(); });
-                    IMemento NewImemento = MementoMonitorVistor.Notify(() => { return child.Memo(); });
+                    MementoMonitorVistor.Notify(() => { return child.GetMemento(); });
+                    MementoMonitorVistor.Notify(() => { return child.GetMemento(); });
                     //分部的模板要继承单体的模板
                     child.Mb.Name = ModelSetHelper.GetMbName(gcCatalog);
                     child.Mb.GlMbName = gcCatalog.GlModelMb;
@@ -97,8 +97,8 @@ namespace RaldaZa.QD2013.TemplateCenter
                 {
                     foreach (GcCatalog child in gcCatalog.Children)
                     {
-                        IMemento OldImemento = MementoMonitorVistor.Notify(() => { return child.Memo(); });
-                        IMemento NewImemento = MementoMonitorVistor.Notify(() => { return child.Memo(); });
+                        MementoMonitorVistor.Notify(() => { return child.GetMemento(); });
+                        MementoMonitorVistor.Notify(() => { return child.GetMemento(); });
                         child.Mb.Name = gcCatalog.Mb.Name;
                         child.Mb.GlMbName = gcCatalog.Mb.GlMbName;
                         // This calls the bool overload, so each child inherits this node's current

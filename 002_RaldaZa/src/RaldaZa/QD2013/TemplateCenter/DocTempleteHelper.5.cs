@@ -26,7 +26,7 @@ namespace RaldaZa.QD2013.TemplateCenter
                 FyItem fyItem = fyList.Add();
                 // The memento is registered right after the item is added and before any attribute
                 // is assigned, so the captured state is the item before it is filled.
-                MementoMonitorVistor.Notify(() => new FyItemMemento(fyItem));
+                MementoMonitorVistor.Notify(() => fyItem.GenerateMemento(MementoKind.Add));
                 fyItem.MC = element.AttribAsString("Name");
                 fyItem.BH = element.AttribAsString("Code");
                 fyItem.BL = element.AttribAsString("UnitItemCode");
@@ -105,7 +105,7 @@ namespace RaldaZa.QD2013.TemplateCenter
                                 {
                                     f.SQ.HJ = 0;
                                     f.KZJ.HJ = 0;
-                                }, includeStart: true, includeChildren: true);
+                                }, true, true, false);
                             }
                         }
                     }

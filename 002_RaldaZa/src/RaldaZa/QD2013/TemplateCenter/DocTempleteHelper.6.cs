@@ -1,5 +1,6 @@
 using RaldaZa.Framework.Controls;
 using RaldaZa.Framework.Core;
+using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.LabelCenter;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon.枚举;
@@ -33,7 +34,7 @@ namespace RaldaZa.QD2013.TemplateCenter
         {
             if (infoItem == null)
             {
-                LogHelper.WriteLog("");
+                LogHelper.LogError("");
                 return;
             }
             string xml = infoItem.FeeXml;
@@ -41,11 +42,11 @@ namespace RaldaZa.QD2013.TemplateCenter
             // throws for it.
             if (string.IsNullOrEmpty(xml))
             {
-                LogHelper.WriteLog("");
+                LogHelper.LogError("");
             }
             if (!XmlHelper.IsValidXml(xml))
             {
-                LogHelper.WriteLog("" + xml);
+                LogHelper.LogError("" + xml);
             }
 
             // The current items are recorded and announced before anything is cleared, so the
@@ -58,9 +59,9 @@ namespace RaldaZa.QD2013.TemplateCenter
             // step below reads from it.
             FyTable oldFyTable = (FyTable)fyTable.Clone();
             fyTable.Clear();
-            fyTable.TemplateName = infoItem.Name;
-            fyTable.Code = infoItem.Code;
-            fyTable.FeeTemplate = feeTemplate;
+            fyTable.MBMC = infoItem.Name;
+            fyTable.Code = infoItem.ID;
+            fyTable.FeeType = feeTemplate;
             // Fs is parsed as an int when present, so a non-numeric value throws here, after the
             // table has already been cleared; a null Fs selects formula setting 0.
             ResetFeeTableFormula(fyTable, infoItem.Fs != null ? int.Parse(infoItem.Fs) : 0);
@@ -73,7 +74,7 @@ namespace RaldaZa.QD2013.TemplateCenter
             fyElement = root.Elements("").FirstOrDefault();
             if (!string.IsNullOrEmpty(inlineTemplateId))
             {
-                XElement inlineElement = root.Elements("").FirstOrDefault(x => x.GetAttributeValue("") == inlineTemplateId);
+                XElement inlineElement = root.Elements("").FirstOrDefault(x => x.AttribAsString("") == inlineTemplateId);
                 if (inlineElement != null)
                 {
                     useDefault = false;
@@ -87,27 +88,27 @@ namespace RaldaZa.QD2013.TemplateCenter
                 if (elements.Count() > 1)
                 {
                     GcCatalog gc = null;
-                    if (GlobalSetting.汇总方式 == 工程汇总方式.分项工程)
+                    if (AppSetting.CurCalcHzFs == 工程汇总方式.分项工程)
                     {
                         gc = fyTable.ReversalParent<Fxgc>(false);
                     }
-                    else if (GlobalSetting.汇总方式 == 工程汇总方式.单位工程)
+                    else if (AppSetting.CurCalcHzFs == 工程汇总方式.单位工程)
                     {
                         gc = fyTable.ReversalParent<Dwgc>(false);
                     }
 
                     if (gc != null)
                     {
-                        string vXmlb = (string)gc.ExtInfo.Get("");
+                        string vXmlb = gc.PropItems.GetValueAsString("");
                         if (!string.IsNullOrEmpty(vXmlb))
                         {
-                            XElement matched = elements.FirstOrDefault(x => x.GetAttributeValue("") == vXmlb);
+                            XElement matched = elements.FirstOrDefault(x => x.AttribAsString("") == vXmlb);
                             // A match at index 0 is ignored because that element is already the
                             // default, so only a later variant overrides the choice and the code.
                             if (matched != null && elements.ToList().IndexOf(matched) > 0)
                             {
                                 fyElement = matched;
-                                fyTable.Code = matched.GetAttributeValue("");
+                                fyTable.Code = matched.AttribAsString("");
                             }
                         }
                     }
@@ -116,19 +117,19 @@ namespace RaldaZa.QD2013.TemplateCenter
 
             if (fyElement != null)
             {
-                fyTable.Name = fyElement.GetAttributeValue("");
-                fyTable.IsInline = !useDefault;
+                fyTable.Name = fyElement.AttribAsString("");
+                fyTable.Inline = !useDefault;
                 // Only a custom table takes its remark and code from the chosen element; otherwise
                 // the code stays as set above.
                 if (fyTable.IsCustom)
                 {
-                    fyTable.Remark = fyElement.GetAttributeValue("");
-                    fyTable.Code = fyElement.GetAttributeValue("");
+                    fyTable.Remark = fyElement.AttribAsString("");
+                    fyTable.Code = fyElement.AttribAsString("");
                 }
                 // The items are copied so that resetting them leaves the parsed template tree
                 // untouched.
                 IEnumerable<XElement> items = fyElement.Elements("").Select(x => new XElement(x));
-                InternalResetFyItems(fyTable.FyItems, items, oldFyTable.FyItems, fyTable.Precision, isFromZbDz);
+                InternalResetFyItems(fyTable.FyItems, items, oldFyTable.FyItems, fyTable.FyType, isFromZbDz);
             }
 
             // Old items are matched by code first, then by name; only items found by neither are
@@ -154,7 +155,7 @@ namespace RaldaZa.QD2013.TemplateCenter
             if (!isFromZbDz)
             {
                 Document document = fyTable.ReversalParent<Document>(false);
-                isFromZbDz = document != null && document.IsFromZbDz;
+                isFromZbDz = document != null && document.IsFromDzZb;
             }
             if (!isFromZbDz)
             {
@@ -173,7 +174,7 @@ namespace RaldaZa.QD2013.TemplateCenter
 
             // With KeepZbDzValue set, every old item whose code still exists overwrites the new
             // item entirely, including the values just loaded from the template.
-            if (!GlobalSetting.KeepZbDzValue)
+            if (!AppSetting.ConfigRw.ValueAs<bool>("KeepZbDzValue"))
             {
                 return;
             }

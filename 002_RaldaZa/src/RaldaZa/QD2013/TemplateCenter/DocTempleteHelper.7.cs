@@ -8,6 +8,7 @@ using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.QDCommon.枚举;
 using RaldaZa.QD2013.Tools;
+using RaldaZa.QD2013.QDCommon;
 
 
 
@@ -40,7 +41,7 @@ namespace RaldaZa.QD2013.TemplateCenter
             var doc = XElementEx.Load(xmlPath);
             // Snapshot of the current fee settings, taken before the list is cleared, so values
             // the user already entered can be put back on top of the template at the end.
-            gcPropList = gcCatalog.GcPropList.Copy(null) as GcPropList;
+            gcPropList = gcCatalog.PropItems.Copy(null) as GcPropList;
             program = doc.Element("Program");
 
             if (program != null)
@@ -48,18 +49,18 @@ namespace RaldaZa.QD2013.TemplateCenter
                 fyplane = program.Elements("Fyplane");
                 // One delete memento per existing setting, reversed so that undo re-adds them in
                 // their original order.
-                List<IMemento> mementos = gcCatalog.GcPropList.Select<GcProp, IMemento>(p => MementoFactory.GcPropDelete(p)).ToList();
+                List<IMemento> mementos = gcCatalog.PropItems.Select<GcProp, IMemento>(p => p.GenerateMemento(MementoKind.Delete)).ToList();
                 mementos.Reverse();
                 MementoMonitorVistor.Notify(() => mementos);
                 // The list is cleared only after the deletions are recorded, otherwise the
                 // mementos would capture an empty list.
-                gcCatalog.GcPropList.Clear();
+                gcCatalog.PropItems.Clear();
 
                 foreach (XElement fye in fyplane)
                 {
                     // Scope filtering applies only when totals are kept per unit project.
                     // Otherwise every Fyplane entry is added to any catalog.
-                    if (MementoMonitorVistor.注册以来_工程汇总方式切换 == 工程汇总方式.单位工程)
+                    if (AppSetting.CurCalcHzFs == 工程汇总方式.单位工程)
                     {
                         string scope = fye.AttribAsString(DocGrammarDef.STRING_FYSCOPE);
                         // For Fxgc an entry with no scope is kept. For Dwgc the scope must contain
@@ -71,7 +72,7 @@ namespace RaldaZa.QD2013.TemplateCenter
                             continue;
                     }
 
-                    GcProp fy = gcCatalog.GcPropList.Add();
+                    GcProp fy = gcCatalog.PropItems.Add();
                     fy.MC = fye.AttribAsString(DocGrammarDef.STRING_FYMC);
                     fy.Name = fye.AttribAsString(DocGrammarDef.STRING_FYNAME);
                     fy.Value = fye.AttribAsString(DocGrammarDef.STRING_FYVALUE);
@@ -80,19 +81,19 @@ namespace RaldaZa.QD2013.TemplateCenter
                     fy.Unit = fye.AttribAsString(DocGrammarDef.STRING_FYUNIT);
                     fy.Remark = fye.AttribAsString(DocGrammarDef.STRING_FYREMARK);
                     fy.Category = fye.AttribAsString(DocGrammarDef.STRING_FYCATEGORY);
-                    MementoMonitorVistor.Notify(() => MementoFactory.GcPropAdd(fy));
+                    MementoMonitorVistor.Notify(() => fy.GenerateMemento(MementoKind.Add));
                 }
             }
 
             // Reapply default properties. A setting without a DefaultValue is matched by name. A
             // setting with one takes the value only if it is among its ';'-separated options, e.g.
             // "A;B" accepts "B".
-            defProp = gcCatalog.ReversalDefPropsWithoutIgnoreSame();
+            defProp = gcCatalog.ReversalProps(false);
             if (defProp.Count > 0)
             {
                 foreach (var item in defProp)
                 {
-                    foreach (var prop in gcCatalog.GcPropList)
+                    foreach (var prop in gcCatalog.PropItems)
                     {
                         if (string.IsNullOrEmpty(prop.DefaultValue) && string.Equals(prop.Name, item.Name))
                         {
@@ -118,7 +119,7 @@ namespace RaldaZa.QD2013.TemplateCenter
             // first setting with the same name takes the value.
             foreach (var curProp in gcPropList)
             {
-                foreach (var targetProp in gcCatalog.GcPropList)
+                foreach (var targetProp in gcCatalog.PropItems)
                 {
                     if (curProp.Name != targetProp.Name)
                         continue;
@@ -148,7 +149,7 @@ namespace RaldaZa.QD2013.TemplateCenter
             // per-unit-project mode.
             if (gcCatalog is Fxgc)
             {
-                xmId = gcCatalog.Info[DocGrammarDef.CATALOG_ID].Value;
+                xmId = gcCatalog.Info.MBID;
                 // A catalog with no id is skipped and no tables are reset.
                 if (string.IsNullOrEmpty(xmId)) return;
                 ResetFyTable(gcCatalog, xmId, Properties.Resources.ResTempleteGcgc, "", "", false, false);
@@ -159,10 +160,10 @@ namespace RaldaZa.QD2013.TemplateCenter
                 return;
             }
 
-            if (MementoMonitorVistor.注册以来_工程汇总方式切换 != 工程汇总方式.单位工程) return;
+            if (AppSetting.CurCalcHzFs != 工程汇总方式.单位工程) return;
             if (!(gcCatalog is Dwgc)) return;
 
-            gcId = gcCatalog.Info[DocGrammarDef.CATALOG_ID].Value;
+            gcId = gcCatalog.Info.MBID;
             if (string.IsNullOrEmpty(gcId)) return;
             ResetFyTable(gcCatalog, gcId, Properties.Resources.ResTempleteGcgc, "", "", false, false);
             ResetFyTable(gcCatalog, gcId, Properties.Resources.ResTempleteGcik, "", "", false, false);

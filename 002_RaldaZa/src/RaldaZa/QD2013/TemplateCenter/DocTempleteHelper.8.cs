@@ -118,7 +118,7 @@ namespace RaldaZa.QD2013.TemplateCenter
 
         internal static object GetFyDeTables(object doc)
         {
-            return ((Document)doc).FyDeTables;
+            return ((Document)doc).FyDeFiles;
         }
 
         /// <summary>
@@ -280,7 +280,7 @@ namespace RaldaZa.QD2013.TemplateCenter
 
         internal static void SetCollapse(object element, bool value)
         {
-            ((CmElement)element).Collapse = value;
+            ((GcCatalog)element).Collapse = value;
         }
 
         internal static void CallInterEmptyGcCatalog(object catalog, object parent)
@@ -290,7 +290,7 @@ namespace RaldaZa.QD2013.TemplateCenter
 
         internal static object GetDefPropItems(object catalog)
         {
-            return ((GcCatalog)catalog).DefPropItems;
+            return ((GcCatalog)catalog).PropItems;
         }
 
         internal static void SetPropInVisible(object prop, bool value)

@@ -9,7 +9,7 @@ using ILLibData.DBService;
 
 namespace RaldaZa.QD2013.TemplateCenter
 {
-    public static class TemplateManager
+    public static partial class TemplateManager
     {
         /// <summary>
         /// 返回所有模板集合

@@ -116,7 +116,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             var rows = r.Elements("FieldProperty");
             // The new row is built from the current counter value. For example, if the counter is
             // 7, the row is made from 7 and the counter then becomes 8.
-            var newEle = WTMsD5MsbLr(ids.FirstOrDefault());
+            var newEle = CreatePropertyItem(ids.FirstOrDefault());
             if (rows.LastOrDefault() != null)
             {
                 rows.LastOrDefault().AddAfterSelf(newEle);
@@ -130,7 +130,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             // because the counter attribute has not changed yet.
             r.FirstOrDefault().Attribute("PROPERTYID").Value = (ids.FirstOrDefault() + 1).ToString();
             root.Save(path);
-            xbCsDnbsPfR();
+            RefreshTemplate();
             return (string)newEle.Attribute("ID");
         }
 
@@ -147,13 +147,13 @@ namespace RaldaZa.QD2013.Data.Core.Template
             // The row is looked up anywhere below the table, so it may be a nested row; the new
             // row is inserted as its following sibling.
             var e = SearchInPropertyNodes(r.FirstOrDefault(), id);
-            var newEle = WTMsD5MsbLr(ids.FirstOrDefault());
+            var newEle = CreatePropertyItem(ids.FirstOrDefault());
             e.AddAfterSelf(newEle);
             // The counter advances just as in InsertPropertyTable, so ids stay unique across both
             // insert paths.
             r.FirstOrDefault().Attribute("PROPERTYID").Value = (ids.FirstOrDefault() + 1).ToString();
             root.Save(path);
-            xbCsDnbsPfR();
+            RefreshTemplate();
             return (string)newEle.Attribute("ID");
         }
         /// <summary>
@@ -186,7 +186,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             {
                 e.Remove();
                 root.Save(path);
-                xbCsDnbsPfR();
+                RefreshTemplate();
             }
         }
 

@@ -10,7 +10,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpPropertyTable(string nodeId, string id)
         {
-            XElement root = (from q in this.lN9sDYboeX8.Elements("NewIssueDirInfo")
+            XElement root = (from q in this.root.Elements("NewIssueDirInfo")
                 select q).FirstOrDefault<XElement>();
             IEnumerable<XElement> tables = from q in this.SearchInNodes(root, nodeId).Elements("NewPropertyDirInfo")
                 select q;
@@ -26,14 +26,14 @@ namespace RaldaZa.QD2013.Data.Core.Template
             // original; the element itself never moves, so references to it stay attached.
             element.AddAfterSelf(node);
             node.Remove();
-            this.lN9sDYboeX8.Save(this.path);
-            this.xbCsDnbsPfR();
+            this.root.Save(this.path);
+            this.RefreshTemplate();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DownPropertyTable(string nodeId, string id)
         {
-            XElement root = (from q in this.lN9sDYboeX8.Elements("NewIssueDirInfo")
+            XElement root = (from q in this.root.Elements("NewIssueDirInfo")
                 select q).FirstOrDefault<XElement>();
             IEnumerable<XElement> tables = from q in this.SearchInNodes(root, nodeId).Elements("NewPropertyDirInfo")
                 select q;
@@ -49,8 +49,8 @@ namespace RaldaZa.QD2013.Data.Core.Template
             // reference the caller holds to the old element is detached afterwards.
             node.AddAfterSelf(element);
             element.Remove();
-            this.lN9sDYboeX8.Save(this.path);
-            this.xbCsDnbsPfR();
+            this.root.Save(this.path);
+            this.RefreshTemplate();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -82,7 +82,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string InsertSelectTable(string nodeId)
         {
-            IEnumerable<XElement> source = from q in this.lN9sDYboeX8.Elements("NewIssueDirInfo")
+            IEnumerable<XElement> source = from q in this.root.Elements("NewIssueDirInfo")
                 select q;
             IEnumerable<XElement> enumerable2 = from q in this.SearchInNodes(source.FirstOrDefault<XElement>(), nodeId).Elements("Items")
                 select q;
@@ -106,15 +106,15 @@ namespace RaldaZa.QD2013.Data.Core.Template
                 enumerable2.FirstOrDefault<XElement>().Add(item);
             }
             (from q in enumerable2 select q).FirstOrDefault<XElement>().Attribute("count").Value = (enumerable3.FirstOrDefault<int>() + 1).ToString();
-            this.lN9sDYboeX8.Save(this.path);
-            this.xbCsDnbsPfR();
+            this.root.Save(this.path);
+            this.RefreshTemplate();
             return item.Attribute("index").Value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string InsertSelectTableAt(string nodeId, string id)
         {
-            IEnumerable<XElement> source = from q in this.lN9sDYboeX8.Elements("NewIssueDirInfo")
+            IEnumerable<XElement> source = from q in this.root.Elements("NewIssueDirInfo")
                 select q;
             IEnumerable<XElement> enumerable2 = from q in this.SearchInNodes(source.FirstOrDefault<XElement>(), nodeId).Elements("Items")
                 select q;
@@ -127,15 +127,15 @@ namespace RaldaZa.QD2013.Data.Core.Template
             XElement item = this.CreateSelectItem(enumerable3.FirstOrDefault<int>());
             element.AddBeforeSelf(item);
             (from q in enumerable2 select q).FirstOrDefault<XElement>().Attribute("count").Value = (enumerable3.FirstOrDefault<int>() + 1).ToString();
-            this.lN9sDYboeX8.Save(this.path);
-            this.xbCsDnbsPfR();
+            this.root.Save(this.path);
+            this.RefreshTemplate();
             return item.Attribute("index").Value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdateSelectTable(string fieldName, string fieldValue, string nodeId, string id)
         {
-            XElement root = (from q in this.lN9sDYboeX8.Elements("NewIssueDirInfo")
+            XElement root = (from q in this.root.Elements("NewIssueDirInfo")
                 select q).FirstOrDefault<XElement>();
             // If nodeId matches nothing, the Elements call below throws before the null check on
             // element is reached.
@@ -150,13 +150,13 @@ namespace RaldaZa.QD2013.Data.Core.Template
             // Throws when the entry lacks an attribute named fieldName; no new attribute is
             // created. This edit saves without the refresh call the other changes make.
             element2.Attribute(fieldName).Value = fieldValue;
-            this.lN9sDYboeX8.Save(this.path);
+            this.root.Save(this.path);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpSelectTable(string nodeId, string id)
         {
-            XElement root = (from q in this.lN9sDYboeX8.Elements("NewIssueDirInfo")
+            XElement root = (from q in this.root.Elements("NewIssueDirInfo")
                 select q).FirstOrDefault<XElement>();
             IEnumerable<XElement> enumerable = from q in this.SearchInNodes(root, nodeId).Elements("Items")
                 select q;
@@ -169,8 +169,8 @@ namespace RaldaZa.QD2013.Data.Core.Template
             }
             element.AddAfterSelf(node);
             node.Remove();
-            this.lN9sDYboeX8.Save(this.path);
-            this.xbCsDnbsPfR();
+            this.root.Save(this.path);
+            this.RefreshTemplate();
         }
     }
 }

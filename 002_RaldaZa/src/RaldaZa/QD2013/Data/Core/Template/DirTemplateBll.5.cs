@@ -22,7 +22,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         public void DownSelectTable(string nodeId, string id)
         {
             #region 源静态表
-            XElement XmlStaNode = lN9sDYboeX8.Elements("staNode").Select(p => p).FirstOrDefault();
+            XElement XmlStaNode = root.Elements("staNode").Select(p => p).FirstOrDefault();
             IEnumerable<XElement> sourceStaTable = SearchInNodes(XmlStaNode, nodeId).Elements("staTable").Select(p => p);
             XElement sourSta = SearchInSelectNodes(sourceStaTable.FirstOrDefault(), id);
             #endregion
@@ -43,7 +43,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
                     sourSta.Remove();
                     // Each successful change is written to disk straight away and the cached
                     // template is then reloaded.
-                    lN9sDYboeX8.Save(path);
+                    root.Save(path);
                     RefreshTemplate();
                 }
             }
@@ -58,7 +58,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         public void DeleteSelectTable(string nodeId, string id)
         {
             #region 源静态表
-            XElement XmlStaNode = lN9sDYboeX8.Elements("staNode").Select(p => p).FirstOrDefault();
+            XElement XmlStaNode = root.Elements("staNode").Select(p => p).FirstOrDefault();
             XElement staNode = SearchInNodes(XmlStaNode, nodeId);
             // SearchInNodes is dereferenced here before the null check below, so that check does
             // not guard this line.
@@ -68,7 +68,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             if (staNode != null && sourSta != null)
             {
                 sourSta.Remove();
-                lN9sDYboeX8.Save(path);
+                root.Save(path);
                 RefreshTemplate();
             }
         }
@@ -88,7 +88,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             int guess = 1;
             XElement target = XElement.Load(path1);
 
-            IEnumerable<XElement> sourceStaNode = lN9sDYboeX8.Elements("staNode").Select(p => p);
+            IEnumerable<XElement> sourceStaNode = root.Elements("staNode").Select(p => p);
             foreach (XElement target_sta in target.Elements("childTemplate").Select(p => p))
             {
                 XElement source_sta = NewElement(guess, "staBook");
@@ -142,7 +142,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             // it.
             sourceStaNode.FirstOrDefault().SetAttributeValue("staNum", guess);
 
-            lN9sDYboeX8.Save(path);
+            root.Save(path);
         }
 
         #endregion

@@ -1,0 +1,24 @@
+using System.Xml.Serialization;
+
+namespace RaldaZa.QD2013.Model
+{
+    public partial class GcCatalog
+    {
+        [XmlIgnore]
+        public CatalogMb Mb => new CatalogMb(Info);
+
+        //关联的模板
+        [XmlIgnore]
+        public string GlModelMb => Info.GlMbName;
+
+        //原名称
+        public string YMC { get; set; }
+
+        //模板名称：本级未设时取上级的
+        public string ReversalMbMc()
+        {
+            GcCatalog c = ReversalParent<GcCatalog>(true, p => !string.IsNullOrEmpty(p.Info.MBMC));
+            return c == null ? string.Empty : c.Info.MBMC;
+        }
+    }
+}
