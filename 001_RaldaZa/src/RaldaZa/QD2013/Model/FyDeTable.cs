@@ -7,7 +7,7 @@ namespace RaldaZa.QD2013.Model
     /// 费用定额（取费文件）：按模板的费率项
     /// </summary>
     [Serializable]
-    public class FyDeTable : Element
+    public partial class FyDeTable : Element
     {
         private ElementList<FyDeFyItem> _items;
 

@@ -22,3 +22,22 @@ namespace RaldaZa.QD2013.Model
         }
     }
 }
+
+namespace RaldaZa.QD2013.Model
+{
+    public partial class GcCatalog
+    {
+        //所用模板文件的校验码
+        public string Md5 { get; set; }
+
+        //按模板重设后是否又有改动
+        [XmlIgnore]
+        public bool IsModified { get; set; }
+
+        //按模板重设了表格：目录与其下各项都待重算
+        public void CheckUpAllItemChanged(string templateId)
+        {
+            SetCalcedFalse(true);
+        }
+    }
+}

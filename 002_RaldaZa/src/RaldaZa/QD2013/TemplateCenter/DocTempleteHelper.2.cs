@@ -35,7 +35,7 @@ namespace RaldaZa.QD2013.TemplateCenter
             return null;
         }
 
-        private static void LoadFyDeFyItems(ElementList<FyDeFyItem> items, IEnumerable<XElement> elements)
+        internal static void LoadFyDeFyItems(ElementList<FyDeFyItem> items, IEnumerable<XElement> elements)
         {
             foreach (XElement element in elements)
             {
@@ -82,9 +82,9 @@ namespace RaldaZa.QD2013.TemplateCenter
         {
             FyDeTable newFyDeTable = null;
             bool isExists = false;
-            string sRation = string.IsNullOrEmpty(ration) ? document.ProjectInfo.AttribAsString(Consts.Project.Attr.ChooseStandard) : ration;
-            TemplateInfoItem infoItem = TemplateSelect.ReadSelectTemplateInfoItem(templateId, Consts.AltasTemplateName.AltasDeDefine);
-            string fydeId = infoItem != null ? MD5Tools.GetMD5HashFromFile(infoItem.FileFullName) : null;
+            string sRation = string.IsNullOrEmpty(ration) ? document.ReversalRation(true) : ration;
+            TemplateInfoItem infoItem = TemplateManager.GetTemplateItem(templateId, Consts.AltasTemplateName.AltasDeDefine);
+            string fydeId = infoItem != null ? MD5Tools.GetMD5HashFromFile(infoItem.Path) : null;
             // Only a table in the Normal state counts as existing; tables in other states are
             // ignored and a new one is added beside them.
             FyDeTable fyDe = document.FyDeFiles.Find(fydestate => fydestate != null && fydestate.State == ConvertRule.Normal);
@@ -115,24 +115,24 @@ namespace RaldaZa.QD2013.TemplateCenter
             }
             // Reached for both a new and an existing table: its Id, template and contents are
             // overwritten from the template file.
-            fyDe.Id = infoItem.Id;
+            fyDe.Id = infoItem.ID;
             fyDe.TemplateId = templateId;
-            fyDe.LoadData(XElement.Load(infoItem.FileFullName));
+            fyDe.LoadData(XElement.Load(infoItem.Path));
             return newFyDeTable;
         }
         //编辑方法的重载
         public static void ResetFyDe(FyDeTable fyDe, TemplateInfoItem infoItem)
         {
-            fyDe.LoadData(XElement.Load(infoItem.FileFullName));
+            fyDe.LoadData(XElement.Load(infoItem.Path));
         }
         public static void ResetGcCatalog(GcCatalog gcCatalog, string id)
         {
             if (gcCatalog == null)
                 return;
-            var templeteInfo = TemplateSelect.ReadSelectTemplateInfoItem(id, Consts.AltasTemplateName.DwgcCatalog);
+            var templeteInfo = TemplateManager.GetTemplateItem(id, Consts.AltasTemplateName.DwgcCatalog);
             if (templeteInfo == null)
                 return;
-            Catalog.Load(gcCatalog, templeteInfo.FileFullName, gcCatalog.PathTail, true);
+            LoadCatalog(gcCatalog, gcCatalog.Parent, XElementEx.Load(templeteInfo.Path), true);
         }
         public static void ResetDwgc(Dwgc dwgc, bool keepCustomChange = false, bool isClearFyDeTable = false)
         {
@@ -146,25 +146,25 @@ namespace RaldaZa.QD2013.TemplateCenter
                 // existsBreak is true here, so an existing normal fee quota table is kept and only
                 // a missing one is created from the template; isClearFyDeTable only matters on
                 // that create path.
-                ResetFyDe(doc, dwgc.DefaultXmNodeType, dwgc.ProjectInfo.AttribAsString(Consts.Project.Attr.ChooseStandard), true, isClearFyDeTable);
-                foreach (Fxgc fxgc in dwgc)
+                ResetFyDe(doc, dwgc.Info.MBID, dwgc.ReversalRation(true), true, isClearFyDeTable);
+                foreach (Fxgc fxgc in dwgc.Catalogs)
                 {
                     // Each sub-project takes the unit project's Md5, node type and chosen standard
                     // before its tables are reset, so the reloads below read the values just set.
                     fxgc.Md5 = dwgc.Md5;
-                    fxgc.DefaultXmNodeType = dwgc.DefaultXmNodeType;
-                    fxgc.sRation = dwgc.ProjectInfo.AttribAsString(Consts.Project.Attr.ChooseStandard);
-                    ResetFyTable(fxgc, dwgc.DefaultXmNodeType, Consts.AltasTemplateName.QdgcSettingName);
-                    ResetFyTable(fxgc, dwgc.DefaultXmNodeType, Consts.AltasTemplateName.XmgcSettingName);
+                    fxgc.Info.MBID = dwgc.Info.MBID;
+                    fxgc.Info.Ration = dwgc.ReversalRation(true);
+                    ResetFyTable(fxgc, dwgc.Info.MBID, Consts.AltasTemplateName.QdgcSettingName);
+                    ResetFyTable(fxgc, dwgc.Info.MBID, Consts.AltasTemplateName.XmgcSettingName);
                     // Only the ClxglSetting table honours keepCustomChange; the other five tables
                     // are always reloaded from the template.
-                    ResetFyTable(fxgc, dwgc.DefaultXmNodeType, Consts.AltasTemplateName.ClxglSettingName, "", "", keepCustomChange);
-                    ResetFyTable(fxgc, dwgc.DefaultXmNodeType, Consts.AltasTemplateName.XxhfSettingName);
-                    ResetFyTable(fxgc, dwgc.DefaultXmNodeType, Consts.AltasTemplateName.QtqfSettingName);
-                    ResetFyTable(fxgc, dwgc.DefaultXmNodeType, Consts.AltasTemplateName.GcsdSettingName);
+                    ResetFyTable(fxgc, dwgc.Info.MBID, Consts.AltasTemplateName.ClxglSettingName, "", "", keepCustomChange);
+                    ResetFyTable(fxgc, dwgc.Info.MBID, Consts.AltasTemplateName.XxhfSettingName);
+                    ResetFyTable(fxgc, dwgc.Info.MBID, Consts.AltasTemplateName.QtqfSettingName);
+                    ResetFyTable(fxgc, dwgc.Info.MBID, Consts.AltasTemplateName.GcsdSettingName);
                     // Runs after all six tables are reloaded, so the change check sees the fresh
                     // template values; the item is then marked unmodified.
-                    fxgc.CheckUpAllItemChanged(dwgc.DefaultXmNodeType);
+                    fxgc.CheckUpAllItemChanged(dwgc.Info.MBID);
                     fxgc.IsModified = false;
                 }
             }
@@ -184,14 +184,14 @@ namespace RaldaZa.QD2013.TemplateCenter
                 Document doc = dwgc.ReversalParent<Document>();
                 if (doc == null)
                     return;
-                ResetFyDe(doc, dwgc.DefaultXmNodeType, dwgc.ProjectInfo.AttribAsString(Consts.Project.Attr.ChooseStandard), true, isClearFyDeTable);
-                ResetFyTable(dwgc, dwgc.DefaultXmNodeType, Consts.AltasTemplateName.QdgcSettingName, "", "", false, isFromZbDz);
-                ResetFyTable(dwgc, dwgc.DefaultXmNodeType, Consts.AltasTemplateName.XmgcSettingName, "", "", false, isFromZbDz);
-                ResetFyTable(dwgc, dwgc.DefaultXmNodeType, Consts.AltasTemplateName.ClxglSettingName, "", "", keepCustomChange, isFromZbDz);
-                ResetFyTable(dwgc, dwgc.DefaultXmNodeType, Consts.AltasTemplateName.XxhfSettingName, "", "", false, isFromZbDz);
-                ResetFyTable(dwgc, dwgc.DefaultXmNodeType, Consts.AltasTemplateName.QtqfSettingName, "", "", false, isFromZbDz);
-                ResetFyTable(dwgc, dwgc.DefaultXmNodeType, Consts.AltasTemplateName.GcsdSettingName, "", "", false, isFromZbDz);
-                dwgc.CheckUpAllItemChanged(dwgc.DefaultXmNodeType);
+                ResetFyDe(doc, dwgc.Info.MBID, dwgc.ReversalRation(true), true, isClearFyDeTable);
+                ResetFyTable(dwgc, dwgc.Info.MBID, Consts.AltasTemplateName.QdgcSettingName, "", "", false, isFromZbDz);
+                ResetFyTable(dwgc, dwgc.Info.MBID, Consts.AltasTemplateName.XmgcSettingName, "", "", false, isFromZbDz);
+                ResetFyTable(dwgc, dwgc.Info.MBID, Consts.AltasTemplateName.ClxglSettingName, "", "", keepCustomChange, isFromZbDz);
+                ResetFyTable(dwgc, dwgc.Info.MBID, Consts.AltasTemplateName.XxhfSettingName, "", "", false, isFromZbDz);
+                ResetFyTable(dwgc, dwgc.Info.MBID, Consts.AltasTemplateName.QtqfSettingName, "", "", false, isFromZbDz);
+                ResetFyTable(dwgc, dwgc.Info.MBID, Consts.AltasTemplateName.GcsdSettingName, "", "", false, isFromZbDz);
+                dwgc.CheckUpAllItemChanged(dwgc.Info.MBID);
                 // The modified flag follows isFromZbDz, so a reset coming from that path leaves
                 // the unit project marked as changed.
                 dwgc.IsModified = isFromZbDz;
@@ -212,12 +212,12 @@ namespace RaldaZa.QD2013.TemplateCenter
                 throw new ArgumentNullException("参数dwgc，不能为空。");
             try
             {
-                ResetFyTable(dwgc, dwgc.DefaultXmNodeType, Consts.AltasTemplateName.QdgcSettingName);
-                ResetFyTable(dwgc, dwgc.DefaultXmNodeType, Consts.AltasTemplateName.XmgcSettingName);
-                ResetFyTable(dwgc, dwgc.DefaultXmNodeType, Consts.AltasTemplateName.ClxglSettingName, "", "", keepCustomChange);
-                ResetFyTable(dwgc, dwgc.DefaultXmNodeType, Consts.AltasTemplateName.XxhfSettingName);
-                ResetFyTable(dwgc, dwgc.DefaultXmNodeType, Consts.AltasTemplateName.QtqfSettingName);
-                ResetFyTable(dwgc, dwgc.DefaultXmNodeType, Consts.AltasTemplateName.GcsdSettingName);
+                ResetFyTable(dwgc, dwgc.Info.MBID, Consts.AltasTemplateName.QdgcSettingName);
+                ResetFyTable(dwgc, dwgc.Info.MBID, Consts.AltasTemplateName.XmgcSettingName);
+                ResetFyTable(dwgc, dwgc.Info.MBID, Consts.AltasTemplateName.ClxglSettingName, "", "", keepCustomChange);
+                ResetFyTable(dwgc, dwgc.Info.MBID, Consts.AltasTemplateName.XxhfSettingName);
+                ResetFyTable(dwgc, dwgc.Info.MBID, Consts.AltasTemplateName.QtqfSettingName);
+                ResetFyTable(dwgc, dwgc.Info.MBID, Consts.AltasTemplateName.GcsdSettingName);
             }
             // ReSharper disable once EmptyGeneralCatchClause
             catch
@@ -236,7 +236,7 @@ namespace RaldaZa.QD2013.TemplateCenter
                 throw new ArgumentNullException("参数dwgc，不能为空。");
             try
             {
-                foreach (Fxgc fxgc in dwgc)
+                foreach (Fxgc fxgc in dwgc.Catalogs)
                 {
                     // Clearing DlQfChange removes the proxy fee mark from every cost item under
                     // each sub-project.

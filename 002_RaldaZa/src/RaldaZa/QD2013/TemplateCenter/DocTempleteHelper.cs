@@ -115,7 +115,7 @@ namespace RaldaZa.QD2013.TemplateCenter
                 // against the same template file.
                 info.Info.MBID = parent.ReversalMbid();
                 array.Add(info);
-                GenerateChildCatalog(info, null, children, isDoChilds);
+                LoadCatalog(info, null, children, isDoChilds);
             }
 
             return array;
@@ -159,7 +159,7 @@ namespace RaldaZa.QD2013.TemplateCenter
                     array.Add(info);
                 }
 
-                GenerateChildCatalog(info, parent, children, isDoChilds);
+                LoadCatalog(info, parent, children, isDoChilds);
             }
 
             return array;
@@ -198,7 +198,7 @@ namespace RaldaZa.QD2013.TemplateCenter
                 info.Info.MBID = parent.ReversalMbid();
                 
                 array.Add(info);
-                GenerateChildCatalog(info, parent, children, isDoChilds);
+                LoadCatalog(info, parent, children, isDoChilds);
             }
 
             return array;
@@ -226,14 +226,14 @@ namespace RaldaZa.QD2013.TemplateCenter
             var load = new { templateId = templateId };
            // The template is matched by a substring of its path. If nothing matches, the document
            // is left untouched, including its template id and name.
-           TemplateInfoItem item = TemplateManager.GetTemplateList().Where(d => d.TemplatePath.Contains(load.templateId)).FirstOrDefault();
+           TemplateInfoItem item = TemplateManager.GetTemplateList().Where(d => d.Path.Contains(load.templateId)).FirstOrDefault();
 
             if (item == null)
             {
                 return;
             }
-            document.Check().SettingMsg.TemplateId = load.templateId;
-            document.Check().SettingMsg.TemplateName = item.TemplateName;
+            document.Check().Info.MBID = load.templateId;
+            document.Check().Info.MBMC = item.Name;
 
             // Each reset step has its own try block, so a failure is shown to the user and the
             // later steps still run.
@@ -327,7 +327,7 @@ namespace RaldaZa.QD2013.TemplateCenter
             gcgkList.Clear();
 
             // The template is picked by a substring match on its path, and the first match wins.
-            var modelElement = (TemplateManager.GetTemplateList().Where(d => d.TemplatePath.Contains(templateId)).FirstOrDefault());
+            var modelElement = (TemplateManager.GetTemplateList().Where(d => d.Path.Contains(templateId)).FirstOrDefault());
             if (modelElement == null)
             {
                 return;
@@ -371,7 +371,7 @@ namespace RaldaZa.QD2013.TemplateCenter
         /// 从模板文件重新加载费用项
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void LoadFyItems(FyDe fyDe, string templatePath)
+        private static void LoadFyItems(FyDeTable fyDe, string templatePath)
         {
             // A null fee quota shows a message and returns without touching anything.
             if (fyDe == null)
@@ -382,7 +382,7 @@ namespace RaldaZa.QD2013.TemplateCenter
 
             // The existing items are cleared before the file is checked, so a missing file or a
             // missing FyDe element leaves the list empty.
-            fyDe.FyItems.Clear();
+            fyDe.FyDeFyItems.Clear();
 
             if (!System.IO.File.Exists(templatePath))
             {
@@ -396,7 +396,7 @@ namespace RaldaZa.QD2013.TemplateCenter
             }
 
             var items = root.Elements("FyItem").Select(d => d);
-            FillFyItems(fyDe.FyItems, items);
+            LoadFyDeFyItems(fyDe.FyDeFyItems, items);
         }
     }
 }

@@ -1,0 +1,34 @@
+using RaldaZa.QD2013.Model;
+
+namespace RaldaZa.QD2013.TemplateCenter
+{
+    public static partial class DocTempleteHelper
+    {
+        //新工程用这一模板
+        private static void InitProjectTemplate(Document document, string templateId)
+        {
+            TemplateInfoItem item = TemplateManager.GetTemplateById(templateId);
+            document.Info.MBID = templateId;
+            document.Info.MBMC = item == null ? null : item.Name;
+        }
+
+        //新工程的目录：模板中为新建工程定下的各级目录
+        private static void InitProjectCatalog(Document document)
+        {
+            foreach (GcCatalog catalog in GenerateGcCatalog(document, "新工程创建", true))
+                document.Add(catalog);
+        }
+
+        //综合单价分析表：各分部分项按模板重设表格
+        private static void ResetZfTable(Document document, string templateId)
+        {
+            document.ForEachCatalogs<Fxgc>(fx => ResetCatalogFyTable(fx, templateId));
+        }
+
+        //清单报表：报表方案随模板
+        private static void ResetListReport(Document document, string templateId)
+        {
+            document.ReportScheme = templateId;
+        }
+    }
+}
