@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace RaldaZa.QD2013.WorkSpace.Units
 {
-    public class GkXm
+    public partial class GkXm
     {
         private string _Xh;
         private string _Mc;

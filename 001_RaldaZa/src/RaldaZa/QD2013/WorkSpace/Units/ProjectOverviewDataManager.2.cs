@@ -48,7 +48,7 @@ namespace RaldaZa.QD2013.WorkSpace.Units
 					if (code != "" && name != "") {
 						// Each entry pairs BatchMark as the code with MC as the name, e.g. a code
 						// "A" and name "X" give the pair ("A", "X").
-						ret.Add(new bxl<string, string>(code, name));
+						ret.Add(new Pair<string, string>(code, name));
 					}
 				}
 			}
@@ -260,7 +260,7 @@ namespace RaldaZa.QD2013.WorkSpace.Units
 				// The filter keeps only items whose BatchMark is non-empty, so the empty-BatchMark
 				// branch below never runs; only items whose BatchMark equals gclb contribute their
 				// MC.
-				foreach (var itemNodeItem in nodeItems.ToList().FindAll(x => x.AttribAsString("BatchMark").IsNotNullAndEmpty())) { //有批量名称的才『纳入统计』
+				foreach (var itemNodeItem in nodeItems.ToList().FindAll(x => x.AttribAsString("BatchMark").IsNotNullOrEmpty())) { //有批量名称的才『纳入统计』
 					if (itemNodeItem.AttribAsString("BatchMark") == "") {
 						filterIds.Add(itemNodeItem.AttribAsString("MC"));
 					} else if (itemNodeItem.AttribAsString("BatchMark") == gclb) {

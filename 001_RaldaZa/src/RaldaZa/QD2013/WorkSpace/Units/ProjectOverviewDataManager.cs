@@ -140,7 +140,7 @@ namespace RaldaZa.QD2013.WorkSpace.Units
                         {
                             // The value is read from the catalog's overview entries, using the
                             // field name itself as the Id.
-                            var gcgkItem = catalog.Gcms.Gcgk.Find(g => g.Id == newGcXm.Mc);
+                            var gcgkItem = catalog.Gcms.Gcgk.Find(g => g.Name == newGcXm.Mc);
                             if (gcgkItem != null)
                             {
                                 subItem = gcgkItem.Value;
@@ -225,7 +225,7 @@ namespace RaldaZa.QD2013.WorkSpace.Units
             String zymc = catalog.Info.Ration;//函数含义看Info函数，此处是专业代码
             // The specialty category is read from the catalog's definition properties and is used
             // to pick package entries.
-            string zylb= catalog.DefPropItems.GetValueAsString(Platform.Instance.Str["SPMA-17-D1D2-D3D4"]);//“专业类型”
+            string zylb= catalog.PropItems.GetValueAsString(Platform.Instance.Str["SPMA-17-D1D2-D3D4"]);//“专业类型”
 
             //用Id和条件获取集合
             //若为文档和巷道（单项工程），获取专业类别代码<Package>
@@ -279,7 +279,7 @@ namespace RaldaZa.QD2013.WorkSpace.Units
                             //取项目名称对应的值
                             if (newGcXm.Mc == Platform.Instance.Str["SPMA-12-D1D2-D3D4"])//"Xmmc"
                             {
-                                var gcgkItem = catalog.Gcms.Gcgk.Find(g => g.Id == newGcXm.Mc);
+                                var gcgkItem = catalog.Gcms.Gcgk.Find(g => g.Name == newGcXm.Mc);
                                 if (gcgkItem != null)
                                 {
                                     subItem = gcgkItem.Value;
@@ -398,7 +398,7 @@ namespace RaldaZa.QD2013.WorkSpace.Units
                         //取项目名称对应的值
                         if (newGcXm.Mc == Platform.Instance.Str["SPMA-12-D1D2-D3D4"])//"Xmmc"
                         {
-                            var gcgkItem = catalog.Gcms.Gcgk.Find(g => g.Id == newGcXm.Mc);
+                            var gcgkItem = catalog.Gcms.Gcgk.Find(g => g.Name == newGcXm.Mc);
                             if (gcgkItem != null)
                             {
                                 subItem = gcgkItem.Value;
