@@ -216,6 +216,25 @@ namespace RaldaZa.QD2013.Tests
         }
 
         [Fact]
+        public void AddUnitProject_TheProjectRootIsRefused_ACancelledSetupAddsNothing()
+        {
+            // The setup dialog reads the province's overview settings, as after the start.
+            AppSetting.Init();
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dx = doc.Catalogs[0];
+            var dw = dx.Catalogs[0];
+            using (var ws = Open(doc))
+            {
+                ws.GoTofocus(doc);
+                Assert.False(Run<Form>(ws, "目录.增加单位工程", f => f.Close()));
+                ws.GoTofocus(dw);
+                Assert.True(Run<DWGCConfigForm_cq>(ws, "目录.增加单位工程", f => f.DialogResult = DialogResult.Cancel));
+                Assert.Equal(new[] { dw }, dx.Catalogs.ToArray());
+                Assert.Empty(ws.History.UndoStack);
+            }
+        }
+
+        [Fact]
         public void ImportMergeProject_AddsTheOtherFilesSingleProjectsToTheCatalogTree_Undoable()
         {
             var other = new Document { Name = "Q" };

@@ -41,3 +41,20 @@ namespace RaldaZa.QD2013.Model
         }
     }
 }
+
+namespace RaldaZa.QD2013.Model
+{
+    public partial class GcCatalog
+    {
+        /// <summary>
+        /// 加入计日工（零星工作）项目：零星项目为空时列出人工、材料、施工机械三项
+        /// </summary>
+        public void AddJRGXMs()
+        {
+            if (LxItems.Count > 0)
+                return;
+            foreach (string name in new[] { "人工", "材料", "施工机械" })
+                LxItems.NewItem().Name = name;
+        }
+    }
+}
