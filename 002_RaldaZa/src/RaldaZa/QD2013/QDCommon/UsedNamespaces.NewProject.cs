@@ -12,10 +12,6 @@ namespace RaldaZa.Units { }
 namespace RaldaZa.Utility { }
 namespace RaldaZa.Utility.Extension { }
 namespace RaldaZa.Utility.Extension.WinForm { }
-namespace RaldaZa.QD2013.Impl { }
-namespace RaldaZa.QD2013.WorkSpace.JJ { }
-namespace RaldaZa.QD2013.Datas.Model { }
-namespace RaldaZa.QD2013.WorkSpace.Extensions { }
 
 // Types that ProjectOverviewDataManager.cs names in alias directives and does not use.
 namespace RaldaZa.QD2013.Common.Assist.Const
