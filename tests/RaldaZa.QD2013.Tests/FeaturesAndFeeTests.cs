@@ -35,11 +35,11 @@ namespace RaldaZa.QD2013.Tests
         }
 
         // The item page as the program makes it (its plug-in's GenerateControl), on the bill screen.
-        static T Page<T>(DocumentWorkspace ws, IViewExpansion plugin, XmItem item) where T : BaseExpansionView
+        static T Page<T>(DocumentWorkspace ws, Func<Control> create, XmItem item) where T : BaseExpansionView
         {
             var host = new BillHost { Item = item };
             ws.AddExpansionView("bill", host);
-            var view = (T)plugin.GenerateControl();
+            var view = (T)create();
             view.TopLevel = false;
             host.Controls.Add(view);
             view.Init((IDocumentWorkspace)ws);
@@ -59,7 +59,7 @@ namespace RaldaZa.QD2013.Tests
             tzs.Add().Name = "B";
             using (var ws = Open(doc))
             {
-                var view = Page<WorkFeaturesAndWorkContentsFrm>(ws, new 特征及内容(), qd);
+                var view = Page<WorkFeaturesAndWorkContentsFrm>(ws, new 特征及内容().GenerateControl, qd);
                 var tree = view.OperatingTzTreeList;
                 Assert.Equal(2, tree.Nodes.Count);
 
@@ -89,6 +89,36 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The features view of the navigation pane (the program makes it with new WorkFeaturesFrm()).
+        [Fact]
+        public void WorkFeaturesView_AddThenDeleteAFeatureLine_EachUndone()
+        {
+            var doc = DocumentModelTests.NewProject(out var qd, out _, out _);
+            var tzs = qd.XmTz.XmTzItems;
+            tzs.Add().Name = "A";
+            using (var ws = Open(doc))
+            {
+                var view = Page<QdViewShare.WorkFeaturesFrm>(ws, () => new QdViewShare.WorkFeaturesFrm(), qd);
+                var tree = view.OperatingTreeList;
+                Assert.Single(tree.Nodes);
+
+                Assert.True(view.InvokeAction("工作特征.增加"));
+                Assert.Equal(2, tzs.Count);
+                Assert.Same(tzs[1], tree.FocusedNode.Tag);
+                ws.UnDo();
+                Assert.Equal(new[] { "A" }, Names(tzs));
+
+                view.RefreshData();
+                tree.Selection.Clear();
+                tree.Selection.Add(tree.Nodes[0]);
+                Assert.True(view.InvokeAction("工作特征.删除"));
+                Assert.Empty(tzs);
+                Assert.Empty(tree.Nodes);
+                ws.UnDo();
+                Assert.Equal(new[] { "A" }, Names(tzs));
+            }
+        }
+
         // Pasting features into a bill item of a frozen bill is refused with a message, and nothing changes.
         [Fact]
         public void WorkFeatures_PasteIntoAFrozenBill_IsRefusedWithAMessage()
@@ -98,7 +128,7 @@ namespace RaldaZa.QD2013.Tests
             tzs.Add().Name = "A";
             using (var ws = Open(doc))
             {
-                var view = Page<WorkFeaturesAndWorkContentsFrm>(ws, new 特征及内容(), qd);
+                var view = Page<WorkFeaturesAndWorkContentsFrm>(ws, new 特征及内容().GenerateControl, qd);
                 var tree = view.OperatingTzTreeList;
                 tree.FocusedNode = tree.Nodes[0];
                 tree.Selection.Clear();

@@ -4,5 +4,8 @@ namespace RaldaZa.UIControl
     {
         /// <summary>项目名称类别：列表的行属于哪类项目（工作特征和工作内容视图按它找当前清单）</summary>
         public string XmNamd { get; set; }
+
+        /// <summary>是否允许在末行下加新行</summary>
+        public bool AllowAddRow { get; set; }
     }
 }

@@ -8,6 +8,7 @@ using RaldaZa.UIControl;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using System.ComponentModel;
 using RaldaZa.QD2013.QDCommon;
+using WorkFeature = 工作特征和工作内容.WorkFeature;
 
 namespace RaldaZa.QD2013.QdViewShare
 {
@@ -43,8 +44,8 @@ namespace RaldaZa.QD2013.QdViewShare
             {
                 return;
             }
-            XmTz.UpdateQdTzTextOrType(true);
-            XmTz.Owner.RefreshTzText();
+            Workspace.RefreshView(true);
+            Document.OnDocChanged();
         }
 
         private void rtxTextTz_Leave(object sender, EventArgs e)
@@ -64,7 +65,7 @@ namespace RaldaZa.QD2013.QdViewShare
             {
                 return;
             }
-            XmTz.Runer.PerformAction(VYXTDvwshyN, false);
+            Workspace.Runer.PerformAction(CreateHistoryMemento, false);
             // Both the flag and the memento are cleared after committing, so a second Leave
             // without a new Enter does nothing.
             XmTzTextChange = false;
@@ -77,7 +78,7 @@ namespace RaldaZa.QD2013.QdViewShare
             {
                 // The memento is captured on Enter so that all typing up to Leave becomes a single
                 // undoable change.
-                DHlTDD8DQaN = (IMemento)XmTz.BeginRestorableEditPropChange(MementoKind.ChangedPropValue, new string[0]);
+                DHlTDD8DQaN = (IMemento)XmTz.GenerateMemento(MementoKind.ChangedPropValue, new string[0]);
             }
         }
 
@@ -92,12 +93,12 @@ namespace RaldaZa.QD2013.QdViewShare
             {
                 // Config key "344129" blocks switching between text and list outright; in a batch
                 // call neither this check nor the lock check applies.
-                if (app.CreateConfigRw().ValueAs<bool>("344129"))
+                if (AppSetting.ConfigRw.ValueAs<bool>("344129"))
                 {
                     MessageBox.Show("ÆôÓÃ¹¤³ÌÌØÕ÷Ç¿ÖÆ²»Ìá¼ÛÏîÄ¿¡£", "");
                     return;
                 }
-                if (XmTz.Owner.IsLocked && QdItem.IsReadOnly)
+                if (XmTz.OwnerAs<XmItem>().IsLocked && QdItem.IsReadOnly)
                 {
                     MessageBox.Show("The item cannot be edited.", "");
                     return;
@@ -118,7 +119,7 @@ namespace RaldaZa.QD2013.QdViewShare
             XmTzTextChange = true;
             UseText = rbText.Checked;
             if (IsBatchCall) return;
-            XmTz.UpdateQdTzTextOrType(true);
+            Workspace.RefreshView(true);
         }
 
         private void RefreshItem_Click(object sender, EventArgs e)
@@ -157,12 +158,12 @@ namespace RaldaZa.QD2013.QdViewShare
             // an empty dropdown instead of the previous row's items.
             cmbContent.Items.Clear();
 
-            RaldaZa.QD2013.Model.XmTzItem qdListItem = (RaldaZa.QD2013.Model.XmTzItem)tlTzs.FocusedNode.QdItem;
+            RaldaZa.QD2013.Model.XmTzItem qdListItem = (RaldaZa.QD2013.Model.XmTzItem)tlTzs.FocusedNode.Tag;
             if (qdListItem == null)
             {
                 return;
             }
-            filter.data = qdListItem.PicName;
+            filter.data = qdListItem.MC;
             if (filter.data == null)
             {
                 return;
@@ -176,7 +177,7 @@ namespace RaldaZa.QD2013.QdViewShare
             {
                 return;
             }
-            string dataSource = workFeature.DataSource;
+            string dataSource = workFeature.Content;
             if (string.IsNullOrEmpty(dataSource))
             {
                 return;

@@ -12,6 +12,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
+using WorkFeature = 工作特征和工作内容.WorkFeature;
+
 namespace RaldaZa.QD2013.QdViewShare
 {
     /// <summary>

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
+using RaldaZa.UIControl;
+using WorkFeature = 工作特征和工作内容.WorkFeature;
 
 namespace RaldaZa.QD2013.QdViewShare
 {
@@ -52,7 +54,6 @@ namespace RaldaZa.QD2013.QdViewShare
 
         private long _focusedTzId;
 
-#if SECOND_COPY
         public WorkFeaturesFrm()
         {
             InitializeComponent();
@@ -65,7 +66,6 @@ namespace RaldaZa.QD2013.QdViewShare
             _viewOrder = GetDefaultViewOrder();
             SetViewOrder(_viewOrder);
         }
-#endif
 
         public override void Notify(ViewNotifyState state)
         {
@@ -75,7 +75,7 @@ namespace RaldaZa.QD2013.QdViewShare
                 || state == ViewNotifyState.ViewUnActive
                 || state == ViewNotifyState.SaveData)
             {
-                SaveEditing();
+                SaveTzTextChange();
             }
         }
 
@@ -101,22 +101,22 @@ namespace RaldaZa.QD2013.QdViewShare
                 if (Document == null)
                     return null;
 
-                var focused = Document.Owner.Navigation.FocusedElement;
+                var focused = Workspace?.Selection?.XmFilter?.SelectItem;
 
                 if (focused == null)
                     return null;
 
                 // Only elements that pass IsFbfxItem or IsDjcsItem are treated as XmItem. Other
                 // focused elements give null instead of a failed cast.
-                if (!ListingNavigationFrm.DataProcess.IsFbfxItem(focused)
-                    && !ListingNavigationFrm.DataProcess.IsDjcsItem(focused))
+                if (!focused.IsQdx()
+                    && !focused.IsDex())
                     return result;
 
                 Model.XmItem item = (RaldaZa.QD2013.Model.XmItem)focused;
 
                 // Walks up from the focused element to its nearest ancestor that is a listing, so
                 // the view always shows features of the listing item itself.
-                while (!ListingNavigationFrm.DataProcess.IsListing(item))
+                while (!item.IsTopXm())
                 {
                     item = item.ParentAs<Model.XmItem>();
                 }
@@ -146,7 +146,7 @@ namespace RaldaZa.QD2013.QdViewShare
                 if (xmItem == null)
                     return null;
 
-                return (RaldaZa.QD2013.Model.XmTz)xmItem.XmTz_Internal;
+                return (RaldaZa.QD2013.Model.XmTz)xmItem.XmTz;
             }
         }
 
@@ -173,12 +173,12 @@ namespace RaldaZa.QD2013.QdViewShare
                 if (XmTz == null)
                     return null;
 
-                return (string)XmTz.YwTzText_YwTzItems;
+                return (string)XmTz.Text;
             }
             set
             {
                 if (XmTz != null)
-                    XmTz.YwTzText_YwTzItems = value;
+                    XmTz.Text = value;
             }
         }
 
@@ -189,11 +189,11 @@ namespace RaldaZa.QD2013.QdViewShare
         {
             // With no feature object the view reports list mode. The setter still enables or
             // disables the controls even when there is no model to store the mode.
-            get { return XmTz == null ? false : XmTz.UseTextTzYwTzItems; }
+            get { return XmTz == null ? false : XmTz.UseText; }
             set
             {
                 if (XmTz != null)
-                    XmTz.UseTextTzYwTzItems = value;
+                    XmTz.UseText = value;
 
                 rtxTextTz.Enabled = value;
 
@@ -236,7 +236,7 @@ namespace RaldaZa.QD2013.QdViewShare
                 _focusedTzId = element.GetLongId();
             }
 
-            OpXmTzNavigation();
+            RefreshData();
         }
 
 
@@ -250,7 +250,7 @@ namespace RaldaZa.QD2013.QdViewShare
             // Only a feature key/value list triggers repositioning. Other lists are ignored.
             if (list is RaldaZa.QD2013.Model.GcKeyValueList<RaldaZa.QD2013.Model.XmTzItem>)
             {
-                OpXmTzNavigation();
+                RefreshData();
             }
         }
 
@@ -341,7 +341,7 @@ namespace RaldaZa.QD2013.QdViewShare
                 {
                     // UpdateXmTz is called on the navigation item even in batch mode, because
                     // QdItem ignores IsBatchCall.
-                    QdItem.UpdateXmTz();
+                    _ = QdItem.BH;
                 }
             }
             finally
@@ -365,13 +365,13 @@ namespace RaldaZa.QD2013.QdViewShare
 
             if (xmItem != null)
             {
-                listing = xmItem.Listing;
+                listing = xmItem.GetYbh();
 
                 // The library is chosen from the project's QdGgLibraryNameString. The listing code
                 // maps to a table name, and that table's rows become the entries.
-                navigationManager = new RaldaZa.QD2013.DataProcess.ListingNavigationManager(((RaldaZa.QD2013.Model.Document)Document.Data).Project.QdGgLibraryNameString);
-                tableName = navigationManager.GetGlmcByProject(listing);
-                dt = navigationManager.GetGlxmsByGlmc(tableName);
+                navigationManager = new RaldaZa.QD2013.DataProcess.ListingNavigationManager(Document.GcInfo.Listing);
+                tableName = navigationManager.GetListingIDByBH(listing);
+                dt = navigationManager.GetListingPropertiesData(tableName);
 
                 // The list is created once and cleared on each refresh. When there is no item, the
                 // entries from the previous refresh are kept.
@@ -395,9 +395,9 @@ namespace RaldaZa.QD2013.QdViewShare
 
             // The read-only state follows the document only outside batch mode. In batch mode the
             // current state is left unchanged.
-            if (Document != null && Document.Data != null && !IsBatchCall)
+            if (Document != null && !IsBatchCall)
             {
-                SetReadOnly(((RaldaZa.QD2013.Model.Document)Document.Data).IsReadOnly);
+                SetReadOnly(Document.IsReadOnly);
             }
         }
 
@@ -406,7 +406,9 @@ namespace RaldaZa.QD2013.QdViewShare
         public System.Windows.Forms.RadioButton rbList;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Panel panel2;
+#if SECOND_COPY
         private System.Windows.Forms.Panel panelList;
+#endif
         private DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn1;
         private DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn2;
         private DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn3;

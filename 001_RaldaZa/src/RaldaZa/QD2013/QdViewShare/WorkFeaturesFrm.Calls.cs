@@ -1,0 +1,52 @@
+using System;
+using System.Windows.Forms;
+using RaldaZa.QD2013.QDCommon;
+using WorkFeature = 工作特征和工作内容.WorkFeature;
+
+namespace RaldaZa.QD2013.QdViewShare
+{
+    // The names that WorkFeaturesFrm.2.cs and its designer use and no file declares, joined to
+    // what the designer creates and to the twins in WorkFeaturesFrm.cShIAXW.cs (see the README).
+    partial class WorkFeaturesFrm
+    {
+        // The list panel (the tree and its tool bar) as the designer creates it.
+        Panel panelList => pnlTree;
+
+        // The timer that timer_Tick pauses.
+        Timer HnpTjnpYIcF => timer1;
+
+        // The header panel (mode radios and caption) that takes the font with the tool bar and the
+        // tree (picked as the only other top area of the view).
+        Control HyLTDeZK9T4 => pnlTop;
+
+        /// <summary>页签上的标题</summary>
+        public string TabText { get; set; }
+
+        // The view's layout order: the designer's layout is the only one this version holds.
+        int GetDefaultViewOrder() => _viewOrder;
+
+        void SetViewOrder(int order)
+        {
+        }
+
+        bool ExecuteAction(IWorkspaceAction action) => PerformAction(action);
+
+        // On load the view takes the program's font size (GetSettingFontSize, ApplyViewFontSize).
+        void WorkFeaturesFrm_Load(object sender, EventArgs e) => ApplyViewFontSize(this, GetSettingFontSize());
+
+        void toolStripSplitButton1_Click(object sender, EventArgs e) => SplitButton_ButtonClick(sender, e);
+
+        // The check column's editor: no version of the view says more than that it is a check box.
+        void chkSelect_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        // The feature whose name is the focused feature item's name.
+        sealed class bnw
+        {
+            public string data;
+
+            public bool lnw(WorkFeature feature) => feature.Name == data;
+        }
+    }
+}
