@@ -119,6 +119,34 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The unit-price window (a plug-in of the measures pages) beside a fee list shows the fee
+        // table that holds the list's current row.
+        [Fact]
+        public void UnitPriceWindow_ShowsTheFeeTableOfTheFeeListsCurrentRow()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = doc.Catalogs[0].Catalogs[0];
+            var table = new FyTable { FyType = FyTableType.FyClGcSbZgj };
+            dw.FyTables.Add(table);
+            table.FyItems.NewItem().MC = "Labour";
+            table.FyItems.NewItem().MC = "Plant";
+            using (var ws = Open(doc))
+            {
+                ws.ActiveCatalog = dw;
+                var list = (global::费用编辑.Forms.BaseFeeFormExpansion)new 材料_工程设备_暂估价.材料_工程设备_暂估价插件().GenerateControl();
+                ws.AddExpansionView("list", list);
+                var window = (UnitPriceFormation.Forms.综合单价窗体)new 总价措施费扩展.综合单价.综合单价插件().GenerateControl();
+                window.TopLevel = false;
+                list.Controls.Add(window);
+                window.Init((IDocumentWorkspace)ws);
+
+                list.OperatingTreeList.FocusedNode = list.OperatingTreeList.Nodes[1];
+                window.RefreshData();
+                Assert.Same(table, window.FyTable);
+                Assert.Equal(table.FyItems.Cast<object>(), window.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
+            }
+        }
+
         // Pasting features into a bill item of a frozen bill is refused with a message, and nothing changes.
         [Fact]
         public void WorkFeatures_PasteIntoAFrozenBill_IsRefusedWithAMessage()

@@ -7,5 +7,14 @@ namespace RaldaZa.UIControl
 
         /// <summary>是否允许在末行下加新行</summary>
         public bool AllowAddRow { get; set; }
+
+        /// <summary>是否允许拖放行</summary>
+        public bool AllowDragDrop { get; set; }
+
+        /// <summary>删除行时连同子行一起删除</summary>
+        public bool DeleteWithChildren { get; set; }
+
+        /// <summary>行前显示的图标</summary>
+        public System.Windows.Forms.ImageList DisplayImageList { get; set; }
     }
 }

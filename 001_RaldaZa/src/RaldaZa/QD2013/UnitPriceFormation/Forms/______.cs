@@ -109,7 +109,7 @@ namespace RaldaZa.QD2013.UnitPriceFormation.Forms
         {
             if (this.BandHelper != null)
             {
-                RaldaZa.QD2013.Model.FyItem activeFyItem = this.ViewContext != null ? this.GetActiveFyItem() : null;
+                RaldaZa.QD2013.Model.FyItem activeFyItem = this.Workspace != null ? this.GetActiveFyItem() : null;
                 // With no current item the method returns before the button state, panel
                 // visibility and read-only flag are updated, so those keep their previous values.
                 if (activeFyItem == null) return;
@@ -117,7 +117,7 @@ namespace RaldaZa.QD2013.UnitPriceFormation.Forms
                 // The active item is cached before the table lookup so later refreshes and cell
                 // drawing use it even when no document is open.
                 currFyitem = activeFyItem;
-                if (this.ViewContext != null && this.ViewContext.Document != null)
+                if (this.Workspace != null && this.Workspace.Document != null)
                 {
                     // An item that has a Dwgc ancestor lives directly inside its fee table, so its
                     // parent is used; otherwise the project is searched for the table that holds
@@ -128,7 +128,7 @@ namespace RaldaZa.QD2013.UnitPriceFormation.Forms
                     }
                     else
                     {
-                        FyTable = (RaldaZa.QD2013.Model.FyTable)this.ViewContext.Project.FindFyTable(currFyitem);
+                        FyTable = currFyitem.ReversalParent<RaldaZa.QD2013.Model.FyTable>(false);
 
                     }
                 }
@@ -137,15 +137,15 @@ namespace RaldaZa.QD2013.UnitPriceFormation.Forms
                 this.BandHelper.Band(this.OperatingTreeList, (IList)(FyTable != null ? FyTable.Items : null), 0L, null, true);
                 // Saved grid state is restored after binding, because binding rebuilds the nodes
                 // that the state applies to.
-                this.BandHelper.RestoreState(this.OperatingTreeList);
+                this.RestoreLayout(this.OperatingTreeList);
             }
-            SetBtnState(currFyitem != null && currFyitem.IsDlqf());
+            SetBtnState(currFyitem != null && currFyitem.IsDlQf());
             UpdatePanelVisibility(currFyitem);
-            if (this.ViewContext != null && this.ViewContext.Document != null)
+            if (this.Workspace != null && this.Workspace.Document != null)
             {
                 // Read-only is applied last, after the button state has been set, so a read-only
                 // document can still override the enabled state of the buttons.
-                this.IsReadOnly = ((RaldaZa.QD2013.Model.Document)this.ViewContext.Document).IsReadOnly;
+                this.IsReadOnly = this.Workspace.Document.IsReadOnly;
             }
         }
 
@@ -216,10 +216,10 @@ namespace RaldaZa.QD2013.UnitPriceFormation.Forms
             {
                 foreach (DevExpress.XtraTreeList.Nodes.TreeListNode childNode in children)
                 {
-                    cxTreeList.JHZTreeListNodeTag tag = this.treeListControl.GetTag(childNode);
+                    object tag = childNode.Tag;
                     // Nodes without a tag are skipped, so their children are never searched.
                     if (tag == null) continue;
-                    if (System.Object.ReferenceEquals(tag.Element, element))
+                    if (System.Object.ReferenceEquals(tag, element))
                     {
                         childNode.Selected = true;
                         finded = true;
@@ -252,7 +252,7 @@ namespace RaldaZa.QD2013.UnitPriceFormation.Forms
         public override void RefreshView(bool isOnlyRepaint = false)
         {
             base.RefreshView(isOnlyRepaint);
-            SetBtnState(currFyitem != null && currFyitem.IsDlqf());
+            SetBtnState(currFyitem != null && currFyitem.IsDlQf());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -261,21 +261,21 @@ namespace RaldaZa.QD2013.UnitPriceFormation.Forms
             // Without a current item or a view context there is nothing to recalculate, so the
             // method returns.
             if (currFyitem == null) return;
-            if (this.ViewContext == null) return;
+            if (this.Workspace == null) return;
 
             // The item is marked dirty before Calculate so the project recalculation picks up its
             // change.
-            currFyitem.Dirty(false, true);
-            this.ViewContext.Project.Calculate(false);
-            this.ViewContext.RefreshAllViews();
+            currFyitem.SetCalced(false, true);
+            this.Workspace.Calcer.CalcProject(false);
+            this.Workspace.RefushViews();
             // The grid data source is refreshed after all views are refreshed, so it shows the
             // recalculated values.
             this.treeListControl.RefreshDataSource();
 
-            SetBtnState(currFyitem != null && currFyitem.IsDlqf());
+            SetBtnState(currFyitem != null && currFyitem.IsDlQf());
             // The document is flagged as changed whenever this recalculation runs, even if no
             // values moved.
-            this.ViewContext.IsDirty = true;
+            this.Workspace.Dirty = true;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -325,7 +325,7 @@ namespace RaldaZa.QD2013.UnitPriceFormation.Forms
 
             // Rates that differ from their defaults are highlighted only for items where IsDlqf is
             // true.
-            if (this.currFyitem.IsDlqf() && e.Column.FieldName == ResourceStrings.ResourceStrings.GetString(227870)
+            if (this.currFyitem.IsDlQf() && e.Column.FieldName == ResourceStrings.ResourceStrings.GetString(227870)
                 && item != null && item.Rate != item.DefaultRate)
             {
                 e.Appearance.Font = new System.Drawing.Font(e.Appearance.Font, System.Drawing.FontStyle.Bold);
@@ -338,7 +338,7 @@ namespace RaldaZa.QD2013.UnitPriceFormation.Forms
                 }
             }
 
-            if (this.currFyitem.IsDlqf() && e.Column.FieldName == ResourceStrings.ResourceStrings.GetString(498218)
+            if (this.currFyitem.IsDlQf() && e.Column.FieldName == ResourceStrings.ResourceStrings.GetString(498218)
                 && item != null && item.Price != item.DefaultPrice && item.Price != 0d)
             {
                 e.Appearance.Font = new System.Drawing.Font(e.Appearance.Font, System.Drawing.FontStyle.Bold);
@@ -356,7 +356,7 @@ namespace RaldaZa.QD2013.UnitPriceFormation.Forms
         {
             // This assumes the current binding item is a FyItem; any other object makes the cast
             // throw.
-            return (RaldaZa.QD2013.Model.FyItem)this.ViewContext.FyItemList.BindingSource.Current;
+            return FeeRowOf(this.Workspace.ActiveExpansionView);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
