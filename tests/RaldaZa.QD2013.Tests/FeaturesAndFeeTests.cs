@@ -191,6 +191,50 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // No project calculator is in the build yet (the workspace's Calcer is null); the fee pages' edits ask for one.
+        sealed class NoCalc : ICalcer
+        {
+            public void Calc(CalcType type, bool force) { }
+            public void CalcProject(bool force) { }
+            public void CalcActiveCatalog(bool force) { }
+            public void CalcRelationActiveCatalog(bool force) { }
+            public void CalcElement(Element element, bool force) { }
+            public void CalcTopXm() { }
+            public double CalcExp(string expression) => 0;
+            public double CalcValue(string formula) => 0;
+            public FyTable CalcZhdjByXmItem(XmItem xmItem) => null;
+        }
+
+        // The other-items page (registered by its plug-in factory): typing an amount makes it the row's own total, in one undo step.
+        [Fact]
+        public void OtherItemsPage_TypedAmountBecomesTheRowsOwnTotal_Undoable()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = doc.Catalogs[0].Catalogs[0];
+            var table = new FyTable { FyType = FyTableType.FyQtxm };
+            dw.FyTables.Add(table);
+            var row = table.FyItems.NewItem();
+            row.MC = "Sundries";
+            using (var ws = Open(doc))
+            {
+                ws.Calcer = new NoCalc();
+                ws.ActiveCatalog = dw;
+                var plugin = new 其他项目.项目内插件().GetExpansionInstances().Single();
+                var view = (其他项目.其他项目窗体)plugin.GenerateControl();
+                ws.AddExpansionView(plugin.GetName(), view);
+                var tree = view.OperatingTreeList;
+                Assert.Same(row, tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single().Tag);
+
+                tree.Nodes[0].SetValue(tree.Columns[其他项目.LanHelper.sfxmsl], "1200");
+                Assert.Equal(1200, row.HJ);
+                Assert.True(row.IsCustomHj);
+                Assert.Single(ws.History.UndoStack);
+                ws.UnDo();
+                Assert.Equal(0, row.HJ);
+                Assert.False(row.IsCustomHj);
+            }
+        }
+
         // Every modal dialog that the call opens goes to answer once, nested ones included; returns their types.
         static string[] Dialogs(Func<bool> invoke, Action<Form> answer)
         {

@@ -13,11 +13,11 @@ namespace 工作内容
         }
 
         /// <summary>
-        /// Registers this instance with the host's extension mechanism on construction.
+        /// Registers this plug-in's language resources on construction, as the other page plug-ins do.
         /// </summary>
         public 工作内容列表()
         {
-            FillExtension(this);
+            RaldaZa.QD2013.Languages.AddPluginRes(this);
         }
     }
 }
