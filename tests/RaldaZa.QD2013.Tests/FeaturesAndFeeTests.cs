@@ -119,31 +119,64 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // The unit-price window (a plug-in of the measures pages) beside a fee list shows the fee
-        // table that holds the list's current row.
+        // The unit-price window (a plug-in of the measures pages) beside a fee list whose rows are the table's.
+        static UnitPriceFormation.Forms.综合单价窗体 UnitPriceWindow(DocumentWorkspace ws, FyTable table, int currentRow)
+        {
+            var dw = (Dwgc)table.ReversalParent<Dwgc>(false);
+            ws.ActiveCatalog = dw;
+            var list = (global::费用编辑.Forms.BaseFeeFormExpansion)new 材料_工程设备_暂估价.材料_工程设备_暂估价插件().GenerateControl();
+            ws.AddExpansionView("list", list);
+            var window = (UnitPriceFormation.Forms.综合单价窗体)new 总价措施费扩展.综合单价.综合单价插件().GenerateControl();
+            window.TopLevel = false;
+            list.Controls.Add(window);
+            window.Init((IDocumentWorkspace)ws);
+            list.OperatingTreeList.FocusedNode = list.OperatingTreeList.Nodes[currentRow];
+            window.RefreshData();
+            return window;
+        }
+
+        static FyTable TwoFees(out Document doc)
+        {
+            doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var table = new FyTable { FyType = FyTableType.FyClGcSbZgj };
+            ((Dwgc)doc.Catalogs[0].Catalogs[0]).FyTables.Add(table);
+            table.FyItems.NewItem().MC = "Labour";
+            table.FyItems.NewItem().MC = "Plant";
+            return table;
+        }
+
+        // It shows the fee table that holds the list's current row.
         [Fact]
         public void UnitPriceWindow_ShowsTheFeeTableOfTheFeeListsCurrentRow()
         {
-            var doc = DocumentModelTests.NewProject(out _, out _, out _);
-            var dw = doc.Catalogs[0].Catalogs[0];
-            var table = new FyTable { FyType = FyTableType.FyClGcSbZgj };
-            dw.FyTables.Add(table);
-            table.FyItems.NewItem().MC = "Labour";
-            table.FyItems.NewItem().MC = "Plant";
+            var table = TwoFees(out var doc);
             using (var ws = Open(doc))
             {
-                ws.ActiveCatalog = dw;
-                var list = (global::费用编辑.Forms.BaseFeeFormExpansion)new 材料_工程设备_暂估价.材料_工程设备_暂估价插件().GenerateControl();
-                ws.AddExpansionView("list", list);
-                var window = (UnitPriceFormation.Forms.综合单价窗体)new 总价措施费扩展.综合单价.综合单价插件().GenerateControl();
-                window.TopLevel = false;
-                list.Controls.Add(window);
-                window.Init((IDocumentWorkspace)ws);
-
-                list.OperatingTreeList.FocusedNode = list.OperatingTreeList.Nodes[1];
-                window.RefreshData();
+                var window = UnitPriceWindow(ws, table, 1);
                 Assert.Same(table, window.FyTable);
                 Assert.Equal(table.FyItems.Cast<object>(), window.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
+            }
+        }
+
+        // Its delete command asks first (the deletion cannot be undone): No keeps the rows, Yes deletes the selected row.
+        [Fact]
+        public void UnitPriceWindowDelete_NoKeepsTheRows_YesDeletesTheSelectedOne()
+        {
+            var table = TwoFees(out var doc);
+            var labour = table.FyItems[0];
+            var plant = table.FyItems[1];
+            using (var ws = Open(doc))
+            {
+                var window = UnitPriceWindow(ws, table, 1);
+                var tree = window.OperatingTreeList;
+                tree.Selection.Clear();
+                tree.Selection.Add(tree.Nodes[0]);
+                void Delete(DialogResult answer) => Assert.True(Run<Form>(() => window.InvokeAction("措施综合单价.删除"), f => f.DialogResult = answer));
+                Delete(DialogResult.No);
+                Assert.Equal(new[] { labour, plant }, table.FyItems.ToArray());
+                Delete(DialogResult.Yes);
+                Assert.Equal(new[] { plant }, table.FyItems.ToArray());
+                Assert.Equal(new[] { plant }, tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
             }
         }
 
