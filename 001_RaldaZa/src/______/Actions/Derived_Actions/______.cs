@@ -191,7 +191,7 @@ namespace 总承包服务费.Actions.Derived_Actions
                                 fyItemNew.BL = idx;
                                 fyItemNew.Bz = jssbfs;
                                 SetFyItemProp(fyItemNew, fyList, ZCBView.GetFyTableType());
-                                fyItemNew.SetCalced(false);
+                                fyItemNew.SetCalced(false, true);
                                 // The table's rates are reset before the chosen rate is written.
                                 // Doing it the other way round would let the reset overwrite the
                                 // new item's FL.

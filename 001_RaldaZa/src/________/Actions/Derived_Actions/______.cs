@@ -22,6 +22,12 @@ namespace 签证及索赔计价表.Actions.Derived_Actions
 		/// </summary>
 		private readonly IBaseQzjspFormExpansion view;
 
+		public 增加默认费用(IBaseQzjspFormExpansion qzjspView)
+			: base(qzjspView)
+		{
+			view = qzjspView;
+		}
+
 		public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)
 		{
 			List<IMemento> mtlist = new List<IMemento>();
