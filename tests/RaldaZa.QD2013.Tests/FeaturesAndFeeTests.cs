@@ -180,6 +180,20 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The notes page (registered by its plug-in factory) shows the selected item's remark.
+        [Fact]
+        public void NotesPage_ShowsTheSelectedItemsRemark()
+        {
+            var doc = DocumentModelTests.NewProject(out var qd, out _, out _);
+            qd.Remark = "See drawing 3";
+            using (var ws = Open(doc))
+            {
+                var plugin = new 说明信息.说明信息Expansions().GetExpansionInstances().Single();
+                var view = Page<说明信息.说明信息视图>(ws, plugin.GenerateControl, qd);
+                Assert.Equal("See drawing 3", view.Controls.OfType<TextBox>().Single().Text);
+            }
+        }
+
         // Pasting features into a bill item of a frozen bill is refused with a message, and nothing changes.
         [Fact]
         public void WorkFeatures_PasteIntoAFrozenBill_IsRefusedWithAMessage()
