@@ -194,6 +194,27 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The site-visa and claims page (registered by its plug-in factory) lists the catalog's visa table.
+        [Fact]
+        public void VisaAndClaimsPage_ListsTheCatalogsVisaTable()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = doc.Catalogs[0].Catalogs[0];
+            var table = new FyTable { FyType = FyTableType.FySpxcqz };
+            dw.FyTables.Add(table);
+            table.FyItems.NewItem().MC = "Visa 1";
+            table.FyItems.NewItem().MC = "Claim 1";
+            using (var ws = Open(doc))
+            {
+                ws.ActiveCatalog = dw;
+                var plugin = new 签证及索赔计价表.项目内插件().GetExpansionInstances().Single();
+                var view = (签证及索赔计价表.签证及索赔计价表窗体)plugin.GenerateControl();
+                ws.AddExpansionView(plugin.GetName(), view);
+                Assert.Same(table, view.FyTable);
+                Assert.Equal(table.FyItems.Cast<object>(), view.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
+            }
+        }
+
         // Pasting features into a bill item of a frozen bill is refused with a message, and nothing changes.
         [Fact]
         public void WorkFeatures_PasteIntoAFrozenBill_IsRefusedWithAMessage()

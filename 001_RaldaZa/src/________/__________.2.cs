@@ -109,7 +109,7 @@ namespace 签证及索赔计价表
                     if (fyItem != null)
                     {
                         // 根据不同的修改类型，设置不同的颜色
-                        var fyItemType = fyItem.获取单价文件类型();
+                        var fyItemType = fyItem.GetShType();
                         // Types other than Add, Delete and Change leave Color.Empty, so those rows
                         // get no special indicator colour.
                         switch (fyItemType)
@@ -143,7 +143,7 @@ namespace 签证及索赔计价表
                         // row is shown as "1", and an added row reads, for example, "3 添加".
                         strCursorText = Convert.ToString(this.tlQzjspDetail.GetAbsoluteIndex(e) + 1);
                         // Rows of any other type show only the number, with no label.
-                        switch (fyItem.获取单价文件类型())
+                        switch (fyItem.GetShType())
                         {
                             case ShType.Add:
                                 strCursorText += " 添加";
@@ -191,7 +191,7 @@ namespace 签证及索赔计价表
             
 
             // SetGczy runs after base.Init, with discipline value 9.
-            this.SetGczy(this.iGczy);
+            this.SetFontSize(this.iGczy);
         }
 
         /// <summary>
@@ -217,9 +217,9 @@ namespace 签证及索赔计价表
         {
             // The current data source is re-bound while keeping ActiveItemId, so the active item
             // is not lost on refresh.
-            this.BandHelper.Band(OperatingTreeList, OperatingTreeList.DataSource as IList, ActiveItemId, null, true);
+            this.BandHelper.Band(OperatingTreeList, FyTable?.FyItems, ActiveItemId, null, true);
             // Subnode sums are rebuilt only after Band has re-bound the data.
-            this.BandHelper.ReBandAdoptionSubnodeSumAfterRefreshData(OperatingTreeList); 
+            this.BandHelper.GetAndSetVal(OperatingTreeList); 
 
             // When the currency is the system currency, the foreign-currency band is hidden and
             // the price caption has no foreign label; any other currency shows that band and
@@ -259,13 +259,13 @@ namespace 签证及索赔计价表
         /// </summary>
         public void ReFrRefreshTreeList()
         {
-            if (this.qs2gpjsgView != null && this.qs2gpjsgView.FyTable != null)
+            if (this.Workspace != null && this.FyTable != null)
             {
                 // The project table and its active catalogue are refreshed before this grid
                 // repaints, so the repaint shows the updated values. This step is skipped if
                 // either view or table is null.
-                this.qs2gpjsgView.FyTable.Refresh(false, true);
-                this.qs2gpjsgView.RefreshActiveCatalog(false);
+                this.FyTable.SetCalced(false, true);
+                this.Workspace.Calcer.CalcActiveCatalog(false);
             }
 
             // Always a repaint only: this grid's data is not re-bound here.
@@ -293,7 +293,7 @@ namespace 签证及索赔计价表
             {
                 // Returns null when the view or its table is missing, or when the table is not an
                 // FyTable.
-                return this.qs2gpjsgView == null || this.qs2gpjsgView.FyTable == null ? null : this.qs2gpjsgView.FyTable as FyTable;
+                return this.Workspace == null || this.Workspace.ActiveCatalog == null ? null : this.Workspace.ActiveCatalog.FyTables.Spxcqz();
             }
         }
         
@@ -313,9 +313,9 @@ namespace 签证及索赔计价表
         public void CalcActiveCatalog(bool forceCalc = false)
         {
             // Does nothing when no view is attached.
-            if (this.qs2gpjsgView != null)
+            if (this.Workspace != null)
             {
-                this.qs2gpjsgView.CalcActiveCatalog(forceCalc);
+                this.Workspace.Calcer.CalcActiveCatalog(forceCalc);
             }
         }
 

@@ -14,10 +14,10 @@ namespace 签证及索赔计价表
         /// </summary>
         void tlQzjspDetail_DrawFyItemRed(object sender, DevExpress.XtraTreeList.CustomDrawNodeCellEventArgs e)
         {
-            FyItem fyItem = this.tlQzjspDetail.GetRow(e.Node) as FyItem;
+            FyItem fyItem = e.Node.Tag as FyItem;
             if (fyItem != null)
             {
-                ShType shType = fyItem.ShType;
+                ShType shType = fyItem.GetShType();
                 switch (shType)
                 {
                     case ShType.Add:

@@ -22,7 +22,7 @@ namespace 签证及索赔计价表
 
         public 签证及索赔计价表插件()
         {
-            this.QtView();
+            Languages.AddPluginRes(this);
         }
     } 
 } 

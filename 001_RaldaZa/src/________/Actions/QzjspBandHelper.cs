@@ -15,6 +15,10 @@ namespace 签证及索赔计价表.Actions
     ///</summary>
     public class QzjspBandHelper : ElementListBandHelper<签证及索赔计价表窗体>
     {
+        public QzjspBandHelper(签证及索赔计价表窗体 form) : base(form)
+        {
+        }
+
         /// <summary>
         /// 获取或设置节点值后执行的可重写方法
         /// </summary>
