@@ -215,6 +215,27 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The specialist-work provisional sum page (registered by its plug-in factory) lists the catalog's table.
+        [Fact]
+        public void SpecialistWorkProvisionalSumPage_ListsTheCatalogsTable()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = doc.Catalogs[0].Catalogs[0];
+            var table = new FyTable { FyType = FyTableType.FyZyzgj };
+            dw.FyTables.Add(table);
+            table.FyItems.NewItem().MC = "Lifts";
+            table.FyItems.NewItem().MC = "Curtain wall";
+            using (var ws = Open(doc))
+            {
+                ws.ActiveCatalog = dw;
+                var plugin = new 专业工程暂估价.项目内插件().GetExpansionInstances().Single();
+                var view = (专业工程暂估价.专业工程暂估价窗体)plugin.GenerateControl();
+                ws.AddExpansionView(plugin.GetName(), view);
+                Assert.Same(table, view.FyTable);
+                Assert.Equal(table.FyItems.Cast<object>(), view.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
+            }
+        }
+
         // Pasting features into a bill item of a frozen bill is refused with a message, and nothing changes.
         [Fact]
         public void WorkFeatures_PasteIntoAFrozenBill_IsRefusedWithAMessage()

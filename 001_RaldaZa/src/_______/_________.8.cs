@@ -101,7 +101,7 @@ namespace 专业工程暂估价
                         var shType = item.GetShType();
                         // Added and deleted rows wrap the number in a resource format string.
                         // Changed rows keep the plain number and are marked only by colour.
-                        if (shType != ShType.Normal)
+                        if (shType != ShType.None)
                         {
                             if (shType == ShType.Add)
                             {
@@ -124,10 +124,11 @@ namespace 专业工程暂估价
         {
             base.Init(xmWorkspace);
 
-            // Read-only columns are set before the layout is built. Editable is decided
-            // afterwards, for the whole tree, from the project's read-only state.
-            SetReadOnlyCols(tlzyzgjDetail);
-            InitColumnLayout(columnCount);
+            // The saved layout is restored and the font size applied, as the other provisional
+            // sum page does. Editable is decided afterwards, for the whole tree, from the
+            // project's read-only state.
+            CxTreeListUtils.RestoreLayout(tlzyzgjDetail);
+            SetFontSize(columnCount);
             tlzyzgjDetail.OptionsBehavior.Editable = !IsReadOnlyProject();
 
             // Simple mode hides quantity, option and code bands. A CIM project hides the extra and
@@ -207,8 +208,8 @@ namespace 专业工程暂估价
         public override void RefreshData() {
             // The rows are bound before the bands are refreshed, so the bands are laid out over
             // the current data.
-            BandHelper.Band(this.OperatingTreeList, this.FyTable.Fbtrees, eshareIndex, null, true);
-            BandHelper.RefreshBands(this.OperatingTreeList);
+            BandHelper.Band(this.OperatingTreeList, this.FyTable.FyItems, eshareIndex, null, true);
+            BandHelper.GetAndSetVal(this.OperatingTreeList);
 
             // Captions and column visibility are set again on every refresh. Gbqd mode is checked
             // before simple mode and takes precedence.
@@ -258,7 +259,7 @@ namespace 专业工程暂估价
             {
                 // Returns null when there is no workspace or no base table. Callers must handle
                 // that.
-                return (XmWorkspace == null || XmWorkspace.BaseFyzb == null) ? null : (FyTable)XmWorkspace.BaseFyzb;
+                return (Workspace == null || Workspace.ActiveCatalog == null) ? null : Workspace.ActiveCatalog.FyTables.Zygczgj();
             }
         }
 
@@ -273,9 +274,9 @@ namespace 专业工程暂估价
         /// <param name="forceCalc"></param>
         public void CalcActiveCatalog(bool forceCalc = false)
         {
-            if (XmWorkspace != null)
+            if (Workspace != null)
             {
-                XmWorkspace.GetActiveCatalog().RecalculateFlMd(forceCalc);
+                Workspace.Calcer.CalcActiveCatalog(forceCalc);
             }
         }
 
@@ -292,7 +293,7 @@ namespace 专业工程暂估价
             }
             else
             {
-                tlzyzgjDetail.RepaintVisibleRows();
+                tlzyzgjDetail.Refresh();
             }
         }
 
@@ -301,12 +302,12 @@ namespace 专业工程暂估价
         /// </summary>
         public void ReFrRefreshTreeList()
         {
-            if (XmWorkspace != null && XmWorkspace.BaseFyzb != null)
+            if (Workspace != null && FyTable != null)
             {
-                // The tree is refreshed before the active catalog is recalculated, and the repaint
-                // comes last.
-                XmWorkspace.BaseFyzb.RefreshTreeOnly(false, true);
-                XmWorkspace.GetActiveCatalog().RecalculateFlMd(false);
+                // The table is marked for recalculation before the active catalog is recalculated,
+                // and the repaint comes last.
+                FyTable.SetCalced(false, true);
+                Workspace.Calcer.CalcActiveCatalog(false);
             }
             RefreshView(true);
         }

@@ -31,7 +31,7 @@ namespace DevExpress.XtraTreeList
         public bool SmartMouseHover { get; set; } = true;
     }
 
-    public class TreeListOptionsView
+    public partial class TreeListOptionsView
     {
         public bool AutoCalcPreviewLineCount { get; set; }
         public bool AutoWidth { get; set; } = true;

@@ -30,6 +30,9 @@ namespace 专业工程暂估价.Actions
     /// </summary>
     public class ZyzgjBandHelper : ElementListBandHelper<专业工程暂估价窗体>
     {
+        public ZyzgjBandHelper(专业工程暂估价窗体 form) : base(form)
+        {
+        }
 
         /// <summary>
         /// After any value is set, the whole workspace view is redrawn so that the dependent totals

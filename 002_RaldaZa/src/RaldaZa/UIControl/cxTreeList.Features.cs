@@ -8,6 +8,9 @@ namespace RaldaZa.UIControl
         /// <summary>是否允许在末行下加新行</summary>
         public bool AllowAddRow { get; set; }
 
+        /// <summary>行前是否显示勾选框</summary>
+        public bool ShowTreeChecks { get => OptionsView.ShowCheckBoxes; set => OptionsView.ShowCheckBoxes = value; }
+
         /// <summary>是否允许拖放行</summary>
         public bool AllowDragDrop { get; set; }
 

@@ -39,7 +39,7 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public class RepositoryItemComboBox : RepositoryItemPopupBase
+    public partial class RepositoryItemComboBox : RepositoryItemPopupBase
     {
         protected override BaseEdit CreateEditorCore() => new ComboBoxEdit();
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
