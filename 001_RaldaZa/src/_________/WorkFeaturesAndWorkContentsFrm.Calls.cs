@@ -26,12 +26,11 @@ namespace 工作特征和工作内容
         long gsBalPhQOQR => focusedTzItemId;
         int YtSald8sleo { get => updateLock; set => updateLock = value; }
 
-        // The layout style of the view: the designer's layout is the only one this version holds.
-        int Style => lastStyle;
+        // The constructor's style is the program's font size (GetAppFontSize in .4; the designer
+        // draws at the default 9), applied as SetViewFontSize applies it.
+        int Style => GetAppFontSize();
 
-        void ApplyStyle(int style)
-        {
-        }
+        void ApplyStyle(int style) => SetViewFontSize(this, style);
 
         // The bill item that the workspace has selected, as RefreshData reads it.
         object FocusedQdItem => Workspace?.Selection?.XmFilter?.SelectItem;

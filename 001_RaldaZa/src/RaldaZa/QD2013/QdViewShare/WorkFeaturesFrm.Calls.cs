@@ -22,12 +22,11 @@ namespace RaldaZa.QD2013.QdViewShare
         /// <summary>页签上的标题</summary>
         public string TabText { get; set; }
 
-        // The view's layout order: the designer's layout is the only one this version holds.
-        int GetDefaultViewOrder() => _viewOrder;
+        // The constructor's view order is the program's font size (GetSettingFontSize in
+        // .cShIAXW; the designer draws at the default 9), applied as ApplyViewFontSize applies it.
+        int GetDefaultViewOrder() => GetSettingFontSize();
 
-        void SetViewOrder(int order)
-        {
-        }
+        void SetViewOrder(int order) => ApplyViewFontSize(this, order);
 
         bool ExecuteAction(IWorkspaceAction action) => PerformAction(action);
 
