@@ -35,11 +35,11 @@ namespace RaldaZa.QD2013.Tests
         }
 
         // The item page as the program makes it (its plug-in's GenerateControl), on the bill screen.
-        static T Page<T>(DocumentWorkspace ws, IViewExpansion plugin, XmItem item) where T : BaseExpansionView
+        static T Page<T>(DocumentWorkspace ws, Func<Control> create, XmItem item) where T : BaseExpansionView
         {
             var host = new BillHost { Item = item };
             ws.AddExpansionView("bill", host);
-            var view = (T)plugin.GenerateControl();
+            var view = (T)create();
             view.TopLevel = false;
             host.Controls.Add(view);
             view.Init((IDocumentWorkspace)ws);
@@ -59,7 +59,7 @@ namespace RaldaZa.QD2013.Tests
             tzs.Add().Name = "B";
             using (var ws = Open(doc))
             {
-                var view = Page<WorkFeaturesAndWorkContentsFrm>(ws, new 特征及内容(), qd);
+                var view = Page<WorkFeaturesAndWorkContentsFrm>(ws, new 特征及内容().GenerateControl, qd);
                 var tree = view.OperatingTzTreeList;
                 Assert.Equal(2, tree.Nodes.Count);
 
@@ -89,6 +89,153 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The features view of the navigation pane (the program makes it with new WorkFeaturesFrm()).
+        [Fact]
+        public void WorkFeaturesView_AddThenDeleteAFeatureLine_EachUndone()
+        {
+            var doc = DocumentModelTests.NewProject(out var qd, out _, out _);
+            var tzs = qd.XmTz.XmTzItems;
+            tzs.Add().Name = "A";
+            using (var ws = Open(doc))
+            {
+                var view = Page<QdViewShare.WorkFeaturesFrm>(ws, () => new QdViewShare.WorkFeaturesFrm(), qd);
+                var tree = view.OperatingTreeList;
+                Assert.Single(tree.Nodes);
+
+                Assert.True(view.InvokeAction("工作特征.增加"));
+                Assert.Equal(2, tzs.Count);
+                Assert.Same(tzs[1], tree.FocusedNode.Tag);
+                ws.UnDo();
+                Assert.Equal(new[] { "A" }, Names(tzs));
+
+                view.RefreshData();
+                tree.Selection.Clear();
+                tree.Selection.Add(tree.Nodes[0]);
+                Assert.True(view.InvokeAction("工作特征.删除"));
+                Assert.Empty(tzs);
+                Assert.Empty(tree.Nodes);
+                ws.UnDo();
+                Assert.Equal(new[] { "A" }, Names(tzs));
+            }
+        }
+
+        // The unit-price window (a plug-in of the measures pages) beside a fee list whose rows are the table's.
+        static UnitPriceFormation.Forms.综合单价窗体 UnitPriceWindow(DocumentWorkspace ws, FyTable table, int currentRow)
+        {
+            var dw = (Dwgc)table.ReversalParent<Dwgc>(false);
+            ws.ActiveCatalog = dw;
+            var list = (global::费用编辑.Forms.BaseFeeFormExpansion)new 材料_工程设备_暂估价.材料_工程设备_暂估价插件().GenerateControl();
+            ws.AddExpansionView("list", list);
+            var window = (UnitPriceFormation.Forms.综合单价窗体)new 总价措施费扩展.综合单价.综合单价插件().GenerateControl();
+            window.TopLevel = false;
+            list.Controls.Add(window);
+            window.Init((IDocumentWorkspace)ws);
+            list.OperatingTreeList.FocusedNode = list.OperatingTreeList.Nodes[currentRow];
+            window.RefreshData();
+            return window;
+        }
+
+        static FyTable TwoFees(out Document doc)
+        {
+            doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var table = new FyTable { FyType = FyTableType.FyClGcSbZgj };
+            ((Dwgc)doc.Catalogs[0].Catalogs[0]).FyTables.Add(table);
+            table.FyItems.NewItem().MC = "Labour";
+            table.FyItems.NewItem().MC = "Plant";
+            return table;
+        }
+
+        // It shows the fee table that holds the list's current row.
+        [Fact]
+        public void UnitPriceWindow_ShowsTheFeeTableOfTheFeeListsCurrentRow()
+        {
+            var table = TwoFees(out var doc);
+            using (var ws = Open(doc))
+            {
+                var window = UnitPriceWindow(ws, table, 1);
+                Assert.Same(table, window.FyTable);
+                Assert.Equal(table.FyItems.Cast<object>(), window.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
+            }
+        }
+
+        // Its delete command asks first (the deletion cannot be undone): No keeps the rows, Yes deletes the selected row.
+        [Fact]
+        public void UnitPriceWindowDelete_NoKeepsTheRows_YesDeletesTheSelectedOne()
+        {
+            var table = TwoFees(out var doc);
+            var labour = table.FyItems[0];
+            var plant = table.FyItems[1];
+            using (var ws = Open(doc))
+            {
+                var window = UnitPriceWindow(ws, table, 1);
+                var tree = window.OperatingTreeList;
+                tree.Selection.Clear();
+                tree.Selection.Add(tree.Nodes[0]);
+                void Delete(DialogResult answer) => Assert.True(Run<Form>(() => window.InvokeAction("措施综合单价.删除"), f => f.DialogResult = answer));
+                Delete(DialogResult.No);
+                Assert.Equal(new[] { labour, plant }, table.FyItems.ToArray());
+                Delete(DialogResult.Yes);
+                Assert.Equal(new[] { plant }, table.FyItems.ToArray());
+                Assert.Equal(new[] { plant }, tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
+            }
+        }
+
+        // The notes page (registered by its plug-in factory) shows the selected item's remark.
+        [Fact]
+        public void NotesPage_ShowsTheSelectedItemsRemark()
+        {
+            var doc = DocumentModelTests.NewProject(out var qd, out _, out _);
+            qd.Remark = "See drawing 3";
+            using (var ws = Open(doc))
+            {
+                var plugin = new 说明信息.说明信息Expansions().GetExpansionInstances().Single();
+                var view = Page<说明信息.说明信息视图>(ws, plugin.GenerateControl, qd);
+                Assert.Equal("See drawing 3", view.Controls.OfType<TextBox>().Single().Text);
+            }
+        }
+
+        // The site-visa and claims page (registered by its plug-in factory) lists the catalog's visa table.
+        [Fact]
+        public void VisaAndClaimsPage_ListsTheCatalogsVisaTable()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = doc.Catalogs[0].Catalogs[0];
+            var table = new FyTable { FyType = FyTableType.FySpxcqz };
+            dw.FyTables.Add(table);
+            table.FyItems.NewItem().MC = "Visa 1";
+            table.FyItems.NewItem().MC = "Claim 1";
+            using (var ws = Open(doc))
+            {
+                ws.ActiveCatalog = dw;
+                var plugin = new 签证及索赔计价表.项目内插件().GetExpansionInstances().Single();
+                var view = (签证及索赔计价表.签证及索赔计价表窗体)plugin.GenerateControl();
+                ws.AddExpansionView(plugin.GetName(), view);
+                Assert.Same(table, view.FyTable);
+                Assert.Equal(table.FyItems.Cast<object>(), view.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
+            }
+        }
+
+        // The specialist-work provisional sum page (registered by its plug-in factory) lists the catalog's table.
+        [Fact]
+        public void SpecialistWorkProvisionalSumPage_ListsTheCatalogsTable()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = doc.Catalogs[0].Catalogs[0];
+            var table = new FyTable { FyType = FyTableType.FyZyzgj };
+            dw.FyTables.Add(table);
+            table.FyItems.NewItem().MC = "Lifts";
+            table.FyItems.NewItem().MC = "Curtain wall";
+            using (var ws = Open(doc))
+            {
+                ws.ActiveCatalog = dw;
+                var plugin = new 专业工程暂估价.项目内插件().GetExpansionInstances().Single();
+                var view = (专业工程暂估价.专业工程暂估价窗体)plugin.GenerateControl();
+                ws.AddExpansionView(plugin.GetName(), view);
+                Assert.Same(table, view.FyTable);
+                Assert.Equal(table.FyItems.Cast<object>(), view.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
+            }
+        }
+
         // Pasting features into a bill item of a frozen bill is refused with a message, and nothing changes.
         [Fact]
         public void WorkFeatures_PasteIntoAFrozenBill_IsRefusedWithAMessage()
@@ -98,7 +245,7 @@ namespace RaldaZa.QD2013.Tests
             tzs.Add().Name = "A";
             using (var ws = Open(doc))
             {
-                var view = Page<WorkFeaturesAndWorkContentsFrm>(ws, new 特征及内容(), qd);
+                var view = Page<WorkFeaturesAndWorkContentsFrm>(ws, new 特征及内容().GenerateControl, qd);
                 var tree = view.OperatingTzTreeList;
                 tree.FocusedNode = tree.Nodes[0];
                 tree.Selection.Clear();
@@ -130,6 +277,50 @@ namespace RaldaZa.QD2013.Tests
                 ws.ActiveCatalog = dw;
                 ws.AddExpansionView(plugin.GetName(), view);
                 Assert.Equal(table.FyItems.Cast<object>(), view.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
+            }
+        }
+
+        // No project calculator is in the build yet (the workspace's Calcer is null); the fee pages' edits ask for one.
+        sealed class NoCalc : ICalcer
+        {
+            public void Calc(CalcType type, bool force) { }
+            public void CalcProject(bool force) { }
+            public void CalcActiveCatalog(bool force) { }
+            public void CalcRelationActiveCatalog(bool force) { }
+            public void CalcElement(Element element, bool force) { }
+            public void CalcTopXm() { }
+            public double CalcExp(string expression) => 0;
+            public double CalcValue(string formula) => 0;
+            public FyTable CalcZhdjByXmItem(XmItem xmItem) => null;
+        }
+
+        // The other-items page (registered by its plug-in factory): typing an amount makes it the row's own total, in one undo step.
+        [Fact]
+        public void OtherItemsPage_TypedAmountBecomesTheRowsOwnTotal_Undoable()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = doc.Catalogs[0].Catalogs[0];
+            var table = new FyTable { FyType = FyTableType.FyQtxm };
+            dw.FyTables.Add(table);
+            var row = table.FyItems.NewItem();
+            row.MC = "Sundries";
+            using (var ws = Open(doc))
+            {
+                ws.Calcer = new NoCalc();
+                ws.ActiveCatalog = dw;
+                var plugin = new 其他项目.项目内插件().GetExpansionInstances().Single();
+                var view = (其他项目.其他项目窗体)plugin.GenerateControl();
+                ws.AddExpansionView(plugin.GetName(), view);
+                var tree = view.OperatingTreeList;
+                Assert.Same(row, tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single().Tag);
+
+                tree.Nodes[0].SetValue(tree.Columns[其他项目.LanHelper.sfxmsl], "1200");
+                Assert.Equal(1200, row.HJ);
+                Assert.True(row.IsCustomHj);
+                Assert.Single(ws.History.UndoStack);
+                ws.UnDo();
+                Assert.Equal(0, row.HJ);
+                Assert.False(row.IsCustomHj);
             }
         }
 

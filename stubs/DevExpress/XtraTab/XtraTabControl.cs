@@ -88,6 +88,8 @@ namespace DevExpress.XtraTab
             base.TabPages.Clear();
             foreach (XtraTabPage p in TabPages) if (p.PageVisible) base.TabPages.Add(p);
             if (sel != null && sel.PageVisible && TabPages.Contains(sel)) SelectedTab = sel;
+            // Mono keeps the old selected index when the last tab goes, and then fails to paint.
+            if (base.TabPages.Count == 0) SelectedIndex = -1;
             ResumeLayout();
             syncing = false;
             if (SelectedTabPage != prev) RaiseChanged();

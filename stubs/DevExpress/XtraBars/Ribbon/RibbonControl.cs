@@ -113,6 +113,8 @@ namespace DevExpress.XtraBars.Ribbon
                 tp.Controls.Add(ts);
                 tabs.TabPages.Add(tp);
             }
+            // Mono keeps the old selected index when no tab is left, and then fails to paint.
+            if (tabs.TabPages.Count == 0) tabs.SelectedIndex = -1;
             header.Items.Clear();
             AddLinks(header.Items, PageHeaderItemLinks);
             header.Visible = header.Items.Count > 0;

@@ -9,6 +9,7 @@ using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.工具类.ClHz;
 using RaldaZa.QD2013.QDCommon.Configs;
 using DevExpress.XtraEditors.Controls;
+using ComboBoxStyle = System.Windows.Forms.ComboBoxStyle;
 using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
