@@ -8,7 +8,7 @@ namespace RaldaZa.QD2013.Model
     /// 单项工程：下挂单位工程
     /// </summary>
     [Serializable]
-    public class Dxgc : GcCatalog
+    public partial class Dxgc : GcCatalog
     {
         private CatalogList<Dwgc> _catalogs;
 

@@ -1,35 +1,19 @@
-using System.Runtime.CompilerServices;
+using System;
+using System.Collections.Generic;
 
-
-namespace RaldaZa.Framework.Extension {
-    /// <summary>
-    /// ToXml方法
-    /// </summary>
-  
-        public static class ListExtension {
-         
-            /// <summary>
-            /// For a List argument the compiler picks this overload over the IEnumerable one, so
-            /// both produce the same serializer output.
-            /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
-public static string ToXml<T>(this System.Collections.Generic.List<T> list) {
-                return Serializer.XmlSerialize(list);
+namespace RaldaZa.Framework.Extension
+{
+    public static class ListExtension
+    {
+        /// <summary>第一个满足条件的元素的位置，没有时为 -1（同 List&lt;T&gt;.FindIndex）</summary>
+        public static int FindIndex<T>(this IList<T> list, Predicate<T> match)
+        {
+            for (int i = 0; i < list.Count; i++)
+            {
+                if (match(list[i]))
+                    return i;
             }
-
-
-            /// <summary>
-            /// ToXml方法
-            /// </summary>
-            /// <typeparam name="T"></typeparam>
-            /// <param name="list"></param>
-            /// <returns></returns>
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            
-            public static string ToXml<T>(this System.Collections.Generic.IEnumerable<T> list) {
-                // Any other sequence comes here and goes to the same serializer as the List
-                // overload.
-                return Serializer.XmlSerialize(list);
-            }
+            return -1;
         }
     }
+}

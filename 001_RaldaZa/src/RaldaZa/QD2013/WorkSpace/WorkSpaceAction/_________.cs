@@ -4,7 +4,6 @@ using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.WorkSpace.Forms;
-using r工作台模块;
 
 namespace RaldaZa.QD2013.WorkSpace.WorkSpaceAction
 {
