@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.QDCommon;
+using RaldaZa.QD2013.WorkSpace.Forms;
+using Xunit;
+using 其他费扩展.独立费;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // The remaining workspace screens and commands, opened or run as the program does it.
+    public class WorkspaceFormsTests
+    {
+        // Runs a job whose modal dialogs are answered in turn; a dialog past the answers fails the test.
+        static void RunDialogs(Action invoke, params Action<Form>[] answers)
+        {
+            var seen = new List<Form>();
+            Form extra = null;
+            using (var timer = new Timer { Interval = 20 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
+                    if (f == null) return;
+                    seen.Add(f);
+                    if (seen.Count <= answers.Length) answers[seen.Count - 1](f);
+                    else { extra = extra ?? f; f.Close(); }
+                };
+                timer.Start();
+                invoke();
+            }
+            Assert.True(extra == null, "unexpected dialog " + extra?.Text);
+            Assert.Equal(answers.Length, seen.Count);
+        }
+
+        static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                yield return child;
+                foreach (var d in All(child))
+                    yield return d;
+            }
+        }
+
+        [Fact]
+        public void CurrentPeriodFile_FromTheMainWindow_OffersTheProjectsCatalogs_CancelWritesNothing()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            doc.FileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".qd");
+            using (var window = new AppWorkspace1())
+            {
+                window.Show();
+                var ws = window.AddNewDocumentWorkspace();
+                ws.InitDocument(doc);
+                window.ActiveDocumentWorkspace = ws;
+                string[] offered = null;
+                RunDialogs(() => window.InvokeAction("工程.生成当前期进度文件"), f =>
+                {
+                    offered = All(((CatalogTree)f).tvCatalogs.Nodes).Select(n => ((GcCatalog)n.Tag).Name).ToArray();
+                    All(f).OfType<Button>().Single(b => b.Text == "取消").PerformClick();
+                });
+                Assert.Contains("U", offered);
+                window.RemoveDocumentWorkspace(ws);
+                window.Close();
+            }
+        }
+
+        static IEnumerable<TreeNode> All(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                yield return n;
+                foreach (var d in All(n.Nodes))
+                    yield return d;
+            }
+        }
+
+        [Fact]
+        public void IndependentFeeView_FromItsPlugin_ShowsTheActiveCatalogsIndependentFees()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = doc.Catalogs[0].Catalogs[0];
+            var table = new FyTable { FyType = FyTableType.FyDlqf };
+            dw.FyTables.Add(table);
+            foreach (var name in new[] { "Survey", "Permit" })
+                table.FyItems.NewItem().MC = name;
+            using (var ws = CommandJobTests.Open(doc))
+            {
+                var plugin = new 独立费插件();
+                var view = (其他费扩展.独立费.视图.独立费窗体)plugin.GenerateControl();
+                ws.AddExpansionView(plugin.GetName(), view);
+                ws.ActiveCatalog = dw;
+                view.RefreshView(false);
+                Assert.Same(table, view.FyTable);
+                Assert.Equal(table.FyItems.Cast<object>(), view.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
+            }
+        }
+    }
+}
