@@ -103,7 +103,7 @@ namespace QuantityDocuments
                 c.MastReset = true;
             }
 
-            c.GcInfo.ZYLB = GetSpecialtyType(g);
+            c.GcInfo.Zylb = GetSpecialtyType(g);
             // The "[退]" attribute forces a reset even when no code conversion is needed.
             if (a.AttribAs("[退]", false))
             {

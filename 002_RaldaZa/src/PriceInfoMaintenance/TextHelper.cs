@@ -261,7 +261,7 @@ namespace PriceInfoMaintenance
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object ConvertValue(object a)
         {
-            return qpfqCgWtKo(a);
+            return SplitOutsideBraces(a);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
