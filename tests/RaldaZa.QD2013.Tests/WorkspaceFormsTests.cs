@@ -99,5 +99,33 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal(table.FyItems.Cast<object>(), view.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
             }
         }
+
+        [Fact]
+        public void IndicatorAnalysis_PastTheLock_ListsEachCatalogsCostAreaAndCostPerArea()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = doc.Catalogs[0].Catalogs[0];
+            dw.JE = 1000;
+            dw.Jzmj = 400;
+            using (var window = new AppWorkspace1())
+            {
+                window.Show();
+                var ws = window.AddNewDocumentWorkspace();
+                ws.InitDocument(doc);
+                window.ActiveDocumentWorkspace = ws;
+                // The command is [CheckDog]: the main window lets it run only with the lock present, so it is run as the window runs it then.
+                var cmd = ActionUtils.CreateActionByAssembly<AppWorkspaceAction>(typeof(AppWorkspace1).Assembly, "工程.指标分析", 0, new object[0]);
+                string[] row = null;
+                RunDialogs(() => cmd.PerformAction(window), f =>
+                {
+                    var grid = All(f).OfType<DataGridView>().Single();
+                    row = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value).Trim()).ToArray()).Single(r => r[0] == "U");
+                    f.Close();
+                });
+                Assert.Equal(new[] { "U", "1000", "400", "2.5" }, row);
+                window.RemoveDocumentWorkspace(ws);
+                window.Close();
+            }
+        }
     }
 }

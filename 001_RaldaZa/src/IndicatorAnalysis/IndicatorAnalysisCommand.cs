@@ -42,7 +42,7 @@ namespace IndicatorAnalysis
 
         internal static object GetAppWorkspace()
         {
-            return global::RaldaZa.QD2013.Global.AppWorkspace;
+            return global::RaldaZa.QD2013.AppWorkspace1.GoldAppWorkspace;
         }
 
         internal static System.Windows.Forms.DialogResult ShowDialogWithOwner(object form, object owner)
