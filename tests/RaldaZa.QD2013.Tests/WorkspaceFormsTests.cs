@@ -90,7 +90,8 @@ namespace RaldaZa.QD2013.Tests
                 table.FyItems.NewItem().MC = name;
             using (var ws = CommandJobTests.Open(doc))
             {
-                var plugin = new 独立费插件();
+                // Offered among the other-fee view's pages, as the program gathers them.
+                var plugin = RaldaZa.Framework.Common.Expansions<IQtFyViewExpansion>.GetExpansions(false, true).OfType<独立费插件>().Single();
                 var view = (其他费扩展.独立费.视图.独立费窗体)plugin.GenerateControl();
                 ws.AddExpansionView(plugin.GetName(), view);
                 ws.ActiveCatalog = dw;
@@ -126,6 +127,21 @@ namespace RaldaZa.QD2013.Tests
                 window.RemoveDocumentWorkspace(ws);
                 window.Close();
             }
+        }
+
+        [Fact]
+        public void YunnanUnitProjectSetup_ShowsTheUnitsName_ANewUnitCancelledAddsNothing()
+        {
+            AppSetting.Init();
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dx = doc.Catalogs[0];
+            var dw = dx.Catalogs[0];
+            using (var form = new DWGCConfigForm_yn(dw))
+                Assert.Contains(All(form).OfType<TextBox>(), t => t.Text == "U");
+            Dwgc added = null;
+            RunDialogs(() => added = DWGCConfigForm_yn.GetNewDwgc(dx), f => f.DialogResult = DialogResult.Cancel);
+            Assert.Null(added);
+            Assert.Equal(new[] { dw }, dx.Catalogs.ToArray());
         }
     }
 }
