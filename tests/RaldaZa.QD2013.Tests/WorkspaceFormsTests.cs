@@ -47,10 +47,16 @@ namespace RaldaZa.QD2013.Tests
         }
 
         [Fact]
-        public void CurrentPeriodFile_FromTheMainWindow_OffersTheProjectsCatalogs_CancelWritesNothing()
+        public void CurrentPeriodFile_SavesTheCheckedUnitProjectsUnderTheChosenName_OfferingTheProjectsFileType()
         {
+            // A progress project: its items carry period data up to the current period.
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dx = doc.Catalogs[0];
+            var dropped = dx.NewItem();
+            dropped.Name = "Dropped";
+            doc.AddElementPeriod(AppSetting.CurPeriodNo);
             doc.FileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".qd");
+            var target = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".qd");
             using (var window = new AppWorkspace1())
             {
                 window.Show();
@@ -58,12 +64,35 @@ namespace RaldaZa.QD2013.Tests
                 ws.InitDocument(doc);
                 window.ActiveDocumentWorkspace = ws;
                 string[] offered = null;
-                RunDialogs(() => window.InvokeAction("工程.生成当前期进度文件"), f =>
+                try
                 {
-                    offered = All(((CatalogTree)f).tvCatalogs.Nodes).Select(n => ((GcCatalog)n.Tag).Name).ToArray();
-                    All(f).OfType<Button>().Single(b => b.Text == "取消").PerformClick();
-                });
-                Assert.Contains("U", offered);
+                    RunDialogs(() => window.InvokeAction("工程.生成当前期进度文件"),
+                        f =>
+                        {
+                            var nodes = All(((CatalogTree)f).tvCatalogs.Nodes).ToList();
+                            foreach (var node in nodes)
+                                node.Checked = node.Tag != dropped;
+                            All(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                        },
+                        f =>
+                        {
+                            var boxes = All(f).OfType<ComboBox>().ToList();
+                            offered = boxes.Select(c => c.Text).ToArray();
+                            boxes.Single(c => c.Text.StartsWith("P")).Text = target;
+                            All(f).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+                        });
+                    // The file is named for the next period, in the open project's file type.
+                    Assert.Contains("P当明期进度" + (AppSetting.CurPeriodNo + 1) + "报表", offered);
+                    Assert.Contains(offered, t => t.EndsWith("(*.qd)"));
+                    var saved = new Document();
+                    Assert.True(saved.ReadFrom(target));
+                    Assert.Equal(new[] { "U" }, saved.Catalogs[0].Catalogs.Select(c => c.Name));
+                    Assert.Equal(2, dx.Catalogs.Count);
+                }
+                finally
+                {
+                    File.Delete(target);
+                }
                 window.RemoveDocumentWorkspace(ws);
                 window.Close();
             }
