@@ -1,0 +1,176 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.QDCommon;
+using RaldaZa.QD2013.WorkSpace.Forms;
+using Xunit;
+using 其他费扩展.独立费;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // The remaining workspace screens and commands, opened or run as the program does it.
+    public class WorkspaceFormsTests
+    {
+        // Runs a job whose modal dialogs are answered in turn; a dialog past the answers fails the test.
+        static void RunDialogs(Action invoke, params Action<Form>[] answers)
+        {
+            var seen = new List<Form>();
+            Form extra = null;
+            using (var timer = new Timer { Interval = 20 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
+                    if (f == null) return;
+                    seen.Add(f);
+                    if (seen.Count <= answers.Length) answers[seen.Count - 1](f);
+                    else { extra = extra ?? f; f.Close(); }
+                };
+                timer.Start();
+                invoke();
+            }
+            Assert.True(extra == null, "unexpected dialog " + extra?.Text);
+            Assert.Equal(answers.Length, seen.Count);
+        }
+
+        static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                yield return child;
+                foreach (var d in All(child))
+                    yield return d;
+            }
+        }
+
+        [Fact]
+        public void CurrentPeriodFile_SavesTheCheckedUnitProjectsUnderTheChosenName_OfferingTheProjectsFileType()
+        {
+            // A progress project: its items carry period data up to the current period.
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dx = doc.Catalogs[0];
+            var dropped = dx.NewItem();
+            dropped.Name = "Dropped";
+            doc.AddElementPeriod(AppSetting.CurPeriodNo);
+            doc.FileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".qd");
+            var target = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".qd");
+            using (var window = new AppWorkspace1())
+            {
+                window.Show();
+                var ws = window.AddNewDocumentWorkspace();
+                ws.InitDocument(doc);
+                window.ActiveDocumentWorkspace = ws;
+                string[] offered = null;
+                try
+                {
+                    RunDialogs(() => window.InvokeAction("工程.生成当前期进度文件"),
+                        f =>
+                        {
+                            var nodes = All(((CatalogTree)f).tvCatalogs.Nodes).ToList();
+                            foreach (var node in nodes)
+                                node.Checked = node.Tag != dropped;
+                            All(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                        },
+                        f =>
+                        {
+                            var boxes = All(f).OfType<ComboBox>().ToList();
+                            offered = boxes.Select(c => c.Text).ToArray();
+                            boxes.Single(c => c.Text.StartsWith("P")).Text = target;
+                            All(f).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+                        });
+                    // The file is named for the next period, in the open project's file type.
+                    Assert.Contains("P当明期进度" + (AppSetting.CurPeriodNo + 1) + "报表", offered);
+                    Assert.Contains(offered, t => t.EndsWith("(*.qd)"));
+                    var saved = new Document();
+                    Assert.True(saved.ReadFrom(target));
+                    Assert.Equal(new[] { "U" }, saved.Catalogs[0].Catalogs.Select(c => c.Name));
+                    Assert.Equal(2, dx.Catalogs.Count);
+                }
+                finally
+                {
+                    File.Delete(target);
+                }
+                window.RemoveDocumentWorkspace(ws);
+                window.Close();
+            }
+        }
+
+        static IEnumerable<TreeNode> All(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                yield return n;
+                foreach (var d in All(n.Nodes))
+                    yield return d;
+            }
+        }
+
+        [Fact]
+        public void IndependentFeeView_FromItsPlugin_ShowsTheActiveCatalogsIndependentFees()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = doc.Catalogs[0].Catalogs[0];
+            var table = new FyTable { FyType = FyTableType.FyDlqf };
+            dw.FyTables.Add(table);
+            foreach (var name in new[] { "Survey", "Permit" })
+                table.FyItems.NewItem().MC = name;
+            using (var ws = CommandJobTests.Open(doc))
+            {
+                // Offered among the other-fee view's pages, as the program gathers them.
+                var plugin = RaldaZa.Framework.Common.Expansions<IQtFyViewExpansion>.GetExpansions(false, true).OfType<独立费插件>().Single();
+                var view = (其他费扩展.独立费.视图.独立费窗体)plugin.GenerateControl();
+                ws.AddExpansionView(plugin.GetName(), view);
+                ws.ActiveCatalog = dw;
+                view.RefreshView(false);
+                Assert.Same(table, view.FyTable);
+                Assert.Equal(table.FyItems.Cast<object>(), view.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
+            }
+        }
+
+        [Fact]
+        public void IndicatorAnalysis_PastTheLock_ListsEachCatalogsCostAreaAndCostPerArea()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = doc.Catalogs[0].Catalogs[0];
+            dw.JE = 1000;
+            dw.Jzmj = 400;
+            using (var window = new AppWorkspace1())
+            {
+                window.Show();
+                var ws = window.AddNewDocumentWorkspace();
+                ws.InitDocument(doc);
+                window.ActiveDocumentWorkspace = ws;
+                // The command is [CheckDog]: the main window lets it run only with the lock present, so it is run as the window runs it then.
+                var cmd = ActionUtils.CreateActionByAssembly<AppWorkspaceAction>(typeof(AppWorkspace1).Assembly, "工程.指标分析", 0, new object[0]);
+                string[] row = null;
+                RunDialogs(() => cmd.PerformAction(window), f =>
+                {
+                    var grid = All(f).OfType<DataGridView>().Single();
+                    row = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value).Trim()).ToArray()).Single(r => r[0] == "U");
+                    f.Close();
+                });
+                Assert.Equal(new[] { "U", "1000", "400", "2.5" }, row);
+                window.RemoveDocumentWorkspace(ws);
+                window.Close();
+            }
+        }
+
+        [Fact]
+        public void YunnanUnitProjectSetup_ShowsTheUnitsName_ANewUnitCancelledAddsNothing()
+        {
+            AppSetting.Init();
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dx = doc.Catalogs[0];
+            var dw = dx.Catalogs[0];
+            using (var form = new DWGCConfigForm_yn(dw))
+                Assert.Contains(All(form).OfType<TextBox>(), t => t.Text == "U");
+            Dwgc added = null;
+            RunDialogs(() => added = DWGCConfigForm_yn.GetNewDwgc(dx), f => f.DialogResult = DialogResult.Cancel);
+            Assert.Null(added);
+            Assert.Equal(new[] { dw }, dx.Catalogs.ToArray());
+        }
+    }
+}
