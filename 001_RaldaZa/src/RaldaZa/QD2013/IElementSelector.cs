@@ -1,7 +1,7 @@
 namespace RaldaZa.QD2013
 {
     /// <summary>选择元素的视图（标记）</summary>
-    public interface IElementSelector
+    public partial interface IElementSelector
     {
     }
 }

@@ -145,13 +145,13 @@ namespace RaldaZa.QD2013.BillQuantity
 
             // The item branch returns early, so when both conditions and both settings hold, the
             // evaluation refresh never runs.
-            if (CommonUtility.EditingItem(xm)
+            if (IsQdxItem(xm)
                 && AppSetting.ConfigRw.ValueAs<bool>(ResourceStrings.GetString(504514)))
             {
                 ApplyItemToPages(xm);
                 return;
             }
-            if (CommonUtility.EditingEvaluation(xm)
+            if (IsDexItem(xm)
                 && AppSetting.ConfigRw.ValueAs<bool>(ResourceStrings.GetString(504556)))
             {
                 RefreshPagesForItem(xm);

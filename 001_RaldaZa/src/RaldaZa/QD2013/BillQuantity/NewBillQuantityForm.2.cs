@@ -24,7 +24,7 @@ namespace RaldaZa.QD2013.BillQuantity
                 activeExpansionView = this.ActiveExpansionView;
                 if (activeExpansionView != null)
                 {
-                    activeExpansionView.OnViewNotify(state);
+                    activeExpansionView.Notify(state);
                 }
             }
             else
@@ -40,7 +40,7 @@ namespace RaldaZa.QD2013.BillQuantity
                         activeExpansionView = page.Controls[0] as IBaseExpansionView;
                         if (activeExpansionView != null)
                         {
-                            activeExpansionView.OnViewNotify(state);
+                            activeExpansionView.Notify(state);
                         }
                     }
                 }
@@ -104,7 +104,7 @@ namespace RaldaZa.QD2013.BillQuantity
             // This switch runs after the flag checks and overrides them, so a Delete review state
             // shows red even on an SFRD item. Any ShType not listed keeps the flag colour, or
             // black when no flag is set.
-            switch (item.ShType)
+            switch (item.Type)
             {
                 case ShType.Change:
                     color = Color.Orange;

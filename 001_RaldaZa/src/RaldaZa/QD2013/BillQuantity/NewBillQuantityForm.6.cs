@@ -113,7 +113,7 @@ namespace RaldaZa.QD2013.BillQuantity
 
                 // The audit type adds a prefix to the code built above. Any other ShType leaves
                 // the text as it is.
-                switch (row.ShType)
+                switch (row.Type)
                 {
                     case ShType.Add:
                         text = "添加" + text;

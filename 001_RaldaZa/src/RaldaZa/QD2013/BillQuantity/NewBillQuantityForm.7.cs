@@ -366,7 +366,7 @@ namespace RaldaZa.QD2013.BillQuantity
             {
                 if (navigationForm != null)
                 {
-                    navigationForm.EmulationDirectionKey(keyData);
+                    navigationForm.LocationItem(keyData);
                     return true;
                 }
             }
@@ -374,7 +374,7 @@ namespace RaldaZa.QD2013.BillQuantity
             {
                 if (navigationForm != null)
                 {
-                    navigationForm.EmulationDirectionKey(keyData);
+                    navigationForm.LocationItem(keyData);
                     return true;
                 }
             }
@@ -389,8 +389,8 @@ namespace RaldaZa.QD2013.BillQuantity
             {
                 // While the popup exists, the wheel scrolls the popup, and marking the event
                 // handled keeps the tree from scrolling as well.
-                e.Handled = true;
-                navigationForm.EmulationMouseWheel(e.Delta);
+                e.Cancel = true;
+                navigationForm.ScrollItem(e.Delta);
             }
         }
 

@@ -168,6 +168,21 @@ namespace RaldaZa.QD2013.BillQuantity
             return ((XmItem)a).Sl;
         }
 
+        internal static IFormatProvider GetFormatProvider()
+        {
+            return System.Globalization.CultureInfo.CurrentCulture;
+        }
+
+        internal static string FormatText(IFormatProvider provider, string format, object arg)
+        {
+            return string.Format(provider, format, arg);
+        }
+
+        internal static string AppendText(object a, object b)
+        {
+            return string.Concat(a, b);
+        }
+
         private sealed partial class PredicateCache
         {
             internal void NotifyBandRationIfNamed(IBaseExpansionView view, string name)

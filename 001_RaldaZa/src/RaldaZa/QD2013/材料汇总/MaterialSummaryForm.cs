@@ -9,7 +9,7 @@ using RaldaZa.UIControl;
 namespace RaldaZa.QD2013.材料汇总
 {
     /// <summary>材料汇总视图：左侧按类别筛选，右侧列出当前单位工程汇总的人材机</summary>
-    public class MaterialSummaryForm : BaseDocumentExpansionView, IElementSelector
+    public partial class MaterialSummaryForm : BaseDocumentExpansionView, IElementSelector
     {
         public cxTreeList tlMain;
         private readonly TreeView tvFilter;

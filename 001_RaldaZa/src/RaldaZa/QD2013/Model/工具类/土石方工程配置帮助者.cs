@@ -12,5 +12,11 @@ namespace RaldaZa.QD2013.Model.工具类
         {
             return !string.IsNullOrEmpty(bh) && QdTfGcPrefixes.Any(bh.StartsWith);
         }
+
+        //定额编号：第一章 土石方工程（A1-）
+        public static bool DeIsTfGc(string bh)
+        {
+            return !string.IsNullOrEmpty(bh) && bh.StartsWith("A1-");
+        }
     }
 }

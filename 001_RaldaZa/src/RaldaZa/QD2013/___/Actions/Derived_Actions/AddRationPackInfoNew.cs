@@ -327,7 +327,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 
             foreach (HLItem item in xmItem.HLItems)
             {
-                if (!item.IsDiMo())
+                if (!IsReplaceMaterial(item))
                 {
                     continue;
                 }
