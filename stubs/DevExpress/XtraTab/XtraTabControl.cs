@@ -76,7 +76,8 @@ namespace DevExpress.XtraTab
         }
         public XtraTabPage SelectedTabPage
         {
-            get => SelectedTab as XtraTabPage;
+            // Windows Forms keeps the old index when pages go (as on disposing), so it is checked.
+            get => SelectedIndex >= 0 && SelectedIndex < base.TabPages.Count ? SelectedTab as XtraTabPage : null;
             set { if (value != null && value.PageVisible) SelectedTab = value; }
         }
 
@@ -85,8 +86,18 @@ namespace DevExpress.XtraTab
             XtraTabPage sel = SelectedTabPage;
             syncing = true;
             SuspendLayout();
-            base.TabPages.Clear();
-            foreach (XtraTabPage p in TabPages) if (p.PageVisible) base.TabPages.Add(p);
+            // Only the pages that changed are taken out or put in: clearing all of them while the
+            // control has the focus makes Windows Forms read a stale selected index.
+            List<XtraTabPage> want = new List<XtraTabPage>();
+            foreach (XtraTabPage p in TabPages) if (p.PageVisible) want.Add(p);
+            for (int i = base.TabPages.Count - 1; i >= 0; i--)
+                if (!want.Contains(base.TabPages[i] as XtraTabPage)) base.TabPages.RemoveAt(i);
+            for (int i = 0; i < want.Count; i++)
+            {
+                if (i < base.TabPages.Count && base.TabPages[i] == want[i]) continue;
+                if (base.TabPages.Contains(want[i])) base.TabPages.Remove(want[i]);
+                base.TabPages.Insert(i, want[i]);
+            }
             if (sel != null && sel.PageVisible && TabPages.Contains(sel)) SelectedTab = sel;
             ResumeLayout();
             syncing = false;
