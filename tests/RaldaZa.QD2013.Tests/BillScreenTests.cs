@@ -54,5 +54,138 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal(new[] { qd2.XmItems[0] }, Rows(view.tlItems.Nodes[1].Nodes));
             }
         }
+
+        // The project calculator is not in this build: the edits only ask it to recalculate the
+        // active catalog, which this records.
+        class CatalogCalcs : ICalcer
+        {
+            public int Count;
+            public void CalcActiveCatalog(bool force) { Count++; }
+            public void Calc(CalcType type, bool force) { }
+            public void CalcProject(bool force) { }
+            public void CalcRelationActiveCatalog(bool force) { }
+            public void CalcElement(Element element, bool force) { }
+            public void CalcTopXm() { }
+            public double CalcExp(string expression) { return 0; }
+            public double CalcValue(string formula) { return 0; }
+            public FyTable CalcZhdjByXmItem(XmItem xmItem) { return null; }
+        }
+
+        // The message box draws its text itself: it is read from the box's own string fields.
+        static string MessageText(Form box)
+        {
+            return string.Join(" ", box.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(box)));
+        }
+
+        static void Focus(BillQuantityForm view, XmItem item)
+        {
+            var node = view.tlItems.FindNode(n => n.Tag == item);
+            view.tlItems.FocusedNode = node;
+            view.tlItems.Selection.Clear();
+            view.tlItems.Selection.Add(node);
+        }
+
+        [Fact]
+        public void BillCommands_AddInsertMoveDelete_EachUndoneAndRedone()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            using (var ws = CommandJobTests.Open(doc))
+            {
+                var calcs = new CatalogCalcs();
+                ws.Calcer = calcs;
+                var view = OpenBill(ws, dw);
+
+                // Add: a new bill item after the focused one, in the same list.
+                Focus(view, qd2);
+                Assert.True(ws.InvokeAction("工程量.增加"));
+                Assert.Equal(3, dw.XmItems.Count);
+                var added = dw.XmItems[2];
+                Assert.Same(added, view.ActiveXmItem);
+                added.XmType = XmElementType.Qdx; // as when its bill code is entered
+
+                // Insert a quota item under it.
+                Assert.True(ws.InvokeAction("工程量.增加子项"));
+                Assert.Single(added.XmItems);
+                var quota = added.XmItems[0];
+
+                // Move the new bill item up, above qd2.
+                Focus(view, added);
+                Assert.True(ws.InvokeAction("工程量.上移"));
+                Assert.Equal(new[] { qd1, added, qd2 }, dw.XmItems.ToArray());
+                Assert.Equal(1, calcs.Count);
+
+                // Delete it (with its quota item).
+                Focus(view, added);
+                Assert.True(CommandJobTests.Run<Form>(ws, "工程量.删除", f => f.DialogResult = DialogResult.Yes));
+                Assert.Equal(new[] { qd1, qd2 }, dw.XmItems.ToArray());
+
+                // Undo back to the start, one step at a time.
+                ws.UnDo();
+                Assert.Equal(new[] { qd1, added, qd2 }, dw.XmItems.ToArray());
+                Assert.Equal(new[] { quota }, added.XmItems.ToArray());
+                ws.UnDo();
+                Assert.Equal(new[] { qd1, qd2, added }, dw.XmItems.ToArray());
+                ws.UnDo();
+                Assert.Empty(added.XmItems);
+                ws.UnDo();
+                Assert.Equal(new[] { qd1, qd2 }, dw.XmItems.ToArray());
+
+                // Redo all four.
+                for (int i = 0; i < 4; i++)
+                    Assert.True(ws.History.Redo());
+                Assert.Equal(new[] { qd1, qd2 }, dw.XmItems.ToArray());
+                ws.History.Undo();
+                Assert.Equal(new[] { qd1, added, qd2 }, dw.XmItems.ToArray());
+                Assert.Equal(new[] { quota }, added.XmItems.ToArray());
+            }
+        }
+
+        [Fact]
+        public void QuantityCoefficientAdjust_DialogsFixedQuantityGoesToTheSelectedBillItem_Undoable()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            using (var ws = CommandJobTests.Open(doc))
+            {
+                var calcs = new CatalogCalcs();
+                ws.Calcer = calcs;
+                var view = OpenBill(ws, dw);
+                Focus(view, qd1);
+                Assert.True(CommandJobTests.Run<基础单价.右键菜单窗体.工程量系数调整窗体>(ws, "工程量.工程量系数调整", f =>
+                {
+                    var all = f.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).ToList();
+                    all.OfType<RadioButton>().Single(r => r.Text == "工程量").Checked = true;
+                    all.OfType<NumericUpDown>().Single().Value = 12.5m;
+                    f.DialogResult = DialogResult.OK;
+                }));
+                // The unit has no multiple, so the expression and the quantity both read 12.5.
+                Assert.Equal("12.5", qd1.SlExp);
+                Assert.Equal("12.5", qd1.SLBDS);
+                Assert.Null(qd2.SlExp);
+                Assert.Equal(1, calcs.Count);
+                ws.UnDo();
+                Assert.Null(qd1.SlExp);
+                Assert.Null(qd1.SLBDS);
+            }
+        }
+
+        [Fact]
+        public void CopyConversionToSameQuotas_WithABillRowChosenInsteadOfAQuota_IsRefusedWithItsMessage()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            using (var ws = CommandJobTests.Open(doc))
+            {
+                var view = OpenBill(ws, dw);
+                Focus(view, qd1);
+                string said = null;
+                Assert.True(CommandJobTests.Run<Form>(ws, "工程量.复制换算应用于相同定额", f =>
+                {
+                    said = MessageText(f);
+                    f.Close();
+                }));
+                Assert.Contains("请选择一个定额", said);
+                Assert.Empty(ws.History.UndoStack);
+            }
+        }
     }
 }

@@ -105,7 +105,7 @@ namespace RaldaZa.QD2013.Model
 
         public string CyTag { get; set; }
 
-        public string Tj { get; set; }
+        public string Tj { get; set; } = string.Empty;
 
         [XmlIgnore]
         public string TemporaryBsXx { get; set; }
