@@ -187,5 +187,25 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Empty(ws.History.UndoStack);
             }
         }
+
+        [Fact]
+        public void ClearExpressions_ClearsTheChosenBillItemAndItsQuotas_OthersKeepTheirs_Undoable()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            var de1 = qd1.XmItems[0];
+            qd1.JSS = "2*5";
+            de1.JSS = "1+1";
+            qd2.JSS = "3";
+            using (var ws = CommandJobTests.Open(doc))
+            {
+                var view = OpenBill(ws, dw);
+                Focus(view, qd1);
+                // The range dialog takes the rows chosen on the bill screen (the workspace's selection).
+                Assert.True(CommandJobTests.Run<工程量.右键菜单窗体.清空计算式窗体>(ws, "工程量.清空计算式", f => f.DialogResult = DialogResult.OK));
+                Assert.Equal(new[] { "", "", "3" }, new[] { qd1.JSS, de1.JSS, qd2.JSS });
+                ws.UnDo();
+                Assert.Equal(new[] { "2*5", "1+1", "3" }, new[] { qd1.JSS, de1.JSS, qd2.JSS });
+            }
+        }
     }
 }
