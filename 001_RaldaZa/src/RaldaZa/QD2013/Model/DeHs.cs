@@ -166,15 +166,16 @@ namespace RaldaZa.QD2013.Model
             return log;
         }
 
-        //取消一条换算
-        public void CalcelHs(long ident)
+        //取消一条换算；没有这条换算时返回 false
+        public bool CalcelHs(long ident)
         {
             DePubHsLog log = DeHs.DePubHsLogs.FirstOrDefault(l => l.Ident == ident);
             if (log == null)
-                return;
+                return false;
             HsOprHelper.Revert(this, log.Oprs);
             DeHs.DePubHsLogs.Remove(log);
             SetCalced(false, true);
+            return true;
         }
 
         public void CalcelAlltHs()

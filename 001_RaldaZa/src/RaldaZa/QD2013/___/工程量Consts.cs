@@ -15,6 +15,36 @@ namespace RaldaZa.QD2013.工程量
         public const string JjItemLb = "JjItemLb";
     }
 
+    /// <summary>撤消记录的名称</summary>
+    public static class CharString
+    {
+        public const string OO043 = "OO043";
+    }
+
+    /// <summary>定额换算信息的键</summary>
+    public static class KEYS
+    {
+        public const string HsName = "HsName";
+        public const string HsValue = "HsValue";
+        public const string DePubHsJsfbl = "DePubHsJsfbl";
+        public const string DePubHsBqfbl = "DePubHsBqfbl";
+    }
+
+    /// <summary>共用的静态成员：按编号取撤消记录名称的表</summary>
+    public static class StaticMembers
+    {
+        public static readonly HistoryCenter historyCenter = new HistoryCenter();
+    }
+
+    public class HistoryCenter
+    {
+        //按编号给出的名称：由编号得到的稳定的键
+        public string GetObject(int id)
+        {
+            return "s" + id;
+        }
+    }
+
     /// <summary>计价类型</summary>
     public static class JJLXHelper
     {

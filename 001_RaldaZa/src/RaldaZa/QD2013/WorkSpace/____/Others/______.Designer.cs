@@ -227,11 +227,13 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
             ((局部汇总窗体)a).Dispose(b);
         }
 
+#if SECOND_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static System.RuntimeTypeHandle ResolveTypeHandle(int token)
         {
             return BrJmaAKt9iJwMMiNonl.B7ZhccKJM7BHr1OpWdU.Y5I8L3cIkec1v(token);
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static System.Type GetTypeFromHandle(System.RuntimeTypeHandle a)
