@@ -207,5 +207,32 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal(new[] { "2*5", "1+1", "3" }, new[] { qd1.JSS, de1.JSS, qd2.JSS });
             }
         }
+
+        [Fact]
+        public void MergeBills_SameCodeBillMovesItsQuotasAndQuantityIntoTheChosenOne_Undoable()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            var de1 = qd1.XmItems[0];
+            var qd3 = dw.XmItems.NewItem();
+            qd3.XmType = XmElementType.Qdx;
+            qd3.BH = qd1.BH;
+            qd3.SL = 4;
+            var de3 = qd3.NewItem();
+            de3.XmType = XmElementType.Dex;
+            using (var ws = CommandJobTests.Open(doc))
+            {
+                var view = OpenBill(ws, dw);
+                Focus(view, qd1);
+                Assert.True(CommandJobTests.Run<工程量.右键菜单窗体.清单合并窗体>(ws, "工程量(清单).合并", f => f.DialogResult = DialogResult.OK));
+                Assert.Equal(new[] { qd1, qd2 }, dw.XmItems.ToArray());
+                Assert.Equal(new[] { de1, de3 }, qd1.XmItems.ToArray());
+                Assert.Equal(10 + 4, qd1.SL);
+                ws.UnDo();
+                Assert.Equal(new[] { qd1, qd2, qd3 }, dw.XmItems.ToArray());
+                Assert.Equal(new[] { de1 }, qd1.XmItems.ToArray());
+                Assert.Equal(new[] { de3 }, qd3.XmItems.ToArray());
+                Assert.Equal(10, qd1.SL);
+            }
+        }
     }
 }
