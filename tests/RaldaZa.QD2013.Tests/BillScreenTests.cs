@@ -234,5 +234,32 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal(10, qd1.SL);
             }
         }
+
+        [Fact]
+        public void CopyQuotasToSameBills_EachSameCodeBillGetsACopyOfTheChosenBillsQuotas_Undoable()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            doc.GcInfo.JJLX = "清单计价";
+            var de1 = qd1.XmItems[0];
+            de1.BH = "A1-1";
+            var qd3 = dw.XmItems.NewItem();
+            qd3.XmType = XmElementType.Qdx;
+            qd3.BH = qd1.BH;
+            using (var ws = CommandJobTests.Open(doc))
+            {
+                var calcs = new CatalogCalcs();
+                ws.Calcer = calcs;
+                var view = OpenBill(ws, dw);
+                Focus(view, qd1);
+                Assert.True(CommandJobTests.Run<工程量.右键菜单窗体.复制定额于相同清单窗体>(ws, "工程量.复制定额于相同清单", f => f.DialogResult = DialogResult.OK));
+                var copy = Assert.Single(qd3.XmItems);
+                Assert.NotSame(de1, copy);
+                Assert.Equal("A1-1", copy.BH);
+                Assert.Equal(new[] { de1 }, qd1.XmItems.ToArray());
+                Assert.Empty(qd2.XmItems.Where(x => x.BH == "A1-1"));
+                ws.UnDo();
+                Assert.Empty(qd3.XmItems);
+            }
+        }
     }
 }
