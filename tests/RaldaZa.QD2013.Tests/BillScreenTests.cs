@@ -261,5 +261,33 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Empty(qd3.XmItems);
             }
         }
+
+        [Fact]
+        public void FindItem_FindNextFocusesTheNextMatchingItemOnTheBillScreen_ThenWrapsAround()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            qd1.XmItems[0].MC = "Brick foundation";
+            using (var ws = CommandJobTests.Open(doc))
+            {
+                ws.Calcer = new CatalogCalcs();
+                var view = OpenBill(ws, dw);
+                Assert.True(ws.InvokeAction("工程量.项目查找"));
+                var find = 工程量.右键菜单窗体.查找窗体.GetInstance(ws, XmListType.Fbfx);
+                try
+                {
+                    Assert.True(find.Visible);
+                    find.FindText = "Brick";
+                    Assert.Same(qd1.XmItems[0], find.FindNext());
+                    Assert.Same(qd1.XmItems[0], view.tlItems.FocusedNode.Tag);
+                    Assert.Same(qd2, find.FindNext());
+                    Assert.Same(qd2, view.tlItems.FocusedNode.Tag);
+                    Assert.Same(qd1.XmItems[0], find.FindNext());
+                }
+                finally
+                {
+                    find.Close();
+                }
+            }
+        }
     }
 }
