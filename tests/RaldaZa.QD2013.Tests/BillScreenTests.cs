@@ -42,16 +42,25 @@ namespace RaldaZa.QD2013.Tests
         }
 
         [Fact]
-        public void UnitProjectChosen_BillPageShowsItsBillItemsAndTheirQuotas()
+        public void UnitProjectChosenInTheMainWindowsCatalog_BillPageShowsItsBillItemsAndTheirQuotas()
         {
             var doc = TwoBills(out var dw, out var qd1, out var qd2);
-            using (var ws = CommandJobTests.Open(doc))
+            using (var window = new AppWorkspace1())
             {
-                var view = OpenBill(ws, dw);
+                window.Show();
+                var ws = window.AddNewDocumentWorkspace();
+                ws.InitDocument(doc);
+                window.ActiveDocumentWorkspace = ws;
+                ws.CatalogView.Select(ws.CatalogView.GetTreeNode(dw));
+                Application.DoEvents();
+                Assert.Same(dw, ws.ActiveCatalog);
+                var view = Assert.IsType<BillQuantityForm>(ws.ActiveExpansionView);
                 Assert.Equal("分部分项", ws.ActiveExpansionViewName);
                 Assert.Equal(new[] { qd1, qd2 }, Rows(view.tlItems.Nodes));
                 Assert.Equal(new[] { qd1.XmItems[0] }, Rows(view.tlItems.Nodes[0].Nodes));
                 Assert.Equal(new[] { qd2.XmItems[0] }, Rows(view.tlItems.Nodes[1].Nodes));
+                window.RemoveDocumentWorkspace(ws);
+                window.Close();
             }
         }
 
