@@ -78,7 +78,8 @@ namespace DevExpress.XtraTab
         {
             // Windows Forms keeps the old index when pages go (as on disposing), so it is checked.
             get => SelectedIndex >= 0 && SelectedIndex < base.TabPages.Count ? SelectedTab as XtraTabPage : null;
-            set { if (value != null && value.PageVisible) SelectedTab = value; }
+            // The change is reported here too: Windows Forms does not raise it before the handle exists.
+            set { if (value != null && value.PageVisible) { SelectedTab = value; RaiseChanged(); } }
         }
 
         internal void Sync()
