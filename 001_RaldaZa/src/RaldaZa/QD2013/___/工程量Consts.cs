@@ -15,6 +15,16 @@ namespace RaldaZa.QD2013.工程量
         public const string JjItemLb = "JjItemLb";
     }
 
+    /// <summary>粘贴用到的文字和设置项</summary>
+    public static class Constants
+    {
+        public const string 不完全项目框架 = "不完全项目框架";
+        public const string 定额工程量请转到定额界面 = "定额工程量请转到定额界面";
+        public const string 定额工程量 = "定额工程量";
+        public const string 当节内为整个项目时 = "当节内为整个项目时";
+        public const string 粘贴 = "粘贴";
+    }
+
     /// <summary>撤消记录的名称</summary>
     public static class CharString
     {
