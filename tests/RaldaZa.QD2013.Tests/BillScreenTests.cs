@@ -298,5 +298,30 @@ namespace RaldaZa.QD2013.Tests
                 }
             }
         }
+
+        [Fact]
+        public void QuotaChosenInTheNavigation_IsInsertedUnderTheFocusedBillItem_Undoable()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            // The lists' item types, as a saved document holds them: bills in the unit project, quotas under a bill.
+            dw.XmItems.XmType = XmElementType.Qdx;
+            qd2.XmItems.XmType = XmElementType.Dex;
+            using (var ws = CommandJobTests.Open(doc))
+            {
+                ws.Calcer = new CatalogCalcs();
+                var view = OpenBill(ws, dw);
+                ws.Activate(); // as the main window does when the workspace becomes the active one
+                Focus(view, qd2);
+                var ration = new RationData { BH = "A1-5", MC = "Dig trench", DW = "m3", DJ = 12 };
+                // The navigation hands the chosen quota to the workspace, which passes it to the bill screen.
+                Assert.True(CommandJobTests.Run<Form>(() => { ws.InvokeData(new QDCommon.InvokeDataObj(ration, QDCommon.InvokeDataActionKind.Add)); return true; }, null));
+                var added = qd2.XmItems.Last();
+                Assert.Equal(2, qd2.XmItems.Count);
+                Assert.Equal("A1-5", added.BH);
+                Assert.True(added.IsDex());
+                ws.UnDo();
+                Assert.Single(qd2.XmItems);
+            }
+        }
     }
 }

@@ -399,6 +399,7 @@ namespace RaldaZa.QD2013
 
         public void Deactivate()
         {
+            viewsActive = false;
             Notify(ViewNotifyState.ViewUnActive, false);
         }
 
