@@ -64,8 +64,8 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // The project calculator is not in this build: the edits only ask it to recalculate the
-        // active catalog, which this records.
+        // Takes the workspace calculator's place: the edits ask it to recalculate the active
+        // catalog, which this counts.
         class CatalogCalcs : ICalcer
         {
             public int Count;
