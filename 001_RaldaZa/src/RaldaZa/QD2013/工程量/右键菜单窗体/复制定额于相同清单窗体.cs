@@ -7,13 +7,20 @@ using RaldaZa.QD2013.Model;
 namespace RaldaZa.QD2013.工程量.右键菜单窗体
 {
     /// <summary>
-    /// 复制定额于相同清单：把清单界面当前清单下的定额复制到本单位工程中编码相同的其它清单下；
-    /// 勾选的清单各得一份，作为一步撤消记录
+    /// 复制定额（或项目特征）于相同清单：把当前清单下的定额复制到本单位工程中编码相同的其它清单下，
+    /// 或用当前清单的项目特征换掉它们的特征；勾选的清单各得一份，作为一步撤消记录
     /// </summary>
     public class 复制定额于相同清单窗体 : Form
     {
         private readonly CheckedListBox lstQd = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
         private XmItem curQd;
+        private bool copyFeatures;
+
+        /// <summary>curQd 为空时取清单界面选中的清单</summary>
+        public 复制定额于相同清单窗体(XmItem curQd) : this()
+        {
+            this.curQd = curQd;
+        }
 
         public 复制定额于相同清单窗体()
         {
@@ -34,18 +41,19 @@ namespace RaldaZa.QD2013.工程量.右键菜单窗体
 
         public IDocumentWorkspace Workspace { get; set; }
 
-        /// <summary>列出与当前清单编码相同的清单；bh 不空时按它找，否则取清单界面选中的清单</summary>
-        public void Init(string bh)
+        /// <summary>列出与当前清单编码相同的清单；kind 为空时复制定额，否则复制项目特征</summary>
+        public void Init(string kind)
         {
             lstQd.Items.Clear();
-            curQd = Workspace.Selection == null || Workspace.Selection.XmFilter == null ? null : Workspace.Selection.XmFilter.SelectQdItem;
+            copyFeatures = !string.IsNullOrEmpty(kind);
+            if (curQd == null)
+                curQd = Workspace.Selection == null || Workspace.Selection.XmFilter == null ? null : Workspace.Selection.XmFilter.SelectQdItem;
             if (curQd == null)
                 return;
-            string code = string.IsNullOrEmpty(bh) ? curQd.BH : bh;
             Dwgc dw = curQd.ReversalParent<Dwgc>(false);
             if (dw == null)
                 return;
-            foreach (XmItem x in dw.GetXmItems(XmListType.All, true).Where(x => x != curQd && x.IsQdx() && x.BH == code))
+            foreach (XmItem x in dw.GetXmItems(XmListType.All, true).Where(x => x != curQd && x.IsQdx() && x.BH == curQd.BH))
                 lstQd.Items.Add(new Item(x), true);
         }
 
@@ -54,6 +62,21 @@ namespace RaldaZa.QD2013.工程量.右键菜单窗体
             var mementos = new List<IMemento>();
             foreach (Item i in lstQd.CheckedItems)
             {
+                if (copyFeatures)
+                {
+                    foreach (XmTzItem tz in i.Xm.XmTz.XmTzItems.ToList())
+                    {
+                        mementos.Add(tz.GenerateMemento(MementoKind.Delete));
+                        tz.RemoveThis();
+                    }
+                    foreach (XmTzItem tz in curQd.XmTz.XmTzItems)
+                    {
+                        XmTzItem copy = (XmTzItem)tz.DeepClone();
+                        i.Xm.XmTz.XmTzItems.Add(copy);
+                        mementos.Add(copy.GenerateMemento(MementoKind.Add));
+                    }
+                    continue;
+                }
                 foreach (XmItem de in curQd.XmItems.Where(x => x.IsDex()))
                 {
                     XmItem copy = (XmItem)de.DeepClone();
