@@ -33,25 +33,10 @@ namespace RaldaZa.QD2013.Tests
             return doc;
         }
 
-        // No project calculator is in this branch yet (the workspace's Calcer is null); the exports ask it to
-        // recalculate first, so the written amounts are not checked here.
-        class NoCalc : ICalcer
-        {
-            public void Calc(CalcType type, bool force) { }
-            public void CalcProject(bool force) { }
-            public void CalcActiveCatalog(bool force) { }
-            public void CalcRelationActiveCatalog(bool force) { }
-            public void CalcElement(Element element, bool force) { }
-            public void CalcTopXm() { }
-            public double CalcExp(string expression) => 0;
-            public double CalcValue(string formula) => 0;
-            public FyTable CalcZhdjByXmItem(XmItem xmItem) => null;
-        }
 
         static DocumentWorkspace Open(Document doc)
         {
             var ws = CommandJobTests.Open(doc);
-            ws.Calcer = new NoCalc();
             return ws;
         }
 

@@ -280,19 +280,6 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // No project calculator is in the build yet (the workspace's Calcer is null); the fee pages' edits ask for one.
-        sealed class NoCalc : ICalcer
-        {
-            public void Calc(CalcType type, bool force) { }
-            public void CalcProject(bool force) { }
-            public void CalcActiveCatalog(bool force) { }
-            public void CalcRelationActiveCatalog(bool force) { }
-            public void CalcElement(Element element, bool force) { }
-            public void CalcTopXm() { }
-            public double CalcExp(string expression) => 0;
-            public double CalcValue(string formula) => 0;
-            public FyTable CalcZhdjByXmItem(XmItem xmItem) => null;
-        }
 
         // The other-items page (registered by its plug-in factory): typing an amount makes it the row's own total, in one undo step.
         [Fact]
@@ -306,7 +293,6 @@ namespace RaldaZa.QD2013.Tests
             row.MC = "Sundries";
             using (var ws = Open(doc))
             {
-                ws.Calcer = new NoCalc();
                 ws.ActiveCatalog = dw;
                 var plugin = new 其他项目.项目内插件().GetExpansionInstances().Single();
                 var view = (其他项目.其他项目窗体)plugin.GenerateControl();

@@ -274,19 +274,6 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // No project calculator is in the build yet (the workspace's Calcer is null); the fee pages' edits ask for one.
-        class NoCalc : ICalcer
-        {
-            public void Calc(CalcType type, bool force) { }
-            public void CalcProject(bool force) { }
-            public void CalcActiveCatalog(bool force) { }
-            public void CalcRelationActiveCatalog(bool force) { }
-            public void CalcElement(Element element, bool force) { }
-            public void CalcTopXm() { }
-            public double CalcExp(string expression) => 0;
-            public double CalcValue(string formula) => 0;
-            public FyTable CalcZhdjByXmItem(XmItem xmItem) => null;
-        }
 
         // A user's cell edit reaches the page's band helper through the tree's OnSetNodeValue.
         [Fact]
@@ -294,7 +281,6 @@ namespace RaldaZa.QD2013.Tests
         {
             using (var ws = FeePage(new 材料_工程设备_暂估价插件(), FyTableType.FyClGcSbZgj, out var view, out var table, "Steel"))
             {
-                ws.Calcer = new NoCalc();
                 var tree = view.OperatingTreeList;
                 table.FyItems[0].DJ = 40;
                 tree.Nodes[0].SetValue(tree.Columns["JSSL"], "2.5");
@@ -302,7 +288,6 @@ namespace RaldaZa.QD2013.Tests
             }
             using (var ws = FeePage(new 材料检验试验费插件(), FyTableType.FyCljysyf, out var view, out var table, "Test"))
             {
-                ws.Calcer = new NoCalc();
                 var tree = view.OperatingTreeList;
                 tree.Nodes[0].SetValue(tree.Columns["SLJSS"], "2*3");
                 Assert.Equal(6, table.FyItems[0].SL);

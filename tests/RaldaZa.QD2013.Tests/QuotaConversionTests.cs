@@ -33,19 +33,6 @@ namespace RaldaZa.QD2013.Tests
             public List<XmItem> QdItems => new List<XmItem> { SelectQdItem };
         }
 
-        // No project calculator is in the build yet; the consumption commands ask for one after each change.
-        class NoCalc : ICalcer
-        {
-            public void Calc(CalcType type, bool force) { }
-            public void CalcProject(bool force) { }
-            public void CalcActiveCatalog(bool force) { }
-            public void CalcRelationActiveCatalog(bool force) { }
-            public void CalcElement(Element element, bool force) { }
-            public void CalcTopXm() { }
-            public double CalcExp(string expression) => 0;
-            public double CalcValue(string formula) => 0;
-            public FyTable CalcZhdjByXmItem(XmItem xmItem) => null;
-        }
 
         // A project whose quota item holds Cement and Sand, open with the quota item chosen on the bill page and
         // the consumption view showing its materials.
@@ -57,7 +44,6 @@ namespace RaldaZa.QD2013.Tests
             sand.MC = "Sand";
             sand.DJ = 7;
             var ws = Open(doc);
-            ws.Calcer = new NoCalc();
             ws.ActiveCatalog = doc.Catalogs[0].Catalogs[0];
             ws.AddExpansionView("工程量", new BillPage { Item = de });
             view = new ConsumeCompositionsFrm();
