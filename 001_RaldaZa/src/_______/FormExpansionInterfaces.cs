@@ -92,7 +92,8 @@ namespace 费用编辑.Forms
 	{
 		void RefreshData();
 		cxTreeList OperatingTreeList { get; }
-		FyTable FyTable { get; }
+		// 综合单价.取消独立取费 hands the view the item's table that remains
+		FyTable FyTable { get; set; }
 		string GetFyTableType();
 		bool ChangeOtherFxgc { get; }
 		System.Collections.Generic.List<FyTable> GetFyTablesInCurDWGC();

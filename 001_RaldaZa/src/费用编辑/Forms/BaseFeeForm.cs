@@ -19,6 +19,13 @@ namespace 费用编辑.Forms
 
         public FyTable FyTable => GetFyTable(Workspace?.ActiveCatalog);
 
+        // The page always shows the active catalog's table of its type: a table handed in is not kept.
+        FyTable IBaseFeeFormExpansion.FyTable
+        {
+            get { return FyTable; }
+            set { }
+        }
+
         private FyTable GetFyTable(GcCatalog catalog)
         {
             FyTableType type;

@@ -78,7 +78,7 @@ namespace RaldaZa.QD2013.Model
     }
 
     [Serializable]
-    public class FlItem : FlBaseItem<FlList>
+    public partial class FlItem : FlBaseItem<FlList>
     {
         //代码
         public string dm { get; set; }

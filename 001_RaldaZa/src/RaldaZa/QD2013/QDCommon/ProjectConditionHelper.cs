@@ -7,7 +7,7 @@ using RaldaZa.Framework.Core;
 
 namespace RaldaZa.QD2013.QDCommon
 {
-    public class ProjectConditionHelper
+    public partial class ProjectConditionHelper
     {
         private static bool isExecute = false;
         private static Dictionary<string, string> cond;

@@ -9,7 +9,7 @@ namespace RaldaZa.QD2013.取费设置
     {
         private readonly cxTreeList tlFlTable = new cxTreeList { Dock = DockStyle.Fill };
         private readonly cxTreeList tlZhdj = new cxTreeList { Dock = DockStyle.Fill };
-        private readonly Band flBand, zhdjBand;
+        private readonly ElementListBandHelper flBand, zhdjBand;
 
         public BaseFeeConfigForm()
         {
@@ -21,9 +21,12 @@ namespace RaldaZa.QD2013.取费设置
             split.Panel1.Controls.Add(tlFlTable);
             split.Panel2.Controls.Add(tlZhdj);
             Controls.Add(split);
-            flBand = new Band(this);
-            zhdjBand = new Band(this);
+            flBand = CreateBandHelper();
+            zhdjBand = CreateBandHelper();
         }
+
+        /// <summary>两张表的取值、改值助手（取费设置页 FeeConfigForm 用 FeeConfigBandHelper）</summary>
+        protected virtual ElementListBandHelper CreateBandHelper() => new Band(this);
 
         public cxTreeList OperatingTreeListForFlTable => tlFlTable;
         public cxTreeList OperatingTreeListForZhdj => tlZhdj;

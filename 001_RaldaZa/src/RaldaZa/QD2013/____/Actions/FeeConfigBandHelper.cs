@@ -3,8 +3,6 @@ using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.UI;
-using RaldaZa.QD2013.UI.AuxiliaryEditForm;
 using DevExpress.XtraEditors;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraTreeList.Columns;

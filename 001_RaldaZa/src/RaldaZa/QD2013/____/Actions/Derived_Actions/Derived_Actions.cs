@@ -6,9 +6,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.MeasuresFee.Forms;
-using RaldaZa.QD2013.RecordPrice;
-using RaldaZa.QD2013.ListEdit.ViewExpansion;
-using RaldaZa.QD2013.CostEdit.ViewExpansion;
 using RaldaZa.QD2013.ProjectCollect.Forms;
 using 费用编辑.Actions;
 using 费用编辑.Forms;
@@ -26,6 +23,12 @@ namespace RaldaZa.QD2013.费用编辑.Actions.Derived_Actions
         /// Never reassigned in this class, so SetDlqf always receives false here.
         /// </summary>
         private bool _isQxDlqf = false;
+
+        public 取消独立取费(IBaseFeeFormExpansion baseFeeForm)
+            : base(baseFeeForm)
+        {
+        }
+
         public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)
         {
             CheckView();
