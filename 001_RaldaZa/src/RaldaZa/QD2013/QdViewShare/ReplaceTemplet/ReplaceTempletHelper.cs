@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml.Linq;
+using System.Security;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.TemplateCenter;
 
@@ -22,12 +22,11 @@ namespace RaldaZa.QD2013.QdViewShare.ReplaceTemplet
             {
                 if (frm.ShowDialog() != DialogResult.OK || frm.Selected == null || frm.Selected.Name == mbMc)
                     return false;
-                newMbMacroFile = new XElement("mb",
-                    new XElement("2007ss",
-                        new XAttribute("name", frm.Selected.Name ?? ""),
-                        new XAttribute("glmb", fxgc == null || fxgc.Mb == null ? "" : fxgc.Mb.GlMbName ?? ""),
-                        new XAttribute("type", mbTag ?? "")),
-                    new XElement("66qd")).ToString();
+                // written as text: its element 2007ss is no valid XML name for XElement
+                newMbMacroFile = string.Format("<mb><2007ss name=\"{0}\" glmb=\"{1}\" type=\"{2}\" /><66qd /></mb>",
+                    SecurityElement.Escape(frm.Selected.Name ?? ""),
+                    SecurityElement.Escape(fxgc == null || fxgc.Mb == null ? "" : fxgc.Mb.GlMbName ?? ""),
+                    SecurityElement.Escape(mbTag ?? ""));
                 return true;
             }
         }
@@ -55,10 +54,13 @@ namespace RaldaZa.QD2013.QdViewShare.ReplaceTemplet
             foreach (TemplateInfoItem t in this.templates)
                 lstTemplates.Items.Add(t.Name ?? "");
             lstTemplates.SelectedIndex = this.templates.FindIndex(t => t.Name == current);
+            // read when OK is pressed: the list may lose its selection once the window closes
+            btnOk.Click += (s, e) => Selected = lstTemplates.SelectedIndex < 0 ? null : this.templates[lstTemplates.SelectedIndex];
         }
 
         public ListBox TemplateList => lstTemplates;
 
-        public TemplateInfoItem Selected => lstTemplates.SelectedIndex < 0 ? null : templates[lstTemplates.SelectedIndex];
+        /// <summary>确定时选中的模板</summary>
+        public TemplateInfoItem Selected { get; private set; }
     }
 }

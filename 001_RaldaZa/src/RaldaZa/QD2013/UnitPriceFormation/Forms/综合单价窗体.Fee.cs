@@ -11,10 +11,11 @@ namespace RaldaZa.QD2013.UnitPriceFormation.Forms
         /// <summary>改费率时是否同步到其他分部</summary>
         public bool ChangeOtherFxgc { get; set; }
 
-        /// <summary>当前项目：工作空间的当前对象</summary>
+        /// <summary>当前项目：窗口所在清单页（工作空间的选择）选中的项目</summary>
         public XmItem GetActiveXmItem()
         {
-            return Workspace == null ? null : Workspace.ActiveObject as XmItem;
+            IElementSelection selection = Workspace == null ? null : Workspace.Selection;
+            return selection == null || selection.XmFilter == null ? null : selection.XmFilter.SelectItem;
         }
 
         /// <summary>当前单位工程及其各目录的综合单价费用表</summary>

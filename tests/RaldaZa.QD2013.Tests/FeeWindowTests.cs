@@ -1,0 +1,221 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.QD2013.CostSummary.Forms;
+using RaldaZa.QD2013.FeeConfig;
+using RaldaZa.QD2013.Forms;
+using RaldaZa.QD2013.MeasuresFee.Forms;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.ProjectCollect.Forms;
+using RaldaZa.QD2013.QdViewShare.ReplaceTemplet;
+using Xunit;
+using static RaldaZa.QD2013.Tests.CommandJobTests;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // The fee pages' commands and the windows they open, run by their command names on an open document.
+    public class FeeWindowTests
+    {
+        // A project whose unit project holds two works, each with a measures table and a cost summary table.
+        static Document TwoWorks(out Fxgc first, out Fxgc second)
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = doc.Catalogs[0].Catalogs[0];
+            first = (Fxgc)dw.NewItem();
+            first.Name = "Works A";
+            second = (Fxgc)dw.NewItem();
+            second.Name = "Works B";
+            foreach (var fx in new[] { first, second })
+            {
+                fx.FyTables.Add(new FyTable { FyType = FyTableType.FyCs });
+                fx.FyTables.Add(new FyTable { FyType = FyTableType.FyZjhz });
+                fx.FyTables.FyCs().FyItems.NewItem().MC = "Scaffolding";
+            }
+            return doc;
+        }
+
+        static DocumentWorkspace OpenOn(Document doc, GcCatalog catalog, Control page)
+        {
+            var ws = Open(doc);
+            ws.AddExpansionView(page.GetType().Name, page);
+            ws.ActiveCatalog = catalog;
+            return ws;
+        }
+
+        // Stands for the bill screen (not in the build yet): the workspace's selection, whose selected item is the bill item.
+        sealed class BillHost : BaseDocumentExpansionView, IElementSelection, IXmSelectionFilter
+        {
+            public XmItem Item;
+            public IXmSelectionFilter XmFilter => this;
+            public IElementSelector Selector => null;
+            public XmItem SelectItem => Item;
+            public XmItem SelectDeItem => null;
+            public XmItem SelectQdItem => Item;
+            public GcCatalog SelectGcCatalog => null;
+            public List<XmItem> SelectItems => new List<XmItem> { Item };
+            public List<XmItem> SelectDeItems => new List<XmItem>();
+            public List<XmItem> SelectDistinctItems => SelectItems;
+            public IEnumerable<XmItem> SelectTopItemsPlus => SelectItems;
+            public List<XmItem> DeItems => new List<XmItem>();
+            public List<XmItem> QdItems => SelectItems;
+        }
+
+        // 综合单价.取消独立取费 in the unit-price window beside the bill item: the item gives up its own
+        // unit-price table and prices by its catalog's again.
+        [Fact]
+        public void CancelOwnFees_TheBillItemPricesByItsCatalogsTableAgain()
+        {
+            var doc = DocumentModelTests.NewProject(out var qd, out _, out _);
+            var dw = (Dwgc)qd.ReversalParent<Dwgc>(false);
+            var zhdj = new FyTable { FyType = FyTableType.FyZhdj };
+            dw.FyTables.Add(zhdj);
+            zhdj.FyItems.NewItem().MC = "Overheads";
+            qd.SetDlqf(true, null);
+            Assert.True(qd.IsDlQf());
+            using (var ws = Open(doc))
+            {
+                ws.ActiveCatalog = dw;
+                var host = new BillHost { Item = qd };
+                ws.AddExpansionView("bill", host);
+                var window = (UnitPriceFormation.Forms.综合单价窗体)new 总价措施费扩展.综合单价.综合单价插件().GenerateControl();
+                window.TopLevel = false;
+                host.Controls.Add(window);
+                window.Init((IDocumentWorkspace)ws);
+                Assert.True(window.InvokeAction("综合单价.取消独立取费"));
+                Assert.False(qd.IsDlQf());
+                Assert.Same(zhdj, qd.GetFyTable(false));
+                Assert.Single(ws.History.UndoStack);
+            }
+        }
+
+        // 取费设置.模板详细 on the fee-setting page: cancelling its dialog records nothing; a chosen main template is
+        // handed to the template reset (which cannot read it: its 2007ss element is no valid XML name, so the work
+        // keeps its template) and the step is recorded, the page showing the work's template type.
+        [Fact]
+        public void TemplateDetail_CancelRecordsNothing_AChoiceIsRecorded()
+        {
+            var doc = TwoWorks(out var a, out _);
+            a.Info.MBMC = "Tpl A";
+            a.Info.Tags = "T1";
+            var templates = TemplateCenter.TemplateManager.GetTemplateList();
+            var added = new[] { new TemplateCenter.TemplateInfoItem { Name = "Tpl A" }, new TemplateCenter.TemplateInfoItem { Name = "Tpl B" } };
+            templates.AddRange(added);
+            try
+            {
+                using (var ws = OpenOn(doc, a, new FeeConfigForm()))
+                {
+                    var page = (FeeConfigForm)ws.ActiveExpansionView;
+                    Assert.True(Run<ReplaceTempletForm>(ws, "取费设置.模板详细", f => f.DialogResult = DialogResult.Cancel));
+                    Assert.Empty(ws.History.UndoStack);
+                    Assert.True(Run<ReplaceTempletForm>(ws, "取费设置.模板详细", f =>
+                    {
+                        Assert.Equal("Tpl A", (string)f.TemplateList.SelectedItem);
+                        f.TemplateList.SelectedItem = "Tpl B";
+                        f.AcceptButton.PerformClick();
+                    }));
+                    Assert.Single(ws.History.UndoStack);
+                    Assert.Equal("模板类型：T1", page.lblExtProps.Text);
+                    Assert.Equal("Tpl A", a.Info.MBMC);
+                }
+            }
+            finally
+            {
+                foreach (var t in added)
+                    templates.Remove(t);
+            }
+        }
+
+        // 自动调整费率 on the measures page: the works ticked in its dialog take their measures rates
+        // automatically, the others don't; cancelling changes nothing.
+        [Fact]
+        public void AutoAdjustRates_TickedWorksTakeAutomaticRates_CancelKeepsThem()
+        {
+            var doc = TwoWorks(out var a, out var b);
+            b.AllowAutoFl = true;
+            using (var ws = OpenOn(doc, a, new MeasuresFeeFrm()))
+            {
+                Assert.True(Run<SetAutoFlCatalogsFrm>(ws, "自动调整费率", f =>
+                {
+                    f.CatalogList.SetItemChecked(0, true);
+                    f.CatalogList.SetItemChecked(1, false);
+                    f.DialogResult = DialogResult.Cancel;
+                }));
+                Assert.False(a.AllowAutoFl);
+                Assert.True(b.AllowAutoFl);
+
+                Assert.True(Run<SetAutoFlCatalogsFrm>(ws, "自动调整费率", f =>
+                {
+                    Assert.Equal(new[] { "Works A", "Works B" }, f.CatalogList.Items.Cast<string>());
+                    f.CatalogList.SetItemChecked(0, true);
+                    f.CatalogList.SetItemChecked(1, false);
+                    f.AcceptButton.PerformClick();
+                }));
+                Assert.True(a.AllowAutoFl);
+                Assert.False(b.AllowAutoFl);
+            }
+        }
+
+        // 措施.修改关联其他分项: the works ticked in its dialog follow edits of the measures items; one undo
+        // step puts the links back.
+        [Fact]
+        public void LinkOtherWorks_TickedWorkIsLinked_Undoable()
+        {
+            var doc = TwoWorks(out var a, out var b);
+            using (var ws = OpenOn(doc, a, new MeasuresFeeFrm()))
+            {
+                var page = (MeasuresFeeFrm)ws.ActiveExpansionView;
+                Assert.True(Run<ModifyOtherCSCatalogsFrm>(ws, "措施.修改关联其他分项", f =>
+                {
+                    f.CatalogList.SetItemChecked(1, true);
+                    f.AcceptButton.PerformClick();
+                }));
+                Assert.False(a.AllowModifyOtherCSXM);
+                Assert.True(b.AllowModifyOtherCSXM);
+                Assert.Single(ws.History.UndoStack);
+                ws.UnDo();
+                Assert.False(b.AllowModifyOtherCSXM);
+            }
+        }
+
+        // The same command from another fee page is refused with the program's error box; nothing changes.
+        [Fact]
+        public void LinkOtherWorks_FromTheCostSummaryPage_IsRefused()
+        {
+            var doc = TwoWorks(out var a, out var b);
+            using (var ws = OpenOn(doc, a, new CostSummaryFrm()))
+            {
+                string caption = null;
+                Assert.False(Run<Form>(() => ws.InvokeAction("措施.修改关联其他分项"), f => { caption = f.Text; f.Close(); }));
+                Assert.Equal("处理程序命令异常!", caption);
+                Assert.False(a.AllowModifyOtherCSXM || b.AllowModifyOtherCSXM);
+                Assert.Empty(ws.History.UndoStack);
+            }
+        }
+
+        // 执行发包价 on the cost summary page: the factor goes to the unit project and every work is marked for
+        // contract pricing; the button turns into 恢复预算价, which restores the budget prices. Undo reverts.
+        [Fact]
+        public void ContractPrice_AppliedThenRestored_EachUndoable()
+        {
+            var doc = TwoWorks(out var a, out var b);
+            var dw = (Dwgc)a.ReversalParent<Dwgc>(false);
+            using (var ws = OpenOn(doc, a, new CostSummaryFrm()))
+            {
+                var page = (CostSummaryFrm)ws.ActiveExpansionView;
+                page.edt发包价系数.Text = "95";
+                Assert.True(Run(ws, "执行发包价"));
+                Assert.Equal(95, dw.FBXS);
+                Assert.True(a.AllowDownToAdjust && b.AllowDownToAdjust);
+                Assert.Equal(R.恢复预算价, page.btn执行发包价.Tag);
+                Assert.Single(ws.History.UndoStack);
+
+                Assert.True(Run(ws, "执行发包价"));
+                Assert.False(a.AllowDownToAdjust || b.AllowDownToAdjust);
+                Assert.Equal(R.执行发包价, page.btn执行发包价.Tag);
+                ws.UnDo();
+                Assert.True(a.AllowDownToAdjust && b.AllowDownToAdjust);
+            }
+        }
+    }
+}
