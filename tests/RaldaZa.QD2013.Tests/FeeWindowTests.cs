@@ -126,6 +126,25 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // 造价汇总_重置 on the cost summary page: the summary's rows take their rates from the work's rate table again.
+        [Fact]
+        public void CostSummaryReset_RowsTakeTheRateTablesRates()
+        {
+            var doc = TwoWorks(out var a, out _);
+            a.FlTable = new FlTable();
+            a.FlTable.FlItems.Add("glf").Fl = 8;
+            var row = a.FyTables.ZjHz().FyItems.NewItem();
+            row.MC = "Overheads";
+            row.BL = "glf";
+            row.FL = 5;
+            using (var ws = OpenOn(doc, a, new CostSummaryFrm()))
+            {
+                Assert.True(Run(ws, "造价汇总_重置"));
+                Assert.Equal(8, row.FL);
+                Assert.Single(ws.History.UndoStack);
+            }
+        }
+
         // 自动调整费率 on the measures page: the works ticked in its dialog take their measures rates
         // automatically, the others don't; cancelling changes nothing.
         [Fact]
