@@ -145,6 +145,35 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The general contractor's service fee page (from its plug-in factory) lists the unit project's table;
+        // its 总承包服务费增加子项 adds a sub-item under the current row, undone in one step.
+        [Fact]
+        public void ContractorServiceFeePage_ListsTheTable_AddSubItemUndoable()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = doc.Catalogs[0].Catalogs[0];
+            var table = new FyTable { FyType = FyTableType.FyZcbfwf };
+            dw.FyTables.Add(table);
+            var row = table.FyItems.NewItem();
+            row.MC = "Site services";
+            using (var ws = Open(doc))
+            {
+                ws.ActiveCatalog = dw;
+                var plugin = new 总承包服务费.项目内插件().GetExpansionInstances().Single();
+                var view = (总承包服务费.总承包服务费窗体)plugin.GenerateControl();
+                ws.AddExpansionView(plugin.GetName(), view);
+                view.RefreshData();
+                var tree = view.OperatingTreeList;
+                Assert.Same(row, tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single().Tag);
+
+                tree.FocusedNode = tree.Nodes[0];
+                Assert.True(ws.InvokeAction("总承包服务费增加子项"));
+                Assert.Equal("1.1", row.FyItems.Single().BH);
+                ws.UnDo();
+                Assert.Empty(row.FyItems);
+            }
+        }
+
         // 自动调整费率 on the measures page: the works ticked in its dialog take their measures rates
         // automatically, the others don't; cancelling changes nothing.
         [Fact]

@@ -14,6 +14,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using 总承包服务费.Actions;
+using RaldaZa.QD2013.QDCommon;
+using RaldaZa.QD2013.QDCommon.Configs;
 
 
 
@@ -29,9 +31,7 @@ namespace 总承包服务费
 
         private SysVarsPopForm sysVarsPopForm;
 
-#if SECOND_COPY
         private IContainer components;
-#endif
         private Panel panel1;
         private Panel panel2;
         public cxTreeList tlZcbfwfDetail;
@@ -124,17 +124,17 @@ namespace 总承包服务费
                 FyItem curItem = tlZcbfwfDetail.GetDataRecordByNode(node) as FyItem;
                 if (curItem != null)
                 {
-                    ShType shType = GetZcbfwfShenPiType(curItem);
+                    ShType shType = curItem.Type;
                     switch (shType)
                     {
                         case ShType.Add:
-                            curColor = SysConfigClass.GetLodopColorConfig().AddItemColor;
+                            curColor = ColorConfig.Getcolor(ColorConfig.Colors.jsxmJichufeiBianj);
                             break;
                         case ShType.Delete:
-                            curColor = SysConfigClass.GetLodopColorConfig().DeleteItemColor;
+                            curColor = ColorConfig.Getcolor(ColorConfig.Colors.ks);
                             break;
                         case ShType.Change:
-                            curColor = SysConfigClass.GetLodopColorConfig().ChangeItemColor;
+                            curColor = ColorConfig.Getcolor(ColorConfig.Colors.sqrBianj);
                             break;
                         default:
                             break;
@@ -176,7 +176,7 @@ namespace 总承包服务费
                 ret = startIndex.ToString();
             }
 
-            ShType shType = GetZcbfwfShenPiType(curItem);
+            ShType shType = curItem.Type;
             switch (shType)
             {
                 case ShType.Add:
@@ -236,12 +236,12 @@ namespace 总承包服务费
         /// <param name="xmWorkspace"></param>
         public override void Init(IDocumentWorkspace xmWorkspace)
         {
-            this.ViewInit(xmWorkspace);
+            base.Init(xmWorkspace);
             tlZcbfwfDetail.EditModeAction();
             // The fee level is taken from startIndex, which is 9 and is not changed in this file.
             this.CurFyLevel = startIndex;
             // The review type column is visible only when review display is needed.
-            if (!ShenPiFuncs.IsNeedShowShenpi())
+            if (!AppSetting.IsShenHeDoc())
             {
                 tlZcbfwfDetail.ShenPiTypeColumn.Visible = false;
             }
@@ -273,7 +273,7 @@ namespace 总承包服务费
         {
             // The toolbar items become the action bands, so the form's actions come from this tool
             // strip.
-            this.ActionBands = toolStrip.Items;
+            this.BandControls(toolStrip.Items);
         }
 
         public override void RefreshData()
@@ -336,13 +336,13 @@ namespace 总承包服务费
             get
             {
                 if (this.Workspace == null ||
-                    this.Workspace.CurrentProject == null)
+                    this.Workspace.ActiveCatalog == null)
                 {
                     return null;
                 }
                 // This getter checks only Workspace and CurrentProject. It casts the current
                 // node's data to FyTable, so that data must be an FyTable or the cast throws.
-                return (FyTable)this.Workspace.CurrentProject.CurrentNode.Data;
+                return this.Workspace.ActiveCatalog.FyTables.Zcbfwf();
             }
         }
 
@@ -355,7 +355,7 @@ namespace 总承包服务费
 
         private void PopControlContainer_DoWithSelectCjeItemsConditions(object sender, ButtonPressedEventArgs e)
         {
-            ShowSysVarsPop();
+            ShowSysPopup();
         }
 
         #endregion
@@ -368,7 +368,7 @@ namespace 总承包服务费
             // With no workspace, no calculation runs and no error is raised.
             if (this.Workspace != null)
             {
-                this.Workspace.ActiveCatalog.Calc(forceCalc);
+                this.Workspace.Calcer.CalcActiveCatalog(forceCalc);
             }
         }
 
@@ -390,12 +390,10 @@ namespace 总承包服务费
 
         public void ReFrRefreshTreeList()
         {
-            if (this.Workspace != null && this.Workspace.CurrentProject != null)
+            if (this.Workspace != null && this.Workspace.ActiveCatalog != null)
             {
-                // Project data is refreshed before the catalog tree, then the grid is only
-                // repainted, not rebound.
-                this.Workspace.CurrentProject.Refresh(false, true);
-                this.Workspace.ActiveCatalog.RefreshTree(false);
+                // The catalog tree is refreshed, then the grid is only repainted, not rebound.
+                this.Workspace.RefreshActiveExpansionView(true);
             }
 
             RefreshView(true);

@@ -14,6 +14,8 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using RaldaZa.QD2013.QdViewShare.Common;
 using RaldaZa.UIControl;
+using RaldaZa.QD2013.QDCommon;
+using RaldaZa.QD2013.QDCommon.Configs;
 ///<summary>
 ///视图文件
 ///创建时间:2021/5/21 15:37:10
@@ -32,8 +34,8 @@ namespace 总承包服务费
                 MyPop1.Dock = DockStyle.Fill;
                 // The value source is assigned only while it is still null, so later calls keep
                 // the first one.
-                if (Workspace != null && ((CustomValueElement)Workspace.ViewData).CalcedInfo != null && MyPop1.ValueSource == null)
-                    MyPop1.ValueSource = ((CustomValueElement)Workspace.ViewData).CalcedInfo;
+                if (Workspace != null && ((CustomValueElement)Workspace.ActiveCatalog).CalcedInfo != null && MyPop1.CalcedInfo == null)
+                    MyPop1.CalcedInfo = ((CustomValueElement)Workspace.ActiveCatalog).CalcedInfo;
 
                 // With no focused node the popup stays docked but gets no item or expression.
                 if (OperatingTreeList.FocusedNode == null)
@@ -68,10 +70,10 @@ namespace 总承包服务费
                 var myFyItem = OperatingTreeList.FocusedNode.TreeList.GetDataRecordByNode(OperatingTreeList.FocusedNode) as FyItem;
                 if (myFyItem == null)
                     return;
-                myFyItem.SetValue(tmp);
+                myFyItem.Expression = tmp;
                 myFyItem.ShowExpression = myFyItem.Expression;
                 // When the rate is non-zero, the shown expression is wrapped in parentheses.
-                if (myFyItem.Rate_Zcbfwf != 0)
+                if (myFyItem.FL != 0)
                 {
                     myFyItem.ShowExpression = "(" + myFyItem.Expression + ")";
                 }
@@ -79,7 +81,7 @@ namespace 总承包服务费
                 // recalculated, and the refresh runs last so the grid shows the recalculated
                 // values.
                 OperatingTreeList.CloseEditor();
-                myFyItem.SetState(false, true);
+                myFyItem.SetCalced(false, true);
                 CalcActiveCatalog(false);
                 OperatingTreeList.RefreshDataSource();
             }
@@ -126,32 +128,32 @@ namespace 总承包服务费
 
             // Deleted records are drawn struck through whether or not audit colours are switched
             // on.
-            if (record.IsDelete)
+            if (record.Type == ShType.Delete)
             {
                 e.Appearance.Font = new System.Drawing.Font(tlZcbfwfDetail.Appearance.Row.Font, System.Drawing.FontStyle.Strikeout);
             }
 
             // The foreground colour for the audit states Add, Change and Delete is applied only
             // when audit colouring is enabled. Other states keep the default colour.
-            if (!RaldaZa.QD2013.QdViewShare.Common.Extern.ShowShColor)
+            if (!AppSetting.IsShenHeDoc())
                 return;
 
             ShType Flag;
-            switch (Flag = record.ShSLFlag)
+            switch (Flag = record.Type)
             {
                 case ShType.Add:
                     {
-                        e.Appearance.ForeColor = RaldaZa.QD2013.QdViewShare.Common.Extern.AddColor;
+                        e.Appearance.ForeColor = ColorConfig.Getcolor(ColorConfig.Colors.jsxmJichufeiBianj);
                         break;
                     }
                 case ShType.Change:
                     {
-                        e.Appearance.ForeColor = RaldaZa.QD2013.QdViewShare.Common.Extern.ChangeColor;
+                        e.Appearance.ForeColor = ColorConfig.Getcolor(ColorConfig.Colors.sqrBianj);
                         break;
                     }
                 case ShType.Delete:
                     {
-                        e.Appearance.ForeColor = RaldaZa.QD2013.QdViewShare.Common.Extern.DeleteColor;
+                        e.Appearance.ForeColor = ColorConfig.Getcolor(ColorConfig.Colors.ks);
                         break;
                     }
             }
@@ -159,12 +161,12 @@ namespace 总承包服务费
         public override void AddYgColunm(bool visiable = false)
         {
             //添加当前期的列
-            if (!ViewWorkspace.IsYg)
+            if (!AppSetting.IsYanGongDoc())
                 return;
 
             // The band is named after the number of period records. With 3 records it is captioned
             // "3期", and its two columns get the field names "3Qrs" and "3Ss".
-            int myPeriosd = Workspace.Document.Pc_Detalis.Count();
+            int myPeriosd = Workspace.Document.PeriosdTable.Count();
             var ygBand = new TreeListBand();
             ygBand.Caption = $"{myPeriosd}期";
             ygBand.Name = ygBand.Caption;
@@ -184,10 +186,10 @@ namespace 总承包服务费
             // the right edge. With no bands at all it goes in at index 0.
             this.tlZcbfwfDetail.Bands.Insert(aftCol, ygBand);
 
-            var gsColumn = this.tlZcbfwfDetail.CreateBandColumn(ygBand, $"{myPeriosd}Qrs", "", "公式", false, "n2", -1, true, 130);
+            var gsColumn = this.tlZcbfwfDetail.AddColumn(ygBand, $"{myPeriosd}Qrs", "", "公式", false, "n2", -1, true, 130);
             // The "_yg" suffix in the tag marks these columns as belonging to this period band.
             gsColumn.Tag = ygBand.Name + "_yg";
-            var payColumn = this.tlZcbfwfDetail.CreateBandColumn(ygBand, $"{myPeriosd}Ss", "", "支付期数", false, "n2", -1, true, 130);
+            var payColumn = this.tlZcbfwfDetail.AddColumn(ygBand, $"{myPeriosd}Ss", "", "支付期数", false, "n2", -1, true, 130);
             payColumn.Tag = ygBand.Name + "_yg";
         }
         public override void ShowCurrentYgColunm()
@@ -252,7 +254,7 @@ namespace 总承包服务费
 
         void tlZcbfwfDetail_ShowingEditor(object sender, CancelEventArgs e)
         {
-            if (!ViewWorkspace.IsYg)
+            if (!AppSetting.IsYanGongDoc())
                 return;
             TreeList tl = sender as TreeList;
             if (tl == null)
@@ -267,8 +269,8 @@ namespace 总承包服务费
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && iB8aYkfEPcD != null)
-                iB8aYkfEPcD.Dispose();
+            if (disposing && components != null)
+                components.Dispose();
             base.Dispose(disposing);
         }
 

@@ -19,8 +19,8 @@ namespace 总承包服务费
             this.repositoryItemTextEdit8 = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
             this.repositoryItemTextEdit9 = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
             this.repositoryItemTextEdit10 = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
-            this.panelOuter = new System.Windows.Forms.Panel();
-            this.panelInner = new System.Windows.Forms.Panel();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.panel2 = new System.Windows.Forms.Panel();
             this.tlZcbfwfDetail = new RaldaZa.UIControl.cxTreeList();
             this.treeListBand1 = new DevExpress.XtraTreeList.Columns.TreeListBand();
             this.treeListColumn1 = new DevExpress.XtraTreeList.Columns.TreeListColumn();
@@ -45,7 +45,7 @@ namespace 总承包服务费
             this.treeListColumn9 = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.treeListBand12 = new DevExpress.XtraTreeList.Columns.TreeListBand();
             this.treeListColumn10 = new DevExpress.XtraTreeList.Columns.TreeListColumn();
-            this.repositoryItemPopupContainerEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit();
+            this.riPopupContainerEdit = new DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit();
             this.treeListBand13 = new DevExpress.XtraTreeList.Columns.TreeListBand();
             this.treeListColumn11 = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.treeListBand14 = new DevExpress.XtraTreeList.Columns.TreeListBand();
@@ -55,12 +55,12 @@ namespace 总承包服务费
             this.treeListBand16 = new DevExpress.XtraTreeList.Columns.TreeListBand();
             this.treeListColumn14 = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.toolStrip = new System.Windows.Forms.ToolStrip();
-            this.toolButton1 = new System.Windows.Forms.ToolStripButton();
-            this.toolButton2 = new System.Windows.Forms.ToolStripButton();
-            this.toolButton3 = new System.Windows.Forms.ToolStripButton();
-            this.toolButton4 = new System.Windows.Forms.ToolStripButton();
-            this.toolSeparator = new System.Windows.Forms.ToolStripSeparator();
-            this.toolButton5 = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButton2 = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButton3 = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButton4 = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripButton5 = new System.Windows.Forms.ToolStripButton();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemTextEdit1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemTextEdit2)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemTextEdit3)).BeginInit();
@@ -71,11 +71,11 @@ namespace 总承包服务费
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemTextEdit8)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemTextEdit9)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemTextEdit10)).BeginInit();
-            this.panelOuter.SuspendLayout();
-            this.panelInner.SuspendLayout();
+            this.panel1.SuspendLayout();
+            this.panel2.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.tlZcbfwfDetail)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemComboBox1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemPopupContainerEdit1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.riPopupContainerEdit)).BeginInit();
             this.toolStrip.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -119,31 +119,31 @@ namespace 总承包服务费
             // 
             this.repositoryItemTextEdit10.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(332876);
             // 
-            // panelOuter
+            // panel1
             // 
-            this.panelOuter.Controls.Add(this.panelInner);
-            this.panelOuter.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.panelOuter.Location = new System.Drawing.Point(0, 0);
-            this.panelOuter.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(57396);
-            this.panelOuter.Size = new System.Drawing.Size(1467, 436);
-            this.panelOuter.TabIndex = 0;
+            this.panel1.Controls.Add(this.panel2);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panel1.Location = new System.Drawing.Point(0, 0);
+            this.panel1.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(57396);
+            this.panel1.Size = new System.Drawing.Size(1467, 436);
+            this.panel1.TabIndex = 0;
             // 
-            // panelInner
+            // panel2
             // 
-            this.panelInner.Controls.Add(this.tlZcbfwfDetail);
-            this.panelInner.Controls.Add(this.toolStrip);
-            this.panelInner.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.panelInner.Location = new System.Drawing.Point(0, 0);
-            this.panelInner.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139634);
-            this.panelInner.Size = new System.Drawing.Size(1467, 436);
-            this.panelInner.TabIndex = 1;
+            this.panel2.Controls.Add(this.tlZcbfwfDetail);
+            this.panel2.Controls.Add(this.toolStrip);
+            this.panel2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panel2.Location = new System.Drawing.Point(0, 0);
+            this.panel2.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139634);
+            this.panel2.Size = new System.Drawing.Size(1467, 436);
+            this.panel2.TabIndex = 1;
             // 
             // tlZcbfwfDetail
             // 
-            hEQ98OhvCynNEUCqE3qa(this.tlZcbfwfDetail, false);
-            BvYskYhvdT8DarPhEkV4(this.tlZcbfwfDetail, true);
-            ydJT2YhvXgDc29HR1ymC(this.tlZcbfwfDetail, false);
-            Dg5YdchvtHRDTa85kSa9(this.tlZcbfwfDetail, true);
+            SetAllowAutoBestFitRows(this.tlZcbfwfDetail, false);
+            SetAllowCustomDrawColumnHeader(this.tlZcbfwfDetail, true);
+            SetAllowCustomDrawIndicatorImage(this.tlZcbfwfDetail, false);
+            SetAllowCustomDrawIndicatorText(this.tlZcbfwfDetail, true);
             this.tlZcbfwfDetail.Appearance.BandPanel.Font = new System.Drawing.Font(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(150404), 9F, System.Drawing.FontStyle.Bold);
             this.tlZcbfwfDetail.Appearance.BandPanel.Options.UseFont = true;
             this.tlZcbfwfDetail.Appearance.EvenRow.Options.UseBackColor = true;
@@ -155,13 +155,13 @@ namespace 总承包服务费
             this.tlZcbfwfDetail.Appearance.FocusedRow.ForeColor = System.Drawing.Color.Black;
             this.tlZcbfwfDetail.Appearance.FocusedRow.Options.UseBackColor = true;
             this.tlZcbfwfDetail.Appearance.FocusedRow.Options.UseForeColor = true;
-            this.tlZcbfwfDetail.Appearance.HorzLine.BackColor = RILuLqhvhSq0I93Lf64B();
+            this.tlZcbfwfDetail.Appearance.HorzLine.BackColor = GetSilverColor();
             this.tlZcbfwfDetail.Appearance.HorzLine.Options.UseBackColor = true;
             this.tlZcbfwfDetail.Appearance.SelectedRow.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(217)))), ((int)(((byte)(233)))), ((int)(((byte)(252)))));
             this.tlZcbfwfDetail.Appearance.SelectedRow.ForeColor = System.Drawing.Color.Black;
             this.tlZcbfwfDetail.Appearance.SelectedRow.Options.UseBackColor = true;
             this.tlZcbfwfDetail.Appearance.SelectedRow.Options.UseForeColor = true;
-            this.tlZcbfwfDetail.Appearance.VertLine.BackColor = RILuLqhvhSq0I93Lf64B();
+            this.tlZcbfwfDetail.Appearance.VertLine.BackColor = GetSilverColor();
             this.tlZcbfwfDetail.Appearance.VertLine.Options.UseBackColor = true;
             this.tlZcbfwfDetail.BandPanelRowHeight = 18;
             this.tlZcbfwfDetail.Bands.AddRange(new DevExpress.XtraTreeList.Columns.TreeListBand[] {
@@ -175,8 +175,8 @@ namespace 总承包服务费
             this.treeListBand15,
             this.treeListBand16});
             this.tlZcbfwfDetail.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            auDZYfhvLKeaBBKdbuLp(this.tlZcbfwfDetail, RaldaZa.UIControl.TreeCellState.tcsBrowse);
-            YRkOgdhvaKExuQU3ugAe(this.tlZcbfwfDetail, false);
+            SetCellState(this.tlZcbfwfDetail, RaldaZa.UIControl.TreeCellState.tcsBrowse);
+            SetChangeEditStateOnColHeaderClick(this.tlZcbfwfDetail, false);
             this.tlZcbfwfDetail.Columns.AddRange(new DevExpress.XtraTreeList.Columns.TreeListColumn[] {
             this.treeListColumn1,
             this.treeListColumn3,
@@ -193,51 +193,51 @@ namespace 总承包服务费
             this.treeListColumn12,
             this.treeListColumn13});
             this.tlZcbfwfDetail.Cursor = System.Windows.Forms.Cursors.Default;
-            JNQEjChvp9ydI0iQqTex(this.tlZcbfwfDetail, null);
-            Ji8pC6hv0h269XdG2VbL(this.tlZcbfwfDetail, true);
-            wbxNufhvfoaDL4qTWL5O(this.tlZcbfwfDetail, true);
-            hvdCcxhvgC7eWl7UxnP1(this.tlZcbfwfDetail, true);
-            lEWwRvhvDC2b1EpBwuYX(this.tlZcbfwfDetail, true);
-            cXfL52hvwBs8Yrsxbp6y(this.tlZcbfwfDetail, null);
-            BJXHHWhvVwfmn0DBL208(this.tlZcbfwfDetail, null);
+            SetCustomColorDictionary(this.tlZcbfwfDetail, null);
+            SetCustomCursorOfColumnButton(this.tlZcbfwfDetail, true);
+            SetCustomCursorOfRowIndicator(this.tlZcbfwfDetail, true);
+            SetCustomDrawTreeLine(this.tlZcbfwfDetail, true);
+            SetCustomNodeIndicator(this.tlZcbfwfDetail, true);
+            SetDataSourcePlus(this.tlZcbfwfDetail, null);
+            SetDecimalsColumns(this.tlZcbfwfDetail, null);
             this.tlZcbfwfDetail.Dock = System.Windows.Forms.DockStyle.Fill;
-            Ju0VCVhvRselmQuSZqjg(this.tlZcbfwfDetail, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139026));
-            S8YfOWhvoMhWSRWiOtpY(this.tlZcbfwfDetail, true);
-            RC0wxYhvPNfq3H1cnGfr(this.tlZcbfwfDetail, false);
-            qhOeiXhv3VD3oH42dAfJ(this.tlZcbfwfDetail, 50);
-            p2c9PbhvlD2GA4NjYttW(this.tlZcbfwfDetail, false);
-            uVkeIMhvFcZ7x2pWgQ5k(this.tlZcbfwfDetail, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(231976));
+            SetFixedColCaption(this.tlZcbfwfDetail, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139026));
+            SetFixedNodeCellLine(this.tlZcbfwfDetail, true);
+            SetHideButtonWhenEmptyItems(this.tlZcbfwfDetail, false);
+            SetIndicatorWidth(this.tlZcbfwfDetail, 50);
+            SetKeepAutoControlColumnVisible(this.tlZcbfwfDetail, false);
+            SetLayoutName(this.tlZcbfwfDetail, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(231976));
             this.tlZcbfwfDetail.Location = new System.Drawing.Point(0, 25);
             this.tlZcbfwfDetail.LookAndFeel.SkinName = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(245206);
             this.tlZcbfwfDetail.LookAndFeel.UseDefaultLookAndFeel = false;
             this.tlZcbfwfDetail.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(579068);
-            IDhsyHhvYcyuDhtuuNsu(this.tlZcbfwfDetail, null);
+            SetOnCustomDoubleClick(this.tlZcbfwfDetail, null);
             this.tlZcbfwfDetail.OnGetNodeValue = null;
             this.tlZcbfwfDetail.OnSetNodeValue = null;
-            c62yB5hvmiAieYHNm0YM(this.tlZcbfwfDetail.OptionsBehavior, false);
+            SetAllowExpandOnDblClick(this.tlZcbfwfDetail.OptionsBehavior, false);
             this.tlZcbfwfDetail.OptionsBehavior.EditorShowMode = DevExpress.XtraTreeList.TreeListEditorShowMode.MouseUp;
-            g8ZeYMhvzXEMcBv8vgLA(this.tlZcbfwfDetail.OptionsBehavior, false);
-            CnnP0XhSjHZLKIbfNNr5(TKkK3MhSrNGb6HUNW2M6(this.tlZcbfwfDetail), false);
-            dIRGJChS72ytlQBo26p7(TKkK3MhSrNGb6HUNW2M6(this.tlZcbfwfDetail), false);
-            aI1GGkhSEPxp9XH76WPd(w6CdVphSGVuTcy8RttGX(this.tlZcbfwfDetail), false);
-            nXSJuqhSbFTnyDJuIeJ9(Hp8snBhS21k6MUojWQFY(this.tlZcbfwfDetail), false);
-            lE9sNdhSqtgKV2XMMsH0(Hp8snBhS21k6MUojWQFY(this.tlZcbfwfDetail), false);
-            XmFTMKhSc2pGWfJGRNDZ(Hp8snBhS21k6MUojWQFY(this.tlZcbfwfDetail), true);
-            pa5riThSJ1QTebPERcrj(Hp8snBhS21k6MUojWQFY(this.tlZcbfwfDetail), true);
-            jgYaFMhSKQZ5AyXRgxd9(IceD0nhS6p0LdjSusR2r(this.tlZcbfwfDetail), false);
-            nJ17QVhSMeVqnWMK1gey(IceD0nhS6p0LdjSusR2r(this.tlZcbfwfDetail), false);
-            RQQM7YhSTjNs16NWfRv7(IceD0nhS6p0LdjSusR2r(this.tlZcbfwfDetail), false);
+            SetResizeNodes(this.tlZcbfwfDetail.OptionsBehavior, false);
+            SetAllowBandMoving(GetOptionsCustomization(this.tlZcbfwfDetail), false);
+            SetAllowColumnMoving(GetOptionsCustomization(this.tlZcbfwfDetail), false);
+            SetEnableColumnMenu(GetOptionsMenu(this.tlZcbfwfDetail), false);
+            SetEnableAppearanceFocusedCell(GetOptionsSelection(this.tlZcbfwfDetail), false);
+            SetKeepSelectedOnClick(GetOptionsSelection(this.tlZcbfwfDetail), false);
+            SetMultiSelect(GetOptionsSelection(this.tlZcbfwfDetail), true);
+            SetUseIndicatorForSelection(GetOptionsSelection(this.tlZcbfwfDetail), true);
+            SetAutoWidth(GetOptionsView(this.tlZcbfwfDetail), false);
+            SetShowColumns(GetOptionsView(this.tlZcbfwfDetail), false);
+            SetShowFirstLines(GetOptionsView(this.tlZcbfwfDetail), false);
             this.tlZcbfwfDetail.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
-            this.repositoryItemPopupContainerEdit1,
+            this.riPopupContainerEdit,
             this.repositoryItemComboBox1});
             this.tlZcbfwfDetail.RowHeight = 24;
             this.tlZcbfwfDetail.ShowButtonMode = DevExpress.XtraTreeList.ShowButtonModeEnum.Default;
             this.tlZcbfwfDetail.Size = new System.Drawing.Size(1467, 411);
             this.tlZcbfwfDetail.TabIndex = 1;
             this.tlZcbfwfDetail.TreeLineStyle = DevExpress.XtraTreeList.LineStyle.Percent50;
-            this.tlZcbfwfDetail.CustomDrawNodeCell += new DevExpress.XtraTreeList.CustomDrawNodeCellEventHandler(this.tlZcbfwfDetail_CustomDrawNodeCell);
+            this.tlZcbfwfDetail.CustomDrawNodeCell += new DevExpress.XtraTreeList.CustomDrawNodeCellEventHandler(this.cxTreeList3_CustomDrawNodeCell);
             this.tlZcbfwfDetail.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.tlZcbfwfDetail_ShowingEditor);
-            this.tlZcbfwfDetail.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tlZcbfwfDetail_KeyDown);
+            this.tlZcbfwfDetail.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cxTreeList3_KeyDown);
             // 
             // treeListBand1
             // 
@@ -583,7 +583,7 @@ namespace 总承包服务费
             this.treeListColumn10.AppearanceHeader.TextOptions.Trimming = DevExpress.Utils.Trimming.None;
             this.treeListColumn10.AppearanceHeader.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
             this.treeListColumn10.Caption = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(341766);
-            this.treeListColumn10.ColumnEdit = this.repositoryItemPopupContainerEdit1;
+            this.treeListColumn10.ColumnEdit = this.riPopupContainerEdit;
             this.treeListColumn10.FieldName = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(240234);
             this.treeListColumn10.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(341766);
             this.treeListColumn10.OptionsColumn.AllowSort = false;
@@ -592,15 +592,15 @@ namespace 总承包服务费
             this.treeListColumn10.VisibleIndex = 9;
             this.treeListColumn10.Width = 191;
             // 
-            // repositoryItemPopupContainerEdit1
+            // riPopupContainerEdit
             // 
-            this.repositoryItemPopupContainerEdit1.AutoHeight = false;
-            this.repositoryItemPopupContainerEdit1.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.riPopupContainerEdit.AutoHeight = false;
+            this.riPopupContainerEdit.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.repositoryItemPopupContainerEdit1.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(380560);
-            this.repositoryItemPopupContainerEdit1.PopupSizeable = false;
-            this.repositoryItemPopupContainerEdit1.ShowPopupCloseButton = false;
-            this.repositoryItemPopupContainerEdit1.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.Standard;
+            this.riPopupContainerEdit.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(380560);
+            this.riPopupContainerEdit.PopupSizeable = false;
+            this.riPopupContainerEdit.ShowPopupCloseButton = false;
+            this.riPopupContainerEdit.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.Standard;
             // 
             // treeListBand13
             // 
@@ -699,79 +699,79 @@ namespace 总承包服务费
             // toolStrip
             // 
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolButton1,
-            this.toolButton2,
-            this.toolButton3,
-            this.toolButton4,
-            this.toolSeparator,
-            this.toolButton5});
+            this.toolStripButton1,
+            this.toolStripButton2,
+            this.toolStripButton3,
+            this.toolStripButton4,
+            this.toolStripSeparator1,
+            this.toolStripButton5});
             this.toolStrip.Location = new System.Drawing.Point(0, 0);
             this.toolStrip.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(246102);
             this.toolStrip.Size = new System.Drawing.Size(1467, 25);
             this.toolStrip.TabIndex = 0;
             this.toolStrip.Text = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(246102);
             // 
-            // toolButton1
+            // toolStripButton1
             // 
-            this.toolButton1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.toolButton1.Image = ((System.Drawing.Image)(resources.GetObject(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(516328))));
-            this.toolButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolButton1.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(516362);
-            this.toolButton1.Size = new System.Drawing.Size(36, 22);
-            this.toolButton1.Text = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(579198);
-            this.toolButton1.ToolTipText = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(261632);
+            this.toolStripButton1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolStripButton1.Image = ((System.Drawing.Image)(resources.GetObject(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(516328))));
+            this.toolStripButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripButton1.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(516362);
+            this.toolStripButton1.Size = new System.Drawing.Size(36, 22);
+            this.toolStripButton1.Text = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(579198);
+            this.toolStripButton1.ToolTipText = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(261632);
             // 
-            // toolButton2
+            // toolStripButton2
             // 
-            this.toolButton2.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.toolButton2.Image = ((System.Drawing.Image)(resources.GetObject(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(578226))));
-            this.toolButton2.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolButton2.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(578276);
-            this.toolButton2.Size = new System.Drawing.Size(60, 22);
-            this.toolButton2.Text = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(579218);
-            this.toolButton2.ToolTipText = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(524428);
+            this.toolStripButton2.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolStripButton2.Image = ((System.Drawing.Image)(resources.GetObject(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(578226))));
+            this.toolStripButton2.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripButton2.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(578276);
+            this.toolStripButton2.Size = new System.Drawing.Size(60, 22);
+            this.toolStripButton2.Text = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(579218);
+            this.toolStripButton2.ToolTipText = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(524428);
             // 
-            // toolButton3
+            // toolStripButton3
             // 
-            this.toolButton3.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.toolButton3.Image = ((System.Drawing.Image)(resources.GetObject(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(516384))));
-            this.toolButton3.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolButton3.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(516424);
-            this.toolButton3.Size = new System.Drawing.Size(36, 22);
-            this.toolButton3.Text = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(579242);
-            this.toolButton3.ToolTipText = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(261640);
+            this.toolStripButton3.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolStripButton3.Image = ((System.Drawing.Image)(resources.GetObject(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(516384))));
+            this.toolStripButton3.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripButton3.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(516424);
+            this.toolStripButton3.Size = new System.Drawing.Size(36, 22);
+            this.toolStripButton3.Text = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(579242);
+            this.toolStripButton3.ToolTipText = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(261640);
             // 
-            // toolButton4
+            // toolStripButton4
             // 
-            this.toolButton4.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.toolButton4.Image = ((System.Drawing.Image)(resources.GetObject(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(570330))));
-            this.toolButton4.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolButton4.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(570370);
-            this.toolButton4.Size = new System.Drawing.Size(36, 22);
-            this.toolButton4.Text = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(579262);
-            this.toolButton4.ToolTipText = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(326396);
+            this.toolStripButton4.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolStripButton4.Image = ((System.Drawing.Image)(resources.GetObject(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(570330))));
+            this.toolStripButton4.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripButton4.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(570370);
+            this.toolStripButton4.Size = new System.Drawing.Size(36, 22);
+            this.toolStripButton4.Text = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(579262);
+            this.toolStripButton4.ToolTipText = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(326396);
             // 
-            // toolSeparator
+            // toolStripSeparator1
             // 
-            this.toolSeparator.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(246324);
-            this.toolSeparator.Size = new System.Drawing.Size(6, 25);
+            this.toolStripSeparator1.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(246324);
+            this.toolStripSeparator1.Size = new System.Drawing.Size(6, 25);
             // 
-            // toolButton5
+            // toolStripButton5
             // 
-            this.toolButton5.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.toolButton5.Image = ((System.Drawing.Image)(resources.GetObject(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(578378))));
-            this.toolButton5.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolButton5.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(578434);
-            this.toolButton5.Size = new System.Drawing.Size(84, 22);
-            this.toolButton5.Text = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(579282);
-            this.toolButton5.ToolTipText = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(525788);
+            this.toolStripButton5.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolStripButton5.Image = ((System.Drawing.Image)(resources.GetObject(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(578378))));
+            this.toolStripButton5.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripButton5.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(578434);
+            this.toolStripButton5.Size = new System.Drawing.Size(84, 22);
+            this.toolStripButton5.Text = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(579282);
+            this.toolStripButton5.ToolTipText = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(525788);
             // 
             // 总承包服务费窗体
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1467, 436);
-            this.Controls.Add(this.panelOuter);
+            this.Controls.Add(this.panel1);
             this.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(579310);
             this.Text = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(579310);
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemTextEdit1)).EndInit();
@@ -784,12 +784,12 @@ namespace 总承包服务费
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemTextEdit8)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemTextEdit9)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemTextEdit10)).EndInit();
-            this.panelOuter.ResumeLayout(false);
-            this.panelInner.ResumeLayout(false);
-            this.panelInner.PerformLayout();
+            this.panel1.ResumeLayout(false);
+            this.panel2.ResumeLayout(false);
+            this.panel2.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.tlZcbfwfDetail)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemComboBox1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemPopupContainerEdit1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.riPopupContainerEdit)).EndInit();
             this.toolStrip.ResumeLayout(false);
             this.toolStrip.PerformLayout();
             this.ResumeLayout(false);

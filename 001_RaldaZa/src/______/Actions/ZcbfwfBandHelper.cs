@@ -33,7 +33,7 @@ namespace 总承包服务费.Actions
             // This routes the tree list's read and write callbacks through this helper, so the
             // per-period columns get their values from it.
             treeList.OnGetNodeValue = DoGetNodeValue1;
-            treeList.OnSetNodeValue = DoSetNodeValue1;
+            treeList.OnSetNodeValue = DoSetNodeValue;
         }
 
         /// <summary>
