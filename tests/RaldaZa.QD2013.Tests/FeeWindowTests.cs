@@ -174,6 +174,37 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The provisional-sum detail page (from its plug-in factory) lists the catalog's provisional-sum table;
+        // its toolbar's 增加子项 button runs 暂列金明细.增加子项 under the current row, undone in one step.
+        [Fact]
+        public void ProvisionalSumPage_ListsTheTable_ToolbarAddsASubItemUndoable()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = doc.Catalogs[0].Catalogs[0];
+            var table = new FyTable { FyType = FyTableType.FyZlj };
+            dw.FyTables.Add(table);
+            var row = table.FyItems.NewItem();
+            row.MC = "Contingency";
+            using (var ws = Open(doc))
+            {
+                ws.ActiveCatalog = dw;
+                var plugin = new 暂列金额明细表.项目内插件().GetExpansionInstances().Single();
+                var view = (暂列金额明细表.暂列金额明细表窗体)plugin.GenerateControl();
+                ws.AddExpansionView(plugin.GetName(), view);
+                view.BandActions();
+                view.RefreshData();
+                var tree = view.OperatingTreeList;
+                Assert.Same(row, tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single().Tag);
+
+                tree.FocusedNode = tree.Nodes[0];
+                var toolbar = view.Controls.OfType<ToolStrip>().Single();
+                toolbar.Items.Cast<ToolStripItem>().Single(i => (i.Tag as string) == "暂列金明细.增加子项").PerformClick();
+                Assert.Equal("1.1", row.FyItems.Single().BH);
+                ws.UnDo();
+                Assert.Empty(row.FyItems);
+            }
+        }
+
         // 自动调整费率 on the measures page: the works ticked in its dialog take their measures rates
         // automatically, the others don't; cancelling changes nothing.
         [Fact]

@@ -23,23 +23,23 @@ namespace 暂列金额明细表
         {
             try
             {
-                if (qMLaiAgmnyj == null) return;
+                if (MyPop1 == null) return;
                 string value;
-                value = (string)qMLaiAgmnyj.Sender.EditValue;
+                value = (string)MyPop1.GetValue();
                 RaldaZa.QD2013.Model.FyItem iTem;
                 iTem = OperatingTreeList.FocusedNode.Tag as RaldaZa.QD2013.Model.FyItem;
                 if (iTem == null) return;
-                // An empty or null value skips ChangeData, but the editor is still closed and the
+                // An empty or null value is not written, but the editor is still closed and the
                 // totals are still recalculated.
                 if (!string.IsNullOrEmpty(value))
                 {
-                    ChangeData(iTem, "CSFieldNum", iTem.DaiBlTitles, value, true);
+                    iTem.Expression = value;
                 }
                 // The editor is closed before recalculating, so the refresh shows the recalculated
                 // values and not the open editor.
                 OperatingTreeList.CloseEditor();
 
-                CalcFyItemChangeInfo(iTem, false, true);
+                iTem.SetCalced(false, true);
                 CalcActiveCatalog(false);
                 OperatingTreeList.Refresh();
             }
@@ -60,7 +60,7 @@ namespace 暂列金额明细表
             // A full refresh rebuilds the bands; a repaint only redraws the tree.
             if (!isOnlyRepaint)
             {
-                RefreshBands();
+                RefreshData();
             }
             else
             {
@@ -157,12 +157,12 @@ namespace 暂列金额明细表
 		/// </summary>
         public void ReFrRefreshTreeList()
         {
-            if (this.Workspace != null && Workspace.OperatingTreeList != null)
+            if (this.Workspace != null && Workspace.ActiveCatalog != null)
             {
-                CalcFyItemChangeInfo(this.Workspace.OperatingTreeList, false, true);
-                Workspace.MainTree.LockTree(false);
+                // The catalog tree is refreshed, then the grid is only repainted, not rebound.
+                this.Workspace.RefreshActiveExpansionView(true);
             }
-			this.SetScrolledRangeAfterLoadChildNode(true);
+			RefreshView(true);
 		}
 
         private void tlZljDetail_CustomNodeCellEdit(object sender, DevExpress.XtraTreeList.GetCustomNodeCellEditEventArgs e)
@@ -171,11 +171,11 @@ namespace 暂列金额明细表
 			// list only on FyItem nodes.
 			if (e.Column.FieldName == "CSFieldNum")
 			{
-				e.RepositoryItem = cqDaizAT7If;
+				e.RepositoryItem = popupContainerEdit;
 			}
 			if (e.Column.FieldName == "OuutLimitRatio" && e.Node.Tag is RaldaZa.QD2013.Model.FyItem)
 			{
-				e.RepositoryItem = ItraNLkKWWX;
+				e.RepositoryItem = comboBoxEdit;
 			}
         }
 
@@ -221,7 +221,7 @@ namespace 暂列金额明细表
 
             var item = e.Node.Tag as RaldaZa.QD2013.Model.FyItem;
             if (item == null) return;
-            var state = item.State;
+            var state = item.Type;
             switch (state)
             {
                 case ShType.Delete:
@@ -251,10 +251,10 @@ namespace 暂列金额明细表
             /*先清空目标表*/
             List<string> dwList = DwConfigHelper.DwList;
             // The unit list is cleared first, so calling this again does not add the units twice.
-            ItraNLkKWWX.Items.Clear();
+            comboBoxEdit.Items.Clear();
             foreach (string item in dwList)
             {
-				ItraNLkKWWX.Items.Add(item);
+				comboBoxEdit.Items.Add(item);
 
 			}
 		}

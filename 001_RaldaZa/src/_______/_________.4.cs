@@ -656,12 +656,12 @@ namespace 暂列金额明细表
 
         internal static void SetJssString(object form, object jss)
         {
-            ((SysVarsPopForm)form).JssString = (string)jss;
+            ((SysVarsPopForm)form).Expression = (string)jss;
         }
 
         internal static object GetJssString(object form)
         {
-            return ((SysVarsPopForm)form).JssString;
+            return ((SysVarsPopForm)form).Expression;
         }
 
         internal static object GetCaptionString(object form)

@@ -20,6 +20,8 @@ using 暂列金额明细表.Share;
 
 namespace 暂列金额明细表
 {
+#if SECOND_COPY
+    // Another version of 暂列金额明细表窗体 (overrides of a base class no file holds, on that version's fields); built: _________.cs
     /// <summary>
     /// 开窗插件
     /// </summary>
@@ -340,6 +342,7 @@ namespace 暂列金额明细表
 
     }
 
+#endif
     /// <summary>
     /// (依赖注入)提交给Framework控件库的接口
     /// </summary>

@@ -11,6 +11,7 @@ using System.Collections;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using 暂列金额明细表.Actions;
+using RaldaZa.QD2013.QDCommon.Configs;
 
 namespace 暂列金额明细表
 {
@@ -120,19 +121,19 @@ namespace 暂列金额明细表
                     return c;
                 }
                 //如果是增减变化后的增加项
-                if (fyItem.ShType == ShType.Add)
+                if (fyItem.Type == ShType.Add)
                 {
-                    return AppColorSets.AddItemColor;
+                    return ColorConfig.Getcolor(ColorConfig.Colors.jsxmJichufeiBianj);
                 }
                 //如果是增减变化后的减少项
-                else if (fyItem.ShType == ShType.Delete)
+                else if (fyItem.Type == ShType.Delete)
                 {
-                    return AppColorSets.SubItemColor;
+                    return ColorConfig.Getcolor(ColorConfig.Colors.ks);
                 }
                 //修改项
-                else if (fyItem.ShType == ShType.Change)
+                else if (fyItem.Type == ShType.Change)
                 {
-                    return AppColorSets.ChangeItemColor;
+                    return ColorConfig.Getcolor(ColorConfig.Colors.sqrBianj);
                 }
             }
             return c;
@@ -158,12 +159,12 @@ namespace 暂列金额明细表
             }
             // The shown number is the node's visible position plus one, so it counts only expanded
             // rows and changes when a parent is collapsed or rows move.
-            str = (tlZljDetail.CalcNodeVisibleIndex(node) + 1) + "";
+            str = (tlZljDetail.GetVisibleIndexByNode(node) + 1) + "";
             // Marked rows get a prefix before the number, e.g. the third visible row when added
             // shows "〔增〕3"; unmarked rows show the number alone.
-            if (fyItem.ShType != ShType.None)
+            if (fyItem.Type != ShType.None)
             {
-                switch (fyItem.ShType)
+                switch (fyItem.Type)
                 {
                     case ShType.Add: str = "〔增〕" + str;
                         break;
@@ -222,7 +223,7 @@ namespace 暂列金额明细表
         /// </summary>
         public override void BandActions()
         {
-            this.BindToolStripActions(mainToolStrip.Items);
+            this.BandControls(mainToolStrip.Items);
         }
 
         /// <summary>
@@ -233,7 +234,7 @@ namespace 暂列金额明细表
             // The rows come from the FyItems of the table that is the sub-element of the current
             // element's parent; the same path is read by the FyTable property, so both always
             // point at one table.
-            this.BandHelper.Band(OperatingTreeList, (IList)((FyTable)Qtm.Element.Parent.SubElement).FyItems, aimId, null, true);
+            this.BandHelper.Band(OperatingTreeList, (IList)(FyTable == null ? null : FyTable.FyItems), aimId, null, true);
 
             //设置列的只读和可编辑
             this.BandHelper.SetColumnsReadWrite(OperatingTreeList);
@@ -280,7 +281,7 @@ namespace 暂列金额明细表
         {
             // Returns null while no element is loaded instead of throwing; RefreshData has no such
             // check.
-            get { return (Qtm == null || Qtm.Element == null) ? null : ((FyTable)Qtm.Element.Parent.SubElement); }
+            get { return (Workspace == null || Workspace.ActiveCatalog == null) ? null : Workspace.ActiveCatalog.FyTables.Zlj(); }
         }
 
         /// <summary>
@@ -367,11 +368,11 @@ namespace 暂列金额明细表
                 MyPop1.Dock = DockStyle.Fill;
                 // The calculated info is copied into the popup only the first time; once set,
                 // later presses keep the popup's existing value.
-                if (Qtm != null && ((RaldaZa.QD2013.Model.CustomValueElement)Qtm.Element).CalcedInfo != null)
+                if (Workspace != null && Workspace.ActiveCatalog != null && ((RaldaZa.QD2013.Model.CustomValueElement)Workspace.ActiveCatalog).CalcedInfo != null)
                 {
                     if (MyPop1.CalcedInfo == null)
                     {
-                        MyPop1.CalcedInfo = ((RaldaZa.QD2013.Model.CustomValueElement)Qtm.Element).CalcedInfo;
+                        MyPop1.CalcedInfo = ((RaldaZa.QD2013.Model.CustomValueElement)Workspace.ActiveCatalog).CalcedInfo;
                     }
                 }
 
@@ -426,10 +427,10 @@ namespace 暂列金额明细表
         /// <param name="forceCalc"></param>
         public void CalcActiveCatalog(bool forceCalc = false)
         {
-            if (Qtm != null)
+            if (Workspace != null)
             {
-                // Does nothing when no element is loaded; forceCalc is passed through unchanged.
-                this.Qtm.Bj.CalcCatalogNodes(forceCalc);
+                // Does nothing without a workspace; forceCalc is passed through unchanged.
+                this.Workspace.Calcer.CalcActiveCatalog(forceCalc);
             }
         }
         #endregion

@@ -105,7 +105,7 @@ namespace 暂列金额明细表.Actions
             // Both grid callbacks are routed through this helper, so cell reads use the logic
             // below.
             treeList.OnGetNodeValue = DoGetNodeValue1;
-            treeList.OnSetNodeValue = DoSetNodeValue1;
+            treeList.OnSetNodeValue = DoSetNodeValue;
         }
 
         public void RefreshWorkspaceActiveView2()
