@@ -205,6 +205,40 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The day-work page lists the catalog's day-work items with its three headings; 计日工.删除 asks
+        // first: Cancel keeps the selected item, OK deletes it, and one undo step brings it back.
+        [Fact]
+        public void DayWorkPage_DeleteAsksFirst_OkDeletesTheSelectedItem_Undoable()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = doc.Catalogs[0].Catalogs[0];
+            foreach (var heading in new[] { "直接费", "特殊费用", "暂列金额", "Labour" })
+                dw.LxItems.NewItem().Name = heading;
+            var labour = dw.LxItems[3];
+            using (var ws = Open(doc))
+            {
+                ws.ActiveCatalog = dw;
+                var view = new 计日工.计日工窗体();
+                ws.AddExpansionView("计日工", view);
+                view.RefreshData();
+                var tree = view.OperatingTreeList;
+                Assert.Equal(dw.LxItems.Cast<object>(), tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
+
+                void Delete(DialogResult answer)
+                {
+                    tree.Selection.Clear();
+                    tree.Selection.Add(tree.Nodes[3]);
+                    Run<Form>(() => ws.InvokeAction("计日工.删除"), f => f.DialogResult = answer);
+                }
+                Delete(DialogResult.Cancel);
+                Assert.Equal(4, dw.LxItems.Count);
+                Delete(DialogResult.OK);
+                Assert.Equal(new[] { "直接费", "特殊费用", "暂列金额" }, dw.LxItems.Select(x => x.Name));
+                ws.UnDo();
+                Assert.Same(labour, dw.LxItems[3]);
+            }
+        }
+
         // 自动调整费率 on the measures page: the works ticked in its dialog take their measures rates
         // automatically, the others don't; cancelling changes nothing.
         [Fact]

@@ -50,9 +50,9 @@ namespace 计日工
                 tlJrgDetail.Bands.MoveTo(tlJrgDetail.Bands.Count - 3, treeListBand1);
                 // Column names are the band name plus the field, so they stay unique across
                 // periods even though every period binds the same Sl, Dj and Hj fields.
-                programControl.LoadDataXyGDWgMx(tlJrgDetail, treeListBand1, "Sl", "", "累计数量", false, "n2", -1, true, 130).Name = treeListBand1.Name + "Sl";
-                programControl.LoadDataXyGDWgMx(tlJrgDetail, treeListBand1, "Dj", "", "累计单价", false, "n2", -1, true, 130).Name = treeListBand1.Name + "Dj";
-                programControl.LoadDataXyGDWgMx(tlJrgDetail, treeListBand1, "Hj", "", "累计合价", false, "n2", -1, true, 130).Name = treeListBand1.Name + "Hj";
+                tlJrgDetail.AddColumn(treeListBand1, "累计数量", "", "Sl", false, "n2", -1, true, 130).Name = treeListBand1.Name + "Sl";
+                tlJrgDetail.AddColumn(treeListBand1, "累计单价", "", "Dj", false, "n2", -1, true, 130).Name = treeListBand1.Name + "Dj";
+                tlJrgDetail.AddColumn(treeListBand1, "累计合价", "", "Hj", false, "n2", -1, true, 130).Name = treeListBand1.Name + "Hj";
             }
             TreeListBand treeListBand2 = new TreeListBand();
             treeListBand2.Caption = "第" + num + "计日工验工量(大写:金额)";
@@ -63,9 +63,9 @@ namespace 计日工
             if (tlJrgDetail.Bands.FirstOrDefault(band => band.Caption == treeListBand2.Caption) == null)
             {
                 tlJrgDetail.Bands.MoveTo(tlJrgDetail.Bands.Count - 3, treeListBand2);
-                programControl.LoadDataXyGDWgMx(tlJrgDetail, treeListBand2, "Sl", "", "本次数量", false, "n2", -1, true, 130).Name = treeListBand2.Name + "Sl";
-                programControl.LoadDataXyGDWgMx(tlJrgDetail, treeListBand2, "Dj", "", "本次单价", false, "n2", -1, true, 130).Name = treeListBand2.Name + "Dj";
-                programControl.LoadDataXyGDWgMx(tlJrgDetail, treeListBand2, "Hj", "", "本次合价", false, "n2", -1, true, 130).Name = treeListBand2.Name + "Hj";
+                tlJrgDetail.AddColumn(treeListBand2, "本次数量", "", "Sl", false, "n2", -1, true, 130).Name = treeListBand2.Name + "Sl";
+                tlJrgDetail.AddColumn(treeListBand2, "本次单价", "", "Dj", false, "n2", -1, true, 130).Name = treeListBand2.Name + "Dj";
+                tlJrgDetail.AddColumn(treeListBand2, "本次合价", "", "Hj", false, "n2", -1, true, 130).Name = treeListBand2.Name + "Hj";
             }
         }
 
@@ -192,9 +192,9 @@ namespace 计日工
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (this.xc5aUdIc2Jq != null))
+            if (disposing && (this.components != null))
             {
-                this.xc5aUdIc2Jq.Dispose();
+                this.components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -6,6 +6,7 @@ namespace 计日工
     using RaldaZa.QD2013.Model;
     using RaldaZa.QD2013.Model.验工.项目;
     using RaldaZa.QD2013.QDCommon.Configs;
+    using RaldaZa.QD2013.QDCommon;
     using RaldaZa.UIControl;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
@@ -30,9 +31,9 @@ namespace 计日工
             bool flag = false;
             bool flag2 = false;
             bool flag3 = false;
-            if (this.OperatingProject.Setting.UseBandSheet)
+            if (UseBandSheet)
             {
-                foreach (XmItem item in this.OperatingProject.JrgTable.XmItems)
+                foreach (XmItem item in JrgItems)
                 {
                     if (item.Name == enFyContent.直接费.ToDescription())
                     {
@@ -51,28 +52,28 @@ namespace 计日工
                 // so the tree always shows all three headings whatever the stored table held.
                 if (!flag)
                 {
-                    XmItem item2 = this.OperatingProject.JrgTable.XmItems.Add();
+                    XmItem item2 = JrgItems.Add();
                     item2.YG.Periods.Add();
                     item2.Name = enFyContent.直接费.ToDescription();
                     item2.Rate = 1d;
                 }
                 if (!flag2)
                 {
-                    XmItem item3 = this.OperatingProject.JrgTable.XmItems.Add();
+                    XmItem item3 = JrgItems.Add();
                     item3.YG.Periods.Add();
                     item3.Name = enFyContent.特殊费用.ToDescription();
                     item3.Rate = 1d;
                 }
                 if (!flag3)
                 {
-                    XmItem item4 = this.OperatingProject.JrgTable.XmItems.Add();
+                    XmItem item4 = JrgItems.Add();
                     item4.YG.Periods.Add();
                     item4.Name = enFyContent.暂列金额.ToDescription();
                     item4.Rate = 1d;
                 }
                 // The banded path binds the item list directly. The other path builds the tree by
                 // hand from the same items.
-                BandHelper.Band(this.OperatingTreeList, (IList)this.OperatingProject.JrgTable.XmItems, krlaU0SvfrI, null, true);
+                BandHelper.Band(this.OperatingTreeList, (IList)JrgItems, bandRootId, null, true);
             }
             else
             {
@@ -85,7 +86,7 @@ namespace 计日工
                 TreeListNode node3 = this.OperatingTreeList.AddNode(null, new Jrg { Name = enFyContent.暂列金额.ToDescription() });
                 // An item goes under a heading only when its name equals that heading's text
                 // exactly. Items with any other name are not shown in this path.
-                foreach (XmItem item5 in this.OperatingProject.JrgTable.XmItems)
+                foreach (XmItem item5 in JrgItems)
                 {
                     if (item5.Name == enFyContent.直接费.ToDescription())
                     {
@@ -101,31 +102,31 @@ namespace 计日工
                     }
                 }
             }
-            BandHelper.Refresh(this.OperatingTreeList);
+            this.OperatingTreeList.Refresh();
             // Sh mode is checked before Yg mode and returns early, so when both are on, the Sh
             // layout wins.
-            if (ShConfig.IsShMode)
+            if (AppSetting.IsShenHeDoc())
             {
-                eduaz0STvhA.Caption = enFyContent.直接费合计.ToDescription();
-                OaMazESetkM.Visible = true;
-                LP8azOMuLEo.Visible = false;
+                treeListBand4.Caption = enFyContent.直接费合计.ToDescription();
+                treeListBand3.Visible = true;
+                treeListBand5.Visible = false;
                 return;
             }
             // Yg mode hides more columns than the default layout and renames the first caption to
             // the project heading.
-            if (YgConfig.IsYgMode)
+            if (AppSetting.IsYanGongDoc())
             {
-                OaMazESetkM.Visible = false;
-                iixazpqTl4i.Visible = false;
-                X6Taz2FqqWt.Visible = false;
-                LP8azOMuLEo.Visible = true;
-                eduaz0STvhA.Caption = enFyContent.项目.ToDescription();
-                OUNaUPKThSo.Visible = false;
+                treeListBand3.Visible = false;
+                treeListBand6.Visible = false;
+                treeListBand7.Visible = false;
+                treeListBand5.Visible = true;
+                treeListBand4.Caption = enFyContent.项目.ToDescription();
+                treeListBand2.Visible = false;
                 return;
             }
-            eduaz0STvhA.Caption = enFyContent.直接费用.ToDescription();
-            OaMazESetkM.Visible = false;
-            LP8azOMuLEo.Visible = false;
+            treeListBand4.Caption = enFyContent.直接费用.ToDescription();
+            treeListBand3.Visible = false;
+            treeListBand5.Visible = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -133,7 +134,7 @@ namespace 计日工
         {
             if (this.OperatingTreeList != null)
             {
-                AccountTreeListHelper.FocuseThisNode(this.OperatingTreeList, node);
+                this.OperatingTreeList.FocusedNode = node;
             }
         }
 
@@ -146,9 +147,9 @@ namespace 计日工
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CalcActiveCatalog(bool forceCalc = false)
         {
-            if (this.OperatingProject != null)
+            if (this.Workspace != null)
             {
-                this.OperatingProject.ActiveCatalog.Calc(forceCalc);
+                this.Workspace.Calcer.CalcActiveCatalog(forceCalc);
             }
         }
 
@@ -168,12 +169,13 @@ namespace 计日工
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ReFrRefreshTreeList()
         {
-            if ((this.OperatingProject != null) && (this.OperatingProject.JrgTable != null))
+            if ((this.Workspace != null) && (JrgItems != null))
             {
-                // The table is recalculated before the active catalog so the catalog totals read
-                // fresh table values.
-                this.OperatingProject.JrgTable.Calc(false, true);
-                this.OperatingProject.ActiveCatalog.Calc(false);
+                // The day-work items are marked for recalculation before the active catalog is
+                // calculated, so the catalog totals read fresh list values.
+                foreach (XmItem x in JrgItems)
+                    x.SetCalced(false, true);
+                this.Workspace.Calcer.CalcActiveCatalog(false);
             }
             // This only repaints and does not rebuild nodes. Headings added since the last
             // RefreshData will not appear until a full refresh.
@@ -231,27 +233,27 @@ namespace 计日工
                 return;
             }
             // Strikeout applies in every mode. Colours apply only in Sh mode.
-            if (item.HasHop)
+            if (item.ShDel)
             {
                 e.Appearance.Font = new Font(this.tlJrgDetail.Appearance.Row.Font, FontStyle.Strikeout);
             }
-            if (!ShConfig.IsShMode)
+            if (!AppSetting.IsShenHeDoc())
             {
                 return;
             }
             // Other ShType values leave the default fore colour.
-            switch (item.ShType)
+            switch (item.Type)
             {
                 case ShType.Add:
-                    e.Appearance.ForeColor = ShColorConfig.AddColor;
+                    e.Appearance.ForeColor = ColorConfig.Getcolor(ColorConfig.Colors.jsxmJichufeiBianj);
                     break;
 
                 case ShType.Delete:
-                    e.Appearance.ForeColor = ShColorConfig.DeleteColor;
+                    e.Appearance.ForeColor = ColorConfig.Getcolor(ColorConfig.Colors.ks);
                     break;
 
                 case ShType.Change:
-                    e.Appearance.ForeColor = ShColorConfig.ChangeColor;
+                    e.Appearance.ForeColor = ColorConfig.Getcolor(ColorConfig.Colors.sqrBianj);
                     break;
             }
         }
@@ -271,7 +273,7 @@ namespace 计日工
             // text, and only on item rows. Heading rows keep the column's default editor.
             if ((e.Column.FieldName == enFyContent.直接费.ToDescription()) && (e.Node.Tag is XmItem))
             {
-                e.RepositoryItem = this.ssfazsJZqsQ;
+                e.RepositoryItem = this.repositoryItemComboBox1;
             }
         }
 
@@ -281,10 +283,10 @@ namespace 计日工
             List<string> dwList = DwConfigHelper.DwList;
             // Clearing before the fill keeps repeated loads from duplicating units. The order of
             // the units follows DwList.
-            this.ssfazsJZqsQ.Items.Clear();
+            this.repositoryItemComboBox1.Items.Clear();
             foreach (string str in dwList)
             {
-                this.ssfazsJZqsQ.Items.Add(str);
+                this.repositoryItemComboBox1.Items.Add(str);
             }
         }
     }

@@ -209,7 +209,7 @@ namespace 计日工 {
             this.tlJrgDetail.AllowAutoAppend = false;
             this.tlJrgDetail.AllowCopy = false;
             this.tlJrgDetail.AllowDragDrop = false;
-            this.tlJrgDetail.AllowEditing = true;
+            this.tlJrgDetail.OptionsBehavior.Editable = true;
             this.tlJrgDetail.Appearance.BandPanel.BackColor = System.Drawing.Color.White;
             this.tlJrgDetail.Appearance.BandPanel.Options.UseBackColor = true;
             this.tlJrgDetail.Appearance.Caption.Font = new System.Drawing.Font(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(150404), 9F, System.Drawing.FontStyle.Bold);
@@ -275,7 +275,6 @@ namespace 计日工 {
             this.tlJrgDetail.KeyNavigate = true;
             this.tlJrgDetail.LazyLoading = false;
             this.tlJrgDetail.LevelIndent = 50;
-            this.tlJrgDetail.LayoutChanged = false;
             this.tlJrgDetail.LinkedView = null;
             this.tlJrgDetail.Location = new System.Drawing.Point(0, 25);
             this.tlJrgDetail.LookAndFeel.SkinName = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(245206);
@@ -302,9 +301,9 @@ namespace 计日工 {
             this.tlJrgDetail.Size = new System.Drawing.Size(984, 291);
             this.tlJrgDetail.TabIndex = 2;
             this.tlJrgDetail.TreeLineStyle = DevExpress.XtraTreeList.LineStyle.None;
-            this.tlJrgDetail.CustomDrawNodeCell += new DevExpress.XtraTreeList.CustomDrawNodeCellEventHandler(this.tlJrgDetail_CustomDrawNodeCell);
+            this.tlJrgDetail.CustomDrawNodeCell += new DevExpress.XtraTreeList.CustomDrawNodeCellEventHandler(this.TreeList_CustomDrawNodeCell);
             this.tlJrgDetail.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.tlJrgDetail_ShowingEditor);
-            this.tlJrgDetail.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tlJrgDetail_KeyDown);
+            this.tlJrgDetail.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TreeList_KeyDown);
             this.treeListBand1.AppearanceHeader.ForeColor = System.Drawing.Color.Black;
             this.treeListBand1.AppearanceHeader.Options.UseForeColor = true;
             this.treeListBand1.AppearanceHeader.Options.UseTextOptions = true;
@@ -363,7 +362,7 @@ namespace 计日工 {
             this.repositoryItemComboBox1.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.repositoryItemComboBox1.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(340776);
-            this.repositoryItemComboBox1.Closed += new DevExpress.XtraEditors.Controls.ClosedEventHandler(this.repositoryItemComboBox1_Closed);
+            this.repositoryItemComboBox1.Closed += new DevExpress.XtraEditors.Controls.ClosedEventHandler(this.DwComboBox_Closed);
             this.treeListBand3.AppearanceHeader.ForeColor = System.Drawing.Color.Black;
             this.treeListBand3.AppearanceHeader.Options.UseForeColor = true;
             this.treeListBand3.AppearanceHeader.Options.UseTextOptions = true;

@@ -63,7 +63,7 @@ namespace 计日工.Actions
       }
       // This check comes after the caption parsing, so non-YG tables still build the regex but
       // always get null.
-      if (View.GetFyTableType() != FyTableType.YG)
+      if (View.GetFyTableType() != RaldaZa.QD2013.BLL.KeyValue.FyTableType.YG.ToString())
         return result;
       if (!(element is XmItem))
         return result;
