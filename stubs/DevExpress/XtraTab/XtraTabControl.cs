@@ -76,8 +76,10 @@ namespace DevExpress.XtraTab
         }
         public XtraTabPage SelectedTabPage
         {
-            get => SelectedTab as XtraTabPage;
-            set { if (value != null && value.PageVisible) SelectedTab = value; }
+            // Mono keeps the selected index of pages taken away with their disposal; read no further then.
+            get => SelectedIndex >= 0 && SelectedIndex < base.TabPages.Count ? SelectedTab as XtraTabPage : null;
+            // Mono raises no SelectedIndexChanged before the control has a handle; the page change is told all the same.
+            set { if (value != null && value.PageVisible) { SelectedTab = value; RaiseChanged(); } }
         }
 
         internal void Sync()

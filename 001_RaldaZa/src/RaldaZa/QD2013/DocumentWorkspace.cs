@@ -346,7 +346,7 @@ namespace RaldaZa.QD2013
             get { return ActiveExpansionViewName; }
         }
 
-        /// <summary>把扩展视图放进新的一页；视图是 BaseExpansionView 时用本工作空间初始化它</summary>
+        /// <summary>把扩展视图放进新的一页并显示该页；视图是 BaseExpansionView 时用本工作空间初始化它</summary>
         public XtraTabPage AddExpansionView(string name, Control view)
         {
             XtraTabPage page = new XtraTabPage { Name = name, Text = name };
@@ -360,6 +360,7 @@ namespace RaldaZa.QD2013
                 ev.Init((IDocumentWorkspace)this);
             TcExpansions.TabPages.Add(page);
             view.Visible = true;
+            TcExpansions.SelectedTabPage = page;
             return page;
         }
 

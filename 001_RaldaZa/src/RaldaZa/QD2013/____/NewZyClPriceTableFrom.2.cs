@@ -29,10 +29,10 @@ namespace RaldaZa.QD2013.材料汇总
             }
 
             // 替换提示信息
-            YKLs7bDXCID.Text = clData.细目;
+            YKLs7bDXCID.Text = clData.MC;
 
             // 刷新关联工料机列表
-            RefreshGlList(clData.细目);
+            RefreshGlList(clData.MC);
         }
 
         private void treeListCbrClHz_HiddenEditor(object sender, EventArgs e)
@@ -58,26 +58,26 @@ namespace RaldaZa.QD2013.材料汇总
                 bool canEdit = true;
                 if (Mode == AdjustmentMode.造价信息差额调整法)
                 {
-                    if (CurrentNodeData.关联工料机类别 == GLLB.NotAssociate)
+                    if (CurrentNodeData.GLLB == GLLB.NotAssociate)
                     {
                         // In 造价信息差额调整法 mode, a material with no associated resource category
                         // allows edits only to these listed columns.
                         canEdit = new[] { "GLCB_JSJ_LDZGYS", "GLJSJ", "SFGLJS", "BHSSZJ" }.Contains(Col.FieldName);
                     }
-                    else if (CurrentNodeData.关联工料机类别 == default(GLLB))
+                    else if (CurrentNodeData.GLLB == default(GLLB))
                     {
                         // A material whose category is the enum default allows editing of every
                         // column except the two linked-pricing columns.
                         canEdit = !new[] { "GLJSJ", "SFGLJS" }.Contains(Col.FieldName);
                     }
                 }
-                else if (CurrentNodeData.关联工料机类别 == GLLB.NotAssociate)
+                else if (CurrentNodeData.GLLB == GLLB.NotAssociate)
                 {
                     // In the other adjustment modes the editable set for an unassociated material
                     // is different, and it includes the 材料现值 columns.
                     canEdit = new[] { "CZXZJCB", "CZXZJJSJ", "GLJSJ", "SFGLJS", "BHSSZJ" }.Contains(Col.FieldName);
                 }
-                else if (CurrentNodeData.关联工料机类别 == default(GLLB))
+                else if (CurrentNodeData.GLLB == default(GLLB))
                 {
                     // In non-information modes, GLCB is also locked for default-category rows, but
                     // GLCB already returned above, so that entry never takes effect here.
@@ -117,7 +117,7 @@ namespace RaldaZa.QD2013.材料汇总
             thPs8QIZ3av.HzAutoDetect(WWMs83CFdTA.ActiveCatalog,
                 ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
 
-            var hzItems = thPs8QIZ3av.HzFlResult("", "", true, true);
+            var hzItems = thPs8QIZ3av.ClHzList.ToList();
 
             gllist.Nodes.Clear();
             glDetaillist.Nodes.Clear();
@@ -134,15 +134,15 @@ namespace RaldaZa.QD2013.材料汇总
             {
                 if (x.GL_CJLDFYST == "1")
                 {
-                    return CurrentNodeData.关联工料机类别 == (GLLB)x.关联工料机类别;
+                    return CurrentNodeData.GLLB == (GLLB)x.关联工料机类别;
                 }
                 else if (x.GL_CJLDFYST == "2")
                 {
-                    return CurrentNodeData.细目 == x.组价工料机名称 && CurrentNodeData.关联工料机类别 == (GLLB)x.关联工料机类别;
+                    return CurrentNodeData.MC == x.组价工料机名称 && CurrentNodeData.GLLB == (GLLB)x.关联工料机类别;
                 }
                 else if (x.GL_CJLDFYST == "3")
                 {
-                    return CurrentNodeData.细目 == x.Gls.细目 && CurrentNodeData.关联工料机类别 == (GLLB)x.关联工料机类别;
+                    return CurrentNodeData.MC == x.工料机名称 && CurrentNodeData.GLLB == (GLLB)x.关联工料机类别;
                 }
                 return true;
             }).ToList();
@@ -153,8 +153,8 @@ namespace RaldaZa.QD2013.材料汇总
             {
                 GlCBRZyClItems = hzItems.Where(o =>
                 {
-                    return CurrentNodeData.关联工料机类别 != GLLB.NotAssociate &&
-                           o.材料类型 != CurrentNodeData.关联工料机类别.ToString();
+                    return CurrentNodeData.GLLB != GLLB.NotAssociate &&
+                           o.材料类型 != CurrentNodeData.GLLB.ToString();
                 }).ToList();
             }
 
@@ -193,10 +193,10 @@ namespace RaldaZa.QD2013.材料汇总
 
 
                     GlCBRZyClItems = newclHzItems.Where(
-                        o => CurrentNodeData.细目 == o.组价工料机名称 &&
-                             CurrentNodeData.关联工料机类别 == (GLLB)o.关联工料机类别 &&
+                        o => CurrentNodeData.MC == o.组价工料机名称 &&
+                             CurrentNodeData.GLLB == (GLLB)o.关联工料机类别 &&
                              o.关联工料机类别 != GLLB.NotAssociate &&
-                             o.材料类型 != CurrentNodeData.关联工料机类别.ToString()
+                             o.材料类型 != CurrentNodeData.GLLB.ToString()
                             ).ToList();
 
                     glDetaillist.Nodes.Clear();
@@ -225,7 +225,7 @@ namespace RaldaZa.QD2013.材料汇总
 
                 GlCBRZyClItems = newClHzItems.Where(
                     o => o.GL_CJLDFYST == "2" &&
-                        CurrentNodeData.细目 == o.Gls.细目 && CurrentNodeData.关联工料机类别 == (GLLB)o.关联工料机类别).ToList();
+                        CurrentNodeData.MC == o.工料机名称 && CurrentNodeData.GLLB == (GLLB)o.关联工料机类别).ToList();
                 gllist.Refresh();
             }
         }
@@ -237,9 +237,9 @@ namespace RaldaZa.QD2013.材料汇总
         {
             // The match needs both the material name and its resource name, plus the category, so
             // this depends on j6ls8VVb71L being filled by a previous refresh.
-            GlCBRZyClItems = j6ls8VVb71L.Where(o => o.组价工料机名称 == CurrentNodeData?.细目 &&
-                    o.Gls.细目 == CurrentNodeData?.Gls.细目 &&
-                    CurrentNodeData.关联工料机类别 == (GLLB)o.关联工料机类别).ToList();
+            GlCBRZyClItems = j6ls8VVb71L.Where(o => o.组价工料机名称 == CurrentNodeData?.MC &&
+                    o.工料机名称 == CurrentNodeData?.MC &&
+                    CurrentNodeData.GLLB == (GLLB)o.关联工料机类别).ToList();
 
             glDetaillist.Nodes.Clear();
             GlCBRZyClItems.ForEach(AddGlNewNode);
@@ -284,7 +284,7 @@ namespace RaldaZa.QD2013.材料汇总
             List<ZYCL> zyPriceList = new List<ZYCL>();
             Action<GcCatalog> action = catalog =>
             {
-                zyPriceList = catalog.GetZycls();
+                zyPriceList = (catalog as Dwgc)?.ZyclPriceTable.ToList();
 
                 if (zyPriceList != null)
                     count = zyPriceList.Count;

@@ -53,9 +53,9 @@ namespace RaldaZa.QD2013.材料汇总
             bool keepChecked = true;
             if (!string.IsNullOrEmpty(Convert.ToString(e.Value)))
             {
-                clhz.IsChecked = Convert.ToBoolean(e.Value);
+                clhz.IsChecked = Convert.ToBoolean(e.Value) ? 1 : 0;
             }
-            if (clhz.IsChecked)
+            if (clhz.IsChecked == 1)
             {
                 clhz.AssoCcZyclview = CurrentNodeData.Id;
             }
@@ -70,13 +70,13 @@ namespace RaldaZa.QD2013.材料汇总
             var selectedItems = new List<ClHzItem>();
             // This query is deferred and evaluated where it is used, so it reflects the IsChecked
             // values at that point, including any set inside the dialogs.
-            var otherItems = GlCBRZyClItems.Where(item => item.IsChecked && item != clhz);
-            if (GlCBRZyClItems.Any(item => item.IsChecked && item.Code == CurrentNodeData.Code) || CurrentNodeData.Code == clhz.Code)
+            var otherItems = GlCBRZyClItems.Where(item => item.IsChecked == 1 && item != clhz);
+            if (GlCBRZyClItems.Any(item => item.IsChecked == 1 && item.Code == CurrentNodeData.Code) || CurrentNodeData.Code == clhz.Code)
             {
                 gllx = "组合";
             }
 
-            if (clhz.IsChecked)
+            if (clhz.IsChecked == 1)
             {
                 double dj;
                 if (gllx == "组合")
@@ -89,7 +89,7 @@ namespace RaldaZa.QD2013.材料汇总
                         // GlCBRZyClItems.
                         hzitems.AddRange(GlCBRZyClItems);
                         hzitems.Add(clhz);
-                        log.clHzItems = hzitems.Where(item => item.IsChecked).ToList();
+                        log.clHzItems = hzitems.Where(item => item.IsChecked == 1).ToList();
                         log.ApplyData(CurrentNodeData);
                         log.LoadData();
                         if (log.ShowDialog() == DialogResult.OK)
@@ -101,7 +101,7 @@ namespace RaldaZa.QD2013.材料汇总
 
                 // Any other ticked row means several materials now share the main material, so a
                 // replacement price must be chosen; this replaces "组合" if it was set.
-                if (GlCBRZyClItems.Any(item => item.IsChecked && item != clhz))
+                if (GlCBRZyClItems.Any(item => item.IsChecked == 1 && item != clhz))
                 {
                     gllx = "替换";
                 }
@@ -153,11 +153,11 @@ namespace RaldaZa.QD2013.材料汇总
             if (!keepChecked)
             {
                 // This restores the tick state that was in place before this edit.
-                clhz.IsChecked = !Convert.ToBoolean(e.Value);
+                clhz.IsChecked = Convert.ToBoolean(e.Value) ? 0 : 1;
                 return;
             }
 
-            clhz.IsGl = clhz.IsChecked;
+            clhz.IsGl = clhz.IsChecked == 1;
             // A row whose price matches the main material is given a ratio of 1.
             if (clhz.单价 == CurrentNodeData.单价)
             {
@@ -181,7 +181,7 @@ namespace RaldaZa.QD2013.材料汇总
                 return;
             }
 
-            var dwgc = WWMs83CFdTA.ActiveDocument as Dwgc;
+            var dwgc = WWMs83CFdTA.ActiveCatalog as Dwgc;
             if (MFHs7B1ybFD.SelectedIndex == 0)
             {
                 Mode = AdjustmentMode.造价信息差额调整法;

@@ -111,7 +111,7 @@ namespace RaldaZa.QD2013.材料汇总
             }
 
             //1.5.2 更新最新关联数据
-            thPs8QIZ3av.Update(WWMs83CFdTA.ActiveCatalog, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
+            thPs8QIZ3av.HzAutoDetect(WWMs83CFdTA.ActiveCatalog, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
             //2 获取汇总数据
             var clhzList = thPs8QIZ3av.ClHzList;
             //3 绑定汇总列表显示模型
@@ -124,7 +124,7 @@ namespace RaldaZa.QD2013.材料汇总
                 var list = clhzList.Where(c => String.Equals(c.BH, zycl.BH)).ToList();
                 if (list.Any())
                 {
-                    list.ForEach(Actions.Derived_Actions.AddOrgClItemAction);
+                    list.ForEach(AddOrgClItemAction);
                     action(zycl, list);
                 }
                 else
@@ -180,7 +180,7 @@ namespace RaldaZa.QD2013.材料汇总
             {
                 // Drawing errors are only logged, so one bad row does not break painting of the
                 // tree.
-                LogHelper.Error("NewZyClPriceTableFrom绘制Treelist控件表格出错原因e.Node={0}  rowdata={1}{2}",
+                RaldaZa.Framework.Core.LogHelper.LogError("NewZyClPriceTableFrom绘制Treelist控件表格出错原因e.Node={0}  rowdata={1}{2}",
                         new object[] {e.Node, e.Node == null ? "无法读取" : e.Node.Tag, ex.Message});
             }
         }
@@ -227,7 +227,7 @@ namespace RaldaZa.QD2013.材料汇总
             // Only the number column opens the search.
             if (node.Column.FieldName == "BH")
             {
-                this?.TriggerStart(new Actions.Derived_Actions.FindDeAction(this));
+                this.PerformAction(new 主要材料价格表.Actions.Derived_Actions.FindDeAction(this));
             }
         }
 
@@ -242,7 +242,7 @@ namespace RaldaZa.QD2013.材料汇总
             /*判断工程编号*/
             if (WWMs83CFdTA != null)
             {
-                var clhzList = (WWMs83CFdTA.ActiveCatalog as Dwgc).ZyClPriceTable.ToList();
+                var clhzList = (WWMs83CFdTA.ActiveCatalog as Dwgc).ZyclPriceTable.ToList();
                 // The list is cleared first so that the materials are not added twice.
                 treeListCbrClHz.ClearNodes();
                 // Index 0 adds each material through one routine and any other index through the

@@ -249,13 +249,14 @@ namespace RaldaZa.QD2013.材料汇总
         public override void Init(IDocumentWorkspace workspace)
         {
             this.workspace = workspace;
+            base.Init(workspace);
             // The workspace is stored first, because the combo box setup and RefreshData both read
             // it.
             this.setComboboxPz(workspace);
 
             // The return value is not used. Only the call itself matters here, before the tree is
             // expanded and bound.
-            var flBool = this.treeListCbrClHz.ViewBand();
+            var flBool = this.treeListCbrClHz.LayoutName;
 
             this.treeListCbrClHz.ExpandAll();
             // The data source is initialised before RefreshData so that binding has a source to
@@ -270,11 +271,11 @@ namespace RaldaZa.QD2013.材料汇总
             string layoutPath = "";
             // An empty layout name leaves layoutPath empty, and the designer is opened without a
             // file path.
-            if (!String.IsNullOrEmpty(this.treeListCbrClHz.ViewBand()))
+            if (!String.IsNullOrEmpty(this.treeListCbrClHz.LayoutName))
             {
                 // The layout file sits in the application start folder, named after the value from
                 // ViewBand.
-                layoutPath = Path.Combine(Application.StartupPath, "", this.treeListCbrClHz.ViewBand() + "");
+                layoutPath = Path.Combine(Application.StartupPath, "", this.treeListCbrClHz.LayoutName + "");
             }
             this.treeListCbrClHz.ShowLayoutDesigner(layoutPath, false);
             // The layout is saved as soon as the designer closes, so changes made in the designer
@@ -296,17 +297,17 @@ namespace RaldaZa.QD2013.材料汇总
 
         public override void BandActions()
         {
-            OnBandAction(this, this.contextMenuStrip1.Items);
+            BandControls(this.contextMenuStrip1.Items);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void RefreshData()
         {
-            if (this.workspace.CurrentWorkspace() is Dwgc)
+            if (this.workspace.ActiveCatalog is Dwgc)
             {
                 // Only a Dwgc unit carries a main-materials price table; any other workspace type
                 // leaves the tree unchanged.
-                ZyClPriceTable data = (this.workspace.CurrentWorkspace() as Dwgc).ZyClPriceTable;
+                ZyClPriceTable data = (this.workspace.ActiveCatalog as Dwgc).ZyclPriceTable;
                 // ReBand runs before BandHelper.Band so the band layout matches the data before
                 // rows are bound to it.
                 this.ReBand(data);
@@ -342,11 +343,11 @@ namespace RaldaZa.QD2013.材料汇总
         {
             // The summary is rebuilt from three item sources (Fbfx, Csxm and Lxxm) combined as
             // flags, before any data is read from the helper.
-            _clhz.ClHzHandle(this.workspace.CurrentWorkspace(), ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
+            _clhz.HzAutoDetect(this.workspace.ActiveCatalog, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
 
             // Only rows with both GLSL and GLFTBL above zero take part. A row with either value at
             // zero or negative is left out, so the first HlDb update never touches it.
-            var data = _clhz.GetDataList().Where(p => p.GLSL>0&&p.GLFTBL>0).ToList();
+            var data = _clhz.ClHzList.Where(p => p.GLSL>0&&p.GLFTBL>0).ToList();
             // ShowToFrom is set on the filtered rows only, before the dialog opens, so the dialog
             // receives them already flagged.
             data.ForEach(p => p.ShowToFrom = true);
@@ -361,10 +362,10 @@ namespace RaldaZa.QD2013.材料汇总
             try
             {
                 //清单材料
-                form.ClHzItems = _clhz.GetDataList();
+                form.ClHzItems = _clhz.ClHzList;
                 // This cast assumes the current workspace is a Dwgc. For any other type it yields
                 // null, and reading ZyClPriceTable then throws.
-                form.ZyList = (this.Workspace.CurrentWorkspace() as Dwgc).ZyClPriceTable.ToList();
+                form.ZyList = (this.Workspace.ActiveCatalog as Dwgc).ZyclPriceTable.ToList();
                 if (form.ShowDialog() == DialogResult.OK)
                 {
                     var glItems = form.AutGlItms;
@@ -394,7 +395,7 @@ namespace RaldaZa.QD2013.材料汇总
         {
             // GetValue(BarCode) is dereferenced with ToString() for every node, so a node whose
             // BarCode cell is null throws here instead of being skipped.
-            var item = this.treeListCbrClHz.AllNodes().FirstOrDefault(c => c.GetValue(BaseUIDataKey.BarCode).ToString() == element.BarCode);
+            var item = this.treeListCbrClHz.GetNodeList().FirstOrDefault(c => c.GetValue(BaseUIDataKey.BarCode).ToString() == element.BarCode);
 
             // When no node matches, the focus stays where it was.
             if (item != null)

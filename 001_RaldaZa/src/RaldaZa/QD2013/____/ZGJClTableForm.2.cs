@@ -8,18 +8,13 @@ using DevExpress.Utils;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.业务相关;
-using RaldaZa.QD2013.Administrator;
 using DevExpress.Utils.Frames;
-using RaldaZa.QD2013.工具类;
 using DevExpress.XtraTreeList.Columns;
-using RaldaZa.QD2013.报表管理器;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.Model.工具类.ClHz;
 using RaldaZa.QD2013.材料汇总.主要材料价格表;
 using DevExpress.XtraSpreadsheet;
 using DevExpress.XtraSpreadsheet.Commands;
-using RaldaZa.QD2013.字典;
 
 namespace RaldaZa.QD2013.材料汇总
 {
@@ -72,7 +67,7 @@ namespace RaldaZa.QD2013.材料汇总
             TreeListColumn geshi = tree.FocusedColumn;
             bool cancel = false;
 
-            if (CurrentNodeData.IsMainMaterial)
+            if (CurrentNodeData.IsZycl)
             {
                 // Main materials cannot edit Price, ManualPrice, Field3, Field4 or Field5; only
                 // these three columns are locked for other nodes, so AxisPosition stays editable
@@ -86,12 +81,12 @@ namespace RaldaZa.QD2013.材料汇总
 
             // This linked check runs after the column rules above and can only turn cancel on, so
             // a column already locked there stays locked.
-            if (new[] { "Field1", "Field2", "Field3" }.Contains(geshi.FieldName) && CurrentNodeData.IsLinked)
+            if (new[] { "Field1", "Field2", "Field3" }.Contains(geshi.FieldName) && CurrentNodeData.IsAssociated)
             {
-                List<ZGCL> zgcls = (wdyl.ActiveCatalog as RaldaZa.QD2013.Model.Dwgc).Zgcls.ToList();
+                List<ZGCL> zgcls = (uVZsLpmE0lZ.ActiveCatalog as RaldaZa.QD2013.Model.Dwgc).ZgclTable.ToList();
                 if (zgcls != null)
                 {
-                    ZGCL linked = zgcls.FirstOrDefault(pb => pb.IsLinked);
+                    ZGCL linked = zgcls.FirstOrDefault(pb => pb.IsAssociated);
                     if (linked != null)
                     {
                         // Once any material in the active catalog is linked, only Field3 is locked
@@ -131,16 +126,16 @@ namespace RaldaZa.QD2013.材料汇总
                     gllist.Nodes.Clear();
                     // Items with rows go to the main list and items with no rows go to the detail
                     // list, so each item is shown in one tree only.
-                    newclHzItems.Where(a => a.Rows.Count > 0).ToList().ForEach(clhut =>
+                    newclHzItems.Where(a => a.HLRecList.Count > 0).ToList().ForEach(clhut =>
                     {
-                        gllist.AppendNode(clhut, new ZyClTreelistNode(clhut));
+                        gllist.AppendObject(null, clhut);
                     });
-                    GlCBRZyClItems = newclHzItems.Where(a => a.Rows.Count <= 0).ToList();
+                    GlCBRZyClItems = newclHzItems.Where(a => a.HLRecList.Count <= 0).ToList();
 
                     glDetaillist.Nodes.Clear();
                     GlCBRZyClItems.ForEach(cbrZYCL =>
                     {
-                        glDetaillist.AppendNode(cbrZYCL, new ZyClTreelistNode(cbrZYCL));
+                        glDetaillist.AppendObject(null, cbrZYCL);
                     });
                     gllist.Refresh();
                     return;
@@ -150,15 +145,15 @@ namespace RaldaZa.QD2013.材料汇总
             {
                 DsgsL4yOsvm.HzAutoDetect(uVZsLpmE0lZ.ActiveCatalog, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
                 RaldaZa.QD2013.Model.工具类.ClHz.ClHzItemList sumClHzItemsResult = DsgsL4yOsvm.ClHzList;
-                hYCsL26t86O = sumClHzItemsResult.Where(pb => pb.BindedObjs.Any(c =>  c.oldData.PreviousNode() is ZGCL)).ToList();
+                hYCsL26t86O = sumClHzItemsResult.Where(pb => pb.IsZg).ToList();
                   
                 gllist.Nodes.Clear();
                 hYCsL26t86O.ForEach(clhut =>
                 {
-                    gllist.AppendNode(clhut, new ZyClTreelistNode(clhut));
+                    gllist.AppendObject(null, clhut);
                 });
 
-                GlCBRZyClItems = sumClHzItemsResult.Where(a => a.Rows.Count <= 0).ToList();
+                GlCBRZyClItems = sumClHzItemsResult.Where(a => a.HLRecList.Count <= 0).ToList();
                 gllist.Refresh();
             }
         }
@@ -169,13 +164,13 @@ namespace RaldaZa.QD2013.材料汇总
         {
             // Reads the list kept by the last RefeshGlList or RefreshGlList call, so one of those
             // must have run first.
-            GlCBRZyClItems = hYCsL26t86O.Where(pb => pb.Rows.Count <= 0).ToList();
+            GlCBRZyClItems = hYCsL26t86O.Where(pb => pb.HLRecList.Count <= 0).ToList();
 
             glDetaillist.Nodes.Clear();
 
             GlCBRZyClItems.ForEach(cbrZYCL =>
             {
-                glDetaillist.AppendNode(cbrZYCL, new ZyClTreelistNode(cbrZYCL));
+                glDetaillist.AppendObject(null, cbrZYCL);
             });
         }
         /// <summary>
@@ -185,7 +180,7 @@ namespace RaldaZa.QD2013.材料汇总
         {
             DsgsL4yOsvm.HzAutoDetect(uVZsLpmE0lZ.ActiveCatalog, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
 
-            List<ClHzItem> newclHzItems = DsgsL4yOsvm.HzFlResult("编码", "cbr", true, true);
+            List<ClHzItem> newclHzItems = DsgsL4yOsvm.ClHzList.ToList();
             if (!newclHzItems.Any())
             {
                 gllist.Nodes.Clear();
@@ -193,7 +188,7 @@ namespace RaldaZa.QD2013.材料汇总
                 return;
             }
 
-            GlCBRZyClItems = newclHzItems.Where(pb => pb.Rows.Count <= 0).ToList();
+            GlCBRZyClItems = newclHzItems.Where(pb => pb.HLRecList.Count <= 0).ToList();
 
             if (string.IsNullOrEmpty(mc))
             {
@@ -203,7 +198,7 @@ namespace RaldaZa.QD2013.材料汇总
             {
                 // For a named material, only items with rows whose Bmdms equals the name are kept,
                 // then the row-less items are added after them.
-                hYCsL26t86O = newclHzItems.Where(a => a.Rows.Count > 0).Where(pb => pb.Bmdms == mc).ToList();
+                hYCsL26t86O = newclHzItems.Where(a => a.HLRecList.Count > 0).Where(pb => pb.Bmdms == mc).ToList();
                 if (GlCBRZyClItems.Any())
                 {
                     hYCsL26t86O.AddRange(GlCBRZyClItems);
@@ -227,7 +222,7 @@ namespace RaldaZa.QD2013.材料汇总
             glDetaillist.Nodes.Clear();
             GlCBRZyClItems.ForEach(cbrZYCL =>
             {
-                glDetaillist.AppendNode(cbrZYCL, new ZyClTreelistNode(cbrZYCL));
+                glDetaillist.AppendObject(null, cbrZYCL);
             });
             hYCsL26t86O.ForEach(pb => pb.Refresh());
 
@@ -251,8 +246,8 @@ namespace RaldaZa.QD2013.材料汇总
             // ended in the finally block.
             gllist.BeginUnboundLoad();
             glDetaillist.BeginUnboundLoad();
-            gllist.BeginUpdateNodeSets();
-            glDetaillist.BeginUpdateNodeSets();
+            gllist.BeginUpdate();
+            glDetaillist.BeginUpdate();
             try
             {
 
@@ -275,8 +270,8 @@ namespace RaldaZa.QD2013.材料汇总
             finally
             {
 
-                this.gllist.EndUpdateNodeSets();
-                this.glDetaillist.EndUpdateNodeSets();
+                this.gllist.EndUpdate();
+                this.glDetaillist.EndUpdate();
             }
        
         }

@@ -73,9 +73,9 @@ namespace RaldaZa.QD2013.材料汇总
             {
                 // Linking copies the row's price difference, and unlinking restores the item's
                 // original value.
-                if (CurrentNodeData.Zjxchae != c.ZjxChae)
+                if (CurrentNodeData.ZjxChae != c.ZjxChae)
                 {
-                    c.ZjxChae = CurrentNodeData.Zjxchae;
+                    c.ZjxChae = CurrentNodeData.ZjxChae;
                 }
             }
             else
@@ -107,7 +107,7 @@ namespace RaldaZa.QD2013.材料汇总
                 // cleared.
                 if (Mode == AdjustmentMode.造价信息差额调整法)
                 {
-                    CurrentNodeData.Zjxchae = 0;
+                    CurrentNodeData.ZjxChae = 0;
                 }
                 CurrentNodeData.Djexp = 0;
                 CurrentNodeData.FoldFlag = false;
@@ -121,7 +121,7 @@ namespace RaldaZa.QD2013.材料汇总
                 var first = GlCBRZyClItems.FirstOrDefault();
                 // Takes the price difference of the first linked item, or 0 when the list is
                 // empty.
-                CurrentNodeData.Zjxchae = first != null ? first.ZjxChae : 0;
+                CurrentNodeData.ZjxChae = first != null ? first.ZjxChae : 0;
                 CurrentNodeData.Djexp = 0;
                 CurrentNodeData.GlClmc = "";
                 CurrentNodeData.glbh = "";
@@ -188,7 +188,7 @@ namespace RaldaZa.QD2013.材料汇总
             CurrentNodeData.glbh = d;
             CurrentNodeData.GlDw = f;
             CurrentNodeData.FoldFlag = true;
-            uVZsLpmE0lZ.Document.SetModified();
+            uVZsLpmE0lZ.Document.Modified = true;
         }
 
         #endregion
@@ -206,14 +206,14 @@ namespace RaldaZa.QD2013.材料汇总
                 return;
             }
             // Items are loaded once and then matched against every row.
-            DsgsL4yOsvm.LoadItems(uVZsLpmE0lZ.Document, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
+            DsgsL4yOsvm.HzAutoDetect(uVZsLpmE0lZ.ActiveCatalog, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
             for (var i = 0; i < table.Count; i++)
             {
                 var sl = 0.0;
                 // A summarized item counts as linked to a row when its glbh equals the row's bh.
                 // Djexp is the sum of their Sl values, e.g. 3 and 4.5 give 7.5; with no match,
                 // FoldFlag is false and Djexp is 0.
-                var xmbsitems = DsgsL4yOsvm.Items.Where(m => m.glbh == table[i].bh).ToList();
+                var xmbsitems = DsgsL4yOsvm.ClHzList.Where(m => m.glbh == table[i].bh).ToList();
                 if (xmbsitems.Any())
                 {
                     table[i].FoldFlag = true;

@@ -6,12 +6,8 @@ using DevExpress.XtraTreeList.Columns;
 using System;
 using System.Windows.Forms;
 using RaldaZa.QD2013.材料汇总.主要材料价格表;
-using RaldaZa.QD2013.Tabel.按清单汇总子目;
-using RaldaZa.QD2013.特殊单价;
-using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.QD2013.材料子目选择.List.矿料;
-using 清单计价软件2017.Forms.TestDemo.List;
 using RaldaZa.Utility;
+using DevExpress.XtraTreeList.Nodes;
 
 namespace RaldaZa.QD2013.材料汇总
 {

@@ -3,10 +3,8 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Utils;
 using RaldaZa.QD2013.Model.工具类.ClHz;
 using System.Data.SQLite;
-using RaldaZa.QD2013.ShareSource;
 using DevExpress.XtraEditors.Repository;
 using RaldaZa.QD2013.材料汇总.主要材料价格表;
-using RaldaZa.QD2013.ShareSource.hetong;
 using RaldaZa.QD2013.Model;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList;
@@ -29,6 +27,7 @@ namespace RaldaZa.QD2013.材料汇总
             // Controls must exist before the presenter is attached, since the presenter works
             // through this view.
             this.InitializeComponent();
+            this.clHzHelper = new ClHzHelper();
             // The presenter is created without keeping a reference; it receives this form as its
             // IZyclPriceView, so the form's lifetime governs it.
             new ZGJClTablePresenter(this);

@@ -4,15 +4,8 @@ using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Data;
-using System.ServiceModel;
 using RaldaZa.QD2013.Model;
-using RaldaZa.Lib;
-using RaldaZa.Win;
 using System.Runtime.CompilerServices;
-using RaldaZa.QD2013.VM;
-using RaldaZa.QD2013.RepositoryImpl;
-using RaldaZa.QD2013.Repository;
-using RaldaZa.QD2013.Model.工具类.导入与导出;
 using RaldaZa.QD2013.材料汇总.主要材料价格表;
 using RaldaZa.QD2013.材料汇总.主要材料价格表.Forms;
 using RaldaZa.QD2013.Model.工具类.ClHz;
@@ -242,10 +235,10 @@ namespace RaldaZa.QD2013.材料汇总
         private void 自动计算工料ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //1.自动计算工料
-            clHzHelper.Calculate(workspace.Document, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
+            clHzHelper.HzAutoDetect(workspace.ActiveCatalog, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
 
             //2.获取可计取的项目
-            List<ClHzItem> aglitem = clHzHelper.Items.Where(it => it.IsCalculable).ToList();
+            List<ClHzItem> aglitem = clHzHelper.ClHzList.Where(it => it.IsCalculable).ToList();
             // Every calculable item is flagged to skip the grouping-code step unless its cxsm is
             // "分部小计"; only those subtotal rows go through it. Removing the comparison would send
             // every row through that step.
@@ -257,10 +250,10 @@ namespace RaldaZa.QD2013.材料汇总
             using (AutomaticGl f = new AutomaticGl(ZyclMode))
             {
                 //3.弹窗
-                f.ClHzItems = (List<ClHzItem>)clHzHelper.Items;
+                f.ClHzItems = (List<ClHzItem>)clHzHelper.ClHzList;
                 // The `as` cast gives null when the document is not a Dwgc, and reading ZGClTable
                 // then throws; unlike RefreshData, this handler does not check the type first.
-                f.ZgList = (this.Workspace.Document as Dwgc).ZGClTable.ToList();
+                f.ZgList = (this.Workspace.ActiveCatalog as Dwgc).ZgclTable.ToList();
                 if (f.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     //4.获取自动计算的明细
@@ -280,7 +273,7 @@ namespace RaldaZa.QD2013.材料汇总
                     //7.刷新数据表
                     RefeshGDetaillList();
                     //8.重排band
-                    ReBand((this.Workspace.Document as Dwgc).ZGClTable);
+                    ReBand((this.Workspace.ActiveCatalog as Dwgc).ZgclTable);
                     //9.刷新数据
                     treeListCbrClHz.RefreshDataSource();
                 }
@@ -348,7 +341,7 @@ namespace RaldaZa.QD2013.材料汇总
         /// </summary>
         public override void BandActions()
         {
-            this.BandMenu(contextMenuStrip_QDT.Items);
+            this.BandControls(contextMenuStrip_QDT.Items);
         }
 
         /// <summary>
@@ -358,9 +351,9 @@ namespace RaldaZa.QD2013.材料汇总
         {
             // For any document that is not a Dwgc, nothing is rebuilt and the table keeps its old
             // bands and data.
-            if (workspace.Document is Dwgc)
+            if (workspace.ActiveCatalog is Dwgc)
             {
-                ZGClTable table = (workspace.Document as Dwgc).ZGClTable;
+                ZGClTable table = (workspace.ActiveCatalog as Dwgc).ZgclTable;
                 // Bands are rebuilt before ZgBandHelper.Band binds the data, so the binding sees
                 // the current columns.
                 ReBand(table);
@@ -375,7 +368,7 @@ namespace RaldaZa.QD2013.材料汇总
         {
             // Picks the first node whose ZGCL.Element is the same reference as element; when
             // nothing matches, focus stays where it is.
-            TreeListNode tn = treeListCbrClHz.GetNodeList().FirstOrDefault(n => n.DataAs<ZGCL>().Element == element);
+            TreeListNode tn = treeListCbrClHz.GetNodeList().FirstOrDefault(n => n.DataAs<ZGCL>() == element);
             if (tn != null)
             {
                 treeListCbrClHz.SetFocusedNode(tn);

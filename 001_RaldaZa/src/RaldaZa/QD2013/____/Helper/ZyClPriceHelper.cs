@@ -4,11 +4,7 @@ using System.Linq;
 using RaldaZa.QD2013.材料汇总.主要材料价格表.Actions;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.工具类.ClHz;
-using RaldaZa.QD2013.Json;
 using RaldaZa.QD2013.DAL;
-using RaldaZa.Framework.Core.Logging;
-using RaldaZa.Framework.CSharpHelper;
-using RaldaZa.QD2013.WorkProvider.Web.Util;
 
 using RaldaZa.QD2013.Excel.Core;
 
@@ -89,9 +85,9 @@ namespace RaldaZa.QD2013.材料汇总.Helper
             // Entries not flagged Myself are dropped and rebuilt from addItems. Entries flagged
             // Myself stay in the table unchanged.
             var items = updateItems.Where(i => !i.Myself).ToList();
-            items.ForEach(i => ((this.workspace.ActiveCatalog as Dwgc).ZyclPriceTable.Remove(i)));
+            items.ForEach(i => (this.workspace.ActiveCatalog as Dwgc).ZyclPriceTable.Remove(i));
 
-            addItems.ForEach(i => ((this.workspace.ActiveCatalog as Dwgc).ZyclPriceTable.Add(i)));
+            addItems.ForEach(i => (this.workspace.ActiveCatalog as Dwgc).ZyclPriceTable.Add(i));
             // The summary items that pointed to the dropped entries are unlinked before the new
             // links are refreshed.
             AutomaticLink(addGlItems, items);
@@ -105,9 +101,9 @@ namespace RaldaZa.QD2013.材料汇总.Helper
 
             // Only entries without BoolImport are replaced. Imported entries stay in the table.
             var items = updateItems.Where(i => !i.BoolImport).ToList();
-            items.ForEach(i => ((this.workspace.ActiveCatalog as Dwgc).ZgclTable.Remove(i)));
+            items.ForEach(i => (this.workspace.ActiveCatalog as Dwgc).ZgclTable.Remove(i));
 
-            addItems.ForEach(i => ((this.workspace.ActiveCatalog as Dwgc).ZgclTable.Add(i)));
+            addItems.ForEach(i => (this.workspace.ActiveCatalog as Dwgc).ZgclTable.Add(i));
             AutomaticLink(addGlItems, items);
 
             return (this.workspace.ActiveCatalog as Dwgc).ZgclTable.ToList();

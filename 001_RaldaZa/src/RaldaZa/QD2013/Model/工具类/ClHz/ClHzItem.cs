@@ -28,7 +28,7 @@ namespace RaldaZa.QD2013.Model.工具类.ClHz
     /// 材料汇总项：编码、名称、规格、单位相同的含量合在一起，数量、合价相加
     /// </summary>
     [Serializable]
-    public class ClHzItem : ClHzBaseItem
+    public partial class ClHzItem : ClHzBaseItem
     {
         public const string PROPERTY_SBLF = "SBLF", PROPERTY_SBHL = "SBHL", PROPERTY_SBLFDOUBLE = "SBLFDOUBLE",
             PROPERTY_JSCX = "JSCX", PROPERTY_JSJX正篇 = "JSJX正篇", PROPERTY_JSJX附册 = "JSJX附册";
