@@ -56,6 +56,29 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        [Fact]
+        public void ChooseFromTheSummary_TheChosenMaterialReplacesTheTable_CancelKeepsIt()
+        {
+            using (var ws = PricePage(out var view, out var dw))
+            {
+                var old = new ZYCL { MC = "Old" };
+                dw.ZyclPriceTable.Add(old);
+                Assert.True(Run<RcjSummarySelectForm>(ws, "主要材料表.从人材机汇总中选择", f => f.DialogResult = DialogResult.Cancel));
+                Assert.Equal(new[] { old }, dw.ZyclPriceTable.ToArray());
+
+                Assert.True(Run<RcjSummarySelectForm>(ws, "主要材料表.从人材机汇总中选择", f =>
+                {
+                    // the all-types box lists every summary row; sand is ticked, then OK (the left one of the two bottom buttons)
+                    All(f).OfType<CheckBox>().Single(c => !(c.Parent is GroupBox)).Checked = true;
+                    f.BandList.Single(i => i.MC == "Sand").Selected = true;
+                    f.Controls.OfType<Button>().OrderBy(b => b.Left).First().PerformClick();
+                }));
+                var zycl = Assert.Single(dw.ZyclPriceTable);
+                Assert.Equal(new object[] { "Sand", "S1", 10.0, "1" }, new object[] { zycl.MC, zycl.AssociatedMaBH, zycl.SL, zycl.JFCLH });
+                Assert.Equal(new[] { "1:Sand" }, Rows(view));
+            }
+        }
+
         internal static System.Collections.Generic.IEnumerable<Control> All(Control c)
         {
             foreach (Control child in c.Controls)

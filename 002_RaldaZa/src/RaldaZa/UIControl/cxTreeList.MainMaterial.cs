@@ -12,5 +12,12 @@ namespace RaldaZa.UIControl
             foreach (TreeListColumn column in Columns)
                 column.Tag = column.FieldName;
         }
+
+        // Options the material pickers' designers set.
+        public bool AllowDrag { get; set; }
+        public bool DeleteEnabled { get; set; }
+        public bool DisplayCheckBox { get; set; }
+        public bool DisplayRowNumber { get; set; }
+        public int HeaderHeight { get; set; }
     }
 }

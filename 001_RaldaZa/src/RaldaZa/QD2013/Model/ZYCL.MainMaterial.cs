@@ -34,3 +34,18 @@ namespace RaldaZa.QD2013.Model
         public double GCL { get; set; }
     }
 }
+
+namespace RaldaZa.QD2013.Model
+{
+    public partial class ZYCL
+    {
+        /// <summary>确认标记（3：已确认为主要材料）</summary>
+        public int IsUniSure { get; set; }
+    }
+
+    public partial class ZGCL
+    {
+        /// <summary>确认标记（3：已确认为暂估价材料）</summary>
+        public int IsUniSure { get; set; }
+    }
+}

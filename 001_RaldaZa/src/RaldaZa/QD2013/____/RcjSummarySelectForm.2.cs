@@ -1,12 +1,9 @@
 namespace RaldaZa.QD2013.材料汇总
 {
-    using RaldaZa.ConstDefine;
-    using RaldaZa.Data;
     using RaldaZa.Framework;
     using RaldaZa.Framework.Extension;
     using RaldaZa.QD2013.Model;
     using RaldaZa.QD2013.Model.工具类.ClHz;
-    using RaldaZa.QD2013_DLL;
     using RaldaZa.UIControl;
     using System;
     using System.Collections.Generic;
@@ -135,15 +132,15 @@ namespace RaldaZa.QD2013.材料汇总
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetBand()
         {
-            if (zyclMode == ZyclMode.Zycl)
+            if (zyclMode == ZyclMode.承包人主要材料表)
             {
                 // Items confirmed with IsUniSure 3 are marked 3 first, so the filters below can
                 // select them by that mark.
-                CbrZyclList.Where(m1 => m1.IsUniSure == 3).ForEach(cbr => BandList.FirstOrDefault(lmn => object.Equals(lmn.Code, cbr.Clbm)).IsChecked = 3);
+                CbrZyclList.Where(m1 => m1.IsUniSure == 3).ForEach(cbr => BandList.FirstOrDefault(lmn => object.Equals(lmn.Code, cbr.BH)).IsChecked = 3);
             }
             else
             {
-                ZgClList.Where(m1 => m1.IsUniSure == 3).ForEach(cbr => BandList.FirstOrDefault(lmn => object.Equals(lmn.Code, cbr.Clbm)).IsChecked = 3);
+                ZgClList.Where(m1 => m1.IsUniSure == 3).ForEach(cbr => BandList.FirstOrDefault(lmn => object.Equals(lmn.Code, cbr.BH)).IsChecked = 3);
             }
             BandList = new List<ClHzItem>();
             List<ClHzItem> newBandList = new List<ClHzItem>();
@@ -191,9 +188,8 @@ namespace RaldaZa.QD2013.材料汇总
                     continue;
                 }
                 // Each record's HoleQty is added to LHoleQty, so records of 2 and 3 add 5.
-                i.HLRecList.ForEach(m => i.LHoleQty += m.HoleQty);
+                i.HLRecList.ForEach(m => i.LHoleQty += m.CLYL);
             }
-            BandList = newBandList;
             BandList.ForEach(m =>
             {
                 if (!newBandList.Any(m1 => object.Equals(m1.Code, m.Code)))
@@ -201,6 +197,7 @@ namespace RaldaZa.QD2013.材料汇总
                     newBandList.Add(m);
                 }
             });
+            BandList = newBandList;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

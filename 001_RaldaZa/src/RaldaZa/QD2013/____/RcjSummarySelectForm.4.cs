@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.工具类;
 using RaldaZa.QD2013.Model.工具类.ClHz;
-using RaldaZa.Services;
 using RaldaZa.Utility;
 
 namespace RaldaZa.QD2013.材料汇总

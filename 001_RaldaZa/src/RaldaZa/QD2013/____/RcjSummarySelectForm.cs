@@ -4,11 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using RaldaZa.Win.Helper;
 using RaldaZa.QD2013.Helper;
-using RaldaZa.Win.UserData;
 using RaldaZa.Framework.Extension;
-using RaldaZa.Win.Actions;
 using RaldaZa.QD2013.材料汇总.Helper;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList.Columns;
@@ -111,7 +108,7 @@ namespace RaldaZa.QD2013.材料汇总
         private ClHzItemList ClHzItems
         {
             // The cast throws InvalidCastException if the helper's Items is not a ClHzItemList.
-            get { return (ClHzItemList)_chDataContainer.Items; }
+            get { return _chDataContainer.ClHzList; }
         }
 
         public RcjSummarySelectForm(IDocumentWorkspace workspace,ZyclMode mode)
@@ -122,8 +119,8 @@ namespace RaldaZa.QD2013.材料汇总
             // The workspace must be stored before InitData, which reads DocumentGcProvider from
             // it.
             _workspace = workspace;
-            CbrZyclList = (_workspace.DocumentGcProvider as Model.Dwgc).ToList<Model.ZYCL>();
-            ZgClList = (_workspace.DocumentGcProvider as Model.Dwgc).ToList<Model.ZGCL>();
+            CbrZyclList = (_workspace.ActiveCatalog as Model.Dwgc).ZyclPriceTable.ToList();
+            ZgClList = (_workspace.ActiveCatalog as Model.Dwgc).ZgclTable.ToList();
             this.zyclMode = mode;
             InitData();
         }
@@ -134,7 +131,7 @@ namespace RaldaZa.QD2013.材料汇总
             GlItems = new List<ClHzItem>();
             InitTreeList();
             // Items are gathered from all three item sources named by the combined flags.
-            _chDataContainer.Init(_workspace.DocumentGcProvider, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
+            _chDataContainer.HzAutoDetect(_workspace.ActiveCatalog, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
             InitOption();
             RefreshData();
             // Setting Checked raises CheckedChanged only when the button was not already checked,
@@ -259,7 +256,7 @@ namespace RaldaZa.QD2013.材料汇总
             List<ClHzItem> glItems = new List<ClHzItem>();
             // The mode decides which list is rebuilt. The other list keeps its value from
             // InitData, an empty list unless an earlier OK filled it.
-            if (zyclMode == ZyclMode.Zycl)
+            if (zyclMode == ZyclMode.承包人主要材料表)
             {
                 ZyList = _zyClPriceHelper.ConvetToZyCl(selectedItems, out glItems, null);
             }

@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList.Nodes;
+using RaldaZa.QD2013.Model.工具类.ClHz;
+using RaldaZa.UIControl;
+
+namespace RaldaZa.QD2013.材料汇总
+{
+    // The scrambled names of the RcjSummarySelectForm pieces, named by what their call sites and
+    // the plain members beside them show, the handlers that its InitializeComponent (.3) wires
+    // under other names, and the plainly named members that no file declares.
+    partial class RcjSummarySelectForm
+    {
+        // The five material-type boxes (in the group box InitOption walks) and the all box.
+        GroupBox VWEsZV43Jiq => typeGroupBox;
+        CheckBox kbksZw3kxcT => typeCheckBox1;
+        CheckBox sTIsZExWISX => typeCheckBox2;
+        CheckBox rw2sZaL4FM0 => typeCheckBox3;
+        CheckBox tvKsZnL9gTt => typeCheckBox4;
+        CheckBox iQ6sZ9f4FdE => typeCheckBox5;
+        CheckBox scfsZXcckGS => sumLineCheckBox;
+        IContainer NkJsTUSNeAg => components;
+        // The summary rows of the unit project.
+        List<ClHzItem> ElgsTH5JlKC() => ClHzItems;
+        // The list is repainted after the marks change (picked: RefreshDataSource).
+        static void XkREq39Ee1I6yqdoHs02(cxTreeList tree) => tree.RefreshDataSource();
+        // The list's nodes are cleared before it is filled again (picked: Nodes, Clear).
+        static TreeListNodes jq6Nkm9Ei6aVG2OmBEF5(cxTreeList tree) => tree.Nodes;
+        static void qhH2yJ9EBKX61fglrgYT(TreeListNodes nodes) => nodes.Clear();
+
+        // The handlers InitializeComponent wires: the all box, the five mark buttons (their text is the
+        // mark SetCheckedState tests), the check editor, OK and the two close buttons.
+        private void sumLineCheckBox_CheckedChanged(object sender, EventArgs e) => AllCheckBox_CheckedChanged(sender, e);
+        private void button1_Click(object sender, EventArgs e) => SetCheckedState(((Control)sender).Text);
+        private void importButton_Click(object sender, EventArgs e) => SetCheckedState(((Control)sender).Text);
+        private void editableButton_Click(object sender, EventArgs e) => SetCheckedState(((Control)sender).Text);
+        private void readExcelButton_Click(object sender, EventArgs e) => SetCheckedState(((Control)sender).Text);
+        private void button5_Click(object sender, EventArgs e) => SetCheckedState(((Control)sender).Text);
+        private void exportButton_Click(object sender, EventArgs e) => OkButtonClick(sender, e);
+        private void button7_Click(object sender, EventArgs e) => CancelButtonClick(sender, e);
+        private void closeButton_Click(object sender, EventArgs e) => CancelButtonClick(sender, e);
+
+        /// <summary>勾选列：选中或取消当前行的材料</summary>
+        private void checkEdit_CheckedChanged(object sender, EventArgs e)
+        {
+            var item = gllist.FocusedNode?.DataAs<ClHzItem>();
+            var edit = sender as CheckBox;
+            if (item != null && edit != null)
+                item.Selected = edit.Checked;
+        }
+
+        // The filter menu's marks go through SetCheckedState as the buttons' do (picked).
+        private void ApplyFilter(string type) => SetCheckedState(type);
+
+        /// <summary>按类别勾选框与过滤文字重列材料</summary>
+        private void RefreshData()
+        {
+            SetBand();
+            gllist.Nodes.Clear();
+            BandList.Where(FindMaterialNode).ToList().ForEach(AddSelectMaterial);
+            gllist.RefreshDataSource();
+        }
+
+        // The listed rows go back into the list one by one (AddSelectMaterial of .6).
+        private void RestoreBandItem(ClHzItem item) => AddSelectMaterial(item);
+        private void ShowBandItem(ClHzItem item) => AddSelectMaterial(item);
+        private void ShowMatchedBandItem(ClHzItem item) => AddSelectMaterial(item);
+        private void ShowOtherBandItem(ClHzItem item) => AddSelectMaterial(item);
+        private bool IsMatchedBandItem(ClHzItem item) => FindMaterialNode(item);
+        private bool IsOtherBandItem(ClHzItem item) => !FindMaterialNode(item);
+
+        private bool IsSelectedItem(ClHzItem item) => item.Selected;
+
+        private static void FillBigItemRow(cxTreeList tree, TreeListNode parent, ClHzItem item) => tree.AppendObject(parent, item);
+    }
+}
