@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
@@ -76,6 +78,90 @@ namespace RaldaZa.QD2013.Tests
                 var zycl = Assert.Single(dw.ZyclPriceTable);
                 Assert.Equal(new object[] { "Sand", "S1", 10.0, "1" }, new object[] { zycl.MC, zycl.AssociatedMaBH, zycl.SL, zycl.JFCLH });
                 Assert.Equal(new[] { "1:Sand" }, Rows(view));
+            }
+        }
+
+        [Fact]
+        public void ExportToExcel_WithNoMainMaterials_AsksForNoFileAndChangesNothing()
+        {
+            using (var ws = PricePage(out var view, out var dw))
+            {
+                // no dialog at all: Run fails on any window the command opens
+                Assert.True(Run(ws, "主要材料表.导出Excel文件"));
+                Assert.Empty(dw.ZyclPriceTable);
+                Assert.Empty(ws.History.UndoStack);
+            }
+        }
+
+        // Runs a command whose dialogs open one inside another: each new modal window goes to the
+        // next answer (an answer may open the next window); any window beyond them fails the test.
+        static void Dialogs(Func<bool> invoke, params Action<Form>[] answers)
+        {
+            var seen = new List<Form>();
+            Form extra = null;
+            using (var timer = new Timer { Interval = 20 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
+                    if (f == null) return;
+                    seen.Add(f);
+                    if (seen.Count <= answers.Length) answers[seen.Count - 1](f);
+                    else { extra = extra ?? f; f.Close(); }
+                };
+                timer.Start();
+                Assert.True(invoke());
+            }
+            Assert.True(extra == null, "unexpected dialog " + extra?.Text);
+            Assert.Equal(answers.Length, seen.Count);
+        }
+
+        [Fact]
+        public void ImportFromExcel_AutoRecognisedHeaderAndDataRows_BecomeNumberedMainMaterials()
+        {
+            // not in the temp folder itself, where the dialog copies the file it reads
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "材料.xls");
+            var book = new NPOI.HSSF.UserModel.HSSFWorkbook();
+            var sheet = book.CreateSheet("材料");
+            void Row(int r, params object[] cells)
+            {
+                var row = sheet.CreateRow(r);
+                for (int c = 0; c < cells.Length; c++)
+                    if (cells[c] is string t) row.CreateCell(c).SetCellValue(t);
+                    else row.CreateCell(c).SetCellValue(Convert.ToDouble(cells[c]));
+            }
+            Row(0, "承包人主要材料表");
+            Row(1, "名称", "规格型号", "单位", "数量", "单价");
+            Row(2, "Steel", "HRB400", "t", 2, 4000);
+            Row(3, "Wire", "", "m", 10, 3.5);
+            using (var stream = File.Create(file))
+                book.Write(stream);
+            try
+            {
+                using (var ws = PricePage(out var view, out var dw))
+                {
+                    Dialogs(() => ws.InvokeAction("主要材料表.从Excel文件导入"),
+                        // the file dialog opens from the import dialog's button, after this tick
+                        f => f.BeginInvoke((Action)(() =>
+                        {
+                            All(f).OfType<Button>().Single(b => b.Text == "打开").PerformClick();
+                            All(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                        })),
+                        f =>
+                        {
+                            All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                            All(f).OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                        });
+                    Assert.Equal(new[] { "Steel|HRB400|t|2|4000", "Wire||m|10|3.5" },
+                        dw.ZyclPriceTable.Select(z => string.Join("|", z.MC, z.GG, z.DW, z.GCL, z.DJ)));
+                    Assert.Equal(new[] { "1:Steel", "2:Wire" }, Rows(view));
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
             }
         }
 

@@ -40,7 +40,7 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 				}
 				// State keeps the sheet row index so the list item can move the grid to that row
 				// later.
-				this.uD6sgLnQsGJ.Items.Add(new ImportZyclExcelForm.XVJRmrNr8CV9wfBALJI { Display = val, State = i });
+				this.uD6sgLnQsGJ.Items.Add(new ImportZyclExcelForm.LocateItem { Display = val, State = i });
 			}
 			this.uD6sgLnQsGJ.ResumeLayout();
 		}
@@ -278,7 +278,7 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 
 		private void btnRemoveZyclList_Click(object sender, EventArgs e)
 		{
-			var _f = this.uD6sgLnQsGJ.SelectedItem as ImportZyclExcelForm.XVJRmrNr8CV9wfBALJI;
+			var _f = this.uD6sgLnQsGJ.SelectedItem as ImportZyclExcelForm.LocateItem;
 			if (_f == null) return;
 			if (_f.State < 0) return;
 			// The bound check allows State equal to Rows.Count, so Rows[_f.State] is reached for

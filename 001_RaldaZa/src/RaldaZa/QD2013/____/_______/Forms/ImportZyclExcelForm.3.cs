@@ -10,7 +10,7 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
             if (e.Index < 0) return;
             if (e.Index > uD6sgLnQsGJ.Items.Count) return;
 
-            var item = uD6sgLnQsGJ.Items[e.Index] as XVJRmrNr8CV9wfBALJI;
+            var item = uD6sgLnQsGJ.Items[e.Index] as LocateItem;
             e.DrawBackground();
             // The background is drawn first, so an entry of another type still shows as a blank,
             // correctly highlighted row.
@@ -36,7 +36,7 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
             // checked once before the rows are visited.
             if (this.ZyclMode == default(RaldaZa.QD2013.Model.ZyclMode))
             {
-                for (int i = 0; i < JYosS3oA48p.RowCount(); i++)
+                for (int i = 0; i < JYosS3oA48p.RowCount; i++)
                 {
                     string name = JYosS3oA48p.GetValue(i, 1) == null ? null : JYosS3oA48p.GetValue(i, 1).ToString();
 
@@ -52,7 +52,7 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
                 return;
             }
 
-            for (int j = 0; j < JYosS3oA48p.RowCount(); j++)
+            for (int j = 0; j < JYosS3oA48p.RowCount; j++)
             {
                 string strName = JYosS3oA48p.GetValue(j, 1) == null ? null : JYosS3oA48p.GetValue(j, 1).ToString();
 

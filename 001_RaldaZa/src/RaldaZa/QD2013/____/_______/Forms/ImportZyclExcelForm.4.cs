@@ -12,7 +12,7 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
         /// <summary>
         /// 判断定位项是否对应当前选中行
         /// </summary>
-        private bool IsCurrentRow(ImportZyclExcelForm.XVJRmrNr8CV9wfBALJI item)
+        private bool IsCurrentRow(ImportZyclExcelForm.LocateItem item)
         {
             // Compares row positions only, so the item counts as current whenever its index equals
             // the selected cell's row index.

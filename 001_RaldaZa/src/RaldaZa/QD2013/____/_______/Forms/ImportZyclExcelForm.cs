@@ -89,7 +89,7 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
                 dataGridView1.Refresh();
             }
             // Once a header is used by the current cell, it is taken out of the list box.
-            ColumnItem item = listBox1.Items.Cast<ColumnItem>().FirstOrDefault(MatchesCurrentCell);
+            LocateItem item = listBox1.Items.Cast<LocateItem>().FirstOrDefault(MatchesCurrentCell);
             if (item != null)
                 listBox1.Items.Remove(item);
         }

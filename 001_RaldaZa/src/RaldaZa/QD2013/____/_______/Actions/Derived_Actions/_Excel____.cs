@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using RaldaZa.QD2013.Excel;
 using RaldaZa.QD2013.材料汇总.Helper;
 using RaldaZa.QD2013.材料汇总.主要材料价格表.Forms;
 using RaldaZa.QD2013.Model;
@@ -85,7 +86,6 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Actions.Derived_Acti
                                     i.JFCLH = count.ToString();
                                     View.OperatingTreeList.AppendObject(null, i);
                                 });
-                                zycls = helper.ConvetExcelToZycl(dataRows);
                                 zycls.ForEach(i => (workspace.ActiveCatalog as Dwgc).ZyclPriceTable.Add(i));
                             }
 
