@@ -45,16 +45,43 @@ namespace RaldaZa.QD2013.Tests
         {
             using (var ws = PricePage(out var view, out var dw))
             {
-                Assert.True(Run<SetCbrZyclForm>(ws, "主要材料表.设置承包人主要材料", f =>
-                {
-                    All(f).OfType<RadioButton>().Single(r => r.Text == "是的").Checked = true;
-                    All(f).OfType<TextBox>().Single().Text = "1";
-                    All(f).OfType<Button>().Single(b => b.Text == "确定(&Y)").PerformClick();
-                }));
+                SetTop1(ws);
                 // cement's 24 beats sand's 10
                 var zycl = Assert.Single(dw.ZyclPriceTable);
                 Assert.Equal(new object[] { "Cement", "C1", 6.0, 4.0, "1" }, new object[] { zycl.MC, zycl.AssociatedMaBH, zycl.SL, zycl.DJ, zycl.JFCLH });
                 Assert.Equal(new[] { "1:Cement" }, Rows(view));
+            }
+        }
+
+        static void SetTop1(DocumentWorkspace ws) => Assert.True(Run<SetCbrZyclForm>(ws, "主要材料表.设置承包人主要材料", f =>
+        {
+            All(f).OfType<RadioButton>().Single(r => r.Text == "是的").Checked = true;
+            All(f).OfType<TextBox>().Single().Text = "1";
+            All(f).OfType<Button>().Single(b => b.Text == "确定(&Y)").PerformClick();
+        }));
+
+        [Fact]
+        public void TraceMaterial_ShowsTheItemsWindowOfTheFocusedMainMaterialsFirstSummaryRow()
+        {
+            using (var ws = PricePage(out var view, out var dw))
+            {
+                SetTop1(ws);
+                var tree = view.treeListCbrClHz;
+                tree.FocusedNode = null;
+                tree.FocusedNode = tree.Nodes[0];
+                // the window lists the unit projects under the chosen catalog
+                ws.ActiveCatalog = dw.Parent as GcCatalog;
+                Assert.True(Run(ws, "材料汇总.材料汇总界面单击跟踪材料"));
+                var window = Application.OpenForms.OfType<显示对应子目>().Single();
+                try
+                {
+                    Assert.True(window.Visible);
+                    Assert.Equal("Cement", window.SelectItem.MC);
+                }
+                finally
+                {
+                    window.Hide();
+                }
             }
         }
 
