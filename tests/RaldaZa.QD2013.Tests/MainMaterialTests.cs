@@ -120,6 +120,53 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The bill screen (another area) is the page whose chosen bill item the summary page shows.
+        sealed class BillPage : BaseDocumentExpansionView, IElementSelection, IXmSelectionFilter
+        {
+            public XmItem Qd;
+            public IXmSelectionFilter XmFilter => this;
+            public IElementSelector Selector => null;
+            public XmItem SelectItem => Qd;
+            public XmItem SelectDeItem => null;
+            public XmItem SelectQdItem => Qd;
+            public GcCatalog SelectGcCatalog => null;
+            public List<XmItem> SelectItems => new List<XmItem> { Qd };
+            public List<XmItem> SelectDeItems => new List<XmItem>();
+            public List<XmItem> SelectDistinctItems => SelectItems;
+            public IEnumerable<XmItem> SelectTopItemsPlus => SelectItems;
+            public List<XmItem> DeItems => new List<XmItem>();
+            public List<XmItem> QdItems => SelectItems;
+        }
+
+        [Fact]
+        public void LabourMaterialMachineSummary_MergesTheBillItemsMaterialsByCode_LeavesOutThoseWithNoAmount()
+        {
+            var doc = DocumentModelTests.NewProject(out var qd, out var de, out var cement);
+            cement.HJ = 24;
+            var sand = de.HLItems.NewItem();
+            sand.BH = "S1";
+            var de2 = qd.NewItem();
+            de2.XmType = XmElementType.Dex;
+            de2.SL = 5;
+            var cement2 = de2.HLItems.NewItem();
+            cement2.BH = "C1";
+            cement2.SL = 1;
+            cement2.HJ = 20;
+            using (var ws = Open(doc))
+            {
+                ws.ActiveCatalog = doc.Catalogs[0].Catalogs[0];
+                ws.AddExpansionView("工程量", new BillPage { Qd = qd });
+                // the page as the program's plug-in makes it for the bill screen's tabs
+                var view = (工料机汇总.GljGatherFrm)new 工料机汇总.工料机汇总Expansions().GetExpansionInstances().Single().GenerateControl();
+                view.Init((IDocumentWorkspace)ws);
+                view.RefreshData();
+                var rows = view.tlMaterial.Nodes.Select(n => (HLItem)n.Tag).ToList();
+                // cement: 3 x 2 + 1 x 5 = 11, 24 + 20 = 44, from two lines; sand has no amount
+                Assert.Equal(new[] { "C1|11|44|2" }, rows.Select(h => string.Join("|", h.BH, h.Amount, h.HJ, h.LeftCode)));
+                Assert.Equal(new[] { cement, sand }, de.HLItems.ToArray());
+            }
+        }
+
         // Runs a command whose dialogs open one inside another: each new modal window goes to the
         // next answer (an answer may open the next window); any window beyond them fails the test.
         static void Dialogs(Func<bool> invoke, params Action<Form>[] answers)

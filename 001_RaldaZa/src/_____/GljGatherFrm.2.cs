@@ -23,7 +23,7 @@ namespace 工料机汇总
             IEnumerable<RaldaZa.QD2013.Model.HLItem> iEnumerable = null;
             // In inspection mode the merge is done inline so the completed quantity and amount for
             // the current period can be added up item by item.
-            if (RaldaZa.QD2013.AppSetting.IsYgMode)
+            if (RaldaZa.QD2013.QDCommon.AppSetting.IsYanGongDoc())
             {
                 var itemsGroupByCode = list.GroupBy(p => p.Code);
 
@@ -65,11 +65,11 @@ namespace 工料机汇总
 
                     foreach (var item in group)
                     {
-                        int index = DagExtend.GetLevelZB();
+                        int index = RaldaZa.QD2013.QDCommon.AppSetting.CurPeriodNo;
 
                         // An item that has no entry for the current period adds nothing to the
                         // period figures, but it still counts toward the summed totals above.
-                        if (item.TcYg.Periods.Count < index + 1)
+                        if (item.YG.Periods.Count < index + 1)
                             continue;
 
                         XmItem xm = item.ReversalParent<XmItem>(false);
@@ -81,40 +81,40 @@ namespace 工料机汇总
 
                         if (xm != null)
                         {
-                            if (xm.XmYg.Periods.Count < index + 1)
+                            if (xm.YG.Periods.Count < index + 1)
                                 continue;
 
                             // Parent items with an empty code are left out of the period figures.
                             if (string.IsNullOrEmpty(xm.Code))
                                 continue;
 
-                            var xmPeriod = xm.XmYg.Periods[index];
+                            var xmPeriod = xm.YG.Periods[index];
 
                             // Quantities are split by the period's share of the item's total. For
-                            // example, an item amount of 10 with xm.Quantity 50 and a period
+                            // example, an item amount of 10 with xm.SL 50 and a period
                             // quantity of 20 adds 10*20/50 = 4.0 to YgAmount.
-                            hlItem.YgAmount += Math.Round(item.Amount * xmPeriod.Quantity / xm.Quantity, 4, MidpointRounding.AwayFromZero);
+                            hlItem.YG_SL += Math.Round(item.Amount * xmPeriod.Sd_Sl / xm.SL, 4, MidpointRounding.AwayFromZero);
 
-                            // xm.Quantity cancels out, so this adds Number * period quantity,
+                            // xm.SL cancels out, so this adds Number * period quantity,
                             // rounded to 2 places for each item before summing.
-                            hlItem.YgTotal += Math.Round(item.Number * xm.Quantity * xmPeriod.Quantity / xm.Quantity, 2, MidpointRounding.AwayFromZero);
+                            hlItem.YG_HJ += Math.Round(item.Number * xm.SL * xmPeriod.Sd_Sl / xm.SL, 2, MidpointRounding.AwayFromZero);
                         }
                         else
                         {
-                            var tcPeriod = item.TcYg.Periods[index];
+                            var tcPeriod = item.YG.Periods[index];
 
                             // Items with no base quantity for the period are skipped, which keeps
                             // the division below from dividing by zero.
-                            if (!tcPeriod.BaseQuantity.IsNotZero())
+                            if (!tcPeriod.SBSL.IsNotZero())
                                 continue;
 
                             // The period quantity is rounded to 3 places before its share is
                             // taken, so the shares match the displayed quantity.
-                            double quantity = Math.Round(tcPeriod.Quantity, 3, MidpointRounding.AwayFromZero);
+                            double quantity = Math.Round(tcPeriod.SDSL, 3, MidpointRounding.AwayFromZero);
 
-                            hlItem.YgAmount += Math.Round(item.Amount * quantity / tcPeriod.BaseQuantity, 4, MidpointRounding.AwayFromZero);
+                            hlItem.YG_SL += Math.Round(item.Amount * quantity / tcPeriod.SBSL, 4, MidpointRounding.AwayFromZero);
 
-                            hlItem.YgTotal += Math.Round(item.Number * quantity / tcPeriod.BaseQuantity, 2, MidpointRounding.AwayFromZero);
+                            hlItem.YG_HJ += Math.Round(item.Number * quantity / tcPeriod.SBSL, 2, MidpointRounding.AwayFromZero);
                         }
                     }
 
@@ -167,13 +167,13 @@ namespace 工料机汇总
 
         public override void RefreshData()
         {
-            Func<RaldaZa.QD2013.Model.Element, bool> func = (e) => false;
+            Func<RaldaZa.QD2013.Model.Element, bool> func = (e) => true;
 
-            this.BandHelper.Band(OperatingTreeList, HLList, SOhaMdnTrMN, func, true);
+            this.BandHelper.Band(OperatingTreeList, HLList, _index, func, true);
 
-            if (ParentView != null && ParentView.Doc != null)
+            if (Workspace != null && Workspace.Document != null)
             {
-                this.ReadOnly = ((RaldaZa.QD2013.Model.Document)ParentView.Doc).IsReadOnly;
+                this.ReadOnly = Workspace.Document.IsReadOnly;
             }
         }
 
@@ -184,19 +184,19 @@ namespace 工料机汇总
                 case RaldaZa.QD2013.ViewNotifyState.ViewUninit:
                     // The grid layout is saved separately for inspection and normal mode when the
                     // view closes.
-                    tlMaterial.GLJGatherFrmWriteXml(RaldaZa.QD2013.AppSetting.IsYgMode);
+                    tlMaterial.SaveLayout(RaldaZa.QD2013.QDCommon.AppSetting.IsYanGongDoc());
                     break;
             }
         }
 
         public override void AddYgColunm(bool visiable = false)
         {
-            if (!RaldaZa.QD2013.AppSetting.IsYgMode)
+            if (!RaldaZa.QD2013.QDCommon.AppSetting.IsYanGongDoc())
             {
                 return;
             }
 
-            int count = ((RaldaZa.QD2013.Model.Document)ParentView.Doc).Periosds.Count();
+            int count = Workspace.Document.Periosds.Count();
 
             TreeListBand pBand;
 

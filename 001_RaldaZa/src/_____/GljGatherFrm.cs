@@ -10,7 +10,6 @@ using RaldaZa.QD2013.Model.工具类.ClHz;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraSpreadsheet.Commands;
 
 namespace 工料机汇总
 {
@@ -61,7 +60,7 @@ namespace 工料机汇总
         public override void Init(IDocumentWorkspace xmWorkspace)
         {
             LogicHelper.InitView(this, xmWorkspace);
-            tlMaterial.InitGridLayoutColumns();
+            tlMaterial.InitColumns();
             // Copies the field value 9 into the base row height. This happens after InitView and
             // the column setup.
             RowHight = RowHeight;
@@ -105,37 +104,37 @@ namespace 工料机汇总
                 RaldaZa.QD2013.Model.HLList result = null;
                 if (XmWorkspace != null)
                 {
-                    var filter = XmWorkspace.ActiveDocument.SelectionFilter;
+                    var filter = XmWorkspace.Selection?.XmFilter;
                     // The selection branches below are only taken when SelectDistinctItems is set.
                     // When it is null the property yields FilterHLList(null) even if an item is
                     // selected.
-                    if (((IXmSelectionFilter)filter).SelectDistinctItems != null)
+                    if (filter != null && filter.SelectDistinctItems != null)
                     {
-                        if (filter.SelectedQdItem != null)
+                        if (filter.SelectQdItem != null)
                         {
                             var list = new RaldaZa.QD2013.Model.HLList();
                             // The bill item's quantity and the empty-unit test are captured once,
                             // and the same values are passed to AddXmItemHL for every child
                             // project item.
-                            var qdSl = filter.SelectedQdItem.Sl;
+                            var qdSl = filter.SelectQdItem.Sl;
                             // isDj is true only when the bill item's unit Dw is an empty string.
-                            var isDj = filter.SelectedQdItem.Dw == "";
-                            filter.SelectedQdItem.XmItems.ForEach(item => AddXmItemHL(list, item, qdSl, isDj));
+                            var isDj = filter.SelectQdItem.Dw == "";
+                            filter.SelectQdItem.XmItems.ForEach(item => AddXmItemHL(list, item, qdSl, isDj));
                             result = list;
                         }
-                        else if (filter.SelectedCatalog != null)
+                        else if (filter.SelectGcCatalog != null)
                         {
                             var list = new RaldaZa.QD2013.Model.HLList();
                             // Every catalog reached by ForEachCatalogs adds into one shared list,
                             // so one HLList gathers the resources of the whole subtree.
-                            filter.SelectedCatalog.ForEachCatalogs<GcCatalog>(catalog => AddCatalogHL(list, catalog), true, true);
+                            filter.SelectGcCatalog.ForEachCatalogs<GcCatalog>(catalog => AddCatalogHL(list, catalog), true, true);
                             result = list;
                         }
-                        else if (filter.SelectedXmItem != null)
+                        else if (filter.SelectItem != null)
                         {
                             // This returns the project item's own HLList rather than a new list,
                             // so it is the same instance the item holds.
-                            result = filter.SelectedXmItem.HLList;
+                            result = filter.SelectItem.HLItems;
                         }
                     }
                 }

@@ -6,7 +6,7 @@ namespace RaldaZa.Framework.Extension
     /// <summary>
     /// 双浮点型数字扩展
     /// </summary>
-    public static class DoubleExtensions
+    public static partial class DoubleExtensions
     {
         /// <summary>
         /// Double小数位数格式化 使用2位精度
