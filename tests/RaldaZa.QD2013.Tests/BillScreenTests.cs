@@ -28,9 +28,16 @@ namespace RaldaZa.QD2013.Tests
             return doc;
         }
 
+        // The unit project's pages are made when it is chosen; the user then picks the 分部分项 tab.
+        static void ShowBillPage(DocumentWorkspace ws)
+        {
+            ws.TcExpansions.SelectedTabPage = ws.TcExpansions.TabPages.Single(p => p.Name == "分部分项");
+        }
+
         static BillQuantityForm OpenBill(DocumentWorkspace ws, GcCatalog catalog)
         {
             ws.ActiveCatalog = catalog;
+            ShowBillPage(ws);
             var view = Assert.IsType<BillQuantityForm>(ws.ActiveExpansionView);
             Application.DoEvents();
             return view;
@@ -54,6 +61,7 @@ namespace RaldaZa.QD2013.Tests
                 ws.CatalogView.Select(ws.CatalogView.GetTreeNode(dw));
                 Application.DoEvents();
                 Assert.Same(dw, ws.ActiveCatalog);
+                ShowBillPage(ws);
                 var view = Assert.IsType<BillQuantityForm>(ws.ActiveExpansionView);
                 Assert.Equal("分部分项", ws.ActiveExpansionViewName);
                 Assert.Equal(new[] { qd1, qd2 }, Rows(view.tlItems.Nodes));

@@ -258,8 +258,8 @@ namespace RaldaZa.QD2013.Tests
             using (var ws = Open(doc))
             {
                 var view = new MaterialSummaryYgForm();
-                ws.AddExpansionView("材料汇总", view);
                 ws.ActiveCatalog = doc.Catalogs[0].Catalogs[0];
+                ws.AddExpansionView("材料汇总", view);
                 var tree = view.tlMain;
                 Assert.Equal(new[] { "Cement", "Sand" }, tree.Nodes.Select(n => n.GetDisplayText(tree.Columns["Mc"])));
 

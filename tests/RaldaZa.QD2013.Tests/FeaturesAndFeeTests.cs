@@ -341,8 +341,8 @@ namespace RaldaZa.QD2013.Tests
             UserInfo.IsLogin = false;
             using (var ws = Open(doc))
             {
-                ws.AddExpansionView("取费设置", new BaseFeeConfigForm());
                 ws.ActiveCatalog = fx;
+                ws.AddExpansionView("取费设置", new BaseFeeConfigForm());
                 var seen = Dialogs(() => ws.InvokeAction(command), f =>
                 {
                     if (f is LoginForm)

@@ -38,8 +38,8 @@ namespace RaldaZa.QD2013.Tests
         static DocumentWorkspace OpenOn(Document doc, GcCatalog catalog, Control page)
         {
             var ws = Open(doc);
-            ws.AddExpansionView(page.GetType().Name, page);
             ws.ActiveCatalog = catalog;
+            ws.AddExpansionView(page.GetType().Name, page);
             return ws;
         }
 

@@ -30,8 +30,8 @@ namespace RaldaZa.QD2013.Tests
             labour.DJ = 100;
             var ws = Open(doc);
             view = new MaterialSummaryYgForm();
-            ws.AddExpansionView("材料汇总", view);
             ws.ActiveCatalog = doc.Catalogs[0].Catalogs[0];
+            ws.AddExpansionView("材料汇总", view);
             return ws;
         }
 
@@ -135,9 +135,9 @@ namespace RaldaZa.QD2013.Tests
             doc.OnAfterNewDocument();
             using (var ws = Open(doc))
             {
+                ws.ActiveCatalog = fx;
                 var view = new 装材汇总Form();
                 ws.AddExpansionView("装材汇总", view);
-                ws.ActiveCatalog = fx;
                 void Set(decimal rate, string button) => Assert.True(Run<Form>(ws, "装材汇总.运距设置", f =>
                 {
                     var pnl = f.Controls[0];
@@ -169,8 +169,8 @@ namespace RaldaZa.QD2013.Tests
                 using (var ws = Open(DocumentModelTests.NewProject(out _, out _, out _)))
                 {
                     var view = new ValuationBasisForm();
-                    ws.AddExpansionView("计价依据", view);
                     ws.ActiveCatalog = ws.Document.Catalogs[0].Catalogs[0];
+                    ws.AddExpansionView("计价依据", view);
                     view.LoadWjTzInfo();
                     Assert.True(Run(ws, "计价依据.根据当前时间执行文件调整"));
                     Assert.Equal(new[] { "Due" }, WjtzHelper.WjtzXms.Where(x => x.IsExec).Select(x => x.Name));

@@ -201,8 +201,8 @@ namespace RaldaZa.QD2013.Tests
             using (var ws = Open(doc))
             {
                 var view = new MaterialSummaryYgForm();
-                ws.AddExpansionView("材料汇总", view);
                 ws.ActiveCatalog = doc.Catalogs[0].Catalogs[0];
+                ws.AddExpansionView("材料汇总", view);
                 var tree = view.tlMain;
                 tree.Selection.Clear();
                 tree.Selection.Add(tree.Nodes[1]);
@@ -235,8 +235,8 @@ namespace RaldaZa.QD2013.Tests
             }
             var ws = Open(doc);
             view = (BaseFeeFormExpansion)plugin.GenerateControl();
-            ws.AddExpansionView(plugin.GetName(), view);
             ws.ActiveCatalog = dw;
+            ws.AddExpansionView(plugin.GetName(), view);
             return ws;
         }
 
@@ -329,8 +329,8 @@ namespace RaldaZa.QD2013.Tests
             using (var ws = Open(doc))
             {
                 var view = new 装材汇总Form();
-                ws.AddExpansionView("装材汇总", view);
                 ws.ActiveCatalog = fx;
+                ws.AddExpansionView("装材汇总", view);
                 void Set(string button) => Assert.True(Run<Form>(ws, "装材汇总.批量设置", f =>
                 {
                     var pnl = f.Controls[0];

@@ -122,8 +122,8 @@ namespace RaldaZa.QD2013.Tests
                 // Offered among the other-fee view's pages, as the program gathers them.
                 var plugin = RaldaZa.Framework.Common.Expansions<IQtFyViewExpansion>.GetExpansions(false, true).OfType<独立费插件>().Single();
                 var view = (其他费扩展.独立费.视图.独立费窗体)plugin.GenerateControl();
-                ws.AddExpansionView(plugin.GetName(), view);
                 ws.ActiveCatalog = dw;
+                ws.AddExpansionView(plugin.GetName(), view);
                 view.RefreshView(false);
                 Assert.Same(table, view.FyTable);
                 Assert.Equal(table.FyItems.Cast<object>(), view.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));

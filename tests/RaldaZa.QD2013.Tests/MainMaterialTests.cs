@@ -1,0 +1,252 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.QD2013.Model;
+using RaldaZa.UIControl;
+using RaldaZa.QD2013.材料汇总;
+using RaldaZa.QD2013.材料汇总.主要材料价格表;
+using RaldaZa.QD2013.材料汇总.主要材料价格表.Forms;
+using Xunit;
+using static RaldaZa.QD2013.Tests.CommandJobTests;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // The main-material price page as the program registers it (its plug-in), with the 主要材料表
+    // and 材料汇总 commands that run on it, by name, dialogs answered.
+    public class MainMaterialTests
+    {
+        // The unit project of NewProject (cement: 3 per quota, quota quantity 2, price 4, so 6 at
+        // 24) with a second material, sand (5 per quota, price 1, so 10 at 10), and the page the
+        // program's plug-in makes, opened on the unit project.
+        static DocumentWorkspace PricePage(out NewZyClPriceTableFrom view, out Dwgc dw)
+        {
+            var doc = DocumentModelTests.NewProject(out _, out var de, out _);
+            var sand = de.HLItems.NewItem();
+            sand.BH = "S1";
+            sand.MC = "Sand";
+            sand.SL = 5;
+            sand.DJ = 1;
+            dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            var ws = Open(doc);
+            var page = ws.TcExpansions.TabPages.Cast<Control>().Single(p => p.Name == "主要材料价格表");
+            view = page.Controls.OfType<NewZyClPriceTableFrom>().Single();
+            ws.TcExpansions.SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)page;
+            ws.ActiveCatalog = dw;
+            return ws;
+        }
+
+        static string[] Rows(NewZyClPriceTableFrom view) =>
+            view.treeListCbrClHz.Nodes.Select(n => n.DataAs<ZYCL>()).Select(z => z.JFCLH + ":" + z.MC).ToArray();
+
+        [Fact]
+        public void SetContractorMainMaterials_TopByAmount_KeepsTheMostExpensiveMaterials_AndShowsThemNumbered()
+        {
+            using (var ws = PricePage(out var view, out var dw))
+            {
+                SetTop1(ws);
+                // cement's 24 beats sand's 10
+                var zycl = Assert.Single(dw.ZyclPriceTable);
+                Assert.Equal(new object[] { "Cement", "C1", 6.0, 4.0, "1" }, new object[] { zycl.MC, zycl.AssociatedMaBH, zycl.SL, zycl.DJ, zycl.JFCLH });
+                Assert.Equal(new[] { "1:Cement" }, Rows(view));
+            }
+        }
+
+        static void SetTop1(DocumentWorkspace ws) => Assert.True(Run<SetCbrZyclForm>(ws, "主要材料表.设置承包人主要材料", f =>
+        {
+            All(f).OfType<RadioButton>().Single(r => r.Text == "是的").Checked = true;
+            All(f).OfType<TextBox>().Single().Text = "1";
+            All(f).OfType<Button>().Single(b => b.Text == "确定(&Y)").PerformClick();
+        }));
+
+        [Fact]
+        public void TraceMaterial_ShowsTheItemsWindowOfTheFocusedMainMaterialsFirstSummaryRow()
+        {
+            using (var ws = PricePage(out var view, out var dw))
+            {
+                SetTop1(ws);
+                var tree = view.treeListCbrClHz;
+                tree.FocusedNode = null;
+                tree.FocusedNode = tree.Nodes[0];
+                // the window lists the unit projects under the chosen catalog
+                ws.ActiveCatalog = dw.Parent as GcCatalog;
+                Assert.True(Run(ws, "材料汇总.材料汇总界面单击跟踪材料"));
+                var window = Application.OpenForms.OfType<显示对应子目>().Single();
+                try
+                {
+                    Assert.True(window.Visible);
+                    Assert.Equal("Cement", window.SelectItem.MC);
+                }
+                finally
+                {
+                    window.Hide();
+                }
+            }
+        }
+
+        [Fact]
+        public void ChooseFromTheSummary_TheChosenMaterialReplacesTheTable_CancelKeepsIt()
+        {
+            using (var ws = PricePage(out var view, out var dw))
+            {
+                var old = new ZYCL { MC = "Old" };
+                dw.ZyclPriceTable.Add(old);
+                Assert.True(Run<RcjSummarySelectForm>(ws, "主要材料表.从人材机汇总中选择", f => f.DialogResult = DialogResult.Cancel));
+                Assert.Equal(new[] { old }, dw.ZyclPriceTable.ToArray());
+
+                Assert.True(Run<RcjSummarySelectForm>(ws, "主要材料表.从人材机汇总中选择", f =>
+                {
+                    // the all-types box lists every summary row; sand is ticked, then OK (the left one of the two bottom buttons)
+                    All(f).OfType<CheckBox>().Single(c => !(c.Parent is GroupBox)).Checked = true;
+                    f.BandList.Single(i => i.MC == "Sand").Selected = true;
+                    f.Controls.OfType<Button>().OrderBy(b => b.Left).First().PerformClick();
+                }));
+                var zycl = Assert.Single(dw.ZyclPriceTable);
+                Assert.Equal(new object[] { "Sand", "S1", 10.0, "1" }, new object[] { zycl.MC, zycl.AssociatedMaBH, zycl.SL, zycl.JFCLH });
+                Assert.Equal(new[] { "1:Sand" }, Rows(view));
+            }
+        }
+
+        [Fact]
+        public void ExportToExcel_WithNoMainMaterials_AsksForNoFileAndChangesNothing()
+        {
+            using (var ws = PricePage(out var view, out var dw))
+            {
+                // no dialog at all: Run fails on any window the command opens
+                Assert.True(Run(ws, "主要材料表.导出Excel文件"));
+                Assert.Empty(dw.ZyclPriceTable);
+                Assert.Empty(ws.History.UndoStack);
+            }
+        }
+
+        // The bill screen (another area) is the page whose chosen bill item the summary page shows.
+        sealed class BillPage : BaseDocumentExpansionView, IElementSelection, IXmSelectionFilter
+        {
+            public XmItem Qd;
+            public IXmSelectionFilter XmFilter => this;
+            public IElementSelector Selector => null;
+            public XmItem SelectItem => Qd;
+            public XmItem SelectDeItem => null;
+            public XmItem SelectQdItem => Qd;
+            public GcCatalog SelectGcCatalog => null;
+            public List<XmItem> SelectItems => new List<XmItem> { Qd };
+            public List<XmItem> SelectDeItems => new List<XmItem>();
+            public List<XmItem> SelectDistinctItems => SelectItems;
+            public IEnumerable<XmItem> SelectTopItemsPlus => SelectItems;
+            public List<XmItem> DeItems => new List<XmItem>();
+            public List<XmItem> QdItems => SelectItems;
+        }
+
+        [Fact]
+        public void LabourMaterialMachineSummary_MergesTheBillItemsMaterialsByCode_LeavesOutThoseWithNoAmount()
+        {
+            var doc = DocumentModelTests.NewProject(out var qd, out var de, out var cement);
+            cement.HJ = 24;
+            var sand = de.HLItems.NewItem();
+            sand.BH = "S1";
+            var de2 = qd.NewItem();
+            de2.XmType = XmElementType.Dex;
+            de2.SL = 5;
+            var cement2 = de2.HLItems.NewItem();
+            cement2.BH = "C1";
+            cement2.SL = 1;
+            cement2.HJ = 20;
+            using (var ws = Open(doc))
+            {
+                ws.ActiveCatalog = doc.Catalogs[0].Catalogs[0];
+                ws.AddExpansionView("工程量", new BillPage { Qd = qd });
+                // the page as the program's plug-in makes it for the bill screen's tabs
+                var view = (工料机汇总.GljGatherFrm)new 工料机汇总.工料机汇总Expansions().GetExpansionInstances().Single().GenerateControl();
+                view.Init((IDocumentWorkspace)ws);
+                view.RefreshData();
+                var rows = view.tlMaterial.Nodes.Select(n => (HLItem)n.Tag).ToList();
+                // cement: 3 x 2 + 1 x 5 = 11, 24 + 20 = 44, from two lines; sand has no amount
+                Assert.Equal(new[] { "C1|11|44|2" }, rows.Select(h => string.Join("|", h.BH, h.Amount, h.HJ, h.LeftCode)));
+                Assert.Equal(new[] { cement, sand }, de.HLItems.ToArray());
+            }
+        }
+
+        // Runs a command whose dialogs open one inside another: each new modal window goes to the
+        // next answer (an answer may open the next window); any window beyond them fails the test.
+        static void Dialogs(Func<bool> invoke, params Action<Form>[] answers)
+        {
+            var seen = new List<Form>();
+            Form extra = null;
+            using (var timer = new Timer { Interval = 20 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
+                    if (f == null) return;
+                    seen.Add(f);
+                    if (seen.Count <= answers.Length) answers[seen.Count - 1](f);
+                    else { extra = extra ?? f; f.Close(); }
+                };
+                timer.Start();
+                Assert.True(invoke());
+            }
+            Assert.True(extra == null, "unexpected dialog " + extra?.Text);
+            Assert.Equal(answers.Length, seen.Count);
+        }
+
+        [Fact]
+        public void ImportFromExcel_AutoRecognisedHeaderAndDataRows_BecomeNumberedMainMaterials()
+        {
+            // not in the temp folder itself, where the dialog copies the file it reads
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "材料.xls");
+            var book = new NPOI.HSSF.UserModel.HSSFWorkbook();
+            var sheet = book.CreateSheet("材料");
+            void Row(int r, params object[] cells)
+            {
+                var row = sheet.CreateRow(r);
+                for (int c = 0; c < cells.Length; c++)
+                    if (cells[c] is string t) row.CreateCell(c).SetCellValue(t);
+                    else row.CreateCell(c).SetCellValue(Convert.ToDouble(cells[c]));
+            }
+            Row(0, "承包人主要材料表");
+            Row(1, "名称", "规格型号", "单位", "数量", "单价");
+            Row(2, "Steel", "HRB400", "t", 2, 4000);
+            Row(3, "Wire", "", "m", 10, 3.5);
+            using (var stream = File.Create(file))
+                book.Write(stream);
+            try
+            {
+                using (var ws = PricePage(out var view, out var dw))
+                {
+                    Dialogs(() => ws.InvokeAction("主要材料表.从Excel文件导入"),
+                        // the file dialog opens from the import dialog's button, after this tick
+                        f => f.BeginInvoke((Action)(() =>
+                        {
+                            All(f).OfType<Button>().Single(b => b.Text == "打开").PerformClick();
+                            All(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                        })),
+                        f =>
+                        {
+                            All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                            All(f).OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                        });
+                    Assert.Equal(new[] { "Steel|HRB400|t|2|4000", "Wire||m|10|3.5" },
+                        dw.ZyclPriceTable.Select(z => string.Join("|", z.MC, z.GG, z.DW, z.GCL, z.DJ)));
+                    Assert.Equal(new[] { "1:Steel", "2:Wire" }, Rows(view));
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        internal static System.Collections.Generic.IEnumerable<Control> All(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                yield return child;
+                foreach (var d in All(child))
+                    yield return d;
+            }
+        }
+    }
+}
