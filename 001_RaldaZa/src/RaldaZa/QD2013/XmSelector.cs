@@ -22,6 +22,9 @@ namespace RaldaZa.QD2013
             _selectItems = selectItems ?? Enumerable.Empty<XmItem>();
         }
 
+        /// <summary>自定义选取的项目：非空时代替“当前选中项”范围里的选中项</summary>
+        public List<XmItem> CustomSelectItems { get; set; }
+
         public XmSelectionType SelectionType
         {
             get { return _type; }
@@ -47,7 +50,8 @@ namespace RaldaZa.QD2013
             GcCatalog scope = Scope();
             if (scope != null)
                 return scope.GetXmItems(_listType, true);
-            return _selectItems.SelectMany(x => x.GetXmItems(true, true)).Distinct();
+            IEnumerable<XmItem> selected = CustomSelectItems != null && CustomSelectItems.Count > 0 ? CustomSelectItems : _selectItems;
+            return selected.SelectMany(x => x.GetXmItems(true, true)).Distinct();
         }
 
         /// <summary>范围内的项目；includeDe 为 false 时不含定额</summary>

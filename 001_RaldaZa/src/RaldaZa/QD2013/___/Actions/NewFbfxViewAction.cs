@@ -20,7 +20,7 @@ namespace RaldaZa.QD2013.工程量.Actions
 	/// Base for bill-of-quantities commands. Resolves the selected row, item list, catalog and
 	/// parent node from the form, so that derived actions share one rule for where new rows go.
 	/// </summary>
-	public abstract class NewFbfxViewAction : DocumentViewExpansionAction<BillQuantityForm>
+	public abstract partial class NewFbfxViewAction : DocumentViewExpansionAction<BillQuantityForm>
 	{
 		public NewFbfxViewAction(BillQuantityForm view):base(view){}
 

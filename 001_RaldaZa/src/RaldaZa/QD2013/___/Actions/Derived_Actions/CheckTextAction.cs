@@ -16,7 +16,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
         {
             // A single shared window is reused, so repeated commands bring it forward rather than
             // opening copies.
-            var checkForm = ContextMenuForm.GetInstance();
+            var checkForm = 工程量.右键菜单窗体.清单检查New.GetInstance();
             checkForm.TopLevel = true;
             // Workspace and parent view are reassigned every time so the window follows the
             // current view.

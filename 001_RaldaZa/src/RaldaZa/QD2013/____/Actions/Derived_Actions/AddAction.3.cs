@@ -11,7 +11,6 @@ using DevExpress.XtraTreeList;
 using RaldaZa.QD2013.DataProcess;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.HistoryMementos;
-using RaldaZa.QD2013.Shzj.Actions;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.消耗量.Actions;
 namespace RaldaZa.QD2013.基础单价.Actions.Derived_Actions
@@ -131,7 +130,7 @@ namespace RaldaZa.QD2013.基础单价.Actions.Derived_Actions
                                             // Rows are sorted by ShDel first and then by material
                                             // type order, so the copied sub-items follow that
                                             // order.
-                                            var tmpHLists = tmpXm.HLItems.OrderBy(o => o.ShDel).ThenBy(o => RaldaZa.QD2013.Model.CLLBHelper.GetMatTypeOrder(o.LB)).ToList();
+                                            var tmpHLists = tmpXm.HLItems.OrderBy(o => o.ShDel).ThenBy(o => RaldaZa.WELRILIN.Model.CLLBHelper.GetMatTypeOrder(o.LB)).ToList();
                                             CopyItems(itemx.BcpItems, tmpHLists);
                                         }
                                         else
