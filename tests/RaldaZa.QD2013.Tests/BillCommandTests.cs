@@ -1,0 +1,446 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.QD2013.BillQuantity;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.QDCommon;
+using Xunit;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // The bill screen's remaining commands (工程量 and the measure/inspection ones), each run by its
+    // name on an open bill screen, its dialog answered as a user would.
+    public class BillCommandTests
+    {
+        // One unit project: qd1 (010101001001, quantity 10) with a quota item de1 (quantity 2,
+        // one cement line 3 x 4), qd2 "Brick wall" with quota A4-1.
+        static Document TwoBills(out Dwgc dw, out XmItem qd1, out XmItem qd2)
+        {
+            var doc = DocumentModelTests.NewProject(out qd1, out _, out _);
+            dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            qd1.MC = "Earthwork";
+            qd2 = dw.XmItems.NewItem();
+            qd2.XmType = XmElementType.Qdx;
+            qd2.BH = "010401001001";
+            qd2.MC = "Brick wall";
+            qd2.SL = 5;
+            var de2 = qd2.NewItem();
+            de2.XmType = XmElementType.Dex;
+            de2.BH = "A4-1";
+            de2.SL = 1;
+            return doc;
+        }
+
+        static BillQuantityForm OpenBill(DocumentWorkspace ws, GcCatalog catalog)
+        {
+            ws.ActiveCatalog = catalog;
+            var view = Assert.IsType<BillQuantityForm>(ws.ActiveExpansionView);
+            Application.DoEvents();
+            return view;
+        }
+
+        static void Focus(BillQuantityForm view, XmItem item)
+        {
+            var node = view.tlItems.FindNode(n => n.Tag == item);
+            view.tlItems.FocusedNode = node;
+            view.tlItems.Selection.Clear();
+            view.tlItems.Selection.Add(node);
+        }
+
+        static IEnumerable<T> All<T>(Control c) where T : Control
+        {
+            foreach (Control x in c.Controls)
+            {
+                if (x is T t) yield return t;
+                foreach (T y in All<T>(x)) yield return y;
+            }
+        }
+
+        static void Ok(Form f)
+        {
+            f.DialogResult = DialogResult.OK;
+        }
+
+        class Calcs : ICalcer
+        {
+            public int Catalogs, Zhdjs;
+            public void CalcActiveCatalog(bool force) { Catalogs++; }
+            public void Calc(CalcType type, bool force) { }
+            public void CalcProject(bool force) { }
+            public void CalcRelationActiveCatalog(bool force) { }
+            public void CalcElement(Element element, bool force) { }
+            public void CalcTopXm() { }
+            public double CalcExp(string expression) { return 0; }
+            public double CalcValue(string formula) { return 0; }
+            public FyTable CalcZhdjByXmItem(XmItem xmItem) { Zhdjs++; return null; }
+        }
+
+        static DocumentWorkspace Open(Document doc, out Calcs calcs)
+        {
+            var ws = CommandJobTests.Open(doc);
+            ws.Calcer = calcs = new Calcs();
+            return ws;
+        }
+
+        [Theory]
+        [InlineData("五支杆")]
+        [InlineData("新五支杆")]
+        public void FivePoles_AddsTheEnteredQuotaUnderTheChosenBill_Undoable(string cmd)
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            using (var ws = Open(doc, out _))
+            {
+                var view = OpenBill(ws, dw);
+                Focus(view, qd2);
+                Assert.True(CommandJobTests.Run<工程量.Forms.五支杆窗体>(ws, cmd, f =>
+                {
+                    All<ComboBox>(f).Single().SelectedIndex = 1;
+                    All<TextBox>(f).First(t => !(t.Parent is UpDownBase)).Text = "D1-5";
+                    All<NumericUpDown>(f).Single().Value = 3;
+                    Ok(f);
+                }));
+                var de = qd2.XmItems.Last();
+                Assert.Equal(new[] { "A4-1", "D1-5" }, qd2.XmItems.Select(x => x.BH).ToArray());
+                Assert.Equal(3, de.SL);
+                Assert.Equal(XmElementType.Dex, de.XmType);
+                Assert.Single(qd1.XmItems);
+                ws.UnDo();
+                Assert.Equal(new[] { "A4-1" }, qd2.XmItems.Select(x => x.BH).ToArray());
+            }
+        }
+
+        static HLItem Labour(XmItem de, double sl)
+        {
+            var rg = de.HLItems.NewItem();
+            rg.LB = ClUtils.RgClLb;
+            rg.MC = "Labour";
+            rg.SL = sl;
+            return rg;
+        }
+
+        [Theory]
+        [InlineData("地形系数")]
+        [InlineData("新地形系数")]
+        public void TerrainCoefficient_OkMultipliesTheTickedQuotasLabour_CancelTakesItBack(string cmd)
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            var de1 = qd1.XmItems[0];
+            var cement = de1.HLItems[0];
+            var rg = Labour(de1, 2);
+            using (var ws = Open(doc, out var calcs))
+            {
+                OpenBill(ws, dw);
+                Assert.True(CommandJobTests.Run<工程量.Forms.TerrainCoefficient>(ws, cmd, f => { f.Xs = 1.5; f.Apply(); Ok(f); }));
+                Assert.Equal(3, rg.SL);
+                Assert.Equal(3, cement.SL);
+                Assert.Equal(1, calcs.Catalogs);
+                // Applied in the dialog and then cancelled: the command undoes what it recorded.
+                Assert.True(CommandJobTests.Run<工程量.Forms.TerrainCoefficient>(ws, cmd, f => { f.Xs = 2; f.Apply(); f.DialogResult = DialogResult.Cancel; }));
+                Assert.Equal(3, rg.SL);
+                Assert.Equal(1, calcs.Catalogs);
+            }
+        }
+
+        [Fact]
+        public void StandardEarthwork_AddsTheEnteredBillItemWithTheCurrentPricingMode()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            using (var ws = Open(doc, out _))
+            {
+                OpenBill(ws, dw);
+                Assert.True(CommandJobTests.Run<工程量.Forms.标准土方窗体>(ws, "标准土方", f =>
+                {
+                    All<TextBox>(f).First().Text = "010101002001";
+                    All<NumericUpDown>(f).Single().Value = 7;
+                    Ok(f);
+                }));
+                Assert.Equal(3, dw.XmItems.Count);
+                var qd = dw.XmItems[2];
+                Assert.Equal(new object[] { "010101002001", "土方", 7.0, true }, new object[] { qd.BH, qd.MC, qd.SL, qd.IsQdx() });
+            }
+        }
+
+        [Fact]
+        public void SteelMemberTransport_TheMatchingBillGetsTheChosenLoadBandsQuota()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            var zzl = new 载重量 { BH = "011705001", MC = "Steel transport" };
+            zzl.Gds.Add(new 载重量档 { MC = "<10t", DeBh = "T-1" });
+            zzl.Gds.Add(new 载重量档 { MC = ">=10t", DeBh = "T-2" });
+            载重量单位t.载重量s.Add(zzl);
+            var qd = dw.XmItems.NewItem();
+            qd.XmType = XmElementType.Qdx;
+            qd.BH = "011705001001";
+            qd.YBH = "011705001";
+            qd.MC = "Steel transport";
+            try
+            {
+                using (var ws = Open(doc, out _))
+                {
+                    OpenBill(ws, dw);
+                    Assert.True(CommandJobTests.Run<工程量.大型钢构件运输>(ws, "新增加大型钢构件运输", f =>
+                    {
+                        All<ComboBox>(f).Single().SelectedIndex = 1;
+                        All<NumericUpDown>(f).Single().Value = 12;
+                        Ok(f);
+                    }));
+                    var de = Assert.Single(qd.XmItems);
+                    Assert.Equal(new object[] { "T-2", 12.0 }, new object[] { de.BH, de.SL });
+                    Assert.Equal(3, dw.XmItems.Count);
+                }
+            }
+            finally
+            {
+                载重量单位t.载重量s.Remove(zzl);
+            }
+        }
+
+        [Fact]
+        public void EquipmentInspection_TheMatchingBillGetsTheHeightBandsCraneAndLiftInspections()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            var yg = new Jzwyg { BH = "011706001", MC = "Inspection" };
+            yg.Gds.Add(new Gd { MC = "<50m", TdjcCount = 1, TdBh = "J-1", DtjcCount = 0, DtBh = "J-2" });
+            yg.Gds.Add(new Gd { MC = ">=50m", TdjcCount = 2, TdBh = "J-1", DtjcCount = 3, DtBh = "J-2" });
+            建筑物檐高Unit.Jzwygs.Add(yg);
+            var qd = dw.XmItems.NewItem();
+            qd.XmType = XmElementType.Qdx;
+            qd.BH = "011706001001";
+            qd.YBH = "011706001";
+            qd.MC = "Inspection";
+            try
+            {
+                using (var ws = Open(doc, out _))
+                {
+                    OpenBill(ws, dw);
+                    Assert.True(CommandJobTests.Run<工程量.大型机械设备检测>(ws, "新增加大型设备机械检测", f =>
+                    {
+                        All<ComboBox>(f).Single().SelectedIndex = 1;
+                        Ok(f);
+                    }));
+                    Assert.Equal(new[] { "J-1 2", "J-2 3" }, qd.XmItems.Select(x => x.BH + " " + x.SL).ToArray());
+                }
+            }
+            finally
+            {
+                建筑物檐高Unit.Jzwygs.Remove(yg);
+            }
+        }
+
+        [Fact]
+        public void BatchUpdatePriceComposition_RecalculatesEachTickedBillsComposition()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            using (var ws = Open(doc, out var calcs))
+            {
+                OpenBill(ws, dw);
+                Assert.True(CommandJobTests.Run<工程量.Forms.批量更新综合价组成窗体>(ws, "工程量.批量更新综合价组成", f =>
+                {
+                    All<CheckedListBox>(f).Single().SetItemChecked(0, false);
+                    Ok(f);
+                }));
+                Assert.Equal(1, calcs.Zhdjs);
+            }
+        }
+
+        [Fact]
+        public void BatchReplace_SameCodeQuotasOfTheUnitProjectBecomeTheEnteredOne_Undoable()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            var de1 = qd1.XmItems[0];
+            var de2 = qd2.XmItems[0];
+            de1.BH = "A4-1";
+            using (var ws = Open(doc, out _))
+            {
+                var view = OpenBill(ws, dw);
+                Focus(view, de2);
+                Assert.True(CommandJobTests.Run<工程量.Forms.BatchReplaceXmForm>(ws, "工程量.批量替换", f => { f.NewDeBh = "A5-2"; Ok(f); }));
+                Assert.Equal(new object[] { "A5-2", 2.0 }, new object[] { qd1.XmItems[0].BH, qd1.XmItems[0].SL });
+                Assert.Equal(new object[] { "A5-2", 1.0 }, new object[] { qd2.XmItems[0].BH, qd2.XmItems[0].SL });
+                ws.UnDo();
+                Assert.Equal(new[] { de1 }, qd1.XmItems.ToArray());
+                Assert.Equal(new[] { de2 }, qd2.XmItems.ToArray());
+            }
+        }
+
+        [Fact]
+        public void BatchSetMainItems_BillsNamedAsEnteredBecomeMainItems_Undoable()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            using (var ws = Open(doc, out _))
+            {
+                OpenBill(ws, dw);
+                Assert.True(CommandJobTests.Run<工程量.Forms.批量设置主要项目主要材料名称标识窗体>(ws, "工程量.批量设置主要项目", f => { f.Names = "Brick"; Ok(f); }));
+                Assert.Equal(new[] { false, true }, new[] { qd1.Zyxm, qd2.Zyxm });
+                ws.UnDo();
+                Assert.False(qd2.Zyxm);
+            }
+        }
+
+        [Fact]
+        public void ApplyPricingMode_TheTickedQuotaTakesTheChosenQuotasMode_Undoable()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            var de1 = qd1.XmItems[0];
+            var de2 = qd2.XmItems[0];
+            de2.ZJFS = XmZjfs.YjFs;
+            using (var ws = Open(doc, out _))
+            {
+                var view = OpenBill(ws, dw);
+                Focus(view, de2);
+                Assert.True(CommandJobTests.Run<工程量.右键菜单窗体.应用组价方式于选定定额窗体>(ws, "工程量.应用组价方式于选定定额", f =>
+                {
+                    All<CheckedListBox>(f).Single().SetItemChecked(0, true);
+                    Ok(f);
+                }));
+                Assert.Equal(XmZjfs.YjFs, de1.ZJFS);
+                ws.UnDo();
+                Assert.Equal(XmZjfs.DjFs, de1.ZJFS);
+            }
+        }
+
+        [Fact]
+        public void BillCheck_OpensTheSharedCheckWindowOnTheWorkspace()
+        {
+            var doc = TwoBills(out var dw, out _, out _);
+            using (var ws = Open(doc, out _))
+            {
+                OpenBill(ws, dw);
+                Assert.True(ws.InvokeAction("工程量.清单检查"));
+                var check = 工程量.右键菜单窗体.清单检查New.GetInstance();
+                Assert.True(check.Visible);
+                Assert.Same(ws, check.WorkSpace);
+                check.Close();
+            }
+        }
+
+        [Fact]
+        public void Import_CopiesTheTickedBillOfAnotherUnitProjectToTheEndOfTheList_Undoable()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            var dw2 = doc.Catalogs[0].NewItem();
+            dw2.Name = "U2";
+            var other = dw2.XmItems.NewItem();
+            other.XmType = XmElementType.Qdx;
+            other.BH = "010501001001";
+            other.MC = "Concrete";
+            other.NewItem().XmType = XmElementType.Dex;
+            using (var ws = Open(doc, out _))
+            {
+                OpenBill(ws, dw);
+                Assert.True(CommandJobTests.Run<工程量.CopyProjectDataForm>(ws, "工程量.导入", f =>
+                {
+                    All<CheckedListBox>(f).Single().SetItemChecked(0, true);
+                    Ok(f);
+                }));
+                Assert.Equal(3, dw.XmItems.Count);
+                var copy = dw.XmItems[2];
+                Assert.NotSame(other, copy);
+                Assert.Equal(new object[] { "010501001001", "Concrete", 1 }, new object[] { copy.BH, copy.MC, copy.XmItems.Count });
+                Assert.Single(dw2.XmItems);
+                ws.UnDo();
+                Assert.Equal(new[] { qd1, qd2 }, dw.XmItems.ToArray());
+            }
+        }
+
+        [Fact]
+        public void TestSelectionRange_ListsTheWholeProjectsItems()
+        {
+            var doc = TwoBills(out var dw, out _, out _);
+            using (var ws = Open(doc, out _))
+            {
+                OpenBill(ws, dw);
+                string[] rows = null;
+                Assert.True(CommandJobTests.Run<基础单价.TestSelectorForm1>(ws, "新测试项目选择范围", f =>
+                {
+                    rows = f.lstItems.Items.Cast<string>().ToArray();
+                    f.Close();
+                }));
+                // Two bills and their two quotas.
+                Assert.Equal(4, rows.Length);
+                Assert.Contains("010401001001 Brick wall", rows);
+            }
+        }
+
+        [Fact]
+        public void ForcedUnitPrice_NewPriceIsSharedOverTheQuotasMaterials()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            qd1.DJ = 10;
+            var cement = qd1.XmItems[0].HLItems[0];
+            using (var ws = Open(doc, out _))
+            {
+                var view = OpenBill(ws, dw);
+                Focus(view, qd1);
+                Assert.True(CommandJobTests.Run<工程量.右键菜单窗体.强制修改综合单价>(ws, "工程量.强制修改综合单价", f =>
+                {
+                    All<TextBox>(f).Single(t => t.Name == "txtNewZhDj").Text = "12";
+                    All<Button>(f).Single(b => b.Name == "btnOk").PerformClick();
+                }));
+                // Cement 3 x 4 in a quota of 2: 24 of material; (12 - 10) x 10 = 20 more is
+                // shared to it, so its consumption grows by 44 / 24.
+                Assert.Equal(3 * 44.0 / 24, cement.SL, 9);
+            }
+        }
+
+        [Fact]
+        public void FeaturesToConversionInfo_EachFeatureValueBecomesARule_Undoable()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            doc.GcInfo.JJLX = "清单标准";
+            qd1.XmTz.XmTzItems.Add(new XmTzItem { Name = "Depth", Value = "2m" });
+            qd1.XmTz.XmTzItems.Add(new XmTzItem { Name = "Soil", Value = "Clay" });
+            using (var ws = Open(doc, out _))
+            {
+                OpenBill(ws, dw);
+                Assert.True(CommandJobTests.Run<基础单价.右键菜单窗体.DeMcQdTzCommonForm>(ws, "工程量.项目特征转为换算信息", f =>
+                {
+                    All<TreeView>(f).Single().Nodes[0].Checked = true;
+                    Ok(f);
+                }));
+                Assert.Equal(new[] { "2m", "Clay" }, qd1.XongChuongInfos.Select(x => x.GuiZe).ToArray());
+                Assert.Empty(qd2.XongChuongInfos);
+                ws.UnDo();
+                Assert.Empty(qd1.XongChuongInfos);
+            }
+        }
+
+        [Fact]
+        public void CopyFeaturesToSameBills_TheSameCodeBillTakesTheChosenBillsFeatures_Undoable()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            qd1.XmTz.XmTzItems.Add(new XmTzItem { Name = "Depth", Value = "2m" });
+            var qd3 = dw.XmItems.NewItem();
+            qd3.XmType = XmElementType.Qdx;
+            qd3.BH = qd1.BH;
+            var old = new XmTzItem { Name = "Old", Value = "x" };
+            qd3.XmTz.XmTzItems.Add(old);
+            using (var ws = Open(doc, out _))
+            {
+                var view = OpenBill(ws, dw);
+                Focus(view, qd1);
+                Assert.True(CommandJobTests.Run<工程量.右键菜单窗体.复制定额于相同清单窗体>(ws, "工程量.复制特征于相同清单", Ok));
+                Assert.Equal(new[] { "Depth:2m" }, qd3.XmTz.XmTzItems.Select(t => t.Name + ":" + t.Value).ToArray());
+                ws.UnDo();
+                Assert.Equal(new[] { old }, qd3.XmTz.XmTzItems.ToArray());
+            }
+        }
+
+        [Fact]
+        public void OtherMaterialLibrary_OnABillOfAListPricedProject_IsRefusedAndNothingIsAdded()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            doc.GcInfo.JJLX = "清单计价";
+            using (var ws = Open(doc, out _))
+            {
+                var view = OpenBill(ws, dw);
+                Focus(view, qd1);
+                bool refused = false;
+                Assert.True(CommandJobTests.Run<Form>(ws, "工程量.新调用其它材料库", f => { refused = !(f is 工程量.OtherMatTableForm); f.Close(); }));
+                Assert.True(refused);
+                Assert.Equal(new[] { qd1, qd2 }, dw.XmItems.ToArray());
+                Assert.Empty(ws.History.UndoStack);
+            }
+        }
+    }
+}
