@@ -442,5 +442,24 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Empty(ws.History.UndoStack);
             }
         }
+    
+        [Fact]
+        public void MatchRationSelect_ListsLibraryAndProjectQuotasUnderHeadings_ConfirmReturnsTheFocusedOne()
+        {
+            var ration = new RationData { BH = "A1-1", MC = "Dig" };
+            var de = new XmItem { XmType = XmElementType.Dex, BH = "A1-2", MC = "Fill" };
+            using (var f = new 工程量.Forms.MatchRationSelectForm())
+            {
+                f.Init(new List<RationData> { ration }, new List<XmItem> { de });
+                Assert.True(CommandJobTests.Run<工程量.Forms.MatchRationSelectForm>(() => { f.ShowDialog(); return true; }, d =>
+                {
+                    Assert.Equal(new object[] { "", "" }, d.tlItems.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag).ToArray());
+                    d.tlItems.FocusedNode = d.tlItems.Nodes[1].Nodes[0];
+                    All<DevExpress.XtraEditors.SimpleButton>(d).Single(b => b.Text == "确定").PerformClick();
+                }));
+                Assert.Same(de, f.SelectXm);
+                Assert.Equal(DialogResult.OK, f.DialogResult);
+            }
+        }
     }
 }

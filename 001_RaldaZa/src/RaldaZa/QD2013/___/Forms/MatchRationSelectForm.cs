@@ -89,9 +89,9 @@ namespace RaldaZa.QD2013.工程量.Forms
                 // A double amount of exactly zero shows as a blank cell rather than "0"; other
                 // types, including other numeric types, are shown as they are.
                 if (objvalue is double && (double)objvalue == 0)
-                    e.TextValue = null;
+                    e.Val = null;
                 else
-                    e.TextValue = objvalue;
+                    e.Val = objvalue;
             }
             else
             {
@@ -104,7 +104,7 @@ namespace RaldaZa.QD2013.工程量.Forms
                 if (e.Column.AbsoluteIndex != 0)
                     return;
 
-                e.TextValue = snValue;
+                e.Val = snValue;
             }
         }
 
@@ -183,18 +183,18 @@ namespace RaldaZa.QD2013.工程量.Forms
                 // Each group heading is a top-level node tagged with a string, not an item; the
                 // custom cell drawing and the value callback treat any non-item tag as a heading.
                 // An empty or missing list adds no heading at all.
-                TreeListNode dekNode = tlItems.AddBaseNode(null, "");
+                TreeListNode dekNode = tlItems.AppendObjectPlus(null, "");
                 foreach (RationData node in xmFormDek)
                 {
-                    tlItems.AddBaseNode(dekNode, node).Expanded = true;
+                    tlItems.AppendObjectPlus(dekNode, node).Expanded = true;
                 }
             }
             if (xmFormGc != null && xmFormGc.Count > 0)
             {
-                TreeListNode node1 = tlItems.AddBaseNode(null, "");
+                TreeListNode node1 = tlItems.AppendObjectPlus(null, "");
                 foreach (XmItem node in xmFormGc)
                 {
-                    tlItems.AddBaseNode(node1, node);
+                    tlItems.AppendObjectPlus(node1, node);
                 }
             }
             tlItems.EndUnboundLoad();
