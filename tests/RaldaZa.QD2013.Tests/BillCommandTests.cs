@@ -461,5 +461,19 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal(DialogResult.OK, f.DialogResult);
             }
         }
-    }
+    
+        [Fact]
+        public void BatchComposition_ANineDigitCodeAsksTheCompositionLibrary_WhichRefusesAndNoCardIsShown()
+        {
+            using (var f = new 工程量.右键菜单窗体.批量组价窗体())
+            {
+                f.Show();
+                var combo = All<DevExpress.XtraEditors.CheckedComboBoxEdit>(f).Single();
+                combo.EditValue = "010101001";
+                var grid = All<DevExpress.XtraGrid.GridControl>(f).Single();
+                Assert.Empty((System.Collections.IList)grid.DataSource);
+                f.Close();
+            }
+        }
+}
 }

@@ -2,6 +2,7 @@ using RaldaZa.Framework.UIBase;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.Model.组价;
 using DevExpress.XtraGrid.Views.Card;
 using System;
 using System.Collections.Generic;
