@@ -475,5 +475,46 @@ namespace RaldaZa.QD2013.Tests
                 f.Close();
             }
         }
+
+        [Fact]
+        public void ExcelImport_TheChosenFilesBillAndItsQuotaAreAppended_Undoable()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".xlsx");
+            var book = new NPOI.XSSF.UserModel.XSSFWorkbook();
+            var sheet = book.CreateSheet("清单");
+            string[][] rows = { new[] { "项目编码", "项目名称", "计量单位", "工程量" }, new[] { "010101003001", "Trench", "m3", "12.5" }, new[] { "A1-9", "Dig trench", "m3", "12.5" } };
+            for (int r = 0; r < rows.Length; r++)
+            {
+                var row = sheet.CreateRow(r);
+                for (int c = 0; c < 4; c++)
+                    row.CreateCell(c).SetCellValue(rows[r][c]);
+            }
+            using (var fs = System.IO.File.Create(path))
+                book.Write(fs);
+            try
+            {
+                using (var ws = Open(doc, out _))
+                {
+                    OpenBill(ws, dw);
+                    Assert.True(CommandJobTests.Run<Form>(ws, "工程量.Excel导入", f =>
+                    {
+                        All<ComboBox>(f).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                        All<Button>(f).First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+                    }));
+                    Assert.Equal(3, dw.XmItems.Count);
+                    var qd = dw.XmItems[2];
+                    Assert.Equal(new object[] { "010101003001", "Trench", "m3", 12.5, true }, new object[] { qd.BH, qd.MC, qd.DW, qd.SL, qd.IsQdx() });
+                    var de = Assert.Single(qd.XmItems);
+                    Assert.Equal(new object[] { "A1-9", 12.5, true }, new object[] { de.BH, de.SL, de.IsDex() });
+                    ws.UnDo();
+                    Assert.Equal(new[] { qd1, qd2 }, dw.XmItems.ToArray());
+                }
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
 }
 }
