@@ -20,7 +20,8 @@ namespace FastReport.Preview
         public System.Drawing.Point PageOffset { get; set; }
         public string SaveInitialDirectory { get; set; }
 
-        public void Clear() => _tabs.TabPages.Clear();
+        // Mono keeps the old selected index when the last tab goes, and then fails to paint.
+        public void Clear() { _tabs.TabPages.Clear(); _tabs.SelectedIndex = -1; }
         public Report Report { get; private set; }
         public int PageCount => _tabs.TabCount;
         public int PageNo

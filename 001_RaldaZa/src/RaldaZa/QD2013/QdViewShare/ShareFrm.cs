@@ -20,7 +20,7 @@ namespace RaldaZa.QD2013.QdViewShare
     /// catalog tree and rows. Picked rows either collect in List or are handed to SaveAsAction,
     /// depending on BillFlag.
     /// </summary>
-    public class ShareFrm : BaseForm,IShareData
+    public partial class ShareFrm : BaseForm,IShareData
     {
         private readonly ShareNavigationManager navigationManager  = new ShareNavigationManager();
         private readonly ShareService service = new ShareService();

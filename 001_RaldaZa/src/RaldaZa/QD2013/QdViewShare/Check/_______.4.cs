@@ -18,15 +18,15 @@ namespace RaldaZa.QD2013.QdViewShare.Check
         {
             string selectedTabText = "";
 
-            if (this.cxTreeList1 != null)
+            if (this.tlSqfCsxm != null)
             {
                 // 获取选中的节点
-                DevExpress.XtraTreeList.Nodes.TreeListNode node = this.cxTreeList1.FocusedNode;
+                DevExpress.XtraTreeList.Nodes.TreeListNode node = this.tlSqfCsxm.FocusedNode;
                 // Climb to the top-level node, so the band shown follows the root fee category
                 // rather than the focused child row.
                 while (node.ParentNode != null)
                     node = node.ParentNode;
-                selectedTabText = node.GetValue(fyfl).ToString();
+                selectedTabText = node.GetValue(ecdSqfCsfl).ToString();
             }
 
             // Declared as null first so the lambda can call itself on nested bands.
@@ -47,7 +47,7 @@ namespace RaldaZa.QD2013.QdViewShare.Check
                 }
             };
 
-            loopBands(this.cxTreeList1.Bands);
+            loopBands(this.tlSqfCsxm.Bands);
         }
     }
 }

@@ -170,7 +170,7 @@ namespace RaldaZa.QD2013.QdViewShare.Check
                 return;
             }
 
-            TbFy = RaldaZa.QD2013.TemplateCenter.DocTempleteHelper.GetTemplateById(_fy, _fy.Id);
+            TbFy = RaldaZa.QD2013.TemplateCenter.DocTempleteHelper.GetTemplateById(_fy, _fy.Id.ToString());
             CreateTreeListStruct();
         }
         /// <summary>
@@ -196,8 +196,8 @@ namespace RaldaZa.QD2013.QdViewShare.Check
                 // subscription per event rather than stacking duplicates.
                 this.tlSqfCsxm.OnGetNodeValue -= new EventHandler<GetNodeValueEventArgs>(_I_GetNodeValue);
                 this.tlSqfCsxm.OnGetNodeValue += new EventHandler<GetNodeValueEventArgs>(_I_GetNodeValue);
-                this.tlSqfCsxm.OnSetNodeValue -= new EventHandler<SetNodeValueEventArgs>(_I_OnSetNodeValue);
-                this.tlSqfCsxm.OnSetNodeValue += new EventHandler<SetNodeValueEventArgs>(_I_OnSetNodeValue);
+                this.tlSqfCsxm.OnSetNodeValue -= new EventHandler<SetNodeValueEventArgs>(OnSetNodeValue);
+                this.tlSqfCsxm.OnSetNodeValue += new EventHandler<SetNodeValueEventArgs>(OnSetNodeValue);
                 // These early returns still run the finally block, so EndUpdate always balances
                 // BeginUpdate even when there is nothing to load.
                 if (Workspace == null)
@@ -208,7 +208,7 @@ namespace RaldaZa.QD2013.QdViewShare.Check
                 {
                     return;
                 }
-                tlSqfCsxm.Tag = GetActivedDocument().Project;
+                tlSqfCsxm.Tag = GetActivedDocument().GetDocument();
                 loadRowData(_fy.FyItems, null);
             }
             finally
@@ -263,7 +263,7 @@ namespace RaldaZa.QD2013.QdViewShare.Check
 
             // The rate-table lookup runs once per cell request, before the column is known, so
             // every column pays for it even when only two branches use the result.
-            var fl = DAO.FyDAO.GetFl(GetActivedDocument().FL, row.FeeItem_ID, GetActivedDocument().Csgg);
+            var fl = GetActivedDocument().FlTable.GetFlItem(row.BL, GetActivedDocument().GetXmLb());
             string fieldName = b.Column.FieldName;
             XElement node;
 
@@ -298,7 +298,7 @@ namespace RaldaZa.QD2013.QdViewShare.Check
                 // when neither has an entry.
                 if (fl != null)
                 {
-                    b.NodeValue = fl.Rate;
+                    b.NodeValue = fl.Fl;
                 }
                 else
                 {
@@ -323,7 +323,7 @@ namespace RaldaZa.QD2013.QdViewShare.Check
                 }
                 else
                 {
-                    b.NodeValue = fl.FeeValue;
+                    b.NodeValue = fl.Value;
                 }
             }
             else

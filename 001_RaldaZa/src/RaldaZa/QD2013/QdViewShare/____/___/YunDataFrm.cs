@@ -18,7 +18,7 @@ using System.Windows.Forms;
 
 namespace RaldaZa.QD2013.QdViewShare.企业数据.云数据
 {
-    public class YunDataFrm : BaseNavigationViewFrom, RaldaZa.QD2013.QdViewShare.企业数据.Interface.IEnterpriseDataView
+    public partial class YunDataFrm : BaseNavigationViewFrom, RaldaZa.QD2013.QdViewShare.企业数据.Interface.IEnterpriseDataView
     {
         private IDocumentWorkspace _Workspace;
         public IDocumentWorkspace Workspace

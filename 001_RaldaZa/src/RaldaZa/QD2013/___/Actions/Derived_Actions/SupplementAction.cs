@@ -61,7 +61,7 @@ namespace RaldaZa.QD2013.消耗量.Actions.Derived_Actions
 
                         // If the material is found, the line is appended as a blank item with only
                         // IsJj set. None of the custom fields below are filled.
-                        s = QDInteface.AppGlobal.AppWorkspace.DataProvider.GetFullMaterial(ClBmUtils.GetYbh(flag));
+                        s = workspace.DataProvider.GetFullMaterial(QDCommon.AppSetting.CurProvince, "", ClBmUtils.GetYbh(flag));
                         if (s == null)
                         {
                             var operate = new MaterialNavigationManager();

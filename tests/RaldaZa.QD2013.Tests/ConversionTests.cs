@@ -1,0 +1,140 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.QD2013.Consumption.Forms;
+using RaldaZa.QD2013.Model;
+using DevExpress.XtraTreeList.Nodes;
+using RaldaZa.QD2013.QdViewShare;
+using RaldaZa.QD2013.QdViewShare.Check;
+using RaldaZa.QD2013.QdViewShare.企业数据.云数据;
+using RaldaZa.UIControl;
+using Xunit;
+using static RaldaZa.QD2013.Tests.CommandJobTests;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // The conversion jobs of the second round: supplementing a material, the conversion dialogs run by
+    // command name on an open document with a quota item, the quota navigation and the shared-data screens.
+    public class ConversionTests
+    {
+        // The bill screen (another area) is the page whose chosen quota item the commands work on.
+        class BillPage : BaseDocumentExpansionView, IElementSelection, IXmSelectionFilter
+        {
+            public XmItem Item;
+            public IXmSelectionFilter XmFilter => this;
+            public IElementSelector Selector => null;
+            public XmItem SelectItem => Item;
+            public XmItem SelectDeItem => Item;
+            public XmItem SelectQdItem => Item?.GetParent() as XmItem;
+            public GcCatalog SelectGcCatalog => null;
+            public List<XmItem> SelectItems => new List<XmItem> { Item };
+            public List<XmItem> SelectDeItems => SelectItems;
+            public List<XmItem> SelectDistinctItems => SelectItems;
+            public IEnumerable<XmItem> SelectTopItemsPlus => SelectItems;
+            public List<XmItem> DeItems => SelectItems;
+            public List<XmItem> QdItems => new List<XmItem> { SelectQdItem };
+        }
+
+        class NoCalc : ICalcer
+        {
+            public void Calc(CalcType type, bool force) { }
+            public void CalcProject(bool force) { }
+            public void CalcActiveCatalog(bool force) { }
+            public void CalcRelationActiveCatalog(bool force) { }
+            public void CalcElement(Element element, bool force) { }
+            public void CalcTopXm() { }
+            public double CalcExp(string expression) => 0;
+            public double CalcValue(string formula) => 0;
+            public FyTable CalcZhdjByXmItem(XmItem xmItem) => null;
+        }
+
+        // A project open in the main window, its quota item chosen on the bill page.
+        static DocumentWorkspace OpenInWindow(AppWorkspace1 window, out XmItem de)
+        {
+            var doc = DocumentModelTests.NewProject(out _, out de, out _);
+            window.Show();
+            var ws = window.AddNewDocumentWorkspace();
+            ws.InitDocument(doc);
+            window.ActiveDocumentWorkspace = ws;
+            ws.Calcer = new NoCalc();
+            ws.ActiveCatalog = doc.Catalogs[0].Catalogs[0];
+            ws.AddExpansionView("工程量", new BillPage { Item = de });
+            return ws;
+        }
+
+        [Fact]
+        public void SupplementMaterial_AsksForTheNewMaterial_WithNoCustomLibraryToKeepItNothingIsAdded()
+        {
+            using (var window = new AppWorkspace1())
+            {
+                var ws = OpenInWindow(window, out var de);
+                var view = new ConsumeCompositionsFrm();
+                view.Init((IDocumentWorkspace)ws);
+                view.RefreshData();
+                view.tlMaterial.FocusedNode = view.tlMaterial.Nodes[0];
+                Assert.True(Run<AddCustomMaterialFrm>(() => view.InvokeAction("消耗量.补充"), f =>
+                {
+                    var boxes = f.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<TextBox>().ToArray();
+                    boxes[0].Text = "B1";
+                    boxes[1].Text = "Lime";
+                    f.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                    Assert.Equal(DialogResult.OK, f.DialogResult);
+                    Assert.Equal(new object[] { "B1", "Lime", 0m }, new object[] { f.customCl.CLBH, f.customCl.CLMC, f.customCl.CLDJ });
+                }));
+                Assert.Equal(new[] { "Cement" }, de.HLItems.Select(h => h.MC));
+                Assert.Empty(ws.History.UndoStack);
+                window.RemoveDocumentWorkspace(ws);
+                window.Close();
+            }
+        }
+
+        [Fact]
+        public void SharedDataScreens_Refreshed_ShowNoOnlineTiles_TheServiceRefuses()
+        {
+            using (var share = new ShareFrm())
+            using (var yun = new YunDataFrm())
+            {
+                share.Show();
+                ((ToolStrip)share.Controls.Find("toolStripShare", true).Single()).Items["tsbRefresh"].PerformClick();
+                var bar = (DevExpress.XtraBars.Navigation.TileBar)share.Controls.Find("tileBarShare", true).Single();
+                Assert.All(bar.Groups, g => Assert.Empty(g.Items));
+                yun.Show();
+                ((ToolStrip)yun.Controls.Find("toolStrip3", true).Single()).Items["编辑(-)"].PerformClick();
+                Assert.All(((DevExpress.XtraBars.Navigation.TileBar)yun.Controls.Find("tileBar2", true).Single()).Groups, g => Assert.Empty(g.Items));
+                Assert.True(yun.Visible);
+            }
+        }
+
+        [Fact]
+        public void OneClickFeeCheck_OpensOneWindowShowingTheProjectsFeeSummaryItems()
+        {
+            using (var window = new AppWorkspace1())
+            {
+                var ws = OpenInWindow(window, out _);
+                var table = new FyTable { FyType = FyTableType.FyZjhz };
+                ws.Document.FyTables.Add(table);
+                var direct = table.FyItems.NewItem();
+                direct.MC = "Direct";
+                direct.FyItems.NewItem().MC = "Labour";
+                table.FyItems.NewItem().MC = "Tax";
+                Assert.True(window.InvokeAction("工程.一键审取费"));
+                var form = Application.OpenForms.OfType<一键审取费窗体>().Single();
+                try
+                {
+                    Assert.True(form.Visible);
+                    var tree = form.Controls.Find("tlSqfCsxm", true).OfType<cxTreeList>().Single();
+                    Assert.Equal(new[] { "Direct", "Tax" }, tree.Nodes.Cast<TreeListNode>().Select(n => ((FyItem)n.Tag).MC));
+                    Assert.Equal(new[] { "Labour" }, tree.Nodes[0].Nodes.Cast<TreeListNode>().Select(n => ((FyItem)n.Tag).MC));
+                    Assert.True(window.InvokeAction("工程.一键审取费"));
+                    Assert.Same(form, Application.OpenForms.OfType<一键审取费窗体>().Single());
+                }
+                finally
+                {
+                    form.Close();
+                }
+                window.RemoveDocumentWorkspace(ws);
+                window.Close();
+            }
+        }
+    }
+}
