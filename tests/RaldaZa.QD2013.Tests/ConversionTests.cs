@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -6,6 +7,7 @@ using RaldaZa.QD2013.Model;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.QD2013.QdViewShare;
 using RaldaZa.QD2013.QdViewShare.Check;
+using RaldaZa.QD2013.QdViewShare.定额换算.HS;
 using RaldaZa.QD2013.QdViewShare.企业数据.云数据;
 using RaldaZa.UIControl;
 using Xunit;
@@ -132,6 +134,65 @@ namespace RaldaZa.QD2013.Tests
                 {
                     form.Close();
                 }
+                window.RemoveDocumentWorkspace(ws);
+                window.Close();
+            }
+        }
+
+        // Opens the command's dialog and, by turns, hands each modal window that shows to answer (which
+        // returns true once it has closed the last one it expects).
+        static void Answer(Func<bool> invoke, Func<Form, bool> answer)
+        {
+            Form busy = null;
+            bool done = false;
+            using (var timer = new Timer { Interval = 20 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal);
+                    if (f == null || f == busy || done) return;
+                    busy = f;
+                    f.BeginInvoke((Action)(() => { done = answer(f); busy = null; }));
+                };
+                timer.Start();
+                invoke();
+            }
+            Assert.True(done);
+        }
+
+        [Fact]
+        public void MortarConversion_ListsTheChosenQuotaItems_OkWithNoConversionTickedIsRefused_CancelChangesNothing()
+        {
+            using (var window = new AppWorkspace1())
+            {
+                var ws = OpenInWindow(window, out var de);
+                SjHsForm dialog = null;
+                bool refused = false;
+                Answer(() => window.InvokeAction("砂浆换算"), f =>
+                {
+                    if (f is SjHsForm d && dialog == null)
+                    {
+                        dialog = d;
+                        var root = d.tlAdjustItems.Nodes.Cast<TreeListNode>().Single();
+                        Assert.Equal("全部", ((XmItem)root.Tag).Mc);
+                        Assert.Empty(root.Nodes);
+                        ((Button)d.Controls.Find("button1", true).Single()).PerformClick();
+                        return false;
+                    }
+                    if (f is SjHsForm d2)
+                    {
+                        Assert.True(refused);
+                        ((Button)d2.Controls.Find("button2", true).Single()).PerformClick();
+                        return true;
+                    }
+                    refused = true;
+                    f.Close();
+                    return false;
+                });
+                Assert.True(refused);
+                Assert.Equal(DialogResult.Cancel, dialog.DialogResult);
+                Assert.Empty(ws.History.UndoStack);
+                Assert.Empty(de.SjHsList);
                 window.RemoveDocumentWorkspace(ws);
                 window.Close();
             }

@@ -7,7 +7,7 @@ namespace RaldaZa.QD2013.QDBusiness
     /// <summary>
     /// 实际换算项目计算项内容
     /// </summary>
-    public class SjHsItem
+    public partial class SjHsItem
     {
         private double _hsxs;
         public double Hsxs

@@ -6,7 +6,7 @@ namespace RaldaZa.QD2013.QDCommon
     /// A priced material row; the price is kept as a string, so an empty or non-numeric value
     /// passes through unchecked.
     /// </summary>
-    public class SjHsMaterial
+    public partial class SjHsMaterial
     {
         public SjHsMaterial()
         {

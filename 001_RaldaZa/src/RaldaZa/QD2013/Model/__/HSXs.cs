@@ -39,7 +39,7 @@ namespace RaldaZa.QD2013.Model.项目
     }
 
     [Serializable]
-    public class SjHs : Element
+    public partial class SjHs : Element
     {
         #region member
 

@@ -80,7 +80,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             DnHZ7aIDGOV = new SjHsHelper();
             foreach (var element in elements)
             {
-                DnHZ7aIDGOV.InitProjectName(element);
+                DnHZ7aIDGOV.Load(element);
             }
             this.OvRZ7rEp7yC.AddRange(DnHZ7aIDGOV.GetHsItems());
             pVEZ7Tswer0 = DnHZ7aIDGOV.GetClHlBhItems();
@@ -96,7 +96,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                 }
                 // Each name's materials are added in Xssx order, so the list follows name order
                 // first and Xssx within each name.
-                foreach (var item in ((IDataProvider)p86Z8zDRZdI.WorkItemSet).GetSjHsMaterialList(name).OrderBy(p => p.Xssx))
+                foreach (var item in p86Z8zDRZdI.DataProvider.GetSjHsMaterialList(name).OrderBy(p => p.Xssx))
                 {
                     if (VUHZ77O8UnT == null || VUHZ77O8UnT.Count == 0)
                     {
@@ -221,7 +221,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             TreeListNode rootNode = tlAdjustItems.AddNode(null, rootItem);
             foreach (var xm in BSJZ7nJtsKo)
             {
-                if (xm.IsFb)
+                if (xm.IsFb())
                 {
                     // A division node is added only when at least one child qualifies, which
                     // prevents empty divisions in the tree.

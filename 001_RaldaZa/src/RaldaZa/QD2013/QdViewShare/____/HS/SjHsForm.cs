@@ -84,8 +84,8 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
 
         private void InitForm()
         {
-            tlAdjustItems.OnGetNodeValue = OnGetNodeValue;
-            tlAdjustItems.OnSetNodeValue = OnSetNodeValue;
+            tlAdjustItems.OnGetNodeValue = DemoData;
+            tlAdjustItems.OnSetNodeValue = tlAdjustItems_SetNodeValueEvent;
 
             _clkCache = DataCenterCache.DefRcj;
             // This must come before GetLbtjs, which is called on _sjHsHelper straight after.
