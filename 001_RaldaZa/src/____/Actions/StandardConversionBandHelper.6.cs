@@ -27,7 +27,7 @@ namespace 标准换算.Actions
             if (hs == null) return;
             var logs = hs.DePubHsLogs;
             if (logs == null) return;
-            var log = logs.Find (m => reg.IsMatch (m.Msg));
+            var log = logs.Find (m => reg.IsMatch (m.Name));
             if (log == null) return;
             // Cancels by the log's Ident, so only that one entry is withdrawn even if later ones
             // also match.
