@@ -1,6 +1,7 @@
 using RaldaZa.Framework.Common;
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.Model.FileType;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -12,7 +12,7 @@ namespace KjqP5MkbcR62FBaMMOS
     /// <summary>
     ///     电子标书数据交换文件的导入，由交换文件生成工程文档。
     /// </summary>
-    internal class FjDzDocumentTranf : FileType.FjDzTranf, IFjDzTranf
+    internal class FjDzDocumentTranf : RaldaZa.QD2013.Model.FileType.FjDzTranf, IFjDzTranf
     {
         public object AttributeValue;
 

@@ -3,6 +3,7 @@ using System.Xml.Linq;
 using RaldaZa.Framework.Extension;
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.Model.FileType;
 
 namespace l7llKUPrU8CrTWByRs8
 {

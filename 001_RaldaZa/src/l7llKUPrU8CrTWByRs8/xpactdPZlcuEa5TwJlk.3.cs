@@ -2,6 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.Model.FileType;
 
 namespace l7llKUPrU8CrTWByRs8
 {
@@ -15,28 +16,28 @@ namespace l7llKUPrU8CrTWByRs8
         private void ApplyCodeCategory(Fxgc node, string code, bool flag)
         {
             string prefix = string.Empty;
-            if (k4UZvpcDNh6JqM7vyF6D(code))
+            if (IsNullOrEmptyString(code))
             {
                 return;
             }
-            if (Gmlq01cw820YeEp94Ysa(code) < 2)
+            if (GetStringLength(code) < 2)
             {
                 return;
             }
-            prefix = (string) Rw8wmLcw13abCX5JUHah(code, 0, 2);
+            prefix = (string) SubstringOf(code, 0, 2);
             // The prefixes are tested in order and only the first match is applied. A prefix
             // matching none of them leaves the node's category as it was.
-            if (zbDvbvcDzg9ARR5ksCys(prefix, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(167996)))
+            if (StringEquals(prefix, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(167996)))
             {
-                pABDAEcwYGTUt6YLceNx(qim3IJcwHNlb3tAsv7B2(node), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(254358));
+                SetTemplateRation(GetCatalogInfo(node), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(254358));
             }
-            else if (zbDvbvcDzg9ARR5ksCys(prefix, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(168012)))
+            else if (StringEquals(prefix, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(168012)))
             {
-                pABDAEcwYGTUt6YLceNx(qim3IJcwHNlb3tAsv7B2(node), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(254398));
+                SetTemplateRation(GetCatalogInfo(node), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(254398));
             }
-            else if (zbDvbvcDzg9ARR5ksCys(prefix, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(168020)))
+            else if (StringEquals(prefix, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(168020)))
             {
-                pABDAEcwYGTUt6YLceNx(qim3IJcwHNlb3tAsv7B2(node), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(254410));
+                SetTemplateRation(GetCatalogInfo(node), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(254410));
             }
         }
 
@@ -44,8 +45,8 @@ namespace l7llKUPrU8CrTWByRs8
         private string DecodeText(string text)
         {
             // The text becomes bytes first, and those bytes are then read back as text.
-            byte[] bytes = (byte[]) BRm9wScwmq6pMHBYX8dw(text);
-            return (string) Vm3TqncwzxQ47shtpApf(PvpMIlcwNsIWe6q2n4nK(), bytes);
+            byte[] bytes = (byte[]) DecodeBase64(text);
+            return (string) DecodeBytes(GetUtf8Encoding(), bytes);
         }
     }
 }

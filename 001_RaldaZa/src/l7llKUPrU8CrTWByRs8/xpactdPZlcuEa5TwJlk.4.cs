@@ -1,4 +1,5 @@
 using RaldaZa.Framework.Common;
+using RaldaZa.QD2013.Model.FileType;
 
 namespace l7llKUPrU8CrTWByRs8
 {

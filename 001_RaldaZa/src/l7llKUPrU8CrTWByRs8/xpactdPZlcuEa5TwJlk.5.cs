@@ -236,7 +236,7 @@ namespace l7llKUPrU8CrTWByRs8
         /// </summary>
         internal static double RoundValue(double value, int digits)
         {
-            return CnMath.Round(value, digits);
+            return GcMath2.Round(value, digits);
         }
         internal static void SetHlItemTotal(object item, double value)
         {

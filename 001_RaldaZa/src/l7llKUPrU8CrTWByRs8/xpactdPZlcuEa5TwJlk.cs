@@ -5,6 +5,7 @@ using RaldaZa.Framework;
 using RaldaZa.Framework.Common;
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.Model.FileType;
 
 
 namespace l7llKUPrU8CrTWByRs8

@@ -358,6 +358,10 @@ namespace RaldaZa.QD2013
     {
         public static Document LoadDocument(Control owner, string fileName)
         {
+            // 按扩展名找能打开的文件类型（交换文件由其导入生成新的工程文档，保存时另取文件名）；其余为工程文件
+            RaldaZa.Framework.Common.FileType fileType = RaldaZa.Framework.Common.FileTypeUtils.GetMatchExtFileType(RaldaZa.Framework.Common.FileTypeUtils.GetOpenDialogFileTypes(), Path.GetExtension(fileName));
+            if (fileType != null)
+                return fileType.Load<Document>(fileName, new RaldaZa.Framework.Common.OpenFileParams());
             Document doc = new RaldaZa.Framework.Common.ZjgcFileType().Load<Document>(fileName, new RaldaZa.Framework.Common.OpenFileParams());
             if (doc != null)
                 doc.FileName = fileName;

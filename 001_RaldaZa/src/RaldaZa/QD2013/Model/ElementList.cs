@@ -13,7 +13,7 @@ namespace RaldaZa.QD2013.Model
     }
 
     [Serializable]
-    public class ElementList<T> : QList<T>, IElementList where T : Element, new()
+    public partial class ElementList<T> : QList<T>, IElementList where T : Element, new()
     {
         public ElementList()
         {
