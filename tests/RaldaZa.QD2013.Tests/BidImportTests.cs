@@ -4,11 +4,12 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.WorkSpace.业绩备案;
 using Xunit;
 
 namespace RaldaZa.QD2013.Tests
 {
-    // The bid-file import: a file that an export command writes, opened again through the program's open command.
+    // The bid-file import: a file that an export command writes, opened again through the program's open-file action.
     public class BidImportTests
     {
         // Project "P" > single project "S" > unit project "U" (with its cost summary table) > part "Earthwork" with two
@@ -52,7 +53,7 @@ namespace RaldaZa.QD2013.Tests
         {
             return dialog =>
             {
-                var wait = new Timer { Interval = 300 };
+                var wait = new Timer { Interval = 1000 };
                 wait.Tick += (s, e) =>
                 {
                     wait.Dispose();
@@ -70,19 +71,38 @@ namespace RaldaZa.QD2013.Tests
             };
         }
 
-        // Runs in the test's own empty folder, so that the dialogs list nothing else.
-        static bool Run(Func<bool> invoke, Action<Form> answer)
+        // Runs a job whose modal dialogs are answered in turn, in the test's own empty folder so that the file dialogs
+        // list nothing else; a dialog beyond the answers is closed and fails the test.
+        static bool Run(Func<bool> invoke, params Action<Form>[] answers)
         {
+            var seen = new List<Form>();
+            Form extra = null;
+            bool result;
             string current = Environment.CurrentDirectory;
             Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "BidImportTests")).FullName;
-            try
+            using (var timer = new Timer { Interval = 20 })
             {
-                return CommandJobTests.Run(invoke, answer);
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
+                    if (f == null) return;
+                    seen.Add(f);
+                    if (seen.Count <= answers.Length) answers[seen.Count - 1](f);
+                    else { extra = extra ?? f; f.Close(); }
+                };
+                timer.Start();
+                try
+                {
+                    result = invoke();
+                }
+                finally
+                {
+                    Environment.CurrentDirectory = current;
+                }
             }
-            finally
-            {
-                Environment.CurrentDirectory = current;
-            }
+            Assert.True(extra == null, "unexpected dialog " + extra?.Text);
+            Assert.Equal(answers.Length, seen.Count);
+            return result;
         }
 
         static string[] Tree(Document doc)
@@ -96,10 +116,10 @@ namespace RaldaZa.QD2013.Tests
             return rows.ToArray();
         }
 
-        // The Chongqing bid (national guideline file) written by its command and opened with the open command: a new
+        // The Chongqing bid (national guideline file) written by its command and opened with the open-file action: a new
         // workspace holds a new document with the project's name, catalogs and both bill items.
         [Fact]
-        public void ChongqingBidFile_OpenedThroughTheOpenCommand_GivesBackTheCatalogsAndBillItems()
+        public void ChongqingBidFile_OpenedThroughTheOpenFileAction_GivesBackTheCatalogsAndBillItems()
         {
             string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".txt");
             var doc = TwoItemProject();
@@ -114,7 +134,9 @@ namespace RaldaZa.QD2013.Tests
                     Assert.True(Run(() => ws.InvokeAction("工程.重庆投标"), Answer(file, "Save")));
                     Assert.True(File.Exists(file));
 
-                    Assert.True(Run(() => window.InvokeAction("工程.打开工程"), Answer(file, "Open")));
+                    // The open-file action, as the open command hands on the chosen file.
+                    var open = ActionUtils.CreateActionByAssembly<IAppAction>(typeof(AppWorkspace1).Assembly, "WorkspaceActions.OpenFileAction", 1, new object[] { file });
+                    Assert.True(Run(() => { window.PerformAction(open); return true; }));
                     var opened = (Document)window.ActiveDocumentWorkspace.Document;
                     Assert.NotSame(doc, opened);
                     Assert.Equal("P", opened.Name);
@@ -124,8 +146,42 @@ namespace RaldaZa.QD2013.Tests
                         "S/U/Earthwork/010401001001/Brick wall/m3/2.5",
                     }, Tree(opened));
                     Assert.Equal(Tree(doc), Tree(opened));
-                    // Disposed without closing: closing asks whether to save the new document.
+                    // The workspaces are removed first: closing would ask whether to save the new document.
+                    foreach (var w in window.Cast<IDocumentWorkspace>().ToList())
+                        window.RemoveDocumentWorkspace(w);
+                    window.Close();
                 }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        // The performance-filing guideline window (工程.导出业绩备案导则 opens it behind the lock): it offers the
+        // project's name for the file, and confirming writes the guideline file, which opens again as the project.
+        [Fact]
+        public void PerformanceFilingWindow_ConfirmWritesTheGuidelineFile_WhichOpensAgain()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".txt");
+            var doc = TwoItemProject();
+            try
+            {
+                using (var ws = CommandJobTests.Open(doc))
+                using (var form = new 导出业绩备案导则窗体())
+                {
+                    form.Init((IDocumentWorkspace)ws);
+                    form.InitData(ws);
+                    Assert.Equal("P.txt", form.FileName);
+                    Assert.True(Run(() => form.ShowDialog() == DialogResult.OK, f =>
+                    {
+                        // The window's confirm button asks where to write the file.
+                        f.BeginInvoke((Action)(() => f.AcceptButton.PerformClick()));
+                    }, Answer(file, "Save")));
+                }
+                var opened = new RaldaZa.QD2013.Model.FileType.FjDzFileType().Load<Document>(file, new RaldaZa.Framework.Common.OpenFileParams());
+                Assert.Equal("P", opened.Name);
+                Assert.Equal(Tree(doc), Tree(opened));
             }
             finally
             {

@@ -1,6 +1,5 @@
 using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.DataAccess;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.Export;
 using RaldaZa.QD2013.Model.Import;

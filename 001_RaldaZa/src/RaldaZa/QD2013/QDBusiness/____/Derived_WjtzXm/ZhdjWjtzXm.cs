@@ -1,15 +1,9 @@
-using RaldaZa.QD2013.QDData.DataProvider;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using RaldaZa.Framework.Utils;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.Common;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QDData;
-using RaldaZa.QD2013.QDFlqfDAL;
-using RaldaZa.QD2013.QDFlqfManager;
 using RaldaZa.QD2013.QDCommon.枚举;
 
 namespace RaldaZa.QD2013.QDBusiness.文件调整.Derived_WjtzXm
