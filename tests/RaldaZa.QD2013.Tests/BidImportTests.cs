@@ -13,7 +13,7 @@ namespace RaldaZa.QD2013.Tests
     public class BidImportTests
     {
         // Project "P" > single project "S" > unit project "U" (with its cost summary table) > part "Earthwork" with two
-        // bill items.
+        // bill items and one measure item.
         static Document TwoItemProject()
         {
             var doc = new Document { Name = "P" };
@@ -36,6 +36,12 @@ namespace RaldaZa.QD2013.Tests
             second.MC = "Brick wall";
             second.DW = "m3";
             second.SL = 2.5;
+            var measure = part.CsItems.NewItem();
+            measure.XmType = XmElementType.Qdx;
+            measure.BH = "011701001001";
+            measure.MC = "Scaffold";
+            measure.DW = "m2";
+            measure.SL = 40;
             doc.OnAfterNewDocument();
             return doc;
         }
@@ -105,19 +111,22 @@ namespace RaldaZa.QD2013.Tests
             return result;
         }
 
+        // Each catalog's items as "single/unit/part/list/code/name/unit/quantity" (list: Fbfx for bill items, Cs for
+        // measure items).
         static string[] Tree(Document doc)
         {
             var rows = new List<string>();
             foreach (Dxgc dx in doc.Catalogs)
                 foreach (Dwgc dw in dx.Catalogs)
                     foreach (Fxgc fx in dw.Catalogs)
-                        foreach (XmItem item in fx.XmItems)
-                            rows.Add(string.Join("/", dx.Name, dw.Name, fx.Name, item.BH, item.MC, item.DW, item.SL));
+                        foreach (XmList list in new[] { fx.XmItems, fx.CsItems })
+                            foreach (XmItem item in list)
+                                rows.Add(string.Join("/", dx.Name, dw.Name, fx.Name, list.XmListType, item.BH, item.MC, item.DW, item.SL));
             return rows.ToArray();
         }
 
         // The Chongqing bid (national guideline file) written by its command and opened with the open-file action: a new
-        // workspace holds a new document with the project's name, catalogs and both bill items.
+        // workspace holds a new document with the project's name, catalogs, both bill items and the measure item in its part.
         [Fact]
         public void ChongqingBidFile_OpenedThroughTheOpenFileAction_GivesBackTheCatalogsAndBillItems()
         {
@@ -142,8 +151,9 @@ namespace RaldaZa.QD2013.Tests
                     Assert.Equal("P", opened.Name);
                     Assert.Equal(new[]
                     {
-                        "S/U/Earthwork/010101001001/Excavation/m3/10",
-                        "S/U/Earthwork/010401001001/Brick wall/m3/2.5",
+                        "S/U/Earthwork/Fbfx/010101001001/Excavation/m3/10",
+                        "S/U/Earthwork/Fbfx/010401001001/Brick wall/m3/2.5",
+                        "S/U/Earthwork/Cs/011701001001/Scaffold/m2/40",
                     }, Tree(opened));
                     Assert.Equal(Tree(doc), Tree(opened));
                     // The workspaces are removed first: closing would ask whether to save the new document.

@@ -75,25 +75,29 @@ namespace DZ.IO.Export
 
         private static XmList GetXmList(GcCatalog catalog, XmListType type) => catalog.GetXmItems(type);
 
-        // 一部的各子节点：有费用类别的是费用行（留待措施费用表），其余为清单项目
-        private void setGcItemInfo(XElement unitNode, XElement partNode, XmList xmList)
+        // 清单一部（分部节点，其下的各节点为项目）或一个项目节点：有费用类别的是费用行（留待措施费用表），
+        // 有编码的是项目，其余按一部读其下的节点
+        private void setGcItemInfo(XElement unitNode, XElement node, XmList xmList)
         {
-            foreach (XElement node in partNode.Elements(EncodedStrings.Get(271178)))
+            if (node.Attribute(EncodedStrings.Get(268772)) != null)
             {
-                if (node.Attribute(EncodedStrings.Get(268772)) != null)
-                {
-                    pendingFeeItems.Add(node);
-                    continue;
-                }
-                XmItem item = xmList.NewItem();
-                item.XmType = XmElementType.Qdx;
-                item.BH = (string)node.Attribute(EncodedStrings.Get(188588));
-                item.MC = (string)node.Attribute(EncodedStrings.Get(4466));
-                item.DW = (string)node.Attribute(EncodedStrings.Get(268070));
-                item.SL = node.AttribAs<double>(EncodedStrings.Get(268096), 0d);
-                item.DJ = node.AttribAs<double>(EncodedStrings.Get(25780), 0d);
-                item.HJ = node.AttribAs<double>(EncodedStrings.Get(25886), 0d);
+                pendingFeeItems.Add(node);
+                return;
             }
+            if (node.Attribute(EncodedStrings.Get(188588)) == null)
+            {
+                foreach (XElement child in node.Elements(EncodedStrings.Get(271178)))
+                    setGcItemInfo(unitNode, child, xmList);
+                return;
+            }
+            XmItem item = xmList.NewItem();
+            item.XmType = XmElementType.Qdx;
+            item.BH = (string)node.Attribute(EncodedStrings.Get(188588));
+            item.MC = (string)node.Attribute(EncodedStrings.Get(4466));
+            item.DW = (string)node.Attribute(EncodedStrings.Get(268070));
+            item.SL = node.AttribAs<double>(EncodedStrings.Get(268096), 0d);
+            item.DJ = node.AttribAs<double>(EncodedStrings.Get(25780), 0d);
+            item.HJ = node.AttribAs<double>(EncodedStrings.Get(25886), 0d);
         }
 
         // 按措施方式计价的文件：项目同样读入
