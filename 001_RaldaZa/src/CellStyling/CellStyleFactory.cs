@@ -33,6 +33,7 @@ namespace CellStyling
             
             // Every style starts with thin borders on all four sides before a handler adds its
             // format or alignment.
+            CellStyleHandler.SetWorkbook(workbook);
             ICellStyle style = workbook.CreateCellStyle();
 
             style.BorderTop = BorderStyle.Thin;

@@ -14,7 +14,7 @@ using System.Windows.Forms;
 
 namespace RaldaZa.QD2013
 {
-	public class DWGCConfigForm_cq : Form
+	public partial class DWGCConfigForm_cq : Form
 	{
 		private GcCatalog _gcCatalog;
 

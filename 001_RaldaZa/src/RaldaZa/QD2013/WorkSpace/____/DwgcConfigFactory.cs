@@ -19,7 +19,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录
             }
             else
             {
-                return new DWGCConfigForm(gcCatalog, action);
+                return new DWGCConfigForm_cq(gcCatalog, action);
             }
         }
     }

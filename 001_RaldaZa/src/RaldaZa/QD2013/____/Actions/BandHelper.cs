@@ -1,6 +1,5 @@
 using DevExpress.XtraBars;
 using System.Windows.Forms;
-using VELMENEX.Framework.WinUI;
 using RaldaZa.Shell; 
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid;
@@ -11,7 +10,6 @@ using RaldaZa.Framework.UIBase;
 using RaldaZa.Framework.Core;
 using RaldaZa.Secure; 
 using RaldaZa.Framework.Core.Csv;
-using RaldaZa.Framework.SystemLayer;
 using RaldaZa.Secure.SS;
 using System.Runtime.CompilerServices;
 using RaldaZa.QD2013.详细对比;
