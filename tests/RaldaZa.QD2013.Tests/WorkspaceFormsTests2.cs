@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Windows.Forms;
 using System.Linq;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.Framework.Common;
@@ -11,6 +13,16 @@ namespace RaldaZa.QD2013.Tests
     // The screens, plug-ins and commands of the remaining WorkSpace files, opened or run as the program does it.
     public class WorkspaceFormsTests2
     {
+        static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                yield return child;
+                foreach (var d in All(child))
+                    yield return d;
+            }
+        }
+
         [Fact]
         public void UnitCostAnalysis_FromItsPlugin_ListsTheConfiguredItemsWithTheActiveUnitsFees()
         {
@@ -82,10 +94,37 @@ namespace RaldaZa.QD2013.Tests
                 view.RefreshData();
                 Assert.Equal(new[] { 10d }, view._exphelper.Lines.Select(l => l.Result));
                 // The command runs by its name on the view; the drawing dialog cannot open here, so nothing changes.
-                Assert.True(CommandJobTests.Run<System.Windows.Forms.Form>(() => view.InvokeAction("计算式.追加图形计算式"), null));
+                Assert.True(CommandJobTests.Run<Form>(() => view.InvokeAction("计算式.追加图形计算式"), null));
                 Assert.Single(view._exphelper.Lines);
                 Assert.Equal("2*5", qd.JSS);
                 Assert.Equal(10d, qd.SL);
+            }
+        }
+
+        [Fact]
+        public void AuditReport_FromItsPlugin_SwitchingToTheTemplateAsksBeforeDroppingTypedText_CancelKeepsIt()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var audit = doc.Gcms.GcAudit;
+            audit.BzMode = BzsmMode.DirctEdit;
+            audit.DataAsRtf = @"{\rtf1\ansi typed}";
+            var typed = audit.Data;
+            using (var ws = CommandJobTests.Open(doc))
+            {
+                var view = (PrepareExplanation.AuditForm)new Plug.审核报告().GenerateControl();
+                ws.AddExpansionView("审核报告", view);
+                var useTemplate = All(view).OfType<RadioButton>().Single(r => r.Text == "使用模板");
+                Assert.False(useTemplate.Checked);
+                // Cancel: mode and text stay.
+                Assert.False(CommandJobTests.Run<Form>(() => { useTemplate.Checked = true; return false; }, f => f.DialogResult = DialogResult.Cancel));
+                Assert.Equal(BzsmMode.DirctEdit, audit.BzMode);
+                Assert.Equal(typed, audit.Data);
+                // OK: the typed text goes and the report uses the template.
+                view.RefreshData();
+                Assert.False(useTemplate.Checked);
+                Assert.False(CommandJobTests.Run<Form>(() => { useTemplate.Checked = true; return false; }, f => f.DialogResult = DialogResult.OK));
+                Assert.Equal(BzsmMode.UseTemplete, audit.BzMode);
+                Assert.Equal("", audit.Data);
             }
         }
     }

@@ -36,7 +36,7 @@ namespace DevExpress.XtraRichEdit
             get => Rtf;
             set { Rtf = value; Modified = false; DocumentLoaded?.Invoke(this, EventArgs.Empty); }
         }
-        public int VerticalScrollValue { get; set; }
+        public long VerticalScrollValue { get; set; }
         public void BeginUpdate() { SuspendLayout(); }
         public void EndUpdate() { ResumeLayout(); }
         public void SaveDocument(string fileName, DocumentFormat format)

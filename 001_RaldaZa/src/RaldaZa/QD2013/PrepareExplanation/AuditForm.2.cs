@@ -429,7 +429,7 @@ namespace RaldaZa.QD2013.PrepareExplanation
         /// </summary>
         internal static void DisposeView(object a, bool b)
         {
-            ((BaseExpansionView)a).Dispose(b);
+            ((AuditForm)a).Dispose(b);
         }
 
         /// <summary>

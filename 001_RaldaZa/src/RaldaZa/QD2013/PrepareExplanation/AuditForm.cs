@@ -26,7 +26,7 @@ namespace RaldaZa.QD2013.PrepareExplanation
                     {
                         // Without a document the chosen path is dropped, but the view is still
                         // refreshed.
-                        GcAudit.Path = openFileDialog.FileName;
+                        GcAudit.LoadTemplete(openFileDialog.FileName);
                     }
                     RefreshView();
                 }
@@ -54,24 +54,24 @@ namespace RaldaZa.QD2013.PrepareExplanation
         {
             // Figures are recalculated only when the current element is not yet calculated, so the
             // overview dialog never reads stale values.
-            if (!((CustomValueElement)this.Document.CurrentElement).Calced)
+            if (!((CustomValueElement)this.Document).Calced)
             {
-                this.Document.Project.Calculate(false);
+                this.Workspace.Calcer.CalcProject(false);
             }
 
-            GkInfoFrm.ShowGcgkInfo(this.rtbDoc.Document, (IDocumentWorkspace)this.Document, this, OnGkXmSelected);
+            GkInfoFrm.ShowGcgkInfo(this.rtbDoc.ReadOnly, this.Workspace, this, OnGkXmSelected);
         }
 
         private void calcInfo_Click(object sender, EventArgs e)
         {
             // Recalculate first so CalcedInfo is filled before the details dialog reads it.
-            if (!((CustomValueElement)this.Document.CurrentElement).Calced)
+            if (!((CustomValueElement)this.Document).Calced)
             {
-                this.Document.Project.Calculate(false);
+                this.Workspace.Calcer.CalcProject(false);
             }
 
-            FormCalcInfo.ShowCalcInfo(this.rtbDoc.Document, ((CustomValueElement)this.Document.CurrentElement).CalcedInfo, this,
-                ci => { (this.Document as GcAudit).UpdateCalcInfo(ci); });
+            FormCalcInfo.ShowCalcInfo(this.rtbDoc.ReadOnly, ((CustomValueElement)this.Document).CalcedInfo, this,
+                ci => { InsertInfoItem(ci); });
 
         }
 
@@ -85,11 +85,11 @@ namespace RaldaZa.QD2013.PrepareExplanation
             }
             // Only a switch away from direct editing clears anything; in any other mode the change
             // is ignored.
-            if (GcAudit.BzsmMode != BzsmMode.DirctEdit)
+            if (GcAudit.BzMode != BzsmMode.DirctEdit)
             {
                 return;
             }
-            if (!string.IsNullOrEmpty(GcAudit.Content))
+            if (!string.IsNullOrEmpty(GcAudit.Data))
             {
                 // Typed text would be lost by the switch, so the user must confirm; Cancel leaves
                 // mode and content as they were.
@@ -98,8 +98,8 @@ namespace RaldaZa.QD2013.PrepareExplanation
                     return;
                 }
             }
-            GcAudit.BzsmMode = BzsmMode.UseTemplete;
-            GcAudit.Content = "";
+            GcAudit.BzMode = BzsmMode.UseTemplete;
+            GcAudit.Data = "";
             // Mode and content are set before the checkbox and the refresh, so the view is rebuilt
             // from template mode with no leftover text.
             fxcLAk70qgC.Checked = true;
@@ -109,7 +109,7 @@ namespace RaldaZa.QD2013.PrepareExplanation
         private void fxcDirctEdit_CheckedChanged(object sender, EventArgs e)
         {
             if (j55LAbCj59K > 0) return;
-            GcAudit.BzsmMode = BzsmMode.DirctEdit;
+            GcAudit.BzMode = BzsmMode.DirctEdit;
             RefreshView();
         }
 
