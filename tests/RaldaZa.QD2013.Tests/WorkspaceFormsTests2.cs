@@ -127,5 +127,24 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal("", audit.Data);
             }
         }
+
+        [Fact]
+        public void PrintSetupPanel_HandsItsOptionsToThePrintSetup_AndOffersTheDocumentsCatalogs()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            // The panel is internal to the program; it is made as the program makes it.
+            var type = typeof(AppWorkspace1).Assembly.GetType("GridEditing.GridEditorPanel");
+            using (var panel = (UserControl)System.Activator.CreateInstance(type))
+            {
+                T Field<T>(string name) => (T)type.GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel);
+                Field<CheckBox>("scaleValue").Checked = true;
+                Field<CheckBox>("footerSource").Checked = true;
+                var setup = (Report.GenerateData.PrintSetup)type.GetProperty("PrintSetup").GetValue(panel);
+                Assert.True(setup.Iskxdesl);
+                Assert.True(setup.IsXmtz);
+                Assert.False(setup.Iskxqdsl);
+            }
+            Assert.Equal(new GcCatalog[] { doc, doc.Catalogs[0], doc.Catalogs[0].Catalogs[0] }, new Report.GenerateData.PrintSetup().GetCatalogScopeData(doc));
+        }
     }
 }

@@ -246,7 +246,6 @@ namespace GridEditing
             this.rightMarginValue.Name = ResourceStrings.StringTable.Get(139634);
             this.rightMarginValue.Size = new System.Drawing.Size(169, 158);
             this.rightMarginValue.TabIndex = 0;
-            this.dataGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
             this.dataGrid.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
             this.dataGrid.BackgroundColor = System.Drawing.SystemColors.Control;
             this.dataGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -262,6 +261,7 @@ namespace GridEditing
             this.dataGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.unusedValueD,
             this.unusedValueE});
+            this.dataGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
             this.dataGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGrid.Location = new System.Drawing.Point(0, 0);
             this.dataGrid.Name = ResourceStrings.StringTable.Get(500184);

@@ -22,63 +22,63 @@ namespace GridEditing
             // The item's key chooses which control is filled. It is also the name used to read the
             // stored value back from the configuration, so each branch writes to one control. A
             // key that matches no branch leaves every control unchanged.
-            string key = (string)WDRvJR7UNUv3OjRSVbPn(a);
+            string key = (string)GetCfgItemName(a);
 
-            if (jIpluK70bAPbHTUcG38q(key, ResourceStrings.StringTable.lCt3WjtfUFd(500452)))
+            if (AreStringsEqual(key, ResourceStrings.StringTable.lCt3WjtfUFd(500452)))
             {
-                BindComboData(cmbSecondary, UZTCFG7U9NeKsefMhi1K(fDNBMA7UyEckNR5WK82u(a), new char[] { ',' }));
+                BindComboData(cmbSecondary, SplitString(GetCfgItemItems(a), new char[] { ',' }));
                 // The stored value is applied only after the options are bound, because a value
                 // can only be selected once the list holds it. If the stored value is not among
                 // the options, the combo box does not select it.
-                l89P3q70cWxhjutpT1ir(cmbSecondary, GetConfigValue(GetConfigRw(), key));
+                SetListSelectedValue(cmbSecondary, GetConfigValue(GetConfigRw(), key));
             }
-            else if (jIpluK70bAPbHTUcG38q(key, ResourceStrings.StringTable.lCt3WjtfUFd(499296)))
+            else if (AreStringsEqual(key, ResourceStrings.StringTable.lCt3WjtfUFd(499296)))
             {
                 List<GcgkItem> rows = new List<GcgkItem>();
                 // The option list is split once for ApplyIniOverrides and again below, so the grid
                 // rows are built from their own array. Nothing the override step does to the array
                 // it was given reaches these rows.
-                ApplyIniOverrides((string[])UZTCFG7U9NeKsefMhi1K(fDNBMA7UyEckNR5WK82u(a), new char[] { ',' }));
-                string[] names = (string[])UZTCFG7U9NeKsefMhi1K(fDNBMA7UyEckNR5WK82u(a), new char[] { ',' });
+                ApplyIniOverrides((string[])SplitString(GetCfgItemItems(a), new char[] { ',' }));
+                string[] names = (string[])SplitString(GetCfgItemItems(a), new char[] { ',' });
                 // Each comma-separated name becomes one grid row, in the order it appears in the
                 // configuration entry. An empty option string still gives one row with an empty
                 // name.
                 for (int index = 0; index < names.Length; index++)
                 {
                     GcgkItem row = new GcgkItem();
-                    io8QoV7UX7kXLIotbOqq(row, names[index]);
+                    SetKeyValueCode(row, names[index]);
                     rows.Add(row);
                 }
                 // This call runs before the row list is bound to the grid, so the setting is in
                 // place when the rows arrive.
-                Nkbw127Uhuj7B89vKIbA(dataGrid, false);
-                s9NZFn7UHxZs7Xv4WPsO(dataGrid, rows);
+                SetAutoGenerateColumns(dataGrid, false);
+                SetDataSource(dataGrid, rows);
             }
-            else if (jIpluK70bAPbHTUcG38q(key, ResourceStrings.StringTable.lCt3WjtfUFd(500602)))
+            else if (AreStringsEqual(key, ResourceStrings.StringTable.lCt3WjtfUFd(500602)))
             {
-                BindComboData(txtTitle, UZTCFG7U9NeKsefMhi1K(fDNBMA7UyEckNR5WK82u(a), new char[] { ',' }));
-                l89P3q70cWxhjutpT1ir(txtTitle, GetConfigValue(GetConfigRw(), key));
+                BindComboData(txtTitle, SplitString(GetCfgItemItems(a), new char[] { ',' }));
+                SetListSelectedValue(txtTitle, GetConfigValue(GetConfigRw(), key));
             }
-            else if (jIpluK70bAPbHTUcG38q(key, ResourceStrings.StringTable.lCt3WjtfUFd(500758)))
+            else if (AreStringsEqual(key, ResourceStrings.StringTable.lCt3WjtfUFd(500758)))
             {
-                BindComboData(cmbUnit, UZTCFG7U9NeKsefMhi1K(fDNBMA7UyEckNR5WK82u(a), new char[] { ',' }));
-                l89P3q70cWxhjutpT1ir(cmbUnit, GetConfigValue(GetConfigRw(), key));
+                BindComboData(cmbUnit, SplitString(GetCfgItemItems(a), new char[] { ',' }));
+                SetListSelectedValue(cmbUnit, GetConfigValue(GetConfigRw(), key));
             }
-            else if (jIpluK70bAPbHTUcG38q(key, ResourceStrings.StringTable.lCt3WjtfUFd(500646)))
+            else if (AreStringsEqual(key, ResourceStrings.StringTable.lCt3WjtfUFd(500646)))
             {
-                BindComboData(cmbTemplate, UZTCFG7U9NeKsefMhi1K(fDNBMA7UyEckNR5WK82u(a), new char[] { ',' }));
-                l89P3q70cWxhjutpT1ir(cmbTemplate, GetConfigValue(GetConfigRw(), key));
+                BindComboData(cmbTemplate, SplitString(GetCfgItemItems(a), new char[] { ',' }));
+                SetListSelectedValue(cmbTemplate, GetConfigValue(GetConfigRw(), key));
             }
-            else if (jIpluK70bAPbHTUcG38q(key, ResourceStrings.StringTable.lCt3WjtfUFd(477806)))
+            else if (AreStringsEqual(key, ResourceStrings.StringTable.lCt3WjtfUFd(477806)))
             {
                 List<GcgkItem> items = new List<GcgkItem>();
-                string[] entries = (string[])UZTCFG7U9NeKsefMhi1K(fDNBMA7UyEckNR5WK82u(a), new char[] { ',' });
+                string[] entries = (string[])SplitString(GetCfgItemItems(a), new char[] { ',' });
                 for (int index = 0; index < entries.Length; index++)
                 {
                     string entry = entries[index];
                     // Entries that the check flags are skipped, so a list such as "A:B,,C:D" still
                     // gives two items and not a failure on the empty middle entry.
-                    if (Nks1Wd7UiB6lnrQPLMtL(entry))
+                    if (IsStringNullOrEmpty(entry))
                     {
                         continue;
                     }
@@ -87,10 +87,10 @@ namespace GridEditing
                     // through the other, so "A:B" gives an item built from "A" and "B". An entry
                     // with no colon yields a one-element array, and reading parts[1] then throws
                     // IndexOutOfRangeException. Any text after a second colon is dropped.
-                    string[] parts = (string[])UZTCFG7U9NeKsefMhi1K(entry, new char[] { ':' });
+                    string[] parts = (string[])SplitString(entry, new char[] { ':' });
                     GcgkItem item = new GcgkItem();
-                    io8QoV7UX7kXLIotbOqq(item, parts[0]);
-                    K1DhKY7UB6kSmvcCNL05(item, parts[1]);
+                    SetKeyValueCode(item, parts[0]);
+                    SetKeyValueValue(item, parts[1]);
                     items.Add(item);
                 }
                 BindComboData(cmbFormat, items);
@@ -99,17 +99,17 @@ namespace GridEditing
                 // the value member and not against the whole item.
                 SetDisplayMember(cmbFormat, ResourceStrings.StringTable.lCt3WjtfUFd(167502));
                 SetValueMember(cmbFormat, ResourceStrings.StringTable.lCt3WjtfUFd(4478));
-                l89P3q70cWxhjutpT1ir(cmbFormat, GetConfigValue(GetConfigRw(), key));
+                SetListSelectedValue(cmbFormat, GetConfigValue(GetConfigRw(), key));
             }
-            else if (jIpluK70bAPbHTUcG38q(key, ResourceStrings.StringTable.lCt3WjtfUFd(500412)))
+            else if (AreStringsEqual(key, ResourceStrings.StringTable.lCt3WjtfUFd(500412)))
             {
-                BindComboData(cmbPrimary, UZTCFG7U9NeKsefMhi1K(fDNBMA7UyEckNR5WK82u(a), new char[] { ',' }));
-                l89P3q70cWxhjutpT1ir(cmbPrimary, GetConfigValue(GetConfigRw(), key));
+                BindComboData(cmbPrimary, SplitString(GetCfgItemItems(a), new char[] { ',' }));
+                SetListSelectedValue(cmbPrimary, GetConfigValue(GetConfigRw(), key));
             }
-            else if (jIpluK70bAPbHTUcG38q(key, ResourceStrings.StringTable.lCt3WjtfUFd(500300)))
+            else if (AreStringsEqual(key, ResourceStrings.StringTable.lCt3WjtfUFd(500300)))
             {
-                BindComboData(kmOojrmot8f, UZTCFG7U9NeKsefMhi1K(fDNBMA7UyEckNR5WK82u(a), new char[] { ',' }));
-                l89P3q70cWxhjutpT1ir(kmOojrmot8f, GetConfigValue(GetConfigRw(), key));
+                BindComboData(cmbXmFgf, SplitString(GetCfgItemItems(a), new char[] { ',' }));
+                SetListSelectedValue(cmbXmFgf, GetConfigValue(GetConfigRw(), key));
             }
         }
 

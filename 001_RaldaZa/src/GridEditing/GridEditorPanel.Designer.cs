@@ -16,50 +16,50 @@ namespace GridEditing
 {
     internal partial class GridEditorPanel : UserControl
     {
-        private object editorComboBox;
-        private object documentWorkspace;
-        private object printSetup;
+        private System.Windows.Forms.ComboBox editorComboBox;
+        private RaldaZa.QD2013.IDocumentWorkspace documentWorkspace;
+        private RaldaZa.QD2013.Report.GenerateData.PrintSetup printSetup;
         private object components;
-        private object mainPanel;
+        private System.Windows.Forms.GroupBox mainPanel;
         private object unusedValueA;
-        private object titleValue;
-        private object leftMarginValue;
-        private object rightMarginValue;
-        private object topMarginValue;
-        private object catalogTextSource;
-        private object catalogHolder;
-        private object bottomMarginValue;
-        private object landscapeFlag;
-        private object paperFlag;
+        private System.Windows.Forms.GroupBox titleValue;
+        private System.Windows.Forms.Panel leftMarginValue;
+        private System.Windows.Forms.Panel rightMarginValue;
+        private System.Windows.Forms.GroupBox topMarginValue;
+        private System.Windows.Forms.NumericUpDown catalogTextSource;
+        private System.Windows.Forms.ComboBox catalogHolder;
+        private System.Windows.Forms.Label bottomMarginValue;
+        private System.Windows.Forms.CheckBox landscapeFlag;
+        private System.Windows.Forms.CheckBox paperFlag;
         private object unusedValueB;
-        private object collateFlag;
-        private object cmbPrimary;
-        private object cmbSecondary;
-        private object footerSource;
-        private object headerTextLine;
-        private object txtTitle;
-        private object cmbTemplate;
-        private object cmbFormat;
-        private object footerFontSource;
-        private object cmbUnit;
-        private object printerNameFlag;
-        private object pageRangeSource;
-        private object pageRangeText;
-        private object scaleValue;
-        private object previewFlag;
-        private object duplexSource;
-        private object colorFlag;
-        private object marginSource;
-        private object zoomSource;
-        private object printerSource;
-        private object sheetSource;
-        private object dataGrid;
+        private System.Windows.Forms.Panel collateFlag;
+        private System.Windows.Forms.ComboBox cmbPrimary;
+        private System.Windows.Forms.ComboBox cmbSecondary;
+        private System.Windows.Forms.CheckBox footerSource;
+        private System.Windows.Forms.CheckBox headerTextLine;
+        private System.Windows.Forms.ComboBox txtTitle;
+        private System.Windows.Forms.ComboBox cmbTemplate;
+        private System.Windows.Forms.ComboBox cmbFormat;
+        private System.Windows.Forms.CheckBox footerFontSource;
+        private System.Windows.Forms.ComboBox cmbUnit;
+        private System.Windows.Forms.Panel printerNameFlag;
+        private System.Windows.Forms.CheckBox pageRangeSource;
+        private System.Windows.Forms.CheckBox pageRangeText;
+        private System.Windows.Forms.CheckBox scaleValue;
+        private System.Windows.Forms.CheckBox previewFlag;
+        private System.Windows.Forms.CheckBox duplexSource;
+        private System.Windows.Forms.CheckBox colorFlag;
+        private System.Windows.Forms.CheckBox marginSource;
+        private System.Windows.Forms.CheckBox zoomSource;
+        private System.Windows.Forms.CheckBox printerSource;
+        private System.Windows.Forms.CheckBox sheetSource;
+        private System.Windows.Forms.DataGridView dataGrid;
         private object unusedValueF;
-        private object unusedValueC;
-        private object unusedValueD;
-        private object unusedValueE;
-        private object cmbXmFgf;
-        private object headerFlag;
+        private System.Windows.Forms.Label unusedValueC;
+        private System.Windows.Forms.DataGridViewTextBoxColumn unusedValueD;
+        private System.Windows.Forms.DataGridViewComboBoxColumn unusedValueE;
+        private System.Windows.Forms.ComboBox cmbXmFgf = new System.Windows.Forms.ComboBox();
+        private System.Windows.Forms.CheckBox headerFlag;
 
         public GridEditorPanel()
         {
@@ -116,9 +116,9 @@ namespace GridEditing
                 SetXmFgfText(this.printSetup, Convert.ToString(GetListSelectedValue(this.cmbXmFgf)));
                 SetCllbValueText(this.printSetup, Convert.ToString(GetListSelectedValue(this.cmbFormat)));
                 SetClpxzdText(this.printSetup, Convert.ToString(GetListSelectedValue(this.cmbSecondary)));
-                SetPrimaryText(this.printSetup, Convert.ToString(GetListSelectedValue(this.cmbPrimary)));
+                SetClpxText(this.printSetup, Convert.ToString(GetListSelectedValue(this.cmbPrimary)));
                 SetIskxqdslFlag(this.printSetup, GetCheckBoxChecked(this.pageRangeSource));
-                SetScaleFlag(this.printSetup, GetCheckBoxChecked(this.scaleValue));
+                SetIskxdeslFlag(this.printSetup, GetCheckBoxChecked(this.scaleValue));
                 SetIskxclslFlag(this.printSetup, GetCheckBoxChecked(this.duplexSource));
                 SetIskxsbslFlag(this.printSetup, GetCheckBoxChecked(this.marginSource));
                 SetIskxzjhzFlag(this.printSetup, GetCheckBoxChecked(this.printerSource));
@@ -325,7 +325,7 @@ namespace GridEditing
 
         private void ProcessConfigGroups()
         {
-            ExtensionMethod.ForEach<CfgItem>(((ConfigRw)GetConfigRw()).GetGoupItems(CfgFilterType.All)[ResourceStrings.StringTable.lCt3WjtfUFd(499272)], new Action<CfgItem>(LoadConfigItem));
+            ForEachExtension.ForEach<CfgItem>(((ConfigRw)GetConfigRw()).GetGoupItems(CfgFilterType.All)[ResourceStrings.StringTable.lCt3WjtfUFd(499272)], new Action<CfgItem>(LoadConfigItem));
         }
 
         private void OnHelpLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -3,7 +3,7 @@ namespace RaldaZa.QD2013.Report.GenerateData
     /// <summary>
     /// 报表打印设置
     /// </summary>
-    public class PrintSetup
+    public partial class PrintSetup
     {
         /// <summary>起始页码</summary>
         public string BeginPageNum { get; set; }
