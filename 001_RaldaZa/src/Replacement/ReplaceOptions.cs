@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ReplaceRules;
+using TextReplacement;
 
 namespace Replacement
 {
