@@ -34,6 +34,7 @@ namespace RaldaZa.QD2013.Tests
         static BillQuantityForm OpenBill(DocumentWorkspace ws, GcCatalog catalog)
         {
             ws.ActiveCatalog = catalog;
+            BillScreenTests.ShowBillPage(ws);
             var view = Assert.IsType<BillQuantityForm>(ws.ActiveExpansionView);
             Application.DoEvents();
             return view;

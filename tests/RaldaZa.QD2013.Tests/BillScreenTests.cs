@@ -29,7 +29,7 @@ namespace RaldaZa.QD2013.Tests
         }
 
         // The unit project's pages are made when it is chosen; the user then picks the 分部分项 tab.
-        static void ShowBillPage(DocumentWorkspace ws)
+        internal static void ShowBillPage(DocumentWorkspace ws)
         {
             ws.TcExpansions.SelectedTabPage = ws.TcExpansions.TabPages.Single(p => p.Name == "分部分项");
         }
