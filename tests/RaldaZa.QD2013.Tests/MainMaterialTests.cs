@@ -69,7 +69,9 @@ namespace RaldaZa.QD2013.Tests
                 var tree = view.treeListCbrClHz;
                 tree.FocusedNode = null;
                 tree.FocusedNode = tree.Nodes[0];
-                // the window lists the unit projects under the chosen catalog
+                // the window lists the unit projects under the chosen catalog, each as "section:unit"
+                ((GcCatalog)dw.Parent).Name = "S";
+                dw.Name = "U";
                 ws.ActiveCatalog = dw.Parent as GcCatalog;
                 Assert.True(Run(ws, "材料汇总.材料汇总界面单击跟踪材料"));
                 var window = Application.OpenForms.OfType<显示对应子目>().Single();
