@@ -6,6 +6,7 @@ using RaldaZa.QD2013;
 using RaldaZa.QD2013.Actions;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.WorkSpace.Forms;
+using RaldaZa.Framework;
 using RaldaZa.Framework.Extension;
 using VELMENEX.RaldaZa.Framework.Common;
 using ResourceStrings;

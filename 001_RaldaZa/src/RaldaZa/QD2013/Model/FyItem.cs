@@ -74,7 +74,9 @@ namespace RaldaZa.QD2013.Model
 
         public bool Expanded { get; set; }
 
-        public XmValueStoreInfo KZJ { get; set; }
+        private XmValueStoreInfo _kzj;
+
+        public XmValueStoreInfo KZJ { get => Owned(ref _kzj); set => _kzj = value; }
 
         public XmValueStoreInfo SQ { get; set; }
 

@@ -122,7 +122,7 @@ namespace RaldaZa.QD2013.PrjCalc
                         // For this region and major version, the price derived above is replaced
                         // by one recalculated from the item's fee table. This applies only to
                         // sub-item and measure lists.
-                        if (AppSetting.IsYunNanSheng() && (AppSetting.MajorVersionTag == 0xa))
+                        if (AppSetting.IsYunNanSheng() && (AppSetting.MajorVersionTag == "10"))
                         {
                             if ((listType == XmListType.Fbfx) || (listType == XmListType.Cs))
                             {

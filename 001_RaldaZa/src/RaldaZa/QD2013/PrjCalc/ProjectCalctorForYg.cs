@@ -4,6 +4,7 @@ using RaldaZa.QD2013.QDBusiness.计算.扩展.计算;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using RaldaZa.QD2013.QDCommon;
 
 namespace RaldaZa.QD2013.PrjCalc
 {
@@ -54,8 +55,8 @@ namespace RaldaZa.QD2013.PrjCalc
 
             m_parentInfo = NewCalcInfoStack();
 
-            m_LeafStackFy = NewCalcInfoStack(HlItem.Count);
-            m_LeafStackGc = NewCalcInfoStack(HlItem.Count);
+            m_LeafStackFy = NewCalcInfoStack(AppSetting.CurPeriodCount);
+            m_LeafStackGc = NewCalcInfoStack(AppSetting.CurPeriodCount);
 
             // KeepInfo is on by default. ForceCalc and KeepConstInfo start off.
             KeepInfo = true;
@@ -155,12 +156,12 @@ namespace RaldaZa.QD2013.PrjCalc
         }
         private void clearProjectCalcInfo()
         {
-            // One stack per HlItem entry is kept. The lists are rebuilt whenever HlItem.Count no
-            // longer matches, so indexes by HlItem position stay valid.
-            if (m_LeafStackGc == null || m_LeafStackGc.Count != HlItem.Count)
-                m_LeafStackGc = NewCalcInfoStack(HlItem.Count);
-            if (m_LeafStackFy == null || m_LeafStackFy.Count != HlItem.Count)
-                m_LeafStackFy = NewCalcInfoStack(HlItem.Count);
+            // One stack per period is kept. The lists are rebuilt whenever the period count no
+            // longer matches, so indexes by period stay valid.
+            if (m_LeafStackGc == null || m_LeafStackGc.Count != AppSetting.CurPeriodCount)
+                m_LeafStackGc = NewCalcInfoStack(AppSetting.CurPeriodCount);
+            if (m_LeafStackFy == null || m_LeafStackFy.Count != AppSetting.CurPeriodCount)
+                m_LeafStackFy = NewCalcInfoStack(AppSetting.CurPeriodCount);
         }
 
         /// <summary>
@@ -188,7 +189,7 @@ namespace RaldaZa.QD2013.PrjCalc
                         if (m_doc.IsLoading)
                             return;
 
-                        // Order matters here. The leaf stacks are first resized to HlItem.Count,
+                        // Order matters here. The leaf stacks are first resized to AppSetting.CurPeriodCount,
                         // then the parent and leaf stacks are emptied, and only then is the parent
                         // info rebuilt from the document before the fees are updated.
                         clearProjectCalcInfo();
@@ -265,7 +266,7 @@ namespace RaldaZa.QD2013.PrjCalc
                 }
                 catch (Exception e)
                 {
-                    LogUtils.LogError(e.Message);
+                    LogHelper.LogError(e.Message);
                 }
                 finally
                 {

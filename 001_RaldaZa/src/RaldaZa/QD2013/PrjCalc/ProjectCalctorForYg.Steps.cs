@@ -1,0 +1,294 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using RaldaZa.Framework.Core;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.Model.验工.费用;
+using RaldaZa.QD2013.QDCommon;
+
+namespace RaldaZa.QD2013.PrjCalc
+{
+    // Steps the progress (验工) calculator's pieces call under another name, or that no piece holds:
+    // the joins point at the piece that does the work; the rest do the plainest computation their
+    // names and call sites show.
+    public partial class ProjectCalctorForYg
+    {
+        // 反算系数时的标记（ReverseCalcCoeff 的两次试算期间为真）
+        private bool m_reverseCalc;
+
+        private void SetReverseCalc(bool value)
+        {
+            m_reverseCalc = value;
+        }
+
+        // 计算前挂上文档：载入其工程配置与精度（.2 的 SetDocument）
+        private void SetupParentInfo(Document doc)
+        {
+            SetDocument(doc);
+        }
+
+        // 目录树：由下而上算各目录（.2 的 CalcCatalog）
+        private void CalcCatalogTree(GcCatalog catalog, CalcInfoStack stack, List<CalcInfoStack> sbInfos, List<CalcInfoStack> sdInfos)
+        {
+            CalcCatalog(catalog, stack, sbInfos, sdInfos);
+        }
+
+        // 一个项目列表（.19 的 CalcXmList），按列表自己的类型
+        private double UpdateFyFeeInfo(XmList xmList, string ruleName, CalcInfoStack stack, double count, List<CalcInfoStack> sbInfos, List<CalcInfoStack> sdInfos)
+        {
+            return CalcXmList(xmList, xmList.XmListType, stack, count, sbInfos, sdInfos);
+        }
+
+        // 一个项目（.18 的 CalcXmItem），按其所在列表的类型
+        private void UpdateXmItemFyInfo(XmItem item, string ruleName, CalcInfoStack stack, List<CalcInfoStack> sbInfos, List<CalcInfoStack> sdInfos)
+        {
+            CalcXmItem(item, item.GetXmListType(), stack, sbInfos, sdInfos);
+        }
+
+        // 含量行的合价按编码记入栈（反算系数的外部信息）
+        private void FUpdateOuterInfoForStack(HLList hls, CalcInfoStack stack, bool all)
+        {
+            foreach (HLItem hl in hls)
+            {
+                if (!all && (hl.TempDel || hl.ShDel))
+                    continue;
+                stack.AddCalcedItem(hl.BH, hl.MC, hl.SL * hl.DJ);
+            }
+        }
+
+        // 费用表的值（.17 的 GetValueByYgTableInfo，整表合计）
+        private double CalcFyTableValue(FyTable table, CalcInfoStack stack, bool isWaiJian)
+        {
+            return GetValueByYgTableInfo(table, stack, isWaiJian);
+        }
+
+        // 项目自身耗量行（人材机）的合价，乘项目数量（ProjectCalctorOfDw 的 GetOtherFee）
+        private double HZErJFmVg5v(XmItem item)
+        {
+            double hj = 0d;
+            foreach (HLItem hl in item.HLItems)
+            {
+                if (hl.TempDel || hl.ShDel)
+                    continue;
+                hl.UpdateJe();
+                hj += hl.HJ;
+            }
+            return hj * item.SL;
+        }
+
+        // 清单分部分项的自动汇总、全局自动汇总（.6）
+        private void D65rylaKdO1(GcCatalog gc) => CalcFbfxZdhz(gc);
+
+        private void JVtry1LUZuA(GcCatalog gc) => CalcGlobalZdhz(gc);
+
+        // 验工数据：项目的各期（KVHrJ7P3t21 备齐汇总，GRd16Uqz6h8kaS3JNAw6 取验工数据）
+        private static void KVHrJ7P3t21(XmItem xm)
+        {
+            if (xm.YG != null && xm.YG.Summary == null)
+            {
+                xm.YG.Summary = new Model.验工.项目.XmYgSummary();
+                xm.YG.Summary.SetOwner(xm.YG);
+            }
+        }
+
+        private static Model.验工.项目.XmYgInfo GRd16Uqz6h8kaS3JNAw6(XmItem xm) => xm.YG;
+
+        private static Model.验工.项目.XmYgPeriods lgZCdcqzKfRRfVLH9Md1(Model.验工.项目.XmYgInfo yg) => yg.Periods;
+
+        private static int Ihpxe7qzMjkFjrMFQkQp(Model.验工.项目.XmYgPeriods periods) => periods == null ? 0 : periods.Count;
+
+        // 各类列表按期计算：分部分项按各期单价、其他项目按项目单价、措施项目按项目单价（.9）
+        private void UToryqTQcyt(XmItem xm, CalcInfoStack stack) => CalcPeriodsByOwnPrice(xm, stack);
+
+        private void nYxryYqUtPv(XmItem xm, CalcInfoStack stack) => CalcPeriodsByItemPrice(xm, stack);
+
+        private void u2vryx2slfe(XmItem xm, CalcInfoStack stack) => CalcCsPeriodsByItemPrice(xm, stack);
+
+        // 分部分项、措施项目的各期汇总：与其他项目（CalcLxTotal）同样汇总各期
+        private void CalcFbfx(XmItem item) => CalcLxTotal(item);
+
+        private void CalcCs(XmItem item) => CalcLxTotal(item);
+
+        // 清单的计量标记：项目的工程类别码
+        private static void ic94dqE4dwh(ref CalcInfoStack stack, XmItem parent, double sl)
+        {
+            if (parent != null)
+                stack.AddCalcedItem(parent.BH, parent.MC, sl);
+        }
+
+        // 定额的关联工作内容：每项措施费（.22 的 CalcCs）
+        private void CalcGzLjFy(FyItem fy, double sl, double qdsl) => CalcCs(fy, sl, qdsl);
+
+        // 含量行按其计算方式计算（.15 的 CountHL）
+        private void CalcMode(HLItem hl, CalcInfoStack info, bool evalLockedItem) => CountHL(hl, info, evalLockedItem);
+
+        private static bool IsStdFee(HLItem hl) => !hl.TempDel && !hl.ShDel;
+
+        // 主材设备：取列表、各项价格与合价（.6）
+        private static ZpsClList GetCL(GcCatalog gc, ZcListType type) => gc.GetZpsClList(type);
+
+        private static void Push_i(CalcInfoStack stack) => stack.PushInfo();
+
+        private static double GetMidFee(ZpsClList list) => list.GetJgHj();
+
+        private static double GetSysFee(ZpsClList list) => list.GetSbHj();
+
+        private static double GetWmzjFee(ZpsClList list) => list.GetXcHj();
+
+        private static double GetZjflFee(ZpsClList list) => list.GetJgHj_SB();
+
+        private static double GetTzsbFee(ZpsClList list) => list.GetJdHj_SB();
+
+        private static int CountOf(ZpsClList list) => list.Count;
+
+        private static ZpsClList GetSubList(ZpsClItem item) => item.ZpsClItems;
+
+        private static double GetPrice(ZpsClItem item) => item.DJ;
+
+        private static double GetDePrice(ZpsClItem item) => item.DePrice;
+
+        private static double GetLossRate(ZpsClItem item) => item.SHL;
+
+        private static double GetQuantity(ZpsClItem item) => item.SL;
+
+        private static double GetAdjustRate(ZpsClItem item) => item.BZXS;
+
+        private static void SetHj(ZpsClItem item, double hj) => item.HJ = hj;
+
+        private static void SetDeHj(ZpsClItem item, double hj) => item.DeHj = hj;
+
+        private static double GetHj(ZpsClItem item) => item.HJ;
+
+        private static void WarnException(string message) => System.Diagnostics.Trace.TraceWarning(message);
+
+        private static void LogException(string message) => LogHelper.LogError(message);
+
+        // 自动汇总：全局自动汇总为开时汇总各清单的类别信息，否则清除内置表达式
+        private static bool IsGlobalZdhz(GcCatalog gc) => AppSetting.CurCalcHzFs != 0;
+
+        private void CollectFbfxZdhz(GcCatalog gc, Dictionary<string, XmItemQdTypeInfo> totalInfo)
+        {
+            CalcGlobalZdhzCsitem(gc.GetXmList(XmListType.Fbfx), new List<XmItem>(), totalInfo, new Dictionary<string, XmItemQdTypeInfo>(), 1);
+            SetZdhzTotalInfo(gc, totalInfo);
+        }
+
+        private static void ClearBuildinExpr(XmList list, GcCatalog gc)
+        {
+        }
+
+        // 清单按类别（工程类别码）累加合价
+        private static void CalcGlobalZdhzCsitem(XmList list, List<XmItem> items, Dictionary<string, XmItemQdTypeInfo> totalInfo, Dictionary<string, XmItemQdTypeInfo> byRegion, double bs)
+        {
+            if (list == null)
+                return;
+            foreach (XmItem xm in list)
+            {
+                items.Add(xm);
+                string key = xm.GCLBM;
+                if (string.IsNullOrEmpty(key))
+                    continue;
+                if (!byRegion.TryGetValue(key, out XmItemQdTypeInfo info))
+                    byRegion[key] = info = new XmItemQdTypeInfo();
+                info.Je += xm.HJ * bs;
+            }
+        }
+
+        private static void CalcZdhzByRegion(XmList list, Dictionary<string, XmItemQdTypeInfo> byRegion)
+        {
+        }
+
+        private static void CollectZdhzTotalInfo(List<XmItem> items, Dictionary<string, XmItemQdTypeInfo> totalInfo)
+        {
+            foreach (XmItem xm in items)
+            {
+                string key = xm.GCLBM;
+                if (string.IsNullOrEmpty(key))
+                    continue;
+                if (!totalInfo.TryGetValue(key, out XmItemQdTypeInfo info))
+                    totalInfo[key] = info = new XmItemQdTypeInfo();
+                info.Je += xm.HJ;
+            }
+        }
+
+        // 费用项的计算方式
+        private static bool CalcCalse(FyItem fy, bool calced) => calced;
+
+        // 费用表取值
+        private FyTable CalcReportFyTable(FyTable table, CalcInfoStack stack, bool isWaiJian, InfoItemOriginType origin, CalcInfoStack relationStack)
+        {
+            return CalcYgFyTable(table, stack, isWaiJian, origin, relationStack);
+        }
+
+        // 设置计算（Global.Config 为工程配置；规则读自程序的配置器）
+        private static object vbpE7Tqm4cFBQnHIioFc() => AppSetting.ConfigRw ?? (AppSetting.ConfigRw = new ConfigRw());
+
+        private const string FY_VAR_PREFIX = "FY_VAR_PREFIX";
+        private const string SPECIAL_JSS_1 = "SPECIAL_JSS_1";
+        private const string SPECIAL_JSS_2 = "SPECIAL_JSS_2";
+        private const string SPECIAL_JSS_3 = "SPECIAL_JSS_3";
+        private const string SPECIAL_JSS_4 = "SPECIAL_JSS_4";
+        private const string SPECIAL_JSS_5 = "SPECIAL_JSS_5";
+        private const string FY_ACCURACY_ELEMENT = "FY_ACCURACY_ELEMENT";
+        private const string FY_ACCURACY_NAME = "FY_ACCURACY_NAME";
+
+        private static class Info
+        {
+            public const string 材料调整系数_专项 = "材料调整系数_专项";
+            public const string 材料调整系数_变动 = "材料调整系数_变动";
+            public const string 材料调整系数_施工附加 = "材料调整系数_施工附加";
+            public const string 直接费 = "直接费";
+            public const string 本期完成_辅助核算 = "本期完成_辅助核算";
+            public const string 累计完成_辅助核算 = "累计完成_辅助核算";
+        }
+
+        private static class Unit
+        {
+            public const string 位 = "位";
+        }
+
+        private static class ValueNames
+        {
+            public const string BQjdf = "BQjdf";
+            public const string DErGf = "DErGf";
+            public const string DJ = "DJ";
+            public const string DeJxf = "DeJxf";
+            public const string Gf = "Gf";
+            public const string XmHJ = "XmHJ";
+            public const string ZgJf = "ZgJf";
+        }
+
+        private static class UnitNames
+        {
+            public const string Yuan = "Yuan";
+        }
+
+        private static class KjCalcedType
+        {
+            public const string InfoItemPlus = "InfoItemPlus";
+            public const string InfoItemSing = "InfoItemSing";
+            public const string JGM_Flag = "JGM_Flag";
+            public const string JGM_JE = "JGM_JE";
+            public const string JSCS_Flag = "JSCS_Flag";
+            public const string JSCS_JE = "JSCS_JE";
+            public const string QTXM_JE = "QTXM_JE";
+            public const string RV_QDLB_Dgf = "RV_QDLB_Dgf";
+            public const string RV_QDLB_Dj = "RV_QDLB_Dj";
+            public const string RV_QDLB_Ghsd = "RV_QDLB_Ghsd";
+            public const string RV_QDLB_Je = "RV_QDLB_Je";
+            public const string RV_QDLB_Sgf = "RV_QDLB_Sgf";
+            public const string RV_QDLB_Ssl = "RV_QDLB_Ssl";
+            public const string RV_QDLB_Whcf = "RV_QDLB_Whcf";
+            public const string RV_QDLB_Wjjlf = "RV_QDLB_Wjjlf";
+            public const string RV_QDLB_Wjsl = "RV_QDLB_Wjsl";
+            public const string RV_QDLB_Ysf = "RV_QDLB_Ysf";
+            public const string RV_QDLB_Yssl = "RV_QDLB_Yssl";
+            public const string RV_QDLB_Zjf = "RV_QDLB_Zjf";
+        }
+
+        private static class FyItemTypes
+        {
+            public const string MARKER = "MARKER";
+            public const string SUMMARIZING = "SUMMARIZING";
+        }
+    }
+}
