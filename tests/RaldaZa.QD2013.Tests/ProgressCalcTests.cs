@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.QDCommon;
 using Xunit;
 
 namespace RaldaZa.QD2013.Tests
@@ -11,6 +12,109 @@ namespace RaldaZa.QD2013.Tests
     // program creates it.
     public class ProgressCalcTests
     {
+        // The period figures round as written (through decimal), midpoints away from zero:
+        // quantities to three places, amounts to two (the default precision rule).
+        static double R(double v, int places) => (double)Math.Round(Convert.ToDecimal(v), places, MidpointRounding.AwayFromZero);
+
+        static XmItem Bill(Dwgc dw, string bh, double sl, double deSl, double lineSl, double lineDj, out XmItem de)
+        {
+            var qd = dw.XmItems.NewItem();
+            qd.XmType = XmElementType.Qdx;
+            qd.BH = bh;
+            qd.SL = sl;
+            de = qd.NewItem();
+            de.XmType = XmElementType.Dex;
+            de.BH = bh + "-1";
+            de.SL = deSl;
+            var hl = de.HLItems.NewItem();
+            hl.BH = "C" + bh;
+            hl.LB = "材料";
+            hl.SL = lineSl;
+            hl.DJ = lineDj;
+            return qd;
+        }
+
+        // A progress document: one unit project (with its fee tables) holding two bill items, each
+        // with one quota item and one material line, and two valuation periods.
+        static Document ProgressProject(out Dwgc dw, out XmItem qd1, out XmItem de1, out XmItem qd2, out XmItem de2)
+        {
+            var doc = new Document { Name = "P", DocumentType = DocumentType.dtYanGong };
+            dw = (Dwgc)doc.NewItem().NewItem();
+            foreach (var type in new[] { FyTableType.FyCs, FyTableType.FyQt, FyTableType.FyQtFy, FyTableType.FyZjhz })
+                dw.FyTables.Add(new FyTable { FyType = type });
+            qd1 = Bill(dw, "010101001001", 12.5, 1.2, 1.02, 47.3, out de1);
+            qd2 = Bill(dw, "010101002001", 3, 0.75, 2.5, 13.07, out de2);
+            doc.OnAfterNewDocument();
+            doc.PeriosdTable.NewItem();
+            doc.PeriosdTable.NewItem();
+            doc.AddElementPeriod(1);
+            return doc;
+        }
+
+        static void Period(XmItem qd, int i, double sbSl, double sbDj, double sdSl, double sdDj)
+        {
+            var p = qd.YG.Periods[i];
+            p.Sb_Sl = sbSl;
+            p.Sb_Dj = sbDj;
+            p.Sd_Sl = sdSl;
+            p.Sd_Dj = sdDj;
+        }
+
+        [Fact]
+        public void ProgressDocument_TwoPeriodsRecalculated_GivesEachPeriodsQuantitiesAndAmounts()
+        {
+            int count = AppSetting.CurPeriodCount;
+            try
+            {
+                AppSetting.CurPeriodCount = 2;
+                var doc = ProgressProject(out var dw, out var qd1, out var de1, out var qd2, out var de2);
+                Period(qd1, 0, 5.12345, 60.89, 5.0004, 60.5);
+                Period(qd1, 1, 7.4, 60.89, 7.38888, 60.5);
+                Period(qd2, 0, 1.0006, 24.51, 0.9994, 24.5);
+                Period(qd2, 1, 2, 24.51, 1.5, 24.5);
+                using (var ws = CommandJobTests.Open(doc))
+                {
+                    ws.Calcer.CalcProject(true);
+                }
+
+                // Each period's quantity is rounded to three places and its amount is the period's
+                // own unit price times that quantity, rounded to two.
+                void Check(XmItem qd, int i, double sbSl, double sbDj, double sdSl, double sdDj)
+                {
+                    var p = qd.YG.Periods[i];
+                    Assert.Equal(new[] { R(sbSl, 3), R(sbDj * R(sbSl, 3), 2), R(sdSl, 3), R(sdDj * R(sdSl, 3), 2) },
+                        new[] { p.Sb_Sl, p.Sb_Hj, p.Sd_Sl, p.Sd_Hj });
+                }
+                Check(qd1, 0, 5.12345, 60.89, 5.0004, 60.5);
+                Check(qd1, 1, 7.4, 60.89, 7.38888, 60.5);
+                Check(qd2, 0, 1.0006, 24.51, 0.9994, 24.5);
+                Check(qd2, 1, 2, 24.51, 1.5, 24.5);
+                // The bill's summary holds the approved quantities and amounts of all periods.
+                Assert.Equal(qd1.YG.Periods.Sum(p => p.Sd_Sl), qd1.YG.Summary.Wc_Sl, 9);
+                Assert.Equal(qd1.YG.Periods.Sum(p => p.Sd_Hj), qd1.YG.Summary.Wc_Hj, 9);
+                // The unit project's periods hold the sums of its bill items' period amounts.
+                for (int i = 0; i < 2; i++)
+                {
+                    Assert.Equal(qd1.YG.Periods[i].Sb_Hj + qd2.YG.Periods[i].Sb_Hj, dw.YG.Periods[i].HT_SBJE, 9);
+                    Assert.Equal(qd1.YG.Periods[i].Sd_Hj + qd2.YG.Periods[i].Sd_Hj, dw.YG.Periods[i].HT_SDJE, 9);
+                }
+                // The whole-contract prices follow the unit-price rule: a quota item's price is its
+                // line's consumption times price, a bill item's price the total of its quota item.
+                double de1Dj = Math.Round(1.02 * 47.3, 2), de1Hj = Math.Round(de1Dj * de1.SL, 2);
+                double qd1Dj = Math.Round(de1Hj, 2), qd1Hj = Math.Round(qd1Dj * qd1.SL, 2);
+                double de2Dj = Math.Round(2.5 * 13.07, 2), de2Hj = Math.Round(de2Dj * de2.SL, 2);
+                double qd2Dj = Math.Round(de2Hj, 2), qd2Hj = Math.Round(qd2Dj * qd2.SL, 2);
+                Assert.Equal(new[] { de1Dj, de1Hj, qd1Dj, qd1Hj }, new[] { de1.DJ, de1.HJ, qd1.DJ, qd1.HJ });
+                Assert.Equal(new[] { de2Dj, de2Hj, qd2Dj, qd2Hj }, new[] { de2.DJ, de2.HJ, qd2.DJ, qd2.HJ });
+                Assert.Equal(qd1Hj + qd2Hj, dw.JE, 9);
+                Assert.True(dw.Calced);
+            }
+            finally
+            {
+                AppSetting.CurPeriodCount = count;
+            }
+        }
+
         // Runs a command whose dialogs come one after another: each modal dialog goes to the next
         // answer, which closes it; a dialog beyond the answers fails the test.
         static bool RunAll(DocumentWorkspace ws, string cmd, params Action<Form>[] answers)

@@ -16,12 +16,7 @@ namespace PriceAdjustment
             var root = (GcCatalog)workspace.Document;
             if (root == null)
                 return null;
-            root.ForEachXmItems(xm =>
-            {
-                xm.KZJ.SL = xm.SL;
-                xm.KZJ.DJ = xm.DJ;
-                xm.KZJ.HJ = xm.HJ;
-            }, true, true);
+            root.GenerateStoreInfo(StoreElementType.Kzj);
             root.ForEachFyItems(fy => fy.KZJ.HJ = fy.HJ, true, true);
             root.ForEachCatalogs<GcCatalog>(c => c.IsKZJ = true, true, true);
             IsToKZJ = true;

@@ -14,6 +14,7 @@ namespace RaldaZa.QD2013
     {
         private readonly IDocumentWorkspace workspace;
         private readonly ProjectCalctorOfDw calctor;
+        private ProjectCalctorForYg ygCalctor;
 
         public ProjectCalcer(IDocumentWorkspace workspace)
         {
@@ -25,6 +26,17 @@ namespace RaldaZa.QD2013
         public IProjectCalctorHelper Helper => calctor;
 
         private Document Document => workspace.Document;
+
+        //验工（进度）文档由验工计算器计算各期
+        private ProjectCalctorForYg YgCalctor
+        {
+            get
+            {
+                if (Document == null || Document.DocumentType != DocumentType.dtYanGong)
+                    return null;
+                return ygCalctor ?? (ygCalctor = new ProjectCalctorForYg(new PrjectRule(), new HlTotalRuleTable()));
+            }
+        }
 
         public void Calc(CalcType type, bool force)
         {
@@ -38,6 +50,11 @@ namespace RaldaZa.QD2013
             if (Document == null)
                 return;
             Global.CurDocument = Document;
+            if (YgCalctor != null)
+            {
+                YgCalctor.Calc((Element)Document, force);
+                return;
+            }
             calctor.Calc((Element)Document, force);
             CalcCatalog(Document, false);
         }
@@ -55,6 +72,11 @@ namespace RaldaZa.QD2013
         private void CalcCatalog(GcCatalog catalog, bool force)
         {
             Global.CurDocument = Document;
+            if (YgCalctor != null)
+            {
+                YgCalctor.Calc((Element)catalog, force);
+                return;
+            }
             bool old = calctor.ForceCalc;
             try
             {
@@ -82,7 +104,10 @@ namespace RaldaZa.QD2013
         public void CalcElement(Element element, bool force)
         {
             Global.CurDocument = Document;
-            calctor.Calc(element, force);
+            if (YgCalctor != null)
+                YgCalctor.Calc(element, force);
+            else
+                calctor.Calc(element, force);
         }
 
         //当前目录的各项目列表
@@ -92,7 +117,12 @@ namespace RaldaZa.QD2013
             if (catalog == null)
                 return;
             foreach (XmList list in catalog.XmLists)
-                calctor.Calc(list, false);
+            {
+                if (YgCalctor != null)
+                    YgCalctor.Calc(list, false);
+                else
+                    calctor.Calc(list, false);
+            }
         }
 
         public double CalcExp(string expression)
@@ -110,7 +140,7 @@ namespace RaldaZa.QD2013
 
         public FyTable CalcZhdjByXmItem(XmItem xmItem)
         {
-            return calctor.CalcZhdjByXmItem(xmItem);
+            return YgCalctor != null ? YgCalctor.CalcZhdjByXmItem(xmItem) : calctor.CalcZhdjByXmItem(xmItem);
         }
     }
 }

@@ -8,8 +8,10 @@ namespace RaldaZa.QD2013.Model
     public partial class XmList
     {
         // 各期上报、审定的计算结果
+        [System.Xml.Serialization.XmlIgnore]
         public List<ICalcedInfo> Sb_CalcedInfos { get; set; }
 
+        [System.Xml.Serialization.XmlIgnore]
         public List<ICalcedInfo> Sd_CalcedInfos { get; set; }
 
         // 前 count 期各期的上报、审定合价

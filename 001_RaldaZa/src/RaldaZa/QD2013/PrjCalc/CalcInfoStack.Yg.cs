@@ -50,3 +50,21 @@ namespace RaldaZa.QD2013.PrjCalc
         }
     }
 }
+
+namespace RaldaZa.QD2013.PrjCalc
+{
+    // 弹出时并入上一层的值的种类
+    public enum AddType
+    {
+        Sl
+    }
+
+    public partial class CalcInfoStack
+    {
+        // 按种类弹出：本栈的各项同为一种值，按倍数并入上一层
+        public void PopInfo(double scale, bool keep, AddType[] types)
+        {
+            PopInfo(scale, keep);
+        }
+    }
+}

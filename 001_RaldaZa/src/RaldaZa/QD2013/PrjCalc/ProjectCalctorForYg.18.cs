@@ -163,6 +163,8 @@ namespace RaldaZa.QD2013.PrjCalc
                     item.DJ = dj;
                     item.SL = AppSetting.IgnoreRound ? item.SL : GcMath.Round(item.SL, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.工程量, GcDefaultSetting.DefWsRule.WsGcl) : iKirJNLE1IH.WS_GCL);
                     item.HJ = hj;
+                    // The list totals (XmList.SumJe) read JE, so it takes the same total.
+                    item.JE = hj;
                     if (iKirJNLE1IH.IsCalcSq)
                     {
                         item.SQ.HJ = AppSetting.IgnoreRound ? (item.SQ.DJ * item.SQ.SL) : RoundValue(item.SQ.DJ * item.SQ.SL, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ);

@@ -183,11 +183,11 @@ namespace RaldaZa.QD2013.PrjCalc
                 // A fresh stack scoped to this call collects the computed values, and each fee
                 // line's unit price is then read back from it by its combined name; a line with no
                 // computed value gets 0.
-                var result = cs.SumProperties(CalcFy(cFeiLv));
-                result.ForEachElements(e =>
+                var result = cs.SumProperties(CalcFy(cFeiLv, cs));
+                result.ForEachElements<FyItem>(e =>
                     {
                         // When small formulas are enabled, marker lines keep their own unit price.
-                        if (!AppSetting.IsCalcSmallFormula() || e.Type != FyItemTypes.MARKER)
+                        if (!AppSetting.IsCalcSmallFormula() || e.FyType != FyItemTypes.MARKER)
                         {
                             double dj;
                             if (cs.FindCalcedValue(e.ZhMc, out dj))
@@ -232,11 +232,11 @@ namespace RaldaZa.QD2013.PrjCalc
                     {
                         ubCalcInfoStack.PopInfo();
                     }
-                    cFeiLv.ForEachElements(e =>
+                    cFeiLv.ForEachElements<FyItem>(e =>
                      {
                          // Marker lines are deliberately left unchanged when small formulas are
                          // enabled.
-                         if (AppSetting.IsCalcSmallFormula() && e.Type==FyItemTypes.MARKER)
+                         if (AppSetting.IsCalcSmallFormula() && e.FyType==FyItemTypes.MARKER)
                          {
                          }
                          else
@@ -245,7 +245,7 @@ namespace RaldaZa.QD2013.PrjCalc
                              if (cs.FindCalcedValue(e.ZhMc, out val))
                              {
                                  // In Yunnan, summary lines keep their own unit price here.
-                                 if (!AppSetting.IsYunNanSheng() || e.Type != FyItemTypes.SUMMARIZING)
+                                 if (!AppSetting.IsYunNanSheng() || e.FyType != FyItemTypes.SUMMARIZING)
                                  {
                                      // When a second stack holds a number for the same name, the
                                      // unit price becomes the difference of the two stacks,
@@ -258,7 +258,7 @@ namespace RaldaZa.QD2013.PrjCalc
                                      else if (ubCalcInfoStack.FindCalcedValue(e.ZhMc) is double?)
                                      {
                                          var value = cs.FindCalcedValue(e.ZhMc) - ubCalcInfoStack.FindCalcedValue(e.ZhMc);
-                                         e.DanJia = GcMath.Round(value ?? 0, AppSetting.IsUseNewPrecision() ? e.GetElementAccuracy(ValueNames.DJ, GcDefaultSetting.DefWsRule.WsFyDj) : GcDefaultSetting.DefWsRule.WsFyDj);
+                                         e.DanJia = GcMath.Round(value, AppSetting.IsUseNewPrecision() ? e.GetElementAccuracy(ValueNames.DJ, GcDefaultSetting.DefWsRule.WsFyDj) : GcDefaultSetting.DefWsRule.WsFyDj);
                                      }
                                  }
                              }
@@ -314,7 +314,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     {
                         ubCalcInfoStack.PopInfo();
                     }
-                    cFeiLv.ForEachElements(e => 
+                    cFeiLv.ForEachElements<FyItem>(e => 
                     {
                         object val;
                         if (!cs.FindCalcedValue(e.ZhMc, out val))

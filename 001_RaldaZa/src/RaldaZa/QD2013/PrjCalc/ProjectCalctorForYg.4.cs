@@ -129,7 +129,7 @@ namespace RaldaZa.QD2013.PrjCalc
         /// </summary>
         private void Calc_XmCatalog_Item(GcCatalog gcCatalog, FyTable zcXmTable, CalcInfoStack calcInfoStack, int curPeriodNo = -1, string periodType = "上报")
         {
-            aoy state = new aoy();
+            PeriodFyCalculator state = new PeriodFyCalculator();
             state.gcCatalog = gcCatalog;
             state.calcInfoStack = calcInfoStack;
             state.curPeriodNo = curPeriodNo;
@@ -142,7 +142,7 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 return;
             }
-            ((FyList)jDRxBjqNEaf7fiPqyK8m(zcXmTable)).ForEachFyItems(new Action<FyItem>(state.iqq), true);
+            ((FyList)jDRxBjqNEaf7fiPqyK8m(zcXmTable)).ForEachFyItems(new Action<FyItem>(state.CalcItem), true);
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.验工.费用;
 using RaldaZa.QD2013.QDCommon;
+using RaldaZa.QD2013.QDBusiness.计算.扩展.费用;
 
 namespace RaldaZa.QD2013.PrjCalc
 {
@@ -189,7 +190,8 @@ namespace RaldaZa.QD2013.PrjCalc
                     continue;
                 if (!byRegion.TryGetValue(key, out XmItemQdTypeInfo info))
                     byRegion[key] = info = new XmItemQdTypeInfo();
-                info.Je += xm.HJ * bs;
+                info.DeRgHj += xm.Dergf * bs;
+                info.DeJxHj += xm.Dejxf * bs;
             }
         }
 
@@ -206,7 +208,8 @@ namespace RaldaZa.QD2013.PrjCalc
                     continue;
                 if (!totalInfo.TryGetValue(key, out XmItemQdTypeInfo info))
                     totalInfo[key] = info = new XmItemQdTypeInfo();
-                info.Je += xm.HJ;
+                info.DeRgHj += xm.Dergf;
+                info.DeJxHj += xm.Dejxf;
             }
         }
 
@@ -289,6 +292,234 @@ namespace RaldaZa.QD2013.PrjCalc
         {
             public const string MARKER = "MARKER";
             public const string SUMMARIZING = "SUMMARIZING";
+        }
+
+        // 验工计算的设置：不取舍为程序的忽略精度，按项目精度为新精度规则，工程量、合价位数为默认精度规则的
+        private static class Settings
+        {
+            public static YgSettings Current { get; } = new YgSettings();
+        }
+
+        private sealed class YgSettings
+        {
+            public bool YgNoRound => AppSetting.IgnoreRound;
+
+            public bool YsghOpen => AppSetting.使用新精度保留;
+
+            public int WsGcl => GcDefaultSetting.DefWsRule.WsGcl;
+
+            public int WsXmhj => GcDefaultSetting.DefWsRule.WsXmhj;
+        }
+
+        // 四舍五入（中点远离零）
+        private static class CommonMethod
+        {
+            public static double Round(double value, int digits) => GcMath2.Round(value, digits);
+        }
+
+        // 工日、材料、机械的数量与合价（含定额的）按标记汇总的一项（CalcTagTotals/AddTagResult 读写的九个值）
+        private static class Tm6jsBP4NkceuTgcGOe
+        {
+            internal sealed class uhvcXgPiw7SG1mIFiGR
+            {
+                private double grSl, clZhgrSl, jxSl, grJe, clJe, jxJe, deGrJe, deClJe, deJxJe;
+
+                internal double C3CrcsRopyV() => grSl;
+                internal void jmircaxomKr(double v) => grSl = v;
+                internal double FZ0rcEePfqE() => clZhgrSl;
+                internal void FAkrcwy2sTc(double v) => clZhgrSl = v;
+                internal double uPjrc4TeWE2() => jxSl;
+                internal void dfJrcp9AH57(double v) => jxSl = v;
+                internal double cRgrcShJU8k() => grJe;
+                internal void dy2rcgqjmBm(double v) => grJe = v;
+                internal double xhUrc0oY1O0() => clJe;
+                internal void X10rcdpR4jk(double v) => clJe = v;
+                internal double NDbrcOl5NsM() => jxJe;
+                internal void Jq0rc6Revt7(double v) => jxJe = v;
+                internal double OtXrcJAMCU0() => deGrJe;
+                internal void tG3rcKLVEPC(double v) => deGrJe = v;
+                internal double Vm6rcklCdjt() => deClJe;
+                internal void XuxrctBBrLL(double v) => deClJe = v;
+                internal double IkYrcvuMdr7() => deJxJe;
+                internal void c39rcoDUuNN(double v) => deJxJe = v;
+            }
+        }
+
+        // 字符串相等；当前省份
+        private static bool TU6kWEqNbdMrTQlI7LKP(string a, string b) => a == b;
+
+        private static bool leLX51qmn24iyoTBgAfu(string a, string b) => a == b;
+
+        private static string luw9NhqNcyE9tcOjV1Ry() => AppSetting.CurProvince;
+
+        private static string Q1P2bjqz2HFmb5yHbgmt() => AppSetting.CurProvince;
+
+        private static class NewMath
+        {
+            public static double Round(double value, int digits) => GcMath2.Round(value, digits);
+        }
+
+        // 调差费的人材机项：汇成的费用行随即按其计算方式计入栈
+        private void DealJc(List<HLItem> hls, CalcInfoStack info)
+        {
+            var dlfItems = new List<HLItem>();
+            DealJc(hls, dlfItems);
+            foreach (HLItem hl in dlfItems)
+                CalcMode(hl, info, true);
+        }
+
+        // 规则所指的汇总项（ProjectCalctorOfDw 的 JnprKM3p5aD：栈中该规则的项），挂上所计的含量行
+        private IEnumerable<InfoItem> GetImp2InfoItemsByRule(HLItem hl, HlCalcRuleItem rule, CalcInfoStack stack)
+        {
+            InfoItem item = stack.FindOrCreate(rule);
+            item.hlItem = hl;
+            return new[] { item };
+        }
+
+        // 市场价差的限价按材料编码查；只在计算某文档时查（ProjectCalctorOfDw 的 qFarB5Ofl4L）
+        private object EeNrJqD0sTZ => m_curDoc;
+
+        // 一条含量行的合价：数量乘单价
+        private static double GetSingleHlHj(HLItem hl, CalcInfoStack stack, out double dj)
+        {
+            dj = hl.DJ;
+            return hl.SL * hl.DJ;
+        }
+
+        private static class Util
+        {
+            public static void ShowError(string message) => System.Windows.Forms.MessageBox.Show(message);
+        }
+
+        private static class LogClient
+        {
+            public static void Debug(string message) => System.Diagnostics.Debug.WriteLine(message);
+        }
+
+        // 验工的价格：文档中同编码材料的单价；市场价为含量行的单价，指数市场价为其信息价，基价为其基价
+        private static class Fx_YgBandle
+        {
+            public static InfoItem GetDocRptInfo(string bh)
+            {
+                var info = new InfoItem();
+                Global.CurDocument?.ForEachHlItems(h =>
+                {
+                    if (info.hlItem == null && h.BH == bh)
+                    {
+                        info.hlItem = h;
+                        info.hl_dj = h.DJ;
+                    }
+                });
+                return info;
+            }
+
+            public static readonly TzMatch bllFx_TzMatch = new TzMatch();
+
+            public sealed class TzMatch
+            {
+                public double GetMktPrice(HLItem hl) => hl.DJ;
+
+                public double GetZsMktPrice(HLItem hl) => hl.XXJ;
+
+                public double GetJjPrice(HLItem hl) => hl.JJ;
+            }
+        }
+
+        // 变量名：字母、汉字、下划线开头，其后字母、数字、汉字、下划线
+        private static class ExpressionHelper
+        {
+            public static bool IsVariableName(string text)
+            {
+                if (string.IsNullOrEmpty(text) || char.IsDigit(text[0]))
+                    return false;
+                foreach (char c in text)
+                    if (!char.IsLetterOrDigit(c) && c != '_')
+                        return false;
+                return true;
+            }
+        }
+
+        // 汇总项（人工费、甲供材料费、工程设备费）的数量取本层按其编码汇总的工日、材料合价
+        private static void ePoryWlMpvq(List<XmItem> xmItems, Dictionary<string, Tm6jsBP4NkceuTgcGOe.uhvcXgPiw7SG1mIFiGR> tagResults)
+        {
+            foreach (XmItem xm in xmItems)
+            {
+                if (!tagResults.TryGetValue(xm.BH ?? string.Empty, out var total))
+                    continue;
+                if (xm.GrTag == "人工费")
+                    xm.SlValue = total.cRgrcShJU8k();
+                else if (xm.GrTag == "甲供材料费" || xm.GrTag == "工程设备费")
+                    xm.SlValue = total.xhUrc0oY1O0();
+            }
+        }
+
+        // 辅助核算、单位工程的值记入造价汇总表（与各期的值同一张表）
+        private void _RdlwdgcObjToTable(GcCatalog catalog, CalcInfoStack stack, int periodIndex, string prefix)
+        {
+            _PeriodObjToTable(catalog, stack, periodIndex, prefix, InfoItemOriginType.造价汇总);
+        }
+
+        private void DwgcObjToTable(GcCatalog catalog, CalcInfoStack stack, List<CalcInfoStack> curStacks, List<CalcInfoStack> lastStacks)
+        {
+            CalcYgFyTable(catalog.FyTables.ZjhzTable, stack, false, InfoItemOriginType.造价汇总);
+        }
+
+        // 按期写入费用表（CalcYgFyTable，参数一一对应）
+        private FyTable CifStackToFyTable(FyTable table, CalcInfoStack stack, bool doPop, InfoItemOriginType origin, CalcInfoStack ubStack, int periodNo, string periodType, Fy_Param_Ext ext)
+        {
+            return CalcYgFyTable(table, stack, doPop, origin, ubStack, periodNo, periodType, ext);
+        }
+
+        // 费用项取计算后的合计为金额
+        private static void UpdateFyItem(FyItem fy)
+        {
+            fy.JE = fy.HJ;
+        }
+
+        // 含量行计价的版本与方式：工程类型、河南、整体计算、计算方式、主版本
+        private static bool nowIsCalcVersionGC(string kind) => Global.CheckCurProject(kind);
+
+        private static bool calcVersionQDYgHBGC(string kind) => Global.CheckCurProject(kind);
+
+        private static bool nowIsCalcVersionHA() => AppSetting.IsHeNanSheng();
+
+        private bool iUseWholeCalc;
+
+        private static string getCurCalcModuleType() => AppSetting.CurDocCalcMode;
+
+        private static int getCalcModeValidVersion()
+        {
+            int.TryParse(AppSetting.MajorVersionTag, out int v);
+            return v;
+        }
+
+        // 配合比行的费用：下级含量行合价之和
+        private static double CalcSlYsf(HLItem hl, CalcInfoStack stack, bool isCalByAudit) => HLItemHelper.GetSlPhj(hl);
+
+        // 含量行的合价按编码记入栈
+        private static void CalcWorkPInfo(HLItem hl, CalcInfoStack stack)
+        {
+            stack.AddCalcedItem(hl.BH, hl.MC, hl.SL * hl.DJ);
+        }
+
+        // 分部的字段值：分部计算结果中同名的值
+        private static double GetFxgcFieldValue(Fxgc fxgc, string name)
+        {
+            return fxgc == null || fxgc.CalcedInfo == null || string.IsNullOrEmpty(name) ? 0d : fxgc.CalcedInfo.GetDouble(name);
+        }
+
+        // 审计的计价项：备好费用与审计两个汇总项
+        private void SetYjAndSjFlag(HLItem hl, HlTotalRuleTable rules, CalcInfoStack stack, int level)
+        {
+            stack.FindOrCreate("ysfinfo");
+            stack.FindOrCreate("sjinfo");
+        }
+
+        private static class Logger
+        {
+            public static void Write(string message) => LogHelper.LogError(message);
+
+            public static void ShowError(string message) => System.Windows.Forms.MessageBox.Show(message);
         }
     }
 }

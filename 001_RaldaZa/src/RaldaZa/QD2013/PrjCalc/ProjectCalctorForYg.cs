@@ -1,3 +1,4 @@
+using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Core.Parsers;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDBusiness.计算.扩展.计算;

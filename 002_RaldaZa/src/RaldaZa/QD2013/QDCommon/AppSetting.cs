@@ -20,7 +20,7 @@ using DevExpress.XtraTreeList.Columns;
 
 namespace RaldaZa.QD2013.QDCommon
 {
-    public static class AppSetting
+    public static partial class AppSetting
     {
         static AppSetting()
         {

@@ -4,7 +4,7 @@ using RaldaZa.Framework.Core;
 namespace RaldaZa.QD2013.QDCommon
 {
     #region 算法规则集
-    public class GcCalcWsRule
+    public partial class GcCalcWsRule
     {
         public int WsZhdj;
         public int WsGcl;

@@ -6,7 +6,7 @@ namespace RaldaZa.QD2013.Model.验工.费用
     /// Fee-level valuation data: a list of periods and a summary.
     /// </summary>
     [Serializable]
-    public class FyYgInfo : Element
+    public partial class FyYgInfo : Element
     {
         /// <summary>
         /// Neither member is created here, so both stay null until assigned.

@@ -6,7 +6,7 @@ namespace RaldaZa.QD2013.Model.验工.费用
     /// 验工计量中的计量期数
     /// </summary>
     [Serializable]
-    public class FyYgPeriod : Element
+    public partial class FyYgPeriod : Element
     {
         public FyYgPeriod()
             : base()
@@ -156,7 +156,7 @@ namespace RaldaZa.QD2013.Model.验工.费用
     /// index.
     /// </summary>
     [Serializable]
-    public class FyYgPeriods : ElementList<FyYgPeriod>
+    public partial class FyYgPeriods : ElementList<FyYgPeriod>
     {
         public FyYgPeriods()
             : base()

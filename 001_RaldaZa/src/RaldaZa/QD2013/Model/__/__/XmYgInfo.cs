@@ -7,7 +7,7 @@ namespace RaldaZa.QD2013.Model.验工.项目
     /// periods and summary are not created here, so they stay null until they are assigned.
     /// </summary>
     [Serializable]
-    public class XmYgInfo : Element
+    public partial class XmYgInfo : Element
     {
         private double _htSl;
         private double _htDj;

@@ -9,7 +9,7 @@ namespace RaldaZa.QD2013.Model.验工.项目
     /// the two 增幅 values separately.
     /// </summary>
     [Serializable]
-    public class XmYgPeriod : Element
+    public partial class XmYgPeriod : Element
     {
         /// <summary>
         /// No field is derived from another here; Sb_Hj is not recomputed from Sb_Sl and Sb_Dj, so

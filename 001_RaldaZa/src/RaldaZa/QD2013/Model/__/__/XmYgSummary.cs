@@ -7,7 +7,7 @@ namespace RaldaZa.QD2013.Model.验工.项目
     /// given and never computed here.
     /// </summary>
     [Serializable]
-    public class XmYgSummary : Element
+    public partial class XmYgSummary : Element
     {
         private double _Wc_Sl;        
         private double _Wc_Hj;
