@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using XmItemList = System.Collections.Generic.List<RaldaZa.QD2013.Model.XmItem>;
-using CalcInfoList = System.Collections.Generic.List<RaldaZa.QD2013.QDCommon.CalcInfo>;
 using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Extension;
 

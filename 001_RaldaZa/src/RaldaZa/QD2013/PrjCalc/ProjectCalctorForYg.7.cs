@@ -59,7 +59,7 @@ namespace RaldaZa.QD2013.PrjCalc
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void CalcGcXmTotalJane(XmList xmList, Dictionary<string, Tygr.TotalInfo> tygrhzTotalInfos)
+        private void CalcGcXmTotalJane(XmList xmList, Dictionary<string, V_GcJzcRg> tygrhzTotalInfos)
         {
             // lsxm is a scratch item shared by every call in the first pass.
             XmItem lsxm = new XmItem();

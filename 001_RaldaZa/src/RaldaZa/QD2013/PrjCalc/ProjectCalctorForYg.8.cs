@@ -12,8 +12,8 @@ namespace RaldaZa.QD2013.PrjCalc
 {
     public partial class ProjectCalctorForYg : IProjectCalctor, IDisposable
     {
-        private void CalcTagTotals(XmList xmItems, List<XmItem> errorCalcedItems, Dictionary<string, Tm6jsBP4NkceuTgcGOe.uhvcXgPiw7SG1mIFiGR> allGrCalColResult,
-           Dictionary<string, Tm6jsBP4NkceuTgcGOe.uhvcXgPiw7SG1mIFiGR> allClCalColResult, double calcMin = 1)// 使用递归算法遍历树计算分部分项合计
+        private void CalcTagTotals(XmList xmItems, List<XmItem> errorCalcedItems, Dictionary<string, V_GcJzcRg> allGrCalColResult,
+           Dictionary<string, V_GcJzcRg> allClCalColResult, double calcMin = 1)// 使用递归算法遍历树计算分部分项合计
         {
             if (xmItems == null)
             {
@@ -26,7 +26,7 @@ namespace RaldaZa.QD2013.PrjCalc
                 return;
             }
             List<XmItem> hzItems = new List<XmItem>();
-            Dictionary<string, Tm6jsBP4NkceuTgcGOe.uhvcXgPiw7SG1mIFiGR> tagResults = new Dictionary<string, Tm6jsBP4NkceuTgcGOe.uhvcXgPiw7SG1mIFiGR>();
+            Dictionary<string, V_GcJzcRg> tagResults = new Dictionary<string, V_GcJzcRg>();
             foreach (var xmItem in xmItems)
             {
                 if (xmItem.XmType == XmElementType.Qdx)
@@ -173,11 +173,11 @@ namespace RaldaZa.QD2013.PrjCalc
         /// Adds the nine figures, each multiplied by calcMin, to the entry for objName, creating it
         /// when absent; a null dictionary throws.
         /// </summary>
-        private void AddTagResult(string objName, double grSl, double clZhgrSl, double jxSl, double grJe, double clJe, double jxJe, double deGrJe, double deClJe, double deJxJe, Dictionary<string, Tm6jsBP4NkceuTgcGOe.uhvcXgPiw7SG1mIFiGR> caiResult, double calcMin = 1)
+        private void AddTagResult(string objName, double grSl, double clZhgrSl, double jxSl, double grJe, double clJe, double jxJe, double deGrJe, double deClJe, double deJxJe, Dictionary<string, V_GcJzcRg> caiResult, double calcMin = 1)
         {
             if (caiResult.ContainsKey(objName))
             {
-                Tm6jsBP4NkceuTgcGOe.uhvcXgPiw7SG1mIFiGR result = caiResult[objName];
+                V_GcJzcRg result = caiResult[objName];
                 result.jmircaxomKr(result.C3CrcsRopyV() + grSl * calcMin);
                 result.FAkrcwy2sTc(result.FZ0rcEePfqE() + clZhgrSl * calcMin);
                 result.dfJrcp9AH57(result.uPjrc4TeWE2() + jxSl * calcMin);
@@ -189,7 +189,7 @@ namespace RaldaZa.QD2013.PrjCalc
                 result.c39rcoDUuNN(result.IkYrcvuMdr7() + deJxJe * calcMin);
                 return;
             }
-            Tm6jsBP4NkceuTgcGOe.uhvcXgPiw7SG1mIFiGR newResult = new Tm6jsBP4NkceuTgcGOe.uhvcXgPiw7SG1mIFiGR();
+            V_GcJzcRg newResult = new V_GcJzcRg();
             newResult.jmircaxomKr(grSl * calcMin);
             newResult.FAkrcwy2sTc(clZhgrSl * calcMin);
             newResult.dfJrcp9AH57(jxSl * calcMin);

@@ -317,33 +317,6 @@ namespace RaldaZa.QD2013.PrjCalc
             public static double Round(double value, int digits) => GcMath2.Round(value, digits);
         }
 
-        // 工日、材料、机械的数量与合价（含定额的）按标记汇总的一项（CalcTagTotals/AddTagResult 读写的九个值）
-        private static class Tm6jsBP4NkceuTgcGOe
-        {
-            internal sealed class uhvcXgPiw7SG1mIFiGR
-            {
-                private double grSl, clZhgrSl, jxSl, grJe, clJe, jxJe, deGrJe, deClJe, deJxJe;
-
-                internal double C3CrcsRopyV() => grSl;
-                internal void jmircaxomKr(double v) => grSl = v;
-                internal double FZ0rcEePfqE() => clZhgrSl;
-                internal void FAkrcwy2sTc(double v) => clZhgrSl = v;
-                internal double uPjrc4TeWE2() => jxSl;
-                internal void dfJrcp9AH57(double v) => jxSl = v;
-                internal double cRgrcShJU8k() => grJe;
-                internal void dy2rcgqjmBm(double v) => grJe = v;
-                internal double xhUrc0oY1O0() => clJe;
-                internal void X10rcdpR4jk(double v) => clJe = v;
-                internal double NDbrcOl5NsM() => jxJe;
-                internal void Jq0rc6Revt7(double v) => jxJe = v;
-                internal double OtXrcJAMCU0() => deGrJe;
-                internal void tG3rcKLVEPC(double v) => deGrJe = v;
-                internal double Vm6rcklCdjt() => deClJe;
-                internal void XuxrctBBrLL(double v) => deClJe = v;
-                internal double IkYrcvuMdr7() => deJxJe;
-                internal void c39rcoDUuNN(double v) => deJxJe = v;
-            }
-        }
 
         // 字符串相等；当前省份
         private static bool TU6kWEqNbdMrTQlI7LKP(string a, string b) => a == b;
@@ -439,20 +412,6 @@ namespace RaldaZa.QD2013.PrjCalc
             }
         }
 
-        // 汇总项（人工费、甲供材料费、工程设备费）的数量取本层按其编码汇总的工日、材料合价
-        private static void ePoryWlMpvq(List<XmItem> xmItems, Dictionary<string, Tm6jsBP4NkceuTgcGOe.uhvcXgPiw7SG1mIFiGR> tagResults)
-        {
-            foreach (XmItem xm in xmItems)
-            {
-                if (!tagResults.TryGetValue(xm.BH ?? string.Empty, out var total))
-                    continue;
-                if (xm.GrTag == "人工费")
-                    xm.SlValue = total.cRgrcShJU8k();
-                else if (xm.GrTag == "甲供材料费" || xm.GrTag == "工程设备费")
-                    xm.SlValue = total.xhUrc0oY1O0();
-            }
-        }
-
         // 辅助核算、单位工程的值记入造价汇总表（与各期的值同一张表）
         private void _RdlwdgcObjToTable(GcCatalog catalog, CalcInfoStack stack, int periodIndex, string prefix)
         {
@@ -520,6 +479,57 @@ namespace RaldaZa.QD2013.PrjCalc
             public static void Write(string message) => LogHelper.LogError(message);
 
             public static void ShowError(string message) => System.Windows.Forms.MessageBox.Show(message);
+        }
+
+        // .cs.cs 的闭包：通用计算的清单（其通用计算清单编码）、计算器与汇总表
+        private sealed partial class ape
+        {
+            public XmItem lsxm;
+
+            public ProjectCalctorForYg iqy;
+
+            public Dictionary<string, V_GcJzcRg> tygrhzTotalInfos;
+        }
+
+        // .cs.cs 的 api.irg 与 .22 的 计算综合单价 同一步：取或建栈中该变量的项，名称、金额、来源
+        private static InfoItem gP6SXbJLUGrt119n36iy(CalcInfoStack stack, string bl) => stack.FindOrCreate(bl);
+
+        private static string o7Rve1JL97LmDWU5HZBt(FyItem p) => p.MC;
+
+        private static void qsSWDoJLnAKOnt5gmJBT(InfoItem item, string caption) => item.Caption = caption;
+
+        private static double VjEowFJLivEv71nR0xlR(FyItem p) => p.GetJe();
+
+        private static void u51ujmJLBl3niHbOqwlU(InfoItem item, double value) => item.Value = value;
+
+        private static bool FPsJwTJLkmdivPNlIL6S(FyItem p) => p.Bjrhj;
+
+        private static InfoItemOriginType zPsK1eJLe7HIciFDgTXX(InfoItem item) => item.Origin;
+
+        private static void h9D0EAJLxrwaFq8X2Tmw(InfoItem item, InfoItemOriginType origin) => item.Origin = origin;
+
+        // 汇总项的计算式：合计值后接计算式（空时即合计值）
+        private static string GetJsValue(string exp, double value, XmItem xm)
+        {
+            return string.IsNullOrEmpty(exp) ? value.ToString() : value + exp;
+        }
+
+        private static class ErrOrMsg
+        {
+            public const string Err = "Err";
+        }
+
+        private static class AccuracyKinds
+        {
+            public static class FormatQty
+            {
+                public const string Char = "Char";
+            }
+        }
+
+        private static class NullableHelper
+        {
+            public static double Consume(double value) => value;
         }
     }
 }

@@ -18,3 +18,12 @@ namespace RaldaZa.QD2013.QDCommon
         public int WsFyDj => WsFycxhj;
     }
 }
+
+namespace RaldaZa.QD2013.QDCommon
+{
+    public partial class GcCalcWsRule
+    {
+        // 当前的位数规则：默认规则
+        public static GcCalcWsRule Current => GcDefaultSetting.DefWsRule;
+    }
+}

@@ -1,3 +1,4 @@
+using System.Linq;
 using RaldaZa.QD2013.Model.验工.项目;
 
 // The progress (验工) calculator's pieces name the period data of another version of the model:
@@ -378,5 +379,71 @@ namespace RaldaZa.QD2013.Model
         public void SetConstSLMarketPrice(double v) => ConstSLMarketPrice = v;
         public void SetConstFinalYsfByHLJ(double v) => FinalYsfByHLJ = v;
         public void SetConstSLSLYsfBeforeRound(double v) => SLSLYsfBeforeRound = v;
+    }
+}
+
+namespace RaldaZa.QD2013.Model
+{
+    public partial class XmItem
+    {
+        // 措施类的各含量行：人工、机械、其他的第一行
+        public HLItem GetCgRgJxXsXm() => HLItems.Find(h => h.LB == ClUtils.RgClLb);
+
+        public HLItem GetCgJxJxXsXm() => HLItems.Find(h => h.LB == ClUtils.JxClLb);
+
+        public HLItem GetCgRgQtJxJx() => HLItems.Find(h => h.LB != ClUtils.RgClLb && h.LB != ClUtils.ClClLb && h.LB != ClUtils.JxClLb);
+
+        // 装饰装修施工措施增加费的项
+        public bool IsZsZxSgCgZjf() => CgTag != null && CgTag.Contains("装饰");
+    }
+}
+
+namespace RaldaZa.QD2013.Model
+{
+    public partial class XmItem
+    {
+        // 按通用计算汇总其子项的清单编号（以分隔符连接）
+        public string TyJsQdBh { get; set; }
+    }
+}
+
+namespace RaldaZa.QD2013.Model
+{
+    public partial class HLItem
+    {
+        // 另一版本的名称：工程量（含量）、综合单价、基价、材料编号
+        public double Gcl => GCL;
+
+        public double ZhGylAlone => DJ;
+
+        public double Jj => JJ;
+
+        public string Clbh => BH;
+
+        // 工料级别（人材机类别码）、是否甲供（甲供标记）、主要材料
+        public string Gljb => RcjLb;
+
+        public string Sfgj => IsJj ? "是" : "否";
+
+        public bool IsMainMerial() => Zycl;
+
+        // 措施计量的行：单位为“项”
+        public bool IsCsjl => DW == "项";
+
+        // 二级汇总规则下的合计：下级含量行合价之和
+        public double ZBSumWithLevel2Rule => BcpItems.Sum(x => x.SL * x.DJ);
+
+        // 含量行的精度：其精度设置中名称所指者
+        public int GetWs(string name, int defaultValue) => ProjectCalcAccuracyHelper.GetElementAccuracy(this, name, defaultValue);
+    }
+
+    public partial class Fxgc
+    {
+        public XmList Xms => XmItems;
+    }
+
+    public partial class XmItem
+    {
+        public double TotalValue => HJ;
     }
 }
