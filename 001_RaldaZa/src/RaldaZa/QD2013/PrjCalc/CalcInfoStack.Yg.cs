@@ -34,6 +34,19 @@ namespace RaldaZa.QD2013.PrjCalc
             return FindInfoItem(code);
         }
 
+        // 暂存的计算项（CacheInfos）
+        public CacheInfoView CacheInfo => new CacheInfoView(CacheInfos);
+
+        public class CacheInfoView
+        {
+            public CacheInfoView(List<InfoItem> items)
+            {
+                CacheItems_Info = items;
+            }
+
+            public List<InfoItem> CacheItems_Info { get; }
+        }
+
         // 计算值的保留位数（金额按此位数取舍）
         public int AmountValue { get; set; }
 

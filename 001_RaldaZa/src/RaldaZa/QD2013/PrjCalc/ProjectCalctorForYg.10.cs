@@ -135,7 +135,7 @@ namespace RaldaZa.QD2013.PrjCalc
                 // Any error is shown and logged rather than rethrown, so the caller gets 0 unless
                 // a total was already computed.
                 ShowMsg(ex.Message);
-                Logger(ex.Message);
+                Logger.Write(ex.Message);
             }
             return heji;
         }

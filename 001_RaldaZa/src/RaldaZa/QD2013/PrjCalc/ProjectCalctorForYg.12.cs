@@ -43,8 +43,8 @@ namespace RaldaZa.QD2013.PrjCalc
 				CalcWsHelper.IsNoRound()
 				? gclShyg :
 				CalcWsHelper.Round(gclShyg, CalcWsHelper.IsItemWsEnabled()
-					? CalcWsHelper.GetItemWs(currXmItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), GcCalcWsRule.WsGcl)
-					: GcCalcWsRule.WsGcl);
+					? CalcWsHelper.GetItemWs(currXmItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), GcCalcWsRule.Current.WsGcl)
+					: GcCalcWsRule.Current.WsGcl);
 
 			double parShyg_WithWs = 0;
 			// Without a parent, parShyg_WithWs stays 0 and so does the ratio, which zeroes every
@@ -67,8 +67,8 @@ namespace RaldaZa.QD2013.PrjCalc
 					CalcWsHelper.IsNoRound()
 					? parShyg :
 					CalcWsHelper.Round(parShyg, CalcWsHelper.IsItemWsEnabled()
-						? CalcWsHelper.GetItemWs(parXmItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), GcCalcWsRule.WsGcl)
-						: GcCalcWsRule.WsGcl);
+						? CalcWsHelper.GetItemWs(parXmItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), GcCalcWsRule.Current.WsGcl)
+						: GcCalcWsRule.Current.WsGcl);
 			}
 
 			// Ratio of this item's share to its parent's. Example: child 30, parent 120 gives
@@ -94,12 +94,12 @@ namespace RaldaZa.QD2013.PrjCalc
 					value = CalcWsHelper.IsNoRound()
 						? value
 						: CalcWsHelper.RoundPrice(value, CalcWsHelper.IsItemWsEnabled()
-							? CalcWsHelper.GetWs(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173216), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), "", GcCalcWsRule.WsZhdj)
+							? CalcWsHelper.GetWs(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173216), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), "", GcCalcWsRule.Current.WsZhdj)
 							: iKirJNLE1IH.WS_ZHDJ);
 					value = CalcWsHelper.IsNoRound()
 						? value * bl
 						: CalcWsHelper.RoundPrice(value * bl, CalcWsHelper.IsItemWsEnabled()
-							? CalcWsHelper.GetWs(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173216), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), "", GcCalcWsRule.WsZhdj)
+							? CalcWsHelper.GetWs(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173216), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), "", GcCalcWsRule.Current.WsZhdj)
 							: iKirJNLE1IH.WS_ZHDJ);
 					newInfoItem.Value = value;
 					newInfoItem.IsCalculated = true;
@@ -189,8 +189,8 @@ namespace RaldaZa.QD2013.PrjCalc
 				CalcWsHelper.IsNoRound()
 				? currXmItem.GetXmItemDkndGclYgsl() :
 				CalcWsHelper.Round(currXmItem.GetXmItemDkndGclYgsl(), CalcWsHelper.IsItemWsEnabled()
-					? CalcWsHelper.GetItemWs(currXmItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), GcCalcWsRule.WsGcl)
-					: GcCalcWsRule.WsGcl);
+					? CalcWsHelper.GetItemWs(currXmItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), GcCalcWsRule.Current.WsGcl)
+					: GcCalcWsRule.Current.WsGcl);
 
 			double parKgShyg = 0;
 			XmItem parXmItem = currXmItem.ReversalParent<XmItem>(false);
@@ -199,8 +199,8 @@ namespace RaldaZa.QD2013.PrjCalc
 					CalcWsHelper.IsNoRound()
 					? parXmItem.GetXmItemDkndGclYgsl() :
 					CalcWsHelper.Round(parXmItem.GetXmItemDkndGclYgsl(), CalcWsHelper.IsItemWsEnabled()
-						? CalcWsHelper.GetItemWs(parXmItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), GcCalcWsRule.WsGcl)
-						: GcCalcWsRule.WsGcl);
+						? CalcWsHelper.GetItemWs(parXmItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), GcCalcWsRule.Current.WsGcl)
+						: GcCalcWsRule.Current.WsGcl);
 
 			// A parent quantity of 0, or no parent at all, gives a ratio of 0.
 			double bl = 0;

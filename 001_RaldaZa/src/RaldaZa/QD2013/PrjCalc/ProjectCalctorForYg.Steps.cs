@@ -213,9 +213,6 @@ namespace RaldaZa.QD2013.PrjCalc
             }
         }
 
-        // 费用项的计算方式
-        private static bool CalcCalse(FyItem fy, bool calced) => calced;
-
         // 费用表取值
         private FyTable CalcReportFyTable(FyTable table, CalcInfoStack stack, bool isWaiJian, InfoItemOriginType origin, CalcInfoStack relationStack)
         {
@@ -530,6 +527,89 @@ namespace RaldaZa.QD2013.PrjCalc
         private static class NullableHelper
         {
             public static double Consume(double value) => value;
+        }
+
+        // .14 的回调规则：规则内容按表达式取值（.19 的 CalcExpression），合计价的取舍
+        private double F2Cal(string content, bool needCalc2, CalcInfoStack stack) => CalcExpression(content, null, stack);
+
+        private double Round(double value, int digits) => RoundValue(value, digits);
+
+        private enum 汇总类型
+        {
+            合计价 = 2
+        }
+
+        private static bool IsEqual(string a, string b) => string.Equals(a, b);
+
+        // 当前的专业阶段（工程配置中的同名项）
+        private static class ProjectSetter
+        {
+            public static string 当前专业阶段 => Global.Config.ValueAs<string>("当前专业阶段");
+        }
+
+        private static class MediumBise
+        {
+            public const string YG2020019 = "YG2020019";
+            public const string YG2020141 = "YG2020141";
+            public const string YG2020203 = "YG2020203";
+        }
+
+        // 清单的措施标记（.8 中与同一串比较的是 CgTag）
+        private static string TGD9huqzlkvAtPMH1Kpf(XmItem xm) => xm.CgTag;
+
+        // 汇总的子项：有验工数据者计其调整合价；子项的层级与计算（CountHL）
+        private static bool GetYgYtj(HLItem hl) => hl.YG != null;
+
+        private static void SetHlLevel(HLItem hl, int level) => hl.ItemDepth = level;
+
+        private void Yilj(HLItem hl, CalcInfoStack stack, bool cal2) => CountHL(hl, stack, cal2);
+
+        private static bool existChildren(HLItem hl) => hl.BcpItems.Count > 0;
+
+        // .10 费用表合计的取舍：取舍开时按综合单价位数
+        private static bool CanRoundFyHeji() => !AppSetting.IgnoreRound;
+
+        private static int GetWs(string model, string group, string rule, int defaultValue) => ProjectCalcAccuracyHelper.GetElementAccuracy(model, group, rule, defaultValue);
+
+        private static GcCalcWsRule GetGcCalcWsRule() => GcDefaultSetting.DefWsRule;
+
+        private static void ShowMsg(string message) => System.Windows.Forms.MessageBox.Show(message);
+
+        // 费用计算的变量来源：正在计算的文档
+        private object GetVarSource() => m_curDoc;
+
+        // .12 的位数：取舍开关、逐项精度、按位数取舍
+        private static class CalcWsHelper
+        {
+            public static bool IsNoRound() => AppSetting.IgnoreRound;
+
+            public static bool IsItemWsEnabled() => AppSetting.使用新精度保留;
+
+            public static int GetItemWs(Element e, string name, int defaultValue) => ProjectCalcAccuracyHelper.GetElementAccuracy(e, name, defaultValue);
+
+            public static int GetWs(string model, string group, string rule, int defaultValue) => ProjectCalcAccuracyHelper.GetElementAccuracy(model, group, rule, defaultValue);
+
+            public static double Round(double value, int digits) => GcMath2.Round(value, digits);
+
+            public static double RoundPrice(double value, int digits) => GcMath2.Round(value, digits);
+        }
+
+        // 按比例生成的费用信息项（.22 的 生成费用信息项）
+        private void CollectDkndInfoItems(FyItem fy, double bl, List<InfoItem> items) => 生成费用信息项(fy, bl, items);
+
+        // 费用项对照计算值栈：栈中有其变量的值时取为其上报、审定合计
+        private static class FyCacheChecker
+        {
+            public static void CheckSbFyItem(FyItem fy, CalcInfoStack stack) => Check(fy, stack);
+
+            public static void CheckSjFyItem(FyItem fy, CalcInfoStack stack) => Check(fy, stack);
+
+            private static void Check(FyItem fy, CalcInfoStack stack)
+            {
+                InfoItem item = string.IsNullOrEmpty(fy.BL) ? null : stack.FindInfoItem(fy.BL.Trim());
+                if (item != null)
+                    fy.HJ = item.Value;
+            }
         }
     }
 }

@@ -27,12 +27,32 @@ namespace RaldaZa.QD2013.Model.验工.项目
 
         [System.Xml.Serialization.XmlIgnore]
         public double Yssje { get => Sd_Hj; set => Sd_Hj = value; }
+
+        // 验工（审定）的金额与工程量
+        [System.Xml.Serialization.XmlIgnore]
+        public double YgMoney { get => Sd_Hj; set => Sd_Hj = value; }
+
+        [System.Xml.Serialization.XmlIgnore]
+        public double Zhgclj { get => Sd_Sl; set => Sd_Sl = value; }
+
+        // 按期的上报（当期）与审定（期中）数量
+        [System.Xml.Serialization.XmlIgnore]
+        public double DkndGclYgsl { get => Sb_Sl; set => Sb_Sl = value; }
+
+        [System.Xml.Serialization.XmlIgnore]
+        public double DkndQzYgsl { get => Sd_Sl; set => Sd_Sl = value; }
     }
 
     public partial class XmYgInfo
     {
         // 各期的汇总
         public XmYgSummary Total => Summary;
+
+        public XmYgPeriods YgList => Periods;
+
+        public XmYgSummary YgHz => Summary;
+
+        public XmYgPeriods YgPeriodItems => Periods;
     }
 
     public partial class XmYgSummary
@@ -43,6 +63,19 @@ namespace RaldaZa.QD2013.Model.验工.项目
 
         [System.Xml.Serialization.XmlIgnore]
         public double Yssje { get => Wc_Hj; set => Wc_Hj = value; }
+
+        // 累计验工金额、工程量、验工比例与剩余金额
+        [System.Xml.Serialization.XmlIgnore]
+        public double LjMoney { get => Wc_Hj; set => Wc_Hj = value; }
+
+        [System.Xml.Serialization.XmlIgnore]
+        public double Zhgclj { get => Wc_Sl; set => Wc_Sl = value; }
+
+        [System.Xml.Serialization.XmlIgnore]
+        public double Yghszf { get => Wc_Bl; set => Wc_Bl = value; }
+
+        [System.Xml.Serialization.XmlIgnore]
+        public double SyMoney { get; set; }
     }
 }
 
@@ -93,6 +126,13 @@ namespace RaldaZa.QD2013.Model
     {
         // 验工数据与分部分项的子项
         public XmYgInfo YgData => YG;
+
+        public XmYgInfo YgItem => YG;
+
+        public XmYgInfo YgInfo => YG;
+
+        // 各期上报数量之和
+        public double GetXmItemDkndGclYgsl() => YG?.Periods == null ? 0d : YG.Periods.Sum(p => p.Sb_Sl);
 
         public XmList FbfxList => XmItems;
 
@@ -296,6 +336,8 @@ namespace RaldaZa.QD2013.Model
         // 费用表的合计
         public double TotalHj => Total;
 
+        public double FyHeji => Total;
+
         // 各期的本期、上期合计（上报）
         public YgTableInfo YgTableInfo => new YgTableInfo(this);
     }
@@ -445,5 +487,21 @@ namespace RaldaZa.QD2013.Model
     public partial class XmItem
     {
         public double TotalValue => HJ;
+    }
+}
+
+namespace RaldaZa.QD2013.Model
+{
+    public partial class HLItem
+    {
+        // 换算类别（其标记串）与参与计算的下级含量行
+        public string GetOtherKind() => TagStr ?? string.Empty;
+
+        public HLList GetCalcChildren() => BcpItems;
+
+        // 验工的调整合价；费率行（单位为 %）
+        public double TZHJ => YG_HJ;
+
+        public bool IsFl() => DW == "%";
     }
 }
