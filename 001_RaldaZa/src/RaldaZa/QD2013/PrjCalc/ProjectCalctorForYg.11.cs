@@ -106,7 +106,7 @@ namespace RaldaZa.QD2013.PrjCalc
             double TotalAllByDj = 0;
             if (b != XmListType.Lx || !AppSetting.IsYunNanSheng20Project())//建设项目
             {
-                TotalAllByDj = CalcFy(djBhst, c);
+                TotalAllByDj = CalcFy(djBhst, c).Total;
                 //新建倒排工程量
                 ReCalcFyForNewItems(djBhst, newInfoItems, oldInfoItems);
             }

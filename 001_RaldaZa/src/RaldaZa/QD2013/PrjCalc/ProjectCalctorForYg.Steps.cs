@@ -611,5 +611,108 @@ namespace RaldaZa.QD2013.PrjCalc
                     fy.HJ = item.Value;
             }
         }
+
+        // .11 统一逻辑的项目计价（CalcPrj）的各步
+        // 一价项的合计：该类别（Lb2）含量行的合价之和
+        private static double GetYjTotalHj(XmItem a, string lb2)
+        {
+            return a.HLItems.Where(h => h.Lb2 == lb2).Sum(h => h.SL * h.DJ);
+        }
+
+        // 含量行的计算（.13 的 CalcHLItems）
+        private void Clac(HLList hls, CalcInfoStack stack, bool evalLockedItem) => CalcHLItems(hls, stack, evalLockedItem);
+
+        // 各期的上报、审定合价记入各期的栈
+        private static void ProcessPrjSqlAndHsxs(XmItem a, CalcInfoStack stack, List<CalcInfoStack> sbInfos, List<CalcInfoStack> sdInfos)
+        {
+            for (int i = 0; sbInfos != null && i < sbInfos.Count; i++)
+                sbInfos[i].AddCalcedItem(a.BH, a.MC, a.YG?.Periods == null ? 0d : a.YG.Periods.GetSbHj(i));
+            for (int i = 0; sdInfos != null && i < sdInfos.Count; i++)
+                sdInfos[i].AddCalcedItem(a.BH, a.MC, a.YG?.Periods == null ? 0d : a.YG.Periods.GetSdHj(i));
+        }
+
+        private static class ProjectCalcVersionTypeHelper
+        {
+            public static class ProjectCalcVersionType
+            {
+                public const string 云南省建设项目 = "云南省建设项目";
+            }
+        }
+
+        // 工日单价：人工行的合价之和
+        private static void CalcRoleInfo(XmItem a, CalcInfoStack stack)
+        {
+            stack.AddCalcedItem("工日单价", a.MC, SumOf(a, ClUtils.RgClLb));
+        }
+
+        // 第 i 期的人工、机械：按该期（上报为本期计算、审定为本期新计算）的数量
+        private static void CalcCalse(XmItem a, int i, CalcInfoStack stack, string flag)
+        {
+            stack.AddCalcedItem(flag, a.MC, SumOf(a, ClUtils.RgClLb) * PeriodSl(a, i, flag));
+        }
+
+        private void CalcLdgkl(FyTable table, XmItem a, int i, CalcInfoStack stack, string flag)
+        {
+            stack.AddCalcedItem(flag, a.MC, SumOf(a, ClUtils.JxClLb) * PeriodSl(a, i, flag));
+        }
+
+        private static double PeriodSl(XmItem a, int i, string flag)
+        {
+            if (a.YG?.Periods == null || i >= a.YG.Periods.Count)
+                return 0d;
+            return flag == FyItem.CurCalced ? a.YG.Periods[i].Sb_Sl : a.YG.Periods[i].Sd_Sl;
+        }
+
+        private static double SumOf(XmItem a, string lb) => a.HLItems.Where(h => h.LB == lb).Sum(h => h.SL * h.DJ);
+
+        // 各期的综合单价表：上报按本期、审定按送达计算
+        private void ReCalcFyForNewItems(FyTable table, List<CalcInfoStack> sbInfos, List<CalcInfoStack> sdInfos)
+        {
+            for (int i = 0; sbInfos != null && i < sbInfos.Count; i++)
+                CalcYgFyTable(table, sbInfos[i], false, InfoItemOriginType.无, null, i, YGModelConst.期的类型_上报);
+            for (int i = 0; sdInfos != null && i < sdInfos.Count; i++)
+                CalcYgFyTable(table, sdInfos[i], false, InfoItemOriginType.无, null, i, YGModelConst.期的类型_送达);
+        }
+
+        // 人工（定额人工费）与机械汇总
+        private static void CalcRoleRg(FyTable table, XmItem a)
+        {
+            a.Dergf = SumOf(a, ClUtils.RgClLb) * a.SL;
+        }
+
+        private static void CalcLdgklResult(FyTable table, XmItem a, CalcInfoStack stack)
+        {
+            stack.AddCalcedItem("机械汇总", a.MC, SumOf(a, ClUtils.JxClLb) * a.SL);
+        }
+
+        // 材料按材料价计入栈：各材料行的合价乘项目数量
+        private static void CalcMaterialByMaterPrice(XmItem a, XmListType type, CalcInfoStack stack)
+        {
+            foreach (HLItem hl in a.HLItems)
+                if (hl.LB == ClUtils.ClClLb)
+                    stack.AddCalcedItem(hl.BH, hl.MC, hl.SL * hl.DJ * a.SL);
+        }
+
+        private static class Provinces
+        {
+            public const string 重庆 = "重庆市";
+            public const string 上海 = "上海市";
+            public const string 辽宁 = "辽宁省";
+        }
+
+        private static class pubConsts
+        {
+            public const string BankulAdjust = "BankulAdjust";
+            public const string First_Seporator = "First_Seporator";
+            public const string GcRgJsjdcTzStr = "GcRgJsjdcTzStr";
+            public const string GcRgJzzjTzStr = "GcRgJzzjTzStr";
+            public const string ZhjcCalcLxgzj = "ZhjcCalcLxgzj";
+            public const string ZhjcCalcQtf = "ZhjcCalcQtf";
+        }
+
+        // 各期栈的结果（.5 的 CloneInfos）；按位数取舍（RoundValue）
+        private List<ICalcedInfo> ConvertCssToCEs(List<CalcInfoStack> stacks) => CloneInfos(stacks);
+
+        private double DoubleRound(double value, int digits) => RoundValue(value, digits);
     }
 }

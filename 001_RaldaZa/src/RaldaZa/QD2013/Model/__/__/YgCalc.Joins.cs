@@ -505,3 +505,38 @@ namespace RaldaZa.QD2013.Model
         public bool IsFl() => DW == "%";
     }
 }
+
+namespace RaldaZa.QD2013.Model
+{
+    public partial class FyItem
+    {
+        // 本期计算（上报）、本期新计算（审定）的标记
+        public const string CurCalced = "CurCalced";
+
+        public const string CurNewCalced = "CurNewCalced";
+
+        // 费用值
+        [System.Xml.Serialization.XmlIgnore]
+        public double Fyval { get => HJ; set => HJ = value; }
+    }
+
+    public partial class XmItem
+    {
+        // 膨润土（粉质、改性、混点）与变更项的用量、合同内增加材料、保坎路片石、挂篮模板：项目中同名含量行的数量
+        public void CalcFsXxBlValue(out double blzL, out double blzM, out double blzX, out double blzBgjL, out double blzBgjM, out double blzBgjX, out double jxYhgcHtMl, out double jxYhgcBklSl, out double jxYhgcGlSl)
+        {
+            blzL = LineSl("粉质膨润土");
+            blzM = LineSl("改性型膨润土");
+            blzX = LineSl("混点型膨润土");
+            bool bgj = IsBgj();
+            blzBgjL = bgj ? blzL : 0d;
+            blzBgjM = bgj ? blzM : 0d;
+            blzBgjX = bgj ? blzX : 0d;
+            jxYhgcHtMl = LineSl("合同内增加材料");
+            jxYhgcBklSl = LineSl("保坎路片石");
+            jxYhgcGlSl = LineSl("挂篮模板");
+        }
+
+        private double LineSl(string mc) => HLItems.Where(h => h.MC == mc).Sum(h => h.SL) * SL;
+    }
+}
