@@ -141,6 +141,76 @@ namespace RaldaZa.QD2013.Tests
         }
 
         [Fact]
+        public void ProgressDocument_GroupsSumTheirBillsPeriodAmounts_MeasuresPriceTheirPeriodsByTheItemPrice()
+        {
+            int count = AppSetting.CurPeriodCount;
+            try
+            {
+                AppSetting.CurPeriodCount = 2;
+                var doc = new Document { Name = "P", DocumentType = DocumentType.dtYanGong };
+                var dw = (Dwgc)doc.NewItem().NewItem();
+                foreach (var type in new[] { FyTableType.FyCs, FyTableType.FyQt, FyTableType.FyQtFy, FyTableType.FyZjhz })
+                    dw.FyTables.Add(new FyTable { FyType = type });
+                // A sub-section group holding one bill item, and one measure item.
+                var group = dw.XmItems.NewItem();
+                group.XmType = XmElementType.Fbfx;
+                var qd = group.NewItem();
+                qd.XmType = XmElementType.Qdx;
+                qd.SL = 10;
+                var de = qd.NewItem();
+                de.XmType = XmElementType.Dex;
+                de.SL = 1;
+                var line = de.HLItems.NewItem();
+                line.SL = 2;
+                line.DJ = 15.5;
+                var cs = dw.CsItems.NewItem();
+                cs.XmType = XmElementType.Qdx;
+                cs.SL = 1;
+                var csDe = cs.NewItem();
+                csDe.XmType = XmElementType.Dex;
+                csDe.SL = 1;
+                var csLine = csDe.HLItems.NewItem();
+                csLine.SL = 1;
+                csLine.DJ = 800;
+                doc.OnAfterNewDocument();
+                doc.PeriosdTable.NewItem();
+                doc.PeriosdTable.NewItem();
+                doc.AddElementPeriod(1);
+                Period(qd, 0, 3.3333, 31, 3, 31);
+                Period(qd, 1, 4, 31, 4.0004, 31);
+                // The measure's periods carry no price of their own.
+                Period(cs, 0, 0.4, 0, 0.35, 0);
+                Period(cs, 1, 0.6, 0, 0.6, 0);
+                using (var ws = CommandJobTests.Open(doc))
+                {
+                    ws.Calcer.CalcProject(true);
+                }
+
+                double csDj = 1 * 800;
+                Assert.Equal(csDj, cs.DJ);
+                for (int i = 0; i < 2; i++)
+                {
+                    var p = qd.YG.Periods[i];
+                    Assert.Equal(R(31 * p.Sb_Sl, 2), p.Sb_Hj);
+                    // The group's period amounts are its bill items' amounts; so are the unit
+                    // project's, which take the sub-section list's top items.
+                    Assert.Equal(new[] { p.Sb_Hj, p.Sd_Hj }, new[] { group.YG.Periods[i].Sb_Hj, group.YG.Periods[i].Sd_Hj });
+                    Assert.Equal(new[] { p.Sb_Hj, p.Sd_Hj }, new[] { dw.YG.Periods[i].HT_SBJE, dw.YG.Periods[i].HT_SDJE });
+                    // A measure's period amount is the measure's own unit price times the period's
+                    // quantity.
+                    var m = cs.YG.Periods[i];
+                    Assert.Equal(new[] { R(csDj * m.Sb_Sl, 2), R(csDj * m.Sd_Sl, 2) }, new[] { m.Sb_Hj, m.Sd_Hj });
+                }
+                Assert.Equal(new[] { 3.333, 4.0 }, qd.YG.Periods.Select(p => p.Sb_Sl));
+                Assert.Equal(new[] { 320d, 280d }, new[] { cs.YG.Periods[0].Sb_Hj, cs.YG.Periods[0].Sd_Hj });
+            }
+            finally
+            {
+                AppSetting.CurPeriodCount = count;
+            }
+        }
+
+        [Fact]
         public void AutoAdjust_MakesTheControlPricePinsNegativeItemsAndRecalculates()
         {
             var doc = DocumentModelTests.NewProject(out var qd, out var de, out var hl);
