@@ -11,7 +11,7 @@ namespace RaldaZa.QD2013.Model.提取模板项目
  /// throws.
  /// </summary>
  [Serializable]
- public class PickUpMbItemViewModel:Element
+ public partial class PickUpMbItemViewModel:Element
     {
 
         public PickUpMbItemViewModel() { }

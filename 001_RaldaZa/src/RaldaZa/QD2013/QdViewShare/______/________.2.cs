@@ -36,22 +36,22 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
             var model = e.NodeTagAs<Element>();
             if (model == null)
                 return;
-            e.NodeValue = model.GetProperty((string)column.Tag);
+            e.Value = model.GetProperty((string)column.Tag);
 
             switch ((string)column.Tag)
             {
                 case PmiField.PmiModel:
                     if ((model as PickUpMbItemViewModel)?.Tag == null)
-                        e.NodeValue = ToStringOrEmpty(Convert.ToString(model.GetProperty((string)column.Tag)));
+                        e.Value = ObjectHelpers.ObjectExtensions.ToStringOrEmpty(Convert.ToString(model.GetProperty((string)column.Tag)));
                     break;
                 case PickUpMbItemViewModelField.Selected:
-                    e.NodeValue = ToStringOrEmpty(Convert.ToString(model.GetProperty((string)column.Tag)));
+                    e.Value = ObjectHelpers.ObjectExtensions.ToStringOrEmpty(Convert.ToString(model.GetProperty((string)column.Tag)));
                     break;
                 case PmiField.Value:
                 case PmiField.AloneZj:
                     // Reference rows show their value and amount cells as blank.
                     if ((model as PickUpMbItemViewModel)?.Tag == "References")
-                        e.NodeValue = "";
+                        e.Value = "";
                     break;
             }
 
@@ -64,26 +64,26 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                 switch ((string)column.Tag)
                 {
                     case PmiField.ValueCode:
-                        e.NodeValue = null;
+                        e.Value = null;
                         break;
                     case PmiField.Value:
-                        e.NodeValue = 0;
+                        e.Value = 0;
                         break;
                     case PickUpMbItemViewModelField.Selected:
-                        e.NodeValue = null;
+                        e.Value = null;
                         break;
                     case PmiField.AloneZj:
-                        e.NodeValue = 0;
+                        e.Value = 0;
                         break;
                     case PmiField.XmItemModel:
-                        e.NodeValue = null;
+                        e.Value = null;
                         break;
                 }
                 return;
             }
 
             if ((string)column.Tag == PmiField.XmItemModel)
-                e.NodeValue = (model.GetProperty(PmiField.XmItemModel) as XmItem)?.XmItemShare;
+                e.Value = (model.GetProperty(PmiField.XmItemModel) as XmItem)?.MC;
         }
         /// <summary>
         /// Writing a value column also copies it into the linked XmItem; ValueCs1 is used for the
@@ -102,46 +102,46 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
             switch (tag)
             {
                 case PmiField.Value:
-                    if (string.IsNullOrEmpty(e.NodeValue.ToString()))
+                    if (string.IsNullOrEmpty(e.Value.ToString()))
                         break;
                     // If the entered text equals the current value, the separate amount is reset
                     // to zero before the value is stored again.
-                    if (Equals(Convert.ToString(e.NodeValue), Convert.ToString(model.Value)))
+                    if (Equals(Convert.ToString(e.Value), Convert.ToString(model.Value)))
                         model.AloneZj = 0d;
-                    model.Value = Convert.ToDouble(e.NodeValue.ToString());
+                    model.Value = Convert.ToDouble(e.Value.ToString());
                     if (model.Kind == PmiConst.ParentKind)
-                        xmItem.ValueCs1 = model.Value;
+                        xmItem.CsXs = model.Value;
                     else if (model.Kind == PmiConst.ChildKind)
-                        xmItem.ValueCs2 = model.Value;
-                    tlMain.RefreshViewForce();
-                    tlMain.OptimumColumnWidth();
+                        xmItem.CsXs2 = model.Value;
+                    tlMain.LayoutChanged();
+                    tlMain.BestFitColumns();
                     break;
 
                 case PmiField.AloneZj:
-                    if (string.IsNullOrEmpty(e.NodeValue.ToString()))
+                    if (string.IsNullOrEmpty(e.Value.ToString()))
                         break;
                     // The same rule runs the other way: re-entering the current amount clears the
                     // value.
-                    if (Equals(Convert.ToString(e.NodeValue), Convert.ToString(model.AloneZj)))
+                    if (Equals(Convert.ToString(e.Value), Convert.ToString(model.AloneZj)))
                         model.Value = 0d;
-                    model.AloneZj = Convert.ToDouble(e.NodeValue.ToString());
-                    tlMain.RefreshViewForce();
-                    tlMain.OptimumColumnWidth();
+                    model.AloneZj = Convert.ToDouble(e.Value.ToString());
+                    tlMain.LayoutChanged();
+                    tlMain.BestFitColumns();
                     break;
 
                 case PmiField.Cs:
-                    if (string.IsNullOrEmpty(e.NodeValue.ToString()))
+                    if (string.IsNullOrEmpty(e.Value.ToString()))
                         break;
-                    model.Cs = e.NodeValue.ToString();
-                    // Picking a linked entry finds it in csItemList by its displayed XmItemShare
+                    model.Cs = e.Value.ToString();
+                    // Picking a linked entry finds it in csItemList by its displayed name (MC)
                     // text, so a name that matches nothing leaves SelectedItem, FeeCode and
                     // FeeName null.
-                    model.SelectedItem = model.csItemList.Find(r => Convert.ToString(r.XmItemShare) == e.NodeValue.ToString());
-                    model.FeeCode = model.SelectedItem?.FeeCode;
+                    model.SelectedItem = model.csItemList.Find(r => Convert.ToString(r.MC) == e.Value.ToString());
+                    model.FeeCode = model.SelectedItem?.BH;
                     // xmItem comes from a cast of XmItemModel and is not checked for null before
                     // this line, although later steps do check it.
                     xmItem.FeeCode = model.FeeCode;
-                    model.FeeName = model.SelectedItem?.FeeName;
+                    model.FeeName = model.SelectedItem?.MC;
                     // ValueType 0 takes the entry's Rate and ValueType 1 takes its Value; any
                     // other type leaves Value unchanged.
                     switch (model.ValueType)
@@ -162,9 +162,9 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
             {
                 int nodeIndex = tlMain.GetNodeIndex(e.Node);
                 if (nodeIndex == 0)
-                    xmItem.ValueCs1 = model.Value;
+                    xmItem.CsXs = model.Value;
                 else if (nodeIndex == 1)
-                    xmItem.ValueCs2 = model.Value;
+                    xmItem.CsXs2 = model.Value;
             }
 
             // For the amount column, the amount is recomputed from Value times BaseValue, which
@@ -177,23 +177,23 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
             var model = TreeListExtension.DataAs<PickUpMbItemViewModel>(e.Node);
             if (model == null)
                 return;
-            if (e.Column == TYoTMdkBjZM)
+            if (e.Column == treeListColumn8)
             {
                 // Only reference rows get the dropdown editor for the linked entry; other rows use
                 // the default editor.
                 if (Equals(model.Tag, "References"))
                 {
-                    e.RepositoryItem = L5NTMjLIf8J;
+                    e.RepositoryItem = repositoryItemComboBox1;
                 }
                 else
                 {
                     e.RepositoryItem = null;
                 }
             }
-            else if (e.Column == ERHTM5YKmkE)
+            else if (e.Column == treeListColumn9)
             {
                 if (model.Cs == PmiConst.CustomItem)
-                    e.RepositoryItem = gxZTMWU2mK0;
+                    e.RepositoryItem = repositoryItemButtonEdit1;
             }
         }
         /// <summary>
@@ -202,8 +202,8 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
         /// </summary>
         private void tlMain_FocusedNodeChanged(object sender, DevExpress.XtraTreeList.FocusedNodeChangedEventArgs e)
         {
-            L5NTMjLIf8J.Items.Clear();
-            L5NTMjLIf8J.Items.Add(PmiConst.CustomItem);
+            repositoryItemComboBox1.Items.Clear();
+            repositoryItemComboBox1.Items.Add(PmiConst.CustomItem);
 
             var model = TreeListExtension.DataAs<PickUpMbItemViewModel>(tlMain.FocusedNode);
             if (model == null)
@@ -213,7 +213,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
 
             foreach (XmItem item in model.csItemList)
             {
-                L5NTMjLIf8J.Items.Add(item.XmItemShare);
+                repositoryItemComboBox1.Items.Add(item.MC);
             }
         }
         private void ChooseMbBgbh_CheckedChanged(object sender, EventArgs e)
@@ -222,22 +222,22 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
             switch (cbg_tqwz.SelectedIndex)
             {
                 case 0:
-                    VRxTMm8b4gC.Visible = false;
+                    colIsByJtcl.Visible = false;
                     break;
                 case 1:
-                    VRxTMm8b4gC.Visible = true;
-                    ShowTreeBasedDict(psfTqe7KE8P);
+                    colIsByJtcl.Visible = true;
+                    bResetFolderData(_selectedItemByJtcl);
                     break;
                 case 2:
-                    VRxTMm8b4gC.Visible = true;
-                    ShowTreeBasedDict(JRcTqH7a0FK);
+                    colIsByJtcl.Visible = true;
+                    bResetFolderData(_selectedItem);
                     break;
             }
         }
         private void tlMain_CellValueChanged(object sender, EventArgs e)
         {
-            tlMain.RefreshViewForce();
-            tlMain.OptimumColumnWidth();
+            tlMain.LayoutChanged();
+            tlMain.BestFitColumns();
         }
     }
 }

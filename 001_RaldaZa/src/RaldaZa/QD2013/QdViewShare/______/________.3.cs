@@ -140,7 +140,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
         /// <returns></returns>
         public void CombineFormInit()
         {
-            Init(fWNTqQIYg2N, new List<XmItem> { _deItem });
+            Init(_selectedCsItemList, new List<XmItem> { _deItem });
         }
 
         /// <summary>
@@ -148,7 +148,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
         /// </summary>
         public void DoAction()
         {
-            Workspaces.ExecActionAndAddHistory(_tabViewModel, this);
+            _tabViewModel.PerformAction(this);
         }
 
 
@@ -167,13 +167,13 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
 
             // When ReRationHistory reports true, items are restored only under an existing parent
             // XmItem; without a parent nothing is restored and null is returned.
-            if (Workspaces.ReRationHistory(workspace))
+            if (((GcCatalog)workspace.Document).IsQdjj())
             {
                 if (index == 0)
                 {
                     if (parentXmItem != null)
                     {
-                        RecoveryData(workspace, tlMain, index, rationNavigationManager, _deItem, parentXmItem, null);
+                        CreateXmItem(workspace, tlMain, index, rationNavigationManager, _deItem, parentXmItem, null);
                     }
                     return null;
                 }
@@ -184,7 +184,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                 {
                     if (parentXmItem != null)
                     {
-                        RecoveryData(workspace, tlMain, index, rationNavigationManager, _deItem, parentXmItem, null);
+                        CreateXmItem(workspace, tlMain, index, rationNavigationManager, _deItem, parentXmItem, null);
                     }
                 }
                 return null;
@@ -196,7 +196,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
             // a target list.
             if (index == 1 || index == 2)
             {
-                RecoveryData(workspace, tlMain, index, rationNavigationManager, _deItem, null, null);
+                CreateXmItem(workspace, tlMain, index, rationNavigationManager, _deItem, null, null);
                 return null;
             }
 
@@ -207,7 +207,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
             {
                 // Choice 0 restores into the XmList above the nearest GcCatalog ancestor of the
                 // current item.
-                RecoveryData(workspace, tlMain, index, rationNavigationManager, _deItem, null, _deItem.ReversalParent<GcCatalog>(false).ParentAs<XmList>());
+                CreateXmItem(workspace, tlMain, index, rationNavigationManager, _deItem, null, _deItem.ReversalParent<GcCatalog>(false).ParentAs<XmList>());
                 return null;
             }
             // Any other index does nothing; every path returns a null memento.
@@ -252,25 +252,25 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                         if (cbg_tqwz.SelectedIndex == 1)
                         {
                             //记录专业暂估工程量数据
-                            if (!psfTqe7KE8P.ContainsKey(tlMain.FocusedNode.DataAs<PickUpMbItemViewModel>()))
+                            if (!_selectedItemByJtcl.ContainsKey(tlMain.FocusedNode.DataAs<PickUpMbItemViewModel>()))
                             {
-                                psfTqe7KE8P.Add(tlMain.FocusedNode.DataAs<PickUpMbItemViewModel>(), xmItem.BH);
+                                _selectedItemByJtcl.Add(tlMain.FocusedNode.DataAs<PickUpMbItemViewModel>(), xmItem.BH);
                             }
                             else
                             {
-                                psfTqe7KE8P[tlMain.FocusedNode.DataAs<PickUpMbItemViewModel>()] = xmItem.BH;
+                                _selectedItemByJtcl[tlMain.FocusedNode.DataAs<PickUpMbItemViewModel>()] = xmItem.BH;
                             }
                         }
                         else if (cbg_tqwz.SelectedIndex == 2)
                         {
                             //记录人工价格表数据
-                            if (!JRcTqH7a0FK.ContainsKey(tlMain.FocusedNode.DataAs<PickUpMbItemViewModel>()))
+                            if (!_selectedItem.ContainsKey(tlMain.FocusedNode.DataAs<PickUpMbItemViewModel>()))
                             {
-                                JRcTqH7a0FK.Add(tlMain.FocusedNode.DataAs<PickUpMbItemViewModel>(), xmItem.BH);
+                                _selectedItem.Add(tlMain.FocusedNode.DataAs<PickUpMbItemViewModel>(), xmItem.BH);
                             }
                             else
                             {
-                                JRcTqH7a0FK[tlMain.FocusedNode.DataAs<PickUpMbItemViewModel>()] = xmItem.BH;
+                                _selectedItem[tlMain.FocusedNode.DataAs<PickUpMbItemViewModel>()] = xmItem.BH;
                             }
                         }
 

@@ -4,6 +4,7 @@ using System;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using RaldaZa.Framework.Core;
+using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.DataProcess;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.提取模板项目;
@@ -38,7 +39,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
 
         /// <summary>
         /// Turns every picked child node whose item is originItem into a new ration line, placed by
-        /// numitemtype and the pick's AddInLocation. Only the first level of children under each
+        /// numitemtype and the pick's Jtwz. Only the first level of children under each
         /// root node is visited.
         /// </summary>
         private void CreateXmItem(IDocumentWorkspace xuiworkspace, TreeList gwx_tree, int numitemtype,
@@ -54,7 +55,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                     foreach (TreeListNode sonnode in node.Nodes)
                     {
                         var pickItem = sonnode.DataAs<PickUpMbItemViewModel>();
-                        if (pickItem == null || pickItem.item != originItem)
+                        if (pickItem == null || pickItem.deItem != originItem)
                         {
                             continue;
                         }
@@ -62,15 +63,15 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                         // document. Without it, nothing is deleted and the stored ids stay as they
                         // are.
                         Dwgc xmctlg = ((QObject)xuiworkspace.Document).ReversalParent<Dwgc>(true);
-                        if (pickItem.item.TcQdId != 0L && xmctlg != null)
+                        if (pickItem.deItem.CsMbItem1Identy != 0L && xmctlg != null)
                         {
                             // Zero in TcQdId or TcDeId means no linked line is recorded. Every
                             // item carrying the id is deleted, so duplicates go as well.
-                            xmctlg.GetXmItems(true, true).FindAll(a => a.Id == pickItem.item.TcQdId).ForEach(a => a.Delete());
+                            xmctlg.GetXmItems(true, true).FindAll(a => a.Id == pickItem.deItem.CsMbItem1Identy).ForEach(a => a.OwnerAsList()?.Remove(a));
                         }
-                        if (pickItem.item.TcDeId != 0L && xmctlg != null)
+                        if (pickItem.deItem.CsMbItem2Identy != 0L && xmctlg != null)
                         {
-                            xmctlg.GetXmItems(true, true).FindAll(a => a.Id == pickItem.item.TcDeId).ForEach(a => a.Delete());
+                            xmctlg.GetXmItems(true, true).FindAll(a => a.Id == pickItem.deItem.CsMbItem2Identy).ForEach(a => a.OwnerAsList()?.Remove(a));
                         }
                     }
                 }
@@ -84,11 +85,11 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                         var pickItem = sonnode.DataAs<PickUpMbItemViewModel>();
                         // A pick with this Bh is never turned into a ration line, though its
                         // earlier linked lines are still removed above.
-                        if (pickItem != null && pickItem.item == originItem && pickItem.BH != "QWT000012")
+                        if (pickItem != null && pickItem.deItem == originItem && pickItem.BH != "QWT000012")
                         {
-                            var result = rnm.GetRationData(pickItem.RefBh, false, originItem.XmID, false, false);
+                            var result = rnm.GetRationData(pickItem.MbBH, false, originItem.SpecialtyName, false, false);
 
-                            // An empty or null lookup for RefBh skips the pick without creating
+                            // An empty or null lookup for MbBH skips the pick without creating
                             // anything.
                             if (result != null && result.Count != 0)
                             {
@@ -108,37 +109,37 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                                         }
                                         else if (targetItem != null && targetItemList == null)
                                         {
-                                            targetItem.ItemList.Add(newdexItem);
+                                            targetItem.XmItems.Add(newdexItem);
                                         }
                                     }
-                                    else if (numitemtype > 0 && pickItem.AddInLocation != null)
+                                    else if (numitemtype > 0 && pickItem.Jtwz != null)
                                     {
                                         if (targetItem != null)
                                         {
                                             // There is no bill item at the pick's location yet.
                                             // The one whose Bh matches is reused, or a new one is
                                             // built from the listing library.
-                                            if (pickItem.AddInLocation.SszjItem == null)
+                                            if (pickItem.Jtwz.Owner == null)
                                             {
-                                                var lmng = new ListingNavigationManager(xuiworkspace.CurrentDwgc.Xmcs.QdkName);
-                                                string csqdbh = pickItem.AddInLocation.Bh;
-                                                XmList xmxx = originItem.ReversalParent<Dwgc>(false).Xmxx;
+                                                var lmng = new ListingNavigationManager(xuiworkspace.Document.GcInfo.Listing);
+                                                string csqdbh = pickItem.Jtwz.Bh;
+                                                XmList xmxx = originItem.ReversalParent<Dwgc>(false).XmItems;
                                                 var parentItem = xmxx.Find(p => p.Bh == csqdbh);
                                                 XmItem qdItem = new XmItem { XmElementType = XmElementType.Qdx };
 
                                                 if (parentItem == null)
                                                 {
-                                                    ListingData listingdata = (ListingData)lmng.GetListing(csqdbh);
+                                                    ListingData listingdata = (ListingData)lmng.GetFullQd(csqdbh);
                                                     // If the code is not in the library, the pick is
                                                     // skipped and nothing is created for it.
                                                     if (listingdata == null) continue;
 
                                                     // The ration goes into the new bill item before
                                                     // Apply fills the bill item from the listing.
-                                                    qdItem.ItemList.Add(newdexItem);
+                                                    qdItem.XmItems.Add(newdexItem);
                                                     listingdata.Apply(qdItem);
                                                     qdItem.Id = xuiworkspace.GetNewId(xuiworkspace.IdSeed);
-                                                    string csGs = ListingHelper.GetCsGs(qdItem.Bh);
+                                                    string csGs = CsGsHelper.GetCsGs(qdItem.Bh);
                                                     // Apart from its new ration, the bill item is
                                                     // inserted into xmxx and gets its features and work
                                                     // contents only when a group code exists. With no
@@ -162,7 +163,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                                                                 XmItem nextItem = xmxx[i];
                                                                 if (!nextItem.IsDe)
                                                                 {
-                                                                    if (nextItem.IsGroup)
+                                                                    if (nextItem.IsFb())
                                                                     {
                                                                         break;
                                                                     }
@@ -193,20 +194,20 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                                                             qdItem.XmTz.XmTzItems.Add(tzItem);
                                                         }
 
-                                                        if (qdItem.GzNr.GzNrItems.Count > 0)
+                                                        if (qdItem.GZNRS.GzNrItems.Count > 0)
                                                         {
-                                                            qdItem.GzNr.GzNrItems.Clear();
+                                                            qdItem.GZNRS.GzNrItems.Clear();
                                                         }
                                                         foreach (GznrData gznr in listingdata.GZNRS)
                                                         {
                                                             var gznrItem = new GzNrItem();
-                                                            gznrItem.Name = gznr.Name;
-                                                            qdItem.GzNr.GzNrItems.Add(gznrItem);
+                                                            gznrItem.Name = gznr.MC;
+                                                            qdItem.GZNRS.GzNrItems.Add(gznrItem);
                                                         }
                                                     }
-                                                    if (qdItem.NeedCalc)
+                                                    if (!qdItem.Calced)
                                                     {
-                                                        qdItem.Calculate();
+                                                        qdItem.SetCalcState(false);
                                                     }
                                                     // The new bill item is reported as changed whether
                                                     // or not it was inserted into xmxx.
@@ -215,27 +216,27 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                                                 else
                                                 {
                                                     qdItem = parentItem;
-                                                    qdItem.ItemList.Add(newdexItem);
+                                                    qdItem.XmItems.Add(newdexItem);
                                                 }
                                             }
                                             else
                                             {
-                                                pickItem.AddInLocation.ItemList.Add(newdexItem);
+                                                pickItem.Jtwz.XmItems.Add(newdexItem);
                                             }
                                         }
                                         else if (numitemtype == 1)
                                         {
-                                            originItem.ParentAs<Dwgc>().Xmxx.Add(newdexItem);
+                                            originItem.ParentAs<Dwgc>().XmItems.Add(newdexItem);
                                         }
                                         else if (numitemtype == 2)
                                         {
-                                            originItem.ParentAs<GcCatalog>().ItemList.Add(newdexItem);
+                                            originItem.ParentAs<GcCatalog>().CsItems.Add(newdexItem);
                                         }
                                     }
 
                                     // The ration data is applied after the line is attached, so
                                     // the unit that is read next comes from the ration.
-                                    result[0].Apply(newdexItem);
+                                    DataConvertUtils.Data2DeItem(result[0], newdexItem);
 
                                     // The first number in each unit string is its scale. For
                                     // example, a bill unit "100m2" and a ration unit "10m2" give
@@ -243,46 +244,46 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                                     var str1 = new System.Text.RegularExpressions.Regex(@"([0-9.]+)");
                                     groups = str1.Match(originItem.Dw).Groups;
                                     groupsq = str1.Match(newdexItem.Dw).Groups;
-                                    // Gysl, when nonzero, takes precedence and scales the bill
+                                    // Xs, when nonzero, takes precedence and scales the bill
                                     // item's quantity. Otherwise the fixed Gcl is used. If both
                                     // are zero, or either unit has no number, Sl stays as Apply
                                     // left it.
-                                    if (!pickItem.Gysl.IsZero())
+                                    if (!pickItem.Xs.IsEqZero())
                                     {
                                         if (groups.Count > 1 && groupsq.Count > 1)
                                         {
-                                            double num22 = groups[1].Value.ToDoubleEx();
-                                            double num23 = groupsq[1].Value.ToDoubleEx();
-                                            // With bill Sl 3, units 100 and 10, and Gysl 2, this
-                                            // gives Sl = 3*100/10*2 = 60, and CustomUnit holds
+                                            double num22 = groups[1].Value.ToParseDouble();
+                                            double num23 = groupsq[1].Value.ToParseDouble();
+                                            // With bill Sl 3, units 100 and 10, and Xs 2, this
+                                            // gives Sl = 3*100/10*2 = 60, and SLBDS holds
                                             // 600, the amount in base units. A ration unit scale
                                             // of 0 makes the division infinite or NaN.
-                                            newdexItem.Sl = originItem.Sl * num22 / num23 * pickItem.Gysl;
-                                            newdexItem.CustomUnit = BasicFunction.TecTools.FormartDouble(originItem.Sl * pickItem.Gysl * num22);
+                                            newdexItem.Sl = originItem.Sl * num22 / num23 * pickItem.Xs;
+                                            newdexItem.SLBDS = (originItem.Sl * pickItem.Xs * num22).ToStr();
                                         }
                                     }
-                                    else if (!pickItem.Gcl.IsZero() && groups.Count > 1 && groupsq.Count > 1)
+                                    else if (!pickItem.Gcl.IsEqZero() && groups.Count > 1 && groupsq.Count > 1)
                                     {
-                                        double num22 = groups[1].Value.ToDoubleEx();
-                                        double num23 = groupsq[1].Value.ToDoubleEx();
+                                        double num22 = groups[1].Value.ToParseDouble();
+                                        double num23 = groupsq[1].Value.ToParseDouble();
                                         // With Gcl 5 and the same units, this gives Sl = 5*100/10
-                                        // = 50 and CustomUnit 500.
+                                        // = 50 and SLBDS 500.
                                         newdexItem.Sl = pickItem.Gcl * num22 / num23;
-                                        newdexItem.CustomUnit = BasicFunction.TecTools.FormartDouble(pickItem.Gcl * num22);
+                                        newdexItem.SLBDS = (pickItem.Gcl * num22).ToStr();
                                     }
 
                                     // The new id is stored back on the template item so that the
                                     // removal pass can delete this line the next time it runs.
-                                    // TcLx chooses the bill slot or the ration slot.
-                                    if (pickItem.TcItem != null)
+                                    // Gllb chooses the first (部位项) or the second slot.
+                                    if (pickItem.csItem != null)
                                     {
-                                        if (pickItem.TcLx == "PLACEHOLDER_1")
+                                        if (pickItem.Gllb == "部位项")
                                         {
-                                            pickItem.item.TcQdId = newdexItem.Id;
+                                            pickItem.deItem.CsMbItem1Identy = newdexItem.Id;
                                         }
                                         else
                                         {
-                                            pickItem.item.TcDeId = newdexItem.Id;
+                                            pickItem.deItem.CsMbItem2Identy = newdexItem.Id;
                                         }
                                     }
 
@@ -291,7 +292,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                                     {
                                         newdexItem.Name = newdexItem.Name.Trim();
                                     }
-                                    newdexItem.RaisePropertyChanged(new string[] { "PLACEHOLDER_2", "PLACEHOLDER_3", "PLACEHOLDER_4", "PLACEHOLDER_5", "PLACEHOLDER_4", "PLACEHOLDER_6", "PLACEHOLDER_7" });
+                                    newdexItem.SetCalcState(false);
                                     xuiworkspace.ChangedItems.Add(newdexItem);
                                 }
                             }
@@ -317,7 +318,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
             var value = str1.Match(tzitemname).Groups[1].Value;
             if (!string.IsNullOrEmpty(value))
             {
-                result = value.ToDoubleEx();
+                result = value.ToParseDouble();
             }
             if (result == 0)
             {

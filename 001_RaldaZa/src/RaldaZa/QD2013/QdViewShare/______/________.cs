@@ -16,7 +16,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+#if SECOND_COPY
 using static RaldaZa.QD2013.QdViewShare.提取模板项目.主材账本明细窗体;
+#endif
 
 namespace RaldaZa.QD2013.QdViewShare.提取模板项目
 {
@@ -228,14 +230,14 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                         {
                             xmtz += "项目特征:";
                         }
-                        qdItem.XmTz.XmTzItems.ForEach(c => xmtz += "\r\n" + c.TzMs + ":" + c.TzNr);
+                        qdItem.XmTz.XmTzItems.ForEach(c => xmtz += "\r\n" + c.Name + ":" + c.Value);
 
                         var xmnr = "";
                         if (qdItem.GZNRS.GzNrItems.Count > 0)
                         {
                             xmnr += "工作内容:";
                         }
-                        qdItem.XmTz.XmTzItems.ForEach(c => xmnr += "\r\n" + c.TzMs + ":" + c.TzNr);
+                        qdItem.XmTz.XmTzItems.ForEach(c => xmnr += "\r\n" + c.Name + ":" + c.Value);
 
                         var Xmtz = xmnr + "\r\n工作内容:" + xmnr;
 
@@ -334,7 +336,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                                     // The chosen template item is looked up by Identy among all
                                     // items of the current unit project. If it is not found, the
                                     // row falls back to the default measure and "不取".
-                                    var deCs = _tabViewModel.ActiveCatalog.ReversalParent<RaldaZa.QD2013.Model.Dwgc>(true)?.GetXmItems(true, true).Find(c => c.Identy == deItem.CsMbItem1Identy);
+                                    var deCs = _tabViewModel.ActiveCatalog.ReversalParent<RaldaZa.QD2013.Model.Dwgc>(true)?.GetXmItems(true, true).Find(c => c.Ident == deItem.CsMbItem1Identy);
                                     if (deCs != null)
                                     {
                                         qdData.MbBH = deCs.BH;
@@ -371,7 +373,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                                     // Component-type templates read the second picked item and the
                                     // second coefficient, CsXs2. Location-type templates read the
                                     // first pair.
-                                    var deCs = _tabViewModel.ActiveCatalog.ReversalParent<RaldaZa.QD2013.Model.Dwgc>(true)?.GetXmItems(true, true).Find(c => c.Identy == deItem.CsMbItem2Identy);
+                                    var deCs = _tabViewModel.ActiveCatalog.ReversalParent<RaldaZa.QD2013.Model.Dwgc>(true)?.GetXmItems(true, true).Find(c => c.Ident == deItem.CsMbItem2Identy);
                                     if (deCs != null)
                                     {
                                         qdData.MbBH = deCs?.BH;
@@ -446,13 +448,13 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                     }
                 }
             }
-            // Publishes the tree through the static member imported from 主材账本明细窗体, so other code
+            // Publishes the tree through PickUpTlMain, so other code
             // can reach the filled list.
             PickUpTlMain = this.tlMain;
             tlMain.ExpandAll();
             // The value handlers are attached only after all rows are appended.
-            tlMain.OnGetNodeValue += TlMain_OnGetNodeValue;
-            tlMain.OnSetNodeValue += TlMain_OnSetNodeValue;
+            tlMain.OnGetNodeValue += tlMain_GetNodeValue;
+            tlMain.OnSetNodeValue += tlMain_SetNodeValue;
 
             this.cbg_tqwz.DataSource = _tqWzItems;
             this.cbg_tqwz.ValueMember = "ID";

@@ -1,8 +1,7 @@
 // Joins of the bill screen's add-quota action (AddRationPackInfoNew) to classes of other areas that
 // are out of the build in this branch: the quota-conversion helpers (CrhsUtils, CrHsItem, DedjhsForm2),
-// the template-extraction dialog and its helper, and the guide's combined dialog. The dialog below
-// stands in the action's own namespace (it is found before the imported one): drop it when the
-// template-extraction dialog's pieces (QdViewShare/______/________*.cs) come into the build.
+// the template-extraction dialog's helper (which hands the dialog's own action to the workspace), and
+// the guide's combined dialog. The template-extraction dialog itself is built (QdViewShare/______/).
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -83,26 +82,6 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
             IWorkspaceAction action = tree.FindForm() as IWorkspaceAction;
             if (action != null)
                 workspace.PerformAction(action);
-        }
-    }
-}
-
-namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
-{
-    /// <summary>提取模板项目窗体：列出所选定额可提取的模板项目，选出加入的位置</summary>
-    public class 提取模板项目窗体 : Form
-    {
-        public cxTreeList tlMain = new cxTreeList { Dock = DockStyle.Fill };
-
-        public 提取模板项目窗体(IDocumentWorkspace workspace, List<RaldaZa.QD2013.Model.提取模板项目.PickUpMbItem> csItem, XmItem deItem = null, bool isShowXsColumns = false)
-        {
-            Controls.Add(tlMain);
-        }
-
-        public int SelectedIndex { get; set; }
-
-        public void Init(List<RaldaZa.QD2013.Model.提取模板项目.PickUpMbItem> csItem, List<XmItem> deItems)
-        {
         }
     }
 }

@@ -805,6 +805,9 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                 dialog.ShowDialog();
             }
 
+            // Then the template items whose range covers the quota are offered (the combined form above does it in one).
+            PickUpTemplateItems(workspace, deItem);
+
             deItem.SetCalcState(false);
         }
 

@@ -1,0 +1,93 @@
+using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.QD2013.BillQuantity;
+using RaldaZa.QD2013.DataCenter.TemplateCenter.提取模板项目;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.Model.提取模板项目;
+using RaldaZa.QD2013.QdViewShare.提取模板项目;
+using Xunit;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // The fee-area screens that mix versions, each as the program opens it: the template-extraction
+    // window (after a quota is added on the bill screen), ...
+    public class FeeScreenTests
+    {
+        class NoCalcs : ICalcer
+        {
+            public void CalcActiveCatalog(bool force) { }
+            public void Calc(CalcType type, bool force) { }
+            public void CalcProject(bool force) { }
+            public void CalcRelationActiveCatalog(bool force) { }
+            public void CalcElement(Element element, bool force) { }
+            public void CalcTopXm() { }
+            public double CalcExp(string expression) { return 0; }
+            public double CalcValue(string formula) { return 0; }
+            public FyTable CalcZhdjByXmItem(XmItem xmItem) { return null; }
+        }
+
+        [Fact]
+        public void QuotaAddedInATemplatesRange_OffersTheTemplateWindowWithItsBill_ChoosingTheLocationConfirms()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            dw.XmItems.XmType = XmElementType.Qdx;
+            var qd = dw.XmItems.NewItem();
+            qd.XmType = XmElementType.Qdx;
+            qd.BH = "010401001001";
+            qd.SL = 5;
+            var de = qd.NewItem();
+            de.XmType = XmElementType.Dex;
+            de.BH = "A4-1";
+            qd.XmItems.XmType = XmElementType.Dex;
+            // A template whose quota range covers the quota about to be added (the province's list, as loaded).
+            var templates = PickUpMbItemHelper.GetPickUpMbItem();
+            var template = new PickUpMbItem { DebmFw = "A1-5", CsdeBm = "A1-9", CsqdBh = "011701001001", Lb = "部位项" };
+            templates.Add(template);
+            try
+            {
+                using (var ws = CommandJobTests.Open(doc))
+                {
+                    ws.Calcer = new NoCalcs();
+                    ws.ActiveCatalog = dw;
+                    var view = Assert.IsType<BillQuantityForm>(ws.ActiveExpansionView);
+                    Application.DoEvents();
+                    ws.Activate();
+                    var node = view.tlItems.FindNode(n => n.Tag == qd);
+                    view.tlItems.FocusedNode = node;
+                    view.tlItems.Selection.Clear();
+                    view.tlItems.Selection.Add(node);
+                    string[] shown = null;
+                    string location = null;
+                    var ration = new RationData { BH = "A1-5", MC = "Dig trench", DW = "m3", DJ = 12 };
+                    Assert.True(CommandJobTests.Run<提取模板项目窗体>(() => { ws.InvokeData(new QDCommon.InvokeDataObj(ration, QDCommon.InvokeDataActionKind.Add)); return true; }, f =>
+                    {
+                        shown = f.tlMain.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => ((PickUpMbItemViewModel)n.Tag).BH).ToArray();
+                        var choice = Descendants(f).OfType<ComboBox>().Single();
+                        location = choice.Text;
+                        choice.SelectedIndex = 2; // 措施项目: choosing the location confirms the window
+                    }));
+                    // The window lists the bill the quota went under, and first offers the sub-items as location.
+                    Assert.Equal(new[] { qd.BH }, shown);
+                    Assert.Equal("分部分项", location);
+                    // The quota is added; no template quota resolves in the (empty) library, so none is imported.
+                    Assert.Equal(new[] { "A4-1", "A1-5" }, qd.XmItems.Select(x => x.BH).ToArray());
+                }
+            }
+            finally
+            {
+                templates.Remove(template);
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                yield return child;
+                foreach (var d in Descendants(child))
+                    yield return d;
+            }
+        }
+    }
+}
