@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.BillQuantity;
@@ -5,12 +6,14 @@ using RaldaZa.QD2013.DataCenter.TemplateCenter.提取模板项目;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.提取模板项目;
 using RaldaZa.QD2013.QdViewShare.提取模板项目;
+using RaldaZa.QD2013.费用编辑.Forms.措施费;
 using Xunit;
 
 namespace RaldaZa.QD2013.Tests
 {
     // The fee-area screens that mix versions, each as the program opens it: the template-extraction
-    // window (after a quota is added on the bill screen), ...
+    // window (after a quota is added on the bill screen); the measures-fee template window (nothing opens it
+    // yet: shown as a dialog on a workspace), ...
     public class FeeScreenTests
     {
         class NoCalcs : ICalcer
@@ -77,6 +80,65 @@ namespace RaldaZa.QD2013.Tests
             finally
             {
                 templates.Remove(template);
+            }
+        }
+
+        static FyItem Fee(FyTable table, string bh, string mc)
+        {
+            var item = table.FyItems.Add();
+            item.BH = bh;
+            item.MC = mc;
+            return item;
+        }
+
+        [Fact]
+        public void MeasuresTemplateWindow_MergeAppendsTheTemplatesFeesUnderFreeNumbers_OtherwiseReplaces()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            var fees = new FyTable { FyType = FyTableType.FyCs };
+            dw.FyTables.Add(fees);
+            Fee(fees, "1", "Safety");
+            Fee(fees, "2", "Night work");
+            // The template's own layout file, shown in the window's tree (one sub-template with one function).
+            var xml = Path.GetTempFileName();
+            File.WriteAllText(xml, "<Template xmlns:f=\"Function\"><SubTemplate NAME=\"Measures\"><f:Fee NAME=\"_1\"/></SubTemplate></Template>");
+            try
+            {
+                using (var ws = CommandJobTests.Open(doc))
+                {
+                    ws.ActiveCatalog = dw;
+                    void Import(string name, bool merge)
+                    {
+                        var template = new FyTable();
+                        Fee(template, "1", name);
+                        using (var window = new ImportTemPlateFrm(ws))
+                        {
+                            int shown = -1;
+                            Assert.True(CommandJobTests.Run<ImportTemPlateFrm>(() => window.ShowDialog() == DialogResult.OK, w =>
+                            {
+                                var tree = Descendants(w).OfType<TreeView>().Single();
+                                var node = new TreeNode(name) { Tag = new CsXmTemPlate { Name = name, ImportPath = xml, ImportFyTable = template } };
+                                tree.Nodes.Add(node);
+                                tree.SelectedNode = node;
+                                shown = Descendants(w).OfType<RaldaZa.UIControl.cxTreeList>().Single().Nodes.Count;
+                                Descendants(w).OfType<CheckBox>().Single(c => c.Text == "合并到现有费用").Checked = merge;
+                                Descendants(w).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                            }));
+                            Assert.Equal(1, shown);
+                        }
+                    }
+                    // Merged: added after the project's fees, its code "1" taken, so it gets the first free number.
+                    Import("Haulage", true);
+                    Assert.Equal(new[] { "1 Safety", "2 Night work", "3 Haulage" }, fees.FyItems.Select(f => f.BH + " " + f.MC).ToArray());
+                    // Not merged: the template's fees take the place of the project's.
+                    Import("Winter work", false);
+                    Assert.Equal(new[] { "1 Winter work" }, fees.FyItems.Select(f => f.BH + " " + f.MC).ToArray());
+                }
+            }
+            finally
+            {
+                File.Delete(xml);
             }
         }
 

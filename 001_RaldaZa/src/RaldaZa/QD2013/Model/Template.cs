@@ -30,6 +30,10 @@ namespace RaldaZa.QD2013.Model
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string BeginID { get; set; }
 
+        /// <summary>模板列表的名称（如“标准表”）</summary>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Name { get; set; }
+
         /// <summary>
         /// Each list item is written as a repeated CostTemplate element directly under
         /// CostTemplates, with no extra wrapper element.

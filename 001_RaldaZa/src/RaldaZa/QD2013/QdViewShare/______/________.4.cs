@@ -67,11 +67,11 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                         {
                             // Zero in TcQdId or TcDeId means no linked line is recorded. Every
                             // item carrying the id is deleted, so duplicates go as well.
-                            xmctlg.GetXmItems(true, true).FindAll(a => a.Id == pickItem.deItem.CsMbItem1Identy).ForEach(a => a.OwnerAsList()?.Remove(a));
+                            xmctlg.GetXmItems(true, true).FindAll(a => a.Id == pickItem.deItem.CsMbItem1Identy).ForEach(a => a.RemoveThis());
                         }
                         if (pickItem.deItem.CsMbItem2Identy != 0L && xmctlg != null)
                         {
-                            xmctlg.GetXmItems(true, true).FindAll(a => a.Id == pickItem.deItem.CsMbItem2Identy).ForEach(a => a.OwnerAsList()?.Remove(a));
+                            xmctlg.GetXmItems(true, true).FindAll(a => a.Id == pickItem.deItem.CsMbItem2Identy).ForEach(a => a.RemoveThis());
                         }
                     }
                 }

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using RaldaZa.Framework.Common;
 using RaldaZa.Framework.Core;
+using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.Model;
 
 namespace RaldaZa.QD2013.费用编辑.Forms.措施费
@@ -29,11 +30,11 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
                     foreach (XElement element in group.Elements("").ToList())
                     {
                         CsXmTemPlate template = new CsXmTemPlate();
-                        template.Name = element.GetAttributeValue("");
-                        template.Code = element.GetAttributeValue("");
-                        template.Type = element.GetAttributeValue("");
-                        template.Remark = element.GetAttributeValue("");
-                        template.FileName = element.GetAttributeValue("");
+                        template.Name = element.AttribAsString("");
+                        template.ResourceId = element.AttribAsString("");
+                        template.Specialty = element.AttribAsString("");
+                        template.Remark = element.AttribAsString("");
+                        template.TemplateFile = element.AttribAsString("");
 
                         TreeNode node = new TreeNode();
                         node.Text = template.Name;
@@ -59,13 +60,13 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
 
                 CsXmTemPlate template = new CsXmTemPlate();
                 template.Name = Path.GetFileNameWithoutExtension(file);
-                template.FilePath = file;
+                template.ImportPath = file;
 
                 RaldaZa.QD2013.Model.FyTable table = new RaldaZa.QD2013.Model.FyTable();
                 // Each saved file's fee table is read as soon as the dialog loads, not when the
                 // template is chosen.
-                wUEse1bKbG2(file, table);
-                template.FyTable = table;
+                table.Load(file);
+                template.ImportFyTable = table;
 
                 TreeNode node = new TreeNode();
                 node.Text = template.Name;
@@ -82,7 +83,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
         }
 
         /// <summary>
-        /// Gives the item the first free number from 1 to 4999 among the codes in its TotalRef
+        /// Gives the item the first free number from 1 to 4999 among the codes in its own
         /// list. It records old code to new code so formulas can be rewritten later, then renumbers
         /// the item's subtree. If no number is free, the code becomes empty.
         /// </summary>
@@ -92,7 +93,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
             // code.
             try
             {
-                RaldaZa.QD2013.Model.FyList model_9s = (entity.TotalRef) as RaldaZa.QD2013.Model.FyList;
+                RaldaZa.QD2013.Model.FyList model_9s = (entity.OwnerAsList()) as RaldaZa.QD2013.Model.FyList;
                 RaldaZa.QD2013.Model.FyItem model_5s = entity.ReversalParent<RaldaZa.QD2013.Model.FyItem>(false);
 
                 string text_4s = "";
@@ -195,14 +196,14 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
 
                 // Only the first mapping for an old code is kept. A later import of the same code
                 // does not overwrite it.
-                if (!this.QSaseQBQqFr.ContainsKey(entity.Code))
+                if (!this.stdSelFyTsjDic.ContainsKey(entity.Code))
                 {
-                    this.QSaseQBQqFr.Add(entity.Code, text_4s);
+                    this.stdSelFyTsjDic.Add(entity.Code, text_4s);
                 }
 
                 entity.Code = text_4s;
 
-                if (entity.HasChildren())
+                if (entity.HasChildren)
                 {
                     // Children are recoded from the new code, so their prefix follows this item.
                     UpdateChildCodes(entity, text_4s);
@@ -227,29 +228,29 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
                 return;
             }
 
-            if (string.IsNullOrEmpty(item.FormulaText))
+            if (string.IsNullOrEmpty(item.ShowExpression))
             {
                 return;
             }
 
-            if (string.IsNullOrEmpty(item.TypeCode))
+            if (string.IsNullOrEmpty(item.FyType))
             {
                 return;
             }
 
-            if (!(item.TypeCode == ""
-                || item.TypeCode == ""
-                || item.TypeCode == ""
-                || item.TypeCode == ""
-                || item.TypeCode == ""))
+            if (!(item.FyType == ""
+                || item.FyType == ""
+                || item.FyType == ""
+                || item.FyType == ""
+                || item.FyType == ""))
             {
                 return;
             }
 
-            foreach (KeyValuePair<string, string> pair in idfse37vqEe)
+            foreach (KeyValuePair<string, string> pair in zjSelFyTsjDic)
             {
                 string key = pair.Key;
-                string[] strArray1 = item.FormulaText.Split(new string[] { key }, StringSplitOptions.None);
+                string[] strArray1 = item.ShowExpression.Split(new string[] { key }, StringSplitOptions.None);
 
                 // The prefix is taken once, from the text before the first key, and is reused for
                 // every pair that follows.
@@ -260,16 +261,16 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
 
                 string s1 = string.Format("{0}.{1}", s, pair.Value);
 
-                if (item.Formula == s1)
+                if (item.Expression == s1)
                 {
                     continue;
                 }
 
                 // Rewrites only a formula that equals the bare value. A formula already holding
                 // "prefix.value" was skipped above.
-                if (item.Formula == pair.Value)
+                if (item.Expression == pair.Value)
                 {
-                    item.Formula = item.Formula.Replace(pair.Value, s1);
+                    item.Expression = item.Expression.Replace(pair.Value, s1);
                 }
             }
         }
@@ -277,7 +278,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
 
         private void OkButton_Click(object sender, EventArgs e)
         {
-            SwhseDxqfN6();
+            btnSure_Click(sender, e);
         }
 
 
@@ -292,7 +293,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
                 return;
             }
 
-            GList<RaldaZa.QD2013.Model.FyItem> children = (GList<RaldaZa.QD2013.Model.FyItem>)item.Children<RaldaZa.QD2013.Model.FyItem>();
+            GList<RaldaZa.QD2013.Model.FyItem> children = item.Children;
 
             if (children.Count == 0)
             {
@@ -314,7 +315,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
 
                 child.Code = newCode.Substring(0, newCode.Length - 1);
 
-                if (child.HasChildren())
+                if (child.HasChildren)
                 {
                     // The same root code is passed down, so deeper levels keep their own later
                     // segments.
@@ -324,7 +325,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
 
             string formula = "";
             // The formula must not be null. Each term must contain a dot, or segments[1] throws.
-            parts = item.Formula.Split(new string[] { "" }, StringSplitOptions.None);
+            parts = item.Expression.Split(new string[] { "" }, StringSplitOptions.None);
 
             for (int i = 0; i < parts.Length; i++)
             {
@@ -339,7 +340,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
             // This trims the separator added after the last term.
             if (formula.Length > 0)
             {
-                item.Formula = formula.Substring(0, formula.Length - 1);
+                item.Expression = formula.Substring(0, formula.Length - 1);
             }
         }
     }

@@ -1,14 +1,11 @@
 using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Helper;
-using RaldaZa.QD2013.Calculation;
-using RaldaZa.QD2013.Calculation.核心计算模块;
-using RaldaZa.QD2013.CostLib.Forms;
 using RaldaZa.QD2013.DAL;
+using RaldaZa.QD2013.Data.Common.Utils;
 using RaldaZa.QD2013.Common;
 using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList.Nodes;
-using HDF.Helper;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -31,16 +28,16 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
             if (ofd.ShowDialog() == DialogResult.OK)
             {
                 fileName = ofd.FileName;
-                this.P8RsH2K6ChU.Text = fileName;
+                this.txtFile.Text = fileName;
 
                 // The tree node is added and selected before the file is parsed, so it shows up
                 // even if parsing later throws.
                 var tmps = new CsXmTemPlate();
                 tmps.Name = Path.GetFileNameWithoutExtension(fileName);
-                tmps.fileName = fileName;
+                tmps.ImportPath = fileName;
 
                 var tn = new TreeNode();
-                tn.Text = tmps.GetName();
+                tn.Text = tmps.Name;
                 tn.Tag = tmps;
 
                 this.treeViewOpenTemplates.Nodes.Add(tn);
@@ -49,7 +46,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
                 var fy = new RaldaZa.QD2013.Model.FyTable();
                 string tmpXml = SaveTemplate(fileName, fy);
 
-                tmps.fyTable = fy;
+                tmps.ImportFyTable = fy;
 
                 // The XML is parsed back into an XDocument and bound to the tree list, which is
                 // then refreshed to show the imported rows.
@@ -70,15 +67,15 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
             var xml = new Template();
             if (fyTable.Load(fileName))
             {
-                xml.CostTemplateLists = new CostTemplates();
-                xml.CostTemplateLists.CostTemplate = new List<CostTemplate>();
-                xml.CostTemplateLists.Name = "标准表";
+                xml.CostTemplates = new CostTemplates();
+                xml.CostTemplates.CostTemplate = new List<CostTemplate>();
+                xml.CostTemplates.Name = "标准表";
 
                 // The delegate is declared before it is assigned so that the lambda could call
                 // itself.
                 Action<List<FyItem>, List<CostTemplate>> action = null;
                 action = (data, templates) => LoadRule(data, templates);
-                action(fyTable.fyTable.ToList(), xml.CostTemplateLists.CostTemplate);
+                action(fyTable.FyItems.ToList(), xml.CostTemplates.CostTemplate);
             }
 
             return XmlSerialize.SerializeXML(xml);
@@ -90,24 +87,24 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
         /// </summary>
         private void LoadRule(FyTable fyTable, FyTable bzkTables)
         {
-            GX1set7lRrH(fyTable);
-            var zb = fyTable.fyTable.FirstOrDefault(c => c.IsZb);
-            fyTable.fyTable.ForEach(item =>
+            RefreshFyTable(fyTable);
+            var zb = fyTable.FyItems.FirstOrDefault(c => c.IsHjx);
+            fyTable.FyItems.ForEach(item =>
             {
-                var bzk = bzkTables.fyTable.FirstOrDefault(c => c.MC == item.MC);
+                var bzk = bzkTables.FyItems.FirstOrDefault(c => c.MC == item.MC);
                 if (bzk != null)
                 {
-                    QSaseQBQqFr[item.FYDM] = bzk.FYDM;
+                    stdSelFyTsjDic[item.BL] = bzk.BL;
                 }
             });
             if (zb == null)
                 return;
-            if (string.IsNullOrEmpty(zb.SFGS))
+            if (string.IsNullOrEmpty(zb.Expression))
                 return;
 
             // Each "+" term is translated on its own. With A→01 and B→02, "@A+@B" becomes
             // "@01+@02".
-            var str = zb.SFGS.Split(new string[] { "+" });
+            var str = zb.Expression.Split(new string[] { "+" }, StringSplitOptions.None);
             var sb = "";
             for (int index = 0; index < str.Length; index++)
             {
@@ -117,8 +114,8 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
                 {
                     // In a term with "*", the whole text before the "*" is the lookup key, leading
                     // character included. Only the first factor is kept after it.
-                    var parts = s.Split(new string[] { "*" });
-                    QSaseQBQqFr.TryGetValue(parts[0], out mc);
+                    var parts = s.Split(new string[] { "*" }, StringSplitOptions.None);
+                    stdSelFyTsjDic.TryGetValue(parts[0], out mc);
                     parts[0] = "@" + mc;
                     var term = parts[0] + "*" + parts[1];
                     sb = sb + term + "+";
@@ -128,7 +125,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
                     // A plain term drops its first character (the "@") before the lookup. An
                     // unmapped code leaves an empty term between the "+" signs.
                     var code = s.Substring(1, s.Length - 1);
-                    QSaseQBQqFr.TryGetValue(code, out mc);
+                    stdSelFyTsjDic.TryGetValue(code, out mc);
                     if (!string.IsNullOrEmpty(mc))
                     {
                         mc = "@" + mc;
@@ -137,25 +134,26 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
                 }
             }
             // Removes the trailing "+" left by the loop.
-            zb.SFGS = sb.Substring(0, sb.Length - 1);
+            zb.Expression = sb.Substring(0, sb.Length - 1);
 
-            var total = bzkTables.fyTable.Add();
-            var rows = bzkTables.fyTable.Where(c => c.IsZb == false);
+            var total = bzkTables.FyItems.Add();
+            var rows = bzkTables.FyItems.Where(c => c.IsHjx == false);
             int count = 0;
             foreach (var row in rows)
             {
                 count++;
-                total.SFGS = total.SFGS + "@" + row.FYDM + "+";
+                total.Expression = total.Expression + "@" + row.BL + "+";
                 row.MC = row.MC + count;
             }
-            total.SFGS = total.SFGS.Substring(0, total.SFGS.Length - 1);
+            total.Expression = total.Expression.Substring(0, total.Expression.Length - 1);
             total.MC = "合计";
-            var list = rows.FirstOrDefault().Parent as FyList;
-            // XH is the list count taken after the total row was added.
-            total.XH = list.Count.ToString();
-            total.FYDM = "HJ";
-            total.IsZb = false;
+            var list = rows.FirstOrDefault().OwnerAsList() as FyList;
+            // BH (the row number) is the list count taken after the total row was added.
+            total.BH = list.Count.ToString();
+            total.BL = "HJ";
+            total.IsHjx = false;
         }
+#if SECOND_COPY // the other version of ApplyRules (rules over FyItem rows); built: ImportTemPlateFrm.Calls.cs, over the dan closure
         /// <summary>
         /// Walks the checked tree nodes. An unchecked node is skipped together with its whole
         /// subtree.
@@ -171,7 +169,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
                     if (tn.Checked == false)
                         continue;
                     var row = tn.Tag as FyItem;
-                    string value_ = QSaseQBQqFr.ContainsKey(row.FYDM) ? QSaseQBQqFr[row.FYDM] : "";
+                    string value_ = stdSelFyTsjDic.ContainsKey(row.BL) ? stdSelFyTsjDic[row.BL] : "";
                     var value = FormulaHelper.GetCellRule_For_Download(value_);
 
                     var sb = new StringBuilder();
@@ -229,11 +227,12 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
             }
             treeListEquipment.Refresh();
         }
+#endif
         protected override void Dispose(bool disposing)
         {
-            if (disposing && ijEseVp96Gu != null)
+            if (disposing && components != null)
             {
-                ijEseVp96Gu.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -14,10 +14,10 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费 {
         private sealed partial class dal {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal void qde(FyItem i) {
-                // The item is in FyItems before qdd.zl1sevA6EVk is called with it, so that call
+                // The item is in FyItems before qdd.UpdateTotal is called with it, so that call
                 // always sees it already in the table.
                 this.fyTable.FyItems.Add(i);
-                this.qdd.zl1sevA6EVk(i, "");
+                this.qdd.UpdateTotal(i, "");
             }
         }
 
@@ -47,7 +47,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费 {
 
             /// <summary>
             /// Sets the selection attribute to isSelect on every node in list, and on every
-            /// descendant of branch nodes. It keeps qdk.j2EseeOUdAo in step with each node's key.
+            /// descendant of branch nodes. It keeps qdk.subTemplateXmlDoc in step with each node's key.
             /// Each node's Tag must be an XElement that has the key attribute, or this throws
             /// NullReferenceException.
             /// </summary>
@@ -70,14 +70,14 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费 {
                         if (isSelect == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(57904)) {
                             // The Contains check keeps each key in the list at most once, so the
                             // single Remove below fully clears it.
-                            if (!this.qdk.j2EseeOUdAo.Contains(value)) {
-                                this.qdk.j2EseeOUdAo.Add(value);
+                            if (!this.qdk.subTemplateXmlDoc.Contains(value)) {
+                                this.qdk.subTemplateXmlDoc.Add(value);
                             }
                         }
-                        else if (this.qdk.j2EseeOUdAo.Contains(value)) {
+                        else if (this.qdk.subTemplateXmlDoc.Contains(value)) {
                             // Any isSelect other than the select value counts as unticking,
                             // including null or a different case.
-                            this.qdk.j2EseeOUdAo.Remove(value);
+                            this.qdk.subTemplateXmlDoc.Remove(value);
                         }
                         // Recursion goes through the action field, which must point at this method
                         // before the first call, or a branch node throws here. A branch is marked
@@ -99,12 +99,12 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费 {
                         }
                         string value2 = xElement2.Attribute(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190598)).Value;
                         if (isSelect == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(57904)) {
-                            if (!this.qdk.j2EseeOUdAo.Contains(value2)) {
-                                this.qdk.j2EseeOUdAo.Add(value2);
+                            if (!this.qdk.subTemplateXmlDoc.Contains(value2)) {
+                                this.qdk.subTemplateXmlDoc.Add(value2);
                             }
                         }
-                        else if (this.qdk.j2EseeOUdAo.Contains(value2)) {
-                            this.qdk.j2EseeOUdAo.Remove(value2);
+                        else if (this.qdk.subTemplateXmlDoc.Contains(value2)) {
+                            this.qdk.subTemplateXmlDoc.Remove(value2);
                         }
                     }
                 }
@@ -116,7 +116,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费 {
     /// Plain holder for one template's descriptive fields, its import path and the FyTable it
     /// carries. It adds no checks, so any field may be null.
     /// </summary>
-    public class CsXmTemPlate {
+    public partial class CsXmTemPlate {
         public string Name {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {

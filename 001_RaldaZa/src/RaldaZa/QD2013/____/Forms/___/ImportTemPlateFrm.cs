@@ -71,7 +71,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
             // Both keys start with an empty value.
             zjSelFyTsjDic.Add("JGCLSSSJ", "");
             zjSelFyTsjDic.Add("DTCLSSSJ", "");
-            LoadTemplateList();
+            LoadTemplates();
         }
 
         #region 数据加载
@@ -179,14 +179,14 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
             // the current tree unchanged.
             if (string.IsNullOrEmpty(csXmTemPlate.TemplateFile))
             {
-                path = csXmTemPlate.FilePath;
+                path = csXmTemPlate.ImportPath;
                 if (!File.Exists(path))
                 {
                     return;
                 }
                 // innerTemplateName is set only on this branch and keeps its earlier value
                 // otherwise.
-                this.innerTemplateName = csXmTemPlate.TemplateName;
+                this.innerTemplateName = csXmTemPlate.Name;
             }
             else
             {
@@ -197,7 +197,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
             if (path.EndsWith("所有类别"))
             {
                 FyTable _fyTable = new FyTable();
-                string xml = ReadTemplateXml(path, _fyTable);
+                string xml = SaveTemplate(path, _fyTable);
                 this.doc = XDocument.Parse(xml);
             }
             else
@@ -313,14 +313,14 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
         private void btnSure_Click(object sender, EventArgs e)
         {
             string name = "工程措施费";
-            FyTable fyTable = (FyTable)this.iDwgc.Document.GetEntityByName(name);
-            string code = (this.iDwgc.Document as Dwgc).ProjectInfo.TemplateKey;
+            FyTable fyTable = this.iDwgc.ActiveCatalog.FyTables.CsfTable;
+            string code = fyTable.GUID;
             // Assumes a template node is selected; with no selection or a node without a
             // CsXmTemPlate tag this throws.
             var csXmTemPlate = this.treeViewOpenTemplates.SelectedNode.Tag as CsXmTemPlate;
             if (string.IsNullOrEmpty(csXmTemPlate.TemplateFile))
             {
-                FyTable templateTable = csXmTemPlate.TemplateTable;
+                FyTable templateTable = csXmTemPlate.ImportFyTable;
                 if (templateTable != null)
                 {
                     // Merge keeps the project's items and adds the template's; otherwise the
@@ -335,7 +335,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
                         // so both tables hold the same FyItem instances.
                         fyTable.Items.Clear();
                         ((GList<FyItem>)templateTable.Items).ForEach(p => fyTable.Items.Add(p));
-                        templateTable.Refresh(null);
+                        templateTable.SetCalcState(false);
                         RefreshFyTable(templateTable);
                     }
                 }
@@ -343,24 +343,24 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
             else
             {
                 string file = csXmTemPlate.TemplateFile.Trim();
-                TemplateInfoItem templateInfo = FyTemplateHelper.GetTemplateInfo(code, name);
+                TemplateInfoItem templateInfo = TemplateManager.GetTemplateByType(code);
                 if (chkMerge.Checked)
                 {
                     // For a merge the file is loaded into a clone so the project table is changed
                     // only by MergeFyTable.
                     FyTable newTable = (FyTable)fyTable.Clone();
-                    // The shared template info is copied before its MbFilePath is changed, so
+                    // The shared template info is copied before its Path is changed, so
                     // later lookups of the same code and name are not affected.
                     TemplateInfoItem info = templateInfo.Copy(null) as TemplateInfoItem;
-                    info.MbFilePath = Path.GetFullPath(file);
-                    FyTemplateHelper.LoadTemplate(newTable, code, info, name, "", false, false);
+                    info.Path = Path.GetFullPath(file);
+                    DocTempleteHelper.ResetFyTable(newTable, info, newTable.MBID);
                     MergeFyTable(newTable, fyTable);
                 }
                 else
                 {
                     TemplateInfoItem info = templateInfo.Copy(null) as TemplateInfoItem;
-                    info.MbFilePath = Path.GetFullPath(file);
-                    FyTemplateHelper.LoadTemplate(fyTable, code, info, name, "", false, false);
+                    info.Path = Path.GetFullPath(file);
+                    DocTempleteHelper.ResetFyTable(fyTable, info, fyTable.MBID);
                     RefreshFyTable(fyTable);
                 }
             }
