@@ -7,13 +7,15 @@ using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.提取模板项目;
 using RaldaZa.QD2013.QdViewShare.提取模板项目;
 using RaldaZa.QD2013.费用编辑.Forms.措施费;
+using RaldaZa.QD2013.费用编辑.Forms.造价分析;
 using Xunit;
 
 namespace RaldaZa.QD2013.Tests
 {
     // The fee-area screens that mix versions, each as the program opens it: the template-extraction
     // window (after a quota is added on the bill screen); the measures-fee template window (nothing opens it
-    // yet: shown as a dialog on a workspace), ...
+    // yet: shown as a dialog on a workspace); the cost-analysis page (nothing opens it yet: added to a
+    // workspace as its pages are), ...
     public class FeeScreenTests
     {
         class NoCalcs : ICalcer
@@ -139,6 +141,37 @@ namespace RaldaZa.QD2013.Tests
             finally
             {
                 File.Delete(xml);
+            }
+        }
+
+        [Fact]
+        public void CostAnalysisPage_ListsEachSectionWithItsUnitProjects_ThenTheirTotal()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var section = doc.Catalogs[0];
+            var unit = (Dwgc)section.Catalogs[0];
+            section.Name = "Main";
+            section.FeiItems.Gczj = 1200;
+            unit.FeiItems.Gczj = 1200;
+            unit.FBXMHJ = 800;
+            unit.CSXMHJ = 300;
+            unit.Jzmj = 100;
+            var annex = doc.NewItem();
+            annex.Name = "Annex";
+            annex.FeiItems.Gczj = 300;
+            using (var ws = CommandJobTests.Open(doc))
+            {
+                ws.Calcer = new NoCalcs();
+                var view = new CostAnalysisFrm();
+                ws.AddExpansionView("造价分析", view);
+                view.RefreshData();
+                var rows = view.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => (CostAnalysisViewModel)n.Tag).ToArray();
+                // One row a section, numbered by position, a separator row, then the total of the sections.
+                Assert.Equal(new[] { "1 Main 1200", "2 Annex 300", "  0", "  1500" }, rows.Select(r => r.Bh + " " + r.Mc + " " + r.Je).ToArray());
+                Assert.Equal("ht", rows[2].Type);
+                // Under a section, its unit projects with their own figures (the unit cost is the cost over the area).
+                var unitRow = ((CostAnalysisViewModel)view.OperatingTreeList.Nodes[0].Nodes[0].Tag);
+                Assert.Equal(new object[] { "U", 1200d, 800d, 300d, 12d }, new object[] { unitRow.Mc, unitRow.Je, unitRow.Fbfxgcf, unitRow.Csxmf, unitRow.Dfzj });
             }
         }
 

@@ -61,6 +61,7 @@ namespace RaldaZa.QD2013.BLL.KeyValue
     public enum FyTableType
     {
         计日工,
-        YG
+        YG,
+        CostAnalysisTable
     }
 }

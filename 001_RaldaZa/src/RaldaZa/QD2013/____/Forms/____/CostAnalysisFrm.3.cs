@@ -1,11 +1,6 @@
 using System.Windows.Forms;
 using RaldaZa.QD2013.BLL;
-using RaldaZa.QD2013.Constant;
-using RaldaZa.QD2013.Constant.CostFile;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.CostItem;
-using RaldaZa.QD2013.ModelManager.ObjectModel;
-using RaldaZa.QD2013.Plugin;
 using RaldaZa.QD2013.QdViewShare;
 using RaldaZa.QD2013.Service;
 using DevExpress.XtraEditors;
@@ -13,9 +8,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.CurrentPlatform;
-using RaldaZa.PublicClass;
-using RaldaZa.QD2013.Dt;
 using RaldaZa.QD2013.Model.验工.公用;
 
 namespace RaldaZa.QD2013.费用编辑.Forms.造价分析

@@ -5,12 +5,7 @@ using DevExpress.XtraTreeList.Data;
 using System.Windows.Forms;
 using System.Linq;
 using System.Text.RegularExpressions;
-using RaldaZa.QD2013.费用编辑.Models;
 using System.Data;
-using RaldaZa.Utilities;
-using RaldaZa.DevExpress.Utils;
-using RaldaZa.Models;
-using RaldaZa.QD2013.费用编辑.Models.DocFee;
 using NPOI.HSSF.UserModel;
 using NPOI.HPSF;
 using NPOI.POIFS.FileSystem;
@@ -29,7 +24,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
             this.HasAddCost = false;
             // The round number is one more than the number of entries in YgList, so two entries
             // give "3".
-            int cunNumber = this.CostProject.YgList.Count + 1;
+            int cunNumber = this.Workspace.Document.Periosds.Count() + 1;
             // Only child bands of the band captioned "EditAddCost" are checked. If that band or
             // its children are missing, nothing changes here.
             TreeListBand band = this.tlCostAnalysis.Bands.Where(n => n.Caption == "EditAddCost").FirstOrDefault();
@@ -115,13 +110,13 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
-            // ynnsAA03iRM is released only on explicit disposal. The base class is disposed in
+            // components is released only on explicit disposal. The base class is disposed in
             // both cases.
             if (disposing)
             {
-                if (ynnsAA03iRM != null)
+                if (components != null)
                 {
-                    ynnsAA03iRM.Dispose();
+                    components.Dispose();
                 }
             }
             base.Dispose(disposing);

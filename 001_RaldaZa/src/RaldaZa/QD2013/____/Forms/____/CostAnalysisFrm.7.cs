@@ -8,9 +8,6 @@ using System.Runtime.CompilerServices;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.MainModule.Controller;
-using RaldaZa.QD2013.MainModule.Document;
-using RaldaZa.QD2013.MainModule.Document.DocWorkspace;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.UIControl;
@@ -19,9 +16,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using System.Windows.Forms;
 using System.Drawing;
 using DevExpress.XtraTab.ViewInfo;
-using 费用编辑.Forms.造价分析.ViewModel;
 using DevExpress.XtraTab;
-using 费用编辑.AppExpansion;
 
 #endregion Using
 namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
@@ -40,12 +35,12 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
             // The child sequence is enumerated by hand rather than with foreach, so the finally
             // block below has to dispose the enumerator itself. If a child is not a GcCatalog, the
             // cast inside the loop throws, and the enumerator is still disposed on the way out.
-            IEnumerator enumerator = (IEnumerator)I4dfTqiLLcUk3FApl1Vq(mVkXwBiLQgfFBXQDIaq3(catalog));
+            IEnumerator enumerator = catalog.GetCatalogs().GetEnumerator();
             try
             {
-                while (FI6xayiZ0dZ0fCvvfpQV(enumerator))
+                while (enumerator.MoveNext())
                 {
-                    GcCatalog child = (GcCatalog)aciP6fiZQBfoPs6AyKH1(enumerator);
+                    GcCatalog child = (GcCatalog)enumerator.Current;
                     // Skipping here drops the whole Fxgc subtree from the breakdown, not just this
                     // one node.
                     if (child is Fxgc)
@@ -63,11 +58,11 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
                     // third kept child of a parent coded "2" gets a code built from "2", that
                     // string and 3. The position comes from the child itself, so codes can skip
                     // numbers where Fxgc siblings were left out.
-                    string childCode = (string)wsd0uFiZAj6wJHvsWeXm(code, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(108), LINUSciLaQ0Oj1yJu5Kd(child) + 1);
+                    string childCode = string.Concat(code, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(108), child.IndexInList() + 1);
                     // Fills in this child's own figures and code before it is attached and before
                     // its children are visited, so a parent's fields are set before its subtree is
                     // built.
-                    MWPsAoZm0k9(childModel, child, childCode);
+                    XwGlobalData(childModel, child, childCode);
                     parentModel.ZjfxViewModelItems.Add(childModel);
                     // The recursion goes as deep as the catalog tree does, and there is no guard
                     // against a catalog that turns up again further down its own subtree.
@@ -81,7 +76,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
                 IDisposable disposable = enumerator as IDisposable;
                 if (disposable != null)
                 {
-                    YoHewGiZf1yCIvYKCtIK(disposable);
+                    disposable.Dispose();
                 }
             }
         }

@@ -10,7 +10,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraTab;
 using 费用编辑.Forms;
-using 费用编辑.UIFactory;
 
 namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
 {
@@ -35,7 +34,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
 
         public override string GetFyTableType()
         {
-            return FyTableType.CostAnalysisTable;
+            return RaldaZa.QD2013.BLL.KeyValue.FyTableType.CostAnalysisTable.ToString();
         }
 
         #region BaseControl 成员
@@ -80,7 +79,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
             {
                 if (IsDesigned)
                 {
-                    cxGrid.ShowGridLayoutDesigner(tlCostAnalysis, "");
+                    CxTreeListUtils.RunLayoutDesigner(tlCostAnalysis, "", false);
                 }
             }
         }
@@ -122,7 +121,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
 
             if (currentView != null)
             {
-                currentView.Repaint(isOnlyRepaint);
+                currentView.RefreshView(isOnlyRepaint);
             }
         }
 
@@ -151,27 +150,27 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
             {
                 // Project and document totals are recalculated only when stale, before rows are
                 // built from them.
-                if (!this.Service.ProjectCatalog.Calced)
+                if (!this.Workspace.Document.Calced)
                 {
-                    this.Service.Calculator.CalcProject(false);
+                    this.Workspace.Calcer.CalcProject(false);
                 }
 
-                if (!this.Service.Document.Calced)
+                if (!this.Workspace.Document.Calced)
                 {
-                    this.Service.Calculator.CalcDocument(false);
+                    this.Workspace.Calcer.CalcProject(false);
                 }
 
-                var _catalogs = CreateViewRows((GcCatalog)this.Service.ProjectCatalog);
+                var _catalogs = CreateViewRows((GcCatalog)this.Workspace.Document);
                 //重新计算造价分析 
                 if (_catalogs != null)
                 {
                     Zjfxbandhelper.BandZjfx(this.tlCostAnalysis, _catalogs);
                 }
 
-                if (this.Service != null && this.Service.Document != null)
+                if (this.Workspace != null && this.Workspace.Document != null)
                 {
                     //更新只读
-                    this.IsLock = ((Document)this.Service.Document).IsReadOnly;
+                    this.ReadOnly = ((Document)this.Workspace.Document).IsReadOnly;
                 }
 
                 if (IsCostLevelVisible)
@@ -209,7 +208,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
                     costModels.Add(costAnalysisE);
                     // sumDwgc accumulates every top-level row, Dwgc and Dxgc alike, and becomes
                     // the grand total.
-                    AddCostModel(sumDwgc, costAnalysisE);
+                    Sum(sumDwgc, costAnalysisE);
                 }
                 else if ((object)global is Dxgc)
                 {
@@ -217,24 +216,24 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
                     var catalogIndex = (global.IndexInList() + 1).ToString();
                     XwGlobalData(parent, global, catalogIndex);
                     parent.ZjfxViewModelItems = new List<CostAnalysisViewModel>();
-                    XwDxgcData(global, parent, catalogIndex);
+                    sfFsAcxnA6c(global, parent, catalogIndex);
                     if (!((object)global as Dxgc).YgGdFz)
                     {
                         endzj += 1;
                     }
                     costModels.Add(parent);
-                    AddCostModel(sumDwgc, parent);
+                    Sum(sumDwgc, parent);
                     // Each Dxgc adds to exactly one subtotal: added fees when YgGdFz is false,
                     // discounts when it is true. The subtotal's Mc is set only once a row has been
                     // added to it.
                     if (!((object)global as Dxgc).YgGdFz)
                     {
-                        AddCostModel(sumZj, parent);
+                        Sum(sumZj, parent);
                         sumZj.Mc = "增加费";
                     }
                     else if (((object)global as Dxgc).YgGdFz)
                     {
-                        AddCostModel(sumYg, parent);
+                        Sum(sumYg, parent);
                         sumYg.Mc = "折扣优惠";
                     }
                 }

@@ -10,7 +10,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
     /// the caller assigned. Unassigned double fields read as 0, so a missing value looks the same
     /// as a real zero amount.
     /// </summary>
-    public class CostAnalysisViewModel
+    public partial class CostAnalysisViewModel
     {
         /// <summary>
         /// 目录信息
