@@ -8,6 +8,7 @@ using RaldaZa.QD2013.Model.提取模板项目;
 using RaldaZa.QD2013.QdViewShare.提取模板项目;
 using RaldaZa.QD2013.费用编辑.Forms.措施费;
 using RaldaZa.QD2013.费用编辑.Forms.造价分析;
+using RaldaZa.QD2013.取费设置;
 using Xunit;
 
 namespace RaldaZa.QD2013.Tests
@@ -15,7 +16,7 @@ namespace RaldaZa.QD2013.Tests
     // The fee-area screens that mix versions, each as the program opens it: the template-extraction
     // window (after a quota is added on the bill screen); the measures-fee template window (nothing opens it
     // yet: shown as a dialog on a workspace); the cost-analysis page (nothing opens it yet: added to a
-    // workspace as its pages are), ...
+    // workspace as its pages are); the batch fee-setting dialog (nothing opens it yet: shown on a workspace).
     public class FeeScreenTests
     {
         class NoCalcs : ICalcer
@@ -172,6 +173,46 @@ namespace RaldaZa.QD2013.Tests
                 // Under a section, its unit projects with their own figures (the unit cost is the cost over the area).
                 var unitRow = ((CostAnalysisViewModel)view.OperatingTreeList.Nodes[0].Nodes[0].Tag);
                 Assert.Equal(new object[] { "U", 1200d, 800d, 300d, 12d }, new object[] { unitRow.Mc, unitRow.Je, unitRow.Fbfxgcf, unitRow.Csxmf, unitRow.Dfzj });
+            }
+        }
+
+        [Fact]
+        public void BatchFeeSettingDialog_ListsTheCatalogs_InitialiseMenuPutsEveryRateBackToItsSystemRate()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var section = doc.Catalogs[0];
+            var unit = (Dwgc)section.Catalogs[0];
+            var part = (Fxgc)unit.NewItem();
+            var rate = part.FlTable.FlItems.Add();
+            rate.Name = "Overheads";
+            rate.XtFl = 3;
+            rate.Fl = 5;
+            var sub = rate.Items.Add();
+            sub.XtFl = 1;
+            sub.Fl = 2;
+            using (var ws = CommandJobTests.Open(doc))
+            using (var dialog = new BatchSetFee_YN { DocumentWorkspace = ws })
+            {
+                try
+                {
+                    dialog.Init();
+                    string[] rows = null;
+                    Assert.True(CommandJobTests.Run<BatchSetFee_YN>(() => dialog.ShowDialog() == DialogResult.OK, f =>
+                    {
+                        rows = f.tlBatchConfigs.GetNodeList().Select(n => ((GcCatalog)n.Tag).Name).ToArray();
+                        f.tlBatchConfigs.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "初始化").PerformClick();
+                        Descendants(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                    }));
+                    // The document, its section and its unit project; the unit's parts are not listed.
+                    Assert.Equal(new[] { doc.Name, section.Name, unit.Name }, rows);
+                    // Every rate of every part, sub-rates too, is back at its system rate.
+                    Assert.Equal(new[] { 3d, 1d }, new[] { rate.Fl, sub.Fl });
+                    Assert.True(dialog.Modified);
+                }
+                finally
+                {
+                    dialog.Mementoes.Dispose();
+                }
             }
         }
 

@@ -47,7 +47,7 @@ namespace RaldaZa.QD2013.取费设置
         {
             foreach (var m in x.PropItems)
             {
-                if (m.IsInvisible)
+                if (m.InVisible)
                 {
                     continue;
                 }
@@ -69,7 +69,7 @@ namespace RaldaZa.QD2013.取费设置
             }
         }
 
-        private void UpdateFlItems(Dwgc dwgc, string groupName, List<string> result)
+        private static void UpdateFlItems(Dwgc dwgc, string groupName, List<string> result)
         {
             // Only the first fee group whose sfzc equals groupName is used. An empty or null sfzc
             // never matches.

@@ -1,5 +1,4 @@
 using RaldaZa.QD2013.Common;
-using RaldaZa.QD2013.Common.Controls;
 using RaldaZa.QD2013.Model;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
@@ -14,7 +13,7 @@ namespace RaldaZa.QD2013.取费设置
 {
     public partial class BatchSetFee_YN : Form
     {
-        private sealed partial class dsh
+        private sealed partial class FlItemPropSetter
         {
             /// <summary>
             /// Applies the batch entry to one unit project: a number sets the rate, a blank entry
@@ -25,13 +24,13 @@ namespace RaldaZa.QD2013.取费设置
             internal void rtb(Dwgc dwgc)
             {
                 // The name filter is built once and reused for every project the batch visits.
-                if (this.rta == null)
+                if (this.flItemFilter == null)
                 {
-                    this.rta = new Func<FlItem, bool>(this.rtc);
+                    this.flItemFilter = new Func<FlItem, bool>(this.rtc);
                 }
                 // Only the first rate whose trimmed name equals the target is changed; a project
                 // without one is skipped.
-                FlItem fl = dwgc.FlTable.FindElement<FlItem>(this.rta, true);
+                FlItem fl = dwgc.FlTable.FindElement<FlItem>(this.flItemFilter, true);
                 if (fl == null)
                     return;
 
@@ -50,7 +49,7 @@ namespace RaldaZa.QD2013.取费设置
                             {
                                 // The memento must be captured before the assignment so undo
                                 // restores the old value.
-                                this.rsz.Mementoes.Add(subFl.GenerateMemento(MementoKind.ChangedPropValue, new string[0]));
+                                this.owner.Mementoes.Add(subFl.GenerateMemento(MementoKind.ChangedPropValue, new string[0]));
                                 subFl.Fl = childFL;
                                 this.changed = true;
                             }
@@ -59,7 +58,7 @@ namespace RaldaZa.QD2013.取费设置
                         {
                             if (subFl.Fl != subFl.XtFl)
                             {
-                                this.rsz.Mementoes.Add(subFl.GenerateMemento(MementoKind.ChangedPropValue, new string[0]));
+                                this.owner.Mementoes.Add(subFl.GenerateMemento(MementoKind.ChangedPropValue, new string[0]));
                                 subFl.Fl = subFl.XtFl;
                                 this.changed = true;
                             }
@@ -75,7 +74,7 @@ namespace RaldaZa.QD2013.取费设置
                 {
                     if (fl.Fl != newFL)
                     {
-                        this.rsz.Mementoes.Add(fl.GenerateMemento(MementoKind.ChangedPropValue, new string[0]));
+                        this.owner.Mementoes.Add(fl.GenerateMemento(MementoKind.ChangedPropValue, new string[0]));
                         fl.Fl = newFL;
                         this.changed = true;
                     }
@@ -84,7 +83,7 @@ namespace RaldaZa.QD2013.取费设置
                 {
                     if (fl.Fl != fl.XtFl)
                     {
-                        this.rsz.Mementoes.Add(fl.GenerateMemento(MementoKind.ChangedPropValue, new string[0]));
+                        this.owner.Mementoes.Add(fl.GenerateMemento(MementoKind.ChangedPropValue, new string[0]));
                         fl.Fl = fl.XtFl;
                         this.changed = true;
                     }
@@ -178,9 +177,9 @@ namespace RaldaZa.QD2013.取费设置
             /// </summary>
             internal void rto(string bl)
             {
-                BatchSetFee_YN.dsl closure = new BatchSetFee_YN.dsl();
+                BatchSetFee_YN.FlItemNameFilter closure = new BatchSetFee_YN.FlItemNameFilter();
                 closure.bl = bl;
-                FlItem fl = this.cata.FlTable.FindElement<FlItem>(new Func<FlItem, bool>(closure.rtp), true);
+                FlItem fl = this.cata.FlTable.FindElement<FlItem>(new Func<FlItem, bool>(closure.Matches), true);
                 if (fl == null)
                     return;
 

@@ -1,7 +1,9 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using RaldaZa.UIControl;
+using RaldaZa.QD2013.Model;
 
 using DevExpress.XtraEditors.Repository;
 
@@ -30,11 +32,11 @@ namespace RaldaZa.QD2013.取费设置
                 // across units.
                 foreach (var additionInfo in configInfo)
                 {
-                    xpqaJxD7JV7((string)additionInfo.Value.Name);
-                    xpqaJxD7JV7((string)additionInfo.Value.mrValue);
+                    MeasureString((string)additionInfo.Value.Name);
+                    MeasureString((string)additionInfo.Value.DefaultValue);
                     int width = 80;
                     DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn =
-                        tlBatchConfigs.AddColumnForFormatCondition(
+                        tlBatchConfigs.AddColumn(
                         treeListBand1,
                         additionInfo.Key,
                         treeListBand1.Caption,
@@ -67,8 +69,8 @@ namespace RaldaZa.QD2013.取费设置
                         };
                         // The pop-up handlers fill and read the container, so the 250 x 270 panel
                         // starts empty.
-                        container.Closed += ElraKePEaJR;
-                        container.Popup += RTNaKuQFkAr;
+                        container.Closed += comboBoxEdit1_Closed;
+                        container.Popup += ValueEdit_Click;
                         treeListColumn.ColumnEdit = container;
                         continue;
                     }
@@ -139,7 +141,7 @@ namespace RaldaZa.QD2013.取费设置
                 {
                     // The same dictionary is passed for every unit, so the result is the union of
                     // all units' settings.
-                    proForInfo(gcItem.GcProps, result);
+                    proForInfo(gcItem.PropItems.ToList(), result);
                 }, true, true);
             return result;
 
@@ -169,7 +171,7 @@ namespace RaldaZa.QD2013.取费设置
             tlBatchConfigs.OptionsView.ShowIndicator = false;
             // This first column, 180 wide, is added before the document checks, so the grid has it
             // even when no document is open.
-            tlBatchConfigs.AddColumnForFormatCondition(null, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(263988), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(276150), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(249204), true, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(138774), -1, true, 180);
+            tlBatchConfigs.AddColumn(null, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(263988), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(276150), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(249204), true, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(138774), -1, true, 180);
             // Without a workspace or document there are no settings to read, and the remaining
             // columns are skipped.
             if (this.DocumentWorkspace == null)
@@ -195,81 +197,81 @@ namespace RaldaZa.QD2013.取费设置
 
         private void AddSetting12()
         {
-            // Each optional column is added only when dDLaKgwZWU0 returns true for its key; key,
+            // Each optional column is added only when IsItemChecked returns true for its key; key,
             // caption and field all use the same name.
-            if (dDLaKgwZWU0(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(273542)))
-                tlBatchConfigs.AddColumnForFormatCondition(null, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(273542), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(273542), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(273542), false, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(138774), -1, true, 40);
+            if (IsItemChecked(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(273542)))
+                tlBatchConfigs.AddColumn(null, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(273542), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(273542), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(273542), false, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(138774), -1, true, 40);
         }
 
         private void AddSetting11()
         {
-            if (dDLaKgwZWU0(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(567058)))
-                tlBatchConfigs.AddColumnForFormatCondition(null, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(567058), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(567058), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(567058), false, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(138774), -1, true, 45);
+            if (IsItemChecked(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(567058)))
+                tlBatchConfigs.AddColumn(null, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(567058), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(567058), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(567058), false, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(138774), -1, true, 45);
         }
 
         private void AddSetting10()
         {
             // The same key also gets an editor column inside the band when a unit has it, so both
             // columns can appear.
-            if (dDLaKgwZWU0(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(566648)))
-                tlBatchConfigs.AddColumnForFormatCondition(null, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(566648), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(566648), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(566648), false, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(138774), -1, true, 45);
+            if (IsItemChecked(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(566648)))
+                tlBatchConfigs.AddColumn(null, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(566648), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(566648), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(566648), false, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(138774), -1, true, 45);
         }
 
         private void AddSetting09()
         {
-            // Goes through BvCaKXsytBJ with a second key instead of a plain column; this key also
+            // Goes through AddGroupBand with a second key instead of a plain column; this key also
             // has a combo column in the band.
-            if (dDLaKgwZWU0(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(566612)))
-                BvCaKXsytBJ(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(566612), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(231504));
+            if (IsItemChecked(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(566612)))
+                AddGroupBand(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(566612), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(231504));
         }
 
         private void AddSetting08()
         {
             // Width 60 here; the other plain extra columns use 40 or 45.
-            if (dDLaKgwZWU0(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(273450)))
-                tlBatchConfigs.AddColumnForFormatCondition(null, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(273450), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(273450), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(273450), false, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(138774), -1, true, 60);
+            if (IsItemChecked(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(273450)))
+                tlBatchConfigs.AddColumn(null, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(273450), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(273450), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(273450), false, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(138774), -1, true, 60);
         }
 
         private void AddSetting07()
         {
-            if (dDLaKgwZWU0(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232074)))
-                BvCaKXsytBJ(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232074), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232056));
+            if (IsItemChecked(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232074)))
+                AddGroupBand(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232074), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232056));
         }
 
         private void AddSetting06()
         {
-            if (dDLaKgwZWU0(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(567070)))
-                BvCaKXsytBJ(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(567070), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232120));
+            if (IsItemChecked(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(567070)))
+                AddGroupBand(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(567070), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232120));
         }
 
         private void AddSetting05()
         {
-            if (dDLaKgwZWU0(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(288336)))
-                BvCaKXsytBJ(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(288336), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232582));
+            if (IsItemChecked(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(288336)))
+                AddGroupBand(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(288336), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232582));
         }
 
         private void AddSetting04()
         {
-            if (dDLaKgwZWU0(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(231840)))
-                BvCaKXsytBJ(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(231840), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(231826));
+            if (IsItemChecked(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(231840)))
+                AddGroupBand(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(231840), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(231826));
         }
 
         private void AddSetting01()
         {
-            if (dDLaKgwZWU0(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(304122)))
-                BvCaKXsytBJ(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(304122), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(231688));
+            if (IsItemChecked(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(304122)))
+                AddGroupBand(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(304122), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(231688));
         }
 
         private void AddSetting02()
         {
-            if (dDLaKgwZWU0(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232010)))
-                BvCaKXsytBJ(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232010), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(231702));
+            if (IsItemChecked(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232010)))
+                AddGroupBand(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232010), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(231702));
         }
 
         private void AddSetting03()
         {
-            if (dDLaKgwZWU0(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(273178)))
-                BvCaKXsytBJ(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(273178), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232560));
+            if (IsItemChecked(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(273178)))
+                AddGroupBand(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(273178), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232560));
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace RaldaZa.QD2013.取费设置
 	{
 		private void AddGroupBand(string bandName, string groupName)
 		{
-			List<string> items = GetGroupItems(E84aBEn4aNe(), groupName);
+			List<string> items = GetGroupItems(CurrentDocument, groupName);
 			// No band is created for a group that has no items.
 			if (items.Count <= 0)
 			{
@@ -27,7 +27,7 @@ namespace RaldaZa.QD2013.取费设置
 			{
 				// Each column is placed at the band's current column count, so items keep their
 				// listed order.
-				tlBatchConfigs.AddColumn(band, item, band.Columns.Count, item, false, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(138774), -1, true, 40);
+				tlBatchConfigs.AddColumn(band, item, band.Columns.Count.ToString(), item, false, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(138774), -1, true, 40);
 			}
 		}
 
@@ -85,8 +85,8 @@ namespace RaldaZa.QD2013.取费设置
 			{
 				return;
 			}
-			dsb closure = new dsb();
-			closure.rsl = this;
+			DwgcValueListCollector closure = new DwgcValueListCollector();
+			closure.owner = this;
 			// The popup control is reused on every open, so the previous tree is removed first;
 			// otherwise trees and click handlers would pile up.
 			popupEdit.Properties.PopupControl.Controls.Clear();
@@ -101,7 +101,7 @@ namespace RaldaZa.QD2013.取费设置
 				return;
 			}
 			closure.values = new Dictionary<string, List<string>>();
-			catalog.ForEachCatalogs<GcCatalog>(closure.rsm, true, true);
+			catalog.ForEachCatalogs<GcCatalog>(closure.Collect, true, true);
 			// Suspends redraw while all nodes are added, and expands everything before redraw
 			// resumes.
 			treeView.BeginUpdate();
@@ -129,8 +129,8 @@ namespace RaldaZa.QD2013.取费设置
 			{
 				return;
 			}
-			dsc closure = new dsc();
-			closure.rsn = this;
+			GcValueListCollector closure = new GcValueListCollector();
+			closure.owner = this;
 			// The popup control is reused on every open, so the previous tree is removed first;
 			// otherwise trees and click handlers would pile up.
 			edit.Properties.PopupControl.Controls.Clear();
@@ -144,7 +144,7 @@ namespace RaldaZa.QD2013.取费设置
 				return;
 			}
 			closure.values = new Dictionary<string, List<string>>();
-			catalog.ForEachCatalogs<GcCatalog>(closure.rso, true, true);
+			catalog.ForEachCatalogs<GcCatalog>(closure.Collect, true, true);
 			treeView.BeginUpdate();
 			foreach (KeyValuePair<string, List<string>> pair in closure.values)
 			{
@@ -160,8 +160,8 @@ namespace RaldaZa.QD2013.取费设置
 
 		private void ValueTree_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
 		{
-			dsd state = new dsd();
-			state.rsp = this;
+			ChangeState state = new ChangeState();
+			state.owner = this;
 			state.modified = false;
 			// Only second-level nodes hold values; clicking a group header (level 0) does nothing
 			// and leaves the popup open.
@@ -173,8 +173,8 @@ namespace RaldaZa.QD2013.取费设置
 			{
 				return;
 			}
-			dse selection = new dse();
-			selection.rsq = state;
+			RationPropSetter selection = new RationPropSetter();
+			selection.state = state;
 			if (QeOaBGebNuQ == null)
 			{
 				return;
@@ -192,10 +192,10 @@ namespace RaldaZa.QD2013.取费设置
 			{
 				return;
 			}
-			catalog.ForEachCatalogs<GcCatalog>(selection.rss, true, true);
+			catalog.ForEachCatalogs<GcCatalog>(selection.Apply, true, true);
 			// The grid is refreshed and the dialog marked changed only when the walk reports that
 			// at least one entry was actually modified.
-			if (!selection.rsq.modified)
+			if (!selection.state.modified)
 			{
 				return;
 			}

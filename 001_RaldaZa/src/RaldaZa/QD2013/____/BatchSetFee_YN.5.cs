@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
-using RaldaZa.Interface;
 using rRichTextBox;
 using RaldaZa.UIControl;
 using DevExpress.XtraPdfViewer;
@@ -26,7 +25,7 @@ namespace RaldaZa.QD2013.取费设置
 
             if (e.Node == null)
                 return;
-            if (e.ConfigItem == null)
+            if (e.Column == null)
                 return;
             // This call throws if the node has no colArea value, so every row that reaches here
             // must carry one.
@@ -34,7 +33,7 @@ namespace RaldaZa.QD2013.取费设置
             gang = e.NodeTagAs<GcCatalog>();
             if (gang == null)
                 return;
-            string txt = e.ConfigItem;
+            string txt = e.Column.FieldName;
             if (string.IsNullOrEmpty(txt))
                 return;
 
@@ -48,45 +47,45 @@ namespace RaldaZa.QD2013.取费设置
                     // The bool argument becomes the value written to Modified on each changed
                     // project. ZLZL, JBSJ, ZLGS and CGFY pass false, so their changed projects get
                     // Modified = false.
-                    SetZLZL(gang, "ZLZL", (string)e.NewValue, area, false, ref isModified);
+                    SetZLZL(gang, "ZLZL", (string)e.Value, area, false, ref isModified);
                     break;
                 case "tbGS":
-                    SetGS(gang, "GS", (string)e.NewValue, area, true, ref isModified);
+                    SetGS(gang, "GS", (string)e.Value, area, true, ref isModified);
                     break;
                 case "tbGBJB":
-                    SetGBJB(gang, "GBJB", (string)e.NewValue, area, true, ref isModified);
+                    SetGBJB(gang, "GBJB", (string)e.Value, area, true, ref isModified);
                     break;
                 case "tbSJSM":
-                    SetSJSM(gang, "SJSM", (string)e.NewValue, area, true, ref isModified);
+                    SetSJSM(gang, "SJSM", (string)e.Value, area, true, ref isModified);
                     break;
                 case "tbJBSJ":
-                    SetJBSJ(gang, "JBSJ", (string)e.NewValue, area, false, ref isModified);
+                    SetJBSJ(gang, "JBSJ", (string)e.Value, area, false, ref isModified);
                     break;
                 case "tbGS1":
-                    SetGS1(gang, "GS1", (string)e.NewValue, area, true, ref isModified);
+                    SetGS1(gang, "GS1", (string)e.Value, area, true, ref isModified);
                     break;
                 case "tbZLGS":
-                    SetZLGS(gang, "ZLGS", (string)e.NewValue, area, false, ref isModified);
+                    SetZLGS(gang, "ZLGS", (string)e.Value, area, false, ref isModified);
                     break;
                 case "tbGBJBGS":
-                    SetGBJBGS(gang, "GBJBGS", (string)e.NewValue, area, true, ref isModified);
+                    SetGBJBGS(gang, "GBJBGS", (string)e.Value, area, true, ref isModified);
                     break;
                 case "tbSJSMGS":
-                    SetSJSMGS(gang, "SJSMGS", (string)e.NewValue, area, true, ref isModified);
+                    SetSJSMGS(gang, "SJSMGS", (string)e.Value, area, true, ref isModified);
                     break;
                 case "tbJBSJGS":
-                    SetJBSJGS(gang, "JBSJGS", (string)e.NewValue, area, true, ref isModified);
+                    SetJBSJGS(gang, "JBSJGS", (string)e.Value, area, true, ref isModified);
                     break;
                 case "tbGS2":
-                    SetGS2(gang, "GS2", (string)e.NewValue, area, true, ref isModified);
+                    SetGS2(gang, "GS2", (string)e.Value, area, true, ref isModified);
                     break;
                 case "tbCGFY":
-                    SetCGFY(gang, "CGFY", (string)e.NewValue, area, false, ref isModified);
+                    SetCGFY(gang, "CGFY", (string)e.Value, area, false, ref isModified);
                     break;
                 case "tbGcqfsz":
                     // NewValue is passed here as colName, so the fee setting is picked by its
                     // display name in cxTree1.
-                    SetGcqfsz(gang, (string)e.NewValue, area, ref isModified);
+                    SetGcqfsz(gang, (string)e.Value, area, ref isModified);
                     break;
             }
 
@@ -107,13 +106,13 @@ namespace RaldaZa.QD2013.取费设置
                 // node matches, gcqfsz is null and each project's setting is cleared to null.
                 Gcqfsz gcqfsz = (from t in cxTree1.Nodes
                                  where t.GetValue("colName")?.ToString() == colName
-                                 select t.NodeTag).FirstOrDefault() as Gcqfsz;
+                                 select t.Tag).FirstOrDefault() as Gcqfsz;
                 // The reference comparison skips projects that already hold this setting, so they
                 // are not marked modified again.
                 if (dwgc.Gcqfsz == gcqfsz)
                     return;
                 dwgc.Gcqfsz = gcqfsz;
-                dwgc.Modified = true;
+                dwgc.IsModified = true;
                 changed = true;
             }
             catalog.WidthTraversal<Dwgc>(act, true, true);
@@ -204,7 +203,7 @@ namespace RaldaZa.QD2013.取费设置
                 if (!Equals(dwgc.GetType().GetProperty(bl).GetValue(dwgc), newVal))//看是否相等
                 {
                     dwgc.GetType().GetProperty(bl).SetValue(dwgc, newVal);//设置值
-                    dwgc.Modified = ismodified;//设置修改信息
+                    dwgc.IsModified = ismodified;//设置修改信息
                     changed = true;
                 }
             }
@@ -231,14 +230,14 @@ namespace RaldaZa.QD2013.取费设置
             bool bModified = false;
             void act(GcCatalog item)
             {
-                foreach (Dwgc dwgc in item.Dwgcs)
+                foreach (Dwgc dwgc in item.GetCatalogs().OfType<Dwgc>())
                 {
                     // SingleOrDefault throws if two nodes share the same key, and gives null if
                     // none does. The result is assigned even when it is unchanged.
                     dwgc.Gcqfsz = (from t in cxTree1.Nodes
                                where t.GetValue(cxBTJ2.FieldName)?.ToString()
                                == cxBTJ11.FieldName + "-" + dwgc.ZLZL
-                               select t.NodeTag).SingleOrDefault() as Gcqfsz;
+                               select t.Tag).SingleOrDefault() as Gcqfsz;
                     bModified = true;
                 }
 
@@ -246,7 +245,7 @@ namespace RaldaZa.QD2013.取费设置
 
             catalog.ForEachCatalogs<GcCatalog>(act, true, true);
             // Clears the catalog's own flag after its child projects have been re-bound.
-            catalog.Modified = false;
+            catalog.IsModified = false;
             // bModified is true whenever at least one project exists, not only when a value
             // actually changed.
             if (!bModified)
@@ -266,7 +265,7 @@ namespace RaldaZa.QD2013.取费设置
             tlBatchConfigs.BeginUpdate();
             try
             {
-                LoadBatchConfigs();
+                LoadTreeData();
             }
             finally
             {

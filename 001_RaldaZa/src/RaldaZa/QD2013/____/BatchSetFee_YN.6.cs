@@ -108,7 +108,7 @@ namespace RaldaZa.QD2013.取费设置
                 // Copied mementos are only added when the dialog returns OK; cancelling leaves
                 // Mementoes and the tree unchanged.
                 Mementoes.AddRange(form.Mementos);
-                RefreshConfigs();
+                LoadTreeData();
             }
         }
 
@@ -122,7 +122,7 @@ namespace RaldaZa.QD2013.取费设置
             // The page width is the total band width plus the tree indent plus a 50 pixel margin;
             // for example, bands of 300 and 200 with an indent of 18 give 568.
             return tlBatchConfigs.Bands.Sum(b => b.Width) +
-                   tlBatchConfigs.IndentWidth + 50;
+                   tlBatchConfigs.TreeLevelWidth + 50;
         }
 
         private void tlBatchConfigs_CustomDrawBandHeader(object sender,
@@ -136,17 +136,17 @@ namespace RaldaZa.QD2013.取费设置
                 if (color != Color.Red && color != Color.Black)
                     color = Color.Black;
                 var TextSizeF = e.Graphics.MeasureString(e.Band.Caption, Font,
-                    new SizeF(e.Band.Width, 100), OYtaBIjEwmr);
+                    new SizeF(e.Band.Width, 100), centerFormat);
 
                 // The wrapped format is used only when the measured caption is taller than both a
                 // tree row and the header bounds; a short caption keeps the normal format.
                 if (TextSizeF.Height > tlBatchConfigs.RowHeight && TextSizeF.Height > e.Bounds.Height)
                 {
-                    e.Graphics.DrawString(e.Band.Caption, Font, new SolidBrush(color), e.Bounds, tCoaBm8NmlL);
+                    e.Graphics.DrawString(e.Band.Caption, Font, new SolidBrush(color), e.Bounds, centerTopFormat);
                 }
                 else
                 {
-                    e.Graphics.DrawString(e.Band.Caption, Font, new SolidBrush(color), e.Bounds, OYtaBIjEwmr);
+                    e.Graphics.DrawString(e.Band.Caption, Font, new SolidBrush(color), e.Bounds, centerFormat);
                 }
             }
 
@@ -157,9 +157,9 @@ namespace RaldaZa.QD2013.取费设置
 
         private void 打开模板ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var firstPath = (string)SystemConfig.Instance.GetValue("Section", "Path1");
-            var secondPath = (string)SystemConfig.Instance.GetValue("Section", "Path2");
-            var thirdPath = (string)SystemConfig.Instance.GetValue("Section", "Path3");
+            var firstPath = QDCommon.AppSetting.ConfigRw.GetValue("Path1");
+            var secondPath = QDCommon.AppSetting.ConfigRw.GetValue("Path2");
+            var thirdPath = QDCommon.AppSetting.ConfigRw.GetValue("Path3");
             // The third path is checked first, then the first, then the second; the first existing
             // file is opened and the rest are ignored.
             if (File.Exists(thirdPath))
@@ -183,8 +183,8 @@ namespace RaldaZa.QD2013.取费设置
 
         private void 初始化ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ((GcCatalog)DocumentWorkspace.Document).ForEachCatalogs<Fxgc>(x => SF_initial(x), true, true);
-            RefreshConfigs();
+            ((GcCatalog)DocumentWorkspace.Document).ForEachCatalogs<Fxgc>(x => dsj.rtf.rtn(x), true, true);
+            LoadTreeData();
             // Modified is set after the refresh, and only when the reset did not throw.
             Modified = true;
         }
@@ -209,7 +209,7 @@ namespace RaldaZa.QD2013.取费设置
             EditValue();
             // SelectedIndex must be valid here; with no selection SelectedItem is null and
             // ToString throws.
-            ApplyToSameTypeProjects(chkListLevels.SelectedItem.ToString(),
+            SetDiscardLevel(chkListLevels.SelectedItem.ToString(),
                 chkListLevels.GetItemChecked(chkListLevels.SelectedIndex));
         }
 
@@ -229,20 +229,18 @@ namespace RaldaZa.QD2013.取费设置
         }
 
 
-#if SECOND_COPY
         protected override void Dispose(bool disposing)
         {
 
             if ((disposing))
             {
-                if ((H5GaB5CfAOZ != null))
+                if ((components != null))
                 {
-                    H5GaB5CfAOZ.Dispose();
+                    components.Dispose();
                 }
             }
 
             base.Dispose(disposing);
         }
-#endif
     }
 }

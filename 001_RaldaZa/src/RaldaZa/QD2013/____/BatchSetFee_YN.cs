@@ -22,7 +22,7 @@ namespace RaldaZa.QD2013.取费设置
     public partial class BatchSetFee_YN : Form
     {
         private RepositoryItemComboBox riComboBox1;
-        private string configFilePath = AppDomain.CurrentDomain.BaseDirectory + "" + SystemInfo.CurrentArea + "";
+        private string configFilePath = AppDomain.CurrentDomain.BaseDirectory + "" + QDCommon.AppSetting.CurProvince + "";
         private RepositoryItemComboBox riLevelComboBox;
         private RepositoryItemComboBox riComboBox2;
         private RepositoryItemComboBox riComboBox3;
@@ -31,9 +31,7 @@ namespace RaldaZa.QD2013.取费设置
         private PopupContainerEdit popupContainerEdit;
         private StringFormat centerFormat = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center, Trimming = StringTrimming.None };
         private StringFormat centerTopFormat = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Near, Trimming = StringTrimming.None };
-#if SECOND_COPY
         private IContainer components;
-#endif
         private PanelControl panelControl1;
         private CheckEdit checkEdit1;
         private CheckEdit checkEdit2;
@@ -43,10 +41,8 @@ namespace RaldaZa.QD2013.取费设置
         private CheckEdit checkEdit6;
         private PanelControl panelControl2;
         public cxTreeList tlBatchConfigs;
-#if SECOND_COPY
         private TreeListColumn treeListColumn1;
         private TreeListColumn treeListColumn2;
-#endif
         private TreeListColumn treeListColumn3;
         private Panel panel1;
         private Button button1;
@@ -85,7 +81,7 @@ namespace RaldaZa.QD2013.取费设置
             // supply and accept values from the start.
             tlBatchConfigs.OnSetNodeValue += OnSetNodeValue;
             tlBatchConfigs.OnGetNodeValue += OnGetNodeValue;
-            if (SystemInfo.CurrentArea == "")
+            if (QDCommon.AppSetting.CurProvince == "")
             {
                 checkEdit5.Checked = true;
                 checkEdit7.Checked = true;
@@ -167,7 +163,7 @@ namespace RaldaZa.QD2013.取费设置
         public void Init()
         {
             // The editors are created before any rows are loaded.
-            InitRepositoryItems();
+            InitColumns();
             LoadTreeData();
         }
 
@@ -182,8 +178,8 @@ namespace RaldaZa.QD2013.取费设置
                 tlBatchConfigs.BeginUnboundLoad();
                 if (this.DocumentWorkspace != null)
                 {
-                    // If the workspace is not a GcCatalog, the cast passes null as the root.
-                    LoadRowData(this.DocumentWorkspace as GcCatalog, null);
+                    // The workspace's document is the root row.
+                    LoadRowData(this.DocumentWorkspace.Document as GcCatalog, null);
                 }
             }
             finally
