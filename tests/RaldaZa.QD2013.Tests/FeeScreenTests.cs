@@ -1,0 +1,229 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.QD2013.BillQuantity;
+using RaldaZa.QD2013.DataCenter.TemplateCenter.提取模板项目;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.Model.提取模板项目;
+using RaldaZa.QD2013.QdViewShare.提取模板项目;
+using RaldaZa.QD2013.费用编辑.Forms.措施费;
+using RaldaZa.QD2013.费用编辑.Forms.造价分析;
+using RaldaZa.QD2013.取费设置;
+using Xunit;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // The fee-area screens that mix versions, each as the program opens it: the template-extraction
+    // window (after a quota is added on the bill screen); the measures-fee template window (nothing opens it
+    // yet: shown as a dialog on a workspace); the cost-analysis page (nothing opens it yet: added to a
+    // workspace as its pages are); the batch fee-setting dialog (nothing opens it yet: shown on a workspace).
+    public class FeeScreenTests
+    {
+        class NoCalcs : ICalcer
+        {
+            public void CalcActiveCatalog(bool force) { }
+            public void Calc(CalcType type, bool force) { }
+            public void CalcProject(bool force) { }
+            public void CalcRelationActiveCatalog(bool force) { }
+            public void CalcElement(Element element, bool force) { }
+            public void CalcTopXm() { }
+            public double CalcExp(string expression) { return 0; }
+            public double CalcValue(string formula) { return 0; }
+            public FyTable CalcZhdjByXmItem(XmItem xmItem) { return null; }
+        }
+
+        [Fact]
+        public void QuotaAddedInATemplatesRange_OffersTheTemplateWindowWithItsBill_ChoosingTheLocationConfirms()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            dw.XmItems.XmType = XmElementType.Qdx;
+            var qd = dw.XmItems.NewItem();
+            qd.XmType = XmElementType.Qdx;
+            qd.BH = "010401001001";
+            qd.SL = 5;
+            var de = qd.NewItem();
+            de.XmType = XmElementType.Dex;
+            de.BH = "A4-1";
+            qd.XmItems.XmType = XmElementType.Dex;
+            // A template whose quota range covers the quota about to be added (the province's list, as loaded).
+            var templates = PickUpMbItemHelper.GetPickUpMbItem();
+            var template = new PickUpMbItem { DebmFw = "A1-5", CsdeBm = "A1-9", CsqdBh = "011701001001", Lb = "部位项" };
+            templates.Add(template);
+            try
+            {
+                using (var ws = CommandJobTests.Open(doc))
+                {
+                    ws.Calcer = new NoCalcs();
+                    ws.ActiveCatalog = dw;
+                    var view = Assert.IsType<BillQuantityForm>(ws.ActiveExpansionView);
+                    Application.DoEvents();
+                    ws.Activate();
+                    var node = view.tlItems.FindNode(n => n.Tag == qd);
+                    view.tlItems.FocusedNode = node;
+                    view.tlItems.Selection.Clear();
+                    view.tlItems.Selection.Add(node);
+                    string[] shown = null;
+                    string location = null;
+                    var ration = new RationData { BH = "A1-5", MC = "Dig trench", DW = "m3", DJ = 12 };
+                    Assert.True(CommandJobTests.Run<提取模板项目窗体>(() => { ws.InvokeData(new QDCommon.InvokeDataObj(ration, QDCommon.InvokeDataActionKind.Add)); return true; }, f =>
+                    {
+                        shown = f.tlMain.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => ((PickUpMbItemViewModel)n.Tag).BH).ToArray();
+                        var choice = Descendants(f).OfType<ComboBox>().Single();
+                        location = choice.Text;
+                        choice.SelectedIndex = 2; // 措施项目: choosing the location confirms the window
+                    }));
+                    // The window lists the bill the quota went under, and first offers the sub-items as location.
+                    Assert.Equal(new[] { qd.BH }, shown);
+                    Assert.Equal("分部分项", location);
+                    // The quota is added; no template quota resolves in the (empty) library, so none is imported.
+                    Assert.Equal(new[] { "A4-1", "A1-5" }, qd.XmItems.Select(x => x.BH).ToArray());
+                }
+            }
+            finally
+            {
+                templates.Remove(template);
+            }
+        }
+
+        static FyItem Fee(FyTable table, string bh, string mc)
+        {
+            var item = table.FyItems.Add();
+            item.BH = bh;
+            item.MC = mc;
+            return item;
+        }
+
+        [Fact]
+        public void MeasuresTemplateWindow_MergeAppendsTheTemplatesFeesUnderFreeNumbers_OtherwiseReplaces()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            var fees = new FyTable { FyType = FyTableType.FyCs };
+            dw.FyTables.Add(fees);
+            Fee(fees, "1", "Safety");
+            Fee(fees, "2", "Night work");
+            // The template's own layout file, shown in the window's tree (one sub-template with one function).
+            var xml = Path.GetTempFileName();
+            File.WriteAllText(xml, "<Template xmlns:f=\"Function\"><SubTemplate NAME=\"Measures\"><f:Fee NAME=\"_1\"/></SubTemplate></Template>");
+            try
+            {
+                using (var ws = CommandJobTests.Open(doc))
+                {
+                    ws.ActiveCatalog = dw;
+                    void Import(string name, bool merge)
+                    {
+                        var template = new FyTable();
+                        Fee(template, "1", name);
+                        using (var window = new ImportTemPlateFrm(ws))
+                        {
+                            int shown = -1;
+                            Assert.True(CommandJobTests.Run<ImportTemPlateFrm>(() => window.ShowDialog() == DialogResult.OK, w =>
+                            {
+                                var tree = Descendants(w).OfType<TreeView>().Single();
+                                var node = new TreeNode(name) { Tag = new CsXmTemPlate { Name = name, ImportPath = xml, ImportFyTable = template } };
+                                tree.Nodes.Add(node);
+                                tree.SelectedNode = node;
+                                shown = Descendants(w).OfType<RaldaZa.UIControl.cxTreeList>().Single().Nodes.Count;
+                                Descendants(w).OfType<CheckBox>().Single(c => c.Text == "合并到现有费用").Checked = merge;
+                                Descendants(w).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                            }));
+                            Assert.Equal(1, shown);
+                        }
+                    }
+                    // Merged: added after the project's fees, its code "1" taken, so it gets the first free number.
+                    Import("Haulage", true);
+                    Assert.Equal(new[] { "1 Safety", "2 Night work", "3 Haulage" }, fees.FyItems.Select(f => f.BH + " " + f.MC).ToArray());
+                    // Not merged: the template's fees take the place of the project's.
+                    Import("Winter work", false);
+                    Assert.Equal(new[] { "1 Winter work" }, fees.FyItems.Select(f => f.BH + " " + f.MC).ToArray());
+                }
+            }
+            finally
+            {
+                File.Delete(xml);
+            }
+        }
+
+        [Fact]
+        public void CostAnalysisPage_ListsEachSectionWithItsUnitProjects_ThenTheirTotal()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var section = doc.Catalogs[0];
+            var unit = (Dwgc)section.Catalogs[0];
+            section.Name = "Main";
+            section.FeiItems.Gczj = 1200;
+            unit.FeiItems.Gczj = 1200;
+            unit.FBXMHJ = 800;
+            unit.CSXMHJ = 300;
+            unit.Jzmj = 100;
+            var annex = doc.NewItem();
+            annex.Name = "Annex";
+            annex.FeiItems.Gczj = 300;
+            using (var ws = CommandJobTests.Open(doc))
+            {
+                ws.Calcer = new NoCalcs();
+                var view = new CostAnalysisFrm();
+                ws.AddExpansionView("造价分析", view);
+                view.RefreshData();
+                var rows = view.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => (CostAnalysisViewModel)n.Tag).ToArray();
+                // One row a section, numbered by position, a separator row, then the total of the sections.
+                Assert.Equal(new[] { "1 Main 1200", "2 Annex 300", "  0", "  1500" }, rows.Select(r => r.Bh + " " + r.Mc + " " + r.Je).ToArray());
+                Assert.Equal("ht", rows[2].Type);
+                // Under a section, its unit projects with their own figures (the unit cost is the cost over the area).
+                var unitRow = ((CostAnalysisViewModel)view.OperatingTreeList.Nodes[0].Nodes[0].Tag);
+                Assert.Equal(new object[] { "U", 1200d, 800d, 300d, 12d }, new object[] { unitRow.Mc, unitRow.Je, unitRow.Fbfxgcf, unitRow.Csxmf, unitRow.Dfzj });
+            }
+        }
+
+        [Fact]
+        public void BatchFeeSettingDialog_ListsTheCatalogs_InitialiseMenuPutsEveryRateBackToItsSystemRate()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var section = doc.Catalogs[0];
+            var unit = (Dwgc)section.Catalogs[0];
+            var part = (Fxgc)unit.NewItem();
+            var rate = part.FlTable.FlItems.Add();
+            rate.Name = "Overheads";
+            rate.XtFl = 3;
+            rate.Fl = 5;
+            var sub = rate.Items.Add();
+            sub.XtFl = 1;
+            sub.Fl = 2;
+            using (var ws = CommandJobTests.Open(doc))
+            using (var dialog = new BatchSetFee_YN { DocumentWorkspace = ws })
+            {
+                try
+                {
+                    dialog.Init();
+                    string[] rows = null;
+                    Assert.True(CommandJobTests.Run<BatchSetFee_YN>(() => dialog.ShowDialog() == DialogResult.OK, f =>
+                    {
+                        rows = f.tlBatchConfigs.GetNodeList().Select(n => ((GcCatalog)n.Tag).Name).ToArray();
+                        f.tlBatchConfigs.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "初始化").PerformClick();
+                        Descendants(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                    }));
+                    // The document, its section and its unit project; the unit's parts are not listed.
+                    Assert.Equal(new[] { doc.Name, section.Name, unit.Name }, rows);
+                    // Every rate of every part, sub-rates too, is back at its system rate.
+                    Assert.Equal(new[] { 3d, 1d }, new[] { rate.Fl, sub.Fl });
+                    Assert.True(dialog.Modified);
+                }
+                finally
+                {
+                    dialog.Mementoes.Dispose();
+                }
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                yield return child;
+                foreach (var d in Descendants(child))
+                    yield return d;
+            }
+        }
+    }
+}
