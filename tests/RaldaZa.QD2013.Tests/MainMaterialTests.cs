@@ -167,6 +167,22 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        [Fact]
+        public void MaterialSummaryPage_HoldsTheCablePricePageOfItsPlugin_WhichAsksTheServiceNothingWhenNotSignedIn()
+        {
+            RaldaZa.QD2013.QDCommon.Web.XXJLoginedInfos.Xxj_Token = null;
+            using (var ws = Open(DocumentModelTests.NewProject(out _, out _, out _)))
+            {
+                var summary = new MaterialSummaryYgForm();
+                ws.AddExpansionView("材料汇总", summary);
+                ws.ActiveCatalog = ws.Document.Catalogs[0].Catalogs[0];
+                var page = All(summary).OfType<材料汇总扩展.ClHzFrm>().Single();
+                Assert.Same(page.OperatingTreeList, All(page).OfType<cxTreeList>().Single());
+                Assert.Empty(page.OperatingTreeList.Nodes);
+                Assert.All(All(page).OfType<ComboBox>(), c => Assert.Empty(c.Items));
+            }
+        }
+
         // Runs a command whose dialogs open one inside another: each new modal window goes to the
         // next answer (an answer may open the next window); any window beyond them fails the test.
         static void Dialogs(Func<bool> invoke, params Action<Form>[] answers)

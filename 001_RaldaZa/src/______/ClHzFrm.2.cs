@@ -40,7 +40,7 @@ namespace 材料汇总扩展
             {
                 id = obj.id;
             }
-            Loadtree(JsonHelperCommnon.Deserialize<List<XQ_XXJ_CL>>(JosnStr(Program.GetForm<MainForm>().GetToken(), id, mlId)));
+            Loadtree(JsonHelperCommnon.Deserialize<List<XQ_XXJ_CL>>(JosnStr(XXJLoginedInfos.Xxj_Token, id, mlId)));
         }
 
 
@@ -166,12 +166,12 @@ namespace 材料汇总扩展
             byte[] bte;
 
             param = new 引用价格包();
-            param.Token = Program.GetForm<MainForm>().GetToken();
+            param.MainToken = XXJLoginedInfos.Xxj_Token;
             param.ShowDialog();
 
             if (param.DialogResult == System.Windows.Forms.DialogResult.OK)
             {
-                obj = (XQ_XXJ)param.ReturnObj;
+                obj = (XQ_XXJ)param.SelectedXxj;
                 #region 判断如果类别中存在则不添加
                 // A category whose id is already in XXJData is skipped before any POST is sent, so
                 // the same id is never listed twice.
@@ -180,11 +180,11 @@ namespace 材料汇总扩展
                     return;
                 }
                 #endregion
-                bte = Encoding.UTF8.GetBytes(param.Jarray);
+                bte = Encoding.UTF8.GetBytes(param.订阅码);
                 var request = (HttpWebRequest)WebRequest.Create(string.Format("{0}XQ_XXJ/{1}", IpHelper.HOST, obj.id));
                 request.Method = "POST";
                 request.ContentType = "application/x-www-form-urlencoded";
-                request.Headers.Add("token", Program.GetForm<MainForm>().GetToken());
+                request.Headers.Add("token", XXJLoginedInfos.Xxj_Token);
                 // ContentLength is the UTF-8 byte count, not the character count. For example, a
                 // two-character Chinese string is six bytes.
                 request.ContentLength = bte.Length;
@@ -209,7 +209,7 @@ namespace 材料汇总扩展
             // Appending to both collections together keeps XXJData[i] matching
             // rSUnr1I4nME.Items[i], which addNode, queryclick and delNode rely on.
             this.XXJData.Add(obj);
-            this.cboFilter.Items.Add(obj.mc);
+            this.cboFilter.Items.Add(obj.name);
         }
 
         private bool Isexist(XQ_XXJ obj)
@@ -238,7 +238,7 @@ namespace 材料汇总扩展
                 MessageBox.Show("该项不能删除", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            if (MessageBox.Show("确定删除" + obj.mc + "?", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+            if (MessageBox.Show("确定删除" + obj.name + "?", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
             {
                 return;
             }
@@ -246,7 +246,7 @@ namespace 材料汇总扩展
             request.Method = "DELETE";
             request.ContentType = "application/json";
             request.ContentLength = 0L;
-            request.Headers.Add("token", Program.GetForm<MainForm>().GetToken());
+            request.Headers.Add("token", XXJLoginedInfos.Xxj_Token);
             HttpWebResponse response = (HttpWebResponse)request.GetResponse();
             StreamReader objReader = new StreamReader(response.GetResponseStream());
             objReader.ReadToEnd();
@@ -350,7 +350,7 @@ namespace 材料汇总扩展
                 {
                     id = obj.id;
                 }
-                xxj = JsonHelperCommnon.Deserialize<List<XQ_XXJ_CL>>(kwGnrdHyHmd(Program.GetForm<MainForm>().GetToken(), id, filter));
+                xxj = JsonHelperCommnon.Deserialize<List<XQ_XXJ_CL>>(kwGnrdHyHmd(XXJLoginedInfos.Xxj_Token, id, filter));
                 Loadtree(xxj);
                 return;
             }

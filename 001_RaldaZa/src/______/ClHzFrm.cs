@@ -8,9 +8,7 @@ using System.Net;
 using System.IO;
 
 
-using System.Management;
 
-using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTreeList.ViewInfo;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
@@ -86,6 +84,7 @@ namespace 材料汇总扩展
         public ClHzFrm()
         {
             InitializeComponent();
+            InitializeTypeControls();
 
             
 
@@ -216,12 +215,12 @@ namespace 材料汇总扩展
                     }
                 case RepeartMaterialTNWCol.area://地区
                     {
-                        var area = aresList.Find(a => a.Number == mate.number);
+                        var area = aresList.Find(a => a.Bm == mate.number);
                         if (area == null)
                         {
                             return;
                         }
-                        e.SetValue(area.AreaName);
+                        e.SetValue(area.Name);
                         break;
                     }
                 
@@ -236,7 +235,7 @@ namespace 材料汇总扩展
         public override void BandActions()
         {
 
-            ClHzFrmActions.MaterialCollectionFrmActions(this, lineReferenceControl.BandGridMenu(contextMenuStrip1));
+            BandControls(contextMenuStrip1.Items);
         }
 
         #region 窗体方法
@@ -349,10 +348,9 @@ namespace 材料汇总扩展
         /// </summary>
         public void ReFrRefreshTreeList()
         {
-            if (ParentView != null && ParentView.MainTreeList != null)
+            if (ParentView != null && ParentView.tlMain != null)
             {
-                ParentView.MainTreeList.RefreshDataSource(false, true);
-                ParentView.ViewColumns.SetVisible(false);
+                ParentView.tlMain.RefreshDataSource();
             }
             RefreshView(true);
         }

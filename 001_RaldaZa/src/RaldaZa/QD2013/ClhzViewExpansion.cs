@@ -3,7 +3,7 @@ namespace RaldaZa.QD2013
     /// <summary>
     /// 人材机汇总清单界面扩展
     /// </summary>
-    public class BaseClhzExpansionView : BaseExpansionView
+    public partial class BaseClhzExpansionView : BaseExpansionView
     {
 
         /// <summary>

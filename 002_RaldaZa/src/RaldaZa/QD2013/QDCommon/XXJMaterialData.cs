@@ -7,7 +7,7 @@ namespace RaldaZa.QD2013.QDCommon
     /// Plain property holder with no validation. Numeric members start at 0, strings at null and
     /// flags at false until a caller sets them, so readers must handle null text and zero prices.
     /// </summary>
-    public class XXJMaterialData : IMaterialData, IBaseReadClInfo, IClBh
+    public partial class XXJMaterialData : IMaterialData, IBaseReadClInfo, IClBh
     {
         #region IMaterialData 成员
 

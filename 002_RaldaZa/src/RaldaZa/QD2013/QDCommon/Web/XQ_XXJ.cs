@@ -6,7 +6,7 @@ namespace RaldaZa.QD2013.QDCommon.Web
     /// <summary>
     /// 陕西省详请实体类
     /// </summary>
-    public class XQ_XXJ
+    public partial class XQ_XXJ
     {
         /// <summary>
         /// Names stay lower-case so they line up with the service's field names.
