@@ -61,6 +61,30 @@ namespace RaldaZa.QD2013.Tests
         }));
 
         [Fact]
+        public void ProvisionalPricePage_ChooseFromTheSummary_TheChosenMaterialBecomesANumberedProvisionalMaterial()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            using (var ws = Open(doc))
+            {
+                var view = new ZGJClTableForm();
+                ws.AddExpansionView(view.Text, view);
+                ws.ActiveCatalog = dw;
+                Assert.True(Run<RcjSummarySelectForm>(ws, "主要材料表.从人材机汇总中选择", f =>
+                {
+                    All(f).OfType<CheckBox>().Single(c => !(c.Parent is GroupBox)).Checked = true;
+                    f.BandList.Single(i => i.MC == "Cement").Selected = true;
+                    f.Controls.OfType<Button>().OrderBy(b => b.Left).First().PerformClick();
+                }));
+                var zgcl = Assert.Single(dw.ZgclTable);
+                // the employer's table takes the provisional-price mode: cement's 6 at 4, number 1
+                Assert.Equal(new object[] { "C1", "Cement", 6.0, 4.0, "1" }, new object[] { zgcl.BH, zgcl.MC, zgcl.SL, zgcl.DJ, zgcl.XH });
+                Assert.Empty(dw.ZyclPriceTable);
+                Assert.Equal(new[] { zgcl }, view.treeListCbrClHz.Nodes.Select(n => n.Tag));
+            }
+        }
+
+        [Fact]
         public void TraceMaterial_ShowsTheItemsWindowOfTheFocusedMainMaterialsFirstSummaryRow()
         {
             using (var ws = PricePage(out var view, out var dw))
