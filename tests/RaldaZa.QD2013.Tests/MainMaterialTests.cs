@@ -104,7 +104,9 @@ namespace RaldaZa.QD2013.Tests
                 }
                 finally
                 {
-                    window.Hide();
+                    // the closing is handled before the next test's dialogs run
+                    window.Close();
+                    Application.DoEvents();
                 }
             }
         }
@@ -129,6 +131,45 @@ namespace RaldaZa.QD2013.Tests
                 var zycl = Assert.Single(dw.ZyclPriceTable);
                 Assert.Equal(new object[] { "Sand", "S1", 10.0, "1" }, new object[] { zycl.MC, zycl.AssociatedMaBH, zycl.SL, zycl.JFCLH });
                 Assert.Equal(new[] { "1:Sand" }, Rows(view));
+            }
+        }
+
+        [Fact]
+        public void ExportToExcel_WritesTheTableUnderItsHeaders_AndHidesTheFirstMaterialRowAsTheImportExample()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "主要材料.xls");
+            try
+            {
+                using (var ws = PricePage(out var view, out var dw))
+                {
+                    Assert.True(Run<SetCbrZyclForm>(ws, "主要材料表.设置承包人主要材料", f =>
+                    {
+                        All(f).OfType<RadioButton>().Single(r => r.Text == "是的").Checked = true;
+                        All(f).OfType<TextBox>().Single().Text = "2";
+                        All(f).OfType<Button>().Single(b => b.Text == "确定(&Y)").PerformClick();
+                    }));
+                    Dialogs(() => ws.InvokeAction("主要材料表.导出Excel文件"),
+                        f =>
+                        {
+                            All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                            All(f).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+                        },
+                        f => f.Close());
+                }
+                NPOI.SS.UserModel.ISheet sheet;
+                using (var stream = File.OpenRead(file))
+                    sheet = NPOI.SS.UserModel.WorkbookFactory.Create(stream).GetSheetAt(0);
+                // a band row, the column captions, then cement (24) and sand (10) by amount
+                int name = sheet.GetRow(1).Cells.Single(c => c.StringCellValue == "名称").ColumnIndex;
+                Assert.Equal(new[] { "Cement", "Sand" }, new[] { 2, 3 }.Select(r => sheet.GetRow(r).GetCell(name).StringCellValue));
+                Assert.Equal(0, sheet.GetRow(2).Height);
+                Assert.NotEqual(0, sheet.GetRow(3).Height);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
             }
         }
 

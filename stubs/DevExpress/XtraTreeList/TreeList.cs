@@ -418,15 +418,27 @@ namespace DevExpress.XtraTreeList
         public void BestFitColumns() { foreach (var c in VisibleColumns) c.Width = Math.Max(c.MinWidth, MeasureColumn(c)); }
         protected virtual void OnOptionsBehaviorChanged(object sender, BaseOptionChangedEventArgs e) => Invalidate();
 
-        // Writes the visible rows and columns as tab-separated text, which spreadsheet programs open.
+        // Writes the visible rows and columns as an Excel 97-2003 workbook (NPOI): a row of band
+        // captions when the columns sit in bands, a row of column captions, then one row a node.
         public void ExportToXls(string filePath)
         {
-            using (var w = new StreamWriter(filePath, false, System.Text.Encoding.Unicode))
+            var book = new NPOI.HSSF.UserModel.HSSFWorkbook();
+            var sheet = book.CreateSheet("Sheet1");
+            var cols = VisibleColumns;
+            int r = 0;
+            if (cols.Any(c => c.ParentBand != null))
             {
-                var cols = VisibleColumns;
-                w.WriteLine(string.Join("\t", cols.Select(c => c.GetTextCaption())));
-                foreach (var n in GetNodeList()) w.WriteLine(new string(' ', n.Level * 2) + string.Join("\t", cols.Select(c => GetNodeDisplayText(n, c))));
+                var bandRow = sheet.CreateRow(r++);
+                for (int i = 0; i < cols.Count; i++) bandRow.CreateCell(i).SetCellValue(cols[i].ParentBand?.Caption ?? "");
             }
+            var header = sheet.CreateRow(r++);
+            for (int i = 0; i < cols.Count; i++) header.CreateCell(i).SetCellValue(cols[i].GetTextCaption());
+            foreach (var n in GetNodeList())
+            {
+                var row = sheet.CreateRow(r++);
+                for (int i = 0; i < cols.Count; i++) row.CreateCell(i).SetCellValue((i == 0 ? new string(' ', n.Level * 2) : "") + GetNodeDisplayText(n, cols[i]));
+            }
+            using (var stream = File.Create(filePath)) book.Write(stream);
         }
         public void Print() { }
     }
