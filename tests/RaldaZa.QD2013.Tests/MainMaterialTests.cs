@@ -61,6 +61,30 @@ namespace RaldaZa.QD2013.Tests
         }));
 
         [Fact]
+        public void ProvisionalPricePage_ChooseFromTheSummary_TheChosenMaterialBecomesANumberedProvisionalMaterial()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            using (var ws = Open(doc))
+            {
+                var view = new ZGJClTableForm();
+                ws.AddExpansionView(view.Text, view);
+                ws.ActiveCatalog = dw;
+                Assert.True(Run<RcjSummarySelectForm>(ws, "主要材料表.从人材机汇总中选择", f =>
+                {
+                    All(f).OfType<CheckBox>().Single(c => !(c.Parent is GroupBox)).Checked = true;
+                    f.BandList.Single(i => i.MC == "Cement").Selected = true;
+                    f.Controls.OfType<Button>().OrderBy(b => b.Left).First().PerformClick();
+                }));
+                var zgcl = Assert.Single(dw.ZgclTable);
+                // the employer's table takes the provisional-price mode: cement's 6 at 4, number 1
+                Assert.Equal(new object[] { "C1", "Cement", 6.0, 4.0, "1" }, new object[] { zgcl.BH, zgcl.MC, zgcl.SL, zgcl.DJ, zgcl.XH });
+                Assert.Empty(dw.ZyclPriceTable);
+                Assert.Equal(new[] { zgcl }, view.treeListCbrClHz.Nodes.Select(n => n.Tag));
+            }
+        }
+
+        [Fact]
         public void TraceMaterial_ShowsTheItemsWindowOfTheFocusedMainMaterialsFirstSummaryRow()
         {
             using (var ws = PricePage(out var view, out var dw))
@@ -82,7 +106,9 @@ namespace RaldaZa.QD2013.Tests
                 }
                 finally
                 {
-                    window.Hide();
+                    // the closing is handled before the next test's dialogs run
+                    window.Close();
+                    Application.DoEvents();
                 }
             }
         }
@@ -107,6 +133,45 @@ namespace RaldaZa.QD2013.Tests
                 var zycl = Assert.Single(dw.ZyclPriceTable);
                 Assert.Equal(new object[] { "Sand", "S1", 10.0, "1" }, new object[] { zycl.MC, zycl.AssociatedMaBH, zycl.SL, zycl.JFCLH });
                 Assert.Equal(new[] { "1:Sand" }, Rows(view));
+            }
+        }
+
+        [Fact]
+        public void ExportToExcel_WritesTheTableUnderItsHeaders_AndHidesTheFirstMaterialRowAsTheImportExample()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "主要材料.xls");
+            try
+            {
+                using (var ws = PricePage(out var view, out var dw))
+                {
+                    Assert.True(Run<SetCbrZyclForm>(ws, "主要材料表.设置承包人主要材料", f =>
+                    {
+                        All(f).OfType<RadioButton>().Single(r => r.Text == "是的").Checked = true;
+                        All(f).OfType<TextBox>().Single().Text = "2";
+                        All(f).OfType<Button>().Single(b => b.Text == "确定(&Y)").PerformClick();
+                    }));
+                    Dialogs(() => ws.InvokeAction("主要材料表.导出Excel文件"),
+                        f =>
+                        {
+                            All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                            All(f).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+                        },
+                        f => f.Close());
+                }
+                NPOI.SS.UserModel.ISheet sheet;
+                using (var stream = File.OpenRead(file))
+                    sheet = NPOI.SS.UserModel.WorkbookFactory.Create(stream).GetSheetAt(0);
+                // a band row, the column captions, then cement (24) and sand (10) by amount
+                int name = sheet.GetRow(1).Cells.Single(c => c.StringCellValue == "名称").ColumnIndex;
+                Assert.Equal(new[] { "Cement", "Sand" }, new[] { 2, 3 }.Select(r => sheet.GetRow(r).GetCell(name).StringCellValue));
+                Assert.Equal(0, sheet.GetRow(2).Height);
+                Assert.NotEqual(0, sheet.GetRow(3).Height);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
             }
         }
 
@@ -166,6 +231,22 @@ namespace RaldaZa.QD2013.Tests
                 // cement: 3 x 2 + 1 x 5 = 11, 24 + 20 = 44, from two lines; sand has no amount
                 Assert.Equal(new[] { "C1|11|44|2" }, rows.Select(h => string.Join("|", h.BH, h.Amount, h.HJ, h.LeftCode)));
                 Assert.Equal(new[] { cement, sand }, de.HLItems.ToArray());
+            }
+        }
+
+        [Fact]
+        public void MaterialSummaryPage_HoldsTheCablePricePageOfItsPlugin_WhichAsksTheServiceNothingWhenNotSignedIn()
+        {
+            RaldaZa.QD2013.QDCommon.Web.XXJLoginedInfos.Xxj_Token = null;
+            using (var ws = Open(DocumentModelTests.NewProject(out _, out _, out _)))
+            {
+                var summary = new MaterialSummaryYgForm();
+                ws.AddExpansionView("材料汇总", summary);
+                ws.ActiveCatalog = ws.Document.Catalogs[0].Catalogs[0];
+                var page = All(summary).OfType<材料汇总扩展.ClHzFrm>().Single();
+                Assert.Same(page.OperatingTreeList, All(page).OfType<cxTreeList>().Single());
+                Assert.Empty(page.OperatingTreeList.Nodes);
+                Assert.All(All(page).OfType<ComboBox>(), c => Assert.Empty(c.Items));
             }
         }
 
