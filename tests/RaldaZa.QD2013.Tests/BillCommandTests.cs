@@ -516,5 +516,88 @@ namespace RaldaZa.QD2013.Tests
                 System.IO.File.Delete(path);
             }
         }
+
+        // Answers each modal dialog in turn; gives their types in the order they came.
+        static string[] Dialogs(System.Func<bool> invoke, System.Action<Form> answer)
+        {
+            var seen = new List<Form>();
+            using (var timer = new Timer { Interval = 20 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
+                    if (f == null) return;
+                    seen.Add(f);
+                    answer(f);
+                };
+                timer.Start();
+                Assert.True(invoke());
+            }
+            return seen.Select(f => f.GetType().Name).ToArray();
+        }
+
+        [Fact]
+        public void UploadBillPricing_OnAnotherPricingType_IsRefusedWithItsMessage_OnABillTheLibraryRefusesTheUpload()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            UserInfo.IsLogin = true;
+            try
+            {
+                using (var ws = Open(doc, out _))
+                {
+                    var view = OpenBill(ws, dw);
+                    Focus(view, qd1);
+                    // Not a bill-priced project: the command says so and opens nothing else.
+                    Assert.Equal(new[] { "MessageBoxForm" }, Dialogs(() => ws.InvokeAction("工程量.上传清单组价"), f => f.Close()));
+                    doc.GcInfo.JJLX = "清单计价";
+                    string[] rows = null;
+                    var seen = Dialogs(() => ws.InvokeAction("工程量.上传清单组价"), f =>
+                    {
+                        if (f is 工程量.Forms.上传清单组价窗体 up)
+                        {
+                            rows = All<ListBox>(up).Single().Items.Cast<string>().ToArray();
+                            // Clicked after the timer's tick, so that the timer can answer the box it opens.
+                            f.BeginInvoke(new System.Action(() => All<Button>(f).Single(b => b.Text == "确定").PerformClick()));
+                        }
+                        else
+                            f.Close();
+                    });
+                    Assert.Equal(new[] { "上传清单组价窗体", "MessageBoxForm" }, seen);
+                    Assert.Equal(new[] { "010101001001 Earthwork   0" }, rows); // code, name, no unit, unit price 0
+                    Assert.Empty(ws.History.UndoStack);
+                }
+            }
+            finally
+            {
+                UserInfo.IsLogin = false;
+            }
+        }
+
+        [Fact]
+        public void SubmittedToApproved_TheBillTakesBackItsSubmittedValuesAndQuotas_Undoable()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            var de1 = qd1.XmItems[0];
+            var sent = new XmItem { XmType = XmElementType.Qdx, BH = "010101001002", MC = "Earthwork (sent)", SL = 8 };
+            var sentDe = sent.NewItem();
+            sentDe.XmType = XmElementType.Dex;
+            sentDe.BH = "A1-5";
+            sentDe.SL = 3;
+            qd1.RelationalItem = sent;
+            using (var ws = Open(doc, out _))
+            {
+                var view = OpenBill(ws, dw);
+                Focus(view, qd1);
+                Assert.True(CommandJobTests.Run<Form>(ws, "工程量.送审转审定", f => f.DialogResult = DialogResult.Yes));
+                Assert.Equal(new object[] { "010101001002", "Earthwork (sent)", 8.0 }, new object[] { qd1.BH, qd1.MC, qd1.SL });
+                var copy = Assert.Single(qd1.XmItems);
+                Assert.NotSame(sentDe, copy);
+                Assert.Equal(new object[] { "A1-5", 3.0, sentDe }, new object[] { copy.BH, copy.SL, copy.RelationalItem });
+                Assert.Equal("Brick wall", qd2.MC);
+                ws.UnDo();
+                Assert.Equal(new object[] { "010101001001", "Earthwork", 10.0 }, new object[] { qd1.BH, qd1.MC, qd1.SL });
+                Assert.Equal(new[] { de1 }, qd1.XmItems.ToArray());
+            }
+        }
 }
 }

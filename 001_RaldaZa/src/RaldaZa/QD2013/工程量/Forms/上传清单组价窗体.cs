@@ -25,7 +25,9 @@ namespace RaldaZa.QD2013.工程量.Forms
             this.items = (items ?? Enumerable.Empty<XmItem>()).Where(x => x.IsQdx()).ToList();
             ListType = listType;
             DialogParts.AddOkCancel(this, lstQd);
-            FormClosing += (s, e) => { if (DialogResult == DialogResult.OK && !Upload()) DialogResult = DialogResult.Cancel; };
+            var ok = (Button)AcceptButton;
+            ok.DialogResult = DialogResult.None;
+            ok.Click += (s, e) => DialogResult = Upload() ? DialogResult.OK : DialogResult.Cancel;
         }
 
         public XmListType ListType { get; }
