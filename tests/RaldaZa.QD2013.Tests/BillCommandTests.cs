@@ -599,5 +599,25 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal(new[] { de1 }, qd1.XmItems.ToArray());
             }
         }
+
+        [Fact]
+        public void ConsumptionAdd_OnTheChosenQuotasMaterials_OpensTheMaterialPicker_CancelAddsNothing()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            var de1 = qd1.XmItems[0];
+            using (var ws = Open(doc, out _))
+            {
+                var bill = OpenBill(ws, dw);
+                Focus(bill, de1);
+                using (var view = new Consumption.Forms.ConsumeCompositionsFrm())
+                {
+                    view.Init((IDocumentWorkspace)ws);
+                    view.RefreshData();
+                    view.OperatingTreeList.FocusedNode = view.OperatingTreeList.Nodes[0];
+                    Assert.True(CommandJobTests.Run<Consumption.Forms.MaterialSearchFrm>(() => view.InvokeAction("消耗量.增加"), f => f.DialogResult = DialogResult.Cancel));
+                    Assert.Single(de1.HLItems);
+                }
+            }
+        }
 }
 }
