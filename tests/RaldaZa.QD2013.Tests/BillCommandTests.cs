@@ -619,5 +619,22 @@ namespace RaldaZa.QD2013.Tests
                 }
             }
         }
+
+        [Fact]
+        public void SortQuotasByInput_AQuotaListIsPutBackInInputOrder_ABillListIsLeftAsItIs()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            qd1.SrXh = 2;
+            qd2.SrXh = 1;
+            using (var ws = Open(doc, out _))
+            {
+                OpenBill(ws, dw);
+                Assert.True(ws.InvokeAction("工程量.定额按编号排序"));
+                Assert.Equal(new[] { qd1, qd2 }, dw.XmItems.ToArray());
+                dw.XmItems.XmType = XmElementType.Dex;
+                Assert.True(ws.InvokeAction("工程量.定额按编号排序"));
+                Assert.Equal(new[] { qd2, qd1 }, dw.XmItems.ToArray());
+            }
+        }
 }
 }
