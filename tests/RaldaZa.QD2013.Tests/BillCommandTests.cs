@@ -636,5 +636,21 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal(new[] { qd2, qd1 }, dw.XmItems.ToArray());
             }
         }
+
+        [Fact]
+        public void OtherMaterialLibrary_OnAQuota_OpensTheLibraryPicker_CancelAddsNothing()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            var de2 = qd2.XmItems[0];
+            using (var ws = Open(doc, out _))
+            {
+                var view = OpenBill(ws, dw);
+                Focus(view, de2);
+                Assert.True(CommandJobTests.Run<工程量.OtherMatTableForm>(ws, "调用其它材料库", f => f.DialogResult = DialogResult.Cancel));
+                Assert.Equal(new[] { de2 }, qd2.XmItems.ToArray());
+                Assert.Equal(new[] { qd1, qd2 }, dw.XmItems.ToArray());
+                Assert.Empty(ws.History.UndoStack);
+            }
+        }
 }
 }
