@@ -56,6 +56,7 @@ namespace RaldaZa.QD2013.Tests
                 {
                     ws.Calcer = new NoCalcs();
                     ws.ActiveCatalog = dw;
+                    BillScreenTests.ShowBillPage(ws);
                     var view = Assert.IsType<BillQuantityForm>(ws.ActiveExpansionView);
                     Application.DoEvents();
                     ws.Activate();
