@@ -8,7 +8,7 @@ namespace RaldaZa.QD2013.QDCommon
     /// <summary>
     /// 全局：当前文档及其工程配置（“名称=值”逐行）
     /// </summary>
-    public static class Global
+    public static partial class Global
     {
         public static readonly GlobalConfig Config = new GlobalConfig();
 

@@ -6,7 +6,7 @@ using System.IO;
 
 namespace RaldaZa.QD2013.QDCommon
 {
-    public class InfoPrice
+    public partial class InfoPrice
     {
         public string Dq { get; set; }
         public string Name { get; set; }

@@ -5,7 +5,7 @@ namespace RaldaZa.QD2013.TemplateCenter
     public static partial class DocTempleteHelper
     {
         //新工程用这一模板
-        private static void InitProjectTemplate(Document document, string templateId)
+        internal static void InitProjectTemplate(Document document, string templateId)
         {
             TemplateInfoItem item = TemplateManager.GetTemplateById(templateId);
             document.Info.MBID = templateId;
@@ -13,7 +13,7 @@ namespace RaldaZa.QD2013.TemplateCenter
         }
 
         //新工程的目录：模板中为新建工程定下的各级目录
-        private static void InitProjectCatalog(Document document)
+        internal static void InitProjectCatalog(Document document)
         {
             foreach (GcCatalog catalog in GenerateGcCatalog(document, "新工程创建", true))
                 document.Add(catalog);

@@ -8,14 +8,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model.DataCenter;
-using RaldaZa.QD2013.ProjectManager.LocalData;
-using RaldaZa.QD2013.Logic;
 using RaldaZa.Utility;
 using System.ServiceModel;
-using RaldaZa.QDData.WCFService;
-using RaldaZa.WorkSpace;
-using RaldaZa.QD2013.CommonDataModel;
-using RaldaZa.QD2013.GajianLogic;
 
 
 namespace RaldaZa.QD2013.ProjectManager.Forms
@@ -31,7 +25,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             if (doc == null) return;
             doc.ForEachCatalogs<Dwgc>(dwgc =>
             {
-                var list = dwgc.GetCatalogList();
+                var list = dwgc.GetCatalogs();
             }, true, true);
         }
         #endregion
@@ -43,194 +37,194 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         /// </summary>
         public void Init()
         {
-            aB1Z1Ri6W8x();
-            E3JZl5lSYvl.Text = "DEFAULT_PROJECT_NAME";
+            InitOutlookBar();
+            txtProjectName.Text = "DEFAULT_PROJECT_NAME";
             qwNZlvSIBCf.Text = "";
 
-            if (NewProjectHistory.Current != null)
+            if (GuideSettings.BuildUnit != null)
             {
-                if (!string.IsNullOrEmpty(NewProjectHistory.BuildUnit.History))
+                if (!string.IsNullOrEmpty(GuideSettings.BuildUnit.Items))
                 {
                     // History is stored as one string separated by ';'. Split keeps empty entries,
                     // so "a;;b" yields three items.
-                    EMEZltU0nL9.DataSource = NewProjectHistory.BuildUnit.History.Split(new char[] { ';' });
+                    EMEZltU0nL9.DataSource = GuideSettings.BuildUnit.Items.Split(new char[] { ';' });
                 }
-                if (!string.IsNullOrEmpty(NewProjectHistory.BuildUnit.Value))
+                if (!string.IsNullOrEmpty(GuideSettings.BuildUnit.Value))
                 {
-                    EMEZltU0nL9.Text = NewProjectHistory.BuildUnit.Value;
+                    EMEZltU0nL9.Text = GuideSettings.BuildUnit.Value;
                 }
             }
 
-            if (NewProjectHistory.Category != null)
+            if (GuideSettings.ProjectMode != null)
             {
                 // The change handler is detached while the list is rebound so that it does not run
                 // for the selection changes that rebinding causes. The finally block reattaches it
                 // even if binding throws.
-                gBaZlBxhPly.SelectedIndexChanged -= hvkZlZe9ojE;
+                cmbCostProgram.SelectedIndexChanged -= Jjlx_SelectedIndexChanged;
                 try
                 {
-                    if (!string.IsNullOrEmpty(NewProjectHistory.Category.History))
+                    if (!string.IsNullOrEmpty(GuideSettings.ProjectMode.Items))
                     {
-                        gBaZlBxhPly.DataSource = NewProjectHistory.Category.History.Split(new char[] { ';' });
+                        cmbCostProgram.DataSource = GuideSettings.ProjectMode.Items.Split(new char[] { ';' });
                     }
                 }
                 finally
                 {
-                    gBaZlBxhPly.SelectedIndexChanged += hvkZlZe9ojE;
+                    cmbCostProgram.SelectedIndexChanged += Jjlx_SelectedIndexChanged;
                 }
-                if (!string.IsNullOrEmpty(NewProjectHistory.Category.Value))
+                if (!string.IsNullOrEmpty(GuideSettings.ProjectMode.Value))
                 {
-                    gBaZlBxhPly.Text = NewProjectHistory.Category.Value;
+                    cmbCostProgram.Text = GuideSettings.ProjectMode.Value;
                 }
             }
 
             //清单库
-            f7wZluUEaZG = QdDataCenter.GetListingLibrary(QdDataCenter.ListingLibraryType).ToList();
+            f7wZluUEaZG = QdDataCenter.GetListingLibrary(AppSetting.CurProvince).ToList();
             // The handler stays detached until all of the clearing, filling and text restoring is
             // done, so it never sees a half-built list.
-            hZtZlHhkVMt.SelectedIndexChanged -= BvnZlnEhWxI;
+            cmbList.SelectedIndexChanged -= SaveDefaultButton_Click;
             try
             {
-                if (NewProjectHistory.ListingLibrary != null && !string.IsNullOrEmpty(NewProjectHistory.ListingLibrary.Order))
+                if (GuideSettings.ExtraOption != null && !string.IsNullOrEmpty(GuideSettings.ExtraOption.Order))
                 {
-                    var orderlist = NewProjectHistory.ListingLibrary.Order.Split(new char[] { ';' }).ToList();
+                    var orderlist = GuideSettings.ExtraOption.Order.Split(new char[] { ';' }).ToList();
                     // Names missing from the saved order get IndexOf -1, so they sort before the
                     // saved ones. OrderBy is stable, so ties keep the data-center order. For
                     // example, with order "B;A" and libraries A, B, C, the result is C, B, A.
                     f7wZluUEaZG = f7wZluUEaZG.OrderBy(x => orderlist.IndexOf(x.Name)).ToList();
                 }
-                hZtZlHhkVMt.Items.Clear();
+                cmbList.Items.Clear();
                 // Company libraries are never offered in this list.
-                foreach (var t in f7wZluUEaZG.Where(t => !(t is CompanyLibrary)))
+                foreach (var t in f7wZluUEaZG.Where(t => t.IsUserAdded == 0))
                 {
-                    hZtZlHhkVMt.Items.Add(t.Name);
+                    cmbList.Items.Add(t.Name);
                 }
-                if (hZtZlHhkVMt.Items.Count > 0)
+                if (cmbList.Items.Count > 0)
                 {
                     // The first library is the default, and a non-empty saved value replaces it
                     // below.
-                    hZtZlHhkVMt.Text = hZtZlHhkVMt.Items[0].ToString();
+                    cmbList.Text = cmbList.Items[0].ToString();
                 }
-                if (NewProjectHistory.ListingLibrary != null && !string.IsNullOrEmpty(NewProjectHistory.ListingLibrary.Value))
+                if (GuideSettings.ExtraOption != null && !string.IsNullOrEmpty(GuideSettings.ExtraOption.Value))
                 {
-                    hZtZlHhkVMt.Text = NewProjectHistory.ListingLibrary.Value;
+                    cmbList.Text = GuideSettings.ExtraOption.Value;
                 }
             }
             finally
             {
-                hZtZlHhkVMt.SelectedIndexChanged += BvnZlnEhWxI;
+                cmbList.SelectedIndexChanged += SaveDefaultButton_Click;
             }
 
             //专业
-            dVhZlJDOo4B.SelectedIndexChanged -= atUZlsVF2RC;
+            cmbCalculationRule.SelectedIndexChanged -= Ration_SelectedIndexChanged;
             try
             {
-                dVhZlJDOo4B.Items.Clear();
+                cmbCalculationRule.Items.Clear();
                 // The specialties depend on the selected item's Tag. With no selection, the
                 // unfiltered list is loaded.
-                if (ditZl9Vio9t.SelectedItem != null)
+                if (outlookBar1.SelectedButton != null)
                 {
-                    dVhZlJDOo4B.Items.AddRange(GcSpecialtyConfig.GetRations(true, (string)ditZl9Vio9t.SelectedItem.Tag).ToArray());
+                    cmbCalculationRule.Items.AddRange(GcSpecialtyConfig.GetRations(true, (string)outlookBar1.SelectedButton.Tag).ToArray());
                 }
                 else
                 {
-                    dVhZlJDOo4B.Items.AddRange(GcSpecialtyConfig.GetRations(true, null).ToArray());
+                    cmbCalculationRule.Items.AddRange(GcSpecialtyConfig.GetRations(true, null).ToArray());
                 }
-                if (dVhZlJDOo4B.Items.Count > 0)
+                if (cmbCalculationRule.Items.Count > 0)
                 {
                     var index = 0;
-                    if (!string.IsNullOrEmpty(NewProjectHistory.Specialty))
+                    if (!string.IsNullOrEmpty(AppSetting.CurRation))
                     {
                         // IndexOf returns -1 when the saved specialty is no longer offered.
-                        index = dVhZlJDOo4B.Items.IndexOf(NewProjectHistory.Specialty);
+                        index = cmbCalculationRule.Items.IndexOf(AppSetting.CurRation);
                     }
                     if (index < 0)
                     {
                         // In that case the first specialty is used instead.
                         index = 0;
                     }
-                    dVhZlJDOo4B.SelectedIndex = index;
+                    cmbCalculationRule.SelectedIndex = index;
                 }
             }
             finally
             {
-                dVhZlJDOo4B.SelectedIndexChanged += atUZlsVF2RC;
+                cmbCalculationRule.SelectedIndexChanged += Ration_SelectedIndexChanged;
             }
 
             //地域
-            var area = new AreaInfo(NewProjectHistory.AreaName);
+            var area = new AreaInfo(QdPath.GetCurAreaConfigFile());
             // The handler is detached so that binding the cities does not trigger the city-change
             // logic before the counties exist.
-            EinZlbOOXDq.SelectedIndexChanged -= Up3ZlTaMPs6;
+            cmbAreaCategory.SelectedIndexChanged -= LocalRation_SelectedIndexChanged;
             try
             {
-                EinZlbOOXDq.DataSource = area.Cities;
+                cmbAreaCategory.DataSource = area.GetCities();
             }
             finally
             {
-                EinZlbOOXDq.SelectedIndexChanged += Up3ZlTaMPs6;
+                cmbAreaCategory.SelectedIndexChanged += LocalRation_SelectedIndexChanged;
             }
             // The saved city is applied only after binding, because setting Text earlier would be
             // overwritten by the new DataSource.
-            if (NewProjectHistory.City != null && !string.IsNullOrEmpty(NewProjectHistory.City.Value))
+            if (GuideSettings.Province != null && !string.IsNullOrEmpty(GuideSettings.Province.Value))
             {
-                EinZlbOOXDq.Text = NewProjectHistory.City.Value;
+                cmbAreaCategory.Text = GuideSettings.Province.Value;
             }
 
-            vVjZlA1D4e2.SelectedIndexChanged -= C0sZlLxyFUI;
+            vVjZlA1D4e2.SelectedIndexChanged -= QdLib_SelectedIndexChanged;
             try
             {
                 // The counties are taken from the city text restored just above, so the city must
                 // be set first.
-                vVjZlA1D4e2.DataSource = area.GetCounties(EinZlbOOXDq.Text);
+                vVjZlA1D4e2.DataSource = area.GetCounties(cmbAreaCategory.Text);
             }
             finally
             {
-                vVjZlA1D4e2.SelectedIndexChanged += C0sZlLxyFUI;
+                vVjZlA1D4e2.SelectedIndexChanged += QdLib_SelectedIndexChanged;
             }
-            if (NewProjectHistory.County != null && !string.IsNullOrEmpty(NewProjectHistory.County.Value))
+            if (GuideSettings.City != null && !string.IsNullOrEmpty(GuideSettings.City.Value))
             {
-                vVjZlA1D4e2.Text = NewProjectHistory.County.Value;
+                vVjZlA1D4e2.Text = GuideSettings.City.Value;
             }
 
-            if (NewProjectHistory.ConstructionUnit != null)
+            if (GuideSettings.ConstructionUnit != null)
             {
-                if (!string.IsNullOrEmpty(NewProjectHistory.ConstructionUnit.History))
+                if (!string.IsNullOrEmpty(GuideSettings.ConstructionUnit.Items))
                 {
-                    cNXZljB3ADw.DataSource = NewProjectHistory.ConstructionUnit.History.Split(new char[] { ';' });
+                    cNXZljB3ADw.DataSource = GuideSettings.ConstructionUnit.Items.Split(new char[] { ';' });
                 }
-                if (!string.IsNullOrEmpty(NewProjectHistory.ConstructionUnit.Value))
+                if (!string.IsNullOrEmpty(GuideSettings.ConstructionUnit.Value))
                 {
-                    cNXZljB3ADw.Text = NewProjectHistory.ConstructionUnit.Value;
+                    cNXZljB3ADw.Text = GuideSettings.ConstructionUnit.Value;
                 }
             }
 
             //文件路径
-            if (!string.IsNullOrEmpty(RaldaZa.QD2013.QDCommon.QdPath.LastFilePath))
+            if (!string.IsNullOrEmpty(QdPath.LastFilePath))
             {
-                StoredPath = RaldaZa.QD2013.QDCommon.QdPath.LastFilePath;
+                StoredPath = QdPath.LastFilePath;
             }
             else
             {
                 // The default path depends on the specialty chosen above, so this must come after
                 // the specialty list is filled.
-                StoredPath = QdPath.GetProjectPath(dVhZlJDOo4B.Text);
+                StoredPath = GcSpecialtyConfig.GetStoredDirByRation(cmbCalculationRule.Text) ?? QdPath.GetProjectFilePath();
             }
 
-            vsiZlNJoybk.DropDownStyle = ComboBoxStyle.DropDownList;
-            if (vsiZlNJoybk.SelectedIndex == -1)
+            cmbTaxs.DropDownStyle = ComboBoxStyle.DropDownList;
+            if (cmbTaxs.SelectedIndex == -1)
             {
-                vsiZlNJoybk.SelectedIndex = 0;
+                cmbTaxs.SelectedIndex = 0;
             }
 
             // These loaders read the texts restored above, so they must run last.
-            IcrZ1q53HEc(dVhZlJDOo4B.Text, gBaZlBxhPly.Text, vsiZlNJoybk.Text);
-            LoadInfoPrice(EinZlbOOXDq.Text, vVjZlA1D4e2.Text);
+            LoadGuidePrice(cmbCalculationRule.Text, cmbCostProgram.Text, cmbTaxs.Text);
+            LoadInfoPrice(cmbAreaCategory.Text, vVjZlA1D4e2.Text);
             LoadCustomInfoPrice();
 
-            gnWZlUKsaMV.InitCq(dVhZlJDOo4B.Text, null, false, true);
+            gkTzCtrl1.InitCqDwgc(cmbCalculationRule.Text, null, false, true);
 
-            FzdexzItemDelib.DeLib = dVhZlJDOo4B.Text;
+            FzdexzItemDelib.DeLib = cmbCalculationRule.Text;
         }
 
         #endregion
@@ -259,7 +253,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             if (string.IsNullOrEmpty(city)) return;
             if (string.IsNullOrEmpty(county)) return;
 
-            var folder = Path.Combine(QdPath.InfoPriceFolder, city);
+            var folder = Path.Combine(QdPath.GetSystemInfoPricePath(), city);
             // A city without its own folder also leaves the list empty.
             if (!Directory.Exists(folder)) return;
 
@@ -271,7 +265,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             List<InfoPrice> list;
             if (county == "ALL_COUNTIES")
             {
-                list = all.Where(x => x.SupderCode == null).ToList();
+                list = all.Where(x => x.Dq == null).ToList();
             }
             else
             {
@@ -303,7 +297,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             }
 
             var list = new List<InfoPrice>();
-            var folder = Path.Combine(QdPath.InfoPriceFolder, "CUSTOM_INFO_PRICE_FOLDER");
+            var folder = Path.Combine(QdPath.GetSystemInfoPricePath(), "CUSTOM_INFO_PRICE_FOLDER");
             if (Directory.Exists(folder))
             {
                 // Files in subfolders of the custom folder are included.
@@ -318,7 +312,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             mmXZlhLrcaH.DisplayMember = "Name";
             mmXZlhLrcaH.ValueMember = "Path";
 
-            HRLZ1xPF1hj();
+            LoadDefaultValueByDefaultPrice();
         }
 
 

@@ -4,14 +4,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using RaldaZa.QD2013.ProjectManager.Controller;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.Platform;
-using RaldaZa.QD2013.WorkSpace.Paper;
 using RaldaZa.Model;
-using RaldaZa.DataBase;
 using NPOI.HPSF;
-using RaldaZa.Util;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using RaldaZa.QD2013.WorkSpace;
@@ -21,9 +16,7 @@ using RaldaZa.QD2013.Model.DataCenter;
 using RaldaZa.QD2013.Model;
 using RaldaZa.Framework.UIBase;
 using DevExpress.Skins;
-using TestReport;
 using System.Text.RegularExpressions;
-using RaldaZa.QDDataVerify.Models;
 using DevExpress.Schedule;
 
 
@@ -64,7 +57,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             // Lower bound for the backward search: the smallest numeric region name among the
             // price files, or the parsed year if that is smaller. Non-numeric names parse to 0 and
             // pull the bound to 0.
-            int yearList = this.mmXZlhLrcaH.Items.Cast<InfoPrice>().Where(price => !string.IsNullOrWhiteSpace(price.RegionName)).Select(price => price.RegionName).Where(price => price.ToLower() != "四川").Select(region => { int year = 0; int.TryParse(region, out year); return year; }).Concat(new int[] { yearNum }).Min();
+            int yearList = this.mmXZlhLrcaH.Items.Cast<InfoPrice>().Where(price => !string.IsNullOrWhiteSpace(price.Year)).Select(price => price.Year).Where(price => price.ToLower() != "四川").Select(region => { int year = 0; int.TryParse(region, out year); return year; }).Concat(new int[] { yearNum }).Min();
 
             InfoPrice info = null;
             // Searches backwards one quarter at a time from the build period, wrapping from
@@ -74,7 +67,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             {
                 // Match by year in RegionName and by quarter text in Name; the first item in list
                 // order wins.
-                info = this.mmXZlhLrcaH.Items.Cast<InfoPrice>().FirstOrDefault(price => price.RegionName == yearNum.ToString() && price.Name.Contains(jd + "季度"));
+                info = this.mmXZlhLrcaH.Items.Cast<InfoPrice>().FirstOrDefault(price => price.Year == yearNum.ToString() && price.Name.Contains(jd + "季度"));
                 if (info != null)
                 {
                     break;
@@ -103,25 +96,25 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         {
             // A ListControl's Items cannot be cleared while DataSource is bound, so the binding is
             // dropped first; Items are cleared only when unbound.
-            if (this.MVSZlli9qSh.DataSource != null)
+            if (this.cmbTemplate.DataSource != null)
             {
-                this.MVSZlli9qSh.DataSource = null;
+                this.cmbTemplate.DataSource = null;
             }
-            else if (this.MVSZlli9qSh.Items.Count > 0)
+            else if (this.cmbTemplate.Items.Count > 0)
             {
-                this.MVSZlli9qSh.Items.Clear();
+                this.cmbTemplate.Items.Clear();
             }
             var templateList = TemplateCenter.TemplateManager.GetTemplateList((info) =>
             {
-                return info.ration == ration && info.jjlx == jjlx && info.jsfs == jsfs;
+                return info.SpecialtyName == ration && info.PriceModel == jjlx && info.PayTaxMode == jsfs;
             });
 
             // Shortest explanation first, so the first template shown by default is the one with
             // the shortest text.
             templateList.Sort(CompareTemplate);
-            this.MVSZlli9qSh.DataSource = templateList;
-            this.MVSZlli9qSh.DisplayMember = "explain";
-            this.MVSZlli9qSh.ValueMember = "";
+            this.cmbTemplate.DataSource = templateList;
+            this.cmbTemplate.DisplayMember = "Name";
+            this.cmbTemplate.ValueMember = "";
         }
 
         /// <summary>
@@ -131,9 +124,9 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         {
             // Equal lengths return 0, so List.Sort, which is unstable, may reorder templates of
             // the same length.
-            if (a.explain.Length < b.explain.Length)
+            if (a.Name.Length < b.Name.Length)
                 return -1;
-            else if (a.explain.Length > b.explain.Length)
+            else if (a.Name.Length > b.Name.Length)
                 return 1;
             else
                 return 0;
@@ -149,7 +142,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         /// <param name="e"></param>
         private void FinishButton_Click(object sender, EventArgs e)
         {
-            string name = this.E3JZl5lSYvl.Text.Trim();
+            string name = this.txtProjectName.Text.Trim();
             if (string.IsNullOrWhiteSpace(name))
             {
                 XtraMessageBox.Show("", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -158,14 +151,14 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
             // Validation failures switch to the tab holding the invalid fields, so the user sees
             // which input blocked completion.
-            if (!this.gnWZlUKsaMV.ValidateChildren())
+            if (!this.gkTzCtrl1.ValidateChildren())
             {
-                this.rHrZlxnSRQx.SelectedTab = this.KoRZlM4Y0tp;
+                this.tabControlProperties.SelectedTab = this.tabPageProperty;
                 return;
             }
 
             string projectXmlPath = StoredPath;
-            string extension = ProjectFileHelper.GetExtension(this.dVhZlJDOo4B.Text, "") ?? string.Empty;
+            string extension = GcSpecialtyConfig.GetRationExt(this.cmbCalculationRule.Text, "") ?? string.Empty;
             // Built before the empty-path check; an empty stored path gives a bare file name,
             // which is never used because the check below returns first.
             string projectFile = Path.Combine(projectXmlPath ?? "", name + extension);
@@ -176,7 +169,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 return;
             }
 
-            if (string.IsNullOrWhiteSpace(this.MVSZlli9qSh.Text))
+            if (string.IsNullOrWhiteSpace(this.cmbTemplate.Text))
             {
                 XtraMessageBox.Show("装载计价方式错误...", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -212,7 +205,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
             // Sets the current calculation method before closing, so code running after the dialog
             // returns OK sees the chosen method.
-            JsfsHelper.SetCurrent(JsfsHelper.Parse(this.vsiZlNJoybk.Text));
+            CalcModeSetting.Apply(CalcModeSetting.Parse(this.cmbTaxs.Text));
 
             this.DialogResult = DialogResult.OK;
         }
@@ -231,16 +224,16 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             }
 
             IEnumerable<Dwgc> dwgcList = document.OfClass<Dwgc>(false);
-            string regionPeriod = string.Format(this.RtvZlcY4MIN.Text + "", this.EinZlbOOXDq.Text);
-            CljgHelper helper = (CljgHelper)document.Root.CljgHelper;
-            long regionPriceId = helper.GetRegionPriceId(this.RtvZlcY4MIN.Text, regionPeriod);
+            string regionPeriod = string.Format(this.RtvZlcY4MIN.Text + "", this.cmbAreaCategory.Text);
+            CljgHelper helper = document.GetHelpers().CljgHelper;
+            long regionPriceId = helper.GetPriceVersion(this.RtvZlcY4MIN.Text, regionPeriod);
             // Stays 0 when no price file is selected, and that 0 is still written to every unit
             // project.
             long priceFileId = 0L;
             if (this.mmXZlhLrcaH.Text != "")
             {
                 string priceFile = string.Format(this.mmXZlhLrcaH.Text + "", "");
-                priceFileId = helper.GetPriceFileId(this.mmXZlhLrcaH.Text, priceFile);
+                priceFileId = helper.GetInfoPriceVersion(this.mmXZlhLrcaH.Text, priceFile);
             }
 
             // The ids are looked up before this null check, so those lookups run even when there
@@ -251,8 +244,8 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             }
             foreach (Dwgc dwgc in dwgcList)
             {
-                dwgc.PriceInfo.RegionPriceId = regionPriceId;
-                dwgc.PriceInfo.PriceFileId = priceFileId;
+                dwgc.Info.JXTBIndex = regionPriceId;
+                dwgc.Info.XXJIndex = priceFileId;
             }
         }
 
@@ -275,31 +268,31 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         {
             // Each default is written only if its node exists; missing nodes are skipped and the
             // rest are still saved.
-            if (NewProjectDefaults.ProjectTypeNode != null)
+            if (GuideSettings.ConstructionUnit != null)
             {
-                NewProjectDefaults.ProjectTypeNode.InnerText = this.cNXZljB3ADw.Text;
+                GuideSettings.ConstructionUnit.Value = this.cNXZljB3ADw.Text;
             }
-            if (NewProjectDefaults.LocalRationNode != null)
+            if (GuideSettings.Province != null)
             {
-                NewProjectDefaults.LocalRationNode.InnerText = this.EinZlbOOXDq.Text;
+                GuideSettings.Province.Value = this.cmbAreaCategory.Text;
             }
-            if (NewProjectDefaults.QdLibNode != null)
+            if (GuideSettings.City != null)
             {
-                NewProjectDefaults.QdLibNode.InnerText = this.vVjZlA1D4e2.Text;
+                GuideSettings.City.Value = this.vVjZlA1D4e2.Text;
             }
-            if (NewProjectDefaults.FeeRuleNode != null)
+            if (GuideSettings.BuildUnit != null)
             {
-                NewProjectDefaults.FeeRuleNode.InnerText = this.EMEZltU0nL9.Text;
+                GuideSettings.BuildUnit.Value = this.EMEZltU0nL9.Text;
             }
-            if (NewProjectDefaults.JjlxNode != null)
+            if (GuideSettings.ProjectMode != null)
             {
-                NewProjectDefaults.JjlxNode.InnerText = this.gBaZlBxhPly.Text;
+                GuideSettings.ProjectMode.Value = this.cmbCostProgram.Text;
             }
-            if (NewProjectDefaults.ModeNode != null)
+            if (GuideSettings.ExtraOption != null)
             {
-                NewProjectDefaults.ModeNode.InnerText = this.hZtZlHhkVMt.Text;
+                GuideSettings.ExtraOption.Value = this.cmbList.Text;
             }
-            NewProjectDefaults.Save();
+            GuideSettings.Save();
         }
         #endregion
 
@@ -321,22 +314,22 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         private void LocalRation_SelectedIndexChanged(object sender, EventArgs e)
         {
             AreaInfo areaInfo = new AreaInfo(Path.Combine(Application.StartupPath, ""));
-            this.vVjZlA1D4e2.DataSource = areaInfo.GetRFQWDataSource(this.EinZlbOOXDq.Text);
+            this.vVjZlA1D4e2.DataSource = areaInfo.GetCounties(this.cmbAreaCategory.Text);
         }
         #endregion
 
         private void Jjlx_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.u7YZlQhqk10.Text = DisplayTextHelper.GetDisplayText(this.gBaZlBxhPly.Text, "");
-            this.hZtZlHhkVMt.Text = DisplayTextHelper.GetDisplayText(this.gBaZlBxhPly.Text, "");
+            this.u7YZlQhqk10.Text = this.cmbCostProgram.Text;
+            this.cmbList.Text = this.cmbCostProgram.Text;
             // Pricing type changes the available templates, so the template list is reloaded with
             // the current library and method.
-            this.LoadGuidePrice(this.dVhZlJDOo4B.Text, this.gBaZlBxhPly.Text, this.vsiZlNJoybk.Text);
+            this.LoadGuidePrice(this.cmbCalculationRule.Text, this.cmbCostProgram.Text, this.cmbTaxs.Text);
         }
 
         private void QdLib_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.T9xZ1NOm9to(this.EinZlbOOXDq.Text, this.vVjZlA1D4e2.Text);
+            this.LoadInfoPrice(this.cmbAreaCategory.Text, this.vVjZlA1D4e2.Text);
             // Changing the list library reloads the default price file for the current build
             // period.
             this.LoadDefaultValueByDefaultPrice();
@@ -349,17 +342,17 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         /// <param name="e"></param>
         private void Ration_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.LoadGuidePrice(this.dVhZlJDOo4B.Text, this.gBaZlBxhPly.Text, this.vsiZlNJoybk.Text);
+            this.LoadGuidePrice(this.cmbCalculationRule.Text, this.cmbCostProgram.Text, this.cmbTaxs.Text);
 
             // Keeps the shared library selection in step with this form before the default path is
             // derived from it.
-            FzdexzItemDelib.DeLib = this.dVhZlJDOo4B.Text;
+            FzdexzItemDelib.DeLib = this.cmbCalculationRule.Text;
 
             // A stored path the user already set is kept; only an empty one is replaced by the
             // library default.
             if (string.IsNullOrEmpty(StoredPath.Trim()))
             {
-                StoredPath = ProjectPathHelper.GetDefaultStoredPath(this.dVhZlJDOo4B.Text);
+                StoredPath = GcSpecialtyConfig.GetStoredDirByRation(this.cmbCalculationRule.Text) ?? QdPath.GetProjectFilePath();
             }
         }
     }

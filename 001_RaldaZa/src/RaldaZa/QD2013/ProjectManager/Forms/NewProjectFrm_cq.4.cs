@@ -6,7 +6,6 @@ using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.Framework.Utility;
 using RaldaZa.Framework.UIBase;
-using RaldaZa.QD2013.QDForms;
 
 namespace RaldaZa.QD2013.ProjectManager.Forms
 {
@@ -55,8 +54,8 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             {
                 // A load error is logged and also shown to the user. The form stays open
                 // afterwards.
-                LogHelper.Debug("初始化" + UtilHelper.TraceException<Exception>(ex));
-                MessageBox.Show("初始化" + UtilHelper.TraceException<Exception>(ex));
+                LogHelper.LogError("初始化" + ex);
+                MessageBox.Show("初始化" + ex);
             }
         }
 
@@ -72,31 +71,31 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         #region outlookBar1_ButtonClick
         private void outlookBar1_ButtonClick(object sender, OutlookBar.ButtonClickEventArgs e)
         {
-            dVhZlJDOo4B.SelectedIndexChanged -= cmb_TradeName_SelectedIndexChanged;
+            cmbCalculationRule.SelectedIndexChanged -= cmb_TradeName_SelectedIndexChanged;
             try
             {
-                this.dVhZlJDOo4B.Items.Clear();
+                this.cmbCalculationRule.Items.Clear();
                 // Rebuild the trade list for the clicked category. The selection handler is
-                // detached above so that clearing and refilling does not call SetCodeTables for
+                // detached above so that clearing and refilling does not call LoadGuidePrice for
                 // each intermediate index change.
-                this.dVhZlJDOo4B.Items.AddRange(GcSpecialtyConfig.GetRations(true, e.SelectedButton.Caption).ToArray());
+                this.cmbCalculationRule.Items.AddRange(GcSpecialtyConfig.GetRations(true, e.SelectedButton.Caption).ToArray());
             }
             finally
             {
                 // Reattach in finally so the handler is restored even if GetRations throws.
                 // Setting SelectedIndex afterwards fires the handler once, setting up code tables
                 // for the first trade.
-                dVhZlJDOo4B.SelectedIndexChanged += cmb_TradeName_SelectedIndexChanged;
-                // An empty trade list leaves no selection, so SetCodeTables is not called.
-                if (this.dVhZlJDOo4B.Items.Count > 0)
-                    this.dVhZlJDOo4B.SelectedIndex = 0;
+                cmbCalculationRule.SelectedIndexChanged += cmb_TradeName_SelectedIndexChanged;
+                // An empty trade list leaves no selection, so LoadGuidePrice is not called.
+                if (this.cmbCalculationRule.Items.Count > 0)
+                    this.cmbCalculationRule.SelectedIndex = 0;
 
                 // With no checked category the label is cleared rather than left showing the
                 // previous category.
-                if (this.ditZl9Vio9t.CheckedButton != null)
-                    this.H5qZlRjIuAE.Text = "广联达标准(" + (this.ditZl9Vio9t.CheckedButton.Caption);
+                if (this.outlookBar1.SelectedButton != null)
+                    this.lblHead.Text = "广联达标准(" + (this.outlookBar1.SelectedButton.Caption);
                 else
-                    this.H5qZlRjIuAE.Text = null;
+                    this.lblHead.Text = null;
             }
         }
 
@@ -106,7 +105,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
         private void cmb_TradeName_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.SetCodeTables(this.dVhZlJDOo4B.Text, this.gBaZlBxhPly.Text, this.vsiZlNJoybk.Text);
+            this.LoadGuidePrice(this.cmbCalculationRule.Text, this.cmbCostProgram.Text, this.cmbTaxs.Text);
         }
         #endregion
         #endregion
@@ -115,9 +114,9 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && gGUZl4xDIob != null)
+            if (disposing && components != null)
             {
-                gGUZl4xDIob.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

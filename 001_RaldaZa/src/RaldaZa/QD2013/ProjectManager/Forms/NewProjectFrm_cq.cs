@@ -1,18 +1,10 @@
 using RaldaZa.Framework.Common;
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.DataServiceClient;
-using RaldaZa.Framework.Pmis.Security;
-using RaldaZa.Framework.SecurityManager;
 using RaldaZa.Framework.UIBase;
-using RaldaZa.Framework.Utils;
-using RaldaZa.QD2013.QD.Enum;
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.QD2013.QDBusiness.Document;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.QDCommon.枚举;
 using RaldaZa.QD2013.TemplateCenter;
-using RaldaZa.QD2013.TemplateCenter.Common;
-using RaldaZa.QD2013.TemplateCenter.Lib;
 using RaldaZa.QD2013.WorkSpace;
 using System;
 using System.Collections.Generic;
@@ -22,7 +14,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using BaseLibrary = RaldaZa.Framework.DataServiceClient.BaseLibrary;
+using BaseLibrary = RaldaZa.QD2013.BaseLibrary;
 using Document = RaldaZa.QD2013.Model.Document;
 namespace RaldaZa.QD2013.ProjectManager.Forms
 {
@@ -32,19 +24,15 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 		private string storedPath_ZK;
 		private string estimateFilePath;
 		private bool directTake;
-#if SECOND_COPY
 		private IContainer components;
-#endif
 		private Panel pnlMain;
 		private Panel pnlNewXMinfo;
 		private Button btnCreateXmwj;
 		private Button btnSelectPath;
 		private Button btnCancelNewXMinfo;
 		private Button btnCreateBlankXmwj;
-#if SECOND_COPY
 		private ImageList imageList1;
 		private TextBox txtProjectName;
-#endif
 		private Label label2;
 		private ComboBox cmbProjectValueSummary;
 		private Label label3;
@@ -68,11 +56,9 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 		private Panel pnlHead;
 		private ComboBox cmbList;
 		private Label label11;
-#if SECOND_COPY
 		private Panel panel4;
 		private Panel panel1;
 		private OutlookBar outlookBar1;
-#endif
 		private Label lblHead;
 		private Panel pnlYlxmTitle;
 		private ComboBox cmbProjectTypes;
@@ -80,9 +66,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 		private TabControl tabControlProperties;
 		private TabPage tabPageInfo;
 		private TabPage tabPageProperty;
-#if SECOND_COPY
 		private GkTzCtrl gkTzCtrl1;
-#endif
 		private Panel pnlInfo;
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public NewProjectFrm_cq()
@@ -126,13 +110,13 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitOutlookBar()
 		{
-					this.outlookBar1.ButtonColorPassive = Color.FromArgb(244, 249, 255);
+					this.outlookBar1.GradientButtonNormalLight = Color.FromArgb(244, 249, 255);
 					this.outlookBar1.BackColor = Color.FromArgb(230, 230, 230);
 					this.outlookBar1.EffectColor = Color.FromArgb(255, 255, 255);
-					this.outlookBar1.ButtonColorHoveringTop = Color.FromArgb(250, 184, 85);
-					this.outlookBar1.ButtonColorHoveringBottom = Color.FromArgb(251, 230, 209);
-					this.outlookBar1.ButtonColorSelectedTop = Color.FromArgb(250, 184, 85);
-					this.outlookBar1.ButtonColorSelectedBottom = Color.FromArgb(251, 230, 209);
+					this.outlookBar1.GradientButtonHoverDark = Color.FromArgb(250, 184, 85);
+					this.outlookBar1.GradientButtonHoverLight = Color.FromArgb(251, 230, 209);
+					this.outlookBar1.GradientButtonSelectedDark = Color.FromArgb(250, 184, 85);
+					this.outlookBar1.GradientButtonSelectedLight = Color.FromArgb(251, 230, 209);
 					// Detaching before rebuilding keeps the handler from being attached twice when
 					// this method runs more than once, so one click never fires it twice.
 					this.outlookBar1.ButtonClick -= new OutlookBar.ButtonClickEventHandler(this.outlookBar1_ButtonClick);
@@ -147,20 +131,20 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 						{
 							continue;
 						}
-						string iconPath2 = PathHelper.GetUserFilePath(ext.IconPath);
+						string iconPath2 = QdPath.GetZjKyFullGcIconFileName(ext.ImageSrc);
 						OutlookBarButton ebtn = new OutlookBarButton();
-						ebtn.Text = ext.Description;
+						ebtn.Text = ext.Name;
 						// A missing icon file leaves the button without an image instead of
 						// throwing.
 						ebtn.Image = File.Exists(iconPath2) ? new Bitmap(iconPath2) : null;
 						this.outlookBar1.Buttons.Add(ebtn);
-						if (string.IsNullOrEmpty(GlobalStaticObj.LastSpecialty))
+						if (string.IsNullOrEmpty(QdPath.LastSpecialtyName))
 						{
 							continue;
 						}
 						// If several buttons share the last-used description, the later one wins,
 						// so a built-in specialty overrides an extended one with the same text.
-						if (ext.Description == StringHelper.ObjToStr(GlobalStaticObj.LastSpecialty, ""))
+						if (ext.Name == StringHelper.ObjToStr(QdPath.LastSpecialtyName, ""))
 						{
 							selectedButton = ebtn;
 						}
@@ -171,16 +155,16 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 						{
 							continue;
 						}
-						string iconPath = PathHelper.GetAppFilePath(specialty.IconPath);
+						string iconPath = QdPath.GetFullGcIconFileName(specialty.ImageSrc);
 						OutlookBarButton btn = new OutlookBarButton();
-						btn.Text = specialty.Description;
+						btn.Text = specialty.Name;
 						btn.Image = File.Exists(iconPath) ? new Bitmap(iconPath) : null;
 						this.outlookBar1.Buttons.Add(btn);
-						if (string.IsNullOrEmpty(GlobalStaticObj.LastSpecialty))
+						if (string.IsNullOrEmpty(QdPath.LastSpecialtyName))
 						{
 							continue;
 						}
-						if (specialty.Description == StringHelper.ObjToStr(GlobalStaticObj.LastSpecialty, ""))
+						if (specialty.Name == StringHelper.ObjToStr(QdPath.LastSpecialtyName, ""))
 						{
 							selectedButton = btn;
 						}
@@ -214,16 +198,16 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 						string 造价文件名称 = Convert.ToString(this.txtProjectName.Text);
 						// The extension follows the chosen calculation rule and falls back to the
 						// Gczjw file type when the rule has no mapping.
-						string ext = QdFileTypeHelper.GetExtension(this.cmbCalculationRule.Text, "") ?? QdFileType.Gczjw.Extension();
+						string ext = GcSpecialtyConfig.GetRationExt(this.cmbCalculationRule.Text, "") ?? GcSpecialtyConfig.GetDefaultExt();
 						// An empty project name still yields a file made of the extension alone.
 						string text = Path.Combine(StoredPath, 造价文件名称 + ext);
-						Document doc = RaldaZa.QD2013.Model.DataFactory.CreateGclObject();
+						Document doc = QdProjectHelper.CreateProjectFile();
 						TemplateInfoItem tempInfo = this.cmbTemplate.SelectedItem as TemplateInfoItem;
 						// With no template selected, an empty string is stored both in the
 						// dictionary and as the document file.
-						string strTemplateFile = (tempInfo != null) ? tempInfo.File : "";
+						string strTemplateFile = (tempInfo != null) ? tempInfo.Path : "";
 						doc.Settings.IsNew = true;
-						doc.ProjectType = ProjectTypeHelper.Parse(this.cmbProjectTypes.Text);
+						doc.ProjectSetting.FileType = this.cmbProjectTypes.Text;
 						Dictionary<string, string> dict = new Dictionary<string, string>
 						{
 							{
@@ -289,7 +273,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 						};
 						// The global summary mode is set before Initialise so that the
 						// initialisation sees the mode matching the city type.
-						GlobalStaticObj.汇总方式 = (this.cmbCityTypes.Text == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(272622)) ? 工程汇总方式.按专业 : 工程汇总方式.按单位工程;
+						AppSetting.CurCalcHzFs = (this.cmbCityTypes.Text == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(272622)) ? 工程汇总方式.专业工程 : 工程汇总方式.单位工程;
 						doc.Initialise(dict);		//用字典初始化Document参数
 						doc.File = strTemplateFile;
 			
@@ -305,7 +289,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 						{
 							RaldaZa.QD2013.Model.GcgkItem gkXM = new RaldaZa.QD2013.Model.GcgkItem();
 							gkXM.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(264050);
-							gkXM.Code = GcgkHelper.GetCode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232690));
+							gkXM.Code = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232690);
 							gkXM.Value = Convert.ToString(doc.Version);
 							doc.Gcms.Gcgk.Add(gkXM);
 						}
@@ -313,31 +297,31 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 						// InitDocument and the price cache files must be set before InitData loads
 						// the data.
 						InitDocument(doc);
-						doc.ClJgSy.CacheFile = PathHelper.GetCacheFile(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(175184));
-						doc.SbJgSy.CacheFile = Path.GetTempFileName();
-						doc.InitData();
+						doc.UserSummary.CacheFile = QdPath.GetNewCacheFile();
+						doc.UserSummaryBudget.CacheFile = Path.GetTempFileName();
+						doc.OnAfterNewDocument();
 						Application.DoEvents();
 						// The wait dialog is closed before the save, which takes place outside it.
-						WaitDialogForm.CloseWaitDialog();
+						dialogChanger.Dispose();
 						WjtzHelper.PerformRecentWjtz(true, null);
 						doc.FileName = text;
 						// The first save creates the file at its final path and adds it to the
 						// recent list; the estimate import and reload then work against that saved
 						// file.
-						doc.SaveAs(text, new QObjSaveOption
+						doc.SaveToFile(text, new QObjSaveOption
 						{
 							Compress = true,
 							HeadInfo = true
 						});
-						RecentFileHelper.Add(text);
+						DefaultUserConfigUtils.LastSelectGcFile = text;
 						doc.Estimate.Import(estimateFilePath, 1);
-						doc.Reload();
+						doc.OnDocChanged();
 						// After the reload the unit-project list is cleared and the overview
 						// values from the control are written back, and a second save persists
 						// these changes.
 						doc.Gcms.Dwgc.Clear();
 						this.gkTzCtrl1.SaveToGcgk(doc.Gcms.Gcgk, false);
-						doc.Save();
+						doc.SaveToFile(doc.FileName);
 						return doc;
 					}
 		}

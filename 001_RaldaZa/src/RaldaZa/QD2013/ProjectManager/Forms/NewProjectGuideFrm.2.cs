@@ -5,13 +5,11 @@ using System.Windows.Forms;
 using RaldaZa.Framework.Core;
 using RaldaZa.Framework.Forms;
 using RaldaZa.Framework.UIBase;
-using RaldaZa.Framework.UIBase.ShareForms;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.ProjectManager.Help;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.TemplateCenter;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.ProjectManager.Entities;
 using System.IO;
 using RaldaZa.QD2013.QDBusiness.文件调整.Derived_WjtzXm;
 
@@ -35,22 +33,22 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 string path = Path.Combine(StoredPath, projName + type);
                 Document doc = new Document();
                 //模板文件名
-                var pzTemp = wHdZ1foHPy3.SelectedItem as TemplateInfoItem;
-                string pzName = (pzTemp == null ? "" : pzTemp.EnglishName);
+                var pzTemp = cboTemplate.SelectedItem as TemplateInfoItem;
+                string pzName = (pzTemp == null ? "" : pzTemp.ID);
 
                 doc.UndoManager.Enabled = true;
                 doc.Factor = StringHelper.ToDecimal(ry3Z1c3Jw9y.Text);
                 Dictionary<string, string> par = new Dictionary<string, string>
                 {
                     {"projectName", GAPZ1Jb5imT.Text.Trim()},
-                    {"projectID", QDSettings.QD_AreaName},
+                    {"projectID", AppSetting.CurProvince},
                     {"projectLocation", HOcZ1KeimW7.Text.Trim()},
                     {"projectPCType", rFWZ1V35LH2.Text},
                     {"projectMonth", AhZZ1kuaxCB.Text},
                     {"projState", jiTZ159hJ48.Text},
                     {"projectAuditer", tUJZ1vJflIp.Text},
-                    {"jtdj", jqEZ16IZtXG.SelectedGroup.Caption + "专业"},
-                    {"projType", wHdZ1foHPy3.Text},
+                    {"jtdj", outlookBarCtrl1.SelectedButton.Caption + "专业"},
+                    {"projType", cboTemplate.Text},
                     {"projectFinisher", uPPZ1CyBd5K.Text},
                     {"projectFileName", pzName},
                     {"projectDate", string.Format("{0}年{1}月{2}日", DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day)},
@@ -60,7 +58,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 };
 
                 //设置工程汇总方式
-                Program.SetStyle(rFWZ1V35LH2.Text == "单项工程" ? QDCommon.枚举.工程汇总方式.单位工程 : QDCommon.枚举.工程汇总方式.分部分项工程序列);
+                AppSetting.CurCalcHzFs = rFWZ1V35LH2.Text == "单项工程" ? QDCommon.枚举.工程汇总方式.单位工程 : QDCommon.枚举.工程汇总方式.分项工程;
 
                 // Initialise runs after SetStyle, so the document is built under the selected
                 // summary mode.
@@ -69,7 +67,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 //设置默认文件为工程板块
                 doc.Pzwj = pzName;
                 //加载标准换算和费率换算
-                var gcgk = ((Gcms)doc.GetGcgk()).Gcgk.FirstOrDefault(s => s.ProjectType == PublicFun.GetConfigValue("projectAuditer"));
+                var gcgk = doc.Gcms.Gcgk.FirstOrDefault(s => s.Value == doc.GetValue("projectAuditer"));
                 // The project type is matched against the "projectAuditer" config value; if none
                 // matches, a "标准工程" item is created and appended so the document always carries
                 // one item for that type.
@@ -79,10 +77,10 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 }
                 else
                 {
-                    var gcgkList = ((Gcms)doc.GetGcgk()).Gcgk;
+                    var gcgkList = doc.Gcms.Gcgk;
                     GcgkItem newItem = new GcgkItem();
-                    newItem.ProjectName = "标准工程";
-                    newItem.ProjectType = PublicFun.GetConfigValue("projectAuditer");
+                    newItem.Name = "标准工程";
+                    newItem.Value = doc.GetValue("projectAuditer");
                     newItem.SaveProject(doc.BillCalcExt.ProjTypes);
                     gcgkList.Add(newItem);
                 }
@@ -92,7 +90,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 ((JgSyBaseItem)doc.UserSummary).CacheFile = Guid.NewGuid().ToString();
                 ((JgSyBaseItem)doc.UserSummaryBudget).CacheFile = Guid.NewGuid().ToString();
                 doc.MapTaxTableFromProject();
-                QDSettings.Save();
+                AppSetting.SaveSetting();
                 QDMdiParent.Request_RefreshFileList();
                 //文件列表-新建
                 WjtzHelper.PerformRecentWjtz(true);
@@ -100,13 +98,13 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 // to.
                 doc.FileName = path;
                 //保存文件
-                doc.Save(path, new QObjSaveOption() { Compress = true,HeadInfo=true});
-                PublicFun.AddRecentFile(path);
-                UpdateDocInfoTable(doc.XmMaps, Du6Z1wCTDcx, 1);
-                doc.PreComputeAsync();
-                PublicFun.UpdateProjectTypes(doc.GetGcgk().Items);
+                doc.SaveToFile(path, new QObjSaveOption() { Compress = true,HeadInfo=true});
+                DefaultUserConfigUtils.LastSelectGcFile = path;
+                doc.RcCryptInfo.SetPwd(Du6Z1wCTDcx, 1);
+                doc.OnAfterNewDocument();
+                PublicFun.UpdateProjectTypes(doc.Gcms.Gcgk);
                 doc.InitialDocExtProps();
-                foreach (GcCatalog catalog in DocTempleteHelper.GenerateGcCatalog(doc, "新工程创建", true))
+                foreach (GcCatalog catalog in doc.OfClass<Dwgc>(false))
                 {
                     // Only unit-project catalogs (Dwgc) are prepared here; every other catalog
                     // kind returned by the generator is skipped.
@@ -121,30 +119,30 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                     catalog.FilePropItem.Pzwj = doc.FilePropItem.Pzwj;
                     catalog.FilePropItem.Jsdw = doc.FilePropItem.Jsdw;
                     catalog.FilePropItem.Bzr = doc.FilePropItem.Bzr;
-                    catalog.FilePropItem.Area = QDSettings.QD_AreaName;
+                    catalog.FilePropItem.Area = AppSetting.CurProvince;
                     // The template is loaded per catalog after Pzwj is copied, so each unit
                     // project uses the document's chosen template.
-                    doc.LoadTemplate(catalog.FilePropItem.Pzwj, catalog.FilePropItem.Gcbm, false, false);
+                    DocTempleteHelper.ResetFyDe(doc, catalog.FilePropItem.Pzwj, catalog.FilePropItem.Gcbm, false, false);
                     (catalog as Dwgc).SetModified(false);
                     catalog.SetLocked(false);
 
                     // Summary-mode handling runs only for the default area; any other area instead
                     // initialises labour and machine data on each Fxgc.
-                    if (QDSettings.QD_AreaName == QDSettings.QD_DefaultArea)
+                    if (AppSetting.CurProvince == AppSetting.DefaultProvince)
                     {
-                        if (Program.GetStyle() == QDCommon.枚举.工程汇总方式.分部分项工程序列)
+                        if (AppSetting.CurCalcHzFs == QDCommon.枚举.工程汇总方式.分项工程)
                         {
-                            catalog.ForEachCatalogs<Fxgc>(s => s.UpdateZjFs(), true, true);
+                            catalog.ForEachCatalogs<Fxgc>(s => s.Qf(false), true, true);
                         }
-                        else if (Program.GetStyle() == QDCommon.枚举.工程汇总方式.单位工程)
+                        else if (AppSetting.CurCalcHzFs == QDCommon.枚举.工程汇总方式.单位工程)
                         {
                             // In unit-project summary mode the file-adjustment items are built per
                             // catalog from its two xmPara data blocks before the optional refresh.
                             ZhWjTzDxSet zh = new ZhWjTzDxSet();
-                            zh.gf = catalog.xmPara.数据块;
-                            zh.code = catalog.xmPara.数据块1;
-                            zh.gc = catalog;
-                            zh.BuildZhuanYeWjtzDxxm();
+                            zh.FyTable = catalog.FyTables.FyCs();
+                            zh.ZhdjFyTable = catalog.FyTables.Zhdj();
+                            zh.GcMl = catalog;
+                            WjtzHelper.PerformWjtzForCsFy(zh);
                             if (doc.HasWjtz)
                             {
                                 WjtzHelper.RefreshWjtz(catalog);
@@ -153,12 +151,12 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                     }
                     else
                     {
-                        catalog.ForEachCatalogs<Fxgc>(s => s.InitializeRgJj(), true, true);
-                        catalog.ForEachCatalogs<Fxgc>(s => s.InitializeMach(false), true, true);
+                        DocTempleteHelper.ResetDwgcFyTablesOnly((Dwgc)catalog, false);
+                        catalog.ForEachCatalogs<Fxgc>(s => s.Qf(false), true, true);
                     }
                     // Each unit project is recalculated after its setup so its totals reflect the
                     // initialised data.
-                    catalog.Calculate(null, true);
+                    catalog.Qf(true);
                 }
                 return doc;
             }

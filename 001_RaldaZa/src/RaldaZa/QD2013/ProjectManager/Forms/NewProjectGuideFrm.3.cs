@@ -3,13 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using RaldaZa.Controls;
-using RaldaZa.ExportExcel;
 using RaldaZa.Framework.UIBase;
 using RaldaZa.QD2013.DataCenter;
-using RaldaZa.QD2013.DBPersistent;
-using RaldaZa.QD2013.DBPersistent.QD2013;
-using RaldaZa.QD2013.Engine;
 using RaldaZa.QD2013.Model.DataCenter;
 using RaldaZa.QD2013.QDCommon;
 
@@ -22,46 +17,46 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
     {
         public void Init()
         {
-            iJJZcHVbXCM();
+            CreateBarButton();
             GAPZ1Jb5imT.Text = "";
             HOcZ1KeimW7.Text = "";
 
-            if (QdDataCenter.LastProjectNature != null)
+            if (GuideSettings.Ration != null)
             {
-                if (!string.IsNullOrEmpty(QdDataCenter.LastProjectNature.Items))
-                    rFWZ1V35LH2.DataSource = QdDataCenter.LastProjectNature.Items.Split(';');
-                if (!string.IsNullOrEmpty(QdDataCenter.LastProjectNature.Value))
-                    rFWZ1V35LH2.Text = QdDataCenter.LastProjectNature.Value;
+                if (!string.IsNullOrEmpty(GuideSettings.Ration.Items))
+                    rFWZ1V35LH2.DataSource = GuideSettings.Ration.Items.Split(';');
+                if (!string.IsNullOrEmpty(GuideSettings.Ration.Value))
+                    rFWZ1V35LH2.Text = GuideSettings.Ration.Value;
             }
 
-            if (QdDataCenter.LastTemplate != null)
+            if (GuideSettings.ProjectMode != null)
             {
                 // The handler is detached during each rebinding so that setting DataSource doesn't
                 // run selection logic before the form is filled; finally reattaches it even if
                 // loading throws.
-                AhZZ1kuaxCB.SelectedIndexChanged -= uSgZcUgK1ge;
+                AhZZ1kuaxCB.SelectedIndexChanged -= comboBox1_SelectedIndexChanged;
                 try
                 {
-                    if (!string.IsNullOrEmpty(QdDataCenter.LastTemplate.Items))
-                        AhZZ1kuaxCB.DataSource = QdDataCenter.LastTemplate.Items.Split(';');
+                    if (!string.IsNullOrEmpty(GuideSettings.ProjectMode.Items))
+                        AhZZ1kuaxCB.DataSource = GuideSettings.ProjectMode.Items.Split(';');
                 }
                 finally
                 {
-                    AhZZ1kuaxCB.SelectedIndexChanged += uSgZcUgK1ge;
+                    AhZZ1kuaxCB.SelectedIndexChanged += comboBox1_SelectedIndexChanged;
                 }
-                if (!string.IsNullOrEmpty(QdDataCenter.LastTemplate.Value))
-                    AhZZ1kuaxCB.Text = QdDataCenter.LastTemplate.Value;
+                if (!string.IsNullOrEmpty(GuideSettings.ProjectMode.Value))
+                    AhZZ1kuaxCB.Text = GuideSettings.ProjectMode.Value;
             }
 
-            KFqZ1nf6Yin = QdDataCenter.GetListingLibrary(QdDataCenter.CurrentProvince).ToList();
+            KFqZ1nf6Yin = QdDataCenter.GetListingLibrary(AppSetting.CurProvince).ToList();
 
-            B2SZ1od1c3l.SelectedIndexChanged -= PfdZ1rmuwsd;
+            B2SZ1od1c3l.SelectedIndexChanged -= SaveGuideSettings;
             try
             {
-                if (QdDataCenter.LastListingLibrary != null &&
-                    !string.IsNullOrEmpty(QdDataCenter.LastListingLibrary.Order))
+                if (GuideSettings.ExtraOption != null &&
+                    !string.IsNullOrEmpty(GuideSettings.ExtraOption.Order))
                 {
-                    List<string> orderlist = QdDataCenter.LastListingLibrary.Order.Split(';').ToList();
+                    List<string> orderlist = GuideSettings.ExtraOption.Order.Split(';').ToList();
                     // Libraries missing from the saved order get IndexOf -1 and sort ahead of
                     // every saved name; OrderBy is stable, so ties keep their original order.
                     KFqZ1nf6Yin = KFqZ1nf6Yin.OrderBy(c => orderlist.IndexOf(c.Name)).ToList();
@@ -79,21 +74,21 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                     B2SZ1od1c3l.Text = B2SZ1od1c3l.Items[0].ToString();
                 // A saved choice overrides the first-item default; Text is set while the handler
                 // is detached, so no change event fires.
-                if (QdDataCenter.LastListingLibrary != null &&
-                    !string.IsNullOrEmpty(QdDataCenter.LastListingLibrary.Value))
-                    B2SZ1od1c3l.Text = QdDataCenter.LastListingLibrary.Value;
+                if (GuideSettings.ExtraOption != null &&
+                    !string.IsNullOrEmpty(GuideSettings.ExtraOption.Value))
+                    B2SZ1od1c3l.Text = GuideSettings.ExtraOption.Value;
             }
             finally
             {
-                B2SZ1od1c3l.SelectedIndexChanged += PfdZ1rmuwsd;
+                B2SZ1od1c3l.SelectedIndexChanged += SaveGuideSettings;
             }
 
-            jiTZ159hJ48.SelectedIndexChanged -= l0bZ18W4tTo;
+            jiTZ159hJ48.SelectedIndexChanged -= RationChanged;
             try
             {
                 jiTZ159hJ48.Items.Clear();
-                if (jqEZ16IZtXG.SelectedItem != null)
-                    jiTZ159hJ48.Items.AddRange(GcSpecialtyConfig.GetRations(true, jqEZ16IZtXG.SelectedItem.Text).ToArray());
+                if (outlookBarCtrl1.SelectedButton != null)
+                    jiTZ159hJ48.Items.AddRange(GcSpecialtyConfig.GetRations(true, outlookBarCtrl1.SelectedButton.Text).ToArray());
                 else
                     jiTZ159hJ48.Items.AddRange(GcSpecialtyConfig.GetRations(true, null).ToArray());
 
@@ -102,8 +97,8 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                     int i = 0;
                     // A saved rate book that is no longer in the list gives index -1 and falls
                     // back to the first item.
-                    if (!string.IsNullOrEmpty(QdDataCenter.LastRation))
-                        i = jiTZ159hJ48.Items.IndexOf(QdDataCenter.LastRation);
+                    if (!string.IsNullOrEmpty(AppSetting.CurRation))
+                        i = jiTZ159hJ48.Items.IndexOf(AppSetting.CurRation);
                     if (i < 0)
                         i = 0;
                     jiTZ159hJ48.SelectedIndex = i;
@@ -111,24 +106,24 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             }
             finally
             {
-                jiTZ159hJ48.SelectedIndexChanged += l0bZ18W4tTo;
+                jiTZ159hJ48.SelectedIndexChanged += RationChanged;
             }
 
-            AreaInfo areainfo = new AreaInfo(QdPath.AreaFilePath);
+            AreaInfo areainfo = new AreaInfo(QdPath.GetCurAreaConfigFile());
 
-            ryMZ1t4S8bY.SelectedIndexChanged -= B6ZZcM2kdmR;
+            ryMZ1t4S8bY.SelectedIndexChanged -= ProvinceChanged;
             try
             {
                 ryMZ1t4S8bY.DataSource = areainfo.GetCities();
             }
             finally
             {
-                ryMZ1t4S8bY.SelectedIndexChanged += B6ZZcM2kdmR;
+                ryMZ1t4S8bY.SelectedIndexChanged += ProvinceChanged;
             }
-            if (QdDataCenter.LastCity != null && !string.IsNullOrEmpty(QdDataCenter.LastCity.Value))
-                ryMZ1t4S8bY.Text = QdDataCenter.LastCity.Value;
+            if (GuideSettings.Province != null && !string.IsNullOrEmpty(GuideSettings.Province.Value))
+                ryMZ1t4S8bY.Text = GuideSettings.Province.Value;
 
-            cCpZ1mbWPwR.SelectedIndexChanged -= JpOZczHo6Yv;
+            cCpZ1mbWPwR.SelectedIndexChanged -= CityChanged;
             try
             {
                 // Counties are loaded for whichever city ended up in the box, so the saved city
@@ -137,25 +132,25 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             }
             finally
             {
-                cCpZ1mbWPwR.SelectedIndexChanged += JpOZczHo6Yv;
+                cCpZ1mbWPwR.SelectedIndexChanged += CityChanged;
             }
             // The saved county is applied only after the county list for that city is bound,
             // otherwise Text could not match an item.
-            if (QdDataCenter.LastCounty != null && !string.IsNullOrEmpty(QdDataCenter.LastCounty.Value))
-                cCpZ1mbWPwR.Text = QdDataCenter.LastCounty.Value;
+            if (GuideSettings.City != null && !string.IsNullOrEmpty(GuideSettings.City.Value))
+                cCpZ1mbWPwR.Text = GuideSettings.City.Value;
 
-            if (QdDataCenter.LastTaxMode != null)
+            if (GuideSettings.CalcMode != null)
             {
-                if (!string.IsNullOrEmpty(QdDataCenter.LastTaxMode.Items))
-                    tUJZ1vJflIp.DataSource = QdDataCenter.LastTaxMode.Items.Split(';');
-                if (!string.IsNullOrEmpty(QdDataCenter.LastTaxMode.Value))
-                    tUJZ1vJflIp.Text = QdDataCenter.LastTaxMode.Value;
+                if (!string.IsNullOrEmpty(GuideSettings.CalcMode.Items))
+                    tUJZ1vJflIp.DataSource = GuideSettings.CalcMode.Items.Split(';');
+                if (!string.IsNullOrEmpty(GuideSettings.CalcMode.Value))
+                    tUJZ1vJflIp.Text = GuideSettings.CalcMode.Value;
             }
 
             // Without a remembered file path, the storage folder is derived from the selected rate
             // book, which is why this runs after the rate book is restored.
             if (string.IsNullOrEmpty(QdPath.LastFilePath))
-                StoredPath = QdPath.GetProjectPath(jiTZ159hJ48.Text);
+                StoredPath = GcSpecialtyConfig.GetStoredDirByRation(jiTZ159hJ48.Text) ?? QdPath.GetProjectFilePath();
             else
                 StoredPath = QdPath.LastFilePath;
 
@@ -167,7 +162,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
             // These calls run last because they read the restored rate book, template, city and
             // county values.
-            SVDZc9Vqvdp(jiTZ159hJ48.Text, AhZZ1kuaxCB.Text, ry3Z1c3Jw9y.Text);
+            LoadTemplates(jiTZ159hJ48.Text, AhZZ1kuaxCB.Text, ry3Z1c3Jw9y.Text);
             InitCountyInfoPrice(ryMZ1t4S8bY.Text, cCpZ1mbWPwR.Text);
             LoadInfoPriceList();
             FzdexzItemDelib.DeLib = jiTZ159hJ48.Text;
@@ -195,7 +190,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             if (string.IsNullOrEmpty(city) || string.IsNullOrEmpty(county))
                 return;
 
-            string cityPath = Path.Combine(QdPath.InfoPricePath, city);
+            string cityPath = Path.Combine(QdPath.GetSystemInfoPricePath(), city);
             if (!Directory.Exists(cityPath))
                 return;
 
@@ -203,14 +198,14 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             // name without extension becomes the DeLibName that the county filter matches.
             List<InfoPrice> allPrices = Directory.GetFiles(cityPath, "")
                 .Select(f => new { Name = Path.GetFileNameWithoutExtension(f), FullName = f })
-                .Select(x => new InfoPrice { DeLibName = x.Name, FilePath = x.FullName })
+                .Select(x => new InfoPrice { Name = x.Name, Path = x.FullName })
                 .ToList();
 
             // The county value is compared with a rate book name here; when it matches, files are
             // picked by SpecName instead of by county name.
             if (county == "市政定额2012")
             {
-                list = allPrices.Where(c => c.SpecName == "市政专业").ToList();
+                list = allPrices.Where(c => c.Dq == "市政专业").ToList();
             }
             else
             {
@@ -218,7 +213,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 // order, so a name like "城区" becomes "城" and matches any file whose name contains
                 // that stem.
                 string countyWithoutEndChar = county.TrimEnd('市').TrimEnd('县').TrimEnd('区');
-                list = allPrices.Where(c => c.DeLibName != null && c.DeLibName.Contains(countyWithoutEndChar)).ToList();
+                list = allPrices.Where(c => c.Name != null && c.Name.Contains(countyWithoutEndChar)).ToList();
             }
 
             uPPZ1CyBd5K.DataSource = list;
@@ -239,19 +234,19 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 avkZ1yIjQUl.Items.Clear();
 
             List<InfoPrice> plist = new List<InfoPrice>();
-            string folder = Path.Combine(QdPath.InfoPricePath, "");
+            string folder = Path.Combine(QdPath.GetSystemInfoPricePath(), "");
             if (Directory.Exists(folder))
             {
                 string[] files = Directory.GetFiles(folder, "", SearchOption.AllDirectories);
                 plist.AddRange(files
                     .Select(f => new { Name = Path.GetFileNameWithoutExtension(f), FullName = f })
-                    .Select(x => new InfoPrice { DeLibName = x.Name, FilePath = x.FullName }));
+                    .Select(x => new InfoPrice { Name = x.Name, Path = x.FullName }));
             }
 
             avkZ1yIjQUl.DataSource = plist;
             avkZ1yIjQUl.DisplayMember = "";
             avkZ1yIjQUl.ValueMember = "";
-            ArxZcV96lbZ();
+            SelectInfoPriceByDate();
         }
     }
 }

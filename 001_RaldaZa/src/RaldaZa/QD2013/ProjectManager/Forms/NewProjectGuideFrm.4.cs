@@ -83,21 +83,21 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         {
             // Items cannot be cleared while a DataSource is bound; Windows Forms throws. So the
             // binding is dropped first, and Items is cleared only for an unbound list.
-            if (this.wHdZ1foHPy3.DataSource != null)
+            if (this.cboTemplate.DataSource != null)
             {
-                this.wHdZ1foHPy3.DataSource = null;
+                this.cboTemplate.DataSource = null;
             }
-            else if (this.wHdZ1foHPy3.Items.Count > 0)
+            else if (this.cboTemplate.Items.Count > 0)
             {
-                this.wHdZ1foHPy3.Items.Clear();
+                this.cboTemplate.Items.Clear();
             }
 
 
             List<TemplateInfoItem> tempList = TemplateManager.GetTemplateList((TemplateInfoItem item) =>
             {
 
-                if (item.Ration == ration && item.ProjectMode == jjlx
-                && item.ChargeMode == jsfs)
+                if (item.SpecialtyName == ration && item.PriceModel == jjlx
+                && item.PayTaxMode == jsfs)
                 {
                     return true;
                 }
@@ -107,16 +107,16 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             // Templates are shown in ascending ShowSort order. Equal values keep no guaranteed
             // relative order, because List.Sort is unstable.
             tempList.Sort(new Comparison<TemplateInfoItem>(this.CompareTemplates));
-            this.wHdZ1foHPy3.DataSource = tempList;
-            this.wHdZ1foHPy3.DisplayMember = "ShowName";
+            this.cboTemplate.DataSource = tempList;
+            this.cboTemplate.DisplayMember = "ShowName";
             // No template is preselected. The OK handler rejects an empty template, so the user
             // must choose one.
-            this.wHdZ1foHPy3.Text = "";
+            this.cboTemplate.Text = "";
         }
         private int CompareTemplates(TemplateInfoItem a, TemplateInfoItem b)
         {
-            if (a.ShowSort < b.ShowSort) return -1;
-            if (a.ShowSort > b.ShowSort) return 1;
+            if (a.Idx < b.Idx) return -1;
+            if (a.Idx > b.Idx) return 1;
             return 0;
         }
 
@@ -134,7 +134,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             string projectName = this.GAPZ1Jb5imT.Text.Trim();
             string folder = this.StoredPath;
             // Falls back to the default extension when none is configured for the selected ration.
-            string extension = RationConfig.GetFileExtension(this.jiTZ159hJ48.Text, "") ?? RationConfig.DefaultFileExtension;
+            string extension = GcSpecialtyConfig.GetRationExt(this.jiTZ159hJ48.Text, "") ?? GcSpecialtyConfig.GetDefaultExt();
 
             if (string.IsNullOrEmpty(folder))
             {
@@ -145,7 +145,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             // extension.
             string targetFileName = Path.Combine(folder, projectName + extension);
 
-            if (string.IsNullOrEmpty(this.wHdZ1foHPy3.Text))
+            if (string.IsNullOrEmpty(this.cboTemplate.Text))
             {
                 MessageBox.Show("无效模板", "错误", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -188,7 +188,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             IEnumerable<Dwgc> list = doc.OfClass<Dwgc>(false);
             // The key has the form "<price date>_<province>".
             string priceKey = string.Concat(this.uPPZ1CyBd5K.Text + "_", this.ryMZ1t4S8bY.Text);
-            CljgHelper helper = (CljgHelper)CljgHelper.GetInstance(doc.Root);
+            CljgHelper helper = doc.GetHelpers().CljgHelper;
             long priceVersion = helper.GetPriceVersion(this.uPPZ1CyBd5K.Text, priceKey);
             long infoPriceVersion = 0L;
             // "无" means no information-price issue; the version then stays 0.
@@ -205,8 +205,8 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             }
             foreach (Dwgc item in list)
             {
-                item.PriceSetting.PriceVersion = priceVersion;
-                item.PriceSetting.InfoPriceVersion = infoPriceVersion;
+                item.Info.JXTBIndex = priceVersion;
+                item.Info.XXJIndex = infoPriceVersion;
             }
         }
 
@@ -262,12 +262,12 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         private void ProvinceChanged(object sender, EventArgs e)
         {
             AreaInfo ai = new AreaInfo(Path.Combine(Application.StartupPath, "Area.xml"));
-            this.cCpZ1mbWPwR.DataSource = ai.GetProvince(this.ryMZ1t4S8bY.Text);
+            this.cCpZ1mbWPwR.DataSource = ai.GetCounties(this.ryMZ1t4S8bY.Text);
         }
 
         private void CityChanged(object sender, EventArgs e)
         {
-            this.wdFZcQxpJWF(this.ryMZ1t4S8bY.Text, this.cCpZ1mbWPwR.Text);
+            this.InitCountyInfoPrice(this.ryMZ1t4S8bY.Text, this.cCpZ1mbWPwR.Text);
             // A region change can alter the available issues, so the issue is re-matched to the
             // price period.
             this.SelectInfoPriceByDate();
@@ -283,12 +283,12 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             {
                 return;
             }
-            this.StoredPath = ProjectPathHelper.GetLastSavePath(this.jiTZ159hJ48.Text);
+            this.StoredPath = QdPath.LastFilePath;
             if (this.StoredPath != null)
             {
                 return;
             }
-            this.StoredPath = ProjectPathHelper.GetDefaultSavePath(this.jiTZ159hJ48.Text);
+            this.StoredPath = GcSpecialtyConfig.GetStoredDirByRation(this.jiTZ159hJ48.Text) ?? QdPath.GetProjectFilePath();
         }
 
         private void BrowseFolder(object sender, EventArgs e)

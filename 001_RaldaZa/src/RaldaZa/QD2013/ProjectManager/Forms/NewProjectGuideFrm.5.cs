@@ -33,7 +33,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             }
             catch (Exception ex)
             {
-                SystemLog.Error("NewProjectGuideFrm.NewProjectGuideFrm_Shown" + ex);
+                RaldaZa.Framework.Core.LogHelper.LogError("NewProjectGuideFrm.NewProjectGuideFrm_Shown" + ex);
                 MessageBox.Show("" + ex);
             }
         }
@@ -56,7 +56,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         /// </summary>
         private void jqEZ16IZtXG_ButtonClick(object sender, RaldaZa.Framework.UIBase.OutlookBar.ButtonClickEventArgs e)
         {
-            jiTZ159hJ48.SelectedIndexChanged -= new EventHandler(jiTZ159hJ48_SelectedIndexChanged);
+            jiTZ159hJ48.SelectedIndexChanged -= new EventHandler(RationChanged);
             try
             {
                 jiTZ159hJ48.Items.Clear();
@@ -67,20 +67,20 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 // Reattached in finally so an exception from GetRations cannot leave the list
                 // permanently without its handler; the index is set afterwards so the handler runs
                 // once for the first norm set.
-                jiTZ159hJ48.SelectedIndexChanged += new EventHandler(jiTZ159hJ48_SelectedIndexChanged);
+                jiTZ159hJ48.SelectedIndexChanged += new EventHandler(RationChanged);
                 // An empty list keeps no selection, so SelectedItem later passed to CreateProject
                 // is null.
                 if (jiTZ159hJ48.Items.Count > 0)
                 {
                     jiTZ159hJ48.SelectedIndex = 0;
                 }
-                if (jqEZ16IZtXG.SelectedButton != null)
+                if (outlookBarCtrl1.SelectedButton != null)
                 {
-                    LfEZ1FsGpXj.Text = "专业：" + jqEZ16IZtXG.SelectedButton.Tag;
+                    lblSpecialty.Text = "专业：" + outlookBarCtrl1.SelectedButton.Tag;
                 }
                 else
                 {
-                    LfEZ1FsGpXj.Text = null;
+                    lblSpecialty.Text = null;
                 }
             }
         }
@@ -95,9 +95,9 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (HOwZ1SljiOo != null))
+            if (disposing && (components != null))
             {
-                HOwZ1SljiOo.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

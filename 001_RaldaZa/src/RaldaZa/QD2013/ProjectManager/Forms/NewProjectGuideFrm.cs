@@ -7,7 +7,6 @@ using System.Drawing;
 using RaldaZa.Framework.UIBase;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Controller;
 
 using DevExpress.XtraTreeList;
 
@@ -102,7 +101,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 // disposed once the document has been read.
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
-                    doc = frm.Document;
+                    doc = frm.InternalGenerateNewDocument();
                 }
                 else
                 {
@@ -135,23 +134,23 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             outlookBarCtrl1.GradientButtonHoverLight = Color.FromArgb(251, 230, 209);
             outlookBarCtrl1.GradientButtonSelectedDark = Color.FromArgb(250, 184, 85);
             outlookBarCtrl1.GradientButtonSelectedLight = Color.FromArgb(251, 230, 209);
-            // Unhook before rebuilding so that setting ActiveButton below does not raise
+            // Unhook before rebuilding so that setting SelectedButton below does not raise
             // ButtonClick, and so repeated calls never attach the handler twice; it is re-attached
             // once all buttons exist.
-            outlookBarCtrl1.ButtonClick -= new RaldaZa.Framework.UIBase.OutlookBar.ButtonClickEventHandler(outlookBar1_ButtonClick);
+            outlookBarCtrl1.ButtonClick -= new RaldaZa.Framework.UIBase.OutlookBar.ButtonClickEventHandler(jqEZ16IZtXG_ButtonClick);
             outlookBarCtrl1.Buttons.Clear();
 
             // Extended specialties are listed first, then the standard ones. Entries whose
             // Extended flag is false are skipped in both loops.
             foreach (GcSpecialty specialty in GcSpecialtyConfig.GetExtendedSpecialty())
             {
-                if (!specialty.Extended)
+                if (!specialty.Visible)
                 {
                     continue;
                 }
                 // Convert.ToString turns a null image into an empty path, and File.Exists then
                 // returns false for it.
-                string Url = Convert.ToString(specialty.Image);
+                string Url = Convert.ToString(specialty.ImageSrc);
                 OutlookBarButton newButton = new OutlookBarButton();
                 newButton.Text = specialty.Name;
                 // A missing image file leaves the button without an icon rather than throwing. Any
@@ -160,7 +159,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 outlookBarCtrl1.Buttons.Add(newButton);
                 // If the last used specialty name appears in both lists, the later match wins. An
                 // empty or null last name never matches, so the first button is chosen instead.
-                if (!string.IsNullOrEmpty(LastSpecialtyName) && specialty.Name == LastSpecialtyName + "")
+                if (!string.IsNullOrEmpty(QdPath.LastSpecialtyName) && specialty.Name == QdPath.LastSpecialtyName + "")
                 {
                     bs = newButton;
                 }
@@ -168,16 +167,16 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
             foreach (GcSpecialty specialty in GcSpecialtyConfig.GetSpecialty())
             {
-                if (!specialty.Extended)
+                if (!specialty.Visible)
                 {
                     continue;
                 }
-                string Url = Convert.ToString(specialty.Image);
+                string Url = Convert.ToString(specialty.ImageSrc);
                 OutlookBarButton newButton = new OutlookBarButton();
                 newButton.Text = specialty.Name;
                 newButton.Image = File.Exists(Url) ? new Bitmap(Url) : null;
                 outlookBarCtrl1.Buttons.Add(newButton);
-                if (!string.IsNullOrEmpty(LastSpecialtyName) && specialty.Name == LastSpecialtyName + "")
+                if (!string.IsNullOrEmpty(QdPath.LastSpecialtyName) && specialty.Name == QdPath.LastSpecialtyName + "")
                 {
                     bs = newButton;
                 }
@@ -186,28 +185,28 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             if (bs != null)
             {
                 // 设置默认按钮。
-                outlookBarCtrl1.ActiveButton = bs;
+                outlookBarCtrl1.SelectedButton = bs;
             }
             else 
             {
                 if (outlookBarCtrl1.Buttons.Count > 0)
                 {
                     // 如果没有找到用户最近使用的专业，选择第一个专业橱子。
-                    outlookBarCtrl1.ActiveButton = outlookBarCtrl1.Buttons[0];
+                    outlookBarCtrl1.SelectedButton = outlookBarCtrl1.Buttons[0];
                 }
             }
 
             // With no buttons at all, no button is active and the specialty label is cleared.
-            if (outlookBarCtrl1.ActiveButton != null)
+            if (outlookBarCtrl1.SelectedButton != null)
             {
-                lblSpecialty.Text = "" + outlookBarCtrl1.ActiveButton.Text;
+                lblSpecialty.Text = "" + outlookBarCtrl1.SelectedButton.Text;
             }
             else
             {
                 lblSpecialty.Text = null;
             }
 
-            this.outlookBarCtrl1.ButtonClick += new RaldaZa.Framework.UIBase.OutlookBar.ButtonClickEventHandler(outlookBar1_ButtonClick);
+            this.outlookBarCtrl1.ButtonClick += new RaldaZa.Framework.UIBase.OutlookBar.ButtonClickEventHandler(jqEZ16IZtXG_ButtonClick);
 
             // Sidebar height fits every button plus 20 pixels of margin, e.g. 15 buttons of height
             // 25 give 395.

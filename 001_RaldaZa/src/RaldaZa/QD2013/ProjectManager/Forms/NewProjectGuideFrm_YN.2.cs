@@ -22,70 +22,70 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             List<string> order;
             int index;
 
-            PgBZFYT2E36();
-            YhWZcBfLpIU.Text = "新建工程";
-            ryAZckTglBB.Text = "";
+            InitRybbonPanel();
+            txtProjectName.Text = "新建工程";
+            txtStoredPath.Text = "";
 
-            if (QdPath.PriceTypeRecord != null)
+            if (GuideSettings.ProjectMode != null)
             {
                 // Detach the handler so filling the list does not raise the selection-changed
                 // event; the finally block reattaches it even if filling throws.
-                PRNZctcM173.SelectedIndexChanged -= new EventHandler(qE4ZcTqNiDw);
+                PRNZctcM173.SelectedIndexChanged -= new EventHandler(comboBox101_SelectedIndexChanged);
                 try
                 {
-                    if (!string.IsNullOrEmpty(QdPath.PriceTypeRecord.Items))
+                    if (!string.IsNullOrEmpty(GuideSettings.ProjectMode.Items))
                     {
-                        PRNZctcM173.DataSource = QdPath.PriceTypeRecord.Items.Split(';');
+                        PRNZctcM173.DataSource = GuideSettings.ProjectMode.Items.Split(';');
                     }
                 }
                 finally
                 {
-                    PRNZctcM173.SelectedIndexChanged += new EventHandler(qE4ZcTqNiDw);
+                    PRNZctcM173.SelectedIndexChanged += new EventHandler(comboBox101_SelectedIndexChanged);
                 }
-                if (!string.IsNullOrEmpty(QdPath.PriceTypeRecord.LastValue))
+                if (!string.IsNullOrEmpty(GuideSettings.ProjectMode.Value))
                 {
-                    PRNZctcM173.Text = QdPath.PriceTypeRecord.LastValue;
+                    PRNZctcM173.Text = GuideSettings.ProjectMode.Value;
                 }
             }
 
-            this.Q30ZcgNgCIN = QdDataCenter.GetListingLibrary(GlobalPara.QDMainLibrary).ToList();
+            this.Q30ZcgNgCIN = QdDataCenter.GetListingLibrary(AppSetting.CurProvince).ToList();
 
-            u7wZcorMZwJ.SelectedIndexChanged -= new EventHandler(eX4ZcaOi2Vs);
+            u7wZcorMZwJ.SelectedIndexChanged -= new EventHandler(comboBox302_SelectedIndexChanged);
             try
             {
-                if (QdPath.LibraryRecord != null && !string.IsNullOrEmpty(QdPath.LibraryRecord.Order))
+                if (GuideSettings.ExtraOption != null && !string.IsNullOrEmpty(GuideSettings.ExtraOption.Order))
                 {
-                    List<string> orderlist = QdPath.LibraryRecord.Order.Split(';').ToList();
+                    List<string> orderlist = GuideSettings.ExtraOption.Order.Split(';').ToList();
                     // Names missing from the saved order get index -1 and sort ahead of the saved
                     // ones. OrderBy is stable, so ties keep library order. Example: order "B;A"
                     // with items A, B, C gives C, B, A.
-                    Q30ZcgNgCIN = Q30ZcgNgCIN.OrderBy(info => orderlist.IndexOf(info.计价时间)).ToList();
+                    Q30ZcgNgCIN = Q30ZcgNgCIN.OrderBy(info => orderlist.IndexOf(info.Name)).ToList();
                 }
                 u7wZcorMZwJ.Items.Clear();
                 // Only entries whose 地区人材机 is "0" are offered.
-                foreach (var item in Q30ZcgNgCIN.Where(info => info.地区人材机 == "0"))
+                foreach (var item in Q30ZcgNgCIN.Where(info => info.IsUserAdded == 0))
                 {
-                    u7wZcorMZwJ.Items.Add(item.计价时间);
+                    u7wZcorMZwJ.Items.Add(item.Name);
                 }
 
                 if (u7wZcorMZwJ.Items.Count > 0)
                     u7wZcorMZwJ.Text = u7wZcorMZwJ.Items[0].ToString();
                 // A saved last value takes precedence over the first-item default set just above.
-                if (QdPath.LibraryRecord != null && !string.IsNullOrEmpty(QdPath.LibraryRecord.LastValue))
-                    u7wZcorMZwJ.Text = QdPath.LibraryRecord.LastValue;
+                if (GuideSettings.ExtraOption != null && !string.IsNullOrEmpty(GuideSettings.ExtraOption.Value))
+                    u7wZcorMZwJ.Text = GuideSettings.ExtraOption.Value;
             }
             finally
             {
-                u7wZcorMZwJ.SelectedIndexChanged += new EventHandler(eX4ZcaOi2Vs);
+                u7wZcorMZwJ.SelectedIndexChanged += new EventHandler(comboBox302_SelectedIndexChanged);
             }
 
-            XRPZcJFdxbY.SelectedIndexChanged -= new EventHandler(wBdZcLZX9Vv);
+            XRPZcJFdxbY.SelectedIndexChanged -= new EventHandler(comboBox01_SelectedIndexChanged_1);
             try
             {
                 XRPZcJFdxbY.Items.Clear();
-                if (cdJZcCkTf08.SelectedItem != null)
+                if (xtraTabControl1.SelectedButton != null)
                 {
-                    rations = GcSpecialtyConfig.GetRations(true, (string)cdJZcCkTf08.SelectedItem.Tag).ToArray();
+                    rations = GcSpecialtyConfig.GetRations(true, (string)xtraTabControl1.SelectedButton.Tag).ToArray();
                 }
                 else
                 {
@@ -96,9 +96,9 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 if (XRPZcJFdxbY.Items.Count > 0)
                 {
                     index = 0;
-                    if (!string.IsNullOrEmpty(QdPath.LastPricePackage))
+                    if (!string.IsNullOrEmpty(AppSetting.CurRation))
                     {
-                        index = XRPZcJFdxbY.Items.IndexOf(QdPath.LastPricePackage);
+                        index = XRPZcJFdxbY.Items.IndexOf(AppSetting.CurRation);
                     }
                     // IndexOf returns -1 when the saved package is no longer in the list, so fall
                     // back to the first entry.
@@ -111,25 +111,25 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             }
             finally
             {
-                XRPZcJFdxbY.SelectedIndexChanged += new EventHandler(wBdZcLZX9Vv);
+                XRPZcJFdxbY.SelectedIndexChanged += new EventHandler(comboBox01_SelectedIndexChanged_1);
             }
 
-            if (QdPath.AreaRecord != null)
+            if (GuideSettings.Province != null)
             {
-                if (!string.IsNullOrEmpty(QdPath.AreaRecord.Items))
+                if (!string.IsNullOrEmpty(GuideSettings.Province.Items))
                 {
-                    wD3ZcvXTAkU.DataSource = QdPath.AreaRecord.Items.Split(';');
+                    wD3ZcvXTAkU.DataSource = GuideSettings.Province.Items.Split(';');
                 }
-                if (!string.IsNullOrEmpty(QdPath.AreaRecord.LastValue))
+                if (!string.IsNullOrEmpty(GuideSettings.Province.Value))
                 {
-                    wD3ZcvXTAkU.Text = QdPath.AreaRecord.LastValue;
+                    wD3ZcvXTAkU.Text = GuideSettings.Province.Value;
                 }
             }
 
             // With no last path, start in the default folder for the current specialty.
             if (string.IsNullOrEmpty(QdPath.LastFilePath))
             {
-                StoredPath = (string)QdPath.GetDefaultFolder(ShortRation);
+                StoredPath = GcSpecialtyConfig.GetStoredDirByRation(ShortRation) ?? QdPath.GetProjectFilePath();
             }
             else
             {
@@ -162,12 +162,12 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 return;
             if (string.IsNullOrEmpty(b))
                 return;
-            PricePackagePath = Path.Combine(QdPath.InfoPriceFolder, a);
+            PricePackagePath = Path.Combine(QdPath.GetSystemInfoPricePath(), a);
             if (!Directory.Exists(PricePackagePath))
                 return;
             InfoPrices = Directory.GetFiles(PricePackagePath, "*.*")
                 .Select(file => new { Name = Path.GetFileNameWithoutExtension(file), FilePath = file })
-                .Select(item => new InfoPrice { 物价时间 = item.Name })
+                .Select(item => new InfoPrice { Name = item.Name })
                 .ToList();
 
             if (b == "全部")
@@ -179,7 +179,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             // Each TrimEnd strips every trailing copy of its character, in this order. Example:
             // "朝阳区" becomes "朝阳".
             countyWithoutEndChar = b.TrimEnd('市').TrimEnd('县').TrimEnd('区');
-            InfoPrices.Where(info => info.物价时间.Contains(countyWithoutEndChar)).ToList();
+            InfoPrices.Where(info => info.Name.Contains(countyWithoutEndChar)).ToList();
         }
 
         private void RefreshTemplateList(string ration, string jjlx, string jsfs)
@@ -196,19 +196,19 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             {
                 TaBZcf7LdBA.Items.Clear();
             }
-            TMPList = TemplateManager.GetTemplateList(info => info.工程专业类型 == ration && info.计价类型 == jjlx && info.计税方式 == jsfs);
+            TMPList = TemplateManager.GetTemplateList(info => info.SpecialtyName == ration && info.PriceModel == jjlx && info.PayTaxMode == jsfs);
             // Oldest 建立日期 first. List.Sort is not stable, so templates with equal dates may come
             // out in any order.
             TMPList.Sort(sortTmplate);
 
             TaBZcf7LdBA.DataSource = TMPList;
-            TaBZcf7LdBA.DisplayMember = "评估模板名";
-            TaBZcf7LdBA.ValueMember = "模板内容";
+            TaBZcf7LdBA.DisplayMember = "Name";
+            TaBZcf7LdBA.ValueMember = "ID";
         }
         private int sortTmplate(TemplateInfoItem a, TemplateInfoItem b)
         {
-            if (a.建立日期 < b.建立日期) return -1;
-            if (a.建立日期 > b.建立日期) return 1;
+            if (a.Idx < b.Idx) return -1;
+            if (a.Idx > b.Idx) return 1;
             return 0;
         }
         #endregion
@@ -218,14 +218,14 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             string fileName;
             string defaultFolder, suffix, fullPath;
 
-            fileName = YhWZcBfLpIU.Text.Trim();
+            fileName = txtProjectName.Text.Trim();
             defaultFolder = StoredPath;
             suffix = "";
             // Specialties without their own extension use the default one.
-            object extension = QdPath.GetFileExtension(ShortRation, "");
+            object extension = GcSpecialtyConfig.GetRationExt(ShortRation, "");
             if (extension == null)
             {
-                extension = QdPath.DefaultFileExtension;
+                extension = GcSpecialtyConfig.GetDefaultExt();
             }
             suffix = (string)extension;
             // The ?? keeps Path.Combine from throwing on a null folder. The empty-folder check
@@ -269,7 +269,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
             // The tax method is applied globally before the dialog closes with OK. Setting
             // DialogResult closes a modal form.
-            GlobalPara.SetTaxMethod(GlobalPara.ConvertTaxMethod(PjiZccoTH11.Text));
+            CalcModeSetting.Apply(CalcModeSetting.Parse(PjiZccoTH11.Text));
             this.DialogResult = DialogResult.OK;
         }
 
@@ -281,23 +281,23 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         private void SaveLastSelections(object sender, EventArgs e)
         {
             // Each record is updated only if it exists, but SaveRecords always runs.
-            if (QdPath.AreaRecord != null)
+            if (GuideSettings.Province != null)
             {
-                QdPath.AreaRecord.LastValue = wD3ZcvXTAkU.Text;
+                GuideSettings.Province.Value = wD3ZcvXTAkU.Text;
             }
-            if (QdPath.OptionRecord != null)
+            if (GuideSettings.Option != null)
             {
-                QdPath.OptionRecord.LastValue = "新建项目";
+                GuideSettings.Option.Value = "新建项目";
             }
-            if (QdPath.PriceTypeRecord != null)
+            if (GuideSettings.ProjectMode != null)
             {
-                QdPath.PriceTypeRecord.LastValue = PRNZctcM173.Text;
+                GuideSettings.ProjectMode.Value = PRNZctcM173.Text;
             }
-            if (QdPath.LibraryRecord != null)
+            if (GuideSettings.ExtraOption != null)
             {
-                QdPath.LibraryRecord.LastValue = u7wZcorMZwJ.Text;
+                GuideSettings.ExtraOption.Value = u7wZcorMZwJ.Text;
             }
-            QdPath.SaveRecords();
+            GuideSettings.Save();
         }
 
         private void btnPassworld_Click(object sender, EventArgs e)

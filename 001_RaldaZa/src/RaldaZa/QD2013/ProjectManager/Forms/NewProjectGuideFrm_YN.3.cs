@@ -1,14 +1,7 @@
-using RaldaZa.DataCenter;
 using RaldaZa.Framework;
-using RaldaZa.Framework.Facades;
 using RaldaZa.Framework.UIBase;
-using RaldaZa.Projects;
-using RaldaZa.QD2013.Commons;
-using RaldaZa.QD2013.Model.BO;
 using RaldaZa.QD2013.Model.DataCenter;
 using RaldaZa.QD2013.Model.工具类;
-using RaldaZa.QD2013.Model.设计项目;
-using RaldaZa.QD2013.ProjectManager.Managers;
 using RaldaZa.QD2013.QDCommon;
 using DevExpress.XtraSpreadsheet;
 using System;
@@ -65,7 +58,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             {
                 // Errors are logged and shown rather than rethrown, so the form still opens after
                 // a failed Init.
-                LogHelper.Debug("NewProjectGuideFrm_YN 初始化时出现问题：" + ex);
+                RaldaZa.Framework.Core.LogHelper.LogError("NewProjectGuideFrm_YN 初始化时出现问题：" + ex);
                 MessageBox.Show("         NewProjectGuideFrm_YN 初始化时出现问题：" + ex);
             }
         }
@@ -105,10 +98,10 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 if (XRPZcJFdxbY.Items.Count > 0)
                     XRPZcJFdxbY.SelectedIndex = 0;
 
-                if (cdJZcCkTf08.SelectedButton != null)
-                    kEAZcFRcZKD.Text = "您目前选择的定额库为：" + cdJZcCkTf08.SelectedButton.ToString();
+                if (xtraTabControl1.SelectedButton != null)
+                    label26.Text = "您目前选择的定额库为：" + xtraTabControl1.SelectedButton.ToString();
                 else
-                    kEAZcFRcZKD.Text = null;
+                    label26.Text = null;
             }
         }
 
@@ -128,7 +121,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             abLZcWOhpW6.Text = PRNZctcM173.Text + "";
             u7wZcorMZwJ.Text = PRNZctcM173.Text + "";
 
-            LoadDeLibInfo(ShortRation, PRNZctcM173.Text, PjiZccoTH11.Text);
+            RefreshTemplateList(ShortRation, PRNZctcM173.Text, PjiZccoTH11.Text);
         }
 
         private void label_Click(object sender,EventArgs e)
@@ -138,7 +131,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
         private void comboBox302_SelectedIndexChanged(object sender,EventArgs e)
         {
-            LoadDeLibInfo(ShortRation, PRNZctcM173.Text, PjiZccoTH11.Text);
+            RefreshTemplateList(ShortRation, PRNZctcM173.Text, PjiZccoTH11.Text);
         }
         #endregion
 
@@ -182,7 +175,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             string deLibName;
             deLibName = ShortRation;
 
-            LoadDeLibInfo(deLibName, PRNZctcM173.Text, PjiZccoTH11.Text);
+            RefreshTemplateList(deLibName, PRNZctcM173.Text, PjiZccoTH11.Text);
 
             FzdexzItemDelib.DeLib = deLibName;
 
@@ -193,11 +186,11 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
             // The library's configured folder is tried first, and the default folder only when
             // that lookup returns null.
-            StoredPath = ConfigHelper.GetDeLibStoredPath(deLibName);
+            StoredPath = QdPath.LastFilePath;
             if (StoredPath != null)
                 return;
 
-            StoredPath = ConfigHelper.GetDefaultDeLibStoredPath(deLibName);
+            StoredPath = GcSpecialtyConfig.GetStoredDirByRation(deLibName) ?? QdPath.GetProjectFilePath();
         }
 
         #endregion
@@ -206,9 +199,9 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (u9WZcPwqWMW != null))
+            if (disposing && (components != null))
             {
-                u9WZcPwqWMW.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -4,9 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Interface;
 using System.IO;
-using RaldaZa.QD2013.IService;
-using RaldaZa.Infrastructure;
-using RaldaZa.LxOracle;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.Model;
 
@@ -79,15 +76,15 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             xtraTabControl1.BackColor = Color.FromArgb(244, 249, 255);
             xtraTabControl1.BorderColor = Color.FromArgb(230, 230, 230);
             xtraTabControl1.ButtonColor = Color.FromArgb(255, 255, 255);
-            xtraTabControl1.ButtonHoverDarkColor = Color.FromArgb(250, 184, 85);
-            xtraTabControl1.ButtonHoverLightColor = Color.FromArgb(251, 230, 209);
-            xtraTabControl1.ButtonSelectedDarkColor = Color.FromArgb(250, 184, 85);
-            xtraTabControl1.ButtonSelectedLightColor = Color.FromArgb(251, 230, 209);
+            xtraTabControl1.GradientButtonHoverDark = Color.FromArgb(250, 184, 85);
+            xtraTabControl1.GradientButtonHoverLight = Color.FromArgb(251, 230, 209);
+            xtraTabControl1.GradientButtonSelectedDark = Color.FromArgb(250, 184, 85);
+            xtraTabControl1.GradientButtonSelectedLight = Color.FromArgb(251, 230, 209);
             // Unhooking the click handler before the buttons are rebuilt, and hooking it again
             // only after the selection is set, keeps the preselection from raising a click.
             // Removing a handler that was never added does nothing, so this runs safely on the
             // first call.
-            xtraTabControl1.ButtonClicked -= new RaldaZa.Framework.UIBase.OutlookBar.ButtonClickEventHandler(xtraTabControl1_ButtonClicked);
+            xtraTabControl1.ButtonClicked -= new RaldaZa.Framework.UIBase.OutlookBar.ButtonClickEventHandler(OutlookBar_ButtonClick);
             xtraTabControl1.Buttons.Clear();
 
             RaldaZa.Framework.UIBase.OutlookBarButton selectedButton = null;
@@ -98,7 +95,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 {
                     continue;
                 }
-                string imagePath = (string)GcSpecialtyConfig.GetExtendedImagePath(specialty.Code);
+                string imagePath = QdPath.GetZjKyFullGcIconFileName(specialty.ImageSrc);
                 RaldaZa.Framework.UIBase.OutlookBarButton button = new RaldaZa.Framework.UIBase.OutlookBarButton();
                 button.Text = specialty.Name;
                 // A missing image file leaves the button without an icon instead of failing.
@@ -107,14 +104,14 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
                 // With no default specialty set, nothing is matched here and the first button is
                 // selected further down.
-                if (string.IsNullOrEmpty(GcSpecialtyConfig.DefaultSpecialty))
+                if (string.IsNullOrEmpty(QdPath.LastSpecialtyName))
                 {
                     continue;
                 }
                 // Matching is by display name across both lists. If two visible specialties share
                 // the default name, the later one wins, so a regular specialty overrides an
                 // extended one.
-                if (specialty.Name == string.Concat(GcSpecialtyConfig.DefaultSpecialty, ""))
+                if (specialty.Name == string.Concat(QdPath.LastSpecialtyName, ""))
                 {
                     selectedButton = button;
                 }
@@ -127,17 +124,17 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 {
                     continue;
                 }
-                string imagePath = (string)GcSpecialtyConfig.GetImagePath(specialty.Code);
+                string imagePath = QdPath.GetFullGcIconFileName(specialty.ImageSrc);
                 RaldaZa.Framework.UIBase.OutlookBarButton button = new RaldaZa.Framework.UIBase.OutlookBarButton();
                 button.Text = specialty.Name;
                 button.Image = File.Exists(imagePath) ? new Bitmap(imagePath) : null;
                 xtraTabControl1.Buttons.Add(button);
 
-                if (string.IsNullOrEmpty(GcSpecialtyConfig.DefaultSpecialty))
+                if (string.IsNullOrEmpty(QdPath.LastSpecialtyName))
                 {
                     continue;
                 }
-                if (specialty.Name == string.Concat(GcSpecialtyConfig.DefaultSpecialty, ""))
+                if (specialty.Name == string.Concat(QdPath.LastSpecialtyName, ""))
                 {
                     selectedButton = button;
                 }
@@ -165,7 +162,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 label26.Text = string.Concat("", xtraTabControl1.SelectedButton.Text);
             }
 
-            xtraTabControl1.ButtonClicked += new RaldaZa.Framework.UIBase.OutlookBar.ButtonClickEventHandler(xtraTabControl1_ButtonClicked);
+            xtraTabControl1.ButtonClicked += new RaldaZa.Framework.UIBase.OutlookBar.ButtonClickEventHandler(OutlookBar_ButtonClick);
 
             // Side bar height is one button height per button plus 20. With 10 buttons of height
             // 30 that gives 320.

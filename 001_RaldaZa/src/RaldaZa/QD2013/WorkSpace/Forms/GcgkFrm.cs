@@ -117,7 +117,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             {
                 node.Nodes.Clear();
             }
-            foreach (RaldaZa.QD2013.Model.GcCatalog a in (IEnumerable<RaldaZa.QD2013.Model.GcCatalog>)gcCatalog)
+            foreach (RaldaZa.QD2013.Model.GcCatalog a in gcCatalog.Children)
             {
                 TreeNode childNode = new TreeNode(a.GetName());
                 childNode.Tag = a;

@@ -3,16 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using RaldaZa.QD2013.Logic;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.WorkSpace.SelectCode;
-using RaldaZa.QDGlobal;
-using RaldaZa.QD2013.OtherModel;
 using RaldaZa.QD2013.TemplateCenter;
 using RaldaZa.QD2013.DataProcess;
-using RaldaZa.QD2013.Rows;
-using RaldaZa.QD2013.ListingPackage;
 
 namespace RaldaZa.QD2013.WorkSpace.Forms
 {

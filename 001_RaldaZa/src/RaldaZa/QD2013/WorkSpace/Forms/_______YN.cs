@@ -2,20 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using RaldaZa.QD2013.Controller;
-using RaldaZa.QD2013.Forms;
-using RaldaZa.QD2013.Forms.Document;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.ObjectExtensions;
-using RaldaZa.QD2013.FormExtensions;
-using RaldaZa.QD2013.DocumentExtensions;
-using RaldaZa.QD2013.WorkSpace.工程设置选项面板;
-using RaldaZa.QD2013.CollectionExtensions;
 using RaldaZa.QD2013.TemplateCenter;
-using RaldaZa.QD2013.Xm;
-using RaldaZa.QD2013.ProjectSetting;
-using RaldaZa.QD2013.QDZject;
-using RaldaZa.QD2013.Lib;
 using RaldaZa.QD2013.DataProcess;
 
 namespace RaldaZa.QD2013.WorkSpace.Forms

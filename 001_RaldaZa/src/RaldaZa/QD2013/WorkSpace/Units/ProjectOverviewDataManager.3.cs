@@ -1,8 +1,6 @@
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.Impl;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.WorkSpace.JJ;
 using DevExpress.XtraSplashScreen;
 using System;
 using System.Linq;

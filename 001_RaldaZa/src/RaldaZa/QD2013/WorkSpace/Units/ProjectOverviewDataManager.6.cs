@@ -1,8 +1,6 @@
 using RaldaZa.Framework;
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.Datas.Model;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.WorkSpace.Extensions;
 using DevExpress.XtraEditors;
 using System;
 using System.Collections.Generic;

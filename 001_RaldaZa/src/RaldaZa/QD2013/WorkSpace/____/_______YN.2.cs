@@ -1,10 +1,7 @@
 using RaldaZa.Model;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.工程精度;
-using RaldaZa.QD2013.Model.工程选项;
 using RaldaZa.QD2013.Utils;
 using RaldaZa.UIControl;
-using cxFastReport;
 using DevExpress.XtraTreeList.Nodes;
 using System;
 using System.Collections.Generic;

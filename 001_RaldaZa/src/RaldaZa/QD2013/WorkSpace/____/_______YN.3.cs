@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using RaldaZa.QD2013.Utilities.WinAPI;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.Model;
-using RaldaZa.Tools;
-using RaldaZa.QD2013.Model.ToolTemp;
 using DevExpress.XtraTreeList.Nodes;
 namespace RaldaZa.QD2013.WorkSpace.输入设置
 {

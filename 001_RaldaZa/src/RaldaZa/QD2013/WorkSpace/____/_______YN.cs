@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using RaldaZa.Framework;
 using RaldaZa.Framework.Extension;
-using RaldaZa.QD2013.ApplicationContract;
-using RaldaZa.QD2013.Dao;
 using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
 namespace RaldaZa.QD2013.WorkSpace.输入设置
