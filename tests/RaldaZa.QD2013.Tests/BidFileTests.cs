@@ -79,34 +79,16 @@ namespace RaldaZa.QD2013.Tests
         // Runs a command whose modal dialogs are answered in turn; a dialog beyond the answers fails the test.
         static bool Run(DocumentWorkspace ws, string cmd, params Action<Form>[] answers)
         {
-            var seen = new System.Collections.Generic.List<Form>();
-            Form extra = null;
-            bool result;
             string current = Environment.CurrentDirectory;
             Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "BidFileTests")).FullName;
-            using (var timer = new Timer { Interval = 20 })
+            try
             {
-                timer.Tick += (s, e) =>
-                {
-                    var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
-                    if (f == null) return;
-                    seen.Add(f);
-                    if (seen.Count <= answers.Length) answers[seen.Count - 1](f);
-                    else { extra = extra ?? f; f.Close(); }
-                };
-                timer.Start();
-                try
-                {
-                    result = ws.InvokeAction(cmd);
-                }
-                finally
-                {
-                    Environment.CurrentDirectory = current;
-                }
+                return CommandJobTests.RunAll(() => ws.InvokeAction(cmd), answers);
             }
-            Assert.True(extra == null, "unexpected dialog " + extra?.Text);
-            Assert.Equal(answers.Length, seen.Count);
-            return result;
+            finally
+            {
+                Environment.CurrentDirectory = current;
+            }
         }
 
         // The bill items of the written guideline file: code and quantity, under the attribute names that the

@@ -81,34 +81,16 @@ namespace RaldaZa.QD2013.Tests
         // list nothing else; a dialog beyond the answers is closed and fails the test.
         static bool Run(Func<bool> invoke, params Action<Form>[] answers)
         {
-            var seen = new List<Form>();
-            Form extra = null;
-            bool result;
             string current = Environment.CurrentDirectory;
             Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "BidImportTests")).FullName;
-            using (var timer = new Timer { Interval = 20 })
+            try
             {
-                timer.Tick += (s, e) =>
-                {
-                    var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
-                    if (f == null) return;
-                    seen.Add(f);
-                    if (seen.Count <= answers.Length) answers[seen.Count - 1](f);
-                    else { extra = extra ?? f; f.Close(); }
-                };
-                timer.Start();
-                try
-                {
-                    result = invoke();
-                }
-                finally
-                {
-                    Environment.CurrentDirectory = current;
-                }
+                return CommandJobTests.RunAll(() => invoke(), answers);
             }
-            Assert.True(extra == null, "unexpected dialog " + extra?.Text);
-            Assert.Equal(answers.Length, seen.Count);
-            return result;
+            finally
+            {
+                Environment.CurrentDirectory = current;
+            }
         }
 
         // Each catalog's items as "single/unit/part/list/code/name/unit/quantity" (list: Fbfx for bill items, Cs for

@@ -518,25 +518,6 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // Answers each modal dialog in turn; gives their types in the order they came.
-        static string[] Dialogs(System.Func<bool> invoke, System.Action<Form> answer)
-        {
-            var seen = new List<Form>();
-            using (var timer = new Timer { Interval = 20 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
-                    if (f == null) return;
-                    seen.Add(f);
-                    answer(f);
-                };
-                timer.Start();
-                Assert.True(invoke());
-            }
-            return seen.Select(f => f.GetType().Name).ToArray();
-        }
-
         [Fact]
         public void UploadBillPricing_OnAnotherPricingType_IsRefusedWithItsMessage_OnABillTheLibraryRefusesTheUpload()
         {
@@ -549,10 +530,10 @@ namespace RaldaZa.QD2013.Tests
                     var view = OpenBill(ws, dw);
                     Focus(view, qd1);
                     // Not a bill-priced project: the command says so and opens nothing else.
-                    Assert.Equal(new[] { "MessageBoxForm" }, Dialogs(() => ws.InvokeAction("工程量.上传清单组价"), f => f.Close()));
+                    Assert.Equal(new[] { "MessageBoxForm" }, CommandJobTests.Dialogs(() => ws.InvokeAction("工程量.上传清单组价"), f => f.Close()));
                     doc.GcInfo.JJLX = "清单计价";
                     string[] rows = null;
-                    var seen = Dialogs(() => ws.InvokeAction("工程量.上传清单组价"), f =>
+                    var seen = CommandJobTests.Dialogs(() => ws.InvokeAction("工程量.上传清单组价"), f =>
                     {
                         if (f is 工程量.Forms.上传清单组价窗体 up)
                         {

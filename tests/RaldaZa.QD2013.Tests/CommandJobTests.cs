@@ -52,6 +52,50 @@ namespace RaldaZa.QD2013.Tests
             return Run(() => ws.InvokeAction(cmd), answer);
         }
 
+        // Runs a job whose modal dialogs are answered in turn (an answer may open the next one);
+        // a dialog beyond the answers is closed and fails the test.
+        internal static bool RunAll(Func<bool> invoke, params Action<Form>[] answers)
+        {
+            var seen = new List<Form>();
+            Form extra = null;
+            bool result;
+            using (var timer = new Timer { Interval = 20 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
+                    if (f == null) return;
+                    seen.Add(f);
+                    if (seen.Count <= answers.Length) answers[seen.Count - 1](f);
+                    else { extra = extra ?? f; f.Close(); }
+                };
+                timer.Start();
+                result = invoke();
+            }
+            Assert.True(extra == null, "unexpected dialog " + extra?.Text);
+            Assert.Equal(answers.Length, seen.Count);
+            return result;
+        }
+
+        // Every modal dialog that the call opens goes to answer once, nested ones included; returns their types.
+        internal static string[] Dialogs(Func<bool> invoke, Action<Form> answer)
+        {
+            var seen = new List<Form>();
+            using (var timer = new Timer { Interval = 20 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
+                    if (f == null) return;
+                    seen.Add(f);
+                    answer(f);
+                };
+                timer.Start();
+                Assert.True(invoke());
+            }
+            return seen.Select(f => f.GetType().Name).ToArray();
+        }
+
         internal static bool Run(DocumentWorkspace ws, string cmd)
         {
             return Run<Form>(ws, cmd, null);

@@ -310,25 +310,6 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // Every modal dialog that the call opens goes to answer once, nested ones included; returns their types.
-        static string[] Dialogs(Func<bool> invoke, Action<Form> answer)
-        {
-            var seen = new List<Form>();
-            using (var timer = new Timer { Interval = 20 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
-                    if (f == null) return;
-                    seen.Add(f);
-                    answer(f);
-                };
-                timer.Start();
-                Assert.True(invoke());
-            }
-            return seen.Select(f => f.GetType().Name).ToArray();
-        }
-
         // Both cloud commands need a signed-in account: the sign-in window's request is refused (the
         // account service is a refusing stand-in), its answer is shown, and cancelling leaves all as it was.
         [Theory]
@@ -343,7 +324,7 @@ namespace RaldaZa.QD2013.Tests
             {
                 ws.ActiveCatalog = fx;
                 ws.AddExpansionView("取费设置", new BaseFeeConfigForm());
-                var seen = Dialogs(() => ws.InvokeAction(command), f =>
+                var seen = CommandJobTests.Dialogs(() => ws.InvokeAction(command), f =>
                 {
                     if (f is LoginForm)
                     {

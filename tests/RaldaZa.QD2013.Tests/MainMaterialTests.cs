@@ -152,13 +152,13 @@ namespace RaldaZa.QD2013.Tests
                         All(f).OfType<TextBox>().Single().Text = "2";
                         All(f).OfType<Button>().Single(b => b.Text == "确定(&Y)").PerformClick();
                     }));
-                    Dialogs(() => ws.InvokeAction("主要材料表.导出Excel文件"),
+                    Assert.True(CommandJobTests.RunAll(() => ws.InvokeAction("主要材料表.导出Excel文件"),
                         f =>
                         {
                             All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
                             All(f).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
                         },
-                        f => f.Close());
+                        f => f.Close()));
                 }
                 NPOI.SS.UserModel.ISheet sheet;
                 using (var stream = File.OpenRead(file))
@@ -250,29 +250,6 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // Runs a command whose dialogs open one inside another: each new modal window goes to the
-        // next answer (an answer may open the next window); any window beyond them fails the test.
-        static void Dialogs(Func<bool> invoke, params Action<Form>[] answers)
-        {
-            var seen = new List<Form>();
-            Form extra = null;
-            using (var timer = new Timer { Interval = 20 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
-                    if (f == null) return;
-                    seen.Add(f);
-                    if (seen.Count <= answers.Length) answers[seen.Count - 1](f);
-                    else { extra = extra ?? f; f.Close(); }
-                };
-                timer.Start();
-                Assert.True(invoke());
-            }
-            Assert.True(extra == null, "unexpected dialog " + extra?.Text);
-            Assert.Equal(answers.Length, seen.Count);
-        }
-
         [Fact]
         public void ImportFromExcel_AutoRecognisedHeaderAndDataRows_BecomeNumberedMainMaterials()
         {
@@ -299,7 +276,7 @@ namespace RaldaZa.QD2013.Tests
             {
                 using (var ws = PricePage(out var view, out var dw))
                 {
-                    Dialogs(() => ws.InvokeAction("主要材料表.从Excel文件导入"),
+                    Assert.True(CommandJobTests.RunAll(() => ws.InvokeAction("主要材料表.从Excel文件导入"),
                         // the file dialog opens from the import dialog's button, after this tick
                         f => f.BeginInvoke((Action)(() =>
                         {
@@ -310,7 +287,7 @@ namespace RaldaZa.QD2013.Tests
                         {
                             All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
                             All(f).OfType<Button>().Single(b => b.Text == "Open").PerformClick();
-                        });
+                        }));
                     Assert.Equal(new[] { "Steel|HRB400|t|2|4000", "Wire||m|10|3.5" },
                         dw.ZyclPriceTable.Select(z => string.Join("|", z.MC, z.GG, z.DW, z.GCL, z.DJ)));
                     Assert.Equal(new[] { "1:Steel", "2:Wire" }, Rows(view));

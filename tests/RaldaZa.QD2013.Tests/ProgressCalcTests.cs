@@ -115,31 +115,6 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // Runs a command whose dialogs come one after another: each modal dialog goes to the next
-        // answer, which closes it; a dialog beyond the answers fails the test.
-        static bool RunAll(DocumentWorkspace ws, string cmd, params Action<Form>[] answers)
-        {
-            var seen = new List<Form>();
-            Form extra = null;
-            bool result;
-            using (var timer = new Timer { Interval = 20 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
-                    if (f == null) return;
-                    seen.Add(f);
-                    if (seen.Count <= answers.Length) answers[seen.Count - 1](f);
-                    else { extra = extra ?? f; f.Close(); }
-                };
-                timer.Start();
-                result = ws.InvokeAction(cmd);
-            }
-            Assert.True(extra == null, "unexpected dialog " + extra?.Text);
-            Assert.Equal(answers.Length, seen.Count);
-            return result;
-        }
-
         [Fact]
         public void ProgressDocument_GroupsSumTheirBillsPeriodAmounts_MeasuresPriceTheirPeriodsByTheItemPrice()
         {
@@ -237,7 +212,7 @@ namespace RaldaZa.QD2013.Tests
             using (var ws = CommandJobTests.Open(doc))
             {
                 Assert.IsType<Fxgc>(fx);
-                Assert.True(RunAll(ws, "工程.工程自动调价",
+                Assert.True(CommandJobTests.RunAll(() => ws.InvokeAction("工程.工程自动调价"),
                     f => f.DialogResult = DialogResult.Yes,
                     f => f.DialogResult = DialogResult.Yes,
                     f =>

@@ -14,28 +14,6 @@ namespace RaldaZa.QD2013.Tests
     // The remaining workspace screens and commands, opened or run as the program does it.
     public class WorkspaceFormsTests
     {
-        // Runs a job whose modal dialogs are answered in turn; a dialog past the answers fails the test.
-        static void RunDialogs(Action invoke, params Action<Form>[] answers)
-        {
-            var seen = new List<Form>();
-            Form extra = null;
-            using (var timer = new Timer { Interval = 20 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
-                    if (f == null) return;
-                    seen.Add(f);
-                    if (seen.Count <= answers.Length) answers[seen.Count - 1](f);
-                    else { extra = extra ?? f; f.Close(); }
-                };
-                timer.Start();
-                invoke();
-            }
-            Assert.True(extra == null, "unexpected dialog " + extra?.Text);
-            Assert.Equal(answers.Length, seen.Count);
-        }
-
         static IEnumerable<Control> All(Control c)
         {
             foreach (Control child in c.Controls)
@@ -66,7 +44,7 @@ namespace RaldaZa.QD2013.Tests
                 string[] offered = null;
                 try
                 {
-                    RunDialogs(() => window.InvokeAction("工程.生成当前期进度文件"),
+                    CommandJobTests.RunAll(() => window.InvokeAction("工程.生成当前期进度文件"),
                         f =>
                         {
                             var nodes = All(((CatalogTree)f).tvCatalogs.Nodes).ToList();
@@ -146,7 +124,7 @@ namespace RaldaZa.QD2013.Tests
                 // The command is [CheckDog]: the main window lets it run only with the lock present, so it is run as the window runs it then.
                 var cmd = ActionUtils.CreateActionByAssembly<AppWorkspaceAction>(typeof(AppWorkspace1).Assembly, "工程.指标分析", 0, new object[0]);
                 string[] row = null;
-                RunDialogs(() => cmd.PerformAction(window), f =>
+                CommandJobTests.RunAll(() => { cmd.PerformAction(window); return true; }, f =>
                 {
                     var grid = All(f).OfType<DataGridView>().Single();
                     row = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value).Trim()).ToArray()).Single(r => r[0] == "U");
@@ -168,7 +146,7 @@ namespace RaldaZa.QD2013.Tests
             using (var form = new DWGCConfigForm_yn(dw))
                 Assert.Contains(All(form).OfType<TextBox>(), t => t.Text == "U");
             Dwgc added = null;
-            RunDialogs(() => added = DWGCConfigForm_yn.GetNewDwgc(dx), f => f.DialogResult = DialogResult.Cancel);
+            CommandJobTests.RunAll(() => { added = DWGCConfigForm_yn.GetNewDwgc(dx); return true; }, f => f.DialogResult = DialogResult.Cancel);
             Assert.Null(added);
             Assert.Equal(new[] { dw }, dx.Catalogs.ToArray());
         }
