@@ -5,6 +5,7 @@ using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using Xunit;
+using static RaldaZa.QD2013.Tests.BillScreenTests;
 
 namespace RaldaZa.QD2013.Tests
 {
@@ -12,42 +13,6 @@ namespace RaldaZa.QD2013.Tests
     // name on an open bill screen, its dialog answered as a user would.
     public class BillCommandTests
     {
-        // One unit project: qd1 (010101001001, quantity 10) with a quota item de1 (quantity 2,
-        // one cement line 3 x 4), qd2 "Brick wall" with quota A4-1.
-        static Document TwoBills(out Dwgc dw, out XmItem qd1, out XmItem qd2)
-        {
-            var doc = DocumentModelTests.NewProject(out qd1, out _, out _);
-            dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
-            qd1.MC = "Earthwork";
-            qd2 = dw.XmItems.NewItem();
-            qd2.XmType = XmElementType.Qdx;
-            qd2.BH = "010401001001";
-            qd2.MC = "Brick wall";
-            qd2.SL = 5;
-            var de2 = qd2.NewItem();
-            de2.XmType = XmElementType.Dex;
-            de2.BH = "A4-1";
-            de2.SL = 1;
-            return doc;
-        }
-
-        static BillQuantityForm OpenBill(DocumentWorkspace ws, GcCatalog catalog)
-        {
-            ws.ActiveCatalog = catalog;
-            BillScreenTests.ShowBillPage(ws);
-            var view = Assert.IsType<BillQuantityForm>(ws.ActiveExpansionView);
-            Application.DoEvents();
-            return view;
-        }
-
-        static void Focus(BillQuantityForm view, XmItem item)
-        {
-            var node = view.tlItems.FindNode(n => n.Tag == item);
-            view.tlItems.FocusedNode = node;
-            view.tlItems.Selection.Clear();
-            view.tlItems.Selection.Add(node);
-        }
-
         static IEnumerable<T> All<T>(Control c) where T : Control
         {
             foreach (Control x in c.Controls)

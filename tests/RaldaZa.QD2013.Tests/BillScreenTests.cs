@@ -11,7 +11,9 @@ namespace RaldaZa.QD2013.Tests
     // workspace's catalog shows its bill items on the bill page; commands run by name.
     public class BillScreenTests
     {
-        static Document TwoBills(out Dwgc dw, out XmItem qd1, out XmItem qd2)
+        // One unit project: qd1 (010101001001, quantity 10) with a quota item de1 (quantity 2,
+        // one cement line 3 x 4), qd2 "Brick wall" with quota A4-1.
+        internal static Document TwoBills(out Dwgc dw, out XmItem qd1, out XmItem qd2)
         {
             var doc = DocumentModelTests.NewProject(out qd1, out _, out _);
             dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
@@ -34,13 +36,22 @@ namespace RaldaZa.QD2013.Tests
             ws.TcExpansions.SelectedTabPage = ws.TcExpansions.TabPages.Single(p => p.Name == "分部分项");
         }
 
-        static BillQuantityForm OpenBill(DocumentWorkspace ws, GcCatalog catalog)
+        internal static BillQuantityForm OpenBill(DocumentWorkspace ws, GcCatalog catalog)
         {
             ws.ActiveCatalog = catalog;
             ShowBillPage(ws);
             var view = Assert.IsType<BillQuantityForm>(ws.ActiveExpansionView);
             Application.DoEvents();
             return view;
+        }
+
+        // The item focused and chosen on the bill page, as a click does.
+        internal static void Focus(BillQuantityForm view, XmItem item)
+        {
+            var node = view.tlItems.FindNode(n => n.Tag == item);
+            view.tlItems.FocusedNode = node;
+            view.tlItems.Selection.Clear();
+            view.tlItems.Selection.Add(node);
         }
 
         static XmItem[] Rows(TreeListNodes nodes)
@@ -93,14 +104,6 @@ namespace RaldaZa.QD2013.Tests
         {
             return string.Join(" ", box.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(box)));
-        }
-
-        static void Focus(BillQuantityForm view, XmItem item)
-        {
-            var node = view.tlItems.FindNode(n => n.Tag == item);
-            view.tlItems.FocusedNode = node;
-            view.tlItems.Selection.Clear();
-            view.tlItems.Selection.Add(node);
         }
 
         [Fact]

@@ -12,6 +12,7 @@ using RaldaZa.QD2013.QdViewShare.企业数据.云数据;
 using RaldaZa.UIControl;
 using Xunit;
 using static RaldaZa.QD2013.Tests.CommandJobTests;
+using static RaldaZa.QD2013.Tests.BillScreenTests;
 
 namespace RaldaZa.QD2013.Tests
 {
@@ -19,37 +20,6 @@ namespace RaldaZa.QD2013.Tests
     // command name on an open document with a quota item, the quota navigation and the shared-data screens.
     public class ConversionTests
     {
-        // The bill screen (another area) is the page whose chosen quota item the commands work on.
-        class BillPage : BaseDocumentExpansionView, IElementSelection, IXmSelectionFilter
-        {
-            public XmItem Item;
-            public IXmSelectionFilter XmFilter => this;
-            public IElementSelector Selector => null;
-            public XmItem SelectItem => Item;
-            public XmItem SelectDeItem => Item;
-            public XmItem SelectQdItem => Item?.GetParent() as XmItem;
-            public GcCatalog SelectGcCatalog => null;
-            public List<XmItem> SelectItems => new List<XmItem> { Item };
-            public List<XmItem> SelectDeItems => SelectItems;
-            public List<XmItem> SelectDistinctItems => SelectItems;
-            public IEnumerable<XmItem> SelectTopItemsPlus => SelectItems;
-            public List<XmItem> DeItems => SelectItems;
-            public List<XmItem> QdItems => new List<XmItem> { SelectQdItem };
-        }
-
-        class NoCalc : ICalcer
-        {
-            public void Calc(CalcType type, bool force) { }
-            public void CalcProject(bool force) { }
-            public void CalcActiveCatalog(bool force) { }
-            public void CalcRelationActiveCatalog(bool force) { }
-            public void CalcElement(Element element, bool force) { }
-            public void CalcTopXm() { }
-            public double CalcExp(string expression) => 0;
-            public double CalcValue(string formula) => 0;
-            public FyTable CalcZhdjByXmItem(XmItem xmItem) => null;
-        }
-
         // A project open in the main window, its quota item chosen on the bill page.
         static DocumentWorkspace OpenInWindow(AppWorkspace1 window, out XmItem de)
         {
@@ -58,9 +28,7 @@ namespace RaldaZa.QD2013.Tests
             var ws = window.AddNewDocumentWorkspace();
             ws.InitDocument(doc);
             window.ActiveDocumentWorkspace = ws;
-            ws.Calcer = new NoCalc();
-            ws.ActiveCatalog = doc.Catalogs[0].Catalogs[0];
-            ws.AddExpansionView("工程量", new BillPage { Item = de });
+            Focus(OpenBill(ws, doc.Catalogs[0].Catalogs[0]), de);
             return ws;
         }
 

@@ -7,6 +7,7 @@ using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.WorkSpace.Forms;
 using RaldaZa.QD2013.取费设置;
 using Xunit;
+using static RaldaZa.QD2013.Tests.BillScreenTests;
 using 工作特征和工作内容;
 using static RaldaZa.QD2013.Tests.CommandJobTests;
 
@@ -15,30 +16,11 @@ namespace RaldaZa.QD2013.Tests
     // The work features and contents view, the unit-price window and the fee pages, run by their command names.
     public class FeaturesAndFeeTests
     {
-        // Stands for the bill screen (not in the build yet), which hosts the item pages and is the
-        // workspace's selection: its selected item is the bill item.
-        sealed class BillHost : BaseDocumentExpansionView, IElementSelection, IXmSelectionFilter
-        {
-            public XmItem Item;
-            public IXmSelectionFilter XmFilter => this;
-            public IElementSelector Selector => null;
-            public XmItem SelectItem => Item;
-            public XmItem SelectDeItem => null;
-            public XmItem SelectQdItem => Item;
-            public GcCatalog SelectGcCatalog => null;
-            public List<XmItem> SelectItems => new List<XmItem> { Item };
-            public List<XmItem> SelectDeItems => new List<XmItem>();
-            public List<XmItem> SelectDistinctItems => SelectItems;
-            public IEnumerable<XmItem> SelectTopItemsPlus => SelectItems;
-            public List<XmItem> DeItems => new List<XmItem>();
-            public List<XmItem> QdItems => SelectItems;
-        }
-
         // The item page as the program makes it (its plug-in's GenerateControl), on the bill screen.
         static T Page<T>(DocumentWorkspace ws, Func<Control> create, XmItem item) where T : BaseExpansionView
         {
-            var host = new BillHost { Item = item };
-            ws.AddExpansionView("bill", host);
+            var host = OpenBill(ws, (Dwgc)item.ReversalParent<Dwgc>(false));
+            Focus(host, item);
             var view = (T)create();
             view.TopLevel = false;
             host.Controls.Add(view);

@@ -10,6 +10,7 @@ using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.ProjectCollect.Forms;
 using RaldaZa.QD2013.QdViewShare.ReplaceTemplet;
 using Xunit;
+using static RaldaZa.QD2013.Tests.BillScreenTests;
 using static RaldaZa.QD2013.Tests.CommandJobTests;
 
 namespace RaldaZa.QD2013.Tests
@@ -43,24 +44,6 @@ namespace RaldaZa.QD2013.Tests
             return ws;
         }
 
-        // Stands for the bill screen (not in the build yet): the workspace's selection, whose selected item is the bill item.
-        sealed class BillHost : BaseDocumentExpansionView, IElementSelection, IXmSelectionFilter
-        {
-            public XmItem Item;
-            public IXmSelectionFilter XmFilter => this;
-            public IElementSelector Selector => null;
-            public XmItem SelectItem => Item;
-            public XmItem SelectDeItem => null;
-            public XmItem SelectQdItem => Item;
-            public GcCatalog SelectGcCatalog => null;
-            public List<XmItem> SelectItems => new List<XmItem> { Item };
-            public List<XmItem> SelectDeItems => new List<XmItem>();
-            public List<XmItem> SelectDistinctItems => SelectItems;
-            public IEnumerable<XmItem> SelectTopItemsPlus => SelectItems;
-            public List<XmItem> DeItems => new List<XmItem>();
-            public List<XmItem> QdItems => SelectItems;
-        }
-
         // 综合单价.取消独立取费 in the unit-price window beside the bill item: the item gives up its own
         // unit-price table and prices by its catalog's again.
         [Fact]
@@ -75,9 +58,8 @@ namespace RaldaZa.QD2013.Tests
             Assert.True(qd.IsDlQf());
             using (var ws = Open(doc))
             {
-                ws.ActiveCatalog = dw;
-                var host = new BillHost { Item = qd };
-                ws.AddExpansionView("bill", host);
+                var host = OpenBill(ws, dw);
+                Focus(host, qd);
                 var window = (UnitPriceFormation.Forms.综合单价窗体)new 总价措施费扩展.综合单价.综合单价插件().GenerateControl();
                 window.TopLevel = false;
                 host.Controls.Add(window);

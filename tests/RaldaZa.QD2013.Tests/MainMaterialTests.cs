@@ -10,6 +10,7 @@ using RaldaZa.QD2013.材料汇总.主要材料价格表;
 using RaldaZa.QD2013.材料汇总.主要材料价格表.Forms;
 using Xunit;
 using static RaldaZa.QD2013.Tests.CommandJobTests;
+using static RaldaZa.QD2013.Tests.BillScreenTests;
 
 namespace RaldaZa.QD2013.Tests
 {
@@ -187,24 +188,6 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // The bill screen (another area) is the page whose chosen bill item the summary page shows.
-        sealed class BillPage : BaseDocumentExpansionView, IElementSelection, IXmSelectionFilter
-        {
-            public XmItem Qd;
-            public IXmSelectionFilter XmFilter => this;
-            public IElementSelector Selector => null;
-            public XmItem SelectItem => Qd;
-            public XmItem SelectDeItem => null;
-            public XmItem SelectQdItem => Qd;
-            public GcCatalog SelectGcCatalog => null;
-            public List<XmItem> SelectItems => new List<XmItem> { Qd };
-            public List<XmItem> SelectDeItems => new List<XmItem>();
-            public List<XmItem> SelectDistinctItems => SelectItems;
-            public IEnumerable<XmItem> SelectTopItemsPlus => SelectItems;
-            public List<XmItem> DeItems => new List<XmItem>();
-            public List<XmItem> QdItems => SelectItems;
-        }
-
         [Fact]
         public void LabourMaterialMachineSummary_MergesTheBillItemsMaterialsByCode_LeavesOutThoseWithNoAmount()
         {
@@ -221,8 +204,7 @@ namespace RaldaZa.QD2013.Tests
             cement2.HJ = 20;
             using (var ws = Open(doc))
             {
-                ws.ActiveCatalog = doc.Catalogs[0].Catalogs[0];
-                ws.AddExpansionView("工程量", new BillPage { Qd = qd });
+                Focus(OpenBill(ws, doc.Catalogs[0].Catalogs[0]), qd);
                 // the page as the program's plug-in makes it for the bill screen's tabs
                 var view = (工料机汇总.GljGatherFrm)new 工料机汇总.工料机汇总Expansions().GetExpansionInstances().Single().GenerateControl();
                 view.Init((IDocumentWorkspace)ws);

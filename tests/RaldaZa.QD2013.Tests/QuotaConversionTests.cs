@@ -8,6 +8,7 @@ using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
 using Xunit;
 using static RaldaZa.QD2013.Tests.CommandJobTests;
+using static RaldaZa.QD2013.Tests.BillScreenTests;
 
 namespace RaldaZa.QD2013.Tests
 {
@@ -15,24 +16,6 @@ namespace RaldaZa.QD2013.Tests
     // conversion pages and the quota navigation.
     public class QuotaConversionTests
     {
-        // The bill screen (another area, not in the build yet) is the page whose selection the consumption view shows.
-        class BillPage : BaseDocumentExpansionView, IElementSelection, IXmSelectionFilter
-        {
-            public XmItem Item;
-            public IXmSelectionFilter XmFilter => this;
-            public IElementSelector Selector => null;
-            public XmItem SelectItem => Item;
-            public XmItem SelectDeItem => Item;
-            public XmItem SelectQdItem => Item?.GetParent() as XmItem;
-            public GcCatalog SelectGcCatalog => null;
-            public List<XmItem> SelectItems => new List<XmItem> { Item };
-            public List<XmItem> SelectDeItems => SelectItems;
-            public List<XmItem> SelectDistinctItems => SelectItems;
-            public IEnumerable<XmItem> SelectTopItemsPlus => SelectItems;
-            public List<XmItem> DeItems => SelectItems;
-            public List<XmItem> QdItems => new List<XmItem> { SelectQdItem };
-        }
-
 
         // A project whose quota item holds Cement and Sand, open with the quota item chosen on the bill page and
         // the consumption view showing its materials.
@@ -44,8 +27,7 @@ namespace RaldaZa.QD2013.Tests
             sand.MC = "Sand";
             sand.DJ = 7;
             var ws = Open(doc);
-            ws.ActiveCatalog = doc.Catalogs[0].Catalogs[0];
-            ws.AddExpansionView("工程量", new BillPage { Item = de });
+            Focus(OpenBill(ws, doc.Catalogs[0].Catalogs[0]), de);
             view = new ConsumeCompositionsFrm();
             view.Init((IDocumentWorkspace)ws);
             view.RefreshData();
