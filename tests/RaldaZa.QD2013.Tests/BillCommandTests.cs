@@ -27,24 +27,10 @@ namespace RaldaZa.QD2013.Tests
             f.DialogResult = DialogResult.OK;
         }
 
-        class Calcs : ICalcer
-        {
-            public int Catalogs, Zhdjs;
-            public void CalcActiveCatalog(bool force) { Catalogs++; }
-            public void Calc(CalcType type, bool force) { }
-            public void CalcProject(bool force) { }
-            public void CalcRelationActiveCatalog(bool force) { }
-            public void CalcElement(Element element, bool force) { }
-            public void CalcTopXm() { }
-            public double CalcExp(string expression) { return 0; }
-            public double CalcValue(string formula) { return 0; }
-            public FyTable CalcZhdjByXmItem(XmItem xmItem) { Zhdjs++; return null; }
-        }
-
-        static DocumentWorkspace Open(Document doc, out Calcs calcs)
+        static DocumentWorkspace Open(Document doc, out CommandJobTests.CalcSpy calcs)
         {
             var ws = CommandJobTests.Open(doc);
-            ws.Calcer = calcs = new Calcs();
+            ws.Calcer = calcs = new CommandJobTests.CalcSpy();
             return ws;
         }
 
@@ -99,11 +85,11 @@ namespace RaldaZa.QD2013.Tests
                 Assert.True(CommandJobTests.Run<工程量.Forms.TerrainCoefficient>(ws, cmd, f => { f.Xs = 1.5; f.Apply(); Ok(f); }));
                 Assert.Equal(3, rg.SL);
                 Assert.Equal(3, cement.SL);
-                Assert.Equal(1, calcs.Catalogs);
+                Assert.Equal(1, calcs.Count("catalog"));
                 // Applied in the dialog and then cancelled: the command undoes what it recorded.
                 Assert.True(CommandJobTests.Run<工程量.Forms.TerrainCoefficient>(ws, cmd, f => { f.Xs = 2; f.Apply(); f.DialogResult = DialogResult.Cancel; }));
                 Assert.Equal(3, rg.SL);
-                Assert.Equal(1, calcs.Catalogs);
+                Assert.Equal(1, calcs.Count("catalog"));
             }
         }
 
@@ -205,7 +191,7 @@ namespace RaldaZa.QD2013.Tests
                     All<CheckedListBox>(f).Single().SetItemChecked(0, false);
                     Ok(f);
                 }));
-                Assert.Equal(1, calcs.Zhdjs);
+                Assert.Equal(1, calcs.Count("zhdj"));
             }
         }
 

@@ -83,22 +83,6 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // Takes the workspace calculator's place: the edits ask it to recalculate the active
-        // catalog, which this counts.
-        class CatalogCalcs : ICalcer
-        {
-            public int Count;
-            public void CalcActiveCatalog(bool force) { Count++; }
-            public void Calc(CalcType type, bool force) { }
-            public void CalcProject(bool force) { }
-            public void CalcRelationActiveCatalog(bool force) { }
-            public void CalcElement(Element element, bool force) { }
-            public void CalcTopXm() { }
-            public double CalcExp(string expression) { return 0; }
-            public double CalcValue(string formula) { return 0; }
-            public FyTable CalcZhdjByXmItem(XmItem xmItem) { return null; }
-        }
-
         // The message box draws its text itself: it is read from the box's own string fields.
         static string MessageText(Form box)
         {
@@ -112,7 +96,7 @@ namespace RaldaZa.QD2013.Tests
             var doc = TwoBills(out var dw, out var qd1, out var qd2);
             using (var ws = CommandJobTests.Open(doc))
             {
-                var calcs = new CatalogCalcs();
+                var calcs = new CommandJobTests.CalcSpy();
                 ws.Calcer = calcs;
                 var view = OpenBill(ws, dw);
 
@@ -133,7 +117,7 @@ namespace RaldaZa.QD2013.Tests
                 Focus(view, added);
                 Assert.True(ws.InvokeAction("工程量.上移"));
                 Assert.Equal(new[] { qd1, added, qd2 }, dw.XmItems.ToArray());
-                Assert.Equal(1, calcs.Count);
+                Assert.Equal(1, calcs.Count("catalog"));
 
                 // Delete it (with its quota item).
                 Focus(view, added);
@@ -167,7 +151,7 @@ namespace RaldaZa.QD2013.Tests
             var doc = TwoBills(out var dw, out var qd1, out var qd2);
             using (var ws = CommandJobTests.Open(doc))
             {
-                var calcs = new CatalogCalcs();
+                var calcs = new CommandJobTests.CalcSpy();
                 ws.Calcer = calcs;
                 var view = OpenBill(ws, dw);
                 Focus(view, qd1);
@@ -182,7 +166,7 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal("12.5", qd1.SlExp);
                 Assert.Equal("12.5", qd1.SLBDS);
                 Assert.Null(qd2.SlExp);
-                Assert.Equal(1, calcs.Count);
+                Assert.Equal(1, calcs.Count("catalog"));
                 ws.UnDo();
                 Assert.Null(qd1.SlExp);
                 Assert.Null(qd1.SLBDS);
@@ -267,7 +251,7 @@ namespace RaldaZa.QD2013.Tests
             qd3.BH = qd1.BH;
             using (var ws = CommandJobTests.Open(doc))
             {
-                var calcs = new CatalogCalcs();
+                var calcs = new CommandJobTests.CalcSpy();
                 ws.Calcer = calcs;
                 var view = OpenBill(ws, dw);
                 Focus(view, qd1);
@@ -289,7 +273,7 @@ namespace RaldaZa.QD2013.Tests
             qd1.XmItems[0].MC = "Brick foundation";
             using (var ws = CommandJobTests.Open(doc))
             {
-                ws.Calcer = new CatalogCalcs();
+                ws.Calcer = new CommandJobTests.CalcSpy();
                 var view = OpenBill(ws, dw);
                 Assert.True(ws.InvokeAction("工程量.项目查找"));
                 var find = 工程量.右键菜单窗体.查找窗体.GetInstance(ws, XmListType.Fbfx);
@@ -319,7 +303,7 @@ namespace RaldaZa.QD2013.Tests
             qd2.XmItems.XmType = XmElementType.Dex;
             using (var ws = CommandJobTests.Open(doc))
             {
-                ws.Calcer = new CatalogCalcs();
+                ws.Calcer = new CommandJobTests.CalcSpy();
                 var view = OpenBill(ws, dw);
                 ws.Activate(); // as the main window does when the workspace becomes the active one
                 Focus(view, qd2);

@@ -101,6 +101,22 @@ namespace RaldaZa.QD2013.Tests
             return Run<Form>(ws, cmd, null);
         }
 
+        // Takes the workspace calculator's place and records what a job asks it to calculate.
+        internal sealed class CalcSpy : ICalcer
+        {
+            public readonly List<object> Calced = new List<object>();
+            public int Count(object what) => Calced.Count(c => Equals(c, what));
+            public void Calc(CalcType type, bool force) { }
+            public void CalcProject(bool force) { Calced.Add("project"); }
+            public void CalcActiveCatalog(bool force) { Calced.Add("catalog"); }
+            public void CalcRelationActiveCatalog(bool force) { }
+            public void CalcElement(Element element, bool force) { Calced.Add(element); }
+            public void CalcTopXm() { }
+            public double CalcExp(string expression) => 0;
+            public double CalcValue(string formula) => 0;
+            public FyTable CalcZhdjByXmItem(XmItem xmItem) { Calced.Add("zhdj"); return null; }
+        }
+
         internal static string[] Rows(Form f)
         {
             return f.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text + "=" + i.SubItems[i.SubItems.Count - 1].Text).ToArray();

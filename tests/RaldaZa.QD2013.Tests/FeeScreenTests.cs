@@ -19,19 +19,6 @@ namespace RaldaZa.QD2013.Tests
     // workspace as its pages are); the batch fee-setting dialog (nothing opens it yet: shown on a workspace).
     public class FeeScreenTests
     {
-        class NoCalcs : ICalcer
-        {
-            public void CalcActiveCatalog(bool force) { }
-            public void Calc(CalcType type, bool force) { }
-            public void CalcProject(bool force) { }
-            public void CalcRelationActiveCatalog(bool force) { }
-            public void CalcElement(Element element, bool force) { }
-            public void CalcTopXm() { }
-            public double CalcExp(string expression) { return 0; }
-            public double CalcValue(string formula) { return 0; }
-            public FyTable CalcZhdjByXmItem(XmItem xmItem) { return null; }
-        }
-
         [Fact]
         public void QuotaAddedInATemplatesRange_OffersTheTemplateWindowWithItsBill_ChoosingTheLocationConfirms()
         {
@@ -54,7 +41,6 @@ namespace RaldaZa.QD2013.Tests
             {
                 using (var ws = CommandJobTests.Open(doc))
                 {
-                    ws.Calcer = new NoCalcs();
                     ws.ActiveCatalog = dw;
                     BillScreenTests.ShowBillPage(ws);
                     var view = Assert.IsType<BillQuantityForm>(ws.ActiveExpansionView);
@@ -163,7 +149,7 @@ namespace RaldaZa.QD2013.Tests
             annex.FeiItems.Gczj = 300;
             using (var ws = CommandJobTests.Open(doc))
             {
-                ws.Calcer = new NoCalcs();
+                ws.Calcer = new CommandJobTests.CalcSpy(); // the figures as set above: nothing recalculates them
                 var view = new CostAnalysisFrm();
                 ws.AddExpansionView("造价分析", view);
                 view.RefreshData();

@@ -15,21 +15,6 @@ namespace RaldaZa.QD2013.Tests
     // New project, settings and the catalog commands, run by name as the main window and the workspace dispatch them.
     public class NewProjectTests
     {
-        // The workspace's calculator, recording what the commands ask it to calculate.
-        class Calcer : ICalcer
-        {
-            public readonly List<object> Calced = new List<object>();
-            public void Calc(CalcType type, bool force) { }
-            public void CalcProject(bool force) { Calced.Add("project"); }
-            public void CalcActiveCatalog(bool force) { }
-            public void CalcRelationActiveCatalog(bool force) { }
-            public void CalcElement(Element element, bool force) { Calced.Add(element); }
-            public void CalcTopXm() { }
-            public double CalcExp(string expression) => 0;
-            public double CalcValue(string formula) => 0;
-            public FyTable CalcZhdjByXmItem(XmItem xmItem) => null;
-        }
-
         static void Click(Control f, string text)
         {
             f.Controls.OfType<Button>().Single(b => b.Text == text).PerformClick();
@@ -104,7 +89,7 @@ namespace RaldaZa.QD2013.Tests
                     var ws = window.AddNewDocumentWorkspace();
                     ws.InitDocument(doc);
                     window.ActiveDocumentWorkspace = ws;
-                    var calcer = new Calcer();
+                    var calcer = new CalcSpy();
                     ws.Calcer = calcer;
                     Assert.True(Run<InputConfigForm>(() => window.InvokeAction("输入设置"), f =>
                     {
@@ -169,7 +154,7 @@ namespace RaldaZa.QD2013.Tests
             var sheet = fx.FyTables[0];
             using (var ws = Open(doc))
             {
-                var calcer = new Calcer();
+                var calcer = new CalcSpy();
                 ws.Calcer = calcer;
                 ws.GoTofocus(dw);
                 Assert.True(Run(ws, "目录.重置"));
@@ -189,7 +174,7 @@ namespace RaldaZa.QD2013.Tests
             var qd = fx.XmItems[0];
             using (var ws = Open(doc))
             {
-                ws.Calcer = new Calcer();
+                ws.Calcer = new CalcSpy();
                 ws.GoTofocus(dw);
                 Assert.False(Run<Form>(ws, "目录.增加子分项工程", f => f.Close()));
                 Assert.Empty(fx.Catalogs);
