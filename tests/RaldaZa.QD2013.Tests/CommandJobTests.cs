@@ -117,6 +117,17 @@ namespace RaldaZa.QD2013.Tests
             public FyTable CalcZhdjByXmItem(XmItem xmItem) { Calced.Add("zhdj"); return null; }
         }
 
+        // A control's controls, nested ones included.
+        internal static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                yield return child;
+                foreach (var d in All(child))
+                    yield return d;
+            }
+        }
+
         internal static string[] Rows(Form f)
         {
             return f.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text + "=" + i.SubItems[i.SubItems.Count - 1].Text).ToArray();

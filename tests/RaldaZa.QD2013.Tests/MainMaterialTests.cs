@@ -280,15 +280,5 @@ namespace RaldaZa.QD2013.Tests
                 Directory.Delete(dir, true);
             }
         }
-
-        internal static System.Collections.Generic.IEnumerable<Control> All(Control c)
-        {
-            foreach (Control child in c.Controls)
-            {
-                yield return child;
-                foreach (var d in All(child))
-                    yield return d;
-            }
-        }
     }
 }

@@ -71,7 +71,7 @@ namespace RaldaZa.QD2013.Tests
                 finally
                 {
                     AppDomain.Unload(domain);
-                    server.Kill();
+                    if (!server.HasExited) server.Kill();
                 }
             }
         }

@@ -12,6 +12,7 @@ using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.Report.FastReport1;
 using RaldaZa.UIControl;
 using Xunit;
+using static RaldaZa.QD2013.Tests.CommandJobTests;
 
 namespace RaldaZa.QD2013.Tests
 {
@@ -21,16 +22,6 @@ namespace RaldaZa.QD2013.Tests
     public class ReportTests
     {
         const string BillReport = "分部分项工程量清单";
-
-        static IEnumerable<Control> All(Control control)
-        {
-            foreach (Control c in control.Controls)
-            {
-                yield return c;
-                foreach (Control d in All(c))
-                    yield return d;
-            }
-        }
 
         // A document whose unit project has two bill items (and a quota line under the first).
         static Document Project(out Dwgc unit)

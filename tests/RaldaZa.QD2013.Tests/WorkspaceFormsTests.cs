@@ -14,16 +14,6 @@ namespace RaldaZa.QD2013.Tests
     // The remaining workspace screens and commands, opened or run as the program does it.
     public class WorkspaceFormsTests
     {
-        static IEnumerable<Control> All(Control c)
-        {
-            foreach (Control child in c.Controls)
-            {
-                yield return child;
-                foreach (var d in All(child))
-                    yield return d;
-            }
-        }
-
         [Fact]
         public void CurrentPeriodFile_SavesTheCheckedUnitProjectsUnderTheChosenName_OfferingTheProjectsFileType()
         {
@@ -50,14 +40,14 @@ namespace RaldaZa.QD2013.Tests
                             var nodes = All(((CatalogTree)f).tvCatalogs.Nodes).ToList();
                             foreach (var node in nodes)
                                 node.Checked = node.Tag != dropped;
-                            All(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                            CommandJobTests.All(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
                         },
                         f =>
                         {
-                            var boxes = All(f).OfType<ComboBox>().ToList();
+                            var boxes = CommandJobTests.All(f).OfType<ComboBox>().ToList();
                             offered = boxes.Select(c => c.Text).ToArray();
                             boxes.Single(c => c.Text.StartsWith("P")).Text = target;
-                            All(f).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+                            CommandJobTests.All(f).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
                         });
                     // The file is named for the next period, in the open project's file type.
                     Assert.Contains("P当明期进度" + (AppSetting.CurPeriodNo + 1) + "报表", offered);
@@ -126,7 +116,7 @@ namespace RaldaZa.QD2013.Tests
                 string[] row = null;
                 CommandJobTests.RunAll(() => { cmd.PerformAction(window); return true; }, f =>
                 {
-                    var grid = All(f).OfType<DataGridView>().Single();
+                    var grid = CommandJobTests.All(f).OfType<DataGridView>().Single();
                     row = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value).Trim()).ToArray()).Single(r => r[0] == "U");
                     f.Close();
                 });
@@ -144,7 +134,7 @@ namespace RaldaZa.QD2013.Tests
             var dx = doc.Catalogs[0];
             var dw = dx.Catalogs[0];
             using (var form = new DWGCConfigForm_yn(dw))
-                Assert.Contains(All(form).OfType<TextBox>(), t => t.Text == "U");
+                Assert.Contains(CommandJobTests.All(form).OfType<TextBox>(), t => t.Text == "U");
             Dwgc added = null;
             CommandJobTests.RunAll(() => { added = DWGCConfigForm_yn.GetNewDwgc(dx); return true; }, f => f.DialogResult = DialogResult.Cancel);
             Assert.Null(added);

@@ -7,22 +7,13 @@ using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using Xunit;
+using static RaldaZa.QD2013.Tests.CommandJobTests;
 
 namespace RaldaZa.QD2013.Tests
 {
     // The screens, plug-ins and commands of the remaining WorkSpace files, opened or run as the program does it.
     public class WorkspaceFormsTests2
     {
-        static IEnumerable<Control> All(Control c)
-        {
-            foreach (Control child in c.Controls)
-            {
-                yield return child;
-                foreach (var d in All(child))
-                    yield return d;
-            }
-        }
-
         [Fact]
         public void UnitCostAnalysis_FromItsPlugin_ListsTheConfiguredItemsWithTheActiveUnitsFees()
         {
