@@ -34,7 +34,7 @@ namespace 信息价维护
 
         #region MaterialClass
 
-        class MaterialClass
+        partial class MaterialClass
         {
             public string ID;
             public string PID;
@@ -49,7 +49,7 @@ namespace 信息价维护
         /// <summary>
         /// 信息价
         /// </summary>
-        class InfoPrice
+        partial class InfoPrice
         {
             // 按照经济指标2019规范
             public string DwID;		    // 地市

@@ -44,7 +44,9 @@ namespace 信息价维护
         /// token's meaning is whatever that helper defines, and GetTypeFromHandle below turns the
         /// handle into a Type.
         /// </summary>
+#if SECOND_COPY
         internal static global::System.RuntimeTypeHandle ResolveTypeHandle(int token) { return global::tVY4Fg5FqPtCj9eZRUY.aCm37v5lI6VuUWsh0fj.BwujMWq71VECj(token); }
+#endif
         internal static global::System.Type GetTypeFromHandle(global::System.RuntimeTypeHandle a) { return global::System.Type.GetTypeFromHandle(a); }
         /// <summary>
         /// Layout stays suspended until a matching ResumeLayout call, so every suspend made during

@@ -13,7 +13,7 @@ namespace 信息价维护.OtherFrm
     /// <summary>
     /// 为目录设置材料类别名称
     /// </summary>
-    public class AddMulu : Form
+    public partial class AddMulu : Form
     {
         ExcelHelper excelHelper = new ExcelHelper();
 

@@ -19,7 +19,7 @@ using 信息价维护.OtherClass;
 
 namespace 信息价维护.OtherFrm
 {
-    public class ExcelCoverFrm : Form
+    public partial class ExcelCoverFrm : Form
     {
         public string Area { get; set; }
         public string PreXxjName { get; set; }

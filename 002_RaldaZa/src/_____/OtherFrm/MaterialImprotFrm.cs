@@ -18,7 +18,7 @@ using RaldaZa.QD2013;
 
 namespace 信息价维护.OtherFrm
 {
-	public class MaterialImprotFrm : Form
+	public partial class MaterialImprotFrm : Form
 	{
 		private IContainer components = null;
 

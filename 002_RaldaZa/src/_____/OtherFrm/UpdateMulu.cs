@@ -8,7 +8,7 @@ using System.IO;
 
 namespace 信息价维护.OtherFrm
 {
-    public class UpdateMulu : Form
+    public partial class UpdateMulu : Form
     {
         private ExcelHelper _ExcelHelper = new ExcelHelper();
         private readonly string _tconnstr = "CONNECTION_STRING_PLACEHOLDER";

@@ -7,7 +7,7 @@ namespace RaldaZa.QD2013.Data
     using System.Globalization;
     using System.Text;
 
-    public class XxjMaterialDataDb : MyAccessDb<XxjMaterialDataDb>
+    public partial class XxjMaterialDataDb : MyAccessDb<XxjMaterialDataDb>
     {
         public XxjMaterialDataDb()
         {

@@ -11,7 +11,7 @@ using RaldaZa.QD2013.QDCommon.DBUtility;
 
 namespace RaldaZa.QD2013.Model
 {
-    public static class XxjDbHelper
+    public static partial class XxjDbHelper
     {
         #region Private Methods
 

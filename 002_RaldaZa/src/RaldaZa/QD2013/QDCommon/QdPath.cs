@@ -10,7 +10,7 @@ namespace RaldaZa.QD2013.QDCommon
     /// <summary>
     /// 路径管理
     /// </summary>
-    public static class QdPath
+    public static partial class QdPath
     {
         public static string LastFilePath;
         public static string LastSpecialtyName;

@@ -6,7 +6,7 @@ namespace RaldaZa.QD2013.Data.Entity
     /// 信息价信息表实体类
     /// </summary>
     [Serializable]
-    public class XXJB
+    public partial class XXJB
     {
         /// <summary>
         /// Backing fields keep the database column names, so a property's name can differ from its

@@ -6,7 +6,7 @@ namespace RaldaZa.QD2013.Data.Core.Material.Model
     /// CLB modle
     /// </summary>
     [Serializable]
-    public class CLB : BaseModel
+    public partial class CLB : BaseModel
     {
         /// <summary>
         /// 编号
