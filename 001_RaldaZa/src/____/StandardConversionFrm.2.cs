@@ -3,6 +3,7 @@ using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.换算;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.QDCommon;
+using RaldaZa.QD2013.HsUI;
 using RaldaZa.UIControl;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -236,7 +237,7 @@ namespace 标准换算
            
             if (a != null)
             {
-                list4.AddRange(a.HLItems.Where(item => item.IsChecked));
+                list4.AddRange(a.HLItems.Where(item => item.Zycl));
             }
             return list4;
         }
@@ -334,7 +335,7 @@ namespace 标准换算
                         // The group index is the row's position among the rows flagged bool_1, so
                         // it lines up with the per-group controls only if those flags match the
                         // group order built in BuildHsItems.
-                        int Rac = this.GetHsItems().FindAll(item => item.bool_1).IndexOf(kdhs);
+                        int Rac = this.GetHsItems().FindAll(item => item.IsDeDj2).IndexOf(kdhs);
                         // A control with no selected material leaves the value and the stored name
                         // unchanged.
                         TongHsMaterial tempHsMaterial = (TongHsMaterial)h8GjU65SAEKtyx8Rt6oa(this.nBtaouADiNO[Rac]);

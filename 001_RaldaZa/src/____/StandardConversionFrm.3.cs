@@ -5,7 +5,7 @@ using RaldaZa.QD2013;
 using RaldaZa.QD2013.QDBusiness;
 
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.DBService;
+using RaldaZa.QD2013.HsUI;
 using DevExpress.XtraEditors.Repository;
 using RaldaZa.UIControl;
 using System;
@@ -27,7 +27,7 @@ namespace 标准换算
             // follow that same order, so a row outside the filter keeps the previous popup.
             int index = this.GetHsItem().FindAll(item => item.xs > 0).IndexOf(e.Node.DataAs<HsItem>());
             if (index != -1)
-                this.repositoryItemPopupContainerEdit1.PopupControl = this.nBtaouADiNO[index].PopupControl;
+                this.repositoryItemPopupContainerEdit1.PopupControl = this.nBtaouADiNO[index].GetPopUp();
         }   
           
         void 费用取值器_LoadingEvent(object sender, EventArgs e)
@@ -42,7 +42,7 @@ namespace 标准换算
         
             // Fee-rate lists come from the first project item and are indexed in step with the
             // fee-item order.
-            HLItem hlItem = this.GetHLList(this.BusinessItem.XmList[0] as XmItem)[index];
+            HLItem hlItem = this.GetHLList(this.SelectItem)[index];
 
             QpjaoSD1dwg.HL = hlItem;
         }  
@@ -54,7 +54,7 @@ namespace 标准换算
             if (String.IsNullOrEmpty(this.GetCurrentHsItem().ZMc) || String.IsNullOrEmpty(this.GetCurrentHsItem().Value)
                 || String.IsNullOrEmpty(item.ZMc2) || String.IsNullOrEmpty(item.Value2))
                 return;
-		    XmItem xmItem1 = this.BusinessItem.XmList[0] as XmItem;
+		    XmItem xmItem1 = this.SelectItem;
             if (xmItem != null)
                 xmItem1 = xmItem;
 
@@ -65,7 +65,7 @@ namespace 标准换算
 
             int length = strArray1.Length;
 
-            string str = (string) xmItem1.dSourceMark;
+            string str = (string) xmItem1.MC;
 
             try
             {
@@ -97,10 +97,10 @@ namespace 标准换算
                     str = String.Format(str, new string[] { item.Xs });
 
                 // Source keeps the previous name, and only when the name really changes.
-                if (xmItem1.dSourceMark != str)
+                if (xmItem1.MC != str)
                 {
-                    xmItem1.Source = xmItem1.dSourceMark;
-                    xmItem1.dSourceMark = str;
+                    xmItem1.YMC = xmItem1.MC;
+                    xmItem1.MC = str;
                 }
             }
             catch

@@ -6,6 +6,7 @@ using RaldaZa.QD2013.Model.换算;
 using RaldaZa.QD2013.Model.项目;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.QDCommon;
+using RaldaZa.QD2013.HsUI;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

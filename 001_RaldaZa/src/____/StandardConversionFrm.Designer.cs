@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using RaldaZa.Drawing;
 using DevExpress.XtraPrinting;
 using RaldaZa.QD2013.Properties;
 using List = System.Collections.Generic.List<System.Tuple<string, object>>;

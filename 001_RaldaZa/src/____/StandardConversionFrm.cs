@@ -10,17 +10,14 @@ using DevExpress.Utils;
 using RaldaZa.Framework.Serialization;
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.引用赋值;
 using RaldaZa.QD2013.Model.项目;
-using RaldaZa.QD2013.UI.General;
 using RaldaZa.QD2013.Model.换算;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.UIControl;
-using 技经后处理器;
 using 单步演算引擎;
 using 标准换算.Actions;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.ViewModel;
+using RaldaZa.QD2013.HsUI;
 
 namespace 标准换算
 {
@@ -69,6 +66,7 @@ namespace 标准换算
         public StandardConversionFrm()
         {
             InitializeComponent();
+            InitializeXsTreeList();
             初始化换算数据();
         }
 
@@ -80,7 +78,7 @@ namespace 标准换算
             {
                 // Returns null when no node has focus; the cast then yields null rather than
                 // throwing.
-                return (XmItem)(gclTreeList.FocusedNode == null ? null : gclTreeList.FocusedNode.TreeList.GetDataRecordByNode(gclTreeList.FocusedNode));
+                return Workspace == null ? null : Workspace.Selection.XmFilter.SelectDeItem;
             } 
         }
         
@@ -95,7 +93,7 @@ namespace 标准换算
             刷新主材换算();
             填充主材列表();
             填充系数列表();
-            BandHelper.Band(OperatingMainTreeList, _主材编辑换算表, 0L, null, true);
+            BandHelper.Band(OperatingMainTreeList, GetHsItems(), 0L, null, true);
             // Copies the item's own DIY values into the coefficient rows before they are bound, so
             // the second tree shows the current item's settings.
             同步系数列表();
@@ -131,8 +129,8 @@ namespace 标准换算
                     // Each row is a new object copying Bh, D1Title, IsBuile and Name, so later DIY
                     // changes touch only these rows, not the set's own items.
                     var gljXsItem = new GljXsItem {
-                        Bh = (item.Bh), 
-                        D1Title = (item.D1Title), 
+                        Subject = (item.Subject), 
+                        NR = (item.NR), 
                         IsBuile =
                             (item.IsBuile)
                     };
@@ -145,17 +143,17 @@ namespace 标准换算
 
         private void 同步系数列表()
         {
-            XmItem 当前项目 = (XmItem)(gclTreeList.FocusedNode == null ? null : gclTreeList.FocusedNode.TreeList.GetDataRecordByNode(gclTreeList.FocusedNode));
+            XmItem 当前项目 = SelectItem;
             if (当前项目 != null)
             {
                 foreach (var xsitem in _涉及到管理集的系数列表)
                 {
                     // Lookup is by Bh; rows with no matching entry in the item's adjustment view
                     // keep whatever DIY they already had.
-                    var hsxsitem = (HsXsItem) 当前项目.RootTopItem.CnAdjustDataView.FindHSXS(xsitem.Bh);
+                    var hsxsitem = 当前项目.GetHsXsItem(xsitem.Subject);
                     if (hsxsitem != null)
                     {
-                        xsitem.DIY = hsxsitem.DIY;
+                        xsitem.Xs = hsxsitem.Xs;
                     }
                 }
             }
@@ -203,7 +201,7 @@ namespace 标准换算
             // tonnage conversion end with an empty price list.
             当前宽度换算文件 = 宽度换算管理集.GetMatchedItems(当前项目.Bh, 当前项目.Mc, "");
             当前吨位单价文件 = new List<IEnumerable<TonHsItem>>();
-            if (!当前项目.IsTongHs)
+            if (!当前项目.HaveTon())
             {
                 return;
             }
@@ -211,7 +209,7 @@ namespace 标准换算
             List<HLItem> 单价 = 获取主材列表(当前项目);
             // The name list is reset only until it has been filled once; after that the loop adds
             // nothing to it.
-            if (!当前项目.IsTongHsMaterialNameListFilled)
+            if (!当前项目.TongHsMaterialNameListInitialized)
             {
                 当前项目.TongHsMaterialNameList = new List<string>();
             }
@@ -221,10 +219,10 @@ namespace 标准换算
             {
                 HLItem item = 单价[i];
                 _bbsj表格操作器 = new PopUIcontroler(GclXsTreeList);
-                _bbsj表格操作器.Init(gclTreeList, ScViewModel);
-                _bbsj表格操作器.MaterialName = item.CvName;
-                _bbsj表格操作器.MaterialSpec = string.IsNullOrEmpty(item.CvSpec) ? "" : item.CvSpec.Trim();
-                _bbsj表格操作器.Caption = item.CvName.Trim();
+                _bbsj表格操作器.Init(Workspace, ScViewModel);
+                _bbsj表格操作器.CurHlMc = item.MC;
+                _bbsj表格操作器.CurHlGg = string.IsNullOrEmpty(item.GG) ? "" : item.GG.Trim();
+                _bbsj表格操作器.MatchName = item.MC.Trim();
                 _所有操作器列表.Add(_bbsj表格操作器);
 
                 TonHsHelper tonHsHelp;
@@ -250,12 +248,12 @@ namespace 标准换算
                         当前吨位单价文件.Add(tonHsHelp.GetHsItems(tonKey).FindAll(tonItem => tonItem.Clk == clk));
                     }
                 }
-                if (!当前项目.IsTongHsMaterialNameListFilled)
+                if (!当前项目.TongHsMaterialNameListInitialized)
                 {
                     当前项目.TongHsMaterialNameList.Add("");
                 }
             }
-            当前项目.IsTongHsMaterialNameListFilled = true;
+            当前项目.TongHsMaterialNameListInitialized = true;
         }
 
         private string GetChangeJSString(HLItem item)
@@ -295,7 +293,7 @@ namespace 标准换算
 
         private void 刷新主材换算()
         {
-            XmItem 当前项目 = (XmItem)(gclTreeList.FocusedNode == null ? null : gclTreeList.FocusedNode.TreeList.GetDataRecordByNode(gclTreeList.FocusedNode));
+            XmItem 当前项目 = SelectItem;
             if (当前项目 != null)
             {
                 设置厚度换算文件(当前项目);

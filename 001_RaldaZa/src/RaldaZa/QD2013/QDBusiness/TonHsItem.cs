@@ -20,7 +20,7 @@ namespace RaldaZa.QD2013.QDBusiness
     /// <summary>
     /// 吨位换算的一组（或组中的一类）：下分各类 HsItems，各类有其操作 Oprs；Clk/Ton 为材料库与其吨位。
     /// </summary>
-    public class TonHsItem : TonHsBase
+    public partial class TonHsItem : TonHsBase
     {
         public List<TonHsItem> HsItems { get; set; } = new List<TonHsItem>();
 

@@ -6,7 +6,7 @@ namespace RaldaZa.QD2013.Model.换算
     /// <summary>
     /// 单位换算自身节点置
     /// </summary>
-	public class GljXsItem : Element
+	public partial class GljXsItem : Element
     {
         private string proName;
         private decimal mxs;

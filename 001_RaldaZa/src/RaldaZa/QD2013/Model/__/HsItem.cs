@@ -4,7 +4,7 @@ namespace RaldaZa.QD2013.Model.换算
     /// <summary>
     /// 换算项
     /// </summary>
-	public class HsItem : Element
+	public partial class HsItem : Element
     {
         private string mHSLB;
         /// <summary>

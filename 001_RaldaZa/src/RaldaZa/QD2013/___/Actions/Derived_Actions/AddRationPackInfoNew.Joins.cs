@@ -14,11 +14,11 @@ using DevExpress.XtraTreeList.Nodes;
 namespace RaldaZa.QD2013.HsUI
 {
     /// <summary>定额的单价换算项，按定额编号登记</summary>
-    public class CrHsItem
+    public partial class CrHsItem
     {
     }
 
-    public class CrHsHelper
+    public partial class CrHsHelper
     {
         private readonly Dictionary<string, CrHsItem> hsItems = new Dictionary<string, CrHsItem>();
 

@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+using System.Linq;
+using DevExpress.XtraTreeList.Nodes;
+using RaldaZa.QD2013.HsUI;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.Model.换算;
+using Xunit;
+using static RaldaZa.QD2013.Tests.CommandJobTests;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // The standard-conversion page (标准换算) as its plug-in makes it for the bill screen's tabs, on the
+    // quota item chosen there, with the conversion rules registered for the quota's code.
+    public class StandardConversionTests
+    {
+        sealed class BillPage : BaseDocumentExpansionView, IElementSelection, IXmSelectionFilter
+        {
+            public XmItem Item;
+            public IXmSelectionFilter XmFilter => this;
+            public IElementSelector Selector => null;
+            public XmItem SelectItem => Item;
+            public XmItem SelectDeItem => Item;
+            public XmItem SelectQdItem => Item?.GetParent() as XmItem;
+            public GcCatalog SelectGcCatalog => null;
+            public List<XmItem> SelectItems => new List<XmItem> { Item };
+            public List<XmItem> SelectDeItems => SelectItems;
+            public List<XmItem> SelectDistinctItems => SelectItems;
+            public IEnumerable<XmItem> SelectTopItemsPlus => SelectItems;
+            public List<XmItem> DeItems => SelectItems;
+            public List<XmItem> QdItems => new List<XmItem> { SelectQdItem };
+        }
+
+        static 标准换算.StandardConversionFrm OpenPage(DocumentWorkspace ws, XmItem de)
+        {
+            var host = new BillPage { Item = de };
+            ws.ActiveCatalog = ws.Document.Catalogs[0].Catalogs[0];
+            ws.AddExpansionView("工程量", host);
+            var view = (标准换算.StandardConversionFrm)new 标准换算.标准换算Expansions().GetExpansionInstances().Single().GenerateControl();
+            view.TopLevel = false;
+            host.Controls.Add(view);
+            view.Init((IDocumentWorkspace)ws);
+            view.RefreshData();
+            return view;
+        }
+
+        // A thickness rule with a second quantity and a width item for the quota: the page lists the width
+        // row, then the thickness row and its second row (flagged), each holding its rule; the rule shown
+        // is the page's own copy, and the quota's name is rewritten by it: 20 + 5 x 3 = 35 steps to
+        // "Slab 35mm" (the old name kept), while 20 + 5 x 0.5 = 22.5 is no whole number, which the
+        // rounding rule refuses, leaving the name.
+        [Fact]
+        public void Page_ListsTheQuotasRules_AndItsThicknessRuleRenamesTheQuota()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out var de, out _);
+            de.BH = "SC-1";
+            de.MC = "Slab 20mm";
+            var rule = new CrHsItem { Mc = "Thickness", DefVar = 20, DefVar2 = 3, Dw1 = "mm", Dw2 = "layers", ZMc = "20mm", Value = "20", IsRound = true };
+            var width = new KdHsItem { Name = "Width", Bh = "SC-1" };
+            CrhsUtils.HsHelper.HsItems[de.BH] = rule;
+            KdhsUtils.HsHelper.Items.Add(width);
+            try
+            {
+                using (var ws = Open(doc))
+                {
+                    var view = OpenPage(ws, de);
+                    var rows = view.OperatingMainTreeList.Nodes.Cast<TreeListNode>().Select(n => (HsItem)n.Tag).ToList();
+                    Assert.Equal(3, rows.Count);
+                    Assert.Same(width, rows[0].HSNR);
+                    var shown = Assert.IsType<CrHsItem>(rows[1].HSNR);
+                    Assert.NotSame(rule, shown);
+                    Assert.Same(shown, rows[2].HSNR);
+                    Assert.Equal("Thickness", shown.Mc);
+                    Assert.Equal(new[] { false, false, true }, rows.Select(r => r.IsDeDj2));
+                    Assert.Equal(new[] { 20d, 3d }, new[] { view.DeDjDisPlayValue, view.DeDjDisPlayValue2 });
+
+                    var step = new CrHsItem { ZMc2 = "^^mm", Value2 = "5" };
+                    view.UpdateDeMc(0.5, step, 22.5);
+                    Assert.Equal("Slab 20mm", de.MC);
+                    view.UpdateDeMc(3, step, 35);
+                    Assert.Equal("Slab 35mm", de.MC);
+                    Assert.Equal("Slab 20mm", de.YMC);
+                }
+            }
+            finally
+            {
+                CrhsUtils.HsHelper.HsItems.Remove("SC-1");
+                KdhsUtils.HsHelper.Items.Remove(width);
+            }
+        }
+    }
+}
