@@ -87,5 +87,44 @@ namespace RaldaZa.QD2013.Tests
                 KdhsUtils.HsHelper.Items.Remove(width);
             }
         }
+        // A main-material line named in a tonnage group (by its library key): the page makes one material
+        // picker for the line and one row for the group, holding the group's items and the line, its
+        // text beginning with the line's code and naming it; the quota's per-group name list is started
+        // with one empty name, and the picker offers the group (the view model's current group).
+        [Fact]
+        public void Page_OnAQuotaWithATonnageGroup_GivesTheMainMaterialItsGroupRow()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out var de, out var cement);
+            cement.Zycl = false;
+            var cable = de.HLItems.NewItem();
+            cable.BH = "CU1";
+            cable.MC = "Copper cable";
+            cable.GG = "4mm";
+            cable.Zycl = true;
+            cable.ChgTonOfClk = "CLK1";
+            var group = new RaldaZa.QD2013.QDBusiness.TonHsItem { Name = "Cable", Clmc = "Copper cable", Clk = "CLK1", Ton = "T1" };
+            var other = new RaldaZa.QD2013.QDBusiness.TonHsItem { Name = "Wire", Clmc = "Copper wire", Clk = "CLK2", Ton = "T1" };
+            TonHsUtils.TonHsHelper.Items.AddRange(new[] { group, other });
+            try
+            {
+                using (var ws = Open(doc))
+                {
+                    var view = OpenPage(ws, de);
+                    var row = Assert.IsType<HsItem>(view.OperatingMainTreeList.Nodes.Cast<TreeListNode>().Single().Tag);
+                    Assert.Equal(new[] { group }, (IEnumerable<RaldaZa.QD2013.QDBusiness.TonHsItem>)row.HSNR);
+                    Assert.Same(cable, row.TonHLItem);
+                    Assert.StartsWith("CU1", row.TongHsMaterialName);
+                    Assert.Contains("Copper cable", row.TongHsMaterialName);
+                    Assert.Equal(new[] { "" }, de.TongHsMaterialNameList);
+                    Assert.True(de.TongHsMaterialNameListInitialized);
+                    Assert.Same(group, view.ScViewModel.CurrentTonHsItem);
+                }
+            }
+            finally
+            {
+                TonHsUtils.TonHsHelper.Items.Remove(group);
+                TonHsUtils.TonHsHelper.Items.Remove(other);
+            }
+        }
     }
 }
