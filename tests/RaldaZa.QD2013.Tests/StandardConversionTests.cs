@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.QD2013.BillQuantity;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.QD2013.HsUI;
 using RaldaZa.QD2013.Model;
@@ -13,39 +15,32 @@ namespace RaldaZa.QD2013.Tests
     // quota item chosen there, with the conversion rules registered for the quota's code.
     public class StandardConversionTests
     {
-        sealed class BillPage : BaseDocumentExpansionView, IElementSelection, IXmSelectionFilter
-        {
-            public XmItem Item;
-            public IXmSelectionFilter XmFilter => this;
-            public IElementSelector Selector => null;
-            public XmItem SelectItem => Item;
-            public XmItem SelectDeItem => Item;
-            public XmItem SelectQdItem => Item?.GetParent() as XmItem;
-            public GcCatalog SelectGcCatalog => null;
-            public List<XmItem> SelectItems => new List<XmItem> { Item };
-            public List<XmItem> SelectDeItems => SelectItems;
-            public List<XmItem> SelectDistinctItems => SelectItems;
-            public IEnumerable<XmItem> SelectTopItemsPlus => SelectItems;
-            public List<XmItem> DeItems => SelectItems;
-            public List<XmItem> QdItems => new List<XmItem> { SelectQdItem };
-        }
+        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
+        // The unit project chosen, its bill page shown with the quota item focused; the standard-conversion
+        // page is the one the bill page's tabs made from its plug-in, shown by its tab and refreshed
+        // (as the tabs refresh the page they show) with the quota item focused.
         static 标准换算.StandardConversionFrm OpenPage(DocumentWorkspace ws, XmItem de)
         {
-            var host = new BillPage { Item = de };
             ws.ActiveCatalog = ws.Document.Catalogs[0].Catalogs[0];
-            ws.AddExpansionView("工程量", host);
-            var view = (标准换算.StandardConversionFrm)new 标准换算.标准换算Expansions().GetExpansionInstances().Single().GenerateControl();
-            view.TopLevel = false;
-            host.Controls.Add(view);
-            view.Init((IDocumentWorkspace)ws);
+            BillScreenTests.ShowBillPage(ws);
+            var bill = Assert.IsType<BillQuantityForm>(ws.ActiveExpansionView);
+            Application.DoEvents();
+            var view = All(bill).OfType<标准换算.StandardConversionFrm>().Single();
+            var tab = (DevExpress.XtraTab.XtraTabPage)view.Parent;
+            All(bill).OfType<DevExpress.XtraTab.XtraTabControl>().Single(t => t.TabPages.Contains(tab)).SelectedTabPage = tab;
+            var node = bill.tlItems.FindNode(n => n.Tag == de);
+            bill.tlItems.Selection.Clear();
+            bill.tlItems.Selection.Add(node);
+            bill.tlItems.FocusedNode = node;
+            Application.DoEvents();
             view.RefreshData();
             return view;
         }
 
         // A thickness rule with a second quantity and a width item for the quota: the page lists the width
         // row, then the thickness row and its second row (flagged), each holding its rule; the rule shown
-        // is the page's own copy, and the quota's name is rewritten by it: 20 + 5 x 3 = 35 steps to
+        // is the page's own copy, and the quota's name is rewritten by it: 20 + 5 x 3 = 35 renames it
         // "Slab 35mm" (the old name kept), while 20 + 5 x 0.5 = 22.5 is no whole number, which the
         // rounding rule refuses, leaving the name.
         [Fact]
