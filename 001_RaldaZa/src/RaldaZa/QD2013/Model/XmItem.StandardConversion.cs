@@ -18,10 +18,11 @@ namespace RaldaZa.QD2013.Model
             return BzHsXs.HsXsItems.FirstOrDefault(h => h.Bl == bl);
         }
 
-        /// <summary>有主材可做吨位换算（主材名称属于吨位换算的一组）</summary>
+        /// <summary>有主材可做吨位换算（主材名称属于电解铜或铜绞线吨位换算的一组）</summary>
         public bool HaveTon()
         {
-            return HLItems.Any(h => h.Zycl && h.MC != null && TonHsUtils.TonHsHelper.Items.Any(t => t.IsMatchClMc(h.MC.Trim())));
+            return HLItems.Any(h => h.Zycl && h.MC != null
+                && TonHsUtils.TonHsHelper.Items.Concat(TonHsUtils.SjHsHelper.Items).Any(t => t.IsMatchClMc(h.MC.Trim())));
         }
 
         /// <summary>吨位换算各组的材料名称表已建好</summary>
