@@ -6,7 +6,6 @@ using RaldaZa.Framework;
 using RaldaZa.Framework.Controls;
 using RaldaZa.Framework.Extension;
 using RaldaZa.QD2013.Model;
-using RaldaZa.Quotas2013.Model;
 
 namespace RaldaZa.QD2013.QDBusiness.文件调整.Derived_WjtzXm
 {
