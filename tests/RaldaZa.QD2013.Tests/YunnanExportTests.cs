@@ -44,6 +44,8 @@ namespace RaldaZa.QD2013.Tests
             {
                 File.Delete(file);
                 File.Delete(data);
+                // the executed adjustment would otherwise run again in later tests' commands
+                WjtzHelper.WjtzXms.Clear();
             }
         }
     }
