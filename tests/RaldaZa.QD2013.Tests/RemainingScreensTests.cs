@@ -57,5 +57,48 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Empty(grid.Rows);
             }
         }
+            [Fact]
+        public void ExcelQuantities_PreviewShowsEachSheetRowByColumnName_ProjectTreeHasBothParts_PeriodsInThePicker()
+        {
+            var doc = DocumentModelTests.NewProject(out var qd, out _, out _);
+            doc.PeriosdTable.NewItem().PeriosdName = "P1";
+            doc.PeriosdTable.NewItem().PeriosdName = "P2";
+            var rows = new[]
+            {
+                new Dictionary<string, string> { { "BH", "010101001002" }, { "MC", "Wall" }, { "SL", "12.5" } },
+                new Dictionary<string, string>(),
+            };
+            using (var ws = CommandJobTests.Open(doc))
+            using (var f = new RaldaZa.QD2013.WorkSpace.Forms.从EXCEL文件提取工程量窗体(ws, rows))
+            {
+                Assert.Equal(new object[] { "P1", "P2" }, Field<ComboBox>(f, "cbPeriodSelector").Items.Cast<object>().ToArray());
+                Assert.Equal("P1", Field<ComboBox>(f, "cbPeriodSelector").Text);
+
+                var preview = Field<RaldaZa.UIControl.cxTreeList>(f, "PreviewYqTree");
+                Assert.Equal(2, preview.Nodes.Count);
+                var first = preview.Nodes[0];
+                Assert.Equal("010101001002", first.GetValue(preview.Columns["BH"]));
+                Assert.Equal("Wall", first.GetValue(preview.Columns["MC"]));
+                Assert.Equal(12.5, first.GetValue(preview.Columns["SL"]));
+                Assert.Null(preview.Nodes[1].GetValue(preview.Columns["BH"]));
+
+                // A header row, a row per sub-item work, a header row, a row per measure.
+                var project = Field<RaldaZa.UIControl.cxTreeList>(f, "YqTree");
+                int fbfx = doc.GetXmItems(XmListType.Fbfx, true, true).Count, cs = doc.GetXmItems(XmListType.Cs, true, true).Count;
+                Assert.Equal(2 + fbfx + cs, project.Nodes.Count);
+                Assert.Equal("Fbfx", project.Nodes[0].GetValue(project.Columns["Name"]));
+                Assert.Equal("Cs", project.Nodes[1 + fbfx].GetValue(project.Columns["Name"]));
+
+                // The area tree is built the same way: focus follows the project tree by node id.
+                var area = Field<RaldaZa.UIControl.cxTreeList>(f, "清单树_区域");
+                project.FocusedNode = project.Nodes[1 + fbfx];
+                Assert.Equal(1 + fbfx, area.FocusedNode.Id);
+            }
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+        }
     }
 }

@@ -123,7 +123,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             this.setting = new AutoMatchSetting();
             // One entry per period alias, in table order. An empty period table leaves the picker
             // with no selection instead of throwing.
-            cbPeriodSelector.Items.AddRange(workspace.Document.PeriosdTable.Select(v => v.Alias).ToArray());
+            cbPeriodSelector.Items.AddRange(workspace.Document.PeriosdTable.Select(v => v.PeriosdName).ToArray());
             if (cbPeriodSelector.Items.Count > 0) cbPeriodSelector.SelectedIndex = 0;
             // Needs at least one designer-supplied item. With an empty list, setting index 0
             // throws ArgumentOutOfRangeException.
