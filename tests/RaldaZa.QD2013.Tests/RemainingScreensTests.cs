@@ -58,15 +58,23 @@ namespace RaldaZa.QD2013.Tests
             }
         }
             [Fact]
-        public void ExcelQuantities_PreviewShowsEachSheetRowByColumnName_ProjectTreeHasBothParts_PeriodsInThePicker()
+        public void ExcelQuantities_PreviewShowsEachSheetRow_ProjectTreeListsTopItemsPerPart_AreaTreeLinksTheMatchingRow()
         {
             var doc = DocumentModelTests.NewProject(out var qd, out _, out _);
+            qd.MC = "Wall";
+            qd.YBH = qd.BH;
+            var door = ((Dwgc)doc.Catalogs[0].Catalogs[0]).XmItems.NewItem();
+            door.BH = "010801001001";
+            door.YBH = door.BH;
+            door.MC = "Door";
             doc.PeriosdTable.NewItem().PeriosdName = "P1";
             doc.PeriosdTable.NewItem().PeriosdName = "P2";
             var rows = new[]
             {
+                // Same first nine code digits and the same name as the wall: the two are linked.
                 new Dictionary<string, string> { { "BH", "010101001002" }, { "MC", "Wall" }, { "SL", "12.5" } },
-                new Dictionary<string, string>(),
+                // Same code prefix as the door, another name: not linked.
+                new Dictionary<string, string> { { "BH", "010801001001" }, { "MC", "Window" } },
             };
             using (var ws = CommandJobTests.Open(doc))
             using (var f = new RaldaZa.QD2013.WorkSpace.Forms.从EXCEL文件提取工程量窗体(ws, rows))
@@ -80,19 +88,24 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal("010101001002", first.GetValue(preview.Columns["BH"]));
                 Assert.Equal("Wall", first.GetValue(preview.Columns["MC"]));
                 Assert.Equal(12.5, first.GetValue(preview.Columns["SL"]));
-                Assert.Null(preview.Nodes[1].GetValue(preview.Columns["BH"]));
+                Assert.Equal("Window", preview.Nodes[1].GetValue(preview.Columns["MC"]));
 
-                // A header row, a row per sub-item work, a header row, a row per measure.
+                // Two header rows; the sub-item header holds the top-level bills, not the quota under the wall.
                 var project = Field<RaldaZa.UIControl.cxTreeList>(f, "YqTree");
-                int fbfx = doc.GetXmItems(XmListType.Fbfx, true, true).Count, cs = doc.GetXmItems(XmListType.Cs, true, true).Count;
-                Assert.Equal(2 + fbfx + cs, project.Nodes.Count);
-                Assert.Equal("Fbfx", project.Nodes[0].GetValue(project.Columns["Name"]));
-                Assert.Equal("Cs", project.Nodes[1 + fbfx].GetValue(project.Columns["Name"]));
+                Assert.Equal(new object[] { "Fbfx", "Cs" }, project.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.GetValue(project.Columns["Name"])).ToArray());
+                Assert.Equal(new object[] { qd, door }, project.Nodes[0].Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag).ToArray());
+                Assert.Equal("Wall", project.Nodes[0].Nodes[0].GetValue(project.Columns["Name"]));
 
-                // The area tree is built the same way: focus follows the project tree by node id.
+                // The area tree has a row per bill: the wall's holds the linked sheet row, the door's nothing.
                 var area = Field<RaldaZa.UIControl.cxTreeList>(f, "清单树_区域");
-                project.FocusedNode = project.Nodes[1 + fbfx];
-                Assert.Equal(1 + fbfx, area.FocusedNode.Id);
+                var linked = area.Nodes[0].Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag).ToArray();
+                Assert.Equal(2, linked.Length);
+                Assert.Same(((RaldaZa.QD2013.WorkSpace.Forms.从EXCEL文件提取工程量窗体.XmItemModel)first.Tag).XmItem, linked[0]);
+                Assert.Null(linked[1]);
+
+                // Focus on a bill moves the area tree's focus to its row.
+                project.FocusedNode = project.Nodes[0].Nodes[1];
+                Assert.Same(area.Nodes[0].Nodes[1], area.FocusedNode);
             }
         }
 

@@ -10,18 +10,18 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         private void tuFLm6PXWgL(object a, DevExpress.XtraTreeList.NodeEventArgs b)
         {
             // The lookup uses the event node's Id, so the two trees are assumed to share node ids.
-            var excelNode = kKNLmHHfjDc.FindNodeByID(b.Node.Id);
+            var excelNode = 清单树_区域.FindNodeByID(b.Node.Id);
             if (excelNode == null)
             {
                 return;
             }
-            oRuXFsXEEYNLAUeLdIU3(kKNLmHHfjDc, excelNode);
-            // Only the top-level nodes of pJxLmQ4t2cE are searched, and each Tag must be an
+            oRuXFsXEEYNLAUeLdIU3(清单树_区域, excelNode);
+            // Only the top-level nodes of PreviewYqTree are searched, and each Tag must be an
             // XmItemModel or the cast throws.
-            var focusedNode = ((IEnumerable<TreeListNode>)pJxLmQ4t2cE.Nodes).FirstOrDefault(e => ((XmItemModel)e.Tag).IsMatch);
+            var focusedNode = ((IEnumerable<TreeListNode>)PreviewYqTree.Nodes).FirstOrDefault(e => ((XmItemModel)e.Tag).IsMatch);
             if (focusedNode != null)
             {
-                oRuXFsXEEYNLAUeLdIU3(pJxLmQ4t2cE, focusedNode);
+                oRuXFsXEEYNLAUeLdIU3(PreviewYqTree, focusedNode);
             }
         }
     }

@@ -3,13 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.验工.目录;
-using RaldaZa.QD2013.WorkSpace.Dal;
-using RaldaZa.QD2013.WorkSpace.Forms.Base;
-using RaldaZa.QD2013.WorkSpace.Report;
-using RaldaZa.UIControl._913.TreeListExtension;
-using RaldaZa.RichTextBoxExtension;
-using Common.QD9.Model;
-using Common.UI;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using Newtonsoft.Json;
@@ -17,10 +10,6 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using RaldaZa.UIControl;
-using RaldaZa.UIControl._912.DataGridViewExtension;
-using Common;
-using RaldaZa.VisualComponents.WorkSpace;
-using RaldaZa.QD2013.Model.同步备份;
 
 namespace RaldaZa.QD2013.WorkSpace.Forms
 {
@@ -46,7 +35,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             // Only top-level items are appended. Items with a parent are skipped here.
             if (item1.ParentXm == null)
             {
-                YoqLmlFK8G4.AppendObject(fbfxNode, item1);
+                YqTree.AppendObject(fbfxNode, item1);
             }
         }
 
@@ -54,7 +43,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         {
             if (item1.ParentXm == null)
             {
-                YoqLmlFK8G4.AppendObject(csNode, item1);
+                YqTree.AppendObject(csNode, item1);
             }
         }
 
@@ -71,7 +60,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 return;
             }
 
-            IEnumerable<XmItemModel> sourceList = OpbLmmIKIle;
+            IEnumerable<XmItemModel> sourceList = rootNode;
 
             if (setting.IsQd9Code)
             {
@@ -105,12 +94,12 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             {
                 // With no match the item is still appended, with a null link, so it stays visible
                 // as unlinked instead of being dropped.
-                kKNLmHHfjDc.AppendObject(fbfxNode, null);
+                清单树_区域.AppendObject(fbfxNode, null);
                 return;
             }
-            // When several entries pass the filters, the first in OpbLmmIKIle order wins and the
+            // When several entries pass the filters, the first in rootNode order wins and the
             // rest are ignored.
-            kKNLmHHfjDc.AppendObject(fbfxNode, sourceList.First().XmItem);
+            清单树_区域.AppendObject(fbfxNode, sourceList.First().XmItem);
         }
 
         /// <summary>
@@ -125,7 +114,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 return;
             }
 
-            IEnumerable<XmItemModel> sourceList = OpbLmmIKIle;
+            IEnumerable<XmItemModel> sourceList = rootNode;
 
             if (setting.IsQd9Code)
             {
@@ -154,10 +143,10 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
             if (!sourceList.Any())
             {
-                kKNLmHHfjDc.AppendObject(csNode, null);
+                清单树_区域.AppendObject(csNode, null);
                 return;
             }
-            kKNLmHHfjDc.AppendObject(csNode, sourceList.First().XmItem);
+            清单树_区域.AppendObject(csNode, sourceList.First().XmItem);
         }
 
         public partial class XmItemModel

@@ -190,7 +190,9 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         /// </summary>
         public partial class XmItemModel
         {
+#if SECOND_COPY
             public RaldaZa.QD2013.Model.XmItem XmItem { set; get; }
+#endif
             public double SbValue { set; get; }
         }
         private void 提取工程量_SimpleButton_Click(object sender, EventArgs e)

@@ -164,13 +164,13 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 // This first appended node gets Id 0, which YqTree_OnGetNodeValue uses to label it
                 // "Fbfx".
                 fbfxNode = YqTree.AppendNode(null, null);
-                wordkspace.Document.ForEachXmItems(v => { fbfxNode = YqTree.AppendNode(null, null); }, XmListType.Fbfx, true, true);
+                wordkspace.Document.ForEachXmItems(v => drag_dropController(fbfxNode, v), XmListType.Fbfx, true, true);
                 fbfxNode.ExpandAll();
 
-                // The measures header is appended only after every sub-item row, so it stays the
-                // later root row labelled "Cs".
+                // The measures header is the later root row, labelled "Cs"; each header gets the
+                // document's top-level items of its part as children.
                 csNode = YqTree.AppendNode(null, null);
-                wordkspace.Document.ForEachXmItems(v => { csNode = YqTree.AppendNode(null, null); }, XmListType.Cs, true, true);
+                wordkspace.Document.ForEachXmItems(v => create_dropController(csNode, v), XmListType.Cs, true, true);
                 csNode.ExpandAll();
             }
             finally
@@ -255,11 +255,11 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             {
                 // Appended first so it takes Id 0 and is labelled "Fbfx".
                 fbfxNode = 清单树_区域.AppendNode(null, null);
-                wordkspace.Document.ForEachXmItems(v => { 清单树_区域.AppendNode(null, null); }, XmListType.Fbfx, true, true);
+                wordkspace.Document.ForEachXmItems(v => drag_dropCreate(fbfxNode, v), XmListType.Fbfx, true, true);
                 fbfxNode.ExpandAll();
 
                 csNode = 清单树_区域.AppendNode(null, null);
-                wordkspace.Document.ForEachXmItems(v => { csNode = 清单树_区域.AppendNode(null, null); }, XmListType.Cs, true, true);
+                wordkspace.Document.ForEachXmItems(v => create_dropCreate(csNode, v), XmListType.Cs, true, true);
                 csNode.ExpandAll();
             }
             finally

@@ -13,9 +13,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
     {
         public partial class XmItemModel
         {
-#if SECOND_COPY
             public XmItem XmItem { get; set; }
-#endif
             /// <summary>
             /// Defaults to false, so a wrapped item counts as unmatched until a row sets it.
             /// </summary>

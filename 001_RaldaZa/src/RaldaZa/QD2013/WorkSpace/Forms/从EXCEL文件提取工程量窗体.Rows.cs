@@ -1,6 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.QD2013.Model;
@@ -12,9 +9,9 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         public partial class XmItemModel
         {
             /// <summary>
-            /// 表格一行的值，按列名写在一个清单项上
+            /// 表格一行的值，按列名写在一个清单项上：即 XmItem（匹配时按它的编码、名称比较）
             /// </summary>
-            public XmItem ValueItems { get; set; }
+            public XmItem ValueItems { get => XmItem; set => XmItem = value; }
 
             /// <summary>
             /// 工作内容列显示的组价
@@ -23,17 +20,17 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         }
 
         /// <summary>
-        /// 工程树换了焦点：区域树同样建树，节点号一一对应，焦点跟过去；预览中第一条已匹配的行也取得焦点
+        /// 工程树换了焦点：由 .4 的焦点处理（区域树同号节点、第一条已匹配的预览行）接着做
         /// </summary>
         private void YqTree_AfterFocusNode(object sender, NodeEventArgs e)
         {
-            TreeListNode areaNode = 清单树_区域.FindNodeByID(e.Node.Id);
-            if (areaNode == null)
-                return;
-            清单树_区域.FocusedNode = areaNode;
-            TreeListNode matched = ((IEnumerable<TreeListNode>)PreviewYqTree.Nodes).FirstOrDefault(n => ((XmItemModel)n.Tag).IsMatch);
-            if (matched != null)
-                PreviewYqTree.FocusedNode = matched;
+            tuFLm6PXWgL(sender, e);
+        }
+
+        // scrambled call of .4: sets a tree's focused node (the one member its (tree, node) arguments fit)
+        private static void oRuXFsXEEYNLAUeLdIU3(TreeList tree, TreeListNode node)
+        {
+            tree.FocusedNode = node;
         }
     }
 }
