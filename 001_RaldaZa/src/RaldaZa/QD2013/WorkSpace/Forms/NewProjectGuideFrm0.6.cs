@@ -7,11 +7,8 @@ using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.TemplateCenter;
 using System.Diagnostics;
 using RaldaZa.Framework.Core;
-using RaldaZa.QD2013.WorkSpace.管理中心;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.TemplateCenter.Interface;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.QD2013.Export;
 
 namespace RaldaZa.QD2013.WorkSpace.Forms
 {
@@ -351,7 +348,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 		/// </summary>
 		internal static Int64 NewXxjInDoc(Object a, Object b, Object c)
 		{
-			return ((RaldaZa.QD2013.Model.CljgHelper)a).NewXxjInDoc((string)b, (string)c);
+			return ((RaldaZa.QD2013.Model.CljgHelper)a).GetInfoPriceVersion((string)b, (string)c);
 		}
 
 		/// <summary>
@@ -368,7 +365,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 		/// </summary>
 		internal static Int64 NewJxtbInDoc(Object a, Object b, Object c)
 		{
-			return ((RaldaZa.QD2013.Model.CljgHelper)a).NewJxtbInDoc((string)b, (string)c);
+			return ((RaldaZa.QD2013.Model.CljgHelper)a).GetPriceVersion((string)b, (string)c);
 		}
 
 		/// <summary>

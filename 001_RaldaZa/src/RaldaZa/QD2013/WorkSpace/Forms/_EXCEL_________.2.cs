@@ -19,14 +19,14 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             using (var mementos = new GenAndSetMementoMonitor())
             {
                 TreeListNode childNode = null;
-                foreach (TreeListNode node in kKNLmHHfjDc.Nodes)//分部2级
+                foreach (TreeListNode node in 清单树_区域.Nodes)//分部2级
                 {
                     foreach (TreeListNode node3 in node.Nodes)
                     {
                         if (!(dQDjv0Xjny4nWWC0ONKR(node3) is XmItem xmChild)) continue;
                         // Each imported row is matched to an item in the project tree by its key;
                         // rows with no match are skipped.
-                        childNode = (TreeListNode)L3cs6GXjAa3r5HNPfsog(YoqLmlFK8G4, TueAs4XjXGiMFdTpxCA0(node3));
+                        childNode = (TreeListNode)L3cs6GXjAa3r5HNPfsog(YqTree, TueAs4XjXGiMFdTpxCA0(node3));
                         if (childNode == null) continue;
                         if (dQDjv0Xjny4nWWC0ONKR(childNode) is XmItem parentItem)
                         {
@@ -110,24 +110,24 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
         private void CigLm2fjAdG(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
         {
-            var focusedNode = pJxLmQ4t2cE.FocusedNode;
+            var focusedNode = PreviewYqTree.FocusedNode;
             var model = (focusedNode != null ? dQDjv0Xjny4nWWC0ONKR(focusedNode) : null) as XmItemModel;
             if (model == null) return;
             rVFcxbXjH5SsTJLDr08N(model, A2kk9IXj1KsTvTa9f6Vg(Jv9VADXj8ywdnuo6etJw(e)));
             // Column 1 is refreshed before column 0.
-            JPReNEXjNMaNasB4hUHd(pJxLmQ4t2cE, MA4wh3XjmX5uXQLj8onR(gfFZEfXjYYlTQaO5Qup5(pJxLmQ4t2cE), 1));
-            JPReNEXjNMaNasB4hUHd(pJxLmQ4t2cE, MA4wh3XjmX5uXQLj8onR(gfFZEfXjYYlTQaO5Qup5(pJxLmQ4t2cE), 0));
-            if (YoqLmlFK8G4.FocusedNode == null) return;
-            if (!(dQDjv0Xjny4nWWC0ONKR(YoqLmlFK8G4.FocusedNode) is XmItem)) return;
+            JPReNEXjNMaNasB4hUHd(PreviewYqTree, MA4wh3XjmX5uXQLj8onR(gfFZEfXjYYlTQaO5Qup5(PreviewYqTree), 1));
+            JPReNEXjNMaNasB4hUHd(PreviewYqTree, MA4wh3XjmX5uXQLj8onR(gfFZEfXjYYlTQaO5Qup5(PreviewYqTree), 0));
+            if (YqTree.FocusedNode == null) return;
+            if (!(dQDjv0Xjny4nWWC0ONKR(YqTree.FocusedNode) is XmItem)) return;
             // The matching node in the other tree is looked up by the focused item's key, and
             // nothing is marked if none exists.
-            TreeListNode childNode = (TreeListNode)L3cs6GXjAa3r5HNPfsog(kKNLmHHfjDc, TueAs4XjXGiMFdTpxCA0(YoqLmlFK8G4.FocusedNode));
+            TreeListNode childNode = (TreeListNode)L3cs6GXjAa3r5HNPfsog(清单树_区域, TueAs4XjXGiMFdTpxCA0(YqTree.FocusedNode));
             if (childNode == null) return;
             if (py92kJXjU92lFBgJbV9V(model))
                 KUB3huXjzu1f1bxPB2HZ(childNode, toJQDhXj9c3k9rJNNryn(model));
             else
                 KUB3huXjzu1f1bxPB2HZ(childNode, null);
-            tbPySIX7rKaPK9PPiDaN(kKNLmHHfjDc, childNode);
+            tbPySIX7rKaPK9PPiDaN(清单树_区域, childNode);
         }
 
         protected override void Dispose(bool disposing)
