@@ -43,6 +43,12 @@ namespace BrightIdeasSoftware
         public ListViewItem Item { get; internal set; }
     }
 
+    public class FormatRowEventArgs : EventArgs
+    {
+        public object Model { get; internal set; }
+        public ListViewItem Item { get; internal set; }
+    }
+
     public class ObjectListView : ListView, ISupportInitialize
     {
         public ObjectListView() { FullRowSelect = true; }

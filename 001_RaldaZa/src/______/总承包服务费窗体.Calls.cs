@@ -34,6 +34,9 @@ namespace 总承包服务费
     {
         public static readonly UserSettings UserSetting = new UserSettings();
 
+        /// <summary>定额材料里不列取定、对外加工等类别的材料（默认不开）</summary>
+        public static bool FilterRationMaterial { get; set; }
+
         public class UserSettings
         {
             public readonly QdSpecialSettings QdSpecialSetting = new QdSpecialSettings();

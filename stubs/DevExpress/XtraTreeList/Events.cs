@@ -17,6 +17,7 @@ namespace DevExpress.XtraTreeList
     public delegate void GetCustomNodeCellEditEventHandler(object sender, GetCustomNodeCellEditEventArgs e);
     public delegate void GetCustomNodeCellStyleEventHandler(object sender, GetCustomNodeCellStyleEventArgs e);
     public delegate void CustomDrawNodeCellEventHandler(object sender, CustomDrawNodeCellEventArgs e);
+    public delegate void CustomDrawNodeIndicatorEventHandler(object sender, CustomDrawNodeIndicatorEventArgs e);
     public delegate void CustomDrawBandHeaderEventHandler(object sender, CustomDrawBandHeaderEventArgs e);
     public delegate void CustomDrawFooterCellEventHandler(object sender, CustomDrawFooterCellEventArgs e);
     public delegate void BandEventHandler(object sender, BandEventArgs e);

@@ -294,7 +294,8 @@ namespace DevExpress.XtraTreeList
             TextRenderer.DrawText(cache.Graphics, text, a.Font, Rectangle.Inflate(r, -2, 0), a.GetForeColor(), flags);
         }
 
-        protected virtual void RaiseCustomDrawNodeIndicator(CustomDrawNodeIndicatorEventArgs e) { }
+        public event CustomDrawNodeIndicatorEventHandler CustomDrawNodeIndicator;
+        protected virtual void RaiseCustomDrawNodeIndicator(CustomDrawNodeIndicatorEventArgs e) { CustomDrawNodeIndicator?.Invoke(this, e); }
         protected virtual void RaiseCustomDrawNodeImages(CustomDrawNodeImagesEventArgs e) { }
         protected virtual void RaiseCustomDrawNodeButton(CustomDrawNodeButtonEventArgs e) { }
         protected virtual void RaiseCustomDrawNodeIndent(CustomDrawNodeIndentEventArgs e) { }

@@ -237,6 +237,8 @@ namespace DevExpress.XtraTreeList
             LayoutChanged();
         }
         public void ExpandAll() { BeginUpdate(); foreach (var n in GetNodeList()) if (n.HasChildren) n.Expanded = true; EndUpdate(); }
+        public List<TreeListNode> GetAllCheckedNodes() => GetNodeList().Where(n => n.Checked).ToList();
+        public void UncheckAll() { BeginUpdate(); foreach (var n in GetNodeList()) n.Checked = false; EndUpdate(); }
         public void CollapseAll() { BeginUpdate(); foreach (var n in GetNodeList()) if (n.HasChildren) n.Expanded = false; EndUpdate(); }
         public void ExpandToLevel(int level) { BeginUpdate(); foreach (var n in GetNodeList()) if (n.HasChildren) n.Expanded = n.Level < level; EndUpdate(); }
         public void MakeNodeVisible(TreeListNode node)

@@ -1,4 +1,6 @@
 using System;
+using RaldaZa.QD2013.QDCommon;
+using 总承包服务费;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -17,7 +19,7 @@ namespace RaldaZa.QD2013.BaseNavigation
         private bool IsMatchedNode(DevExpress.XtraTreeList.Nodes.TreeListNode node)
         {
             // This throws when the node's Tag is not an XmItem, because the cast yields null.
-            return (node.Tag as XmItem).XmNumber == VtCTbJ2ZOmG;
+            return (node.Tag as XmItem).BH == VtCTbJ2ZOmG;
         }
 
         /// <summary>
@@ -46,23 +48,23 @@ namespace RaldaZa.QD2013.BaseNavigation
                 }
                 // The first matching ration is cloned so that changing its marker and quantity
                 // leaves the rows returned by the provider untouched.
-                xmItem = (XmItem)rations[0].Clone();
-                xmItem.ClfS0 = "?";
+                xmItem = rations[0].ToXmItem();
+                xmItem.SlExp = "?";
                 // Scale is the parent's YL over the ration's own YL; for example a parent YL of 10
                 // over a ration YL of 5 gives 2, so a parent Gclsl of 3 becomes 6.
-                double scale = CommonUtil.Divide((parentNode.Tag as XmItem).YL, xmItem.YL); //比例
+                double scale = CommonUtil.Divide((parentNode.Tag as XmItem).GetDwRadio(), xmItem.GetDwRadio()); //比例
                 // A zero scale resets the marker and quantity to empty and 0 rather than scaling
                 // the parent's Gclsl by zero.
                 if (CommonUtil.IsNotZero(scale))
                 {
-                    xmItem.Gclsl = (parentNode.Tag as XmItem).Gclsl * scale;
+                    xmItem.Gcl = (parentNode.Tag as XmItem).Gcl * scale;
                 }
                 else
                 {
-                    xmItem.ClfS0 = "";
-                    xmItem.Gclsl = 0;
+                    xmItem.SlExp = "";
+                    xmItem.Gcl = 0;
                 }
-                TreeListNode tln = rh8TylfTHXY.AppendObject(parentNode, xmItem);
+                TreeListNode tln = cxTreeList1.AppendObject(parentNode, xmItem);
                 // Each appended node is expanded as soon as it is added.
                 tln.Expanded = true;
             }
@@ -70,7 +72,7 @@ namespace RaldaZa.QD2013.BaseNavigation
 
         private bool IsMatchedNodeSecond(DevExpress.XtraTreeList.Nodes.TreeListNode node)
         {
-            return (node.Tag as XmItem).XmNumber == VtCTbJ2ZOmG;
+            return (node.Tag as XmItem).BH == VtCTbJ2ZOmG;
         }
 
         /// <summary>
@@ -81,15 +83,15 @@ namespace RaldaZa.QD2013.BaseNavigation
         {
             // The two conditions are mutually exclusive on the selected tab, so a page is added at
             // most once per call.
-            if (Q69TbQJbqdY.SelectedTab.Text == "TabText1" && page.Text != "TabText3")
+            if (tabQDData.SelectedTab.Text == "TabText1" && page.Text != "TabText3")
             {
-                dyDTbMOXUBI.TabPages.Add(page);
+                tabDataDetail.TabPages.Add(page);
             }
             // Under TabText2 only the TabText3 page is added; under any other selected tab nothing
             // is added.
-            if (Q69TbQJbqdY.SelectedTab.Text == "TabText2" && page.Text == "TabText3")
+            if (tabQDData.SelectedTab.Text == "TabText2" && page.Text == "TabText3")
             {
-                dyDTbMOXUBI.TabPages.Add(page);
+                tabDataDetail.TabPages.Add(page);
             }
         }
 
@@ -114,7 +116,7 @@ namespace RaldaZa.QD2013.BaseNavigation
         private void AppendMaterialNode(IMaterialData material, DevExpress.XtraTreeList.Nodes.TreeListNode parentNode)
         {
             // A hidden material is skipped together with all its children.
-            if (!IsMaterialShown(material))
+            if (!AssertRationCategory(material))
             {
                 return;
             }
@@ -127,8 +129,8 @@ namespace RaldaZa.QD2013.BaseNavigation
             {
                 // Under the filter setting with region Text1, child codes beginning with Text2 are
                 // left out; children without a code are always kept.
-                if (CommonUtil.IsFilterMaterial() && CommonUtil.GetRegionCode() == "Text1"
-                    && !string.IsNullOrEmpty(item.Code) && item.Code.StartsWith("Text2"))
+                if (SystemSetting.FilterRationMaterial && AppSetting.CurProvince == "Text1"
+                    && !string.IsNullOrEmpty(item.BH) && item.BH.StartsWith("Text2"))
                 {
                     continue;
                 }
@@ -139,12 +141,12 @@ namespace RaldaZa.QD2013.BaseNavigation
 
         private int GetMaterialOrder(IMaterialData material)
         {
-            return GetOrderByType(material.MaterialType);
+            return AssertRatioOrder(material.LB);
         }
 
         private bool IsMatchedNodeThird(DevExpress.XtraTreeList.Nodes.TreeListNode node)
         {
-            return (node.Tag as XmItem).XmNumber == VtCTbJ2ZOmG;
+            return (node.Tag as XmItem).BH == VtCTbJ2ZOmG;
         }
 
         /// <summary>
@@ -167,21 +169,21 @@ namespace RaldaZa.QD2013.BaseNavigation
                 {
                     continue;
                 }
-                xmItem = (XmItem)rations[0].Clone();
-                xmItem.ClfS0 = "?";
+                xmItem = rations[0].ToXmItem();
+                xmItem.SlExp = "?";
                 // The scaling follows the same rule as in AppendBlockRations: parent YL over
                 // ration YL, with zero resetting the quantity.
-                double scale = CommonUtil.Divide((parentNode.Tag as XmItem).YL, xmItem.YL); //比例
+                double scale = CommonUtil.Divide((parentNode.Tag as XmItem).GetDwRadio(), xmItem.GetDwRadio()); //比例
                 if (CommonUtil.IsNotZero(scale))
                 {
-                    xmItem.Gclsl = (parentNode.Tag as XmItem).Gclsl * scale;
+                    xmItem.Gcl = (parentNode.Tag as XmItem).Gcl * scale;
                 }
                 else
                 {
-                    xmItem.ClfS0 = "";
-                    xmItem.Gclsl = 0;
+                    xmItem.SlExp = "";
+                    xmItem.Gcl = 0;
                 }
-                TreeListNode tln = rh8TylfTHXY.AppendObject(parentNode, xmItem);
+                TreeListNode tln = cxTreeList1.AppendObject(parentNode, xmItem);
                 tln.Expanded = true;
             }
         }

@@ -48,7 +48,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             {
                 id = node.Tag.ToString();
             }
-            eYrTbGE18Pf = (DataTable)nViTbp6PrwL.GetRationByList(id);
+            eYrTbGE18Pf = (DataTable)_ListingNavigationManager.GetListingData(id);
             BillTree.Nodes.Clear();
             foreach (DataRow dataRow in eYrTbGE18Pf.Rows)
             {
@@ -61,8 +61,8 @@ namespace RaldaZa.QD2013.BaseNavigation
                 BillTree.Nodes[0].Selected = true;
                 return;
             }
-            Rs1Tbz8bqiq.Nodes.Clear();
-            Rs1Tbz8bqiq.RefreshDataSource();
+            tlRationList.Nodes.Clear();
+            tlRationList.RefreshDataSource();
         }
 
         /// <summary>
@@ -106,14 +106,14 @@ namespace RaldaZa.QD2013.BaseNavigation
         private void LoadRations()
         {
             DataTable dataTable = null;
-            if (Rs1Tbz8bqiq.GetSelectedNodes(false, false, false).Count > 0)
+            if (tlRationList.GetSelectedNodes(false, false, false).Count > 0)
             {
                 string text = "";
                 if (string.IsNullOrEmpty(text))
                 {
                     return;
                 }
-                string parentName = GetParentName(lTwTJLf0B55.SelectedNode);
+                string parentName = GetParentName(tvProject.SelectedNode);
                 // When the root branch name maps to a list of libraries, entries from every
                 // library are merged into the table from the first one; otherwise only the project
                 // manager is queried.
@@ -128,10 +128,10 @@ namespace RaldaZa.QD2013.BaseNavigation
                             // decide the merged shape.
                             if (dataTable == null)
                             {
-                                dataTable = (DataTable)listingGuideManager.GetRationByList(wsPTbyIpZjd, text);
+                                dataTable = (DataTable)listingGuideManager.GetRationData(wsPTbyIpZjd, text);
                                 continue;
                             }
-                            DataTable rationTable = (DataTable)listingGuideManager.GetRationByList(wsPTbyIpZjd, text);
+                            DataTable rationTable = (DataTable)listingGuideManager.GetRationData(wsPTbyIpZjd, text);
                             if (rationTable == null)
                             {
                                 continue;
@@ -149,15 +149,15 @@ namespace RaldaZa.QD2013.BaseNavigation
                     }
                     catch (Exception ex)
                     {
-                        MessageBoxUtil.Show(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(336992) + ex.ToString());
+                        MessageBox.Show(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(336992) + ex.ToString());
                     }
                 }
                 else
                 {
-                    dataTable = (DataTable)Manager.GetRationByList(wsPTbyIpZjd, text);
+                    dataTable = (DataTable)Manager.GetRationData(wsPTbyIpZjd, text);
                 }
             }
-            Rs1Tbz8bqiq.DataSource = dataTable;
+            tlRationList.DataSource = dataTable;
         }
 
         /// <summary>
@@ -203,13 +203,13 @@ namespace RaldaZa.QD2013.BaseNavigation
                     return;
                 }
                 string rationId = (rationNode.Tag as DataRow)["ListingID"].ToString();
-                RaldaZa.QD2013.Model.XmItem gcBill = ((RationData)KQlTbDNCoXc.GetRationGCBill(Convert.ToInt64(rationId))).XmGcsl;
-                rh8TylfTHXY.AppendNode(null, gcBill).Expanded = true;
+                RaldaZa.QD2013.Model.XmItem gcBill = KQlTbDNCoXc.GetRationData(Convert.ToInt32(rationId)).ToXmItem();
+                cxTreeList1.AppendNode(null, gcBill).Expanded = true;
                 return;
             }
-            if (Q69TbQJbqdY.SelectedTab.Name == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(336980))
+            if (tabQDData.SelectedTab.Name == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(336980))
             {
-                TreeListNode focusedNode = Rs1Tbz8bqiq.FocusedNode;
+                TreeListNode focusedNode = tlRationList.FocusedNode;
                 // Root-level nodes are branch groups, not entries, so they are ignored.
                 if (focusedNode == null || focusedNode.Level == 0)
                 {
@@ -218,7 +218,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                 string xmcode = focusedNode.DataAs<DataRow>()[HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(241292)].ToString();
                 list = ((IDataProvider)Workspace.DataProvider).GetRationByBhBm(xmcode, true);
             }
-            else if (rh8TylfTHXY.FocusedNode != null)
+            else if (cxTreeList1.FocusedNode != null)
             {
                 TreeListNode rationNode = RationTree.FocusedNode;
                 if (rationNode == null)
@@ -226,7 +226,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                     return;
                 }
                 string rationId = (rationNode.Tag as DataRow)["ListingID"].ToString();
-                RationData rationData = (RationData)KQlTbDNCoXc.GetRationGCBill(Convert.ToInt64(rationId));
+                RationData rationData = KQlTbDNCoXc.GetRationData(Convert.ToInt32(rationId));
                 list.Add(rationData);
             }
             if (list == null || list.Count <= 0)
@@ -235,14 +235,14 @@ namespace RaldaZa.QD2013.BaseNavigation
             }
             // Only the first entry returned is added, with its quantity reset to 1 before unit
             // conversion.
-            RaldaZa.QD2013.Model.XmItem xmItem = list[0].XmGcsl;
-            xmItem.Expression = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(230736);
-            xmItem.SetValue(1.0);
+            RaldaZa.QD2013.Model.XmItem xmItem = list[0].ToXmItem();
+            xmItem.SlExp = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(230736);
+            xmItem.Sl = 1.0;
             if (!string.IsNullOrEmpty(VtCTbJ2ZOmG))
             {
                 // Reuses an existing bill node in the selection tree when one matches, so repeated
                 // additions collect under the same bill.
-                parentNode = rh8TylfTHXY.Nodes.FirstOrDefault(JK6TbsZKIlQ);
+                parentNode = cxTreeList1.Nodes.FirstOrDefault(IsMatchedNode);
                 if (parentNode == null)
                 {
                     TreeListNode billNode = BillTree.FocusedNode;
@@ -251,31 +251,31 @@ namespace RaldaZa.QD2013.BaseNavigation
                         return;
                     }
                     string listingId = (billNode.Tag as DataRow)["ListingID"].ToString();
-                    ListingData listing = (ListingData)nViTbp6PrwL.GetListingData(listingId);
+                    ListingData listing = _ListingNavigationManager.GetFullQdById(listingId);
                     if (listing != null)
                     {
                         RaldaZa.QD2013.Model.XmItem listingItem = listing.XmGcsl;
-                        listingItem.SetValue(1.0);
+                        listingItem.Sl = 1.0;
                         // When the bill unit cannot be converted to the entry unit, the entry
                         // keeps no expression and a quantity of 0 rather than a wrong amount.
                         if (!UnitHelper.IsValidRate(UnitHelper.GetConvertRate(listingItem.Unit, xmItem.Unit)))
                         {
-                            xmItem.Expression = "";
-                            xmItem.SetValue(0.0);
+                            xmItem.SlExp = "";
+                            xmItem.Sl = 0.0;
                         }
-                        ((RaldaZa.QD2013.Model.XmTz)listingItem.Value).XmTzItems.Clear();
+                        listingItem.XmTz.XmTzItems.Clear();
                         foreach (XmtzData item in listing.Xmtz)
                         {
                             RaldaZa.QD2013.Model.XmTzItem item2 = new RaldaZa.QD2013.Model.XmTzItem
                             {
-                                JEKY = item.Name
+                                Name = item.Name
                             };
-                            ((RaldaZa.QD2013.Model.XmTz)listingItem.Value).XmTzItems.Add(item2);
+                            listingItem.XmTz.XmTzItems.Add(item2);
                         }
-                        TreeListNode listingNode = rh8TylfTHXY.AppendNode(null, listingItem);
+                        TreeListNode listingNode = cxTreeList1.AppendNode(null, listingItem);
                         listingNode.Expanded = true;
-                        rh8TylfTHXY.FocusedNode = listingNode;
-                        rh8TylfTHXY.AppendNode(listingNode, xmItem).Expanded = true;
+                        cxTreeList1.FocusedNode = listingNode;
+                        cxTreeList1.AppendNode(listingNode, xmItem).Expanded = true;
                     }
                 }
                 else
@@ -286,32 +286,32 @@ namespace RaldaZa.QD2013.BaseNavigation
                     double rate = UnitHelper.GetConvertRate(parentItem.Unit, xmItem.Unit);
                     if (UnitHelper.IsValidRate(rate))
                     {
-                        xmItem.Quantity = (parentNode.Tag as RaldaZa.QD2013.Model.XmItem).Quantity * rate;
+                        xmItem.Gcl = (parentNode.Tag as RaldaZa.QD2013.Model.XmItem).Gcl * rate;
                     }
                     else
                     {
-                        xmItem.Expression = "";
-                        xmItem.SetValue(0.0);
+                        xmItem.SlExp = "";
+                        xmItem.Sl = 0.0;
                     }
-                    rh8TylfTHXY.AppendNode(parentNode, xmItem).Expanded = true;
+                    cxTreeList1.AppendNode(parentNode, xmItem).Expanded = true;
                 }
             }
-            rh8TylfTHXY.ExpandAll();
+            cxTreeList1.ExpandAll();
         }
 
         private void DeleteXmItem_Click(object sender, EventArgs e)
         {
-            if (rh8TylfTHXY.Selection.Count <= 0)
+            if (cxTreeList1.Selection.Count <= 0)
             {
                 return;
             }
             // Iterates a list of the selected nodes taken before any deletion, so removing nodes
             // does not alter what is being enumerated.
-            foreach (TreeListNode node in rh8TylfTHXY.GetSelectedNodes(false, false, false))
+            foreach (TreeListNode node in cxTreeList1.GetSelectedNodes(false, false, false))
             {
-                rh8TylfTHXY.DeleteNode(node);
+                cxTreeList1.DeleteNode(node);
             }
-            rh8TylfTHXY.Refresh();
+            cxTreeList1.Refresh();
         }
 
         private void ClearXmItems_Click(object sender, EventArgs e)
@@ -319,7 +319,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             // The backing list is replaced along with the tree nodes so that both start empty
             // together.
             XmList = new List<RaldaZa.QD2013.Model.XmItem>();
-            rh8TylfTHXY.Nodes.Clear();
+            cxTreeList1.Nodes.Clear();
         }
 
         private void CloseButton_Click(object sender, EventArgs e)

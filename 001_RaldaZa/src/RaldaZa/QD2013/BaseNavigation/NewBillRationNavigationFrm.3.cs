@@ -36,35 +36,37 @@ namespace RaldaZa.QD2013.BaseNavigation
         {
                 // The first tab returns unit rations; any other tab returns bills with their
                 // rations.
-                this.CallModel = YwLTyv6ahZa.SelectedIndex == 0 ? CallModel.UnitRation : CallModel.BillsRation;
+#if SECOND_COPY
+                this.CallModel = tabQDData.SelectedIndex == 0 ? CallModel.UnitRation : CallModel.BillsRation;
+#endif
                 // Only nodes whose Tag is an XmItem are collected; other checked nodes are
                 // ignored.
-                foreach (var item in rh8TylfTHXY.GetAllCheckedNodes())
+                foreach (var item in cxTreeList1.GetAllCheckedNodes())
                 {
                     XmItem xmItem = item.Tag as XmItem;
                     if (xmItem == null) continue;
 
                     // With this calc mode every checked item is returned flat and no nesting
                     // happens.
-                    if (Workspace.Document.Config.CalcMode == "")
+                    if (Workspace.Document.DocCalcMode == "")
                     {
                         XmList.Add(xmItem);
                         continue;
                     }
                     // In the other modes, bills become top-level entries. Items that are neither
                     // bills nor rations are skipped.
-                    if (xmItem.IsBill)
+                    if (xmItem.IsQd)
                     {
                         XmList.Add(xmItem);
                         continue;
                     }
-                    if (xmItem.IsRation)
+                    if (xmItem.IsDe)
                     {
                         // A ration attaches to the most recently added bill, so the order of the
                         // checked nodes decides the grouping. A ration checked before any bill is
                         // dropped.
                         if (XmList.Count <= 0) continue;
-                        ((GList<XmItem>)XmList.Last().Children).Add(xmItem);
+                        XmList.Last().Children.Add(xmItem);
                     }
                 }
                 DialogResult = System.Windows.Forms.DialogResult.OK;
@@ -82,7 +84,7 @@ namespace RaldaZa.QD2013.BaseNavigation
         {
             XmItem item = (XmItem)e.Model;
             if (item == null) return;
-            if (!item.IsBill)
+            if (!item.IsQd)
                 return;
             // Only bill rows are recoloured; rations keep the default colour.
             e.Item.ForeColor = Color.Red;
@@ -96,12 +98,12 @@ namespace RaldaZa.QD2013.BaseNavigation
         private void ShowBillNote()
         {
             // The box is cleared before the null checks, so an unfocused tree shows no stale note.
-            fg6TyS4Oxtt.Clear();
+            richTextBox1.Clear();
             var row = BillTree.FocusedNode;
             if (row == null) return;
             object note = (row.Tag as DataRow)[""];
             if (note == null) return;
-            fg6TyS4Oxtt.AppendText(note.ToString());
+            richTextBox1.AppendText(note.ToString());
         }
         /// <summary>
         /// 显示当前清单的工作内容
@@ -110,13 +112,13 @@ namespace RaldaZa.QD2013.BaseNavigation
         {
             object pm = null;
             // Cleared first for the same reason as the note box.
-            rmHTyufIERj.Clear();
+            richTextBox2.Clear();
             var row = BillTree.FocusedNode;
             if (row == null) return;
             pm = (row.Tag as DataRow)["phId"];
             if (pm == null) return;
             DataTable dt;
-            dt = nViTbp6PrwL.GetWorkContents(pm.ToString());
+            dt = _ListingNavigationManager.GetWorkContentByListingId(pm.ToString());
             if (dt == null)
                 return;
             // An empty result leaves the box cleared.
@@ -126,7 +128,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                 for (int i = 0; i < rows.Count; i++)
                 {
                     // Each work content row is appended as one entry, starting with its DecideID.
-                    rmHTyufIERj.AppendText(string.Concat(new object[] { rows[i]["DecideID"], "", rows[i][""], "" }));
+                    richTextBox2.AppendText(string.Concat(new object[] { rows[i]["DecideID"], "", rows[i][""], "" }));
                 }
                 return;
             }
@@ -144,7 +146,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             // LoadRationTree.
             if (QdBh != newQd)
             {
-                SpecialtyName = MainParentFrm.ReadSpecialtyName();
+                SpecialtyName = Workspace.ActiveCatalog?.ReversalParent<Dwgc>(true)?.Specialty.Value;
                 QdBh = newQd;
                 LoadRationTree();
             }
@@ -152,7 +154,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                 oPNTbtSPgKs.Clear();
             // Ticks are removed even when the tree is not rebuilt, so a new bill starts with
             // nothing checked.
-            Rs1Tbz8bqiq.UncheckAllNodes();
+            tlRationList.UncheckAll();
         }
 
         #endregion
@@ -163,7 +165,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             {
                 // This is read fresh on each access, so it always follows the currently active
                 // workspace.
-                return (IDocumentWorkspace)MainParentFrm.Instance.ActiveWorkspace;
+                return WorkSpace ?? AppWorkspace1.GoldAppWorkspace?.ActiveDocumentWorkspace;
             }
         }
         /// <summary>
@@ -191,14 +193,14 @@ namespace RaldaZa.QD2013.BaseNavigation
             {
                 // The old rations are cleared first, so an empty code or a missing ration file
                 // leaves the tree empty rather than stale.
-                Rs1Tbz8bqiq.Nodes.Clear();
+                tlRationList.Nodes.Clear();
                 if (string.IsNullOrEmpty(QdBh)) return;
                 //获取定额对应文件 根据 当前选中的专业和项目编码匹配专业中的相关文件
-                wsPTbyIpZjd = Manager.GetRationFile(QdBh, Workspace.Document.Config.Specialty);
+                wsPTbyIpZjd = Manager.GetListingIdbyBh(QdBh, SpecialtyName);
                 if (!string.IsNullOrEmpty(wsPTbyIpZjd))
                 {
                     //根据定额对应文件获取定额表数据
-                    DataTable dt = Pt2TbbZ50cI.GetRationChapters(wsPTbyIpZjd, Workspace.Document.Config.Specialty);
+                    DataTable dt = Manager.GetWorkContentByListingId(wsPTbyIpZjd, SpecialtyName);
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         //加载树节点
@@ -206,7 +208,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                         {
                             // Each chapter becomes a root node with its rations as children.
                             // RationTree_GetNodeValue relies on this level split.
-                            TreeListNode PareNode = Rs1Tbz8bqiq.AddNode((TreeListNode)null, row);
+                            TreeListNode PareNode = tlRationList.AddNode((TreeListNode)null, row);
                             string FileId = row["PhId"].ToString();
                             // A chapter without a PhId is shown with no children.
                             if (!string.IsNullOrEmpty(FileId))
@@ -215,12 +217,12 @@ namespace RaldaZa.QD2013.BaseNavigation
                                 if (dtSub != null)
                                     foreach (DataRow childRow in dtSub.Rows)
                                     {
-                                        Rs1Tbz8bqiq.AddNode(PareNode, childRow);
+                                        tlRationList.AddNode(PareNode, childRow);
                                     }
                             }
                         }
                     }
-                    Rs1Tbz8bqiq.BestFitColumns();
+                    tlRationList.BestFitColumns();
                 }
             }
             finally
@@ -235,7 +237,7 @@ namespace RaldaZa.QD2013.BaseNavigation
         private DataTable GetChildRations(string FileId)
         {
             string strTree;
-            strTree = HvnTCPDu7J8(this.lTwTJLf0B55.SelectedNode);
+            strTree = GetParentName(this.tvProject.SelectedNode);
             DataTable dtAll = null;
             //根据专业取定额配置表（RationFile）读取对应定额库
             ListingGuideManager guideManager = null ;
@@ -246,7 +248,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                 // manager is used.
                 List<string> lstRationName = RaldaZa.QD2013.QDCommon.QdZyConfig.GetRationByName(strTree);
                 if (lstRationName == null)
-                    dtAll = Manager.GetRations(wsPTbyIpZjd, FileId);
+                    dtAll = Manager.GetRationData(wsPTbyIpZjd, FileId);
                 else
                     foreach (string rationName in lstRationName)
                     {
@@ -254,10 +256,10 @@ namespace RaldaZa.QD2013.BaseNavigation
                         //初始化定额表全部列
                         if (dtAll == null)
                         {
-                            dtAll = guideManager.GetRations(wsPTbyIpZjd, FileId);
+                            dtAll = guideManager.GetRationData(wsPTbyIpZjd, FileId);
                             continue;
                         }
-                        DataTable dt = guideManager.GetRations(wsPTbyIpZjd, FileId);
+                        DataTable dt = guideManager.GetRationData(wsPTbyIpZjd, FileId);
                         if (dt == null) continue;
                         //循环定额表添加到全部定额表中
                         System.Object[] objArray = new System.Object[dtAll.Columns.Count];
@@ -274,7 +276,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             }
             else
             {
-                dtAll = Manager.GetRations(wsPTbyIpZjd, FileId);
+                dtAll = Manager.GetRationData(wsPTbyIpZjd, FileId);
             }
             return dtAll;
         }
@@ -289,7 +291,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             // Bill nodes carry a DataRow whose phId identifies the bill for the lookups here and
             // in ShowWorkContent.
             string fileId = (node.Tag as DataRow)["phId"].ToString();
-            return nViTbp6PrwL.GetListingData(fileId);
+            return _ListingNavigationManager.GetFullQdById(fileId);
         }
         #endregion
         #region 即用定额窗口加载数据
@@ -298,7 +300,7 @@ namespace RaldaZa.QD2013.BaseNavigation
         /// </summary>
         public void UnCheckAllTlRation()
         {
-            Rs1Tbz8bqiq.UncheckAllNodes();
+            tlRationList.UncheckAll();
         }
         /// <summary>
         /// 绑定数据

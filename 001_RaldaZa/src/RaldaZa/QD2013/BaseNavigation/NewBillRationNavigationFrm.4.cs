@@ -56,19 +56,19 @@ namespace RaldaZa.QD2013.BaseNavigation
 
             // Checking a node cascades to its children through NodeChecked; batching the updates
             // avoids a repaint for every node touched.
-            Rs1Tbz8bqiq.BeginUpdate();
+            tlRationList.BeginUpdate();
             try
             {
                 HelpTool.NodeChecked<XmItem>(e.Node, e.Node.Checked);
                 // The checked list is rebuilt from the tree after every change and keeps only
                 // checked nodes that have children, so leaf checks never reach the confirm
                 // handler.
-                this.oPNTbtSPgKs = TreeListToolV3.GetNodesByState(Rs1Tbz8bqiq, CheckState.Checked, a => a.HasChildren == true);
+                this.oPNTbtSPgKs = TreeListToolV3.GetNodesByState(tlRationList, CheckState.Checked, a => a.HasChildren == true);
 
             }
             finally
             {
-                Rs1Tbz8bqiq.EndUpdate();
+                tlRationList.EndUpdate();
             }
 
 
@@ -122,42 +122,42 @@ namespace RaldaZa.QD2013.BaseNavigation
             if (this.oPNTbtSPgKs == null)
                 return;
 
-            Action<TreeListNode> locateNode = DYOTbarLRTp;
+            Action<TreeListNode> locateNode = AppendBlockRations;
             if (!string.IsNullOrEmpty(VtCTbJ2ZOmG))
             {
                 // An existing matching node is reused, so confirming twice does not add a
                 // duplicate item.
-                var selectedFLNode = ((IEnumerable<TreeListNode>)rh8TylfTHXY.Nodes).FirstOrDefault(sVhTbn9gKYF);
+                var selectedFLNode = ((IEnumerable<TreeListNode>)cxTreeList1.Nodes).FirstOrDefault(IsMatchedNodeSecond);
                 if (selectedFLNode != null)
                 {
                     locateNode(selectedFLNode);
                 }
                 else
                 {
-                    var listingData = (ListingData)nViTbp6PrwL.GetListingData(wsPTbyIpZjd);
+                    var listingData = _ListingNavigationManager.GetFullQdById(wsPTbyIpZjd);
                     if (listingData != null)
                     {
                         XmItem xmItem = (XmItem)listingData.ToXmItem();
                         // A new item built from stored bill data starts with a quantity of 1.
                         xmItem.Volume = 1d;
-                        ((XmTz)xmItem.Data).XmTzItems.Clear();
+                        xmItem.XmTz.XmTzItems.Clear();
                         // Each copied feature line takes only its name, so the new item has the
                         // stored feature names with nothing else filled in.
                         foreach (XmtzData tz in listingData.Xmtz)
                         {
                             XmTzItem tzItem = new XmTzItem();
                             tzItem.Name = tz.Name;
-                            ((XmTz)xmItem.Data).XmTzItems.Add(tzItem);
+                            xmItem.XmTz.XmTzItems.Add(tzItem);
                         }
                         // A null parent adds the new item at the root level.
-                        TreeListNode newNode = (TreeListNode)rh8TylfTHXY.AddNode(null, xmItem);
+                        TreeListNode newNode = (TreeListNode)cxTreeList1.AddNode(null, xmItem);
                         newNode.Selected = true;
-                        rh8TylfTHXY.SetFocusedNode(newNode);
+                        cxTreeList1.SetFocusedNode(newNode);
                         locateNode(newNode);
                     }
                 }
             }
-            rh8TylfTHXY.Refresh();
+            cxTreeList1.Refresh();
         }
         #endregion
         #endregion

@@ -19,7 +19,7 @@ namespace RaldaZa.QD2013.BaseNavigation {
             XmItem rootxmItem = e.NodeTagAs<XmItem>();
 
             if (rootxmItem == null || e.Column == null) {
-                rh8TylfTHXY.RefreshDataSource();
+                cxTreeList1.RefreshDataSource();
                 return;
             }
 
@@ -48,23 +48,23 @@ namespace RaldaZa.QD2013.BaseNavigation {
 
                 rootxmItem.Unit = value;
 
-                if (rootxmItem.Formula != null) {
+                if (rootxmItem.SlExp != null) {
                     double totalVa = 0;
-                    double unitFactor = RHGTCfdYd2A(value);
+                    double unitFactor = GetQuantityFactor(value);
 
                     // Only a ration directly under a bill gets the bill quantity key replaced by
                     // its parent's current Quantity; the formula is upper-cased first so the key
                     // matches regardless of case.
-                    if (rootxmItem.Formula.ToUpper().Contains(billQuantityKey) && !rootxmItem.IsQd && rootxmItem.Parent.IsQd) {
-                        CalcUtils.Calculate(rootxmItem.Formula.ToUpper().Replace(billQuantityKey, rootxmItem.Parent.Quantity.ToString()), out totalVa, false);
+                    if (rootxmItem.SlExp.ToUpper().Contains(billQuantityKey) && !rootxmItem.IsQd && rootxmItem.Parent.IsQd) {
+                        CalcUtils.Calculate(rootxmItem.SlExp.ToUpper().Replace(billQuantityKey, rootxmItem.Parent.Gcl.ToString()), out totalVa, false);
                     } else {
-                        CalcUtils.Calculate(rootxmItem.Formula, out totalVa, false);
+                        CalcUtils.Calculate(rootxmItem.SlExp, out totalVa, false);
                     }
 
                     // Formula result is divided by the unit factor, so with a formula result of
                     // 100 and a factor of 10 for the new unit, Quantity becomes 10; changing the
                     // unit rescales an existing formula without re-entering it.
-                    rootxmItem.Quantity = totalVa / unitFactor;
+                    rootxmItem.Gcl = totalVa / unitFactor;
                 }
 
                 rootxmItem.IsSaved = false;
@@ -76,7 +76,7 @@ namespace RaldaZa.QD2013.BaseNavigation {
 
                     saveParentNode.GetPropertyValueAs<double>(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(235286), 0d);
                     rootxmItem.QuantityText = value;
-                    saveParentNode.Recalculate(false, true);
+                    saveParentNode.SetCalced(false, true);
 
                     if (rootxmItem.IsQd) {
                         // Each child ration follows the bill: same-unit rations copy the bill's
@@ -88,18 +88,18 @@ namespace RaldaZa.QD2013.BaseNavigation {
                                 xmItem1.QuantityText = rootxmItem.QuantityText;
                             }
 
-                            double unitFactor = RHGTCfdYd2A(xmItem1.Unit);
+                            double unitFactor = GetQuantityFactor(xmItem1.Unit);
 
-                            if (xmItem1.Formula != null && xmItem1.Formula.ToUpper().Contains(billQuantityKey)) {
+                            if (xmItem1.SlExp != null && xmItem1.SlExp.ToUpper().Contains(billQuantityKey)) {
                                 double calcValue = 0;
-                                CalcUtils.Calculate(xmItem1.Formula.ToUpper().Replace(billQuantityKey, xmItem1.Parent.Quantity.ToString()), out calcValue, false);
-                                xmItem1.Quantity = calcValue / unitFactor;
-                                xmItem1.QuantityText = Convert.ToString(xmItem1.Quantity);
+                                CalcUtils.Calculate(xmItem1.SlExp.ToUpper().Replace(billQuantityKey, xmItem1.Parent.Gcl.ToString()), out calcValue, false);
+                                xmItem1.Gcl = calcValue / unitFactor;
+                                xmItem1.QuantityText = Convert.ToString(xmItem1.Gcl);
                             }
 
                             // Clearing Calced marks the ration for recalculation whether or not
                             // its quantity changed here.
-                            xmItem1.Calced = false;
+                            xmItem1.SetCalced(false, true);
                         }
                     }
 
@@ -107,31 +107,31 @@ namespace RaldaZa.QD2013.BaseNavigation {
 
                         rootxmItem.SetPropertyValue(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(337050), e.Value);
 
-                        double unitFactor = RHGTCfdYd2A(rootxmItem.Unit);
+                        double unitFactor = GetQuantityFactor(rootxmItem.Unit);
                         double totalVa = 0;
 
-                        if (rootxmItem.Formula != null && rootxmItem.Formula.ToUpper().Contains(billQuantityKey) && !rootxmItem.IsQd && rootxmItem.Parent.IsQd) {
-                            CalcUtils.Calculate(rootxmItem.Formula.ToUpper().Replace(billQuantityKey, rootxmItem.Parent.Quantity.ToString()), out totalVa, false);
-                            rootxmItem.Quantity = totalVa / unitFactor;
-                        } else if (rootxmItem.Formula != null) {
-                            CalcUtils.Calculate(rootxmItem.Formula, out totalVa, false);
-                            rootxmItem.Quantity = totalVa / unitFactor;
+                        if (rootxmItem.SlExp != null && rootxmItem.SlExp.ToUpper().Contains(billQuantityKey) && !rootxmItem.IsQd && rootxmItem.Parent.IsQd) {
+                            CalcUtils.Calculate(rootxmItem.SlExp.ToUpper().Replace(billQuantityKey, rootxmItem.Parent.Gcl.ToString()), out totalVa, false);
+                            rootxmItem.Gcl = totalVa / unitFactor;
+                        } else if (rootxmItem.SlExp != null) {
+                            CalcUtils.Calculate(rootxmItem.SlExp, out totalVa, false);
+                            rootxmItem.Gcl = totalVa / unitFactor;
                         } else {
-                            rootxmItem.Quantity = Convert.ToDouble(rootxmItem.Formula) / unitFactor;
+                            rootxmItem.Gcl = Convert.ToDouble(rootxmItem.SlExp) / unitFactor;
                         }
 
                     } else if (fieldName == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(235286)) {
 
-                        double unitFactor = RHGTCfdYd2A(rootxmItem.Unit);
+                        double unitFactor = GetQuantityFactor(rootxmItem.Unit);
                         // The old quantity is kept as text before the new value is applied.
-                        rootxmItem.PreviousQuantity = Convert.ToString(rootxmItem.Quantity);
+                        rootxmItem.PreviousQuantity = Convert.ToString(rootxmItem.Gcl);
 
                         // An empty entry leaves the quantity unchanged; a non-empty one is divided
                         // by the unit factor before it is stored.
                         if (!string.IsNullOrEmpty(value)) {
                             double quantity = Convert.ToDouble(e.Value) / unitFactor;
                             saveParentNode.SetPropertyValue(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(235286), quantity);
-                            rootxmItem.Recalculate(false, true);
+                            rootxmItem.SetCalced(false, true);
 
                             if (rootxmItem.Children != null) {
                                 // Children are notified after this row is recalculated so they see
@@ -142,7 +142,7 @@ namespace RaldaZa.QD2013.BaseNavigation {
 
                     } else if (fieldName == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(254560)) {
 
-                        rootxmItem.Recalculate(false, true);
+                        rootxmItem.SetCalced(false, true);
 
                         if (rootxmItem.Children != null) {
                             rootxmItem.Children.ForEach(OnParentValueChanged);
@@ -151,21 +151,21 @@ namespace RaldaZa.QD2013.BaseNavigation {
 
                     // Editing quantities switches the cost mode: a summary row changes its own
                     // mode, a ration changes its parent's.
-                    if (rootxmItem.IsSummary) {
-                        rootxmItem.Zjfs = XmZjfs.HjFs;
+                    if (rootxmItem.XmHzType != XmHzType.None) {
+                        rootxmItem.ZJFS = XmZjfs.HjFs;
                     } else if (rootxmItem.IsDe && rootxmItem.Parent != null) {
-                        rootxmItem.Parent.Zjfs = XmZjfs.HjFs;
+                        rootxmItem.Parent.ZJFS = XmZjfs.HjFs;
                     }
                 }
 
             } else if (fieldName == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(337030)) {
 
-                rootxmItem.Features = value;
+                rootxmItem.XmTz.Text = value;
             }
 
             // The tree is refreshed on every path, including the early return above, so the grid
             // reflects model changes.
-            rh8TylfTHXY.RefreshDataSource();
+            cxTreeList1.RefreshDataSource();
         }
 
         /// <summary>
@@ -173,14 +173,14 @@ namespace RaldaZa.QD2013.BaseNavigation {
         /// its parent node's code; rows with no tag or no parent are ignored.
         /// </summary>
         private void trlistMoreRation_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e) {
-            if (rh8TylfTHXY.FocusedNode == null)
+            if (cxTreeList1.FocusedNode == null)
                 return;
             XmItem rowXmItem = e.Node.Tag as XmItem;
             if (rowXmItem == null)
                 return;
 
             if (rowXmItem.IsQd) {
-                WtdTCdKtHIB(rowXmItem.Code);
+                SetCurrentCode(rowXmItem.Code);
                 return;
             }
 
@@ -193,17 +193,17 @@ namespace RaldaZa.QD2013.BaseNavigation {
             if (parentItem == null)
                 return;
 
-            WtdTCdKtHIB(parentItem.Code);
+            SetCurrentCode(parentItem.Code);
         }
 
         /// <summary>
         /// The work features dialog opens only when the features column is focused on a bill row.
         /// </summary>
         private void btnFx_Click(object sender, EventArgs e) {
-            if (rh8TylfTHXY.FocusedColumn.FieldName != HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(337030))
+            if (cxTreeList1.FocusedColumn.FieldName != HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(337030))
                 return;
 
-            XmItem xl = rh8TylfTHXY.FocusedNode.Tag as XmItem;
+            XmItem xl = cxTreeList1.FocusedNode.Tag as XmItem;
 
             if (xl != null && xl.IsQd) {
                 ShowWorkFeatures();
@@ -222,12 +222,13 @@ namespace RaldaZa.QD2013.BaseNavigation {
             workFeaturesFrm.Text = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(278154);
             workFeaturesFrm.Width = 600;
             workFeaturesFrm.TopMost = true;
-            workFeaturesFrm.ProjectName = C5ETb4jxRSt;
-            workFeaturesFrm.XmItem = rh8TylfTHXY.FocusedNode.Tag as XmItem;
+            workFeaturesFrm.BatchListing = C5ETb4jxRSt;
+            workFeaturesFrm.BatchCallQdItem = cxTreeList1.FocusedNode.Tag as XmItem;
             workFeaturesFrm.Workspace = Workspace;
-            workFeaturesFrm.InitData();
+            workFeaturesFrm.IsBatchCall = true;
+            workFeaturesFrm.Init(Workspace);
             workFeaturesFrm.ShowDialog();
-            rh8TylfTHXY.RefreshDataSource();
+            cxTreeList1.RefreshDataSource();
         }
 
         /// <summary>
@@ -236,13 +237,13 @@ namespace RaldaZa.QD2013.BaseNavigation {
         /// </summary>
         private void tileTabPage_Click(object sender, EventArgs e) {
 
-            dyDTbMOXUBI.TabPages.Clear();
+            tabDataDetail.TabPages.Clear();
 
-            if (Workspace.Project.Settings.Region == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(229958)) {
+            if (Workspace.Document.GetType().Name == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(229958)) {
                 TabPage tb = System.Linq.Enumerable.FirstOrDefault(tabPages, IsDefaultTabPage);
-                dyDTbMOXUBI.TabPages.Add(tb);
+                tabDataDetail.TabPages.Add(tb);
             } else {
-                tabPages.ForEach(k1LTbE3xmoy);
+                tabPages.ForEach(AddTabPageBySelection);
             }
         }
     }

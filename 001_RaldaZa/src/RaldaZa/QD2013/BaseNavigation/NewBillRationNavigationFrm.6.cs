@@ -4,6 +4,8 @@ using RaldaZa.QD2013.DataProcess;
 using RaldaZa.QD2013.Model.DataCenter;
 using DevExpress.XtraTreeList;
 using System;
+using RaldaZa.UIControl;
+using RaldaZa.QD2013.TemplateCenter;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -34,14 +36,14 @@ namespace RaldaZa.QD2013.BaseNavigation
         {
             // Only an actual change of specialty reloads the tree and notifies listeners; choosing
             // the current one again does nothing.
-            if (ce8TJT3UoC9.Text != BKLTbodxHTg)
+            if (comboBoxEdit1.Text != BKLTbodxHTg)
             {
-                SpecialtyName = ce8TJT3UoC9.Text;
-                FzdexzItemDelib.DeLib = ce8TJT3UoC9.Text;
+                SpecialtyName = comboBoxEdit1.Text;
+                FzdexzItemDelib.DeLib = comboBoxEdit1.Text;
                 this.InitData();
                 // Raised after InitData, so listeners get the new name only once the tree and item
                 // list already show that specialty.
-                ChangeSpecialtyNameHandler(this, new EventArgs<string>(SpecialtyName));
+                OnChangeSpecialtyNameHandler(this, new EventArgs<string>(SpecialtyName));
             }
         }
 
@@ -77,8 +79,8 @@ namespace RaldaZa.QD2013.BaseNavigation
                     alreadyHasTypes[i] = boqKeys[i];
                 }
 
-                ce8TJT3UoC9.Properties.Items.Clear();
-                ce8TJT3UoC9.Properties.Items.AddRange(shownTypes);
+                comboBoxEdit1.Properties.Items.Clear();
+                comboBoxEdit1.Properties.Items.AddRange(shownTypes);
 
                 // Adds only names not already listed, so no specialty appears twice in the
                 // drop-down.
@@ -88,7 +90,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                     {
                         continue;
                     }
-                    ce8TJT3UoC9.Properties.Items.Add(typeName);
+                    comboBoxEdit1.Properties.Items.Add(typeName);
                 }
             }
 
@@ -101,11 +103,11 @@ namespace RaldaZa.QD2013.BaseNavigation
             qVyTbhtEKaS = null;
             C4xTbFiSfFt = null;
 
-            xR9TJaL9LSd.Nodes.Clear();
+            treeView1.Nodes.Clear();
 
             KQlTbDNCoXc = new RationNavigationManager(this.SpecialtyName);
 
-            qVyTbhtEKaS = KQlTbDNCoXc.L2Manager();
+            qVyTbhtEKaS = KQlTbDNCoXc.GetRationCatalog();
 
             this.LoadTreeNodeData();
 
@@ -116,28 +118,28 @@ namespace RaldaZa.QD2013.BaseNavigation
 
                     // BeginUpdate holds back repainting while the whole tree is built recursively,
                     // and the finally makes EndUpdate run even if the fill throws.
-                    xR9TJaL9LSd.BeginUpdate();
-                    FillTreeNodes(xR9TJaL9LSd.Nodes, "");
+                    treeView1.BeginUpdate();
+                    FillTreeNodes(treeView1.Nodes, "");
                 }
                 finally
                 {
-                    xR9TJaL9LSd.EndUpdate();
+                    treeView1.EndUpdate();
                 }
 
-                if (xR9TJaL9LSd.Nodes.Count > 0)
+                if (treeView1.Nodes.Count > 0)
                 {
-                    xR9TJaL9LSd.Nodes[0].ExpandAll();
-                    xR9TJaL9LSd.SelectedNode = xR9TJaL9LSd.Nodes[0];
-                    xR9TJaL9LSd.Focus();
+                    treeView1.Nodes[0].ExpandAll();
+                    treeView1.SelectedNode = treeView1.Nodes[0];
+                    treeView1.Focus();
 
                     // The item list opens on the first root chapter; its Tag holds the row ID set
                     // in LoadTreeNodeData.
-                    C4xTbFiSfFt = KQlTbDNCoXc.GetBOQTypes(xR9TJaL9LSd.Nodes[0].Tag.ToString());
+                    C4xTbFiSfFt = KQlTbDNCoXc.GetRationData(treeView1.Nodes[0].Tag.ToString());
 
                     RationTree.Nodes.Clear();
                     foreach (DataRow dr in C4xTbFiSfFt.Rows)
                     {
-                        GcBiddingMiscellaneousmart.ImportItemFromChildTreeList(RationTree, null, dr);
+                        RationTree.AppendObject(null, dr);
                     }
                     if (RationTree.Nodes.Count > 0)
                     {
@@ -149,7 +151,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             // An empty specialty name leaves the drop-down text as it was.
             if (!string.IsNullOrEmpty(SpecialtyName))
             {
-                ce8TJT3UoC9.Text = SpecialtyName;
+                comboBoxEdit1.Text = SpecialtyName;
             }
 
         }
@@ -161,7 +163,7 @@ namespace RaldaZa.QD2013.BaseNavigation
         {
             // The node cache is cleared even when no table is loaded, so the tree never gets built
             // from an earlier specialty's nodes.
-            AdeTbcQklP2.Clear();
+            _TreeNodeDatas.Clear();
             if (qVyTbhtEKaS == null)
             {
                 return;
@@ -169,12 +171,12 @@ namespace RaldaZa.QD2013.BaseNavigation
             for (int i = 0; i < qVyTbhtEKaS.Rows.Count; i++)
             {
                 TreeNodeData rationTreeViewNodeData = new TreeNodeData();
-                rationTreeViewNodeData.itemId = qVyTbhtEKaS.Rows[i]["ItemId"].ToString();
-                rationTreeViewNodeData.itemName = qVyTbhtEKaS.Rows[i]["ItemName"].ToString();
-                rationTreeViewNodeData.parentId = qVyTbhtEKaS.Rows[i]["ParentId"].ToString();
-                rationTreeViewNodeData.Tag = qVyTbhtEKaS.Rows[i]["ID"].ToString();
+                rationTreeViewNodeData.ID = qVyTbhtEKaS.Rows[i]["ItemId"].ToString();
+                rationTreeViewNodeData.Name = qVyTbhtEKaS.Rows[i]["ItemName"].ToString();
+                rationTreeViewNodeData.ParentID = qVyTbhtEKaS.Rows[i]["ParentId"].ToString();
+                rationTreeViewNodeData.Condition = qVyTbhtEKaS.Rows[i]["ID"].ToString();
 
-                this.AdeTbcQklP2.Add(rationTreeViewNodeData);
+                this._TreeNodeDatas.Add(rationTreeViewNodeData);
             }
         }
 
@@ -192,23 +194,23 @@ namespace RaldaZa.QD2013.BaseNavigation
 
             DataTable dt = new DataTable();
 
-            var key = epKTJZp8HPw.Text;
+            var key = textBox1.Text;
             Action<DataTable> action = null;
 
             RationTree.Nodes.Clear();
 
-            action = new Action<DataTable>(this.XdgTbwM0Aif);
+            action = new Action<DataTable>(this.FillRationTree);
 
             // A non-empty keyword searches across all chapters and skips the selected node. The
             // placeholder text is also non-empty, so it gets searched as a keyword too.
             if (!string.IsNullOrEmpty(key))
             {
-                dt = KQlTbDNCoXc.L2Manager("", key);
+                dt = KQlTbDNCoXc.GetRationDataLikeKey(key);
                 action(dt);
                 return;
             }
 
-            if (xR9TJaL9LSd.SelectedNode == null || xR9TJaL9LSd.SelectedNode.Tag == null)
+            if (treeView1.SelectedNode == null || treeView1.SelectedNode.Tag == null)
             {
                 return;
             }
@@ -216,16 +218,16 @@ namespace RaldaZa.QD2013.BaseNavigation
             string itemNum = "";
             // A node's Tag can be a DataRow or the ID string stored by FillTreeNodes, and both
             // give the same chapter ID.
-            if (xR9TJaL9LSd.SelectedNode.Tag is DataRow)
+            if (treeView1.SelectedNode.Tag is DataRow)
             {
-                itemNum = (xR9TJaL9LSd.SelectedNode.Tag as DataRow)["ID"].ToString();
+                itemNum = (treeView1.SelectedNode.Tag as DataRow)["ID"].ToString();
             }
             else
             {
-                itemNum = xR9TJaL9LSd.SelectedNode.Tag.ToString();
+                itemNum = treeView1.SelectedNode.Tag.ToString();
             }
 
-            dt = KQlTbDNCoXc.GetBOQTypes(itemNum);
+            dt = KQlTbDNCoXc.GetRationData(itemNum);
             action(dt);
         }
 
@@ -235,9 +237,9 @@ namespace RaldaZa.QD2013.BaseNavigation
         private void KeyWord_Enter(object sender, EventArgs e)
         {
             QPBTb18pG49 = false;
-            if (epKTJZp8HPw.Text == "输入关键词搜索")
+            if (textBox1.Text == "输入关键词搜索")
             {
-                epKTJZp8HPw.Text = "";
+                textBox1.Text = "";
             }
             QPBTb18pG49 = true;
         }
@@ -248,9 +250,9 @@ namespace RaldaZa.QD2013.BaseNavigation
         private void KeyWord_Leave(object sender, EventArgs e)
         {
             QPBTb18pG49 = false;
-            if (epKTJZp8HPw.Text == "")
+            if (textBox1.Text == "")
             {
-                epKTJZp8HPw.Text = "输入关键词搜索";
+                textBox1.Text = "输入关键词搜索";
             }
             QPBTb18pG49 = true;
         }
@@ -267,18 +269,18 @@ namespace RaldaZa.QD2013.BaseNavigation
             // itemId, so an ID cycle in the data would never end.
             if (string.IsNullOrEmpty(parentId))
             {
-                childList = AdeTbcQklP2.Where(c => string.IsNullOrEmpty(c.parentId));
+                childList = _TreeNodeDatas.Where(c => string.IsNullOrEmpty(c.ParentID));
             }
             else
             {
-                childList = AdeTbcQklP2.Where(c => c.parentId == parentId);
+                childList = _TreeNodeDatas.Where(c => c.ParentID == parentId);
             }
             foreach (var child in childList)
             {
                 TreeNode node = new TreeNode();
-                node.Text = child.itemName;
-                node.Name = child.itemId;
-                node.Tag = child.Tag;
+                node.Text = child.Name;
+                node.Name = child.ID;
+                node.Tag = child.Condition;
                 children.Add(node);
                 this.FillTreeNodes(node.Nodes, node.Name.ToString());
             }
@@ -304,7 +306,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             // InitData, do not run this handler.
             if (e.Action == TreeViewAction.ByMouse)
             {
-                this.f8kTCVmpEtn(treeView.SelectedNode);
+                this.GetSubRationData(treeView.SelectedNode);
             }
         }
 

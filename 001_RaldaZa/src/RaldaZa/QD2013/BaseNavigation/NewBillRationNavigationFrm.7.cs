@@ -1,4 +1,5 @@
 using System;
+using 总承包服务费;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -27,16 +28,16 @@ namespace RaldaZa.QD2013.BaseNavigation
             // The category comes from the selected node in the category tree, not from the node
             // passed in, which only decides whether anything is loaded at all; a DataRow tag gives
             // its class column, any other tag is used as text.
-            if (xR9TJaL9LSd.SelectedNode.Tag is DataRow)
-                nodeClass = (xR9TJaL9LSd.SelectedNode.Tag as DataRow)[DataBaseColumnName.QdRationClass].ToString();
+            if (treeView1.SelectedNode.Tag is DataRow)
+                nodeClass = (treeView1.SelectedNode.Tag as DataRow)[DataBaseColumnName.QdRationClass].ToString();
             else
-                nodeClass = xR9TJaL9LSd.SelectedNode.Tag.ToString();
-            C4xTbFiSfFt = (DataTable)KQlTbDNCoXc.GetSubData(nodeClass);
+                nodeClass = treeView1.SelectedNode.Tag.ToString();
+            C4xTbFiSfFt = KQlTbDNCoXc.GetRationData(nodeClass);
             // Old rate items are cleared before the new category's rows are added, then the
             // materials of the focused rate item are reloaded.
             RationTree.Nodes.Clear();
             foreach (DataRow row in C4xTbFiSfFt.Rows)
-                RationTree.AddRationNode(null, row);
+                RationTree.AppendObject(null, row);
             LoadRationData();
         }
 
@@ -62,7 +63,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             Font toopFont;
             // The marker image is drawn only beside the selected node, and only when it is below
             // the root level, 30 pixels left of its bounds.
-            if (xR9TJaL9LSd.SelectedNode != null && xR9TJaL9LSd.SelectedNode.Level >= 1 && xR9TJaL9LSd.SelectedNode == e.Node)
+            if (treeView1.SelectedNode != null && treeView1.SelectedNode.Level >= 1 && treeView1.SelectedNode == e.Node)
             {
                 if (TooltipImage != null)
                     e.Graphics.DrawImage(TooltipImage, e.Bounds.X - 30, e.Bounds.Y); //绘制图像 
@@ -139,8 +140,8 @@ namespace RaldaZa.QD2013.BaseNavigation
             if (focusedNode == null)
                 return;
             ration = (focusedNode.Tag as DataRow)[DataBaseColumnName.QdRationClass].ToString();
-            listMater = ((RationData)KQlTbDNCoXc.GetRationMaterialList(ration)).Materials;
-            addLinkMaterialNode = AddMaterialNodes;
+            listMater = KQlTbDNCoXc.GetRationData(Convert.ToInt32(ration)).Materials;
+            addLinkMaterialNode = AppendMaterialNode;
             // The list is sorted in place before the nodes are added, so rows appear in
             // MaterialIdex order.
             SortMaterial(listMater);
@@ -173,13 +174,13 @@ namespace RaldaZa.QD2013.BaseNavigation
                 return true;
             // With the filter on, these four categories are excluded; any other category,
             // including an empty one, is kept.
-            if (material.MaterialCategory == "取定材料")
+            if (material.LB == "取定材料")
                 return false;
-            if (material.MaterialCategory == "对外加工定额材料")
+            if (material.LB == "对外加工定额材料")
                 return false;
-            if (material.MaterialCategory == "装配式组合组价")
+            if (material.LB == "装配式组合组价")
                 return false;
-            if (material.MaterialCategory == "对外加工商品混凝土")
+            if (material.LB == "对外加工商品混凝土")
                 return false;
             return true;
         }
@@ -187,7 +188,7 @@ namespace RaldaZa.QD2013.BaseNavigation
         //封住所有材料顺序，方便查看
         private int AssertRatioOrder(string mColumn)
         {
-            return MaterialSortHelper.GetMaterialOrder(mColumn);
+            return RaldaZa.WELRILIN.Model.CLLBHelper.GetMatTypeOrder(mColumn);
         }
 
         /// <summary>
@@ -200,7 +201,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                 return;
             // OrderBy keeps materials with equal MaterialIdex in their existing order; the sorted
             // copy is written back into the same list so the caller sees the new order.
-            List<IMaterialData> tempMate = materialList.OrderBy(p => p.MaterialIdex).ToList();
+            List<IMaterialData> tempMate = materialList.OrderBy(p => p.Idx).ToList();
             materialList.Clear();
             materialList.AddRange(tempMate);
         }
@@ -228,25 +229,25 @@ namespace RaldaZa.QD2013.BaseNavigation
             switch (colName)
             {
                 case "D3gUWG759ZSr08U6yYr":
-                    e.Value = material.MaterialName;
+                    e.Value = material.MC;
                     break;
                 case "4K7UWGAcH5vTkxE36Mz":
-                    e.Value = material.MaterialSpecification;
+                    e.Value = material.GG;
                     break;
                 case "hJRUWGvcS9kEghnMhDs":
-                    e.Value = material.MaterialQuantity;
+                    e.Value = material.SL;
                     break;
                 case "NMeUWGrLyg8adJR81ki":
-                    e.Value = material.MaterialUnit;
+                    e.Value = material.DW;
                     break;
                 case "DREUWGBm5AmvNsCLPCN":
-                    e.Value = material.MaterialPrice;
+                    e.Value = material.DJ;
                     break;
                 case "0yuIwpNW3kR":
-                    e.Value = material.MaterialCategory;
+                    e.Value = material.LB;
                     break;
                 case "MaterialCode":
-                    e.Value = material.MaterialCode;
+                    e.Value = material.BH;
                     break;
             }
         }

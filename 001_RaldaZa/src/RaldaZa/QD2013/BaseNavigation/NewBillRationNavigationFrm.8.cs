@@ -1,4 +1,5 @@
 using System;
+using RaldaZa.QD2013.QDCommon;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -25,36 +26,36 @@ namespace RaldaZa.QD2013.BaseNavigation
                 return;
 
             DataTable dsRe = new DataTable();
-            string searchStr = hBJTJskT4Qh.Text.Trim();
+            string searchStr = textBox2.Text.Trim();
 
             // Cleared before the empty-selection check, so with no text and no usable selection
             // the list stays empty.
             BillTree.Nodes.Clear();
-            Action<DataTable> action = J2GTb0iWN5M;
+            Action<DataTable> action = FillBillTree;
 
             if (!string.IsNullOrEmpty(searchStr))
             {
-                dsRe = (DataTable)nViTbp6PrwL.Search(searchStr);
+                dsRe = (DataTable)_ListingNavigationManager.GetListingDataByLikeBh(searchStr);
                 action(dsRe);
                 return;
             }
 
-            if (lTwTJLf0B55.SelectedNode == null || lTwTJLf0B55.SelectedNode.Tag == null)
+            if (tvProject.SelectedNode == null || tvProject.SelectedNode.Tag == null)
                 return;
 
             string idTemp;
             // The category node's Tag may be a DataRow, which carries its id in "fid", or a value
             // whose string form is itself the id.
-            if (lTwTJLf0B55.SelectedNode.Tag is DataRow)
+            if (tvProject.SelectedNode.Tag is DataRow)
             {
-                var rowTemp = lTwTJLf0B55.SelectedNode.Tag as DataRow;
+                var rowTemp = tvProject.SelectedNode.Tag as DataRow;
                 idTemp = rowTemp["fid"].ToString();
             }
             else
             {
-                idTemp = lTwTJLf0B55.SelectedNode.Tag.ToString();
+                idTemp = tvProject.SelectedNode.Tag.ToString();
             }
-            dsRe = (DataTable)nViTbp6PrwL.Search(idTemp);
+            dsRe = (DataTable)_ListingNavigationManager.GetListingDataByLikeBh(idTemp);
             action(dsRe);
         }
 
@@ -68,7 +69,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             List<XmItem> items = new List<XmItem>();
 
             // The bill tab is told apart from the norm tab by the tab caption alone.
-            if (Q69TbQJbqdY.SelectedTab.Text == "")
+            if (tabQDData.SelectedTab.Text == "")
             {
                 foreach (TreeListNode node in BillTree.Selection)
                 {
@@ -76,26 +77,25 @@ namespace RaldaZa.QD2013.BaseNavigation
                     if (node == null)
                         return;
                     string fid = (node.Tag as DataRow)["fid"].ToString();
-                    ListingData lingdata = (ListingData)nViTbp6PrwL.SelectedXmitem(fid);
+                    ListingData lingdata = _ListingNavigationManager.GetFullQdById(fid);
                     XmItem prentItem = (XmItem)lingdata.CloneXmItemWithXmtz();
                     // Every added bill starts with a quantity of 1.
-                    prentItem.Qdsl = 1d;
+                    prentItem.Sl = 1d;
                     foreach (XmtzData xmtzData in lingdata.Xmtz)
                     {
-                        XmTzItem tzItem = new XmTzItem();
-                        tzItem.CloneWith(xmtzData.Item);
+                        XmTzItem tzItem = xmtzData.Item;
                         prentItem.Xmtz.XmTzItems.Add(tzItem);
                     }
                     // Work contents are cleared first so that only the copies taken from the
                     // source entry remain.
-                    prentItem.Gznr.GzNrItems.Clear();
+                    prentItem.GZNRS.GzNrItems.Clear();
                     foreach (GznrData gznrData in lingdata.GZNRS)
                     {
                         GzNrItem gzNrItem = new GzNrItem();
-                        gzNrItem.CloneWith(gznrData.Item);
-                        prentItem.Gznr.GzNrItems.Add(gzNrItem);
+                        gzNrItem.Name = gznrData.MC;
+                        prentItem.GZNRS.GzNrItems.Add(gzNrItem);
                     }
-                    rh8TylfTHXY.AddEntityNode(null, prentItem).Expanded = true;
+                    cxTreeList1.AddNode(null, prentItem).Expanded = true;
                 }
                 return;
             }
@@ -106,7 +106,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                 if (node == null)
                     return;
                 string fid = (node.Tag as DataRow)["fid"].ToString();
-                XmItem rationItem = (XmItem)KQlTbDNCoXc.SelectedRation(Convert.ToInt32(fid)).CloneXmItem();
+                XmItem rationItem = KQlTbDNCoXc.GetRationData(Convert.ToInt32(fid)).ToXmItem();
                 items.Add(rationItem);
             }
 
@@ -118,29 +118,29 @@ namespace RaldaZa.QD2013.BaseNavigation
             // row.
             foreach (XmItem item in items)
             {
-                item.Jsgs = "";
-                item.Qdsl = 1d;
+                item.SlExp = "";
+                item.Sl = 1d;
                 // With VtCTbJ2ZOmG empty, the entries are only reset and never added to the item
                 // tree.
                 if (string.IsNullOrEmpty(VtCTbJ2ZOmG))
                     continue;
 
-                TreeListNode parentNode = rh8TylfTHXY.Nodes.FirstOrDefault(v6CTbgXGAAf);
+                TreeListNode parentNode = cxTreeList1.Nodes.FirstOrDefault(IsMatchedNodeThird);
                 if (parentNode != null)
                 {
                     // Derives the norm quantity from the parent bill's quantity through the unit
                     // rate. For example, a bill Gcl of 100 and a rate of 0.01 give a Gcl of 1.
-                    double rate = UnitHelper.GetRate((parentNode.Tag as XmItem).Dw, item.Dw);
-                    if (UnitHelper.IsRateValid(rate))
+                    double rate = UnitHelper.GetConvertRate((parentNode.Tag as XmItem).Dw, item.Dw);
+                    if (UnitHelper.IsValidRate(rate))
                     {
                         item.Gcl = (parentNode.Tag as XmItem).Gcl * rate;
                     }
                     else
                     {
-                        item.Jsgs = "";
-                        item.Qdsl = 0d;
+                        item.SlExp = "";
+                        item.Sl = 0d;
                     }
-                    rh8TylfTHXY.AddEntityNode(parentNode, item).Expanded = true;
+                    cxTreeList1.AddNode(parentNode, item).Expanded = true;
                 }
                 else
                 {
@@ -150,35 +150,34 @@ namespace RaldaZa.QD2013.BaseNavigation
                     if (billNode == null)
                         return;
                     string sbl = (billNode.Tag as DataRow)["fid"].ToString();
-                    ListingData lingdata = (ListingData)nViTbp6PrwL.SelectedXmitem(sbl);
+                    ListingData lingdata = _ListingNavigationManager.GetFullQdById(sbl);
                     if (lingdata != null)
                     {
                         XmItem prentItem = (XmItem)lingdata.CloneXmItemWithXmtz();
-                        prentItem.Qdsl = 1d;
-                        if (!UnitHelper.IsRateValid(UnitHelper.GetRate(prentItem.Dw, item.Dw)))
+                        prentItem.Sl = 1d;
+                        if (!UnitHelper.IsValidRate(UnitHelper.GetConvertRate(prentItem.Dw, item.Dw)))
                         {
-                            item.Jsgs = "";
-                            item.Qdsl = 0d;
+                            item.SlExp = "";
+                            item.Sl = 0d;
                         }
                         // Features are cleared before copying, so the clone's own features are not
                         // listed twice.
                         prentItem.Xmtz.XmTzItems.Clear();
                         foreach (XmtzData xmtzData in lingdata.Xmtz)
                         {
-                            XmTzItem tzItem = new XmTzItem();
-                            tzItem.CloneWith(xmtzData.Item);
+                            XmTzItem tzItem = xmtzData.Item;
                             prentItem.Xmtz.XmTzItems.Add(tzItem);
                         }
                         // The new bill is focused before its norm entry is added, so a later entry
                         // in the same loop can find it as the parent.
-                        TreeListNode prentNode = rh8TylfTHXY.AddEntityNode(null, prentItem);
+                        TreeListNode prentNode = cxTreeList1.AddNode(null, prentItem);
                         prentNode.Expanded = true;
-                        rh8TylfTHXY.SetFocusedNode(prentNode);
-                        rh8TylfTHXY.AddEntityNode(prentNode, item).Expanded = true;
+                        cxTreeList1.SetFocusedNode(prentNode);
+                        cxTreeList1.AddNode(prentNode, item).Expanded = true;
                     }
                 }
             }
-            rh8TylfTHXY.ExpandAll();
+            cxTreeList1.ExpandAll();
         }
 
         /// <summary>
@@ -188,9 +187,9 @@ namespace RaldaZa.QD2013.BaseNavigation
         private void billTree_AfterSelect(object sender, FocusedNodeChangedEventArgs e)
         {
             DataRowView row = BillTree.GetDataRecordByNode(BillTree.FocusedNode) as DataRowView;
-            WtdTCdKtHIB(row == null ? null : row.Row["fid"].ToString());
-            LiLTCCYEgR6();
-            aV1TCbJV6qO();
+            SetCurrentCode(row == null ? null : row.Row["fid"].ToString());
+            ShowBillNote();
+            ShowWorkContent();
             RefreshData();
         }
 
@@ -208,38 +207,37 @@ namespace RaldaZa.QD2013.BaseNavigation
             }
             string idTemp = (node.Tag as DataRow)["fid"].ToString();
 
-            ListingData itemRef = (ListingData)nViTbp6PrwL.SelectedXmitem(idTemp);
-            Action<TreeListNode> action = lMVTbuVZpDe;
+            ListingData itemRef = _ListingNavigationManager.GetFullQdById(idTemp);
+            Action<TreeListNode> action = AppendBlockRationsToNode;
             if (itemRef == null)
             {
                 return;
             }
             XmItem newXmItem = (XmItem)itemRef.CloneXmItemWithXmtz();
             newXmItem.Xmtz.XmTzItems.Clear();
-            newXmItem.Qdsl = 1d;
+            newXmItem.Sl = 1d;
             foreach (XmtzData xmtzData in itemRef.Xmtz)
             {
-                XmTzItem tzItem = new XmTzItem();
-                tzItem.CloneWith(xmtzData.Item);
+                XmTzItem tzItem = xmtzData.Item;
                 newXmItem.Xmtz.XmTzItems.Add(tzItem);
             }
-            newXmItem.Gznr.GzNrItems.Clear();
+            newXmItem.GZNRS.GzNrItems.Clear();
             foreach (GznrData gznrData in itemRef.GZNRS)
             {
                 GzNrItem gzNrItem = new GzNrItem();
-                gzNrItem.CloneWith(gznrData.Item);
-                newXmItem.Gznr.GzNrItems.Add(gzNrItem);
+                gzNrItem.Name = gznrData.MC;
+                newXmItem.GZNRS.GzNrItems.Add(gzNrItem);
             }
 
-            TreeListNode newNode = rh8TylfTHXY.AddEntityNode(null, newXmItem);
-            // Child entries are added through lMVTbuVZpDe only when oPNTbtSPgKs holds items.
+            TreeListNode newNode = cxTreeList1.AddNode(null, newXmItem);
+            // Child entries are added through AppendBlockRationsToNode only when oPNTbtSPgKs holds items.
             if (oPNTbtSPgKs != null && oPNTbtSPgKs.Count != 0)
             {
                 action(newNode);
                 newNode.ExpandAll();
             }
             newNode.Expanded = true;
-            rh8TylfTHXY.SetFocusedNode(newNode);
+            cxTreeList1.SetFocusedNode(newNode);
         }
 
         /// <summary>
@@ -270,7 +268,7 @@ namespace RaldaZa.QD2013.BaseNavigation
 
         private void tree_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
         {
-            yAJTCiCS46j();
+            LoadRationData();
         }
         #endregion
     }

@@ -14,9 +14,9 @@ namespace RaldaZa.QD2013.BaseNavigation
             GmXTbjC2x38 = false;
             // This literal must match the hint written on focus loss, or the hint is never cleared
             // on entry.
-            if (hBJTJskT4Qh.Text == "请输入或选择子目编码")//20147.4.29暂时处理为如果没有输入的话，将输入文字设定为空文字
+            if (textBox2.Text == "请输入或选择子目编码")//20147.4.29暂时处理为如果没有输入的话，将输入文字设定为空文字
             {
-                this.hBJTJskT4Qh.Text = "";
+                this.textBox2.Text = "";
            
             }
             GmXTbjC2x38 = true;
@@ -27,9 +27,9 @@ namespace RaldaZa.QD2013.BaseNavigation
         {
             GmXTbjC2x38 = false;
             // Only an exactly empty box gets the hint back. Whitespace is kept as entered text.
-            if (this.hBJTJskT4Qh.Text == "")//20147.4.29暂时处理为如果没有输入的话，将输入文字设定为默认文字
+            if (this.textBox2.Text == "")//20147.4.29暂时处理为如果没有输入的话，将输入文字设定为默认文字
             {
-                this.hBJTJskT4Qh.Text = "请输入或选择子目编码";
+                this.textBox2.Text = "请输入或选择子目编码";
 
             }
             GmXTbjC2x38 = true;

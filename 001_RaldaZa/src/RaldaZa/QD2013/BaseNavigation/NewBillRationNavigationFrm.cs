@@ -1,4 +1,5 @@
 using System;
+using RaldaZa.QD2013.TemplateCenter;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,7 +24,7 @@ namespace RaldaZa.QD2013.BaseNavigation
     public partial class NewBillRationNavigationFrm : BaseNavigationViewFrom
     {
         private string _ImportDataFlag;
-        private ListingNavigationManager _ListingNavigationManager = new ListingNavigationManager();
+        private ListingNavigationManager _ListingNavigationManager = new ListingNavigationManager(null);
 
         public List<TabPage> tabPages = new List<TabPage>();
 
@@ -45,7 +46,7 @@ namespace RaldaZa.QD2013.BaseNavigation
         private string _SpecialtyName;
         private DataTable _RationDataTable;
         private DataTable _MaterialDataTable;
-        private List<TreeNodeData> _TreeNodeDatas;
+        private List<TreeNodeData> _TreeNodeDatas = new List<TreeNodeData>();
         private bool _IsLoading;
         private bool _OpenBillRation;
         private RationNavigationManager _FilterRationNavigationManager;
@@ -127,7 +128,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                 // For this one file type the first page of tabQDData is removed and tabDataDetail
                 // is reduced to the equipment page alone. This runs after tabPages has captured
                 // every detail page, so the full set can still be reached from that list.
-                if ((Workspace as Document).FileType == 229958)
+                if (Workspace.Document.GetType().Name == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(229958))
                 {
                     tabQDData.TabPages.RemoveAt(0);
                     tabDataDetail.TabPages.Clear();
@@ -137,7 +138,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                     tabDataDetail.TabPages.Add(tabPage);
                 }
                 //绑定专业工程的TreeView
-                this.tempDataTable = _ListingNavigationManager.GetListingData(CallModel);
+                this.tempDataTable = _ListingNavigationManager.GetCatalogData(null);
                 // The tree is cleared before the category data is checked, so an empty result
                 // leaves the tree empty.
                 tvProject.Nodes.Clear();
@@ -155,7 +156,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                     tvProject.Focus();
 
                     //绑定清单树
-                    this.billDataTable = _ListingNavigationManager.GetListingChildData((tvProject.Nodes[0]).Tag.ToString());
+                    this.billDataTable = _ListingNavigationManager.GetListingData((tvProject.Nodes[0]).Tag.ToString());
 
                     BillTree.Nodes.Clear();
 
@@ -163,14 +164,14 @@ namespace RaldaZa.QD2013.BaseNavigation
                     // node here.
                     foreach (DataRow row in this.billDataTable.Rows)
                     {
-                        AddListNodes(BillTree, null, row);
+                        BillTree.AppendNode(null, row);
                     }
 
                     // When bills exist, the children of the first bill are loaded. Otherwise the
                     // ration list is emptied so it does not keep rows from earlier data.
                     if (BillTree.Nodes.Count > 0)
                     {
-                        GetNextBillChildNodes(BillTree.Nodes[0], true);
+                        BillTree.Nodes[0].Selected = true;
                     }
                     else
                     {
@@ -187,18 +188,18 @@ namespace RaldaZa.QD2013.BaseNavigation
 
                 }
 
-                initOrganizinSolutionCbb();
+                InitData();
 
                 // The handlers are attached only after the initial load. Loading data above
                 // therefore does not raise these callbacks.
-                this.OnChangeSpecialtyNameHandler = new System.EventHandler<EventArgs<string>>(RationXMSpec_OnChangeSpecialtyNameHandler);
+                this.OnChangeSpecialtyNameHandler = new System.EventHandler<EventArgs<string>>(ChangeSpecialtyName);
                 // This flag is set once initialization has reached this point. If an earlier step
                 // throws, it stays at its previous value.
                 _OpenBillRation = true;
-                tlMaterial.OnGetNodeValue = new System.EventHandler<RaldaZa.UIControl.GetNodeValueEventArgs>(cxTlMaterialsum_OnGetNodeValue);
-                this.BillTree.OnGetNodeValue = new System.EventHandler<GetNodeValueEventArgs>(BillTree_OnGetNodeValue);
+                tlMaterial.OnGetNodeValue = new System.EventHandler<RaldaZa.UIControl.GetNodeValueEventArgs>(tlMaterial_GetNodeValue);
+                this.BillTree.OnGetNodeValue = new System.EventHandler<GetNodeValueEventArgs>(tree_GetNodeValue);
                 // RationTree shares the same node-value handler as BillTree.
-                this.RationTree.OnGetNodeValue = new System.EventHandler<GetNodeValueEventArgs>(BillTree_OnGetNodeValue);
+                this.RationTree.OnGetNodeValue = new System.EventHandler<GetNodeValueEventArgs>(tree_GetNodeValue);
             }
             finally
             {
@@ -258,7 +259,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                 // The sender is assumed to be a TreeView, because this handler is wired to
                 // tvProject.
                 TreeView treeView = (TreeView)sender;
-                BindBillTree(treeView.SelectedNode);
+                LoadBillList(treeView.SelectedNode);
             }
         }
 

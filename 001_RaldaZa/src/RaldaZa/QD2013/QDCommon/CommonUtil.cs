@@ -1,7 +1,7 @@
 namespace RaldaZa.QD2013.QDCommon
 {
     /// <summary>共用的命令名（也作撤消记录的名称）</summary>
-    public static class CommonUtil
+    public static partial class CommonUtil
     {
         public const string RsRepeatCode = "RsRepeatCode";
         public const string ImageModifyCode = "ImageModifyCode";

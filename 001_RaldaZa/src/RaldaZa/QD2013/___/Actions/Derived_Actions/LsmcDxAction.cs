@@ -29,7 +29,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
             TreeListNode expandNode = null;
             try
             {
-                using (BillRationNavigationFrm frm = new BillRationNavigationFrm(null) { WorkSpace = workspace })
+                using (NewBillRationNavigationFrm frm = new NewBillRationNavigationFrm(null) { WorkSpace = workspace })
                 {
                     frm.Init();
                     XmItem item2;
