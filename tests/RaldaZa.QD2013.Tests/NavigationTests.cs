@@ -1,7 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.BaseNavigation;
 using RaldaZa.QD2013.BillQuantity;
+using RaldaZa.QD2013.HsUI;
 using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
 using Xunit;
@@ -112,6 +116,68 @@ namespace RaldaZa.QD2013.Tests
                 Assert.True(CommandJobTests.Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", f => Pick(f, CallModel.Add, bill, quota)));
                 Assert.Equal(new[] { qd1, qd2, bill }, dw.XmItems.ToArray());
                 Assert.Equal(new[] { quota }, bill.XmItems.ToArray());
+            }
+        }
+
+        // The conversion window's category tree: one row per fee type of the groups it was given.
+        static XgFyItem[] Categories(GrHsForm2 f)
+        {
+            var trees = new List<cxTreeList>();
+            void Walk(Control c) { foreach (Control x in c.Controls) { if (x is cxTreeList t) trees.Add(t); Walk(x); } }
+            Walk(f);
+            return trees.SelectMany(t => t.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>()).Select(n => n.Tag).OfType<XgFyItem>().ToArray();
+        }
+
+        [Fact]
+        public void InstallFees_OpensTheConversionWindowWithTheGroupFilesGroups_NothingForAUnitProjectWithoutATemplate()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out _);
+            var de = qd1.XmItems[0];
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config", "GrHs.xml");
+            string kept = File.ReadAllText(file);
+            File.WriteAllText(file, "<CgHs><Group Code='G1' MC='Pipe' Group='g' FyType='F' IsShared='true'><Item code='A9-1' MC='Pipe 3%' Lx='L' WorkW='1.5' /></Group>"
+                + "<Group Code='G2' MC='Duct' Group='g' FyType='F' /><Group Code='G3' MC='Pump' Group='g' FyType='E' /></CgHs>");
+            try
+            {
+                using (var ws = CommandJobTests.Open(doc))
+                {
+                    ws.Calcer = new Calcs();
+                    OpenBill(ws, dw, de);
+                    Assert.True(CommandJobTests.Run(ws, "工程量.记取安装费用"));
+
+                    dw.Info.Ration = "T";
+                    XgFyItem[] categories = null;
+                    Assert.True(CommandJobTests.Run<GrHsForm2>(ws, "工程量.记取安装费用", f => { categories = Categories(f); f.Close(); }));
+                    Assert.Equal(new[] { 2, 1 }, categories.Select(c => c.HsGroupList.Count).ToArray());
+                    var pipe = categories[0].HsGroupList[0];
+                    Assert.Equal(new[] { "Pipe", "Duct" }, categories[0].HsGroupList.Select(g => g.Name).ToArray());
+                    Assert.Equal("A9-1", pipe.HsItems.Single().Bh);
+                    Assert.Equal("L", pipe.HsItems[0].Lx);
+                    Assert.Equal(1.5, pipe.HsItems[0].WorkW);
+                    Assert.Same(pipe, pipe.HsItems[0].CgHsGroup);
+                    Assert.Equal("Pump", categories[1].HsGroupList.Single().Name);
+                    Assert.Empty(ws.History.UndoStack);
+                }
+            }
+            finally
+            {
+                File.WriteAllText(file, kept);
+            }
+        }
+
+        [Fact]
+        public void HeightTransport_OpensTheConversionWindowOnlyForATemplateNamedForIt()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out _);
+            using (var ws = CommandJobTests.Open(doc))
+            {
+                ws.Calcer = new Calcs();
+                OpenBill(ws, dw, qd1.XmItems[0]);
+                dw.Info.Ration = "T";
+                Assert.True(CommandJobTests.Run(ws, "工程量.超高垂直运输"));
+                dw.Info.Ration = "T超高垂直运输";
+                Assert.True(CommandJobTests.Run<GrHsForm2>(ws, "工程量.超高垂直运输", f => f.Close()));
+                Assert.Equal(new[] { qd1, dw.XmItems[1] }, dw.XmItems.ToArray());
             }
         }
     }

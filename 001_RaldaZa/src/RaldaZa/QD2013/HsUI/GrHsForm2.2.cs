@@ -22,8 +22,8 @@ namespace RaldaZa.QD2013.HsUI
         private List<CgHsGroup> GetNodeModelItem()
         {
             // Returns null when no node has focus or the focused node has no Tag.
-            if (this.sX3TayvtZys.FocusedNode != null && this.sX3TayvtZys.FocusedNode.Tag != null)
-                return (this.sX3TayvtZys.FocusedNode.Tag as XgFyItem).HsGroupList;
+            if (this.tlCategory.FocusedNode != null && this.tlCategory.FocusedNode.Tag != null)
+                return (this.tlCategory.FocusedNode.Tag as XgFyItem).HsGroupList;
             return null;
         }
 
@@ -47,9 +47,9 @@ namespace RaldaZa.QD2013.HsUI
                         // Only items tagged as property, material, machine, combination or items,
                         // or cost items with a formula tag, are matched by their built Hs string;
                         // all others are matched by plain Name.
-                        if (item.cxTags.Contains(RaldaZaItemTag.PropItem) || item.cxTags.Contains(RaldaZaItemTag.MaterItem) || item.cxTags.Contains(RaldaZaItemTag.MachItem) || item.cxTags.Contains(RaldaZaItemTag.CombItem) || item.cxTags.Contains(RaldaZaItemTag.ItemsItem) || (IsCostItem(item) && item.cxTags.Contains(RaldaZaItemTag.FormulaItem)))
+                        if (item.HasTag(RaldaZaItemTag.PropItem) || item.HasTag(RaldaZaItemTag.MaterItem) || item.HasTag(RaldaZaItemTag.MachItem) || item.HasTag(RaldaZaItemTag.CombItem) || item.HasTag(RaldaZaItemTag.ItemsItem) || (item.XmHzType != XmHzType.None && item.HasTag(RaldaZaItemTag.FormulaItem)))
                         {
-                            v = CgHsUtils.BuildHs(item);
+                            v = item.Hsbh;
                         }
                         bool found = false, isChecked = false;
                         // An empty or null selection lists no items at all, even when e1jTsCqWUBD
@@ -61,7 +61,7 @@ namespace RaldaZa.QD2013.HsUI
                                 // Any one group containing v, or the e1jTsCqWUBD check box, or a
                                 // special item whose GcCatalog parent carries TodayProp, is enough
                                 // to list the item; the check mark below still needs a real match.
-                                if (g.Contains(v) || e1jTsCqWUBD.Checked || (item.IsSpecial && item.ReversalParent<GcCatalog>(true).cxTags.Contains(RaldaZaTags.TodayProp)))
+                                if (g.Contains(v) || e1jTsCqWUBD.Checked || (item.IsSpecial && item.ReversalParent<GcCatalog>(true).PropItems.GetProp(RaldaZaTags.TodayProp) != null))
                                 {
                                     found = true;
                                 }
@@ -74,10 +74,10 @@ namespace RaldaZa.QD2013.HsUI
 
                         if (found)
                         {
-                            // Node data comes from group2, which covers every node of sX3TayvtZys,
+                            // Node data comes from group2, which covers every node of tlCategory,
                             // while found and isChecked were decided only from the selected nodes
                             // in group.
-                            TreeListNode node = t.AppendNode(null, CKxTLvmysHM(item, group2));
+                            TreeListNode node = t.AppendNode(null, CreateXmItemCgHsGroup(item, group2));
                             node.Checked = isChecked;
                         }
                     }
@@ -110,11 +110,11 @@ namespace RaldaZa.QD2013.HsUI
             switch (column.FieldName)
             {
                 case Field.Code:
-                    e.Value = XO.XmItem.Code;
+                    e.Value = XO.DeItem.Code;
                     break;
 
                 case Field.Name:
-                    e.Value = XO.XmItem.Name;
+                    e.Value = XO.DeItem.Name;
                     break;
 
                 default:
@@ -133,7 +133,7 @@ namespace RaldaZa.QD2013.HsUI
             CgHsGroup hsItem = lcs.Find(item => { return item.Name == columnFieldName; });
             if (hsItem == null)
                 return null;
-            return SmartHsing(hsItem);
+            return hsItem.CurrentHsItem?.ToString();
         }
 
         private void tlRation_SetNodeValue(object sender, SetNodeValueEventArgs e)
@@ -182,7 +182,7 @@ namespace RaldaZa.QD2013.HsUI
             // shown and the form stays open.
             if (tlRations.Nodes.FirstOrDefault(node => { return node.Checked; }) != null)
             {
-                ((IRuner)UXDTss8wOhF.Runer).PerformAction(f23TLYEL9y1, false);
+                _documentWorkspace.Runer.PerformAction(RedoGrHs, false);
                 MessageBox.Show("", "");
             }
             else
@@ -228,7 +228,7 @@ namespace RaldaZa.QD2013.HsUI
         private List<string> GetSelectedNames()
         {
             List<string> names = new List<string>();
-            foreach (TreeListNode node in sX3TayvtZys.Nodes)
+            foreach (TreeListNode node in tlCategory.Nodes)
             {
                 // Every node Tag is cast to XgFyItem without a check, so a node with a null or
                 // other Tag throws here.
@@ -243,7 +243,7 @@ namespace RaldaZa.QD2013.HsUI
         private List<CgHsGroup> GetGroup()
         {
             List<CgHsGroup> groups = new List<CgHsGroup>();
-            foreach (TreeListNode node in sX3TayvtZys.Nodes)
+            foreach (TreeListNode node in tlCategory.Nodes)
             {
                 if ((node.Tag as XgFyItem).Selected)
                 {
@@ -263,7 +263,7 @@ namespace RaldaZa.QD2013.HsUI
         private List<CgHsGroup> GetGroup2()
         {
             List<CgHsGroup> groups = new List<CgHsGroup>();
-            foreach (TreeListNode node in sX3TayvtZys.Nodes)
+            foreach (TreeListNode node in tlCategory.Nodes)
             {
                 List<CgHsGroup> list = (node.Tag as XgFyItem).HsGroupList;
                 if (list != null)

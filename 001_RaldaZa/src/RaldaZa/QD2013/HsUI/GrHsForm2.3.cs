@@ -23,7 +23,7 @@ namespace RaldaZa.QD2013.HsUI
         private Dictionary<string, List<CgHsGroup>> GetAllChecked()
         {
             var list = new Dictionary<string, List<CgHsGroup>>();
-            foreach (TreeListNode node in sX3TayvtZys.Nodes)
+            foreach (TreeListNode node in tlCategory.Nodes)
             {              
                 if ((node.Tag as XgFyItem).Selected)
                 {
@@ -51,7 +51,7 @@ namespace RaldaZa.QD2013.HsUI
             var xmItemCgHsGroup = new XmItemCgHsGroup();
             xmItemCgHsGroup.DeItem = deItem;
             xmItemCgHsGroup.CgHsItems = hsGroups;
-            var selectedHsGroup = S33TLBLQEev();
+            var selectedHsGroup = GetSelectedNames();
             // A stored default list takes precedence over matching on BHBM. It is a comma list of
             // "Name-Group" entries, e.g. "A-B,C-D".
             if (deItem.DefaultCgHsGroupNames.IsNotNullOrEmpty())
@@ -151,26 +151,26 @@ namespace RaldaZa.QD2013.HsUI
         private void btnJsonDataImport_Click(object sender, EventArgs e)
         {
             // Both checks run before the action, so no undo step is recorded for an empty import.
-            if (BbPTLkIH26W().Count == 0)
+            if (GetAllChecked().Count == 0)
             {
-                MessageBoxHelper.Warning("请选择核算办法!");
+                MessageBox.Show("请选择核算办法!");
                 return;
             }
             if (tlRations.Nodes.FirstOrDefault(node => node.Checked) == null)
             {
-                MessageBoxHelper.Warning("请选择要导入的数据!");
+                MessageBox.Show("请选择要导入的数据!");
                 return;
             }
 
-            var actionFunc = new Func<IDocumentWorkspace, HistoryMemento>(wLLTLxJSnbO);
+            var actionFunc = new Func<IDocumentWorkspace, HistoryMemento>(RedoGrHs);
 
             // The import runs as an undoable workspace action. Auto runs after it, outside that
             // action, so the rewritten default names are not part of the undo step.
-            UXDTss8wOhF.Processor.PerformAction(actionFunc, false);
+            _documentWorkspace.Runer.PerformAction(actionFunc, false);
 
             Auto();
 
-            MessageBoxHelper.Information("合约数据导入成功!");
+            MessageBox.Show("合约数据导入成功!");
         }
 
         /// <summary>
@@ -207,7 +207,7 @@ namespace RaldaZa.QD2013.HsUI
 
         private void tlRations_Action(object sender, EventArgs e)
         {
-            Dl6TLm8clpH(tlRations);
+            AddSelectGroup(tlRations);
         }
 
         void btnTest_Click(object sender, EventArgs e)
@@ -220,7 +220,7 @@ namespace RaldaZa.QD2013.HsUI
             LZdTsRE13Ni.Items.Clear();
             // FocusedNode is used without a null check, and the items list is rebuilt from the
             // focused group's HsItems.
-            tlNr.FocusedNode.DataAs<CgHsGroup>().HsItems.ForEach(jooTLUwc1ag);
+            tlNr.FocusedNode.DataAs<CgHsGroup>().HsItems.ForEach(SetCompoBox);
         }
 
         private void tlNrPostEditor_Click(object sender, EventArgs e)
@@ -241,7 +241,7 @@ namespace RaldaZa.QD2013.HsUI
                 var item = node.DataAs<XmItemCgHsGroup>();
                 if (item != null && item.CgHsItems != null)
                 {
-                    hsGroups = item.CgHsItems.FindAll(m0yTLzv2wyV);
+                    hsGroups = item.CgHsItems.FindAll(IsHsGroupSelected);
                 }
             }
             if (hsGroups == null)

@@ -26,9 +26,9 @@ namespace RaldaZa.QD2013.HsUI
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected void DoOnSetNodeValue(object sender, SetNodeValueEventArgs e)
 		{
-			bhy rowScope = new bhy();
-			TreeListColumn column = (TreeListColumn)uloOYV63W9GBZImb9qby(e);
-			if (Ryl4TE63M9c2N2w6h91f(e) == null)
+			XgFyItem row;
+			TreeListColumn column = (TreeListColumn)GetEventColumn(e);
+			if (GetEventNode(e) == null)
 			{
 				return;
 			}
@@ -37,68 +37,68 @@ namespace RaldaZa.QD2013.HsUI
 				return;
 			}
 			// Edits in this column are ignored, so no rebuild runs for it.
-			if (XiChs563dslGH28sOloy(yRL7pH63ucLvmVOZOLGU(column), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(167502)))
+			if (StringEquals(GetColumnFieldName(column), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(167502)))
 			{
 				return;
 			}
-			rowScope.row = e.NodeTagAs<XgFyItem>();
-			if (rowScope.row == null)
+			row = e.NodeTagAs<XgFyItem>();
+			if (row == null)
 			{
 				return;
 			}
-			bhz groupScope = new bhz();
-			string columnText = (string)yRL7pH63ucLvmVOZOLGU(column);
+			CgHsGroup newHsGroup;
+			string columnText = (string)GetColumnFieldName(column);
 			// Any other column name also stops here, so only one column leads to the rebuild
 			// below.
-			if (!XiChs563dslGH28sOloy(columnText, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(322960)))
+			if (!StringEquals(columnText, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(322960)))
 			{
 				return;
 			}
 			// The edited value is written to the row before its group list is read, so the rebuild
 			// sees the new value.
-			QtVFGh6lBvKntwQfPAJ4(rowScope.row, yZb37Z6liBiYiPSDYa2V(wA5Wsp6lnJs9PncHnQTl(e)));
-			List<CgHsGroup> list = rowScope.row.HsGroupList;
-			groupScope.newHsGroup = new CgHsGroup();
+			row.Selected = Convert.ToBoolean(e.Value);
+			List<CgHsGroup> list = row.HsGroupList;
+			newHsGroup = new CgHsGroup();
 			// A row with no group list still gets a fresh CgHsGroup as the current group.
 			if (list != null)
 			{
-				list.ForEach(new Action<CgHsGroup>(groupScope.kvo));
+				list.ForEach(r => newHsGroup = TakeGroup(r));
 			}
-			qYHTsacPNuT = groupScope.newHsGroup;
+			_cgHsGroup = newHsGroup;
 			// The current group is set before the list is applied and the rates tree refreshed, so
 			// both use the new group.
-			isQTLPBXQam(list);
-			Dl6TLm8clpH(tlRations);
-			TreeListBand band = ((IEnumerable<TreeListBand>)N1XIfa6lUWPZ6xccbPV4(tlRations)).FirstOrDefault(new Func<TreeListBand, bool>(rowScope.kvn));
+			AddCgHsgTree(list);
+			AddSelectGroup(tlRations);
+			TreeListBand band = ((IEnumerable<TreeListBand>)tlRations.Bands).FirstOrDefault(b => StringEquals(b.Caption, row.MC));
 			// If no band matches the row, the groups are already rebuilt and only the band update
 			// is skipped.
 			if (band == null)
 			{
 				return;
 			}
-			ciV3ck6l9GiuWuKkv0U4(band, E4hnJ76ltXfvq3HAJ8BW(rowScope.row));
+			band.Visible = row.Selected;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void GroupTreeButton_Click(object sender, EventArgs e)
 		{
-			Ry1c806lCIBVLTy2tyBU(sX3TayvtZys);
+			tlCategory.PostEditor();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void GroupTree_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
 		{
-			bia groupScope = new bia();
+			CgHsGroup newHsGroup;
 			// Throws if the focused node is missing or its tag is not an XgFyItem.
-			List<CgHsGroup> list = (pVJGOy63T20huBmgj76W(aMsJ2C6luPuuZJCO3eBB(sX3TayvtZys)) as XgFyItem).HsGroupList;
-			groupScope.newHsGroup = new CgHsGroup();
+			List<CgHsGroup> list = (GetListNodeTag(tlCategory.FocusedNode) as XgFyItem).HsGroupList;
+			newHsGroup = new CgHsGroup();
 			if (list != null)
 			{
-				list.ForEach(new Action<CgHsGroup>(groupScope.kvp));
+				list.ForEach(r => newHsGroup = TakeGroup(r));
 			}
-			qYHTsacPNuT = groupScope.newHsGroup;
-			isQTLPBXQam(list);
-			Dl6TLm8clpH(tlRations);
+			_cgHsGroup = newHsGroup;
+			AddCgHsgTree(list);
+			AddSelectGroup(tlRations);
 		}
 
 		/// <summary>
@@ -108,50 +108,48 @@ namespace RaldaZa.QD2013.HsUI
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void ApplyItemGroups()
 		{
-			List<CgHsGroup> allGroups = IheTLt5AKXL();
+			List<CgHsGroup> allGroups = GetGroup2();
 			List<string> nodeNames = new List<string>();
-			foreach (TreeListNode node in (IEnumerable<TreeListNode>)pqawQ663UB8ScYWtqnh8(sX3TayvtZys))
+			foreach (TreeListNode node in (IEnumerable<TreeListNode>)GetTreeListNodes(tlCategory))
 			{
-				nodeNames.Add((string)jvOljQ6lkp8VMETSZVnp(aD1oVb6lXnOLNXxXGWFG(pVJGOy63T20huBmgj76W(node) as XgFyItem)));
+				nodeNames.Add((GetListNodeTag(node) as XgFyItem).MC.Trim());
 			}
 			foreach (XmItem item in _selectItems)
 			{
 				// Items whose code text fails this check are skipped.
-				if (!aVqYY06legRBmmJtUu3g(O4ej2W6lcvNWHpi17jyD(item)))
+				if (IsEmptyString(item.DefaultCgHsGroupNames))
 				{
 					continue;
 				}
-				foreach (string part in (string[])H8mIF263mtV7FJhlCJcW(O4ej2W6lcvNWHpi17jyD(item), new string[] { HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(56362) }))
+				foreach (string part in item.DefaultCgHsGroupNames.Split(new string[] { HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(56362) }))
 				{
 					foreach (CgHsGroup group in allGroups)
 					{
-						bib groupScope = new bib();
-						groupScope.item = group;
-						string[] keys = (string[])H8mIF263mtV7FJhlCJcW(part, new string[] { HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(27988) });
+						string[] keys = part.Split(new string[] { HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(27988) });
 						// A part with fewer than two keys cannot be matched, so it is skipped.
 						if (keys.Length < 2)
 						{
 							continue;
 						}
-						if (!XiChs563dslGH28sOloy(yTSFcf63nYSVahZ60B55(groupScope.item), keys[1]))
+						if (!StringEquals(group.Group, keys[1]))
 						{
 							continue;
 						}
-						if (!XiChs563dslGH28sOloy(Ui2ukM6lJCjwEVj860GF(groupScope.item), keys[0]))
+						if (!StringEquals(group.Name, keys[0]))
 						{
 							continue;
 						}
 						// A group that matches both keys still counts only if its name is among
 						// the listed rows.
-						if (!nodeNames.Contains((string)Ui2ukM6lJCjwEVj860GF(groupScope.item)))
+						if (!nodeNames.Contains(group.Name))
 						{
 							continue;
 						}
-						((IEnumerable<TreeListNode>)pqawQ663UB8ScYWtqnh8(sX3TayvtZys)).ForEach(new Action<TreeListNode>(groupScope.kvq));
+						((IEnumerable<TreeListNode>)GetTreeListNodes(tlCategory)).ForEach(n => CheckGroupRow(n, group));
 					}
 				}
 			}
-			fcSG7i6391RUBA526iZI(sX3TayvtZys);
+			RefreshControl(tlCategory);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -24,7 +24,7 @@ namespace RaldaZa.QD2013.HsUI
             }
             // Items flagged Sfsys are excluded from the output selection.
             _selectItems = from g in groups where !g.Sfsys select g;
-            Dl6TLm8clpH(tlRations);
+            AddSelectGroup(tlRations);
         }
 
         #region 撤销
@@ -37,18 +37,18 @@ namespace RaldaZa.QD2013.HsUI
         {
             using (var x = new GenAndSetMementoMonitor())
             {
-                foreach (var xmItemCgHsGroup in this.Fo3TLoQtQGa())
+                foreach (var xmItemCgHsGroup in this.GetCheckedXmItemCgHsGroup())
                 {
-                    XmItem xmItem = xmItemCgHsGroup.XmItem;
+                    XmItem xmItem = xmItemCgHsGroup.DeItem;
                     MementoMonitorVistor.Notify(() => xmItem.Changed());
                     xmItem.Sfhz = false;
-                    HGgTLK154jw(xmItem);
+                    ClearSelectedHs(xmItem);
                     xmItem.Sfgr = false;
                     xmItem.Sfcl = false;
                 }
                 // The active view is refreshed once, after all items are reset, rather than per
                 // item.
-                UXDTss8wOhF.ActiveView.Refresh(false);
+                _documentWorkspace.RefreshView(false);
                 return new MementoMonitorHistory("恢复到工程计算");
             }
         }
@@ -63,9 +63,9 @@ namespace RaldaZa.QD2013.HsUI
             {
                 // Converters from an adjustment entry to an estimate item and to a fee item. The
                 // converter may return null, which callers check for.
-                Func<CgHsItem, XmItem> converHsItem = ds1TLqCWoJD;
-                Func<CgHsItem, FyItem> convetHsItemFy = K6cTLMZwt8k;
-                var xmItemCheckedCgHsGroups = this.Fo3TLoQtQGa();
+                Func<CgHsItem, XmItem> converHsItem = GetRationItem;
+                Func<CgHsItem, FyItem> convetHsItemFy = GetFyItem;
+                var xmItemCheckedCgHsGroups = this.GetCheckedXmItemCgHsGroup();
                 // With nothing checked, no history step is produced.
                 if (xmItemCheckedCgHsGroups.Count() == 0)
                 {
@@ -74,14 +74,14 @@ namespace RaldaZa.QD2013.HsUI
                 var xmitems = new List<XmItem>();
                 // Every checked item is registered with the memento monitor before any edits, so
                 // the history step can restore their prior state.
-                MementoMonitorVistor.Notify(() => xmItemCheckedCgHsGroups.Select(g => g.XmItem.Changed()));
+                MementoMonitorVistor.Notify(() => xmItemCheckedCgHsGroups.Select(g => g.DeItem.Changed()));
                 var nextCatlogs = new List<GcCatalog>();
 
                 // Collect the distinct summary catalogs (sub-project or unit project, per Gchzfs)
                 // that own the checked items. Items with no such ancestor are skipped. The
                 // Contains check keeps each catalog only once, so its list is updated only once
                 // per entry.
-                foreach (var xi in xmItemCheckedCgHsGroups.Select(g => g.XmItem))
+                foreach (var xi in xmItemCheckedCgHsGroups.Select(g => g.DeItem))
                 {
                     GcCatalog gc = null;
                     if (Gchzfs == 工程汇总方式.分项工程)
@@ -112,7 +112,7 @@ namespace RaldaZa.QD2013.HsUI
                         {
                             continue;
                         }
-                        var csItem = c.CgHsItem;
+                        var csItem = c.CurrentHsItem;
                         csItem.CgHsGroup = c;
                         XmItem dexm = null;
                         bool flg = true;
@@ -129,7 +129,7 @@ namespace RaldaZa.QD2013.HsUI
                             {
                                 foreach (var gc in nextCatlogs)
                                 {
-                                    var qdxm = (XmList)gc[XmListType.Cs];
+                                    var qdxm = gc.GetXmList(XmListType.Cs);
                                     if (qdxm == null)
                                     {
                                         continue;
@@ -138,14 +138,14 @@ namespace RaldaZa.QD2013.HsUI
                                     // In a bill project the entry is nested under a bill item
                                     // found or created by code. Otherwise it is placed straight
                                     // into the list.
-                                    if (UXDTss8wOhF.Document.IsQdProject)
+                                    if (_documentWorkspace.Document.IsQdjj())
                                     {
                                         XmItem qdxmItem = qdxm.Find(qdxm2 => qdxm2.Bh == qdbh);
                                         if (qdxmItem == null)
                                         {
                                             if (UseQdLibrary)
                                             {
-                                                qdxmItem = atKTLcVJ5LF(qdxm, csItem.Qdbh);
+                                                qdxmItem = AddQdFromLibrary(qdxm, csItem.Qdbh);
                                             }
                                             else
                                             {
@@ -193,7 +193,7 @@ namespace RaldaZa.QD2013.HsUI
                                             {
                                                 if (UseQdLibrary)
                                                 {
-                                                    PdKTLFVDa3q(qdxm, csItem.Qdbh, dexm);
+                                                    AddUnderQdFromLibrary(qdxm, csItem.Qdbh, dexm);
                                                 }
                                                 else
                                                 {
@@ -230,27 +230,27 @@ namespace RaldaZa.QD2013.HsUI
 
                                 // Hsbh records the applied entry code on the source item. In
                                 // unit-project summary mode its summary flag is cleared.
-                                item.XmItem.Hsbh = bh;
+                                item.DeItem.Hsbh = bh;
                                 if (Gchzfs == 工程汇总方式.单位工程)
                                 {
-                                    item.XmItem.Sfhz = false;
+                                    item.DeItem.Sfhz = false;
                                 }
                             }
-                            else if (Dqmc == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173128))
+                            else if (AppSetting.CurProvince == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173128))
                             {
                                 // In this branch the entry becomes a fee item. The source item is
                                 // flagged Sfgr or Sfcl according to the entry's Lx.
                                 convetHsItemFy(csItem);
-                                item.XmItem.Sfhz = false;
+                                item.DeItem.Sfhz = false;
                                 if (csItem.Lx == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(324852))
                                 {
-                                    item.XmItem.Sfgr = true;
+                                    item.DeItem.Sfgr = true;
                                 }
                                 if (csItem.Lx == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(323320))
                                 {
-                                    item.XmItem.Sfcl = true;
+                                    item.DeItem.Sfcl = true;
                                 }
-                                item.XmItem.Hsbh = csItem.Bh;
+                                item.DeItem.Hsbh = csItem.Bh;
                             }
                             else
                             {
@@ -259,10 +259,10 @@ namespace RaldaZa.QD2013.HsUI
                                 // GrQd bill matched by the entry's code.
                                 if (!tNkTs5xrJEA.Checked || GrQd.Find(csItem.Bh) == null)
                                 {
-                                    var xm = ((QObject)item.XmItem).OwnerAs<XmList>();
-                                    // Depending on Dqmc, an existing sibling is matched by code or
+                                    var xm = ((QObject)item.DeItem).OwnerAs<XmList>();
+                                    // Depending on AppSetting.CurProvince, an existing sibling is matched by code or
                                     // by name against the entry's code.
-                                    if (Dqmc.Contains(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173108)))
+                                    if (AppSetting.CurProvince.Contains(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173108)))
                                     {
                                         dexm = xm.Find(ss1 => ss1.Bh == bh);
                                     }
@@ -277,7 +277,7 @@ namespace RaldaZa.QD2013.HsUI
                                         {
                                             // A new item is inserted directly after the source
                                             // item in the same list.
-                                            item.XmItem.InsertAfter(dexm);
+                                            xm.Insert(item.DeItem.IndexInList() + 1, dexm);
                                             flg = false;
                                         }
                                     }
@@ -285,7 +285,7 @@ namespace RaldaZa.QD2013.HsUI
                                 else if (tNkTs5xrJEA.Checked && GrQd.Find(csItem.Bh) != null)
                                 {
                                     var qd = (GrQd)GrQd.Find(csItem.Bh);
-                                    var xmList = ((QObject)item.XmItem.Parent).OwnerAs<XmList>();
+                                    var xmList = ((QObject)item.DeItem.Parent).OwnerAs<XmList>();
                                     // The bill is looked up by code in the list that owns the
                                     // source item's parent. A missing bill is created with
                                     // quantity 1 and marked checked.
@@ -302,7 +302,7 @@ namespace RaldaZa.QD2013.HsUI
                                         MementoMonitorVistor.Notify(() => qdxm.Changed());
                                     }
                                     // Rwz records which bill the entry was routed to.
-                                    item.XmItem.Rwz = qd.Bh;
+                                    item.DeItem.Rwz = qd.Bh;
                                     dexm = qdxm.Items.Find(x => x.Bh == bh);
                                     if (dexm == null)
                                     {
@@ -319,11 +319,11 @@ namespace RaldaZa.QD2013.HsUI
                                     // added to or removed from the source item's GrHs set.
                                     if (!tNkTs5xrJEA.Checked || GrQd.Find(csItem.Bh) == null)
                                     {
-                                        item.XmItem.AddGrHs(dexm.Szh);
+                                        item.DeItem.AddGrHs(dexm.Szh);
                                     }
                                     else
                                     {
-                                        item.XmItem.RemoveGrHs(dexm.Szh);
+                                        item.DeItem.RemoveGrHs(dexm.Szh);
                                     }
                                     if (flg)
                                     {
@@ -338,10 +338,10 @@ namespace RaldaZa.QD2013.HsUI
                                 {
                                     xmitems.Add(dexm);
                                 }
-                                item.XmItem.Hsbh = bh;
+                                item.DeItem.Hsbh = bh;
                                 if (Gchzfs == 工程汇总方式.单位工程)
                                 {
-                                    item.XmItem.Sfhz = false;
+                                    item.DeItem.Sfhz = false;
                                 }
                             }
                         }

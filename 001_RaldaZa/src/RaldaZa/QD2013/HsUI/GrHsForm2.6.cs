@@ -25,38 +25,35 @@ namespace RaldaZa.QD2013.HsUI
         {
             List<XmItem> items = null;
             items = new List<XmItem>();
-            items = ((IDataProvider)IhgOq661z1nWGTdP7roX(UXDTss8wOhF)).GetRation((string)oAjOaO63NwRfK5I723yk(hs), true);
+            items = ((IDataProvider)_documentWorkspace.DataProvider).GetRation(hs.code, true);
 
             // A null list and an empty list both give null, so callers must check the result
             // before using it.
-            if (items == null || cfxaeI6HrQ0CBC3wyiZk(items) <= 0) return null;
+            if (items == null || items.Count <= 0) return null;
             // Any further matches are ignored; only the first returned item gets tagged and
             // filled.
             XmItem m = items[0];
             // The comparison is exact and case-sensitive (string ==). A kind outside these five
             // throws instead of leaving the item untagged.
-            if (StringEquals(dtlqKV6HjOvG5Rps57RY(hs), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(180502))) y04tla6H775A01pfLZyj(m, XmHzType.GrHz);
-            else if (StringEquals(dtlqKV6HjOvG5Rps57RY(hs), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(180510))) y04tla6H775A01pfLZyj(m, XmHzType.JxHz);
-            else if (StringEquals(dtlqKV6HjOvG5Rps57RY(hs), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(324868))) y04tla6H775A01pfLZyj(m, XmHzType.DeGrHz);
-            else if (StringEquals(dtlqKV6HjOvG5Rps57RY(hs), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(324880))) y04tla6H775A01pfLZyj(m, XmHzType.DeJxHz);
-            else if (StringEquals(dtlqKV6HjOvG5Rps57RY(hs), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(324892))) y04tla6H775A01pfLZyj(m, XmHzType.GljHz);
+            if (StringEquals(hs.Lx, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(180502))) m.XmHzType = XmHzType.GrHz;
+            else if (StringEquals(hs.Lx, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(180510))) m.XmHzType = XmHzType.JxHz;
+            else if (StringEquals(hs.Lx, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(324868))) m.XmHzType = XmHzType.DeGrHz;
+            else if (StringEquals(hs.Lx, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(324880))) m.XmHzType = XmHzType.DeJxHz;
+            else if (StringEquals(hs.Lx, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(324892))) m.XmHzType = XmHzType.GljHz;
             else throw new Exception(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(324906));
 
             // Null and empty count the same here, so an entry with either gets the first value.
-            if (IsEmptyString(veWIKK61kKfCaWMFS134(hs)))
-                VBr5gs6lrv4FYkJcqgkr(m, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(178434));
+            if (IsEmptyString(hs.Debh))
+                m.LB = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(178434);
             else
-                VBr5gs6lrv4FYkJcqgkr(m, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(252802));
+                m.LB = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(252802);
 
-            // This call runs on the same object chain that the next line reads. Keep the two in
-            // this order.
-            RsMvpn6H2dTg3Oj7BTuy(feWAHj6HES8cryuMlVeQ(xUhGtB6HG8cwA4fqeeEQ(J3diDq615ssUy2CuAEbL(UXDTss8wOhF))), false);
-            // The item is passed both as target and as argument, together with an empty string.
-            S2bWFK6HqjqYQN7gHhVh(m, KVwe2Y6Hb5LuZwcy3cs0(feWAHj6HES8cryuMlVeQ(xUhGtB6HG8cwA4fqeeEQ(J3diDq615ssUy2CuAEbL(UXDTss8wOhF))), m, ""));
-            Sj5Dsl61wRMgd2MDfVog(m, xnV1nX61DL037RePJyWV(hs));
+            // The item takes the latest material prices of the document.
+            _documentWorkspace.Document.GetHelpers().CljgHelper.ApplyLastestCljg(m);
+            m.Remark = hs.LY;
             // The entries are passed in this order, including the repeated one. Keep them exactly
             // as listed.
-            dGjeND6HcxRyn5llEikk(m, new string[]
+            new ElementPropMemento(m, new string[]
             {
                 HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(262966),
                 HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(305946),
@@ -79,83 +76,82 @@ namespace RaldaZa.QD2013.HsUI
         {
             // The closure object holds the entry and the result, so the predicates and memento
             // factories can read them.
-            GrHsForm2.bhp obj = new GrHsForm2.bhp();
-            obj.hsitem = hs;
-            obj.fyItem = new FyItem();
+            CgHsItem hsitem = hs;
+            FyItem fyItem = new FyItem();
             // When no Dwgc ancestor is found, the method returns before any fee entry is looked up
             // or added.
-            Dwgc gc = ((QObject)rxEyYT6HJfAPmG3nI7Kg(UXDTss8wOhF)).ReversalParent<Dwgc>(true);
+            Dwgc gc = ((QObject)_documentWorkspace.ActiveCatalog).ReversalParent<Dwgc>(true);
             if (gc == null) return null;
             string fyType;
-            if (StringContains(g4Sdx961RCR0xtEnUyZM(obj.hsitem), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(324852)))
+            if (StringContains(hsitem.Name, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(324852)))
             {
                 // Only taken when the entry's name contains the marker text. All other names go to
                 // the second branch.
-                FyItem jxFy = (FyItem)j0fqik6HMU3sVaA8l9xF(mr7ECk6HKww5NK2Cv8Gp(QsyVKs6H6jxnVZKCec2W(gc)), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(324938));
+                FyItem jxFy = gc.FyTables.ZjHz().FyItems.FindFyItemByMc(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(324938));
                 if (jxFy != null)
                 {
                     // When the Find comes back empty, a new child is added. Otherwise a second
                     // Find with a different predicate picks the existing one. Each path sends its
                     // own memento notification.
-                    if (((GList<FyItem>)WD4pSH6HWTWCs9ayXHqM(jxFy)).Find(new Predicate<FyItem>(obj.kum)) == null)
+                    if (jxFy.FyItems.Find(f => f.BH == hsitem.code) == null)
                     {
-                        obj.fyItem = ((ElementList<FyItem>)WD4pSH6HWTWCs9ayXHqM(jxFy)).Add();
+                        fyItem = jxFy.FyItems.Add();
                         // The notification happens right after the Add, before any fields are set
                         // further down.
-                        MementoMonitorVistor.Notify(new Func<IMemento>(obj.kup));
+                        MementoMonitorVistor.Notify(() => fyItem.GenerateMemento(MementoKind.Add));
                     }
                     else
                     {
-                        obj.fyItem = ((GList<FyItem>)WD4pSH6HWTWCs9ayXHqM(jxFy)).Find(new Predicate<FyItem>(obj.kun));
-                        MementoMonitorVistor.Notify(new Func<IMemento>(obj.kuo));
+                        fyItem = jxFy.FyItems.Find(f => f.BH == hsitem.code);
+                        MementoMonitorVistor.Notify(() => fyItem.GetMemento());
                     }
                 }
                 else
                 {
-                    w9Te2p6HT4eIAF9MVXVS(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(324954), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139552));
+                    MessageBox.Show(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(324954), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139552));
                 }
                 // Fields are filled only for the one matching kind. For any other kind, the found
                 // or added entry comes back unchanged.
-                fyType = (string)dtlqKV6HjOvG5Rps57RY(obj.hsitem);
+                fyType = hsitem.Lx;
                 if (StringEquals(fyType, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(180502)))
                 {
-                    SBcBFc6HCiKRV22kYqgL(obj.fyItem, UJijol6HuHL6M1l3qeET(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(325018), (object)CK51nV61pI0GwcTr8UZs(obj.hsitem)));
-                    TXvyng6HdkPmMkiFm67l(obj.fyItem, g4Sdx961RCR0xtEnUyZM(obj.hsitem));
-                    YrkeMO6HX4ZS9dB1Pk52(obj.fyItem, oAjOaO63NwRfK5I723yk(obj.hsitem));
+                    fyItem.Jsjc = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(325018), (object)hsitem.Yssl);
+                    fyItem.MC = hsitem.Name;
+                    fyItem.BH = hsitem.code;
                 }
             }
             else
             {
-                FyItem rgFy = (FyItem)j0fqik6HMU3sVaA8l9xF(mr7ECk6HKww5NK2Cv8Gp(QsyVKs6H6jxnVZKCec2W(gc)), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(325046));
+                FyItem rgFy = gc.FyTables.ZjHz().FyItems.FindFyItemByMc(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(325046));
                 if (rgFy != null)
                 {
                     // Same find-or-add rule as the first branch, applied under the other parent
                     // fee entry.
-                    if (((GList<FyItem>)WD4pSH6HWTWCs9ayXHqM(rgFy)).Find(new Predicate<FyItem>(obj.kuq)) == null)
+                    if (rgFy.FyItems.Find(f => f.BH == hsitem.code) == null)
                     {
-                        obj.fyItem = ((ElementList<FyItem>)WD4pSH6HWTWCs9ayXHqM(rgFy)).Add();
-                        MementoMonitorVistor.Notify(new Func<IMemento>(obj.kut));
+                        fyItem = rgFy.FyItems.Add();
+                        MementoMonitorVistor.Notify(() => fyItem.GenerateMemento(MementoKind.Add));
                     }
                     else
                     {
-                        obj.fyItem = ((GList<FyItem>)WD4pSH6HWTWCs9ayXHqM(rgFy)).Find(new Predicate<FyItem>(obj.kur));
-                        MementoMonitorVistor.Notify(new Func<IMemento>(obj.kus));
+                        fyItem = rgFy.FyItems.Find(f => f.BH == hsitem.code);
+                        MementoMonitorVistor.Notify(() => fyItem.GetMemento());
                     }
                 }
                 else
                 {
-                    w9Te2p6HT4eIAF9MVXVS(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(325064), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139552));
+                    MessageBox.Show(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(325064), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139552));
                 }
                 // Same rule as the first branch: only the one matching kind fills the fields.
-                fyType = (string)dtlqKV6HjOvG5Rps57RY(obj.hsitem);
+                fyType = hsitem.Lx;
                 if (StringEquals(fyType, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(180502)))
                 {
-                    SBcBFc6HCiKRV22kYqgL(obj.fyItem, UJijol6HuHL6M1l3qeET(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(325132), (object)CK51nV61pI0GwcTr8UZs(obj.hsitem)));
-                    TXvyng6HdkPmMkiFm67l(obj.fyItem, g4Sdx961RCR0xtEnUyZM(obj.hsitem));
-                    YrkeMO6HX4ZS9dB1Pk52(obj.fyItem, oAjOaO63NwRfK5I723yk(obj.hsitem));
+                    fyItem.Jsjc = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(325132), (object)hsitem.Yssl);
+                    fyItem.MC = hsitem.Name;
+                    fyItem.BH = hsitem.code;
                 }
             }
-            return obj.fyItem;
+            return fyItem;
         }
 
 
@@ -164,7 +160,7 @@ namespace RaldaZa.QD2013.HsUI
         /// </summary>
         private void SetCompoBox(CgHsItem a1)
         {
-            F0VL5m6ldKxrTN5bVsUX(Wb9MRI6lTPptvWv0qdYD(LZdTsRE13Ni), g4Sdx961RCR0xtEnUyZM(a1));
+            LZdTsRE13Ni.Items.Add(a1.Name);
         }
         /// <summary>
         /// True when the group's key equals the value read from the focused row of tlRations. The
@@ -172,7 +168,7 @@ namespace RaldaZa.QD2013.HsUI
         /// </summary>
         private bool IsHsGroupSelected(CgHsGroup a)
         {
-            return StringEquals(Ui2ukM6lJCjwEVj860GF(a), Fc6xfa63lqueMXjNLMF5(EhH1Li6HtnqW5T3nMECt(this.tlRations)));
+            return StringEquals(a.Name, GetColumnFieldName(this.tlRations.FocusedColumn));
         }
   
   

@@ -56,10 +56,10 @@ namespace RaldaZa.QD2013.HsUI
             this.upjTsy5Svng = new System.Windows.Forms.RadioButton();
             this.MK5TsJaHKvj = new System.Windows.Forms.RadioButton();
             this.lbCTsKn46oY = new System.Windows.Forms.Label();
-            this.fPDTsmOIxDm = new XmSelectionControl();
+            this.xmSelectionControl = new XmSelectionControl();
             this.UL2TswgIqTr = new System.Windows.Forms.Panel();
             this.kUcTsNPIZna = new System.Windows.Forms.SplitContainer();
-            this.sX3TayvtZys = new RaldaZa.UIControl.cxTreeList();
+            this.tlCategory = new RaldaZa.UIControl.cxTreeList();
             this.Q5YTaJZso25 = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.NtfTatQPO3t = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
             this.Br9TaKPIYbd = new DevExpress.XtraTreeList.Columns.TreeListColumn();
@@ -111,7 +111,7 @@ namespace RaldaZa.QD2013.HsUI
             this.kUcTsNPIZna.Panel1.SuspendLayout();
             this.kUcTsNPIZna.Panel2.SuspendLayout();
             this.kUcTsNPIZna.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.sX3TayvtZys)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tlCategory)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.NtfTatQPO3t)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.XrVTaBwoRRF)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.k49TakjOUpZ)).BeginInit();
@@ -462,7 +462,7 @@ namespace RaldaZa.QD2013.HsUI
             this.ntaTszchje5.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.ntaTszchje5.Name = "ntaTszchje5";
-            this.ntaTszchje5.SelectedIndexChanged += new System.EventHandler(this.IxDTLQXaCGL);
+            this.ntaTszchje5.SelectedIndexChanged += new System.EventHandler(this.tlRations_Action);
             // 
             // xA3TaIS9l9s
             // 
@@ -576,7 +576,7 @@ namespace RaldaZa.QD2013.HsUI
             this.e1jTsCqWUBD.TabIndex = 3;
             this.e1jTsCqWUBD.Text = "checkBox1";
             this.e1jTsCqWUBD.UseVisualStyleBackColor = true;
-            this.e1jTsCqWUBD.CheckedChanged += new System.EventHandler(this.VrETLlTEO2j);
+            this.e1jTsCqWUBD.CheckedChanged += new System.EventHandler(this.tlRations_Action);
             // 
             // l0eTsd7Tuxx
             // 
@@ -586,12 +586,13 @@ namespace RaldaZa.QD2013.HsUI
             this.l0eTsd7Tuxx.Size = new System.Drawing.Size(57, 25);
             this.l0eTsd7Tuxx.TabIndex = 2;
             this.l0eTsd7Tuxx.Text = "simpleButton1";
-            this.l0eTsd7Tuxx.Click += new System.EventHandler(this.hKNTL6quEQt);
+            this.l0eTsd7Tuxx.Click += new System.EventHandler(this.hsGroup_ToolClick);
             // 
             // sbiTs0r4GfG
             // 
             this.sbiTs0r4GfG.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("sbiTs0r4GfG.ImageStream")));
             this.sbiTs0r4GfG.TransparentColor = System.Drawing.Color.Transparent;
+#if SECOND_COPY // the names of the images of the resource stream above; the build has no .resx (README), the stream is empty and naming its images would throw
             this.sbiTs0r4GfG.Images.SetKeyName(0, "image0");
             this.sbiTs0r4GfG.Images.SetKeyName(1, "image1");
             this.sbiTs0r4GfG.Images.SetKeyName(2, "image2");
@@ -601,6 +602,7 @@ namespace RaldaZa.QD2013.HsUI
             this.sbiTs0r4GfG.Images.SetKeyName(6, "image6");
             this.sbiTs0r4GfG.Images.SetKeyName(7, "image7");
             this.sbiTs0r4GfG.Images.SetKeyName(8, "image8");
+#endif
             // 
             // RsbTsPitCS9
             // 
@@ -610,7 +612,7 @@ namespace RaldaZa.QD2013.HsUI
             this.RsbTsPitCS9.Size = new System.Drawing.Size(82, 25);
             this.RsbTsPitCS9.TabIndex = 1;
             this.RsbTsPitCS9.Text = "simpleButton3";
-            this.RsbTsPitCS9.Click += new System.EventHandler(this.eG9TLO1YgTS);
+            this.RsbTsPitCS9.Click += new System.EventHandler(this.hsGroup_ToolClick2);
             // 
             // C61Ts4n5fIh
             // 
@@ -620,7 +622,7 @@ namespace RaldaZa.QD2013.HsUI
             this.C61Ts4n5fIh.Size = new System.Drawing.Size(57, 25);
             this.C61Ts4n5fIh.TabIndex = 0;
             this.C61Ts4n5fIh.Text = "simpleButton2";
-            this.C61Ts4n5fIh.Click += new System.EventHandler(this.QiHTL2k4hQY);
+            this.C61Ts4n5fIh.Click += new System.EventHandler(this.hsGroup_ToolClick1);
             // 
             // KV8TsgeUjIt
             // 
@@ -643,7 +645,7 @@ namespace RaldaZa.QD2013.HsUI
             // n4fTs6PNrxc
             // 
             this.n4fTs6PNrxc.Controls.Add(this.JPcTsbMXo6s);
-            this.n4fTs6PNrxc.Controls.Add(this.fPDTsmOIxDm);
+            this.n4fTs6PNrxc.Controls.Add(this.xmSelectionControl);
             this.n4fTs6PNrxc.Dock = System.Windows.Forms.DockStyle.Top;
             this.n4fTs6PNrxc.Location = new System.Drawing.Point(0, 0);
             this.n4fTs6PNrxc.Name = "n4fTs6PNrxc";
@@ -693,13 +695,13 @@ namespace RaldaZa.QD2013.HsUI
             this.lbCTsKn46oY.TabIndex = 0;
             this.lbCTsKn46oY.Text = "科目名称：";
             // 
-            // fPDTsmOIxDm
+            // xmSelectionControl
             // 
-            this.fPDTsmOIxDm.Dock = System.Windows.Forms.DockStyle.Top;
-            this.fPDTsmOIxDm.Location = new System.Drawing.Point(3, 17);
-            this.fPDTsmOIxDm.Name = "fPDTsmOIxDm";
-            this.fPDTsmOIxDm.Size = new System.Drawing.Size(565, 78);
-            this.fPDTsmOIxDm.TabIndex = 0;
+            this.xmSelectionControl.Dock = System.Windows.Forms.DockStyle.Top;
+            this.xmSelectionControl.Location = new System.Drawing.Point(3, 17);
+            this.xmSelectionControl.Name = "xmSelectionControl";
+            this.xmSelectionControl.Size = new System.Drawing.Size(565, 78);
+            this.xmSelectionControl.TabIndex = 0;
             // 
             // UL2TswgIqTr
             // 
@@ -719,7 +721,7 @@ namespace RaldaZa.QD2013.HsUI
             // 
             // kUcTsNPIZna.Panel1
             // 
-            this.kUcTsNPIZna.Panel1.Controls.Add(this.sX3TayvtZys);
+            this.kUcTsNPIZna.Panel1.Controls.Add(this.tlCategory);
             // 
             // kUcTsNPIZna.Panel2
             // 
@@ -728,44 +730,44 @@ namespace RaldaZa.QD2013.HsUI
             this.kUcTsNPIZna.SplitterDistance = 212;
             this.kUcTsNPIZna.TabIndex = 6;
             // 
-            // sX3TayvtZys
+            // tlCategory
             // 
-            this.sX3TayvtZys.Appearance.Row.BackColor = System.Drawing.Color.White;
-            this.sX3TayvtZys.Appearance.Row.Options.UseBackColor = true;
-            this.sX3TayvtZys.Appearance.VertLine.BackColor = System.Drawing.Color.White;
-            this.sX3TayvtZys.Appearance.VertLine.Options.UseBackColor = true;
-            this.sX3TayvtZys.BandPanelRowHeight = 18;
-            this.sX3TayvtZys.Columns.AddRange(new DevExpress.XtraTreeList.Columns.TreeListColumn[] {
+            this.tlCategory.Appearance.Row.BackColor = System.Drawing.Color.White;
+            this.tlCategory.Appearance.Row.Options.UseBackColor = true;
+            this.tlCategory.Appearance.VertLine.BackColor = System.Drawing.Color.White;
+            this.tlCategory.Appearance.VertLine.Options.UseBackColor = true;
+            this.tlCategory.BandPanelRowHeight = 18;
+            this.tlCategory.Columns.AddRange(new DevExpress.XtraTreeList.Columns.TreeListColumn[] {
             this.Q5YTaJZso25,
             this.Br9TaKPIYbd});
-            this.sX3TayvtZys.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.sX3TayvtZys.ImageIndexFieldName = "";
-            this.sX3TayvtZys.IndicatorWidth = 18;
-            this.sX3TayvtZys.KeyFieldName = null;
-            this.sX3TayvtZys.Location = new System.Drawing.Point(0, 0);
-            this.sX3TayvtZys.LookAndFeel.UseDefaultLookAndFeel = false;
-            this.sX3TayvtZys.Name = "sX3TayvtZys";
-            this.sX3TayvtZys.OnGetNodeValue = null;
-            this.sX3TayvtZys.OnSetNodeValue = null;
-            this.sX3TayvtZys.OptionsCustomization.AllowColumnMoving = false;
-            this.sX3TayvtZys.OptionsCustomization.AllowQuickHideColumns = false;
-            this.sX3TayvtZys.OptionsMenu.EnableColumnMenu = false;
-            this.sX3TayvtZys.OptionsSelection.EnableAppearanceFocusedCell = false;
-            this.sX3TayvtZys.OptionsView.ShowBandsMode = DevExpress.Utils.DefaultBoolean.False;
-            this.sX3TayvtZys.OptionsView.ShowHorzLines = false;
-            this.sX3TayvtZys.OptionsView.ShowIndicator = false;
-            this.sX3TayvtZys.OptionsView.ShowRoot = false;
-            this.sX3TayvtZys.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
+            this.tlCategory.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tlCategory.ImageIndexFieldName = "";
+            this.tlCategory.IndicatorWidth = 18;
+            this.tlCategory.KeyFieldName = null;
+            this.tlCategory.Location = new System.Drawing.Point(0, 0);
+            this.tlCategory.LookAndFeel.UseDefaultLookAndFeel = false;
+            this.tlCategory.Name = "tlCategory";
+            this.tlCategory.OnGetNodeValue = null;
+            this.tlCategory.OnSetNodeValue = null;
+            this.tlCategory.OptionsCustomization.AllowColumnMoving = false;
+            this.tlCategory.OptionsCustomization.AllowQuickHideColumns = false;
+            this.tlCategory.OptionsMenu.EnableColumnMenu = false;
+            this.tlCategory.OptionsSelection.EnableAppearanceFocusedCell = false;
+            this.tlCategory.OptionsView.ShowBandsMode = DevExpress.Utils.DefaultBoolean.False;
+            this.tlCategory.OptionsView.ShowHorzLines = false;
+            this.tlCategory.OptionsView.ShowIndicator = false;
+            this.tlCategory.OptionsView.ShowRoot = false;
+            this.tlCategory.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
             this.k49TakjOUpZ,
             this.XrVTaBwoRRF,
             this.NtfTatQPO3t});
-            this.sX3TayvtZys.RowHeight = 22;
-            this.sX3TayvtZys.ShowButtonMode = DevExpress.XtraTreeList.ShowButtonModeEnum.ShowForFocusedCell;
-            this.sX3TayvtZys.Size = new System.Drawing.Size(212, 522);
-            this.sX3TayvtZys.TabIndex = 7;
-            this.sX3TayvtZys.TreeLevelWidth = 12;
-            this.sX3TayvtZys.TreeLineStyle = DevExpress.XtraTreeList.LineStyle.Percent50;
-            this.sX3TayvtZys.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.DGpTL9FD7oC);
+            this.tlCategory.RowHeight = 22;
+            this.tlCategory.ShowButtonMode = DevExpress.XtraTreeList.ShowButtonModeEnum.ShowForFocusedCell;
+            this.tlCategory.Size = new System.Drawing.Size(212, 522);
+            this.tlCategory.TabIndex = 7;
+            this.tlCategory.TreeLevelWidth = 12;
+            this.tlCategory.TreeLineStyle = DevExpress.XtraTreeList.LineStyle.Percent50;
+            this.tlCategory.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.GroupTree_FocusedNodeChanged);
             // 
             // Q5YTaJZso25
             // 
@@ -784,7 +786,7 @@ namespace RaldaZa.QD2013.HsUI
             // 
             this.NtfTatQPO3t.AutoHeight = false;
             this.NtfTatQPO3t.Name = "NtfTatQPO3t";
-            this.NtfTatQPO3t.CheckedChanged += new System.EventHandler(this.QueTLVGPPdA);
+            this.NtfTatQPO3t.CheckedChanged += new System.EventHandler(this.GroupTreeButton_Click);
             // 
             // Br9TaKPIYbd
             // 
@@ -964,7 +966,7 @@ namespace RaldaZa.QD2013.HsUI
             this.LZdTsRE13Ni.Name = "LZdTsRE13Ni";
             this.LZdTsRE13Ni.NullText = "";
             this.LZdTsRE13Ni.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
-            this.LZdTsRE13Ni.SelectedIndexChanged += new System.EventHandler(this.pnYTLA6Itb9);
+            this.LZdTsRE13Ni.SelectedIndexChanged += new System.EventHandler(this.tlNrPostEditor_Click);
             // 
             // fOhTso1ITy8
             // 
@@ -1155,7 +1157,7 @@ namespace RaldaZa.QD2013.HsUI
             this.rfhTsGtpVvU.Size = new System.Drawing.Size(100, 26);
             this.rfhTsGtpVvU.TabIndex = 2;
             this.rfhTsGtpVvU.Text = "simpleButton4";
-            this.rfhTsGtpVvU.Click += new System.EventHandler(this.zU4TLJ2KNMo);
+            this.rfhTsGtpVvU.Click += new System.EventHandler(this.cmdOutput_Click);
             // 
             // zRkTs2H6Bdh
             // 
@@ -1168,7 +1170,7 @@ namespace RaldaZa.QD2013.HsUI
             this.zRkTs2H6Bdh.Size = new System.Drawing.Size(75, 26);
             this.zRkTs2H6Bdh.TabIndex = 1;
             this.zRkTs2H6Bdh.Text = "simpleButton5";
-            this.zRkTs2H6Bdh.Click += new System.EventHandler(this.kY6TLyiTFj4);
+            this.zRkTs2H6Bdh.Click += new System.EventHandler(this.btnOK_Click);
             // 
             // xmvTsOjvSO4
             // 
@@ -1180,7 +1182,7 @@ namespace RaldaZa.QD2013.HsUI
             this.xmvTsOjvSO4.Size = new System.Drawing.Size(98, 26);
             this.xmvTsOjvSO4.TabIndex = 0;
             this.xmvTsOjvSO4.Text = "simpleButton6";
-            this.xmvTsOjvSO4.Click += new System.EventHandler(this.YNuTLhmpG5S);
+            this.xmvTsOjvSO4.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // rHVTsY5FSJO
             // 
@@ -1231,7 +1233,7 @@ namespace RaldaZa.QD2013.HsUI
             this.kUcTsNPIZna.Panel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.kUcTsNPIZna)).EndInit();
             this.kUcTsNPIZna.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.sX3TayvtZys)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tlCategory)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.NtfTatQPO3t)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.XrVTaBwoRRF)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.k49TakjOUpZ)).EndInit();

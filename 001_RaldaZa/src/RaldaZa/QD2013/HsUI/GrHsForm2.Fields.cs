@@ -52,10 +52,8 @@ namespace RaldaZa.QD2013.HsUI
         private System.Windows.Forms.RadioButton upjTsy5Svng;
         private System.Windows.Forms.RadioButton MK5TsJaHKvj;
         private System.Windows.Forms.Label lbCTsKn46oY;
-        private RaldaZa.QD2013.XmSelectionControl fPDTsmOIxDm;
         private System.Windows.Forms.Panel UL2TswgIqTr;
         private System.Windows.Forms.SplitContainer kUcTsNPIZna;
-        private RaldaZa.UIControl.cxTreeList sX3TayvtZys;
         private DevExpress.XtraTreeList.Columns.TreeListColumn Q5YTaJZso25;
         private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit NtfTatQPO3t;
         private DevExpress.XtraTreeList.Columns.TreeListColumn Br9TaKPIYbd;

@@ -33,8 +33,8 @@ namespace RaldaZa.QD2013.HsUI
             // first refresh.
             tlCategory.OnGetNodeValue = tlCategory_OnGetNodeValue;
             tlCategory.OnSetNodeValue = DoOnSetNodeValue;
-            tlRations.OnGetNodeValue = TlRations_OnGetNodeValue;
-            tlRations.OnSetNodeValue = TlRations_OnSetNodeValue;
+            tlRations.OnGetNodeValue = tlRation_GetNodeValue;
+            tlRations.OnSetNodeValue = tlRation_SetNodeValue;
             // The resize runs once, at construction, against the designer size.
             Resize_reset();
         }
@@ -77,8 +77,8 @@ namespace RaldaZa.QD2013.HsUI
             // Only items with a positive Gcl are kept. The query is deferred, so it reads the
             // selector again each time _selectItems is enumerated.
             _selectItems = _selector.GetSelectDeItems().Where(m => m.Gcl > 0);
-            tlRations_Refresh(tlRations);
-            AfterInit();
+            AddSelectGroup(tlRations);
+            ApplyItemGroups();
         }
 
         #region 材料定额
@@ -113,7 +113,7 @@ namespace RaldaZa.QD2013.HsUI
                 });
                 _cgHsGroup = newHsGroup;
                 AddCgHsgTree(groups);
-                tlRations_Refresh(tlRations);
+                AddSelectGroup(tlRations);
             }
             catch
             {
@@ -149,7 +149,7 @@ namespace RaldaZa.QD2013.HsUI
                 return;
             }
             TreeListColumn column = (TreeListColumn)e.Column;
-            if (IsNull(column.Tag))
+            if (column.Tag == null)
             {
                 return;
             }
@@ -161,7 +161,7 @@ namespace RaldaZa.QD2013.HsUI
             // Only the column whose Tag matches the option field is writable; edits to any other
             // column are ignored.
             string fieldText = (string)column.Tag;
-            if (!fieldText.CompareWith(_(250490)))
+            if (fieldText != _(250490))
             {
                 return;
             }
@@ -195,7 +195,7 @@ namespace RaldaZa.QD2013.HsUI
                 return;
             }
             TreeListColumn column = (TreeListColumn)e.Column;
-            if (IsNull(column.Tag))
+            if (column.Tag == null)
             {
                 return;
             }
@@ -207,11 +207,11 @@ namespace RaldaZa.QD2013.HsUI
             string fieldName = (string)column.Tag;
             // The remark column and the option column are told apart by the column Tag; other
             // columns get no value.
-            if (fieldName.CompareWith(_(167502)))
+            if (fieldName == _(167502))
             {
                 e.Value = tagObj.Remark;
             }
-            else if (fieldName.CompareWith(_(250490)))
+            else if (fieldName == _(250490))
             {
                 e.Value = tagObj.CurrentHsItem?.ToString();
             }
@@ -250,12 +250,12 @@ namespace RaldaZa.QD2013.HsUI
         }
         void hsGroup_ToolClick2(object sender, EventArgs e)
         {
-            DownModel(tlRations);
+            Reload(tlRations);
         }
 
         /// <summary>
-        /// blank set to true clears each node's option settings; false passes each node's group to
-        /// its project. Every node in the tree is expected to carry both kinds of tag.
+        /// blank set to true clears each row's chosen groups; false adds the current group to each
+        /// row's chosen groups.
         /// </summary>
         void Edit_cgHsGroup(cxTreeList a, bool blank)
         {
@@ -263,11 +263,11 @@ namespace RaldaZa.QD2013.HsUI
             {
                 if (blank)
                 {
-                    node.NodeTagAs<CgHsGroup>().CurrentHsItemProp.ClearDefItemProp();
+                    node.NodeTagAs<XmItemCgHsGroup>()?.SelectedCgHsGroup?.Clear();
                 }
                 else
                 {
-                    node.NodeTagAs<IProject>().UpdateHsGroup(node.NodeTagAs<CgHsGroup>());
+                    node.NodeTagAs<XmItemCgHsGroup>()?.SelectedCgHsGroup?.Add(_cgHsGroup);
                 }
             }
         }

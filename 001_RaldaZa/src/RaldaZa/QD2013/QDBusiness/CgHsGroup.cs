@@ -51,7 +51,7 @@ namespace RaldaZa.QD2013.QDBusiness
     /// <summary>
     /// 超高换算项
     /// </summary>
-    public class CgHsItem
+    public partial class CgHsItem
     {
         public string code { get; set; }
         public string MC { get; set; }

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.HsUI.Actions;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.QDCommon;

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.HsUI.Actions;
 using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.工程量.Actions;
