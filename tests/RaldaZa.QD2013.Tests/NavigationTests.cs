@@ -1,0 +1,184 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.QD2013.BaseNavigation;
+using RaldaZa.QD2013.BillQuantity;
+using RaldaZa.QD2013.HsUI;
+using RaldaZa.QD2013.Model;
+using RaldaZa.UIControl;
+using Xunit;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // The navigation and conversion windows that bill-screen commands open, run by the command's
+    // name on the bill page of an open document with two bill items.
+    public class NavigationTests
+    {
+        static Document TwoBills(out Dwgc dw, out XmItem qd1, out XmItem qd2)
+        {
+            var doc = DocumentModelTests.NewProject(out qd1, out _, out _);
+            dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            qd2 = dw.XmItems.NewItem();
+            qd2.XmType = XmElementType.Qdx;
+            qd2.BH = "010401001001";
+            qd2.SL = 5;
+            return doc;
+        }
+
+        class Calcs : ICalcer
+        {
+            public int Count;
+            public void CalcActiveCatalog(bool force) { Count++; }
+            public void Calc(CalcType type, bool force) { }
+            public void CalcProject(bool force) { }
+            public void CalcRelationActiveCatalog(bool force) { }
+            public void CalcElement(Element element, bool force) { }
+            public void CalcTopXm() { }
+            public double CalcExp(string expression) { return 0; }
+            public double CalcValue(string formula) { return 0; }
+            public FyTable CalcZhdjByXmItem(XmItem xmItem) { return null; }
+        }
+
+        static BillQuantityForm OpenBill(DocumentWorkspace ws, GcCatalog catalog, XmItem focus)
+        {
+            ws.ActiveCatalog = catalog;
+            BillScreenTests.ShowBillPage(ws);
+            var view = Assert.IsType<BillQuantityForm>(ws.ActiveExpansionView);
+            Application.DoEvents();
+            var node = view.tlItems.FindNode(n => n.Tag == focus);
+            view.tlItems.FocusedNode = node;
+            view.tlItems.Selection.Clear();
+            view.tlItems.Selection.Add(node);
+            return view;
+        }
+
+        static T Find<T>(Form f, string name) where T : Control
+        {
+            return (T)f.Controls.Find(name, true).Single();
+        }
+
+        // The user's picks in the batch-call window: a bill item with a quota item under it in the
+        // picked-items tree, both ticked, the call mode chosen, then OK.
+        static void Pick(NewBillRationNavigationFrm f, CallModel mode, XmItem bill, XmItem quota)
+        {
+            var picked = Find<cxTreeList>(f, "cxTreeList1");
+            var billNode = picked.AddNode(null, bill);
+            picked.AddNode(billNode, quota).Checked = true;
+            billNode.Checked = true;
+            Find<ComboBox>(f, "cbProject").SelectedIndex = (int)mode;
+            Find<Button>(f, "button1").PerformClick();
+        }
+
+        static XmItem NewItem(XmElementType type, string bh)
+        {
+            return new XmItem { XmType = type, BH = bh };
+        }
+
+        [Fact]
+        public void BatchCall_InsertsThePickedBillWithItsQuotaAfterTheFocusedBill_OneUndoTakesItOut()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            var bill = NewItem(XmElementType.Qdx, "010101003001");
+            var quota = NewItem(XmElementType.Dex, "A1-9");
+            using (var ws = CommandJobTests.Open(doc))
+            {
+                var calcs = new Calcs();
+                ws.Calcer = calcs;
+                OpenBill(ws, dw, qd1);
+                Assert.True(CommandJobTests.Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", f => Pick(f, CallModel.Insert, bill, quota)));
+                Assert.Equal(new[] { qd1, bill, qd2 }, dw.XmItems.ToArray());
+                Assert.Equal(new[] { quota }, bill.XmItems.ToArray());
+                Assert.Equal(1, calcs.Count);
+                Assert.Single(ws.History.UndoStack);
+                ws.UnDo();
+                Assert.Equal(new[] { qd1, qd2 }, dw.XmItems.ToArray());
+            }
+        }
+
+        [Fact]
+        public void BatchCall_AddModeAppendsAtTheEnd_CancelAddsNothingButStillRecalculates()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out var qd2);
+            var bill = NewItem(XmElementType.Qdx, "010101003001");
+            var quota = NewItem(XmElementType.Dex, "A1-9");
+            using (var ws = CommandJobTests.Open(doc))
+            {
+                var calcs = new Calcs();
+                ws.Calcer = calcs;
+                OpenBill(ws, dw, qd1);
+                Assert.True(CommandJobTests.Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", f => f.DialogResult = DialogResult.Cancel));
+                Assert.Equal(new[] { qd1, qd2 }, dw.XmItems.ToArray());
+                Assert.Empty(ws.History.UndoStack);
+                Assert.Equal(1, calcs.Count);
+
+                Assert.True(CommandJobTests.Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", f => Pick(f, CallModel.Add, bill, quota)));
+                Assert.Equal(new[] { qd1, qd2, bill }, dw.XmItems.ToArray());
+                Assert.Equal(new[] { quota }, bill.XmItems.ToArray());
+            }
+        }
+
+        // The conversion window's category tree: one row per fee type of the groups it was given.
+        static XgFyItem[] Categories(GrHsForm2 f)
+        {
+            var trees = new List<cxTreeList>();
+            void Walk(Control c) { foreach (Control x in c.Controls) { if (x is cxTreeList t) trees.Add(t); Walk(x); } }
+            Walk(f);
+            return trees.SelectMany(t => t.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>()).Select(n => n.Tag).OfType<XgFyItem>().ToArray();
+        }
+
+        [Fact]
+        public void InstallFees_OpensTheConversionWindowWithTheGroupFilesGroups_NothingForAUnitProjectWithoutATemplate()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out _);
+            var de = qd1.XmItems[0];
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config", "GrHs.xml");
+            string kept = File.ReadAllText(file);
+            File.WriteAllText(file, "<CgHs><Group Code='G1' MC='Pipe' Group='g' FyType='F' IsShared='true'><Item code='A9-1' MC='Pipe 3%' Lx='L' WorkW='1.5' /></Group>"
+                + "<Group Code='G2' MC='Duct' Group='g' FyType='F' /><Group Code='G3' MC='Pump' Group='g' FyType='E' /></CgHs>");
+            try
+            {
+                using (var ws = CommandJobTests.Open(doc))
+                {
+                    ws.Calcer = new Calcs();
+                    OpenBill(ws, dw, de);
+                    Assert.True(CommandJobTests.Run(ws, "工程量.记取安装费用"));
+
+                    dw.Info.Ration = "T";
+                    XgFyItem[] categories = null;
+                    Assert.True(CommandJobTests.Run<GrHsForm2>(ws, "工程量.记取安装费用", f => { categories = Categories(f); f.Close(); }));
+                    Assert.Equal(new[] { 2, 1 }, categories.Select(c => c.HsGroupList.Count).ToArray());
+                    var pipe = categories[0].HsGroupList[0];
+                    Assert.Equal(new[] { "Pipe", "Duct" }, categories[0].HsGroupList.Select(g => g.Name).ToArray());
+                    Assert.Equal("A9-1", pipe.HsItems.Single().Bh);
+                    Assert.Equal("L", pipe.HsItems[0].Lx);
+                    Assert.Equal(1.5, pipe.HsItems[0].WorkW);
+                    Assert.Same(pipe, pipe.HsItems[0].CgHsGroup);
+                    Assert.Equal("Pump", categories[1].HsGroupList.Single().Name);
+                    Assert.Empty(ws.History.UndoStack);
+                }
+            }
+            finally
+            {
+                File.WriteAllText(file, kept);
+            }
+        }
+
+        [Fact]
+        public void HeightTransport_OpensTheConversionWindowOnlyForATemplateNamedForIt()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out _);
+            using (var ws = CommandJobTests.Open(doc))
+            {
+                ws.Calcer = new Calcs();
+                OpenBill(ws, dw, qd1.XmItems[0]);
+                dw.Info.Ration = "T";
+                Assert.True(CommandJobTests.Run(ws, "工程量.超高垂直运输"));
+                dw.Info.Ration = "T超高垂直运输";
+                Assert.True(CommandJobTests.Run<GrHsForm2>(ws, "工程量.超高垂直运输", f => f.Close()));
+                Assert.Equal(new[] { qd1, dw.XmItems[1] }, dw.XmItems.ToArray());
+            }
+        }
+    }
+}
