@@ -137,6 +137,14 @@ namespace DevExpress.XtraTreeList
             EnsureFocus();
             return node;
         }
+        // A node added as it is gets its id, and so do the nodes under it.
+        internal void Adopt(TreeListNode node)
+        {
+            void Number(TreeListNode n) { n.Id = nextId++; foreach (TreeListNode c in n.Nodes) Number(c); }
+            Number(node);
+            LayoutChanged();
+            EnsureFocus();
+        }
         // A parent given as a plain object: a node or a node id is the parent, anything else is the tag of a new root node.
         public TreeListNode AppendNode(object nodeData, object parentNode) => parentNode is TreeListNode p ? AppendNode(nodeData, p, null) : parentNode is int id ? AppendNode(nodeData, id) : AppendNode(nodeData, (TreeListNode)null, parentNode);
 

@@ -83,7 +83,15 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode FirstNode => Count > 0 ? list[0] : null;
         public TreeListNode LastNode => Count > 0 ? list[Count - 1] : null;
         public TreeListNode Add(params object[] nodeData) => TreeList.AppendNode(nodeData, ParentNode);
-        public TreeListNode Add(object nodeData) => TreeList.AppendNode(nodeData, ParentNode);
+        // A node made on its own (new TreeListNode { Tag = ... }) is added as it is, with the nodes already under it.
+        public TreeListNode Add(object nodeData)
+        {
+            if (!(nodeData is TreeListNode node) || node.owner != null)
+                return TreeList.AppendNode(nodeData, ParentNode);
+            AddCore(node);
+            TreeList?.Adopt(node);
+            return node;
+        }
         public void Remove(TreeListNode node) { if (TreeList != null) TreeList.DeleteNode(node); else RemoveCore(node); }
         public void RemoveAt(int index) => Remove(this[index]);
         public void Clear() { if (TreeList != null) { foreach (var n in list.ToArray()) TreeList.DeleteNode(n); } else list.Clear(); }

@@ -8,7 +8,7 @@ namespace RaldaZa.QD2013.QDBusiness
     /// Wraps one catalog row for price adjustment. BeforePrice and TargetPrice both start from the
     /// row's JE, so an entry the user has not edited shows no change.
     /// </summary>
-    public class AdjustPriceCatalog : QObject
+    public partial class AdjustPriceCatalog : QObject
     {
         public AdjustPriceCatalog(GcCatalog gcCatalog)
         {

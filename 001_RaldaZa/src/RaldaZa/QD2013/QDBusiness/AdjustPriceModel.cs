@@ -6,7 +6,7 @@ namespace RaldaZa.QD2013.QDBusiness
     /// <summary>
     /// 价格调整窗体中用于进行数据连接的模型对象
     /// </summary>
-    public class AdjustPriceModel:QObject
+    public partial class AdjustPriceModel:QObject
     {
         /// <summary>
         /// These are plain fields with no validation.

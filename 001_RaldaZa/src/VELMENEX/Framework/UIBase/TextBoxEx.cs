@@ -308,7 +308,16 @@ namespace VELMENEX.Framework.UIBase
             // The window DC covers the whole window, so the rectangle at 0,0 up to Width-1,
             // Height-1 traces the outer edge. Every DC obtained here must reach ReleaseDC at the
             // end. The early return below is taken only when no DC was obtained.
-            var origin = GetWindowDC(m.HWnd);
+            IntPtr origin;
+            try
+            {
+                origin = GetWindowDC(m.HWnd);
+            }
+            catch (EntryPointNotFoundException)
+            {
+                // No window DC where user32 lacks it (Mono): the box keeps its default border.
+                return;
+            }
             if (origin == IntPtr.Zero)
             {
                 return;

@@ -19,7 +19,7 @@ namespace RaldaZa.QD2013.QDBusiness.统一调价
     /// <summary>
     /// 统一调价辅助类
     /// </summary>
-    public class AdjustPriceHelper
+    public partial class AdjustPriceHelper
     {
 
         /// <summary>
@@ -486,7 +486,7 @@ namespace RaldaZa.QD2013.QDBusiness.统一调价
             loop(treeListNodes);
 
             ClHzHelper clhelper = new ClHzHelper();
-            clhelper.Options.IsOnlyJjcl = true;
+            clhelper.Config.IsOnlyJjcl = true;
             List<ClHzItem> JjClTable = null;
             List<TargetValueAdjustItem> adjustItems = null;
 

@@ -4,7 +4,6 @@ using D = DevExpress.XtraTreeList.Nodes;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.Framework.Common;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.IDocumentWrapper;
 using VELMENEX.Framework.UIBase;
 
 namespace RaldaZa.QD2013.WorkSpace.Forms
@@ -21,35 +20,35 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
         void radio_CheckedChanged(object sender, EventArgs e)
         {
-            if (UdPLbHjUVBR.Checked)
+            if (radioButton1.Checked)
             {
-                LaSLbWtWFxP.Visible = true;
-                ksLLbAbcPqu.Visible = false;
+                chk_fanwei.Visible = true;
+                chk_fromInput.Visible = false;
                 // Stays checked while hidden, so this mode always applies that option.
-                ksLLbAbcPqu.Checked = true;
-                yHOLbjMWTgJ.Visible = false;
-                aH0LbDn0HKP.Visible = false;
-                dFULybdemFi.Visible = true;
-                ofVLyCObfxQ.Visible = true;
-                dFULybdemFi.Enabled = true;
-                ofVLyCObfxQ.Enabled = true;
-                ofVLyCObfxQ.Checked = false;
+                chk_fromInput.Checked = true;
+                checkBox1.Visible = false;
+                chk_exFeeRateRange.Visible = false;
+                checkBox6.Visible = true;
+                checkBox5.Visible = true;
+                checkBox6.Enabled = true;
+                checkBox5.Enabled = true;
+                checkBox5.Checked = false;
 
                 return;
             }
-            LaSLbWtWFxP.Visible = true;
-            ksLLbAbcPqu.Visible = true;
+            chk_fanwei.Visible = true;
+            chk_fromInput.Visible = true;
             // Cleared when shown again, so the user must opt in each time this mode is chosen.
-            ksLLbAbcPqu.Checked = false;
-            yHOLbjMWTgJ.Visible = true;
-            aH0LbDn0HKP.Visible = false;
-            dFULybdemFi.Enabled = false;
-            ofVLyCObfxQ.Enabled = false;
+            chk_fromInput.Checked = false;
+            checkBox1.Visible = true;
+            chk_exFeeRateRange.Visible = false;
+            checkBox6.Enabled = false;
+            checkBox5.Enabled = false;
         }
 
         void cbjd_click(object sender, EventArgs e)
         {
-            Document doc = (Document)this.WorkSpace.CurrentDocument;
+            Document doc = this.WorkSpace.Document;
             if (doc == null)
             {
                 return;
@@ -65,7 +64,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     {
                         AdjustFix(doc, false);
                     }
-                    else if (L70Lb6W05Xw.CheckUpdate(this.WorkSpace))
+                    else if (adjustPrice.BackUpFile(this.WorkSpace))
                     {
                         AdjustFix(doc, false);
                     }
@@ -79,7 +78,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
         void preview_click(object sender, EventArgs e)
         {
-            Document doc = (Document)this.WorkSpace.CurrentDocument;
+            Document doc = this.WorkSpace.Document;
             if (doc != null)
             {
                 AdjustFix(doc, true);
@@ -120,7 +119,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             if (NotValue())
             {
                 this.WorkSpace.EndEdit();
-                this.WorkSpace.Calculator.Calculate(CalcType.Project, false);
+                this.WorkSpace.Calcer.Calc(CalcType.Project, false);
             }
 
             // Closes with Cancel even after recalculating the project.
@@ -129,23 +128,23 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
         void checkUpdate_Click(object sender, EventArgs e)
         {
-            L70Lb6W05Xw.CheckUpdate(this.WorkSpace);
+            adjustPrice.BackUpFile(this.WorkSpace);
         }
 
         void detail_Click(object sender, EventArgs e)
         {
-            L70Lb6W05Xw.ShowAdjustDetail(this.WorkSpace.CurrentProject);
+            adjustPrice.ShowAdjustDetail(this.WorkSpace.Document);
         }
 
         void tbText_click(object sender, EventArgs e)
         {
             double value;
-            if (!double.TryParse(KlaLbKOKtpI.Text, out value))
+            if (!double.TryParse(txt_target.Text, out value))
             {
                 return;
             }
 
-            double summary = this.WorkSpace.CurrentDocument.Summary;
+            double summary = this.WorkSpace.Document.JE;
             // Only a target at or below the current summary is accepted; a larger value fails
             // unless it is within 0.00001 of it.
             if (summary < value && Math.Abs(summary - value) > 0.00001)
@@ -156,34 +155,34 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
             // The handler is detached while the text is reformatted so the assignment does not
             // raise TextChanged and re-enter this method.
-            KlaLbKOKtpI.TextChanged -= tbText_click;
-            KlaLbKOKtpI.Text = string.Format(Format, KlaLbKOKtpI.Text);
-            KlaLbKOKtpI.TextChanged += tbText_click;
+            txt_target.TextChanged -= tbText_click;
+            txt_target.Text = string.Format(Format, txt_target.Text);
+            txt_target.TextChanged += tbText_click;
 
             value = Math.Round(value, Digits);
 
-            foreach (D.TreeListNode item in chRLyph9U14.Nodes)
+            foreach (D.TreeListNode item in treeList2.Nodes)
             {
                 AdjustPriceCatalog cat = item.Tag as AdjustPriceCatalog;
                 if (cat == null)
                 {
                     continue;
                 }
-                if (!(cat.Source is Document))
+                if (!(cat.catalog is Document))
                 {
                     continue;
                 }
 
                 // A non-adjustable document node stops the whole adjustment rather than moving on
                 // to the next node.
-                if (!cat.CanAdjust)
+                if (!cat.TzSelect)
                 {
                     MessageBox.Show("当前节点不能调整造价", "造价调整值无效");
                     return;
                 }
 
-                cat.SetMoney(value);
-                chRLyph9U14.RefreshNode(item);
+                cat.TargetPrice = value;
+                treeList2.RefreshNode(item);
                 Deconstruction(item);
                 // Only the first root node whose catalog wraps a Document is adjusted; the loop
                 // stops after it.
@@ -207,22 +206,22 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     continue;
                 }
 
-                double total = cat.Money;
+                double total = cat.BeforePrice;
                 // A zero parent total would divide by zero, so its children are set to zero
                 // instead.
                 if (total.Equals(0d))
                 {
-                    cht.SetMoney(0d);
+                    cht.TargetPrice = 0d;
                 }
                 else
                 {
                     // Scales each child by its share of the parent's old total times the parent's
                     // adjusted amount; a 300 child under a 1000 parent adjusted to 800 becomes
                     // 240.
-                    cht.SetMoney(Math.Round(cht.Money / cat.Money * cat.AdjustMoney, Digits));
+                    cht.TargetPrice = Math.Round(cht.BeforePrice / cat.BeforePrice * cat.TargetPrice, Digits);
                 }
 
-                chRLyph9U14.RefreshNode(item);
+                treeList2.RefreshNode(item);
                 // Recurses depth-first, so each child is set before its own children are spread
                 // from it.
                 Deconstruction(item);

@@ -3,7 +3,6 @@ using System.Xml.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.Utilities;
 using RaldaZa.UIControl;
 using RaldaZa.QD2013.QDBusiness;
 
@@ -18,28 +17,28 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         /// </summary>
         private void treeListDataChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
         {
-            TreeListNode node = this.chRLyph9U14.FocusedNode;
+            TreeListNode node = this.treeList2.FocusedNode;
             AdjustPriceCatalog data = node != null ? node.Tag as AdjustPriceCatalog : null;
             if (data == null) return;
-            bool unchecking = data.选择 && !Convert.ToBoolean(e.NewValue);
-            data.选择 = Convert.ToBoolean(e.NewValue);
-            int focusedId = this.chRLyph9U14.FocusedNode.Id;
+            bool unchecking = data.TzSelect && !Convert.ToBoolean(e.NewValue);
+            data.TzSelect = Convert.ToBoolean(e.NewValue);
+            int focusedId = this.treeList2.FocusedNode.Id;
             // Moving focus to node 1 and back makes the tree re-read the row.
-            this.chRLyph9U14.SetFocusedNode(this.chRLyph9U14.FindNodeByID(1));
-            this.chRLyph9U14.SetFocusedNode(this.chRLyph9U14.FindNodeByID(focusedId));
-            SetChildNodesChecked(node, data.选择);
+            this.treeList2.SetFocusedNode(this.treeList2.FindNodeByID(1));
+            this.treeList2.SetFocusedNode(this.treeList2.FindNodeByID(focusedId));
+            SetCheckBox(node, data.TzSelect);
             TreeListNode parent = node.ParentNode;
             if (unchecking)
             {
-                data.本次调整值 = data.定额估价;
+                data.TargetPrice = data.BeforePrice;
             }
             while (parent != null)
             {
                 AdjustPriceCatalog item = parent.Tag as AdjustPriceCatalog;
                 // A parent without catalog data stops the upward walk.
                 if (item == null) return;
-                bool wasChecked = item.选择;
-                double oldValue = item.本次调整值;
+                bool wasChecked = item.TzSelect;
+                double oldValue = item.TargetPrice;
                 int count = 0;
                 int checkedCount = 0;
                 double sum = 0d;
@@ -48,8 +47,8 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     AdjustPriceCatalog childData = child.Tag as AdjustPriceCatalog;
                     if (childData != null)
                     {
-                        sum += childData.本次调整值;
-                        if (childData.选择) checkedCount++;
+                        sum += childData.TargetPrice;
+                        if (childData.TzSelect) checkedCount++;
                     }
                     count++;
                 }
@@ -57,26 +56,26 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 // catalog data still count, so they keep the parent unticked.
                 if (checkedCount != 0 && count == checkedCount)
                 {
-                    item.选择 = true;
+                    item.TzSelect = true;
                 }
                 else
                 {
-                    item.选择 = false;
+                    item.TzSelect = false;
                 }
-                item.本次调整值 = Math.Round(sum, Digits);
+                item.TargetPrice = Math.Round(sum, Digits);
                 // If neither the tick nor the rounded total changed, the ancestors above cannot
                 // change either, so the walk stops early.
-                if (wasChecked == item.选择 && oldValue.Equals(item.本次调整值)) return;
-                this.chRLyph9U14.RefreshNode(parent);
+                if (wasChecked == item.TzSelect && oldValue.Equals(item.TargetPrice)) return;
+                this.treeList2.RefreshNode(parent);
                 parent = parent.ParentNode;
             }
         }
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (GQHLbbHhCBb != null))
+            if (disposing && (components != null))
             {
-                GQHLbbHhCBb.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -158,26 +158,26 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     // Snapshot of which cost parts the user ticked; the checkboxes are read here
                     // on the worker thread.
                     TjSetting tjSetting = new TjSetting();
-                    tjSetting.ChkJD = context.form.yHOLbjMWTgJ.Checked;
-                    tjSetting.ChkJG = context.form.LaSLbWtWFxP.Checked;
-                    tjSetting.ChkRG = context.form.aH0LbDn0HKP.Checked;
-                    tjSetting.ChkZG = context.form.ksLLbAbcPqu.Checked;
-                    tjSetting.ChkXS = context.form.ofVLyCObfxQ.Checked;
-                    tjSetting.ChkZS = context.form.dFULybdemFi.Checked;
+                    tjSetting.ChkJD = context.form.checkBox1.Checked;
+                    tjSetting.ChkJG = context.form.chk_fanwei.Checked;
+                    tjSetting.ChkRG = context.form.chk_exFeeRateRange.Checked;
+                    tjSetting.ChkZG = context.form.chk_fromInput.Checked;
+                    tjSetting.ChkXS = context.form.checkBox5.Checked;
+                    tjSetting.ChkZS = context.form.checkBox6.Checked;
                     TjSetting b = tjSetting;
-                    指定造价调整窗体.ckz c = new 指定造价调整窗体.ckz();
+                    指定造价调整窗体.MementoGroupBuilder c = new 指定造价调整窗体.MementoGroupBuilder();
                     c.mementos = new GenAndSetMementoMonitor();
                     try
                     {
                         // Runs the adjustment while the memento monitor is alive, so every price
                         // change made inside is captured for undo.
-                        context.form.L70Lb6W05Xw.DoAdjust(context.form.WorkSpace, context.form.chRLyph9U14.Nodes, context.form.MbGLb9qmGos.Nodes, context.form.yK7LbQc4kQj.Checked, context.preview, b);
-                        指定造价调整窗体.udQLbC1kle2 = context.form.L70Lb6W05Xw.OneKeyResult;
+                        context.form.adjustPrice.DoAdjust(context.form.WorkSpace, context.form.treeList2.Nodes, context.form.treeList1.Nodes, context.form.radioButton2.Checked, context.preview, b);
+                        指定造价调整窗体.oneKeyResult = context.form.adjustPrice.OneKeyResult;
                         // Only when something actually changed is an undo step pushed; an
                         // adjustment that touches nothing leaves the history untouched.
                         if (c.mementos.Count > 0)
                         {
-                            ((IRuner)context.form.WorkSpace.Runer).PerformAction(new System.Func<IDocumentWorkspace, IHistoryMemento>(c.ojy), false);
+                            ((IRuner)context.form.WorkSpace.Runer).PerformAction(new System.Func<IDocumentWorkspace, IHistoryMemento>(c.CreateMemento), false);
                         }
                     }
                     finally
@@ -208,7 +208,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     // that carries only the failure message, so the caller can show why the
                     // adjustment stopped.
                     waitForm.DialogResult = System.Windows.Forms.DialogResult.No;
-                    指定造价调整窗体.udQLbC1kle2 = new OneKeyResult() { FailLogMessage = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(467744), a2.Message) };
+                    指定造价调整窗体.oneKeyResult = new OneKeyResult() { FailLogMessage = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(467744), a2.Message) };
                     return;
                 }
                 finally
@@ -245,15 +245,15 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     // result reads Abort rather than OK or No.
                     worker.waitForm.DialogResult = System.Windows.Forms.DialogResult.Abort;
                     worker.waitForm.Visible = false;
-                    awDbmVt19BvSovg8k2er(thread);
-                    IWaitDialogChanger changer = (IWaitDialogChanger)Tu9aAjt1nab5ZZriAmSJ(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(467846), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(424572), worker.context.form);
+                    WaitThreadHelper.AbortThread(thread);
+                    IWaitDialogChanger changer = (IWaitDialogChanger)WaitThreadHelper.NewWait(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(467846), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(424572), worker.context.form);
                     try
                     {
                         // Polls every 500 ms until the abort request has been processed, so the
                         // form is not used while the worker is still unwinding.
-                        while (((System.Enum)xMCtHSt1Bj9DlUflIrJH(thread)).HasFlag(System.Threading.ThreadState.AbortRequested))
+                        while (((System.Enum)WaitThreadHelper.GetThreadState(thread)).HasFlag(System.Threading.ThreadState.AbortRequested))
                         {
-                            her5IGt1i83qOU8IKoTe(500);
+                            WaitThreadHelper.Sleep(500);
                         }
                     }
                     finally
@@ -261,10 +261,10 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                         // The changer may be null, so it is only released when one was obtained.
                         if (changer != null)
                         {
-                            PTwOPkt1kqM8hsISLclK(changer);
+                            WaitThreadHelper.DisposeObject(changer);
                         }
                     }
-                    rIt9AAt1erxhst8iVY7c(worker.waitForm);
+                    WaitThreadHelper.CloseLoadingForm(worker.waitForm);
                 }
                 catch (System.Exception)
                 {
@@ -274,14 +274,14 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal void StartAdjust(object o, System.EventArgs args)
             {
-                VbuZVKt1xm3uYoPbPdvc();
-                BbVi5Tt15D7vj5B4Xr2U(thread);
+                WaitThreadHelper.DoEvents();
+                WaitThreadHelper.StartThread(thread);
                 // Blocks the caller, checking once per second, until the worker reports Running or
                 // Background, so the wait dialog is not used before the job has started.
-                while (xMCtHSt1Bj9DlUflIrJH(thread) != System.Threading.ThreadState.Running
-                    && xMCtHSt1Bj9DlUflIrJH(thread) != System.Threading.ThreadState.Background)
+                while (WaitThreadHelper.GetThreadState(thread) != System.Threading.ThreadState.Running
+                    && WaitThreadHelper.GetThreadState(thread) != System.Threading.ThreadState.Background)
                 {
-                    her5IGt1i83qOU8IKoTe(1000);
+                    WaitThreadHelper.Sleep(1000);
                 }
             }
         }

@@ -103,21 +103,21 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         {
             // Digits comes from the workspace rule for the project total and drives both display
             // format and every rounding of fees.
-            Digits = GcDataBase.GetIntValue("", "", "", GcCalcWsRule.Current.WsGczj);
-            Format = string.Concat("", Digits, ".160F");
+            Digits = ProjectCalcAccuracyHelper.GetElementAccuracy("", "", "", GcCalcWsRule.Current.WsGczj);
+            Format = string.Concat("{0:F", Digits, "}");
 
             BindTreeEvents();
 
             // Handlers are bound before the tables are filled so the first paint already reads
             // node values through them.
-            adjustPrice.BandAdjustTable(this.treeList2, WorkSpace.Book, true);
+            adjustPrice.BandCatalog(this.treeList2, WorkSpace.Document, true);
 
-            adjustPrice.BandPriveViewTable(this.treeList1, WorkSpace.Book,null,false);
-            this.treeList1.GetCustomNodeCellStyle += TreeList1_GetCustomNodeCellStyle;
+            adjustPrice.BandPriveViewTable(this.treeList1, WorkSpace.Document,null,false);
+            this.treeList1.GetCustomNodeCellStyle += CellStyleHandler.Instance.OnCustomNodeCellStyle;
 
             InitSettingTable();
 
-            this.txt_base.Text = string.Format(Format, WorkSpace.Book.TotalFee);
+            this.txt_base.Text = string.Format(Format, WorkSpace.Document.JE);
             // The target starts equal to the current total, i.e. no adjustment.
             this.txt_target.Text = this.txt_base.Text;
             this.Text = (FormText);
@@ -179,7 +179,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 if ((value = e.Value) is double)
                 {
                     double d = (double)value;
-                    Math.Round(d, GcDataBase.GetIntValue("", "", "", GcCalcWsRule.Current.WsGczj)).ToString();
+                    Math.Round(d, ProjectCalcAccuracyHelper.GetElementAccuracy("", "", "", GcCalcWsRule.Current.WsGczj)).ToString();
                 }
             }
         }
@@ -197,31 +197,31 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 return;
 
             // Edits on unselected items are refused before the value is parsed.
-            if (!c.Selected)
+            if (!c.TzSelect)
             {
                 MessageBox.Show("", "");
                 return;
             }
 
-            // Unparsable input becomes 0, which passes the OrgFee check and is stored as a zero
+            // Unparsable input becomes 0, which passes the BeforePrice check and is stored as a zero
             // fee.
-            double d = ConvertHelper.ToDouble(e.Value.ToString(), 0d);
+            double d = VELMENEX.RaldaZa.Framework.Core.Common.Utility.ToDouble(e.Value.ToString(), 0d);
             // Rounding comes before the comparison, so the checked amount is exactly the amount
             // stored and summed.
             d = Math.Round(d, Digits);
-            // An item may only be lowered: an amount above its original cost is rejected and c.Fee
+            // An item may only be lowered: an amount above its original cost is rejected and c.TargetPrice
             // is left unchanged.
-            if (c.OrgFee < d)
+            if (c.BeforePrice < d)
             {
                 MessageBox.Show("", "");
                 return;
             }
 
-            c.Fee = d;
+            c.TargetPrice = d;
             // Editing the root Document node directly sets the target; no parents exist to re-sum.
-            if (c.Data is Document)
+            if (c.catalog is Document)
             {
-                this.txt_target.Text = string.Format(Format, c.Fee);
+                this.txt_target.Text = string.Format(Format, c.TargetPrice);
             }
             else
             {
@@ -238,24 +238,24 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                         AdjustPriceCatalog child;
                         if ((child = item.Tag as AdjustPriceCatalog) != null)
                         {
-                            newrr += child.Fee;
+                            newrr += child.TargetPrice;
                         }
                     }
                     // Each parent is rounded to Digits after summing; with Digits = 2, children of
                     // 1.004 and 2.004 give 3.008, stored as 3.01.
-                    parentCatalog.Fee = Math.Round(newrr, Digits);
+                    parentCatalog.TargetPrice = Math.Round(newrr, Digits);
                     // Only the node whose data is a Document updates the target box, so the box
                     // shows the re-summed project total.
-                    if (parentCatalog.Data is Document)
+                    if (parentCatalog.catalog is Document)
                     {
-                        this.txt_target.Text = string.Format(Format, parentCatalog.Fee);
+                        this.txt_target.Text = string.Format(Format, parentCatalog.TargetPrice);
                     }
                     parent = parent.ParentNode;
                 }
             }
             // Only the edited node is refreshed here; the ancestors' new fees show once the tree
             // reads them again.
-            RefreshNode(e.Node);
+            treeList2.RefreshNode(e.Node);
         }
 
         void SetCheckBox(DevExpress.XtraTreeList.Nodes.TreeListNode node, bool selelcted)
@@ -264,7 +264,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             // Recursive lambda: action must be declared as null first so the lambda body can call
             // itself. Every descendant's Tag must be an AdjustPriceCatalog, or the cast yields
             // null and the assignment throws.
-            action = (nodes) => { foreach (TreeListNode item in nodes) { (item.Tag as AdjustPriceCatalog).Selected = selelcted; action(item.Nodes);} };            
+            action = (nodes) => { foreach (TreeListNode item in nodes) { (item.Tag as AdjustPriceCatalog).TzSelect = selelcted; action(item.Nodes);} };            
             // Only descendants change; the node's own Selected flag is left as it is.
             action(node.Nodes);
         }

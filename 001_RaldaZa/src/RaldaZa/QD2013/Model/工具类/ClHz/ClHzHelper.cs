@@ -74,6 +74,26 @@ namespace RaldaZa.QD2013.Model.工具类.ClHz
 
         public List<ClHzItem> HzFlResult(ElementFilter<ClHzItem> filter) => ClHzList.Where(filter.PassesFilter).ToList();
 
+        //文字条件“属性=值”的过滤；不是这种形式时全部通过
+        public static ElementFilter<ClHzItem> StrToFilter(string text) => new TextFilter(text);
+
+        class TextFilter : ElementFilter<ClHzItem>
+        {
+            readonly string name, value;
+
+            public TextFilter(string text)
+            {
+                int i = (text ?? "").IndexOf('=');
+                if (i > 0)
+                {
+                    name = text.Substring(0, i).Trim();
+                    value = text.Substring(i + 1).Trim();
+                }
+            }
+
+            public override bool PassesFilter(ClHzItem item) => name == null || Convert.ToString(item[name]) == value;
+        }
+
         public void Dispose() => ClHzList = new ClHzItemList();
     }
 }
