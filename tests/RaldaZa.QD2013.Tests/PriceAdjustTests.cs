@@ -58,7 +58,7 @@ namespace RaldaZa.QD2013.Tests
         // answer once (the window itself, the confirmation, the wait window, message boxes); those
         // answer doesn't take are closed and returned. What answer does in a window that opens
         // another one it posts (BeginInvoke), so that the next window is seen too.
-        static List<Form> RunCommand(Document doc, Func<Form, bool> answer)
+        static List<Form> RunCommand(Document doc, Func<Form, bool> answer, string command = "统一调价.指定造价调整")
         {
             var others = new List<Form>();
             var seen = new HashSet<Form>();
@@ -78,7 +78,7 @@ namespace RaldaZa.QD2013.Tests
                         if (!answer(f)) { others.Add(f); f.Close(); }
                     };
                     timer.Start();
-                    Assert.True(window.InvokeAction("统一调价.指定造价调整"));
+                    Assert.True(window.InvokeAction(command));
                 }
                 window.RemoveDocumentWorkspace(ws);
                 window.Close();
@@ -159,6 +159,34 @@ namespace RaldaZa.QD2013.Tests
             Assert.Single(boxes);
             Assert.True(before > 0);
             Assert.Equal(before, doc.JE);
+            Assert.Equal(prices, materials.Concat(others).Select(m => m.DJ).ToArray());
+        }
+
+        // 统一调价.造价系数调整: its window lists the project and its catalogs, all ticked, and the
+        // project's total to preview; cancelled, no price changes.
+        [Fact]
+        public void CoefficientWindow_ListsTheProjectsCatalogs_CancelChangesNothing()
+        {
+            var doc = Project(out var materials, out var others, out var bills);
+            var prices = materials.Concat(others).Select(m => m.DJ).ToArray();
+            string[] listed = null;
+            double previewed = -1;
+            var unexpected = RunCommand(doc, f =>
+            {
+                if (!(f is TytjForZjxsForm))
+                    return false;
+                var catalogs = Field<RaldaZa.UIControl.cxTreeList>(f, "treeListItems");
+                var root = catalogs.Nodes.Single();
+                listed = new[] { root }.Concat(root.Nodes).Concat(root.Nodes.SelectMany(n => n.Nodes))
+                    .Select(n => (RaldaZa.QD2013.QDBusiness.AdjustPriceCatalog)n.Tag).Where(c => c.TzSelect).Select(c => c.MC).ToArray();
+                previewed = ((RaldaZa.QD2013.QDBusiness.AdjustPriceModel)Field<RaldaZa.UIControl.cxTreeList>(f, "treeListDetail").Nodes.Single().Tag).BeforePrice;
+                f.BeginInvoke(new Action(() => Field<Button>(f, "buttonBottom5").PerformClick()));
+                return true;
+            }, "统一调价.造价系数调整");
+            Assert.Empty(unexpected.Select(f => f.Text));
+            var dw = doc.Catalogs[0].Catalogs[0];
+            Assert.Equal(new[] { doc.GetName(), doc.Catalogs[0].GetName(), dw.GetName() }, listed);
+            Assert.Equal(bills.Sum(b => b[0].HJ), previewed, 6);
             Assert.Equal(prices, materials.Concat(others).Select(m => m.DJ).ToArray());
         }
     }

@@ -24,5 +24,10 @@ namespace RaldaZa.UIControl
     public partial class SetNodeValueEventArgs
     {
         public object Value { get => Val; set => Val = value; }
+
+        public object NodeNewValue => Val;
+
+        // The column being set, by its field name.
+        public T NodeValueAs<T>() => Column?.FieldName is T v ? v : default(T);
     }
 }

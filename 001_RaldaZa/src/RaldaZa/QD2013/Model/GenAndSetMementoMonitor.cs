@@ -17,6 +17,8 @@ namespace RaldaZa.QD2013.Model
         [ThreadStatic]
         private static List<GenAndSetMementoMonitor> _monitors;
 
+        //与监视器一样按线程：一个线程关掉通知不影响其他线程
+        [ThreadStatic]
         private static bool _disabled;
 
         public static void EnableNotify()

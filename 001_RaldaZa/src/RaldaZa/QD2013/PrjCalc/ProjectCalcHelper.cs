@@ -40,5 +40,14 @@ namespace RaldaZa.QD2013.PrjCalc
         {
             return defaultDigits < 0 ? value : Math.Round(value, defaultDigits);
         }
+
+        //重算：文档算整个工程，其他元素算它自己
+        public void Calc(object element, CalcParams param)
+        {
+            if (element is Document)
+                Calcer?.CalcProject(true);
+            else if (element is Element)
+                Calcer?.CalcElement((Element)element, true);
+        }
     }
 }

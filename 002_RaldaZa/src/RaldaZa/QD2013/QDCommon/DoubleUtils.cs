@@ -2,7 +2,7 @@ using System;
 
 namespace RaldaZa.QD2013.QDCommon
 {
-    public static class DoubleUtils
+    public static partial class DoubleUtils
     {
         public static double FormatIt(this double value)
         {

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.Library;
 using RaldaZa.QD2013.PrjCalc;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.QDBusiness.统一调价;
@@ -48,20 +47,20 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             // Only the "选择" (select) column drives check state; edits to any other column are
             // ignored here.
             if (catalog == null || colnm != "选择") return;
-            catalog.IsChecked = Convert.ToBoolean(e.NodeNewValue);
+            catalog.TzSelect = Convert.ToBoolean(e.NodeNewValue);
             // A fresh list per edit gathers the unit projects (Dwgc) touched by this one change,
             // starting with the edited node if it is one.
             SRpLG2MDpd0 = new List<GcCatalog>();
-            if (catalog.RefGcItem is Dwgc)
+            if (catalog.catalog is Dwgc)
             {
-                SRpLG2MDpd0.Add((GcCatalog)catalog.RefGcItem);
+                SRpLG2MDpd0.Add(catalog.catalog);
             }
             // Children are updated before parents so that the parent's state is derived from
             // children that already hold the new value.
-            aujLG0vd4gb.CheckAllChildNodes((TreeListNode)e.Node, catalog.IsChecked, SRpLG2MDpd0);
-            aujLG0vd4gb.CheckParentNode((TreeListNode)e.Node, SRpLG2MDpd0);
+            _adjustPrice.CheckAllChildNodes((TreeListNode)e.Node, catalog.TzSelect, SRpLG2MDpd0);
+            _adjustPrice.CheckParentNode((TreeListNode)e.Node, SRpLG2MDpd0);
             // The data source is refreshed so that the cascaded check marks show up in the tree.
-            SPgLITWJebS.RefreshDataSource();
+            treeListItems.RefreshDataSource();
         }
 
         private void cxTreeList1_GetNodeValue(object sender, GetNodeValueEventArgs e)
@@ -75,14 +74,14 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
             if (catalog == null) return;
             // The column name is used as the property name on the bound model.
-            e.SetNodeNewValue(catalog.GetProperty(e.NodeValueAs<string>()));
+            e.SetNodeNewValue(catalog.GetValue(e.NodeValueAs<string>()));
         }
         #endregion
         #region CheckNode Events
 
         private void cxButtonEx1_Click(object sender, EventArgs e)
         {
-            SPgLITWJebS.CheckAllNodes();
+            treeListItems.CheckAllNodes();
         }
 
         private void cbtnLockingMaterials_Click(object sender, EventArgs e)
@@ -109,7 +108,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             {
                 // A recalculation is needed only when Apply already wrote prices into the project;
                 // otherwise the project is unchanged and cancelling does nothing more.
-                this.WorkSpace.CalcHelper.CalcWork(CalcType.Project, false);
+                this.WorkSpace.Calcer.Calc(CalcType.Project, false);
             }
             DialogResult = DialogResult.Cancel;
         }
@@ -138,7 +137,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 {
                     // If a backup was requested and it fails, the prices are not written, but the
                     // dialog still closes with OK.
-                    if (!updateForm.IsBackup || aujLG0vd4gb.BackupProject(WorkSpace))
+                    if (!updateForm.IsBackup || _adjustPrice.BackUpFile(WorkSpace))
                     {
                         SyncData(doc, false);
                     }
@@ -160,12 +159,13 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
              * 功能：同步数据。
              * ==================================== */
             #endregion
-            Decode(isprice);
+            RefreshAdjustResult(!isprice);
             // This is set after Decode so that Cancel knows the project was already modified and
             // recalculates it.
             loading = true;
         }
 
+#if SECOND_COPY
         private void CalcCatalog()
         {
             #region [Doc - Function:CalcCatalog]
@@ -189,7 +189,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     loop(node.Nodes);
                 }
             };
-            loop(SPgLITWJebS.Nodes);
+            loop(treeListItems.Nodes);
 
             var HlDic = new Dictionary<HLItem, double>();
             var djAction = new Action<HLItem, decimal>((hl, num) =>
@@ -278,6 +278,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             modeList.ForEach(hl => hl.RefreshData());
         }
 
+#endif
         #endregion
     }
 }

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using RaldaZa.ManagementForm.XPFrames;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.QDBusiness.统一调价;
@@ -12,8 +11,8 @@ using RaldaZa.UIControl;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraEditors.Controls;
-using RaldaZa.Voucher;
 using RaldaZa.QD2013.PrjCalc;
+using RaldaZa.QD2013.QDBusiness.自动调价;
 
 namespace RaldaZa.QD2013.WorkSpace.Forms {
     public partial class TytjForZjxsForm : Form {
@@ -29,16 +28,12 @@ namespace RaldaZa.QD2013.WorkSpace.Forms {
             var selectedCatalogs = new List<AdjustPriceCatalog>();
             var hlDic = new Dictionary<HLItem, double>();
             var djDic = new Dictionary<HLItem, double>();
-            GcCatalog selectedDocument = null;
+            AdjustPriceCatalog selectedDocument = null;
 
-            Action<TreeListNodes> loop = null;
-            // The lambda refers to itself through loop, so the recursive walk over child nodes
-            // needs the variable declared as null first.
-            loop = nodes => CollectSelectedCatalogs(nodes, loop, selectedCatalogs, ref selectedDocument);
-            loop(SPgLITWJebS.Nodes);
+            CollectSelectedCatalogs(treeListItems.Nodes, catalogList, selectedCatalogs, ref selectedDocument);
 
-            Action<HLItem, decimal> djAction = (hl, price) => AddAdjustValue(djDic, hl, price);
-            Action<HLItem, decimal> action = (hl, value) => AddAdjustValue(hlDic, hl, value);
+            Action<HLItem, decimal> djAction = (hl, price) => AddDjValue(djDic, hl, price);
+            Action<HLItem, decimal> action = (hl, value) => AddHlValue(hlDic, hl, value);
 
             List<HLItem> list = new List<HLItem>();
             foreach (var selected in selectedCatalogs) {
@@ -51,7 +46,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms {
             }
             // All unit price adjustments are gathered before any quantity adjustment, and both
             // maps are filled before any value is written.
-            list.ForEach(hl => AdjustItemPrice(hl, djAction));
+            list.ForEach(hl => CollectHlItem(hl, djAction));
             list.ForEach(hl => AdjustItemQuantity(hl, action));
 
             // With nothing to adjust, no value is written and no recalculation runs, but the
@@ -61,7 +56,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms {
                 if (apply) {
                     // Writes made inside this scope are recorded for undo. The totals are
                     // collected inside it, right after the first recalculation.
-                    using (new AutoReCallMementoMonitor()) {
+                    using (new GenAndSetMementoMonitor()) {
                         if (djDic.Any()) {
                             foreach (var item in djDic) {
                                 HLItem hl = item.Key;
@@ -69,18 +64,18 @@ namespace RaldaZa.QD2013.WorkSpace.Forms {
                                 // Items whose price already equals the target are skipped, so they
                                 // get no price adjustment entry.
                                 if (value == hl.Dj) continue;
-                                hl.SetAdjustValue(AdjustValueType.单价, value);
+                                hl.AdjustValueTo(AdjustValueType.单价, value);
                             }
                         }
                         if (hlDic.Any()) {
                             foreach (var item in hlDic) {
                                 HLItem hl = item.Key;
                                 double value = item.Value;
-                                hl.SetAdjustValue(AdjustValueType.数量, value);
+                                hl.AdjustValueTo(AdjustValueType.数量, value);
                             }
                         }
                         calcHelper.Calc(this.WorkSpace.Document, new CalcParams { ShowProgress = false, IsRetainPriceDecompose = !this.IsClearPriceDecompose() });
-                        ((GcCatalog)this.WorkSpace.Document).ForEachCatalogs<GcCatalog>(catalog => CollectAppliedTotal(catalog, catalogList), true, true);
+                        ((GcCatalog)this.WorkSpace.Document).ForEachCatalogs<GcCatalog>(catalog => AddCatalogJe(syXLG6u2oLu, catalog), true, true);
                     }
                     // The project is recalculated again after the undo scope closes.
                     calcHelper.Calc(this.WorkSpace.Document, new CalcParams { ShowProgress = false, IsRetainPriceDecompose = !this.IsClearPriceDecompose() });
@@ -91,28 +86,28 @@ namespace RaldaZa.QD2013.WorkSpace.Forms {
                             HLItem hl = item.Key;
                             double value = item.Value;
                             if (value == hl.Dj) continue;
-                            hl.SetAdjustValue(AdjustValueType.单价, value);
+                            hl.AdjustValueTo(AdjustValueType.单价, value);
                         }
                     }
                     if (hlDic.Any()) {
                         foreach (var item in hlDic) {
                             HLItem hl = item.Key;
                             double value = item.Value;
-                            hl.SetAdjustValue(AdjustValueType.数量, value);
+                            hl.AdjustValueTo(AdjustValueType.数量, value);
                         }
                     }
                     calcHelper.Calc(this.WorkSpace.Document, new CalcParams { ShowProgress = false, IsRetainPriceDecompose = !this.IsClearPriceDecompose() });
-                    ((GcCatalog)this.WorkSpace.Document).ForEachCatalogs<GcCatalog>(catalog => CollectPreviewTotal(catalog, catalogList), true, true);
+                    ((GcCatalog)this.WorkSpace.Document).ForEachCatalogs<GcCatalog>(catalog => AddCatalogJe(syXLG6u2oLu, catalog), true, true);
                 }
             }
 
             // Binds the before/after preview from syXLG6u2oLu, which is reset at the start of
             // every call.
-            aujLG0vd4gb.BandPriveViewTable(ufHLIXguk8T, (Document)this.WorkSpace.Document, syXLG6u2oLu, true);
+            _adjustPrice.BandPriveViewTable(treeListDetail, (Document)this.WorkSpace.Document, syXLG6u2oLu, true);
         }
 
         private AccuracyRule AccuracySetting {
-            get { return (AccuracyRule)FindAccuracyRule(LoadAccuracyRules(), "ZaosXcxbKF", "bHdv12JhrZ", "hiklFTll67"); }
+            get { return (AccuracyRule)GetAccuracyRule(GetAccuracySetting(), "ZaosXcxbKF", "bHdv12JhrZ", "hiklFTll67"); }
         }
 
         private double GetAccuracyDefault(string a) {
@@ -125,20 +120,20 @@ namespace RaldaZa.QD2013.WorkSpace.Forms {
         }
 
         private void OnExportExcelClick(object a, EventArgs b) {
-            aujLG0vd4gb.ExportExcel(AppWorkspace);
+            _adjustPrice.OpenBackUpFile(AppWorkspace);
         }
 
         private void OnDynamicBuildClick(object a, EventArgs b) {
-            aujLG0vd4gb.DynamicBuild(this.WorkSpace);
+            _adjustPrice.BackUpFile(this.WorkSpace);
         }
 
         private void OnTreeCustomNodeCellStyle(object a, GetCustomNodeCellStyleEventArgs b) {
             if (b.Node == null) return;
             if (b.Appearance == null) return;
-            var model = b.Node.DataAs<AdjustPriceModel>();
+            var model = b.Node.Tag as AdjustPriceModel;
             if (model == null) return;
             if (b.Column.FieldName != "税率") return;
-            var diff = model.DiffValue;
+            var diff = model.TzPrice;
             // The exact comparison with zero means any nonzero difference turns the tax rate cell
             // red.
             if (diff.Equals(0d)) {
@@ -152,7 +147,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms {
         private bool LoadSelectedCatalogs() {
             SRpLG2MDpd0 = new List<GcCatalog>();
             var action = new Action<List<TreeListNode>>(AddCheckedCatalogs);
-            action.Invoke(SPgLITWJebS.Nodes.Cast<TreeListNode>().ToList());
+            action.Invoke(treeListItems.Nodes.Cast<TreeListNode>().ToList());
             // Returns false and shows a prompt when no catalog was checked, so the caller can stop
             // before adjusting.
             if (SRpLG2MDpd0.Count != 0) {
@@ -163,8 +158,8 @@ namespace RaldaZa.QD2013.WorkSpace.Forms {
         }
 
         protected override void Dispose(bool disposing) {
-            if (disposing && T0ILGGlT39L != null) {
-                T0ILGGlT39L.Dispose();
+            if (disposing && components != null) {
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

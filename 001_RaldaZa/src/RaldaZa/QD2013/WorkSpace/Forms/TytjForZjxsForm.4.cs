@@ -564,7 +564,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             this.treeListDetail.TabIndex = 9;
             this.treeListDetail.TreeLevelWidth = 12;
             this.treeListDetail.TreeLineStyle = LineStyle.None;
-            this.treeListDetail.NodeCellStyle += new GetCustomNodeCellStyleEventHandler(this.treeListDetail_NodeCellStyle);
+            this.treeListDetail.NodeCellStyle += new GetCustomNodeCellStyleEventHandler(this.OnTreeCustomNodeCellStyle);
             // 
             // columnDetail1
             // 
@@ -651,7 +651,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             this.buttonFirstApply.TabIndex = 4;
             this.buttonFirstApply.Text = EncodedStrings.Get(450144);
             this.buttonFirstApply.UseVisualStyleBackColor = true;
-            this.buttonFirstApply.Click += new EventHandler(this.buttonFirstApply_Click);
+            this.buttonFirstApply.Click += new EventHandler(this.cbtnApply_Click);
             // 
             // checkBoxFirst4
             // 
@@ -852,7 +852,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             this.buttonSecondApply.TabIndex = 4;
             this.buttonSecondApply.Text = EncodedStrings.Get(450144);
             this.buttonSecondApply.UseVisualStyleBackColor = true;
-            this.buttonSecondApply.Click += new EventHandler(this.buttonSecondApply_Click);
+            this.buttonSecondApply.Click += new EventHandler(this.cbtnApply_Click);
             // 
             // checkBoxSecond4
             // 
@@ -1029,7 +1029,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             this.buttonBottom5.TabIndex = 6;
             this.buttonBottom5.Text = EncodedStrings.Get(155652);
             this.buttonBottom5.UseVisualStyleBackColor = true;
-            this.buttonBottom5.Click += new EventHandler(this.buttonBottom5_Click);
+            this.buttonBottom5.Click += new EventHandler(this.cbtnCancel_Click);
             // 
             // buttonBottom4
             // 
@@ -1039,7 +1039,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             this.buttonBottom4.TabIndex = 5;
             this.buttonBottom4.Text = EncodedStrings.Get(426238);
             this.buttonBottom4.UseVisualStyleBackColor = true;
-            this.buttonBottom4.Click += new EventHandler(this.buttonBottom4_Click);
+            this.buttonBottom4.Click += new EventHandler(this.cxButtonEx1_Click);
             // 
             // buttonBottom3
             // 
@@ -1049,7 +1049,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             this.buttonBottom3.TabIndex = 4;
             this.buttonBottom3.Text = EncodedStrings.Get(449862);
             this.buttonBottom3.UseVisualStyleBackColor = true;
-            this.buttonBottom3.Click += new EventHandler(this.buttonBottom3_Click);
+            this.buttonBottom3.Click += new EventHandler(this.cbtnApply_Click);
             // 
             // buttonBottom2
             // 
@@ -1059,7 +1059,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             this.buttonBottom2.TabIndex = 3;
             this.buttonBottom2.Text = EncodedStrings.Get(449898);
             this.buttonBottom2.UseVisualStyleBackColor = true;
-            this.buttonBottom2.Click += new EventHandler(this.buttonBottom2_Click);
+            this.buttonBottom2.Click += new EventHandler(this.cbtnOK_Click);
             // 
             // buttonBottom1
             // 
@@ -1069,7 +1069,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             this.buttonBottom1.TabIndex = 2;
             this.buttonBottom1.Text = EncodedStrings.Get(449938);
             this.buttonBottom1.UseVisualStyleBackColor = true;
-            this.buttonBottom1.Click += new EventHandler(this.buttonBottom1_Click);
+            this.buttonBottom1.Click += new EventHandler(this.cbtnLockingMaterials_Click);
             // 
             // labelBottom2
             // 

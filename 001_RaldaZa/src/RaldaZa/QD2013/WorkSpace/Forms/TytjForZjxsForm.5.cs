@@ -5,6 +5,7 @@ using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.PrjCalc;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.QDBusiness.统一调价;
+using RaldaZa.QD2013.QDBusiness.自动调价;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.UIControl;
 using DevExpress.Utils;
@@ -337,7 +338,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool GetBfFile(object a)
         {
-            return ((UpdateForm)a).BfFile;
+            return ((UpdateForm)a).IsBackup;
         }
 
 		/// <summary>

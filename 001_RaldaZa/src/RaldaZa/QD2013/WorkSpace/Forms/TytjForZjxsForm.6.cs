@@ -4,14 +4,11 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Forms;
-    using RaldaZa.Control;
     using RaldaZa.QD2013;
-    using RaldaZa.QD2013.GCF;
     using RaldaZa.QD2013.Model;
     using RaldaZa.QD2013.Model.工具类.ClHz;
     using RaldaZa.QD2013.QDBusiness;
     using RaldaZa.QD2013.QDCommon;
-    using RaldaZa.QD2013.QDShareUserControls;
     using DevExpress.XtraTreeList.Nodes;
 
     public partial class TytjForZjxsForm : Form
@@ -58,11 +55,11 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             foreach (TreeListNode node in nodes)
             {
                 AdjustPriceCatalog c = node.Tag as AdjustPriceCatalog;
-                if ((c != null) && c.IsSelected)
+                if ((c != null) && c.TzSelect)
                 {
                     if (c.catalog is Dwgc)
                     {
-                        catalogList.Add(node.Tag as Dwgc);
+                        catalogList.Add((Dwgc)c.catalog);
                         selectedCatalogs.Add(c);
                     }
                     else if (c.catalog is Document)
@@ -106,19 +103,19 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         /// </summary>
         private void CollectHlItem(HLItem i, Action<HLItem, decimal> djAction)
         {
-            if (this.chkExcludeShysj.Checked && (i.OrderDesc == "税后预算价"))
+            if (this.checkBoxFirst1.Checked && (i.OrderDesc == "税后预算价"))
             {
                 return;
             }
-            if (this.chkExcludeZg.Checked && i.IsZg)
+            if (this.checkBoxFirst2.Checked && i.IsZg)
             {
                 return;
             }
-            if (this.chkExcludeQydej.Checked && (i.OrderDesc == "企业定额价"))
+            if (this.checkBoxFirst3.Checked && (i.OrderDesc == "企业定额价"))
             {
                 return;
             }
-            if (this.chkExcludeLb.Checked && (i.Lb == ""))
+            if (this.checkBoxFirst4.Checked && (i.Lb == ""))
             {
                 return;
             }
@@ -128,7 +125,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             }
             // An item already referenced by any material summary record is never adjusted, so that
             // the summary stays the only source of its price.
-            foreach (ClHzItem item in this.clHzItems)
+            foreach (ClHzItem item in (this.koVLGPFctns ?? new List<ClHzItem>()))
             {
                 bool haveHl = false;
                 // The predicate always returns false, so every record is scanned; the match is
@@ -149,21 +146,21 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             // Each coefficient box is parsed separately; a box that is empty or not a number
             // leaves that category unadjusted.
             decimal num;
-            if (i.IsRg && decimal.TryParse(this.txtRgXs.Text, out num))
+            if (i.IsRg && decimal.TryParse(this.textBoxFirst1.Text, out num))
             {
                 djAction(i, num);
             }
-            if ((i.Lb == "") && decimal.TryParse(this.txtJxXs.Text, out num))
+            if ((i.Lb == "") && decimal.TryParse(this.textBoxFirst2.Text, out num))
             {
                 djAction(i, num);
             }
             // Because the categories are tested one by one, an item that matches more than one of
             // them gets djAction once for each match.
-            if (new string[] { "", "", "", "" }.Contains(i.Lb) && decimal.TryParse(this.txtClXs.Text, out num))
+            if (new string[] { "", "", "", "" }.Contains(i.Lb) && decimal.TryParse(this.textBoxFirst3.Text, out num))
             {
                 djAction(i, num);
             }
-            if ((i.Lb == "") && decimal.TryParse(this.txtQtXs.Text, out num))
+            if ((i.Lb == "") && decimal.TryParse(this.textBoxFirst4.Text, out num))
             {
                 djAction(i, num);
             }

@@ -2,18 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using RaldaZa.QD2013.WorkSpace.Forms.UnifiedPricing.DataExport;
 using RaldaZa.UIControl;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraEditors.Repository;
 using RaldaZa.QD2013.Model.工具类.ClHz;
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.QD2013.QDBusiness.Document;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDBusiness.统一调价;
 
 
-using RaldaZa.QD2013.WorkSpace.Forms.项目特征.Controls;
 using DataTable = System.Data.DataTable;
 
 namespace RaldaZa.QD2013.WorkSpace.Forms {
@@ -148,12 +145,12 @@ namespace RaldaZa.QD2013.WorkSpace.Forms {
 
             // Without the project-level recalculation, the trees could show figures from before
             // the last edit.
-            WorkSpace.ComputeService.Calc(CalcType.Project, false);
+            WorkSpace.Calcer.Calc(CalcType.Project, false);
             InitControls();
             // The callbacks from InitControls are already attached here, so the first paint of the
             // catalog tree reads its cells through CatalogTreeList_GetNodeValue.
-            _adjustPrice.AdjustViewTre(catalogTreeList, WorkSpace.Docs, true);
-            _adjustPrice.BandPriveViewTable(priceTreeList, (Document)WorkSpace.Docs, null, false);
+            _adjustPrice.BandCatalog(treeListItems, WorkSpace.Document, true);
+            _adjustPrice.BandPriveViewTable(treeListDetail, WorkSpace.Document, null, false);
             InitSettingTable();
 
             Text = FormText;
@@ -211,22 +208,22 @@ namespace RaldaZa.QD2013.WorkSpace.Forms {
 
             // Both trees stay in BeginUpdate while the callbacks are swapped, and the finally
             // block always ends the update, even if an assignment throws.
-            priceTreeList.Initialize();
-            priceTreeList.BeginUpdate();
-            catalogTreeList.Initialize();
-            catalogTreeList.BeginUpdate();
+            treeListDetail.Initialize();
+            treeListDetail.BeginUpdate();
+            treeListItems.Initialize();
+            treeListItems.BeginUpdate();
             try {
                 // Clearing the handlers first means that calling this again replaces the callbacks
                 // instead of leaving stale ones.
-                priceTreeList.OnGetNodeValue = null;
-                catalogTreeList.OnGetNodeValue = null;
-                catalogTreeList.OnSetNodeValue = null;
-                catalogTreeList.OnGetNodeValue = CatalogTreeList_GetNodeValue;
-                catalogTreeList.OnSetNodeValue = CatalogTreeList_SetNodeValue;
-                priceTreeList.OnGetNodeValue = PriceTreeList_GetNodeValue;
+                treeListDetail.OnGetNodeValue = null;
+                treeListItems.OnGetNodeValue = null;
+                treeListItems.OnSetNodeValue = null;
+                treeListItems.OnGetNodeValue = CatalogTreeList_GetNodeValue;
+                treeListItems.OnSetNodeValue = cxTreeList1_SetNodeValue;
+                treeListDetail.OnGetNodeValue = cxTreeList1_GetNodeValue;
             } finally {
-                catalogTreeList.EndUpdate();
-                priceTreeList.EndUpdate();
+                treeListItems.EndUpdate();
+                treeListDetail.EndUpdate();
             }
         }
 
@@ -253,34 +250,34 @@ namespace RaldaZa.QD2013.WorkSpace.Forms {
         /// </summary>
         public void InitSettingTable() {
             // Every ratio text box starts at "0", which is the neutral value for these fields.
-            textBox4.Text = "0";
-            textBox3.Text = "0";
-            textBox2.Text = "0";
-            textBox1.Text = "0";
-            textBox9.Text = "0";
-            textBox7.Text = "0";
-            textBox8.Text = "0";
-            textBox5.Text = "0";
-            textBox6.Text = "0";
+            textBoxFirst1.Text = "0";
+            textBoxFirst2.Text = "0";
+            textBoxFirst3.Text = "0";
+            textBoxFirst4.Text = "0";
+            textBoxSecond1.Text = "0";
+            textBoxSecond2.Text = "0";
+            textBoxSecond4.Text = "0";
+            textBoxSecond3.Text = "0";
+            textBoxSecond5.Text = "0";
 
-            checkBox4.Checked = true;
-            checkBox3.Checked = true;
+            checkBoxFirst1.Checked = true;
+            checkBoxFirst2.Checked = true;
             // This option is forced on and disabled, so the user cannot clear it.
-            checkBox3.Enabled = false;
-            checkBox2.Checked = true;
-            checkBox10.Checked = true;
-            checkBox6.Checked = true;
-            checkBox5.Checked = true;
+            checkBoxFirst2.Enabled = false;
+            checkBoxFirst3.Checked = true;
+            checkBoxSecond1.Checked = true;
+            checkBoxSecond5.Checked = true;
+            checkBoxSecond6.Checked = true;
 
-            // Any NumericUpDown in groupBox4 or groupBox2 is reset to 1, so a coefficient of 1
+            // Any NumericUpDown in groupBoxSecondValues or groupBoxFirstValues is reset to 1, so a coefficient of 1
             // leaves prices unchanged. Only direct children are reset; a spinner nested inside
             // another container in these groups keeps its value.
-            foreach (Control control in this.groupBox4.Controls) {
+            foreach (Control control in this.groupBoxSecondValues.Controls) {
                 if (!(control is NumericUpDown)) continue;
                 (control as NumericUpDown).Value = decimal.One;
             }
 
-            foreach (Control control in this.groupBox2.Controls) {
+            foreach (Control control in this.groupBoxFirstValues.Controls) {
                 if (!(control is NumericUpDown)) continue;
                 (control as NumericUpDown).Value = decimal.One;
             }
