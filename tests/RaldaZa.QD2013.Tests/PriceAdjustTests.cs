@@ -137,6 +137,43 @@ namespace RaldaZa.QD2013.Tests
             Assert.InRange(doc.JE, target - roundings, target + roundings);
         }
 
+        // 预览 shows the adjusted totals without changing the project: every line keeps its own price,
+        // also a material that two quota items price differently (the adjustment gives it one price).
+        [Fact]
+        public void Preview_ShowsTheTotalNearTheTarget_TheProjectKeepsEachLinesPrice()
+        {
+            var doc = Project(out var materials, out var others, out var bills);
+            materials.Add(Line(bills[1][1], "C1", "材料", 0.4, 51.2, true));
+            var lines = materials.Concat(others).ToList();
+            var prices = lines.Select(m => m.DJ).ToArray();
+            double before = 0, target = 0, previewed = 0;
+            var unexpected = RunCommand(doc, f =>
+            {
+                if (f is 指定造价调整窗体)
+                {
+                    before = doc.JE;
+                    target = Math.Floor(before) - 150;
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        Field<TextBox>(f, "txt_target").Text = target.ToString();
+                        Field<Button>(f, "button3").PerformClick();
+                        var preview = Field<RaldaZa.UIControl.cxTreeList>(f, "treeList1");
+                        previewed = ((RaldaZa.QD2013.QDBusiness.AdjustPriceModel)preview.Nodes.Single().Tag).AfterPrice;
+                        f.DialogResult = DialogResult.Cancel;
+                    }));
+                    return true;
+                }
+                return f is RaldaZa.Framework.Common.WaitForm2;
+            });
+            Assert.Empty(unexpected.Select(f => f.Text));
+            Assert.Equal(prices, lines.Select(m => m.DJ).ToArray());
+            Assert.Equal(before, doc.JE, 6);
+            // The preview's total is rounded to whole units (the project total's precision).
+            double roundings = materials.Sum(m => 0.0005 * m.SL * bills.Single(b => b[1] == m.XmItem).Sum(x => x.SL))
+                + bills.Sum(b => 0.005 * (b[0].SL * b[1].SL + 2 * b[0].SL + 1)) + 0.5;
+            Assert.InRange(previewed, target - roundings, target + roundings);
+        }
+
         // A target above the project's current total is refused with a message; nothing changes.
         [Fact]
         public void TargetAboveTheCurrentTotal_IsRefused_NothingChanges()

@@ -83,12 +83,15 @@ namespace RaldaZa.QD2013.QDBusiness.自动调价
         /// <summary>
         /// 求各选中项的新值（NewValue）：比例 t 从 0（各项取下限）到 1（各项取上限），金额随 t 增减，
         /// 用割线法（Illinois）求金额等于目标值的 t，至多试算 maxCount 次；目标在范围外时取最近的一端。
-        /// 试算时改动工程，算完恢复原值并重算，工程不变；调整后的各目录金额记在 CatalogIdJeDict。
+        /// 试算时改动工程，算完恢复各含量原来的值并重算，工程不变；调整后的各目录金额记在 CatalogIdJeDict。
         /// </summary>
         public OneKeyResult BatchAdjust(List<TargetValueAdjustItem> items, int maxCount)
         {
             List<TargetValueAdjustItem> list = items.Where(i => i.XZ && i.Limit != null).ToList();
             CatalogIdJeDict.Clear();
+            //各含量原来的单价、数量，试算后逐条恢复
+            var saved = list.Where(i => i.AdjustObject != null).SelectMany(i => i.AdjustObject.Lines).Distinct()
+                .Select(h => new { Line = h, h.DJ, h.SL, h.JcSl }).ToList();
             try
             {
                 Func<double, double> f = t =>
@@ -139,6 +142,13 @@ namespace RaldaZa.QD2013.QDBusiness.自动调价
             finally
             {
                 list.ForEach(i => adjuster.AdjustTo(i, i.OriValue));
+                foreach (var x in saved)
+                {
+                    x.Line.DJ = x.DJ;
+                    x.Line.SL = x.SL;
+                    x.Line.JcSl = x.JcSl;
+                    x.Line.SetCalced(false, true);
+                }
                 target.Calc();
             }
             return new OneKeyResult();

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.工具类.ClHz;
 using RaldaZa.QD2013.QDCommon;
@@ -55,6 +56,19 @@ namespace RaldaZa.QD2013.QDBusiness.自动调价
         public void AdjustValueTo(AdjustValueType type, double value)
         {
             item.AdjustValueTo(type, value);
+        }
+
+        //调整会改到的含量
+        internal HLItem[] Lines
+        {
+            get
+            {
+                ClHzItem hz = item as ClHzItem;
+                if (hz != null)
+                    return hz.HLRecList.Select(r => r.HlItem).ToArray();
+                HLItem hl = item as HLItem;
+                return hl != null ? new[] { hl } : new HLItem[0];
+            }
         }
 
         public static explicit operator ClHzItem(AdjustElement e)
