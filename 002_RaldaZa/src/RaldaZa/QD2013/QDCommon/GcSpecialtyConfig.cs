@@ -253,6 +253,7 @@ namespace RaldaZa.QD2013.QDCommon
             specialty.Code = ((XElement)element).AttribAsString("Code");
             specialty.Sh_Ext = ((XElement)element).AttribAsString("Sh_Ext");
             specialty.Yg_Ext = ((XElement)element).AttribAsString("Yg_Ext");
+            specialty.FetureSource = ((XElement)element).AttribAsString("FetureSource");
             return specialty;
         }
 

@@ -17,26 +17,28 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 		{
 			public static readonly 工程设置窗体_YN.StaticLambdas Instance = new 工程设置窗体_YN.StaticLambdas();
 
-			public static Func<string, bxj<string, string>> ToPathPair;
+			public static Func<string, RaldaZa.Framework.Common.Pair<string, string>> ToPathPair;
 
-			public static Func<bxj<string, string>, InfoPrice> ToInfoPrice;
+			public static Func<RaldaZa.Framework.Common.Pair<string, string>, InfoPrice> ToInfoPrice;
 
 			public static Action<GcCatalog> EnableCalc;
 
+#if SECOND_COPY
 			public static Action<XmItem> RegenerateFeature;
+#endif
 
-			internal bxj<string, string> CreatePathPair(string t)
+			internal RaldaZa.Framework.Common.Pair<string, string> CreatePathPair(string t)
 			{
 				// Pairs each full path with its file name without extension, used as the
 				// price-info name.
-				return new bxj<string, string>(t, Path.GetFileNameWithoutExtension(t));
+				return new RaldaZa.Framework.Common.Pair<string, string>(t, Path.GetFileNameWithoutExtension(t));
 			}
 
-			internal InfoPrice CreateInfoPrice(bxj<string, string> a)
+			internal InfoPrice CreateInfoPrice(RaldaZa.Framework.Common.Pair<string, string> a)
 			{
 				InfoPrice infoPrice = new InfoPrice();
-				infoPrice.Name = a.fileName;
-				infoPrice.Path = a.t;
+				infoPrice.Name = a.Second;
+				infoPrice.Path = a.First;
 				return infoPrice;
 			}
 
@@ -45,10 +47,12 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 				p.DisableCalc = false;
 			}
 
+#if SECOND_COPY
 			internal void RegenerateListingFeature(XmItem xm)
 			{
 				xm.GenQdtz(xm.XmTz.Text, false, false, true, true);
 			}
+#endif
 		}
 
 		private sealed class TemplateFilter
@@ -89,6 +93,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 			}
 		}
 
+#if SECOND_COPY
 		private sealed class ListingRefresher
 		{
 			public Dictionary<string, ListingData> listingDatas;
@@ -138,6 +143,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 				}
 			}
 		}
+#endif
 
 		private sealed partial class XmItemClosure
 		{

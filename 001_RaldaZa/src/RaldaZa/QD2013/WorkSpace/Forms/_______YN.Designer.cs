@@ -104,7 +104,7 @@
         public void Init()
         {
             int num = default;
-            this.taxModeComboBox.Text = this.Document.Zc.CalngMode;
+            this.taxModeComboBox.Text = this.Document.DocCalcMode;
             this.taxModeComboBox.Items.Clear();
             if (!IsMatHardwareVatMode())
             {
@@ -115,7 +115,7 @@
                 this.taxModeComboBox.Items.Add("计税方式B");
             }
             this.taxModeComboBox.SelectedIndex = 0;
-            this.taxModeComboBox.Enabled = string.IsNullOrEmpty(this.Document.Zc.CalngMode);
+            this.taxModeComboBox.Enabled = string.IsNullOrEmpty(this.Document.DocCalcMode);
             this.intelligentNumberCheckBox.Checked = this.Document.UseIntelligentNumbers;
             try
             {
@@ -149,7 +149,7 @@
                     {
                         List<string> items = CurrentSpecialty().FetureSource.Split(';').ToList<string>();
                         pricingTypeComboBox.DataSource = items;
-                        if (!string.IsNullOrEmpty(this.Document.Zc.PricingType))
+                        if (!string.IsNullOrEmpty(this.Document.GcInfo.JJLX))
                         {
                             pricingTypeComboBox.SelectedIndex = items.FindIndex(this.IsDocumentPricingType);
                         }
@@ -209,7 +209,7 @@
             if (Directory.Exists(loadPath))
             {
                 string[] array = Directory.GetFiles(loadPath, "*.neo", SearchOption.AllDirectories);
-                items.AddRange(array.Select(InfoPriceConverter.Instance.ToEntry).Select(InfoPriceConverter.Instance.ToInfoPrice));
+                items.AddRange(array.Select(StaticLambdas.Instance.CreatePathPair).Select(StaticLambdas.Instance.CreateInfoPrice));
             }
             items.Insert(0, new InfoPrice());
         }
@@ -220,7 +220,7 @@
             TemplateFilter filter = new TemplateFilter();
             filter.ration = ration;
             filter.jjlx = pricingType;
-            filter.Owner = this;
+            filter.form = this;
             if (this.templateComboBox.DataSource != null)
             {
                 this.templateComboBox.DataSource = null;
@@ -235,7 +235,7 @@
             {
                 return;
             }
-            List<TemplateInfoItem> list = templateList.Where(filter.Matches).ToList<TemplateInfoItem>();
+            List<TemplateInfoItem> list = templateList.Where(filter.MatchesTemplate).ToList<TemplateInfoItem>();
             this.templateComboBox.DataSource = list;
             this.templateComboBox.DisplayMember = "Name";
             this.templateComboBox.ValueMember = "FileName";

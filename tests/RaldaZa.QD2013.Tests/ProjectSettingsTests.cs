@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.QDCommon;
+using RaldaZa.QD2013.TemplateCenter;
+using RaldaZa.QD2013.WorkSpace.Forms;
+using Xunit;
+using static RaldaZa.QD2013.Tests.CommandJobTests;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // The project settings commands run by name on an open document, their windows answered.
+    public class ProjectSettingsTests
+    {
+        // The province whose specialty and templates ship in Setup.
+        static string TemplatesProvince => global::ResourceStrings.StringTable.lCt3WjtfUFd(173044);
+
+        // Runs as a program started in the province: its specialty settings and templates are read
+        // again for it, and again for the province before after.
+        static void StartedIn(string province, Action run)
+        {
+            string old = AppSetting.CurProvince;
+            Start(province);
+            try { run(); }
+            finally { Start(old); }
+        }
+
+        static void Start(string province)
+        {
+            const BindingFlags statics = BindingFlags.NonPublic | BindingFlags.Static;
+            AppSetting.CurProvince = province;
+            typeof(GcSpecialtyConfig).TypeInitializer.Invoke(null, null);
+            typeof(TemplateDataUtils).GetField("m_AllTemplate", statics).SetValue(null, null);
+            typeof(TemplateDataUtils).GetField("m_MTemplateInfoItems", statics).SetValue(null, null);
+        }
+
+        // Runs a command and answers its modal dialogs in turn (a message box shown while one is
+        // answered is the next); a dialog beyond the answers fails the test.
+        static void Dialogs(Func<bool> invoke, params Action<Form>[] answers)
+        {
+            var seen = new List<Form>();
+            Form extra = null;
+            Exception failure = null;
+            Timer Watch()
+            {
+                var timer = new Timer { Interval = 20 };
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
+                    if (f == null) return;
+                    seen.Add(f);
+                    if (seen.Count > answers.Length) { extra = extra ?? f; f.Close(); return; }
+                    // A timer does not tick while its own tick runs: a dialog the answer opens is
+                    // watched for by a timer of its own.
+                    using (Watch())
+                    {
+                        try { answers[seen.Count - 1](f); }
+                        catch (Exception ex) { failure = failure ?? ex; f.Close(); }
+                    }
+                };
+                timer.Start();
+                return timer;
+            }
+            using (Watch())
+                invoke();
+            if (failure != null) throw new Exception("answering dialog " + seen.Count, failure);
+            Assert.True(extra == null, "unexpected dialog " + extra?.Text);
+            Assert.Equal(answers.Length, seen.Count);
+        }
+
+        static T Find<T>(Control f, string name) where T : Control
+        {
+            return (T)f.Controls.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void ProjectSettings_OkWritesThePricingTypeAndTheTemplateIntoTheDocument_Undoable()
+        {
+            StartedIn(TemplatesProvince, () =>
+            {
+                var doc = DocumentModelTests.NewProject(out _, out _, out _);
+                var dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+                using (var ws = Open(doc))
+                {
+                    Dialogs(() => ws.InvokeAction("工程.设置"),
+                        f =>
+                        {
+                            Assert.IsType<工程设置窗体_YN>(f);
+                            Assert.Equal("R1", Find<ComboBox>(f, "rationLibComboBox").Text);
+                            // The pricing types are the ration's specialty's (S1: J1;J2).
+                            var types = Find<ComboBox>(f, "pricingTypeComboBox");
+                            Assert.Equal(new[] { "J1", "J2" }, types.Items.Cast<string>());
+                            types.SelectedIndex = 1;
+                            Find<CheckBox>(f, "intelligentNumberCheckBox").Checked = true;
+                            Find<Button>(f, "button1").PerformClick();
+                        },
+                        box => box.Close());
+
+                    Assert.Equal("J2", doc.GcInfo.JJLX);
+                    Assert.True(doc.UseIntelligentNumbers);
+                    Assert.Equal("R1", doc.FzDeFault.FzDeLib);
+                    Assert.Equal("NewProject", doc.Info.MBID);
+                    Assert.Equal("NewProject", dw.Info.MBID);
+                    Assert.Equal("R1", dw.Info.Ration);
+                    Assert.Single(ws.History.UndoStack);
+                    ws.UnDo();
+                    Assert.Null(doc.GcInfo.JJLX);
+                    Assert.False(doc.UseIntelligentNumbers);
+                    Assert.Null(doc.Info.MBID);
+                }
+            });
+        }
+
+        [Fact]
+        public void ProjectSettings_WithNoRationLibraryOkIsRefused_TheDocumentIsUnchanged()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            using (var ws = Open(doc))
+            {
+                bool refusedWhileOpen = false;
+                Dialogs(() => ws.InvokeAction("工程.设置"),
+                    f =>
+                    {
+                        Assert.Empty(Find<ComboBox>(f, "rationLibComboBox").Items);
+                        Find<CheckBox>(f, "intelligentNumberCheckBox").Checked = true;
+                        Find<Button>(f, "button1").PerformClick();
+                        refusedWhileOpen = f.Visible;
+                        Find<Button>(f, "button2").PerformClick();
+                    },
+                    box => box.Close());
+                Assert.True(refusedWhileOpen);
+                Assert.False(doc.UseIntelligentNumbers);
+                Assert.Empty(ws.History.UndoStack);
+            }
+        }
+    }
+}
