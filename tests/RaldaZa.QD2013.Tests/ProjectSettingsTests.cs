@@ -3,10 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using RaldaZa.QD2013.DataCenter;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.TemplateCenter;
 using RaldaZa.QD2013.WorkSpace.Forms;
+using RaldaZa.QD2013.WorkSpace.输入设置;
 using Xunit;
 using static RaldaZa.QD2013.Tests.CommandJobTests;
 
@@ -33,6 +35,7 @@ namespace RaldaZa.QD2013.Tests
             const BindingFlags statics = BindingFlags.NonPublic | BindingFlags.Static;
             AppSetting.CurProvince = province;
             typeof(GcSpecialtyConfig).TypeInitializer.Invoke(null, null);
+            typeof(QdDataCenter).GetField("resourceLibrarys", statics).SetValue(null, null);
             typeof(TemplateDataUtils).GetField("m_AllTemplate", statics).SetValue(null, null);
             typeof(TemplateDataUtils).GetField("m_MTemplateInfoItems", statics).SetValue(null, null);
         }
@@ -58,7 +61,13 @@ namespace RaldaZa.QD2013.Tests
                     using (Watch())
                     {
                         try { answers[seen.Count - 1](f); }
-                        catch (Exception ex) { failure = failure ?? ex; f.Close(); }
+                        catch (Exception ex) { failure = failure ?? ex; }
+                        // A dialog its answer leaves open is closed, so that the command returns.
+                        if (f.Visible && f.DialogResult == DialogResult.None)
+                        {
+                            failure = failure ?? new Exception("dialog left open: " + f.Text);
+                            f.Close();
+                        }
                     }
                 };
                 timer.Start();
@@ -135,6 +144,72 @@ namespace RaldaZa.QD2013.Tests
                 Assert.False(doc.UseIntelligentNumbers);
                 Assert.Empty(ws.History.UndoStack);
             }
+        }
+
+        // A project open in the main window whose unified precision has one rule, Quota/Quantity at
+        // 2 digits, loaded as the project's precision.
+        static void InWindowWithPrecision(Action<AppWorkspace1, Document> run)
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var quantity = new AccuracyRule { Name = "Quantity", CoDEname = "数量（位）", Value = 2 };
+            var quota = new AccuracyRule { Name = "Quota" };
+            quota.AccuracyRules.Add(quantity);
+            var unified = new AccuracyRule { Name = AccuracySetting.UnifiedModel };
+            unified.AccuracyRules.Add(quota);
+            doc.AccuracySetting = new AccuracySetting();
+            doc.AccuracySetting.AccuracyModels.Add(unified);
+            ProjectCalcAccuracyHelper.LoadDocument(doc);
+            try
+            {
+                using (var window = new AppWorkspace1())
+                {
+                    window.Show();
+                    var ws = window.AddNewDocumentWorkspace();
+                    ws.InitDocument(doc);
+                    window.ActiveDocumentWorkspace = ws;
+                    run(window, doc);
+                    window.RemoveDocumentWorkspace(ws);
+                    window.Close();
+                }
+            }
+            finally { ProjectCalcAccuracyHelper.LoadDocument(null); }
+        }
+
+        static int QuotaQuantityDigits(Document doc) => doc.AccuracySetting.GetAccuracyRuleValue(AccuracySetting.UnifiedModel, "Quota", "Quantity", -1);
+
+        [Fact]
+        public void Precision_TheQuotaQuantityBoxSetsItsRule_OkSavesItIntoTheDocument()
+        {
+            InWindowWithPrecision((window, doc) =>
+            {
+                doc.Modified = false;
+                Assert.True(Run<工程属性窗体_YN>(() => window.InvokeAction("精度设置"), f =>
+                {
+                    var box = Find<NumericUpDown>(f, "APLZ9YATk8Z");
+                    Assert.Equal(2m, box.Value);
+                    box.Value = 4;
+                    Find<Button>(f, "rBbZ9oVQDOF").PerformClick();
+                }));
+                Assert.Equal(4, QuotaQuantityDigits(doc));
+                Assert.True(doc.Modified);
+            });
+        }
+
+        [Fact]
+        public void Precision_OnAReadOnlyProjectTheBoxesAreOffAndAChangeIsRefused()
+        {
+            InWindowWithPrecision((window, doc) =>
+            {
+                doc.IsReadOnly = true;
+                Assert.True(Run<工程属性窗体_YN>(() => window.InvokeAction("精度设置"), f =>
+                {
+                    var box = Find<NumericUpDown>(f, "APLZ9YATk8Z");
+                    Assert.False(box.Enabled);
+                    box.Value = 4;
+                    Find<Button>(f, "rBbZ9oVQDOF").PerformClick();
+                }));
+                Assert.Equal(2, QuotaQuantityDigits(doc));
+            });
         }
     }
 }

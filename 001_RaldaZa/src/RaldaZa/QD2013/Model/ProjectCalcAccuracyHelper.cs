@@ -7,7 +7,7 @@ namespace RaldaZa.QD2013.Model
     /// </summary>
     public static class ProjectCalcAccuracyHelper
     {
-        public static AccuracySetting AccuracySetting { get; private set; } = new AccuracySetting();
+        public static AccuracySetting AccuracySetting { get; internal set; } = new AccuracySetting();
 
         public static void LoadDocument(Document doc)
         {

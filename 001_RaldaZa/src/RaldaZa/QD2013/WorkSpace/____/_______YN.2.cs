@@ -6,7 +6,6 @@ using DevExpress.XtraTreeList.Nodes;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using OperaSetting = RaldaZa.QD2013.Model.OperaSetting;
 
 namespace RaldaZa.QD2013.WorkSpace.输入设置
 {
@@ -23,14 +22,14 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
                 // returns to its previous value even if loading throws.
                 FCjZ9pid1Yd++;
                 #region 精度窗口显示统一精度的配置
-                var setting = (AccuracySetting)项目.目录基础设置.计算设置.AccuracySetting;
+                var setting = ProjectCalcAccuracyHelper.AccuracySetting;
                 Func<string, string, AccuracyRule> findRule = (group, ruleId) => (AccuracyRule)setting.GetAccuracyRule("统一精度", group, ruleId);
 
                 var a = findRule("Quota", "Quantity");
                 // If the rule is missing, the input keeps whatever value it already had.
                 if (a != null)
                 {
-                    APLZ9YATk8Z.Value = Convert.ToDecimal(a.Accuracy);
+                    APLZ9YATk8Z.Value = Convert.ToDecimal(a.Value);
                 }
                 // The Tag is set even when the rule is missing, so it may hold a list containing
                 // null. Code reading the Tag must allow for that.
@@ -39,14 +38,14 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
                 a = findRule("BigItem", "Quantity");
                 if (a != null)
                 {
-                    zqkZ9xQBWxo.Value = Convert.ToDecimal(a.Accuracy);
+                    zqkZ9xQBWxo.Value = Convert.ToDecimal(a.Value);
                 }
                 zqkZ9xQBWxo.Tag = new List<AccuracyRule> { a };
 
                 a = findRule("Quota", "UnitPrice");
                 if (a != null)
                 {
-                    fHyZ9UlWB6Z.Value = Convert.ToDecimal(a.Accuracy);
+                    fHyZ9UlWB6Z.Value = Convert.ToDecimal(a.Value);
                 }
                 // This one input stands for three rules: quota unit price, quota amount and
                 // big-item sub-item resource amount. Only the first rule sets the displayed value.
@@ -60,7 +59,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
                 a = findRule("BigItem", "UnitPrice");
                 if (a != null)
                 {
-                    OyUZ9MeDdP5.Value = Convert.ToDecimal(a.Accuracy);
+                    OyUZ9MeDdP5.Value = Convert.ToDecimal(a.Value);
                 }
                 // One input covers both big-item unit price and big-item amount; the value shown
                 // comes from the unit price rule.
@@ -73,7 +72,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
                 a = findRule("SubItem", "UnitPrice");
                 if (a != null)
                 {
-                    JVcZ9z6N7l8.Value = Convert.ToDecimal(a.Accuracy);
+                    JVcZ9z6N7l8.Value = Convert.ToDecimal(a.Value);
                 }
                 // One input covers both sub-item unit price and sub-item amount; the value shown
                 // comes from the unit price rule.
@@ -86,7 +85,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
                 a = findRule("BigItem", "TotalEngineeringCost");
                 if (a != null)
                 {
-                    faxZ9NrAvD0.Value = Convert.ToDecimal(a.Accuracy);
+                    faxZ9NrAvD0.Value = Convert.ToDecimal(a.Value);
                 }
                 // One input covers three rules, and the value shown comes from the total
                 // engineering cost rule alone.
@@ -100,14 +99,14 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
                 a = findRule("SubItem", "Quantity");
                 if (a != null)
                 {
-                    eqTZ9q74XBF.Value = Convert.ToDecimal(a.Accuracy);
+                    eqTZ9q74XBF.Value = Convert.ToDecimal(a.Value);
                 }
                 eqTZ9q74XBF.Tag = new List<AccuracyRule> { a };
 
                 a = findRule("BigItem", "Machine");
                 if (a != null)
                 {
-                    TyLZRXvFM4o.Value = Convert.ToDecimal(a.Accuracy);
+                    TyLZRXvFM4o.Value = Convert.ToDecimal(a.Value);
                 }
                 TyLZRXvFM4o.Tag = new List<AccuracyRule> { a };
                 #endregion
@@ -116,7 +115,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
                 // The resource-quantity inputs are made visible and filled only for this region.
                 // For any other region their visibility is left as it is and their Tag is never
                 // set.
-                if (项目.地区 == "地区代码")
+                if (RaldaZa.QD2013.QDCommon.AppSetting.CurProvince == "地区代码")
                 {
                     vlrZR0NhBXK.Visible = true;
                     a4WZRdMyy46.Visible = true;
@@ -128,21 +127,21 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
                     a = findRule("BigItem", "ResourceQuantity");
                     if (a != null)
                     {
-                        vlrZR0NhBXK.Value = Convert.ToDecimal(a.Accuracy);
+                        vlrZR0NhBXK.Value = Convert.ToDecimal(a.Value);
                     }
                     vlrZR0NhBXK.Tag = new List<AccuracyRule> { a };
 
                     a = findRule("SubItem", "ResourceQuantity");
                     if (a != null)
                     {
-                        a4WZRdMyy46.Value = Convert.ToDecimal(a.Accuracy);
+                        a4WZRdMyy46.Value = Convert.ToDecimal(a.Value);
                     }
                     a4WZRdMyy46.Tag = new List<AccuracyRule> { a };
 
                     a = findRule("Quota", "ResourceQuantity");
                     if (a != null)
                     {
-                        pbHZRuHB63V.Value = Convert.ToDecimal(a.Accuracy);
+                        pbHZRuHB63V.Value = Convert.ToDecimal(a.Value);
                     }
                     pbHZRuHB63V.Tag = new List<AccuracyRule> { a };
                 }
@@ -156,7 +155,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
 
         private void CreateAccuracySourceTreeList()
         {
-            var setting = 项目.目录基础设置.计算设置.AccuracySetting;
+            var setting = ProjectCalcAccuracyHelper.AccuracySetting;
             var groups = ((AccuracySetting)setting).UnifiedAccuracyGroups;
             try
             {
@@ -254,7 +253,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
                 SRNZ9131L8q.Checked = true;
                 gnyZ9c72VI3.Checked = false;
 
-                var accuracyModel = ((AccuracySetting)项目.目录基础设置.计算设置.AccuracySetting).AccuracyModels.Find(xA6Z9XTX26v);
+                var accuracyModel = ProjectCalcAccuracyHelper.AccuracySetting.AccuracyModels.Find(xA6Z9XTX26v);
                 if (accuracyModel == null || string.IsNullOrEmpty(accuracyModel.Name))
                 {
                     // Returning here still passes through the finally block, so the handlers are

@@ -49,7 +49,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             // The focused rule is copied so the new node owns its own rule object and later edits
             // do not change the original.
             AccuracyRule = (AccuracyRule)AccuracyRule.Clone();
-            TreeListNode AddNode = (TreeListNode)QykZ9laf08L.CreateNode(null, AccuracyRule);
+            TreeListNode AddNode = (TreeListNode)QykZ9laf08L.AddNode(null, AccuracyRule);
             QykZ9laf08L.FocusedNode = AddNode;
         }
         private void Xw3Z98v6MX2(object a, EventArgs b)

@@ -58,6 +58,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             this.fHyZ9UlWB6Z = new System.Windows.Forms.NumericUpDown();
             this.JVcZ9z6N7l8 = new System.Windows.Forms.NumericUpDown();
             this.Yr7ZR8c6PNK = new System.Windows.Forms.Label();
+            this.lThZR7MCPOd = new System.Windows.Forms.Label();
             this.NxNZRrIcJMK = new System.Windows.Forms.Label();
             this.f4fZRTvaw5w = new System.Windows.Forms.Label();
             this.Ky6ZRZCHZdl = new System.Windows.Forms.Label();

@@ -170,7 +170,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
 			{
 				// The lookup is keyed by the selected tab's name, so the rule returned changes
 				// with the active tab.
-				return (AccuracyRule)VnetData.工程经济二级程序数据库.SelectAccuracy("AccuracyDigit", "1", this.tabControl.SelectedTab.Name);
+				return (AccuracyRule)ProjectCalcAccuracyHelper.AccuracySetting.GetAccuracyRule("AccuracyDigit", "1", this.tabControl.SelectedTab.Name);
 			}
 		}
 		private AccuracyRule AccuracyDigitMaterialRule
@@ -178,21 +178,21 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return (AccuracyRule)VnetData.工程经济二级程序数据库.SelectAccuracy("AccuracyDigitMaterial", "1", this.tabControl.SelectedTab.Name);
+				return (AccuracyRule)ProjectCalcAccuracyHelper.AccuracySetting.GetAccuracyRule("AccuracyDigitMaterial", "1", this.tabControl.SelectedTab.Name);
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Init()
 		{
-			this.accuracySetting = Obj2Extension.Copy(VnetData.工程经济二级程序数据库, null) as AccuracySetting;
-			this.LoadAccuracyTree();
-			this.LoadRuleTree();
-			this.LoadDigits();
-			this.LoadOtherOptions();
+			this.accuracySetting = Obj2Extension.Copy(ProjectCalcAccuracyHelper.AccuracySetting, null) as AccuracySetting;
+			this.CreateAccuracyDisplayTreeList();
+			this.CreateAccuracySourceTreeList();
+			this.InitializeAccuracyForm();
+			this.LoadAccuracyModeOption();
 			// Computed after the loaders run, so they see isReadOnly as false. A project counts as
 			// editable when there is no workspace or no workspace data; the cast throws if the
 			// data is not a Document.
-			this.isReadOnly = this.WorkSpace != null && this.WorkSpace.WorkSpaceData != null && ((Document)this.WorkSpace.WorkSpaceData).IsReadOnly;
+			this.isReadOnly = this.WorkSpace != null && this.WorkSpace.Document != null && ((Document)this.WorkSpace.Document).IsReadOnly;
 			if (this.isReadOnly)
 			{
 				this.numericUpDown6.Enabled = false;
@@ -220,11 +220,11 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
 				this.toolStripAccuracy.Enabled = false;
 			}
 			// Any nonzero stored value turns the barcode option on.
-			this.checkBoxBarCode.Checked = VnetData.工程经济二级程序数据库.GetIntValue("BarCode", "false", "TRUE", 0) != 0;
+			this.checkBoxBarCode.Checked = ProjectCalcAccuracyHelper.AccuracySetting.GetAccuracyRuleValue("BarCode", "false", "TRUE", 0) != 0;
 			if (this.checkBoxBarCode.Checked)
 			{
 				// The length handler is attached only when the option is on at load time.
-				this.numericUpDownBarCode.ValueChanged += new EventHandler(this.numericUpDownBarCode_ValueChanged);
+				this.numericUpDownBarCode.ValueChanged += new EventHandler(this.WBuZ9aUn1JW);
 			}
 		}
 	}

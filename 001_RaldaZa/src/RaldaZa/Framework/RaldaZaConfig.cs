@@ -1,0 +1,7 @@
+namespace RaldaZa.Framework
+{
+    public static class RaldaZaConfig
+    {
+        public const string UEnable = "UEnable";
+    }
+}
