@@ -122,7 +122,7 @@ namespace RaldaZa.QD2013.WorkSpace.Units
 
                     // At Dwgc level, an entry with a category is kept only if it equals the "类别名称"
                     // property. Without that property, entries with a category are skipped.
-                    GcProp prop = activitycCatalog.Properties.Find(t => t.Name == "类别名称");
+                    GcProp prop = activitycCatalog.PropItems.Find(t => t.Name == "类别名称");
                     if (prop != null && activitycCatalog is Dwgc && item.AttribAsString("LbMc") != "")
                     {
                         if (prop.Value != item.AttribAsString("LbMc"))
