@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using RaldaZa.Framework.Core;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.Framework.WF.Core;
 using RaldaZa.QD2013.Model.验工.项目;
-using RaldaZa.Win2013;
 using RaldaZa.QD2013.Model;
 
 namespace RaldaZa.QD2013.WorkSpace.Forms

@@ -16,7 +16,13 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             label3 = new Label { Text = "匹配字段", AutoSize = true, Dock = DockStyle.Left };
             cbFieldNames = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Dock = DockStyle.Left, Width = 120 };
             cbFieldNames.Items.AddRange(new object[] { "BH", "MC" });
-            panel1.Controls.AddRange(new Control[] { cbFieldNames, label3, cbPeriodSelector, label2 });
+            label4 = new Label { Text = "写入", AutoSize = true, Dock = DockStyle.Left };
+            WNwLmF9tQWy = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Dock = DockStyle.Left, Width = 100 };
+            WNwLmF9tQWy.Items.AddRange(new object[] { "审定数量", "报审数量" });
+            WNwLmF9tQWy.SelectedIndex = 0;
+            button3 = new Button { Text = "自动匹配设置", AutoSize = true, Dock = DockStyle.Left };
+            button3.Click += xvULm47cQn2;
+            panel1.Controls.AddRange(new Control[] { button3, WNwLmF9tQWy, label4, cbFieldNames, label3, cbPeriodSelector, label2 });
 
             splitContainer1 = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Vertical };
             splitContainer2 = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
@@ -36,6 +42,8 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             treeListBand11 = Band(PreviewYqTree, "单位"); treeListColumn11 = Column(PreviewYqTree, treeListBand11, "单位", "DW");
             treeListBand12 = Band(PreviewYqTree, "工程量"); treeListColumn12 = Column(PreviewYqTree, treeListBand12, "工程量", "SL");
             treeListBand13 = Band(PreviewYqTree, "工作内容"); treeListColumn13 = Column(PreviewYqTree, treeListBand13, "工作内容", "WorkContent");
+            repositoryItemCheckEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
+            repositoryItemCheckEdit1.EditValueChanging += CigLm2fjAdG;
             splitContainer2.Panel1.Controls.Add(PreviewYqTree);
             splitContainer2.Panel2.Controls.Add(清单树_区域);
             splitContainer1.Panel1.Controls.Add(YqTree);
@@ -44,6 +52,8 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             panel4 = new Panel { Dock = DockStyle.Bottom, Height = 34 };
             button1 = new Button { Text = "确定", DialogResult = DialogResult.OK, Dock = DockStyle.Right };
             button2 = new Button { Text = "取消", DialogResult = DialogResult.Cancel, Dock = DockStyle.Right };
+            button1.Click += w59LmdM0VrJ;
+            button2.Click += jxgLmpCHDwV;
             panel4.Controls.AddRange(new Control[] { button1, button2 });
 
             Controls.Add(splitContainer1);

@@ -132,7 +132,7 @@ namespace RaldaZa.QD2013.Model.验工.调差
 
 
    [Serializable()]
-   public class TcYgPeriod : Element
+   public partial class TcYgPeriod : Element
    {
        public double SBSL { get; set; }
 

@@ -1,0 +1,101 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.Model.验工.项目;
+using RaldaZa.QD2013.Model.验工.调差;
+using RaldaZa.QD2013.WorkSpace.Forms;
+using Xunit;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // The new-project guide (NewProjectGuideFrm0) and the quantities-from-Excel window's OK job.
+    public class GuideAndExcelTests
+    {
+        static XmYgPeriods Periods(XmItem xm)
+        {
+            xm.YG = new XmYgInfo { Periods = new XmYgPeriods() };
+            xm.YG.Periods.NewItem();
+            xm.YG.Periods.NewItem();
+            return xm.YG.Periods;
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+        }
+
+        [Fact]
+        public void ExcelQuantities_Ok_WritesTheMatchedRowsQuantityIntoTheChosenPeriod_SubItemsByTheSameShare_OneUndoStep()
+        {
+            var doc = DocumentModelTests.NewProject(out var qd, out var de, out var hl);
+            qd.MC = "Wall";
+            qd.YBH = qd.BH;
+            var qdPeriods = Periods(qd);
+            var dePeriods = Periods(de);
+            hl.YG = new TcYgInfo { Periods = new TcYgPeriods() };
+            hl.YG.Periods.NewItem();
+            hl.YG.Periods.NewItem().YG_BL_DqSl = 7;
+            var door = ((Dwgc)doc.Catalogs[0].Catalogs[0]).XmItems.NewItem();
+            door.BH = "010801001001";
+            door.YBH = door.BH;
+            door.MC = "Door";
+            var doorPeriods = Periods(door);
+            doc.PeriosdTable.NewItem().PeriosdName = "P1";
+            doc.PeriosdTable.NewItem().PeriosdName = "P2";
+            var rows = new[]
+            {
+                new Dictionary<string, string> { { "BH", "010101001009" }, { "MC", "Wall" }, { "SL", "4" } },
+                new Dictionary<string, string> { { "BH", "010801001001" }, { "MC", "Window" }, { "SL", "9" } },
+            };
+            using (var ws = CommandJobTests.Open(doc))
+            using (var f = new 从EXCEL文件提取工程量窗体(ws, rows))
+            {
+                f.Show();
+                Field<ComboBox>(f, "cbPeriodSelector").SelectedIndex = 1;
+                var ok = Field<Button>(f, "button1");
+                Assert.Equal(new[] { "MessageBoxForm" }, CommandJobTests.Dialogs(() => { ok.PerformClick(); return true; }, d => d.Close()));
+
+                // The wall's row (4 of the bill's 10) goes into period 2 as the approved quantity: 40 %.
+                Assert.Equal(4, qdPeriods[1].Sd_Sl);
+                Assert.Equal("4", qdPeriods[1].Sd_Jss);
+                Assert.Equal(40, qdPeriods[1].Sd_Bl);
+                Assert.Equal(0, qdPeriods[0].Sd_Sl);
+                // The quota under it (quantity 2) takes the same 40 %: 0.8; its line takes the period's current quantity.
+                Assert.Equal(0.8, dePeriods[1].Sd_Sl, 10);
+                Assert.Equal(40, dePeriods[1].Sd_Bl);
+                Assert.Equal(7, hl.YG_SL);
+                // The window row matches no bill: the door keeps nothing.
+                Assert.Equal(0, doorPeriods[1].Sd_Sl);
+                Assert.Single(ws.History.UndoStack);
+            }
+        }
+
+        [Fact]
+        public void ExcelQuantities_Ok_InReportedMode_WritesTheReportedSide()
+        {
+            var doc = DocumentModelTests.NewProject(out var qd, out var de, out _);
+            qd.MC = "Wall";
+            qd.YBH = qd.BH;
+            var qdPeriods = Periods(qd);
+            var dePeriods = Periods(de);
+            doc.PeriosdTable.NewItem().PeriosdName = "P1";
+            doc.PeriosdTable.NewItem().PeriosdName = "P2";
+            var rows = new[] { new Dictionary<string, string> { { "BH", "010101001001" }, { "MC", "Wall" }, { "SL", "5" } } };
+            using (var ws = CommandJobTests.Open(doc))
+            using (var f = new 从EXCEL文件提取工程量窗体(ws, rows))
+            {
+                f.Show();
+                Field<ComboBox>(f, "WNwLmF9tQWy").SelectedIndex = 1;
+                var ok = Field<Button>(f, "button1");
+                CommandJobTests.Dialogs(() => { ok.PerformClick(); return true; }, d => d.Close());
+
+                // Period 1: 5 of 10 reported, 50 %; the quota (2) gets 1; the approved side stays empty.
+                Assert.Equal(5, qdPeriods[0].Sb_Sl);
+                Assert.Equal(50, qdPeriods[0].Sb_Bl);
+                Assert.Equal(1, dePeriods[0].Sb_Sl, 10);
+                Assert.Equal(0, qdPeriods[0].Sd_Sl);
+            }
+        }
+    }
+}
