@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
@@ -95,6 +96,88 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal(50, qdPeriods[0].Sb_Bl);
                 Assert.Equal(1, dePeriods[0].Sb_Sl, 10);
                 Assert.Equal(0, qdPeriods[0].Sd_Sl);
+            }
+        }
+
+        static T Control<T>(Form f, string name) where T : Control
+        {
+            return Field<T>(f, name);
+        }
+
+        // The guide as the program would open it (nothing opens it yet): its template list follows the tax-mode
+        // picker; 确定 checks the first step and makes the project file under the chosen folder.
+        [Fact]
+        public void NewProjectGuide_Ok_MakesTheProjectFileUnderTheChosenFolder()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "guide0-" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var templates = RaldaZa.QD2013.TemplateCenter.TemplateManager.GetTemplateList();
+            var tpl = new RaldaZa.QD2013.TemplateCenter.TemplateInfoItem { Name = "Tpl" };
+            templates.Add(tpl);
+            try
+            {
+                using (var f = new NewProjectGuideFrm0())
+                {
+                    f.Show();
+                    var taxMode = Control<ComboBox>(f, "gApLOPFSdMH");
+                    tpl.PayTaxMode = (string)taxMode.Items[1];
+                    var template = Control<ComboBox>(f, "YmBLOXgpaRA");
+                    Assert.Equal(0, template.Items.Count);
+                    // Picking the second tax mode lists the template made for it.
+                    taxMode.SelectedIndex = 1;
+                    Assert.Equal("Tpl", template.Text);
+
+                    Control<TextBox>(f, "zlFLOsDPjTu").Text = "Guide";
+                    f.StoredPath = dir;
+                    var ok = Control<Button>(f, "jKvL67wW2yi");
+                    Assert.True(ok.Visible);
+                    CommandJobTests.RunAll(() => { ok.PerformClick(); return true; });
+
+                    Assert.Equal(DialogResult.OK, f.DialogResult);
+                    Assert.Equal("Guide", f.NewDocument.Name);
+                    Assert.Equal(Path.Combine(dir, "Guide"), f.NewDocument.FileName);
+                    Assert.True(File.Exists(f.NewDocument.FileName));
+                }
+            }
+            finally
+            {
+                templates.Remove(tpl);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // The first step's checks: no name, then a name whose file exists and is not to be overwritten (the name
+        // is cleared); neither makes a project.
+        [Fact]
+        public void NewProjectGuide_Ok_RefusesAMissingNameAndAKeptExistingFile()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "guide0-" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "Old"), "");
+            try
+            {
+                using (var f = new NewProjectGuideFrm0())
+                {
+                    f.Show();
+                    f.StoredPath = dir;
+                    var ok = Control<Button>(f, "jKvL67wW2yi");
+                    Assert.Equal(new[] { "MessageBoxForm" }, CommandJobTests.Dialogs(() => { ok.PerformClick(); return true; }, d => d.Close()));
+                    Assert.Null(f.NewDocument);
+
+                    var name = Control<TextBox>(f, "zlFLOsDPjTu");
+                    name.Text = "Old";
+                    var template = Control<ComboBox>(f, "YmBLOXgpaRA");
+                    template.DataSource = new List<RaldaZa.QD2013.TemplateCenter.TemplateInfoItem> { new RaldaZa.QD2013.TemplateCenter.TemplateInfoItem { Name = "Tpl" } };
+                    template.DisplayMember = "Name";
+                    Assert.Equal(new[] { "MessageBoxForm" }, CommandJobTests.Dialogs(() => { ok.PerformClick(); return true; }, d => d.DialogResult = DialogResult.No));
+                    Assert.Equal("", name.Text);
+                    Assert.Null(f.NewDocument);
+                    Assert.Equal(new[] { "Old" }, Directory.GetFiles(dir).Select(Path.GetFileName).ToArray());
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
             }
         }
     }

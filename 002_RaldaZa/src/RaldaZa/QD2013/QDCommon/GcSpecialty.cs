@@ -5,7 +5,7 @@ namespace RaldaZa.QD2013.QDCommon
     /// <summary>
     /// 专业GC对应的类型，通常保存在GCInfo_Studio2012\Studio.xml配置文件中
     /// </summary>
-    public class GcSpecialty : IComparable<GcSpecialty>
+    public partial class GcSpecialty : IComparable<GcSpecialty>
     {
         #region 属性
         /// <summary>

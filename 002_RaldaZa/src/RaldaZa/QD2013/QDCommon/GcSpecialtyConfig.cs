@@ -12,7 +12,7 @@ namespace RaldaZa.QD2013.QDCommon
     /// <summary>
     /// 规范工程配置类（原本想整合工程类型配置、专业配置、规范配置到一起，但后面项目改了再改）
     /// </summary>
-    public static class GcSpecialtyConfig
+    public static partial class GcSpecialtyConfig
     {
         /// <summary>
         /// 工程分类(最新的工程规范，与造价管理无关)，用于整理工程文档到指定的文件夹下

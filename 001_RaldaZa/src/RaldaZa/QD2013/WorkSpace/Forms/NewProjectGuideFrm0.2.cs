@@ -1,4 +1,3 @@
-using RaldaZa.Framework.UI8;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -10,11 +9,8 @@ using RaldaZa.QD2013.TemplateCenter;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.DataCenter;
 using RaldaZa.Framework.Core;
-using RaldaZa.QD2013.Model.SbjgHz;
-using RaldaZa.QD2013.Controls.SbjgHz;
 using RaldaZa.QD2013.QDBusiness;
 using System.IO;
-using RaldaZa.Framework.Security;
 using RaldaZa.QD2013.QDCommon;
 
 namespace RaldaZa.QD2013.WorkSpace.Forms

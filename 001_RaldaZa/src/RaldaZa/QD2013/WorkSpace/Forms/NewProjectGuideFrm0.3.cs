@@ -1,22 +1,12 @@
 using System;
 using System.Windows.Forms;
-using RaldaZa.QD2013.DocModel;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Virtual.FY;
-using RaldaZa.QD2013.VirualMemu.QD.YYCC;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.ProjectManager;
-using RaldaZa.QD2013.DAO;
-using RaldaZa.QD2013.DataLibraryManager;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Text.RegularExpressions;
-using RaldaZa.QD2013.Virtual.JSXM;
-using RaldaZa.QD2013.Virtual.JSWS;
-using RaldaZa.QD2013.Virtual.YBXM;
-using RaldaZa.QD2013.Virtual.ZHJM;
-using RaldaZa.QD2013.Virtual;
 using RaldaZa.QD2013.TemplateCenter;
 
 namespace RaldaZa.QD2013.WorkSpace.Forms
