@@ -500,6 +500,7 @@ namespace DevExpress.XtraTreeList
             editOldValue = v;
             ed.IsModified = false;
             SetNodeValue(editNode, editColumn, v, false);
+            RaiseCellValueChanged(editColumn, editNode, v);
         }
         public void CloseEditor() { if (ActiveEditor == null) return; PostEditor(); HideEditor(); }
         internal void HideEditor()

@@ -293,7 +293,17 @@ namespace DevExpress.XtraTreeList
         }
 
         internal object GetNodeValueCore(TreeListNode node, object columnId) => GetNodeValue(node, ColumnOf(columnId) ?? columnId);
-        internal void SetNodeValueCore(TreeListNode node, object columnId, object value) => SetNodeValue(node, ColumnOf(columnId) ?? columnId, value, false);
+        internal void SetNodeValueCore(TreeListNode node, object columnId, object value)
+        {
+            var col = ColumnOf(columnId);
+            SetNodeValue(node, col ?? columnId, value, false);
+            RaiseCellValueChanged(col, node, value);
+        }
+        // Raised where a value is posted (an editor or SetValue), whatever SetNodeValue a subclass puts in its place.
+        internal void RaiseCellValueChanged(TreeListColumn col, TreeListNode node, object value)
+        {
+            if (node != null && col != null) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(col, node, value));
+        }
 
         protected virtual object GetNodeValue(TreeListNode node, object columnId)
         {
@@ -316,7 +326,6 @@ namespace DevExpress.XtraTreeList
             var p = node.record != null && key is string f ? TypeDescriptor.GetProperties(node.record)[f] : null;
             if (p != null && !p.IsReadOnly) p.SetValue(node.record, val is DBNull ? null : val);
             else node.values[key] = val;
-            if (col != null) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(col, node, val));
             if (col != null) InvalidateNode(node);
         }
 

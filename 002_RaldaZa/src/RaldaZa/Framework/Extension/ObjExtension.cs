@@ -14,7 +14,7 @@ namespace RaldaZa.Framework.Extension
     /// 对象转换扩展类
     /// </summary>
     [CLSCompliant(false)]
-    public static class ObjExtension
+    public static partial class ObjExtension
     {
         /// <summary>
         /// 转型

@@ -1,10 +1,7 @@
 using RaldaZa.Framework.Extension;
 using RaldaZa.Framework.UIBase;
-using RaldaZa.QD2013.Business.Model;
-using RaldaZa.QD2013.IWorkSpace.Model;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.QD2013.QDBusiness.企业数据.工程历史单价文件;
 using RaldaZa.QD2013.QDBusiness.企业数据.组价库;
 using RaldaZa.QD2013.QDBusiness.企业数据.组价库.业务;
 using RaldaZa.QD2013.WorkSpace.Controls;
@@ -76,8 +73,8 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             tvCatalog.OnClickCheckBox += tvCatalog_ClickCheckBox;
 
             tlItems.CellValueChanged += tlItems_CellValueChanged;
-            tlItems.OnSetNodeValue += tlItems_SetNodeValue;
-            tlItems.OnGetNodeValue += tlItems_GetNodeValue;
+            tlItems.OnSetNodeValue += cxTreeList1_SetNodeValue;
+            tlItems.OnGetNodeValue += cxTreeList1_GetNodeValue;
             // Set before the handlers are attached, so this first check raises no list reload.
             rbtnFbfx.AsControl.Checked = true;
             rbtnFbfx.AsControl.CheckedChanged += new EventHandler(rbtnListType_CheckedChanged);
@@ -327,7 +324,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             {
                 // Both radio buttons share this handler, so it runs once for the button being
                 // unchecked and once for the one being checked.
-                xmListType = rbtnFbfx.AsControl.Checked ? XmListType.Fbfx : XmListType.Csxm;
+                xmListType = rbtnFbfx.AsControl.Checked ? XmListType.Fbfx : XmListType.Cs;
 
                 if (tvCatalog.SelectedNode == null)
                 {

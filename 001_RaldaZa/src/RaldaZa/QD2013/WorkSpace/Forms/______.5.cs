@@ -2,15 +2,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using RaldaZa.Framework.Common;
 using RaldaZa.Framework.UIBase.Extension;
-using RaldaZa.Infrastructure.UI.Forms;
-using RaldaZa.QD2013.Controller;
+using RaldaZa.QD2013.QDBusiness.企业数据.组价库.业务;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.Model.Business.ZjCalcSetting;
 using RaldaZa.QD2013.Model.组价;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.SysFrame.Workspace;
-using RaldaZa.QD2013.UI.Business;
-using RaldaZa.QD2013.UI.Services;
 using RaldaZa.QD2013.WorkSpace.Controls;
 using RaldaZa.UIControl;
 using DevExpress.Utils;
@@ -20,9 +15,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.QD2013.Model.Business;
 using VELMENEX.RaldaZa.Framework.Core.Common;
-using VELMENEX.RaldaZa.QD.ClientFramework.UI;
 using RaldaZa.QD2013.WorkSpace.Forms;
 
 namespace RaldaZa.QD2013.WorkSpace.Forms
@@ -30,7 +23,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
     public partial class 组价存档窗体 : Form
     {
         /// <summary>
-        /// Loads the pricing items for one project and item-list type JwZLKOO1eku: shows the cached
+        /// Loads the pricing items for one project and item-list type xmListType: shows the cached
         /// list if there is one, otherwise creates an empty cache entry and fills it from the
         /// project's item lists.
         /// </summary>
@@ -38,19 +31,19 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         {
             // Each project gets its own inner dictionary keyed by item-list type, created on first
             // use so the lookups below never miss.
-            if (!UqBLKGMDich.ContainsKey(获取工程标识(gc)))
-                UqBLKGMDich.Add(获取工程标识(gc), new Dictionary<XmListType, List<组价存档项>>());
-            if (UqBLKGMDich[获取工程标识(gc)].ContainsKey(JwZLKOO1eku))
+            if (!xmDic.ContainsKey(gc.Ident))
+                xmDic.Add(gc.Ident, new Dictionary<XmListType, List<XmGroupPriceDataPack>>());
+            if (xmDic[gc.Ident].ContainsKey(xmListType))
             {
-                var orignalXmItems = UqBLKGMDich[获取工程标识(gc)][JwZLKOO1eku];
-                显示组价项目(null, orignalXmItems);
+                var orignalXmItems = xmDic[gc.Ident][xmListType];
+                AppendModels(null, orignalXmItems);
             }
             else
             {
                 // The empty list is added before collecting, so a later call for the same project
                 // and type finds the entry and shows it instead of collecting again.
-                UqBLKGMDich[获取工程标识(gc)].Add(JwZLKOO1eku, new List<组价存档项>());
-                gc.ForEachXmLists(xmLst => 收集组价项目(gc, xmLst), JwZLKOO1eku, true);
+                xmDic[gc.Ident].Add(xmListType, new List<XmGroupPriceDataPack>());
+                gc.ForEachXmLists(xmLst => 收集组价项目(gc, xmLst), xmListType, true);
             }
         }
     }

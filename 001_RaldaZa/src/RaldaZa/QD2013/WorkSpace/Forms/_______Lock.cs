@@ -10,7 +10,7 @@ using System.Text.RegularExpressions;
 using RaldaZa.QD2013.Model.组价;
 using RaldaZa.Framework.Core;
 using DevExpress.XtraEditors;
-using vPw2q850LA7QROqYe3X;
+using RaldaZa.QD2013.QDBusiness.企业数据.组价库.业务;
 using RaldaZa.QD2013.WorkSpace.Forms;
 namespace RaldaZa.QD2013.WorkSpace.Forms
 {
@@ -47,24 +47,24 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
         public void SetXmItemByCatalog(GcCatalog catalog)
         {
-            this.C4RLKhXtAeG.BeginUpdate();
+            this.tlItems.BeginUpdate();
             try
             {
-                this.C4RLKhXtAeG.BackUp();
-                this.C4RLKhXtAeG.Restore();
+                this.tlItems.BackUp();
+                this.tlItems.Restore();
                 // This walks the catalog and its nested catalogs and adds their Fxgc nodes through
                 // AddFxgcNodes.
-                catalog.ForEachCatalogs<Fxgc>(AddFxgcNodes, true, true);
+                catalog.ForEachCatalogs<Fxgc>(加载工程组价项目, true, true);
             }
             finally {
                 // EndUpdate sits in finally, so the tree list is still unlocked when filling it
                 // throws.
-                this.C4RLKhXtAeG.EndUpdate();
+                this.tlItems.EndUpdate();
             }
         }
         private void BuildModels(TreeListNode node,
             IEnumerable<XmItem> xmitems,
-            List<JCxmItemModel> models)
+            List<XmGroupPriceDataPack> models)
         {
             foreach (var xmitem in xmitems)
             {
@@ -75,31 +75,31 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     continue;
                 }
 
-                var model = new JCxmItemModel(xmitem,
-                    JwZLKOO1eku);
+                var model = new XmGroupPriceDataPack(xmitem,
+                    xmListType);
                 models.Add(model);
                 // Top-level models get a fresh child list, so the recursive call below has a list
                 // to fill.
                 if (node == null)
                 {
                     model.SetChildren(
-                        new List<JCxmItemModel>());
+                        new List<XmGroupPriceDataPack>());
                 }
-                var childNode = this.C4RLKhXtAeG.AppendObject(node, model);
+                var childNode = this.tlItems.AppendObject(node, model);
                 BuildModels(childNode, xmitem.XmItems,
                     model.GetChildren());
             }
         }
 
         private void AppendModels(TreeListNode node,
-         List<JCxmItemModel> xmitems)
+         List<XmGroupPriceDataPack> xmitems)
         {
             if (xmitems != null)
                 foreach (var xmitem in xmitems)
                 {
 
                     var childNode =
-                        this.C4RLKhXtAeG.AppendObject(node, xmitem);
+                        this.tlItems.AppendObject(node, xmitem);
                     AppendModels(childNode, xmitem.GetChildren());
                 }
         }
@@ -115,7 +115,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 return;
             }
 
-            JCxmItemModel model = e.NodeTagAs<JCxmItemModel>();
+            XmGroupPriceDataPack model = e.NodeTagAs<XmGroupPriceDataPack>();
             var item = model == null ? null : model.GetZjItem();
             if (item == null)
             {
@@ -172,10 +172,10 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 return;
             }
 
-            JCxmItemModel model;
+            XmGroupPriceDataPack model;
             // Edits are accepted only on nodes that carry a model wrapping a bill item. Every
             // other row ignores the edit.
-            if ((model = e.NodeTagAs<JCxmItemModel>()) == null)
+            if ((model = e.NodeTagAs<XmGroupPriceDataPack>()) == null)
             {
                 return;
             }
@@ -200,7 +200,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         {
             List<Qdx> models = new List<Qdx>();
 
-            foreach (var prop in this.UqBLKGMDich.Values)
+            foreach (var prop in this.xmDic.Values)
             {
                 foreach (var jcitemss in prop)
                 {
@@ -278,9 +278,9 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && cUSLKIy0Dvk != null)
+            if (disposing && components != null)
             {
-                cUSLKIy0Dvk.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

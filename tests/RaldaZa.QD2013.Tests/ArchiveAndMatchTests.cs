@@ -1,0 +1,140 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList.Nodes;
+using RaldaZa.Framework.Core;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.Model.组价;
+using RaldaZa.QD2013.QDBusiness.企业数据.组价库.业务;
+using RaldaZa.QD2013.WorkSpace.Controls;
+using RaldaZa.QD2013.WorkSpace.Forms;
+using RaldaZa.UIControl;
+using Xunit;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // The pricing-archive window (组价存档窗体) and the item-matching window (MatchItemsFrm); nothing in the program opens
+    // either, so each is opened directly on a project with bill items.
+    public class ArchiveAndMatchTests
+    {
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        // Project > single project > unit project > sub-project holding bill "Wall" (10 m2, 300) with quota (2, one line of 3),
+        // and a section row whose bill must stay out of the archive.
+        static Document ArchiveProject(out Dwgc dw, out Fxgc fx)
+        {
+            var doc = new Document { Name = "P" };
+            dw = doc.NewItem().NewItem();
+            fx = (Fxgc)dw.Add();
+            fx.Name = "F";
+            var qd = fx.XmItems.NewItem();
+            qd.XmType = XmElementType.Qdx;
+            qd.MC = "Wall";
+            qd.SL = 10;
+            qd.HJ = 300;
+            var de = qd.NewItem();
+            de.XmType = XmElementType.Dex;
+            de.BH = "A1-1";
+            de.SL = 2;
+            de.HLItems.NewItem().SL = 3;
+            var section = fx.XmItems.NewItem();
+            section.XmType = XmElementType.Fbxj;
+            var inner = section.NewItem();
+            inner.XmType = XmElementType.Qdx;
+            inner.MC = "Hidden";
+            doc.OnAfterNewDocument();
+            return doc;
+        }
+
+        static object Cell(cxTreeList tl, TreeListNode node, string tag)
+        {
+            return node.GetValue(tl.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().First(c => (string)c.Tag == tag));
+        }
+
+        [Fact]
+        public void Archive_ListsTheSubProjectBills_AndTheCatalogChoiceIsSavedWithTheProject()
+        {
+            var doc = ArchiveProject(out var dw, out var fx);
+            var ws = CommandJobTests.Open(doc);
+            using (var form = new 组价存档窗体(ws))
+            {
+                form.Show();
+                var tl = Field<cxTreeListPlus>(form, "tlItems");
+                // The section row is skipped with its bill; the bill shows with its quota below it.
+                var bill = tl.Nodes.Cast<TreeListNode>().Single();
+                Assert.Equal("Wall", Cell(tl, bill, "名称"));
+                Assert.Equal("10", Cell(tl, bill, "数量"));
+                Assert.Equal(300.0, Cell(tl, bill, "合价"));
+                Assert.IsType<Dex>(((XmGroupPriceDataPack)bill.Nodes[0].Tag).Model);
+
+                // Unchecking the unit project in the catalog tree marks it and its sub-project as not priced.
+                var tv = Field<TriStateTreeView>(form, "tvCatalog");
+                var root = tv.Nodes[0];
+                root.Checked = true;
+                Assert.False(doc.NoPrice || dw.NoPrice || fx.NoPrice);
+                var dwNode = root.Nodes[0].Nodes[0];
+                doc.Modified = false;
+                dwNode.Checked = false;
+                Assert.True(dw.NoPrice && fx.NoPrice);
+                Assert.False(doc.Catalogs[0].NoPrice);
+                Assert.Equal(TriStateTreeView.CheckState.Unchecked, tv.GetNodeCheckState(dwNode.Nodes[0]));
+                Assert.False(bill.Checked);
+                Assert.True(doc.Modified);
+            }
+
+            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".qd");
+            try
+            {
+                doc.FileName = path;
+                Assert.True(ws.DoSave());
+                Document back;
+                using (var fs = File.OpenRead(path))
+                    back = QObject.FromStream<Document>(fs, "");
+                var dw2 = back.Catalogs[0].Catalogs[0];
+                Assert.False(back.Catalogs[0].NoPrice);
+                Assert.True(dw2.NoPrice);
+                Assert.True(dw2.Catalogs[0].NoPrice);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void Archive_PriceKeepsDigitsOnly_AndUploadCopiesTheQuotaOfTheChosenBills()
+        {
+            var doc = ArchiveProject(out var dw, out var fx);
+            using (var form = new 组价存档窗体(CommandJobTests.Open(doc)))
+            {
+                form.Show();
+                var tl = Field<cxTreeListPlus>(form, "tlItems");
+                var bill = tl.Nodes[0];
+                var price = tl.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().First(c => (string)c.Tag == "单价");
+                bill.SetValue(price, "1,200.50元");
+                Assert.Equal("1200.50", Cell(tl, bill, "单价"));
+
+                // Ticking the choice column selects the bill for the archive.
+                var choice = tl.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().First(c => (string)c.Tag == "选择");
+                Assert.Equal(false, Cell(tl, bill, "选择"));
+                tl.FocusedNode = bill;
+                bill.SetValue(choice, true);
+                Assert.Equal(true, Cell(tl, bill, "选择"));
+
+                // The upload builds the bill's quota copies, then the service (none here) refuses and the window says so.
+                var upload = Field<ToolStripButton>(form, "toolStripButton1");
+                CommandJobTests.RunAll(() => { upload.PerformClick(); return true; }, f => f.Close());
+                var qdx = (Qdx)((XmGroupPriceDataPack)bill.Tag).Model;
+                var dex = qdx.Dexs.Single();
+                Assert.Equal("A1-1", dex.Code);
+                Assert.Equal(2, dex.Gcl);
+                Assert.Equal(new[] { 3.0 }, dex.Xhls.Select(x => x.Hl));
+            }
+        }
+    }
+}
