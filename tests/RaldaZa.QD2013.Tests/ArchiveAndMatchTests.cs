@@ -136,5 +136,98 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal(new[] { 3.0 }, dex.Xhls.Select(x => x.Hl));
             }
         }
+
+        static XmItem Bill(XmList list, string name)
+        {
+            var x = list.NewItem();
+            x.XmType = XmElementType.Qdx;
+            x.MC = name;
+            return x;
+        }
+
+        static XmItem Quota(XmItem bill, string name)
+        {
+            var x = bill.NewItem();
+            x.XmType = XmElementType.Dex;
+            x.MC = name;
+            return x;
+        }
+
+        static void Click(Control owner, string text)
+        {
+            foreach (Control c in owner.Controls)
+            {
+                if (c is Button b && b.Text == text)
+                {
+                    b.PerformClick();
+                    return;
+                }
+                Click(c, text);
+            }
+        }
+
+        static TreeListNode Row(cxTreeList tree, Func<TreeListNode, bool> match)
+        {
+            return tree.FindNodes(n => match(n)).First();
+        }
+
+        [Fact]
+        public void Match_PairsTheUnitProjectBillsWithTheSingleProjectOnes_ChildrenOnlyUnderMatchedParents_AndUndoes()
+        {
+            // The single project holds the bills the unit project's bills are matched to.
+            var doc = new Document { Name = "P" };
+            var dx = doc.NewItem();
+            var dw = dx.NewItem();
+            var b1 = Bill(dx.XmItems, "Wall");
+            var b1q = Quota(b1, "Wall quota");
+            Bill(dx.XmItems, "Floor");
+            var m1 = Bill(dw.XmItems, "Wall 2");
+            var m1q = Quota(m1, "Wall 2 quota");
+            Bill(dw.XmItems, "Roof");
+            doc.OnAfterNewDocument();
+
+            using (var form = new MatchItemsFrm(doc))
+            {
+                form.Show();
+                var catalogs = Field<TreeView>(form, "z1WLni1SlA8");
+                catalogs.SelectedNode = catalogs.Nodes[0].Nodes[0].Nodes[0];
+                var source = Field<cxTreeList>(form, "TxnLuVScT61");
+                var target = Field<cxTreeList>(form, "D1sL0GlfeJu");
+                // Two unit bills unmatched, then the two single-project bills that nothing matches yet.
+                Assert.Equal(4, source.Nodes.Count);
+                Assert.Equal(new object[] { "Wall 2", "Roof", "Wall", "Floor" }, source.Nodes.Cast<TreeListNode>().Select(n => n.GetValue(source.Columns[1])));
+                // The single project's bills come first on the other side (its unit projects' lists follow).
+                Assert.Equal(new object[] { "Wall", "Floor", "Wall 2", "Roof" }, target.Nodes.Cast<TreeListNode>().Select(n => n.GetValue(target.Columns[1])));
+
+                // A quota under an unmatched bill is not matched.
+                source.FocusedNode = Row(source, n => n.ParentNode != null && n.GetValue(source.Columns[1]).Equals("Wall 2 quota"));
+                target.FocusedNode = target.Nodes[0].Nodes[0];
+                Click(form, "匹配");
+                Assert.Null(m1q.RelationalItem);
+
+                source.FocusedNode = source.Nodes[0];
+                target.FocusedNode = target.Nodes[0];
+                Click(form, "匹配");
+                Assert.Same(b1, m1.RelationalItem);
+                Assert.Equal(b1.Ident, m1.RelationalId);
+                Assert.True(b1.IsMatched);
+                // The matched pair is one row now, and the single-project bill no longer stands alone.
+                Assert.Equal(3, source.Nodes.Count);
+                Assert.Equal("Wall", source.Nodes[0].GetValue(source.Columns[4]));
+
+                // Under the matched pair the quotas match.
+                source.FocusedNode = Row(source, n => n.ParentNode != null && n.GetValue(source.Columns[1]).Equals("Wall 2 quota"));
+                target.FocusedNode = target.Nodes[0].Nodes[0];
+                Click(form, "匹配");
+                Assert.Same(b1q, m1q.RelationalItem);
+
+                source.FocusedNode = source.Nodes[0];
+                Click(form, "取消匹配");
+                Assert.Null(m1.RelationalItem);
+                Assert.Equal(0, m1.RelationalId);
+                Assert.False(b1.IsMatched);
+                Assert.Equal(4, source.Nodes.Count);
+            }
+        }
     }
 }

@@ -12,5 +12,8 @@ namespace RaldaZa.QD2013.Model
         Yzgj = 8,
         QxdlfxQdj = 16,
         All = Fbfx | Cs | Lx | Yzgj | QxdlfxQdj
+        ,
+        Sdqd = 32,
+        单项慢翻 = 64
     }
 }

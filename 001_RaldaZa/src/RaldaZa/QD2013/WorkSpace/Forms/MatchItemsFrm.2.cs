@@ -18,7 +18,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         {
             lRrLnH5Np5R = shenDingDoc;
             InitializeComponent();
-            UseArray();
+            RefreshView();
             // Each tree list pulls its cell text through OnGetNodeValue, so the handlers must be
             // attached before the lists are drawn, or the cells stay empty.
             UseRows();

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.ModelExt;
 using DevExpress.XtraGrid;
 using DevExpress.XtraTreeList;
 
@@ -47,7 +46,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
         private void _LoadCatalogNode(TreeNode node, GcCatalog catalog, string catalogType)
         {
-            InitCatalogNode(node);
+            SetNodeImage(node);
             node.ToolTipText = catalog.FullName;
 
             if (node.Nodes.Count > 0)
@@ -60,7 +59,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 TreeNode childNode = new TreeNode(child.Name);
                 childNode.Tag = child;
                 node.Nodes.Add(childNode);
-                InitCatalogNode(childNode);
+                SetNodeImage(childNode);
                 // This recurses over the whole catalog tree, so nesting depth is bounded only by
                 // the call stack.
                 _LoadCatalogNode(childNode, child, catalogType);
@@ -105,11 +104,11 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             // The fee lists are cloned before binding, so edits in the fee lists do not touch the
             // catalog's own Fyb lists.
             FyList otherList = (FyList)catalog.Fyb.Qtxm.Clone();
-            BindFyList(s96LuRla8cN, otherList, null, null);
+            LoadFyTree(s96LuRla8cN, otherList, null, null);
             FyList feeList = (FyList)catalog.Fyb.Gfsj.Clone();
-            BindFyList(YidL0ZjcL7j, feeList, null, null);
+            LoadFyTree(YidL0ZjcL7j, feeList, null, null);
             FyList sumList = (FyList)catalog.Fyb.Hz.Clone();
-            BindFyList(gaiL0LM6MoN, sumList, null, null);
+            LoadFyTree(gaiL0LM6MoN, sumList, null, null);
 
             TxnLuVScT61.ExpandAll();
             REgLu9xdmjG.ExpandAll();
@@ -118,7 +117,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             YidL0ZjcL7j.ExpandAll();
             gaiL0LM6MoN.ExpandAll();
 
-            UpdateState(null, null);
+            tabQuota_SelectedIndexChanged(null, null);
         }
 
 

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.QD2013.Model;
 using DevExpress.XtraTreeList;
-using RaldaZa.Framework.Extensions;
+using RaldaZa.Framework.Extension;
 
 namespace RaldaZa.QD2013.WorkSpace.Forms
 {
@@ -61,7 +61,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         {
             foreach (var item in items)
             {
-                this.GetFYNodeOnSs(item, null, tree);
+                ScanTree(item, null, tree);
             }
         }
 
@@ -82,7 +82,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 {
                     // The search covers the item's whole subtree, so a parent is kept when any
                     // element under it matches the code exactly.
-                    if (bhFilter.IsNotNullOrEmpty() && e.FindElement(l => l.Id == bhFilter, true, true) == null)
+                    if (bhFilter.IsNotNullOrEmpty() && e.FindElement(l => l.Id.ToString() == bhFilter, true, true) == null)
                         continue;
                     if (mcFilter.IsNotNullOrEmpty() && e.FindElement(l => l.Name == mcFilter, true, true) == null)
                         continue;
@@ -98,7 +98,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                         // parent may show only some of its children.
                         if (this.U9QLu36Vr6H.Checked)
                         {
-                            if (bhFilter.IsNotNullOrEmpty() && child.FindElement(l => l.Id == bhFilter, true, true) == null)
+                            if (bhFilter.IsNotNullOrEmpty() && child.FindElement(l => l.Id.ToString() == bhFilter, true, true) == null)
                                 continue;
                             if (mcFilter.IsNotNullOrEmpty() && child.FindElement(l => l.Name == mcFilter, true, true) == null)
                                 continue;
@@ -115,7 +115,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             // one level below them.
             foreach (var e in root.ChildXmItemList)
             {
-                if (this.U9QLu36Vr6H.Checked && bhFilter.IsNotNullOrEmpty() && e.FindElement(l => l.Id == bhFilter, true, true) == null)
+                if (this.U9QLu36Vr6H.Checked && bhFilter.IsNotNullOrEmpty() && e.FindElement(l => l.Id.ToString() == bhFilter, true, true) == null)
                     continue;
 
                 if (this.U9QLu36Vr6H.Checked && mcFilter.IsNotNullOrEmpty() && e.FindElement(l => l.Name == mcFilter, true, true) == null)
@@ -128,7 +128,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     foreach (var child in e.ChildXmItemList)
                     {
                         if (this.U9QLu36Vr6H.Checked && bhFilter.IsNotNullOrEmpty() &&
-                            child.FindElement(l => l.Id == bhFilter, true, true) == null)
+                            child.FindElement(l => l.Id.ToString() == bhFilter, true, true) == null)
                             continue;
 
                         if (this.U9QLu36Vr6H.Checked && mcFilter.IsNotNullOrEmpty() &&
@@ -147,7 +147,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             // list may show both as a top-level node and as a child of its parent.
             foreach (var e in root.AllXmItemList)
             {
-                if (this.U9QLu36Vr6H.Checked && bhFilter.IsNotNullOrEmpty() && e.FindElement(l => l.Id == bhFilter, true, true) == null)
+                if (this.U9QLu36Vr6H.Checked && bhFilter.IsNotNullOrEmpty() && e.FindElement(l => l.Id.ToString() == bhFilter, true, true) == null)
                     continue;
 
                 if (this.U9QLu36Vr6H.Checked && mcFilter.IsNotNullOrEmpty() && e.FindElement(l => l.Name == mcFilter, true, true) == null)
@@ -160,7 +160,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     foreach (var child in e.ChildXmItemList)
                     {
                         if (this.U9QLu36Vr6H.Checked && bhFilter.IsNotNullOrEmpty() &&
-                            child.FindElement(l => l.Id == bhFilter, true, true) == null)
+                            child.FindElement(l => l.Id.ToString() == bhFilter, true, true) == null)
                             continue;
 
                         if (this.U9QLu36Vr6H.Checked && mcFilter.IsNotNullOrEmpty() &&
@@ -183,12 +183,12 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 // have no child pass.
                 if (this.U9QLu36Vr6H.Checked)
                 {
-                    if (bhFilter.IsNotNullOrEmpty() && item.FindElement(l => l.Id == bhFilter, true, true) == null)
+                    if (bhFilter.IsNotNullOrEmpty() && item.FindElement(l => l.Id.ToString() == bhFilter, true, true) == null)
                         continue;
                     if (mcFilter.IsNotNullOrEmpty() && item.FindElement(l => l.Name == mcFilter, true, true) == null)
                         continue;
                 }
-                this.GetFYNodeOnSs(item, null, tree);
+                ScanTree(item, null, tree);
             }
         }
 

@@ -40,27 +40,27 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             {
                 case 0:
                     {
-                        FnxLn53lLAa();
-                        fvpLn6CRJZN(gcCatalogTmp, D1sL0GlfeJu, strAlertKeys, strAlertWhere);
+                        SetColumnSetting();
+                        LoadCatalogsTree(gcCatalogTmp, D1sL0GlfeJu, strAlertKeys, strAlertWhere);
                         break;
                     }
                 case 1:
                     {
-                        FnxLn53lLAa();
-                        f0oLnGpcZnP(gcCatalogTmp, D1sL0GlfeJu, strAlertKeys, strAlertWhere);
+                        SetColumnSetting();
+                        LoadAllGcSettingTree(gcCatalogTmp, D1sL0GlfeJu, strAlertKeys, strAlertWhere);
                         break;
                     }
                 case 2:
                     {
-                        FnxLn53lLAa();
-                        SWILnI6KNP4(gcCatalogTmp, D1sL0GlfeJu, strAlertKeys, strAlertWhere);
+                        SetColumnSetting();
+                        LoadGcSettingTree(gcCatalogTmp, D1sL0GlfeJu, strAlertKeys, strAlertWhere);
                         break;
                     }
                 case 3:
                     {
                         ShowFyListColumns();
                         FyList fyListTmp = gcCatalogTmp.FyTables.FbfxTable.ToFyList();
-                        eCiLnmtjZvr(D1sL0GlfeJu, fyListTmp, strAlertKeys, strAlertWhere);
+                        LoadFyTree(D1sL0GlfeJu, fyListTmp, strAlertKeys, strAlertWhere);
                         break;
                     }
                 case 4:
@@ -78,7 +78,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                         {
                             fyListTmp = gcCatalogTmp.FyTables.CsTable.ToFyList();
                         }
-                        eCiLnmtjZvr(D1sL0GlfeJu, fyListTmp, strAlertKeys, strAlertWhere);
+                        LoadFyTree(D1sL0GlfeJu, fyListTmp, strAlertKeys, strAlertWhere);
                         break;
                     }
                 case 5:
@@ -92,7 +92,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     {
                         ShowFyListColumns();
                         FyList fyListTmp = gcCatalogTmp.FyTables.QtTable.ToFyList();
-                        eCiLnmtjZvr(D1sL0GlfeJu, fyListTmp, strAlertKeys, strAlertWhere);
+                        LoadFyTree(D1sL0GlfeJu, fyListTmp, strAlertKeys, strAlertWhere);
                         break;
                     }
             }
@@ -150,7 +150,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         private void chkJz_CheckedChanged(object sender, EventArgs e)
         {
             // The state is applied before reloading so that the new rows reflect the checkbox.
-            P3DLnEIFSO5(U9QLu36Vr6H.Checked);
+            SetCaption(U9QLu36Vr6H.Checked);
             LoadData(c0eLuHBOglf.Text, cOqLuW4Ng68.Text);
         }
 

@@ -1,8 +1,4 @@
 using RaldaZa.Framework.Core;
-using RaldaZa.Framework.Core.ExcelParse;
-using RaldaZa.Framework.Utils;
-using RaldaZa.QD2013.Client;
-using RaldaZa.QD2013.DataServices;
 using RaldaZa.QD2013.Interface;
 using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
@@ -50,12 +46,12 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         }
         private bool IsUnmatchedNode(DevExpress.XtraTreeList.Nodes.TreeListNode treeListNode)
         {
-            xR3x7N5kUwsi1qes5CM.RLN4F85jd6VKNR0BIM2 matchData = RaldaZa.UIControl.TreeListExtension.DataAs<xR3x7N5kUwsi1qes5CM.RLN4F85jd6VKNR0BIM2>(treeListNode);
+            item matchData = RaldaZa.UIControl.TreeListExtension.DataAs<item>(treeListNode);
             // A node counts as unmatched only when the match data has its first part set but no
             // XmItem.
-            if (matchData != null && matchData.P0bLp4OqaHa() != null)
+            if (matchData != null && matchData.MapXmItem != null)
             {
-                XmItem xmItem = matchData.awiLp0uZeRp();
+                XmItem xmItem = matchData.BaseXmItem;
                 if (xmItem == null)
                 {
                     return true;

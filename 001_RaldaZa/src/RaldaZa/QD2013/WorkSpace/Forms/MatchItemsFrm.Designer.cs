@@ -47,7 +47,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     return;
                 }
 
-                iimQSddgOLBO0BeR9QxA(this.RoDLn3Yx01v.FindNode(new Predicate<TreeListNode>(qoMLnAtolG3)));
+                iimQSddgOLBO0BeR9QxA(this.RoDLn3Yx01v.FindNode(new Predicate<TreeListNode>(findMatch)));
                 FyItem focusedFee = TreeListExtension.DataAs<FyItem>((TreeListNode)vpu4XBdgi6CtesbwIJhk(this.RoDLn3Yx01v));
                 if (focusedFee != null)
                 {
@@ -79,8 +79,8 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             if (uLJYRXdghb2XM3NJGH36(vpu4XBdgi6CtesbwIJhk(this.RoDLn3Yx01v)) != null)
             {
                 object relatedNode = uLJYRXdghb2XM3NJGH36(vpu4XBdgi6CtesbwIJhk(this.RoDLn3Yx01v));
-                xR3x7N5kUwsi1qes5CM.RLN4F85jd6VKNR0BIM2 relatedItem = relatedNode == null ? null : TreeListExtension.DataAs<xR3x7N5kUwsi1qes5CM.RLN4F85jd6VKNR0BIM2>((TreeListNode)relatedNode);
-                XmItem relatedXm = relatedItem == null ? null : relatedItem.awiLp0uZeRp();
+                item relatedItem = relatedNode == null ? null : TreeListExtension.DataAs<item>((TreeListNode)relatedNode);
+                XmItem relatedXm = relatedItem == null ? null : relatedItem.BaseXmItem;
                 if (relatedXm == null)
                 {
                     return;
@@ -89,8 +89,8 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
             object focusedSourceNode = vpu4XBdgi6CtesbwIJhk(this.RoDLn3Yx01v);
             object focusedSourceParentNode = focusedSourceNode == null ? null : a5GFpEdgyb3L7Dqm1Zya(focusedSourceNode);
-            xR3x7N5kUwsi1qes5CM.RLN4F85jd6VKNR0BIM2 focusedSourceParent = focusedSourceParentNode == null ? null : TreeListExtension.DataAs<xR3x7N5kUwsi1qes5CM.RLN4F85jd6VKNR0BIM2>((TreeListNode)focusedSourceParentNode);
-            XmItem sourceParentXm = focusedSourceParent == null ? null : focusedSourceParent.awiLp0uZeRp();
+            item focusedSourceParent = focusedSourceParentNode == null ? null : TreeListExtension.DataAs<item>((TreeListNode)focusedSourceParentNode);
+            XmItem sourceParentXm = focusedSourceParent == null ? null : focusedSourceParent.BaseXmItem;
 
             object focusedTargetNode = vpu4XBdgi6CtesbwIJhk(this.D1sL0GlfeJu);
             object focusedTargetParentNode = focusedTargetNode == null ? null : a5GFpEdgyb3L7Dqm1Zya(focusedTargetNode);
@@ -105,7 +105,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             closure.focusedPlusAsDate = targetFocusedNode == null ? null : TreeListExtension.DataAs<XmItem>((TreeListNode)targetFocusedNode);
 
             object sourceFocusedNode = vpu4XBdgi6CtesbwIJhk(this.RoDLn3Yx01v);
-            xR3x7N5kUwsi1qes5CM.RLN4F85jd6VKNR0BIM2 focusedItem = sourceFocusedNode == null ? null : TreeListExtension.DataAs<xR3x7N5kUwsi1qes5CM.RLN4F85jd6VKNR0BIM2>((TreeListNode)sourceFocusedNode);
+            item focusedItem = sourceFocusedNode == null ? null : TreeListExtension.DataAs<item>((TreeListNode)sourceFocusedNode);
             if (closure.focusedPlusAsDate == null)
             {
                 return;
@@ -116,20 +116,20 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             }
 
             TreeListNode matchedNode = this.RoDLn3Yx01v.FindNode(new Predicate<TreeListNode>(closure.ocw));
-            if (matchedNode != null && TreeListExtension.DataAs<xR3x7N5kUwsi1qes5CM.RLN4F85jd6VKNR0BIM2>(matchedNode) != null)
+            if (matchedNode != null && TreeListExtension.DataAs<item>(matchedNode) != null)
             {
-                if (ggFiZLdfyYMSfxhIC5VM(TreeListExtension.DataAs<xR3x7N5kUwsi1qes5CM.RLN4F85jd6VKNR0BIM2>(matchedNode)) != null)
+                if (ggFiZLdfyYMSfxhIC5VM(TreeListExtension.DataAs<item>(matchedNode)) != null)
                 {
-                    MlmkpUdgsiYKioFY1M1E(ggFiZLdfyYMSfxhIC5VM(TreeListExtension.DataAs<xR3x7N5kUwsi1qes5CM.RLN4F85jd6VKNR0BIM2>(matchedNode)), true);
+                    MlmkpUdgsiYKioFY1M1E(ggFiZLdfyYMSfxhIC5VM(TreeListExtension.DataAs<item>(matchedNode)), true);
                 }
-                if (ggFiZLdfyYMSfxhIC5VM(TreeListExtension.DataAs<xR3x7N5kUwsi1qes5CM.RLN4F85jd6VKNR0BIM2>(matchedNode)) != null)
+                if (ggFiZLdfyYMSfxhIC5VM(TreeListExtension.DataAs<item>(matchedNode)) != null)
                 {
-                    Elmfm8dgIRR4wqF8ZDt6(ggFiZLdfyYMSfxhIC5VM(TreeListExtension.DataAs<xR3x7N5kUwsi1qes5CM.RLN4F85jd6VKNR0BIM2>(matchedNode)), null);
-                    K0JTxYdgZ5YOMsR3rIM7(ggFiZLdfyYMSfxhIC5VM(TreeListExtension.DataAs<xR3x7N5kUwsi1qes5CM.RLN4F85jd6VKNR0BIM2>(matchedNode)), 0L);
+                    Elmfm8dgIRR4wqF8ZDt6(ggFiZLdfyYMSfxhIC5VM(TreeListExtension.DataAs<item>(matchedNode)), null);
+                    K0JTxYdgZ5YOMsR3rIM7(ggFiZLdfyYMSfxhIC5VM(TreeListExtension.DataAs<item>(matchedNode)), 0L);
                 }
             }
 
-            XmItem focusedXm = focusedItem == null ? null : focusedItem.P0bLp4OqaHa();
+            XmItem focusedXm = focusedItem == null ? null : focusedItem.MapXmItem;
             object focusedLink = focusedXm == null ? null : ny8NtbdgQb5n8FMbgk7u(focusedXm);
             if (focusedLink != null)
             {
@@ -140,12 +140,12 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     MlmkpUdgsiYKioFY1M1E(ggFiZLdfyYMSfxhIC5VM(focusedItem), false);
                 }
 
-                List<xR3x7N5kUwsi1qes5CM.RLN4F85jd6VKNR0BIM2> children = focusedItem == null ? null : focusedItem.DWgLp2Q6WwA();
+                List<item> children = focusedItem == null ? null : focusedItem.ChildItem;
                 if (children != null)
                 {
-                    foreach (xR3x7N5kUwsi1qes5CM.RLN4F85jd6VKNR0BIM2 child in focusedItem.DWgLp2Q6WwA())
+                    foreach (item child in focusedItem.ChildItem)
                     {
-                        XmItem childXm = child == null ? null : child.P0bLp4OqaHa();
+                        XmItem childXm = child == null ? null : child.MapXmItem;
                         object childLink = childXm == null ? null : ny8NtbdgQb5n8FMbgk7u(childXm);
                         if (childLink == null)
                         {
@@ -169,7 +169,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         private void ELcLnFkK3qN()
         {
             AiVHxqdf1yDnitmxk0GX(hBxW1fdf8MOjTFdgSRCF(this.RoDLn3Yx01v));
-            B0DLn2OneKO(this.Pu2LnQ5E7hx, this.RoDLn3Yx01v, this.PdxLnVgeEhh);
+            BindXmList(this.Pu2LnQ5E7hx, this.RoDLn3Yx01v, this.PdxLnVgeEhh);
             cS9RMVdg71NQG57e6hxK(this.RoDLn3Yx01v);
         }
 
@@ -187,7 +187,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 AiVHxqdf1yDnitmxk0GX(nSHcXbdgDY5e2opod1LM(treeList));
             }
 
-            eCiLnmtjZvr(this.RoDLn3Yx01v, (FyList)sBa3aDdfz5JRgO1q5hXL(table), (string)Ed92RkdgULVqhQ0ENuQ4(this.c0eLuHBOglf), (string)Ed92RkdgULVqhQ0ENuQ4(this.cOqLuW4Ng68));
+            LoadFyTree(this.RoDLn3Yx01v, (FyList)sBa3aDdfz5JRgO1q5hXL(table), (string)Ed92RkdgULVqhQ0ENuQ4(this.c0eLuHBOglf), (string)Ed92RkdgULVqhQ0ENuQ4(this.cOqLuW4Ng68));
 
             treeList = this.RoDLn3Yx01v;
             if (treeList != null)
@@ -226,10 +226,10 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         private void acaLnlwCSJS(object sender, EventArgs e)
         {
             object focusedNode = vpu4XBdgi6CtesbwIJhk(this.RoDLn3Yx01v);
-            xR3x7N5kUwsi1qes5CM.RLN4F85jd6VKNR0BIM2 item = TreeListExtension.DataAs<xR3x7N5kUwsi1qes5CM.RLN4F85jd6VKNR0BIM2>((TreeListNode)focusedNode);
+            item item = TreeListExtension.DataAs<item>((TreeListNode)focusedNode);
             FyItem fee = TreeListExtension.DataAs<FyItem>((TreeListNode)focusedNode);
 
-            XmItem itemXm = item == null ? null : item.P0bLp4OqaHa();
+            XmItem itemXm = item == null ? null : item.MapXmItem;
             if (itemXm != null)
             {
                 WHXkGtdgPbrienXCbu5L(item, item);
@@ -249,9 +249,9 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && this.fquLn9pHjLc != null)
+            if (disposing && this.components != null)
             {
-                this.fquLn9pHjLc.Dispose();
+                this.components.Dispose();
             }
             base.Dispose(disposing);
         }
