@@ -1,3 +1,5 @@
+using System.Xml.Serialization;
+
 namespace RaldaZa.QD2013.Model
 {
     // 审取费界面所用的名称
@@ -11,16 +13,20 @@ namespace RaldaZa.QD2013.Model
 
     public partial class GcCatalog
     {
+        [XmlIgnore]
         public FyTableList FeeTables => FyTables;
     }
 
     public partial class FyTableList
     {
+        [XmlIgnore]
         public FyTable FirstFyTable => Count > 0 ? this[0] : null;
 
+        [XmlIgnore]
         public FyTable SecondFyTable => Count > 1 ? this[1] : null;
 
         /// <summary>默认的费用表：费用汇总表</summary>
+        [XmlIgnore]
         public FyTable DefaultFyTable => ZjHz();
     }
 }

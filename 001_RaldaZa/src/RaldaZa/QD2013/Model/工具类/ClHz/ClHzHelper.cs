@@ -17,7 +17,7 @@ namespace RaldaZa.QD2013.Model.工具类.ClHz
     /// <summary>
     /// 材料汇总：收集所选工程中项目的含量，按编码、名称、规格、单位合并
     /// </summary>
-    public class ClHzHelper : IDisposable
+    public partial class ClHzHelper : IDisposable
     {
         public ClHzConfig Config { get; } = new ClHzConfig();
 

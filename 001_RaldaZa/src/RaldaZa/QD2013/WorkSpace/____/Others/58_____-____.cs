@@ -4,10 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.CommonUI;
 using RaldaZa.UIControl;
-using RaldaZa.DBUtility;
-using RaldaZa.JSTool;
 
-using RaldaZa.QD2013.Service;
 using RaldaZa.QD2013.Model;
 namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
 {
@@ -15,6 +12,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
     {
         #region 事件
 
+#if SECOND_COPY // the journal-modeling editors of the other version (its constructors stay out in ______.cs)
         /// <summary>
         /// Runs per cell: the special editor is offered only when every guard passes, otherwise the
         /// tree keeps the column's default editor.
@@ -40,7 +38,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
             if (!WorkSpace.BasicCalculation.JournalModeling) return;
             if (!BasicCalculation.ucSckXM(xmItem)) return;
 
-            e.RepositoryItem = this.mqpTfctcb7y;
+            e.RepositoryItem = this.repositoryItemButtonEdit1;
         }
         /// <summary>
         /// Applies the same rules as tlDJCSF_GetCustomNodeCellEdit and hands out the same shared
@@ -62,8 +60,9 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
             if (!WorkSpace.BasicCalculation.JournalModeling) return;
             if (!BasicCalculation.ucSckXM(xmItem)) return;
 
-            e.RepositoryItem = this.mqpTfctcb7y;
+            e.RepositoryItem = this.repositoryItemButtonEdit1;
         }
+#endif
 
         /// <summary>
         /// Any mouse-down while a node is focused expands the whole tree, not just the clicked
@@ -104,19 +103,19 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
             {
                 // Clears every selection except the focused item, so the list acts as
                 // single-select.
-                foreach (ListViewItem li in f3KTvFDKCTS.Items)
+                foreach (ListViewItem li in listView2.Items)
                 {
-                    if (li == f3KTvFDKCTS.FocusedItem) continue;
+                    if (li == listView2.FocusedItem) continue;
                     li.Selected = false;
                 }
                 // Highlight colours are set by hand, so the item shows as selected even when the
                 // list lacks focus.
                 e.Item.BackColor = SystemColors.Highlight;
                 e.Item.ForeColor = SystemColors.HighlightText;
-                if (f3KTvFDKCTS.FocusedItem != null)
+                if (listView2.FocusedItem != null)
                 {
-                    f3KTvFDKCTS.FocusedItem.Selected = true;
-                    SetListViewItemColor(f3KTvFDKCTS.FocusedItem, false);
+                    listView2.FocusedItem.Selected = true;
+                    ShowPageForItem(listView2.FocusedItem, false);
                 }
             }
             catch (Exception ex)
@@ -129,13 +128,13 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
         {
             try
             {
-                if (f3KTvFDKCTS.FocusedItem != null)
+                if (listView2.FocusedItem != null)
                 {
                     // Resets the colours to black on white while still adding the item to the
                     // selection.
-                    f3KTvFDKCTS.FocusedItem.ForeColor = Color.Black;
-                    f3KTvFDKCTS.FocusedItem.BackColor = Color.White;
-                    f3KTvFDKCTS.SelectedIndices.Add(f3KTvFDKCTS.FocusedItem.Index);
+                    listView2.FocusedItem.ForeColor = Color.Black;
+                    listView2.FocusedItem.BackColor = Color.White;
+                    listView2.SelectedIndices.Add(listView2.FocusedItem.Index);
                 }
 
             }
@@ -148,9 +147,9 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (wp4Tf4hx9IX != null))
+            if (disposing && (components != null))
             {
-                wp4Tf4hx9IX.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -15,7 +15,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                 for (int i = xmItems1.Count - 1; i >= 0; i--)
                 {
                     XmItem qdItem = xmItems1[i];
-                    if (!qdItem.Selected) qdItem.RemoveThis();
+                    if (!qdItem.BXSM) qdItem.RemoveThis();
                 }
             };
             DeleteXmItems(xmItems);
@@ -29,7 +29,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                 for (int i = xmItems.Count - 1; i >= 0; i--)
                 {
                     XmItem qdItem = xmItems[i];
-                    if (!qdItem.Selected) qdItem.RemoveThis();
+                    if (!qdItem.BXSM) qdItem.RemoveThis();
                 }
             };
             Action<CatalogList<Fxgc>> DeleteZmlItems = null;
@@ -46,7 +46,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                     Fxgc ml = mlItems[i];
                     // A ticked catalog is kept and only its bill items and sub-catalogs are
                     // trimmed; an unticked one goes with its whole subtree.
-                    if (ml.Selected)
+                    if (ml.BXSM)
                     {
                         DeleteXmItems(ml.XmItems);
                         DeleteZmlItems(ml.Catalogs);
@@ -59,7 +59,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                 for (int i = mlItems.Count - 1; i >= 0; i--)
                 {
                     Fxgc ml = mlItems[i];
-                    if (ml.Selected)
+                    if (ml.BXSM)
                     {
                         DeleteXmItems(ml.XmItems);
                         DeleteZmlItems(ml.Catalogs);
@@ -81,7 +81,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                     FyItem fyItem = fyItems1[i];
                     // A ticked fee item keeps its place while its child fee items are trimmed
                     // level by level; an unticked item is removed with its children.
-                    if (fyItem.Selected) DeleteFyItems(fyItem.FyItems);
+                    if (fyItem.BXSM) DeleteFyItems(fyItem.FyItems);
                     else fyItem.RemoveThis();
                 }
             };
@@ -95,7 +95,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                 for (int i = fyItems1.Count - 1; i >= 0; i--)
                 {
                     FyItem fyItem = fyItems1[i];
-                    if (fyItem.Selected) DeleteFyItems(fyItem.FyItems);
+                    if (fyItem.BXSM) DeleteFyItems(fyItem.FyItems);
                     else fyItem.RemoveThis();
                 }
             };

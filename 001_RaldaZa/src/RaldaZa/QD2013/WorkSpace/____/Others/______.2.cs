@@ -9,6 +9,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using RaldaZa.CommonUI;
 
 namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
 {
@@ -86,17 +87,15 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
       }
     }
 
-#if SECOND_COPY
     /// <summary>
     /// Helper creation comes before component setup, so anything the designer code wires up can
     /// already reach the helper.
     /// </summary>
     public 局部汇总窗体()
     {
-      this.ahRTfPHlcVK = new ClHzHelper();
-      xpNTfnZFgh4();
+      this._clHzHelper = new ClHzHelper();
+      InitializeComponent();
     }
-#endif
 
     public static void SetListViewSpacing(ListView lst, int x, int y)
     {
@@ -112,15 +111,15 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
     /// </summary>
     public void Init()
     {
-      L1dppEMTwhTWIWYfrkL4(this.yLFTfpEIIUm, 0);
-      JHb2f7MTVyxT82HLaGc9(this.yLFTfpEIIUm, TabSizeMode.Fixed);
+      this.tabControl1.SelectedIndex = 0;
+      this.tabControl1.SizeMode = TabSizeMode.Fixed;
       // Fixed tab sizing with a 0-by-1 item size shrinks the tab headers to almost nothing, so
       // pages change only through code and not by clicking a tab.
-      r1XMC5MTRDi8mtECCxRc(this.yLFTfpEIIUm, new Size(0, 1));
-      JHb2f7MTVyxT82HLaGc9(this.kA3TfjoSZ97, TabSizeMode.Fixed);
-      r1XMC5MTRDi8mtECCxRc(this.kA3TfjoSZ97, new Size(0, 1));
-      JHb2f7MTVyxT82HLaGc9(this.VdgTvluZoLK, TabSizeMode.Fixed);
-      r1XMC5MTRDi8mtECCxRc(this.VdgTvluZoLK, new Size(0, 1));
+      this.tabControl1.ItemSize = new Size(0, 1);
+      this.tabControl2.SizeMode = TabSizeMode.Fixed;
+      this.tabControl2.ItemSize = new Size(0, 1);
+      this.tabControl3.SizeMode = TabSizeMode.Fixed;
+      this.tabControl3.ItemSize = new Size(0, 1);
       this.InitCatalogNodes();
       this.LoadFbfxTree(true);
       this.LoadDjcsfTree(true);
@@ -135,10 +134,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
     /// </summary>
     private void InitCatalogNodes()
     {
-      局部汇总窗体.bmv looper = new 局部汇总窗体.bmv();
-      looper.LoopNodes = (Action<IList>) null;
-      looper.LoopNodes = new Action<IList>(looper.llh);
-      looper.LoopNodes((IList) new List<GcCatalog>()
+      this.LoopNodes((IList) new List<GcCatalog>()
       {
         (GcCatalog) this.CurDwgc
       });
@@ -152,16 +148,16 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
     {
       try
       {
-        if (hnHK6AMToGkiMivNhDT7(this.DbtTfmVeLx5) != null)
+        if (this.listView1.FocusedItem != null)
         {
-          VS4173MT3Uk6aydAcrkd(hnHK6AMToGkiMivNhDT7(this.DbtTfmVeLx5), spX5h0MTPI5YMy55Hcdt());
-          Iema8GMTFVQW2VnS8Wuf(hnHK6AMToGkiMivNhDT7(this.DbtTfmVeLx5), K7JimhMTllpVaFMIGfaC());
-          vLIpS3MTHKGyMpC1hJmR(r2VIVOMT8jvxqeS1bQfD(this.DbtTfmVeLx5), kgjPq4MT1Ar2JZsdYJcd(hnHK6AMToGkiMivNhDT7(this.DbtTfmVeLx5)));
+          this.listView1.FocusedItem.ForeColor = SystemColors.HighlightText;
+          this.listView1.FocusedItem.BackColor = SystemColors.Highlight;
+          this.listView1.EnsureVisible(this.listView1.FocusedItem.Index);
         }
       }
       catch (Exception ex)
       {
-        cUqtr3MTmGpQg57hgP0Q(ohaNBOMTYGnFuabZsxba(ex));
+        MsgBox.ShowException(ex.Message);
       }
     }
 
@@ -174,37 +170,26 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
     {
       try
       {
-        IEnumerator enumerator = (IEnumerator) X81VSAMTzm3j25dHW39K(BQiqD1MTNGW1WIbuWKso(this.DbtTfmVeLx5));
-        try
+        foreach (ListViewItem listViewItem in this.listView1.Items)
         {
-          while (RlOyX7MW7BEbJ17PbJgp(enumerator))
-          {
-            ListViewItem listViewItem = (ListViewItem) wOU3jeMWrt0RADDKn2iU(enumerator);
-            if ((object) listViewItem == hnHK6AMToGkiMivNhDT7(this.DbtTfmVeLx5))
-              continue;
-            z4ynobMWjFZq56maibD7(listViewItem, false);
-          }
+          if (listViewItem == this.listView1.FocusedItem)
+            continue;
+          listViewItem.Selected = false;
         }
-        finally
-        {
-          IDisposable disposable = enumerator as IDisposable;
-          if (disposable != null)
-            mF5GIHMWGJfy4Kn256rK(disposable);
-        }
-        Iema8GMTFVQW2VnS8Wuf(wpjMUFMWE7LelG1Th3aw(e), wXjyfCMW2Xaq42lGmfO0());
-        VS4173MT3Uk6aydAcrkd(wpjMUFMWE7LelG1Th3aw(e), gBnSI2MWbJciwXd6eei0());
+        e.Item.BackColor = SystemColors.Highlight;
+        e.Item.ForeColor = SystemColors.HighlightText;
         // A focused item can be null while the selection changes. In that case no page is opened.
-        if (hnHK6AMToGkiMivNhDT7(this.DbtTfmVeLx5) != null)
+        if (this.listView1.FocusedItem != null)
         {
-          z4ynobMWjFZq56maibD7(hnHK6AMToGkiMivNhDT7(this.DbtTfmVeLx5), true);
+          this.listView1.FocusedItem.Selected = true;
           // Passing false only switches the page and keeps the trees built in Init. Any error is
           // caught and passed on to the handler below, not raised to the list.
-          this.ShowPageForItem((ListViewItem) hnHK6AMToGkiMivNhDT7(this.DbtTfmVeLx5), false);
+          this.ShowPageForItem(this.listView1.FocusedItem, false);
         }
       }
       catch (Exception ex)
       {
-        cUqtr3MTmGpQg57hgP0Q(ohaNBOMTYGnFuabZsxba(ex));
+        MsgBox.ShowException(ex.Message);
       }
     }
 
@@ -217,38 +202,38 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
     {
       if (item == null)
         return;
-      string key = (string) MIAARqMWchiwm9iJS8Uh(aLPHIZMWqtbf0C0nHfmM(item));
-      if (FWk26hMWJwlvs9BmEcoC(key))
+      string key = item.Tag as string;
+      if (string.IsNullOrEmpty(key))
         return;
-      if (Itffr8MW6WS92cL0TiVI(key, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(248006)))
+      if (key == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(248006))
       {
-        Ot4hYNMWKqaJnSvMMEiE(this.kA3TfjoSZ97, this.FVKTfA8vNTQ);
+        this.tabControl2.SelectedTab = this.tabPage3;
         this.LoadFbfxTree(reload);
       }
-      else if (Itffr8MW6WS92cL0TiVI(key, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(339618)))
+      else if (key == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(339618))
       {
-        Ot4hYNMWKqaJnSvMMEiE(this.kA3TfjoSZ97, this.UFRTfWIbrYL);
+        this.tabControl2.SelectedTab = this.tabPage4;
         this.LoadDjcsfTree(reload);
       }
-      else if (Itffr8MW6WS92cL0TiVI(key, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(339636)))
+      else if (key == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(339636))
       {
-        Ot4hYNMWKqaJnSvMMEiE(this.kA3TfjoSZ97, this.wCFTvTusMNo);
+        this.tabControl2.SelectedTab = this.tabPage5;
         this.LoadZjcsfTree(reload);
       }
-      else if (Itffr8MW6WS92cL0TiVI(key, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(250676)))
+      else if (key == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(250676))
       {
-        Ot4hYNMWKqaJnSvMMEiE(this.kA3TfjoSZ97, this.FW2TvZlpa2r);
+        this.tabControl2.SelectedTab = this.tabPage6;
         this.LoadQtxmTree(reload);
       }
-      else if (Itffr8MW6WS92cL0TiVI(key, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(339658)))
+      else if (key == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(339658))
       {
-        Ot4hYNMWKqaJnSvMMEiE(this.VdgTvluZoLK, this.H0gTvDy5S4R);
-        GxPTtJkaQHt(reload);
+        this.tabControl3.SelectedTab = this.tabPage7;
+        this.CreateTreeNodes(reload);
       }
-      else if (Itffr8MW6WS92cL0TiVI(key, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(293818)))
+      else if (key == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(293818))
       {
-        Ot4hYNMWKqaJnSvMMEiE(this.VdgTvluZoLK, this.D1HTvjZL5TD);
-        lx6TtKFhd4b(reload);
+        this.tabControl3.SelectedTab = this.tabPage8;
+        this.CreateCLJTreeNodes(reload);
       }
     }
 
@@ -262,49 +247,45 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
       // The begin call is paired with the call in finally, so the tree is always released even if
       // building the nodes fails. Errors while building are swallowed, which can leave the tree
       // empty or only partly filled.
-      Px5q1EMWM7xIU9WAoGif(this.tlFbfx);
+      this.tlFbfx.BeginUpdate();
       try
       {
-        局部汇总窗体.bmw nodeBuilder = new 局部汇总窗体.bmw();
-        nodeBuilder.lli = this;
         // The value and indicator handlers are cleared before the nodes are cleared and rebuilt.
         // Otherwise they would fire for nodes that are only half made.
         this.tlFbfx.OnGetNodeValue = (EventHandler<GetNodeValueEventArgs>) null;
         this.tlFbfx.OnSetNodeValue = (EventHandler<SetNodeValueEventArgs>) null;
         this.tlFbfx.OnGetIndicatorDrawedString = (Func<TreeListNode, string>) null;
-        Yog3RtMWTBxuDXuXbddh(this.tlFbfx);
-        rxZVuaMWW9JUbOwqvAn5(this.tlFbfx);
-        nodeBuilder.AddNodes = (Action<TreeListNode, IList>) null;
-        nodeBuilder.AddNodes = new Action<TreeListNode, IList>(nodeBuilder.llj);
+        this.tlFbfx.ClearNodes();
+        this.tlFbfx.RefreshDataSource();
         // Building starts at the root (no parent) with the current project as the only top-level
-        // entry. The delegate is assigned first so the builder can recurse through AddNodes.
-        nodeBuilder.AddNodes((TreeListNode) null, (IList) new List<GcCatalog>()
+        // entry.
+        this.AddNodes((TreeListNode) null, (IList) new List<GcCatalog>()
         {
           (GcCatalog) this.CurDwgc
         });
         // When the tree has any nodes, the first one is made the focused node and is also passed
         // to a second tree call.
-        if (oio410MWC8bvOZ6HW7ep(vokeruMWuPPVc4Ycr9Zp(this.tlFbfx)) > 0)
+        if (this.tlFbfx.Nodes.Count > 0)
         {
-          TreeListNode firstNode = (TreeListNode) FV0eAMMWdZ2yPG9TZrqZ(vokeruMWuPPVc4Ycr9Zp(this.tlFbfx));
+          TreeListNode firstNode = this.tlFbfx.Nodes[0];
           if (firstNode != null)
           {
-            hhsGEiMWXkNYtpoel7Af(this.tlFbfx, firstNode);
-            mjb033MWtMhAZXp6WHuD(this.tlFbfx, firstNode);
+            this.tlFbfx.SetNodeExpanded(firstNode);
+            this.tlFbfx.FocusedNode = firstNode;
           }
         }
         // The handlers are attached again only after the tree is fully built. If building throws,
         // the catch skips this step and the tree is left without handlers.
         this.tlFbfx.OnGetNodeValue = new EventHandler<GetNodeValueEventArgs>(this.DoGetNodeValueForXm);
         this.tlFbfx.OnSetNodeValue = new EventHandler<SetNodeValueEventArgs>(this.DoSetNodeValueForXm);
-        this.tlFbfx.OnGetIndicatorDrawedString = new Func<TreeListNode, string>(this.wneTtBr1Brn);
+        this.tlFbfx.OnGetIndicatorDrawedString = new Func<TreeListNode, string>(this.GetFbfxNumber);
       }
       catch
       {
       }
       finally
       {
-        fwdD2XMWUpVtNxPXUkXY(this.tlFbfx);
+        this.tlFbfx.EndUpdate();
       }
     }
 
@@ -316,41 +297,37 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
     {
       if (!reload)
         return;
-      Px5q1EMWM7xIU9WAoGif(this.tlDjcsf);
+      this.tlDjcsf.BeginUpdate();
       try
       {
-        局部汇总窗体.bmx nodeBuilder = new 局部汇总窗体.bmx();
-        nodeBuilder.llk = this;
         this.tlDjcsf.OnGetNodeValue = (EventHandler<GetNodeValueEventArgs>) null;
         this.tlDjcsf.OnSetNodeValue = (EventHandler<SetNodeValueEventArgs>) null;
         this.tlDjcsf.OnGetIndicatorDrawedString = (Func<TreeListNode, string>) null;
-        Yog3RtMWTBxuDXuXbddh(this.tlDjcsf);
-        rxZVuaMWW9JUbOwqvAn5(this.tlDjcsf);
-        nodeBuilder.AddNodes = (Action<TreeListNode, IList, bool>) null;
-        nodeBuilder.AddNodes = new Action<TreeListNode, IList, bool>(nodeBuilder.lll);
-        nodeBuilder.AddNodes((TreeListNode) null, (IList) new List<XmList>()
+        this.tlDjcsf.ClearNodes();
+        this.tlDjcsf.RefreshDataSource();
+        this.AddNodes((TreeListNode) null, (IList) new List<XmList>()
         {
-          (XmList) aRoXM7MW9miWbXEuGZRP(this.CurDwgc)
+          this.CurDwgc.CsItems
         }, true);
-        if (oio410MWC8bvOZ6HW7ep(vokeruMWuPPVc4Ycr9Zp(this.tlDjcsf)) > 0)
+        if (this.tlDjcsf.Nodes.Count > 0)
         {
-          TreeListNode firstNode = (TreeListNode) FV0eAMMWdZ2yPG9TZrqZ(vokeruMWuPPVc4Ycr9Zp(this.tlDjcsf));
+          TreeListNode firstNode = this.tlDjcsf.Nodes[0];
           if (firstNode != null)
           {
-            hhsGEiMWXkNYtpoel7Af(this.tlDjcsf, firstNode);
-            mjb033MWtMhAZXp6WHuD(this.tlDjcsf, firstNode);
+            this.tlDjcsf.SetNodeExpanded(firstNode);
+            this.tlDjcsf.FocusedNode = firstNode;
           }
         }
         this.tlDjcsf.OnGetNodeValue = new EventHandler<GetNodeValueEventArgs>(this.DoGetNodeValueForXm);
         this.tlDjcsf.OnSetNodeValue = new EventHandler<SetNodeValueEventArgs>(this.DoSetNodeValueForXm);
-        this.tlDjcsf.OnGetIndicatorDrawedString = new Func<TreeListNode, string>(this.wneTtBr1Brn);
+        this.tlDjcsf.OnGetIndicatorDrawedString = new Func<TreeListNode, string>(this.GetFbfxNumber);
       }
       catch
       {
       }
       finally
       {
-        fwdD2XMWUpVtNxPXUkXY(this.tlDjcsf);
+        this.tlDjcsf.EndUpdate();
       }
     }
 
@@ -362,41 +339,37 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
     {
       if (!reload)
         return;
-      Px5q1EMWM7xIU9WAoGif(this.tlZjcsf);
+      this.tlZjcsf.BeginUpdate();
       try
       {
-        局部汇总窗体.bmy nodeBuilder = new 局部汇总窗体.bmy();
-        nodeBuilder.llm = this;
         this.tlZjcsf.OnGetNodeValue = (EventHandler<GetNodeValueEventArgs>) null;
         this.tlZjcsf.OnSetNodeValue = (EventHandler<SetNodeValueEventArgs>) null;
         this.tlZjcsf.OnGetIndicatorDrawedString = (Func<TreeListNode, string>) null;
-        Yog3RtMWTBxuDXuXbddh(this.tlZjcsf);
-        rxZVuaMWW9JUbOwqvAn5(this.tlZjcsf);
-        nodeBuilder.AddNodes = (Action<TreeListNode, IList>) null;
-        nodeBuilder.AddNodes = new Action<TreeListNode, IList>(nodeBuilder.lln);
-        nodeBuilder.AddNodes((TreeListNode) null, (IList) new List<FyTable>()
+        this.tlZjcsf.ClearNodes();
+        this.tlZjcsf.RefreshDataSource();
+        this.AddNodes_Fy((TreeListNode) null, (IList) new List<FyTable>()
         {
-          (FyTable) EXdEcTMWiNN7uKRNuMDg(UpXefYMWnjIQ5aJ5l7Qn(this.CurDwgc))
+          this.CurDwgc.FyTables.FyCs()
         });
-        if (oio410MWC8bvOZ6HW7ep(vokeruMWuPPVc4Ycr9Zp(this.tlZjcsf)) > 0)
+        if (this.tlZjcsf.Nodes.Count > 0)
         {
-          TreeListNode firstNode = (TreeListNode) FV0eAMMWdZ2yPG9TZrqZ(vokeruMWuPPVc4Ycr9Zp(this.tlZjcsf));
+          TreeListNode firstNode = this.tlZjcsf.Nodes[0];
           if (firstNode != null)
           {
-            hhsGEiMWXkNYtpoel7Af(this.tlZjcsf, firstNode);
-            mjb033MWtMhAZXp6WHuD(this.tlZjcsf, firstNode);
+            this.tlZjcsf.SetNodeExpanded(firstNode);
+            this.tlZjcsf.FocusedNode = firstNode;
           }
         }
         this.tlZjcsf.OnGetNodeValue = new EventHandler<GetNodeValueEventArgs>(this.DoGetNodeValueForFy);
         this.tlZjcsf.OnSetNodeValue = new EventHandler<SetNodeValueEventArgs>(this.DoSetNodeValueForFy);
-        this.tlZjcsf.OnGetIndicatorDrawedString = new Func<TreeListNode, string>(this.nemTtk49L7N);
+        this.tlZjcsf.OnGetIndicatorDrawedString = new Func<TreeListNode, string>(this.GetFyNumber);
       }
       catch
       {
       }
       finally
       {
-        fwdD2XMWUpVtNxPXUkXY(this.tlZjcsf);
+        this.tlZjcsf.EndUpdate();
       }
     }
 
@@ -407,41 +380,37 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
     {
       if (!reload)
         return;
-      Px5q1EMWM7xIU9WAoGif(this.tlQtxm);
+      this.tlQtxm.BeginUpdate();
       try
       {
-        局部汇总窗体.bmz nodeBuilder = new 局部汇总窗体.bmz();
-        nodeBuilder.llo = this;
         this.tlQtxm.OnGetNodeValue = (EventHandler<GetNodeValueEventArgs>) null;
         this.tlQtxm.OnSetNodeValue = (EventHandler<SetNodeValueEventArgs>) null;
         this.tlQtxm.OnGetIndicatorDrawedString = (Func<TreeListNode, string>) null;
-        Yog3RtMWTBxuDXuXbddh(this.tlQtxm);
-        rxZVuaMWW9JUbOwqvAn5(this.tlQtxm);
-        nodeBuilder.AddNodes = (Action<TreeListNode, IList>) null;
-        nodeBuilder.AddNodes = new Action<TreeListNode, IList>(nodeBuilder.llp);
-        nodeBuilder.AddNodes((TreeListNode) null, (IList) new List<FyTable>()
+        this.tlQtxm.ClearNodes();
+        this.tlQtxm.RefreshDataSource();
+        this.AddNodes_Qtxm((TreeListNode) null, (IList) new List<FyTable>()
         {
-          (FyTable) EVoqiQMWBGKFVU5fv1ep(UpXefYMWnjIQ5aJ5l7Qn(this.CurDwgc))
+          this.CurDwgc.FyTables.Qtf()
         });
-        if (oio410MWC8bvOZ6HW7ep(vokeruMWuPPVc4Ycr9Zp(this.tlQtxm)) > 0)
+        if (this.tlQtxm.Nodes.Count > 0)
         {
-          TreeListNode firstNode = (TreeListNode) FV0eAMMWdZ2yPG9TZrqZ(vokeruMWuPPVc4Ycr9Zp(this.tlQtxm));
+          TreeListNode firstNode = this.tlQtxm.Nodes[0];
           if (firstNode != null)
           {
-            hhsGEiMWXkNYtpoel7Af(this.tlQtxm, firstNode);
-            mjb033MWtMhAZXp6WHuD(this.tlQtxm, firstNode);
+            this.tlQtxm.SetNodeExpanded(firstNode);
+            this.tlQtxm.FocusedNode = firstNode;
           }
         }
         this.tlQtxm.OnGetNodeValue = new EventHandler<GetNodeValueEventArgs>(this.DoGetNodeValueForFy);
         this.tlQtxm.OnSetNodeValue = new EventHandler<SetNodeValueEventArgs>(this.DoSetNodeValueForFy);
-        this.tlQtxm.OnGetIndicatorDrawedString = new Func<TreeListNode, string>(this.nemTtk49L7N);
+        this.tlQtxm.OnGetIndicatorDrawedString = new Func<TreeListNode, string>(this.GetFyNumber);
       }
       catch
       {
       }
       finally
       {
-        fwdD2XMWUpVtNxPXUkXY(this.tlQtxm);
+        this.tlQtxm.EndUpdate();
       }
     }
   }

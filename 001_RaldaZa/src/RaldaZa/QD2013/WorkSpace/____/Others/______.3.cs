@@ -3,25 +3,13 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.QD2013.DbOperator;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.WorkSpace.设置.定额库维护;
-using RaldaZa.QD2013.WorkSpace.Properties;
-using RaldaZa._3rdComponent.DevCommon;
-using RaldaZa.Data.Transfer;
-using RaldaZa.QD2013.Data;
-using RaldaZa.Win.Core;
-using RaldaZa.QD2013.WorkSpace.人材机设置;
-using DevExpress.XtraTreeList.Columns;
-using RaldaZa.QD2013.WorkSpace.工程目录.人工材料机械分析;
-using RaldaZa.UIControl;
-using RaldaZa.QD2013.Model.Categories;
-using RaldaZa.QD2013.WorkSpace.工程目录.Modules;
-using RaldaZa.QD2013.WorkSpace.工程目录.工程量清单.清单项目;
-using RaldaZa.Data;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraTreeList;
+using RaldaZa.QD2013.Model.工具类.ClHz;
+using RaldaZa.QD2013.QDCommon;
 using RaldaZa.ReadDataController;
+using DevExpress.XtraTreeList.Columns;
+using RaldaZa.UIControl;
+using DevExpress.XtraTreeList;
 
 namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
 {
@@ -70,7 +58,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                                     var strName = (item as GcCatalog).Name;
                                     // The "其他" category is never loaded.
                                     if (strName == "其他") break;      //卡掉，不加载其他的分类
-                                    var foundItems = CurDwgc.Xms.FindAllChildXms();
+                                    var foundItems = CurDwgc.XmItems.FindAllChildXms();
                                     // Matching items are searched across every child item of the
                                     // current unit project, not just the branch being walked.
                                     var foundQdXms = foundItems.FindAll(p => p is XmItem && (p as XmItem).Code == (item as GcCatalog).Code);
@@ -86,17 +74,17 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                                     {
                                         var found = gccs.FindAll(p => p.Code == (xmItem as XmItem).Code);
                                         if (found.Count > 0) continue;
-                                        var gcItem = (item as GcCatalog).GetCopy() as GcCatalog;
+                                        var gcItem = (item as GcCatalog).Clone2<GcCatalog>();
                                         gccs.Add(gcItem);
                                         // The catalog copy is added as a child only once, ahead of
                                         // the first matching item.
                                         if (!isAdd) DoAddChildNodes(child, gcItem);
                                         isAdd = true;
-                                        DoAddChildNodes(child, (xmItem as XmItem).GetCopy() as XmItem);
+                                        DoAddChildNodes(child, (xmItem as XmItem).Clone2<XmItem>());
                                     }
                                     break;
                                 case GcTypeEnum.Jshm:
-                                    var strDepth = (item as GcCatalog).Depth;
+                                    var strDepth = (item as GcCatalog).Depth().ToString();
                                     // Only depth "4" catalogs are expanded per system. Any other
                                     // depth goes through the ordinary child-node path.
                                     if (strDepth != "4")                        //只加载二级
@@ -129,11 +117,11 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                                             if (j != 0) break;
                                             for (var a = j; a < endIndex; a++)
                                             {
-                                                var gc = (item as GcCatalog).GetCopy() as GcCatalog;
+                                                var gc = (item as GcCatalog).Clone2<GcCatalog>();
                                                 gcsNew.Add(gc);
                                                 DoAddChildNodes(nodeChild, gc);
                                             }
-                                            DoAddTreeNodes(nodeChild, cc.GetCopy() as XmItem);
+                                            DoAddTreeNodes(nodeChild, cc.Clone2<XmItem>());
                                             j = endIndex;
                                         }
                                     }
@@ -148,7 +136,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                 };
                 // The walk starts from the new unit project's top-level lists with no parent, so
                 // they become root nodes.
-                func(null, NewDwgc.Xms.SubXms);
+                func(null, NewDwgc.XmItems.SubXms);
                 // The first root is expanded and focused so the dialog opens on visible content.
                 if (tlFyhz.Nodes.Count > 0)
                 {
@@ -161,7 +149,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                 tlFyhz.OnGetIndicatorDrawedString += n =>
                 {
                     var gc = tlFyhz.GetDataRecordByNode(n) as GcCatalog;
-                    if (gc != null) return gc.Depth + ((gc.Depth != "1") ? @"级项" : @"部分项");
+                    if (gc != null) return gc.Depth() + ((gc.Depth() != 1) ? @"级项" : @"部分项");
                     var xm = tlFyhz.GetDataRecordByNode(n) as XmItem;
                     return xm != null ? @"子目" : "";
                 };
@@ -193,7 +181,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                         var subNode = tlRcjhz.AppendNode(new object[] { item }, node);
                         // Every category gets a node, but the Root, JZ-JZG-DYSCC and HD-HX types
                         // are left without children.
-                        switch ((item as RcjHzCategory).ListType)
+                        switch ((item as ClHzItem).Type)
                         {
                             case "Root":
                                 break;
@@ -202,7 +190,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                             case "HD-HX":
                                 break;
                             default:
-                                if (item != null) DoAddClChildNodes(subNode, item as RcjHzCategory);
+                                if (item != null) DoAddClChildNodes(subNode, item as ClHzItem);
                                 break;
                         }
                     }
@@ -258,20 +246,20 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
             }
             else if (nodeKeyValue == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(181454))
             {
-                if (item != null) e.Value = item.Qdgcl;
+                if (item != null) e.Value = item.SL;
             }
             else if (nodeKeyValue == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(167502))
             {
-                // A project list shows a fixed text in this column only while the UFRTfWIbrYL tab
+                // A project list shows a fixed text in this column only while the tabPage4 tab
                 // is selected.
-                if (catalog != null) e.Value = catalog.Xh;
+                if (catalog != null) e.Value = catalog.IndexInList();
                 else if (item != null) e.Value = item.Xh;
-                else if (xms != null && kA3TfjoSZ97.SelectedTab == UFRTfWIbrYL)
+                else if (xms != null && tabControl2.SelectedTab == tabPage4)
                     e.Value = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(339618);
             }
             else if (nodeKeyValue == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(235286))
             {
-                if (item != null) e.Value = item.Qdgcff;
+                if (item != null) e.Value = item.JSS;
             }
             else if (nodeKeyValue == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(254570))
             {
@@ -291,9 +279,9 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                 {
                     // For catalogs, the selected tab index picks which property is shown. Any
                     // index other than 0 or 1 leaves the cell unset.
-                    if (kA3TfjoSZ97.SelectedIndex == 0)
+                    if (tabControl2.SelectedIndex == 0)
                         e.Value = catalog.GetProperty(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251998));
-                    else if (kA3TfjoSZ97.SelectedIndex == 1)
+                    else if (tabControl2.SelectedIndex == 1)
                         e.Value = catalog.GetProperty(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251934));
                 }
                 else if (item != null) e.Value = item.Dj;

@@ -7,7 +7,6 @@ using RaldaZa.QD2013.Model.工具类.ClHz;
 using DevExpress.XtraTreeList.Columns;
 using RaldaZa.QD2013.QD;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.XtraControl;
 
 namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
 {
@@ -161,20 +160,20 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                         // The code shown depends on which tab is active. On one tab it shows
                         // FYFLID or uid, depending on IsShowFyflId. On the other it always shows
                         // uid. On any other tab the cell stays unset.
-                        if (kA3TfjoSZ97.SelectedTab == wCFTvTusMNo)
+                        if (tabControl2.SelectedTab == tabPage5)
                         {
                             if (QDChK.IsShowFyflId)
                             {
-                                e.CellValue = iNodeData.FYFLID;
+                                e.CellValue = iNodeData.FyId;
                             }
                             else
                             {
-                                e.CellValue = iNodeData.uid;
+                                e.CellValue = iNodeData.BH;
                             }
                         }
-                        else if (kA3TfjoSZ97.SelectedTab == FW2TvZlpa2r)
+                        else if (tabControl2.SelectedTab == tabPage6)
                         {
-                            e.CellValue = iNodeData.uid;
+                            e.CellValue = iNodeData.BH;
                         }
                         break;
                     }
@@ -182,17 +181,17 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                     {
                         if (iNodeData != null)
                         {
-                            e.CellValue = iNodeData.FYFLDESC;
+                            e.CellValue = iNodeData.MC;
                         }
                         else if (iTableData != null)
                         {
                             // Table rows get an empty name on both known tabs, so they show a
                             // blank instead of a stale value.
-                            if (kA3TfjoSZ97.SelectedTab == wCFTvTusMNo)
+                            if (tabControl2.SelectedTab == tabPage5)
                             {
                                 e.CellValue = "";
                             }
-                            else if (kA3TfjoSZ97.SelectedTab == FW2TvZlpa2r)
+                            else if (tabControl2.SelectedTab == tabPage6)
                             {
                                 e.CellValue = "";
                             }
@@ -203,7 +202,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                     {
                         if (iNodeData != null)
                         {
-                            e.CellValue = iNodeData.FYFLSTATUS;
+                            e.CellValue = iNodeData.FyLb;
                         }
                         else if (iTableData != null)
                         {
@@ -225,7 +224,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                     {
                         if (iNodeData != null)
                         {
-                            e.CellValue = iNodeData.FYFLRATE;
+                            e.CellValue = iNodeData.FL;
                         }
                         else if (iTableData != null)
                         {
@@ -237,7 +236,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                     {
                         if (iNodeData != null)
                         {
-                            e.CellValue = iNodeData.JSJC;
+                            e.CellValue = iNodeData.Jsjc;
                         }
                         break;
                     }
@@ -245,7 +244,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                     {
                         if (iNodeData != null)
                         {
-                            e.CellValue = iNodeData.FYFLFY;
+                            e.CellValue = iNodeData.HJ;
                         }
                         break;
                     }
@@ -253,7 +252,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                     {
                         if (iNodeData != null)
                         {
-                            e.CellValue = iNodeData.Memo;
+                            e.CellValue = iNodeData.Bz;
                         }
                         break;
                     }

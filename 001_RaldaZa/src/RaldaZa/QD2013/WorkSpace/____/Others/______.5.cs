@@ -1,4 +1,3 @@
-using RaldaZa.QD2013.Model.ReportStyle;
 using RaldaZa.QD2013.Model.工具类.ClHz;
 using DevExpress.XtraTreeList.Nodes;
 using NPOI.HSSF.Util;
@@ -9,13 +8,11 @@ using System.Resources;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
-using RaldaZa.UIControl.Utils;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using NPOI.HSSF.Model;
 using RaldaZa.QD2013.BLL;
 using DevExpress.XtraTreeList.Columns;
-using RaldaZa.QD2013.WorkSpace.工料机报表.Tools;
 using System.Linq;
 
 namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
@@ -59,7 +56,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                 // Catalog entries propagate upward only when the open tab is the one shown by
                 // tlFbfx. On other tabs the flag is set without propagation, but tlFbfx is still
                 // refreshed.
-                if (kA3TfjoSZ97.SelectedTab == FVKTfA8vNTQ)
+                if (tabControl2.SelectedTab == tabPage3)
                 {
                     SetXmParentValue(gc, gc.BXSM);
                 }
@@ -71,12 +68,12 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                 // The direction depends on the open tab. On the tlFbfx tab a tick rises to the
                 // owners and cascades down. On the tlDjcsf tab it syncs between the item and its
                 // owning list.
-                if (kA3TfjoSZ97.SelectedTab == FVKTfA8vNTQ)
+                if (tabControl2.SelectedTab == tabPage3)
                 {
                     SetXmParentValue(xm, xm.BXSM);
                     tlFbfx.RefreshDataSource();
                 }
-                else if (kA3TfjoSZ97.SelectedTab == UFRTfWIbrYL)
+                else if (tabControl2.SelectedTab == tabPage4)
                 {
                     SetXmChildValue(xm, xm.BXSM);
                     tlDjcsf.RefreshDataSource();
@@ -87,7 +84,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                 xl.BXSM = Convert.ToBoolean(e.Value.ToString());
                 // A list tick is propagated only on the tlDjcsf tab. On other tabs only the list's
                 // own flag changes.
-                if (kA3TfjoSZ97.SelectedTab == UFRTfWIbrYL)
+                if (tabControl2.SelectedTab == tabPage4)
                 {
                     SetXmChildValue(xl, xl.BXSM);
                     tlDjcsf.RefreshDataSource();
@@ -124,11 +121,11 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                 // Fee ticks always propagate upward, whatever tab is open. Only the refresh
                 // depends on which fee tree is visible.
                 SetFyParentValue(fy, fy.BXSM);
-                if (kA3TfjoSZ97.SelectedTab == wCFTvTusMNo)
+                if (tabControl2.SelectedTab == tabPage5)
                 {
                     tlZjcsf.RefreshDataSource();
                 }
-                else if (kA3TfjoSZ97.SelectedTab == FW2TvZlpa2r)
+                else if (tabControl2.SelectedTab == tabPage6)
                 {
                     tlQtxm.RefreshDataSource();
                 }
@@ -137,11 +134,11 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
             {
                 fytable.BXSM = Convert.ToBoolean(e.Value.ToString());
                 SetFyParentValue(fytable, fytable.BXSM);
-                if (kA3TfjoSZ97.SelectedTab == wCFTvTusMNo)
+                if (tabControl2.SelectedTab == tabPage5)
                 {
                     tlZjcsf.RefreshDataSource();
                 }
-                else if (kA3TfjoSZ97.SelectedTab == FW2TvZlpa2r)
+                else if (tabControl2.SelectedTab == tabPage6)
                 {
                     tlQtxm.RefreshDataSource();
                 }
@@ -231,7 +228,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
             // 1].
             for (var t = item; t != null; t = t.ParentAs<FyItem>())
             {
-                list.Add(t.XH + 1);
+                list.Add(t.IndexInList() + 1);
             }
             // Reversed so the outermost level comes first, e.g. [1, 3], which is then joined with
             // the separator string. A null item leaves the list empty and the result empty.
@@ -267,12 +264,12 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                 if (check)
                 {
                     parent.BXSM = true;
-                    向上(parent.Owner as RaldaZa.QD2013.Model.Element, true);
+                    向上(parent.ParentAsElement(), true);
                 }
             };
             // The walk starts at the owner, not at the element, so the element itself is set only
             // by the downward step that follows.
-            向上((RaldaZa.QD2013.Model.Element)element.Owner, value);
+            向上(element.ParentAsElement(), value);
             Action<RaldaZa.QD2013.Model.Element, bool> 向下 = null;
             // For fee entries the downward step sets only the element itself. Its children keep
             // their own values.
@@ -343,10 +340,10 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                 if (check)
                 {
                     parent.BXSM = true;
-                    向上(parent.Owner as RaldaZa.QD2013.Model.Element, true);
+                    向上(parent.ParentAsElement(), true);
                 }
             };
-            向上((RaldaZa.QD2013.Model.Element)element.Owner, value);
+            向上(element.ParentAsElement(), value);
             Action<RaldaZa.QD2013.Model.Element, bool> 向下 = null;
             // For project entries the downward step goes through SetXmChildValue. An XmList passes
             // its value to all of its items. A GcCatalog matches neither branch there and is left
@@ -362,8 +359,8 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
         private void AdjustListViewWidth(object sender, EventArgs e)
         {
             // Both panels are given the same pair of width values so the amount text fits.
-            AdjustWidthFac(DbtTfmVeLx5, 90, 90);
-            AdjustWidthFac(f3KTvFDKCTS, 90, 90);
+            AdjustWidthFac(listView1, 90, 90);
+            AdjustWidthFac(listView2, 90, 90);
         }
         /// <summary>
         /// 窗体变化时修改分割栏位置

@@ -1,13 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 using RaldaZa.Framework.Core;
 using RaldaZa.Framework.UIBase;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.工具类.ClHz;
-using RaldaZa.Winform.UIBase;
+using RaldaZa.QD2013.QDCommon;
 
 namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
 {
@@ -16,13 +17,13 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
         private void InitListSelection(object sender, EventArgs e)
         {
             // Assumes both lists already hold at least one item; an empty list throws here.
-            this.DbtTfmVeLx5.FocusedItem = this.DbtTfmVeLx5.Items[0];
-            this.DbtTfmVeLx5.FocusedItem.Selected = true;
-            this.f3KTvFDKCTS.FocusedItem = this.f3KTvFDKCTS.Items[0];
-            this.f3KTvFDKCTS.FocusedItem.Selected = true;
-            if (mhMOVMMWRQHRBte2YF73())
+            this.listView1.FocusedItem = this.listView1.Items[0];
+            this.listView1.FocusedItem.Selected = true;
+            this.listView2.FocusedItem = this.listView2.Items[0];
+            this.listView2.FocusedItem.Selected = true;
+            if (AppSetting.IsYanGongDoc())
             {
-                this.egqTFcWUde2.Visible = false;
+                this.button3.Visible = false;
             }
         }
         /// <summary>
@@ -52,13 +53,13 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                 for (int j = dxgc.Catalogs.Count - 1; j >= 0; j--)
                 {
                     Dwgc dwgc = dxgc.Catalogs[j];
-                    if (dwgc.DBKeyId == CurDwgc.DBKeyId)
+                    if (dwgc.Ident == CurDwgc.Ident)
                     {
                         znwTfdAio79 = dwgc;
                     }
                     else
                     {
-                        XYDjCZMuQtOMOf19FyrL(dwgc);
+                        RemoveObject(dwgc);
                     }
                 }
             }
@@ -76,7 +77,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                 //单位工程条数
                 if (count == 0)
                 {
-                    XYDjCZMuQtOMOf19FyrL(dxgc);
+                    RemoveObject(dxgc);
                 }
             }
             // If no unit project matched CurDwgc, znwTfdAio79 stays null here, ClearProjectData
@@ -91,7 +92,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
             {
                 count++;
             }
-            foreach (Dxgc child in dxgc.Children)
+            foreach (Dxgc child in dxgc.Children.OfType<Dxgc>())
             {
                 CountUnitProjects(child, ref count);
             }
@@ -106,16 +107,16 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
             for (int i = dxgc.Catalogs.Count - 1; i >= 0; i--)
             {
                 Dwgc dwgc = dxgc.Catalogs[i];
-                if (dwgc.DBKeyId == CurDwgc.DBKeyId)
+                if (dwgc.Ident == CurDwgc.Ident)
                 {
                     znwTfdAio79 = dwgc;
                 }
                 else
                 {
-                    XYDjCZMuQtOMOf19FyrL(dwgc);
+                    RemoveObject(dwgc);
                 }
             }
-            foreach (Dxgc child in dxgc.Children)
+            foreach (Dxgc child in dxgc.Children.OfType<Dxgc>())
             {
                 RemoveOtherUnitProjects(child);
             }
@@ -159,17 +160,17 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                 return;
             }
             Action<XmList> deleteXmItems = new Action<XmList>(DeleteXmItems);
-            Action<CatalogList<Fxgc>> deleteFx = new Action<CatalogList<Fxgc>>(DeleteFx);
+            Action<CatalogList<Fxgc>> deleteFx = new Action<CatalogList<Fxgc>>(DeleteZmlItems);
 
             // Sub-items are cleared through the child catalogs when there are any; only a unit
-            // project with no children has its GLXMList cleared directly.
+            // project with no children has its XmItems cleared directly.
             if (dwgc.Catalogs.Count > 0)
             {
                 deleteFx(dwgc.Catalogs);
             }
             else
             {
-                deleteXmItems(dwgc.GLXMList);
+                deleteXmItems(dwgc.XmItems);
             }
         }
         private void DeleteXmList(Dwgc dwgc)
@@ -178,7 +179,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
             {
                 return;
             }
-            XmList list = dwgc.XmList;
+            XmList list = dwgc.CsItems;
             Action<XmList> deleteXmItems = new Action<XmList>(DeleteXmItems);
             deleteXmItems(list);
         }
@@ -191,8 +192,8 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
             Action<FyList> deleteFyItems = new Action<FyList>(DeleteFyItems);
             // FyInfo and its tables are used without null checks, so the unit project must have
             // them.
-            FyTable table = dwgc.FyInfo.FyTable;
-            deleteFyItems(table.FyList);
+            FyTable table = dwgc.FyTables.FyCs();
+            deleteFyItems(table.FyItems);
         }
         private void DeleteLsFyTable(Dwgc dwgc)
         {
@@ -200,9 +201,9 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
             {
                 return;
             }
-            FyTable table = dwgc.FyInfo.LsFyTable;
+            FyTable table = dwgc.FyTables.Qtf();
             Action<FyList> deleteFyItems = new Action<FyList>(DeleteFyItems);
-            deleteFyItems(table.FyList);
+            deleteFyItems(table.FyItems);
         }
 
 
@@ -212,19 +213,19 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
             this.ExtractCurrentProject();
             // Fees are repaired only after extraction, so they are worked out against the reduced
             // document.
-            RepairFy(this.WorkSpace.FunctionCenter, this.NewDocument, true);
+            RepairFy(this.WorkSpace.Calcer, this.NewDocument, true);
         }
 
         #region 统计部分
         private void SummarizeMaterials()
         {
             // Summarises materials from the three item sources combined with the flag OR.
-            this.ahRTfPHlcVK.HzFlRoot(this.NewDwgc,ClHzXmLy.Fbfx|ClHzXmLy.Csxm|ClHzXmLy.Lxxm, true, true);
+            this._clHzHelper.HzAutoDetect(this.NewDwgc,ClHzXmLy.Fbfx|ClHzXmLy.Csxm|ClHzXmLy.Lxxm, true, true);
         }
 
         public List<ClHzItem> GetClHzList()
         {
-            return this.ahRTfPHlcVK.HzFlResult(2, ClOrder.Bh, true, false);
+            return this._clHzHelper.HzFlResult(2, ClOrder.Bh, true, false);
         }
         #endregion
 
@@ -232,16 +233,16 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
         {
             // The copy is rebuilt on every summary, so earlier results are not reused.
             this.BuildNewDocument();
-            this.GxPTtJkaQHt(true);
+            this.CreateTreeNodes(true);
             this.SummarizeMaterials();
-            this.lx6TtKFhd4b(true);
-            this.yLFTfpEIIUm.SelectedIndex = 1;
+            this.CreateCLJTreeNodes(true);
+            this.tabControl1.SelectedIndex = 1;
         }
 
         private void SaveNewDocument()
         {
             // On this tab no summary has built the copy yet, so it is built before saving.
-            if (this.yLFTfpEIIUm.SelectedTab == this.MJ7Tf2aak3G)
+            if (this.tabControl1.SelectedTab == this.tabPage1)
             {
                 this.BuildNewDocument();
             }
@@ -264,7 +265,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
 
         private void GoBack()
         {
-            this.yLFTfpEIIUm.SelectedIndex = 0;
+            this.tabControl1.SelectedIndex = 0;
         }
 
         private void btnSummary_Click(object sender, EventArgs e)

@@ -1,24 +1,13 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using RaldaZa.CxWindow.CxAttribute;
-using RaldaZa.CxWindow;
-using RaldaZa.QD2013.States.ProjectState;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.InspurStandard;
-using RaldaZa.QD2013.CxEvents.Standard;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QDWorkSpace;
-using RaldaZa.QD2013.States;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.CxEvents.QD;
-using RaldaZa.QD2013.CxEvents.Qd.QdTab;
-using RaldaZa.QD2013.WorkSpace.页面控件;
 using System.Collections;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.Utils;
-using RaldaZa.QD2013.CxEvents;
 using RaldaZa.UIControl;
 
 

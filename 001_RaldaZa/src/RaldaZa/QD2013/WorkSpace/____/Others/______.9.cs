@@ -31,7 +31,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                 GcCatalog gcCatalog = element as GcCatalog;
                 if (gcCatalog != null)
                 {
-                    element.Selected = false;
+                    element.BXSM = false;
                     this.LoopNodes(gcCatalog.XmItems);
                     this.LoopNodes(gcCatalog.CsItems);
                     // A Dwgc is also a GcCatalog, so it gets the catalog handling first and then
@@ -41,22 +41,22 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                     {
                         // FyCs() and Qtf() are called again for the recursion, so each call must
                         // return the same table for the marks to match.
-                        dwgc.FyTables.FyCs().Selected = true;
+                        dwgc.FyTables.FyCs().BXSM = true;
                         this.LoopNodes(dwgc.FyTables.FyCs().FyItems);
-                        dwgc.FyTables.Qtf().Selected = true;
+                        dwgc.FyTables.Qtf().BXSM = true;
                         this.LoopNodes(dwgc.FyTables.Qtf().FyItems);
                     }
                 }
                 else if (element is XmItem)
                 {
-                    element.Selected = false;
+                    element.BXSM = false;
                     // Bid items skip the child-list step, so their children keep their current
                     // marks.
                     continue;
                 }
                 else if (element is FyItem)
                 {
-                    element.Selected = true;
+                    element.BXSM = true;
                 }
                 else
                 {
@@ -99,7 +99,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                 }
                 else
                 {
-                    treeListNode.Visible = element.Selected;
+                    treeListNode.Visible = element.BXSM;
                 }
             }
         }

@@ -3,12 +3,7 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.WorkSpace.工程目录.Models;
 using RaldaZa.QD2013.WorkSpace.工程目录;
-using RaldaZa.QD2013.WorkSpace.工程目录.frm窗体和对话框;
-using RaldaZa.QD2013.WorkSpace.工程目录.CX计算表达式;
-using RaldaZa.QD2013.Ctrl.Session;
-using RaldaZa.QD2013.UI;
 using RaldaZa.UIControl;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList.Columns;
@@ -383,6 +378,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
         [DllImport("user32.dll", EntryPoint = "SendMessage")]
         private static extern int SendMessage(IntPtr hWnd, int msg, int wParam, int lParam);
 
+#if SECOND_COPY // the constructors of another version; the command creates the form through the constructor in ______.2.cs
         /// <summary>
         /// 构造函数
         /// </summary>
@@ -556,5 +552,6 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
             }
 
         }
+#endif
     }
 }
