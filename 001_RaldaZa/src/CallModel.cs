@@ -5,4 +5,7 @@ public enum CallModel
 {
 	Add = 0,
 	Insert = 1,
+	// The batch-call window's names, by its tab (pick: the first tab's mode is Add, the other Insert).
+	UnitRation = Add,
+	BillsRation = Insert,
 }

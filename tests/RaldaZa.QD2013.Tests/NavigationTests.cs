@@ -60,14 +60,14 @@ namespace RaldaZa.QD2013.Tests
         }
 
         // The user's picks in the batch-call window: a bill item with a quota item under it in the
-        // picked-items tree, both ticked, the call mode chosen, then OK.
+        // picked-items tree, both ticked, the page of the call mode chosen, then OK.
         static void Pick(NewBillRationNavigationFrm f, CallModel mode, XmItem bill, XmItem quota)
         {
             var picked = Find<cxTreeList>(f, "cxTreeList1");
             var billNode = picked.AddNode(null, bill);
             picked.AddNode(billNode, quota).Checked = true;
             billNode.Checked = true;
-            Find<ComboBox>(f, "cbProject").SelectedIndex = (int)mode;
+            Find<TabControl>(f, "tabQDData").SelectedIndex = mode == CallModel.UnitRation ? 0 : 1;
             Find<Button>(f, "button1").PerformClick();
         }
 

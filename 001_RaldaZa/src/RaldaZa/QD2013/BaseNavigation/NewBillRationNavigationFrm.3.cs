@@ -36,9 +36,7 @@ namespace RaldaZa.QD2013.BaseNavigation
         {
                 // The first tab returns unit rations; any other tab returns bills with their
                 // rations.
-#if SECOND_COPY
                 this.CallModel = tabQDData.SelectedIndex == 0 ? CallModel.UnitRation : CallModel.BillsRation;
-#endif
                 // Only nodes whose Tag is an XmItem are collected; other checked nodes are
                 // ignored.
                 foreach (var item in cxTreeList1.GetAllCheckedNodes())

@@ -83,7 +83,8 @@ namespace RaldaZa.QD2013.BaseNavigation
                     prentItem.Sl = 1d;
                     foreach (XmtzData xmtzData in lingdata.Xmtz)
                     {
-                        XmTzItem tzItem = xmtzData.Item;
+                        XmTzItem tzItem = new XmTzItem();
+                        tzItem.CloneWith(xmtzData.Item);
                         prentItem.Xmtz.XmTzItems.Add(tzItem);
                     }
                     // Work contents are cleared first so that only the copies taken from the
@@ -165,7 +166,8 @@ namespace RaldaZa.QD2013.BaseNavigation
                         prentItem.Xmtz.XmTzItems.Clear();
                         foreach (XmtzData xmtzData in lingdata.Xmtz)
                         {
-                            XmTzItem tzItem = xmtzData.Item;
+                            XmTzItem tzItem = new XmTzItem();
+                            tzItem.CloneWith(xmtzData.Item);
                             prentItem.Xmtz.XmTzItems.Add(tzItem);
                         }
                         // The new bill is focused before its norm entry is added, so a later entry
@@ -184,6 +186,18 @@ namespace RaldaZa.QD2013.BaseNavigation
         /// Reloads the dependent panels for the newly focused bill row, or passes null when no row
         /// is focused.
         /// </summary>
+        /// <summary>
+        /// Loads the entries of the bill node: focusing it raises billTree_AfterSelect, which loads
+        /// them; without focus the bill's code is set directly.
+        /// </summary>
+        private void GetNextBillChildNodes(TreeListNode node, bool focus)
+        {
+            if (focus)
+                BillTree.FocusedNode = node;
+            else
+                SetCurrentCode((node.Tag as DataRow)["fid"].ToString());
+        }
+
         private void billTree_AfterSelect(object sender, FocusedNodeChangedEventArgs e)
         {
             DataRowView row = BillTree.GetDataRecordByNode(BillTree.FocusedNode) as DataRowView;
@@ -218,7 +232,8 @@ namespace RaldaZa.QD2013.BaseNavigation
             newXmItem.Sl = 1d;
             foreach (XmtzData xmtzData in itemRef.Xmtz)
             {
-                XmTzItem tzItem = xmtzData.Item;
+                XmTzItem tzItem = new XmTzItem();
+                tzItem.CloneWith(xmtzData.Item);
                 newXmItem.Xmtz.XmTzItems.Add(tzItem);
             }
             newXmItem.GZNRS.GzNrItems.Clear();

@@ -160,14 +160,13 @@ namespace RaldaZa.QD2013.BaseNavigation
             panel10.Width = 360;
             panel10.Controls.Add(cxTreeList1);
 
-            // 调用方式（追加/插入）与按钮
+            // 工程（清单指引所在的库）与按钮；调用方式由所在的页定（btnOk_Click）
             label1.Name = "label1";
             label1.AutoSize = true;
-            label1.Text = "调用方式";
+            label1.Text = "工程";
             cbProject.Name = "cbProject";
             cbProject.DropDownStyle = ComboBoxStyle.DropDownList;
-            cbProject.Items.AddRange(Enum.GetNames(typeof(CallModel)));
-            cbProject.SelectedIndexChanged += (s, e) => CallModel = (CallModel)cbProject.SelectedIndex;
+            cbProject.Items.Add(CurrentProjectID ?? "");
             cbProject.SelectedIndexChanged += InDustry_NewProj;
             simpleButton1.Name = "simpleButton1";
             simpleButton1.Text = "添加";

@@ -171,7 +171,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                     // ration list is emptied so it does not keep rows from earlier data.
                     if (BillTree.Nodes.Count > 0)
                     {
-                        BillTree.Nodes[0].Selected = true;
+                        GetNextBillChildNodes(BillTree.Nodes[0], true);
                     }
                     else
                     {

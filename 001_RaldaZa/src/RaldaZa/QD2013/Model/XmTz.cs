@@ -41,7 +41,7 @@ namespace RaldaZa.QD2013.Model
     }
 
     [Serializable]
-    public class XmTzItem : GcKeyValue
+    public partial class XmTzItem : GcKeyValue
     {
         public string Content { get; set; }
 
