@@ -47,9 +47,9 @@ namespace RaldaZa.QD2013.HsUI
                         // Only items tagged as property, material, machine, combination or items,
                         // or cost items with a formula tag, are matched by their built Hs string;
                         // all others are matched by plain Name.
-                        if (item.HasTag(RaldaZaItemTag.PropItem) || item.HasTag(RaldaZaItemTag.MaterItem) || item.HasTag(RaldaZaItemTag.MachItem) || item.HasTag(RaldaZaItemTag.CombItem) || item.HasTag(RaldaZaItemTag.ItemsItem) || (item.XmHzType != XmHzType.None && item.HasTag(RaldaZaItemTag.FormulaItem)))
+                        if (item.HasTag(RaldaZaItemTag.PropItem) || item.HasTag(RaldaZaItemTag.MaterItem) || item.HasTag(RaldaZaItemTag.MachItem) || item.HasTag(RaldaZaItemTag.CombItem) || item.HasTag(RaldaZaItemTag.ItemsItem) || (IsCostItem(item) && item.HasTag(RaldaZaItemTag.FormulaItem)))
                         {
-                            v = item.Hsbh;
+                            v = CgHsUtils.BuildHs(item);
                         }
                         bool found = false, isChecked = false;
                         // An empty or null selection lists no items at all, even when e1jTsCqWUBD
@@ -133,7 +133,7 @@ namespace RaldaZa.QD2013.HsUI
             CgHsGroup hsItem = lcs.Find(item => { return item.Name == columnFieldName; });
             if (hsItem == null)
                 return null;
-            return hsItem.CurrentHsItem?.ToString();
+            return SmartHsing(hsItem);
         }
 
         private void tlRation_SetNodeValue(object sender, SetNodeValueEventArgs e)

@@ -10,11 +10,23 @@ namespace RaldaZa.QD2013.HsUI
 {
     public partial class GrHsForm2
     {
-        /// <summary>换算结果按分项工程或单位工程汇总</summary>
-        public 工程汇总方式 Gchzfs { get; set; }
+        /// <summary>换算结果按分项工程或单位工程汇总（工程的汇总方式）</summary>
+        public 工程汇总方式 Gchzfs => RaldaZa.QD2013.QDCommon.AppSetting.CurCalcHzFs;
 
-        /// <summary>换算所挂的清单取自清单库（否则新建空清单）</summary>
-        public bool UseQdLibrary { get; set; }
+        /// <summary>换算所挂的清单取自清单库（工程选了清单库时；否则新建空清单）</summary>
+        public bool UseQdLibrary => !string.IsNullOrEmpty(_documentWorkspace.Document.GcInfo.Listing);
+
+        /// <summary>汇总费用的项（工日、机械等汇总项）</summary>
+        private static bool IsCostItem(XmItem item)
+        {
+            return item.XmHzType != XmHzType.None;
+        }
+
+        /// <summary>换算组在表中显示的值：其当前选中的换算项</summary>
+        private static object SmartHsing(CgHsGroup group)
+        {
+            return group.CurrentHsItem?.ToString();
+        }
 
         private static string _(int n)
         {
