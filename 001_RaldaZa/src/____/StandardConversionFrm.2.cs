@@ -237,7 +237,7 @@ namespace 标准换算
            
             if (a != null)
             {
-                list4.AddRange(a.HLItems.Where(item => item.Zycl));
+                list4.AddRange(a.HLItems.Where(item => item.IsChecked));
             }
             return list4;
         }

@@ -45,6 +45,10 @@ namespace RaldaZa.QD2013.Model
 
         /// <summary>铜绞线（吨位取铜绞线的换算表）</summary>
         public bool IsTjx { get; set; }
+
+        /// <summary>勾为主材（同 Zycl）：标准换算取勾选的材料与吨位换算各组配对（HaveTon 也按 Zycl 找组）</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public bool IsChecked { get => Zycl; set => Zycl = value; }
     }
 }
 

@@ -19,6 +19,9 @@ namespace RaldaZa.QD2013.QDCommon
 
         private static IniFile File => new IniFile(QdPath.GetUserConfigIniFilePath());
 
+        // The saved choices; null while the user's configuration file doesn't exist yet.
+        public static IniFile Current => System.IO.File.Exists(QdPath.GetUserConfigIniFilePath()) ? File : null;
+
         public static void Save()
         {
             IniFile ini = File;

@@ -41,7 +41,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             txtProjectName.Text = "DEFAULT_PROJECT_NAME";
             qwNZlvSIBCf.Text = "";
 
-            if (GuideSettings.BuildUnit != null)
+            if (GuideSettings.Current != null)
             {
                 if (!string.IsNullOrEmpty(GuideSettings.BuildUnit.Items))
                 {

@@ -4,6 +4,7 @@ using RaldaZa.Framework.UIBase;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.QDCommon.枚举;
+using RaldaZa.QD2013.QDCommon.Config.工程概况;
 using RaldaZa.QD2013.TemplateCenter;
 using RaldaZa.QD2013.WorkSpace;
 using System;
@@ -289,7 +290,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 						{
 							RaldaZa.QD2013.Model.GcgkItem gkXM = new RaldaZa.QD2013.Model.GcgkItem();
 							gkXM.Name = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(264050);
-							gkXM.Code = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232690);
+							gkXM.Code = GcgkHelper.GetCode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232690));
 							gkXM.Value = Convert.ToString(doc.Version);
 							doc.Gcms.Gcgk.Add(gkXM);
 						}

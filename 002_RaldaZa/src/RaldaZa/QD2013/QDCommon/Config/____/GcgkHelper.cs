@@ -63,6 +63,17 @@ namespace RaldaZa.QD2013.QDCommon.Config.工程概况
             {
             }
         }
+        /// <summary>
+        /// 工程概况项的编码：文档级固化项中标题为 caption 的项的名称；配置里没有时即为 caption
+        /// </summary>
+        public static string GetCode(string caption)
+        {
+            foreach (var zy in FilterDocumentItems())
+                foreach (var item in zy.Gkxms)
+                    if (item.Caption == caption)
+                        return item.Mc;
+            return caption;
+        }
         private static string GetGcGkPath()
         {
             return Path.Combine(QdPath.GetCurrentProvincePath(), AbsManage.TEXT_198);
