@@ -33,10 +33,12 @@ namespace RaldaZa.QD2013.Tests
             var stranger = list.NewItem();
             stranger.Name = "Door";
             Feature(stranger, "Type", "Wood");
-            WjtzHelper.Document = doc;
-
+            using (var window = new AppWorkspace1())
             using (var control = new TzResultsControl())
             {
+                var ws = window.AddNewDocumentWorkspace();
+                ws.InitDocument(doc);
+                window.ActiveDocumentWorkspace = ws;
                 var grid = control.Controls.Find("resultsGrid", true).OfType<DataGridView>().Single();
                 var got = new List<(string[], bool)>();
                 control.SetResultsCallback((items, whole) => got.Add((items.Select(i => i.GerNameValue()).ToArray(), whole)));

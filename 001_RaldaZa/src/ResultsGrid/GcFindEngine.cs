@@ -14,7 +14,7 @@ namespace ResultsGrid
     {
         public static IEnumerable<TzGroup> GetTzGroup(string groupName)
         {
-            Document doc = WjtzHelper.Document;
+            Document doc = (RaldaZa.Framework.Core.AppUtils.GoldAppWorkspace as RaldaZa.QD2013.IAppWorkspace)?.ActiveDocumentWorkspace?.Document;
             if (doc == null || string.IsNullOrEmpty(groupName))
                 return null;
             return doc.GetXmItems(true)

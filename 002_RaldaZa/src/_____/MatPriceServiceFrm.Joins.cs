@@ -98,7 +98,7 @@ namespace 信息价维护
             if (table != null && table.Columns.Contains("ID") && table.Columns.Contains("ParentID") && table.Columns.Contains("Name"))
             {
                 foreach (DataRow row in table.Rows)
-                    _matClassList.Add(new MaterialClass { ID = Convert.ToString(row["ID"]), PID = Convert.ToString(row["ParentID"]), Name = Convert.ToString(row["Name"]), Code = table.Columns.Contains("Code") ? Convert.ToString(row["Code"]) : null });
+                    _matClassList.Add(new MaterialClass { ID = Convert.ToString(row["ID"]), SubId = Convert.ToString(row["ID"]), PID = Convert.ToString(row["ParentID"]), Name = Convert.ToString(row["Name"]), Code = table.Columns.Contains("Code") ? Convert.ToString(row["Code"]) : null });
             }
             tvwMat.BeginUpdate();
             try
@@ -252,8 +252,8 @@ namespace 信息价维护
 
         /// <summary>
         /// 下载当期全国信息价: asks the online information-price service (through the
-        /// communication server) for the selected area's current prices and writes them into the
-        /// selected price file; a service that does not answer with prices is shown and nothing is
+        /// communication server) for the current prices of the program's order (JjCommon.xxj_on) and
+        /// writes them into the selected price file; a service that does not answer with prices is shown and nothing is
         /// written.
         /// </summary>
         private void DownloadInfoPrices(object sender, EventArgs e)
@@ -262,7 +262,7 @@ namespace 信息价维护
             if (string.IsNullOrEmpty(file))
                 return;
             cx_result result = null;
-            if (!CostAssistantHelper.GetXxjData(CbbArea.Text, ref result))
+            if (!CostAssistantHelper.GetXxjData(JjCommon.xxj_on, ref result))
             {
                 MessageBox.Show(result?.message ?? "无法连接信息价服务", toolStripButton7.ToolTipText, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
@@ -295,14 +295,14 @@ namespace 信息价维护
         }
 
         // The price file in the file box: its name, shown, and its full path, its value. The
-        // other versions name the path FilePath, Path and LastDate.
+        // other versions name the path FilePath and Path, and the name (the price's period) LastDate.
         partial class InfoPrice
         {
             public string Name { get; set; }
             public string Specification { get; set; }
             public string FilePath => Specification;
             public string Path => Specification;
-            public string LastDate => Specification;
+            public string LastDate => Name;
         }
     }
 }
