@@ -98,6 +98,7 @@ namespace RaldaZa.QD2013
             RaldaZa.Framework.Core.AppUtils.ProcessMessage = new Action<string, string, bool>(this.ShowPopMsg);
             RaldaZa.Framework.Core.AppUtils.WaitFactory = new Func<string, string, IWaitDialogChanger>(this.CreateWaitDialogChanger);
             RaldaZa.Framework.Core.AppUtils.GoldAppWorkspace = this;
+            GoldAppWorkspace = this;
             RaldaZa.Framework.Core.AppUtils.AppWait = this;
             this.InitializeComponent();
             this.InitUI();
