@@ -147,7 +147,7 @@ namespace RaldaZa.QD2013.Tests
         }
 
         // A project open in the main window whose unified precision has one rule, Quota/Quantity at
-        // 2 digits, loaded as the project's precision.
+        // 2 digits; the main window loads it as the precision when the project becomes active.
         static void InWindowWithPrecision(Action<AppWorkspace1, Document> run)
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
@@ -158,7 +158,6 @@ namespace RaldaZa.QD2013.Tests
             unified.AccuracyRules.Add(quota);
             doc.AccuracySetting = new AccuracySetting();
             doc.AccuracySetting.AccuracyModels.Add(unified);
-            ProjectCalcAccuracyHelper.LoadDocument(doc);
             try
             {
                 using (var window = new AppWorkspace1())
