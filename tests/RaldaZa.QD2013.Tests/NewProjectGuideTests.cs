@@ -44,7 +44,7 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        static void Start(string province)
+        internal static void Start(string province)
         {
             const BindingFlags statics = BindingFlags.NonPublic | BindingFlags.Static;
             AppSetting.CurProvince = province;
@@ -57,7 +57,7 @@ namespace RaldaZa.QD2013.Tests
 
         // Runs a command and answers its modal dialogs in turn (a message box shown while a
         // dialog is answered is the next one); a dialog beyond the answers fails the test.
-        static bool Dialogs(Func<bool> invoke, params Action<Form>[] answers)
+        internal static bool Dialogs(Func<bool> invoke, params Action<Form>[] answers)
         {
             var seen = new List<Form>();
             Form extra = null;
@@ -98,7 +98,7 @@ namespace RaldaZa.QD2013.Tests
             return result;
         }
 
-        static T Find<T>(Control f, string name) where T : Control
+        internal static T Find<T>(Control f, string name) where T : Control
         {
             return (T)f.Controls.Find(name, true).Single();
         }

@@ -6,37 +6,13 @@ using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.WorkSpace.Forms;
 using Xunit;
+using static RaldaZa.QD2013.Tests.RecalculationTests;
 
 namespace RaldaZa.QD2013.Tests
 {
     // 统一调价.指定造价调整: the target-cost window over an open project, run by the main window.
     public class PriceAdjustTests
     {
-        static HLItem Line(XmItem de, string bh, string lb, double sl, double dj, bool jj = false)
-        {
-            var hl = de.HLItems.NewItem();
-            hl.BH = bh;
-            hl.MC = bh;
-            hl.LB = lb;
-            hl.SL = sl;
-            hl.DJ = dj;
-            hl.IsJj = jj;
-            return hl;
-        }
-
-        static XmItem Bill(Dwgc dw, string bh, double sl, double deSl, out XmItem de)
-        {
-            var qd = dw.XmItems.NewItem();
-            qd.XmType = XmElementType.Qdx;
-            qd.BH = bh;
-            qd.SL = sl;
-            de = qd.NewItem();
-            de.XmType = XmElementType.Dex;
-            de.BH = bh + "-1";
-            de.SL = deSl;
-            return qd;
-        }
-
         // One unit project with two bill items; their materials are the priced (summarised) ones.
         static Document Project(out List<HLItem> materials, out List<HLItem> others, out List<XmItem[]> bills)
         {

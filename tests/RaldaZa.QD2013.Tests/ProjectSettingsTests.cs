@@ -10,6 +10,7 @@ using RaldaZa.QD2013.TemplateCenter;
 using RaldaZa.QD2013.WorkSpace.Forms;
 using RaldaZa.QD2013.WorkSpace.输入设置;
 using Xunit;
+using static RaldaZa.QD2013.Tests.NewProjectGuideTests;
 using static RaldaZa.QD2013.Tests.CommandJobTests;
 
 namespace RaldaZa.QD2013.Tests
@@ -30,61 +31,6 @@ namespace RaldaZa.QD2013.Tests
             finally { Start(old); }
         }
 
-        static void Start(string province)
-        {
-            const BindingFlags statics = BindingFlags.NonPublic | BindingFlags.Static;
-            AppSetting.CurProvince = province;
-            typeof(GcSpecialtyConfig).TypeInitializer.Invoke(null, null);
-            typeof(QdDataCenter).GetField("resourceLibrarys", statics).SetValue(null, null);
-            typeof(TemplateDataUtils).GetField("m_AllTemplate", statics).SetValue(null, null);
-            typeof(TemplateDataUtils).GetField("m_MTemplateInfoItems", statics).SetValue(null, null);
-        }
-
-        // Runs a command and answers its modal dialogs in turn (a message box shown while one is
-        // answered is the next); a dialog beyond the answers fails the test.
-        static void Dialogs(Func<bool> invoke, params Action<Form>[] answers)
-        {
-            var seen = new List<Form>();
-            Form extra = null;
-            Exception failure = null;
-            Timer Watch()
-            {
-                var timer = new Timer { Interval = 20 };
-                timer.Tick += (s, e) =>
-                {
-                    var f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
-                    if (f == null) return;
-                    seen.Add(f);
-                    if (seen.Count > answers.Length) { extra = extra ?? f; f.Close(); return; }
-                    // A timer does not tick while its own tick runs: a dialog the answer opens is
-                    // watched for by a timer of its own.
-                    using (Watch())
-                    {
-                        try { answers[seen.Count - 1](f); }
-                        catch (Exception ex) { failure = failure ?? ex; }
-                        // A dialog its answer leaves open is closed, so that the command returns.
-                        if (f.Visible && f.DialogResult == DialogResult.None)
-                        {
-                            failure = failure ?? new Exception("dialog left open: " + f.Text);
-                            f.Close();
-                        }
-                    }
-                };
-                timer.Start();
-                return timer;
-            }
-            using (Watch())
-                invoke();
-            if (failure != null) throw new Exception("answering dialog " + seen.Count, failure);
-            Assert.True(extra == null, "unexpected dialog " + extra?.Text);
-            Assert.Equal(answers.Length, seen.Count);
-        }
-
-        static T Find<T>(Control f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true).Single();
-        }
-
         [Fact]
         public void ProjectSettings_OkWritesThePricingTypeAndTheTemplateIntoTheDocument_Undoable()
         {
@@ -94,7 +40,7 @@ namespace RaldaZa.QD2013.Tests
                 var dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
                 using (var ws = Open(doc))
                 {
-                    Dialogs(() => ws.InvokeAction("工程.设置"),
+                    NewProjectGuideTests.Dialogs(() => ws.InvokeAction("工程.设置"),
                         f =>
                         {
                             Assert.IsType<工程设置窗体_YN>(f);
@@ -130,7 +76,7 @@ namespace RaldaZa.QD2013.Tests
             using (var ws = Open(doc))
             {
                 bool refusedWhileOpen = false;
-                Dialogs(() => ws.InvokeAction("工程.设置"),
+                NewProjectGuideTests.Dialogs(() => ws.InvokeAction("工程.设置"),
                     f =>
                     {
                         Assert.Empty(Find<ComboBox>(f, "rationLibComboBox").Items);

@@ -15,7 +15,7 @@ namespace RaldaZa.QD2013.Tests
         // (through decimal), midpoints away from zero.
         static double R2(double v) => (double)Math.Round(Convert.ToDecimal(v), 2, MidpointRounding.AwayFromZero);
 
-        static HLItem Line(XmItem de, string bh, string lb, double sl, double dj)
+        internal static HLItem Line(XmItem de, string bh, string lb, double sl, double dj, bool jj = false)
         {
             var hl = de.HLItems.NewItem();
             hl.BH = bh;
@@ -23,10 +23,11 @@ namespace RaldaZa.QD2013.Tests
             hl.LB = lb;
             hl.SL = sl;
             hl.DJ = dj;
+            hl.IsJj = jj;
             return hl;
         }
 
-        static XmItem Bill(Dwgc dw, string bh, double sl, double deSl, out XmItem de)
+        internal static XmItem Bill(Dwgc dw, string bh, double sl, double deSl, out XmItem de)
         {
             var qd = dw.XmItems.NewItem();
             qd.XmType = XmElementType.Qdx;
