@@ -27,48 +27,23 @@ namespace RaldaZa.QD2013.Tests
             return doc;
         }
 
-        class Calcs : ICalcer
-        {
-            public int Count;
-            public void CalcActiveCatalog(bool force) { Count++; }
-            public void Calc(CalcType type, bool force) { }
-            public void CalcProject(bool force) { }
-            public void CalcRelationActiveCatalog(bool force) { }
-            public void CalcElement(Element element, bool force) { }
-            public void CalcTopXm() { }
-            public double CalcExp(string expression) { return 0; }
-            public double CalcValue(string formula) { return 0; }
-            public FyTable CalcZhdjByXmItem(XmItem xmItem) { return null; }
-        }
-
         static BillQuantityForm OpenBill(DocumentWorkspace ws, GcCatalog catalog, XmItem focus)
         {
-            ws.ActiveCatalog = catalog;
-            BillScreenTests.ShowBillPage(ws);
-            var view = Assert.IsType<BillQuantityForm>(ws.ActiveExpansionView);
-            Application.DoEvents();
-            var node = view.tlItems.FindNode(n => n.Tag == focus);
-            view.tlItems.FocusedNode = node;
-            view.tlItems.Selection.Clear();
-            view.tlItems.Selection.Add(node);
+            var view = BillScreenTests.OpenBill(ws, catalog);
+            BillScreenTests.Focus(view, focus);
             return view;
-        }
-
-        static T Find<T>(Form f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true).Single();
         }
 
         // The user's picks in the batch-call window: a bill item with a quota item under it in the
         // picked-items tree, both ticked, the page of the call mode chosen, then OK.
         static void Pick(NewBillRationNavigationFrm f, CallModel mode, XmItem bill, XmItem quota)
         {
-            var picked = Find<cxTreeList>(f, "cxTreeList1");
+            var picked = NewProjectGuideTests.Find<cxTreeList>(f, "cxTreeList1");
             var billNode = picked.AddNode(null, bill);
             picked.AddNode(billNode, quota).Checked = true;
             billNode.Checked = true;
-            Find<TabControl>(f, "tabQDData").SelectedIndex = mode == CallModel.UnitRation ? 0 : 1;
-            Find<Button>(f, "button1").PerformClick();
+            NewProjectGuideTests.Find<TabControl>(f, "tabQDData").SelectedIndex = mode == CallModel.UnitRation ? 0 : 1;
+            NewProjectGuideTests.Find<Button>(f, "button1").PerformClick();
         }
 
         static XmItem NewItem(XmElementType type, string bh)
@@ -84,13 +59,13 @@ namespace RaldaZa.QD2013.Tests
             var quota = NewItem(XmElementType.Dex, "A1-9");
             using (var ws = CommandJobTests.Open(doc))
             {
-                var calcs = new Calcs();
+                var calcs = new CommandJobTests.CalcSpy();
                 ws.Calcer = calcs;
                 OpenBill(ws, dw, qd1);
                 Assert.True(CommandJobTests.Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", f => Pick(f, CallModel.Insert, bill, quota)));
                 Assert.Equal(new[] { qd1, bill, qd2 }, dw.XmItems.ToArray());
                 Assert.Equal(new[] { quota }, bill.XmItems.ToArray());
-                Assert.Equal(1, calcs.Count);
+                Assert.Equal(1, calcs.Count("catalog"));
                 Assert.Single(ws.History.UndoStack);
                 ws.UnDo();
                 Assert.Equal(new[] { qd1, qd2 }, dw.XmItems.ToArray());
@@ -105,13 +80,13 @@ namespace RaldaZa.QD2013.Tests
             var quota = NewItem(XmElementType.Dex, "A1-9");
             using (var ws = CommandJobTests.Open(doc))
             {
-                var calcs = new Calcs();
+                var calcs = new CommandJobTests.CalcSpy();
                 ws.Calcer = calcs;
                 OpenBill(ws, dw, qd1);
                 Assert.True(CommandJobTests.Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", f => f.DialogResult = DialogResult.Cancel));
                 Assert.Equal(new[] { qd1, qd2 }, dw.XmItems.ToArray());
                 Assert.Empty(ws.History.UndoStack);
-                Assert.Equal(1, calcs.Count);
+                Assert.Equal(1, calcs.Count("catalog"));
 
                 Assert.True(CommandJobTests.Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", f => Pick(f, CallModel.Add, bill, quota)));
                 Assert.Equal(new[] { qd1, qd2, bill }, dw.XmItems.ToArray());
@@ -141,7 +116,7 @@ namespace RaldaZa.QD2013.Tests
             {
                 using (var ws = CommandJobTests.Open(doc))
                 {
-                    ws.Calcer = new Calcs();
+                    ws.Calcer = new CommandJobTests.CalcSpy();
                     OpenBill(ws, dw, de);
                     Assert.True(CommandJobTests.Run(ws, "工程量.记取安装费用"));
 
@@ -171,7 +146,7 @@ namespace RaldaZa.QD2013.Tests
             var doc = TwoBills(out var dw, out var qd1, out _);
             using (var ws = CommandJobTests.Open(doc))
             {
-                ws.Calcer = new Calcs();
+                ws.Calcer = new CommandJobTests.CalcSpy();
                 OpenBill(ws, dw, qd1.XmItems[0]);
                 dw.Info.Ration = "T";
                 Assert.True(CommandJobTests.Run(ws, "工程量.超高垂直运输"));
