@@ -8,7 +8,7 @@ namespace RaldaZa.QD2013.Model
     /// 项目特征：特征项列表，或在 UseText 时直接用文本
     /// </summary>
     [Serializable]
-    public class XmTz : Element
+    public partial class XmTz : Element
     {
         private GcKeyValueList<XmTzItem> _xmTzItems;
 

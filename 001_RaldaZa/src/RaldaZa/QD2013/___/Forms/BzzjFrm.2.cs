@@ -92,7 +92,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             this.chkOption.TabIndex = 1;
             this.chkOption.Text = "Text03";
             this.chkOption.UseVisualStyleBackColor = true;
-            this.chkOption.CheckedChanged += new EventHandler(this.chkOption_CheckedChanged);
+            this.chkOption.CheckedChanged += new EventHandler(this.SetCgZj_Click);
 
             this.tlMain.Appearance.BandPanel.BackColor = SystemColors.Control;
             this.tlMain.Appearance.BandPanel.Options.UseBackColor = true;
@@ -221,7 +221,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             this.tlMain.TabIndex = 4;
             this.tlMain.TreeLevelWidth = 12;
             this.tlMain.TreeLineStyle = LineStyle.None;
-            this.tlMain.CustomNodeCellEdit += new GetCustomNodeCellEditEventHandler(this.tlMain_CustomNodeCellEdit);
+            this.tlMain.CustomNodeCellEdit += new GetCustomNodeCellEditEventHandler(this.TreeList1_CustomNodeCellEdit);
 
             this.gridBand1.AppearanceHeader.ForeColor = Color.Black;
             this.gridBand1.AppearanceHeader.Options.UseForeColor = true;
@@ -243,7 +243,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             this.treeListColumn1.AppearanceHeader.TextOptions.WordWrap = WordWrap.Wrap;
             this.treeListColumn1.Caption = "Text14";
             this.treeListColumn1.ColumnEdit = this.repositoryItemCheckEdit1;
-            this.treeListColumn1.FieldName = "Field1";
+            this.treeListColumn1.FieldName = ENode.IsCarryDe;
             this.treeListColumn1.Name = "treeListColumn1";
             this.treeListColumn1.OptionsColumn.AllowSort = false;
             this.treeListColumn1.OptionsColumn.FixedWidth = true;
@@ -276,7 +276,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             this.treeListColumn2.AppearanceHeader.TextOptions.WordWrap = WordWrap.Wrap;
             this.treeListColumn2.Caption = "Text28";
             this.treeListColumn2.ColumnEdit = this.repositoryItemCheckEdit2;
-            this.treeListColumn2.FieldName = "Field2";
+            this.treeListColumn2.FieldName = ENode.isZj;
             this.treeListColumn2.Name = "treeListColumn2";
             this.treeListColumn2.OptionsColumn.AllowSort = false;
             this.treeListColumn2.UnboundType = DevExpress.XtraTreeList.Data.UnboundColumnType.Bound;
@@ -320,7 +320,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             this.treeListColumn3.AppearanceHeader.TextOptions.WordWrap = WordWrap.Wrap;
             this.treeListColumn3.Caption = "Text06";
             this.treeListColumn3.ColumnEdit = this.repositoryItemMemoEdit1;
-            this.treeListColumn3.FieldName = "Field3";
+            this.treeListColumn3.FieldName = "Name";
             this.treeListColumn3.Name = "treeListColumn3";
             this.treeListColumn3.OptionsColumn.AllowEdit = false;
             this.treeListColumn3.OptionsColumn.AllowSort = false;
@@ -349,7 +349,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             this.treeListColumn4.AppearanceHeader.TextOptions.WordWrap = WordWrap.Wrap;
             this.treeListColumn4.Caption = "Text29";
             this.treeListColumn4.ColumnEdit = this.repositoryItemTextEdit1;
-            this.treeListColumn4.FieldName = "Field4";
+            this.treeListColumn4.FieldName = "seq";
             this.treeListColumn4.Name = "treeListColumn4";
             this.treeListColumn4.OptionsColumn.AllowEdit = false;
             this.treeListColumn4.OptionsColumn.AllowSort = false;
@@ -529,7 +529,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             this.chkColumn5.Name = "chkColumn5";
             this.chkColumn5.Size = new Size(48, 16);
             this.chkColumn5.TabIndex = 4;
-            this.chkColumn5.Tag = "Tag5";
+            this.chkColumn5.Tag = "<filter-unit>";
             this.chkColumn5.Text = "Text09";
             this.chkColumn5.UseVisualStyleBackColor = true;
 
@@ -538,7 +538,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             this.chkColumn4.Name = "chkColumn4";
             this.chkColumn4.Size = new Size(72, 16);
             this.chkColumn4.TabIndex = 3;
-            this.chkColumn4.Tag = "Tag4";
+            this.chkColumn4.Tag = "<filter-price>";
             this.chkColumn4.Text = "Text08";
             this.chkColumn4.UseVisualStyleBackColor = true;
 
@@ -549,7 +549,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             this.chkColumn3.Name = "chkColumn3";
             this.chkColumn3.Size = new Size(72, 16);
             this.chkColumn3.TabIndex = 2;
-            this.chkColumn3.Tag = "Tag3";
+            this.chkColumn3.Tag = "<filter-feature>";
             this.chkColumn3.Text = "Text07";
             this.chkColumn3.UseVisualStyleBackColor = true;
 
@@ -560,7 +560,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             this.chkColumn2.Name = "chkColumn2";
             this.chkColumn2.Size = new Size(48, 16);
             this.chkColumn2.TabIndex = 1;
-            this.chkColumn2.Tag = "Field3";
+            this.chkColumn2.Tag = "<filter-name>";
             this.chkColumn2.Text = "Text06";
             this.chkColumn2.UseVisualStyleBackColor = true;
 
@@ -571,7 +571,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             this.chkColumn1.Name = "chkColumn1";
             this.chkColumn1.Size = new Size(108, 16);
             this.chkColumn1.TabIndex = 0;
-            this.chkColumn1.Tag = "Tag1";
+            this.chkColumn1.Tag = "<filter-code>";
             this.chkColumn1.Text = "Text05";
             this.chkColumn1.UseVisualStyleBackColor = true;
 
@@ -582,7 +582,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             this.btnOption1.TabIndex = 6;
             this.btnOption1.Text = "Text10";
             this.btnOption1.UseVisualStyleBackColor = false;
-            this.btnOption1.Click += new EventHandler(this.btnOption1_Click);
+            this.btnOption1.Click += new EventHandler(this.btnSetZj_Click);
 
             this.btnOption2.BackColor = Color.White;
             this.btnOption2.Location = new Point(134, 554);
@@ -591,7 +591,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             this.btnOption2.TabIndex = 7;
             this.btnOption2.Text = "Text11";
             this.btnOption2.UseVisualStyleBackColor = false;
-            this.btnOption2.Click += new EventHandler(this.btnOption2_Click);
+            this.btnOption2.Click += new EventHandler(this.btnCancelZj_Click);
 
             this.btnCancel.BackColor = Color.White;
             this.btnCancel.Location = new Point(678, 554);
@@ -600,7 +600,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             this.btnCancel.TabIndex = 9;
             this.btnCancel.Text = "Text12";
             this.btnCancel.UseVisualStyleBackColor = false;
-            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
+            this.btnCancel.Click += new EventHandler(this.btnClose_Click);
 
             this.btnOk.BackColor = Color.FromArgb(162, 162, 240);
             this.btnOk.ForeColor = Color.White;
@@ -610,7 +610,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             this.btnOk.TabIndex = 8;
             this.btnOk.Text = "Text13";
             this.btnOk.UseVisualStyleBackColor = false;
-            this.btnOk.Click += new EventHandler(this.btnOk_Click);
+            this.btnOk.Click += new EventHandler(this.QueDIng_Click);
 
             this.repositoryItemTextEdit3.AutoHeight = false;
             this.repositoryItemTextEdit3.Name = "repositoryItemTextEdit3";

@@ -14,11 +14,11 @@ namespace RaldaZa.QD2013.工程量.Forms
 				GcCatalog catalog = item != null ? item.GcCatalog : null;
 				if (catalog is Dwgc)
 				{
-					e.RepositoryItem = f3Nad4q5F2f;
+					e.RepositoryItem = repositoryItemCheckEdit1;
 				}
 				else
 				{
-					e.RepositoryItem = TO3ad2alKO4;
+					e.RepositoryItem = repositoryItemTextEdit2;
 				}
 				return;
 			}
@@ -28,20 +28,20 @@ namespace RaldaZa.QD2013.工程量.Forms
 				GcCatalog catalog = item != null ? item.GcCatalog : null;
 				if (catalog is Dwgc)
 				{
-					e.RepositoryItem = wu0adp8ULZn;
+					e.RepositoryItem = repositoryItemCheckEdit2;
 				}
 				else
 				{
-					e.RepositoryItem = EjCadO5pD0j;
+					e.RepositoryItem = repositoryItemTextEdit3;
 				}
 			}
 		}
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && Pj5a0DK2leK != null)
+			if (disposing && components != null)
 			{
-				Pj5a0DK2leK.Dispose();
+				components.Dispose();
 			}
 			base.Dispose(disposing);
 		}

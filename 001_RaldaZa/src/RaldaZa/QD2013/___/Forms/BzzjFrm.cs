@@ -71,7 +71,7 @@ namespace RaldaZa.QD2013.工程量.Forms
 
         void Init()
         {
-            var doc = (Document)workspace_.CurrentDocument;
+            var doc = (Document)workspace_.Document;
             // The tree is built once from the whole current document when the dialog opens.
             var projectNode = (TreeListNode)CreateCatalogFromIterator(tlMain, null, new BzzjItem(doc));
             RaldaZa.QD2013.Model.GcCatalog firstDwgc = null;
@@ -164,7 +164,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             if (item == null)
                 return;
             // Toggling works only while chkZj is ticked.
-            if (!chkZj.Checked)
+            if (!chkOption.Checked)
                 return;
             SetItemZj(item, !item.IsZj);
             // The open editor is closed first so the refresh shows the new value instead of the
@@ -220,7 +220,7 @@ namespace RaldaZa.QD2013.工程量.Forms
 
         private void SetCgZj_Click(object sender, EventArgs e)
         {
-            if (chkZj.Checked)
+            if (chkOption.Checked)
             {
                 tlMain.ForEachNode(
                 node =>
@@ -258,6 +258,7 @@ namespace RaldaZa.QD2013.工程量.Forms
 
         public Dictionary<string, bool> DicIsCarryDe { get; set; }
 
+#if SECOND_COPY
         private Dictionary<string, List<XmItem>> FiterXmTypeItem(List<string> filterList, XmListType type)
         {
             var dic = new Dictionary<string, List<XmItem>>();
@@ -374,11 +375,12 @@ namespace RaldaZa.QD2013.工程量.Forms
                 }, true);
             return dic;
         }
+#endif
 
         List<string> GetCheckedTypes()
         {
             var results = new List<string>();
-            foreach (object item in groupBoxType.Controls)
+            foreach (object item in grpColumns.Controls)
             {
                 if (item is CheckBox)
                 {
@@ -396,12 +398,12 @@ namespace RaldaZa.QD2013.工程量.Forms
         {
             tipMessage = "";
             List<string> types = GetCheckedTypes();
-            ((Document)(workspace_.CurrentDocument)).FbfxXmItemsDic =
+            ((Document)(workspace_.Document)).FbfxXmItemsDic =
                 new Dictionary<string, List<XmItem>>();
-            ((Document)(workspace_.CurrentDocument)).CsXmItemsDic = new Dictionary<string, List<XmItem>>();
+            ((Document)(workspace_.Document)).CsXmItemsDic = new Dictionary<string, List<XmItem>>();
             // The carry-norm map starts fresh on every confirm.
             DicIsCarryDe = new Dictionary<string, bool>();
-            ((Document)(workspace_.CurrentDocument)).FbfxXmItemsDic =
+            ((Document)(workspace_.Document)).FbfxXmItemsDic =
                 FiterXmTypeItem(types, XmListType.Fbfx);
             // The Fbfx pass runs first. If it left a message, the dialog warns and stays open, and
             // CsXmItemsDic stays as the empty dictionary set above.
@@ -412,7 +414,7 @@ namespace RaldaZa.QD2013.工程量.Forms
                 tipMessage = "";
                 return;
             }
-            ((Document)(workspace_.CurrentDocument)).CsXmItemsDic =
+            ((Document)(workspace_.Document)).CsXmItemsDic =
                 FiterXmTypeItem(types, XmListType.Cs);
             // Setting DialogResult closes a modal dialog with OK only after both passes have
             // filled the document.
