@@ -7,8 +7,6 @@ namespace RaldaZa.UIControl
     {
         public int CellHeight { get; set; }
 
-        public bool EnableCopy { get; set; }
-
         public bool EnableDelete { get; set; }
 
         public bool EnableEdit { get; set; }

@@ -1,4 +1,5 @@
 using RaldaZa.QD2013.Common;
+using RaldaZa.QD2013.HsUI;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDBusiness;
 using RaldaZa.UIControl;
@@ -180,7 +181,7 @@ namespace RaldaZa.QD2013.工程量.Forms
                 var n = tlMain.GetSelectedNode();
                 if (n == null) return;
                 var xm = n.DataAs<XmItem>();
-                if (!xm.IsDe()) return;
+                if (!xm.IsDe) return;
                 // The window title decides whether the default setting or the item's own setting
                 // is replaced.
                 if (Text.Contains(HtmlHelper.G3rdU(554602)))

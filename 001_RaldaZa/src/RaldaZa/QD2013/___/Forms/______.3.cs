@@ -151,7 +151,7 @@ namespace RaldaZa.QD2013.工程量.Forms {
             this.colMain1.AppearanceHeader.Options.UseTextOptions = true;
             this.colMain1.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.colMain1.Caption = "";
-            this.colMain1.FieldName = "";
+            this.colMain1.FieldName = "Col_Check";
             this.colMain1.MaxWidth = 900;
             this.colMain1.Name = "colMain1";
             this.colMain1.OptionsColumn.AllowMove = false;
@@ -170,7 +170,7 @@ namespace RaldaZa.QD2013.工程量.Forms {
             this.colMain2.AppearanceHeader.Options.UseTextOptions = true;
             this.colMain2.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.colMain2.Caption = "";
-            this.colMain2.FieldName = "";
+            this.colMain2.FieldName = "Col_XmMc";
             this.colMain2.Name = "colMain2";
             this.colMain2.OptionsColumn.AllowMove = false;
             this.colMain2.OptionsColumn.AllowMoveToCustomizationForm = false;
@@ -188,7 +188,7 @@ namespace RaldaZa.QD2013.工程量.Forms {
             this.colMain3.AppearanceHeader.Options.UseTextOptions = true;
             this.colMain3.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.colMain3.Caption = "";
-            this.colMain3.FieldName = "";
+            this.colMain3.FieldName = "HL_DW";
             this.colMain3.MaxWidth = 500;
             this.colMain3.Name = "colMain3";
             this.colMain3.OptionsColumn.AllowMove = false;
@@ -203,7 +203,7 @@ namespace RaldaZa.QD2013.工程量.Forms {
             // colMain4
             // 
             this.colMain4.Caption = "";
-            this.colMain4.FieldName = "";
+            this.colMain4.FieldName = "Col_Code";
             this.colMain4.Name = "colMain4";
             this.colMain4.OptionsColumn.AllowMove = false;
             this.colMain4.OptionsColumn.AllowMoveToCustomizationForm = false;
@@ -217,7 +217,7 @@ namespace RaldaZa.QD2013.工程量.Forms {
             // colMain5
             // 
             this.colMain5.Caption = "";
-            this.colMain5.FieldName = "";
+            this.colMain5.FieldName = "Col_Category";
             this.colMain5.Name = "colMain5";
             this.colMain5.OptionsColumn.AllowMove = false;
             this.colMain5.OptionsColumn.AllowMoveToCustomizationForm = false;
@@ -231,7 +231,7 @@ namespace RaldaZa.QD2013.工程量.Forms {
             // colMain6
             // 
             this.colMain6.Caption = "";
-            this.colMain6.FieldName = "";
+            this.colMain6.FieldName = "HL_JE";
             this.colMain6.Name = "colMain6";
             this.colMain6.OptionsColumn.AllowMove = false;
             this.colMain6.OptionsColumn.AllowMoveToCustomizationForm = false;
@@ -315,7 +315,7 @@ namespace RaldaZa.QD2013.工程量.Forms {
             this.colPlus1.AppearanceHeader.Options.UseTextOptions = true;
             this.colPlus1.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.colPlus1.Caption = "";
-            this.colPlus1.FieldName = "";
+            this.colPlus1.FieldName = "Col_XmMc";
             this.colPlus1.MaxWidth = 900;
             this.colPlus1.Name = "colPlus1";
             this.colPlus1.OptionsColumn.AllowMove = false;
@@ -334,7 +334,7 @@ namespace RaldaZa.QD2013.工程量.Forms {
             this.colPlus2.AppearanceHeader.Options.UseTextOptions = true;
             this.colPlus2.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.colPlus2.Caption = "";
-            this.colPlus2.FieldName = "";
+            this.colPlus2.FieldName = "HL_MC";
             this.colPlus2.Name = "colPlus2";
             this.colPlus2.OptionsColumn.AllowMove = false;
             this.colPlus2.OptionsColumn.AllowMoveToCustomizationForm = false;
@@ -352,7 +352,7 @@ namespace RaldaZa.QD2013.工程量.Forms {
             this.colPlus3.AppearanceHeader.Options.UseTextOptions = true;
             this.colPlus3.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.colPlus3.Caption = "";
-            this.colPlus3.FieldName = "";
+            this.colPlus3.FieldName = "HL_DW";
             this.colPlus3.MaxWidth = 500;
             this.colPlus3.Name = "colPlus3";
             this.colPlus3.OptionsColumn.AllowMove = false;
@@ -371,7 +371,7 @@ namespace RaldaZa.QD2013.工程量.Forms {
             this.colPlus4.AppearanceHeader.Options.UseTextOptions = true;
             this.colPlus4.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.colPlus4.Caption = "";
-            this.colPlus4.FieldName = "";
+            this.colPlus4.FieldName = "Col_Code";
             this.colPlus4.Name = "colPlus4";
             this.colPlus4.OptionsColumn.AllowMove = false;
             this.colPlus4.OptionsColumn.AllowMoveToCustomizationForm = false;

@@ -21,11 +21,11 @@ namespace RaldaZa.QD2013.工程量.Forms
         /// </summary>
         private void btnHy_Click(object sender, EventArgs e)
         {
-            XmItem itemP = tl配合比.TreeList.GetFocusedRow() as XmItem;
+            XmItem itemP = tlPlus.GetSelectedNode().DataAs<XmItem>();
             // Walks every Item node of the primary tree. itemP is read inside the callback without
             // a null check, so a focused row that is not an XmItem throws as soon as an eligible
             // item is reached.
-            OperateTreeExtension.Plus(tl.PrimaryTree, NodeType.Item, p =>
+            tlMain.ForEachNode(p =>
             {
                 XmItem item = p.DataAs<XmItem>();
                 if (item == null || !item.IsDex())
@@ -58,7 +58,7 @@ namespace RaldaZa.QD2013.工程量.Forms
         private void 标记清除()
         {
             // Clears both markers on every non-null item, with no IsDex filter.
-            OperateTreeExtension.Plus(tl.PrimaryTree, NodeType.Item, p =>
+            tlMain.ForEachNode(p =>
                 {
                     XmItem item = p.DataAs<XmItem>();
                     if (item == null)

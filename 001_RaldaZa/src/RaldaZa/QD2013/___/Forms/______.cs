@@ -13,6 +13,7 @@ namespace RaldaZa.QD2013.工程量.Forms
     using System.ComponentModel;
     using System.Linq;
     using System.Windows.Forms;
+    using VELMENEX.RaldaZa.Framework.Core.Common;
 
     public partial class 广西设置窗口 : Form
     {
@@ -48,10 +49,10 @@ namespace RaldaZa.QD2013.工程量.Forms
         /// </summary>
         public void Init(string btnClearText, string btnOkText, string treeListColumn8Text, string treeListColumn9Text)
         {
-            this.btnOk.Text = btnOkText;
-            this.btnClear.Text = btnClearText;
-            this.col_Code.Caption = treeListColumn9Text;
-            this.col_HLDj2.Caption = treeListColumn8Text;
+            this.btnOK.Text = btnOkText;
+            this.btnDefault.Text = btnClearText;
+            this.colMain4.Caption = treeListColumn9Text;
+            this.colPlus4.Caption = treeListColumn8Text;
         }
 
         public cxTreeList TlMain => this.tlMain;
@@ -65,7 +66,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             this._workspace = workspace;
             this.tlMain.OnGetNodeValue += new EventHandler<GetNodeValueEventArgs>(this.tlMain_OnGetNodeValue);
             List<XmItem> xmList = new List<XmItem>();
-            ((QObject) workspace.Document).ReversalParent<Dwgc>(true).ForEachXmItems(delegate (XmItem xmitem) {
+            ((QObject) workspace.ActiveCatalog).ReversalParent<Dwgc>(true).ForEachXmItems(delegate (XmItem xmitem) {
                 xmList.Add(xmitem);
             }, XmListType.Fbfx, true, true);
             TreeListNode node = null;
@@ -135,12 +136,12 @@ namespace RaldaZa.QD2013.工程量.Forms
             // hides the category, while every other title hides the extra column.
             if (this.Text == "YSXX_TITLE")
             {
-                this.col_HLDj2.OptionsColumn.ReadOnly = true;
-                this.col_Category.Visible = false;
+                this.colPlus4.OptionsColumn.ReadOnly = true;
+                this.colMain5.Visible = false;
             }
             else
             {
-                this.col_Extra.Visible = false;
+                this.colMain6.Visible = false;
             }
         }
 
