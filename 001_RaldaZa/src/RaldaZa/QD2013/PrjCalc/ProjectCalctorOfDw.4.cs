@@ -179,7 +179,7 @@ namespace RaldaZa.QD2013.PrjCalc
                         UpdateXmListTotals(catalog.GetXmList(XmListType.Cs), subTotals);
                         // Collected items are added only after both lists are gathered, and the
                         // catalog summary is rebuilt from the result last.
-                        AddXmItemsToTotals(items, totals);
+                        UpdateItemCostQuantities(items, totals);
                         SetZdhzTotalInfo(catalog, totals);
                     }
                 }
@@ -190,7 +190,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     var subTotals = new Dictionary<string, MyDicKeyValueOfDirTypeStruct>();
                     CollectXmItems(catalog.GetXmList(XmListType.Cs), items, totals, subTotals, 1d);
                     SumOfChildZdhzTotalInfo(catalog, totals);
-                    AddXmItemsToTotals(items, totals);
+                    UpdateItemCostQuantities(items, totals);
                 }
             }
             catch (Exception ex)

@@ -9,8 +9,7 @@ using RaldaZa.Framework.Extension;
 using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.Model;
-using Ewl = RaldaZa.Expression.Entities.ExpressionWithLocal;
-using Ewlf = RaldaZa.Expression.Entities.ExpressionWithLocalBllFunctions;
+using CHTJ1_0607_bridg = RaldaZa.QD2013.PrjCalc.MyDicKeyValueOfDirTypeStruct;
 namespace RaldaZa.QD2013.PrjCalc
 {
     public partial class ProjectCalctorOfDw : IProjectCalctor, IDisposable

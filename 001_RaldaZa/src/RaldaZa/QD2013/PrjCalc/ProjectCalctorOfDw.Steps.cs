@@ -103,7 +103,7 @@ namespace RaldaZa.QD2013.PrjCalc
             var subTotals = new Dictionary<string, MyDicKeyValueOfDirTypeStruct>();
             CollectXmItems(xmList, items, totals, subTotals, 1d);
             UpdateXmListTotals(xmList, subTotals);
-            AddXmItemsToTotals(items, totals);
+            UpdateItemCostQuantities(items, totals);
             SetZdhzTotalInfo(catalog, totals);
         }
 
@@ -153,6 +153,17 @@ namespace RaldaZa.QD2013.PrjCalc
             t.SetJxHj(t.GetJxHj() + xm.HLItems.TotalJe(HlHsLb.Jx) * sl);
             t.SetDeRgHj(t.GetDeRgHj() + xm.HLItems.TotalDeJe(HlHsLb.Rg) * sl);
             t.SetDeJxHj(t.GetDeJxHj() + xm.HLItems.TotalDeJe(HlHsLb.Jx) * sl);
+            GljBhConfig bh = ClBmUtils.BhConfig;
+            foreach (HLItem h in xm.HLItems)
+            {
+                if (h.BH == bh.QtJxBh)
+                {
+                    t.SetQtJxSl(t.GetQtJxSl() + h.SL * sl);
+                    t.SetQtJxHj(t.GetQtJxHj() + h.HJ * sl);
+                }
+                if (h.BH == bh.QtJxBh || h.BH == bh.QtRgBh || h.BH == bh.QtClBh)
+                    t.SetQtHj(t.GetQtHj() + h.HJ * sl);
+            }
         }
 
         // 汇总项（工日/机械汇总）取其标记的合计：数量为工日或台班数，单价为合计除以数量
@@ -178,17 +189,6 @@ namespace RaldaZa.QD2013.PrjCalc
             xm.SL = sl;
             xm.DJ = sl == 0 ? 0 : hj / sl;
             xm.HJ = xm.JE = hj;
-        }
-
-        // 汇总项按总合计取值
-        private void AddXmItemsToTotals(List<XmItem> items, Dictionary<string, MyDicKeyValueOfDirTypeStruct> totals)
-        {
-            foreach (XmItem xm in items)
-            {
-                MyDicKeyValueOfDirTypeStruct t;
-                if (totals.TryGetValue(xm.GrTag ?? xm.CgTag ?? "", out t))
-                    AssignHzTotal(xm, t);
-            }
         }
 
         // 有耗量行的定额项按工料机计算
