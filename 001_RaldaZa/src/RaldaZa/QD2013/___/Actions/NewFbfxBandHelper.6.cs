@@ -17,12 +17,13 @@ using System.Windows.Forms;
 using DevExpress.Spreadsheet;
 
 using RaldaZa.QD2013.PrjCalc;
-using RaldaZa.Framework.Licensing;
 
 namespace RaldaZa.QD2013.工程量.Actions
 {
     public partial class NewFbfxBandHelper : ElementListBandHelper<RaldaZa.QD2013.BillQuantity.BillQuantityForm>
     {
+        // 第二份：已建的是 CsGsHelper.GetCsGs（措施公式）与 Derived_Actions/_______New.7.cs 的 GetDWBS（单位倍数）
+#if SECOND_COPY
         private string ResolveCalcFormula(XmItem item)
         {
             // A formula already set is kept; otherwise the first CsGs entry whose key matches the
@@ -69,6 +70,7 @@ namespace RaldaZa.QD2013.工程量.Actions
             }
             return factor;
         }
+#endif
 
         private RaldaZa.QD2013.Model.XmItem GetFocusedXmItem()
         {
@@ -97,6 +99,8 @@ namespace RaldaZa.QD2013.工程量.Actions
             return ((TreeListNode)relatedNode).DataAs<RaldaZa.QD2013.Model.XmItem>();
         }
 
+        // 第二份：已建的是 Derived_Actions/_______New.7.cs 的 UpdateMeasureItems（绑定清单数量）与 ___/______/________.cs 的 FenTan/DeFenTan（签证定额）；SyncBoundQuantities 的另一版在 FbfxBandHelper.4.cs
+#if SECOND_COPY
         #region 选择清单行，右键菜单--要求更改清单数量--同步更新与该清单有绑定关系的相应清单数量
 
         /// <summary>
@@ -309,6 +313,7 @@ namespace RaldaZa.QD2013.工程量.Actions
             }
         }
         #endregion
+#endif
         #region 清单中的工料机汇总
         /// <summary>
         /// 选择清单或者定额进行数据的汇总
