@@ -66,12 +66,14 @@ namespace RaldaZa.QD2013.PrjCalc
                 gcCatalog.XmLists.ForEach(l => l.Calced = false);
         }
 
-        // 算列表前：各行的合价按最新的数量单价备好
+        // 算列表前：各行的合价按最新的数量单价备好，再做分部分项和全局的自动汇总（同验工计算器 CalcGcXmLists 的次序）
         private void PrepareGc(GcCatalog gcCatalog)
         {
             foreach (XmList list in gcCatalog.XmLists)
                 foreach (HLItem hl in list.SelectMany(x => x.HLItems))
                     hl.UpdateJe();
+            ProcessOfZpsClList(gcCatalog);
+            ProcessOfZpsClList_WithoutZc(gcCatalog);
         }
 
         // 列表算完：把合计记到目录的分部分项/措施/零星合计
