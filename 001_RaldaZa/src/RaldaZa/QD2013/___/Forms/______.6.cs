@@ -21,7 +21,7 @@ namespace RaldaZa.QD2013.工程量.Forms
         /// </summary>
         private void btnHy_Click(object sender, EventArgs e)
         {
-            XmItem itemP = tlPlus.GetSelectedNode().DataAs<XmItem>();
+            XmItem itemP = tlPlus.FocusedNode?.Tag as XmItem;
             // Walks every Item node of the primary tree. itemP is read inside the callback without
             // a null check, so a focused row that is not an XmItem throws as soon as an eligible
             // item is reached.
