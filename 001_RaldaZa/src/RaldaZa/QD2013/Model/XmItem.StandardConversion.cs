@@ -12,16 +12,10 @@ namespace RaldaZa.QD2013.Model
         /// <summary>定额的标准换算系数</summary>
         public BzHsXs BzHsXs { get => Owned(ref _bzHsXs); set => _bzHsXs = value; }
 
-        /// <summary>按系数的名称（Bl）找定额的换算系数；没有时加一项（系数 1），调价按它写系数</summary>
+        /// <summary>按系数的名称（Bl）找定额的换算系数；没有时为 null</summary>
         public HsXsItem GetHsXsItem(string bl)
         {
-            HsXsItem item = BzHsXs.HsXsItems.FirstOrDefault(h => h.Bl == bl);
-            if (item == null)
-            {
-                item = new HsXsItem(BzHsXs.HsXsItems) { Bl = bl, Xs = 1 };
-                BzHsXs.HsXsItems.Add(item);
-            }
-            return item;
+            return BzHsXs.HsXsItems.FirstOrDefault(h => h.Bl == bl);
         }
 
         /// <summary>有主材可做吨位换算（主材名称属于电解铜或铜绞线吨位换算的一组）</summary>
