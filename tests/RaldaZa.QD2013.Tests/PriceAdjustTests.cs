@@ -63,7 +63,7 @@ namespace RaldaZa.QD2013.Tests
         }
 
         // The window offers the project's total and the target entered for the project is spread over
-        // the catalogs; 调整 (confirmed, no update check) lowers the unit prices of the priced materials,
+        // the catalogs; 调整 (confirmed with the update check, which asks for no save) lowers the unit prices of the priced materials,
         // all by one ratio and to no less than half, so that the recalculated total meets the target.
         // Labour and machine prices stay. The target can be off only by the roundings: prices to 3
         // places (times each material's quantity in the project) and each quota price, quota total,
@@ -93,6 +93,7 @@ namespace RaldaZa.QD2013.Tests
                 }
                 if (f is UpdateForm)
                 {
+                    Field<CheckBox>(f, "chkUpdate").Checked = true;
                     f.DialogResult = DialogResult.OK;
                     return true;
                 }

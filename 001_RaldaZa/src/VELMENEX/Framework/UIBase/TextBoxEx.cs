@@ -315,7 +315,7 @@ namespace VELMENEX.Framework.UIBase
             }
             catch (EntryPointNotFoundException)
             {
-                // No window DC where user32 lacks it (Mono): the box keeps its default border.
+                // Mono platform mend: Mono's user32 has no GetWindowDC, so the box keeps its default border.
                 return;
             }
             if (origin == IntPtr.Zero)

@@ -11,5 +11,13 @@ namespace RaldaZa.QD2013.QDBusiness.统一调价
             if (OneKeyResult != null && !string.IsNullOrEmpty(OneKeyResult.FailLogMessage))
                 MessageBox.Show(OneKeyResult.FailLogMessage, project == null ? "" : project.Name);
         }
+
+        //检查更新：调价前把工程还没算的部分算到最新
+        public bool CheckUpdate(IDocumentWorkspace workspace)
+        {
+            workspace.EndEdit();
+            workspace.Calcer.CalcProject(false);
+            return true;
+        }
     }
 }

@@ -64,7 +64,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     {
                         AdjustFix(doc, false);
                     }
-                    else if (adjustPrice.BackUpFile(this.WorkSpace))
+                    else if (adjustPrice.CheckUpdate(this.WorkSpace))
                     {
                         AdjustFix(doc, false);
                     }
@@ -128,7 +128,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
         void checkUpdate_Click(object sender, EventArgs e)
         {
-            adjustPrice.BackUpFile(this.WorkSpace);
+            adjustPrice.CheckUpdate(this.WorkSpace);
         }
 
         void detail_Click(object sender, EventArgs e)

@@ -154,7 +154,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             button4.Text = "确定";
             button4.Click += OK_Click;
             button5.Name = "button5";
-            button5.Text = "备份";
+            button5.Text = "检查更新";
             button5.Click += checkUpdate_Click;
             button6.Name = "button6";
             button6.Text = "明细";

@@ -11,11 +11,11 @@ namespace RaldaZa.QD2013.Model.工具类.ClHz
 
     public partial class ClHzHelper
     {
-        /// <summary>The summed materials in the order asked for (by code). The level and the two
-        /// switches are the caller's; the summary of this helper has one level and no switches.</summary>
+        /// <summary>The summed materials in the order asked for (by code); onlyChecked keeps the
+        /// ones marked selected (XZ). The summary of this helper has one level and merges by key.</summary>
         public List<ClHzItem> HzFlResult(int level, ClOrder order, bool merge, bool onlyChecked)
         {
-            return ClHzList.OrderBy(i => i.BH, System.StringComparer.Ordinal).ToList();
+            return ClHzList.Where(i => !onlyChecked || i.XZ).OrderBy(i => i.BH, System.StringComparer.Ordinal).ToList();
         }
     }
 }
