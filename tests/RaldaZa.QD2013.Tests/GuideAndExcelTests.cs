@@ -111,8 +111,12 @@ namespace RaldaZa.QD2013.Tests
         {
             var dir = Path.Combine(Path.GetTempPath(), "guide0-" + System.Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
+            // The first commit's generation makes the unit projects from the chosen template's project data, so the
+            // template is the new-project one that ships for the guide's province.
+            string oldProvince = RaldaZa.QD2013.QDCommon.AppSetting.CurProvince;
+            NewProjectGuideTests.Start(global::ResourceStrings.StringTable.lCt3WjtfUFd(173044));
             var templates = RaldaZa.QD2013.TemplateCenter.TemplateManager.GetTemplateList();
-            var tpl = new RaldaZa.QD2013.TemplateCenter.TemplateInfoItem { Name = "Tpl" };
+            var tpl = new RaldaZa.QD2013.TemplateCenter.TemplateInfoItem { Name = "Tpl", ID = "NewProject" };
             templates.Add(tpl);
             try
             {
@@ -128,6 +132,10 @@ namespace RaldaZa.QD2013.Tests
                     Assert.Equal("Tpl", template.Text);
 
                     Control<TextBox>(f, "zlFLOsDPjTu").Text = "Guide";
+                    // The project is made for the chosen specialty (the first commit's generation reads its button).
+                    var bar = Control<RaldaZa.Framework.UIBase.OutlookBar>(f, "q9cLO8GV62o");
+                    bar.Buttons.Add(new RaldaZa.Framework.UIBase.OutlookBarButton { Text = "Building" });
+                    bar.SelectedButton = bar.Buttons[0];
                     f.StoredPath = dir;
                     var ok = Control<Button>(f, "jKvL67wW2yi");
                     Assert.True(ok.Visible);
@@ -142,6 +150,7 @@ namespace RaldaZa.QD2013.Tests
             finally
             {
                 templates.Remove(tpl);
+                NewProjectGuideTests.Start(oldProvince);
                 Directory.Delete(dir, true);
             }
         }

@@ -12,12 +12,13 @@ namespace RaldaZa.QD2013.Model
     {
         // The guide's values, each kept as a project item of its own name; the project takes its
         // name and, from the template the values name, its template and catalog.
-        public void Initialise(Dictionary<string, string> par)
+        public void Initialise(IDictionary<string, string> par)
         {
             foreach (KeyValuePair<string, string> p in par)
                 Gcms.Gcgk.FindOrCreate(p.Key, false, true).Value = p.Value;
             string value;
-            if (par.TryGetValue("projectName", out value))
+            // The name comes under its plain key, or under its hidden key (NewProjectGuideFrm0 passes that one).
+            if (par.TryGetValue("projectName", out value) || par.TryGetValue(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(167502), out value))
                 Name = value;
             if (par.TryGetValue("projectFileName", out value) && !string.IsNullOrEmpty(value))
             {

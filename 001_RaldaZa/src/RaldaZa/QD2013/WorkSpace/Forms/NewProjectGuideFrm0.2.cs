@@ -12,6 +12,7 @@ using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.QDBusiness;
 using System.IO;
 using RaldaZa.QD2013.QDCommon;
+using RaldaZa.QD2013.ProjectManager.Help;
 
 namespace RaldaZa.QD2013.WorkSpace.Forms
 {
@@ -113,7 +114,6 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             }
         }
 
-#if SECOND_COPY
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RaldaZa.QD2013.Model.Document InternalGenerateNewDocument()
         {
@@ -124,21 +124,21 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 string str1 = "";
                 // GetFileExtension returns null when the selected rate book has no own extension;
                 // the ?? then falls back to the default, so the path always gets an extension.
-                str1 = GcSpecialtyConfig.GetFileExtension(this.nOyLOroZhRt.Text, "") ?? GcSpecialtyConfig.GetDefaultFileExtension();
+                str1 = GcSpecialtyConfig.GetRationExt(this.nOyLOroZhRt.Text, "") ?? GcSpecialtyConfig.GetDefaultExt();
                 string path = Path.Combine(this.StoredPath, projectName + str1);
-                RaldaZa.QD2013.Model.Document document = QD2013Factory.Instance.New(DocumentTypes.工程项目) as RaldaZa.QD2013.Model.Document;
+                RaldaZa.QD2013.Model.Document document = QdProjectHelper.CreateProjectFile();
                 RaldaZa.QD2013.TemplateCenter.TemplateInfoItem templateInfoItem = this.YmBLOXgpaRA.SelectedItem as RaldaZa.QD2013.TemplateCenter.TemplateInfoItem;
-                string str3 = templateInfoItem == null ? "" : templateInfoItem.TempleteName;
+                string str3 = templateInfoItem == null ? "" : templateInfoItem.ID;
                 document.Options.EnableAutoFillGcxx(true);
-                document.SetProjectAttribute(ProjectAttributeHelper.Parse(this.gApLOPFSdMH.Text));
+                document.PayTaxMode = QdProjectHelper.ConvertPayTaxModeToEnum(this.gApLOPFSdMH.Text);
                 // Every value is keyed by a decoded key string and handed to Initialise as one
                 // set; the date entry is written as year, month and day with Chinese unit
                 // characters, e.g. 2024年3月5日, with no zero padding.
                 Dictionary<string, string> dictionary = new Dictionary<string, string>() { { HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(167502), StringUtil.ParseString(this.zlFLOsDPjTu.Text) }, { HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(234826), RaldaZa.QD2013.QDBusiness.工程信息.GcxxHelper.GetGCZT() }, { HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(234740), StringUtil.ParseString(this.wfWLOnW2syo.Text) }, { HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(234764), this.WMGLOSYesVa.Text }, { HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232702), this.RDbLOE5aXr3.Text }, { HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(193154), this.nOyLOroZhRt.Text }, { HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232690), this.igSLOgjupj0.Text }, { HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(233700), this.q9cLO8GV62o.SelectedButton.Text + HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(167818) }, { HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(406580), this.YmBLOXgpaRA.Text }, { HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(356820), this.jIpLOTYRW2F.Text }, { HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(406592), str3 }, { HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(234776), string.Format("{0}年{1}月{2}日", (object)DateTime.Now.Year, (object)DateTime.Now.Month, (object)DateTime.Now.Day) }, { HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(234800), this.U2QLOuh49Gd.Text }, { HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(230210), this.dmoLOwgM4fS.Text }, { HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(189078), this.gApLOPFSdMH.Text } };
-                // GlobalVar.Hzfs must be set before Initialise and LoadTemplate, because the
+                // AppSetting.CurCalcHzFs must be set before Initialise and LoadTemplate, because the
                 // unit-project loop below branches on it. Any summary type other than "编审工程"
                 // resets it to the enum default.
-                GlobalVar.Hzfs = this.WMGLOSYesVa.Text == "编审工程" ? RaldaZa.QD2013.QDCommon.枚举.工程汇总方式.编审工程 : default(RaldaZa.QD2013.QDCommon.枚举.工程汇总方式);
+                AppSetting.CurCalcHzFs = this.WMGLOSYesVa.Text == "编审工程" ? RaldaZa.QD2013.QDCommon.枚举.工程汇总方式.编审工程 : default(RaldaZa.QD2013.QDCommon.枚举.工程汇总方式);
                 document.Initialise((IDictionary<string, string>)dictionary);
                 document.LoadTemplate(str3);
                 // LoadTemplate may leave the overview list without a root item. The else branch
@@ -147,7 +147,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 RaldaZa.QD2013.Model.GcgkItem gcgkItem = document.Gcms.Gcgk.FirstOrDefault<RaldaZa.QD2013.Model.GcgkItem>((System.Func<RaldaZa.QD2013.Model.GcgkItem, bool>)(item => item.IsRoot));
                 if (gcgkItem != null)
                 {
-                    gcgkItem.SetTaxPolicy(document.Qfxx.GetTaxPolicy());
+                    gcgkItem.SetTaxPolicy(document.PayTaxMode);
                 }
                 else
                 {
@@ -156,35 +156,35 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     obj.Key = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(264050);
                     obj.Name = RaldaZa.QD2013.Model.GcKeyDic.GetName(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232690));
                     RaldaZa.QD2013.Model.GcgkItem gcgkItem1 = obj;
-                    gcgkItem1.SetTaxPolicy(document.Qfxx.GetTaxPolicy());
+                    gcgkItem1.SetTaxPolicy(document.PayTaxMode);
                     gcKeyValueList.Add(gcgkItem1);
                 }
                 // This runs after the template and root overview item are in place and before the
                 // cost caches are bound.
                 this.S6BL2hTcaq8(document);
-                document.Glfy.CacheFile = ClfyCacheHelper.GetCacheFile(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(175184));
-                document.Qtxm.CacheFile = QTXMHelper.GetCacheTableName();
+                document.UserSummary.CacheFile = ClfyCacheHelper.GetCacheFile(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(175184));
+                document.UserSummaryBudget.CacheFile = QTXMHelper.GetCacheTableName();
                 // The cache is updated from the document before both caches are cleared, so the
                 // order of these lines matters.
-                ClfyCacheHelper.UpdateClfyCache((RaldaZa.QD2013.Model.JgSyBaseItem)document);
+                ClfyCacheHelper.UpdateClfyCache((RaldaZa.QD2013.Model.JgSyBaseItem)document.UserSummary);
                 ClfyCacheHelper.ClearCache();
                 QTXMHelper.ClearCache();
                 RaldaZa.QD2013.QDBusiness.WjtzHelper.PerformRecentWjtz(true);
                 // FileName is set before Save, so the saved header and the history entry both
                 // refer to this path.
                 document.FileName = path;
-                document.Save(path, new RaldaZa.Framework.Core.QObjSaveOption()
+                document.SaveToFile(path, new RaldaZa.Framework.Core.QObjSaveOption()
                 {
                     Compress = true,
                     HeadInfo = true
                 });
-                FileHistoryHelper.Add(path);
+                DefaultUserConfigUtils.LastSelectGcFile = path;
                 // Menus, catalogs and totals are rebuilt only after the file is saved, so the unit
                 // projects below are generated but not written to disk by this method.
-                document.Menus.Initialise(this.FuvL29xUopE, 1);
-                document.UpdateQdCatalog();
-                GcmsHelper.Update(document.Gcms.Gczb);
-                document.RefreshCatalogs();
+                document.RcCryptInfo.SetPwd(this.FuvL29xUopE, 1);
+                document.OnAfterNewDocument();
+                PublicFun.UpdateProjectTypes(document.Gcms.Gcgk);
+                document.InitialDocExtProps();
                 foreach (RaldaZa.QD2013.Model.GcCatalog gcCatalog in RaldaZa.QD2013.TemplateCenter.DocTempleteHelper.GenerateGcCatalog((RaldaZa.QD2013.Model.GcCatalog)document, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(239440), true))
                 {
                     // Only unit-project (Dwgc) nodes are configured; other nodes returned by the
@@ -208,18 +208,18 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     // neither.
                     if (RaldaZa.QD2013.QDBusiness.工程信息.GcxxHelper.GetGCZT() == "建筑工程")
                     {
-                        if (GlobalVar.Hzfs == default(RaldaZa.QD2013.QDCommon.枚举.工程汇总方式))
+                        if (AppSetting.CurCalcHzFs == default(RaldaZa.QD2013.QDCommon.枚举.工程汇总方式))
                         {
                             gcCatalog.ForEachCatalogs<RaldaZa.QD2013.Model.Fxgc>((System.Action<RaldaZa.QD2013.Model.Fxgc>)(gc => gc.SetJgsyMode(true)), true, true);
                         }
-                        else if (GlobalVar.Hzfs == RaldaZa.QD2013.QDCommon.枚举.工程汇总方式.单位工程)
+                        else if (AppSetting.CurCalcHzFs == RaldaZa.QD2013.QDCommon.枚举.工程汇总方式.单位工程)
                         {
                             RaldaZa.QD2013.QDBusiness.文件调整.Derived_WjtzXm.ZhWjTzDxSet zhwj = new RaldaZa.QD2013.QDBusiness.文件调整.Derived_WjtzXm.ZhWjTzDxSet();
                             zhwj.BuildCost = gcCatalog.WjtzSetting.BuildCost;
                             zhwj.InstallCost = gcCatalog.WjtzSetting.InstallCost;
                             zhwj.Dx = (RaldaZa.QD2013.Model.IGcCatalog)gcCatalog;
                             zhwj.UpdateGczcbmkd();
-                            if (document.AutoWjtz)
+                            if (document.HasWjtz)
                                 RaldaZa.QD2013.QDBusiness.WjtzHelper.PerformWjtz(gcCatalog);
                         }
                     }
@@ -244,11 +244,10 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 // over the wizard.
                 if (waitDialogChanger != null)
                 {
-                    waitDialogChanger.CloseWaitDialog();
+                    waitDialogChanger.Close();
                 }
             }
         }
-#endif
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void PublisherComboBox_SelectedIndexChanged(object sender, EventArgs e)

@@ -73,34 +73,8 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             DialogResult = DialogResult.Cancel;
         }
 
-        /// <summary>
-        /// 以选定的模板、计税方式、名称与密码生成工程，存于存放文件夹
-        /// </summary>
-        public Document InternalGenerateNewDocument()
-        {
-            string name = StringUtil.ParseString(zlFLOsDPjTu.Text);
-            string ext = GcSpecialtyConfig.GetRationExt(nOyLOroZhRt.Text, "") ?? GcSpecialtyConfig.GetDefaultExt();
-            string path = Path.Combine(StoredPath, name + ext);
-            Document doc = QdProjectHelper.CreateProjectFile();
-            TemplateInfoItem template = YmBLOXgpaRA.SelectedItem as TemplateInfoItem;
-            doc.PayTaxMode = QdProjectHelper.ConvertPayTaxModeToEnum(gApLOPFSdMH.Text);
-            doc.Name = name;
-            if (template != null && !string.IsNullOrEmpty(template.ID))
-            {
-                DocTempleteHelper.InitProjectTemplate(doc, template.ID);
-                DocTempleteHelper.InitProjectCatalog(doc);
-            }
-            ApplyDefaultSetting(doc);
-            WjtzHelper.Document = doc;
-            WjtzHelper.LoadWjtzXms();
-            doc.FileName = path;
-            doc.SaveToFile(path, new QObjSaveOption { Compress = true, HeadInfo = true });
-            SetLastSelectGcFile(path);
-            SetCryptPassword(GetRcCryptInfo(doc), FuvL29xUopE, 1);
-            LoadDefaultGczsmTemplete(GetGczsm(doc));
-            RaiseAfterNewDocument(doc);
-            return doc;
-        }
+        // 工程模板就位后、缓存绑定前对新工程的默认设置（.3 ApplyDefaultSetting）
+        private void S6BL2hTcaq8(Document document) => ApplyDefaultSetting(document);
 
         // .4 的调用
         private static object NrrEtEd38De9p6UYsXuH(string text) => StringUtil.ParseString(text);

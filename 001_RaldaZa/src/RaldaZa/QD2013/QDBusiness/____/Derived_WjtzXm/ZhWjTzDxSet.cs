@@ -13,7 +13,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件调整.Derived_WjtzXm
     /// fails.
     /// </summary>
     [Serializable]
-    public class ZhWjTzDxSet : Element
+    public partial class ZhWjTzDxSet : Element
     {
         public ZhWjTzDxSet() { }
         /// <summary>
