@@ -116,13 +116,17 @@ namespace RaldaZa.QD2013.Tests
             string oldProvince = RaldaZa.QD2013.QDCommon.AppSetting.CurProvince;
             NewProjectGuideTests.Start(global::ResourceStrings.StringTable.lCt3WjtfUFd(173044));
             var templates = RaldaZa.QD2013.TemplateCenter.TemplateManager.GetTemplateList();
-            var tpl = new RaldaZa.QD2013.TemplateCenter.TemplateInfoItem { Name = "Tpl", ID = "NewProject" };
+            var tpl = new RaldaZa.QD2013.TemplateCenter.TemplateInfoItem { Name = "Tpl", ID = "NewProject", FolderName = "Rates" };
             templates.Add(tpl);
             try
             {
                 using (var f = new NewProjectGuideFrm0())
                 {
                     f.Show();
+                    // The chosen rate book (the template is listed for it); the guide gives it to the unit projects it makes.
+                    var rates = Control<ComboBox>(f, "nOyLOroZhRt");
+                    rates.Items.Add("Rates");
+                    rates.SelectedIndex = 0;
                     var taxMode = Control<ComboBox>(f, "gApLOPFSdMH");
                     tpl.PayTaxMode = (string)taxMode.Items[1];
                     var template = Control<ComboBox>(f, "YmBLOXgpaRA");
@@ -145,6 +149,14 @@ namespace RaldaZa.QD2013.Tests
                     Assert.Equal("Guide", f.NewDocument.Name);
                     Assert.Equal(Path.Combine(dir, "Guide"), f.NewDocument.FileName);
                     Assert.True(File.Exists(f.NewDocument.FileName));
+                    // The shipped template gives a single project holding one unit project (0101); the guide's own section
+                    // gives one more (0102), which the guide puts under it and sets to the chosen rate book.
+                    var dx = Assert.Single(f.NewDocument.Catalogs);
+                    Assert.Equal("单项工程", dx.Name);
+                    Assert.Equal(new[] { "0101", "0102" }, dx.Catalogs.Select(c => c.Bm));
+                    var made = Assert.IsType<Dwgc>(dx.Catalogs[1]);
+                    Assert.Equal("单位工程", made.Name);
+                    Assert.Equal("Rates", made.Gcxx.DeLib);
                 }
             }
             finally

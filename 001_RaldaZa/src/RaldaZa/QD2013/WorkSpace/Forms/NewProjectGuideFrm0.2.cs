@@ -191,6 +191,9 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     // generator are skipped.
                     if (!(gcCatalog is RaldaZa.QD2013.Model.Dwgc))
                         continue;
+                    // The generator hands its catalogs to the caller; like its other callers this one puts
+                    // each under its parent: a unit project under the project's (single) project.
+                    document.Catalogs[0].Add(gcCatalog);
                     // Each unit project inherits the rate book, province, catalog, version and tax
                     // mode of the parent document, so the steps below work on consistent settings.
                     gcCatalog.Gcxx.DeLib = this.nOyLOroZhRt.Text;
