@@ -776,7 +776,7 @@ namespace RaldaZa.QD2013.HsUI
             this.Q5YTaJZso25.AppearanceCell.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Center;
             this.Q5YTaJZso25.Caption = "显示";
             this.Q5YTaJZso25.ColumnEdit = this.NtfTatQPO3t;
-            this.Q5YTaJZso25.FieldName = "sort";
+            this.Q5YTaJZso25.FieldName = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(322960);
             this.Q5YTaJZso25.Name = "Q5YTaJZso25";
             this.Q5YTaJZso25.Visible = true;
             this.Q5YTaJZso25.VisibleIndex = 0;
@@ -1170,7 +1170,7 @@ namespace RaldaZa.QD2013.HsUI
             this.zRkTs2H6Bdh.Size = new System.Drawing.Size(75, 26);
             this.zRkTs2H6Bdh.TabIndex = 1;
             this.zRkTs2H6Bdh.Text = "simpleButton5";
-            this.zRkTs2H6Bdh.Click += new System.EventHandler(this.btnOK_Click);
+            this.zRkTs2H6Bdh.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // xmvTsOjvSO4
             // 
@@ -1182,7 +1182,7 @@ namespace RaldaZa.QD2013.HsUI
             this.xmvTsOjvSO4.Size = new System.Drawing.Size(98, 26);
             this.xmvTsOjvSO4.TabIndex = 0;
             this.xmvTsOjvSO4.Text = "simpleButton6";
-            this.xmvTsOjvSO4.Click += new System.EventHandler(this.btnCancel_Click);
+            this.xmvTsOjvSO4.Click += new System.EventHandler(this.btnOK_Click);
             // 
             // rHVTsY5FSJO
             // 
