@@ -114,6 +114,7 @@ namespace RaldaZa.QD2013.Tests
             // The first commit's generation makes the unit projects from the chosen template's project data, so the
             // template is the new-project one that ships for the guide's province.
             string oldProvince = RaldaZa.QD2013.QDCommon.AppSetting.CurProvince;
+            var oldHzFs = RaldaZa.QD2013.QDCommon.AppSetting.CurCalcHzFs;
             NewProjectGuideTests.Start(global::ResourceStrings.StringTable.lCt3WjtfUFd(173044));
             var templates = RaldaZa.QD2013.TemplateCenter.TemplateManager.GetTemplateList();
             var tpl = new RaldaZa.QD2013.TemplateCenter.TemplateInfoItem { Name = "Tpl", ID = "NewProject", FolderName = "Rates" };
@@ -156,12 +157,13 @@ namespace RaldaZa.QD2013.Tests
                     Assert.Equal(new[] { "0101", "0102" }, dx.Catalogs.Select(c => c.Bm));
                     var made = Assert.IsType<Dwgc>(dx.Catalogs[1]);
                     Assert.Equal("单位工程", made.Name);
-                    Assert.Equal("Rates", made.Gcxx.DeLib);
+                    Assert.Equal("Rates", made.Info.Ration);
                 }
             }
             finally
             {
                 templates.Remove(tpl);
+                RaldaZa.QD2013.QDCommon.AppSetting.CurCalcHzFs = oldHzFs;
                 NewProjectGuideTests.Start(oldProvince);
                 Directory.Delete(dir, true);
             }

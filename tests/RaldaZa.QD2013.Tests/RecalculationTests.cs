@@ -85,6 +85,42 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The bill list's auto-summary: a labour-summary item takes as its quantity the labour days of
+        // the quota items tagged with its code (consumption times quota quantity, bills of quantity 1).
+        [Fact]
+        public void CalcProject_ALabourSummaryItemTakesTheLabourDaysOfTheQuotaItemsTaggedWithItsCode()
+        {
+            var doc = new Document { Name = "P" };
+            var dw = (Dwgc)doc.NewItem().NewItem();
+            var fx = (Fxgc)dw.NewItem();
+            XmItem Tagged(string bh, double rg, double deSl)
+            {
+                var qd = fx.XmItems.NewItem();
+                qd.XmType = XmElementType.Qdx;
+                qd.BH = bh;
+                qd.SL = 1;
+                var de = qd.NewItem();
+                de.XmType = XmElementType.Dex;
+                de.SL = deSl;
+                de.GrTag = "T1";
+                Line(de, "R" + bh, "人工", rg, 86.4);
+                return de;
+            }
+            Tagged("1", 0.35, 1.2);
+            Tagged("2", 1.4, 0.75);
+            var sum = fx.XmItems.NewItem();
+            sum.XmType = XmElementType.Qdx;
+            sum.BH = "T1";
+            sum.XmHzType = XmHzType.GrHz;
+            sum.GrTag = RaldaZa.QD2013.PrjCalc.XmDict.Instance.GetItem(252802);
+            doc.OnAfterNewDocument();
+            using (var ws = CommandJobTests.Open(doc))
+            {
+                ws.Calcer.CalcProject(true);
+                Assert.Equal(0.35 * 1.2 + 1.4 * 0.75, sum.SL, 6);
+            }
+        }
+
         [Fact]
         public void ChangedMaterialPrice_Recalculated_ChangesOnlyTheTotalsThatDependOnIt()
         {

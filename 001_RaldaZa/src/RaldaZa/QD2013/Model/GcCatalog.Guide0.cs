@@ -15,9 +15,10 @@ namespace RaldaZa.QD2013.Model
         private WjtzSettingInfo _wjtzSetting;
         private GlfyList _glfy;
 
-        // The catalog's project information: rate book, province, catalog, version, tax mode.
+        // The catalog's project information: rate book, province, catalog, version, tax mode; the
+        // rate book and province are the catalog's own template info.
         [XmlIgnore]
-        public GcxxInfo Gcxx => _gcxx ?? (_gcxx = new GcxxInfo());
+        public GcxxInfo Gcxx => _gcxx ?? (_gcxx = new GcxxInfo { Owner = this });
 
         // The building and installation costs the file adjustment works on.
         [XmlIgnore]
@@ -45,8 +46,9 @@ namespace RaldaZa.QD2013.Model
     [System.Serializable]
     public class GcxxInfo
     {
-        public string DeLib { get; set; }
-        public string Province { get; set; }
+        internal GcCatalog Owner;
+        public string DeLib { get => Owner.Info.Ration; set => Owner.Info.Ration = value; }
+        public string Province { get => Owner.Info.Province; set => Owner.Info.Province = value; }
         public string CatalogName { get; set; }
         public string Version { get; set; }
         public string TaxMode { get; set; }

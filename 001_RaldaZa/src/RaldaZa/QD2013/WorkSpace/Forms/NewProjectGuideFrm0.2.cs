@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -179,8 +179,8 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     HeadInfo = true
                 });
                 DefaultUserConfigUtils.LastSelectGcFile = path;
-                // Menus, catalogs and totals are rebuilt only after the file is saved, so the unit
-                // projects below are generated but not written to disk by this method.
+                // The password, catalogs and totals are set up only after the file is saved, so the
+                // unit projects below are generated but not written to disk by this method.
                 document.RcCryptInfo.SetPwd(this.FuvL29xUopE, 1);
                 document.OnAfterNewDocument();
                 PublicFun.UpdateProjectTypes(document.Gcms.Gcgk);
@@ -207,7 +207,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     gcCatalog.SetJgsyMode(false);
                     // For building works, the enum-default summary mode turns on Jgsy mode for
                     // every Fxgc below. 单位工程 instead rebuilds the adjustment settings and, when
-                    // AutoWjtz is set, applies the adjustment right away. Any other mode does
+                    // HasWjtz is set, applies the adjustment right away. Any other mode does
                     // neither.
                     if (RaldaZa.QD2013.QDBusiness.工程信息.GcxxHelper.GetGCZT() == "建筑工程")
                     {

@@ -9,7 +9,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件调整.Derived_WjtzXm
 
         public string InstallCost { get; set; }
 
-        public IGcCatalog Dx { get; set; }
+        public IGcCatalog Dx { get => GcMl; set => GcMl = (GcCatalog)value; }
 
         // The set takes the catalog's cost tables and the adjustment runs on them.
         public void UpdateGczcbmkd()
