@@ -45,35 +45,11 @@ namespace RaldaZa.QD2013.Tests
             return Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ext);
         }
 
-        static void Walk(Control c, Action<Control> act)
-        {
-            act(c);
-            foreach (Control child in c.Controls)
-                Walk(child, act);
-        }
-
         static void Click(Form dialog, string text)
         {
             Button button = null;
-            Walk(dialog, c => { if (c is Button b && b.Text == text) button = b; });
+            foreach (Control c in CommandJobTests.All(dialog)) if (c is Button b && b.Text == text) button = b;
             button.PerformClick();
-        }
-
-        // Answers the save-file dialog (Mono's: a file-type box, then the file-name box) with the given path. Mono lists
-        // the dialog's folder on a worker thread that posts to the dialog, so the answer waits for the listing of
-        // the (empty) folder the test runs in.
-        static void SaveAs(Form dialog, string path)
-        {
-            var wait = new Timer { Interval = 300 };
-            wait.Tick += (s, e) =>
-            {
-                wait.Dispose();
-                var boxes = new System.Collections.Generic.List<ComboBox>();
-                Walk(dialog, c => { if (c.GetType() == typeof(ComboBox)) boxes.Add((ComboBox)c); });
-                boxes.Last().Text = path;
-                Click(dialog, "Save");
-            };
-            wait.Start();
         }
 
         // Runs a command whose modal dialogs are answered in turn; a dialog beyond the answers fails the test.
@@ -115,7 +91,7 @@ namespace RaldaZa.QD2013.Tests
             try
             {
                 using (var ws = Open(TwoItemProject()))
-                    Assert.True(Run(ws, "工程.招标清单(公布用)", f => SaveAs(f, file)));
+                    Assert.True(Run(ws, "工程.招标清单(公布用)", BidImportTests.Answer(file, "Save")));
                 AssertTwoItemFile(file, "预算文件");
             }
             finally
@@ -138,7 +114,7 @@ namespace RaldaZa.QD2013.Tests
                 {
                     Assert.True(Run(ws, "工程.云南导则投标", f => f.DialogResult = DialogResult.Cancel));
                     Assert.False(File.Exists(file));
-                    Assert.True(Run(ws, "工程.云南导则投标", f => Click(f, "确定"), f => SaveAs(f, file)));
+                    Assert.True(Run(ws, "工程.云南导则投标", f => Click(f, "确定"), BidImportTests.Answer(file, "Save")));
                 }
                 AssertTwoItemFile(file, "指标");
             }
@@ -158,7 +134,7 @@ namespace RaldaZa.QD2013.Tests
             try
             {
                 using (var ws = Open(TwoItemProject()))
-                    Assert.True(Run(ws, "工程.重庆投标", f => SaveAs(f, file)));
+                    Assert.True(Run(ws, "工程.重庆投标", BidImportTests.Answer(file, "Save")));
                 var xml = XDocument.Load(file);
                 string name = StringStore.Table.Get(4466), code = StringStore.Table.Get(188588), quantity = StringStore.Table.Get(268096);
                 Assert.Equal("P", (string)xml.Root.Element("ProjectItem").Attribute(name));

@@ -46,16 +46,9 @@ namespace RaldaZa.QD2013.Tests
             return doc;
         }
 
-        static void Walk(Control c, Action<Control> act)
-        {
-            act(c);
-            foreach (Control child in c.Controls)
-                Walk(child, act);
-        }
-
         // Answers Mono's file dialog (a file-type box, then the file-name box) with the path and presses its button.
         // Mono lists the dialog's folder on a worker thread that posts to the dialog, so the answer waits for it.
-        static Action<Form> Answer(string path, string button)
+        internal static Action<Form> Answer(string path, string button)
         {
             return dialog =>
             {
@@ -65,11 +58,11 @@ namespace RaldaZa.QD2013.Tests
                     wait.Dispose();
                     var boxes = new List<ComboBox>();
                     Button press = null;
-                    Walk(dialog, c =>
+                    foreach (Control c in CommandJobTests.All(dialog))
                     {
                         if (c.GetType() == typeof(ComboBox)) boxes.Add((ComboBox)c);
                         if (c is Button b && b.Text == button) press = b;
-                    });
+                    }
                     boxes.Last().Text = path;
                     press.PerformClick();
                 };

@@ -34,33 +34,6 @@ namespace RaldaZa.QD2013.Tests
             return doc;
         }
 
-        static void Walk(Control c, Action<Control> act)
-        {
-            act(c);
-            foreach (Control child in c.Controls)
-                Walk(child, act);
-        }
-
-        // Answers Mono's save dialog (a file-type box, then the file-name box) once it has listed its folder.
-        static void SaveAs(Form dialog, string path)
-        {
-            var wait = new Timer { Interval = 300 };
-            wait.Tick += (s, e) =>
-            {
-                wait.Dispose();
-                var boxes = new List<ComboBox>();
-                Button save = null;
-                Walk(dialog, c =>
-                {
-                    if (c.GetType() == typeof(ComboBox)) boxes.Add((ComboBox)c);
-                    if (c is Button b && b.Text == "Save") save = b;
-                });
-                boxes.Last().Text = path;
-                save.PerformClick();
-            };
-            wait.Start();
-        }
-
         [Fact]
         public void TenderQuantityList_WritesTheProjectNameAndBothBillItems()
         {
@@ -70,7 +43,7 @@ namespace RaldaZa.QD2013.Tests
             try
             {
                 using (var ws = CommandJobTests.Open(TwoItemProject()))
-                    Assert.True(CommandJobTests.Run<Form>(ws, "工程.重庆招标工程量清单", f => SaveAs(f, file)));
+                    Assert.True(CommandJobTests.Run<Form>(ws, "工程.重庆招标工程量清单", BidImportTests.Answer(file, "Save")));
                 var xml = XDocument.Load(file);
                 string name = StringStore.Table.Get(4466), code = StringStore.Table.Get(188588), quantity = StringStore.Table.Get(268096);
                 Assert.Equal("P", (string)xml.Root.Element("ProjectItem").Attribute(name));
