@@ -10,9 +10,8 @@ namespace RaldaZa.QD2013.工程量.右键菜单窗体
     /// 复制定额（或项目特征）于相同清单：把当前清单下的定额复制到本单位工程中编码相同的其它清单下，
     /// 或用当前清单的项目特征换掉它们的特征；勾选的清单各得一份，作为一步撤消记录
     /// </summary>
-    public class 复制定额于相同清单窗体 : Form
+    public class 复制定额于相同清单窗体 : 勾选列表窗体
     {
-        private readonly CheckedListBox lstQd = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
         private XmItem curQd;
         private bool copyFeatures;
 
@@ -23,20 +22,8 @@ namespace RaldaZa.QD2013.工程量.右键菜单窗体
         }
 
         public 复制定额于相同清单窗体()
+            : base("复制定额于相同清单")
         {
-            Text = "复制定额于相同清单";
-            StartPosition = FormStartPosition.CenterParent;
-            Width = 480;
-            Height = 360;
-            var pnl = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
-            var ok = new Button { Text = "确定", DialogResult = DialogResult.OK };
-            var cancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel };
-            pnl.Controls.AddRange(new Control[] { cancel, ok });
-            AcceptButton = ok;
-            CancelButton = cancel;
-            Controls.Add(lstQd);
-            Controls.Add(pnl);
-            FormClosing += (s, e) => { if (DialogResult == DialogResult.OK) Copy(); };
         }
 
         public IDocumentWorkspace Workspace { get; set; }
@@ -44,7 +31,7 @@ namespace RaldaZa.QD2013.工程量.右键菜单窗体
         /// <summary>列出与当前清单编码相同的清单；kind 为空时复制定额，否则复制项目特征</summary>
         public void Init(string kind)
         {
-            lstQd.Items.Clear();
+            CheckList.Items.Clear();
             copyFeatures = !string.IsNullOrEmpty(kind);
             if (curQd == null)
                 curQd = Workspace.Selection == null || Workspace.Selection.XmFilter == null ? null : Workspace.Selection.XmFilter.SelectQdItem;
@@ -54,13 +41,15 @@ namespace RaldaZa.QD2013.工程量.右键菜单窗体
             if (dw == null)
                 return;
             foreach (XmItem x in dw.GetXmItems(XmListType.All, true).Where(x => x != curQd && x.IsQdx() && x.BH == curQd.BH))
-                lstQd.Items.Add(new Item(x), true);
+                CheckList.Items.Add(new Item(x), true);
         }
+
+        protected override void OnConfirmed() => Copy();
 
         private void Copy()
         {
             var mementos = new List<IMemento>();
-            foreach (Item i in lstQd.CheckedItems)
+            foreach (Item i in CheckList.CheckedItems)
             {
                 if (copyFeatures)
                 {

@@ -10,25 +10,12 @@ namespace RaldaZa.QD2013.工程量.右键菜单窗体
     /// 定额合并：当前目录的项目中，同一清单下编码相同的定额并成一条（工程量相加，其余删除）；
     /// 列出可合并的各组，勾选的合并，作为一步撤消记录
     /// </summary>
-    public class 定额合并窗体 : Form
+    public class 定额合并窗体 : 勾选列表窗体
     {
-        private readonly CheckedListBox lstGroup = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
 
         public 定额合并窗体()
+            : base("定额合并")
         {
-            Text = "定额合并";
-            StartPosition = FormStartPosition.CenterParent;
-            Width = 480;
-            Height = 360;
-            var pnl = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
-            var ok = new Button { Text = "确定", DialogResult = DialogResult.OK };
-            var cancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel };
-            pnl.Controls.AddRange(new Control[] { cancel, ok });
-            AcceptButton = ok;
-            CancelButton = cancel;
-            Controls.Add(lstGroup);
-            Controls.Add(pnl);
-            FormClosing += (s, e) => { if (DialogResult == DialogResult.OK) Merge(); };
         }
 
         public IDocumentWorkspace WorkSpace { get; set; }
@@ -37,19 +24,21 @@ namespace RaldaZa.QD2013.工程量.右键菜单窗体
 
         public void Init()
         {
-            lstGroup.Items.Clear();
+            CheckList.Items.Clear();
             GcCatalog catalog = WorkSpace == null ? null : WorkSpace.ActiveCatalog;
             if (catalog == null)
                 return;
             foreach (XmItem qd in catalog.GetXmItems(XmListType, true).Where(x => !x.IsDex()))
                 foreach (var g in qd.XmItems.Where(x => x.IsDex() && !string.IsNullOrEmpty(x.BH)).GroupBy(x => x.BH).Where(g => g.Count() > 1))
-                    lstGroup.Items.Add(new Group(qd, g.ToList()), true);
+                    CheckList.Items.Add(new Group(qd, g.ToList()), true);
         }
+
+        protected override void OnConfirmed() => Merge();
 
         private void Merge()
         {
             var mementos = new List<IMemento>();
-            foreach (Group g in lstGroup.CheckedItems)
+            foreach (Group g in CheckList.CheckedItems)
             {
                 XmItem first = g.Items[0];
                 mementos.Add(first.GenerateMemento(MementoKind.ChangedPropValue));

@@ -9,25 +9,12 @@ namespace RaldaZa.QD2013.工程量.右键菜单窗体
     /// <summary>
     /// 应用组价方式于选定定额：当前定额的组价方式给单位工程中勾选的其它定额；作为一步撤消
     /// </summary>
-    public class 应用组价方式于选定定额窗体 : Form
+    public class 应用组价方式于选定定额窗体 : 勾选列表窗体
     {
-        private readonly CheckedListBox lstDe = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
 
         public 应用组价方式于选定定额窗体()
+            : base("应用组价方式于选定定额")
         {
-            Text = "应用组价方式于选定定额";
-            StartPosition = FormStartPosition.CenterParent;
-            Width = 480;
-            Height = 360;
-            var pnl = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
-            var ok = new Button { Text = "确定", DialogResult = DialogResult.OK };
-            var cancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel };
-            pnl.Controls.AddRange(new Control[] { cancel, ok });
-            AcceptButton = ok;
-            CancelButton = cancel;
-            Controls.Add(lstDe);
-            Controls.Add(pnl);
-            FormClosing += (s, e) => { if (DialogResult == DialogResult.OK) Apply(); };
         }
 
         public IDocumentWorkspace WorkSpace { get; set; }
@@ -37,18 +24,20 @@ namespace RaldaZa.QD2013.工程量.右键菜单窗体
         /// <summary>单位工程中其它的定额，不勾选</summary>
         public void Init()
         {
-            lstDe.Items.Clear();
+            CheckList.Items.Clear();
             Dwgc dw = CurXmItem == null ? null : CurXmItem.ReversalParent<Dwgc>(false);
             if (dw == null)
                 return;
             foreach (XmItem de in dw.GetXmItems(XmListType.All, true).Where(x => x != CurXmItem && x.IsDex()))
-                lstDe.Items.Add(new Item(de), false);
+                CheckList.Items.Add(new Item(de), false);
         }
+
+        protected override void OnConfirmed() => Apply();
 
         private void Apply()
         {
             var mementos = new List<IMemento>();
-            foreach (Item i in lstDe.CheckedItems)
+            foreach (Item i in CheckList.CheckedItems)
             {
                 if (i.Xm.ZJFS == CurXmItem.ZJFS)
                     continue;

@@ -10,25 +10,12 @@ namespace RaldaZa.QD2013.工程量.右键菜单窗体
     /// 清单合并：列出本单位工程中与当前清单编码相同的其它清单，勾选的并入当前清单
     /// （工程量相加，其下的定额移到当前清单下，被并的清单删除），作为一步撤消记录
     /// </summary>
-    public class 清单合并窗体 : Form
+    public class 清单合并窗体 : 勾选列表窗体
     {
-        private readonly CheckedListBox lstQd = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
 
         public 清单合并窗体()
+            : base("清单合并")
         {
-            Text = "清单合并";
-            StartPosition = FormStartPosition.CenterParent;
-            Width = 480;
-            Height = 360;
-            var pnl = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
-            var ok = new Button { Text = "确定", DialogResult = DialogResult.OK };
-            var cancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel };
-            pnl.Controls.AddRange(new Control[] { cancel, ok });
-            AcceptButton = ok;
-            CancelButton = cancel;
-            Controls.Add(lstQd);
-            Controls.Add(pnl);
-            FormClosing += (s, e) => { if (DialogResult == DialogResult.OK) Merge(); };
         }
 
         public XmItem CurXmItem { get; set; }
@@ -37,19 +24,21 @@ namespace RaldaZa.QD2013.工程量.右键菜单窗体
 
         public void Init()
         {
-            lstQd.Items.Clear();
+            CheckList.Items.Clear();
             Dwgc dw = CurXmItem.ReversalParent<Dwgc>(false);
             if (dw == null)
                 return;
             foreach (XmItem x in dw.GetXmItems(XmListType.All, true).Where(x => x != CurXmItem && x.IsQdx() && x.BH == CurXmItem.BH))
-                lstQd.Items.Add(new Item(x), true);
+                CheckList.Items.Add(new Item(x), true);
         }
+
+        protected override void OnConfirmed() => Merge();
 
         private void Merge()
         {
             var mementos = new List<IMemento>();
             mementos.Add(CurXmItem.GenerateMemento(MementoKind.ChangedPropValue));
-            foreach (Item i in lstQd.CheckedItems)
+            foreach (Item i in CheckList.CheckedItems)
             {
                 foreach (XmItem de in i.Xm.XmItems.ToList())
                 {
