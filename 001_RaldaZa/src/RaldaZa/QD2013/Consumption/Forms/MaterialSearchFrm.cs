@@ -15,11 +15,18 @@ namespace RaldaZa.QD2013.Consumption.Forms
         private List<IMaterialData> all = new List<IMaterialData>();
 
         private MaterialSearchFrm(string title, bool multi)
+            : this(title)
+        {
+            grid.MultiSelect = multi;
+            grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) DialogResult = DialogResult.OK; };
+            LoadLibraries(QdDataCenter.GetXxjMaterialLibrary());
+        }
+
+        protected MaterialSearchFrm(string title)
         {
             Text = title;
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new System.Drawing.Size(640, 420);
-            grid.MultiSelect = multi;
             foreach (string c in new[] { "编号", "名称", "规格", "单位", "单价" })
                 grid.Columns.Add(c, c);
             var top = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 30 };
@@ -36,9 +43,20 @@ namespace RaldaZa.QD2013.Consumption.Forms
             cboLib.Format += (s, e) => e.Value = ((BaseLibrary)e.ListItem).DataName;
             cboLib.SelectedIndexChanged += (s, e) => LoadLib((BaseLibrary)cboLib.SelectedItem);
             txt.TextChanged += (s, e) => Fill();
-            grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) DialogResult = DialogResult.OK; };
-            cboLib.Items.AddRange(QdDataCenter.GetXxjMaterialLibrary().Cast<object>().ToArray());
-            if (cboLib.Items.Count > 0) cboLib.SelectedIndex = 0;
+        }
+
+        /// <summary>列出这些材料库，选中第一个</summary>
+        protected void LoadLibraries(System.Collections.IEnumerable libraries)
+        {
+            cboLib.Items.Clear();
+            cboLib.Items.AddRange(libraries.Cast<object>().ToArray());
+            if (cboLib.Items.Count > 0)
+                cboLib.SelectedIndex = 0;
+        }
+
+        protected bool MultiSelect
+        {
+            set { grid.MultiSelect = value; }
         }
 
         private void LoadLib(BaseLibrary lib)
@@ -56,7 +74,7 @@ namespace RaldaZa.QD2013.Consumption.Forms
                 grid.Rows[grid.Rows.Add(m.BH, m.MC, m.GG, m.DW, m.DJ)].Tag = m;
         }
 
-        private List<IMaterialData> Selected() => grid.SelectedRows.Cast<DataGridViewRow>().OrderBy(r => r.Index).Select(r => (IMaterialData)r.Tag).ToList();
+        protected List<IMaterialData> Selected() => grid.SelectedRows.Cast<DataGridViewRow>().OrderBy(r => r.Index).Select(r => (IMaterialData)r.Tag).ToList();
 
         /// <summary>选材料；取消时返回 null</summary>
         public static List<IMaterialData> SelectXXJMaterial(string title, IWin32Window owner, bool multi)
