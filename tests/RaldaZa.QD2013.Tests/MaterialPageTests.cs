@@ -124,6 +124,25 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // 装材汇总.装材库 opens the material-library window for picking; cancelled, no installation material is added.
+        [Fact]
+        public void InstallationLibrary_OpensTheLibraryWindow_CancelAddsNothing()
+        {
+            var doc = new Document { Name = "P" };
+            var fx = (Fxgc)doc.NewItem().NewItem().NewItem();
+            doc.OnAfterNewDocument();
+            using (var ws = Open(doc))
+            {
+                ws.ActiveCatalog = fx;
+                ws.AddExpansionView("装材汇总", new 装材汇总Form());
+                string title = null;
+                Run<DlZcMaterialNavigationFrm>(ws, "装材汇总.装材库", f => { title = f.Text; f.DialogResult = DialogResult.Cancel; });
+                Assert.Equal("装材库", title);
+                Assert.Empty(fx.ZpsZcItems);
+                Assert.Empty(ws.History.UndoStack);
+            }
+        }
+
         [Fact]
         public void HaulDistance_SetsTheTransportRateOfTheChosenMaterial_CancelKeepsIt()
         {
