@@ -26,9 +26,6 @@ namespace RaldaZa.QD2013.QDBusiness
 
         public List<TonHsOpr> Oprs { get; set; } = new List<TonHsOpr>();
 
-        /// <summary>换算材料的主项</summary>
-        public TonClZxItem HsClZxItem { get; set; }
-
         /// <summary>适用的材料名称（逗号分隔）</summary>
         public string Clmc { get; set; }
 

@@ -191,8 +191,6 @@ namespace RaldaZa.QD2013.材料汇总
 
         public List<ClHzItem> LastTimeSelectList { get; set; } = new List<ClHzItem>();
 
-        public object NodeTag => treeViewFilter.SelectedNode?.Tag;
-
         /// <summary>当前目录汇总出的全部工料机</summary>
         public List<ClHzItem> GetClHzList() => _clhzHelper.ClHzList;
 

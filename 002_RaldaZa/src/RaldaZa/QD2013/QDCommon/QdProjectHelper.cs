@@ -20,11 +20,6 @@ namespace RaldaZa.QD2013.QDCommon
             return Enum.TryParse(mode, out result) ? result : GcPayTaxMode.yb;
         }
 
-        public static int ConvertPayTaxModeToInt(GcPayTaxMode mode)
-        {
-            return (int)mode;
-        }
-
         //新的空工程文件
         public static Document CreateProjectFile()
         {

@@ -24,9 +24,6 @@ namespace RaldaZa.QD2013.MeasuresFee.Forms
 
         public override string GetFyTableType() => nameof(FyTableType.FyCs);
 
-        /// <summary>关联其他分项的提示：当前目录改措施项目时是否同步到其他分项</summary>
-        public Label ModifyOtherCSXMLabel => lblModifyOtherCSXM;
-
         public override void RefreshData()
         {
             FyTable t = FyTable;

@@ -36,11 +36,6 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
             Text = "造价分析";
         }
 
-        public DataGridView GridItems
-        {
-            get { return gridItems; }
-        }
-
         public override void Init(IDocumentWorkspace workspace)
         {
             base.Init(workspace);
