@@ -179,6 +179,8 @@ namespace RaldaZa.QD2013
             Text = GetFriendlyName();
             if (DocumentChanged != null)
                 DocumentChanged(this, EventArgs.Empty);
+            if (doc != null)
+                InitDocument(doc);
         }
 
         partial void GenExpansionPages();
@@ -498,12 +500,14 @@ namespace RaldaZa.QD2013
             return action != null && PerformAction(action);
         }
 
-        /// <summary>主窗体对其命令所作的检查（[CheckDog] 的锁检测等）同样用于文档命令；命令抛出的异常如主窗体的命令一样提示并记录，返回 false</summary>
+        /// <summary>主窗体对其命令所作的检查（[CheckDog] 的锁检测等）同样用于文档命令，不在主窗体中时也检测锁；命令抛出的异常如主窗体的命令一样提示并记录，返回 false</summary>
         public bool PerformAction(IWorkspaceAction action)
         {
             try
             {
-                if (App is AppWorkspace1 main && !main.CheckActionAllowed(action))
+                CheckDogAttribute dog = ActionUtils.CustomAttributeAs<CheckDogAttribute>(action);
+                if (App is AppWorkspace1 main ? !main.CheckActionAllowed(action)
+                    : dog != null && !(string.IsNullOrEmpty(dog.Name) ? Lock.SafeJjLock.MySafeJjLock.CheckDogExist() : Lock.SafeJjLock.MySafeJjLock.ExistName(dog.Name)))
                     return false;
                 return action != null && PerformAction(action.PerformAction, true);
             }
