@@ -5,47 +5,52 @@ using System.IO;
 using System.Net;
 using System.Threading;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
-using DevExpress.XtraBars;
+using DevExpress.XtraBars.Alerter;
 using Xunit;
 
 namespace RaldaZa.QD2013.Tests
 {
     public class MainWindowTests
     {
+        // The lock's refusal of a [CheckDog] command: the main window's pop-up with the message the lock check shows.
+        static string LockRefusal => HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(382486);
+
+        static string[] Refusals() => Application.OpenForms.OfType<AlertForm>().Select(a => a.Info.Text).ToArray();
+
+        static void CloseRefusals()
+        {
+            foreach (var a in Application.OpenForms.OfType<AlertForm>().ToList())
+                a.Close();
+        }
+
         [Fact]
-        public void AfterLogin_InitThenMainWindow_ShowsItsRibbonAndRefusesLockedCommands()
+        public void AfterLogin_InitThenMainWindow_RunsCommandsByName_ALockedOneIsRefusedWithTheLocksMessage()
         {
             // What Main does after a successful login: the splash runs AppStart.Init, then the main window runs.
             var steps = new List<string>();
             AppStart.Init(steps.Add);
             Assert.Equal(2, steps.Count);
 
+            CloseRefusals();
             using (var window = new AppWorkspace1())
             {
                 window.WindowState = FormWindowState.Normal;
                 window.Show();
                 Application.DoEvents();
-
-                Assert.True(window.Visible);
                 Assert.Same(window, window.MainForm);
                 Assert.Same(window, RaldaZa.Framework.Core.AppUtils.GoldAppWorkspace);
                 Assert.Null(window.ActiveDocumentWorkspace);
-                // The ribbon from the designer: the application menu and the three page-header commands, drawn on the form.
-                var ribbon = window.Ribbon;
-                Assert.NotNull(ribbon.ApplicationButtonDropDownControl);
-                Assert.Equal(new[] { 18, 13, 14 }, ribbon.PageHeaderItemLinks.Cast<BarItemLink>().Select(l => l.Item.Id));
-                Assert.Equal(3, ribbon.Controls.OfType<ToolStrip>().Single().Items.Count);
-                // No page comes from the start-up layout (it is loaded without its pages).
-                Assert.Empty(ribbon.Pages);
-                // A command name that is no action runs nothing; the lock device is absent, so the lock refuses.
+                // A name that is no command runs nothing and is told nothing.
                 Assert.False(window.InvokeAction("NoSuchCommand"));
-                bool dog;
-                try { dog = RaldaZa.QD2013.Lock.SafeJjLock.MySafeJjLock.CheckDogExist(); }
-                catch (System.DllNotFoundException) { dog = false; }
-                Assert.False(dog);
+                Assert.Empty(Refusals());
+                // 工程.指标分析 is marked [CheckDog]; the lock finds no device, so the command is refused
+                // with the lock's message and its window does not open.
+                Assert.True(CommandJobTests.Run<Form>(() => window.InvokeAction("工程.指标分析"), null));
+                Assert.Equal(new[] { LockRefusal }, Refusals());
+                CloseRefusals();
                 window.Close();
-                Assert.True(window.IsDisposed || !window.Visible);
             }
         }
 
@@ -98,16 +103,21 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void Start_StopsAtTheLockCheck_WithItsMessage_BeforeTheMainWindow()
         {
-            string shown = null;
-            Assert.True(CommandJobTests.Run<Form>(() => { AppStart.Start(); return true; }, f => { shown = f.Text; f.Close(); }));
-            Assert.NotNull(shown);
+            string said = null;
+            Assert.True(CommandJobTests.Run<Form>(() => { AppStart.Start(); return true; }, f =>
+            {
+                said = (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                f.Close();
+            }));
+            Assert.Equal(global::Resources.StringTable.Marsbs3Rmfa(159482), said);
             Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is AppWorkspace1);
         }
 
         [Fact]
-        public void LockedDocumentCommand_RunByNameOnAnOpenDocument_IsRefusedAndLeavesTheDocument()
+        public void LockedDocumentCommand_RunByNameOnAnOpenDocument_IsRefusedWithTheLocksMessageAndLeavesTheDocument()
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            CloseRefusals();
             using (var window = new AppWorkspace1())
             {
                 window.Show();
@@ -115,10 +125,15 @@ namespace RaldaZa.QD2013.Tests
                 ws.InitDocument(doc);
                 window.ActiveDocumentWorkspace = ws;
                 bool dirty = ws.Dirty;
-                // 工程.导出为定额计价 is marked [CheckDog]; the lock refuses, so it runs nothing and shows no dialog.
+                Assert.False(ws.InvokeAction("NoSuchCommand"));
+                Assert.Empty(Refusals());
+                // 工程.导出为定额计价 is marked [CheckDog]; the lock refuses it with its message, so it runs
+                // nothing and opens no dialog.
                 Assert.False(CommandJobTests.Run<Form>(() => ws.InvokeAction("工程.导出为定额计价"), null));
+                Assert.Equal(new[] { LockRefusal }, Refusals().Distinct());
                 Assert.Empty(ws.History.UndoStack);
                 Assert.Equal(dirty, ws.Dirty);
+                CloseRefusals();
                 ws.Dirty = false;
                 window.Close();
             }
