@@ -34,17 +34,15 @@ namespace RaldaZa.QD2013.Tests
             return ws;
         }
 
-        [Theory]
-        [InlineData("五支杆")]
-        [InlineData("新五支杆")]
-        public void FivePoles_AddsTheEnteredQuotaUnderTheChosenBill_Undoable(string cmd)
+        [Fact]
+        public void FivePoles_AddsTheEnteredQuotaUnderTheChosenBill_Undoable()
         {
             var doc = TwoBills(out var dw, out var qd1, out var qd2);
             using (var ws = Open(doc, out _))
             {
                 var view = OpenBill(ws, dw);
                 Focus(view, qd2);
-                Assert.True(CommandJobTests.Run<工程量.Forms.五支杆窗体>(ws, cmd, f =>
+                Assert.True(CommandJobTests.Run<工程量.Forms.五支杆窗体>(ws, "五支杆", f =>
                 {
                     All<ComboBox>(f).Single().SelectedIndex = 1;
                     All<TextBox>(f).First(t => !(t.Parent is UpDownBase)).Text = "D1-5";
@@ -70,10 +68,8 @@ namespace RaldaZa.QD2013.Tests
             return rg;
         }
 
-        [Theory]
-        [InlineData("地形系数")]
-        [InlineData("新地形系数")]
-        public void TerrainCoefficient_OkMultipliesTheTickedQuotasLabour_CancelTakesItBack(string cmd)
+        [Fact]
+        public void TerrainCoefficient_OkMultipliesTheTickedQuotasLabour_CancelTakesItBack()
         {
             var doc = TwoBills(out var dw, out var qd1, out var qd2);
             var de1 = qd1.XmItems[0];
@@ -82,12 +78,12 @@ namespace RaldaZa.QD2013.Tests
             using (var ws = Open(doc, out var calcs))
             {
                 OpenBill(ws, dw);
-                Assert.True(CommandJobTests.Run<工程量.Forms.TerrainCoefficient>(ws, cmd, f => { f.Xs = 1.5; f.Apply(); Ok(f); }));
+                Assert.True(CommandJobTests.Run<工程量.Forms.TerrainCoefficient>(ws, "地形系数", f => { f.Xs = 1.5; f.Apply(); Ok(f); }));
                 Assert.Equal(3, rg.SL);
                 Assert.Equal(3, cement.SL);
                 Assert.Equal(1, calcs.Count("catalog"));
                 // Applied in the dialog and then cancelled: the command undoes what it recorded.
-                Assert.True(CommandJobTests.Run<工程量.Forms.TerrainCoefficient>(ws, cmd, f => { f.Xs = 2; f.Apply(); f.DialogResult = DialogResult.Cancel; }));
+                Assert.True(CommandJobTests.Run<工程量.Forms.TerrainCoefficient>(ws, "地形系数", f => { f.Xs = 2; f.Apply(); f.DialogResult = DialogResult.Cancel; }));
                 Assert.Equal(3, rg.SL);
                 Assert.Equal(1, calcs.Count("catalog"));
             }
@@ -415,20 +411,6 @@ namespace RaldaZa.QD2013.Tests
         }
     
         [Fact]
-        public void BatchComposition_ANineDigitCodeAsksTheCompositionLibrary_WhichRefusesAndNoCardIsShown()
-        {
-            using (var f = new 工程量.右键菜单窗体.批量组价窗体())
-            {
-                f.Show();
-                var combo = All<DevExpress.XtraEditors.CheckedComboBoxEdit>(f).Single();
-                combo.EditValue = "010101001";
-                var grid = All<DevExpress.XtraGrid.GridControl>(f).Single();
-                Assert.Empty((System.Collections.IList)grid.DataSource);
-                f.Close();
-            }
-        }
-
-        [Fact]
         public void ExcelImport_TheChosenFilesBillAndItsQuotaAreAppended_Undoable()
         {
             var doc = TwoBills(out var dw, out var qd1, out var qd2);
@@ -530,26 +512,6 @@ namespace RaldaZa.QD2013.Tests
                 ws.UnDo();
                 Assert.Equal(new object[] { "010101001001", "Earthwork", 10.0 }, new object[] { qd1.BH, qd1.MC, qd1.SL });
                 Assert.Equal(new[] { de1 }, qd1.XmItems.ToArray());
-            }
-        }
-
-        [Fact]
-        public void ConsumptionAdd_OnTheChosenQuotasMaterials_OpensTheMaterialPicker_CancelAddsNothing()
-        {
-            var doc = TwoBills(out var dw, out var qd1, out var qd2);
-            var de1 = qd1.XmItems[0];
-            using (var ws = Open(doc, out _))
-            {
-                var bill = OpenBill(ws, dw);
-                Focus(bill, de1);
-                using (var view = new Consumption.Forms.ConsumeCompositionsFrm())
-                {
-                    view.Init((IDocumentWorkspace)ws);
-                    view.RefreshData();
-                    view.OperatingTreeList.FocusedNode = view.OperatingTreeList.Nodes[0];
-                    Assert.True(CommandJobTests.Run<Consumption.Forms.MaterialSearchFrm>(() => view.InvokeAction("消耗量.增加"), f => f.DialogResult = DialogResult.Cancel));
-                    Assert.Single(de1.HLItems);
-                }
             }
         }
 

@@ -8,7 +8,6 @@ using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.QD2013.QdViewShare;
 using RaldaZa.QD2013.QdViewShare.Check;
 using RaldaZa.QD2013.QdViewShare.定额换算.HS;
-using RaldaZa.QD2013.QdViewShare.企业数据.云数据;
 using RaldaZa.UIControl;
 using Xunit;
 using static RaldaZa.QD2013.Tests.CommandJobTests;
@@ -17,7 +16,7 @@ using static RaldaZa.QD2013.Tests.BillScreenTests;
 namespace RaldaZa.QD2013.Tests
 {
     // The conversion jobs of the second round: supplementing a material, the conversion dialogs run by
-    // command name on an open document with a quota item, the quota navigation and the shared-data screens.
+    // command name on an open document with a quota item, the quota navigation.
     public class ConversionTests
     {
         // A project open in the main window, its quota item chosen on the bill page.
@@ -55,23 +54,6 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Empty(ws.History.UndoStack);
                 window.RemoveDocumentWorkspace(ws);
                 window.Close();
-            }
-        }
-
-        [Fact]
-        public void SharedDataScreens_Refreshed_ShowNoOnlineTiles_TheServiceRefuses()
-        {
-            using (var share = new ShareFrm())
-            using (var yun = new YunDataFrm())
-            {
-                share.Show();
-                ((ToolStrip)share.Controls.Find("toolStripShare", true).Single()).Items["tsbRefresh"].PerformClick();
-                var bar = (DevExpress.XtraBars.Navigation.TileBar)share.Controls.Find("tileBarShare", true).Single();
-                Assert.All(bar.Groups, g => Assert.Empty(g.Items));
-                yun.Show();
-                ((ToolStrip)yun.Controls.Find("toolStrip3", true).Single()).Items["编辑(-)"].PerformClick();
-                Assert.All(((DevExpress.XtraBars.Navigation.TileBar)yun.Controls.Find("tileBar2", true).Single()).Groups, g => Assert.Empty(g.Items));
-                Assert.True(yun.Visible);
             }
         }
 

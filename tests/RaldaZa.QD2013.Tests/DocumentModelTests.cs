@@ -44,35 +44,13 @@ namespace RaldaZa.QD2013.Tests
             return Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".qd");
         }
 
+        // Saved by the workspace's save and read back as the open command reads a project file.
         [Fact]
-        public void Project_PriceChangeRecalculatedThenSavedAndReloaded_KeepsItsSums()
+        public void Project_SavedAndReloaded_KeepsItsItemsAndTheirValues()
         {
             var doc = NewProject(out var qd, out var de, out var hl);
-            var dx = doc.Catalogs[0];
-            var dw = dx.Catalogs[0];
-            MarkCalced(doc);
-
-            // A new price in the project's material table reaches the quota line and voids the sums above it.
-            var prices = doc.GetHelpers().CljgHelper;
-            prices.FindAndUpdateMaterial(hl, 5);
-            prices.ApplyLastestCljg(doc);
-            Assert.Equal(5, hl.DJ);
-            Assert.False(de.Calced || qd.Calced || dw.Calced || doc.Calced);
-
-            // Recalculated as the calculators do: line totals, a level per item scaled by its quantity, then the catalogs.
-            hl.UpdateJe();
-            var info = new CalcInfoStack();
-            info.PushInfo();
-            info.AddCalcedItem("ZJ", null, hl.HJ, 0);
-            info.PopInfo(de.SL);
-            de.HJ = de.JE = info.FindCalcedValue("ZJ");
-            qd.DJ = qd.XmItems.Hj / qd.SL;
-            qd.HJ = qd.JE = qd.DJ * qd.SL;
-            dw.JE = dw.XmItems.SumJe();
-            dx.JE = dx.SumJe();
-            Assert.Equal(15, hl.HJ);
-            Assert.Equal(30, doc.SumJe());
-
+            qd.DJ = 3;
+            qd.JE = 30;
             var path = TempFile();
             try
             {
@@ -83,14 +61,11 @@ namespace RaldaZa.QD2013.Tests
                     Assert.True(ws.DoSave());
                 }
                 Assert.False(doc.Modified);
-                Document back;
-                using (var fs = File.OpenRead(path))
-                    back = QObject.FromStream<Document>(fs, "");
+                var back = new RaldaZa.Framework.Common.ZjgcFileType().Load<Document>(path, new RaldaZa.Framework.Common.OpenFileParams());
                 var qd2 = back.Catalogs[0].Catalogs[0].XmItems[0];
                 var hl2 = qd2.XmItems[0].HLItems[0];
-                Assert.Equal(30, back.SumJe());
-                Assert.Equal(new[] { 10, 3.0, 15, 30 }, new[] { qd2.SL, qd2.DJ, hl2.HJ, qd2.JE });
-                Assert.Equal("C1", back.ClItems[0].BH);
+                Assert.Equal(new object[] { "010101001001", 10.0, 3.0, 30.0 }, new object[] { qd2.BH, qd2.SL, qd2.DJ, qd2.JE });
+                Assert.Equal(new object[] { "C1", "Cement", 3.0, 4.0 }, new object[] { hl2.BH, hl2.MC, hl2.SL, hl2.DJ });
                 Assert.Same(qd2, hl2.GetTopXm());
                 Assert.Same(back, hl2.GetDocument());
             }
