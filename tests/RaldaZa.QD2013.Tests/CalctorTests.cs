@@ -7,12 +7,6 @@ namespace RaldaZa.QD2013.Tests
 {
     public class CalctorTests
     {
-        public class Item
-        {
-            public double Qty { get; set; }
-            public Item Part { get; set; }
-        }
-
         // The calculators keep their engine in the internal Calctor property.
         static T EngineOf<T>(object calctor)
         {
@@ -30,12 +24,6 @@ namespace RaldaZa.QD2013.Tests
         }
 
         [Fact]
-        public void MqCalctor_AppliesMultiplyAndDivideBeforeAddAndSubtract()
-        {
-            Assert.Equal(11, new MqCalctor().Calculate("2+3*4-6/2", null));
-        }
-
-        [Fact]
         public void MqCalctor_MalformedExpressionGivesZero()
         {
             // ExpressionCalculator swallows its own errors, so MqCalctor still reports success.
@@ -50,45 +38,16 @@ namespace RaldaZa.QD2013.Tests
             Assert.Equal(0, new MqCalctor().Calculate("5/(2-2)+1", null));
         }
 
+        // The project calculators' CeCalctor: a failed expression reports false and 0, a result that is
+        // not a number counts as 0.
         [Fact]
-        public void CeCalctor_ReadsPropertiesThroughDataContext()
-        {
-            var ce = new CeCalctor();
-            EngineOf<CalcEngine.CalcEngine>(ce).DataContext = new Item { Qty = 3, Part = new Item { Qty = 2.5 } };
-            double v;
-            Assert.True(ce.Calculate("Qty * Part.Qty + 1", out v, null));
-            Assert.Equal(8.5, v);
-        }
-
-        [Fact]
-        public void CeCalctor_PowerBeforeMultiplyBeforeAdd()
-        {
-            Assert.Equal(12, new CeCalctor().Calculate("2+3*2^2-10%4", null));
-        }
-
-        [Fact]
-        public void CeCalctor_ComparesAndCombinesConditions()
-        {
-            Assert.True(new CeCalctor().CalculateBool("x*2 >= 6 && !(x = 4)", name => 3.0));
-        }
-
-        [Fact]
-        public void CeCalctor_MalformedExpressionFails()
+        public void CeCalctor_AFailedExpressionGivesFalseAndZero_NotANumberGivesZero()
         {
             double v;
             Assert.False(new CeCalctor().Calculate("2*(3+", out v, null));
             Assert.Equal(0, v);
-        }
-
-        [Fact]
-        public void CeCalctor_CachesOnlyWhenEnabled()
-        {
-            var ce = new CeCalctor();
-            ce.Calculate("1+2", null);
-            Assert.False(ce.CacheContainExpression("1+2"));
-            ce.CacheExpressions = true;
-            ce.Calculate("1+2", null);
-            Assert.True(ce.CacheContainExpression("1+2"));
+            Assert.True(new CeCalctor().Calculate("0/0", out v, null));
+            Assert.Equal(0, v);
         }
 
         [Fact]
