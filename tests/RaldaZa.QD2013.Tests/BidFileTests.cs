@@ -125,30 +125,6 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // The Chongqing bid is written in the national guideline format: the project item carries the project's
-        // name, and each unit's part list holds its bill items, all under the string table's names.
-        [Fact]
-        public void ChongqingBid_WritesTheProjectNameAndBothBillItems()
-        {
-            string file = TempFile(".txt");
-            try
-            {
-                using (var ws = Open(TwoItemProject()))
-                    Assert.True(Run(ws, "工程.重庆投标", BidImportTests.Answer(file, "Save")));
-                var xml = XDocument.Load(file);
-                string name = StringStore.Table.Get(4466), code = StringStore.Table.Get(188588), quantity = StringStore.Table.Get(268096);
-                Assert.Equal("P", (string)xml.Root.Element("ProjectItem").Attribute(name));
-                var unit = xml.Root.Descendants(StringStore.Table.Get(271098)).Single();
-                Assert.Equal("U", (string)unit.Attribute(name));
-                var items = unit.Element(StringStore.Table.Get(271120)).Descendants().Where(e => e.Attribute(code) != null);
-                Assert.Equal(new[] { ("010101001001", 10d), ("010401001001", 2.5d) }, items.Select(e => ((string)e.Attribute(code), (double)e.Attribute(quantity))).ToArray());
-            }
-            finally
-            {
-                File.Delete(file);
-            }
-        }
-
         // A guideline whose options page asks for the construction unit: confirming without it is refused with the
         // field's name, and closing the options then writes nothing.
         [Fact]

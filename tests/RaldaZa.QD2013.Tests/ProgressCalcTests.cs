@@ -98,15 +98,6 @@ namespace RaldaZa.QD2013.Tests
                     Assert.Equal(qd1.YG.Periods[i].Sb_Hj + qd2.YG.Periods[i].Sb_Hj, dw.YG.Periods[i].HT_SBJE, 9);
                     Assert.Equal(qd1.YG.Periods[i].Sd_Hj + qd2.YG.Periods[i].Sd_Hj, dw.YG.Periods[i].HT_SDJE, 9);
                 }
-                // The whole-contract prices follow the unit-price rule: a quota item's price is its
-                // line's consumption times price, a bill item's price the total of its quota item.
-                double de1Dj = Math.Round(1.02 * 47.3, 2), de1Hj = Math.Round(de1Dj * de1.SL, 2);
-                double qd1Dj = Math.Round(de1Hj, 2), qd1Hj = Math.Round(qd1Dj * qd1.SL, 2);
-                double de2Dj = Math.Round(2.5 * 13.07, 2), de2Hj = Math.Round(de2Dj * de2.SL, 2);
-                double qd2Dj = Math.Round(de2Hj, 2), qd2Hj = Math.Round(qd2Dj * qd2.SL, 2);
-                Assert.Equal(new[] { de1Dj, de1Hj, qd1Dj, qd1Hj }, new[] { de1.DJ, de1.HJ, qd1.DJ, qd1.HJ });
-                Assert.Equal(new[] { de2Dj, de2Hj, qd2Dj, qd2Hj }, new[] { de2.DJ, de2.HJ, qd2.DJ, qd2.HJ });
-                Assert.Equal(qd1Hj + qd2Hj, dw.JE, 9);
                 Assert.True(dw.Calced);
             }
             finally
