@@ -100,10 +100,11 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // The Yunnan guideline command asks for its export options first, then writes an index file; cancelled
-        // options write nothing.
+        // The Yunnan guideline command asks for the export options that the shipped guideline names (the
+        // construction unit): cancelled, nothing is written; confirmed without the unit, they are refused with the
+        // field's name; with the unit entered, the index file is written with it.
         [Fact]
-        public void YunnanGuideline_AfterTheOptionsWritesAnIndexFile_CancelWritesNothing()
+        public void YunnanGuideline_CancelWritesNothing_AMissingRequiredFieldIsRefused_OnceEnteredTheIndexFileIsWritten()
         {
             string file = TempFile(".xml");
             string province = AppSetting.CurProvince;
@@ -114,9 +115,22 @@ namespace RaldaZa.QD2013.Tests
                 {
                     Assert.True(Run(ws, "工程.云南导则投标", f => f.DialogResult = DialogResult.Cancel));
                     Assert.False(File.Exists(file));
-                    Assert.True(Run(ws, "工程.云南导则投标", f => Click(f, "确定"), BidImportTests.Answer(file, "Save")));
+                    Form options = null;
+                    string message = null;
+                    Assert.True(Run(ws, "工程.云南导则投标",
+                        f => { options = f; f.BeginInvoke((Action)(() => Click(f, "确定"))); },
+                        f =>
+                        {
+                            message = f.Text + ":" + f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(f);
+                            f.Close();
+                            options.BeginInvoke((Action)(() => { Enter(options, "建设单位", "Owner"); Click(options, "确定"); }));
+                        },
+                        BidImportTests.Answer(file, "Save")));
+                    Assert.Equal("提示:字段名称 - 建设单位", message);
                 }
                 AssertTwoItemFile(file, "指标");
+                // The unit entered is written as the project's owner.
+                Assert.Contains(XDocument.Load(file).Descendants("ITEM"), e => (string)e.Attribute("GCID") == "OWNER" && (string)e.Attribute("VALUE") == "Owner");
             }
             finally
             {
@@ -125,40 +139,13 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // A guideline whose options page asks for the construction unit: confirming without it is refused with the
-        // field's name, and closing the options then writes nothing.
-        [Fact]
-        public void YunnanGuideline_AMissingRequiredField_IsRefusedAndNothingIsWritten()
+        // Types a value into the options window's row of the named field, as a user does in its value column.
+        static void Enter(Form options, string field, string value)
         {
-            string province = AppSetting.CurProvince;
-            AppSetting.CurProvince = "BidFileTests";
-            string folder = QdPath.GetCurrentProvincePath();
-            Directory.CreateDirectory(folder);
-            // The options the command asks for are the guideline's entry under the export type it passes.
-            string type = ResourceStrings.ResourceStrings.GetString(131246);
-            new XElement("电子数据交换导则",
-                new XElement("汇总项", new XAttribute("名称", type),
-                    new XElement("页面信息", new XAttribute("名称", "工程信息"),
-                        new XElement("页签", new XAttribute("名称", "建设单位"), new XAttribute("变量名称", "JSDW"),
-                            new XAttribute("编辑器", ""), new XAttribute("选项列表", ""))))).Save(Path.Combine(folder, "电子数据交换导则.xml"));
-            try
-            {
-                using (var ws = Open(TwoItemProject()))
-                {
-                    Form options = null;
-                    string message = null;
-                    Assert.True(Run(ws, "工程.云南导则投标",
-                        f => { options = f; f.BeginInvoke((Action)(() => Click(f, "确定"))); },
-                        f => { message = f.Text + ":" + f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(f); f.Close(); options.BeginInvoke((Action)options.Close); }));
-                    Assert.Equal("提示:字段名称 - 建设单位", message);
-                    Assert.Equal(DialogResult.Cancel, options.DialogResult);
-                }
-            }
-            finally
-            {
-                AppSetting.CurProvince = province;
-                Directory.Delete(folder, true);
-            }
+            foreach (var tree in CommandJobTests.All(options).OfType<RaldaZa.UIControl.cxTreeList>())
+                foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in tree.Nodes)
+                    if (node.Tag is RaldaZa.QD2013.QDBusiness.Forms.DzBtx b && b.Name == field)
+                        node.SetValue(tree.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().Single(c => c.FieldName == "Val"), value);
         }
     }
 }
