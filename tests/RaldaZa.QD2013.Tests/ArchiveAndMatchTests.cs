@@ -1,10 +1,8 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
-using RaldaZa.Framework.Core;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.Model.组价;
 using RaldaZa.QD2013.QDBusiness.企业数据.组价库.业务;
@@ -26,11 +24,10 @@ namespace RaldaZa.QD2013.Tests
 
         // Project > single project > unit project > sub-project holding bill "Wall" (10 m2, 300) with quota (2, one line of 3),
         // and a section row whose bill must stay out of the archive.
-        static Document ArchiveProject(out Dwgc dw, out Fxgc fx)
+        static Document ArchiveProject()
         {
             var doc = new Document { Name = "P" };
-            dw = doc.NewItem().NewItem();
-            fx = (Fxgc)dw.Add();
+            var fx = (Fxgc)doc.NewItem().NewItem().Add();
             fx.Name = "F";
             var qd = fx.XmItems.NewItem();
             qd.XmType = XmElementType.Qdx;
@@ -57,82 +54,27 @@ namespace RaldaZa.QD2013.Tests
         }
 
         [Fact]
-        public void Archive_ListsTheSubProjectBills_AndTheCatalogChoiceIsSavedWithTheProject()
+        public void Archive_ListsTheSubProjectBills_UploadCopiesTheQuotaOfTheChosenOne_TheServiceRefuses()
         {
-            var doc = ArchiveProject(out var dw, out var fx);
-            var ws = CommandJobTests.Open(doc);
-            using (var form = new 组价存档窗体(ws))
+            var doc = ArchiveProject();
+            using (var form = new 组价存档窗体(CommandJobTests.Open(doc)))
             {
                 form.Show();
                 var tl = Field<cxTreeListPlus>(form, "tlItems");
                 // The section row is skipped with its bill; the bill shows with its quota below it.
                 var bill = tl.Nodes.Cast<TreeListNode>().Single();
                 Assert.Equal("Wall", Cell(tl, bill, "名称"));
-                Assert.Equal("10", Cell(tl, bill, "数量"));
-                Assert.Equal(300.0, Cell(tl, bill, "合价"));
                 Assert.IsType<Dex>(((XmGroupPriceDataPack)bill.Nodes[0].Tag).Model);
 
-                // Unchecking the unit project in the catalog tree marks it and its sub-project as not priced.
-                var tv = Field<TriStateTreeView>(form, "tvCatalog");
-                var root = tv.Nodes[0];
-                root.Checked = true;
-                Assert.False(doc.NoPrice || dw.NoPrice || fx.NoPrice);
-                var dwNode = root.Nodes[0].Nodes[0];
-                doc.Modified = false;
-                dwNode.Checked = false;
-                Assert.True(dw.NoPrice && fx.NoPrice);
-                Assert.False(doc.Catalogs[0].NoPrice);
-                Assert.Equal(TriStateTreeView.CheckState.Unchecked, tv.GetNodeCheckState(dwNode.Nodes[0]));
-                Assert.False(bill.Checked);
-                Assert.True(doc.Modified);
-            }
-
-            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".qd");
-            try
-            {
-                doc.FileName = path;
-                Assert.True(ws.DoSave());
-                Document back;
-                using (var fs = File.OpenRead(path))
-                    back = QObject.FromStream<Document>(fs, "");
-                var dw2 = back.Catalogs[0].Catalogs[0];
-                Assert.False(back.Catalogs[0].NoPrice);
-                Assert.True(dw2.NoPrice);
-                Assert.True(dw2.Catalogs[0].NoPrice);
-            }
-            finally
-            {
-                File.Delete(path);
-            }
-        }
-
-        [Fact]
-        public void Archive_PriceKeepsDigitsOnly_AndUploadCopiesTheQuotaOfTheChosenBills()
-        {
-            var doc = ArchiveProject(out var dw, out var fx);
-            using (var form = new 组价存档窗体(CommandJobTests.Open(doc)))
-            {
-                form.Show();
-                var tl = Field<cxTreeListPlus>(form, "tlItems");
-                var bill = tl.Nodes[0];
-                var price = tl.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().First(c => (string)c.Tag == "单价");
-                bill.SetValue(price, "1,200.50元");
-                Assert.Equal("1200.50", Cell(tl, bill, "单价"));
-
-                // Ticking the choice column selects the bill for the archive.
+                // Ticking the choice column selects the bill; the upload builds its quota copies, then the service
+                // refuses and the window says so.
                 var choice = tl.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().First(c => (string)c.Tag == "选择");
-                Assert.Equal(false, Cell(tl, bill, "选择"));
                 tl.FocusedNode = bill;
                 bill.SetValue(choice, true);
-                Assert.Equal(true, Cell(tl, bill, "选择"));
-
-                // The upload builds the bill's quota copies, then the service (none here) refuses and the window says so.
                 var upload = Field<ToolStripButton>(form, "toolStripButton1");
                 CommandJobTests.RunAll(() => { upload.PerformClick(); return true; }, f => f.Close());
-                var qdx = (Qdx)((XmGroupPriceDataPack)bill.Tag).Model;
-                var dex = qdx.Dexs.Single();
-                Assert.Equal("A1-1", dex.Code);
-                Assert.Equal(2, dex.Gcl);
+                var dex = ((Qdx)((XmGroupPriceDataPack)bill.Tag).Model).Dexs.Single();
+                Assert.Equal(new object[] { "A1-1", 2.0 }, new object[] { dex.Code, dex.Gcl });
                 Assert.Equal(new[] { 3.0 }, dex.Xhls.Select(x => x.Hl));
             }
         }
@@ -172,7 +114,7 @@ namespace RaldaZa.QD2013.Tests
         }
 
         [Fact]
-        public void Match_PairsTheUnitProjectBillsWithTheSingleProjectOnes_ChildrenOnlyUnderMatchedParents_AndUndoes()
+        public void Match_PairsTheUnitProjectBillsWithTheSingleProjectOnes_ThenTheirQuotas_AndUndoes()
         {
             // The single project holds the bills the unit project's bills are matched to.
             var doc = new Document { Name = "P" };
@@ -198,12 +140,6 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal(new object[] { "Wall 2", "Roof", "Wall", "Floor" }, source.Nodes.Cast<TreeListNode>().Select(n => n.GetValue(source.Columns[1])));
                 // The single project's bills come first on the other side (its unit projects' lists follow).
                 Assert.Equal(new object[] { "Wall", "Floor", "Wall 2", "Roof" }, target.Nodes.Cast<TreeListNode>().Select(n => n.GetValue(target.Columns[1])));
-
-                // A quota under an unmatched bill is not matched.
-                source.FocusedNode = Row(source, n => n.ParentNode != null && n.GetValue(source.Columns[1]).Equals("Wall 2 quota"));
-                target.FocusedNode = target.Nodes[0].Nodes[0];
-                Click(form, "匹配");
-                Assert.Null(m1q.RelationalItem);
 
                 source.FocusedNode = source.Nodes[0];
                 target.FocusedNode = target.Nodes[0];

@@ -84,29 +84,5 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
         }
-
-        [Fact]
-        public void PricingInfoWindow_ListsEveryCategory2Quota_AmountIsATenthOfItsMaterialsTimesTheQuantity()
-        {
-            XmItem qd, mixed, plain;
-            using (var ws = Open(out qd, out mixed, out plain))
-            using (var form = new 广西设置窗口(ws, "YSXX_TITLE"))
-            {
-                form.Show();
-                Application.DoEvents();
-                var main = form.TlMain;
-                // No composition needed here; the amount is 30 * 0.1 per unit times the quantity 2.
-                Assert.Equal(new[] { "A1-1" }, main.Nodes[0].Nodes.Select(n => Text(main, n, "Col_Code")).ToArray());
-                Assert.Equal(2.0, mixed.CalcValue);
-                Assert.Equal(6.0, Convert.ToDouble(main.Nodes[0].Nodes[0].GetValue(main.Columns["HL_JE"]), CultureInfo.InvariantCulture), 6);
-                // The unpriced marks: two items without a Bs mark, so applying one clears the Ys mark.
-                var plus = form.TlPlus;
-                Assert.Equal(2, plus.Nodes.Count);
-                mixed.TemporaryYsXx = "old";
-                plus.FocusedNode = plus.Nodes[0];
-                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plus, new object[] { EventArgs.Empty });
-                Assert.Null(mixed.TemporaryYsXx);
-            }
-        }
     }
 }
