@@ -47,7 +47,7 @@ namespace RaldaZa.QD2013.BillQuantity
                 fi.SetValue(f, c);
                 if (c is TreeListBand b) f.tlItems.Bands.Add(b);
                 else if (c is TreeListColumn col) f.tlItems.Columns.Add(col);
-                else if (c is RepositoryItem r) f.tlItems.RepositoryItems.Add(r);
+                else if (c is RepositoryItem r) { r.Name = fi.Name; f.tlItems.RepositoryItems.Add(r); }
             }
         }
 
