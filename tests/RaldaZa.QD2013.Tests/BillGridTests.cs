@@ -1,7 +1,9 @@
 using System;
+using System.IO;
 using System.Linq;
 using DevExpress.XtraTreeList.Columns;
 using RaldaZa.QD2013.BillQuantity;
+using RaldaZa.UIControl;
 using Xunit;
 
 namespace RaldaZa.QD2013.Tests
@@ -14,6 +16,7 @@ namespace RaldaZa.QD2013.Tests
         public void BillPageOfAnOpenedProject_ShowsTheBillColumns_TypedQuantitySetsSlAndTheTotalFollows()
         {
             var doc = BillScreenTests.TwoBills(out var dw, out var qd1, out _);
+            qd1.DW = "m3";
             var ws = ProgramPath.Open(doc, out var window);
             try
             {
@@ -24,7 +27,7 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal(new[] { "编码", "名称", "单位", "工程量", "综合单价", "合价" }, cols.Select(c => c.Caption));
                 var node = tl.FindNode(n => n.Tag == qd1);
                 Func<TreeListColumn, string> cell = c => Convert.ToString(node.GetValue(c));
-                Assert.Equal(new[] { "010101001001", "Earthwork", "", "10", "24", "240" }, cols.Select(cell));
+                Assert.Equal(new[] { "010101001001", "Earthwork", "m3", "10", "24", "240" }, cols.Select(cell));
 
                 // The user focuses the quantity cell, types 3 and leaves the cell.
                 tl.FocusedNode = node;
@@ -40,6 +43,30 @@ namespace RaldaZa.QD2013.Tests
             }
             finally
             {
+                ProgramPath.Close(window);
+            }
+        }
+
+        // The page saves its layout over the file it read (on leaving the layout designer): read
+        // back, the shipped columns stay as they are, each once.
+        [Fact]
+        public void BillPageLayoutSavedAndReadBack_KeepsTheSameColumns()
+        {
+            var doc = BillScreenTests.TwoBills(out var dw, out _, out _);
+            var ws = ProgramPath.Open(doc, out var window);
+            var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".XML");
+            try
+            {
+                ProgramPath.Choose(ws, dw);
+                var tl = ProgramPath.Page<BillQuantityForm>(ws).tlItems;
+                var shown = tl.VisibleColumns.Select(c => c.FieldName).ToArray();
+                CxTreeListUtils.SaveLayout(tl, file);
+                CxTreeListUtils.RestoreLayout(tl, file);
+                Assert.Equal(shown, tl.VisibleColumns.Select(c => c.FieldName));
+            }
+            finally
+            {
+                File.Delete(file);
                 ProgramPath.Close(window);
             }
         }
