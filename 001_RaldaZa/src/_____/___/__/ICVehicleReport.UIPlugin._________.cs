@@ -82,7 +82,7 @@ namespace 其他费扩展.独立费.视图
             }
         }
 
-        public void RefreshData()
+        public override void RefreshData()
         {
             // Unlike the FyTable property, this does not check Workspace or ActiveCatalog, so
             // calling it without an active catalog throws. owId is never changed from 0 in this

@@ -6,7 +6,7 @@ using 费用编辑.Actions;
 
 namespace RaldaZa.QD2013.CostSummary.Forms
 {
-    /// <summary>造价汇总页：当前目录的造价汇总表；工具栏的执行发包价按钮在执行与恢复预算价之间切换</summary>
+    /// <summary>造价汇总页：当前目录的造价汇总表；工具栏的执行发包价按钮在执行与恢复预算价之间切换；其下是造价汇总插件（IZjhzViewExpansion）的页</summary>
     public class CostSummaryFrm : global::费用编辑.Forms.BaseFeeFormExpansion
     {
         public readonly cxTreeList tlCostSummary = new cxTreeList { Dock = DockStyle.Fill };
@@ -16,6 +16,7 @@ namespace RaldaZa.QD2013.CostSummary.Forms
         public readonly ToolStripLabel lbl百分比 = new ToolStripLabel("%") { Visible = false };
         public readonly ToolStripButton btn仅应用本单位工程 = new ToolStripButton("仅应用本单位工程") { CheckOnClick = true, Visible = false, Tag = R.执行发包价 };
         private FyTableBandHelper bandHelper;
+        private readonly ExpansionsTabControl<IZjhzViewExpansion> plugins = new ExpansionsTabControl<IZjhzViewExpansion> { Dock = DockStyle.Bottom, Height = 200 };
 
         public CostSummaryFrm()
         {
@@ -33,6 +34,13 @@ namespace RaldaZa.QD2013.CostSummary.Forms
             tools.Items.AddRange(new ToolStripItem[] { btn执行发包价, edt发包价系数, lbl百分比, btn仅应用本单位工程 });
             Controls.Add(tlCostSummary);
             Controls.Add(tools);
+            Controls.Add(plugins);
+        }
+
+        public override void Init(IDocumentWorkspace workspace)
+        {
+            base.Init(workspace);
+            plugins.Init(workspace);
         }
 
         public override cxTreeList OperatingTreeList => tlCostSummary;
@@ -46,6 +54,7 @@ namespace RaldaZa.QD2013.CostSummary.Forms
                 bandHelper = new FyTableBandHelper { View = this };
             var cur = tlCostSummary.FocusedNode?.Tag as Element;
             bandHelper.Band(tlCostSummary, t?.FyItems, cur == null ? 0L : cur.Ident, null, true);
+            plugins.RefreshData();
         }
     }
 }

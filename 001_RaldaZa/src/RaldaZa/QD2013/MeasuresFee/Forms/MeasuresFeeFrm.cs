@@ -5,12 +5,13 @@ using 费用编辑.Actions;
 
 namespace RaldaZa.QD2013.MeasuresFee.Forms
 {
-    /// <summary>措施费页：当前目录的措施费用表（自动调整费率、修改关联其他分项在此页上执行）</summary>
+    /// <summary>措施费页：当前目录的措施费用表（自动调整费率、修改关联其他分项在此页上执行）；其下是总价措施费插件（IZjCsFyViewExpansion）的页</summary>
     public class MeasuresFeeFrm : global::费用编辑.Forms.BaseFeeFormExpansion
     {
         private readonly cxTreeList treeList = new cxTreeList { Dock = DockStyle.Fill };
         private readonly Label lblModifyOtherCSXM = new Label { Dock = DockStyle.Top, AutoSize = false, Height = 20 };
         private FyTableBandHelper bandHelper;
+        private readonly ExpansionsTabControl<IZjCsFyViewExpansion> plugins = new ExpansionsTabControl<IZjCsFyViewExpansion> { Dock = DockStyle.Bottom, Height = 200 };
 
         public MeasuresFeeFrm()
         {
@@ -18,6 +19,14 @@ namespace RaldaZa.QD2013.MeasuresFee.Forms
                 treeList.AddColumn(caption: c.Split('|')[1], fieldName: c.Split('|')[0]);
             Controls.Add(treeList);
             Controls.Add(lblModifyOtherCSXM);
+            Controls.Add(plugins);
+            treeList.FocusedNodeChanged += (s, e) => plugins.RefreshData();
+        }
+
+        public override void Init(IDocumentWorkspace workspace)
+        {
+            base.Init(workspace);
+            plugins.Init(workspace);
         }
 
         public override cxTreeList OperatingTreeList => treeList;
@@ -32,6 +41,7 @@ namespace RaldaZa.QD2013.MeasuresFee.Forms
             var cur = treeList.FocusedNode?.Tag as Element;
             bandHelper.Band(treeList, t?.FyItems, cur == null ? 0L : cur.Ident, null, true);
             InitModifyOtherCSXM();
+            plugins.RefreshData();
         }
 
         public override void RefreshView(bool isOnlyRepaint = false)
