@@ -185,7 +185,7 @@ namespace 暂列金额明细表
         /// <param name="xmWorkspace">当前项目的管理器</param>      
         public override void Init(IDocumentWorkspace xmWorkspace)
         {
-            this.Workspace = xmWorkspace;
+            base.Init(xmWorkspace);
             Qfy.InitCoulmnCaptioForCalcColumn(tlZljDetail);
             SetFontSize(MainFontsize);
             // The read-only flag only turns read-only on here; it never sets it back to false.

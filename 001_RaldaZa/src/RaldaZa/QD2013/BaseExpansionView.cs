@@ -223,14 +223,28 @@ namespace RaldaZa.QD2013
             return default(T);
         }
 
-        /// <summary>按命令名找本视图的动作（构造参数为视图或工作空间），交给工作空间执行</summary>
+        /// <summary>按命令名找本视图的动作（构造参数为视图或工作空间），交给工作空间执行；本视图没有时交给其插件页（ExpansionsBandHelper 的页）中选中的视图</summary>
         public bool InvokeAction(string name)
         {
             IWorkspaceAction action = GetExtendActionAssemblies()
                 .Select(a => ActionUtils.CreateActionByAssembly<IWorkspaceAction>(a, name, 1, new object[] { this })
                     ?? ActionUtils.CreateActionByAssembly<IWorkspaceAction>(a, name, 1, new object[] { Workspace }))
                 .FirstOrDefault(a => a != null);
-            return action != null && PerformAction(action);
+            BaseExpansionView nested = action == null ? ActiveNestedView(this) : null;
+            return action != null ? PerformAction(action) : nested != null && nested.InvokeAction(name);
+        }
+
+        private static BaseExpansionView ActiveNestedView(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                DevExpress.XtraTab.XtraTabControl tabs = c as DevExpress.XtraTab.XtraTabControl;
+                BaseExpansionView view = tabs != null ? (tabs.SelectedTabPage == null ? null : tabs.SelectedTabPage.Controls.OfType<BaseExpansionView>().FirstOrDefault())
+                    : c is BaseExpansionView ? null : ActiveNestedView(c);
+                if (view != null)
+                    return view;
+            }
+            return null;
         }
 
         public bool PerformAction(IWorkspaceAction action)
