@@ -101,64 +101,45 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // The unit-price window (a plug-in of the measures pages) beside a fee list whose rows are the table's.
-        static UnitPriceFormation.Forms.综合单价窗体 UnitPriceWindow(DocumentWorkspace ws, FyTable table, int currentRow)
-        {
-            var dw = (Dwgc)table.ReversalParent<Dwgc>(false);
-            ws.ActiveCatalog = dw;
-            var list = (global::费用编辑.Forms.BaseFeeFormExpansion)new 材料_工程设备_暂估价.材料_工程设备_暂估价插件().GenerateControl();
-            ws.AddExpansionView("list", list);
-            var window = (UnitPriceFormation.Forms.综合单价窗体)new 总价措施费扩展.综合单价.综合单价插件().GenerateControl();
-            window.TopLevel = false;
-            list.Controls.Add(window);
-            window.Init((IDocumentWorkspace)ws);
-            list.OperatingTreeList.FocusedNode = list.OperatingTreeList.Nodes[currentRow];
-            window.RefreshData();
-            return window;
-        }
-
         static FyTable TwoFees(out Document doc)
         {
             doc = DocumentModelTests.NewProject(out _, out _, out _);
-            var table = new FyTable { FyType = FyTableType.FyClGcSbZgj };
+            var table = new FyTable { FyType = FyTableType.FyCs };
             ((Dwgc)doc.Catalogs[0].Catalogs[0]).FyTables.Add(table);
             table.FyItems.NewItem().MC = "Labour";
             table.FyItems.NewItem().MC = "Plant";
             return table;
         }
 
-        // It shows the fee table that holds the list's current row.
-        [Fact]
-        public void UnitPriceWindow_ShowsTheFeeTableOfTheFeeListsCurrentRow()
-        {
-            var table = TwoFees(out var doc);
-            using (var ws = Open(doc))
-            {
-                var window = UnitPriceWindow(ws, table, 1);
-                Assert.Same(table, window.FyTable);
-                Assert.Equal(table.FyItems.Cast<object>(), window.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
-            }
-        }
+        static object[] Tags(DevExpress.XtraTreeList.TreeList tree) => tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag).ToArray();
 
-        // Its delete command asks first (the deletion cannot be undone): No keeps the rows, Yes deletes the selected row.
+        // The unit-price window (a plug-in of the measures page) shows the fee table that holds the list's current row.
+        // Its delete command, run by name, asks first (the deletion cannot be undone): No keeps the rows, Yes deletes the selected row.
         [Fact]
         public void UnitPriceWindowDelete_NoKeepsTheRows_YesDeletesTheSelectedOne()
         {
             var table = TwoFees(out var doc);
             var labour = table.FyItems[0];
             var plant = table.FyItems[1];
-            using (var ws = Open(doc))
+            var ws = ProgramPath.Open(doc, out var window);
+            try
             {
-                var window = UnitPriceWindow(ws, table, 1);
-                var tree = window.OperatingTreeList;
+                var tab = PluginPath.UnitPriceTab(ws, table, 1);
+                Assert.Same(table, tab.FyTable);
+                var tree = tab.OperatingTreeList;
+                Assert.Equal(new object[] { labour, plant }, Tags(tree));
                 tree.Selection.Clear();
                 tree.Selection.Add(tree.Nodes[0]);
-                void Delete(DialogResult answer) => Assert.True(Run<Form>(() => window.InvokeAction("措施综合单价.删除"), f => f.DialogResult = answer));
+                void Delete(DialogResult answer) => Assert.True(Run<Form>(() => ws.InvokeAction("措施综合单价.删除"), f => f.DialogResult = answer));
                 Delete(DialogResult.No);
                 Assert.Equal(new[] { labour, plant }, table.FyItems.ToArray());
                 Delete(DialogResult.Yes);
                 Assert.Equal(new[] { plant }, table.FyItems.ToArray());
-                Assert.Equal(new[] { plant }, tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
+                Assert.Equal(new object[] { plant }, Tags(tree));
+            }
+            finally
+            {
+                ProgramPath.Close(window);
             }
         }
 
@@ -173,48 +154,6 @@ namespace RaldaZa.QD2013.Tests
                 var plugin = new 说明信息.说明信息Expansions().GetExpansionInstances().Single();
                 var view = Page<说明信息.说明信息视图>(ws, plugin.GenerateControl, qd);
                 Assert.Equal("See drawing 3", view.Controls.OfType<TextBox>().Single().Text);
-            }
-        }
-
-        // The site-visa and claims page (registered by its plug-in factory) lists the catalog's visa table.
-        [Fact]
-        public void VisaAndClaimsPage_ListsTheCatalogsVisaTable()
-        {
-            var doc = DocumentModelTests.NewProject(out _, out _, out _);
-            var dw = doc.Catalogs[0].Catalogs[0];
-            var table = new FyTable { FyType = FyTableType.FySpxcqz };
-            dw.FyTables.Add(table);
-            table.FyItems.NewItem().MC = "Visa 1";
-            table.FyItems.NewItem().MC = "Claim 1";
-            using (var ws = Open(doc))
-            {
-                ws.ActiveCatalog = dw;
-                var plugin = new 签证及索赔计价表.项目内插件().GetExpansionInstances().Single();
-                var view = (签证及索赔计价表.签证及索赔计价表窗体)plugin.GenerateControl();
-                ws.AddExpansionView(plugin.GetName(), view);
-                Assert.Same(table, view.FyTable);
-                Assert.Equal(table.FyItems.Cast<object>(), view.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
-            }
-        }
-
-        // The specialist-work provisional sum page (registered by its plug-in factory) lists the catalog's table.
-        [Fact]
-        public void SpecialistWorkProvisionalSumPage_ListsTheCatalogsTable()
-        {
-            var doc = DocumentModelTests.NewProject(out _, out _, out _);
-            var dw = doc.Catalogs[0].Catalogs[0];
-            var table = new FyTable { FyType = FyTableType.FyZyzgj };
-            dw.FyTables.Add(table);
-            table.FyItems.NewItem().MC = "Lifts";
-            table.FyItems.NewItem().MC = "Curtain wall";
-            using (var ws = Open(doc))
-            {
-                ws.ActiveCatalog = dw;
-                var plugin = new 专业工程暂估价.项目内插件().GetExpansionInstances().Single();
-                var view = (专业工程暂估价.专业工程暂估价窗体)plugin.GenerateControl();
-                ws.AddExpansionView(plugin.GetName(), view);
-                Assert.Same(table, view.FyTable);
-                Assert.Equal(table.FyItems.Cast<object>(), view.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
             }
         }
 
@@ -242,28 +181,51 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // The special-measures provisional sum page (a plug-in of the other-fee pages) lists its fee table of the unit project.
+        // Each fee list of the other-fee page that the program made (a tab per IQtFyViewExpansion plug-in)
+        // lists its table of the chosen unit project.
         [Fact]
-        public void SpecialMeasuresProvisionalSumPage_ListsTheUnitProjectsTableRows()
+        public void OtherFeePage_EachFeeListTabListsItsTableOfTheChosenUnitProject()
         {
+            var lists = new (Type view, FyTableType type)[]
+            {
+                (typeof(其他项目.其他项目窗体), FyTableType.FyQtxm),
+                (typeof(暂列金额明细表.暂列金额明细表窗体), FyTableType.FyZlj),
+                (typeof(专业工程暂估价.专业工程暂估价窗体), FyTableType.FyZyzgj),
+                (typeof(签证及索赔计价表.签证及索赔计价表窗体), FyTableType.FySpxcqz),
+                (typeof(总承包服务费.总承包服务费窗体), FyTableType.FyZcbfwf),
+                (typeof(材料_工程设备_暂估价.材料_工程设备_暂估价窗体), FyTableType.FyClGcSbZgj),
+                (typeof(其他费扩展.独立费.视图.独立费窗体), FyTableType.FyDlqf),
+                (typeof(其他费扩展.材料检验试验费.材料检验试验费窗体), FyTableType.FyCljysyf),
+                (typeof(专项技术措施暂估价.专项技术措施暂估价窗体), FyTableType.ZXJSCSZGJ),
+            };
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
             var dw = doc.Catalogs[0].Catalogs[0];
-            var table = new FyTable { FyType = FyTableType.ZXJSCSZGJ };
-            dw.FyTables.Add(table);
-            table.FyItems.NewItem().MC = "Shoring";
-            table.FyItems.NewItem().MC = "Dewatering";
-            using (var ws = Open(doc))
+            var tables = lists.Select(l => new FyTable { FyType = l.type }).ToList();
+            foreach (var table in tables)
             {
-                var plugin = new 专项技术措施暂估价.专项技术措施暂估价明细插件();
-                var view = (专项技术措施暂估价.专项技术措施暂估价窗体)plugin.GenerateControl();
-                ws.ActiveCatalog = dw;
-                ws.AddExpansionView(plugin.GetName(), view);
-                Assert.Equal(table.FyItems.Cast<object>(), view.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
+                dw.FyTables.Add(table);
+                table.FyItems.NewItem().MC = table.FyType + " 1";
+                table.FyItems.NewItem().MC = table.FyType + " 2";
+            }
+            var ws = ProgramPath.Open(doc, out var window);
+            try
+            {
+                ProgramPath.Choose(ws, dw);
+                var host = ProgramPath.Page<其他费用.其他费用窗体>(ws);
+                for (int i = 0; i < lists.Length; i++)
+                {
+                    var view = PluginPath.Tab(host, lists[i].view);
+                    var tree = (DevExpress.XtraTreeList.TreeList)lists[i].view.GetProperty("OperatingTreeList").GetValue(view);
+                    Assert.Equal(tables[i].FyItems.Cast<object>(), Tags(tree));
+                }
+            }
+            finally
+            {
+                ProgramPath.Close(window);
             }
         }
 
-
-        // The other-items page (registered by its plug-in factory): typing an amount makes it the row's own total, in one undo step.
+        // The other-items tab of the other-fee page: typing an amount makes it the row's own total, in one undo step.
         [Fact]
         public void OtherItemsPage_TypedAmountBecomesTheRowsOwnTotal_Undoable()
         {
@@ -273,22 +235,26 @@ namespace RaldaZa.QD2013.Tests
             dw.FyTables.Add(table);
             var row = table.FyItems.NewItem();
             row.MC = "Sundries";
-            using (var ws = Open(doc))
+            var ws = ProgramPath.Open(doc, out var window);
+            try
             {
-                ws.ActiveCatalog = dw;
-                var plugin = new 其他项目.项目内插件().GetExpansionInstances().Single();
-                var view = (其他项目.其他项目窗体)plugin.GenerateControl();
-                ws.AddExpansionView(plugin.GetName(), view);
+                ProgramPath.Choose(ws, dw);
+                var view = PluginPath.Tab<其他项目.其他项目窗体>(ProgramPath.Page<其他费用.其他费用窗体>(ws));
                 var tree = view.OperatingTreeList;
                 Assert.Same(row, tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single().Tag);
 
+                int steps = ws.History.UndoStack.Count;
                 tree.Nodes[0].SetValue(tree.Columns[其他项目.LanHelper.sfxmsl], "1200");
                 Assert.Equal(1200, row.HJ);
                 Assert.True(row.IsCustomHj);
-                Assert.Single(ws.History.UndoStack);
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
                 ws.UnDo();
                 Assert.Equal(0, row.HJ);
                 Assert.False(row.IsCustomHj);
+            }
+            finally
+            {
+                ProgramPath.Close(window);
             }
         }
 

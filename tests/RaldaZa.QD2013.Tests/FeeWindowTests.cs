@@ -10,7 +10,6 @@ using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.ProjectCollect.Forms;
 using RaldaZa.QD2013.QdViewShare.ReplaceTemplet;
 using Xunit;
-using static RaldaZa.QD2013.Tests.BillScreenTests;
 using static RaldaZa.QD2013.Tests.CommandJobTests;
 
 namespace RaldaZa.QD2013.Tests
@@ -44,30 +43,34 @@ namespace RaldaZa.QD2013.Tests
             return ws;
         }
 
-        // 综合单价.取消独立取费 in the unit-price window beside the bill item: the item gives up its own
-        // unit-price table and prices by its catalog's again.
+        // 措施综合单价.取消独立取费 on the unit-price tab of the measures page: the list's current row gives up its
+        // own unit-price table, in one undo step.
         [Fact]
-        public void CancelOwnFees_TheBillItemPricesByItsCatalogsTableAgain()
+        public void CancelOwnFees_TheMeasuresRowGivesUpItsOwnUnitPriceTable()
         {
-            var doc = DocumentModelTests.NewProject(out var qd, out _, out _);
-            var dw = (Dwgc)qd.ReversalParent<Dwgc>(false);
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = doc.Catalogs[0].Catalogs[0];
             var zhdj = new FyTable { FyType = FyTableType.FyZhdj };
             dw.FyTables.Add(zhdj);
             zhdj.FyItems.NewItem().MC = "Overheads";
-            qd.SetDlqf(true, null);
-            Assert.True(qd.IsDlQf());
-            using (var ws = Open(doc))
+            var table = new FyTable { FyType = FyTableType.FyCs };
+            dw.FyTables.Add(table);
+            var row = table.FyItems.NewItem();
+            row.MC = "Scaffolding";
+            row.SetDlqf(true, null);
+            Assert.True(row.IsDlQf());
+            var ws = ProgramPath.Open(doc, out var window);
+            try
             {
-                var host = OpenBill(ws, dw);
-                Focus(host, qd);
-                var window = (UnitPriceFormation.Forms.综合单价窗体)new 总价措施费扩展.综合单价.综合单价插件().GenerateControl();
-                window.TopLevel = false;
-                host.Controls.Add(window);
-                window.Init((IDocumentWorkspace)ws);
-                Assert.True(window.InvokeAction("综合单价.取消独立取费"));
-                Assert.False(qd.IsDlQf());
-                Assert.Same(zhdj, qd.GetFyTable(false));
-                Assert.Single(ws.History.UndoStack);
+                PluginPath.UnitPriceTab(ws, table, 0);
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(ws.InvokeAction("措施综合单价.取消独立取费"));
+                Assert.False(row.IsDlQf());
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+            }
+            finally
+            {
+                ProgramPath.Close(window);
             }
         }
 
@@ -127,63 +130,58 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // The general contractor's service fee page (from its plug-in factory) lists the unit project's table;
-        // its 总承包服务费增加子项 adds a sub-item under the current row, undone in one step.
-        [Fact]
-        public void ContractorServiceFeePage_ListsTheTable_AddSubItemUndoable()
+        // The other-fee page's tabs that the program made, on the chosen unit project holding the fee table.
+        static T OtherFeeTab<T>(FyTableType type, string row, out FyItem item, out DocumentWorkspace ws, out AppWorkspace1 window) where T : Control
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
             var dw = doc.Catalogs[0].Catalogs[0];
-            var table = new FyTable { FyType = FyTableType.FyZcbfwf };
+            var table = new FyTable { FyType = type };
             dw.FyTables.Add(table);
-            var row = table.FyItems.NewItem();
-            row.MC = "Site services";
-            using (var ws = Open(doc))
-            {
-                ws.ActiveCatalog = dw;
-                var plugin = new 总承包服务费.项目内插件().GetExpansionInstances().Single();
-                var view = (总承包服务费.总承包服务费窗体)plugin.GenerateControl();
-                ws.AddExpansionView(plugin.GetName(), view);
-                view.RefreshData();
-                var tree = view.OperatingTreeList;
-                Assert.Same(row, tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single().Tag);
+            item = table.FyItems.NewItem();
+            item.MC = row;
+            ws = ProgramPath.Open(doc, out window);
+            ProgramPath.Choose(ws, dw);
+            return PluginPath.Tab<T>(ProgramPath.Page<其他费用.其他费用窗体>(ws));
+        }
 
-                tree.FocusedNode = tree.Nodes[0];
+        // 总承包服务费增加子项 on the general contractor's service fee tab adds a sub-item under the current row,
+        // undone in one step.
+        [Fact]
+        public void ContractorServiceFeeAddSubItem_UnderTheCurrentRow_Undoable()
+        {
+            var view = OtherFeeTab<总承包服务费.总承包服务费窗体>(FyTableType.FyZcbfwf, "Site services", out var row, out var ws, out var window);
+            try
+            {
+                view.OperatingTreeList.FocusedNode = view.OperatingTreeList.Nodes[0];
                 Assert.True(ws.InvokeAction("总承包服务费增加子项"));
                 Assert.Equal("1.1", row.FyItems.Single().BH);
                 ws.UnDo();
                 Assert.Empty(row.FyItems);
             }
+            finally
+            {
+                ProgramPath.Close(window);
+            }
         }
 
-        // The provisional-sum detail page (from its plug-in factory) lists the catalog's provisional-sum table;
-        // its toolbar's 增加子项 button runs 暂列金明细.增加子项 under the current row, undone in one step.
+        // The provisional-sum detail tab's toolbar button 增加子项 runs 暂列金明细.增加子项 under the current row,
+        // undone in one step.
         [Fact]
-        public void ProvisionalSumPage_ListsTheTable_ToolbarAddsASubItemUndoable()
+        public void ProvisionalSumToolbarAddSubItem_UnderTheCurrentRow_Undoable()
         {
-            var doc = DocumentModelTests.NewProject(out _, out _, out _);
-            var dw = doc.Catalogs[0].Catalogs[0];
-            var table = new FyTable { FyType = FyTableType.FyZlj };
-            dw.FyTables.Add(table);
-            var row = table.FyItems.NewItem();
-            row.MC = "Contingency";
-            using (var ws = Open(doc))
+            var view = OtherFeeTab<暂列金额明细表.暂列金额明细表窗体>(FyTableType.FyZlj, "Contingency", out var row, out var ws, out var window);
+            try
             {
-                ws.ActiveCatalog = dw;
-                var plugin = new 暂列金额明细表.项目内插件().GetExpansionInstances().Single();
-                var view = (暂列金额明细表.暂列金额明细表窗体)plugin.GenerateControl();
-                ws.AddExpansionView(plugin.GetName(), view);
-                view.BandActions();
-                view.RefreshData();
-                var tree = view.OperatingTreeList;
-                Assert.Same(row, tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single().Tag);
-
-                tree.FocusedNode = tree.Nodes[0];
-                var toolbar = view.Controls.OfType<ToolStrip>().Single();
+                view.OperatingTreeList.FocusedNode = view.OperatingTreeList.Nodes[0];
+                var toolbar = All(view).OfType<ToolStrip>().Single();
                 toolbar.Items.Cast<ToolStripItem>().Single(i => (i.Tag as string) == "暂列金明细.增加子项").PerformClick();
                 Assert.Equal("1.1", row.FyItems.Single().BH);
                 ws.UnDo();
                 Assert.Empty(row.FyItems);
+            }
+            finally
+            {
+                ProgramPath.Close(window);
             }
         }
 

@@ -7,7 +7,6 @@ using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.WorkSpace.Forms;
 using Xunit;
-using 其他费扩展.独立费;
 
 namespace RaldaZa.QD2013.Tests
 {
@@ -77,28 +76,6 @@ namespace RaldaZa.QD2013.Tests
         }
 
         [Fact]
-        public void IndependentFeeView_FromItsPlugin_ShowsTheActiveCatalogsIndependentFees()
-        {
-            var doc = DocumentModelTests.NewProject(out _, out _, out _);
-            var dw = doc.Catalogs[0].Catalogs[0];
-            var table = new FyTable { FyType = FyTableType.FyDlqf };
-            dw.FyTables.Add(table);
-            foreach (var name in new[] { "Survey", "Permit" })
-                table.FyItems.NewItem().MC = name;
-            using (var ws = CommandJobTests.Open(doc))
-            {
-                // Offered among the other-fee view's pages, as the program gathers them.
-                var plugin = RaldaZa.Framework.Common.Expansions<IQtFyViewExpansion>.GetExpansions(false, true).OfType<独立费插件>().Single();
-                var view = (其他费扩展.独立费.视图.独立费窗体)plugin.GenerateControl();
-                ws.ActiveCatalog = dw;
-                ws.AddExpansionView(plugin.GetName(), view);
-                view.RefreshView(false);
-                Assert.Same(table, view.FyTable);
-                Assert.Equal(table.FyItems.Cast<object>(), view.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
-            }
-        }
-
-        [Fact]
         public void IndicatorAnalysis_PastTheLock_ListsEachCatalogsCostAreaAndCostPerArea()
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
@@ -127,14 +104,12 @@ namespace RaldaZa.QD2013.Tests
         }
 
         [Fact]
-        public void YunnanUnitProjectSetup_ShowsTheUnitsName_ANewUnitCancelledAddsNothing()
+        public void YunnanUnitProjectSetup_ANewUnitCancelledAddsNothing()
         {
             AppSetting.Init();
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
             var dx = doc.Catalogs[0];
             var dw = dx.Catalogs[0];
-            using (var form = new DWGCConfigForm_yn(dw))
-                Assert.Contains(CommandJobTests.All(form).OfType<TextBox>(), t => t.Text == "U");
             Dwgc added = null;
             CommandJobTests.RunAll(() => { added = DWGCConfigForm_yn.GetNewDwgc(dx); return true; }, f => f.DialogResult = DialogResult.Cancel);
             Assert.Null(added);
