@@ -27,10 +27,19 @@ namespace RaldaZa.QD2013.Tests
         // (templates among them) are read again for it, and again for the province before after.
         static void StartedIn(string province, Action run)
         {
-            string oldProvince = AppSetting.CurProvince, oldPath = QdPath.LastFilePath;
+            string oldProvince = AppSetting.CurProvince;
+            Start(province);
+            try { KeepingUserFiles(run); }
+            finally { Start(oldProvince); }
+        }
+
+        // The user's files that a new project writes (the guide's choices, the last file chosen)
+        // and the last folder are put back as they were.
+        internal static void KeepingUserFiles(Action run)
+        {
+            string oldPath = QdPath.LastFilePath;
             string[] files = { QdPath.GetUserConfigIniFilePath(), QdPath.GetUserInputConfigFile(), QdPath.GetUserSettingFile() };
             string[] kept = files.Select(f => File.Exists(f) ? File.ReadAllText(f) : null).ToArray();
-            Start(province);
             try { run(); }
             finally
             {
@@ -40,7 +49,6 @@ namespace RaldaZa.QD2013.Tests
                     else File.WriteAllText(files[i], kept[i]);
                 }
                 QdPath.LastFilePath = oldPath;
-                Start(oldProvince);
             }
         }
 

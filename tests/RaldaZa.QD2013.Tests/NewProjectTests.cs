@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.ProjectManager.Forms;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.WorkSpace.Forms;
 using RaldaZa.QD2013.WorkSpace.工程目录;
@@ -254,6 +256,56 @@ namespace RaldaZa.QD2013.Tests
             finally
             {
                 File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void NewProject_WithTheShippedSettings_OpensTheNamedProjectWithItsTemplatesCatalog_ItsUnitProjectShowsTheBillPage()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                NewProjectGuideTests.KeepingUserFiles(() =>
+                {
+                    // As after the login: the shipped settings (the province 广西壮族自治区) are read.
+                    AppStart.Init(_ => { });
+                    QdPath.LastFilePath = folder;
+                    using (var window = new AppWorkspace1())
+                    {
+                        window.Show();
+                        Assert.True(NewProjectGuideTests.Dialogs(() => window.InvokeAction("工程.新建工程"), f =>
+                        {
+                            Assert.IsType<NewProjectFrm_cq>(f);
+                            Application.DoEvents();
+                            NewProjectGuideTests.Find<TextBox>(f, "txtProjectName").Text = "P1";
+                            NewProjectGuideTests.Find<Button>(f, "btnCreateXmwj").PerformClick();
+                            Assert.Equal(DialogResult.OK, f.DialogResult);
+                        }));
+
+                        var ws = (DocumentWorkspace)window.ActiveDocumentWorkspace;
+                        var doc = ws.Document;
+                        Assert.Equal("P1", doc.Name);
+                        Assert.Equal(Path.Combine(folder, "P1.qd"), doc.FileName);
+                        Assert.True(File.Exists(doc.FileName));
+                        Assert.Equal("NewProject", doc.Info.MBID);
+                        var dx = Assert.IsType<Dxgc>(Assert.Single(doc.Catalogs));
+                        Assert.Equal("单项工程", dx.Name);
+                        var dw = Assert.IsType<Dwgc>(Assert.Single(dx.Catalogs));
+                        Assert.Equal("单位工程", dw.Name);
+
+                        ProgramPath.Choose(ws, dw);
+                        Application.DoEvents();
+                        Assert.Same(dw, ws.ActiveCatalog);
+                        Assert.Same(ProgramPath.Page<BillQuantityForm>(ws), ws.ActiveExpansionView);
+                        Assert.Equal("分部分项", ws.ActiveExpansionViewName);
+                        ProgramPath.Close(window);
+                    }
+                });
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
             }
         }
     }

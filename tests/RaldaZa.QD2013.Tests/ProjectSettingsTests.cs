@@ -72,6 +72,12 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void ProjectSettings_WithNoRationLibraryOkIsRefused_TheDocumentIsUnchanged()
         {
+            // A province the start lets in whose specialty settings (its ration libraries) do not ship.
+            StartedIn("四川省", WithNoRationLibraryOkIsRefused);
+        }
+
+        static void WithNoRationLibraryOkIsRefused()
+        {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
             using (var ws = Open(doc))
             {
