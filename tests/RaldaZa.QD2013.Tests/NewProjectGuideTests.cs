@@ -189,29 +189,28 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void AddUnitProject_Confirmed_AddsAUnitProjectOfTheChosenTemplateBesideTheOthers()
         {
-            StartedIn(GuideProvince, () =>
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            doc.GcInfo.JJLX = "J";
+            var dx = doc.Catalogs[0];
+            var dw = dx.Catalogs[0];
+            using (var ws = Open(doc))
             {
-                var doc = DocumentModelTests.NewProject(out _, out _, out _);
-                doc.GcInfo.JJLX = "J";
-                var dx = doc.Catalogs[0];
-                var dw = dx.Catalogs[0];
-                using (var ws = Open(doc))
+                ws.GoTofocus(dw);
+                Assert.True(Dialogs(() => ws.InvokeAction("目录.增加单位工程"), f =>
                 {
-                    ws.GoTofocus(dw);
-                    Assert.True(Run<DWGCConfigForm_cq>(ws, "目录.增加单位工程", f =>
-                    {
-                        Find<TextBox>(f, "txtBdgc").Text = "U2";
-                        Find<Button>(f, "btnChange").PerformClick();
-                    }));
-                    Assert.Equal(2, dx.Catalogs.Count);
-                    Assert.Same(dw, dx.Catalogs[0]);
-                    var added = dx.Catalogs[1];
-                    Assert.Equal("U2", added.Name);
-                    Assert.Equal("NewProject", added.Info.MBID);
-                    Assert.Equal("R1", added.Info.Ration);
-                    Assert.NotNull(ws.CatalogView.GetTreeNode(added));
-                }
-            });
+                    Assert.IsType<DWGCConfigForm_cq>(f);
+                    Find<TextBox>(f, "txtBdgc").Text = "U2";
+                    Find<Button>(f, "btnChange").PerformClick();
+                    Assert.Equal(DialogResult.OK, f.DialogResult);
+                }));
+                Assert.Equal(2, dx.Catalogs.Count);
+                Assert.Same(dw, dx.Catalogs[0]);
+                var added = dx.Catalogs[1];
+                Assert.Equal("U2", added.Name);
+                Assert.Equal("NewProject", added.Info.MBID);
+                Assert.Equal("R1", added.Info.Ration);
+                Assert.NotNull(ws.CatalogView.GetTreeNode(added));
+            }
         }
     }
 }
