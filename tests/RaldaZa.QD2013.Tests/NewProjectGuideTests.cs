@@ -27,10 +27,19 @@ namespace RaldaZa.QD2013.Tests
         // (templates among them) are read again for it, and again for the province before after.
         static void StartedIn(string province, Action run)
         {
-            string oldProvince = AppSetting.CurProvince, oldPath = QdPath.LastFilePath;
+            string oldProvince = AppSetting.CurProvince;
+            Start(province);
+            try { KeepingUserFiles(run); }
+            finally { Start(oldProvince); }
+        }
+
+        // The user's files that a new project writes (the guide's choices, the last file chosen)
+        // and the last folder are put back as they were.
+        internal static void KeepingUserFiles(Action run)
+        {
+            string oldPath = QdPath.LastFilePath;
             string[] files = { QdPath.GetUserConfigIniFilePath(), QdPath.GetUserInputConfigFile(), QdPath.GetUserSettingFile() };
             string[] kept = files.Select(f => File.Exists(f) ? File.ReadAllText(f) : null).ToArray();
-            Start(province);
             try { run(); }
             finally
             {
@@ -40,7 +49,6 @@ namespace RaldaZa.QD2013.Tests
                     else File.WriteAllText(files[i], kept[i]);
                 }
                 QdPath.LastFilePath = oldPath;
-                Start(oldProvince);
             }
         }
 
@@ -181,29 +189,28 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void AddUnitProject_Confirmed_AddsAUnitProjectOfTheChosenTemplateBesideTheOthers()
         {
-            StartedIn(GuideProvince, () =>
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            doc.GcInfo.JJLX = "J";
+            var dx = doc.Catalogs[0];
+            var dw = dx.Catalogs[0];
+            using (var ws = Open(doc))
             {
-                var doc = DocumentModelTests.NewProject(out _, out _, out _);
-                doc.GcInfo.JJLX = "J";
-                var dx = doc.Catalogs[0];
-                var dw = dx.Catalogs[0];
-                using (var ws = Open(doc))
+                ws.GoTofocus(dw);
+                Assert.True(Dialogs(() => ws.InvokeAction("目录.增加单位工程"), f =>
                 {
-                    ws.GoTofocus(dw);
-                    Assert.True(Run<DWGCConfigForm_cq>(ws, "目录.增加单位工程", f =>
-                    {
-                        Find<TextBox>(f, "txtBdgc").Text = "U2";
-                        Find<Button>(f, "btnChange").PerformClick();
-                    }));
-                    Assert.Equal(2, dx.Catalogs.Count);
-                    Assert.Same(dw, dx.Catalogs[0]);
-                    var added = dx.Catalogs[1];
-                    Assert.Equal("U2", added.Name);
-                    Assert.Equal("NewProject", added.Info.MBID);
-                    Assert.Equal("R1", added.Info.Ration);
-                    Assert.NotNull(ws.CatalogView.GetTreeNode(added));
-                }
-            });
+                    Assert.IsType<DWGCConfigForm_cq>(f);
+                    Find<TextBox>(f, "txtBdgc").Text = "U2";
+                    Find<Button>(f, "btnChange").PerformClick();
+                    Assert.Equal(DialogResult.OK, f.DialogResult);
+                }));
+                Assert.Equal(2, dx.Catalogs.Count);
+                Assert.Same(dw, dx.Catalogs[0]);
+                var added = dx.Catalogs[1];
+                Assert.Equal("U2", added.Name);
+                Assert.Equal("NewProject", added.Info.MBID);
+                Assert.Equal("R1", added.Info.Ration);
+                Assert.NotNull(ws.CatalogView.GetTreeNode(added));
+            }
         }
     }
 }
