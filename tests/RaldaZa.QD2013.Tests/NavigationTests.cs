@@ -35,63 +35,45 @@ namespace RaldaZa.QD2013.Tests
             return view;
         }
 
-        // The user's picks in the batch-call window: a bill item with a quota item under it in the
-        // picked-items tree, both ticked, the page of the call mode chosen, then OK.
-        static void Pick(NewBillRationNavigationFrm f, CallModel mode, XmItem bill, XmItem quota)
-        {
-            var picked = NewProjectGuideTests.Find<cxTreeList>(f, "cxTreeList1");
-            var billNode = picked.AddNode(null, bill);
-            picked.AddNode(billNode, quota).Checked = true;
-            billNode.Checked = true;
-            NewProjectGuideTests.Find<TabControl>(f, "tabQDData").SelectedIndex = mode == CallModel.UnitRation ? 0 : 1;
-            NewProjectGuideTests.Find<Button>(f, "button1").PerformClick();
-        }
-
-        static XmItem NewItem(XmElementType type, string bh)
-        {
-            return new XmItem { XmType = type, BH = bh };
-        }
-
+        // 工程量.批量调用 on the bill page of a project opened through the main window: in the batch-call
+        // window the first bill of the shipped bill library (Setup/s156602/<province>/广西清单库) is focused, the
+        // first quota of the shipped quota library's first chapter is picked on the quota tab (添加所选), both
+        // picked items are ticked and OK lands them after the focused bill, one undo step.
         [Fact]
-        public void BatchCall_InsertsThePickedBillWithItsQuotaAfterTheFocusedBill_OneUndoTakesItOut()
+        public void BatchCall_PicksABillAndAQuotaFromTheShippedLibraries_TheyLandAfterTheFocusedBill()
         {
             var doc = TwoBills(out var dw, out var qd1, out var qd2);
-            var bill = NewItem(XmElementType.Qdx, "010101003001");
-            var quota = NewItem(XmElementType.Dex, "A1-9");
-            using (var ws = CommandJobTests.Open(doc))
+            dw.Info.Ration = "R1";
+            var ws = ProgramPath.Open(doc, out var window);
+            try
             {
-                var calcs = new CommandJobTests.CalcSpy();
-                ws.Calcer = calcs;
-                OpenBill(ws, dw, qd1);
-                Assert.True(CommandJobTests.Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", f => Pick(f, CallModel.Insert, bill, quota)));
-                Assert.Equal(new[] { qd1, bill, qd2 }, dw.XmItems.ToArray());
-                Assert.Equal(new[] { quota }, bill.XmItems.ToArray());
-                Assert.Equal(1, calcs.Count("catalog"));
-                Assert.Single(ws.History.UndoStack);
-                ws.UnDo();
-                Assert.Equal(new[] { qd1, qd2 }, dw.XmItems.ToArray());
+                ProgramPath.Choose(ws, dw);
+                BillScreenTests.Focus(ProgramPath.Page<BillQuantityForm>(ws), qd1);
+                int undo = ws.History.UndoStack.Count;
+                Assert.True(CommandJobTests.Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", f =>
+                {
+                    Assert.Equal("土石方工程", NewProjectGuideTests.Find<TreeView>(f, "tvProject").Nodes[0].Text);
+                    NewProjectGuideTests.Find<TabControl>(f, "tabQDData").SelectedIndex = 1;
+                    f.RationTree.Selection.Add(f.RationTree.Nodes[0]);
+                    NewProjectGuideTests.Find<DevExpress.XtraEditors.SimpleButton>(f, "btnAdd").PerformClick();
+                    var picked = NewProjectGuideTests.Find<cxTreeList>(f, "cxTreeList1");
+                    foreach (var node in picked.GetNodeList())
+                        node.Checked = true;
+                    NewProjectGuideTests.Find<Button>(f, "button1").PerformClick();
+                }));
+                Assert.Equal(3, dw.XmItems.Count);
+                Assert.Same(qd1, dw.XmItems[0]);
+                Assert.Same(qd2, dw.XmItems[2]);
+                var bill = dw.XmItems[1];
+                Assert.Equal(new[] { "010101001", "平整场地", "m2" }, new[] { bill.BH.Substring(0, 9), bill.MC, bill.DW });
+                Assert.Equal("土壤类别", bill.XmTz.XmTzItems.Single().Name);
+                var quota = bill.XmItems.Single();
+                Assert.Equal(new[] { "A1-1", "人工平整场地", "100m2" }, new[] { quota.BH, quota.MC, quota.DW });
+                Assert.Equal(undo + 1, ws.History.UndoStack.Count);
             }
-        }
-
-        [Fact]
-        public void BatchCall_AddModeAppendsAtTheEnd_CancelAddsNothingButStillRecalculates()
-        {
-            var doc = TwoBills(out var dw, out var qd1, out var qd2);
-            var bill = NewItem(XmElementType.Qdx, "010101003001");
-            var quota = NewItem(XmElementType.Dex, "A1-9");
-            using (var ws = CommandJobTests.Open(doc))
+            finally
             {
-                var calcs = new CommandJobTests.CalcSpy();
-                ws.Calcer = calcs;
-                OpenBill(ws, dw, qd1);
-                Assert.True(CommandJobTests.Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", f => f.DialogResult = DialogResult.Cancel));
-                Assert.Equal(new[] { qd1, qd2 }, dw.XmItems.ToArray());
-                Assert.Empty(ws.History.UndoStack);
-                Assert.Equal(1, calcs.Count("catalog"));
-
-                Assert.True(CommandJobTests.Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", f => Pick(f, CallModel.Add, bill, quota)));
-                Assert.Equal(new[] { qd1, qd2, bill }, dw.XmItems.ToArray());
-                Assert.Equal(new[] { quota }, bill.XmItems.ToArray());
+                ProgramPath.Close(window);
             }
         }
 

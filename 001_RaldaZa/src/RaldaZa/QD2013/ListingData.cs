@@ -43,7 +43,7 @@ namespace RaldaZa.QD2013
 
         public XmItem ToXmItem()
         {
-            XmItem xm = new XmItem();
+            XmItem xm = new XmItem { XmType = XmElementType.Qdx };
             Apply(xm);
             return xm;
         }

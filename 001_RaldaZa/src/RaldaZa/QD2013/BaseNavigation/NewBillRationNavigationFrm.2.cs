@@ -202,7 +202,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                 {
                     return;
                 }
-                string rationId = (rationNode.Tag as DataRow)["ListingID"].ToString();
+                string rationId = (rationNode.Tag as DataRow)["ID"].ToString();
                 RaldaZa.QD2013.Model.XmItem gcBill = KQlTbDNCoXc.GetRationData(Convert.ToInt32(rationId)).ToXmItem();
                 cxTreeList1.AppendNode(null, gcBill).Expanded = true;
                 return;
@@ -225,7 +225,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                 {
                     return;
                 }
-                string rationId = (rationNode.Tag as DataRow)["ListingID"].ToString();
+                string rationId = (rationNode.Tag as DataRow)["ID"].ToString();
                 RationData rationData = KQlTbDNCoXc.GetRationData(Convert.ToInt32(rationId));
                 list.Add(rationData);
             }
@@ -250,7 +250,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                     {
                         return;
                     }
-                    string listingId = (billNode.Tag as DataRow)["ListingID"].ToString();
+                    string listingId = (billNode.Tag as DataRow)["ID"].ToString();
                     ListingData listing = _ListingNavigationManager.GetFullQdById(listingId);
                     if (listing != null)
                     {

@@ -99,7 +99,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             richTextBox1.Clear();
             var row = BillTree.FocusedNode;
             if (row == null) return;
-            object note = (row.Tag as DataRow)[""];
+            object note = (row.Tag as DataRow)["Notes"];
             if (note == null) return;
             richTextBox1.AppendText(note.ToString());
         }
@@ -113,7 +113,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             richTextBox2.Clear();
             var row = BillTree.FocusedNode;
             if (row == null) return;
-            pm = (row.Tag as DataRow)["phId"];
+            pm = (row.Tag as DataRow)["ID"];
             if (pm == null) return;
             DataTable dt;
             dt = _ListingNavigationManager.GetWorkContentByListingId(pm.ToString());
@@ -288,7 +288,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             if (node == null) return null;
             // Bill nodes carry a DataRow whose phId identifies the bill for the lookups here and
             // in ShowWorkContent.
-            string fileId = (node.Tag as DataRow)["phId"].ToString();
+            string fileId = (node.Tag as DataRow)["ID"].ToString();
             return _ListingNavigationManager.GetFullQdById(fileId);
         }
         #endregion

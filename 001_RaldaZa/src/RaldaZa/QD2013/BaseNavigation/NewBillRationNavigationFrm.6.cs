@@ -171,8 +171,8 @@ namespace RaldaZa.QD2013.BaseNavigation
             for (int i = 0; i < qVyTbhtEKaS.Rows.Count; i++)
             {
                 TreeNodeData rationTreeViewNodeData = new TreeNodeData();
-                rationTreeViewNodeData.ID = qVyTbhtEKaS.Rows[i]["ItemId"].ToString();
-                rationTreeViewNodeData.Name = qVyTbhtEKaS.Rows[i]["ItemName"].ToString();
+                rationTreeViewNodeData.ID = qVyTbhtEKaS.Rows[i]["ID"].ToString();
+                rationTreeViewNodeData.Name = qVyTbhtEKaS.Rows[i]["name"].ToString();
                 rationTreeViewNodeData.ParentID = qVyTbhtEKaS.Rows[i]["ParentId"].ToString();
                 rationTreeViewNodeData.Condition = qVyTbhtEKaS.Rows[i]["ID"].ToString();
 

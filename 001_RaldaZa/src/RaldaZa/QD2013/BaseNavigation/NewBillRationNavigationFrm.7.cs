@@ -139,7 +139,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             // With no focused rate item the material list is left as it was.
             if (focusedNode == null)
                 return;
-            ration = (focusedNode.Tag as DataRow)["fid"].ToString();
+            ration = (focusedNode.Tag as DataRow)["ID"].ToString();
             listMater = KQlTbDNCoXc.GetRationData(Convert.ToInt32(ration)).Materials;
             addLinkMaterialNode = AppendMaterialNode;
             // The list is sorted in place before the nodes are added, so rows appear in

@@ -76,7 +76,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                     // A null node stops the whole loop, so the nodes that follow are skipped.
                     if (node == null)
                         return;
-                    string fid = (node.Tag as DataRow)["fid"].ToString();
+                    string fid = (node.Tag as DataRow)["ID"].ToString();
                     ListingData lingdata = _ListingNavigationManager.GetFullQdById(fid);
                     XmItem prentItem = (XmItem)lingdata.CloneXmItemWithXmtz();
                     // Every added bill starts with a quantity of 1.
@@ -106,7 +106,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             {
                 if (node == null)
                     return;
-                string fid = (node.Tag as DataRow)["fid"].ToString();
+                string fid = (node.Tag as DataRow)["ID"].ToString();
                 XmItem rationItem = KQlTbDNCoXc.GetRationData(Convert.ToInt32(fid)).ToXmItem();
                 items.Add(rationItem);
             }
@@ -150,7 +150,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                     // and ExpandAll is skipped.
                     if (billNode == null)
                         return;
-                    string sbl = (billNode.Tag as DataRow)["fid"].ToString();
+                    string sbl = (billNode.Tag as DataRow)["ID"].ToString();
                     ListingData lingdata = _ListingNavigationManager.GetFullQdById(sbl);
                     if (lingdata != null)
                     {
@@ -195,13 +195,13 @@ namespace RaldaZa.QD2013.BaseNavigation
             if (focus)
                 BillTree.FocusedNode = node;
             else
-                SetCurrentCode((node.Tag as DataRow)["fid"].ToString());
+                SetCurrentCode((node.Tag as DataRow)["BH"].ToString());
         }
 
         private void billTree_AfterSelect(object sender, FocusedNodeChangedEventArgs e)
         {
-            DataRowView row = BillTree.GetDataRecordByNode(BillTree.FocusedNode) as DataRowView;
-            SetCurrentCode(row == null ? null : row.Row["fid"].ToString());
+            DataRow row = BillTree.GetDataRecordByNode(BillTree.FocusedNode) as DataRow;
+            SetCurrentCode(row == null ? null : row["BH"].ToString());
             ShowBillNote();
             ShowWorkContent();
             RefreshData();
@@ -219,7 +219,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             {
                 return;
             }
-            string idTemp = (node.Tag as DataRow)["fid"].ToString();
+            string idTemp = (node.Tag as DataRow)["ID"].ToString();
 
             ListingData itemRef = _ListingNavigationManager.GetFullQdById(idTemp);
             Action<TreeListNode> action = AppendBlockRationsToNode;
@@ -274,7 +274,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             if (fieldName == "")
                 e.Value = row[""];
             else if (fieldName == "fid")
-                e.Value = row["fid"];
+                e.Value = row["ID"];
             else if (fieldName == "")
                 e.Value = row[""];
             else if (fieldName == "")

@@ -222,7 +222,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             // of that parent ID.
             if (string.IsNullOrEmpty(bh))
             {
-                dv.RowFilter = "ParentID";
+                dv.RowFilter = "ParentID is null";
             }
             else
             {
@@ -237,8 +237,8 @@ namespace RaldaZa.QD2013.BaseNavigation
                 DataRowView dr = (DataRowView)imRows.Current;
                 imNode = new TreeNode();
 
-                imNode.Text = (dr["ItemName"]).ToString();
-                imNode.Name = (dr["BH"]).ToString();
+                imNode.Text = (dr["Name"]).ToString();
+                imNode.Name = (dr["Code"]).ToString();
                 imNode.Tag = (dr["ID"]).ToString();
                 theNodes.Add(imNode);
                 // The child's Tag, which holds the row's ID, becomes the next ParentID filter.

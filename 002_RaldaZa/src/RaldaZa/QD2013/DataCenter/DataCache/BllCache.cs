@@ -8,10 +8,10 @@ namespace RaldaZa.QD2013.DataCenter.DataCache
     public abstract class BllCache<TBll>
     {
         /// <summary>
-        /// Derived classes must assign this before FindOrCreate is called. Keys use the default
-        /// string comparer, so paths differing only in case are separate entries.
+        /// Keys use the default string comparer, so paths differing only in case are separate
+        /// entries.
         /// </summary>
-        protected Dictionary<string, TBll> Blls;
+        protected Dictionary<string, TBll> Blls = new Dictionary<string, TBll>();
 
         public TBll FindOrCreate(string path)
         {

@@ -409,7 +409,7 @@ namespace RaldaZa.QD2013.Data.Core.Listing
 		public DataSet GetList(string strWhere)
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("SELECT ID,CatalogID,ZYID ");
+			strSql.Append("SELECT * ");
 			strSql.Append("FROM Listing ");
 			if(strWhere.Trim() != "")
 			{

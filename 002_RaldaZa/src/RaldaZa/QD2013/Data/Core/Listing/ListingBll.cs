@@ -181,7 +181,7 @@ namespace RaldaZa.QD2013.Data.Core.Listing
         public DataTable GetListByBH(string bh)
         {
             // Prefix match: "01" returns 01, 0101, 0102 and so on, in idx order.
-            return this.GetList(" where BH like'" + EscapeSql(bh) + "%' order by idx").Tables[0];
+            return this.GetList("BH like'" + EscapeSql(bh) + "%'").Tables[0];
         }
 
         /// <summary>

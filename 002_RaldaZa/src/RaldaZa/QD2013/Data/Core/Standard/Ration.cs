@@ -573,7 +573,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
             {
                 strSql.Append(" where " + strWhere);
             }
-            return DbHelper.ExecuteDataSet(strSql.ToString(), "ds");
+            return DbHelper.ExecuteDataSet(strSql.ToString(), "Table");
         }
 
         public virtual DataSet GetListWithoutPT(string strWhere)
@@ -584,7 +584,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
             {
                 strSql.Append(" where " + strWhere);
             }
-            return DbHelper.ExecuteDataSet(strSql.ToString(), "ds");
+            return DbHelper.ExecuteDataSet(strSql.ToString(), "Table");
         }
 
         /// <summary>
@@ -602,7 +602,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
                 strSql.Append(" where " + strWhere);
             }
 
-            return DbHelper.ExecuteDataSet(strSql.ToString(), "ds");
+            return DbHelper.ExecuteDataSet(strSql.ToString(), "Table");
         }
 
         /// <summary>

@@ -203,7 +203,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
 		{
 			// Both sides are lower-cased, so the match ignores case; ToLower throws on a null
 			// code.
-			return dal.GetList(" where lower(deid)='" + EscapeSql(debh .ToLower()) + "'" ).Tables["Table"];
+			return dal.GetList("lower(deid)='" + EscapeSql(debh .ToLower()) + "'" ).Tables["Table"];
 		}
 		/// <summary>
 		/// 获得根据编号查询的数据列表
@@ -211,7 +211,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
 		public DataTable GetListByBHBM(string debh)
 		{
 			// Matches on cdeid rather than deid, case-insensitively.
-			return dal.GetList(" where lower(cdeid)='" + EscapeSql(debh.ToLower()) + "'").Tables["Table"];
+			return dal.GetList("lower(cdeid)='" + EscapeSql(debh.ToLower()) + "'").Tables["Table"];
         }
 
 

@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.QD2013.BillQuantity;
+using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.QDCommon;
+using RaldaZa.QD2013.工程量;
+using Xunit;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // The bill-screen jobs that read the libraries shipped for the province (Setup/s156602/广西壮族自治区:
+    // 广西清单库, 广西定额库, 广西材料库, 广西信息价) and the user's supplementary files, each run by name on the
+    // bill page of a project opened through the main window, its unit project chosen.
+    public class LibraryTests
+    {
+        // A project whose unit project uses the shipped quota library (R1, as specialtySetting.xml names
+        // it), open on its bill page with item focused.
+        static DocumentWorkspace Open(Document doc, XmItem item, out AppWorkspace1 window)
+        {
+            var dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            dw.Info.Ration = "R1";
+            var ws = ProgramPath.Open(doc, out window);
+            ProgramPath.Choose(ws, dw);
+            BillScreenTests.Focus(ProgramPath.Page<BillQuantityForm>(ws), item);
+            return ws;
+        }
+
+        [Fact]
+        public void RedoQuota_RefillsTheTickedQuotaItemFromTheQuotaLibrary_Undoable()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out var de, out _);
+            de.BH = "A1-2";
+            de.MC = "Dig";
+            var ws = Open(doc, de, out var window);
+            try
+            {
+                int undo = ws.History.UndoStack.Count;
+                Assert.True(CommandJobTests.Run<Form>(ws, "工程量.重套定额", f =>
+                {
+                    CommandJobTests.All(f).OfType<TreeView>().Single().Nodes[0].Checked = true;
+                    f.DialogResult = DialogResult.OK;
+                }));
+                Assert.Equal(new[] { "A1-2", "人工挖土方", "100m3" }, new[] { de.BH, de.MC, de.DW });
+                Assert.Equal(undo + 1, ws.History.UndoStack.Count);
+                ws.UnDo();
+                Assert.Equal("Dig", de.MC);
+            }
+            finally
+            {
+                ProgramPath.Close(window);
+            }
+        }
+
+        [Fact]
+        public void OtherMaterialLibrary_ListsTheShippedMaterials_TheTickedOneIsAddedWithItsPrice()
+        {
+            var doc = DocumentModelTests.NewProject(out var qd, out _, out _);
+            var dw = doc.Catalogs[0].Catalogs[0];
+            var ws = Open(doc, qd, out var window);
+            try
+            {
+                Assert.True(CommandJobTests.Run<OtherMatTableForm>(ws, "工程量.新调用其它材料库", f =>
+                {
+                    Assert.Equal(new[] { "综合工日", "水泥", "中砂" }, f.grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["名称"].Value));
+                    f.grid.Rows[0].Cells[0].Value = true;
+                    f.DialogResult = DialogResult.OK;
+                }));
+                var added = dw.XmItems.Last();
+                Assert.NotSame(qd, added);
+                var hl = added.HLItems.Single();
+                Assert.Equal(new object[] { "00010101", "综合工日", "工日", 120.0 }, new object[] { hl.BH, hl.MC, hl.DW, hl.DJ });
+            }
+            finally
+            {
+                ProgramPath.Close(window);
+            }
+        }
+    }
+}
