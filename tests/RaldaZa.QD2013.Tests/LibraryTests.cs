@@ -77,5 +77,41 @@ namespace RaldaZa.QD2013.Tests
                 ProgramPath.Close(window);
             }
         }
+
+        // The user's supplementary quota file (User/<login>/UserRation) starts as the shipped template
+        // DataMb/CustomRation.db; the test logs in under a name of its own and removes its folder.
+        [Fact]
+        public void SaveToSupplementaryQuotas_StoresTheQuotaInTheUsersFile_ASecondSaveFindsItThere()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out var de, out _);
+            de.BH = "B1-1";
+            de.MC = "Lime wash";
+            string user = UserInfo.Name;
+            UserInfo.Name = "LibraryTests" + Guid.NewGuid().ToString("N");
+            string folder = QdPath.GetUserFilePath();
+            var ws = Open(doc, de, out var window);
+            try
+            {
+                string Save()
+                {
+                    string message = null;
+                    Assert.True(CommandJobTests.Run<Form>(ws, "工程量.保存到补充定额", f =>
+                    {
+                        message = (string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(f);
+                        f.Close();
+                    }));
+                    return message;
+                }
+                Assert.Equal("保存成功!", Save());
+                Assert.True(File.Exists(QdPath.GetCurUserCustomRationFile()));
+                Assert.Equal("保存失败!", Save());
+            }
+            finally
+            {
+                ProgramPath.Close(window);
+                UserInfo.Name = user;
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }

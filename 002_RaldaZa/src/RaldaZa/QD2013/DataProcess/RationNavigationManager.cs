@@ -94,9 +94,8 @@ namespace RaldaZa.QD2013.DataProcess
 		/// </summary>
 		public BaseLibrary GetCustomRationLibrary()
 		{
-			// Combining with an empty segment yields the data template path itself, so this is the
-			// file copied as the initial custom library.
-			string customRationTemplateFile = System.IO.Path.Combine(QdPath.GetDataMbFile(), "");
+			// The template in the data template folder is copied as the initial custom library.
+			string customRationTemplateFile = System.IO.Path.Combine(QdPath.GetDataMbFile(), "CustomRation.db");
 			string defaultCustomRation = QdPath.GetUserFilePath();
 			if (!System.IO.Directory.Exists(defaultCustomRation))
 				System.IO.Directory.CreateDirectory(defaultCustomRation);

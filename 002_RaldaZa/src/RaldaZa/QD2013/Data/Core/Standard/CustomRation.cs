@@ -289,6 +289,15 @@ namespace RaldaZa.QD2013.Data.Core.Standard
              return sql;
         }
         /// <summary>
+        /// 补充定额表中字段的下一个值（空表为 1），Insert 以此为新定额的 ID
+        /// </summary>
+        public override int GetMaxField(string FieldName)
+        {
+            object max = DbHelper.ExecuteScalar("select Max(" + FieldName + ")+1 from CustomRation");
+            return max == null || max is DBNull ? 1 : int.Parse(max.ToString());
+        }
+
+        /// <summary>
         /// 更新信价行情
         /// </summary>
         public override bool Update(BaseModel baseModel)
@@ -514,7 +523,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
             {
                 strSql.Append(" where " + strWhere);
             }
-            return DbHelper.ExecuteDataSet(strSql.ToString(),"CustomRation");
+            return DbHelper.ExecuteDataSet(strSql.ToString(),"Table");
         }
 
 

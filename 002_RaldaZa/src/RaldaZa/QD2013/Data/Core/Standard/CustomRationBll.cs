@@ -107,7 +107,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard {
             DataTable table = null;
             if (string.IsNullOrEmpty(bh))
                 return false; 
-            table = dal.GetList(" where debh='" + Quote(bh) + "' ").Tables["Table"];
+            table = dal.GetList("BH='" + Quote(bh) + "'").Tables["Table"];
             if (table != null) 
                 return table.Rows.Count > 0;
             return false;

@@ -28,7 +28,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
         {
             Model.CustomRationContent model = baseModel as Model.CustomRationContent;
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO [ration_content_part](");
+            strSql.Append("INSERT INTO [customration_content_part](");
             strSql.Append("ID,RatId,MatBH,Idx,ZC,HL)");
             strSql.Append(" VALUES(");
             strSql.Append("@ID,@RatId,@MatBH,@Idx,@ZC,@HL);select last_insert_rowid()");
@@ -239,7 +239,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
             StringBuilder strSql = new StringBuilder();
             string n1 = string.Empty;
             string v1 = string.Empty;
-            strSql.Append("INSERT INTO [ration_content_part](");
+            strSql.Append("INSERT INTO [customration_content_part](");
             // Numbers are written as quoted text in the literal, and SQLite converts them
             // according to the column affinity.
             if (model.RatID != null)

@@ -734,7 +734,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
         /// <summary>
         /// 得到字段的最大值
         /// </summary>
-        public int GetMaxField(string FieldName)
+        public virtual int GetMaxField(string FieldName)
         {
             string sql = "select Max(" + FieldName + ") from Ration";
             object max = DbHelper.ExecuteScalar(sql);

@@ -58,10 +58,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard.Model
         public string jbdw { get; set; }
         public string BZ { get; set; }
         public string LB { get; set; }
-        /// <summary>
-        /// Starts as null, so readers must check it before iterating.
-        /// </summary>
-        public CustomRationContentList CustomRationContentList { get; set; }
+        public CustomRationContentList CustomRationContentList { get; set; } = new CustomRationContentList();
         public string GZNR { get; set; }
 		#endregion
 	}

@@ -83,11 +83,9 @@ namespace RaldaZa.QD2013.Data.Core.Standard.Model
         /// </summary>
         public CustomRationContentZcList CustomRationContentZcList
         {
-            // Nullable so an item with no provisional-price variants can leave the list unset;
-            // readers must handle null as well as an empty list.
             get;
             set;
-        }
+        } = new CustomRationContentZcList();
     }
 
     /// <summary>
