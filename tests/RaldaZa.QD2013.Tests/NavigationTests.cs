@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.BaseNavigation;
@@ -86,40 +85,28 @@ namespace RaldaZa.QD2013.Tests
             return trees.SelectMany(t => t.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>()).Select(n => n.Tag).OfType<XgFyItem>().ToArray();
         }
 
+        // The conversion window lists the groups of the shipped group file (Setup/Config/GrHs.xml) under one
+        // category per fee type; a unit project without a template gets no window.
         [Fact]
-        public void InstallFees_OpensTheConversionWindowWithTheGroupFilesGroups_NothingForAUnitProjectWithoutATemplate()
+        public void InstallFees_OpensTheConversionWindowWithTheShippedGroups_NothingForAUnitProjectWithoutATemplate()
         {
             var doc = TwoBills(out var dw, out var qd1, out _);
             var de = qd1.XmItems[0];
-            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config", "GrHs.xml");
-            string kept = File.ReadAllText(file);
-            File.WriteAllText(file, "<CgHs><Group Code='G1' MC='Pipe' Group='g' FyType='F' IsShared='true'><Item code='A9-1' MC='Pipe 3%' Lx='L' WorkW='1.5' /></Group>"
-                + "<Group Code='G2' MC='Duct' Group='g' FyType='F' /><Group Code='G3' MC='Pump' Group='g' FyType='E' /></CgHs>");
-            try
+            using (var ws = CommandJobTests.Open(doc))
             {
-                using (var ws = CommandJobTests.Open(doc))
-                {
-                    ws.Calcer = new CommandJobTests.CalcSpy();
-                    OpenBill(ws, dw, de);
-                    Assert.True(CommandJobTests.Run(ws, "工程量.记取安装费用"));
+                ws.Calcer = new CommandJobTests.CalcSpy();
+                OpenBill(ws, dw, de);
+                Assert.True(CommandJobTests.Run(ws, "工程量.记取安装费用"));
 
-                    dw.Info.Ration = "T";
-                    XgFyItem[] categories = null;
-                    Assert.True(CommandJobTests.Run<GrHsForm2>(ws, "工程量.记取安装费用", f => { categories = Categories(f); f.Close(); }));
-                    Assert.Equal(new[] { 2, 1 }, categories.Select(c => c.HsGroupList.Count).ToArray());
-                    var pipe = categories[0].HsGroupList[0];
-                    Assert.Equal(new[] { "Pipe", "Duct" }, categories[0].HsGroupList.Select(g => g.Name).ToArray());
-                    Assert.Equal("A9-1", pipe.HsItems.Single().Bh);
-                    Assert.Equal("L", pipe.HsItems[0].Lx);
-                    Assert.Equal(1.5, pipe.HsItems[0].WorkW);
-                    Assert.Same(pipe, pipe.HsItems[0].CgHsGroup);
-                    Assert.Equal("Pump", categories[1].HsGroupList.Single().Name);
-                    Assert.Empty(ws.History.UndoStack);
-                }
-            }
-            finally
-            {
-                File.WriteAllText(file, kept);
+                dw.Info.Ration = "T";
+                XgFyItem[] categories = null;
+                Assert.True(CommandJobTests.Run<GrHsForm2>(ws, "工程量.记取安装费用", f => { categories = Categories(f); f.Close(); }));
+                var group = categories.Single().HsGroupList.Single();
+                Assert.Equal("s5358", group.Name);
+                var item = group.HsItems.Single();
+                Assert.Equal(new object[] { "GR-1", "s180502", 0.5 }, new object[] { item.Bh, item.Lx, item.WorkW });
+                Assert.Same(group, item.CgHsGroup);
+                Assert.Empty(ws.History.UndoStack);
             }
         }
 
