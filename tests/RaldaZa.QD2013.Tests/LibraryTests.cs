@@ -53,6 +53,7 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The material library's price, whichever library (广西信息价 prices the same code) was read before.
         [Fact]
         public void OtherMaterialLibrary_ListsTheShippedMaterials_TheTickedOneIsAddedWithItsPrice()
         {
@@ -64,13 +65,13 @@ namespace RaldaZa.QD2013.Tests
                 Assert.True(CommandJobTests.Run<OtherMatTableForm>(ws, "工程量.新调用其它材料库", f =>
                 {
                     Assert.Equal(new[] { "综合工日", "水泥", "中砂" }, f.grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["名称"].Value));
-                    f.grid.Rows[0].Cells[0].Value = true;
+                    f.grid.Rows[1].Cells[0].Value = true;
                     f.DialogResult = DialogResult.OK;
                 }));
                 var added = dw.XmItems.Last();
                 Assert.NotSame(qd, added);
                 var hl = added.HLItems.Single();
-                Assert.Equal(new object[] { "00010101", "综合工日", "工日", 120.0 }, new object[] { hl.BH, hl.MC, hl.DW, hl.DJ });
+                Assert.Equal(new object[] { "04010101", "水泥", "32.5", "t", 450.0 }, new object[] { hl.BH, hl.MC, hl.GG, hl.DW, hl.DJ });
             }
             finally
             {

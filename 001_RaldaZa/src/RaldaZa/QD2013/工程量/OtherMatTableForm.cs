@@ -60,8 +60,7 @@ namespace RaldaZa.QD2013.工程量
             all.Clear();
             foreach (BaseLibrary lib in QdDataCenter.GetMaterialLibrary())
             {
-                var list = new List<IMaterialData>();
-                DatUtils.DataTable2MaterialData(RationNavigationManager.MaterialEngine.GetMaterialData(lib.Path), list);
+                var list = Consumption.Forms.MaterialSearchFrm.Materials(lib);
                 all.AddRange(list.Select(m => new KeyValuePair<string, IMaterialData>(lib.DataName, m)));
             }
             Fill();

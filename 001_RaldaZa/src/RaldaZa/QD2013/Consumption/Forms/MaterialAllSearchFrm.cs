@@ -33,8 +33,7 @@ namespace RaldaZa.QD2013.Consumption.Forms
             all.Clear();
             foreach (BaseLibrary lib in QdDataCenter.GetXxjMaterialLibrary())
             {
-                var list = new List<IMaterialData>();
-                DatUtils.DataTable2MaterialData(RationNavigationManager.MaterialEngine.GetMaterialData(lib.Path), list);
+                var list = MaterialSearchFrm.Materials(lib);
                 all.AddRange(list.Select(m => new KeyValuePair<string, IMaterialData>(lib.DataName, m)));
             }
             Fill();

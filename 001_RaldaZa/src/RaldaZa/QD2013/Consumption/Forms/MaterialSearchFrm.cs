@@ -1,8 +1,10 @@
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.DataCenter;
 using RaldaZa.QD2013.DataProcess;
+using RaldaZa.Framework.Extension;
 
 namespace RaldaZa.QD2013.Consumption.Forms
 {
@@ -61,9 +63,21 @@ namespace RaldaZa.QD2013.Consumption.Forms
 
         private void LoadLib(BaseLibrary lib)
         {
-            all = new List<IMaterialData>();
-            DatUtils.DataTable2MaterialData(RationNavigationManager.MaterialEngine.GetMaterialData(lib.Path), all);
+            all = Materials(lib);
             Fill();
+        }
+
+        /// <summary>一个材料库自己的材料（DatUtils 按编号共用一份缓存，先读的库的同编号材料会顶替后读的库的单价）</summary>
+        internal static List<IMaterialData> Materials(BaseLibrary lib)
+        {
+            DataTable table = RationNavigationManager.MaterialEngine.GetMaterialData(lib.Path);
+            if (table == null)
+                return new List<IMaterialData>();
+            return table.Rows.Cast<DataRow>().Select(r => (IMaterialData)new MaterialData
+            {
+                BH = r.FieldAs<string>("材料编号"), CLINFOBH = r.FieldAs<string>("材料编号"), MC = r.FieldAs<string>("材料名称"),
+                GG = r.FieldAs<string>("规格型号"), DW = r.FieldAs<string>("单位"), DJ = r.FieldAs<double>("单价"), LB = r.FieldAs<string>("类型")
+            }).ToList();
         }
 
         private void Fill()
