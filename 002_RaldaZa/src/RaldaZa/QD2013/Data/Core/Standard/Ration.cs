@@ -573,7 +573,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
             {
                 strSql.Append(" where " + strWhere);
             }
-            return DbHelper.ExecuteDataSet(strSql.ToString(), "ds");
+            return DbHelper.ExecuteDataSet(strSql.ToString(), "Table");
         }
 
         public virtual DataSet GetListWithoutPT(string strWhere)
@@ -584,7 +584,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
             {
                 strSql.Append(" where " + strWhere);
             }
-            return DbHelper.ExecuteDataSet(strSql.ToString(), "ds");
+            return DbHelper.ExecuteDataSet(strSql.ToString(), "Table");
         }
 
         /// <summary>
@@ -602,7 +602,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
                 strSql.Append(" where " + strWhere);
             }
 
-            return DbHelper.ExecuteDataSet(strSql.ToString(), "ds");
+            return DbHelper.ExecuteDataSet(strSql.ToString(), "Table");
         }
 
         /// <summary>
@@ -734,7 +734,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
         /// <summary>
         /// 得到字段的最大值
         /// </summary>
-        public int GetMaxField(string FieldName)
+        public virtual int GetMaxField(string FieldName)
         {
             string sql = "select Max(" + FieldName + ") from Ration";
             object max = DbHelper.ExecuteScalar(sql);
