@@ -125,7 +125,7 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // The Chongqing bid is written in the national guideline format: the project item carries the project's
+        // The Chongqing bid is written in the national guideline format: the root carries the project's
         // name, and each unit's part list holds its bill items, all under the string table's names.
         [Fact]
         public void ChongqingBid_WritesTheProjectNameAndBothBillItems()
@@ -137,7 +137,7 @@ namespace RaldaZa.QD2013.Tests
                     Assert.True(Run(ws, "工程.重庆投标", BidImportTests.Answer(file, "Save")));
                 var xml = XDocument.Load(file);
                 string name = StringStore.Table.Get(4466), code = StringStore.Table.Get(188588), quantity = StringStore.Table.Get(268096);
-                Assert.Equal("P", (string)xml.Root.Element("ProjectItem").Attribute(name));
+                Assert.Equal("P", (string)xml.Root.Attribute(name));
                 var unit = xml.Root.Descendants(StringStore.Table.Get(271098)).Single();
                 Assert.Equal("U", (string)unit.Attribute(name));
                 var items = unit.Element(StringStore.Table.Get(271120)).Descendants().Where(e => e.Attribute(code) != null);

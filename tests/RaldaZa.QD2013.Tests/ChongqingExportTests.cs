@@ -46,7 +46,7 @@ namespace RaldaZa.QD2013.Tests
                     Assert.True(CommandJobTests.Run<Form>(ws, "工程.重庆招标工程量清单", BidImportTests.Answer(file, "Save")));
                 var xml = XDocument.Load(file);
                 string name = StringStore.Table.Get(4466), code = StringStore.Table.Get(188588), quantity = StringStore.Table.Get(268096);
-                Assert.Equal("P", (string)xml.Root.Element("ProjectItem").Attribute(name));
+                Assert.Equal("P", (string)xml.Root.Attribute(name));
                 var items = xml.Root.Descendants().Where(e => e.Attribute(code) != null && e.Attribute(quantity) != null);
                 Assert.Equal(new[] { ("010101001001", 10d), ("010401001001", 2.5d) }, items.Select(e => ((string)e.Attribute(code), (double)e.Attribute(quantity))).ToArray());
             }

@@ -15,8 +15,7 @@ namespace DZ.IO.Export
             document.enableDzV3Mode(true);
             currentDocument = document;
             SetHeaderStamp(GetFileHeader(document), GetCurrentStamp());
-            // 工程名称：导出写在工程项目节点（根下的 ProjectItem）上
-            SetName(document, (string)xmlRoot.Element("ProjectItem").Attribute(EncodedStrings.Get(4466)));
+            SetName(document, (string)xmlRoot.Attribute(EncodedStrings.Get(4466)));
 
             //计算设置
             SetCalcMode(GetSettings(document), (string)xmlRoot.Attribute(EncodedStrings.Get(270876)) == EncodedStrings.Get(31918) ? EncodedStrings.Get(229946) : EncodedStrings.Get(229958));
@@ -29,8 +28,7 @@ namespace DZ.IO.Export
             // decides which reader is used for every item below.
             isCs = (string)xmlRoot.Attribute(EncodedStrings.Get(270876)) == EncodedStrings.Get(31918);
 
-            // 工程项目节点：导出（重庆全国导则导出.WriteProjectInfo）写在根下的 ProjectItem
-            var projectNode = xmlRoot.Element("ProjectItem");
+            var projectNode = xmlRoot.Element(EncodedStrings.Get(270930)).Element(EncodedStrings.Get(270972));
             // A missing attribute gives 0 rather than failing.
             SetGcxz(document, projectNode.AttribAs<double>(EncodedStrings.Get(25886), 0d));
 
@@ -107,7 +105,7 @@ namespace DZ.IO.Export
             document.Gcms.Gcgk.SetValueAs<string>(EncodedStrings.Get(274482), (string)xmlRoot.Attribute(EncodedStrings.Get(268054)));
 
             //工程
-            document.Gcms.Gcgk.SetValueAs<string>(EncodedStrings.Get(263988), (string)projectNode.Attribute(EncodedStrings.Get(4466)));
+            document.Gcms.Gcgk.SetValueAs<string>(EncodedStrings.Get(263988), (string)xmlRoot.Attribute(EncodedStrings.Get(4466)));
 
             SetHeaderStandard(GetFileHeader(document), fileStandard);
             SetSettingsType(GetSettings(document), EncodedStrings.Get(274494));

@@ -18,8 +18,8 @@ namespace RaldaZa.QD2013.Model.FileType
         protected override object OnLoad(Stream input, OpenFileParams param)
         {
             XElement root = XDocument.Load(input).Root;
-            // 全国导则：工程项目节点在根下；造价信息文件：根下的 QTXX；其余为电子标书数据交换文件
-            if (root.Element("ProjectItem") != null)
+            // 全国导则：根下有工程项目所在的节点；造价信息文件：根下的 QTXX；其余为电子标书数据交换文件
+            if (root.Element(EncodedStrings.Get(270930)) != null)
                 return new DZ.IO.Export.FjDzXmlTranf().GenerateDocument(root);
             if (root.Element("QTXX") != null)
                 return new DocumentImport.GcDocumentImporter().GenerateDocument(root);

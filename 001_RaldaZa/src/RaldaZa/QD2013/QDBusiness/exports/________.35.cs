@@ -230,7 +230,8 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 AddNumberAttribute(doc.Root, "DesignInvestment", GetGcgkDouble("设计投资"));
                 XElement versionElement = AddElement(doc.Root, "ExportVersion");
                 WriteVersionInfo(versionElement);
-                XElement projectItemElement = AddElement(doc.Root, "ProjectItem");
+                AddAttribute(doc.Root, StringTable.Get(4466), ProjectDoc.Name);
+                XElement projectItemElement = AddElement(AddElement(doc.Root, StringTable.Get(270930)), StringTable.Get(270972));
                 WW6rxiS6nrH(projectItemElement);
                 XElement pageSetupElement = AddElement(doc.Root, "PageSetup");
                 oKVrq7DuTIs(pageSetupElement, null);
