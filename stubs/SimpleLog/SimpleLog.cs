@@ -1,3 +1,4 @@
+// Stand-in for the SimpleLog file logger (namespace SimpleLogger): one file a day, written at once.
 using System;
 using System.IO;
 

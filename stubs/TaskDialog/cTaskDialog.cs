@@ -1,3 +1,5 @@
+// Stand-in for the task-dialog library's cTaskDialog.ShowCommandBox and eSysIcons (that library names its command-button
+// dialog so; the program keeps it under RaldaZa.Framework.Controls): a Windows Forms form with one button per command.
 using System.Drawing;
 using System.Windows.Forms;
 

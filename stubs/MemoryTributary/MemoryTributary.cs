@@ -1,4 +1,4 @@
-// Replacement for MemoryTributary, an outside public-domain MemoryStream substitute: a plain MemoryStream.
+// Stand-in for MemoryTributary, an outside public-domain MemoryStream substitute for large data: a plain MemoryStream.
 using System.IO;
 
 namespace RaldaZa.Framework.Core.Utils

@@ -1,4 +1,4 @@
-// Runtime initializer that the obfuscated code calls; does nothing.
+// Stand-in for the obfuscator's runtime: a start-up call its protected code makes; it does nothing here.
 namespace N40SjE5UeiwVBfAvKLR
 {
     public static class I9vTi15yOhQM5GNpEA9

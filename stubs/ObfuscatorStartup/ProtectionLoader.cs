@@ -1,6 +1,6 @@
+// Stand-in for the obfuscator's runtime: a start-up call its protected code makes; it does nothing here.
 namespace RaldaZa.Framework
 {
-    // The obfuscator's start-up call; nothing to start here.
     public static class ProtectionLoader
     {
         public static class Runtime

@@ -1,4 +1,4 @@
-// Runtime initializers that the obfuscated code calls; they do nothing.
+// Stand-in for the obfuscator's runtime: a start-up call its protected code makes; it does nothing here.
 public static class RuntimeBootstrap
 {
     public static void Initialize()
