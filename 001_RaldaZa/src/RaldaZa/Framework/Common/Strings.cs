@@ -1,13 +1,13 @@
 namespace RaldaZa.Framework.Common
 {
     /// <summary>
-    /// Resource strings of this namespace; their text is not in the tree, so each is empty.
+    /// Resource strings of this namespace; their text is not in the tree, so each answers its own name.
     /// </summary>
     internal static class Strings
     {
         internal static string SiphonIOException
         {
-            get { return string.Empty; }
+            get { return nameof(SiphonIOException); }
         }
     }
 }

@@ -2,14 +2,15 @@ namespace RaldaZa.QD2013.Properties
 {
     internal static partial class Resources
     {
-        //工程模板的类别（DocTempleteHelper 取子模板时用同一名称）
+        //工程模板的类别：DocTempleteHelper.cs 取子模板时写明的同一名称
         internal static string ProjectTemplateClassName => "ProjectTemplateData";
 
-        internal static string ErrorNotExistTemp => "模板不存在：{0}";
+        //消息：资源中没有其文字，各答其名
+        internal static string ErrorNotExistTemp => nameof(ErrorNotExistTemp);
 
-        internal static string ErrorNotExistTempFile => "模板文件不存在：{0}";
+        internal static string ErrorNotExistTempFile => nameof(ErrorNotExistTempFile);
 
-        internal static string ErrorCatalogIsNull => "目录为空";
+        internal static string ErrorCatalogIsNull => nameof(ErrorCatalogIsNull);
 
         //各费用表的模板名（各取其名）
         internal static string ResTempleteGcgc => "ResTempleteGcgc";

@@ -5,8 +5,8 @@ namespace RaldaZa.QD2013.QDCommon
     /// </summary>
     public static class QdParams
     {
-        public const string QtRgKey = "其他人工费";
-        public const string QtClKey = "其他材料费";
-        public const string QtJxKey = "其他机械费";
+        public const string QtRgKey = nameof(QtRgKey);
+        public const string QtClKey = nameof(QtClKey);
+        public const string QtJxKey = nameof(QtJxKey);
     }
 }

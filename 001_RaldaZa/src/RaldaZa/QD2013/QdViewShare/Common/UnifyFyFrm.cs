@@ -9,8 +9,8 @@ namespace RaldaZa.QD2013.QdViewShare.Common
     /// <summary>统一费率：列出整个工程中同一费用（按编码、类别或名称 FyType）的各项，统一改其费率</summary>
     public class UnifyFyFrm : Form
     {
-        public const string TEXT = "统一费率";
-        public const string MS = "统一设置各单位工程中同一费用的费率";
+        public const string TEXT = nameof(TEXT);
+        public const string MS = nameof(MS);
 
         private readonly IDocumentWorkspace workspace;
         private readonly Label lblMs = new Label { Dock = DockStyle.Top, Height = 24 };

@@ -12,7 +12,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
     /// </summary>
     public class CostAnalysisDwgcFrm : BaseDocumentExpansionView
     {
-        public const string ConfigFileName = "单位工程造价分析.conf";
+        public const string ConfigFileName = nameof(ConfigFileName);
 
         private readonly DataGridView gridItems;
         private readonly CaHelp helper = new CaHelp();
