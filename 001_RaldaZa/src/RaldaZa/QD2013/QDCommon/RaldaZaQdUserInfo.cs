@@ -8,7 +8,7 @@ namespace RaldaZa.QD2013.QDCommon
         /// <summary>账户所连的工程标识，由服务给出；服务没有答复时为 null</summary>
         public static string ConnectGcid()
         {
-            return BaseAPI.RequestGet(EnterpriseDataAPI.GetHostUrl(), "Gcid", 30000, "组价库", UserInfo.TokenID, false, false, false);
+            return BaseAPI.RequestGet(EnterpriseDataAPI.GetHostUrl() + "dbapi/ConnectGcid", "", 30, "组价库", UserInfo.TokenID, false, false, false);
         }
     }
 }

@@ -23,7 +23,7 @@ namespace RaldaZa.QD2013.取费设置
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
-            ResultMessage result = BaseAPI.RequestGetResultMessage(EnterpriseDataAPI.GetHostUrl(), fxgc == null ? null : fxgc.Name, 30000, Text, UserInfo.TokenID, false, false);
+            ResultMessage result = BaseAPI.RequestGetResultMessage(EnterpriseDataAPI.GetHostUrl() + "dbapi/UploadCloudTemplate", fxgc == null ? null : fxgc.Name, 30, Text, UserInfo.TokenID, false, false);
             MessageBox.Show(this, result == null ? "云平台没有接受模板" : result.Message, Text);
             Close();
         }
@@ -46,7 +46,7 @@ namespace RaldaZa.QD2013.取费设置
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
-            string list = BaseAPI.RequestGet(EnterpriseDataAPI.GetHostUrl(), EnterpriseDataAPI.GetServiceCode(), 30000, Text, UserInfo.TokenID, false, false, false);
+            string list = BaseAPI.RequestGet(EnterpriseDataAPI.GetHostUrl() + "dbapi/GetCloudTemplates", "", 30, Text, UserInfo.TokenID, false, false, false);
             if (string.IsNullOrEmpty(list))
             {
                 MessageBox.Show(this, "云平台没有返回模板", Text);

@@ -17,7 +17,7 @@ namespace RaldaZa.QD2013.Model.组价
         public void Upload(bool overwrite)
         {
             string json = JsonConvert.SerializeObject(new { Gcid, Overwrite = overwrite, Qdxs });
-            string answer = BaseAPI.RequestGet(EnterpriseDataAPI.GetHostUrl(), json, 30000, "组价库", UserInfo.TokenID, false, false, false);
+            string answer = BaseAPI.RequestGet(EnterpriseDataAPI.GetHostUrl() + "dbapi/UploadXmComposition", json, 30, "组价库", UserInfo.TokenID, false, false, false);
             if (answer == null)
                 throw new InvalidOperationException("组价库");
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Newtonsoft.Json;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDBusiness.Service;
 using RaldaZa.QD2013.QDCommon;
@@ -42,8 +43,8 @@ namespace RaldaZa.QD2013.工程量.Forms
         /// <summary>交给服务；服务没有接受时显示其答复</summary>
         private bool Upload()
         {
-            string content = string.Join("\n", items.Select(x => string.Join("\t", x.BH, x.MC, x.DW, x.DJ)));
-            ResultMessage result = BaseAPI.RequestGetResultMessage(EnterpriseDataAPI.GetHostUrl(), content, 30000, Text, UserInfo.TokenID, false, false);
+            string content = JsonConvert.SerializeObject(items.Select(x => new { x.BH, x.MC, x.DW, x.DJ }));
+            ResultMessage result = BaseAPI.RequestGetResultMessage(EnterpriseDataAPI.GetHostUrl() + "dbapi/UploadQdzj", content, 30, Text, UserInfo.TokenID, false, false);
             if (result != null && result.ErrId == 0)
                 return true;
             MessageBox.Show(this, result == null ? "组价库没有接受清单" : result.Message, Text);

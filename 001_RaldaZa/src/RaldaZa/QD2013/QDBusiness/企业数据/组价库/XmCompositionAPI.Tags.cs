@@ -10,7 +10,7 @@ namespace RaldaZa.QD2013.QDBusiness.企业数据.组价库
         /// <summary>组价库的标签；服务没有答复时为 null</summary>
         public static List<string> GetTags()
         {
-            string json = BaseAPI.RequestGet(EnterpriseDataAPI.GetHostUrl(), "标签", 30000, "组价库", UserInfo.TokenID, false, false, false);
+            string json = BaseAPI.RequestGet(EnterpriseDataAPI.GetHostUrl() + "dbapi/GetXmCompositionTags", "", 30, "组价库", UserInfo.TokenID, false, false, false);
             return string.IsNullOrEmpty(json) ? null : JsonConvert.DeserializeObject<List<string>>(json);
         }
     }

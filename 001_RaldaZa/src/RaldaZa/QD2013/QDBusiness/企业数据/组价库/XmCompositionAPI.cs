@@ -12,7 +12,7 @@ namespace RaldaZa.QD2013.QDBusiness.企业数据.组价库
         /// <summary>服务没有答复时为 null</summary>
         public static List<QdxModel> GetQdxModels(string code)
         {
-            string json = BaseAPI.RequestGet(EnterpriseDataAPI.GetHostUrl(), code, 30000, "组价库", UserInfo.TokenID, false, false, false);
+            string json = BaseAPI.RequestGet(EnterpriseDataAPI.GetHostUrl() + "dbapi/GetXmCompositions/" + code, "", 30, "组价库", UserInfo.TokenID, false, false, false);
             return string.IsNullOrEmpty(json) ? null : JsonConvert.DeserializeObject<List<QdxModel>>(json);
         }
     }
