@@ -1,3 +1,4 @@
+using System;
 using System.Xml.Linq;
 using RaldaZa.QD2013.Model;
 
@@ -42,10 +43,17 @@ namespace RaldaZa.QD2013.QDBusiness.文件调整
             Loaded = true;
         }
 
+        /// <summary>执行（或撤销）：不是本工程地区的调整不做；做时记入工程的计价依据，再对工程的各目录执行</summary>
         public virtual void DoExecWjtz()
         {
+            if (!string.IsNullOrEmpty(Area) && Area != Document.GcInfo.Region)
+                return;
+            Document.Jjyj.SetWjtzXm(Name, IsExec);
+            Action<GcCatalog> each = c => DoExecWjtz(c);
+            Document.ForEachCatalogs(each, true, true);
         }
 
+        /// <summary>对一个元素的调整由各类调整写出；没有文件写出的（本类与 WjtzXmModels.cs 的各类）不改动元素</summary>
         public virtual void DoExecWjtz(Element element)
         {
         }
