@@ -173,8 +173,15 @@ namespace RaldaZa.QD2013.PrjCalc
             SetZdhzTotalInfo(gc, totalInfo);
         }
 
+        // 全局自动汇总关闭时：汇总项按其汇总计算式（GrhzJss）写入耗量行的计算式清除
         private static void ClearBuildinExpr(XmList list, GcCatalog gc)
         {
+            list?.ForEachElements(e =>
+            {
+                if (e is XmItem xm && xm.XmHzType != XmHzType.None && !string.IsNullOrEmpty(xm.GrhzJss))
+                    foreach (HLItem hl in xm.HLItems)
+                        hl.JcSlExp = null;
+            }, true);
         }
 
         // 清单按类别（工程类别码）累加合价
@@ -195,8 +202,30 @@ namespace RaldaZa.QD2013.PrjCalc
             }
         }
 
+        // 本列表的工日、机械汇总项：数量取本列表中同类别码各项的定额人工、机械合计，乘汇总系数（为 0 时不乘），
+        // 与 ProjectCalctorForYg_ 的汇总相同；不同步汇总项时不改
         private static void CalcZdhzByRegion(XmList list, Dictionary<string, XmItemQdTypeInfo> byRegion)
         {
+            list?.ForEachElements(e =>
+            {
+                if (AppSetting.NoSyncAutoSumItem || !(e is XmItem xm) || string.IsNullOrEmpty(xm.GCLBM) || !byRegion.TryGetValue(xm.GCLBM, out XmItemQdTypeInfo info))
+                    return;
+                double total;
+                switch (xm.XmHzType)
+                {
+                    case XmHzType.GrHz:
+                    case XmHzType.DeGrHz:
+                        total = info.DeRgHj;
+                        break;
+                    case XmHzType.JxHz:
+                    case XmHzType.DeJxHz:
+                        total = info.DeJxHj;
+                        break;
+                    default:
+                        return;
+                }
+                xm.SL = xm.XmHzXs == 0 ? total : total * xm.XmHzXs;
+            }, true);
         }
 
         private static void CollectZdhzTotalInfo(List<XmItem> items, Dictionary<string, XmItemQdTypeInfo> totalInfo)
