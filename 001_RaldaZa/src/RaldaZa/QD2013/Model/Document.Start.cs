@@ -25,9 +25,15 @@ namespace RaldaZa.QD2013.Model
 
         public string GetGcMulScheDocBDDressValue() => GcMulScheDocBDDress;
 
-        // The model keeps no machine detail tables, working views or 验工 templates yet: nothing to do.
-        public void ClearGgJiXieMat() { }
+        // 很大的文档打开时：材料表中机械的台班单价清除（打开时的说明：连同材料的采购保管费，本模型的材料不记此费）
+        public void ClearGgJiXieMat()
+        {
+            foreach (ClItem cl in ClItems)
+                if (cl.LB == ClUtils.JxClLb)
+                    cl.DJ = 0;
+        }
 
+        // No file shows which working views or 验工 template these mean, and the model keeps neither: nothing to do.
         public void ClearUserWorkdingTables() { }
 
         public void AddYgJchjMb() { }
