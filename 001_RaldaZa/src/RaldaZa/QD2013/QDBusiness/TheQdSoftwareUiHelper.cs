@@ -14,9 +14,15 @@ namespace RaldaZa.QD2013.QDBusiness
             sjHs.Hscl = hscl;
         }
 
-        /// <summary>商品砂浆的平均价格随选中的名称带出，行上已有，不再另存</summary>
+        /// <summary>选中的商品砂浆（混凝土）所带的两项值，留作当前的</summary>
+        public static string Szmzspjjg { get; private set; }
+
+        public static string Francodegyfwyz { get; private set; }
+
         public static void SetSzmzspjjg(string szmzspjjg, string francodegyfwyz)
         {
+            Szmzspjjg = szmzspjjg;
+            Francodegyfwyz = francodegyfwyz;
         }
 
         /// <summary>单元格的勾选值：bool 取其值，其他按文本 "True" 判断</summary>

@@ -39,9 +39,10 @@ namespace RaldaZa.QD2013.TemplateCenter
                 ResetFyTable((GcCatalog)gcCatalog, (string)table, (string)node.Attribute("tbTag"), "", (string)node.Attribute("range"), false, isFromZbdz);
         }
 
-        //公式方案：本程序的费用表只有一种公式，各方案同样取模板中的公式
+        //公式方案：表格记下模板的方案，其公式取模板中的
         private static void ResetFeeTableFormula(FyTable fyTable, int fs)
         {
+            fyTable.Fs = fs;
         }
     }
 }
