@@ -118,9 +118,10 @@ namespace RaldaZa.QD2013
             RefreshView(true);
         }
 
+        //激活只通知（如清单界面挂上工作空间的事件），不取数：工作空间取数的是它显示着的页
         public virtual void Notify(ViewNotifyState state)
         {
-            if (state == ViewNotifyState.ForceRefresh || state == ViewNotifyState.ViewActive)
+            if (state == ViewNotifyState.ForceRefresh)
                 RefreshData();
             else if (state == ViewNotifyState.UpdateActions)
                 UpdateActions();

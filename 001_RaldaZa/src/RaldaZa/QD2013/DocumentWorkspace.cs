@@ -190,8 +190,8 @@ namespace RaldaZa.QD2013
             if (doc != document)
                 SetDocument(doc);
             RefreshNodes();
-            GenExpansionPages();
             ActiveCatalog = doc;
+            GenExpansionPages();
             if (catalogView.TreeView.Nodes.Count > 0)
                 catalogView.Select(catalogView.TreeView.Nodes[0]);
         }
@@ -324,9 +324,10 @@ namespace RaldaZa.QD2013
 
         #region 视图
 
+        //显示着的页上的视图（隐藏的页不取数）
         private List<BaseExpansionView> Views
         {
-            get { return TcExpansions.TabPages.SelectMany(p => p.Controls.OfType<BaseExpansionView>()).ToList(); }
+            get { return TcExpansions.TabPages.Where(p => p.PageVisible).SelectMany(p => p.Controls.OfType<BaseExpansionView>()).ToList(); }
         }
 
         public IBaseExpansionView ActiveExpansionView

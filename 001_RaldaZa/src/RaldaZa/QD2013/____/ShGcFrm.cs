@@ -91,10 +91,12 @@ namespace RaldaZa.QD2013.工程概况
 
             // A unit (Dwgc) and a whole project (Document) each carry their own review table. Any
             // other active catalog leaves the grid empty.
-            if (_workspace.ActiveCatalog is Dwgc)
-                _model = (_workspace.ActiveCatalog as Dwgc).ShGcTable;
-            else if (_workspace.ActiveCatalog is Document)
-                _model = (_workspace.ActiveCatalog as Document).ShGcTable;
+            // The page made by its plug-in gets no workspace at construction: it reads the one it is placed in.
+            GcCatalog catalog = (_workspace ?? Workspace).ActiveCatalog;
+            if (catalog is Dwgc)
+                _model = (catalog as Dwgc).ShGcTable;
+            else if (catalog is Document)
+                _model = (catalog as Document).ShGcTable;
             else
                 _model = null;
 
