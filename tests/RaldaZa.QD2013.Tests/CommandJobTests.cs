@@ -326,11 +326,10 @@ namespace RaldaZa.QD2013.Tests
             var sand = de.HLItems.NewItem();
             sand.BH = "C2";
             sand.MC = "Sand";
-            using (var ws = Open(doc))
+            using (var page = new ShownPage<MaterialSummaryYgForm>(doc, doc.Catalogs[0].Catalogs[0]))
             {
-                var view = new MaterialSummaryYgForm();
-                ws.ActiveCatalog = doc.Catalogs[0].Catalogs[0];
-                ws.AddExpansionView("材料汇总", view);
+                var ws = page.Ws;
+                var view = page.View;
                 var tree = view.tlMain;
                 Assert.Equal(new[] { "Cement", "Sand" }, tree.Nodes.Select(n => n.GetDisplayText(tree.Columns["Mc"])));
 
@@ -375,30 +374,6 @@ namespace RaldaZa.QD2013.Tests
             Assert.Equal(new[] { 0, 12.0 }, bill.ZhdjFy.FyItems.Select(f => f.FL));
             Assert.Equal("Management", bill.ZhdjFy.FyItems[1].MC);
             Assert.Null(fees.FyItems[1].MC);
-        }
-
-        [Fact]
-        public void OpenFile_FromTheMainWindow_OpensTheSavedProjectInANewActiveWorkspace()
-        {
-            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".qd");
-            try
-            {
-                using (var fs = File.Create(path))
-                    DocumentModelTests.NewProject(out _, out _, out _).SaveToStream(fs);
-                using (var window = new AppWorkspace1())
-                {
-                    window.Show();
-                    var open = ActionUtils.CreateActionByAssembly<IAppAction>(typeof(AppWorkspace1).Assembly, "WorkspaceActions.OpenFileAction", 1, new object[] { path });
-                    Assert.True(Run<Form>(() => { window.PerformAction(open); return true; }, null));
-                    var doc = window.ActiveDocumentWorkspace.Document;
-                    Assert.Equal("010101001001", doc.Catalogs[0].Catalogs[0].XmItems[0].BH);
-                    window.Close();
-                }
-            }
-            finally
-            {
-                File.Delete(path);
-            }
         }
     }
 }

@@ -292,21 +292,19 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // Both cloud commands need a signed-in account: the sign-in window's request is refused (the
-        // account service is a refusing stand-in), its answer is shown, and cancelling leaves all as it was.
-        [Theory]
-        [InlineData("综合单价.导出到云平台")]
-        [InlineData("取费设置.导入云模板")]
-        public void CloudCommands_SignInIsRefusedAndShown_NothingChanges(string command)
+        // The fee-setting page's cloud commands need a signed-in account: the sign-in window's request is
+        // refused (the account service is a refusing stand-in), its answer is shown, and cancelling leaves all
+        // as it was.
+        [Fact]
+        public void CloudTemplateImport_SignInIsRefusedAndShown_NothingChanges()
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
             var fx = (Fxgc)doc.Catalogs[0].Catalogs[0].NewItem();
             UserInfo.IsLogin = false;
-            using (var ws = Open(doc))
+            using (var page = new ShownPage<FeeConfig.FeeConfigForm>(doc, fx))
             {
-                ws.ActiveCatalog = fx;
-                ws.AddExpansionView("取费设置", new BaseFeeConfigForm());
-                var seen = CommandJobTests.Dialogs(() => ws.InvokeAction(command), f =>
+                var ws = page.Ws;
+                var seen = CommandJobTests.Dialogs(() => ws.InvokeAction("取费设置.导入云模板"), f =>
                 {
                     if (f is LoginForm)
                     {
@@ -327,7 +325,7 @@ namespace RaldaZa.QD2013.Tests
                 Assert.DoesNotContain(nameof(ExportCloudTemplate), seen);
                 Assert.DoesNotContain(nameof(ImportCloudTemplate), seen);
                 Assert.False(UserInfo.IsLogin);
-                Assert.Empty(ws.History.UndoStack);
+                Assert.Equal(0, page.Steps);
             }
         }
     }

@@ -15,8 +15,8 @@ namespace RaldaZa.QD2013.Tests
 {
     // The fee-area screens that mix versions, each as the program opens it: the template-extraction
     // window (after a quota is added on the bill screen); the measures-fee template window (nothing opens it
-    // yet: shown as a dialog on a workspace); the cost-analysis page (nothing opens it yet: added to a
-    // workspace as its pages are); the batch fee-setting dialog (nothing opens it yet: shown on a workspace).
+    // yet: shown as a dialog on a workspace); the cost-analysis page the program shows; the batch fee-setting
+    // dialog (nothing opens it yet: shown on a workspace).
     public class FeeScreenTests
     {
         [Fact]
@@ -81,8 +81,10 @@ namespace RaldaZa.QD2013.Tests
             return item;
         }
 
+        // The measures-fee template window: a template file opened with its own button (the test's input, in a
+        // temporary folder) is merged after the project's fees under free numbers, or else takes their place.
         [Fact]
-        public void MeasuresTemplateWindow_MergeAppendsTheTemplatesFeesUnderFreeNumbers_OtherwiseReplaces()
+        public void MeasuresTemplateWindow_OpenedTemplateMergedAppendsItsFeesUnderFreeNumbers_OtherwiseReplaces()
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
             var dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
@@ -90,9 +92,8 @@ namespace RaldaZa.QD2013.Tests
             dw.FyTables.Add(fees);
             Fee(fees, "1", "Safety");
             Fee(fees, "2", "Night work");
-            // The template's own layout file, shown in the window's tree (one sub-template with one function).
-            var xml = Path.GetTempFileName();
-            File.WriteAllText(xml, "<Template xmlns:f=\"Function\"><SubTemplate NAME=\"Measures\"><f:Fee NAME=\"_1\"/></SubTemplate></Template>");
+            var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
             try
             {
                 using (var ws = CommandJobTests.Open(doc))
@@ -100,22 +101,28 @@ namespace RaldaZa.QD2013.Tests
                     ws.ActiveCatalog = dw;
                     void Import(string name, bool merge)
                     {
-                        var template = new FyTable();
-                        Fee(template, "1", name);
+                        var file = Path.Combine(dir, name + ".xls");
+                        var template = new Template();
+                        template.CostTemplates.CostTemplate = new System.Collections.Generic.List<CostTemplate> { new CostTemplate { BM = "1", Name = name } };
+                        File.WriteAllText(file, RaldaZa.QD2013.Data.Common.Utils.XmlSerialize.SerializeXML(template), System.Text.Encoding.Unicode);
                         using (var window = new ImportTemPlateFrm(ws))
                         {
-                            int shown = -1;
-                            Assert.True(CommandJobTests.Run<ImportTemPlateFrm>(() => window.ShowDialog() == DialogResult.OK, w =>
-                            {
-                                var tree = Descendants(w).OfType<TreeView>().Single();
-                                var node = new TreeNode(name) { Tag = new CsXmTemPlate { Name = name, ImportPath = xml, ImportFyTable = template } };
-                                tree.Nodes.Add(node);
-                                tree.SelectedNode = node;
-                                shown = Descendants(w).OfType<RaldaZa.UIControl.cxTreeList>().Single().Nodes.Count;
-                                Descendants(w).OfType<CheckBox>().Single(c => c.Text == "合并到现有费用").Checked = merge;
-                                Descendants(w).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
-                            }));
-                            Assert.Equal(1, shown);
+                            Assert.True(CommandJobTests.RunAll(() => window.ShowDialog() == DialogResult.OK,
+                                w => w.BeginInvoke((System.Action)(() => Descendants(w).OfType<Button>().Single(b => b.Text == "打开...").PerformClick())),
+                                f =>
+                                {
+                                    Descendants(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                                    Descendants(f).OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                                },
+                                box =>
+                                {
+                                    box.Close();
+                                    window.BeginInvoke((System.Action)(() =>
+                                    {
+                                        Descendants(window).OfType<CheckBox>().Single(c => c.Text == "合并到现有费用").Checked = merge;
+                                        Descendants(window).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                                    }));
+                                }));
                         }
                     }
                     // Merged: added after the project's fees, its code "1" taken, so it gets the first free number.
@@ -128,7 +135,7 @@ namespace RaldaZa.QD2013.Tests
             }
             finally
             {
-                File.Delete(xml);
+                Directory.Delete(dir, true);
             }
         }
 
@@ -147,12 +154,10 @@ namespace RaldaZa.QD2013.Tests
             var annex = doc.NewItem();
             annex.Name = "Annex";
             annex.FeiItems.Gczj = 300;
-            using (var ws = CommandJobTests.Open(doc))
+            doc.Calced = true; // the figures as set above: the page recalculates only a project not calculated
+            using (var page = new ShownPage<CostAnalysisFrm>(doc, doc))
             {
-                ws.Calcer = new CommandJobTests.CalcSpy(); // the figures as set above: nothing recalculates them
-                var view = new CostAnalysisFrm();
-                ws.AddExpansionView("造价分析", view);
-                view.RefreshData();
+                var view = page.View;
                 var rows = view.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => (CostAnalysisViewModel)n.Tag).ToArray();
                 // One row a section, numbered by position, a separator row, then the total of the sections.
                 Assert.Equal(new[] { "1 Main 1200", "2 Annex 300", "  0", "  1500" }, rows.Select(r => r.Bh + " " + r.Mc + " " + r.Je).ToArray());

@@ -200,8 +200,10 @@ namespace RaldaZa.QD2013.Tests
             using (var ws = Open(doc))
             {
                 ws.ActiveCatalog = dw;
-                var view = new 计日工.计日工窗体();
-                ws.AddExpansionView("计日工", view);
+                // the other-fee plug-in's page (its host page comes with the other-fee family's host)
+                var plugin = new 计日工.项目内插件().GetExpansionInstances().Single();
+                var view = (计日工.计日工窗体)plugin.GenerateControl();
+                ws.AddExpansionView(plugin.GetName(), view);
                 view.RefreshData();
                 var tree = view.OperatingTreeList;
                 Assert.Equal(dw.LxItems.Cast<object>(), tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));

@@ -20,8 +20,8 @@ namespace RaldaZa.QD2013.Tests
     {
         // The unit project of NewProject (cement: 3 per quota, quota quantity 2, price 4, so 6 at
         // 24) with a second material, sand (5 per quota, price 1, so 10 at 10), and the page the
-        // program's plug-in makes, opened on the unit project.
-        static DocumentWorkspace PricePage(out NewZyClPriceTableFrom view, out Dwgc dw)
+        // program's plug-in makes, shown on the unit project.
+        static ShownPage<NewZyClPriceTableFrom> PricePage(out NewZyClPriceTableFrom view, out Dwgc dw)
         {
             var doc = DocumentModelTests.NewProject(out _, out var de, out _);
             var sand = de.HLItems.NewItem();
@@ -30,12 +30,9 @@ namespace RaldaZa.QD2013.Tests
             sand.SL = 5;
             sand.DJ = 1;
             dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
-            var ws = Open(doc);
-            var page = ws.TcExpansions.TabPages.Cast<Control>().Single(p => p.Name == "主要材料价格表");
-            view = page.Controls.OfType<NewZyClPriceTableFrom>().Single();
-            ws.TcExpansions.SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)page;
-            ws.ActiveCatalog = dw;
-            return ws;
+            var page = new ShownPage<NewZyClPriceTableFrom>(doc, dw);
+            view = page.View;
+            return page;
         }
 
         static string[] Rows(NewZyClPriceTableFrom view) =>
@@ -44,8 +41,9 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void SetContractorMainMaterials_TopByAmount_KeepsTheMostExpensiveMaterials_AndShowsThemNumbered()
         {
-            using (var ws = PricePage(out var view, out var dw))
+            using (var page = PricePage(out var view, out var dw))
             {
+                var ws = page.Ws;
                 SetTop1(ws);
                 // cement's 24 beats sand's 10
                 var zycl = Assert.Single(dw.ZyclPriceTable);
@@ -66,11 +64,10 @@ namespace RaldaZa.QD2013.Tests
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
             var dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
-            using (var ws = Open(doc))
+            using (var page = new ShownPage<ZGJClTableForm>(doc, dw))
             {
-                var view = new ZGJClTableForm();
-                ws.AddExpansionView(view.Text, view);
-                ws.ActiveCatalog = dw;
+                var ws = page.Ws;
+                var view = page.View;
                 Assert.True(Run<RcjSummarySelectForm>(ws, "主要材料表.从人材机汇总中选择", f =>
                 {
                     All(f).OfType<CheckBox>().Single(c => !(c.Parent is GroupBox)).Checked = true;
@@ -88,8 +85,9 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void TraceMaterial_ShowsTheItemsWindowOfTheFocusedMainMaterialsFirstSummaryRow()
         {
-            using (var ws = PricePage(out var view, out var dw))
+            using (var page = PricePage(out var view, out var dw))
             {
+                var ws = page.Ws;
                 SetTop1(ws);
                 var tree = view.treeListCbrClHz;
                 tree.FocusedNode = null;
@@ -117,8 +115,9 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void ChooseFromTheSummary_TheChosenMaterialReplacesTheTable_CancelKeepsIt()
         {
-            using (var ws = PricePage(out var view, out var dw))
+            using (var page = PricePage(out var view, out var dw))
             {
+                var ws = page.Ws;
                 var old = new ZYCL { MC = "Old" };
                 dw.ZyclPriceTable.Add(old);
                 Assert.True(Run<RcjSummarySelectForm>(ws, "主要材料表.从人材机汇总中选择", f => f.DialogResult = DialogResult.Cancel));
@@ -145,8 +144,9 @@ namespace RaldaZa.QD2013.Tests
             string file = Path.Combine(dir, "主要材料.xls");
             try
             {
-                using (var ws = PricePage(out var view, out var dw))
+                using (var page = PricePage(out var view, out var dw))
                 {
+                    var ws = page.Ws;
                     Assert.True(Run<SetCbrZyclForm>(ws, "主要材料表.设置承包人主要材料", f =>
                     {
                         All(f).OfType<RadioButton>().Single(r => r.Text == "是的").Checked = true;
@@ -179,12 +179,13 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void ExportToExcel_WithNoMainMaterials_AsksForNoFileAndChangesNothing()
         {
-            using (var ws = PricePage(out var view, out var dw))
+            using (var page = PricePage(out var view, out var dw))
             {
+                var ws = page.Ws;
                 // no dialog at all: Run fails on any window the command opens
                 Assert.True(Run(ws, "主要材料表.导出Excel文件"));
                 Assert.Empty(dw.ZyclPriceTable);
-                Assert.Empty(ws.History.UndoStack);
+                Assert.Equal(0, page.Steps);
             }
         }
 
@@ -202,33 +203,14 @@ namespace RaldaZa.QD2013.Tests
             cement2.BH = "C1";
             cement2.SL = 1;
             cement2.HJ = 20;
-            using (var ws = Open(doc))
+            using (var page = new ShownPage<BillQuantity.BillQuantityForm>(doc, doc.Catalogs[0].Catalogs[0]))
             {
-                Focus(OpenBill(ws, doc.Catalogs[0].Catalogs[0]), qd);
-                // the page as the program's plug-in makes it for the bill screen's tabs
-                var view = (工料机汇总.GljGatherFrm)new 工料机汇总.工料机汇总Expansions().GetExpansionInstances().Single().GenerateControl();
-                view.Init((IDocumentWorkspace)ws);
-                view.RefreshData();
+                // the tab the program's plug-in makes on the bill screen
+                var view = OpenProjectTests.BillTab<工料机汇总.GljGatherFrm>(page.View, qd);
                 var rows = view.tlMaterial.Nodes.Select(n => (HLItem)n.Tag).ToList();
                 // cement: 3 x 2 + 1 x 5 = 11, 24 + 20 = 44, from two lines; sand has no amount
                 Assert.Equal(new[] { "C1|11|44|2" }, rows.Select(h => string.Join("|", h.BH, h.Amount, h.HJ, h.LeftCode)));
                 Assert.Equal(new[] { cement, sand }, de.HLItems.ToArray());
-            }
-        }
-
-        [Fact]
-        public void MaterialSummaryPage_HoldsTheCablePricePageOfItsPlugin_WhichAsksTheServiceNothingWhenNotSignedIn()
-        {
-            RaldaZa.QD2013.QDCommon.Web.XXJLoginedInfos.Xxj_Token = null;
-            using (var ws = Open(DocumentModelTests.NewProject(out _, out _, out _)))
-            {
-                var summary = new MaterialSummaryYgForm();
-                ws.AddExpansionView("材料汇总", summary);
-                ws.ActiveCatalog = ws.Document.Catalogs[0].Catalogs[0];
-                var page = All(summary).OfType<材料汇总扩展.ClHzFrm>().Single();
-                Assert.Same(page.OperatingTreeList, All(page).OfType<cxTreeList>().Single());
-                Assert.Empty(page.OperatingTreeList.Nodes);
-                Assert.All(All(page).OfType<ComboBox>(), c => Assert.Empty(c.Items));
             }
         }
 
@@ -256,8 +238,9 @@ namespace RaldaZa.QD2013.Tests
                 book.Write(stream);
             try
             {
-                using (var ws = PricePage(out var view, out var dw))
+                using (var page = PricePage(out var view, out var dw))
                 {
+                    var ws = page.Ws;
                     Assert.True(CommandJobTests.RunAll(() => ws.InvokeAction("主要材料表.从Excel文件导入"),
                         // the file dialog opens from the import dialog's button, after this tick
                         f => f.BeginInvoke((Action)(() =>

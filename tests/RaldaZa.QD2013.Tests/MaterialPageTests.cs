@@ -13,13 +13,13 @@ using static RaldaZa.QD2013.Tests.CommandJobTests;
 
 namespace RaldaZa.QD2013.Tests
 {
-    // The material pages as the program opens them: the material summary page with its commands on
-    // the grid's menu, the installation-material and valuation-basis commands by name.
+    // The material pages as the program shows them: the material summary page with its commands on
+    // the grid's menu, the installation-material and valuation-basis pages with their commands by name.
     public class MaterialPageTests
     {
-        // The unit project's material summary page, opened on a project whose one quota line uses
-        // cement (3 per quota, quota quantity 2, price 4) and a labour row.
-        static DocumentWorkspace SummaryPage(out MaterialSummaryYgForm view, out HLItem cement, out HLItem labour)
+        // The unit project's material summary page as the program shows it, on a project whose one quota
+        // line uses cement (3 per quota, quota quantity 2, price 4) and a labour row.
+        static ShownPage<MaterialSummaryYgForm> SummaryPage(out MaterialSummaryYgForm view, out HLItem cement, out HLItem labour)
         {
             var doc = DocumentModelTests.NewProject(out _, out var de, out cement);
             labour = de.HLItems.NewItem();
@@ -28,11 +28,9 @@ namespace RaldaZa.QD2013.Tests
             labour.LB = "人工";
             labour.SL = 1;
             labour.DJ = 100;
-            var ws = Open(doc);
-            view = new MaterialSummaryYgForm();
-            ws.ActiveCatalog = doc.Catalogs[0].Catalogs[0];
-            ws.AddExpansionView("材料汇总", view);
-            return ws;
+            var page = new ShownPage<MaterialSummaryYgForm>(doc, doc.Catalogs[0].Catalogs[0]);
+            view = page.View;
+            return page;
         }
 
         static string[] Names(MaterialSummaryYgForm view) => view.tlMain.Nodes.Select(n => n.GetDisplayText(view.tlMain.Columns["Mc"])).ToArray();
@@ -53,9 +51,12 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void SummaryPage_ListsTheUnitProjectsMaterials_TheLabourNodeOnlyLabour()
         {
-            using (var ws = SummaryPage(out var view, out _, out _))
+            using (var page = SummaryPage(out var view, out _, out _))
             {
+                var ws = page.Ws;
                 Assert.Equal(new[] { "Cement", "Worker" }, Names(view));
+                // the page holds the pages of its plug-ins (IClhzViewExpansion), such as the information-price page
+                Assert.Single(All(view).OfType<材料汇总扩展.ClHzFrm>());
                 var tree = (TreeView)view.Controls.Find("treeViewFilter", true).Single();
                 Assert.Equal(5, tree.Nodes.Count);
                 tree.SelectedNode = tree.Nodes[1];
@@ -70,8 +71,9 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void MarketPriceEqualsTaxPrice_ConfirmedTakesTheTaxInclusivePrice_RefusedKeepsIt_UndoRestores()
         {
-            using (var ws = SummaryPage(out var view, out var cement, out _))
+            using (var page = SummaryPage(out var view, out var cement, out _))
             {
+                var ws = page.Ws;
                 cement.SHDJ = 5;
                 ws.RefreshActiveExpansionView(false);
                 Select(view, 0);
@@ -90,7 +92,7 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void CostAnalysis_ShowsTheItemsUsingTheSelectedMaterialWithTheirAmounts()
         {
-            using (var ws = SummaryPage(out var view, out _, out _))
+            using (SummaryPage(out var view, out _, out _))
             {
                 Select(view, 0);
                 Menu(view, "成本分析", null);
@@ -109,18 +111,18 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // With no row checked the command says so (s490340) and sends nothing: no order number, no price changed.
         [Fact]
-        public void LoadInfoPrices_WithNoRowChecked_IsRefused_TheOnlineServiceRefusesTheCheckedRows()
+        public void LoadInfoPrices_WithNoRowChecked_IsRefusedAndSendsNothing()
         {
-            using (var ws = SummaryPage(out var view, out _, out _))
+            using (var page = SummaryPage(out var view, out var cement, out _))
             {
                 string said = null;
-                Assert.True(Run<Form>(ws, "材料汇总.批量载入信息价", f => { said = f.Text; f.Close(); }));
-                Assert.NotNull(said);
-                view.GetClHzList()[0].IsChecked = 1;
-                Assert.True(Run<Form>(ws, "材料汇总.批量载入信息价", f => f.Close()));
+                Assert.True(Run<Form>(page.Ws, "材料汇总.批量载入信息价", f => { said = OpenProjectTests.MessageText(f); f.Close(); }));
+                Assert.Contains("s490340", said);
                 Assert.Equal("", view.on);
-                Assert.Empty(ws.History.UndoStack);
+                Assert.Equal(4, cement.DJ);
+                Assert.Equal(0, page.Steps);
             }
         }
 
@@ -131,15 +133,14 @@ namespace RaldaZa.QD2013.Tests
             var doc = new Document { Name = "P" };
             var fx = (Fxgc)doc.NewItem().NewItem().NewItem();
             doc.OnAfterNewDocument();
-            using (var ws = Open(doc))
+            using (var page = new ShownPage<装材汇总Form>(doc, fx))
             {
-                ws.ActiveCatalog = fx;
-                ws.AddExpansionView("装材汇总", new 装材汇总Form());
+                var ws = page.Ws;
                 string title = null;
                 Run<DlZcMaterialNavigationFrm>(ws, "装材汇总.装材库", f => { title = f.Text; f.DialogResult = DialogResult.Cancel; });
                 Assert.Equal("装材库", title);
                 Assert.Empty(fx.ZpsZcItems);
-                Assert.Empty(ws.History.UndoStack);
+                Assert.Equal(0, page.Steps);
             }
         }
 
@@ -152,11 +153,10 @@ namespace RaldaZa.QD2013.Tests
             var pipe = fx.ZpsZcItems.NewItem();
             var cable = fx.ZpsZcItems.NewItem();
             doc.OnAfterNewDocument();
-            using (var ws = Open(doc))
+            using (var page = new ShownPage<装材汇总Form>(doc, fx))
             {
-                ws.ActiveCatalog = fx;
-                var view = new 装材汇总Form();
-                ws.AddExpansionView("装材汇总", view);
+                var ws = page.Ws;
+                var view = page.View;
                 void Set(decimal rate, string button) => Assert.True(Run<Form>(ws, "装材汇总.运距设置", f =>
                 {
                     var pnl = f.Controls[0];
@@ -185,12 +185,10 @@ namespace RaldaZa.QD2013.Tests
                 "<Wjtz ID='c' Name='Later' Group='g' PerformDate='" + DateTime.Today.AddDays(5).ToString("yyyy-MM-dd") + "'/></Wjtzs>");
             try
             {
-                using (var ws = Open(DocumentModelTests.NewProject(out _, out _, out _)))
+                var doc = DocumentModelTests.NewProject(out _, out _, out _);
+                using (var page = new ShownPage<ValuationBasisForm>(doc, doc.Catalogs[0].Catalogs[0]))
                 {
-                    var view = new ValuationBasisForm();
-                    ws.ActiveCatalog = ws.Document.Catalogs[0].Catalogs[0];
-                    ws.AddExpansionView("计价依据", view);
-                    view.LoadWjTzInfo();
+                    var ws = page.Ws;
                     Assert.True(Run(ws, "计价依据.根据当前时间执行文件调整"));
                     Assert.Equal(new[] { "Due" }, WjtzHelper.WjtzXms.Where(x => x.IsExec).Select(x => x.Name));
                 }

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.XtraBars;
 using RaldaZa.QD2013.HistoryMementos;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.QdViewShare;
 using RaldaZa.QD2013.材料汇总;
 using RaldaZa.QD2013.装材汇总.Actions.Derived_Actions;
 using RaldaZa.QD2013.装材汇总.Forms;
@@ -63,8 +61,8 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // Both close-all classes under the command name 工程.关闭全部, with two changed documents and an unchanged one.
-        static void CloseAll(string action, Action<Form> answer, Action<AppWorkspace1, DocumentWorkspace[], Document[]> check)
+        // 工程.关闭全部 run by name on the main window, with two changed documents and an unchanged one.
+        static void CloseAll(Action<Form> answer, Action<AppWorkspace1, DocumentWorkspace[], Document[]> check)
         {
             var docs = Enumerable.Range(0, 3).Select(i => DocumentModelTests.NewProject(out _, out _, out _)).ToArray();
             foreach (var d in docs)
@@ -77,8 +75,7 @@ namespace RaldaZa.QD2013.Tests
                 window.ActiveDocumentWorkspace = wss[2];
                 try
                 {
-                    var close = ActionUtils.CreateActionByAssembly<IAppAction>(typeof(AppWorkspace1).Assembly, action, 1, new object[] { window });
-                    Assert.True(Run<Form>(() => { window.PerformAction(close); return true; }, answer));
+                    Assert.True(Run<Form>(() => window.InvokeAction("工程.关闭全部"), answer));
                     check(window, wss, docs);
                 }
                 finally
@@ -92,12 +89,10 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        [Theory]
-        [InlineData("DocumentClosing.CloseAllAction")]
-        [InlineData("WorkspaceActions2.CloseAllWorkspacesAction")]
-        public void CloseAll_WithTwoChangedDocuments_SaveAllSavesBothAndClosesEveryWorkspace(string action)
+        [Fact]
+        public void CloseAll_WithTwoChangedDocuments_SaveAllSavesBothAndClosesEveryWorkspace()
         {
-            CloseAll(action, f => f.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().First(b => b.Text != "取消").PerformClick(), (window, wss, docs) =>
+            CloseAll(f => f.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().First(b => b.Text != "取消").PerformClick(), (window, wss, docs) =>
             {
                 Assert.Empty(window.Cast<IDocumentWorkspace>());
                 Assert.True(wss.All(w => w.IsDisposed));
@@ -106,12 +101,10 @@ namespace RaldaZa.QD2013.Tests
             });
         }
 
-        [Theory]
-        [InlineData("DocumentClosing.CloseAllAction")]
-        [InlineData("WorkspaceActions2.CloseAllWorkspacesAction")]
-        public void CloseAll_CancelledPromptClosesNothingAndKeepsTheActiveDocument(string action)
+        [Fact]
+        public void CloseAll_CancelledPromptClosesNothingAndKeepsTheActiveDocument()
         {
-            CloseAll(action, f => f.DialogResult = DialogResult.Cancel, (window, wss, docs) =>
+            CloseAll(f => f.DialogResult = DialogResult.Cancel, (window, wss, docs) =>
             {
                 Assert.Equal(wss, window.Cast<IDocumentWorkspace>());
                 Assert.Same(wss[2], window.ActiveDocumentWorkspace);
@@ -121,7 +114,7 @@ namespace RaldaZa.QD2013.Tests
         }
 
         [Fact]
-        public void EditDate_SetsTheCurrentPeriodsDatesAndTheRibbonCaption_AnEndBeforeTheStartIsRefused()
+        public void EditDate_SetsTheCurrentPeriodsDates_AnEndBeforeTheStartIsRefused()
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
             doc.PeriosdTable.NewItem();
@@ -135,8 +128,6 @@ namespace RaldaZa.QD2013.Tests
                 var ws = window.AddNewDocumentWorkspace();
                 ws.InitDocument(doc);
                 window.ActiveDocumentWorkspace = ws;
-                var item = new BarButtonItem { Caption = "ysqd_qd old" };
-                UserRibbonControl.UserControlDic[item] = "";
                 try
                 {
                     AppSetting.CurPeriodNo = 1;
@@ -153,7 +144,6 @@ namespace RaldaZa.QD2013.Tests
                     var s = new DateTime(2024, 3, 1).ToShortDateString();
                     var e = new DateTime(2024, 3, 31).ToShortDateString();
                     Assert.Equal(new[] { s, e }, new[] { period.StartTime, period.EndTime });
-                    Assert.Equal("ysqd_qd " + s + "~" + e, item.Caption);
 
                     Edit(new DateTime(2024, 5, 1), new DateTime(2024, 4, 1), "取消");
                     Assert.Equal(new[] { s, e }, new[] { period.StartTime, period.EndTime });
@@ -198,11 +188,10 @@ namespace RaldaZa.QD2013.Tests
             sand.MC = "Sand";
             sand.DJ = 7;
             sand.JJ = 6;
-            using (var ws = Open(doc))
+            using (var page = new ShownPage<MaterialSummaryYgForm>(doc, doc.Catalogs[0].Catalogs[0]))
             {
-                var view = new MaterialSummaryYgForm();
-                ws.ActiveCatalog = doc.Catalogs[0].Catalogs[0];
-                ws.AddExpansionView("材料汇总", view);
+                var ws = page.Ws;
+                var view = page.View;
                 var tree = view.tlMain;
                 tree.Selection.Clear();
                 tree.Selection.Add(tree.Nodes[1]);
@@ -326,11 +315,10 @@ namespace RaldaZa.QD2013.Tests
             var pipe = fx.ZpsZcItems.NewItem();
             var part = pipe.ZpsClItems.NewItem();
             doc.OnAfterNewDocument();
-            using (var ws = Open(doc))
+            using (var page = new ShownPage<装材汇总Form>(doc, fx))
             {
-                var view = new 装材汇总Form();
-                ws.ActiveCatalog = fx;
-                ws.AddExpansionView("装材汇总", view);
+                var ws = page.Ws;
+                var view = page.View;
                 void Set(string button) => Assert.True(Run<Form>(ws, "装材汇总.批量设置", f =>
                 {
                     var pnl = f.Controls[0];

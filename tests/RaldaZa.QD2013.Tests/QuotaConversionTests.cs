@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
+using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.Consumption.Forms;
 using RaldaZa.QD2013.Model;
 using RaldaZa.UIControl;
 using Xunit;
 using static RaldaZa.QD2013.Tests.CommandJobTests;
-using static RaldaZa.QD2013.Tests.BillScreenTests;
 
 namespace RaldaZa.QD2013.Tests
 {
@@ -17,21 +17,18 @@ namespace RaldaZa.QD2013.Tests
     public class QuotaConversionTests
     {
 
-        // A project whose quota item holds Cement and Sand, open with the quota item chosen on the bill page and
-        // the consumption view showing its materials.
-        static DocumentWorkspace Consumption(out XmItem de, out ConsumeCompositionsFrm view)
+        // A project whose quota item holds Cement and Sand, shown with the quota item chosen on the bill page and
+        // the consumption tab the bill screen made showing its materials.
+        static ShownPage<BillQuantityForm> Consumption(out XmItem de, out ConsumeCompositionsFrm view)
         {
             var doc = DocumentModelTests.NewProject(out _, out de, out _);
             var sand = de.HLItems.NewItem();
             sand.BH = "C2";
             sand.MC = "Sand";
             sand.DJ = 7;
-            var ws = Open(doc);
-            Focus(OpenBill(ws, doc.Catalogs[0].Catalogs[0]), de);
-            view = new ConsumeCompositionsFrm();
-            view.Init((IDocumentWorkspace)ws);
-            view.RefreshData();
-            return ws;
+            var page = new ShownPage<BillQuantityForm>(doc, doc.Catalogs[0].Catalogs[0]);
+            view = OpenProjectTests.BillTab<ConsumeCompositionsFrm>(page.View, de);
+            return page;
         }
 
         static string[] Rows(cxTreeList tree) => tree.Nodes.Cast<TreeListNode>().Select(n => ((HLItem)n.Tag).MC).ToArray();
@@ -43,8 +40,9 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void BatchDelete_RemovesTheTickedMaterialsFromTheQuotaItemAndTheView_Undoable()
         {
-            using (var ws = Consumption(out var de, out var view))
+            using (var page = Consumption(out var de, out var view))
             {
+                var ws = page.Ws;
                 var tree = view.tlMaterial;
                 tree.FocusedNode = tree.Nodes[1];
                 Assert.True(Run<MaterialBatchReplaceFrm>(() => view.InvokeAction("消耗量.批量删除"), f =>
@@ -63,8 +61,9 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void BatchReplace_TurnsTheTickedMaterialsIntoTheOneEntered_Undoable()
         {
-            using (var ws = Consumption(out var de, out var view))
+            using (var page = Consumption(out var de, out var view))
             {
+                var ws = page.Ws;
                 view.tlMaterial.FocusedNode = view.tlMaterial.Nodes[0];
                 Assert.True(Run<MaterialBatchReplaceFrm>(() => view.InvokeAction("消耗量.批量替换"), f =>
                 {
@@ -76,7 +75,7 @@ namespace RaldaZa.QD2013.Tests
                     Ok(f);
                 }));
                 Assert.Equal(new object[] { "C9", "Lime", 6.0, "C2", "Sand" }, new object[] { de.HLItems[0].BH, de.HLItems[0].MC, de.HLItems[0].DJ, de.HLItems[1].BH, de.HLItems[1].MC });
-                Assert.Single(ws.History.UndoStack);
+                Assert.Equal(1, page.Steps);
                 ws.UnDo();
                 Assert.Equal(new object[] { "C1", "Cement", 4.0 }, new object[] { de.HLItems[0].BH, de.HLItems[0].MC, de.HLItems[0].DJ });
             }
@@ -85,8 +84,9 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void Delete_RemovesTheSelectedMaterialOnceConfirmed_NoKeepsIt_Undoable()
         {
-            using (var ws = Consumption(out var de, out var view))
+            using (var page = Consumption(out var de, out var view))
             {
+                var ws = page.Ws;
                 var tree = view.tlMaterial;
                 tree.Selection.Clear();
                 tree.Selection.Add(tree.Nodes[1]);
@@ -104,8 +104,9 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void Insert_PutsANewLineBeforeTheFocusedMaterial_Undoable()
         {
-            using (var ws = Consumption(out var de, out var view))
+            using (var page = Consumption(out var de, out var view))
             {
+                var ws = page.Ws;
                 view.tlMaterial.FocusedNode = view.tlMaterial.Nodes[1];
                 Assert.True(Run(ws, view, "消耗量.插入"));
                 Assert.Equal(new[] { "C1", "A-1", "C2" }, de.HLItems.Select(h => h.BH));
@@ -119,8 +120,9 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void CopyThenPaste_PutsACopyOfTheChosenMaterialAfterTheFocusedOne_Undoable()
         {
-            using (var ws = Consumption(out var de, out var view))
+            using (var page = Consumption(out var de, out var view))
             {
+                var ws = page.Ws;
                 var tree = view.tlMaterial;
                 tree.Selection.Clear();
                 tree.Selection.Add(tree.Nodes[0]);
@@ -138,8 +140,9 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void TemporaryDelete_MarksTheSelectedMaterial_CancelUnmarksIt_BothUndoable()
         {
-            using (var ws = Consumption(out var de, out var view))
+            using (var page = Consumption(out var de, out var view))
             {
+                var ws = page.Ws;
                 var tree = view.tlMaterial;
                 tree.Selection.Clear();
                 tree.Selection.Add(tree.Nodes[0]);
@@ -157,11 +160,12 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void FindMaterial_OpensTheMaterialSearch_AndChangesNothing()
         {
-            using (var ws = Consumption(out var de, out var view))
+            using (var page = Consumption(out var de, out var view))
             {
+                var ws = page.Ws;
                 Assert.True(Run<MaterialSearchFrm>(() => view.InvokeAction("消耗量.查找材料"), f => f.DialogResult = DialogResult.Cancel));
                 Assert.Equal(2, de.HLItems.Count);
-                Assert.Empty(ws.History.UndoStack);
+                Assert.Equal(0, page.Steps);
             }
         }
 
@@ -169,23 +173,25 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void BatchDelete_WithNoMaterialRowChosen_OpensNothingAndKeepsTheMaterials()
         {
-            using (var ws = Consumption(out var de, out var view))
+            using (var page = Consumption(out var de, out var view))
             {
+                var ws = page.Ws;
                 view.tlMaterial.FocusedNode = null;
                 Assert.True(Run<Form>(() => view.InvokeAction("消耗量.批量删除"), null));
                 Assert.Equal(new[] { "Cement", "Sand" }, de.HLItems.Select(h => h.MC));
-                Assert.Empty(ws.History.UndoStack);
+                Assert.Equal(0, page.Steps);
             }
         }
 
         [Fact]
         public void CallSupplementaryLibrary_OpensTheLibraryDialog_CancelAddsNothing()
         {
-            using (var ws = Consumption(out var de, out var view))
+            using (var page = Consumption(out var de, out var view))
             {
+                var ws = page.Ws;
                 Assert.True(Run<CallSupplementaryLibraryFrm>(() => view.InvokeAction("消耗量.调用补充库"), f => f.DialogResult = DialogResult.Cancel));
                 Assert.Equal(2, de.HLItems.Count);
-                Assert.Empty(ws.History.UndoStack);
+                Assert.Equal(0, page.Steps);
             }
         }
     }

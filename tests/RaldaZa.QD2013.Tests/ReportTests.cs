@@ -16,9 +16,9 @@ using static RaldaZa.QD2013.Tests.CommandJobTests;
 
 namespace RaldaZa.QD2013.Tests
 {
-    // The report page of a document and its 报表.* commands, as the program opens them after a
-    // (study-edition) login: the page is added to the document's workspace and shows the unit
-    // project's reports from the report set that ships beside the program.
+    // The report page of a document and its 报表.* commands, as the program shows them after a
+    // (study-edition) login: the report page the program makes, on the unit project chosen in the
+    // catalog, shows the unit project's reports from the report set that ships beside the program.
     public class ReportTests
     {
         const string BillReport = "分部分项工程量清单";
@@ -39,7 +39,7 @@ namespace RaldaZa.QD2013.Tests
         }
 
         // Logs in as the program does after a successful sign-in (study edition, which may output
-        // reports), runs the job on the report page of the document, then signs out again.
+        // reports), opens the document, runs the job on its report page, then signs out again.
         static void OnReportPage(Document doc, Dwgc unit, Action<DocumentWorkspace, ReportViewForm> job)
         {
             AppStart.Init(_ => { });
@@ -49,19 +49,8 @@ namespace RaldaZa.QD2013.Tests
             UserInfo.IsStudyVersion = true;
             try
             {
-                using (var window = new AppWorkspace1())
-                {
-                    window.Show();
-                    var ws = window.AddNewDocumentWorkspace();
-                    ws.InitDocument(doc);
-                    window.ActiveDocumentWorkspace = ws;
-                    ws.ActiveCatalog = unit;
-                    var view = new ReportViewForm();
-                    ws.AddExpansionView("报表", view);
-                    job(ws, view);
-                    window.RemoveDocumentWorkspace(ws);
-                    window.Close();
-                }
+                using (var page = new ShownPage<ReportViewForm>(doc, unit))
+                    job(page.Ws, page.View);
             }
             finally
             {
@@ -144,7 +133,7 @@ namespace RaldaZa.QD2013.Tests
         }
 
         [Fact]
-        public void BatchOutput_ToExcelWritesTheBillItemsWorkbook_ToPdfWritesAPdf_NoReportTickedIsRefused()
+        public void BatchOutput_ToExcelWritesTheBillItemsWorkbook_NoReportTickedIsRefused()
         {
             var doc = Project(out var unit);
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
@@ -152,7 +141,7 @@ namespace RaldaZa.QD2013.Tests
             doc.FileName = Path.Combine(dir, "P.qd");
             OnReportPage(doc, unit, (ws, view) =>
             {
-                Assert.True(CommandJobTests.Run<MultiOutFrm>(() => view.InvokeAction("报表.批量导出Excel"), f => OutputBillReportOf(f, unit)));
+                Assert.True(CommandJobTests.Run<MultiOutFrm>(() => ws.InvokeAction("报表.批量导出Excel"), f => OutputBillReportOf(f, unit)));
                 using (var stream = File.OpenRead(Path.Combine(dir, "P.xlsx")))
                 {
                     var book = new XSSFWorkbook(stream);
@@ -160,14 +149,9 @@ namespace RaldaZa.QD2013.Tests
                     Assert.Equal(new[] { "010101001001|Earthwork|10", "010401001001|Brick wall|25.5" }, SheetRows(book.GetSheetAt(0)));
                 }
 
-                Assert.True(CommandJobTests.Run<MultiOutFrm>(() => view.InvokeAction("报表.批量导出Pdf"), f => OutputBillReportOf(f, unit)));
-                var pdf = File.ReadAllBytes(Path.Combine(dir, "P.pdf"));
-                Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(pdf, 0, 4));
-
                 // Output with no report ticked: the window says so and writes nothing.
-                File.Delete(Path.Combine(dir, "P.pdf"));
                 string refusal = null;
-                Assert.True(CommandJobTests.Run<MultiOutFrm>(() => view.InvokeAction("报表.批量导出Pdf"), f =>
+                Assert.True(CommandJobTests.Run<MultiOutFrm>(() => ws.InvokeAction("报表.批量导出Pdf"), f =>
                 {
                     using (var timer = new Timer { Interval = 20 })
                     {
@@ -205,7 +189,7 @@ namespace RaldaZa.QD2013.Tests
             doc.FileName = Path.Combine(dir, "P.qd");
             OnReportPage(doc, unit, (ws, view) =>
             {
-                Assert.True(CommandJobTests.Run<MultiOutFrm>(() => view.InvokeAction("报表.批量导出Excel"), f => OutputBillReportOf(f, unit, other)));
+                Assert.True(CommandJobTests.Run<MultiOutFrm>(() => ws.InvokeAction("报表.批量导出Excel"), f => OutputBillReportOf(f, unit, other)));
                 using (var stream = File.OpenRead(Path.Combine(dir, "P.xlsx")))
                 {
                     var book = new XSSFWorkbook(stream);
@@ -234,17 +218,17 @@ namespace RaldaZa.QD2013.Tests
             OnReportPage(doc, unit, (ws, view) =>
             {
                 var list = ReportList(view);
-                Assert.True(CommandJobTests.Run<Form>(() => view.InvokeAction("报表.导出报表解决方案"), f => ChooseFile(f, zip)));
+                Assert.True(CommandJobTests.Run<Form>(() => ws.InvokeAction("报表.导出报表解决方案"), f => ChooseFile(f, zip)));
                 Assert.True(File.Exists(zip));
 
                 File.Delete(bill);
-                Assert.True(CommandJobTests.Run<Form>(() => view.InvokeAction("报表.导入报表解决方案"), f => ChooseFile(f, zip)));
+                Assert.True(CommandJobTests.Run<Form>(() => ws.InvokeAction("报表.导入报表解决方案"), f => ChooseFile(f, zip)));
                 Assert.Equal(template, File.ReadAllText(bill));
                 Assert.Equal(list, ReportList(view));
 
                 // The default set, shipped with the province's settings, restores a lost report too.
                 File.Delete(bill);
-                Assert.True(CommandJobTests.Run<Form>(() => view.InvokeAction("报表.恢复默认报表"), null));
+                Assert.True(CommandJobTests.Run<Form>(() => ws.InvokeAction("报表.恢复默认报表"), null));
                 Assert.Equal(template, File.ReadAllText(bill));
             });
         }

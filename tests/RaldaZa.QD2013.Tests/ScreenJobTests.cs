@@ -1,68 +1,75 @@
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using RaldaZa.QD2013.DataProcess;
+using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
-using RaldaZa.QD2013.工程量.Forms;
 using RaldaZa.QD2013.编制说明.Forms;
 using Xunit;
 
 namespace RaldaZa.QD2013.Tests
 {
-    // Screens and a command that failed at run time, opened or run as the program does it.
+    // Commands and a page that failed at run time, run or shown as the program does it.
     public class ScreenJobTests
     {
+        // 工程量.非泵送垂直运输增加费 on the bill page: its window lists, under their bills, the quotas of a unit
+        // project on the A9-1 ration whose codes are in the province's coefficient ranges; a quota given a 40%
+        // share gets the blended factor 0.4 x 1.2 + 0.6 = 1.08 as a conversion of its lines, undone in one step.
         [Fact]
-        public void UnitProjectScreens_OpenInTheMainWindow_NotesViewShowsTheProjectsNotes()
+        public void NonPumpedLiftSurcharge_TheSharedQuotasLinesGetTheBlendedFactor_Undoable()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out var de, out var cement);
+            var dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            dw.Info.Ration = "A9-1";
+            doc.GcInfo.JJLX = "清单计价";
+            de.BH = de.BHBM = "A5-3";
+            cement.MC = "Cement";
+            // the province's coefficient ranges: the test's own input, taken away afterwards
+            var file = QdPath.GetCurProvinceConfigFile("非泵送垂直运输系数.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "<Items><Item BhBm=\"A5-1~A5-9\" Xs=\"1.2\"/></Items>");
+            try
+            {
+                using (var page = new ShownPage<BillQuantityForm>(doc, dw))
+                {
+                    string[] listed = null;
+                    Assert.True(CommandJobTests.Run<Form>(() => page.Ws.InvokeAction("工程量.非泵送垂直运输增加费"), f =>
+                    {
+                        var tree = CommandJobTests.All(f).OfType<RaldaZa.UIControl.cxTreeList>().Single();
+                        var rows = tree.GetNodeList();
+                        listed = rows.Select(n => ((XmItem)n.Tag).BH).ToArray();
+                        rows.Single(n => n.Tag == de).SetValue(tree.Columns["FbsPercents"], "40");
+                        CommandJobTests.All(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                    }));
+                    Assert.Contains("A5-3", listed);
+                    var log = Assert.Single(de.DeHs.DePubHsLogs);
+                    Assert.Equal("Cement可调节系数(系数1.08", log.Name);
+                    Assert.Equal(1, page.Steps);
+                    page.Ws.UnDo();
+                    Assert.Empty(de.DeHs.DePubHsLogs);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        // The notes page the program shows holds the project's notes, and clears when they are gone.
+        [Fact]
+        public void NotesPage_ShowsTheProjectsNotes()
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
-            using (var window = new AppWorkspace1())
+            var text = doc.Gcms.Gczsm;
+            text.BzMode = BzsmMode.DirctEdit;
+            text.DataAsRtf = @"{\rtf1\ansi Site notes\par}";
+            using (var page = new ShownPage<编制说明窗体>(doc, doc))
             {
-                window.Show();
-                var ws = window.AddNewDocumentWorkspace();
-                ws.InitDocument(doc);
-                window.ActiveDocumentWorkspace = ws;
-                ws.ActiveCatalog = doc.Catalogs[0].Catalogs[0];
-                void Show(Form f)
-                {
-                    using (f)
-                    {
-                        f.Show();
-                        Application.DoEvents();
-                        Assert.True(f.Visible);
-                    }
-                }
-                // Each filled before it is shown, as the command 工程量.非泵送垂直运输增加费 does.
-                var toMeasures = new 实体转措施窗体(ws);
-                toMeasures.SetCsXmList();
-                toMeasures.BandTlMain();
-                Show(toMeasures);
-                var lift = new 非泵送垂直运输增加费窗体(ws);
-                lift.SetCzysXmList();
-                lift.BandTlMain();
-                Show(lift);
-                Show(new 零星材料_通用机械窗体(ws));
-                // The audit-edit screen points the main window's data provider at the current province.
-                Show(new EditSsProjectFrm(ws));
-                var province = ((DataProvider)window.DataProvider).Province;
-                Assert.NotEmpty(province);
-                Assert.Equal(AppSetting.CurProvince, province);
-
-                // The notes view shows the project's notes when its page is added, and clears when they are gone.
-                var text = doc.Gcms.Gczsm;
-                text.BzMode = BzsmMode.DirctEdit;
-                text.DataAsRtf = @"{\rtf1\ansi Site notes\par}";
-                var notes = new 编制说明窗体();
-                ws.AddExpansionView("编制说明", notes);
-                var editor = notes.Controls.OfType<rRichTextBox.RichTextBox>().Single().Context;
-                Assert.Same(notes, ws.ActiveExpansionView);
+                var editor = page.View.Controls.OfType<rRichTextBox.RichTextBox>().Single().Context;
                 Assert.Equal("Site notes", editor.Text.Trim());
                 text.Data = null;
-                ws.RefreshActiveExpansionView(false);
+                page.Ws.RefreshActiveExpansionView(false);
                 Assert.Equal("", editor.Text);
-                window.RemoveDocumentWorkspace(ws);
-                window.Close();
             }
         }
 

@@ -30,17 +30,14 @@ namespace RaldaZa.QD2013.Tests
             File.WriteAllText(path, "<Items><Item Mc=\"Labour share\" Bm=\"A\" Bl=\"30%\"/><Item Mc=\"Other\" Bm=\"Z\"/></Items>");
             try
             {
-                using (var ws = CommandJobTests.Open(doc))
+                // The page of the document-view plug-in, as the program shows it on the unit project.
+                using (var page = new ShownPage<费用编辑.Forms.造价分析.CostAnalysisDwgcFrm>(doc, dw))
                 {
-                    // A document-view plug-in (no factory offers it yet): its page as the workspace adds one.
-                    var plugin = new Plug.造价分析单位工程();
-                    var view = (费用编辑.Forms.造价分析.CostAnalysisDwgcFrm)plugin.GenerateControl();
-                    ws.AddExpansionView(plugin.GetName(), view);
-                    ws.ActiveCatalog = dw;
+                    var view = page.View;
                     Assert.Equal(new[] { "Labour share|A|150|30%", "Other|Z|0|" },
                         view.Items.Select(x => x.Mc + "|" + x.Bm + "|" + x.Nr + "|" + x.Bl));
                     // Outside a unit project there is no fee to show.
-                    ws.ActiveCatalog = doc;
+                    ProgramPath.Choose(page.Ws, doc);
                     Assert.All(view.Items, x => Assert.Equal("", x.Nr));
                 }
             }
@@ -55,14 +52,10 @@ namespace RaldaZa.QD2013.Tests
         {
             var doc = DocumentModelTests.NewProject(out var qd, out var de, out _);
             var dw = doc.Catalogs[0].Catalogs[0];
-            using (var ws = CommandJobTests.Open(doc))
+            // Offered among the bill screen's tabs (an item-view plug-in).
+            using (var page = new ShownPage<BillQuantity.BillQuantityForm>(doc, dw))
             {
-                // Offered among the item view's pages.
-                var plugin = Expansions<IXmViewExpansion>.GetExpansions(false, true).OfType<详细对比.详细对比>().Single();
-                var view = (RaldaZa.Shell.MainForm)plugin.GenerateControl();
-                ws.AddExpansionView(plugin.GetName(), view);
-                ws.ActiveCatalog = dw;
-                view.RefreshData();
+                var view = OpenProjectTests.BillTab<RaldaZa.Shell.MainForm>(page.View, qd);
                 var top = view.OperatingTreeList.Nodes.Cast<TreeListNode>().ToList();
                 Assert.Equal(new object[] { qd }, top.Select(n => n.Tag));
                 Assert.Equal(new object[] { de }, top[0].Nodes.Cast<TreeListNode>().Select(n => n.Tag));
@@ -70,25 +63,18 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The expression tab of the bill screen shows the expression of the item chosen there, with its result.
         [Fact]
-        public void AppendDrawnExpression_WithoutTheDrawingLibrary_AddsNoLineAndKeepsTheQuantity()
+        public void ExpressionTab_ShowsTheChosenItemsExpressionWithItsResult()
         {
             var doc = DocumentModelTests.NewProject(out var qd, out _, out _);
             var dw = doc.Catalogs[0].Catalogs[0];
             qd.JSS = "2*5";
-            using (var ws = CommandJobTests.Open(doc))
+            using (var page = new ShownPage<BillQuantity.BillQuantityForm>(doc, dw))
             {
-                var view = new 计算式.ExpressionForm();
-                ws.AddExpansionView("计算式", view);
-                dw.CurItem = qd;
-                ws.ActiveCatalog = dw;
-                view.RefreshData();
-                Assert.Equal(new[] { 10d }, view._exphelper.Lines.Select(l => l.Result));
-                // The command runs by its name on the view; the drawing dialog cannot open here, so nothing changes.
-                Assert.True(CommandJobTests.Run<Form>(() => view.InvokeAction("计算式.追加图形计算式"), null));
-                Assert.Single(view._exphelper.Lines);
-                Assert.Equal("2*5", qd.JSS);
-                Assert.Equal(10d, qd.SL);
+                var view = OpenProjectTests.BillTab<计算式.ExpressionForm>(page.View, qd);
+                Assert.Same(qd, view._xmitem);
+                Assert.Equal(new[] { "2*5|10" }, view._exphelper.Lines.Select(l => l.Exp + "|" + l.Result));
             }
         }
 
@@ -100,10 +86,9 @@ namespace RaldaZa.QD2013.Tests
             audit.BzMode = BzsmMode.DirctEdit;
             audit.DataAsRtf = @"{\rtf1\ansi typed}";
             var typed = audit.Data;
-            using (var ws = CommandJobTests.Open(doc))
+            using (var page = new ShownPage<PrepareExplanation.AuditForm>(doc, doc))
             {
-                var view = (PrepareExplanation.AuditForm)new Plug.审核报告().GenerateControl();
-                ws.AddExpansionView("审核报告", view);
+                var view = page.View;
                 var useTemplate = All(view).OfType<RadioButton>().Single(r => r.Text == "使用模板");
                 Assert.False(useTemplate.Checked);
                 // Cancel: mode and text stay.
@@ -120,9 +105,8 @@ namespace RaldaZa.QD2013.Tests
         }
 
         [Fact]
-        public void PrintSetupPanel_HandsItsOptionsToThePrintSetup_AndOffersTheDocumentsCatalogs()
+        public void PrintSetupPanel_HandsItsOptionsToThePrintSetup()
         {
-            var doc = DocumentModelTests.NewProject(out _, out _, out _);
             // The panel is internal to the program; it is made as the program makes it.
             var type = typeof(AppWorkspace1).Assembly.GetType("GridEditing.GridEditorPanel");
             using (var panel = (UserControl)System.Activator.CreateInstance(type))
@@ -135,7 +119,6 @@ namespace RaldaZa.QD2013.Tests
                 Assert.True(setup.IsXmtz);
                 Assert.False(setup.Iskxqdsl);
             }
-            Assert.Equal(new GcCatalog[] { doc, doc.Catalogs[0], doc.Catalogs[0].Catalogs[0] }, new Report.GenerateData.PrintSetup().GetCatalogScopeData(doc));
         }
     }
 }

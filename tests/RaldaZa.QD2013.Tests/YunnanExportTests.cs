@@ -10,7 +10,7 @@ using static RaldaZa.QD2013.Tests.CommandJobTests;
 
 namespace RaldaZa.QD2013.Tests
 {
-    // The Yunnan area's file adjustments as the valuation-basis page runs them by name.
+    // The Yunnan area's file adjustments as the valuation-basis page the program shows runs them by name.
     public class YunnanExportTests
     {
         // A combined adjustment (Model "zh") runs the sub-adjustments of its data file: one with no
@@ -29,12 +29,10 @@ namespace RaldaZa.QD2013.Tests
                 "<I Name='OtherTax' Model='fyts' Jsfs='none'><Config/></I></Zh>");
             try
             {
-                using (var ws = Open(DocumentModelTests.NewProject(out _, out _, out _)))
+                var doc = DocumentModelTests.NewProject(out _, out _, out _);
+                using (var page = new ShownPage<ValuationBasisForm>(doc, doc.Catalogs[0].Catalogs[0]))
                 {
-                    var view = new ValuationBasisForm();
-                    ws.ActiveCatalog = ws.Document.Catalogs[0].Catalogs[0];
-                    ws.AddExpansionView("计价依据", view);
-                    view.LoadWjTzInfo();
+                    var ws = page.Ws;
                     Assert.IsType<ZhWjtzXm>(WjtzHelper.WjtzXms.Single());
                     Assert.True(Run(ws, "计价依据.根据当前时间执行文件调整"));
                     Assert.Equal(new[] { "Zh", "Any" }, ws.Document.Jjyj.WjtzXms);

@@ -36,10 +36,10 @@ namespace 计算式
             RefreshData();
         }
 
-        /// <summary>换到工作空间当前的项目时重读其计算式</summary>
+        /// <summary>换到清单界面选中的项目（或目录定位到的项目）时重读其计算式</summary>
         public override void RefreshData()
         {
-            XmItem item = Workspace?.ActiveCatalog?.CurItem;
+            XmItem item = Workspace?.Selection?.XmFilter.SelectItem ?? Workspace?.ActiveCatalog?.CurItem;
             if (item != _xmitem || _exphelper == null)
             {
                 _xmitem = item;
