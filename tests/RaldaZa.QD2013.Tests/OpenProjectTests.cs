@@ -32,7 +32,7 @@ namespace RaldaZa.QD2013.Tests
                 ProgramPath.Choose(ws, unit);
                 Assert.Same(unit, ws.ActiveCatalog);
                 var pages = ws.TcExpansions.TabPages.Where(p => p.PageVisible).Select(p => p.Text).ToList();
-                Assert.Superset(new[] { "分部分项", "计日工", "材料汇总", "主要材料价格表", "暂估价材料表", "ReportViewForm", "造价汇总", "措施", "取费设置", "计价依据", "装材汇总" }.ToHashSet(), pages.ToHashSet());
+                Assert.Superset(new[] { "分部分项", "计日工", "材料汇总", "主要材料价格表", "发包人主要材料表", "ReportViewForm", "造价汇总", "措施", "取费设置", "计价依据", "装材汇总" }.ToHashSet(), pages.ToHashSet());
                 Assert.Equal("分部分项", ws.ActiveExpansionViewName);
                 var bill = (BillQuantityForm)ws.ActiveExpansionView;
                 Assert.Equal(new[] { "010101001001" }, bill.tlItems.Nodes.Select(n => ((XmItem)n.Tag).BH));

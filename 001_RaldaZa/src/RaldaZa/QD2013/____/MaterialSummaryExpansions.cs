@@ -17,7 +17,7 @@ namespace RaldaZa.QD2013.材料汇总
         }
     }
 
-    /// <summary>暂估价材料表页（主要材料表.* 命令也在此页上执行）</summary>
+    /// <summary>发包人主要材料表页（暂估价材料；主要材料表.* 命令也在此页上执行）；页名是窗体的标题</summary>
     public class ZgjClTableExpansion : DocumentViewExpansion
     {
         public override Control GenerateControl()
@@ -27,11 +27,11 @@ namespace RaldaZa.QD2013.材料汇总
 
         public override string GetName()
         {
-            return "暂估价材料表";
+            return 主要材料价格表.Resource1.发包人主要材料表;
         }
     }
 
-    /// <summary>材料汇总的文档视图插件：材料汇总与暂估价材料表两页</summary>
+    /// <summary>材料汇总的文档视图插件：材料汇总与发包人主要材料表两页</summary>
     public class 材料汇总Expansions : IExpansionFactory<IDocumentViewExpansion>
     {
         public IDocumentViewExpansion[] GetExpansionInstances()
