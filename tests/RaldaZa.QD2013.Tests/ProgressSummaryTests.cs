@@ -42,8 +42,18 @@ namespace RaldaZa.QD2013.Tests
             doc.OnAfterNewDocument();
             doc.PeriosdTable.NewItem();
             doc.AddElementPeriod(0);
-            using (var ws = CommandJobTests.Open(doc))
-                ws.Calcer.CalcProject(true);
+            // The whole-project summary is off (the summary mode a new project's generator may have left is put back).
+            var was = RaldaZa.QD2013.QDCommon.AppSetting.CurCalcHzFs;
+            RaldaZa.QD2013.QDCommon.AppSetting.CurCalcHzFs = RaldaZa.QD2013.QDCommon.枚举.工程汇总方式.分项工程;
+            try
+            {
+                using (var ws = CommandJobTests.Open(doc))
+                    ws.Calcer.CalcProject(true);
+            }
+            finally
+            {
+                RaldaZa.QD2013.QDCommon.AppSetting.CurCalcHzFs = was;
+            }
             Assert.Equal(300, labour.SL);
             Assert.Equal(40, machines.SL);
             Assert.Null(line.JcSlExp);
