@@ -130,7 +130,7 @@ namespace RaldaZa.QD2013.Tests
                 // 工程.导出为定额计价 is marked [CheckDog]; the lock refuses it with its message, so it runs
                 // nothing and opens no dialog.
                 Assert.False(CommandJobTests.Run<Form>(() => ws.InvokeAction("工程.导出为定额计价"), null));
-                Assert.Equal(new[] { LockRefusal }, Refusals().Distinct());
+                Assert.Equal(new[] { LockRefusal }, Refusals());
                 Assert.Empty(ws.History.UndoStack);
                 Assert.Equal(dirty, ws.Dirty);
                 CloseRefusals();

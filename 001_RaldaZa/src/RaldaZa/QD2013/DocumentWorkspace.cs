@@ -494,16 +494,23 @@ namespace RaldaZa.QD2013
         public bool InvokeAction(string name)
         {
             BaseExpansionView view = ActiveExpansionView as BaseExpansionView;
+            performed = null;
             if (view != null && view.InvokeAction(name))
                 return true;
+            // the view made the command and it was refused or failed: it is not run a second time
+            if (performed != null)
+                return false;
             IWorkspaceAction action = ActionUtils.CreateActionByAssembly<IWorkspaceAction>(GetType().Assembly, name, 1, new object[] { catalogView })
                 ?? ActionUtils.CreateActionByAssembly<IWorkspaceAction>(GetType().Assembly, name, 1, new object[] { this });
             return action != null && PerformAction(action);
         }
 
         /// <summary>主窗体对其命令所作的检查（[CheckDog] 的锁检测等）同样用于文档命令，不在主窗体中时也检测锁；命令抛出的异常如主窗体的命令一样提示并记录，返回 false</summary>
+        private IWorkspaceAction performed;
+
         public bool PerformAction(IWorkspaceAction action)
         {
+            performed = action;
             try
             {
                 CheckDogAttribute dog = ActionUtils.CustomAttributeAs<CheckDogAttribute>(action);
