@@ -123,38 +123,29 @@ namespace RaldaZa.QD2013.Tests
             fee.MC = "GR-1";
             fee.Szh = "Z1";
             dw.Info.Ration = "T";
-            string province = AppSetting.CurProvince;
-            AppSetting.CurProvince = "NavigationTests";
-            try
+            using (var ws = CommandJobTests.Open(doc))
             {
-                using (var ws = CommandJobTests.Open(doc))
+                ws.Calcer = new CommandJobTests.CalcSpy();
+                OpenBill(ws, dw, de);
+                Assert.True(CommandJobTests.RunAll(() => ws.InvokeAction("工程量.记取安装费用"), f =>
                 {
-                    ws.Calcer = new CommandJobTests.CalcSpy();
-                    OpenBill(ws, dw, de);
-                    Assert.True(CommandJobTests.RunAll(() => ws.InvokeAction("工程量.记取安装费用"), f =>
-                    {
-                        var form = (GrHsForm2)f;
-                        var category = NewProjectGuideTests.Find<cxTreeList>(form, "tlCategory");
-                        var tick = category.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().Single(c => c.ColumnEdit is DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit);
-                        category.Nodes[0].SetValue(tick, true);
-                        NewProjectGuideTests.Find<CheckBox>(form, "e1jTsCqWUBD").Checked = true;
-                        // Only the quota with a quantity is listed (the fee quota has none).
-                        Assert.Same(de, form.tlRations.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single().DataAs<XmItemCgHsGroup>().DeItem);
-                        form.tlRations.Nodes[0].Checked = true;
-                        form.BeginInvoke(new Action(() => { form.AcceptButton.PerformClick(); form.Close(); }));
-                    }, box => box.Close()));
-                    Assert.Equal(0.5, fee.WorkW);
-                    Assert.Equal(3, fee.Ysf);
-                    Assert.Equal("GR-1", de.Hsbh);
-                    Assert.Equal("Z1", de.HsText);
-                    Assert.Equal(0, de.WorkW);
-                    Assert.Equal(new[] { de, fee }, qd1.XmItems.ToArray());
-                    Assert.Single(ws.History.UndoStack);
-                }
-            }
-            finally
-            {
-                AppSetting.CurProvince = province;
+                    var form = (GrHsForm2)f;
+                    var category = NewProjectGuideTests.Find<cxTreeList>(form, "tlCategory");
+                    var tick = category.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().Single(c => c.ColumnEdit is DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit);
+                    category.Nodes[0].SetValue(tick, true);
+                    NewProjectGuideTests.Find<CheckBox>(form, "e1jTsCqWUBD").Checked = true;
+                    // Only the quota with a quantity is listed (the fee quota has none).
+                    Assert.Same(de, form.tlRations.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single().DataAs<XmItemCgHsGroup>().DeItem);
+                    form.tlRations.Nodes[0].Checked = true;
+                    form.BeginInvoke(new Action(() => { form.AcceptButton.PerformClick(); form.Close(); }));
+                }, box => box.Close()));
+                Assert.Equal(0.5, fee.WorkW);
+                Assert.Equal(3, fee.Ysf);
+                Assert.Equal("GR-1", de.Hsbh);
+                Assert.Equal("Z1", de.HsText);
+                Assert.Equal(0, de.WorkW);
+                Assert.Equal(new[] { de, fee }, qd1.XmItems.ToArray());
+                Assert.Single(ws.History.UndoStack);
             }
         }
 

@@ -18,9 +18,6 @@ namespace RaldaZa.QD2013.Tests
     // The project settings commands run by name on an open document, their windows answered.
     public class ProjectSettingsTests
     {
-        // The province whose specialty and templates ship in Setup.
-        static string TemplatesProvince => global::ResourceStrings.StringTable.lCt3WjtfUFd(173044);
-
         // Runs as a program started in the province: its specialty settings and templates are read
         // again for it, and again for the province before after.
         static void StartedIn(string province, Action run)
@@ -34,7 +31,7 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void ProjectSettings_OkWritesThePricingTypeAndTheTemplateIntoTheDocument_Undoable()
         {
-            StartedIn(TemplatesProvince, () =>
+            StartedIn(AppSetting.CurProvince, () =>
             {
                 var doc = DocumentModelTests.NewProject(out _, out _, out _);
                 var dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
