@@ -13,8 +13,5 @@ namespace RaldaZa.QD2013.Model
 
         //表格模板的标识
         public string GUID { get; set; }
-
-        //公式方案：取自模板（TemplateInfoItem.Fs）
-        public int Fs { get; set; }
     }
 }

@@ -14,15 +14,11 @@ namespace RaldaZa.QD2013.QDBusiness
             sjHs.Hscl = hscl;
         }
 
-        /// <summary>选中的商品砂浆（混凝土）所带的两项值，留作当前的</summary>
-        public static string Szmzspjjg { get; private set; }
-
-        public static string Francodegyfwyz { get; private set; }
-
+        /// <summary>
+        /// 选中的商品砂浆（混凝土）所带的两项值：行上已有；没有文件表明还要另存到何处，故不做事
+        /// </summary>
         public static void SetSzmzspjjg(string szmzspjjg, string francodegyfwyz)
         {
-            Szmzspjjg = szmzspjjg;
-            Francodegyfwyz = francodegyfwyz;
         }
 
         /// <summary>单元格的勾选值：bool 取其值，其他按文本 "True" 判断</summary>

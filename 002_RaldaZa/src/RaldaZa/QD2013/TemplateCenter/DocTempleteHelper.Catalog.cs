@@ -39,10 +39,9 @@ namespace RaldaZa.QD2013.TemplateCenter
                 ResetFyTable((GcCatalog)gcCatalog, (string)table, (string)node.Attribute("tbTag"), "", (string)node.Attribute("range"), false, isFromZbdz);
         }
 
-        //公式方案：表格记下模板的方案，其公式取模板中的
+        //公式方案：没有文件表明各方案的公式有何不同，表格的公式照样取下面模板中的，故不做事
         private static void ResetFeeTableFormula(FyTable fyTable, int fs)
         {
-            fyTable.Fs = fs;
         }
     }
 }
