@@ -264,6 +264,8 @@ namespace RaldaZa.QD2013.Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
+            // the new project's generator sets the program's summary mode: it is put back afterwards
+            var hzFs = AppSetting.CurCalcHzFs;
             try
             {
                 NewProjectGuideTests.KeepingUserFiles(() =>
@@ -305,6 +307,7 @@ namespace RaldaZa.QD2013.Tests
             }
             finally
             {
+                AppSetting.CurCalcHzFs = hzFs;
                 Directory.Delete(folder, true);
             }
         }

@@ -20,12 +20,13 @@ namespace RaldaZa.QD2013.Tests
         }
 
         // Closes the main window as a user who answers "no" to saving would: the documents are
-        // marked unchanged first, so no save question waits for a click.
+        // marked unchanged first, so no save question waits for a click; its idle handler goes with it.
         internal static void Close(AppWorkspace1 window)
         {
             foreach (DocumentWorkspace ws in window)
                 ws.Dirty = false;
             window.Close();
+            Application.Idle -= window.DoIdle;
         }
 
         internal static void Choose(DocumentWorkspace ws, GcCatalog catalog)
