@@ -174,7 +174,7 @@ namespace RaldaZa.QD2013.Tests
         }
 
         [Fact]
-        public void FileAdjustByCurrentDate_ExecutesTheLatestAdjustmentDueByToday_NotALaterOne()
+        public void FileAdjustByCurrentDate_ExecutesAndRecordsTheLatestAdjustmentDueByToday_NotALaterOneNorAnotherAreas()
         {
             string dir = QdPath.GetGcWjTzFile();
             string file = Path.Combine(dir, "MaterialPageTests.xml");
@@ -182,7 +182,8 @@ namespace RaldaZa.QD2013.Tests
             File.WriteAllText(file, "<Wjtzs>" +
                 "<Wjtz ID='a' Name='Old' Group='g' PerformDate='" + DateTime.Today.AddDays(-9).ToString("yyyy-MM-dd") + "'/>" +
                 "<Wjtz ID='b' Name='Due' Group='g' PerformDate='" + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + "'/>" +
-                "<Wjtz ID='c' Name='Later' Group='g' PerformDate='" + DateTime.Today.AddDays(5).ToString("yyyy-MM-dd") + "'/></Wjtzs>");
+                "<Wjtz ID='c' Name='Later' Group='g' PerformDate='" + DateTime.Today.AddDays(5).ToString("yyyy-MM-dd") + "'/>" +
+                "<Wjtz ID='d' Name='Elsewhere' Group='h' Area='OtherArea' PerformDate='" + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + "'/></Wjtzs>");
             try
             {
                 var doc = DocumentModelTests.NewProject(out _, out _, out _);
@@ -190,7 +191,10 @@ namespace RaldaZa.QD2013.Tests
                 {
                     var ws = page.Ws;
                     Assert.True(Run(ws, "计价依据.根据当前时间执行文件调整"));
-                    Assert.Equal(new[] { "Due" }, WjtzHelper.WjtzXms.Where(x => x.IsExec).Select(x => x.Name));
+                    // each group's latest adjustment due by today is executed; only one of the project's area is recorded
+                    // in its 计价依据
+                    Assert.Equal(new[] { "Due", "Elsewhere" }, WjtzHelper.WjtzXms.Where(x => x.IsExec).Select(x => x.Name));
+                    Assert.Equal(new[] { "Due" }, doc.Jjyj.WjtzXms);
                 }
             }
             finally
