@@ -215,22 +215,31 @@ namespace RaldaZa.QD2013.Tests
             string reports = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "s175066", "报表", "单位工程");
             string bill = Path.Combine(reports, BillReport + ".frx");
             string template = File.ReadAllText(bill);
-            OnReportPage(doc, unit, (ws, view) =>
+            try
             {
-                var list = ReportList(view);
-                Assert.True(CommandJobTests.Run<Form>(() => ws.InvokeAction("报表.导出报表解决方案"), f => ChooseFile(f, zip)));
-                Assert.True(File.Exists(zip));
+                OnReportPage(doc, unit, (ws, view) =>
+                {
+                    var list = ReportList(view);
+                    Assert.True(CommandJobTests.Run<Form>(() => ws.InvokeAction("报表.导出报表解决方案"), f => ChooseFile(f, zip)));
+                    Assert.True(File.Exists(zip));
 
-                File.Delete(bill);
-                Assert.True(CommandJobTests.Run<Form>(() => ws.InvokeAction("报表.导入报表解决方案"), f => ChooseFile(f, zip)));
-                Assert.Equal(template, File.ReadAllText(bill));
-                Assert.Equal(list, ReportList(view));
+                    File.Delete(bill);
+                    Assert.True(CommandJobTests.Run<Form>(() => ws.InvokeAction("报表.导入报表解决方案"), f => ChooseFile(f, zip)));
+                    Assert.Equal(template, File.ReadAllText(bill));
+                    Assert.Equal(list, ReportList(view));
 
-                // The default set, shipped with the province's settings, restores a lost report too.
-                File.Delete(bill);
-                Assert.True(CommandJobTests.Run<Form>(() => ws.InvokeAction("报表.恢复默认报表"), null));
-                Assert.Equal(template, File.ReadAllText(bill));
-            });
+                    // The default set, shipped with the province's settings, restores a lost report too.
+                    File.Delete(bill);
+                    Assert.True(CommandJobTests.Run<Form>(() => ws.InvokeAction("报表.恢复默认报表"), null));
+                    Assert.Equal(template, File.ReadAllText(bill));
+                });
+            }
+            finally
+            {
+                // the shipped report is put back whatever happened
+                File.WriteAllText(bill, template);
+                File.Delete(zip);
+            }
         }
     }
 }
