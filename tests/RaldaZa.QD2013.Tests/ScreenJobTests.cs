@@ -24,34 +24,24 @@ namespace RaldaZa.QD2013.Tests
             doc.GcInfo.JJLX = "清单计价";
             de.BH = de.BHBM = "A5-3";
             cement.MC = "Cement";
-            // the province's coefficient ranges: the test's own input, taken away afterwards
-            var file = QdPath.GetCurProvinceConfigFile("非泵送垂直运输系数.xml");
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, "<Items><Item BhBm=\"A5-1~A5-9\" Xs=\"1.2\"/></Items>");
-            try
+            // the shipped province's coefficient ranges (Setup/Data/<province>/非泵送垂直运输系数.xml): A5-1~A5-9 at 1.2
+            using (var page = new ShownPage<BillQuantityForm>(doc, dw))
             {
-                using (var page = new ShownPage<BillQuantityForm>(doc, dw))
+                string[] listed = null;
+                Assert.True(CommandJobTests.Run<Form>(() => page.Ws.InvokeAction("工程量.非泵送垂直运输增加费"), f =>
                 {
-                    string[] listed = null;
-                    Assert.True(CommandJobTests.Run<Form>(() => page.Ws.InvokeAction("工程量.非泵送垂直运输增加费"), f =>
-                    {
-                        var tree = CommandJobTests.All(f).OfType<RaldaZa.UIControl.cxTreeList>().Single();
-                        var rows = tree.GetNodeList();
-                        listed = rows.Select(n => ((XmItem)n.Tag).BH).ToArray();
-                        rows.Single(n => n.Tag == de).SetValue(tree.Columns["FbsPercents"], "40");
-                        CommandJobTests.All(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
-                    }));
-                    Assert.Contains("A5-3", listed);
-                    var log = Assert.Single(de.DeHs.DePubHsLogs);
-                    Assert.Equal("Cement可调节系数(系数1.08", log.Name);
-                    Assert.Equal(1, page.Steps);
-                    page.Ws.UnDo();
-                    Assert.Empty(de.DeHs.DePubHsLogs);
-                }
-            }
-            finally
-            {
-                File.Delete(file);
+                    var tree = CommandJobTests.All(f).OfType<RaldaZa.UIControl.cxTreeList>().Single();
+                    var rows = tree.GetNodeList();
+                    listed = rows.Select(n => ((XmItem)n.Tag).BH).ToArray();
+                    rows.Single(n => n.Tag == de).SetValue(tree.Columns["FbsPercents"], "40");
+                    CommandJobTests.All(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                }));
+                Assert.Contains("A5-3", listed);
+                var log = Assert.Single(de.DeHs.DePubHsLogs);
+                Assert.Equal("Cement可调节系数(系数1.08", log.Name);
+                Assert.Equal(1, page.Steps);
+                page.Ws.UnDo();
+                Assert.Empty(de.DeHs.DePubHsLogs);
             }
         }
 
