@@ -31,17 +31,16 @@ namespace RaldaZa.QD2013.Tests
             return ws;
         }
 
+        // 消耗量.补充 on the bill screen's 消耗量 tab, the quota item chosen there.
         [Fact]
         public void SupplementMaterial_AsksForTheNewMaterial_WithNoCustomLibraryToKeepItNothingIsAdded()
         {
-            using (var window = new AppWorkspace1())
+            var doc = DocumentModelTests.NewProject(out _, out var de, out _);
+            using (var page = new ShownPage<BillQuantity.BillQuantityForm>(doc, doc.Catalogs[0].Catalogs[0]))
             {
-                var ws = OpenInWindow(window, out var de);
-                var view = new ConsumeCompositionsFrm();
-                view.Init((IDocumentWorkspace)ws);
-                view.RefreshData();
+                var view = PluginPath.ItemTab<ConsumeCompositionsFrm>(page.View, de);
                 view.tlMaterial.FocusedNode = view.tlMaterial.Nodes[0];
-                Assert.True(Run<AddCustomMaterialFrm>(() => view.InvokeAction("消耗量.补充"), f =>
+                Assert.True(Run<AddCustomMaterialFrm>(() => page.Ws.InvokeAction("消耗量.补充"), f =>
                 {
                     var boxes = f.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<TextBox>().ToArray();
                     boxes[0].Text = "B1";
@@ -51,9 +50,7 @@ namespace RaldaZa.QD2013.Tests
                     Assert.Equal(new object[] { "B1", "Lime", 0m }, new object[] { f.customCl.CLBH, f.customCl.CLMC, f.customCl.CLDJ });
                 }));
                 Assert.Equal(new[] { "Cement" }, de.HLItems.Select(h => h.MC));
-                Assert.Empty(ws.History.UndoStack);
-                window.RemoveDocumentWorkspace(ws);
-                window.Close();
+                Assert.Equal(0, page.Steps);
             }
         }
 

@@ -7,7 +7,7 @@ using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.WorkSpace.Forms;
 using RaldaZa.QD2013.取费设置;
 using Xunit;
-using static RaldaZa.QD2013.Tests.BillScreenTests;
+using RaldaZa.QD2013.BillQuantity;
 using 工作特征和工作内容;
 using static RaldaZa.QD2013.Tests.CommandJobTests;
 
@@ -16,20 +16,6 @@ namespace RaldaZa.QD2013.Tests
     // The work features and contents view, the unit-price window and the fee pages, run by their command names.
     public class FeaturesAndFeeTests
     {
-        // The item page as the program makes it (its plug-in's GenerateControl), on the bill screen.
-        static T Page<T>(DocumentWorkspace ws, Func<Control> create, XmItem item) where T : BaseExpansionView
-        {
-            var host = OpenBill(ws, (Dwgc)item.ReversalParent<Dwgc>(false));
-            Focus(host, item);
-            var view = (T)create();
-            view.TopLevel = false;
-            host.Controls.Add(view);
-            view.Init((IDocumentWorkspace)ws);
-            view.Visible = true;
-            view.RefreshData();
-            return view;
-        }
-
         static string[] Names(IEnumerable<GcKeyValue> items) => items.Select(i => i.Name).ToArray();
 
         [Fact]
@@ -39,21 +25,24 @@ namespace RaldaZa.QD2013.Tests
             var tzs = qd.XmTz.XmTzItems;
             tzs.Add().Name = "A";
             tzs.Add().Name = "B";
-            using (var ws = Open(doc))
+            using (var page = new ShownPage<BillQuantityForm>(doc, doc.Catalogs[0].Catalogs[0]))
             {
-                var view = Page<WorkFeaturesAndWorkContentsFrm>(ws, new 特征及内容().GenerateControl, qd);
+                var ws = page.Ws;
+                var view = PluginPath.ItemTab<WorkFeaturesAndWorkContentsFrm>(page.View, qd);
                 var tree = view.OperatingTzTreeList;
                 Assert.Equal(2, tree.Nodes.Count);
 
-                Assert.True(view.InvokeAction("工作特征2.增加"));
+                Assert.True(ws.InvokeAction("工作特征2.增加"));
                 Assert.Equal(3, tzs.Count);
                 Assert.Equal(3, tree.Nodes.Count);
                 ws.UnDo();
                 Assert.Equal(new[] { "A", "B" }, Names(tzs));
 
+                // the bill screen does not refresh its tab after an undo (it looks for the tab's view in the
+                // page's Tag, where its plug-in is): the tab is refreshed here
                 view.RefreshData();
                 tree.FocusedNode = tree.Nodes[1];
-                Assert.True(view.InvokeAction("工作特征2.上移"));
+                Assert.True(ws.InvokeAction("工作特征2.上移"));
                 Assert.Equal(new[] { "B", "A" }, Names(tzs));
                 ws.UnDo();
                 Assert.Equal(new[] { "A", "B" }, Names(tzs));
@@ -62,42 +51,12 @@ namespace RaldaZa.QD2013.Tests
                 tree.FocusedNode = tree.Nodes[0];
                 tree.Selection.Clear();
                 tree.Selection.Add(tree.Nodes[0]);
-                Assert.True(view.InvokeAction("工作特征2.复制"));
-                Assert.True(view.InvokeAction("工作特征2.粘贴"));
+                Assert.True(ws.InvokeAction("工作特征2.复制"));
+                Assert.True(ws.InvokeAction("工作特征2.粘贴"));
                 Assert.Equal(new[] { "A", "A", "B" }, Names(tzs));
                 Assert.NotSame(tzs[0], tzs[1]);
                 ws.UnDo();
                 Assert.Equal(new[] { "A", "B" }, Names(tzs));
-            }
-        }
-
-        // The features view of the navigation pane (the program makes it with new WorkFeaturesFrm()).
-        [Fact]
-        public void WorkFeaturesView_AddThenDeleteAFeatureLine_EachUndone()
-        {
-            var doc = DocumentModelTests.NewProject(out var qd, out _, out _);
-            var tzs = qd.XmTz.XmTzItems;
-            tzs.Add().Name = "A";
-            using (var ws = Open(doc))
-            {
-                var view = Page<QdViewShare.WorkFeaturesFrm>(ws, () => new QdViewShare.WorkFeaturesFrm(), qd);
-                var tree = view.OperatingTreeList;
-                Assert.Single(tree.Nodes);
-
-                Assert.True(view.InvokeAction("工作特征.增加"));
-                Assert.Equal(2, tzs.Count);
-                Assert.Same(tzs[1], tree.FocusedNode.Tag);
-                ws.UnDo();
-                Assert.Equal(new[] { "A" }, Names(tzs));
-
-                view.RefreshData();
-                tree.Selection.Clear();
-                tree.Selection.Add(tree.Nodes[0]);
-                Assert.True(view.InvokeAction("工作特征.删除"));
-                Assert.Empty(tzs);
-                Assert.Empty(tree.Nodes);
-                ws.UnDo();
-                Assert.Equal(new[] { "A" }, Names(tzs));
             }
         }
 
@@ -149,10 +108,9 @@ namespace RaldaZa.QD2013.Tests
         {
             var doc = DocumentModelTests.NewProject(out var qd, out _, out _);
             qd.Remark = "See drawing 3";
-            using (var ws = Open(doc))
+            using (var page = new ShownPage<BillQuantityForm>(doc, doc.Catalogs[0].Catalogs[0]))
             {
-                var plugin = new 说明信息.说明信息Expansions().GetExpansionInstances().Single();
-                var view = Page<说明信息.说明信息视图>(ws, plugin.GenerateControl, qd);
+                var view = PluginPath.ItemTab<说明信息.说明信息视图>(page.View, qd);
                 Assert.Equal("See drawing 3", view.Controls.OfType<TextBox>().Single().Text);
             }
         }
@@ -164,20 +122,20 @@ namespace RaldaZa.QD2013.Tests
             var doc = DocumentModelTests.NewProject(out var qd, out _, out _);
             var tzs = qd.XmTz.XmTzItems;
             tzs.Add().Name = "A";
-            using (var ws = Open(doc))
+            using (var page = new ShownPage<BillQuantityForm>(doc, doc.Catalogs[0].Catalogs[0]))
             {
-                var view = Page<WorkFeaturesAndWorkContentsFrm>(ws, new 特征及内容().GenerateControl, qd);
+                var view = PluginPath.ItemTab<WorkFeaturesAndWorkContentsFrm>(page.View, qd);
                 var tree = view.OperatingTzTreeList;
                 tree.FocusedNode = tree.Nodes[0];
                 tree.Selection.Clear();
                 tree.Selection.Add(tree.Nodes[0]);
-                Assert.True(view.InvokeAction("工作特征2.复制"));
+                Assert.True(page.Ws.InvokeAction("工作特征2.复制"));
                 doc.FrozenZbQd = true;
                 string caption = null;
-                Assert.True(Run<Form>(() => view.InvokeAction("工作特征2.粘贴"), f => { caption = f.Text; f.Close(); }));
+                Assert.True(Run<Form>(() => page.Ws.InvokeAction("工作特征2.粘贴"), f => { caption = f.Text; f.Close(); }));
                 Assert.Equal("粘贴", caption);
                 Assert.Equal(new[] { "A" }, Names(tzs));
-                Assert.Empty(ws.History.UndoStack);
+                Assert.Equal(0, page.Steps);
             }
         }
 

@@ -35,14 +35,6 @@ namespace RaldaZa.QD2013.Tests
             return doc;
         }
 
-        static DocumentWorkspace OpenOn(Document doc, GcCatalog catalog, Control page)
-        {
-            var ws = Open(doc);
-            ws.ActiveCatalog = catalog;
-            ws.AddExpansionView(page.GetType().Name, page);
-            return ws;
-        }
-
         // 措施综合单价.取消独立取费 on the unit-price tab of the measures page: the list's current row gives up its
         // own unit-price table, in one undo step.
         [Fact]
@@ -88,19 +80,19 @@ namespace RaldaZa.QD2013.Tests
             templates.AddRange(added);
             try
             {
-                using (var ws = OpenOn(doc, a, new FeeConfigForm()))
+                using (var page = new ShownPage<FeeConfigForm>(doc, a))
                 {
-                    var page = (FeeConfigForm)ws.ActiveExpansionView;
+                    var ws = page.Ws;
                     Assert.True(Run<ReplaceTempletForm>(ws, "取费设置.模板详细", f => f.DialogResult = DialogResult.Cancel));
-                    Assert.Empty(ws.History.UndoStack);
+                    Assert.Equal(0, page.Steps);
                     Assert.True(Run<ReplaceTempletForm>(ws, "取费设置.模板详细", f =>
                     {
                         Assert.Equal("Tpl A", (string)f.TemplateList.SelectedItem);
                         f.TemplateList.SelectedItem = "Tpl B";
                         f.AcceptButton.PerformClick();
                     }));
-                    Assert.Single(ws.History.UndoStack);
-                    Assert.Equal("模板类型：T1", page.lblExtProps.Text);
+                    Assert.Equal(1, page.Steps);
+                    Assert.Equal("模板类型：T1", page.View.lblExtProps.Text);
                     Assert.Equal("Tpl A", a.Info.MBMC);
                 }
             }
@@ -122,11 +114,11 @@ namespace RaldaZa.QD2013.Tests
             row.MC = "Overheads";
             row.BL = "glf";
             row.FL = 5;
-            using (var ws = OpenOn(doc, a, new CostSummaryFrm()))
+            using (var page = new ShownPage<CostSummaryFrm>(doc, a))
             {
-                Assert.True(Run(ws, "造价汇总_重置"));
+                Assert.True(Run(page.Ws, "造价汇总_重置"));
                 Assert.Equal(8, row.FL);
-                Assert.Single(ws.History.UndoStack);
+                Assert.Equal(1, page.Steps);
             }
         }
 
@@ -195,14 +187,10 @@ namespace RaldaZa.QD2013.Tests
             foreach (var heading in new[] { "直接费", "特殊费用", "暂列金额", "Labour" })
                 dw.LxItems.NewItem().Name = heading;
             var labour = dw.LxItems[3];
-            using (var ws = Open(doc))
+            using (var page = new ShownPage<其他费用.其他费用窗体>(doc, dw))
             {
-                ws.ActiveCatalog = dw;
-                // the other-fee plug-in's page (its host page comes with the other-fee family's host)
-                var plugin = new 计日工.项目内插件().GetExpansionInstances().Single();
-                var view = (计日工.计日工窗体)plugin.GenerateControl();
-                ws.AddExpansionView(plugin.GetName(), view);
-                view.RefreshData();
+                var ws = page.Ws;
+                var view = PluginPath.Tab<计日工.计日工窗体>(page.View);
                 var tree = view.OperatingTreeList;
                 Assert.Equal(dw.LxItems.Cast<object>(), tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
 
@@ -228,8 +216,9 @@ namespace RaldaZa.QD2013.Tests
         {
             var doc = TwoWorks(out var a, out var b);
             b.AllowAutoFl = true;
-            using (var ws = OpenOn(doc, a, new MeasuresFeeFrm()))
+            using (var page = new ShownPage<MeasuresFeeFrm>(doc, a))
             {
+                var ws = page.Ws;
                 Assert.True(Run<SetAutoFlCatalogsFrm>(ws, "自动调整费率", f =>
                 {
                     f.CatalogList.SetItemChecked(0, true);
@@ -257,9 +246,9 @@ namespace RaldaZa.QD2013.Tests
         public void LinkOtherWorks_TickedWorkIsLinked_Undoable()
         {
             var doc = TwoWorks(out var a, out var b);
-            using (var ws = OpenOn(doc, a, new MeasuresFeeFrm()))
+            using (var page = new ShownPage<MeasuresFeeFrm>(doc, a))
             {
-                var page = (MeasuresFeeFrm)ws.ActiveExpansionView;
+                var ws = page.Ws;
                 Assert.True(Run<ModifyOtherCSCatalogsFrm>(ws, "措施.修改关联其他分项", f =>
                 {
                     f.CatalogList.SetItemChecked(1, true);
@@ -267,7 +256,7 @@ namespace RaldaZa.QD2013.Tests
                 }));
                 Assert.False(a.AllowModifyOtherCSXM);
                 Assert.True(b.AllowModifyOtherCSXM);
-                Assert.Single(ws.History.UndoStack);
+                Assert.Equal(1, page.Steps);
                 ws.UnDo();
                 Assert.False(b.AllowModifyOtherCSXM);
             }
@@ -278,13 +267,13 @@ namespace RaldaZa.QD2013.Tests
         public void LinkOtherWorks_FromTheCostSummaryPage_IsRefused()
         {
             var doc = TwoWorks(out var a, out var b);
-            using (var ws = OpenOn(doc, a, new CostSummaryFrm()))
+            using (var page = new ShownPage<CostSummaryFrm>(doc, a))
             {
                 string caption = null;
-                Assert.False(Run<Form>(() => ws.InvokeAction("措施.修改关联其他分项"), f => { caption = f.Text; f.Close(); }));
+                Assert.False(Run<Form>(() => page.Ws.InvokeAction("措施.修改关联其他分项"), f => { caption = f.Text; f.Close(); }));
                 Assert.Equal("处理程序命令异常!", caption);
                 Assert.False(a.AllowModifyOtherCSXM || b.AllowModifyOtherCSXM);
-                Assert.Empty(ws.History.UndoStack);
+                Assert.Equal(0, page.Steps);
             }
         }
 
@@ -295,15 +284,16 @@ namespace RaldaZa.QD2013.Tests
         {
             var doc = TwoWorks(out var a, out var b);
             var dw = (Dwgc)a.ReversalParent<Dwgc>(false);
-            using (var ws = OpenOn(doc, a, new CostSummaryFrm()))
+            using (var shown = new ShownPage<CostSummaryFrm>(doc, a))
             {
-                var page = (CostSummaryFrm)ws.ActiveExpansionView;
+                var ws = shown.Ws;
+                var page = shown.View;
                 page.edt发包价系数.Text = "95";
                 Assert.True(Run(ws, "执行发包价"));
                 Assert.Equal(95, dw.FBXS);
                 Assert.True(a.AllowDownToAdjust && b.AllowDownToAdjust);
                 Assert.Equal(R.恢复预算价, page.btn执行发包价.Tag);
-                Assert.Single(ws.History.UndoStack);
+                Assert.Equal(1, shown.Steps);
 
                 Assert.True(Run(ws, "执行发包价"));
                 Assert.False(a.AllowDownToAdjust || b.AllowDownToAdjust);

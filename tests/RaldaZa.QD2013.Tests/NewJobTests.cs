@@ -208,8 +208,9 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // A fee page opened from its plug-in on the unit project, whose fee table of that type holds the named rows.
-        static DocumentWorkspace FeePage(QtFyViewExpansion plugin, FyTableType type, out BaseFeeFormExpansion view, out FyTable table, params string[] names)
+        // A fee list's tab on the other-fee page the program made, on the unit project whose fee table of that
+        // type holds the named rows.
+        static ShownPage<其他费用.其他费用窗体> FeePage<T>(FyTableType type, out T view, out FyTable table, params string[] names) where T : BaseFeeFormExpansion
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
             var dw = doc.Catalogs[0].Catalogs[0];
@@ -222,26 +223,24 @@ namespace RaldaZa.QD2013.Tests
                 f.BH = (i + 1).ToString();
                 f.BL = "P" + i;
             }
-            var ws = Open(doc);
-            view = (BaseFeeFormExpansion)plugin.GenerateControl();
-            ws.ActiveCatalog = dw;
-            ws.AddExpansionView(plugin.GetName(), view);
-            return ws;
+            var page = new ShownPage<其他费用.其他费用窗体>(doc, dw);
+            view = PluginPath.Tab<T>(page.View);
+            return page;
         }
 
         [Fact]
         public void OtherFeeAddChild_AddsANumberedChildUnderTheFocusedRow_Undoable()
         {
-            using (var ws = FeePage(new 材料_工程设备_暂估价插件(), FyTableType.FyClGcSbZgj, out var view, out var table, "Steel"))
+            using (var page = FeePage<材料_工程设备_暂估价窗体>(FyTableType.FyClGcSbZgj, out var view, out var table, "Steel"))
             {
                 var tree = view.OperatingTreeList;
                 var parent = table.FyItems[0];
                 tree.FocusedNode = tree.Nodes[0];
-                Assert.True(Run(ws, "其他费_增加子项"));
+                Assert.True(Run(page.Ws, "其他费_增加子项"));
                 var child = parent.FyItems.Single();
                 Assert.False(string.IsNullOrEmpty(child.BH));
                 Assert.Same(child, tree.Nodes[0].Nodes.Single().Tag);
-                ws.UnDo();
+                page.Ws.UnDo();
                 Assert.Empty(parent.FyItems);
             }
         }
@@ -249,15 +248,15 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void OtherFeeAddChild_SyncedToOtherTables_PutsTheChildUnderTheRowWithTheSameVariable()
         {
-            using (var ws = FeePage(new 材料_工程设备_暂估价插件(), FyTableType.FyClGcSbZgj, out var view, out _, "Steel"))
+            using (var page = FeePage<材料_工程设备_暂估价窗体>(FyTableType.FyClGcSbZgj, out var view, out _, "Steel"))
             {
                 var other = new FyTable { FyType = FyTableType.FyClGcSbZgj };
-                ((Dwgc)ws.ActiveCatalog).NewItem().FyTables.Add(other);
+                ((Dwgc)page.Ws.ActiveCatalog).NewItem().FyTables.Add(other);
                 var steel = other.FyItems.NewItem();
                 steel.BL = "P0";
                 view.ChangeOtherFxgc = true;
                 view.OperatingTreeList.FocusedNode = view.OperatingTreeList.Nodes[0];
-                Assert.True(Run(ws, "其他费_增加子项"));
+                Assert.True(Run(page.Ws, "其他费_增加子项"));
                 Assert.Same(steel, Assert.Single(other.FyItems));
                 Assert.Single(steel.FyItems);
             }
@@ -268,14 +267,14 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void FeePages_EditingTheQuantityCellSetsTheQuantityAndItsExpression()
         {
-            using (var ws = FeePage(new 材料_工程设备_暂估价插件(), FyTableType.FyClGcSbZgj, out var view, out var table, "Steel"))
+            using (var page = FeePage<材料_工程设备_暂估价窗体>(FyTableType.FyClGcSbZgj, out var view, out var table, "Steel"))
             {
                 var tree = view.OperatingTreeList;
                 table.FyItems[0].DJ = 40;
                 tree.Nodes[0].SetValue(tree.Columns["JSSL"], "2.5");
                 Assert.Equal("2.5Q40", table.FyItems[0].JSS);
             }
-            using (var ws = FeePage(new 材料检验试验费插件(), FyTableType.FyCljysyf, out var view, out var table, "Test"))
+            using (var page = FeePage<材料检验试验费窗体>(FyTableType.FyCljysyf, out var view, out var table, "Test"))
             {
                 var tree = view.OperatingTreeList;
                 tree.Nodes[0].SetValue(tree.Columns["SLJSS"], "2*3");
@@ -286,12 +285,12 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void SetFormula_StoresTheNamedFormulaAndItsCodeForm_LongerNamesFirst_CancelKeepsIt()
         {
-            using (var ws = FeePage(new 材料检验试验费插件(), FyTableType.FyCljysyf, out var view, out var table, "Labour", "Labour tax", "Total"))
+            using (var page = FeePage<材料检验试验费窗体>(FyTableType.FyCljysyf, out var view, out var table, "Labour", "Labour tax", "Total"))
             {
                 var tree = view.OperatingTreeList;
                 var total = table.FyItems[2];
                 tree.FocusedNode = tree.Nodes[2];
-                void Set(string text, string button) => Assert.True(Run<Form>(ws, "费用编辑.设置公式", f =>
+                void Set(string text, string button) => Assert.True(Run<Form>(page.Ws, "费用编辑.设置公式", f =>
                 {
                     f.Controls.OfType<TextBox>().Single().Text = text;
                     f.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == button).PerformClick();

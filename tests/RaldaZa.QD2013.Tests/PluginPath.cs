@@ -24,14 +24,22 @@ namespace RaldaZa.QD2013.Tests
             return (T)Tab(host, typeof(T));
         }
 
-        // The unit-price window on its tab under the measures page's list, the list's current row
-        // the table's row at currentRow, once the table's unit project is chosen. The measures page
-        // itself is placed here (AddExpansionView) until the workspace makes it as a document page.
+        // A tab of the bill screen as a user reaches it: the item chosen on the bill page, then the tab
+        // clicked (choosing an item selects the bill screen's default tab).
+        internal static T ItemTab<T>(BillQuantity.BillQuantityForm bill, Model.XmItem item) where T : Control
+        {
+            var view = OpenProjectTests.BillTab<T>(bill, item);
+            var tab = (XtraTabPage)view.Parent;
+            ((XtraTabControl)tab.Parent).SelectedTabPage = tab;
+            return view;
+        }
+
+        // The unit-price window on its tab under the measures page's list (措施, the page the workspace
+        // made), the list's current row the table's row at currentRow, once the table's unit project is chosen.
         internal static UnitPriceFormation.Forms.综合单价窗体 UnitPriceTab(DocumentWorkspace ws, Model.FyTable table, int currentRow)
         {
             ProgramPath.Choose(ws, table.ReversalParent<Model.Dwgc>(false));
-            var page = new MeasuresFee.Forms.MeasuresFeeFrm();
-            ws.AddExpansionView("措施", page);
+            var page = ProgramPath.Page<MeasuresFee.Forms.MeasuresFeeFrm>(ws);
             page.OperatingTreeList.FocusedNode = page.OperatingTreeList.Nodes[currentRow];
             return Tab<UnitPriceFormation.Forms.综合单价窗体>(page);
         }
