@@ -349,24 +349,6 @@ namespace RaldaZa.QD2013
             get { return ActiveExpansionViewName; }
         }
 
-        /// <summary>把扩展视图放进新的一页并选中它；视图是 BaseExpansionView 时用本工作空间初始化它</summary>
-        public XtraTabPage AddExpansionView(string name, Control view)
-        {
-            XtraTabPage page = new XtraTabPage { Name = name, Text = name };
-            Form form = view as Form;
-            if (form != null)
-                form.TopLevel = false;
-            view.Dock = DockStyle.Fill;
-            page.Controls.Add(view);
-            BaseExpansionView ev = view as BaseExpansionView;
-            if (ev != null)
-                ev.Init((IDocumentWorkspace)this);
-            TcExpansions.TabPages.Add(page);
-            view.Visible = true;
-            TcExpansions.SelectedTabPage = page;
-            return page;
-        }
-
         public void RefreshActiveExpansionView(bool extend)
         {
             if (extend)
