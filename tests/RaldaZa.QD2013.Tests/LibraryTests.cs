@@ -1,8 +1,10 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.BillQuantity;
+using RaldaZa.QD2013.DataProcess;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.工程量;
@@ -80,9 +82,13 @@ namespace RaldaZa.QD2013.Tests
         }
 
         // The user's supplementary quota file (User/<login>/UserRation) starts as the shipped template
-        // DataMb/CustomRation.db; the test logs in under a name of its own and removes its folder.
+        // DataMb/CustomRation.db; the test logs in under a name of its own and removes its folder. No window
+        // of the build lists the user's supplementary quotas (消耗量.调用补充库 lists the supplementary
+        // materials, UserMaterial; GetBcRationDatas serves only the typed-code entry, out of the build): the
+        // quota is found again by the reader of the user's library, the RationNavigationManager without a
+        // specialty that the save itself writes through.
         [Fact]
-        public void SaveToSupplementaryQuotas_StoresTheQuotaInTheUsersFile_ASecondSaveFindsItThere()
+        public void SaveToSupplementaryQuotas_StoresTheQuotaInTheUsersLibrary_ItsReaderFindsIt_ASecondSaveAddsNoCopy()
         {
             var doc = DocumentModelTests.NewProject(out _, out var de, out _);
             de.BH = "B1-1";
@@ -103,9 +109,11 @@ namespace RaldaZa.QD2013.Tests
                     }));
                     return message;
                 }
+                string[] Found() => new RationNavigationManager().GetCustomRation("BH='B1-1'").Rows.Cast<DataRow>().Select(r => (string)r["MC"]).ToArray();
                 Assert.Equal("保存成功!", Save());
-                Assert.True(File.Exists(QdPath.GetCurUserCustomRationFile()));
+                Assert.Equal(new[] { "Lime wash" }, Found());
                 Assert.Equal("保存失败!", Save());
+                Assert.Equal(new[] { "Lime wash" }, Found());
             }
             finally
             {
