@@ -31,29 +31,49 @@ namespace RaldaZa.QD2013.Tests
             return ws;
         }
 
+        // 消耗量.补充 on the consumption tab the bill screen made: the material typed goes to the user's
+        // supplementary material file (User/<login>/UserMaterial, from the shipped template) through
+        // CustomCLB.InsertAndSelectLastId, which gets no id: its insert writes each value after "@" with no
+        // parameters given (refused), and SqLiteDbHelper.ExecuteInsertQuery reads the id with a query held as a
+        // hidden string (its key, not SQL), which rolls any insert back. So no line is added, and
+        // 消耗量.调用补充库, which lists that file (under the condition DataMaterial, no column of it), finds
+        // nothing. The test logs in under a name of its own.
         [Fact]
-        public void SupplementMaterial_AsksForTheNewMaterial_WithNoCustomLibraryToKeepItNothingIsAdded()
+        public void SupplementMaterial_AsksForTheNewMaterial_ItsInsertGetsNoIdSoNothingIsAddedOrListed()
         {
-            using (var window = new AppWorkspace1())
+            string user = QDCommon.UserInfo.Name;
+            QDCommon.UserInfo.Name = "ConversionTests" + Guid.NewGuid().ToString("N");
+            string folder = QDCommon.QdPath.GetUserFilePath();
+            var doc = DocumentModelTests.NewProject(out _, out var de, out _);
+            try
             {
-                var ws = OpenInWindow(window, out var de);
-                var view = new ConsumeCompositionsFrm();
-                view.Init((IDocumentWorkspace)ws);
-                view.RefreshData();
-                view.tlMaterial.FocusedNode = view.tlMaterial.Nodes[0];
-                Assert.True(Run<AddCustomMaterialFrm>(() => view.InvokeAction("消耗量.补充"), f =>
+                using (var page = new ShownPage<BillQuantity.BillQuantityForm>(doc, doc.Catalogs[0].Catalogs[0]))
                 {
-                    var boxes = f.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<TextBox>().ToArray();
-                    boxes[0].Text = "B1";
-                    boxes[1].Text = "Lime";
-                    f.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "确定").PerformClick();
-                    Assert.Equal(DialogResult.OK, f.DialogResult);
-                    Assert.Equal(new object[] { "B1", "Lime", 0m }, new object[] { f.customCl.CLBH, f.customCl.CLMC, f.customCl.CLDJ });
-                }));
-                Assert.Equal(new[] { "Cement" }, de.HLItems.Select(h => h.MC));
-                Assert.Empty(ws.History.UndoStack);
-                window.RemoveDocumentWorkspace(ws);
-                window.Close();
+                    var view = OpenProjectTests.BillTab<ConsumeCompositionsFrm>(page.View, de);
+                    view.tlMaterial.FocusedNode = view.tlMaterial.Nodes[0];
+                    Assert.True(Run<AddCustomMaterialFrm>(() => view.InvokeAction("消耗量.补充"), f =>
+                    {
+                        var boxes = f.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<TextBox>().ToArray();
+                        boxes[0].Text = "B1";
+                        boxes[1].Text = "Lime";
+                        f.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                        Assert.Equal(DialogResult.OK, f.DialogResult);
+                        Assert.Equal(new object[] { "B1", "Lime", 0m }, new object[] { f.customCl.CLBH, f.customCl.CLMC, f.customCl.CLDJ });
+                    }));
+                    Assert.True(System.IO.File.Exists(QDCommon.QdPath.GetCurUserCustomMaterialFile()));
+                    Assert.Equal(new[] { "Cement" }, de.HLItems.Select(h => h.MC));
+                    Assert.Equal(0, page.Steps);
+                    Assert.True(Run<CallSupplementaryLibraryFrm>(() => view.InvokeAction("消耗量.调用补充库"), f =>
+                    {
+                        Assert.Empty(All(f).OfType<DataGridView>().Single().Rows);
+                        f.Close();
+                    }));
+                }
+            }
+            finally
+            {
+                QDCommon.UserInfo.Name = user;
+                System.IO.Directory.Delete(folder, true);
             }
         }
 
