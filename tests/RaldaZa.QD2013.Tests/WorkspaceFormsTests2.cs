@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Windows.Forms;
 using System.Linq;
 using DevExpress.XtraTreeList.Nodes;
@@ -25,25 +24,16 @@ namespace RaldaZa.QD2013.Tests
             fee.BH = "A";
             fee.MC = "Labour";
             fee.HJ = 150;
-            var path = QdPath.GetCurProvinceConfigFile(费用编辑.Forms.造价分析.CostAnalysisDwgcFrm.ConfigFileName);
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, "<Items><Item Mc=\"Labour share\" Bm=\"A\" Bl=\"30%\"/><Item Mc=\"Other\" Bm=\"Z\"/></Items>");
-            try
+            // the shipped province's items (Setup/Data/<province>/ConfigFileName): Labour share of A at 30%, Other of Z
+            // The page of the document-view plug-in, as the program shows it on the unit project.
+            using (var page = new ShownPage<费用编辑.Forms.造价分析.CostAnalysisDwgcFrm>(doc, dw))
             {
-                // The page of the document-view plug-in, as the program shows it on the unit project.
-                using (var page = new ShownPage<费用编辑.Forms.造价分析.CostAnalysisDwgcFrm>(doc, dw))
-                {
-                    var view = page.View;
-                    Assert.Equal(new[] { "Labour share|A|150|30%", "Other|Z|0|" },
-                        view.Items.Select(x => x.Mc + "|" + x.Bm + "|" + x.Nr + "|" + x.Bl));
-                    // Outside a unit project there is no fee to show.
-                    ProgramPath.Choose(page.Ws, doc);
-                    Assert.All(view.Items, x => Assert.Equal("", x.Nr));
-                }
-            }
-            finally
-            {
-                File.Delete(path);
+                var view = page.View;
+                Assert.Equal(new[] { "Labour share|A|150|30%", "Other|Z|0|" },
+                    view.Items.Select(x => x.Mc + "|" + x.Bm + "|" + x.Nr + "|" + x.Bl));
+                // Outside a unit project there is no fee to show.
+                ProgramPath.Choose(page.Ws, doc);
+                Assert.All(view.Items, x => Assert.Equal("", x.Nr));
             }
         }
 
