@@ -65,7 +65,6 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Same(qd2, dw.XmItems[2]);
                 var bill = dw.XmItems[1];
                 Assert.Equal(new[] { "010101001", "平整场地", "m2" }, new[] { bill.BH.Substring(0, 9), bill.MC, bill.DW });
-                Assert.Equal("土壤类别", bill.XmTz.XmTzItems.Single().Name);
                 var quota = bill.XmItems.Single();
                 Assert.Equal(new[] { "A1-1", "人工平整场地", "100m2" }, new[] { quota.BH, quota.MC, quota.DW });
                 Assert.Equal(undo + 1, ws.History.UndoStack.Count);

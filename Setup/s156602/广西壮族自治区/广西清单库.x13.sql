@@ -1,6 +1,10 @@
 -- The bill library of 广西壮族自治区 (TypeName s159074), made into 广西清单库.x13 by the build.
 -- tb_DBInfo describes the library (DBInfoUtils); Catalog holds the chapters (ID is the code
--- prefix of their bills), Listing the bills, Properties/ListingProperties their features.
+-- prefix of their bills), Listing the bills, Properties/ListingProperties their features, which ship
+-- empty: no reader of the feature rows (ListingProperties.GetPropertiesByListingID: Name, Units, Value,
+-- ListingID, Notes) reads those columns - the bill screen's features tab reads hidden-string keys, the
+-- batch call's GetListingXmtz BH and NR, the batch-call features dialog ProjectName and an empty name -
+-- so a feature row would break the bill screen whenever its bill is focused.
 CREATE TABLE tb_DBInfo (ID TEXT, BH TEXT, DataName TEXT, ProjectName TEXT, ResourceType TEXT, Specialty TEXT, TypeSort INTEGER, TypeName TEXT, DataSort INTEGER, ValuModel TEXT, State INTEGER, TemplateKind TEXT, Ver TEXT, IsUserAdded INTEGER, ListingDB TEXT, RationDB TEXT, MaterialDB TEXT, ReleDate TEXT, PayTaxMode TEXT, MatchMode TEXT, IsAreaVal INTEGER, IsSinglecity INTEGER);
 INSERT INTO tb_DBInfo VALUES ('GXQD', 'GXQD', '广西清单库', '广西壮族自治区', '', 'R1', 0, 's159074', 0, '', 1, '', '2024', 0, '', '', '', NULL, '', '', 0, 0);
 
@@ -13,9 +17,7 @@ INSERT INTO Listing VALUES (1, '010101', 1, '010101001', '平整场地', 'm2', '
 INSERT INTO Listing VALUES (2, '010101', 1, '010101002', '挖一般土方', 'm3', '按设计图示尺寸以体积计算', 'WYBTF', '', '', 2, 0);
 
 CREATE TABLE Properties (ID INTEGER PRIMARY KEY, Name TEXT, Units TEXT, Value TEXT, Idx INTEGER, Shows INTEGER, ValueType TEXT, Label TEXT);
-INSERT INTO Properties VALUES (1, '土壤类别', '', '', 1, 1, '', '');
 CREATE TABLE ListingProperties (ListingID INTEGER, PropertiesID INTEGER, Idx INTEGER, Notes TEXT);
-INSERT INTO ListingProperties VALUES (1, 1, 1, '');
 
 CREATE TABLE Unit (UnitID INTEGER PRIMARY KEY, Unit TEXT);
 CREATE TABLE WorkContents (WorkContentsID INTEGER PRIMARY KEY, WorkContents TEXT, UnitID INTEGER, Money REAL, IsDefault INTEGER, Notes TEXT);

@@ -478,10 +478,10 @@ namespace RaldaZa.QD2013.DataProcess
                 // assignments still reach the list entry.
                 XmtzData data = new XmtzData();
                 xmtzDatas.Add(data);
-                data.BH = row["Name"].ToString();
+                data.BH = row["BH"].ToString();
                 // Field<string> gives null for a DBNull value, whereas BH above uses ToString and
                 // gives an empty string.
-                data.MC = row.Field<string>("Name");
+                data.MC = row.Field<string>("NR");
             }
 
         }
