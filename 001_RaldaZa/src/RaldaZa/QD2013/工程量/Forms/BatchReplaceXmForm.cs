@@ -62,7 +62,7 @@ namespace RaldaZa.QD2013.工程量.Forms
                 mementos.Add(de.GenerateMemento(MementoKind.Add));
             }
             if (mementos.Count > 0)
-                WorkSpace.Runer.PerformAction(ws => new ElementHistoryMementoGroup(Text, mementos), false);
+                WorkSpace.Runer.PerformAction(ws => new ElementHistoryMementoGroup(Text, mementos), true);
         }
 
         private class Item
