@@ -38,16 +38,12 @@ namespace RaldaZa.QD2013.Tests
                 ws.UnDo();
                 Assert.Equal(new[] { "A", "B" }, Names(tzs));
 
-                // the bill screen does not refresh its tab after an undo (it looks for the tab's view in the
-                // page's Tag, where its plug-in is): the tab is refreshed here
-                view.RefreshData();
                 tree.FocusedNode = tree.Nodes[1];
                 Assert.True(ws.InvokeAction("工作特征2.上移"));
                 Assert.Equal(new[] { "B", "A" }, Names(tzs));
                 ws.UnDo();
                 Assert.Equal(new[] { "A", "B" }, Names(tzs));
 
-                view.RefreshData();
                 tree.FocusedNode = tree.Nodes[0];
                 tree.Selection.Clear();
                 tree.Selection.Add(tree.Nodes[0]);

@@ -45,18 +45,17 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // A tab of the bill screen (an item-view plug-in's page) as the program shows it: the tab the bill
-        // page made selected, the item focused on the bill page, the tab refreshed as the bill screen
-        // refreshes the tab it shows.
+        // A tab of the bill screen (an item-view plug-in's page) as a user reaches it: the item focused on
+        // the bill page (which selects the bill screen's default tab), then the tab the bill page made
+        // clicked; the bill screen refreshes the tab it shows.
         internal static T BillTab<T>(BillQuantityForm bill, XmItem item) where T : Control
         {
             Application.DoEvents();
             var view = CommandJobTests.All(bill).OfType<T>().Single();
             var tab = (DevExpress.XtraTab.XtraTabPage)view.Parent;
-            CommandJobTests.All(bill).OfType<DevExpress.XtraTab.XtraTabControl>().Single(t => t.TabPages.Contains(tab)).SelectedTabPage = tab;
             BillScreenTests.Focus(bill, item);
+            CommandJobTests.All(bill).OfType<DevExpress.XtraTab.XtraTabControl>().Single(t => t.TabPages.Contains(tab)).SelectedTabPage = tab;
             Application.DoEvents();
-            ((IBaseExpansionView)view).RefreshData();
             return view;
         }
 

@@ -28,10 +28,7 @@ namespace RaldaZa.QD2013.Tests
         // clicked (choosing an item selects the bill screen's default tab).
         internal static T ItemTab<T>(BillQuantity.BillQuantityForm bill, Model.XmItem item) where T : Control
         {
-            var view = OpenProjectTests.BillTab<T>(bill, item);
-            var tab = (XtraTabPage)view.Parent;
-            ((XtraTabControl)tab.Parent).SelectedTabPage = tab;
-            return view;
+            return OpenProjectTests.BillTab<T>(bill, item);
         }
 
         // The unit-price window on its tab under the measures page's list (措施, the page the workspace

@@ -17,23 +17,16 @@ namespace RaldaZa.QD2013.Tests
     {
         static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
-        // The unit project chosen, its bill page shown with the quota item focused; the standard-conversion
-        // page is the one the bill page's tabs made from its plug-in, shown by its tab and refreshed
-        // (as the tabs refresh the page they show) with the quota item focused.
+        // The unit project chosen, its bill page shown, the quota item focused and the standard-conversion
+        // tab the bill page made from its plug-in clicked. The bill page refreshes the tab it shows through
+        // its RefreshView, which this page (first commit) answers by repainting only, so nothing in the
+        // program reads the focused quota into it: the page's own RefreshData is called here.
         static 标准换算.StandardConversionFrm OpenPage(DocumentWorkspace ws, XmItem de)
         {
             ws.ActiveCatalog = ws.Document.Catalogs[0].Catalogs[0];
             BillScreenTests.ShowBillPage(ws);
             var bill = Assert.IsType<BillQuantityForm>(ws.ActiveExpansionView);
-            Application.DoEvents();
-            var view = All(bill).OfType<标准换算.StandardConversionFrm>().Single();
-            var tab = (DevExpress.XtraTab.XtraTabPage)view.Parent;
-            All(bill).OfType<DevExpress.XtraTab.XtraTabControl>().Single(t => t.TabPages.Contains(tab)).SelectedTabPage = tab;
-            var node = bill.tlItems.FindNode(n => n.Tag == de);
-            bill.tlItems.Selection.Clear();
-            bill.tlItems.Selection.Add(node);
-            bill.tlItems.FocusedNode = node;
-            Application.DoEvents();
+            var view = OpenProjectTests.BillTab<标准换算.StandardConversionFrm>(bill, de);
             view.RefreshData();
             return view;
         }

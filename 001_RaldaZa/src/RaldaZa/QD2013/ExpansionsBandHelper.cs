@@ -76,6 +76,7 @@ namespace RaldaZa.QD2013
                             form.TopLevel = false;
                         view.Dock = DockStyle.Fill;
                         page.Controls.Add(view);
+                        page.Tag = view;
                         view.Visible = true;
                         BaseExpansionView ev = view as BaseExpansionView;
                         if (ev != null && workspace != null)
