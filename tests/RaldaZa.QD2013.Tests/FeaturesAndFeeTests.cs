@@ -111,6 +111,29 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The work-content list (registered by its plug-in factory) on the bill screen's tab: 工作内容.增加
+        // adds a content line to the selected bill item, 工作内容.删除 removes the selected line.
+        [Fact]
+        public void WorkContentsTab_AddThenDeleteAContentLine()
+        {
+            var doc = DocumentModelTests.NewProject(out var qd, out _, out _);
+            using (var page = new ShownPage<BillQuantityForm>(doc, doc.Catalogs[0].Catalogs[0]))
+            {
+                var view = PluginPath.ItemTab<global::工作内容.GzNrLstForm>(page.View, qd);
+                Assert.True(page.Ws.InvokeAction("工作内容.增加"));
+                var items = ((Model.项目.GzNr)qd.GZNRS).GzNrItems;
+                Assert.Single(items);
+                var tree = view.OperatingTreeList;
+                Assert.Same(items[0], tree.FocusedNode.Tag);
+                // the bill screen's refresh after the command shows the item's default tab: the user clicks the list's tab again
+                PluginPath.ItemTab<global::工作内容.GzNrLstForm>(page.View, qd);
+                tree.Selection.Clear();
+                tree.Selection.Add(tree.FocusedNode);
+                Assert.True(page.Ws.InvokeAction("工作内容.删除"));
+                Assert.Empty(items);
+            }
+        }
+
         // Pasting features into a bill item of a frozen bill is refused with a message, and nothing changes.
         [Fact]
         public void WorkFeatures_PasteIntoAFrozenBill_IsRefusedWithAMessage()

@@ -20,4 +20,17 @@ namespace 工作内容
             RaldaZa.QD2013.Languages.AddPluginRes(this);
         }
     }
+
+    /// <summary>
+    /// Offers the work-content list to the bill screen's tabs, as 说明信息Expansions offers the notes page.
+    /// </summary>
+    public class 工作内容Expansions : RaldaZa.Framework.Common.IExpansionFactory<RaldaZa.QD2013.IXmViewExpansion>
+    {
+        static readonly RaldaZa.QD2013.IXmViewExpansion[] _instances = { new 工作内容列表() };
+
+        public RaldaZa.QD2013.IXmViewExpansion[] GetExpansionInstances()
+        {
+            return _instances;
+        }
+    }
 }

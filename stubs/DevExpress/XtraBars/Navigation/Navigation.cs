@@ -33,8 +33,10 @@ namespace DevExpress.XtraBars.Navigation
     public class NavigationPageCollection : BarCollection<NavigationPageBase> { }
 
     /// <summary>Shows one of its pages at a time.</summary>
-    public class NavigationFrame : Panel
+    public class NavigationFrame : Panel, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         NavigationPageBase selected;
         public NavigationFrame() { Pages.CollectionChanged += (s, e) => Sync(); }
         public DefaultBoolean AllowTransitionAnimation { get; set; }

@@ -23,18 +23,18 @@ public partial class MaterialSummaryYgForm : BaseDocumentExpansionView, IElement
 	private void InitialExpansion()
 	{
 		Color color = Color.FromArgb(226, 234, 249);
-		O6ALi5yiReS = new XtraTabControl
+		XtraTabExpansions = new XtraTabControl
 		{
 			Parent = KjPLiVSay3p,
 			Dock = DockStyle.Fill,
 			Visible = true,
 			BackColor = color
 		};
-		O6ALi5yiReS.AppearancePage.PageClient.BackColor = color;
-		O6ALi5yiReS.AppearancePage.HeaderActive.ForeColor = Color.Blue;
-		O6ALi5yiReS.AppearancePage.HeaderActive.Font = new Font(O6ALi5yiReS.AppearancePage.HeaderActive.Font, FontStyle.Bold);
-		v00LiCUC9DB = new ExpansionsBandHelper<XtraTabPage, XtraTabControl, IClhzViewExpansion>(new XtraPageViewControl(O6ALi5yiReS), OpenedDocumentWorkspace, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(475050), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(314104));
-		v00LiCUC9DB.GenPages(GetClHzForms(), null, false);
+		XtraTabExpansions.AppearancePage.PageClient.BackColor = color;
+		XtraTabExpansions.AppearancePage.HeaderActive.ForeColor = Color.Blue;
+		XtraTabExpansions.AppearancePage.HeaderActive.Font = new Font(XtraTabExpansions.AppearancePage.HeaderActive.Font, FontStyle.Bold);
+		_expansionsHelper = new ExpansionsBandHelper<XtraTabPage, XtraTabControl, IClhzViewExpansion>(new XtraPageViewControl(XtraTabExpansions), OpenedDocumentWorkspace, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(475050), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(314104));
+		_expansionsHelper.GenPages(GetClHzForms(), null, false);
 	}
 
 	private string GetClHzForms()

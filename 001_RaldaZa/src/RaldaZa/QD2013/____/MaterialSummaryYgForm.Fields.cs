@@ -7,8 +7,6 @@ namespace RaldaZa.QD2013.材料汇总
         private System.Windows.Forms.ToolStripItem soNLiIkGBFD;
         private string B1mLiGFKsOO;
         private bool cqTLime5I7d;
-        private DevExpress.XtraTab.XtraTabControl O6ALi5yiReS;
-        private RaldaZa.QD2013.ExpansionsBandHelper<DevExpress.XtraTab.XtraTabPage, DevExpress.XtraTab.XtraTabControl, RaldaZa.QD2013.IClhzViewExpansion> v00LiCUC9DB;
         private System.Windows.Forms.ToolStripComboBox Kc3LiymD8TJ;
     }
 }

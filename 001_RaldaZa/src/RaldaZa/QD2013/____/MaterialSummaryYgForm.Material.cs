@@ -121,6 +121,8 @@ namespace RaldaZa.QD2013.材料汇总
             treeListClHz.ShowingEditor += treeListClHz_ValidatingEditor;
             treeListClHz.KeyDown += treeListClHz_KeyDown;
             treeListClHz.MouseClick += treeListClHz_MouseClick;
+            // A focused material refreshes the shown extension tab.
+            treeListClHz.FocusedNodeChanged += treeListClHz_BeforeFocusNode;
             repositoryItemComboBox3.Closed += m_comboBoxEdit_Closed;
             BFBLifKXTZd.EditValueChanged += jgTzXs_EditValueChanged;
             toolStripMain.ItemClicked += btn隐藏列_ItemClick;
