@@ -62,17 +62,17 @@ namespace 标准换算.Actions
                 return;
             iSnaozSoLFj = new List<SjHsItem>();
             var codeClassElems = strCodeClassFile.XmlDoc().Root.Elements("材料");
-            e8Zah8ut1rl = new SjHsHelper();
+            sjhsHelper = new SjHsHelper();
 
             foreach (XElement filElem in codeClassElems)
             {
-                e8Zah8ut1rl.LoadXm(filElem);
+                sjhsHelper.LoadXm(filElem);
             }
-            iSnaozSoLFj.AddRange(e8Zah8ut1rl.GetHsItems());
-            zdVah7BZFl0 = e8Zah8ut1rl.GetClHlBhItems();
-            qmNahr0DjHD = e8Zah8ut1rl.GetJxHlBhItems();
+            iSnaozSoLFj.AddRange(sjhsHelper.GetHsItems());
+            zdVah7BZFl0 = sjhsHelper.GetClHlBhItems();
+            qmNahr0DjHD = sjhsHelper.GetJxHlBhItems();
             var dataProvider = JAHaoqcZy5Y;
-            List<string> tj = e8Zah8ut1rl.GetTjs();
+            List<string> tj = sjhsHelper.GetTjs();
             for (int i = 0; i < tj.Count; i++)
             {
                 string strCondition = tj[i];

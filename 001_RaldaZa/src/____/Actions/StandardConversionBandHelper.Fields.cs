@@ -3,7 +3,6 @@ namespace 标准换算.Actions
     partial class StandardConversionBandHelper
     {
         private System.Collections.Generic.List<RaldaZa.QD2013.QDBusiness.SjHsItem> iSnaozSoLFj;
-        private RaldaZa.QD2013.QDBusiness.SjHsHelper e8Zah8ut1rl;
         private System.Collections.Generic.List<RaldaZa.QD2013.QDCommon.SjHsMaterial> tnMahTsGq9y;
         private bool HtuaoUrwNAk;
         private System.Collections.Generic.List<string> zdVah7BZFl0;

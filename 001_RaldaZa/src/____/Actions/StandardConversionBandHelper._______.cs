@@ -239,7 +239,7 @@ namespace 标准换算.Actions
                     if (_xmItem.SjHsList != null && _xmItem.SjHsList.Count > 0)
                     {
                         qORaoQjMe4B();
-                        var sjHsCalcHelper = new SjHsCalcHelper(iSnaozSoLFj, e8Zah8ut1rl, DataCenterCache.DefRcj,
+                        var sjHsCalcHelper = new SjHsCalcHelper(iSnaozSoLFj, sjhsHelper, DataCenterCache.DefRcj,
                             _xmItem.ClsCode);
                         HLItem hlItem_1 = null;
                         ///定额库的子目 当前与作法都有的人材机
