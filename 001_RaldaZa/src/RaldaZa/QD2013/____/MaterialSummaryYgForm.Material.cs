@@ -123,6 +123,8 @@ namespace RaldaZa.QD2013.材料汇总
             treeListClHz.MouseClick += treeListClHz_MouseClick;
             // A focused material refreshes the shown extension tab.
             treeListClHz.FocusedNodeChanged += treeListClHz_BeforeFocusNode;
+            // A focused cell of the adjustment-factor column gets the row's own choices.
+            treeListClHz.OnQueryCellOptionsValue += treeListClHz_QueryCellOptionsValue;
             repositoryItemComboBox3.Closed += m_comboBoxEdit_Closed;
             BFBLifKXTZd.EditValueChanged += jgTzXs_EditValueChanged;
             toolStripMain.ItemClicked += btn隐藏列_ItemClick;
