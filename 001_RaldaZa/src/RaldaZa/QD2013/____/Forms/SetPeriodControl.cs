@@ -148,12 +148,14 @@ namespace RaldaZa.QD2013.材料汇总.Forms
             this.cbxBegin.Name = "cbx_qsqs";
             this.cbxBegin.Size = new System.Drawing.Size(66, 20);
             this.cbxBegin.TabIndex = 4;
+            this.cbxBegin.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Combo_KeyPress);
             this.cbxEnd.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbxEnd.FormattingEnabled = true;
             this.cbxEnd.Location = new System.Drawing.Point(208, 44);
             this.cbxEnd.Name = "cbx_jzqs";
             this.cbxEnd.Size = new System.Drawing.Size(66, 20);
             this.cbxEnd.TabIndex = 5;
+            this.cbxEnd.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Combo_KeyPress);
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
             base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             base.Controls.Add(this.cbxEnd);
