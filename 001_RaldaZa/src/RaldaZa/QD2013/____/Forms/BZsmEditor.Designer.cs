@@ -48,6 +48,8 @@ namespace RaldaZa.QD2013.编制说明.Forms
                 "ewkind4\\uc1\\pard\\lang2052\\f0\\fs21 \\par\r\n}\r\n";
             this.rtBzsm.Size = new System.Drawing.Size(984, 520);
             this.rtBzsm.TabIndex = 8;
+            this.rtBzsm.Leave += new System.EventHandler(this.rtBzsm_Leave);
+            this.rtBzsm.SizeChanged += new System.EventHandler(this.rtBzsm_SizeChanged);
             // 
             // 编制说明窗体
             // 
