@@ -30,6 +30,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
             Column("单方造价", "Dfzj");
             contextMenuStrip1 = new ContextMenuStrip(components);
             toolStripMenuItem1 = new ToolStripMenuItem("导出到Excel");
+            toolStripMenuItem1.Click += btnExportExcel_Click;
             contextMenuStrip1.Items.Add(toolStripMenuItem1);
             tlCostAnalysis.ContextMenuStrip = contextMenuStrip1;
             panelTree.Controls.Add(tlCostAnalysis);
