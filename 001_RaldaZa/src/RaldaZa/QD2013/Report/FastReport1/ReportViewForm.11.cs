@@ -297,6 +297,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             this.previewControl.TabIndex = 0;
             this.previewControl.ToolbarVisible = false;
             this.previewControl.UIStyle = FastReport.Utils.UIStyle.Office2007Blue;
+            this.previewControl.Click += new System.EventHandler(this.previewControl_Click);
             // 
             // previewToolStrip
             // 
@@ -784,6 +785,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             this.Name = "ReportViewForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "";
+            this.Load += new System.EventHandler(this.ReportViewForm_Loaded);
             this.treeContextMenu.ResumeLayout(false);
             this.previewContextMenu.ResumeLayout(false);
             this.previewPanel.ResumeLayout(false);
