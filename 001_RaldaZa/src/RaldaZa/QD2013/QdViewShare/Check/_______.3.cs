@@ -643,6 +643,7 @@ namespace RaldaZa.QD2013.QdViewShare.Check
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "一键审取费窗体";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.一键审取费窗体_FormClosed);
+            this.Load += new System.EventHandler(this.一键审取费窗体_Load);
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemTextEdit1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemTextEdit2)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemTextEdit3)).EndInit();
