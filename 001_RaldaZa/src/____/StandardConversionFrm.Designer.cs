@@ -109,6 +109,7 @@ namespace 标准换算
             this.tlChild.RowHeight = 20;
             this.tlChild.Size = new System.Drawing.Size(396, 732);
             this.tlChild.TabIndex = 13;
+            this.tlChild.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.treeList_FocusedNodeChanged);
             // 
             // repositoryItemButtonEdit1
             // 
