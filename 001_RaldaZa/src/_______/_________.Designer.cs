@@ -176,6 +176,7 @@ namespace 专业工程暂估价
             this.tlzyzgjDetail.Size = new System.Drawing.Size(1453, 644);
             this.tlzyzgjDetail.SwitchTreeCheckItemRecStatus = true;
             this.tlzyzgjDetail.TabIndex = 4;
+            this.tlzyzgjDetail.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnTreeListKeyDown);
             // 
             // colZyzgjPart
             // 
