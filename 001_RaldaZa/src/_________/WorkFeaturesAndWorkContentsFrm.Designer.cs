@@ -245,6 +245,7 @@ namespace 工作特征和工作内容
             this.tlTzs.TabIndex = 2;
             this.tlTzs.OnQueryCellOptionsValue += new System.EventHandler<RaldaZa.UIControl.QueryCellOptionsValueEventArgs>(this.iHlalamSH3Y);
             this.tlTzs.KeyDown += new System.Windows.Forms.KeyEventHandler(this.v58alEeILJt);
+            this.tlTzs.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.OnTzFocusedNodeChanged);
             // 
             // bandFeatureName
             // 
@@ -637,6 +638,7 @@ namespace 工作特征和工作内容
             this.tlContents.ShowButtonMode = DevExpress.XtraTreeList.ShowButtonModeEnum.Default;
             this.tlContents.Size = new System.Drawing.Size(426, 308);
             this.tlContents.TabIndex = 7;
+            this.tlContents.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.OnQdGznrFocusedNodeChanged);
             // 
             // bandContentHidden
             // 
