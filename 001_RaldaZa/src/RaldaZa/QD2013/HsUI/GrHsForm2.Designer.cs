@@ -244,6 +244,7 @@ namespace RaldaZa.QD2013.HsUI
             this.tlRations.TreeLineStyle = DevExpress.XtraTreeList.LineStyle.Percent50;
             this.tlRations.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.tlRations_FocusedNodeChanged);
             this.tlRations.FocusedColumnChanged += new DevExpress.XtraTreeList.FocusedColumnChangedEventHandler(this.tlRations_FocusedColumnChanged);
+            this.tlRations.Click += new System.EventHandler(this.tlRations_Click);
             // 
             // tSHTaZZtWxB
             // 
