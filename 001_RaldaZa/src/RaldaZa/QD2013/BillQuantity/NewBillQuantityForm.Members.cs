@@ -69,6 +69,7 @@ namespace RaldaZa.QD2013.BillQuantity
             tlItems.MouseDown += OnTreeListMouseDown;
             tlItems.KeyPress += OnTreeListKeyPress;
             tlItems.KeyDown += HandleNavigationKeyDown;
+            tlItems.OnMouseWheelScroll += ForwardMouseWheel;
             repoTextEdit.Spin += OnSpinEdited;
             itemComboBox.Closed += OnPopupClosed;
             repoComboBox.SelectedIndexChanged += RefreshItemTree;
