@@ -118,6 +118,7 @@ namespace RaldaZa.QD2013.QdViewShare.基础数据导航
             txtTz.Size = new Size(436, 170);
             txtTz.TabIndex = 2;
             txtTz.Text = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(5358);
+            txtTz.TextChanged += txtTz_TextChanged;
             AutoScaleDimensions = new SizeF(6f, 12f);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(436, 200);
