@@ -448,7 +448,6 @@ namespace RaldaZa.QD2013.工程量.Forms {
             this.btnOK.Text = "";
             this.btnOK.UseVisualStyleBackColor = true;
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
-            this.btnOK.Click += new System.EventHandler(this.btnOK_Click1);
             // 
             // btnCancel
             // 
