@@ -250,5 +250,22 @@ namespace RaldaZa.QD2013.Tests
                 Assert.All(f.BandList, i => Assert.True(i.HLRecList.All(r => r.Locked)));
             }
         }
+
+        // Typing in the picker's search box lists the materials whose name holds the text; clearing it lists all again.
+        [Fact]
+        public void LockingMaterials_SearchBoxFiltersTheListByName()
+        {
+            using (var ws = CommandJobTests.Open(Project(out _, out _, out _, out _, out _)))
+            using (var f = new LockingMaterialsForm(ws, true))
+            {
+                f.Show();
+                var box = CommandJobTests.All(f).OfType<System.Windows.Forms.TextBox>().Single();
+                var list = CommandJobTests.All(f).OfType<RaldaZa.UIControl.cxTreeList>().Single();
+                box.Text = "J";
+                Assert.Equal(new[] { "J1", "J2" }, list.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => ((RaldaZa.QD2013.Model.工具类.ClHz.ClHzItem)n.Tag).BH).OrderBy(b => b));
+                box.Text = "";
+                Assert.Equal(6, list.Nodes.Count);
+            }
+        }
     }
 }

@@ -168,6 +168,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms.UnifiedPricing
             this.textBox.Name = StringTable.Get(460506);
             this.textBox.Size = new System.Drawing.Size(197, 21);
             this.textBox.TabIndex = 6;
+            this.textBox.TextChanged += new System.EventHandler(this.tbSearch_TextChanged);
             // 
             // bottomButton5
             // 

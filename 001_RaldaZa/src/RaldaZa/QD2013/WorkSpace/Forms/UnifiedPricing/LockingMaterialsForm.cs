@@ -35,7 +35,8 @@ namespace RaldaZa.QD2013.WorkSpace.Forms.UnifiedPricing
         Button button7;
         Button button8;
         Panel panel1;
-        TextBox tbSearch;
+        // the search box is the built designer's one text box
+        TextBox tbSearch => textBox;
         Button button9;
         Button button10;
         Button button11;
