@@ -82,6 +82,30 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // Typing in the summary picker's search box lists the materials whose name holds the text; clearing it lists all again.
+        [Fact]
+        public void ChooseFromTheSummary_TheSearchBoxFiltersTheListByName()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            using (var page = new ShownPage<ZGJClTableForm>(doc, (Dwgc)doc.Catalogs[0].Catalogs[0]))
+            {
+                var shown = new List<string[]>();
+                Assert.True(Run<RcjSummarySelectForm>(page.Ws, "主要材料表.从人材机汇总中选择", f =>
+                {
+                    All(f).OfType<CheckBox>().Single(c => !(c.Parent is GroupBox)).Checked = true;
+                    var box = All(f).OfType<TextBox>().Single();
+                    var list = All(f).OfType<RaldaZa.UIControl.cxTreeList>().Single();
+                    foreach (var text in new[] { "Cem", "Steel", "" })
+                    {
+                        box.Text = text;
+                        shown.Add(list.Nodes.Select(n => ((RaldaZa.QD2013.Model.工具类.ClHz.ClHzItem)n.Tag).MC).ToArray());
+                    }
+                    f.DialogResult = DialogResult.Cancel;
+                }));
+                Assert.Equal(new[] { new[] { "Cement" }, new string[0], new[] { "Cement" } }, shown);
+            }
+        }
+
         [Fact]
         public void TraceMaterial_ShowsTheItemsWindowOfTheFocusedMainMaterialsFirstSummaryRow()
         {

@@ -185,6 +185,7 @@ namespace RaldaZa.QD2013.材料汇总
 			this.filterTextBox.Name = EncryptedStrings.Get(484300);
 			this.filterTextBox.Size = new Size(210, 21);
 			this.filterTextBox.TabIndex = 12;
+			this.filterTextBox.TextChanged += new EventHandler(this.TxtSearchKyTextChanged);
 			// 
 			// closeButton
 			// 

@@ -33,7 +33,8 @@ namespace RaldaZa.QD2013.材料汇总
         private CheckBox checkBox3;
         private CheckBox checkBox4;
         private CheckBox checkBox5;
-        private TextBox txt_SearchKy;
+        // the search box is the built designer's filter text box
+        private TextBox txt_SearchKy => filterTextBox;
         public cxTreeList gllist;
         private TreeListBand treeListBand1;
         private TreeListColumn treeListColumn1;
