@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using RaldaZa.Framework.Common;
 
 namespace RaldaZa.QD2013.其他费用
 {
@@ -22,29 +21,6 @@ namespace RaldaZa.QD2013.其他费用
         public override void RefreshData()
         {
             plugins.RefreshData();
-        }
-    }
-
-    /// <summary>其他费用：单位工程的其他费用页</summary>
-    public class 其他费用页 : DocumentViewExpansion
-    {
-        public override Control GenerateControl()
-        {
-            return new 其他费用窗体();
-        }
-
-        public override string GetName()
-        {
-            return "其他费用";
-        }
-    }
-
-    /// <summary>其他费用的文档视图插件</summary>
-    public class 其他费用Expansions : IExpansionFactory<IDocumentViewExpansion>
-    {
-        public IDocumentViewExpansion[] GetExpansionInstances()
-        {
-            return new IDocumentViewExpansion[] { new 其他费用页() };
         }
     }
 }
