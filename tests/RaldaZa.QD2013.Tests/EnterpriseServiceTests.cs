@@ -1,6 +1,4 @@
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.QDCommon;
@@ -13,45 +11,15 @@ namespace RaldaZa.QD2013.Tests
     public class EnterpriseServiceTests
     {
         // 工程量.上传清单组价 behind a signed-in account: the window's upload goes to the communication server,
-        // whose refusal the window shows. The server's settings are read at BaseDirectory + name, as the exe's
-        // folder ends with a separator: the job runs in a domain whose base is that folder.
+        // whose refusal the window shows.
         [Fact]
         public void UploadBillPricing_TheServiceRefuses_TheRefusalIsShown()
         {
-            string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
-            string dir = bin;
-            while (!File.Exists(Path.Combine(dir, "stubs/SignInServer/server.py")))
-                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            using (var server = Process.Start(new ProcessStartInfo("python3", Path.Combine(dir, "stubs/SignInServer/server.py")) { UseShellExecute = false }))
+            SignInServer.Run("enterprise", Upload, domain =>
             {
-                AppDomain domain = AppDomain.CreateDomain("enterprise", null, new AppDomainSetup { ApplicationBase = bin });
-                try
-                {
-                    for (int i = 0; i < 100 && !Listens(); i++)
-                        System.Threading.Thread.Sleep(100);
-                    domain.DoCallBack(Upload);
-                    Assert.Equal(new[] { "上传清单组价窗体", "MessageBoxForm" }, (string[])domain.GetData("seen"));
-                    Assert.Contains("企业数据服务为替身，拒绝请求", (string)domain.GetData("said"));
-                }
-                finally
-                {
-                    AppDomain.Unload(domain);
-                    if (!server.HasExited) server.Kill();
-                }
-            }
-        }
-
-        static bool Listens()
-        {
-            try
-            {
-                using (new System.Net.Sockets.TcpClient("localhost", 18080))
-                    return true;
-            }
-            catch (System.Net.Sockets.SocketException)
-            {
-                return false;
-            }
+                Assert.Equal(new[] { "上传清单组价窗体", "MessageBoxForm" }, (string[])domain.GetData("seen"));
+                Assert.Contains("企业数据服务为替身，拒绝请求", (string)domain.GetData("said"));
+            });
         }
 
         static void Upload()

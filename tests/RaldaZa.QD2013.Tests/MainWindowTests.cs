@@ -59,26 +59,12 @@ namespace RaldaZa.QD2013.Tests
         {
             // The login window signs in through UcSysAPI; the account server here is the refusing stand-in.
             // UcSysAPI reads its settings at BaseDirectory + name, as the exe's folder ends with a separator.
-            string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
-            string dir = bin;
-            while (!File.Exists(Path.Combine(dir, "stubs/SignInServer/server.py")))
-                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            using (var server = Process.Start(new ProcessStartInfo("python3", Path.Combine(dir, "stubs/SignInServer/server.py")) { UseShellExecute = false }))
+            SignInServer.Run("login", TryLogin, domain =>
             {
-                AppDomain domain = AppDomain.CreateDomain("login", null, new AppDomainSetup { ApplicationBase = bin });
-                try
-                {
-                    domain.DoCallBack(TryLogin);
-                    Assert.Equal(false, domain.GetData("ok"));
-                    Assert.False(string.IsNullOrEmpty((string)domain.GetData("message")));
-                    Assert.True(string.IsNullOrEmpty((string)domain.GetData("token")));
-                }
-                finally
-                {
-                    AppDomain.Unload(domain);
-                    if (!server.HasExited) server.Kill();
-                }
-            }
+                Assert.Equal(false, domain.GetData("ok"));
+                Assert.False(string.IsNullOrEmpty((string)domain.GetData("message")));
+                Assert.True(string.IsNullOrEmpty((string)domain.GetData("token")));
+            });
         }
 
         static void TryLogin()
