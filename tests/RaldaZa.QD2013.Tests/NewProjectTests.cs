@@ -260,56 +260,29 @@ namespace RaldaZa.QD2013.Tests
         }
 
         [Fact]
-        public void NewProject_WithTheShippedSettings_OpensTheNamedProjectWithItsTemplatesCatalog_ItsUnitProjectShowsTheBillPage()
+        public void NewProject_WithTheShippedSettings_OpensTheNamedProjectWithItsTemplatesCatalog_NormSetAndPricingType_ItsUnitProjectShowsTheBillPage()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(folder);
-            // the new project's generator sets the program's summary mode: it is put back afterwards
-            var hzFs = AppSetting.CurCalcHzFs;
-            try
+            ProgramPath.NewProject("J", (window, ws) =>
             {
-                NewProjectGuideTests.KeepingUserFiles(() =>
-                {
-                    // As after the login: the shipped settings (the province 广西壮族自治区) are read.
-                    AppStart.Init(_ => { });
-                    QdPath.LastFilePath = folder;
-                    using (var window = new AppWorkspace1())
-                    {
-                        window.Show();
-                        Assert.True(NewProjectGuideTests.Dialogs(() => window.InvokeAction("工程.新建工程"), f =>
-                        {
-                            Assert.IsType<NewProjectFrm_cq>(f);
-                            Application.DoEvents();
-                            NewProjectGuideTests.Find<TextBox>(f, "txtProjectName").Text = "P1";
-                            NewProjectGuideTests.Find<Button>(f, "btnCreateXmwj").PerformClick();
-                            Assert.Equal(DialogResult.OK, f.DialogResult);
-                        }));
+                var doc = ws.Document;
+                Assert.Equal("P1", doc.Name);
+                Assert.Equal("P1.qd", Path.GetFileName(doc.FileName));
+                Assert.True(File.Exists(doc.FileName));
+                Assert.Equal("NewProject", doc.Info.MBID);
+                Assert.Equal("J", doc.GcInfo.JJLX);
+                var dx = Assert.IsType<Dxgc>(Assert.Single(doc.Catalogs));
+                Assert.Equal("单项工程", dx.Name);
+                var dw = Assert.IsType<Dwgc>(Assert.Single(dx.Catalogs));
+                Assert.Equal("单位工程", dw.Name);
+                // The template's norm set reaches the project and each of its catalogs.
+                Assert.Equal(new[] { "R1", "R1", "R1" }, new[] { doc.Info.Ration, dx.Info.Ration, dw.Info.Ration });
 
-                        var ws = (DocumentWorkspace)window.ActiveDocumentWorkspace;
-                        var doc = ws.Document;
-                        Assert.Equal("P1", doc.Name);
-                        Assert.Equal(Path.Combine(folder, "P1.qd"), doc.FileName);
-                        Assert.True(File.Exists(doc.FileName));
-                        Assert.Equal("NewProject", doc.Info.MBID);
-                        var dx = Assert.IsType<Dxgc>(Assert.Single(doc.Catalogs));
-                        Assert.Equal("单项工程", dx.Name);
-                        var dw = Assert.IsType<Dwgc>(Assert.Single(dx.Catalogs));
-                        Assert.Equal("单位工程", dw.Name);
-
-                        ProgramPath.Choose(ws, dw);
-                        Application.DoEvents();
-                        Assert.Same(dw, ws.ActiveCatalog);
-                        Assert.Same(ProgramPath.Page<BillQuantityForm>(ws), ws.ActiveExpansionView);
-                        Assert.Equal("分部分项", ws.ActiveExpansionViewName);
-                        ProgramPath.Close(window);
-                    }
-                });
-            }
-            finally
-            {
-                AppSetting.CurCalcHzFs = hzFs;
-                Directory.Delete(folder, true);
-            }
+                ProgramPath.Choose(ws, dw);
+                Application.DoEvents();
+                Assert.Same(dw, ws.ActiveCatalog);
+                Assert.Same(ProgramPath.Page<BillQuantityForm>(ws), ws.ActiveExpansionView);
+                Assert.Equal("分部分项", ws.ActiveExpansionViewName);
+            });
         }
     }
 }

@@ -1,6 +1,10 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.ProjectManager.Forms;
+using RaldaZa.QD2013.QDCommon;
 using Xunit;
 
 namespace RaldaZa.QD2013.Tests
@@ -17,6 +21,46 @@ namespace RaldaZa.QD2013.Tests
             var w = window;
             Assert.True(CommandJobTests.Run<Form>(() => w.OpenFileInNewWorkspace(doc, false), null));
             return (DocumentWorkspace)window.ActiveDocumentWorkspace;
+        }
+
+        // Makes a project as a new user does after the login, from the shipped settings (the
+        // province 广西壮族自治区): 工程.新建工程, the name P1 and the pricing type typed (the list of
+        // earlier choices is empty), 创建工程. The job runs on the project opened in the main window;
+        // then the window closes and the user's files, the folder and the summary mode are put back.
+        internal static void NewProject(string pricingType, Action<AppWorkspace1, DocumentWorkspace> job)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            var hzFs = AppSetting.CurCalcHzFs;
+            try
+            {
+                NewProjectGuideTests.KeepingUserFiles(() =>
+                {
+                    AppStart.Init(_ => { });
+                    QdPath.LastFilePath = folder;
+                    var window = new AppWorkspace1();
+                    try
+                    {
+                        window.Show();
+                        Assert.True(NewProjectGuideTests.Dialogs(() => window.InvokeAction("工程.新建工程"), f =>
+                        {
+                            Assert.IsType<NewProjectFrm_cq>(f);
+                            Application.DoEvents();
+                            NewProjectGuideTests.Find<TextBox>(f, "txtProjectName").Text = "P1";
+                            NewProjectGuideTests.Find<ComboBox>(f, "cmbCostProgram").Text = pricingType;
+                            NewProjectGuideTests.Find<Button>(f, "btnCreateXmwj").PerformClick();
+                            Assert.Equal(DialogResult.OK, f.DialogResult);
+                        }));
+                        job(window, (DocumentWorkspace)window.ActiveDocumentWorkspace);
+                    }
+                    finally { Close(window); }
+                });
+            }
+            finally
+            {
+                AppSetting.CurCalcHzFs = hzFs;
+                Directory.Delete(folder, true);
+            }
         }
 
         // Closes the main window as a user who answers "no" to saving would: the documents are

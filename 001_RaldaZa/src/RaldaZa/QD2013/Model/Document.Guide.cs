@@ -11,7 +11,7 @@ namespace RaldaZa.QD2013.Model
     public partial class Document
     {
         // The guide's values, each kept as a project item of its own name; the project takes its
-        // name and, from the template the values name, its template and catalog.
+        // name, its pricing type and, from the template the values name, its template and catalog.
         public void Initialise(IDictionary<string, string> par)
         {
             foreach (KeyValuePair<string, string> p in par)
@@ -20,6 +20,9 @@ namespace RaldaZa.QD2013.Model
             // The name comes under its plain key, or under its hidden key (NewProjectGuideFrm0 passes that one).
             if (par.TryGetValue("projectName", out value) || par.TryGetValue(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(167502), out value))
                 Name = value;
+            // The pricing type, under the key the exchange-file import (FjDzDocumentTranf) reads it back from.
+            if (par.TryGetValue(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(232702), out value))
+                GcInfo.JJLX = value;
             if (par.TryGetValue("projectFileName", out value) && !string.IsNullOrEmpty(value))
             {
                 DocTempleteHelper.InitProjectTemplate(this, value);

@@ -4,12 +4,13 @@ namespace RaldaZa.QD2013.TemplateCenter
 {
     public static partial class DocTempleteHelper
     {
-        //新工程用这一模板
+        //新工程用这一模板，同时设置取费依据（模板的定额），目录载入时各级目录随之取到
         internal static void InitProjectTemplate(Document document, string templateId)
         {
             TemplateInfoItem item = TemplateManager.GetTemplateById(templateId);
             document.Info.MBID = templateId;
             document.Info.MBMC = item == null ? null : item.Name;
+            document.Info.Ration = item == null ? null : item.SpecialtyName;
         }
 
         //新工程的目录：模板中为新建工程定下的各级目录
