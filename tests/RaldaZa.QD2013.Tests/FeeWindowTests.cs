@@ -122,6 +122,30 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // 造价汇总_导出 on the cost summary page of a unit project: the summary table is written to the file named in
+        // its save dialog, which the summary's import reads back.
+        [Fact]
+        public void CostSummaryExport_WritesTheFileNamedInTheDialog()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = doc.Catalogs[0].Catalogs[0];
+            dw.FyTables.Add(new FyTable { FyType = FyTableType.FyZjhz });
+            dw.FyTables.ZjHz().FyItems.NewItem().MC = "Overheads";
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".xml");
+            try
+            {
+                using (var page = new ShownPage<CostSummaryFrm>(doc, dw))
+                    Assert.True(RunAll(() => page.Ws.InvokeAction("造价汇总_导出"), BidImportTests.Answer(file, "Save"), box => box.Close()));
+                var read = new FyTable();
+                Assert.True(read.ReadFrom(file));
+                Assert.Equal("Overheads", read.FyItems.Single().MC);
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+            }
+        }
+
         // The other-fee page's tabs that the program made, on the chosen unit project holding the fee table.
         static T OtherFeeTab<T>(FyTableType type, string row, out FyItem item, out DocumentWorkspace ws, out AppWorkspace1 window) where T : Control
         {

@@ -1,4 +1,4 @@
-// Hidden-string accessors (resource texts and keys the code names but does not carry): each returns a stable key made from its own number or name, never the text; no decoder.
+// Hidden-string accessors (resource texts and keys the code names but does not carry): each returns a stable key made from its own number or name, never the text (the file filter FilterFy, which a save dialog needs, is the cost summary import's own filter); no decoder.
 namespace RaldaZa.QD2013
 {
     public static class AppString
@@ -13,7 +13,7 @@ namespace RaldaZa.QD2013
     {
         public static string Aciton_PasteFyItem => nameof(Aciton_PasteFyItem);
         public static string ExportSucceeded => nameof(ExportSucceeded);
-        public static string FilterFy => nameof(FilterFy);
+        public static string FilterFy => "造价表(*.xml)|*.xml";
         public static string PromptSucceeded => nameof(PromptSucceeded);
     }
 
