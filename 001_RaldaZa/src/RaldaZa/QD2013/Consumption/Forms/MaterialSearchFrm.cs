@@ -11,7 +11,7 @@ namespace RaldaZa.QD2013.Consumption.Forms
     /// <summary>材料查找：在材料库中按编号、名称或规格筛选，返回选中的材料（含单价）</summary>
     public class MaterialSearchFrm : Form
     {
-        private readonly ComboBox cboLib = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 200 };
+        private readonly ComboBox cboLib = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, FormattingEnabled = true, Width = 200 };
         private readonly TextBox txt = new TextBox { Width = 160 };
         private readonly DataGridView grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, ReadOnly = true, RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
         private List<IMaterialData> all = new List<IMaterialData>();
