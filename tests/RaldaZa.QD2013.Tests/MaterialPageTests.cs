@@ -111,6 +111,23 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The project's cement is the shipped material library's 04010101 (水泥, 32.5, t) under its own name and unit.
+        [Fact]
+        public void ResetMaterial_TakesTheLibrarysNameUnitAndSpecification_UndoGivesTheRenamedOne()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out var cement);
+            cement.BH = "04010101";
+            cement.DW = "bag";
+            using (var page = new ShownPage<MaterialSummaryYgForm>(doc, doc.Catalogs[0].Catalogs[0]))
+            {
+                Select(page.View, 0);
+                Assert.True(Run(page.Ws, "材料汇总.还原材料"));
+                Assert.Equal(new[] { "水泥", "t", "32.5" }, new[] { cement.MC, cement.DW, cement.GG });
+                page.Ws.UnDo();
+                Assert.Equal(new[] { "Cement", "bag" }, new[] { cement.MC, cement.DW });
+            }
+        }
+
         // With no row checked the command says so (s490340) and sends nothing: no order number, no price changed.
         [Fact]
         public void LoadInfoPrices_WithNoRowChecked_IsRefusedAndSendsNothing()

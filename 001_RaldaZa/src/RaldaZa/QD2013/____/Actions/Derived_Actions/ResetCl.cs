@@ -6,6 +6,8 @@ using RaldaZa.QD2013.HistoryMementos;
 using DevExpress.XtraTreeList.Nodes;
 using RaldaZa.QD2013.Model.工具类.ClHz;
 using System.Windows.Forms;
+using RaldaZa.QD2013.DataProcess;
+using RaldaZa.QD2013.QDCommon;
 
 namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
 {
@@ -36,6 +38,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
                         // The state is recorded before the library lookup, so undo restores the
                         // edited values.
                         genAndSetMementoMonitor.Add(this.SelectItem.GenerateMemento(MementoKind.ChangedPropValue));
+                        this.Manager = new MaterialNavigationManager(AppSetting.CurProvince, AppSetting.CurRation);
                         // Takes only the first row. If the lookup returns no rows, Rows[0] throws,
                         // and the tree is still refreshed.
                         DataRow dataRow = this.Manager.GetMaterialData(this.SelectItem.GetYBh()).Rows[0];

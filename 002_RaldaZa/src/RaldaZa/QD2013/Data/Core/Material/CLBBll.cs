@@ -212,10 +212,10 @@ namespace RaldaZa.QD2013.Data.Core.Material
 
         public DataTable GetListByCLBH(string clbh)
         {
-            // A single code yields a where text ending in " or ". The ';' branch drops that
-            // trailing " or " and appends ")". Either way the text is handed on unchanged to
-            // dal.GetList.
-            string where = "LBBM='" + EscapeSql(clbh) + "' or ";
+            // A single code yields one LBBM condition. The ';' branch joins one per code with
+            // " or ", drops the trailing " or " and appends ")". Either way the text is handed on
+            // unchanged to dal.GetList.
+            string where = "LBBM='" + EscapeSql(clbh) + "'";
             if (clbh.Contains(";"))
             {
                 where = "";
