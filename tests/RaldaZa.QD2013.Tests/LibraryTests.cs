@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using RaldaZa.QD2013.BaseNavigation;
 using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.DataProcess;
 using RaldaZa.QD2013.Model;
@@ -17,42 +18,48 @@ namespace RaldaZa.QD2013.Tests
     // bill page of a project opened through the main window, its unit project chosen.
     public class LibraryTests
     {
-        // A project whose unit project uses the shipped quota library (R1, as specialtySetting.xml names
-        // it), open on its bill page with item focused.
+        // A project open on its unit project's bill page with item focused.
         static DocumentWorkspace Open(Document doc, XmItem item, out AppWorkspace1 window)
         {
             var dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
-            dw.Info.Ration = "R1";
             var ws = ProgramPath.Open(doc, out window);
             ProgramPath.Choose(ws, dw);
             BillScreenTests.Focus(ProgramPath.Page<BillQuantityForm>(ws), item);
             return ws;
         }
 
+        // 工程量.重套定额 on a project made by the new-project window (its unit project reads the template's norm
+        // set R1): a quota lands by 工程量.批量调用 and the user types another code into its 编码 cell (the grid
+        // looks up no code); the window lists the unit project, and with it ticked the quota is refilled from the
+        // shipped quota library (广西定额库) under that code, one undo step.
         [Fact]
-        public void RedoQuota_RefillsTheTickedQuotaItemFromTheQuotaLibrary_Undoable()
+        public void RedoQuota_OnANewProject_RefillsTheTickedUnitProjectsQuotaFromTheQuotaLibrary_Undoable()
         {
-            var doc = DocumentModelTests.NewProject(out _, out var de, out _);
-            de.BH = "A1-2";
-            de.MC = "Dig";
-            var ws = Open(doc, de, out var window);
-            try
+            ProgramPath.NewProject("J", (window, ws) =>
             {
+                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
+                ProgramPath.Choose(ws, dw);
+                var tl = ProgramPath.Page<BillQuantityForm>(ws).tlItems;
+                Assert.True(CommandJobTests.Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", NavigationTests.PickTheFirstQuota));
+                var de = dw.XmItems.Single().XmItems.Single();
+                tl.FocusedNode = tl.FindNode(n => n.Tag == de);
+                tl.FocusedColumn = tl.VisibleColumns[0];
+                tl.ShowEditor();
+                tl.ActiveEditor.Text = "A1-2";
+                tl.CloseEditor();
                 int undo = ws.History.UndoStack.Count;
                 Assert.True(CommandJobTests.Run<Form>(ws, "工程量.重套定额", f =>
                 {
-                    CommandJobTests.All(f).OfType<TreeView>().Single().Nodes[0].Checked = true;
+                    var range = CommandJobTests.All(f).OfType<TreeView>().Single();
+                    Assert.Equal(dw.Name, range.Nodes.Cast<TreeNode>().Single().Text);
+                    range.Nodes[0].Checked = true;
                     f.DialogResult = DialogResult.OK;
                 }));
                 Assert.Equal(new[] { "A1-2", "人工挖土方", "100m3" }, new[] { de.BH, de.MC, de.DW });
                 Assert.Equal(undo + 1, ws.History.UndoStack.Count);
                 ws.UnDo();
-                Assert.Equal("Dig", de.MC);
-            }
-            finally
-            {
-                ProgramPath.Close(window);
-            }
+                Assert.Equal("人工平整场地", de.MC);
+            });
         }
 
         // The material library's price, whichever library (广西信息价 prices the same code) was read before.

@@ -34,45 +34,44 @@ namespace RaldaZa.QD2013.Tests
             return view;
         }
 
-        // 工程量.批量调用 on the bill page of a project opened through the main window: in the batch-call
-        // window the first bill of the shipped bill library (Setup/s156602/<province>/广西清单库) is focused, the
-        // first quota of the shipped quota library's first chapter is picked on the quota tab (添加所选), both
-        // picked items are ticked and OK lands them after the focused bill, one undo step.
-        [Fact]
-        public void BatchCall_PicksABillAndAQuotaFromTheShippedLibraries_TheyLandAfterTheFocusedBill()
+        // In the batch-call window: with the bill library's first bill focused, the first quota of the quota
+        // library's first chapter is picked on the quota tab (添加所选), both picked items are ticked and OK pressed.
+        internal static void PickTheFirstQuota(NewBillRationNavigationFrm f)
         {
-            var doc = TwoBills(out var dw, out var qd1, out var qd2);
-            dw.Info.Ration = "R1";
-            var ws = ProgramPath.Open(doc, out var window);
-            try
+            NewProjectGuideTests.Find<TabControl>(f, "tabQDData").SelectedIndex = 1;
+            f.RationTree.Selection.Add(f.RationTree.Nodes[0]);
+            NewProjectGuideTests.Find<DevExpress.XtraEditors.SimpleButton>(f, "btnAdd").PerformClick();
+            var picked = NewProjectGuideTests.Find<cxTreeList>(f, "cxTreeList1");
+            foreach (var node in picked.GetNodeList())
+                node.Checked = true;
+            NewProjectGuideTests.Find<Button>(f, "button1").PerformClick();
+        }
+
+        // 工程量.批量调用 on the bill page of a project made by the new-project window, whose unit project reads
+        // the template's norm set R1 and holds no bill yet: the batch-call window lists the chapters of the
+        // shipped bill library (Setup/s156602/<province>/广西清单库) and of the shipped quota library (广西定额库);
+        // the picked bill and quota land in the unit project, one undo step.
+        [Fact]
+        public void BatchCall_OnANewProject_ListsTheShippedLibrariesChapters_ThePickedBillAndQuotaLand()
+        {
+            ProgramPath.NewProject("J", (window, ws) =>
             {
+                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
                 ProgramPath.Choose(ws, dw);
-                BillScreenTests.Focus(ProgramPath.Page<BillQuantityForm>(ws), qd1);
+                ProgramPath.Page<BillQuantityForm>(ws);
                 int undo = ws.History.UndoStack.Count;
                 Assert.True(CommandJobTests.Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", f =>
                 {
                     Assert.Equal("土石方工程", NewProjectGuideTests.Find<TreeView>(f, "tvProject").Nodes[0].Text);
-                    NewProjectGuideTests.Find<TabControl>(f, "tabQDData").SelectedIndex = 1;
-                    f.RationTree.Selection.Add(f.RationTree.Nodes[0]);
-                    NewProjectGuideTests.Find<DevExpress.XtraEditors.SimpleButton>(f, "btnAdd").PerformClick();
-                    var picked = NewProjectGuideTests.Find<cxTreeList>(f, "cxTreeList1");
-                    foreach (var node in picked.GetNodeList())
-                        node.Checked = true;
-                    NewProjectGuideTests.Find<Button>(f, "button1").PerformClick();
+                    Assert.Equal(new[] { "土石方工程", "砌筑工程" }, NewProjectGuideTests.Find<TreeView>(f, "treeView1").Nodes.Cast<TreeNode>().Select(n => n.Text));
+                    PickTheFirstQuota(f);
                 }));
-                Assert.Equal(3, dw.XmItems.Count);
-                Assert.Same(qd1, dw.XmItems[0]);
-                Assert.Same(qd2, dw.XmItems[2]);
-                var bill = dw.XmItems[1];
+                var bill = dw.XmItems.Single();
                 Assert.Equal(new[] { "010101001", "平整场地", "m2" }, new[] { bill.BH.Substring(0, 9), bill.MC, bill.DW });
                 var quota = bill.XmItems.Single();
                 Assert.Equal(new[] { "A1-1", "人工平整场地", "100m2" }, new[] { quota.BH, quota.MC, quota.DW });
                 Assert.Equal(undo + 1, ws.History.UndoStack.Count);
-            }
-            finally
-            {
-                ProgramPath.Close(window);
-            }
+            });
         }
 
         // The conversion window's category tree: one row per fee type of the groups it was given.
