@@ -71,10 +71,10 @@ namespace RaldaZa.QD2013.TemplateCenter
             XElement fyElement = null;
             // The first matching element is the default; it is replaced only when an inline id is
             // given and an element with that id exists.
-            fyElement = root.Elements("").FirstOrDefault();
+            fyElement = root.Elements("Table").FirstOrDefault();
             if (!string.IsNullOrEmpty(inlineTemplateId))
             {
-                XElement inlineElement = root.Elements("").FirstOrDefault(x => x.AttribAsString("") == inlineTemplateId);
+                XElement inlineElement = root.Elements("Table").FirstOrDefault(x => x.AttribAsString("ZMb") == inlineTemplateId);
                 if (inlineElement != null)
                 {
                     useDefault = false;
@@ -82,9 +82,12 @@ namespace RaldaZa.QD2013.TemplateCenter
                 }
             }
 
-            if (feeTemplate == "" || feeTemplate == "" || feeTemplate == "" || feeTemplate == "")
+            if (feeTemplate == QDFeeTemplates.TmplateFxgc.FJGCFY.BaseNodeCode ||
+                feeTemplate == QDFeeTemplates.TmplateFxgc.JGFY.BaseNodeCode ||
+                feeTemplate == QDFeeTemplates.OneProject.FJGCFY.BaseNodeCode ||
+                feeTemplate == QDFeeTemplates.OneProject.JGFY.BaseNodeCode)
             {
-                IEnumerable<XElement> elements = root.Elements("");
+                IEnumerable<XElement> elements = root.Elements("Table");
                 if (elements.Count() > 1)
                 {
                     GcCatalog gc = null;
@@ -99,16 +102,16 @@ namespace RaldaZa.QD2013.TemplateCenter
 
                     if (gc != null)
                     {
-                        string vXmlb = gc.PropItems.GetValueAsString("");
+                        string vXmlb = gc.PropItems.GetValueAsString("Xmlb");
                         if (!string.IsNullOrEmpty(vXmlb))
                         {
-                            XElement matched = elements.FirstOrDefault(x => x.AttribAsString("") == vXmlb);
+                            XElement matched = elements.FirstOrDefault(x => x.AttribAsString("Name") == vXmlb);
                             // A match at index 0 is ignored because that element is already the
                             // default, so only a later variant overrides the choice and the code.
                             if (matched != null && elements.ToList().IndexOf(matched) > 0)
                             {
                                 fyElement = matched;
-                                fyTable.Code = matched.AttribAsString("");
+                                fyTable.Code = matched.AttribAsString("Code");
                             }
                         }
                     }
@@ -117,18 +120,18 @@ namespace RaldaZa.QD2013.TemplateCenter
 
             if (fyElement != null)
             {
-                fyTable.Name = fyElement.AttribAsString("");
+                fyTable.Name = fyElement.AttribAsString("Name");
                 fyTable.Inline = !useDefault;
                 // Only a custom table takes its remark and code from the chosen element; otherwise
                 // the code stays as set above.
                 if (fyTable.IsCustom)
                 {
-                    fyTable.Remark = fyElement.AttribAsString("");
-                    fyTable.Code = fyElement.AttribAsString("");
+                    fyTable.Remark = fyElement.AttribAsString("Remark");
+                    fyTable.Code = fyElement.AttribAsString("Code");
                 }
                 // The items are copied so that resetting them leaves the parsed template tree
                 // untouched.
-                IEnumerable<XElement> items = fyElement.Elements("").Select(x => new XElement(x));
+                IEnumerable<XElement> items = fyElement.Elements("TableCom").Select(x => new XElement(x));
                 InternalResetFyItems(fyTable.FyItems, items, oldFyTable.FyItems, fyTable.FyType, isFromZbDz);
             }
 

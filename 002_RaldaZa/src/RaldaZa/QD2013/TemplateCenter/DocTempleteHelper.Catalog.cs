@@ -8,15 +8,45 @@ namespace RaldaZa.QD2013.TemplateCenter
     public static partial class DocTempleteHelper
     {
         /// <summary>
-        /// 按模板重设目录的一张表格（feeTemplate 指出是哪张）；inlineTemplateId 为模板中的内置表
+        /// 按模板重设目录的一张表格（feeTemplate 指出是哪张）：表格取自主模板 id 中该类的子模板，
+        /// 主模板不列此类时不动；目录还没有此表时按其类新建。inlineTemplateId 为模板中的内置表
         /// </summary>
         public static void ResetFyTable(GcCatalog gcCatalog, string id, string feeTemplate, string specialtyName = "",
             string inlineTemplateId = "", bool keepCustomChange = false, bool isFromZbDz = false)
         {
+            FyTableType fyType = GetFyTableType(feeTemplate);
+            if (fyType == FyTableType.FyNone || TemplateManager.GetTemplateById(id) == null)
+                return;
+            string zmbId = GetDetailTemplateIdInMasterTemplate(id, feeTemplate);
+            TemplateInfoItem infoItem = TemplateManager.GetTemplateById(zmbId);
+            if (infoItem == null)
+                return;
             FyTable fyTable = GetFyTable(gcCatalog, feeTemplate);
             if (fyTable == null)
-                return;
-            ResetFyTable(fyTable, "", TemplateManager.GetTemplateById(id), feeTemplate, inlineTemplateId, keepCustomChange, isFromZbDz);
+            {
+                fyTable = gcCatalog.FyTables.Add();
+                fyTable.FyType = fyType;
+                MementoMonitorVistor.Notify(() => fyTable.GenerateMemento(MementoKind.Add));
+            }
+            fyTable.MBID = zmbId;
+            ResetFyTable(fyTable, zmbId, infoItem, feeTemplate, inlineTemplateId, keepCustomChange, isFromZbDz);
+        }
+
+        //表格模板所指的费用表类型：GetFyTable 按同一名称所取的那类表
+        private static FyTableType GetFyTableType(string feeTemplate)
+        {
+            if (IsEqualText(feeTemplate, sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(154138)))
+                return FyTableType.FyZhdj;
+            if (IsEqualText(feeTemplate, sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(154150)))
+                return FyTableType.FyQt;
+            if (IsEqualText(feeTemplate, sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(154160)))
+                return FyTableType.FyCs;
+            if (IsEqualText(feeTemplate, sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(154170))
+                || IsEqualText(feeTemplate, sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(154182)))
+                return FyTableType.FyZjhz;
+            if (IsEqualText(feeTemplate, sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(153634)))
+                return FyTableType.FyYzGj;
+            return FyTableType.FyNone;
         }
 
         /// <summary>
