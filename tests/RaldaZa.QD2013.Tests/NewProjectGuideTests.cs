@@ -186,15 +186,21 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        [Fact]
-        public void AddUnitProject_Confirmed_AddsAUnitProjectOfTheChosenTemplateBesideTheOthers()
+        // The fee tables a unit project takes from the shipped template: measures, other fees, cost summary.
+        static string[] FeeTables(GcCatalog catalog)
         {
-            var doc = DocumentModelTests.NewProject(out _, out _, out _);
-            doc.GcInfo.JJLX = "J";
-            var dx = doc.Catalogs[0];
-            var dw = dx.Catalogs[0];
-            using (var ws = Open(doc))
+            return catalog.FyTables.Select(t => t.FyType + ":" + string.Join(",", t.FyItems.Select(f => f.MC))).ToArray();
+        }
+
+        [Fact]
+        public void AddUnitProject_OnANewProject_AddsAUnitProjectOfTheShippedTemplateWithItsFeeTables()
+        {
+            ProgramPath.NewProject("J", (window, ws) =>
             {
+                var dx = ws.Document.Catalogs[0];
+                var dw = dx.Catalogs[0];
+                var tables = new[] { "FyQt:暂列金额,计日工", "FyCs:总价措施项目,单价措施项目", "FyZjhz:分部分项工程费,措施项目费" };
+                Assert.Equal(tables, FeeTables(dw));
                 ws.GoTofocus(dw);
                 Assert.True(Dialogs(() => ws.InvokeAction("目录.增加单位工程"), f =>
                 {
@@ -209,8 +215,9 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal("U2", added.Name);
                 Assert.Equal("NewProject", added.Info.MBID);
                 Assert.Equal("R1", added.Info.Ration);
+                Assert.Equal(tables, FeeTables(added));
                 Assert.NotNull(ws.CatalogView.GetTreeNode(added));
-            }
+            });
         }
     }
 }
