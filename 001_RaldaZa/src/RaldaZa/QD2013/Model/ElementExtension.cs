@@ -32,9 +32,12 @@ namespace RaldaZa.QD2013.Model
             }
         }
 
+        //连同本目录：先于下级目录，childFirst 时在其后
         public static void ForEachCatalogs<T>(this Element e, Action<T> action, bool deep = true, bool childFirst = false) where T : GcCatalog
         {
-            foreach (T c in Catalogs(e, deep, childFirst).OfType<T>().ToList())
+            var cs = Catalogs(e, deep, childFirst).ToList();
+            cs.Insert(childFirst ? cs.Count : 0, e as GcCatalog);
+            foreach (T c in cs.OfType<T>().ToList())
                 action(c);
         }
 

@@ -212,7 +212,8 @@ namespace RaldaZa.QD2013.Model
         //各级下级目录
         public void ForChildGcCatalog(Action<GcCatalog> action)
         {
-            this.ForEachCatalogs(action);
+            foreach (GcCatalog c in Children.ToList())
+                c.ForEachCatalogs(action);
         }
 
         public virtual IGcCatalogList GetCatalogs()

@@ -11,7 +11,6 @@ namespace RaldaZa.QD2013.Report.GenerateData
             var result = new List<GcCatalog>();
             if (document == null)
                 return result;
-            result.Add(document);
             document.ForEachCatalogs<GcCatalog>(c => result.Add(c));
             return result;
         }

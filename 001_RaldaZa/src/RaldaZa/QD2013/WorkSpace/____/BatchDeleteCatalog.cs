@@ -15,7 +15,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录
         {
             Text = "批量删除";
             StartPosition = FormStartPosition.CenterParent;
-            workspace.Document.ForEachCatalogs<GcCatalog>(c =>
+            workspace.Document.ForChildGcCatalog(c =>
             {
                 catalogs.Add(c);
                 list.Items.Add(new string(' ', 4 * (Ancestors(c).Count() - 1)) + c.Name);

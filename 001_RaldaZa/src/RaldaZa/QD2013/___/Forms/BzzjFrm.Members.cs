@@ -14,7 +14,8 @@ namespace RaldaZa.QD2013.工程量.Forms
         private static object CreateCatalogFromIterator(TreeList tree, TreeListNode parent, BzzjItem item)
         {
             TreeListNode node = TreeListExtension.AppendObject(tree, parent, item);
-            item.GcCatalog.ForEachCatalogs<GcCatalog>(c => CreateCatalogFromIterator(tree, node, new BzzjItem(c)), false);
+            foreach (GcCatalog c in item.GcCatalog.Children)
+                CreateCatalogFromIterator(tree, node, new BzzjItem(c));
             return node;
         }
 
