@@ -48,17 +48,24 @@ namespace RaldaZa.QD2013.Tests
         }
 
         // 工程量.批量调用 on the bill page of a project made by the new-project window, whose unit project reads
-        // the template's norm set R1 and holds no bill yet: the batch-call window lists the chapters of the
+        // the template's norm set R1 and holds no bill yet: 工程量.增加, run twice, lands two bills in the unit
+        // project, shown on the grid; with the first focused, the batch-call window lists the chapters of the
         // shipped bill library (Setup/s156602/<province>/广西清单库) and of the shipped quota library (广西定额库);
-        // the picked bill and quota land in the unit project, one undo step.
+        // the picked bill and quota land after the focused bill, one undo step.
         [Fact]
-        public void BatchCall_OnANewProject_ListsTheShippedLibrariesChapters_ThePickedBillAndQuotaLand()
+        public void BatchCall_OnANewProject_ListsTheShippedLibrariesChapters_ThePickedBillAndQuotaLandAfterAnAddedBill()
         {
             ProgramPath.NewProject("J", (window, ws) =>
             {
                 var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
                 ProgramPath.Choose(ws, dw);
-                ProgramPath.Page<BillQuantityForm>(ws);
+                var view = ProgramPath.Page<BillQuantityForm>(ws);
+                Assert.True(ws.InvokeAction("工程量.增加"));
+                Assert.True(ws.InvokeAction("工程量.增加"));
+                var added = dw.XmItems.ToArray();
+                Assert.Equal(2, added.Length);
+                Assert.Equal(added, view.tlItems.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag));
+                BillScreenTests.Focus(view, added[0]);
                 int undo = ws.History.UndoStack.Count;
                 Assert.True(CommandJobTests.Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", f =>
                 {
@@ -66,7 +73,10 @@ namespace RaldaZa.QD2013.Tests
                     Assert.Equal(new[] { "土石方工程", "砌筑工程" }, NewProjectGuideTests.Find<TreeView>(f, "treeView1").Nodes.Cast<TreeNode>().Select(n => n.Text));
                     PickTheFirstQuota(f);
                 }));
-                var bill = dw.XmItems.Single();
+                Assert.Equal(3, dw.XmItems.Count);
+                Assert.Same(added[0], dw.XmItems[0]);
+                Assert.Same(added[1], dw.XmItems[2]);
+                var bill = dw.XmItems[1];
                 Assert.Equal(new[] { "010101001", "平整场地", "m2" }, new[] { bill.BH.Substring(0, 9), bill.MC, bill.DW });
                 var quota = bill.XmItems.Single();
                 Assert.Equal(new[] { "A1-1", "人工平整场地", "100m2" }, new[] { quota.BH, quota.MC, quota.DW });
