@@ -37,7 +37,7 @@ namespace RaldaZa.QD2013.Model
         {
             var cs = Catalogs(e, deep, childFirst).ToList();
             cs.Insert(childFirst ? cs.Count : 0, e as GcCatalog);
-            foreach (T c in cs.OfType<T>().ToList())
+            foreach (T c in cs.OfType<T>())
                 action(c);
         }
 
