@@ -157,14 +157,14 @@ namespace RaldaZa.QD2013.Tests
             doc.Calced = true; // the figures as set above: the page recalculates only a project not calculated
             using (var page = new ShownPage<CostAnalysisFrm>(doc, doc))
             {
-                var view = page.View;
-                var rows = view.OperatingTreeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => (CostAnalysisViewModel)n.Tag).ToArray();
+                var grid = page.View.tlCostAnalysis;
+                // A row as the page's grid shows it: the display text of the cells of the named fields.
+                string Shown(DevExpress.XtraTreeList.Nodes.TreeListNode n, params string[] fields) => string.Join(" ", fields.Select(f => n.GetDisplayText(grid.Columns[f])));
                 // One row a section, numbered by position, a separator row, then the total of the sections.
-                Assert.Equal(new[] { "1 Main 1200", "2 Annex 300", "  0", "  1500" }, rows.Select(r => r.Bh + " " + r.Mc + " " + r.Je).ToArray());
-                Assert.Equal("ht", rows[2].Type);
-                // Under a section, its unit projects with their own figures (the unit cost is the cost over the area).
-                var unitRow = ((CostAnalysisViewModel)view.OperatingTreeList.Nodes[0].Nodes[0].Tag);
-                Assert.Equal(new object[] { "U", 1200d, 800d, 300d, 12d }, new object[] { unitRow.Mc, unitRow.Je, unitRow.Fbfxgcf, unitRow.Csxmf, unitRow.Dfzj });
+                Assert.Equal(new[] { "1 Main 1200", "2 Annex 300", "  0", "  1500" }, grid.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => Shown(n, "Bh", "Mc", "Je")).ToArray());
+                Assert.Equal("ht", ((CostAnalysisViewModel)grid.Nodes[2].Tag).Type);
+                // Under a section, its unit projects with their own figures: name, 工程造价, sub-items, measures, area, unit cost (the cost over the area).
+                Assert.Equal("U 1200 800 300 100 12", Shown(grid.Nodes[0].Nodes[0], "Mc", "Je", "Fbfxgcf", "Csxmf", "Catalog", "Dfzj"));
             }
         }
 

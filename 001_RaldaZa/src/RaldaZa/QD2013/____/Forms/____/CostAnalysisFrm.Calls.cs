@@ -1,6 +1,5 @@
-using System.Collections.Generic;
 using RaldaZa.QD2013.Model;
-using RaldaZa.UIControl;
+using RaldaZa.QD2013.费用编辑.Actions;
 
 namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
 {
@@ -10,7 +9,11 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
         public CostAnalysisFrm()
         {
             InitializeComponent();
+            Zjfxbandhelper = new CostAnalysisHelper(this);
         }
+
+        /// <summary>造价分析的树的绑定（RefreshData 调用）</summary>
+        private readonly CostAnalysisHelper Zjfxbandhelper;
 
         /// <summary>树的布局是设计过的布局</summary>
         public bool IsDesigned { get; set; }
@@ -44,25 +47,6 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
             model.Qtxmf = catalog.FeiItems.Qtxmfhj;
             model.Jzmj = catalog.Jzmj;
             model.Dfzj = catalog.Jzmj == 0 ? 0 : catalog.FeiItems.Gczj / catalog.Jzmj;
-        }
-    }
-
-    /// <summary>造价分析的树：每行一个 CostAnalysisViewModel，子行在 ZjfxViewModelItems 中</summary>
-    public static class Zjfxbandhelper
-    {
-        public static void BandZjfx(cxTreeList tree, IEnumerable<CostAnalysisViewModel> rows)
-        {
-            tree.ClearNodes();
-            Append(tree, null, rows);
-            tree.ExpandAll();
-        }
-
-        static void Append(cxTreeList tree, DevExpress.XtraTreeList.Nodes.TreeListNode parent, IEnumerable<CostAnalysisViewModel> rows)
-        {
-            if (rows == null)
-                return;
-            foreach (CostAnalysisViewModel row in rows)
-                Append(tree, tree.AppendObject(parent, row), row.ZjfxViewModelItems);
         }
     }
 }

@@ -6,7 +6,7 @@ using RaldaZa.UIControl;
 namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
 {
     // No piece of the page holds its InitializeComponent: the controls its pieces use, plainly laid out.
-    // The columns read the row view model's fields by name.
+    // The columns name the fields the page's CostAnalysisHelper serves (建筑面积 it serves and edits under Catalog).
     partial class CostAnalysisFrm
     {
         private void InitializeComponent()
@@ -26,7 +26,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
             Column("分部分项工程费", "Fbfxgcf");
             Column("措施项目费", "Csxmf");
             Column("其他项目费", "Qtxmf");
-            Column("建筑面积", "Jzmj");
+            Column("建筑面积", "Catalog");
             Column("单方造价", "Dfzj");
             contextMenuStrip1 = new ContextMenuStrip(components);
             toolStripMenuItem1 = new ToolStripMenuItem("导出到Excel");
