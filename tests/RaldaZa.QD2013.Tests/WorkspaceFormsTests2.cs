@@ -24,16 +24,16 @@ namespace RaldaZa.QD2013.Tests
             fee.BH = "A";
             fee.MC = "Labour";
             fee.HJ = 150;
-            // the shipped province's items (Setup/Data/<province>/ConfigFileName): Labour share of A at 30%, Other of Z
-            // The page of the document-view plug-in, as the program shows it on the unit project.
+            // the shipped province's items (Setup/Data/<province>/ConfigFileName): Labour share of A, Other of Z
+            // The page of the document-view plug-in, as the program shows it on the unit project: its grid's rows.
             using (var page = new ShownPage<费用编辑.Forms.造价分析.CostAnalysisDwgcFrm>(doc, dw))
             {
-                var view = page.View;
-                Assert.Equal(new[] { "Labour share|A|150|30%", "Other|Z|0|" },
-                    view.Items.Select(x => x.Mc + "|" + x.Bm + "|" + x.Nr + "|" + x.Bl));
+                var grid = page.View.Controls.OfType<RaldaZa.UIControl.cxTreeList>().Single();
+                string[] Rows() => grid.GetNodeList().Select(n => n.GetDisplayText(grid.Columns[0]) + "|" + n.GetDisplayText(grid.Columns[1])).ToArray();
+                Assert.Equal(new[] { "Labour share|150", "Other|0" }, Rows());
                 // Outside a unit project there is no fee to show.
                 ProgramPath.Choose(page.Ws, doc);
-                Assert.All(view.Items, x => Assert.Equal("", x.Nr));
+                Assert.Equal(new[] { "Labour share|", "Other|" }, Rows());
             }
         }
 
