@@ -52,8 +52,11 @@ namespace RaldaZa.QD2013.CostSummary.Forms
             FyTable t = FyTable;
             if (bandHelper == null)
                 bandHelper = new FyTableBandHelper { View = this };
-            var cur = tlCostSummary.FocusedNode?.Tag as Element;
-            bandHelper.Band(tlCostSummary, t?.FyItems, cur == null ? 0L : cur.Ident, null, true);
+            var cur = tlCostSummary.FocusedNode?.Tag;
+            TreeListToolV3.ClearNodeTags(tlCostSummary);
+            tlCostSummary.ClearNodes();
+            bandHelper.BandChildNodes(tlCostSummary, null, t?.FyItems);
+            tlCostSummary.SetFocusedNodeByTag(cur);
             plugins.RefreshData();
         }
     }

@@ -15,7 +15,7 @@ namespace RaldaZa.QD2013.MeasuresFee.Forms
 
         public MeasuresFeeFrm()
         {
-            foreach (var c in new[] { "BH|编号", "MC|名称", "JSS|计算式", "FL|费率(%)", "DW|单位" })
+            foreach (var c in new[] { "BH|编号", "MC|名称", "JSS|计算式", "FL|费率(%)", "DW|单位", "JE|金额" })
                 treeList.AddColumn(caption: c.Split('|')[1], fieldName: c.Split('|')[0]);
             Controls.Add(treeList);
             Controls.Add(lblModifyOtherCSXM);
@@ -38,8 +38,11 @@ namespace RaldaZa.QD2013.MeasuresFee.Forms
             FyTable t = FyTable;
             if (bandHelper == null)
                 bandHelper = new FyTableBandHelper { View = this };
-            var cur = treeList.FocusedNode?.Tag as Element;
-            bandHelper.Band(treeList, t?.FyItems, cur == null ? 0L : cur.Ident, null, true);
+            var cur = treeList.FocusedNode?.Tag;
+            TreeListToolV3.ClearNodeTags(treeList);
+            treeList.ClearNodes();
+            bandHelper.BandChildNodes(treeList, null, t?.FyItems);
+            treeList.SetFocusedNodeByTag(cur);
             InitModifyOtherCSXM();
             plugins.RefreshData();
         }
