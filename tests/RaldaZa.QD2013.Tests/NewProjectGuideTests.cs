@@ -186,10 +186,11 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // The fee tables a unit project takes from the shipped template: measures, other fees, cost summary.
+        // The fee tables a unit project takes from the shipped template: measures, other fees, cost summary,
+        // each under the code the unit-project calculator finds it by.
         static string[] FeeTables(GcCatalog catalog)
         {
-            return catalog.FyTables.Select(t => t.FyType + ":" + string.Join(",", t.FyItems.Select(f => f.MC))).ToArray();
+            return catalog.FyTables.Select(t => t.FyId + " " + t.FyType + ":" + string.Join(",", t.FyItems.Select(f => f.MC))).ToArray();
         }
 
         [Fact]
@@ -199,7 +200,7 @@ namespace RaldaZa.QD2013.Tests
             {
                 var dx = ws.Document.Catalogs[0];
                 var dw = dx.Catalogs[0];
-                var tables = new[] { "FyQt:暂列金额,计日工", "FyCs:总价措施项目,单价措施项目", "FyZjhz:分部分项工程费,措施项目费" };
+                var tables = new[] { "1020001 FyQt:暂列金额,计日工", "1010001 FyCs:总价措施项目,单价措施项目", "1030001 FyZjhz:工程造价" };
                 Assert.Equal(tables, FeeTables(dw));
                 ws.GoTofocus(dw);
                 Assert.True(Dialogs(() => ws.InvokeAction("目录.增加单位工程"), f =>

@@ -14,8 +14,9 @@ namespace RaldaZa.QD2013.Model
 
         public string Code { get; set; }
 
-        //费用表编号
-        public string FyId { get; set; }
+        //费用表编号：表的编码（取自模板的编号），计算器按它认表
+        [XmlIgnore]
+        public string FyId { get => Code; set => Code = value; }
 
         public string MBID { get; set; }
 
