@@ -78,7 +78,9 @@ namespace RaldaZa.QD2013.Model
 
         public XmValueStoreInfo KZJ { get => Owned(ref _kzj); set => _kzj = value; }
 
-        public XmValueStoreInfo SQ { get; set; }
+        private XmValueStoreInfo _sq;
+
+        public XmValueStoreInfo SQ { get => Owned(ref _sq); set => _sq = value; }
 
         public FyList FyItems { get => OwnedList(ref _fyItems); set => _fyItems = value; }
 

@@ -61,6 +61,7 @@ namespace RaldaZa.QD2013.TemplateCenter
             fyTable.Clear();
             fyTable.MBMC = infoItem.Name;
             fyTable.Code = infoItem.ID;
+            fyTable.GUID = infoItem.TemplateKind;
             fyTable.FeeType = feeTemplate;
             // Fs is parsed as an int when present, so a non-numeric value throws here, after the
             // table has already been cleared; a null Fs selects formula setting 0.
