@@ -1,0 +1,92 @@
+using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.QD2013.BaseNavigation;
+using RaldaZa.QD2013.BillQuantity;
+using RaldaZa.QD2013.Consumption;
+using RaldaZa.QD2013.Consumption.Forms;
+using RaldaZa.QD2013.CostSummary.Forms;
+using RaldaZa.QD2013.Model;
+using Xunit;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // The fee tables a unit project of a project made by the new-project window takes from the shipped
+    // template (Setup/s156602/广西壮族自治区/Templates): the unit-project calculator finds them by their
+    // codes and computes them; 造价汇总_重置 gives the cost summary its template's rows back.
+    public class FeeCalcTests
+    {
+        // A cell of a grid typed as a user types it: focused, the editor shown, the text typed, the cell left.
+        static void Type(DevExpress.XtraTreeList.TreeList tl, string field, string text)
+        {
+            tl.FocusedColumn = tl.VisibleColumns.Single(c => c.FieldName == field);
+            tl.ShowEditor();
+            tl.ActiveEditor.Text = text;
+            tl.CloseEditor();
+        }
+
+        static string[] Rows(FyTable table)
+        {
+            var rows = new System.Collections.Generic.List<string>();
+            table.FyItems.ForEachFyItems(f => rows.Add(f.MC + ":" + f.HJ));
+            return rows.ToArray();
+        }
+
+        // The bill and quota picked by 工程量.批量调用 from the shipped libraries; 消耗量.增加 gives the quota the
+        // material library's 中砂 (135), its content typed 4, and the bill's quantity is typed 2: the bills
+        // total 1080. Recalculated through the workspace's calculator, the measures row takes 5% of it (54),
+        // the cost summary gives 1080 / 54 / 0 under 工程造价 1134, which is the unit project's cost.
+        [Fact]
+        public void NewProject_APricedBill_Recalculated_TheCostSummaryGivesTheUnitProjectsCost()
+        {
+            ProgramPath.NewProject("J", (window, ws) =>
+            {
+                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
+                ProgramPath.Choose(ws, dw);
+                var bills = ProgramPath.Page<BillQuantityForm>(ws);
+                Assert.True(CommandJobTests.Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", NavigationTests.PickTheFirstQuota));
+                var bill = dw.XmItems.Single();
+                var quota = bill.XmItems.Single();
+                var lines = PluginPath.ItemTab<ConsumeCompositionsFrm>(bills, quota);
+                Assert.True(CommandJobTests.Run<MaterialSearchFrm>(() => lines.InvokeAction("消耗量.增加"), f =>
+                {
+                    var grid = CommandJobTests.All(f).OfType<DataGridView>().Single();
+                    grid.ClearSelection();
+                    grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "中砂").Selected = true;
+                    f.DialogResult = DialogResult.OK;
+                }));
+                lines.tlMaterial.FocusedNode = lines.tlMaterial.Nodes[0];
+                Type(lines.tlMaterial, "SL", "4");
+                BillScreenTests.Focus(bills, bill);
+                Type(bills.tlItems, "SL", "2");
+
+                ws.Calcer.CalcProject(true);
+
+                Assert.Equal(1080, bill.HJ);
+                Assert.Equal(new[] { "总价措施项目:54", "单价措施项目:0" }, Rows(dw.FyTables.FyCs()));
+                Assert.Equal(new[] { "工程造价:1134", "分部分项工程费:1080", "措施项目费:54", "其他项目费:0" }, Rows(dw.FyTables.ZjHz()));
+                Assert.Equal(new[] { 1134.0, 54, 0 }, new[] { dw.FeiItems.Gczj, dw.FeiItems.Csxmfhj, dw.FeiItems.Qtxmfhj });
+            });
+        }
+
+        // On the cost summary page of the new project's unit project, 造价汇总_增加 adds a row after the
+        // focused one; 造价汇总_重置 gives back the template's rows.
+        [Fact]
+        public void CostSummaryReset_AfterAnAddedRow_GivesBackTheTemplatesRows()
+        {
+            ProgramPath.NewProject("J", (window, ws) =>
+            {
+                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
+                var table = dw.FyTables.ZjHz();
+                var template = Rows(table);
+                ProgramPath.Choose(ws, dw);
+                var page = ProgramPath.Page<CostSummaryFrm>(ws);
+                page.OperatingTreeList.FocusedNode = page.OperatingTreeList.Nodes[0];
+                Assert.True(CommandJobTests.Run(ws, "造价汇总_增加"));
+                Assert.Equal(template.Length + 1, Rows(table).Length);
+                Assert.True(CommandJobTests.Run(ws, "造价汇总_重置"));
+                Assert.Equal(template, Rows(table));
+                Assert.Equal(new[] { "工程造价", "分部分项工程费", "措施项目费", "其他项目费" }, Rows(table).Select(r => r.Split(':')[0]));
+            });
+        }
+    }
+}
