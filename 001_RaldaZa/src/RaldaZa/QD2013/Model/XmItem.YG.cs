@@ -4,6 +4,8 @@ namespace RaldaZa.QD2013.Model
 {
     public partial class XmItem
     {
-        public XmYgInfo YG { get; set; }
+        private XmYgInfo _yg;
+
+        public XmYgInfo YG { get => Owned(ref _yg); set => _yg = value; }
     }
 }

@@ -4,7 +4,7 @@ namespace RaldaZa.QD2013.Model.验工.项目
 
     /// <summary>
     /// Contract quantity and unit price for one item, with its progress periods and summary. The
-    /// periods and summary are not created here, so they stay null until they are assigned.
+    /// periods are made with the info on first read; the summary stays null until it is assigned.
     /// </summary>
     [Serializable]
     public partial class XmYgInfo : Element
@@ -55,7 +55,7 @@ namespace RaldaZa.QD2013.Model.验工.项目
         {
             get
             {
-                return this._periods;
+                return OwnedList(ref this._periods);
             }
             set
             {
