@@ -186,7 +186,8 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // The fee tables a unit project takes from the shipped template: measures, other fees, cost summary.
+        // The fee tables a unit project takes from the shipped template: other fees with the other-fee page's
+        // tables, measures, cost summary.
         static string[] FeeTables(GcCatalog catalog)
         {
             return catalog.FyTables.Select(t => t.FyType + ":" + string.Join(",", t.FyItems.Select(f => f.MC))).ToArray();
@@ -199,7 +200,9 @@ namespace RaldaZa.QD2013.Tests
             {
                 var dx = ws.Document.Catalogs[0];
                 var dw = dx.Catalogs[0];
-                var tables = new[] { "FyQt:暂列金额,计日工", "FyCs:总价措施项目,单价措施项目", "FyZjhz:分部分项工程费,措施项目费" };
+                var tables = new[] { "FyQt:暂列金额,计日工", "FyZlj:暂列金额", "FyZyzgj:专业工程暂估价", "FyZcbfwf:发包人发包专业工程",
+                    "FySpxcqz:现场签证", "FyDlqf:独立费", "ZXJSCSZGJ:专项技术措施暂估价", "FyCljysyf:材料检验试验费", "FyClGcSbZgj:材料暂估价",
+                    "FyCs:总价措施项目,单价措施项目", "FyZjhz:分部分项工程费,措施项目费" };
                 Assert.Equal(tables, FeeTables(dw));
                 ws.GoTofocus(dw);
                 Assert.True(Dialogs(() => ws.InvokeAction("目录.增加单位工程"), f =>

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
@@ -21,7 +22,7 @@ namespace RaldaZa.QD2013.TemplateCenter
             TemplateInfoItem infoItem = TemplateManager.GetTemplateById(zmbId);
             if (infoItem == null)
                 return;
-            FyTable fyTable = GetFyTable(gcCatalog, feeTemplate);
+            FyTable fyTable = GetFyTable(gcCatalog, feeTemplate) ?? gcCatalog.FyTables.Get(fyType);
             if (fyTable == null)
             {
                 fyTable = gcCatalog.FyTables.Add();
@@ -30,7 +31,17 @@ namespace RaldaZa.QD2013.TemplateCenter
             }
             fyTable.MBID = zmbId;
             ResetFyTable(fyTable, zmbId, infoItem, feeTemplate, inlineTemplateId, keepCustomChange, isFromZbDz);
+            //其他费用表各行的明细表（其他费用页各页的表）随其他费用表重设，各取主模板中以表类型名列出的子模板
+            if (fyType == FyTableType.FyQt)
+                foreach (FyTableType detail in OtherFeeDetailTables)
+                    ResetFyTable(gcCatalog, id, detail.ToString(), specialtyName, "", keepCustomChange, isFromZbDz);
         }
+
+        private static readonly FyTableType[] OtherFeeDetailTables =
+        {
+            FyTableType.FyZlj, FyTableType.FyZyzgj, FyTableType.FyZcbfwf, FyTableType.FySpxcqz,
+            FyTableType.FyDlqf, FyTableType.ZXJSCSZGJ, FyTableType.FyCljysyf, FyTableType.FyClGcSbZgj
+        };
 
         //表格模板所指的费用表类型：GetFyTable 按同一名称所取的那类表
         private static FyTableType GetFyTableType(string feeTemplate)
@@ -46,7 +57,9 @@ namespace RaldaZa.QD2013.TemplateCenter
                 return FyTableType.FyZjhz;
             if (IsEqualText(feeTemplate, sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(153634)))
                 return FyTableType.FyYzGj;
-            return FyTableType.FyNone;
+            //其他的表格模板以表类型名为其类
+            FyTableType type;
+            return Enum.TryParse(feeTemplate, out type) ? type : FyTableType.FyNone;
         }
 
         /// <summary>
