@@ -1,19 +1,21 @@
 using System.Windows.Forms;
 using RaldaZa.QD2013;
-using RaldaZa.QD2013.BaseForm;
 using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.费用编辑.Actions;
 using RaldaZa.UIControl;
 using 其他项目.Actions;
 
 namespace 其他项目
 {
     /// <summary>
-    /// 其他项目页：当前单位工程的其他项目费用表（名称、单位、金额、备注），由 QtxmBandHelper 取值与改值
+    /// 其他项目页：当前单位工程的其他项目费用表，即其他费用表（名称、单位、金额、备注）：由 Qtfbandhelper.BandQtf 绑定，
+    /// 由 QtxmBandHelper 取值与改值；其他费_增加子项、其他费.统一其他费、其他费.增加默认费用在此页上执行
     /// </summary>
-    public class 其他项目窗体 : BaseQtFyExpansionView
+    public class 其他项目窗体 : 费用编辑.Forms.BaseFeeFormExpansion
     {
         private readonly cxTreeList tlQtxm = new cxTreeList { Dock = DockStyle.Fill };
         private readonly QtxmBandHelper bandHelper = new QtxmBandHelper();
+        private Qtfbandhelper qtfBandHelper;
 
         public 其他项目窗体()
         {
@@ -25,26 +27,22 @@ namespace 其他项目
             bandHelper.View = this;
         }
 
-        public cxTreeList OperatingTreeList => tlQtxm;
+        public override cxTreeList OperatingTreeList => tlQtxm;
 
-        /// <summary>当前单位工程的其他项目费用表</summary>
-        public FyTable FyTable => Workspace?.ActiveCatalog?.FyTables.Get(FyTableType.FyQtxm);
+        /// <summary>其他项目表即其他费用表</summary>
+        public override string GetFyTableType() => nameof(FyTableType.FyQt);
 
         public override void RefreshData()
         {
-            bandHelper.Band(tlQtxm, FyTable?.FyItems, 0L, null, true);
+            if (qtfBandHelper == null)
+                qtfBandHelper = new Qtfbandhelper(this);
+            qtfBandHelper.BandQtf(tlQtxm, FyTable?.FyItems, Workspace?.ActiveCatalog);
             bandHelper.GetAndSetVal(tlQtxm);
         }
 
         public override void SetEditState(bool readOnly)
         {
             bandHelper.SetEditState(readOnly);
-        }
-
-        /// <summary>重算后重绘表体</summary>
-        public void ReFrRefreshTreeList()
-        {
-            RefreshView(true);
         }
     }
 }

@@ -110,7 +110,7 @@ namespace RaldaZa.QD2013.Model
     {
         public FyTable Dlqf() { return Get(FyTableType.FyDlqf); }
 
-        //造价汇总、措施费、其他项目表
+        //造价汇总、措施费、其他项目表（其他项目表即其他费用表 Qtf）
         [XmlIgnore]
         public FyTable FyZjhz => ZjHz();
 
@@ -121,7 +121,7 @@ namespace RaldaZa.QD2013.Model
         public FyTable CsfTable => FyCs();
 
         [XmlIgnore]
-        public FyTable QtxmTable => Get(FyTableType.FyQtxm);
+        public FyTable QtxmTable => Qtf();
     }
 
     public partial class ClItem
