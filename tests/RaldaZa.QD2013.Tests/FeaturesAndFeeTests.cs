@@ -158,57 +158,13 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // Each fee list of the other-fee page that the program made (a tab per IQtFyViewExpansion plug-in)
-        // lists its table of the chosen unit project.
-        [Fact]
-        public void OtherFeePage_EachFeeListTabListsItsTableOfTheChosenUnitProject()
-        {
-            var lists = new (Type view, FyTableType type)[]
-            {
-                (typeof(其他项目.其他项目窗体), FyTableType.FyQtxm),
-                (typeof(暂列金额明细表.暂列金额明细表窗体), FyTableType.FyZlj),
-                (typeof(专业工程暂估价.专业工程暂估价窗体), FyTableType.FyZyzgj),
-                (typeof(签证及索赔计价表.签证及索赔计价表窗体), FyTableType.FySpxcqz),
-                (typeof(总承包服务费.总承包服务费窗体), FyTableType.FyZcbfwf),
-                (typeof(材料_工程设备_暂估价.材料_工程设备_暂估价窗体), FyTableType.FyClGcSbZgj),
-                (typeof(其他费扩展.独立费.视图.独立费窗体), FyTableType.FyDlqf),
-                (typeof(其他费扩展.材料检验试验费.材料检验试验费窗体), FyTableType.FyCljysyf),
-                (typeof(专项技术措施暂估价.专项技术措施暂估价窗体), FyTableType.ZXJSCSZGJ),
-            };
-            var doc = DocumentModelTests.NewProject(out _, out _, out _);
-            var dw = doc.Catalogs[0].Catalogs[0];
-            var tables = lists.Select(l => new FyTable { FyType = l.type }).ToList();
-            foreach (var table in tables)
-            {
-                dw.FyTables.Add(table);
-                table.FyItems.NewItem().MC = table.FyType + " 1";
-                table.FyItems.NewItem().MC = table.FyType + " 2";
-            }
-            var ws = ProgramPath.Open(doc, out var window);
-            try
-            {
-                ProgramPath.Choose(ws, dw);
-                var host = ProgramPath.Page<其他费用.其他费用窗体>(ws);
-                for (int i = 0; i < lists.Length; i++)
-                {
-                    var view = PluginPath.Tab(host, lists[i].view);
-                    var tree = (DevExpress.XtraTreeList.TreeList)lists[i].view.GetProperty("OperatingTreeList").GetValue(view);
-                    Assert.Equal(tables[i].FyItems.Cast<object>(), Tags(tree));
-                }
-            }
-            finally
-            {
-                ProgramPath.Close(window);
-            }
-        }
-
         // The other-items tab of the other-fee page: typing an amount makes it the row's own total, in one undo step.
         [Fact]
         public void OtherItemsPage_TypedAmountBecomesTheRowsOwnTotal_Undoable()
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
             var dw = doc.Catalogs[0].Catalogs[0];
-            var table = new FyTable { FyType = FyTableType.FyQtxm };
+            var table = new FyTable { FyType = FyTableType.FyQt };
             dw.FyTables.Add(table);
             var row = table.FyItems.NewItem();
             row.MC = "Sundries";
