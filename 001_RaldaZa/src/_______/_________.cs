@@ -235,6 +235,8 @@ namespace 暂列金额明细表
             // element's parent; the same path is read by the FyTable property, so both always
             // point at one table.
             this.BandHelper.Band(OperatingTreeList, (IList)(FyTable == null ? null : FyTable.FyItems), aimId, null, true);
+            // The helper's own handlers read the cells (the generic binding takes its null as the value).
+            GetAndSetBandValues(this.BandHelper, OperatingTreeList);
 
             //设置列的只读和可编辑
             this.BandHelper.SetColumnsReadWrite(OperatingTreeList);
