@@ -49,7 +49,7 @@ namespace RaldaZa.QD2013.Tests
         {
             ProgramPath.NewProject("J", (window, ws) =>
             {
-                ShowsTheTablesRows<CostSummaryFrm>(ws, FyTableType.FyZjhz, "1 分部分项工程费");
+                ShowsTheTablesRows<CostSummaryFrm>(ws, FyTableType.FyZjhz, " 工程造价");
             });
         }
 
