@@ -6,11 +6,14 @@ using RaldaZa.QD2013.Model;
 
 namespace RaldaZa.QD2013.QdViewShare.Common
 {
-    /// <summary>统一费率：列出整个工程中同一费用（按编码、类别或名称 FyType）的各项，统一改其费率</summary>
+    /// <summary>统一费率：列出整个工程中同一费用（按编码、类别或名称 FyType，或 FyType 所指那类费用表）的各项，统一改其费率</summary>
     public class UnifyFyFrm : Form
     {
         public const string TEXT = nameof(TEXT);
         public const string MS = nameof(MS);
+
+        // 统一措施费、其他费、造价汇总：命令所给的是那类费用表，列其各项
+        private static readonly Dictionary<string, FyTableType> Kinds = new Dictionary<string, FyTableType> { { "统一措施费", FyTableType.FyCs }, { "其他费", FyTableType.FyQt }, { "造价汇总", FyTableType.FyZjhz } };
 
         private readonly IDocumentWorkspace workspace;
         private readonly Label lblMs = new Label { Dock = DockStyle.Top, Height = 24 };
@@ -60,9 +63,10 @@ namespace RaldaZa.QD2013.QdViewShare.Common
             grid.Rows.Clear();
             Document doc = workspace?.Document;
             if (doc == null) return;
+            Kinds.TryGetValue(FyType ?? "", out FyTableType kind);
             doc.ForEachFyItems(f =>
             {
-                if (f.BH == FyType || f.FyLb == FyType || f.FyType == FyType || f.MC == FyType)
+                if (f.BH == FyType || f.FyLb == FyType || f.FyType == FyType || f.MC == FyType || (kind != FyTableType.FyNone && f.FyTable?.FyType == kind))
                     grid.Rows[grid.Rows.Add(true, f.FindSelfOrParentType<Dwgc>(false)?.Name, f.BH, f.MC, f.FL)].Tag = f;
             });
             if (grid.Rows.Count > 0)
