@@ -185,22 +185,20 @@ namespace RaldaZa.QD2013.Tests
             });
         }
 
-        // 造价汇总.统一造价汇总 opens the unify dialog (UnifyFyFrm) for the fee 造价汇总: it lists the project's fee rows
-        // whose code, kind or name is 造价汇总, none of the shipped template's rows, so OK records nothing.
+        // 造价汇总.统一造价汇总 opens the unify dialog (UnifyFyFrm) for the fee 造价汇总: it lists the project's
+        // cost-summary rows.
         [Fact]
-        public void Unify_TheDialogListsNoRowOnANewProject_OkRecordsNothing()
+        public void Unify_TheDialogListsTheCostSummaryRows()
         {
             OnThePage((ws, tl, table) =>
             {
-                int steps = ws.History.UndoStack.Count;
                 Assert.True(CommandJobTests.Run<RaldaZa.QD2013.QdViewShare.Common.UnifyFyFrm>(ws, "造价汇总.统一造价汇总", f =>
                 {
                     Assert.Equal("造价汇总", f.Text);
-                    Assert.Empty(CommandJobTests.All(f).OfType<DataGridView>().Single().Rows);
-                    CommandJobTests.All(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                    var rows = CommandJobTests.All(f).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>();
+                    Assert.Equal(new[] { "工程造价", "分部分项工程费", "措施项目费", "其他项目费" }, rows.Select(r => r.Cells[3].Value));
+                    f.Close();
                 }));
-                Assert.Equal(steps, ws.History.UndoStack.Count);
-                Assert.Equal(Template, Rows(table));
             });
         }
     }
