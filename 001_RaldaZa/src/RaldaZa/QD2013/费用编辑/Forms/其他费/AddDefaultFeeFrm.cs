@@ -53,7 +53,11 @@ namespace RaldaZa.QD2013.费用编辑.Forms.其他费
             grid.Rows.Clear();
             if (t == null) return;
             foreach (QtxmXxInputItem i in t.QtxmXxInputItems.Where(i => i.Visible))
-                grid.Rows[grid.Rows.Add(i.Mc, i.Value)].Tag = i;
+            {
+                var row = new DataGridViewRow { Tag = i };
+                row.CreateCells(grid, i.Mc, i.Value);
+                grid.Rows.Add(row);
+            }
         }
 
         /// <summary>把勾选的费用交给 action</summary>
