@@ -7,7 +7,7 @@ namespace RaldaZa.QD2013
         {
             public const string prjzzrgf = "prjzzrgf";
             public const string prjzljf = "prjzljf";
-            public const string prjzzfwf = "prjzzfwf";
+            public const string prjzzfwf = "ZCBFWF";
         }
     }
 }
