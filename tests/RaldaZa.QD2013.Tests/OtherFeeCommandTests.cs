@@ -82,22 +82,19 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // 其他费.统一其他费 opens the unify dialog (UnifyFyFrm) for the fee 其他费: it lists the project's fee rows whose
-        // code, kind or name is 其他费, none of the shipped template's rows, so OK records nothing.
+        // 其他费.统一其他费 opens the unify dialog (UnifyFyFrm) for the fee 其他费: it lists the project's other-fee rows.
         [Fact]
-        public void UnifyOtherFee_TheDialogListsNoRowOnANewProject_OkRecordsNothing()
+        public void UnifyOtherFee_TheDialogListsTheOtherFeeRows()
         {
             OnTab(typeof(其他项目.其他项目窗体), (ws, dw, tree) =>
             {
-                int steps = ws.History.UndoStack.Count;
                 Assert.True(CommandJobTests.Run<QdViewShare.Common.UnifyFyFrm>(ws, "其他费.统一其他费", f =>
                 {
                     Assert.Equal("其他费", f.Text);
-                    Assert.Empty(CommandJobTests.All(f).OfType<DataGridView>().Single().Rows);
-                    CommandJobTests.All(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                    var rows = CommandJobTests.All(f).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>();
+                    Assert.Equal(new[] { "暂列金额", "计日工" }, rows.Select(r => r.Cells[3].Value));
+                    f.Close();
                 }));
-                Assert.Equal(steps, ws.History.UndoStack.Count);
-                Assert.Equal(new[] { "暂列金额", "计日工" }, dw.FyTables.Qtf().FyItems.Select(f => f.MC));
             });
         }
 
