@@ -34,7 +34,8 @@ namespace RaldaZa.QD2013.Tests
         // The bill and quota picked by 工程量.批量调用 from the shipped libraries; 消耗量.增加 gives the quota the
         // material library's 中砂 (135), its content typed 4, and the bill's quantity is typed 2: the bills
         // total 1080. Recalculated through the workspace's calculator, the measures row takes 5% of it (54),
-        // the cost summary gives 1080 / 54 / 0 under 工程造价 1134, which is the unit project's cost.
+        // the cost summary gives 1080 / 54 / 0 under 工程造价 1134, which is the unit project's cost, shown on the
+        // project's cost-analysis page.
         [Fact]
         public void NewProject_APricedBill_Recalculated_TheCostSummaryGivesTheUnitProjectsCost()
         {
@@ -65,6 +66,12 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal(new[] { "总价措施项目:54", "单价措施项目:0" }, Rows(dw.FyTables.FyCs()));
                 Assert.Equal(new[] { "工程造价:1134", "分部分项工程费:1080", "措施项目费:54", "其他项目费:0" }, Rows(dw.FyTables.ZjHz()));
                 Assert.Equal(new[] { 1134.0, 54, 0 }, new[] { dw.FeiItems.Gczj, dw.FeiItems.Csxmfhj, dw.FeiItems.Qtxmfhj });
+
+                // The project chosen, its 造价分析 page lists the unit project under its section with that cost and its bills' total.
+                ProgramPath.Choose(ws, ws.Document);
+                var grid = ProgramPath.Page<RaldaZa.QD2013.费用编辑.Forms.造价分析.CostAnalysisFrm>(ws).tlCostAnalysis;
+                var row = grid.Nodes[0].Nodes[0];
+                Assert.Equal(new[] { dw.Name, "1134", "1080" }, new[] { "Mc", "Je", "Fbfxgcf" }.Select(f => row.GetDisplayText(grid.Columns[f])));
             });
         }
 
