@@ -43,6 +43,8 @@ namespace RaldaZa.QD2013
                         .SelectMany(t => t.GetCustomAttributes(typeof(CmdAttribute), false).Cast<CmdAttribute>()
                             .Select(a => a.Name).Concat(new[] { t.Name, t.FullName }).Distinct()
                             .Select(n => new KeyValuePair<string, Type>(n, t)))
+                        // a command registered under a name comes before a class that only bears it as its type name
+                        .OrderBy(p => p.Value.GetCustomAttributes(typeof(CmdAttribute), false).Cast<CmdAttribute>().All(a => a.Name != p.Key))
                         .ToLookup(p => p.Key, p => p.Value);
                     cache[assembly] = lookup;
                 }
