@@ -6,8 +6,8 @@ using 费用编辑.Actions;
 namespace RaldaZa.QD2013.费用编辑.Actions.Derived_Actions
 {
     /// <summary>
-    /// Command that moves the focused fee line one place down among its siblings; it returns null:
-    /// the runner's move records the undo step.
+    /// Command that moves the focused fee line one place down among its siblings; it always returns
+    /// null, so no undo memento is produced.
     /// </summary>
     [Cmd("综合单价下移")]
     public class 综合单价下移 : FeeViewAction<IBaseFeeFormExpansion>
