@@ -13,7 +13,7 @@ using Xunit;
 namespace RaldaZa.QD2013.Tests
 {
     // The measures page's commands (措施.*, 费用编辑.增加子项, 费用.审定转送审/送审转审定) and the fee-setting page's
-    // (取费设置.统一综合单价, 费率表.*) on a project made by 工程.新建工程, its unit project chosen and the page selected.
+    // (费率表.*) on a project made by 工程.新建工程, its unit project chosen and the page selected.
     public class MeasuresAndRateCommandTests
     {
         static void OnMeasures(System.Action<DocumentWorkspace, Dwgc, cxTreeList> job)
@@ -136,12 +136,11 @@ namespace RaldaZa.QD2013.Tests
             });
         }
 
-        // The fee-setting page on the new unit project: no template gives a unit-price table (FyZhdj) or a rate table
-        // (FlTable) rows, so 取费设置.统一综合单价 lists no row and confirmed records nothing; 费率表.管理费调整 opens its
-        // window beside the page on the catalog's rate table; 费率表.应用于本单位工程 acts on a sub-section only and leaves
-        // the unit project as it is.
+        // The fee-setting page on the new unit project (取费设置.统一综合单价: RateAndBasisTests): no template or path gives
+        // a rate table (FlTable) rows; 费率表.管理费调整 opens its window beside the page on the catalog's rate table;
+        // 费率表.应用于本单位工程 acts on a sub-section only and leaves the unit project as it is.
         [Fact]
-        public void FeeSettingPage_UnifyUnitPriceListsNoRow_RateAdjustOpensOnTheRateTable_ApplyLeavesAUnitProject()
+        public void FeeSettingPage_RateAdjustOpensOnTheRateTable_ApplyLeavesAUnitProject()
         {
             ProgramPath.NewProject("J", (window, ws) =>
             {
@@ -149,12 +148,6 @@ namespace RaldaZa.QD2013.Tests
                 ProgramPath.Choose(ws, dw);
                 ProgramPath.Page<FeeConfigForm>(ws);
                 int steps = ws.History.UndoStack.Count;
-                Assert.True(CommandJobTests.Run<UnifyFyFrm>(ws, "取费设置.统一综合单价", f =>
-                {
-                    Assert.Empty(CommandJobTests.All(f).OfType<DataGridView>().Single().Rows);
-                    Click(f, "确定");
-                }));
-
                 Assert.True(ws.InvokeAction("费率表.管理费调整"));
                 var adjust = Application.OpenForms.OfType<GlfManagerForm>().Single();
                 try

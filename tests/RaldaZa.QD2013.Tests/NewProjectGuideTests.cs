@@ -186,7 +186,7 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
-        // The fee tables a unit project takes from the shipped template: other fees with the other-fee page's
+        // The fee tables a unit project takes from the shipped template: unit price, other fees with the other-fee page's
         // tables, measures, cost summary, each under its code (the calculator finds other fees, measures and cost summary by it).
         static string[] FeeTables(GcCatalog catalog)
         {
@@ -200,7 +200,7 @@ namespace RaldaZa.QD2013.Tests
             {
                 var dx = ws.Document.Catalogs[0];
                 var dw = dx.Catalogs[0];
-                var tables = new[] { "1020001 FyQt:暂列金额,计日工", "NewProjectZlj FyZlj:暂列金额", "NewProjectZyzgj FyZyzgj:专业工程暂估价",
+                var tables = new[] { "QDJF0081 FyZhdj:管理费,利润", "1020001 FyQt:暂列金额,计日工", "NewProjectZlj FyZlj:暂列金额", "NewProjectZyzgj FyZyzgj:专业工程暂估价",
                     "NewProjectZcbfwf FyZcbfwf:发包人发包专业工程", "NewProjectSpxcqz FySpxcqz:现场签证", "NewProjectDlqf FyDlqf:独立费",
                     "NewProjectZxjscszgj ZXJSCSZGJ:专项技术措施暂估价", "NewProjectCljysyf FyCljysyf:材料检验试验费", "NewProjectClGcSbZgj FyClGcSbZgj:材料暂估价",
                     "1010001 FyCs:总价措施项目,单价措施项目", "1030001 FyZjhz:工程造价" };

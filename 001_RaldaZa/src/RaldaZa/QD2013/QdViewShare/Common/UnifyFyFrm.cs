@@ -6,7 +6,7 @@ using RaldaZa.QD2013.Model;
 
 namespace RaldaZa.QD2013.QdViewShare.Common
 {
-    /// <summary>统一费率：列出整个工程中同一费用（按编码、类别或名称 FyType，或 FyType 所指那类费用表）的各项，统一改其费率</summary>
+    /// <summary>统一费率：列出整个工程中同一费用（按编码、类别或名称 FyType，或编码为 FyType 的费用表、FyType 所指那类费用表）的各项，统一改其费率</summary>
     public class UnifyFyFrm : Form
     {
         public const string TEXT = nameof(TEXT);
@@ -66,7 +66,7 @@ namespace RaldaZa.QD2013.QdViewShare.Common
             Kinds.TryGetValue(FyType ?? "", out FyTableType kind);
             doc.ForEachFyItems(f =>
             {
-                if (f.BH == FyType || f.FyLb == FyType || f.FyType == FyType || f.MC == FyType || (kind != FyTableType.FyNone && f.FyTable?.FyType == kind))
+                if (f.BH == FyType || f.FyLb == FyType || f.FyType == FyType || f.MC == FyType || f.FyTable?.Code == FyType || (kind != FyTableType.FyNone && f.FyTable?.FyType == kind))
                     grid.Rows[grid.Rows.Add(true, f.FindSelfOrParentType<Dwgc>(false)?.Name, f.BH, f.MC, f.FL)].Tag = f;
             });
             if (grid.Rows.Count > 0)
