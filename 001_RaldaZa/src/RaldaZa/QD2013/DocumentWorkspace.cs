@@ -472,7 +472,7 @@ namespace RaldaZa.QD2013
 
         #region 动作与历史
 
-        /// <summary>按命令名找动作（构造参数为当前视图或本工作空间）并执行；找不到时返回 false</summary>
+        /// <summary>按命令名找动作（构造参数为当前视图、本工作空间或其主窗体）并执行；找不到时返回 false</summary>
         public bool InvokeAction(string name)
         {
             BaseExpansionView view = ActiveExpansionView as BaseExpansionView;
@@ -483,7 +483,8 @@ namespace RaldaZa.QD2013
             if (performed != null)
                 return false;
             IWorkspaceAction action = ActionUtils.CreateActionByAssembly<IWorkspaceAction>(GetType().Assembly, name, 1, new object[] { catalogView })
-                ?? ActionUtils.CreateActionByAssembly<IWorkspaceAction>(GetType().Assembly, name, 1, new object[] { this });
+                ?? ActionUtils.CreateActionByAssembly<IWorkspaceAction>(GetType().Assembly, name, 1, new object[] { this })
+                ?? (App == null ? null : ActionUtils.CreateActionByAssembly<IWorkspaceAction>(GetType().Assembly, name, 1, new object[] { App }));
             return action != null && PerformAction(action);
         }
 
