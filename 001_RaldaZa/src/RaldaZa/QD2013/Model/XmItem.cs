@@ -124,7 +124,6 @@ namespace RaldaZa.QD2013.Model
         [XmlIgnore]
         public bool DlqfRefreshed { get; set; }
 
-        [XmlIgnore]
         public bool TempDel { get; set; }
 
         public XmList XmItems
