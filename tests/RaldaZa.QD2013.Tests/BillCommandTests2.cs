@@ -116,5 +116,127 @@ namespace RaldaZa.QD2013.Tests
                 Assert.True(bills[0].TempDel);
             });
         }
+
+        static void Log(string s) => System.IO.File.AppendAllText("/tmp/h10-probe.txt", s + "\n");
+
+        // The bill nodes the grid collapsed (AfterCollapse) and expanded (AfterExpand) while the command ran.
+        static (object[] collapsed, object[] expanded) Folds(BillQuantityForm view, DocumentWorkspace ws, string command)
+        {
+            var collapsed = new System.Collections.Generic.List<object>();
+            var expanded = new System.Collections.Generic.List<object>();
+            DevExpress.XtraTreeList.NodeEventHandler c = (s, e) => collapsed.Add(e.Node.Tag), x = (s, e) => expanded.Add(e.Node);
+            view.tlItems.AfterCollapse += c;
+            view.tlItems.AfterExpand += x;
+            try { Assert.True(ws.InvokeAction(command)); }
+            finally { view.tlItems.AfterCollapse -= c; view.tlItems.AfterExpand -= x; }
+            return (collapsed.ToArray(), expanded.ToArray());
+        }
+
+        // 工程量.展开一级分部 and 工程量.展开三级分部 on a unit project (no section above it, and a bill list holds no
+        // catalog nodes) collapse every bill; 工程量.全部展开 expands a bill the user collapsed. The workspace's
+        // refresh after each command rebinds the grid, which expands every bill again.
+        [Fact]
+        public void ExpandLevels_OneAndThreeCollapseEveryBill_AllExpandsTheCollapsedOne()
+        {
+            OnBills(2, (ws, dw, view) =>
+            {
+                var bills = dw.XmItems.ToArray<object>();
+                Assert.Equal(bills, Folds(view, ws, "工程量.展开一级分部").collapsed);
+                Assert.Equal(bills, Folds(view, ws, "工程量.展开三级分部").collapsed);
+                Assert.All(view.tlItems.Nodes.Cast<TreeListNode>(), n => Assert.True(n.Expanded));
+                var node = view.tlItems.Nodes[1];
+                node.Expanded = false;
+                Assert.Contains(node, Folds(view, ws, "工程量.全部展开").expanded);
+            });
+        }
+
+        // 工程量.合并定额项: of the same quotas under a bill, the first takes their quantities in its quantity formula
+        // and the others go, in one undo step.
+        [Fact]
+        public void MergeQuotaItems_TheSameQuotasUnderABillBecomeOne_OneUndoStep()
+        {
+            OnBills("J", 1, 2, (ws, dw, view) =>
+            {
+                var bill = dw.XmItems.Single();
+                var quotas = bill.XmItems.ToArray();
+                Assert.Equal(2, quotas.Length);
+                int steps = ws.History.UndoStack.Count;
+                BillScreenTests.Focus(view, bill);
+                Assert.True(ws.InvokeAction("工程量.合并定额项"));
+                var kept = Assert.Single(bill.XmItems);
+                Assert.Same(quotas[0], kept);
+                Assert.Equal("2", kept.SlExp);
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+                ws.UnDo();
+                Assert.Equal(quotas, bill.XmItems.ToArray());
+                Assert.Equal("", kept.SlExp ?? "");
+            });
+        }
+
+        // 工程量(定额).合并 lists the groups of same-code quotas under a bill in its dialog; the ticked group, confirmed,
+        // becomes its first quota with the group's quantity, in one undo step.
+        [Fact]
+        public void QuotaMerge_TheDialogListsTheSameCodeQuotas_ConfirmedTheyBecomeOne()
+        {
+            OnBills("J", 1, 2, (ws, dw, view) =>
+            {
+                var bill = dw.XmItems.Single();
+                var quotas = bill.XmItems.ToArray();
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(Run<工程量.右键菜单窗体.定额合并窗体>(ws, "工程量(定额).合并", f =>
+                {
+                    var list = All(f).OfType<CheckedListBox>().Single();
+                    Assert.Equal(new[] { "010101001 平整场地：A1-1 人工平整场地 ×2" }, list.CheckedItems.Cast<object>().Select(g => g.ToString()));
+                    f.DialogResult = DialogResult.OK;
+                }));
+                Assert.Equal(new object[] { quotas[0], 2.0 }, new object[] { bill.XmItems.Single(), quotas[0].SL });
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+                ws.UnDo();
+                Assert.Equal(quotas, bill.XmItems.ToArray());
+            });
+        }
+
+        // 工程量.合并清单项 on a 市政 project: the same bills become the first, which takes their quantities in its
+        // quantity formula and their quotas, in one undo step.
+        [Fact]
+        public void MergeBillItems_OnAMunicipalProject_TheSameBillsBecomeOne_OneUndoStep()
+        {
+            OnBills("市政", 2, 1, (ws, dw, view) =>
+            {
+                var bills = dw.XmItems.ToArray();
+                int steps = ws.History.UndoStack.Count;
+                var quota = bills[0].XmItems.Single();
+                Assert.True(ws.InvokeAction("工程量.合并清单项"));
+                Assert.Equal(new[] { bills[0] }, dw.XmItems.ToArray());
+                Assert.Equal(new object[] { quota, "2", "2" }, new object[] { bills[0].XmItems.Single(), bills[0].SlExp, quota.SlExp });
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+                ws.UnDo();
+                Assert.Equal(bills, dw.XmItems.ToArray());
+            });
+        }
+
+        // 工程量.增加分部小计不合计工程量 puts a subtotal row after the focused bill, 工程量.增加分部小计合计工程量 one that
+        // counts the quantities; each is one undo step.
+        [Fact]
+        public void SectionSubtotals_ARowAfterTheFocusedBill_OneCountingQuantities_EachOneUndoStep()
+        {
+            OnBills(2, (ws, dw, view) =>
+            {
+                var bills = dw.XmItems.ToArray();
+                int steps = ws.History.UndoStack.Count;
+                BillScreenTests.Focus(view, bills[0]);
+                Assert.True(ws.InvokeAction("工程量.增加分部小计不合计工程量"));
+                BillScreenTests.Focus(view, bills[1]);
+                Assert.True(ws.InvokeAction("工程量.增加分部小计合计工程量"));
+                var rows = dw.XmItems.ToArray();
+                Assert.Equal(new[] { bills[0], bills[1] }, new[] { rows[0], rows[2] });
+                Assert.Equal(new[] { "Fbxj 小计 False", "Fbxj 分部小计 True" }, new[] { rows[1], rows[3] }.Select(x => x.XmType + " " + x.MC + " " + x.IsIncludeGcl));
+                Assert.Equal(rows, Shown(view));
+                Assert.Equal(steps + 2, ws.History.UndoStack.Count);
+                ws.UnDo();
+                ws.UnDo();
+                Assert.Equal(bills, dw.XmItems.ToArray());
+            });
+        }
     }
 }
