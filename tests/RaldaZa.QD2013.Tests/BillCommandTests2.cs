@@ -50,6 +50,28 @@ namespace RaldaZa.QD2013.Tests
 
         static object[] Shown(BillQuantityForm view) => view.tlItems.Nodes.Cast<TreeListNode>().Select(n => n.Tag).ToArray();
 
+        // A grid cell typed as a user types it: focused, the editor shown, the text typed, the cell left.
+        static void Type(DevExpress.XtraTreeList.TreeList tl, string field, string text)
+        {
+            tl.FocusedColumn = tl.VisibleColumns.Single(c => c.FieldName == field);
+            tl.ShowEditor();
+            tl.ActiveEditor.Text = text;
+            tl.CloseEditor();
+        }
+
+        // The bill nodes the grid collapsed (AfterCollapse) and expanded (AfterExpand) while the command ran.
+        static (object[] collapsed, object[] expanded) Folds(BillQuantityForm view, DocumentWorkspace ws, string command)
+        {
+            var collapsed = new System.Collections.Generic.List<object>();
+            var expanded = new System.Collections.Generic.List<object>();
+            DevExpress.XtraTreeList.NodeEventHandler c = (s, e) => collapsed.Add(e.Node.Tag), x = (s, e) => expanded.Add(e.Node);
+            view.tlItems.AfterCollapse += c;
+            view.tlItems.AfterExpand += x;
+            try { Assert.True(ws.InvokeAction(command)); }
+            finally { view.tlItems.AfterCollapse -= c; view.tlItems.AfterExpand -= x; }
+            return (collapsed.ToArray(), expanded.ToArray());
+        }
+
         // 工程量.下移 (the twin of 工程量.上移): the focused first bill goes below the second, in the list and on the
         // grid, in one undo step; on the last bill it does nothing.
         [Fact]
@@ -117,19 +139,248 @@ namespace RaldaZa.QD2013.Tests
             });
         }
 
-        static void Log(string s) => System.IO.File.AppendAllText("/tmp/h10-probe.txt", s + "\n");
-
-        // The bill nodes the grid collapsed (AfterCollapse) and expanded (AfterExpand) while the command ran.
-        static (object[] collapsed, object[] expanded) Folds(BillQuantityForm view, DocumentWorkspace ws, string command)
+        // 工程量.Excel导出 asks for a file (Save), writes the grid's columns and rows into it as an .xls workbook and
+        // says where; it records no undo step.
+        [Fact]
+        public void ExcelExport_WritesTheGridsRowsToTheChosenFile_AndSaysWhere()
         {
-            var collapsed = new System.Collections.Generic.List<object>();
-            var expanded = new System.Collections.Generic.List<object>();
-            DevExpress.XtraTreeList.NodeEventHandler c = (s, e) => collapsed.Add(e.Node.Tag), x = (s, e) => expanded.Add(e.Node);
-            view.tlItems.AfterCollapse += c;
-            view.tlItems.AfterExpand += x;
-            try { Assert.True(ws.InvokeAction(command)); }
-            finally { view.tlItems.AfterCollapse -= c; view.tlItems.AfterExpand -= x; }
-            return (collapsed.ToArray(), expanded.ToArray());
+            OnBills(1, (ws, dw, view) =>
+            {
+                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".xls");
+                string said = null;
+                int steps = ws.History.UndoStack.Count;
+                try
+                {
+                    Assert.True(RunAll(() => ws.InvokeAction("工程量.Excel导出"), BidImportTests.Answer(file, "Save"), f => { said = OpenProjectTests.MessageText(f); f.Close(); }));
+                    Assert.Contains("导出" + file, said);
+                    using (var fs = System.IO.File.OpenRead(file))
+                    {
+                        var sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(fs).GetSheetAt(0);
+                        var rows = Enumerable.Range(0, sheet.LastRowNum + 1).Select(r => string.Join("|", sheet.GetRow(r).Cells.Select(c => c.ToString().Trim()))).ToArray();
+                        // Under the bands' captions: the columns' captions, the bill and its quota.
+                        Assert.Equal(new[] { "编码|名称|单位|工程量|综合单价|合价", "010101001|平整场地|m2|1|0|0", "A1-1|人工平整场地|100m2|1|0|0" }, rows.Skip(1));
+                    }
+                    Assert.Equal(steps, ws.History.UndoStack.Count);
+                }
+                finally { System.IO.File.Delete(file); }
+            });
+        }
+
+        // 工程量.名称同步修改 lists the bills of the focused bill's code with another name (the user typed a new name into
+        // the first bill), all ticked; 确定 gives them the focused bill's name. The dialog records no undo step.
+        [Fact]
+        public void NameSync_TheSameCodeBillOfAnotherNameTakesTheFocusedBillsName()
+        {
+            OnBills(2, (ws, dw, view) =>
+            {
+                var bills = dw.XmItems.ToArray();
+                BillScreenTests.Focus(view, bills[0]);
+                Type(view.tlItems, "MC", "Levelling");
+                Assert.Equal("Levelling", bills[0].MC);
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(Run<基础单价.右键菜单窗体.BatchOperateXmForm>(ws, "工程量.名称同步修改", f =>
+                {
+                    var grid = All(f).OfType<DataGridView>().Single();
+                    Assert.Equal(new object[] { bills[1] }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Tag));
+                    All(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                }));
+                Assert.Equal("Levelling", bills[1].MC);
+                Assert.Equal(steps, ws.History.UndoStack.Count);
+            });
+        }
+
+        // 工程量.定额项目转为项目特征 (a project not priced 清单标准): its range dialog lists the unit project; ticked, each
+        // bill's features become the names of its quotas, in one undo step.
+        [Fact]
+        public void QuotaNamesToFeatures_EachBillOfTheTickedRangeTakesItsQuotasNames_OneUndoStep()
+        {
+            OnBills(2, (ws, dw, view) =>
+            {
+                var bills = dw.XmItems.ToArray();
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(Run<基础单价.右键菜单窗体.DeMcQdTzCommonForm>(ws, "工程量.定额项目转为项目特征", f =>
+                {
+                    var range = All(f).OfType<TreeView>().Single().Nodes.Cast<TreeNode>().Single();
+                    Assert.Same(dw, range.Tag);
+                    range.Checked = true;
+                    f.DialogResult = DialogResult.OK;
+                }));
+                Assert.All(bills, b => Assert.Equal(new[] { "人工平整场地" }, b.XmTz.XmTzItems.Select(t => t.Value)));
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+                ws.UnDo();
+                Assert.All(bills, b => Assert.Empty(b.XmTz.XmTzItems));
+            });
+        }
+
+        // 消耗量.增加 gives the quota the material library's 中砂, recorded as the quota's conversion; 工程量.块恢复 on the
+        // ticked unit project cancels each quota's last conversion: 中砂 goes with its record, in one undo step (which
+        // gives back the record only).
+        [Fact]
+        public void BlockRestore_CancelsTheQuotasLastConversion_TheAddedMaterialGoes_OneUndoStep()
+        {
+            OnBills(1, (ws, dw, view) =>
+            {
+                var quota = dw.XmItems.Single().XmItems.Single();
+                var lines = PluginPath.ItemTab<Consumption.Forms.ConsumeCompositionsFrm>(view, quota);
+                Assert.True(Run<Consumption.Forms.MaterialSearchFrm>(() => lines.InvokeAction("消耗量.增加"), f =>
+                {
+                    var grid = All(f).OfType<DataGridView>().Single();
+                    grid.ClearSelection();
+                    grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "中砂").Selected = true;
+                    f.DialogResult = DialogResult.OK;
+                }));
+                Assert.Equal(new[] { "中砂" }, quota.HLItems.Select(h => h.MC));
+                Assert.Single(quota.DeHs.DePubHsLogs);
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(Run<基础单价.右键菜单窗体.重套窗体>(ws, "工程量.块恢复", f =>
+                {
+                    All(f).OfType<TreeView>().Single().Nodes[0].Checked = true;
+                    f.DialogResult = DialogResult.OK;
+                }));
+                Assert.Empty(quota.HLItems);
+                Assert.Empty(quota.DeHs.DePubHsLogs);
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+            });
+        }
+
+        // A quota whose quantity the user types negative takes a fixed price (YjFs) from 工程.工程自动调价 (its lock
+        // question answered no, its window accepted); 工程量.取消强制综合价 on it gives it the labour-material-machine
+        // mode (HjFs), in one undo step.
+        [Fact]
+        public void CancelForcedPrice_AFixedPriceQuotaTakesTheResourceMode_OneUndoStep()
+        {
+            OnBills(1, (ws, dw, view) =>
+            {
+                var quota = dw.XmItems.Single().XmItems.Single();
+                BillScreenTests.Focus(view, quota);
+                Type(view.tlItems, "SL", "-1");
+                Assert.True(RunAll(() => ws.InvokeAction("工程.工程自动调价"), f => f.DialogResult = DialogResult.No,
+                    f => ((PriceAdjustment.AutoAdjustForm)f).AcceptButton.PerformClick()));
+                Assert.Equal(XmZjfs.YjFs, quota.ZJFS);
+                BillScreenTests.Focus(view, quota);
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(ws.InvokeAction("工程量.取消强制综合价"));
+                Assert.Equal(XmZjfs.HjFs, quota.ZJFS);
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+                ws.UnDo();
+                Assert.Equal(XmZjfs.YjFs, quota.ZJFS);
+            });
+        }
+
+        // The review commands on a project the program makes, which has no submitted (送审) document: 工程量.审定转送审,
+        // answered yes, gives the focused bill and its quota submitted copies (linked by id, held by no catalog: there
+        // is none) in one undo step; it leaves the program in review mode (it sets it back on after calculating the
+        // submitted side). 工程量.修改送审 opens the 单项表 window with the workspace's document pages.
+        [Fact]
+        public void ReviewCommands_ApprovedToSubmittedCopiesTheBill_EditSubmittedOpensThePages()
+        {
+            OnBills(1, (ws, dw, view) =>
+            {
+                var bill = dw.XmItems.Single();
+                var quota = bill.XmItems.Single();
+                BillScreenTests.Focus(view, bill);
+                int steps = ws.History.UndoStack.Count;
+                try
+                {
+                    Assert.True(Run<Form>(ws, "工程量.审定转送审", f => f.DialogResult = DialogResult.Yes));
+                    Assert.True(QDCommon.JjCommon.IsShModel);
+                }
+                finally { QDCommon.JjCommon.IsShModel = false; }
+                var copy = bill.RelationalItem;
+                Assert.NotSame(bill, copy);
+                Assert.Equal(new object[] { bill.BH, bill.MC, copy.Ident }, new object[] { copy.BH, copy.MC, bill.RelationalId });
+                Assert.Same(quota.RelationalItem, copy.XmItems.Single());
+                Assert.Null(copy.Parent);
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+
+                Form shown = null;
+                Assert.True(Run<工程量.Forms.EditSsProjectFrm>(ws, "工程量.修改送审", f =>
+                {
+                    var pages = All(f).OfType<DevExpress.XtraTab.XtraTabControl>().First().TabPages.Cast<DevExpress.XtraTab.XtraTabPage>();
+                    Assert.Contains(pages, p => p.Text == "分部分项" && p.Controls[0] is BillQuantityForm);
+                    shown = f;
+                    f.Close();
+                }));
+                shown.Dispose(); // the command leaves its window undisposed
+            });
+        }
+
+        // On the 计日工 page (the bill screen on the day-work list, empty on a new unit project) 工程量.增加计日工人工,
+        // 增加计日工机械 and 增加计日工材料 each append their row to the day-work list and the grid (not to the bills); the
+        // labour row is one undo step, the other two record none.
+        [Fact]
+        public void DayWorkPage_AddLabourMachineryAndMaterial_EachAppendsItsRow()
+        {
+            OnBills(1, (ws, dw, view) =>
+            {
+                ws.TcExpansions.SelectedTabPage = ws.TcExpansions.TabPages.Single(p => p.Name == "计日工");
+                var page = Assert.IsType<BillQuantityForm>(ws.ActiveExpansionView);
+                Assert.Equal(XmListType.Lx, page.XmListType);
+                Assert.Empty(dw.LxItems);
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(ws.InvokeAction("工程量.增加计日工人工"));
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+                Assert.True(ws.InvokeAction("工程量.增加计日工机械"));
+                Assert.True(ws.InvokeAction("工程量.增加计日工材料"));
+                Assert.Equal(new[] { "计日工", "机械名称", "暂估材料" }, dw.LxItems.Select(x => x.Name));
+                Assert.Equal(dw.LxItems.ToArray<object>(), Shown(page));
+                Assert.Single(dw.XmItems);
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+                ws.UnDo();
+                Assert.Equal(new[] { "机械名称", "暂估材料" }, dw.LxItems.Select(x => x.Name));
+            });
+        }
+
+        // 工程量.基础图形库 opens the graphics library's window through its native library (pelvoRioLibView), which the
+        // program does not ship: nothing opens and the focused bill's quantity formula stays; no undo step.
+        [Fact]
+        public void BasicGraphicsLibrary_WithoutItsNativeLibrary_OpensNothing()
+        {
+            OnBills(1, (ws, dw, view) =>
+            {
+                var bill = dw.XmItems.Single();
+                BillScreenTests.Focus(view, bill);
+                int steps = ws.History.UndoStack.Count;
+                Assert.Empty(Dialogs(() => ws.InvokeAction("工程量.基础图形库"), f => f.Close()));
+                Assert.Null(bill.SlExp);
+                Assert.Equal(steps, ws.History.UndoStack.Count);
+            });
+        }
+
+        // 工程量.其他设置 places its popup (OtherDisplayConfigForm) under the bill screen's tool-strip button
+        // btnOtherDisplayConfigForm, which no file gives the tool strip: nothing opens.
+        [Fact]
+        public void OtherSettings_WithoutItsToolStripButton_OpensNoPopup()
+        {
+            OnBills(1, (ws, dw, view) =>
+            {
+                Assert.Null(view.toolStrip1.Items["btnOtherDisplayConfigForm"]);
+                Assert.Empty(Dialogs(() => ws.InvokeAction("工程量.其他设置"), f => f.Close()));
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is 工程量.OtherDisplayConfigForm && f.Visible);
+            });
+        }
+
+        // 工程量.主材设备名称等于定额名称 (a special package job): its range dialog lists the unit project; ticked, each
+        // quota's single package-fee line (设备包机费/措施包机费) would take the quota's name, and the shipped material
+        // library has none, so nothing changes and no undo step is recorded.
+        [Fact]
+        public void PackageLineNamesFromQuotas_NoQuotaHasAPackageFeeLine_NothingChanges()
+        {
+            OnBills(1, (ws, dw, view) =>
+            {
+                var quota = dw.XmItems.Single().XmItems.Single();
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(Run<基础单价.右键菜单窗体.重套窗体>(ws, "工程量.主材设备名称等于定额名称", f =>
+                {
+                    var range = All(f).OfType<TreeView>().Single().Nodes.Cast<TreeNode>().Single();
+                    Assert.Same(dw, range.Tag);
+                    range.Checked = true;
+                    f.DialogResult = DialogResult.OK;
+                }));
+                Assert.Equal("人工平整场地", quota.MC);
+                Assert.Empty(quota.HLItems);
+                Assert.Equal(steps, ws.History.UndoStack.Count);
+            });
         }
 
         // 工程量.展开一级分部 and 工程量.展开三级分部 on a unit project (no section above it, and a bill list holds no

@@ -133,7 +133,7 @@ namespace RaldaZa.QD2013.Model
                 if (e.Name == "AddHl")
                 {
                     long id = (long)e.Attribute("Id");
-                    xm.FindElement<HLItem>(h => h.Ident == id)?.RemoveThis();
+                    xm.HLItems.FindElement<HLItem>(h => h.Ident == id)?.RemoveThis();
                 }
                 else if (e.Name == "DeleteHl")
                 {
