@@ -24,7 +24,8 @@ namespace RaldaZa.QD2013.材料汇总
         private TreeListBand bandClHz;
 
         // The commands of the grid's menu: (text, command). A command that reads the menu text
-        // (MenuToolTipText) gets one item per choice.
+        // (MenuToolTipText) gets one item per choice: the material categories, the main-material
+        // text and the supply method its command compares with.
         private static readonly string[][] MenuCommands =
         {
             new[] { AppString.Str7588, "材料汇总.锁定市场价" },
@@ -41,6 +42,14 @@ namespace RaldaZa.QD2013.材料汇总
             new[] { "成本分析", "材料汇总.成本分析" },
             new[] { "查询相关子目", "材料汇总.查询相关子目" },
             new[] { "机械一体化", "材料汇总.机械一体化" },
+            new[] { ClUtils.RgClLb, "材料汇总.设置材料类别" },
+            new[] { ClUtils.ClClLb, "材料汇总.设置材料类别" },
+            new[] { ClUtils.JxClLb, "材料汇总.设置材料类别" },
+            new[] { ClUtils.ZcClLb, "材料汇总.设置材料类别" },
+            new[] { ClUtils.SbClLb, "材料汇总.设置材料类别" },
+            new[] { RaldaZa.Framework.FWText.GetWord(377318), "材料汇总.设置主要材料" },
+            new[] { "取消主要材料", "材料汇总.设置主要材料" },
+            new[] { RaldaZa.Framework.FWText.GetWord(180640), "材料汇总.设置供应方式" },
         };
 
         private void InitializeComponent()
