@@ -197,7 +197,7 @@ namespace RaldaZa.QD2013.Model.工具类.ClHz
             {
                 BH = hl.BH; MC = hl.MC; GG = hl.GG; DW = hl.DW; LB = hl.LB; YBH = hl.YBH;
                 DJ = hl.DJ; JJ = hl.JJ; SQDJ = hl.SQDJ; SHDJ = hl.SHDJ; ZZSL = hl.ZZSL;
-                PP = hl.PP; Gyfs = hl.Gyfs; CLINFOBH = hl.CLINFOBH; BZ = hl.BZ; YG = hl.YG;
+                PP = hl.PP; Gyfs = hl.Gyfs; CLINFOBH = hl.CLINFOBH; BZ = hl.BZ; YG = hl.YG; IsMachine = hl.IsJxtb();
             }
             HLRecList.Add(new HLRec { HlItem = hl, CLYL = yl });
             IsZg |= hl.IsZg;
