@@ -54,9 +54,11 @@ namespace RaldaZa.QD2013.材料汇总
             double k = 1 + (double)numRate.Value / 100;
             foreach (ClHzItem i in items)
             {
-                mementos.Add(i.GenerateMemento(MementoKind.ChangedPropValue, "SHDJ"));
-                mementos.AddRange(i.HLRecList.Select(r => r.HlItem.GenerateMemento(MementoKind.ChangedPropValue, "SHDJ")));
-                i.ChangeHlItemShdj(i.SHDJ * k);
+                mementos.Add(i.GenerateMemento(MementoKind.ChangedPropValue, "DJ"));
+                mementos.AddRange(i.HLRecList.Select(r => r.HlItem.GenerateMemento(MementoKind.ChangedPropValue, "DJ")));
+                double dj = i.DJ * k;
+                i.DJ = dj;
+                i.UpDateItems(h => { h.DJ = dj; h.SetCalcState(false); });
             }
             LastTimeSelectList = items.ToList();
         }
