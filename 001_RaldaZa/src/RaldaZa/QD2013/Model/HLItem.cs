@@ -93,9 +93,11 @@ namespace RaldaZa.QD2013.Model
             }
         }
 
+        //没给监视器时记入打开着的监视器
         public void UpdateZZSLAndReCalc(double zzsl, IGenAndSetMementoMonitor monitor, bool recalc)
         {
-            monitor?.Add(GenerateMemento(MementoKind.ChangedPropValue, nameof(ZZSL), nameof(SHDJ)));
+            IMemento m = GenerateMemento(MementoKind.ChangedPropValue, nameof(ZZSL), nameof(SHDJ));
+            if (monitor != null) monitor.Add(m); else MementoMonitorVistor.Notify(() => m);
             ZZSL = zzsl;
             ReCalcShDjByZZSL();
             if (recalc)

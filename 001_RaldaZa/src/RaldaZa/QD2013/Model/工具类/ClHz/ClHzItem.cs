@@ -167,9 +167,11 @@ namespace RaldaZa.QD2013.Model.工具类.ClHz
         //改各来源含量
         public void UpDateItems(Action<HLItem> action) => HLRecList.ForEach(r => action(r.HlItem));
 
+        //没给监视器时记入打开着的监视器
         public void UpdateZZSLCalc(double zzsl, IGenAndSetMementoMonitor monitor, bool recalc)
         {
-            monitor?.Add(GenerateMemento(MementoKind.ChangedPropValue, nameof(ZZSL), nameof(SHDJ)));
+            IMemento m = GenerateMemento(MementoKind.ChangedPropValue, nameof(ZZSL), nameof(SHDJ));
+            if (monitor != null) monitor.Add(m); else MementoMonitorVistor.Notify(() => m);
             ZZSL = zzsl;
             ReCalcShDjByZZSL();
             if (recalc)
@@ -179,13 +181,14 @@ namespace RaldaZa.QD2013.Model.工具类.ClHz
         public void UpdateZZSLAndReCalc(double zzsl, IGenAndSetMementoMonitor monitor, bool recalc)
         {
             UpdateZZSLCalc(zzsl, monitor, false);
-            UpDateItems(h => { h.ZZSL = zzsl; h.SHDJ = h.SQDJ * (1 + zzsl / 100.0); h.SetCalcState(false); });
+            UpDateItems(h => h.UpdateZZSLAndReCalc(zzsl, monitor, true));
         }
 
         public void ChangeHlItemShdj(double shdj)
         {
+            MementoMonitorVistor.Notify(() => GenerateMemento(MementoKind.ChangedPropValue, nameof(SHDJ)));
             SHDJ = shdj;
-            UpDateItems(h => { h.SHDJ = shdj; h.SetCalcState(false); });
+            UpDateItems(h => { MementoMonitorVistor.Notify(() => h.GenerateMemento(MementoKind.ChangedPropValue, nameof(SHDJ))); h.SHDJ = shdj; h.SetCalcState(false); });
         }
 
         public void CalcAboutYg(Dwgc dw) => UpDateItems(h => h.SetCalced(false, true));
