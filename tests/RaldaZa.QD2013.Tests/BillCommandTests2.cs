@@ -401,8 +401,8 @@ namespace RaldaZa.QD2013.Tests
             });
         }
 
-        // 工程量.合并定额项: of the same quotas under a bill, the first takes their quantities in its quantity formula
-        // and the others go, in one undo step.
+        // 工程量.合并定额项: of the same quotas under a bill, the first takes their summed quantity as its quantity
+        // formula, and so as its quantity, and the others go, in one undo step.
         [Fact]
         public void MergeQuotaItems_TheSameQuotasUnderABillBecomeOne_OneUndoStep()
         {
@@ -416,11 +416,11 @@ namespace RaldaZa.QD2013.Tests
                 Assert.True(ws.InvokeAction("工程量.合并定额项"));
                 var kept = Assert.Single(bill.XmItems);
                 Assert.Same(quotas[0], kept);
-                Assert.Equal("2", kept.SlExp);
+                Assert.Equal(new object[] { "2", 2.0 }, new object[] { kept.SlExp, kept.SL });
                 Assert.Equal(steps + 1, ws.History.UndoStack.Count);
                 ws.UnDo();
                 Assert.Equal(quotas, bill.XmItems.ToArray());
-                Assert.Equal("", kept.SlExp ?? "");
+                Assert.Equal(new object[] { "", 1.0 }, new object[] { kept.SlExp ?? "", kept.SL });
             });
         }
 
@@ -447,8 +447,8 @@ namespace RaldaZa.QD2013.Tests
             });
         }
 
-        // 工程量.合并清单项 on a 市政 project: the same bills become the first, which takes their quantities in its
-        // quantity formula and their quotas, in one undo step.
+        // 工程量.合并清单项 on a 市政 project: the same bills become the first, which takes their summed quantity as its
+        // quantity formula and quantity, and their quotas (the same quota summed too), in one undo step.
         [Fact]
         public void MergeBillItems_OnAMunicipalProject_TheSameBillsBecomeOne_OneUndoStep()
         {
@@ -459,7 +459,7 @@ namespace RaldaZa.QD2013.Tests
                 var quota = bills[0].XmItems.Single();
                 Assert.True(ws.InvokeAction("工程量.合并清单项"));
                 Assert.Equal(new[] { bills[0] }, dw.XmItems.ToArray());
-                Assert.Equal(new object[] { quota, "2", "2" }, new object[] { bills[0].XmItems.Single(), bills[0].SlExp, quota.SlExp });
+                Assert.Equal(new object[] { quota, "2", "2", 2.0, 2.0 }, new object[] { bills[0].XmItems.Single(), bills[0].SlExp, quota.SlExp, bills[0].SL, quota.SL });
                 Assert.Equal(steps + 1, ws.History.UndoStack.Count);
                 ws.UnDo();
                 Assert.Equal(bills, dw.XmItems.ToArray());

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
+using RaldaZa.Framework.Core.Parsers;
 
 namespace RaldaZa.QD2013.Model
 {
@@ -14,6 +15,7 @@ namespace RaldaZa.QD2013.Model
         private XmList _xmItems;
         private HLList _hlItems;
         private XmTz _xmTz;
+        private string _slExp;
 
         public string BH { get; set; }
 
@@ -26,6 +28,18 @@ namespace RaldaZa.QD2013.Model
         public string LB { get; set; }
 
         public string YBH { get; set; }
+
+        //工程量表达式：设值时工程量取其计算值（算不出的如“?”不改工程量）；SLBDS 另存
+        public string SlExp
+        {
+            get => _slExp;
+            set
+            {
+                _slExp = value;
+                if (CalcUtils.Calculate(value, out double v))
+                    SL = v;
+            }
+        }
 
         public double SL { get; set; }
 
@@ -176,9 +190,6 @@ namespace RaldaZa.QD2013.Model
 
         [XmlIgnore]
         public double SlValue { get => SL; set => SL = value; }
-
-        [XmlIgnore]
-        public string SlExp { get => SLBDS; set => SLBDS = value; }
 
         [XmlIgnore]
         public double Price { get => DJ; set => DJ = value; }

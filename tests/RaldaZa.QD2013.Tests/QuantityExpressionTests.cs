@@ -1,0 +1,40 @@
+using System.Linq;
+using System.Windows.Forms;
+using RaldaZa.QD2013.BaseNavigation;
+using RaldaZa.QD2013.BillQuantity;
+using RaldaZa.QD2013.Model;
+using Xunit;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // An item's quantity follows its quantity expression (XmItem.SlExp) when the program sets it.
+    public class QuantityExpressionTests
+    {
+        // On a new project's bill (from 工程量.批量调用), 工程量.工程量系数调整 with a fixed quantity of 12.5 writes it as
+        // the bill's quantity expression, which gives the bill its quantity; the catalog's recalculation keeps it,
+        // and undo gives the old quantity back.
+        [Fact]
+        public void QuantityCoefficientAdjust_AFixedQuantity_TheBillsExpressionGivesItsQuantity()
+        {
+            ProgramPath.NewProject("J", (window, ws) =>
+            {
+                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
+                ProgramPath.Choose(ws, dw);
+                var view = ProgramPath.Page<BillQuantityForm>(ws);
+                Assert.True(CommandJobTests.Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", NavigationTests.PickTheFirstQuota));
+                var bill = dw.XmItems.Single();
+                BillScreenTests.Focus(view, bill);
+                Assert.True(CommandJobTests.Run<基础单价.右键菜单窗体.工程量系数调整窗体>(ws, "工程量.工程量系数调整", f =>
+                {
+                    var all = CommandJobTests.All(f).ToList();
+                    all.OfType<RadioButton>().Single(r => r.Text == "工程量").Checked = true;
+                    all.OfType<NumericUpDown>().Single().Value = 12.5m;
+                    f.DialogResult = DialogResult.OK;
+                }));
+                Assert.Equal(new object[] { "12.5", 12.5 }, new object[] { bill.SlExp, bill.SL });
+                ws.UnDo();
+                Assert.Equal(1.0, bill.SL);
+            });
+        }
+    }
+}
