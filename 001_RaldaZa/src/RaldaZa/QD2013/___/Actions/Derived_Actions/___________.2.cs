@@ -31,7 +31,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                     if (!e.XmTz.UseText)
                     {
                         // Snapshot before the flag flips, so undo returns the item to list mode.
-                        mementos.Add(e.GenerateMemento(MementoKind.ChangedPropValue, new string[0]));
+                        mementos.Add(e.XmTz.GenerateMemento(MementoKind.ChangedPropValue, new string[0]));
                         e.XmTz.UseText = true;
                         isDoned = true;
                     }

@@ -34,7 +34,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                     {
                         // The memento is taken before UseText changes, so undo restores the prior
                         // text mode.
-                        mementos.Add(e.GenerateMemento(MementoKind.ChangedPropValue, new string[0]));
+                        mementos.Add(e.XmTz.GenerateMemento(MementoKind.ChangedPropValue, new string[0]));
                         e.XmTz.UseText = false;
                         isDoned = true;
                     }
