@@ -291,7 +291,7 @@ namespace RaldaZa.QD2013
 
         public void ReBuildCatalog(TreeNode node)
         {
-            catalogView.RefreshTreeNode(node);
+            catalogView.RefreshData(document, true);
         }
 
         public void HideCatalogsWithoutRefresh()
@@ -517,7 +517,7 @@ namespace RaldaZa.QD2013
                 History.PushNewMemento(memento);
                 Dirty = true;
             }
-            if (refresh)
+            if (refresh && memento != null)
                 RefreshView(false);
             return true;
         }
