@@ -8,9 +8,9 @@
 CREATE TABLE tb_DBInfo (ID TEXT, BH TEXT, DataName TEXT, ProjectName TEXT, ResourceType TEXT, Specialty TEXT, TypeSort INTEGER, TypeName TEXT, DataSort INTEGER, ValuModel TEXT, State INTEGER, TemplateKind TEXT, Ver TEXT, IsUserAdded INTEGER, ListingDB TEXT, RationDB TEXT, MaterialDB TEXT, ReleDate TEXT, PayTaxMode TEXT, MatchMode TEXT, IsAreaVal INTEGER, IsSinglecity INTEGER);
 INSERT INTO tb_DBInfo VALUES ('GXQD', 'GXQD', '广西清单库', '广西壮族自治区', '', 'R1', 0, 's159074', 0, '', 1, '', '2024', 0, '', '', '', NULL, '', '', 0, 0);
 
-CREATE TABLE Catalog (ID TEXT, Idx INTEGER, Name TEXT, ParentID TEXT, Notes TEXT, Code TEXT, Dq TEXT, IsData TEXT);
-INSERT INTO Catalog VALUES ('0101', 1, '土石方工程', NULL, '', '0101', '', '1');
-INSERT INTO Catalog VALUES ('010101', 2, '土方工程', '0101', '', '010101', '', '1');
+CREATE TABLE Catalog (ID TEXT, Idx INTEGER, Name TEXT, ParentID TEXT, Notes TEXT, Code TEXT, Dq TEXT, IsData TEXT, 编号 TEXT, 父级编号 TEXT);
+INSERT INTO Catalog VALUES ('0101', 1, '土石方工程', NULL, '', '0101', '', '1', '0101', NULL);
+INSERT INTO Catalog VALUES ('010101', 2, '土方工程', '0101', '', '010101', '', '1', '010101', '0101');
 
 CREATE TABLE Listing (ID INTEGER PRIMARY KEY, CatalogID TEXT, ZYID INTEGER, BH TEXT, MC TEXT, DW TEXT, JSGZ TEXT, PYM TEXT, DQ TEXT, Notes TEXT, Idx INTEGER, ZJID INTEGER);
 INSERT INTO Listing VALUES (1, '010101', 1, '010101001', '平整场地', 'm2', '按设计图示尺寸以建筑物首层建筑面积计算', 'PZCD', '', '', 1, 0);
