@@ -1,0 +1,365 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList.Nodes;
+using RaldaZa.QD2013.BaseNavigation;
+using RaldaZa.QD2013.BillQuantity;
+using RaldaZa.QD2013.Consumption.Forms;
+using RaldaZa.QD2013.Model;
+using Xunit;
+using static RaldaZa.QD2013.Tests.CommandJobTests;
+
+namespace RaldaZa.QD2013.Tests
+{
+    // The bill screen's remaining commands (工程量.*, the screen's 新* ones and its tabs' 消耗量/计算式 ones), run by
+    // name on the bill page of a project made by 工程.新建工程 (the pricing type typed there): its unit project
+    // chosen, the bill 010101001 平整场地 with the quota A1-1 picked by 工程量.批量调用 from the shipped libraries,
+    // the bill focused as a user clicks it.
+    public class BillCommandTests3
+    {
+        static void OnABill(string pricingType, Action<DocumentWorkspace, Dwgc, BillQuantityForm, XmItem> job)
+        {
+            ProgramPath.NewProject(pricingType, (window, ws) =>
+            {
+                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
+                ProgramPath.Choose(ws, dw);
+                var view = ProgramPath.Page<BillQuantityForm>(ws);
+                Assert.True(Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", NavigationTests.PickTheFirstQuota));
+                var bill = dw.XmItems.Single();
+                BillScreenTests.Focus(view, bill);
+                job(ws, dw, view, bill);
+            });
+        }
+
+        static object[] Shown(TreeListNodes nodes) => nodes.Cast<TreeListNode>().Select(n => n.Tag).ToArray();
+
+        static T Find<T>(Control f, string name) where T : Control => NewProjectGuideTests.Find<T>(f, name);
+
+        // 工程量.插入 puts a blank row before the focused bill, in the unit project's list and on the grid, focused;
+        // one undo step takes it away.
+        [Fact]
+        public void Insert_ABlankRowBeforeTheFocusedBill_OneUndoStep()
+        {
+            OnABill("J", (ws, dw, view, bill) =>
+            {
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(Run(ws, "工程量.插入"));
+                var blank = dw.XmItems[0];
+                Assert.Equal(new[] { blank, bill }, dw.XmItems.ToArray());
+                Assert.Null(blank.BH);
+                Assert.Equal(new object[] { blank, bill }, Shown(view.tlItems.Nodes));
+                Assert.Same(blank, view.ActiveXmItem);
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+                ws.UnDo();
+                Assert.Equal(new[] { bill }, dw.XmItems.ToArray());
+            });
+        }
+
+        // 工程量.展开到清单 and 工程量.展开四级分部 fold every bill's quota rows (the grid lists a unit project's own
+        // bills, no catalog rows, so nothing is opened again below them).
+        [Fact]
+        public void ExpandToBillsAndToTheFourthLevel_FoldTheBillsQuotaRows()
+        {
+            OnABill("J", (ws, dw, view, bill) =>
+            {
+                var node = view.tlItems.Nodes[0];
+                foreach (var cmd in new[] { "工程量.展开到清单", "工程量.展开四级分部" })
+                {
+                    view.tlItems.ExpandAll();
+                    Assert.True(node.Expanded);
+                    Assert.True(Run(ws, cmd));
+                    Assert.False(node.Expanded, cmd);
+                    Assert.Same(bill.XmItems[0], node.Nodes[0].Tag);
+                }
+            });
+        }
+
+        // 工程量.工作特征以文本方式形式 puts the focused bill's features in text form, 工程量.工作特征以列表方式形式 back in
+        // list form, each in one undo step; run again in the form the bill has, each records nothing.
+        [Fact]
+        public void FeaturesAsTextThenAsList_EachOneUndoStep()
+        {
+            OnABill("J", (ws, dw, view, bill) =>
+            {
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(Run(ws, "工程量.工作特征以文本方式形式"));
+                Assert.True(bill.XmTz.UseText);
+                Assert.True(Run(ws, "工程量.工作特征以文本方式形式"));
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+                Assert.True(Run(ws, "工程量.工作特征以列表方式形式"));
+                Assert.False(bill.XmTz.UseText);
+                Assert.Equal(steps + 2, ws.History.UndoStack.Count);
+                ws.UnDo();
+                Assert.True(bill.XmTz.UseText);
+                ws.UnDo();
+                Assert.False(bill.XmTz.UseText);
+            });
+        }
+
+        // 工程量.按清单名称生成主材 on the focused quota gives it a priced material line named and measured as its bill
+        // (the units differ, m2 and 100m2: no conversion ships, so its content is 1); one undo step takes it away.
+        [Fact]
+        public void MainMaterialByBillName_TheQuotaGetsALineNamedAfterItsBill_OneUndoStep()
+        {
+            OnABill("J", (ws, dw, view, bill) =>
+            {
+                var quota = bill.XmItems.Single();
+                BillScreenTests.Focus(view, quota);
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(Run(ws, "工程量.按清单名称生成主材"));
+                var line = quota.HLItems.Single();
+                Assert.Equal(new object[] { "1-80", "平整场地", "m2", "材料", "1", true }, new object[] { line.BH, line.MC, line.DW, line.LB, line.JcSlExp, line.IsJj });
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+                ws.UnDo();
+                Assert.Empty(quota.HLItems);
+            });
+        }
+
+        // 工程量.插入归属小计 puts a group-subtotal row (归属小计) before the focused bill, counting in the quantities,
+        // shown and focused on the grid; one undo step takes it away.
+        [Fact]
+        public void InsertGroupSubtotal_ASubtotalRowBeforeTheBill_OneUndoStep()
+        {
+            OnABill("J", (ws, dw, view, bill) =>
+            {
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(Run(ws, "工程量.插入归属小计"));
+                var subtotal = dw.XmItems[0];
+                Assert.Equal(new object[] { "归属小计", XmElementType.Gsxj, true }, new object[] { subtotal.MC, subtotal.XmType, subtotal.IsIncludeGcl });
+                Assert.Equal(new object[] { subtotal, bill }, Shown(view.tlItems.Nodes));
+                Assert.Same(subtotal, view.ActiveXmItem);
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+                ws.UnDo();
+                Assert.Equal(new[] { bill }, dw.XmItems.ToArray());
+            });
+        }
+
+        // 工程量.新调用材料 on the focused quota: the material picked in the material library's window (中砂) becomes a
+        // row after the quota, in the bill, carrying the material as its priced line; one undo step takes it away.
+        [Fact]
+        public void NewCallMaterial_ThePickedMaterialBecomesARowAfterTheQuota_OneUndoStep()
+        {
+            OnABill("J", (ws, dw, view, bill) =>
+            {
+                var quota = bill.XmItems.Single();
+                BillScreenTests.Focus(view, quota);
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(Run<MaterialSearchFrm>(ws, "工程量.新调用材料", f =>
+                {
+                    var grid = All(f).OfType<DataGridView>().Single();
+                    grid.ClearSelection();
+                    grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "中砂").Selected = true;
+                    f.DialogResult = DialogResult.OK;
+                }));
+                var row = bill.XmItems[1];
+                Assert.Equal(new[] { quota, row }, bill.XmItems.ToArray());
+                var line = row.HLItems.Single();
+                Assert.Equal(new object[] { "中砂", line.BH, "中砂", true }, new object[] { row.MC, row.BH, line.MC, line.IsJj });
+                Assert.Equal(new object[] { quota, row }, Shown(view.tlItems.Nodes[0].Nodes));
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+                ws.UnDo();
+                Assert.Equal(new[] { quota }, bill.XmItems.ToArray());
+            });
+        }
+
+        // 工程量.查找 shows the grid's find window; a text found from the bill focuses the row that holds it.
+        [Fact]
+        public void Find_ShowsTheFindWindowOnTheGrid_FindingFocusesTheRowThatHoldsTheText()
+        {
+            OnABill("J", (ws, dw, view, bill) =>
+            {
+                Assert.True(Run(ws, "工程量.查找"));
+                using (var find = Application.OpenForms.OfType<RaldaZa.UIControl.FindForm>().Single())
+                {
+                    Assert.True(find.Visible);
+                    Assert.Same(view.tlItems, find.TreeView);
+                    All(find).OfType<ComboBox>().Single().Text = "人工";
+                    ((Button)typeof(RaldaZa.UIControl.FindForm).GetField("buttonFind", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(find)).PerformClick();
+                    Assert.Same(bill.XmItems[0], view.tlItems.FocusedNode.Tag);
+                    find.Close();
+                }
+            });
+        }
+
+        // A cell of the grid typed as a user types it: focused, the editor shown, the text typed, the cell left.
+        static void Type(DevExpress.XtraTreeList.TreeList tl, string field, string text)
+        {
+            tl.FocusedColumn = tl.VisibleColumns.Single(c => c.FieldName == field);
+            tl.ShowEditor();
+            tl.ActiveEditor.Text = text;
+            tl.CloseEditor();
+        }
+
+        // 工程量.清单整理 on a project priced by bills (清单计价, typed as its pricing type), its dialog answered with
+        // the two-digit level unticked (the library's chapters start at four digits, 0101): the bill goes into a
+        // section of the unit project made from the bill library's chapters (编号/父级编号, Setup/s156602/<province>/
+        // 广西清单库): coded 010101, its chapter, and named 0101, the chapter's parent code, which the job reads as the
+        // name. The section shows in the catalog tree under the unit project; chosen there, its bill page lists the
+        // bill. One undo step puts the bill back.
+        static void Arranged(Action<DocumentWorkspace, Dwgc, Fxgc, XmItem> job)
+        {
+            OnABill("清单计价", (ws, dw, view, bill) =>
+            {
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(Run<工程量.Forms.QdArrangeForm>(ws, "工程量.清单整理", f =>
+                {
+                    Find<CheckBox>(f, "chkShowXTH").Checked = false;
+                    Find<Button>(f, "btnOk").PerformClick();
+                }));
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+                job(ws, dw, (Fxgc)dw.Catalogs.Single(), bill);
+            });
+        }
+
+        [Fact]
+        public void ArrangeBills_TheBillGoesIntoASectionOfTheLibrarysChapter_ShownInTheCatalogTree_OneUndoStep()
+        {
+            Arranged((ws, dw, section, bill) =>
+            {
+                Assert.Empty(dw.XmItems);
+                Assert.Equal(new[] { "010101", "0101" }, new[] { section.Code, section.Name });
+                Assert.Equal(new[] { bill }, section.XmItems.ToArray());
+                var node = ws.CatalogView.GetTreeNode(section);
+                Assert.Same(dw, node.Parent.Tag);
+                ProgramPath.Choose(ws, section);
+                Assert.Equal(new object[] { bill }, Shown(ProgramPath.Page<BillQuantityForm>(ws).tlItems.Nodes));
+                ws.UnDo();
+                Assert.Empty(dw.Catalogs);
+                Assert.Equal(new[] { bill }, dw.XmItems.ToArray());
+            });
+        }
+
+        // On the section's bill page: 工程量.设置主要项目 lists the sections' bills; 按项数选取 (the top five by amount)
+        // then 设置主要项目 makes the bill a main item, in one undo step (the pages are refreshed: the report page says
+        // it cannot output, the lock stand-in refusing).
+        [Fact]
+        public void SetMainItems_TheTopBillsOfTheSectionsBecomeMainItems_OneUndoStep()
+        {
+            Arranged((ws, dw, section, bill) =>
+            {
+                ProgramPath.Choose(ws, section);
+                ProgramPath.Page<BillQuantityForm>(ws);
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(RunAll(() => ws.InvokeAction("工程量.设置主要项目"), f =>
+                {
+                    var tl = Find<RaldaZa.UIControl.cxTreeList>(f, "tlMain");
+                    Assert.Equal(new[] { bill.BH }, Shown(tl.Nodes).Cast<XmItem>().Select(x => x.BH));
+                    Find<Button>(f, "btnTopCount").PerformClick();
+                    Find<Button>(f, "btnOK").PerformClick();
+                }, box => box.Close()));
+                Assert.Equal(new object[] { true, "是" }, new object[] { bill.Zyxm, bill.FzXx });
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+                ws.UnDo();
+                Assert.False(bill.Zyxm);
+            });
+        }
+
+        // In the section, two bills added by 工程量.增加 and typed: one coded 011701001 (typed codes are not looked up, so it keeps the code typed), one named 综合脚手架. The
+        // province's measures list (Setup/Data/<province>/CSSJ.ini: the codes 011701001~011707999, the name
+        // 综合脚手架) makes 工程量.清单自动分类按编号 move the first, 工程量.清单自动分类按名称 the second, to the section's
+        // measures (a copy each), each in one undo step; the library's bill stays.
+        [Fact]
+        public void AutoClassifyByCodeAndByName_TheMeasureBillsGoToTheSectionsMeasures_EachOneUndoStep()
+        {
+            Arranged((ws, dw, section, bill) =>
+            {
+                ProgramPath.Choose(ws, section);
+                var view = ProgramPath.Page<BillQuantityForm>(ws);
+                XmItem Add(string field, string text)
+                {
+                    BillScreenTests.Focus(view, section.XmItems.Last());
+                    Assert.True(Run(ws, "工程量.增加"));
+                    Type(view.tlItems, field, text);
+                    return section.XmItems.Last();
+                }
+                var coded = Add("BH", "011701001");
+                var named = Add("MC", "综合脚手架");
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(Run(ws, "工程量.清单自动分类按编号"));
+                Assert.Equal(new[] { bill, named }, section.XmItems.ToArray());
+                Assert.Equal(new[] { "011701001" }, section.CsItems.Select(x => x.BH));
+                Assert.True(Run(ws, "工程量.清单自动分类按名称"));
+                Assert.Equal(new[] { bill }, section.XmItems.ToArray());
+                Assert.Equal(new[] { "011701001", "综合脚手架" }, section.CsItems.Select(x => x.BH ?? x.MC));
+                Assert.Equal(steps + 2, ws.History.UndoStack.Count);
+                ws.UnDo();
+                ws.UnDo();
+                Assert.Equal(new[] { bill, coded, named }, section.XmItems.ToArray());
+                Assert.Empty(section.CsItems);
+            });
+        }
+
+        // The range window (重套窗体) of the reset commands answered as a user would: the unit project ticked, OK.
+        static void TickTheUnitProject(Form f)
+        {
+            All(f).OfType<TreeView>().Single().Nodes[0].Checked = true;
+            f.DialogResult = DialogResult.OK;
+        }
+
+        // 工程量.重套清单 gives the bill its library entry's name back (typed over on the grid), keeping its code and
+        // unit; 工程量.重置清单编码 gives a bill typed with another code the library code of its name and unit
+        // (010101001, numbered); each in one undo step.
+        [Fact]
+        public void ReapplyBillAndResetBillCode_TheBillTakesItsLibraryNameAndCode_EachOneUndoStep()
+        {
+            OnABill("J", (ws, dw, view, bill) =>
+            {
+                string code = bill.BH;
+                Type(view.tlItems, "MC", "场地");
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(Run<基础单价.右键菜单窗体.重套窗体>(ws, "工程量.重套清单", TickTheUnitProject));
+                Assert.Equal(new[] { code, "平整场地", "m2" }, new[] { bill.BH, bill.MC, bill.DW });
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+                ws.UnDo();
+                Assert.Equal("场地", bill.MC);
+
+                BillScreenTests.Focus(view, bill);
+                Type(view.tlItems, "MC", "平整场地");
+                Type(view.tlItems, "BH", "010101002001");
+                steps = ws.History.UndoStack.Count;
+                Assert.True(Run<基础单价.右键菜单窗体.重套窗体>(ws, "工程量.重置清单编码", TickTheUnitProject));
+                Assert.StartsWith("010101001", bill.BH);
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+                ws.UnDo();
+                Assert.Equal("010101002001", bill.BH);
+            });
+        }
+
+        // 工程量.重置清单特征 gives the bill the library's features for its code: a feature added on the features tab
+        // (工作特征2.增加) goes, the shipped library holding none (README); one undo step brings it back.
+        [Fact]
+        public void ResetBillFeatures_TheBillTakesTheLibrarysFeatures_OneUndoStep()
+        {
+            OnABill("J", (ws, dw, view, bill) =>
+            {
+                PluginPath.ItemTab<工作特征和工作内容.WorkFeaturesAndWorkContentsFrm>(view, bill);
+                Assert.True(ws.InvokeAction("工作特征2.增加"));
+                var feature = bill.XmTz.XmTzItems.Single();
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(Run<基础单价.右键菜单窗体.重套窗体>(ws, "工程量.重置清单特征", TickTheUnitProject));
+                Assert.Empty(bill.XmTz.XmTzItems);
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+                ws.UnDo();
+                Assert.Equal(new[] { feature }, bill.XmTz.XmTzItems.ToArray());
+            });
+        }
+
+        // 工程量.重置定额类别 gives each quota of the range that the library holds the category of the nearest bill
+        // above it with one (a picked bill has none), in one undo step. 工程量.重置定额编码 finds no quota by name and
+        // unit: its query (RationDataEngine.GetRationDataByMcAndDw) selects columns and a table (AreaLocation) that the
+        // shipped quota library does not have, and its reader other columns again (README); it records nothing.
+        [Fact]
+        public void ResetQuotaCategory_OneUndoStep_ResetQuotaCode_FindsNoQuota()
+        {
+            OnABill("J", (ws, dw, view, bill) =>
+            {
+                var quota = bill.XmItems.Single();
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(Run<基础单价.右键菜单窗体.重套窗体>(ws, "工程量.重置定额类别", TickTheUnitProject));
+                Assert.Equal(new object[] { "A1-1", "", steps + 1 }, new object[] { quota.BH, quota.GCLB ?? "", ws.History.UndoStack.Count });
+                Assert.True(Run<基础单价.右键菜单窗体.重套窗体>(ws, "工程量.重置定额编码", TickTheUnitProject));
+                Assert.Equal(new object[] { "A1-1", "人工平整场地", steps + 1 }, new object[] { quota.BH, quota.MC, ws.History.UndoStack.Count });
+            });
+        }
+    }
+}
