@@ -216,6 +216,7 @@ namespace RaldaZa.QD2013.BaseNavigation {
         /// </summary>
         private void ShowWorkFeatures() {
             WorkFeaturesFrm workFeaturesFrm = new WorkFeaturesFrm();
+            workFeaturesFrm.TopLevel = true;
             workFeaturesFrm.MaximizeBox = false;
             workFeaturesFrm.MinimizeBox = false;
             workFeaturesFrm.StartPosition = FormStartPosition.CenterScreen;
