@@ -6,6 +6,7 @@ using RaldaZa.QD2013.BaseNavigation;
 using RaldaZa.QD2013.BillQuantity;
 using RaldaZa.QD2013.Consumption.Forms;
 using RaldaZa.QD2013.Model;
+using RaldaZa.QD2013.QDCommon;
 using Xunit;
 using static RaldaZa.QD2013.Tests.CommandJobTests;
 
@@ -359,6 +360,184 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal(new object[] { "A1-1", "", steps + 1 }, new object[] { quota.BH, quota.GCLB ?? "", ws.History.UndoStack.Count });
                 Assert.True(Run<基础单价.右键菜单窗体.重套窗体>(ws, "工程量.重置定额编码", TickTheUnitProject));
                 Assert.Equal(new object[] { "A1-1", "人工平整场地", steps + 1 }, new object[] { quota.BH, quota.MC, ws.History.UndoStack.Count });
+            });
+        }
+
+        // On a project whose pricing type is 03 (the only one the command runs for), the bill's features typed as
+        // text on the features tab (文本 chosen, C20混凝土 typed): 工程量.项目特征转为定额项目, the unit project ticked
+        // in its window, gives the bill a row named by the text, after its quota, in one undo step.
+        [Fact]
+        public void FeaturesToQuotaItems_TheFeatureTextBecomesARowUnderTheBill_OneUndoStep()
+        {
+            OnABill("03", (ws, dw, view, bill) =>
+            {
+                var quota = bill.XmItems.Single();
+                var tab = PluginPath.ItemTab<工作特征和工作内容.WorkFeaturesAndWorkContentsFrm>(view, bill);
+                Find<RadioButton>(tab, "rbText").PerformClick();
+                Find<TextBox>(tab, "rtxTextTz").Text = "C20混凝土";
+                Assert.Equal("C20混凝土", bill.XmTz.Text);
+                BillScreenTests.Focus(view, bill);
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(Run<基础单价.右键菜单窗体.DeMcQdTzCommonForm>(ws, "工程量.项目特征转为定额项目", TickTheUnitProject));
+                Assert.Equal(new[] { "A1-1 人工平整场地", " C20混凝土" }, bill.XmItems.Select(x => x.BH + " " + x.MC));
+                Assert.Equal(bill.XmItems.Cast<object>(), Shown(view.tlItems.Nodes[0].Nodes));
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+                ws.UnDo();
+                Assert.Equal(new[] { quota }, bill.XmItems.ToArray());
+            });
+        }
+
+        // 工程量.批量删除 lists every item of the unit project unticked; the quota ticked and OK deletes it. The command
+        // records no undo step.
+        [Fact]
+        public void BatchDelete_ListsTheUnitProjectsItems_TheTickedOneGoes()
+        {
+            OnABill("J", (ws, dw, view, bill) =>
+            {
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(Run<基础单价.右键菜单窗体.BatchOperateXmForm>(ws, "工程量.批量删除", f =>
+                {
+                    var rows = All(f).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().ToArray();
+                    Assert.Equal(new[] { "False 010101001 平整场地", "False A1-1 人工平整场地" }, rows.Select(r => r.Cells[0].Value + " " + r.Cells[1].Value + " " + r.Cells[2].Value));
+                    rows[1].Cells[0].Value = true;
+                    All(f).OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
+                }));
+                Assert.Empty(bill.XmItems);
+                Assert.Equal(new[] { bill }, dw.XmItems.ToArray());
+                Assert.Equal(steps, ws.History.UndoStack.Count);
+            });
+        }
+
+        // 工程量.清空标识 offers its ranges; OK (the current unit project chosen) clears the marks of its bill and the
+        // bill's quota in one undo step. No command of the build sets a mark (they come with projects opened).
+        [Fact]
+        public void ClearMarks_OnTheUnitProjectsItems_OneUndoStep()
+        {
+            OnABill("J", (ws, dw, view, bill) =>
+            {
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(Run<工程量.右键菜单窗体.清空标识窗体>(ws, "工程量.清空标识", f =>
+                {
+                    All(f).OfType<RadioButton>().Single(r => r.Text == "当前单位工程").Checked = true;
+                    f.DialogResult = DialogResult.OK;
+                }));
+                Assert.Equal(new object[] { "", 0, "", 0 }, new object[] { bill.MarkSymbol, bill.MarkColor, bill.XmItems[0].MarkSymbol, bill.XmItems[0].MarkColor });
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+            });
+        }
+
+        // After a recalculation, 新计算变量表 lists the focused bill's calculated variables with their values.
+        [Fact]
+        public void NewCalcVariables_ListsTheFocusedBillsCalculatedValues()
+        {
+            OnABill("J", (ws, dw, view, bill) =>
+            {
+                ws.Calcer.CalcProject(true);
+                BillScreenTests.Focus(view, bill);
+                string[] rows = null;
+                Assert.True(Run<FormCalcInfo>(ws, "新计算变量表", f => { rows = Rows(f); f.Close(); }));
+                Assert.NotEmpty(rows);
+                Assert.Equal(bill.CalcedInfo.GetInfoItems().Select(i => i.Code + "=" + i.Value), rows);
+            });
+        }
+
+        // 消耗量.保存到补充材料库 on the quota's consumption tab, a line (中砂, added by 消耗量.增加) selected: it hands the
+        // line to the supplementary material library and says 操作成功. (The library's insert keeps nothing: README.)
+        [Fact]
+        public void SaveToSupplementaryMaterials_SaysItIsDone()
+        {
+            OnABill("J", (ws, dw, view, bill) =>
+            {
+                var lines = PluginPath.ItemTab<ConsumeCompositionsFrm>(view, bill.XmItems[0]);
+                Assert.True(Run<MaterialSearchFrm>(() => lines.InvokeAction("消耗量.增加"), f =>
+                {
+                    var grid = All(f).OfType<DataGridView>().Single();
+                    grid.ClearSelection();
+                    grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "中砂").Selected = true;
+                    f.DialogResult = DialogResult.OK;
+                }));
+                var tl = lines.tlMaterial;
+                tl.FocusedNode = tl.Nodes[0];
+                tl.Selection.Clear();
+                tl.Selection.Add(tl.Nodes[0]);
+                string said = null;
+                Assert.True(Run<Form>(() => lines.InvokeAction("消耗量.保存到补充材料库"), f => { said = OpenProjectTests.MessageText(f); f.Close(); }));
+                Assert.Contains("操作成功", said);
+            });
+        }
+
+        // What the program's path never gives these commands, shown on a new project: 工程量.离昆里程调整's window lists
+        // no project (the mileage settings, LklcConfig, are Yunnan's), and OK changes nothing; 工程量.粘贴 with no bill
+        // items on the clipboard (no command of the first commit puts any there) stops in the command error box;
+        // 新工作特征.筛选清单 runs only for the pricing type DeHelper.JJLXJJJS; 工程量.自动生成目录节点 only on a list holding
+        // catalog rows (which no path makes); 新增加大型钢构件厂内运输 finds no load classes (zzldwt.xml ships not);
+        // 计算式.追加图形计算式 finds no graphic formula tool (an outside native program); 工程量.批量设置当前比例（上报）
+        // and （审定） take the ratio typed in their window, but a new project's items have no progress period. None of
+        // them opens anything else or records a step.
+        [Fact]
+        public void OnANewProject_TheCommandsWithoutTheirDataChangeNothing()
+        {
+            OnABill("J", (ws, dw, view, bill) =>
+            {
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(Run<工程量.Forms.离昆里程调整窗体>(ws, "工程量.离昆里程调整", f =>
+                {
+                    Assert.Empty(Find<ComboBox>(f, "cmbProject").Items);
+                    Find<Button>(f, "btnOk").PerformClick();
+                }));
+                string caption = null;
+                Assert.False(Run<Form>(ws, "工程量.粘贴", f => { caption = f.Text; f.Close(); }));
+                Assert.Equal("处理程序命令异常!", caption);
+                foreach (var cmd in new[] { "新工作特征.筛选清单", "工程量.自动生成目录节点", "新增加大型钢构件厂内运输" })
+                    Assert.True(Run(ws, cmd), cmd);
+                var exp = PluginPath.ItemTab<计算式.ExpressionForm>(view, bill);
+                Assert.True(Run<Form>(() => exp.InvokeAction("计算式.追加图形计算式"), null));
+                Assert.Empty(exp._exphelper.Lines.Where(l => !string.IsNullOrEmpty(l.Exp)));
+                BillScreenTests.Focus(view, bill);
+                foreach (var cmd in new[] { "工程量.批量设置当前比例（上报）", "工程量.批量设置当前比例（审定）" })
+                    Assert.True(Run<工程量.Forms.YgBlFrm>(ws, cmd, f => { All(f).OfType<TextBox>().Single().Text = "50"; f.DialogResult = DialogResult.OK; }), cmd);
+                Assert.Equal(new object[] { "010101001", "A1-1", steps }, new object[] { bill.BH.Substring(0, 9), bill.XmItems.Single().BH, ws.History.UndoStack.Count });
+                Assert.Equal(new[] { bill }, dw.XmItems.ToArray());
+            });
+        }
+
+        // The bill features dialog of the batch-call window (WorkFeaturesFrm, opened by a double click on the picked
+        // bill's features cell) runs 清单特征.显示规则 by name (its tool bar's tags are hidden keys): the display-rule
+        // window, 概算 chosen and 确认 pressed, keeps the numbering rule in the user's settings.
+        [Fact]
+        public void DisplayRules_FromTheBatchCallsFeaturesDialog_KeepTheChosenNumberingRule()
+        {
+            ProgramPath.NewProject("J", (window, ws) =>
+            {
+                ProgramPath.Choose(ws, ws.Document.Catalogs[0].Catalogs[0]);
+                ProgramPath.Page<BillQuantityForm>(ws);
+                bool ran = false;
+                Assert.True(RunAll(() => ws.InvokeAction("工程量.批量调用"), f =>
+                {
+                    var nav = (NewBillRationNavigationFrm)f;
+                    Find<TabControl>(nav, "tabQDData").SelectedIndex = 1;
+                    nav.RationTree.Selection.Add(nav.RationTree.Nodes[0]);
+                    Find<DevExpress.XtraEditors.SimpleButton>(nav, "btnAdd").PerformClick();
+                    var picked = Find<RaldaZa.UIControl.cxTreeList>(nav, "cxTreeList1");
+                    picked.FocusedNode = picked.GetNodeList().First(n => n.Tag is XmItem x && x.IsQd);
+                    picked.FocusedColumn = picked.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().Last();
+                    nav.BeginInvoke(new Action(() =>
+                    {
+                        typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(picked, new object[] { EventArgs.Empty });
+                        nav.Close();
+                    }));
+                }, f =>
+                {
+                    var features = Assert.IsType<QdViewShare.WorkFeaturesFrm>(f);
+                    features.BeginInvoke(new Action(() => { ran = features.InvokeAction("清单特征.显示规则"); features.Close(); }));
+                }, f =>
+                {
+                    var rules = Assert.IsType<工作特征和工作内容.显示规则窗体>(f);
+                    Find<RadioButton>(rules, "rb4").Checked = true;
+                    Find<Button>(rules, "button1").PerformClick();
+                }));
+                Assert.True(ran);
+                Assert.Equal("概算", AppSetting.ConfigRw.ValueAs<string>("显示规则.Xhxz"));
             });
         }
     }
