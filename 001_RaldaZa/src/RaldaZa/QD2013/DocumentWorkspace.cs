@@ -517,7 +517,7 @@ namespace RaldaZa.QD2013
                 History.PushNewMemento(memento);
                 Dirty = true;
             }
-            if (refresh && memento != null)
+            if (refresh)
                 RefreshView(false);
             return true;
         }
