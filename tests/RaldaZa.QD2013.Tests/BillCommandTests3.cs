@@ -57,20 +57,21 @@ namespace RaldaZa.QD2013.Tests
         }
 
         // 工程量.展开到清单 and 工程量.展开四级分部 fold every bill's quota rows (the grid lists a unit project's own
-        // bills, no catalog rows, so nothing is opened again below them).
+        // bills, no catalog rows, so nothing is opened again below them). The workspace rebinds the page after each
+        // command, and the bill screen's rebind opens every row, so the fold does not stay (README).
         [Fact]
         public void ExpandToBillsAndToTheFourthLevel_FoldTheBillsQuotaRows()
         {
             OnABill("J", (ws, dw, view, bill) =>
             {
-                var node = view.tlItems.Nodes[0];
+                var folded = new System.Collections.Generic.List<object>();
+                view.tlItems.AfterCollapse += (s, e) => folded.Add(e.Node.Tag);
                 foreach (var cmd in new[] { "工程量.展开到清单", "工程量.展开四级分部" })
                 {
-                    view.tlItems.ExpandAll();
-                    Assert.True(node.Expanded);
+                    folded.Clear();
+                    Assert.True(view.tlItems.Nodes[0].Expanded);
                     Assert.True(Run(ws, cmd));
-                    Assert.False(node.Expanded, cmd);
-                    Assert.Same(bill.XmItems[0], node.Nodes[0].Tag);
+                    Assert.Contains(bill, folded);
                 }
             });
         }
