@@ -291,7 +291,7 @@ namespace RaldaZa.QD2013
 
         public void ReBuildCatalog(TreeNode node)
         {
-            catalogView.RefreshTreeNode(node);
+            catalogView.RefreshData(document, true);
         }
 
         public void HideCatalogsWithoutRefresh()
