@@ -30,8 +30,21 @@ namespace RaldaZa.QD2013.QdViewShare
 
         bool ExecuteAction(IWorkspaceAction action) => PerformAction(action);
 
-        // On load the view takes the program's font size (GetSettingFontSize, ApplyViewFontSize).
-        void WorkFeaturesFrm_Load(object sender, EventArgs e) => ApplyViewFontSize(this, GetSettingFontSize());
+        // On load the view takes the program's font size (GetSettingFontSize, ApplyViewFontSize) and shows its bill's
+        // features: the batch-call window, which shows it as its features dialog, refreshes it nowhere else.
+        void WorkFeaturesFrm_Load(object sender, EventArgs e)
+        {
+            ApplyViewFontSize(this, GetSettingFontSize());
+            RefreshData();
+        }
+
+        // The batch-call window shows the view on its own as a modal dialog, which only a top-level window can be
+        // (the base makes each view a child window for the page that holds it).
+        public new DialogResult ShowDialog()
+        {
+            TopLevel = true;
+            return base.ShowDialog();
+        }
 
         void toolStripSplitButton1_Click(object sender, EventArgs e) => SplitButton_ButtonClick(sender, e);
 
