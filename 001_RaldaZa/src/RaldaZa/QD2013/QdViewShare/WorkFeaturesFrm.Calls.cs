@@ -38,14 +38,6 @@ namespace RaldaZa.QD2013.QdViewShare
             RefreshData();
         }
 
-        // The batch-call window shows the view on its own as a modal dialog, which only a top-level window can be
-        // (the base makes each view a child window for the page that holds it).
-        public new DialogResult ShowDialog()
-        {
-            TopLevel = true;
-            return base.ShowDialog();
-        }
-
         void toolStripSplitButton1_Click(object sender, EventArgs e) => SplitButton_ButtonClick(sender, e);
 
         // The check column's editor: no version of the view says more than that it is a check box.
