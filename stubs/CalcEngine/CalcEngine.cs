@@ -9,6 +9,7 @@ namespace CalcEngine
 {
     /// <summary>
     /// Precedence, lowest first: || ; &amp;&amp; ; comparisons ; &amp; (join) ; + - ; * / % ; unary - + ! ; ^ (right).
+    /// Brackets are ( ) or the full-width （ ） that the program's quantity expressions use.
     /// A name is read from DataContext (a.b path, needs "." in IdentifierChars), else from the evaluate function.
     /// </summary>
     public class CalcEngine
@@ -123,11 +124,11 @@ namespace CalcEngine
             Skip();
             char c = At(_pos);
             int start = _pos;
-            if (c == '(')
+            if (c == '(' || c == '（')
             {
                 _pos++;
                 var x = ParseBinary(0);
-                Expect(')');
+                Expect(c == '(' ? ')' : '）');
                 return x;
             }
             if (c == '"')

@@ -12,7 +12,7 @@ namespace RaldaZa.QD2013.Tests
     {
         // On a new project's bill (from 工程量.批量调用), 工程量.工程量系数调整 with a fixed quantity of 12.5 writes it as
         // the bill's quantity expression, which gives the bill its quantity; the catalog's recalculation keeps it,
-        // and undo gives the old quantity back.
+        // and undo gives the old quantity back; in 系数 mode the expression takes the typed factor.
         [Fact]
         public void QuantityCoefficientAdjust_AFixedQuantity_TheBillsExpressionGivesItsQuantity()
         {
@@ -32,6 +32,15 @@ namespace RaldaZa.QD2013.Tests
                     f.DialogResult = DialogResult.OK;
                 }));
                 Assert.Equal(new object[] { "12.5", 12.5 }, new object[] { bill.SlExp, bill.SL });
+                // 系数 mode appends the typed expression, the plain number bracketed full-width.
+                BillScreenTests.Focus(view, bill);
+                Assert.True(CommandJobTests.Run<基础单价.右键菜单窗体.工程量系数调整窗体>(ws, "工程量.工程量系数调整", f =>
+                {
+                    CommandJobTests.All(f).OfType<TextBox>().Single(t => !(t.Parent is UpDownBase)).Text = "*2";
+                    f.DialogResult = DialogResult.OK;
+                }));
+                Assert.Equal(new object[] { "（12.5）*2", 25.0 }, new object[] { bill.SlExp, bill.SL });
+                ws.UnDo();
                 ws.UnDo();
                 Assert.Equal(1.0, bill.SL);
             });
