@@ -182,21 +182,20 @@ namespace RaldaZa.QD2013.QDCommon
                     {
                         if (string.IsNullOrEmpty(extFilter))
                         {
-                            extFilter = string.Format("{0}", specialty.Ext);
+                            extFilter = string.Format("*{0}", specialty.Ext);
                         }
                         else
                         {
-                            // Values are appended with no separator. For example, ".a" and ".b"
-                            // give ".a.b" before the anchors are added.
-                            extFilter = string.Format("{0}{1}", extFilter, string.Format("{0}", specialty.Ext));
+                            // The patterns are joined by ";": ".a" and ".b" give "*.a;*.b".
+                            extFilter = string.Format("{0};{1}", extFilter, string.Format("*{0}", specialty.Ext));
                         }
                     }
                 }
                 if (!string.IsNullOrEmpty(extFilter))
                 {
-                    // Wraps the joined text in anchors, e.g. "^(.a.b)$". When no specialty has an
-                    // Ext, the result stays "", not an anchored pattern.
-                    extFilter = string.Format("^({0})$", extFilter, extFilter);
+                    // A file dialog's filter, its description and its patterns, e.g. "*.a;*.b|*.a;*.b".
+                    // When no specialty has an Ext, the result stays "".
+                    extFilter = string.Format("{0}|{1}", extFilter, extFilter);
                 }
             }
             return extFilter;
