@@ -310,7 +310,7 @@ namespace RaldaZa.QD2013
             this.comboRepositoryItem.Items.Clear();
             foreach (Periosd periosd in (GList<Periosd>) activeDocument.PerosidTable)
             {
-                this.comboRepositoryItem.Items.Add(periosd.Name);
+                this.comboRepositoryItem.Items.Add(periosd.PeriosdName);
             }
             // A period is selected only when PeroidIndex points inside the list. For example, with
             // 3 periods an index of 2 selects the third, and an index of 3 leaves the value

@@ -527,8 +527,8 @@ namespace RaldaZa.QD2013.Model.验工.目录
 		#region 获取或设置工程形象计划列表
 
 		/// <summary>
-		/// Never created here. Unlike the lazily built list on the project item, this stays null
-		/// until a caller assigns it, so readers must check for null.
+		/// Made on first read, as the model's owned lists are: the 形象进度 page lists it and adds
+		/// to it without a check.
 		/// </summary>
 		private ElementList<YgXxjd> xxjds;
 
@@ -540,7 +540,7 @@ namespace RaldaZa.QD2013.Model.验工.目录
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return xxjds;
+				return OwnedList(ref xxjds);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
