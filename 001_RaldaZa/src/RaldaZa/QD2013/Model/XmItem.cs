@@ -115,7 +115,6 @@ namespace RaldaZa.QD2013.Model
         [XmlIgnore]
         public string TemporaryYsXx { get; set; }
 
-        [XmlIgnore]
         public string BzzjQdFilter { get; set; }
 
         [XmlIgnore]
