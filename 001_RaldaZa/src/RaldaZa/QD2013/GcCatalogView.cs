@@ -142,7 +142,7 @@ namespace RaldaZa.QD2013
             EndMove();
         }
 
-        /// <summary>展开时打开第 level 级以上的节点；收缩时收起第 level 级及以下、打开其上的节点</summary>
+        /// <summary>展开时打开第 level 级及以上的节点（同 CatalogTreeAction.ExpandTreeToLevel）；收缩时收起第 level 级及以下、打开其上的节点</summary>
         public void SetExpandState(int level, bool expand)
         {
             tree.BeginUpdate();
@@ -160,7 +160,7 @@ namespace RaldaZa.QD2013
         {
             foreach (TreeNode node in nodes)
             {
-                if (node.Level < level)
+                if (node.Level < level || expand && node.Level == level)
                     node.Expand();
                 else if (!expand)
                     node.Collapse();
