@@ -51,14 +51,6 @@ namespace RaldaZa.QD2013.Tests
         static object[] Shown(BillQuantityForm view) => view.tlItems.Nodes.Cast<TreeListNode>().Select(n => n.Tag).ToArray();
 
         // A grid cell typed as a user types it: focused, the editor shown, the text typed, the cell left.
-        static void Type(DevExpress.XtraTreeList.TreeList tl, string field, string text)
-        {
-            tl.FocusedColumn = tl.VisibleColumns.Single(c => c.FieldName == field);
-            tl.ShowEditor();
-            tl.ActiveEditor.Text = text;
-            tl.CloseEditor();
-        }
-
         // The bill nodes the grid collapsed (AfterCollapse) and expanded (AfterExpand) while the command ran.
         static (object[] collapsed, object[] expanded) Folds(BillQuantityForm view, DocumentWorkspace ws, string command)
         {
@@ -175,7 +167,7 @@ namespace RaldaZa.QD2013.Tests
             {
                 var bills = dw.XmItems.ToArray();
                 BillScreenTests.Focus(view, bills[0]);
-                Type(view.tlItems, "MC", "Levelling");
+                ProgramPath.Type(view.tlItems, "MC", "Levelling");
                 Assert.Equal("Levelling", bills[0].MC);
                 int steps = ws.History.UndoStack.Count;
                 Assert.True(Run<基础单价.右键菜单窗体.BatchOperateXmForm>(ws, "工程量.名称同步修改", f =>
@@ -221,14 +213,7 @@ namespace RaldaZa.QD2013.Tests
             OnBills(1, (ws, dw, view) =>
             {
                 var quota = dw.XmItems.Single().XmItems.Single();
-                var lines = PluginPath.ItemTab<Consumption.Forms.ConsumeCompositionsFrm>(view, quota);
-                Assert.True(Run<Consumption.Forms.MaterialSearchFrm>(() => lines.InvokeAction("消耗量.增加"), f =>
-                {
-                    var grid = All(f).OfType<DataGridView>().Single();
-                    grid.ClearSelection();
-                    grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "中砂").Selected = true;
-                    f.DialogResult = DialogResult.OK;
-                }));
+                ProgramPath.AddSand(view, quota);
                 Assert.Equal(new[] { "中砂" }, quota.HLItems.Select(h => h.MC));
                 Assert.Single(quota.DeHs.DePubHsLogs);
                 int steps = ws.History.UndoStack.Count;
@@ -253,7 +238,7 @@ namespace RaldaZa.QD2013.Tests
             {
                 var quota = dw.XmItems.Single().XmItems.Single();
                 BillScreenTests.Focus(view, quota);
-                Type(view.tlItems, "SL", "-1");
+                ProgramPath.Type(view.tlItems, "SL", "-1");
                 Assert.True(RunAll(() => ws.InvokeAction("工程.工程自动调价"), f => f.DialogResult = DialogResult.No,
                     f => ((PriceAdjustment.AutoAdjustForm)f).AcceptButton.PerformClick()));
                 Assert.Equal(XmZjfs.YjFs, quota.ZJFS);

@@ -18,20 +18,6 @@ namespace RaldaZa.QD2013.Tests
     // the bill focused as a user clicks it.
     public class BillCommandTests3
     {
-        static void OnABill(string pricingType, Action<DocumentWorkspace, Dwgc, BillQuantityForm, XmItem> job)
-        {
-            ProgramPath.NewProject(pricingType, (window, ws) =>
-            {
-                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
-                ProgramPath.Choose(ws, dw);
-                var view = ProgramPath.Page<BillQuantityForm>(ws);
-                Assert.True(Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", NavigationTests.PickTheFirstQuota));
-                var bill = dw.XmItems.Single();
-                BillScreenTests.Focus(view, bill);
-                job(ws, dw, view, bill);
-            });
-        }
-
         static object[] Shown(TreeListNodes nodes) => nodes.Cast<TreeListNode>().Select(n => n.Tag).ToArray();
 
         static T Find<T>(Control f, string name) where T : Control => NewProjectGuideTests.Find<T>(f, name);
@@ -41,7 +27,7 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void Insert_ABlankRowBeforeTheFocusedBill_OneUndoStep()
         {
-            OnABill("J", (ws, dw, view, bill) =>
+            ProgramPath.NewProjectWithABill("J", (ws, dw, view, bill) =>
             {
                 int steps = ws.History.UndoStack.Count;
                 Assert.True(Run(ws, "工程量.插入"));
@@ -62,7 +48,7 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void ExpandToBillsAndToTheFourthLevel_FoldTheBillsQuotaRows()
         {
-            OnABill("J", (ws, dw, view, bill) =>
+            ProgramPath.NewProjectWithABill("J", (ws, dw, view, bill) =>
             {
                 var folded = new System.Collections.Generic.List<object>();
                 view.tlItems.AfterCollapse += (s, e) => folded.Add(e.Node.Tag);
@@ -81,7 +67,7 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void FeaturesAsTextThenAsList_EachOneUndoStep()
         {
-            OnABill("J", (ws, dw, view, bill) =>
+            ProgramPath.NewProjectWithABill("J", (ws, dw, view, bill) =>
             {
                 int steps = ws.History.UndoStack.Count;
                 Assert.True(Run(ws, "工程量.工作特征以文本方式形式"));
@@ -103,7 +89,7 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void MainMaterialByBillName_TheQuotaGetsALineNamedAfterItsBill_OneUndoStep()
         {
-            OnABill("J", (ws, dw, view, bill) =>
+            ProgramPath.NewProjectWithABill("J", (ws, dw, view, bill) =>
             {
                 var quota = bill.XmItems.Single();
                 BillScreenTests.Focus(view, quota);
@@ -122,7 +108,7 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void InsertGroupSubtotal_ASubtotalRowBeforeTheBill_OneUndoStep()
         {
-            OnABill("J", (ws, dw, view, bill) =>
+            ProgramPath.NewProjectWithABill("J", (ws, dw, view, bill) =>
             {
                 int steps = ws.History.UndoStack.Count;
                 Assert.True(Run(ws, "工程量.插入归属小计"));
@@ -141,18 +127,12 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void NewCallMaterial_ThePickedMaterialBecomesARowAfterTheQuota_OneUndoStep()
         {
-            OnABill("J", (ws, dw, view, bill) =>
+            ProgramPath.NewProjectWithABill("J", (ws, dw, view, bill) =>
             {
                 var quota = bill.XmItems.Single();
                 BillScreenTests.Focus(view, quota);
                 int steps = ws.History.UndoStack.Count;
-                Assert.True(Run<MaterialSearchFrm>(ws, "工程量.新调用材料", f =>
-                {
-                    var grid = All(f).OfType<DataGridView>().Single();
-                    grid.ClearSelection();
-                    grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "中砂").Selected = true;
-                    f.DialogResult = DialogResult.OK;
-                }));
+                Assert.True(Run<MaterialSearchFrm>(ws, "工程量.新调用材料", ProgramPath.PickSand));
                 var row = bill.XmItems[1];
                 Assert.Equal(new[] { quota, row }, bill.XmItems.ToArray());
                 var line = row.HLItems.Single();
@@ -168,7 +148,7 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void Find_ShowsTheFindWindowOnTheGrid_FindingFocusesTheRowThatHoldsTheText()
         {
-            OnABill("J", (ws, dw, view, bill) =>
+            ProgramPath.NewProjectWithABill("J", (ws, dw, view, bill) =>
             {
                 Assert.True(Run(ws, "工程量.查找"));
                 using (var find = Application.OpenForms.OfType<RaldaZa.UIControl.FindForm>().Single())
@@ -184,14 +164,6 @@ namespace RaldaZa.QD2013.Tests
         }
 
         // A cell of the grid typed as a user types it: focused, the editor shown, the text typed, the cell left.
-        static void Type(DevExpress.XtraTreeList.TreeList tl, string field, string text)
-        {
-            tl.FocusedColumn = tl.VisibleColumns.Single(c => c.FieldName == field);
-            tl.ShowEditor();
-            tl.ActiveEditor.Text = text;
-            tl.CloseEditor();
-        }
-
         // 工程量.清单整理 on a project priced by bills (清单计价, typed as its pricing type), its dialog answered with
         // the two-digit level unticked (the library's chapters start at four digits, 0101): the bill goes into a
         // section of the unit project made from the bill library's chapters (编号/父级编号, Setup/s156602/<province>/
@@ -200,7 +172,7 @@ namespace RaldaZa.QD2013.Tests
         // bill. One undo step puts the bill back.
         static void Arranged(Action<DocumentWorkspace, Dwgc, Fxgc, XmItem> job)
         {
-            OnABill("清单计价", (ws, dw, view, bill) =>
+            ProgramPath.NewProjectWithABill("清单计价", (ws, dw, view, bill) =>
             {
                 int steps = ws.History.UndoStack.Count;
                 Assert.True(Run<工程量.Forms.QdArrangeForm>(ws, "工程量.清单整理", f =>
@@ -271,7 +243,7 @@ namespace RaldaZa.QD2013.Tests
                 {
                     BillScreenTests.Focus(view, section.XmItems.Last());
                     Assert.True(Run(ws, "工程量.增加"));
-                    Type(view.tlItems, field, text);
+                    ProgramPath.Type(view.tlItems, field, text);
                     return section.XmItems.Last();
                 }
                 var coded = Add("BH", "011701001");
@@ -304,10 +276,10 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void ReapplyBillAndResetBillCode_TheBillTakesItsLibraryNameAndCode_EachOneUndoStep()
         {
-            OnABill("J", (ws, dw, view, bill) =>
+            ProgramPath.NewProjectWithABill("J", (ws, dw, view, bill) =>
             {
                 string code = bill.BH;
-                Type(view.tlItems, "MC", "场地");
+                ProgramPath.Type(view.tlItems, "MC", "场地");
                 int steps = ws.History.UndoStack.Count;
                 Assert.True(Run<基础单价.右键菜单窗体.重套窗体>(ws, "工程量.重套清单", TickTheUnitProject));
                 Assert.Equal(new[] { code, "平整场地", "m2" }, new[] { bill.BH, bill.MC, bill.DW });
@@ -316,8 +288,8 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal("场地", bill.MC);
 
                 BillScreenTests.Focus(view, bill);
-                Type(view.tlItems, "MC", "平整场地");
-                Type(view.tlItems, "BH", "010101002001");
+                ProgramPath.Type(view.tlItems, "MC", "平整场地");
+                ProgramPath.Type(view.tlItems, "BH", "010101002001");
                 steps = ws.History.UndoStack.Count;
                 Assert.True(Run<基础单价.右键菜单窗体.重套窗体>(ws, "工程量.重置清单编码", TickTheUnitProject));
                 Assert.StartsWith("010101001", bill.BH);
@@ -332,7 +304,7 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void ResetBillFeatures_TheBillTakesTheLibrarysFeatures_OneUndoStep()
         {
-            OnABill("J", (ws, dw, view, bill) =>
+            ProgramPath.NewProjectWithABill("J", (ws, dw, view, bill) =>
             {
                 PluginPath.ItemTab<工作特征和工作内容.WorkFeaturesAndWorkContentsFrm>(view, bill);
                 Assert.True(ws.InvokeAction("工作特征2.增加"));
@@ -353,7 +325,7 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void ResetQuotaCategory_OneUndoStep_ResetQuotaCode_FindsNoQuota()
         {
-            OnABill("J", (ws, dw, view, bill) =>
+            ProgramPath.NewProjectWithABill("J", (ws, dw, view, bill) =>
             {
                 var quota = bill.XmItems.Single();
                 int steps = ws.History.UndoStack.Count;
@@ -370,7 +342,7 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void FeaturesToQuotaItems_TheFeatureTextBecomesARowUnderTheBill_OneUndoStep()
         {
-            OnABill("03", (ws, dw, view, bill) =>
+            ProgramPath.NewProjectWithABill("03", (ws, dw, view, bill) =>
             {
                 var quota = bill.XmItems.Single();
                 var tab = PluginPath.ItemTab<工作特征和工作内容.WorkFeaturesAndWorkContentsFrm>(view, bill);
@@ -393,7 +365,7 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void BatchDelete_ListsTheUnitProjectsItems_TheTickedOneGoes()
         {
-            OnABill("J", (ws, dw, view, bill) =>
+            ProgramPath.NewProjectWithABill("J", (ws, dw, view, bill) =>
             {
                 int steps = ws.History.UndoStack.Count;
                 Assert.True(Run<基础单价.右键菜单窗体.BatchOperateXmForm>(ws, "工程量.批量删除", f =>
@@ -414,7 +386,7 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void ClearMarks_OnTheUnitProjectsItems_OneUndoStep()
         {
-            OnABill("J", (ws, dw, view, bill) =>
+            ProgramPath.NewProjectWithABill("J", (ws, dw, view, bill) =>
             {
                 int steps = ws.History.UndoStack.Count;
                 Assert.True(Run<工程量.右键菜单窗体.清空标识窗体>(ws, "工程量.清空标识", f =>
@@ -431,7 +403,7 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void NewCalcVariables_ListsTheFocusedBillsCalculatedValues()
         {
-            OnABill("J", (ws, dw, view, bill) =>
+            ProgramPath.NewProjectWithABill("J", (ws, dw, view, bill) =>
             {
                 ws.Calcer.CalcProject(true);
                 BillScreenTests.Focus(view, bill);
@@ -447,18 +419,10 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void SaveToSupplementaryMaterials_SaysItIsDone()
         {
-            OnABill("J", (ws, dw, view, bill) =>
+            ProgramPath.NewProjectWithABill("J", (ws, dw, view, bill) =>
             {
-                var lines = PluginPath.ItemTab<ConsumeCompositionsFrm>(view, bill.XmItems[0]);
-                Assert.True(Run<MaterialSearchFrm>(() => lines.InvokeAction("消耗量.增加"), f =>
-                {
-                    var grid = All(f).OfType<DataGridView>().Single();
-                    grid.ClearSelection();
-                    grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "中砂").Selected = true;
-                    f.DialogResult = DialogResult.OK;
-                }));
+                var lines = ProgramPath.AddSand(view, bill.XmItems[0]);
                 var tl = lines.tlMaterial;
-                tl.FocusedNode = tl.Nodes[0];
                 tl.Selection.Clear();
                 tl.Selection.Add(tl.Nodes[0]);
                 string said = null;
@@ -478,7 +442,7 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void OnANewProject_TheCommandsWithoutTheirDataChangeNothing()
         {
-            OnABill("J", (ws, dw, view, bill) =>
+            ProgramPath.NewProjectWithABill("J", (ws, dw, view, bill) =>
             {
                 int steps = ws.History.UndoStack.Count;
                 Assert.True(Run<工程量.Forms.离昆里程调整窗体>(ws, "工程量.离昆里程调整", f =>

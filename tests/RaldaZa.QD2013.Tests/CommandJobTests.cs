@@ -101,6 +101,20 @@ namespace RaldaZa.QD2013.Tests
             return Run<Form>(ws, cmd, null);
         }
 
+        // A fee page's add-sub-item command on the second row of its tree: a row lands under it, shown under its node,
+        // in one undo step that takes it away.
+        internal static void AddsASubItemUnderTheSecondRow(DocumentWorkspace ws, DevExpress.XtraTreeList.TreeList tree, FyItem row, string cmd)
+        {
+            tree.FocusedNode = tree.Nodes[1];
+            int steps = ws.History.UndoStack.Count;
+            Assert.True(ws.InvokeAction(cmd));
+            var added = Assert.Single(row.FyItems);
+            Assert.Same(added, Assert.Single(tree.Nodes[1].Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>()).Tag);
+            Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+            ws.UnDo();
+            Assert.Empty(row.FyItems);
+        }
+
         // Takes the workspace calculator's place and records what a job asks it to calculate.
         internal sealed class CalcSpy : ICalcer
         {

@@ -35,14 +35,7 @@ namespace RaldaZa.QD2013.Tests
 
         static void OnABill(Action<DocumentWorkspace, BillQuantityForm, XmItem> job)
         {
-            ProgramPath.NewProject("清单计价", (window, ws) =>
-            {
-                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
-                ProgramPath.Choose(ws, dw);
-                var bills = ProgramPath.Page<BillQuantityForm>(ws);
-                Assert.True(Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", NavigationTests.PickTheFirstQuota));
-                job(ws, bills, dw.XmItems.Single());
-            });
+            ProgramPath.NewProjectWithABill("清单计价", (ws, dw, bills, bill) => job(ws, bills, bill));
         }
 
         // The bill's tab, clicked.
@@ -85,6 +78,37 @@ namespace RaldaZa.QD2013.Tests
                 open();
             }
             Assert.NotNull(seen);
+        }
+
+        // The tab's prefix.复制 then prefix.粘贴 on the first of two items (a, b): a new item lands between them, shown on
+        // the tab; one undo step takes it away.
+        static void CopyPaste<T>(DocumentWorkspace ws, Func<cxTreeList> list, GcKeyValueList<T> items, string prefix) where T : GcKeyValue, new()
+        {
+            var a = items[0];
+            var b = items[1];
+            Assert.Equal(0, Do(ws, list, prefix + ".复制", 0));
+            Assert.Equal(1, Do(ws, list, prefix + ".粘贴", 0));
+            Assert.Equal(new[] { a, b }, new[] { items[0], items[2] });
+            Assert.DoesNotContain(items[1], new[] { a, b });
+            Assert.Equal(items.Cast<object>(), Tags(list()));
+            ws.UnDo();
+            Assert.Equal(new[] { a, b }, items.ToArray());
+        }
+
+        // prefix.复制全部, an item added by prefix.增加, then prefix.覆盖粘贴: the list becomes new copies of the copied items,
+        // shown on the tab, in one undo step that gives the list back.
+        static void CopyAllOverwrite<T>(DocumentWorkspace ws, Func<cxTreeList> list, GcKeyValueList<T> items, string prefix) where T : GcKeyValue, new()
+        {
+            int count = items.Count;
+            Assert.Equal(0, Do(ws, list, prefix + ".复制全部"));
+            Assert.Equal(1, Do(ws, list, prefix + ".增加"));
+            var before = items.ToArray();
+            Assert.Equal(1, Do(ws, list, prefix + ".覆盖粘贴"));
+            Assert.Equal(count, items.Count);
+            Assert.Empty(items.Intersect(before));
+            Assert.Equal(items.Cast<object>(), Tags(list()));
+            ws.UnDo();
+            Assert.Equal(before, items.ToArray());
         }
 
         // 工作特征2.插入 puts a blank feature before the focused one, 工作特征2.下移 moves the focused one down,
@@ -132,15 +156,7 @@ namespace RaldaZa.QD2013.Tests
                 cxTreeList Tzs() => Tab(bills, bill).OperatingTzTreeList;
                 Assert.Equal(1, Do(ws, Tzs, "工作特征2.增加"));
                 Assert.Equal(1, Do(ws, Tzs, "工作特征2.增加"));
-                Assert.Equal(0, Do(ws, Tzs, "工作特征2.复制全部"));
-                Assert.Equal(1, Do(ws, Tzs, "工作特征2.增加"));
-                var before = tzs.ToArray();
-                Assert.Equal(1, Do(ws, Tzs, "工作特征2.覆盖粘贴"));
-                Assert.Equal(2, tzs.Count);
-                Assert.Empty(tzs.Intersect(before));
-                Assert.Equal(tzs.Cast<object>(), Tags(Tab(bills, bill).OperatingTzTreeList));
-                ws.UnDo();
-                Assert.Equal(before, tzs.ToArray());
+                CopyAllOverwrite(ws, Tzs, tzs, "工作特征2");
 
                 Assert.Equal(1, Do(ws, Tzs, "工作特征2.右移", 0));
                 Assert.True(string.IsNullOrEmpty(bill.XmTz.Text));
@@ -194,25 +210,8 @@ namespace RaldaZa.QD2013.Tests
                 cxTreeList Nrs() => Tab(bills, bill).OperatingNrTreeList;
                 Assert.Equal(1, Do(ws, Nrs, "工作内容2.增加"));
                 Assert.Equal(1, Do(ws, Nrs, "工作内容2.增加"));
-                var a = nrs[0];
-                var b = nrs[1];
-                Assert.Equal(0, Do(ws, Nrs, "工作内容2.复制", 0));
-                Assert.Equal(1, Do(ws, Nrs, "工作内容2.粘贴", 0));
-                Assert.Equal(new[] { a, b }, new[] { nrs[0], nrs[2] });
-                Assert.DoesNotContain(nrs[1], new[] { a, b });
-                Assert.Equal(nrs.Cast<object>(), Tags(Nrs()));
-                ws.UnDo();
-                Assert.Equal(new[] { a, b }, nrs.ToArray());
-
-                Assert.Equal(0, Do(ws, Nrs, "工作内容2.复制全部"));
-                Assert.Equal(1, Do(ws, Nrs, "工作内容2.增加"));
-                var before = nrs.ToArray();
-                Assert.Equal(1, Do(ws, Nrs, "工作内容2.覆盖粘贴"));
-                Assert.Equal(2, nrs.Count);
-                Assert.Empty(nrs.Intersect(before));
-                Assert.Equal(nrs.Cast<object>(), Tags(Nrs()));
-                ws.UnDo();
-                Assert.Equal(before, nrs.ToArray());
+                CopyPaste(ws, Nrs, nrs, "工作内容2");
+                CopyAllOverwrite(ws, Nrs, nrs, "工作内容2");
             });
         }
 
@@ -245,23 +244,8 @@ namespace RaldaZa.QD2013.Tests
                 ws.UnDo();
                 Assert.Equal(new[] { a, b }, nrs.ToArray());
 
-                Assert.Equal(0, Do(ws, Nrs, "工作内容.复制", 0));
-                Assert.Equal(1, Do(ws, Nrs, "工作内容.粘贴", 0));
-                Assert.Equal(new[] { a, b }, new[] { nrs[0], nrs[2] });
-                Assert.DoesNotContain(nrs[1], new[] { a, b });
-                Assert.Equal(nrs.Cast<object>(), Tags(Nrs()));
-                ws.UnDo();
-                Assert.Equal(new[] { a, b }, nrs.ToArray());
-
-                Assert.Equal(0, Do(ws, Nrs, "工作内容.复制全部"));
-                Assert.Equal(1, Do(ws, Nrs, "工作内容.增加"));
-                var before = nrs.ToArray();
-                Assert.Equal(1, Do(ws, Nrs, "工作内容.覆盖粘贴"));
-                Assert.Equal(2, nrs.Count);
-                Assert.Empty(nrs.Intersect(before));
-                Assert.Equal(nrs.Cast<object>(), Tags(Nrs()));
-                ws.UnDo();
-                Assert.Equal(before, nrs.ToArray());
+                CopyPaste(ws, Nrs, nrs, "工作内容");
+                CopyAllOverwrite(ws, Nrs, nrs, "工作内容");
             });
         }
 

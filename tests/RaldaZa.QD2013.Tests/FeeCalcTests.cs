@@ -16,14 +16,6 @@ namespace RaldaZa.QD2013.Tests
     public class FeeCalcTests
     {
         // A cell of a grid typed as a user types it: focused, the editor shown, the text typed, the cell left.
-        static void Type(DevExpress.XtraTreeList.TreeList tl, string field, string text)
-        {
-            tl.FocusedColumn = tl.VisibleColumns.Single(c => c.FieldName == field);
-            tl.ShowEditor();
-            tl.ActiveEditor.Text = text;
-            tl.CloseEditor();
-        }
-
         static string[] Rows(FyTable table)
         {
             var rows = new System.Collections.Generic.List<string>();
@@ -39,26 +31,12 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void NewProject_APricedBill_Recalculated_TheCostSummaryGivesTheUnitProjectsCost()
         {
-            ProgramPath.NewProject("J", (window, ws) =>
+            ProgramPath.NewProjectWithABill("J", (ws, dw, bills, bill) =>
             {
-                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
-                ProgramPath.Choose(ws, dw);
-                var bills = ProgramPath.Page<BillQuantityForm>(ws);
-                Assert.True(CommandJobTests.Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", NavigationTests.PickTheFirstQuota));
-                var bill = dw.XmItems.Single();
-                var quota = bill.XmItems.Single();
-                var lines = PluginPath.ItemTab<ConsumeCompositionsFrm>(bills, quota);
-                Assert.True(CommandJobTests.Run<MaterialSearchFrm>(() => lines.InvokeAction("消耗量.增加"), f =>
-                {
-                    var grid = CommandJobTests.All(f).OfType<DataGridView>().Single();
-                    grid.ClearSelection();
-                    grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "中砂").Selected = true;
-                    f.DialogResult = DialogResult.OK;
-                }));
-                lines.tlMaterial.FocusedNode = lines.tlMaterial.Nodes[0];
-                Type(lines.tlMaterial, "SL", "4");
+                var lines = ProgramPath.AddSand(bills, bill.XmItems.Single());
+                ProgramPath.Type(lines.tlMaterial, "SL", "4");
                 BillScreenTests.Focus(bills, bill);
-                Type(bills.tlItems, "SL", "2");
+                ProgramPath.Type(bills.tlItems, "SL", "2");
 
                 ws.Calcer.CalcProject(true);
 

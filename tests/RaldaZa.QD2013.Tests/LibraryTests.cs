@@ -35,13 +35,10 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void RedoQuota_OnANewProject_RefillsTheTickedUnitProjectsQuotaFromTheQuotaLibrary_Undoable()
         {
-            ProgramPath.NewProject("J", (window, ws) =>
+            ProgramPath.NewProjectWithABill("J", (ws, dw, page, bill) =>
             {
-                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
-                ProgramPath.Choose(ws, dw);
-                var tl = ProgramPath.Page<BillQuantityForm>(ws).tlItems;
-                Assert.True(CommandJobTests.Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", NavigationTests.PickTheFirstQuota));
-                var de = dw.XmItems.Single().XmItems.Single();
+                var tl = page.tlItems;
+                var de = bill.XmItems.Single();
                 tl.FocusedNode = tl.FindNode(n => n.Tag == de);
                 tl.FocusedColumn = tl.VisibleColumns[0];
                 tl.ShowEditor();

@@ -24,36 +24,15 @@ namespace RaldaZa.QD2013.Tests
         // library's) by 消耗量.增加 with content 4, recalculated; the job runs on its material summary page, the row focused.
         static void PricedSummary(Action<DocumentWorkspace, MaterialSummaryYgForm, HLItem> job)
         {
-            ProgramPath.NewProject("J", (window, ws) =>
+            ProgramPath.NewProjectWithABill("J", (ws, dw, bills, bill) =>
             {
-                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
-                ProgramPath.Choose(ws, dw);
-                var bills = ProgramPath.Page<BillQuantityForm>(ws);
-                Assert.True(Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", NavigationTests.PickTheFirstQuota));
-                var quota = dw.XmItems.Single().XmItems.Single();
-                var lines = PluginPath.ItemTab<ConsumeCompositionsFrm>(bills, quota);
-                Assert.True(Run<MaterialSearchFrm>(() => lines.InvokeAction("消耗量.增加"), f =>
-                {
-                    var grid = All(f).OfType<DataGridView>().Single();
-                    grid.ClearSelection();
-                    grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "中砂").Selected = true;
-                    f.DialogResult = DialogResult.OK;
-                }));
-                lines.tlMaterial.FocusedNode = lines.tlMaterial.Nodes[0];
-                Type(lines.tlMaterial, "SL", "4");
+                var quota = bill.XmItems.Single();
+                ProgramPath.Type(ProgramPath.AddSand(bills, quota).tlMaterial, "SL", "4");
                 ws.Calcer.CalcProject(true);
                 var view = ProgramPath.Page<MaterialSummaryYgForm>(ws);
                 Select(view);
                 job(ws, view, quota.HLItems.Single());
             });
-        }
-
-        static void Type(DevExpress.XtraTreeList.TreeList tl, string field, string text)
-        {
-            tl.FocusedColumn = tl.VisibleColumns.Single(c => c.FieldName == field);
-            tl.ShowEditor();
-            tl.ActiveEditor.Text = text;
-            tl.CloseEditor();
         }
 
         // The first row selected and focused, as a click on it does.
@@ -112,7 +91,7 @@ namespace RaldaZa.QD2013.Tests
         {
             PricedSummary((ws, view, line) =>
             {
-                Type(view.tlMain, "JJ", "100");
+                ProgramPath.Type(view.tlMain, "JJ", "100");
                 Assert.True(Run<Form>(ws, "材料汇总.市场价等于预算价", f => f.DialogResult = DialogResult.Yes));
                 Assert.Equal(new[] { 100.0, 100 }, new[] { line.DJ, Row(view).DJ });
                 Assert.Equal(400, Row(view).HJ);
@@ -120,7 +99,7 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal(135, line.DJ);
 
                 Select(view);
-                Type(view.tlMain, "XXJ", "150");
+                ProgramPath.Type(view.tlMain, "XXJ", "150");
                 Assert.True(Run<Form>(ws, "材料汇总.市场价等于信息价", f => f.DialogResult = DialogResult.Yes));
                 Assert.Equal(new[] { 150.0, 150 }, new[] { line.DJ, line.SQDJ });
                 ws.UnDo();
@@ -243,7 +222,7 @@ namespace RaldaZa.QD2013.Tests
         {
             PricedSummary((ws, view, line) =>
             {
-                Type(view.tlMain, "XXJ", "150");
+                ProgramPath.Type(view.tlMain, "XXJ", "150");
                 Assert.True(Run<Form>(ws, "材料汇总.市场价等于信息价", f => f.DialogResult = DialogResult.Yes));
                 Select(view);
                 int steps = ws.History.UndoStack.Count;
@@ -257,7 +236,7 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal(steps + 1, ws.History.UndoStack.Count);
                 Assert.True(Run(ws, "材料汇总.按增值税率计算"));
                 Assert.Equal(steps + 1, ws.History.UndoStack.Count);
-                Type(view.tlMain, "SHDJ", "170");
+                ProgramPath.Type(view.tlMain, "SHDJ", "170");
                 Assert.True(Run(ws, "材料汇总.计算税后单价"));
                 Assert.Equal(163.5, Row(view).SHDJ, 6);
                 // the rate and the typed cell; the recomputation records no step (the model records no plain property change)
@@ -274,7 +253,7 @@ namespace RaldaZa.QD2013.Tests
         {
             PricedSummary((ws, view, line) =>
             {
-                Type(view.tlMain, "SHDJ", "160");
+                ProgramPath.Type(view.tlMain, "SHDJ", "160");
                 Assert.True(Run<Form>(ws, "材料汇总.更新含税价", f => f.DialogResult = DialogResult.Yes));
                 Assert.Equal(160, line.SHDJ);
                 ws.UnDo();

@@ -91,18 +91,7 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void AddSubItem_AddsARowUnderTheFocusedMeasuresRow_OneUndoStep()
         {
-            OnMeasures((ws, dw, tl) =>
-            {
-                var row = dw.FyTables.FyCs().FyItems[1];
-                tl.FocusedNode = tl.Nodes[1];
-                int steps = ws.History.UndoStack.Count;
-                Assert.True(ws.InvokeAction("费用编辑.增加子项"));
-                var added = Assert.Single(row.FyItems);
-                Assert.Same(added, Assert.Single(tl.Nodes[1].Nodes.Cast<TreeListNode>()).Tag);
-                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
-                ws.UnDo();
-                Assert.Empty(row.FyItems);
-            });
+            OnMeasures((ws, dw, tl) => CommandJobTests.AddsASubItemUnderTheSecondRow(ws, tl, dw.FyTables.FyCs().FyItems[1], "费用编辑.增加子项"));
         }
 
         // The review commands run on a project the program makes, which has no submitted (送审) document: 费用.审定转送审,

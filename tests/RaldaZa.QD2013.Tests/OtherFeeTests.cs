@@ -62,16 +62,7 @@ namespace RaldaZa.QD2013.Tests
                 var dw = ws.Document.Catalogs[0].Catalogs[0];
                 ProgramPath.Choose(ws, dw);
                 var tree = PluginPath.Tab<其他项目.其他项目窗体>(ProgramPath.Page<其他费用.其他费用窗体>(ws)).OperatingTreeList;
-                var row = dw.FyTables.Qtf().FyItems[1];
-                tree.FocusedNode = tree.Nodes[1];
-                int steps = ws.History.UndoStack.Count;
-
-                Assert.True(ws.InvokeAction("其他费_增加子项"));
-                var added = Assert.Single(row.FyItems);
-                Assert.Same(added, Assert.Single(tree.Nodes[1].Nodes.Cast<TreeListNode>()).Tag);
-                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
-                ws.UnDo();
-                Assert.Empty(row.FyItems);
+                CommandJobTests.AddsASubItemUnderTheSecondRow(ws, tree, dw.FyTables.Qtf().FyItems[1], "其他费_增加子项");
                 Assert.Equal(2, dw.FyTables.Qtf().FyItems.Count);
             });
         }

@@ -84,5 +84,48 @@ namespace RaldaZa.QD2013.Tests
             ws.TcExpansions.SelectedTabPage = page;
             return page.Controls.OfType<T>().Single();
         }
+
+        // A project made by 工程.新建工程 whose unit project's bill page holds one bill: 工程量.批量调用 lands the bill
+        // library's first bill with the quota library's first quota, and the bill is focused.
+        internal static void NewProjectWithABill(string pricingType, Action<DocumentWorkspace, Dwgc, BillQuantity.BillQuantityForm, XmItem> job)
+        {
+            NewProject(pricingType, (window, ws) =>
+            {
+                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
+                Choose(ws, dw);
+                var page = Page<BillQuantity.BillQuantityForm>(ws);
+                Assert.True(CommandJobTests.Run<BaseNavigation.NewBillRationNavigationFrm>(ws, "工程量.批量调用", NavigationTests.PickTheFirstQuota));
+                var bill = dw.XmItems.Single();
+                BillScreenTests.Focus(page, bill);
+                job(ws, dw, page, bill);
+            });
+        }
+
+        // The material picker answered as a user picks the material library's 中砂.
+        internal static void PickSand(Consumption.Forms.MaterialSearchFrm f)
+        {
+            var grid = CommandJobTests.All(f).OfType<DataGridView>().Single();
+            grid.ClearSelection();
+            grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "中砂").Selected = true;
+            f.DialogResult = DialogResult.OK;
+        }
+
+        // 消耗量.增加 on the quota's 消耗量 tab, 中砂 picked: the tab, its new line focused.
+        internal static Consumption.Forms.ConsumeCompositionsFrm AddSand(BillQuantity.BillQuantityForm bills, XmItem quota)
+        {
+            var lines = PluginPath.ItemTab<Consumption.Forms.ConsumeCompositionsFrm>(bills, quota);
+            Assert.True(CommandJobTests.Run<Consumption.Forms.MaterialSearchFrm>(() => lines.InvokeAction("消耗量.增加"), PickSand));
+            lines.tlMaterial.FocusedNode = lines.tlMaterial.Nodes[0];
+            return lines;
+        }
+
+        // A value typed into the focused row's cell of the field, as the user types it.
+        internal static void Type(DevExpress.XtraTreeList.TreeList tl, string field, string text)
+        {
+            tl.FocusedColumn = tl.VisibleColumns.Single(c => c.FieldName == field);
+            tl.ShowEditor();
+            tl.ActiveEditor.Text = text;
+            tl.CloseEditor();
+        }
     }
 }

@@ -16,14 +16,8 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void QuantityCoefficientAdjust_AFixedQuantity_TheBillsExpressionGivesItsQuantity()
         {
-            ProgramPath.NewProject("J", (window, ws) =>
+            ProgramPath.NewProjectWithABill("J", (ws, dw, view, bill) =>
             {
-                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
-                ProgramPath.Choose(ws, dw);
-                var view = ProgramPath.Page<BillQuantityForm>(ws);
-                Assert.True(CommandJobTests.Run<NewBillRationNavigationFrm>(ws, "工程量.批量调用", NavigationTests.PickTheFirstQuota));
-                var bill = dw.XmItems.Single();
-                BillScreenTests.Focus(view, bill);
                 Assert.True(CommandJobTests.Run<基础单价.右键菜单窗体.工程量系数调整窗体>(ws, "工程量.工程量系数调整", f =>
                 {
                     var all = CommandJobTests.All(f).ToList();
