@@ -49,6 +49,8 @@ namespace RaldaZa.QD2013.Tests
                 }
                 var zlj = PluginPath.Tab<暂列金额明细表.暂列金额明细表窗体>(page).OperatingTreeList;
                 Assert.Equal("暂列金额", zlj.Nodes[0].GetDisplayText(zlj.Columns["MC"]));
+                var zy = PluginPath.Tab<专业工程暂估价.专业工程暂估价窗体>(page).OperatingTreeList;
+                Assert.Equal("专业工程暂估价", zy.Nodes[0].GetDisplayText(zy.Columns["MC"]));
             });
         }
 

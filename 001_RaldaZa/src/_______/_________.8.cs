@@ -124,9 +124,10 @@ namespace 专业工程暂估价
         {
             base.Init(xmWorkspace);
 
-            // The saved layout is restored and the font size applied, as the other provisional
-            // sum page does. Editable is decided afterwards, for the whole tree, from the
-            // project's read-only state.
+            // The tree is named after its table type, as the other provisional sum page names its
+            // tree, and its saved layout is restored and the font size applied, as that page does.
+            // Editable is decided afterwards, for the whole tree, from the project's read-only state.
+            SetLayoutName(tlzyzgjDetail, RaldaZa.QD2013.Model.FyTableType.FyZyzgj.ToString());
             CxTreeListUtils.RestoreLayout(tlzyzgjDetail);
             SetFontSize(columnCount);
             tlzyzgjDetail.OptionsBehavior.Editable = !IsReadOnlyProject();
