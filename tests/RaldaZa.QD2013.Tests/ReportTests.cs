@@ -43,14 +43,23 @@ namespace RaldaZa.QD2013.Tests
         static void OnReportPage(Document doc, Dwgc unit, Action<DocumentWorkspace, ReportViewForm> job)
         {
             AppStart.Init(_ => { });
+            InStudyEdition(() =>
+            {
+                using (var page = new ShownPage<ReportViewForm>(doc, unit))
+                    job(page.Ws, page.View);
+            });
+        }
+
+        // The job runs as after a study-edition sign-in, in the program's folder.
+        static void InStudyEdition(Action job)
+        {
             string cwd = Environment.CurrentDirectory;
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             UserInfo.IsLogin = true;
             UserInfo.IsStudyVersion = true;
             try
             {
-                using (var page = new ShownPage<ReportViewForm>(doc, unit))
-                    job(page.Ws, page.View);
+                job();
             }
             finally
             {
@@ -94,8 +103,8 @@ namespace RaldaZa.QD2013.Tests
             return result;
         }
 
-        // Ticks the bill report under each of the unit projects in the batch-output window and outputs.
-        static void OutputBillReportOf(MultiOutFrm frm, params Dwgc[] units)
+        // Ticks the named reports under each of the unit projects in the batch-output window and outputs.
+        static void OutputReportsOf(MultiOutFrm frm, string[] reports, params Dwgc[] units)
         {
             var tree = All(frm).OfType<cxTreeListPlus>().Single();
             void Tick(TreeListNodes nodes)
@@ -103,7 +112,8 @@ namespace RaldaZa.QD2013.Tests
                 foreach (TreeListNode n in nodes)
                 {
                     if (units.Contains(n.Tag))
-                        n.Nodes.Cast<TreeListNode>().Single(r => (r.Tag as ReportItem)?.Name == BillReport).Checked = true;
+                        foreach (var r in n.Nodes.Cast<TreeListNode>().Where(r => reports.Contains((r.Tag as ReportItem)?.Name)))
+                            r.Checked = true;
                     Tick(n.Nodes);
                 }
             }
@@ -111,12 +121,12 @@ namespace RaldaZa.QD2013.Tests
             All(frm).OfType<Button>().Single(b => b.Text == "导  出").PerformClick();
         }
 
-        static string[] SheetRows(ISheet sheet)
+        static string[] SheetRows(ISheet sheet, string amount = "SL")
         {
             var head = sheet.GetRow(0).Cells.Select(c => c.StringCellValue).ToList();
             string Cell(IRow row, string column) => row.GetCell(head.IndexOf(column)).ToString();
             return Enumerable.Range(1, sheet.LastRowNum).Select(i => sheet.GetRow(i))
-                .Select(r => $"{Cell(r, "BH")}|{Cell(r, "MC")}|{Cell(r, "SL")}").ToArray();
+                .Select(r => $"{Cell(r, "BH")}|{Cell(r, "MC")}|{Cell(r, amount)}").ToArray();
         }
 
         [Fact]
@@ -132,21 +142,29 @@ namespace RaldaZa.QD2013.Tests
             });
         }
 
+        // On a project made by 工程.新建工程 whose bill is priced (as in FeeCalcTests) and recalculated, the bill report and
+        // 造价汇总表 ticked: the workbook beside the project has the bill's row and every cost-summary row, those under 工程造价 too.
         [Fact]
-        public void BatchOutput_ToExcelWritesTheBillItemsWorkbook_NoReportTickedIsRefused()
+        public void BatchOutput_ToExcelWritesTheBillItemsAndCostSummaryWorkbook_NoReportTickedIsRefused()
         {
-            var doc = Project(out var unit);
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            doc.FileName = Path.Combine(dir, "P.qd");
-            OnReportPage(doc, unit, (ws, view) =>
+            ProgramPath.NewProjectWithABill("J", (ws, unit, bills, bill) => InStudyEdition(() =>
             {
-                Assert.True(CommandJobTests.Run<MultiOutFrm>(() => ws.InvokeAction("报表.批量导出Excel"), f => OutputBillReportOf(f, unit)));
-                using (var stream = File.OpenRead(Path.Combine(dir, "P.xlsx")))
+                var lines = ProgramPath.AddSand(bills, bill.XmItems.Single());
+                ProgramPath.Type(lines.tlMaterial, "SL", "4");
+                BillScreenTests.Focus(bills, bill);
+                ProgramPath.Type(bills.tlItems, "SL", "2");
+                ws.Calcer.CalcProject(true);
+                ProgramPath.Choose(ws, unit);
+                ProgramPath.Page<ReportViewForm>(ws);
+                var doc = (Document)ws.Document;
+                string dir = Path.GetDirectoryName(doc.FileName);
+                Assert.True(CommandJobTests.Run<MultiOutFrm>(() => ws.InvokeAction("报表.批量导出Excel"), f => OutputReportsOf(f, new[] { BillReport, "造价汇总表" }, unit)));
+                using (var stream = File.OpenRead(Path.Combine(dir, doc.Name + ".xlsx")))
                 {
                     var book = new XSSFWorkbook(stream);
-                    Assert.Equal(1, book.NumberOfSheets);
-                    Assert.Equal(new[] { "010101001001|Earthwork|10", "010401001001|Brick wall|25.5" }, SheetRows(book.GetSheetAt(0)));
+                    Assert.Equal(2, book.NumberOfSheets);
+                    Assert.Equal(new[] { "010101001|平整场地|2" }, SheetRows(book.GetSheetAt(0)));
+                    Assert.Equal(new[] { "|工程造价|1134", "1|分部分项工程费|1080", "2|措施项目费|54", "3|其他项目费|0" }, SheetRows(book.GetSheet("造价汇总表"), "HJ"));
                 }
 
                 // Output with no report ticked: the window says so and writes nothing.
@@ -168,8 +186,8 @@ namespace RaldaZa.QD2013.Tests
                     f.Close();
                 }));
                 Assert.NotNull(refusal);
-                Assert.False(File.Exists(Path.Combine(dir, "P.pdf")));
-            });
+                Assert.False(File.Exists(Path.Combine(dir, doc.Name + ".pdf")));
+            }));
         }
         // Each unit project's data is generated for it: a second unit in the same output gets its own
         // items, not the first unit's.
@@ -189,7 +207,7 @@ namespace RaldaZa.QD2013.Tests
             doc.FileName = Path.Combine(dir, "P.qd");
             OnReportPage(doc, unit, (ws, view) =>
             {
-                Assert.True(CommandJobTests.Run<MultiOutFrm>(() => ws.InvokeAction("报表.批量导出Excel"), f => OutputBillReportOf(f, unit, other)));
+                Assert.True(CommandJobTests.Run<MultiOutFrm>(() => ws.InvokeAction("报表.批量导出Excel"), f => OutputReportsOf(f, new[] { BillReport }, unit, other)));
                 using (var stream = File.OpenRead(Path.Combine(dir, "P.xlsx")))
                 {
                     var book = new XSSFWorkbook(stream);

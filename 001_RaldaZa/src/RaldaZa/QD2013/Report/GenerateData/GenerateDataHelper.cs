@@ -66,8 +66,7 @@ namespace RaldaZa.QD2013.Report.GenerateData
                 foreach (FyTable table in catalog.FyTables)
                 {
                     if (table.FyType != FyTableType.FyZjhz) continue;
-                    foreach (FyItem fy in table.FyItems)
-                        Insert(conn, "INSERT INTO [造价汇总] VALUES (@XH, @BH, @MC, @HJ)", ++xh, fy.BH, fy.MC, fy.HJ);
+                    table.FyItems.ForEachFyItems(fy => Insert(conn, "INSERT INTO [造价汇总] VALUES (@XH, @BH, @MC, @HJ)", ++xh, fy.BH, fy.MC, fy.HJ));
                 }
                 tran.Commit();
             }
