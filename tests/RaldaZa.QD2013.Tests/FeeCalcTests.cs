@@ -45,11 +45,14 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal(new[] { "工程造价:1134", "分部分项工程费:1080", "措施项目费:54", "其他项目费:0" }, Rows(dw.FyTables.ZjHz()));
                 Assert.Equal(new[] { 1134.0, 54, 0 }, new[] { dw.FeiItems.Gczj, dw.FeiItems.Csxmfhj, dw.FeiItems.Qtxmfhj });
 
-                // The project chosen, its 造价分析 page lists the unit project under its section with that cost and its bills' total.
+                // The project chosen, its 造价分析 page lists the unit project under its section with that cost, its bills' total
+                // and its measures fee; the section's row gives what its one unit project gives.
                 ProgramPath.Choose(ws, ws.Document);
                 var grid = ProgramPath.Page<RaldaZa.QD2013.费用编辑.Forms.造价分析.CostAnalysisFrm>(ws).tlCostAnalysis;
-                var row = grid.Nodes[0].Nodes[0];
-                Assert.Equal(new[] { dw.Name, "1134", "1080" }, new[] { "Mc", "Je", "Fbfxgcf" }.Select(f => row.GetDisplayText(grid.Columns[f])));
+                foreach (var row in new[] { grid.Nodes[0].Nodes[0], grid.Nodes[0] })
+                    Assert.Equal(new[] { "1134", "1080", "54" }, new[] { "Je", "Fbfxgcf", "Csxmf" }.Select(f => row.GetDisplayText(grid.Columns[f])));
+                Assert.Equal(dw.Name, grid.Nodes[0].Nodes[0].GetDisplayText(grid.Columns["Mc"]));
+
             });
         }
 

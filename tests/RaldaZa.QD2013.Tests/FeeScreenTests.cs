@@ -149,7 +149,7 @@ namespace RaldaZa.QD2013.Tests
             section.FeiItems.Gczj = 1200;
             unit.FeiItems.Gczj = 1200;
             unit.FBXMHJ = 800;
-            unit.CSXMHJ = 300;
+            unit.FeiItems.Csxmfhj = 300;
             unit.Jzmj = 100;
             var annex = doc.NewItem();
             annex.Name = "Annex";

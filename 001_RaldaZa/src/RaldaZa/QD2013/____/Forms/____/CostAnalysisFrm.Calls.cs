@@ -1,3 +1,4 @@
+using System.Linq;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.费用编辑.Actions;
 
@@ -35,15 +36,15 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
             return !ReadOnly;
         }
 
-        /// <summary>一个目录的一行：编号、名称，以及它的造价和各项费用</summary>
+        /// <summary>一个目录的一行：编号、名称，以及它的造价和各项费用（分部分项取其各单位工程的合计）</summary>
         private void XwGlobalData(CostAnalysisViewModel model, GcCatalog catalog, string code)
         {
             model.Catalog = catalog;
             model.Bh = code;
             model.Mc = catalog.Name;
             model.Je = catalog.FeiItems.Gczj;
-            model.Fbfxgcf = catalog.FBXMHJ;
-            model.Csxmf = catalog.CSXMHJ;
+            model.Fbfxgcf = catalog.OfClass<Dwgc>(true).Sum(d => d.FBXMHJ);
+            model.Csxmf = catalog.FeiItems.Csxmfhj;
             model.Qtxmf = catalog.FeiItems.Qtxmfhj;
             model.Jzmj = catalog.Jzmj;
             model.Dfzj = catalog.Jzmj == 0 ? 0 : catalog.FeiItems.Gczj / catalog.Jzmj;
