@@ -27,7 +27,7 @@ namespace RaldaZa.QD2013.Tests
         // material library's 中砂 (135), its content typed 4, and the bill's quantity is typed 2: the bills
         // total 1080. Recalculated through the workspace's calculator, the measures row takes 5% of it (54),
         // the cost summary gives 1080 / 54 / 0 under 工程造价 1134, which is the unit project's cost, shown on the
-        // project's cost-analysis page.
+        // project's cost-analysis page and, row by row, on the unit project's.
         [Fact]
         public void NewProject_APricedBill_Recalculated_TheCostSummaryGivesTheUnitProjectsCost()
         {
@@ -53,6 +53,12 @@ namespace RaldaZa.QD2013.Tests
                     Assert.Equal(new[] { "1134", "1080", "54" }, new[] { "Je", "Fbfxgcf", "Csxmf" }.Select(f => row.GetDisplayText(grid.Columns[f])));
                 Assert.Equal(dw.Name, grid.Nodes[0].Nodes[0].GetDisplayText(grid.Columns["Mc"]));
 
+                // The unit project chosen, its 造价分析单位工程 page shows the shipped items (Setup/Data/<province>/ConfigFileName),
+                // the rows of its cost summary, with their fees.
+                ProgramPath.Choose(ws, dw);
+                var items = ProgramPath.Page<RaldaZa.QD2013.费用编辑.Forms.造价分析.CostAnalysisDwgcFrm>(ws).Controls.OfType<RaldaZa.UIControl.cxTreeList>().Single();
+                Assert.Equal(new[] { "分部分项工程费|1080", "措施项目费|54", "其他项目费|0", "工程造价|1134" },
+                    items.GetNodeList().Select(n => n.GetDisplayText(items.Columns["Mc"]) + "|" + n.GetDisplayText(items.Columns["Nr"])));
             });
         }
 

@@ -14,26 +14,20 @@ namespace RaldaZa.QD2013.Tests
     public class WorkspaceFormsTests2
     {
         [Fact]
-        public void UnitCostAnalysis_FromItsPlugin_ListsTheConfiguredItemsWithTheActiveUnitsFees()
+        public void UnitCostAnalysis_FromItsPlugin_ListsTheConfiguredItems_NoFeeOutsideAUnitProject()
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
             var dw = doc.Catalogs[0].Catalogs[0];
-            var table = new FyTable();
-            dw.FyTables.Add(table);
-            var fee = table.FyItems.NewItem();
-            fee.BH = "A";
-            fee.MC = "Labour";
-            fee.HJ = 150;
-            // the shipped province's items (Setup/Data/<province>/ConfigFileName): Labour share of A, Other of Z
+            // the shipped province's items (Setup/Data/<province>/ConfigFileName): the cost summary's rows, whose fees on
+            // a priced unit project FeeCalcTests reads.
             // The page of the document-view plug-in, as the program shows it on the unit project: its grid's rows.
             using (var page = new ShownPage<费用编辑.Forms.造价分析.CostAnalysisDwgcFrm>(doc, dw))
             {
                 var grid = page.View.Controls.OfType<RaldaZa.UIControl.cxTreeList>().Single();
                 string[] Rows() => grid.GetNodeList().Select(n => n.GetDisplayText(grid.Columns[0]) + "|" + n.GetDisplayText(grid.Columns[1])).ToArray();
-                Assert.Equal(new[] { "Labour share|150", "Other|0" }, Rows());
                 // Outside a unit project there is no fee to show.
                 ProgramPath.Choose(page.Ws, doc);
-                Assert.Equal(new[] { "Labour share|", "Other|" }, Rows());
+                Assert.Equal(new[] { "分部分项工程费|", "措施项目费|", "其他项目费|", "工程造价|" }, Rows());
             }
         }
 
