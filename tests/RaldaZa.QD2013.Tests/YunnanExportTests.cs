@@ -15,7 +15,7 @@ namespace RaldaZa.QD2013.Tests
     {
         // A combined adjustment (Model "zh") runs the sub-adjustments of its data file: one with no
         // tax mode runs, one whose tax mode is none the project has is skipped; the project records
-        // the combined one and the sub-adjustment that ran.
+        // the combined one and the sub-adjustment that ran (beside the shipped 人工费调整, which runs too).
         [Fact]
         public void CombinedFileAdjustment_RunsTheSubAdjustmentsOfTheProjectsTaxMode()
         {
@@ -33,9 +33,9 @@ namespace RaldaZa.QD2013.Tests
                 using (var page = new ShownPage<ValuationBasisForm>(doc, doc.Catalogs[0].Catalogs[0]))
                 {
                     var ws = page.Ws;
-                    Assert.IsType<ZhWjtzXm>(WjtzHelper.WjtzXms.Single());
+                    Assert.IsType<ZhWjtzXm>(WjtzHelper.WjtzXms.Single(x => x.Name == "Zh"));
                     Assert.True(Run(ws, "计价依据.根据当前时间执行文件调整"));
-                    Assert.Equal(new[] { "Zh", "Any" }, ws.Document.Jjyj.WjtzXms);
+                    Assert.Equivalent(new[] { "人工费调整", "Zh", "Any" }, ws.Document.Jjyj.WjtzXms, true);
                 }
             }
             finally
