@@ -1,11 +1,8 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using RaldaZa.QD2013.FeeConfig;
 using RaldaZa.QD2013.Model;
-using RaldaZa.QD2013.QDBusiness;
-using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.QdViewShare.Common;
 using RaldaZa.QD2013.ValuationBasis;
 using RaldaZa.QD2013.WorkSpace.价格指数;
@@ -90,33 +87,30 @@ namespace RaldaZa.QD2013.Tests
             });
         }
 
-        // The valuation page's menu caption names the current date (执行当前时间…使用的文件); 计价依据.根据创建时间执行文件调整 and
-        // 计价依据.根据编制时间执行文件调整 read a date from captions of their own form, which the page never shows, so with an
-        // adjustment due they execute nothing and record nothing.
+        // The valuation page lists the province's shipped file adjustment 人工费调整 (a "fyts" one dated 2026-01-01). Its menu
+        // caption names the current date (执行当前时间…使用的文件); 计价依据.根据创建时间执行文件调整 and 根据编制时间执行文件调整 read a
+        // date from captions of their own form, which the page never shows, so they execute nothing and record nothing;
+        // 计价依据.根据当前时间执行文件调整 executes it: the unit project gains its property 人工费调整系数 (1), the project's
+        // 计价依据 records it and the page ticks it, in one undo step.
         [Fact]
-        public void FileAdjustByCreationOrCompileDate_FindNoDateInThePagesCaption_ExecuteNothing()
+        public void FileAdjust_ByCreationOrCompileDateExecuteNothing_ByCurrentDateRunsTheShippedAdjustment()
         {
-            string file = Path.Combine(QdPath.GetGcWjTzFile(), "RateAndBasisTests.xml");
             OnUnitProject((window, ws, dw) =>
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(file));
-                File.WriteAllText(file, "<Wjtzs><Wjtz ID='a' Name='Due' Group='g' PerformDate='" + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + "'/></Wjtzs>");
-                try
-                {
-                    var page = ProgramPath.Page<ValuationBasisForm>(ws);
-                    Assert.Equal("执行当前时间" + DateTime.Today.ToString("yyyy-MM-dd") + "使用的文件", page.mi根据当前时间.Text);
-                    int steps = ws.History.UndoStack.Count;
-                    Assert.True(CommandJobTests.Run(ws, "计价依据.根据创建时间执行文件调整"));
-                    Assert.True(CommandJobTests.Run(ws, "计价依据.根据编制时间执行文件调整"));
-                    Assert.False(WjtzHelper.WjtzXms.Single(x => x.Name == "Due").IsExec);
-                    Assert.Empty(ws.Document.Jjyj.WjtzXms);
-                    Assert.Equal(steps, ws.History.UndoStack.Count);
-                }
-                finally
-                {
-                    File.Delete(file);
-                    WjtzHelper.WjtzXms.Clear();
-                }
+                var page = ProgramPath.Page<ValuationBasisForm>(ws);
+                var listed = CommandJobTests.All(page).OfType<ListView>().Single().Items;
+                Assert.Equal("人工费调整", listed.Cast<ListViewItem>().Single().Text);
+                Assert.Equal("执行当前时间" + DateTime.Today.ToString("yyyy-MM-dd") + "使用的文件", page.mi根据当前时间.Text);
+                int steps = ws.History.UndoStack.Count;
+                Assert.True(CommandJobTests.Run(ws, "计价依据.根据创建时间执行文件调整"));
+                Assert.True(CommandJobTests.Run(ws, "计价依据.根据编制时间执行文件调整"));
+                Assert.Empty(ws.Document.Jjyj.WjtzXms);
+                Assert.Equal(steps, ws.History.UndoStack.Count);
+                Assert.True(CommandJobTests.Run(ws, "计价依据.根据当前时间执行文件调整"));
+                Assert.Equal("1", dw.PropItems.Single(p => p.Name == "人工费调整系数").Value);
+                Assert.Equal(new[] { "人工费调整" }, ws.Document.Jjyj.WjtzXms);
+                Assert.True(listed.Cast<ListViewItem>().Single().Checked);
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
             });
         }
     }
