@@ -44,6 +44,10 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal(new[] { "总价措施项目:54", "单价措施项目:0" }, Rows(dw.FyTables.FyCs()));
                 Assert.Equal(new[] { "工程造价:1134", "分部分项工程费:1080", "措施项目费:54", "其他项目费:0" }, Rows(dw.FyTables.ZjHz()));
                 Assert.Equal(new[] { 1134.0, 54, 0 }, new[] { dw.FeiItems.Gczj, dw.FeiItems.Csxmfhj, dw.FeiItems.Qtxmfhj });
+                // The unit project's 措施 and 造价汇总 pages show those amounts in their 金额 cells.
+                ProgramPath.Choose(ws, dw);
+                var grids = new[] { ProgramPath.Page<MeasuresFee.Forms.MeasuresFeeFrm>(ws).OperatingTreeList, ProgramPath.Page<CostSummaryFrm>(ws).OperatingTreeList };
+                Assert.Equal(new[] { "总价措施项目:54", "工程造价:1134" }, grids.Select(tl => tl.Nodes[0].GetDisplayText(tl.Columns["MC"]) + ":" + tl.Nodes[0].GetDisplayText(tl.Columns["HJ"])));
 
                 // The project chosen, its 造价分析 page lists the unit project under its section with that cost and its bills' total.
                 ProgramPath.Choose(ws, ws.Document);

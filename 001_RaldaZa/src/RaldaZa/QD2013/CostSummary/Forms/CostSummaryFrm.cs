@@ -26,7 +26,7 @@ namespace RaldaZa.QD2013.CostSummary.Forms
             btn执行发包价.Image = checkStateImages.Images[0];
             btn执行发包价.Click += (s, e) => InvokeAction(R.执行发包价);
             btn仅应用本单位工程.CheckedChanged += (s, e) => btn仅应用本单位工程.Tag = btn仅应用本单位工程.Checked ? R.恢复预算价 : R.执行发包价;
-            foreach (var c in new[] { "BH|编号", "MC|名称", "JSS|计算式", "FL|费率(%)", "JE|金额" })
+            foreach (var c in new[] { "BH|编号", "MC|名称", "JSS|计算式", "FL|费率(%)", "HJ|金额" })
                 tlCostSummary.AddColumn(caption: c.Split('|')[1], fieldName: c.Split('|')[0]);
             tlCostSummary.AddColumn(caption: R.预算价, fieldName: R.预算价, visible: false);
             tlCostSummary.AddColumn(caption: "发包价", fieldName: "发包价", visible: false);

@@ -15,7 +15,7 @@ namespace RaldaZa.QD2013.MeasuresFee.Forms
 
         public MeasuresFeeFrm()
         {
-            foreach (var c in new[] { "BH|编号", "MC|名称", "JSS|计算式", "FL|费率(%)", "DW|单位", "JE|金额" })
+            foreach (var c in new[] { "BH|编号", "MC|名称", "JSS|计算式", "FL|费率(%)", "DW|单位", "HJ|金额" })
                 treeList.AddColumn(caption: c.Split('|')[1], fieldName: c.Split('|')[0]);
             Controls.Add(treeList);
             Controls.Add(lblModifyOtherCSXM);
