@@ -49,6 +49,8 @@ namespace RaldaZa.QD2013.Tests
                 }
                 var zlj = PluginPath.Tab<暂列金额明细表.暂列金额明细表窗体>(page).OperatingTreeList;
                 Assert.Equal("暂列金额", zlj.Nodes[0].GetDisplayText(zlj.Columns["MC"]));
+                var qtxm = PluginPath.Tab<其他项目.其他项目窗体>(page).OperatingTreeList;
+                Assert.Equal("暂列金额", qtxm.Nodes[0].GetDisplayText(qtxm.Columns[其他项目.LanHelper.sfxmmc]));
             });
         }
 
