@@ -16,7 +16,7 @@ namespace RaldaZa.QD2013.Tests
         // Each tab of the page, selected as a user selects it, opens and lists the rows of its table, which the
         // unit project took from the template: the other items, its other-fee table; the other tabs, the tables
         // reset with it (the day-work tab: its three headings). The provisional-sum details show their cells
-        // through their helper's handlers.
+        // through their helper's handlers, the other-items tab through its columns' members, the 5.1 tab through its layout file.
         [Fact]
         public void NewProject_EachTabOfTheOtherFeePage_ListsItsTablesRows()
         {
@@ -51,6 +51,8 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal("暂列金额", zlj.Nodes[0].GetDisplayText(zlj.Columns["MC"]));
                 var zy = PluginPath.Tab<专业工程暂估价.专业工程暂估价窗体>(page).OperatingTreeList;
                 Assert.Equal("专业工程暂估价", zy.Nodes[0].GetDisplayText(zy.Columns["MC"]));
+                var qtxm = PluginPath.Tab<其他项目.其他项目窗体>(page).OperatingTreeList;
+                Assert.Equal("暂列金额", qtxm.Nodes[0].GetDisplayText(qtxm.Columns[其他项目.LanHelper.sfxmmc]));
             });
         }
 
