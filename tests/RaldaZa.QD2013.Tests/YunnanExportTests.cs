@@ -35,7 +35,8 @@ namespace RaldaZa.QD2013.Tests
                     var ws = page.Ws;
                     Assert.IsType<ZhWjtzXm>(WjtzHelper.WjtzXms.Single(x => x.Name == "Zh"));
                     Assert.True(Run(ws, "计价依据.根据当前时间执行文件调整"));
-                    Assert.Equivalent(new[] { "人工费调整", "Zh", "Any" }, ws.Document.Jjyj.WjtzXms, true);
+                    Assert.Contains("人工费调整", ws.Document.Jjyj.WjtzXms);
+                    Assert.Equal(new[] { "Zh", "Any" }, ws.Document.Jjyj.WjtzXms.Where(n => n != "人工费调整"));
                 }
             }
             finally
