@@ -23,7 +23,7 @@ namespace Dapper
 
     public static partial class SqlMapper
     {
-        private sealed class DynamicDictionaryMetaObject : DynamicMetaObject
+        private sealed partial class DynamicDictionaryMetaObject : DynamicMetaObject
         {
             /// <summary>
             /// The "Item" getter is the indexer, so reading row.Name becomes row["Name"] through
