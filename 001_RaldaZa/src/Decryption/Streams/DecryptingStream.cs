@@ -35,12 +35,15 @@ namespace Decryption.Streams
                 {
                     if (available > 10)
                     {
-                        // Everything before the trailer is decrypted. For example, 25 held bytes
-                        // give 15 decrypted bytes and 10 trailer bytes.
-                        int length = available - 10;
+                        // Everything before the trailer is decrypted, as far as count allows; the
+                        // rest stays held for the next read. For example, 25 held bytes give 15
+                        // decrypted bytes and 10 trailer bytes.
+                        int length = Math.Min(available - 10, count - total);
                         TransformBlockInto(TrquvY9ZSd, Xx8uPMt9sp, K2suNBnDKk, length, buffer, offset);
                         total += length;
                         K2suNBnDKk += length;
+                        if (length < available - 10)
+                            return total;
                     }
                     else if (available < 10)
                     {
@@ -57,11 +60,13 @@ namespace Decryption.Streams
                             throw new System.Exception(StringLookup.StringResources.ry2dlVIvIiM(22042));
                     return total;
                 }
-                // Full pass: decrypt one 16-byte block and keep the rest held for the next pass.
-                TransformBlockInto(TrquvY9ZSd, Xx8uPMt9sp, K2suNBnDKk, 16, buffer, offset);
-                total += 16;
-                offset += 16;
-                K2suNBnDKk += 16;
+                // Full pass: decrypt one 16-byte block, or as much of it as count allows, and keep
+                // the rest held for the next pass.
+                int chunk = Math.Min(16, count - total);
+                TransformBlockInto(TrquvY9ZSd, Xx8uPMt9sp, K2suNBnDKk, chunk, buffer, offset);
+                total += chunk;
+                offset += chunk;
+                K2suNBnDKk += chunk;
             }
             return total;
         }
