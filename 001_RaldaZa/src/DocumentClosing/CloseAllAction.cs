@@ -40,11 +40,14 @@ namespace DocumentClosing
                 int result = RaldaZa.Framework.Controls.cTaskDialog.ShowCommandBox(ResourceStrings.ResourceStrings.BVFctyIUC6u(372636), ResourceStrings.ResourceStrings.BVFctyIUC6u(389112), text, "", "", "", ResourceStrings.ResourceStrings.BVFctyIUC6u(389150), true, RaldaZa.Framework.Controls.eSysIcons.Question, RaldaZa.Framework.Controls.eSysIcons.Question);
                 if (result == 0)
                 {
-                    // Every changed document is saved before any workspace is removed; the result
-                    // of each save is not checked here.
-                    list.ForEach(p => p.DoSave(true, true));
-                    StopRequested = false;
-                    a.RemoveDocumentWorkspace(list);
+                    // Every changed document is saved before any workspace is removed; a failed or
+                    // cancelled save stops the whole close-all.
+                    bool allSaved = list.All(p => p.DoSave(true, true));
+                    StopRequested = !allSaved;
+                    if (allSaved)
+                    {
+                        a.RemoveDocumentWorkspace(list);
+                    }
                 }
                 else if (result == 1)
                 {
