@@ -25,9 +25,9 @@ namespace DocumentImport
             infoItem = (XElement)root.Element("QTXX");
             ImportGcInfo(doc, infoItem);
             doc.Info.Province = ResourceStrings.StringTable.lCt3WjtfUFd(254772);
-            // Defaults to 0.0 when the attribute is missing.
-            doc.JE = infoItem.AttribAs("RescaleFactor", 0.0);  //重新取系数
-            doc.Info.Ration = GetRation(infoItem.AttribAsString("kssc_Region"));//定额类型
+            // Defaults to 0.0 when the attribute or the project info element is missing.
+            doc.JE = infoItem?.AttribAs("RescaleFactor", 0.0) ?? 0.0;  //重新取系数
+            doc.Info.Ration = GetRation(infoItem?.AttribAsString("kssc_Region"));//定额类型
             doc.GcInfo.GCLX = Gclx;
             doc.GcInfo.BZLB = GetBzlb(root.AttribAsString("bzlb"));
 
@@ -57,7 +57,7 @@ namespace DocumentImport
                             Fxgc fxgc = dwgc.NewItem();
                             fxgc.Name = fbfxItem.AttribAsString("My_FBFXCaption");
                             //取系数
-                            fxgc.JE = fbfx.AttribAs("RescaleFactor", 0.0);
+                            fxgc.JE = fbfxItem.AttribAs("RescaleFactor", 0.0);
 
                             AppendXms(fbfxItem.Elements(), fxgc.GetXmItems(XmListType.Fbfx), fxgc, "kssc_QDBHMC");
                             // The fee summary of the whole unit project is copied into each
@@ -178,14 +178,14 @@ namespace DocumentImport
                 doc.Name = infoItem.AttribAsString(ResourceStrings.StringTable.lCt3WjtfUFd(249204));
                 doc.GcInfo.JJLX = infoItem.AttribAsString("My_JJLX");
             }
-            // Runs even when infoItem is null; ImportGcmsValues then reads an element from it.
+            // Runs even when infoItem is null; ImportGcmsValues then finds no element to read.
             ImportGcmsValues(doc, infoItem);
             SetZsm(doc, infoItem, ResourceStrings.StringTable.lCt3WjtfUFd(254678));
         }
 
         public void ImportGcmsValues(Document doc, XElement infoItem)
         {
-            XElement gcmsItem = infoItem.Element(ResourceStrings.StringTable.lCt3WjtfUFd(254880));
+            XElement gcmsItem = infoItem?.Element(ResourceStrings.StringTable.lCt3WjtfUFd(254880));
             if (gcmsItem != null)
             {
                 ((Gcms)doc.Gcms).Gcgk.SetValueAs<string>("RDDW", gcmsItem.AttribAsString("kssc_Jsdw"));//建设单位    
