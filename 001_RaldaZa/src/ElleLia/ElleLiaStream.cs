@@ -124,7 +124,7 @@ namespace ElleLia
                     Position += offset;
                     break;
                 case SeekOrigin.End:
-                    Position = Length - offset;
+                    Position = Length + offset;
                     break;
                 default:
                     throw new Exception("Seek origin error," + origin);
