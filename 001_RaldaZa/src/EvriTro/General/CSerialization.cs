@@ -27,7 +27,7 @@ namespace EvriTro.General
         }
         public static Stream SerializeXml(object Obj)
         {
-            return SerializeXml(Obj, 65001.ToString()); //65001	utf-8	Unicode (UTF-8)
+            return SerializeXml(Obj, "utf-8"); //65001	utf-8	Unicode (UTF-8)
         }
         /// <summary>
         /// 将 XML 反序列化成 对象
