@@ -32,10 +32,10 @@ namespace ExpressionCaching
                 {
                     return reference.Target as CalcEngine.Expression;
                 }
-                // Only a lookup that finds a dead entry while more than 100 keys are stored
+                // Every lookup that must parse while more than 100 keys are stored
                 // advances the counter. Because the old value is compared, the 102nd such lookup
                 // triggers a purge.
-                if (reference != null && _dictionary.Count > 100 && _addCount++ > 100)
+                if (_dictionary.Count > 100 && _addCount++ > 100)
                 {
                     PurgeCache();
                     _addCount = 0;
