@@ -373,10 +373,12 @@ namespace KjqP5MkbcR62FBaMMOS
                 if (gMuB == null)
                 {
                     gMuB = b.NewItem(ResourceStrings.StringTable.lCt3WjtfUFd(256536));
-                    // Only a newly created main catalog is seeded from the summary element. This
-                    // reads izG.Elements() without a null check, so it would throw when the unit
-                    // has no summary element and no matching catalog already exists.
-                    AppendFyTable(izG.Elements(), gMuB.FyTables.ZjHz().FyItems, true, false);
+                    // Only a newly created main catalog is seeded from the summary element, and
+                    // only when the unit has one.
+                    if (izG != null)
+                    {
+                        AppendFyTable(izG.Elements(), gMuB.FyTables.ZjHz().FyItems, true, false);
+                    }
                     if (assignKzj)
                     {
                         var taUwN = gMuB.FyTables.ZjHz().FyItems
