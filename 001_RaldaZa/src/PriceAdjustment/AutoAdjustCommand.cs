@@ -45,7 +45,7 @@ namespace PriceAdjustment
             }
 
             var isLockAqwmsgf = SysUtils.CxMsgQuestion(StringTable.lCt3WjtfUFd(420668), StringTable.lCt3WjtfUFd(139552)) == DialogResult.Yes;
-            ((Document)document.Document).Jjyj.LockAqwmsgf = true;
+            ((Document)document.Document).Jjyj.LockAqwmsgf = isLockAqwmsgf;
             // The control-price step runs first, so KZJ totals are already filled in here.
             root.ForEachCatalogs<Fxgc>(fxgc => AdjustCatalog(fxgc, isLockAqwmsgf), true, true);
             root.ForEachXmItems(AdjustXmItem, true, true);
@@ -128,7 +128,11 @@ namespace PriceAdjustment
                         // Expressions holding letters, operators or other symbols are left
                         // unchanged, but the memento was already recorded above.
                         if (Regex.IsMatch(item.JSS, @"[a-zA-Z*%/()（）;；【¥\\、！@#$^&*_+—]"))
+                        {
+                            if (item.HasChild())
+                                RemoveBDD(item.FyItems);
                             continue;
+                        }
                         if (item.FL.IsNotEqZero())
                         {
                             // Same back-solve as in AdjustCatalog: a total of 500 at rate 2
