@@ -98,7 +98,7 @@ namespace RaldaZa.Framework.Core
         {
             // Opens with the default share mode, so this fails if another handle already has the
             // file open for writing.
-            using (var fs = new FileStream(file, FileMode.Open))
+            using (var fs = new FileStream(file, FileMode.Open, FileAccess.Read))
             {
                 return IsGZipFile(fs);
             }
@@ -265,7 +265,7 @@ namespace RaldaZa.Framework.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static IRcCryptInfo GetCryptInfo(string file)
         {
-            using (var fs = new FileStream(file, FileMode.Open))
+            using (var fs = new FileStream(file, FileMode.Open, FileAccess.Read))
             {
                 return GetCryptInfo(fs);
             }
@@ -320,7 +320,7 @@ namespace RaldaZa.Framework.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static QPackInfo GetPackInfo(string file)
         {
-            using (var fs = new FileStream(file, FileMode.Open))
+            using (var fs = new FileStream(file, FileMode.Open, FileAccess.Read))
             {
                 return GetPackInfo(fs);
             }
@@ -410,6 +410,7 @@ namespace RaldaZa.Framework.Core
 
                 // Written first under the extensionless name and moved to the final name only
                 // after the copy completes, so a partly written file never carries the final name.
+                Directory.CreateDirectory(Path.GetDirectoryName(tmpFile));
                 using (var fs = new FileStream(tmpFile, FileMode.Create))
                 {
                     using (var stream = zip.GetInputStream(entry))
