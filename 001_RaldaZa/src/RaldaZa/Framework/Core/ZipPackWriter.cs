@@ -12,7 +12,7 @@ namespace RaldaZa.Framework.Core
         }
         public void Write(string name, string comment, string file, string cryptkey = "")
         {
-            using (Stream stream = new FileStream(file, FileMode.Open))
+            using (Stream stream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 this.Write(name, comment, stream, cryptkey);
             }
