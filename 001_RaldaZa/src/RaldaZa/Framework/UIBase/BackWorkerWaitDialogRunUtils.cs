@@ -24,11 +24,24 @@ namespace RaldaZa.Framework.UIBase
                 {
                     action(wrapper);
                 };
+                Exception workError = null;
+                bkw.RunWorkerCompleted += (sender, args) =>
+                {
+                    if (args.Error != null)
+                    {
+                        workError = args.Error;
+                        dlg.Close();
+                    }
+                };
                 bkw.RunWorkerAsync();
                 // ShowDialog blocks this thread until the dialog closes, so Run returns only after
                 // the wrapper closes it; if the action never closes the dialog, the caller hangs.
                 dlg.ShowDialog();
                 bkw.Dispose();
+                if (workError != null)
+                {
+                    throw new InvalidOperationException(workError.Message, workError);
+                }
             }
         }
     }
