@@ -9,7 +9,7 @@ namespace RaldaZa.Framework.UIBase
     /// <summary>
     /// Outlook 扩展控件
     /// </summary>
-    public class OutlookBar : System.Windows.Forms.UserControl
+    public partial class OutlookBar : System.Windows.Forms.UserControl
     {
         /// <summary>
         /// 按钮鼠标事件处理类
