@@ -94,13 +94,10 @@ namespace RaldaZa.QD2013
                         }
                         else if (str_lb == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(394140) || str_lb == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(394228))
                         {
-                            // These items are only ever hidden or disabled here, never re-shown or
-                            // re-enabled, so once EnableHistory or an open document is lost the
-                            // item stays off for later passes.
-                            if (!QDCommon.AppSetting.EnableHistory)
-                                item.Visible = false;
-                            if (ActiveDocumentWorkspace == null)
-                                item.Enabled = false;
+                            // Visibility follows EnableHistory and Enabled follows the open
+                            // document, recomputed on every pass.
+                            item.Visible = QDCommon.AppSetting.EnableHistory;
+                            item.Enabled = ActiveDocumentWorkspace != null;
                         }
                         else if (str_lb == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(403104))
                         {
