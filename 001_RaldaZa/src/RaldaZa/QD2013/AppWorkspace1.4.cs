@@ -184,6 +184,7 @@ namespace RaldaZa.QD2013
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool OpenSHFileInNewWorkspace(Document songShenDoc, Document shenDingDoc, bool addToMruList, bool isModelTwo = false)
         {
+            bool docsOpened = false;
             LogHelper.LogInfo("OpenFileInNewWorkspace");
             try
             {
@@ -276,6 +277,7 @@ namespace RaldaZa.QD2013
                         //清空文档修改记录信息
                         newWorkspace.History.ClearAll();
                         newWorkspace.History.PushNewMemento(new NullHistoryMemento("新建一个表格"));
+                        docsOpened = true;
                     }
                     // The recent-file entry is added only after the workspace succeeded and became
                     // active, so a failed open never enters the list.
@@ -296,10 +298,9 @@ namespace RaldaZa.QD2013
                 this.DeactiveCheckUpdate();
                 this.UpdateUserInfo();
 
-                // This block runs in finally, so it also runs after the out-of-memory path has
-                // disposed both documents and removed the workspace, and after a null shenDingDoc;
-                // the helpers then receive disposed or null documents.
-                if (isModelTwo)
+                // This block runs in finally; the helpers run only when both documents were
+                // opened in the active workspace.
+                if (docsOpened && isModelTwo)
                 {
                     MultiDocumentHelper2 multiDocumentHelper2 = new MultiDocumentHelper2(songShenDoc, shenDingDoc);
                     //旧模式文件打开时，对于GcCatalog和GcCodeMap中缺失的记录进行弥补
@@ -311,7 +312,7 @@ namespace RaldaZa.QD2013
 
                     SetSubProjectLinkForSysModelTwo(this.ActiveDocumentWorkspace);
                 }
-                else
+                else if (docsOpened)
                 {
                     // Both documents are cast to GcCatalog, so in this mode each must be a
                     // GcCatalog or the cast throws inside finally, replacing the method's own
