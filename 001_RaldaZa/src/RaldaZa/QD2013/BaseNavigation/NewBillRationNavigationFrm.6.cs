@@ -64,8 +64,8 @@ namespace RaldaZa.QD2013.BaseNavigation
                 foreach (var keyItem in RaldaZa.QD2013.QDCommon.GcSpecialtyConfig.GetRations(false, null))
                 {
                     // boqKeys comes from the same call as this loop, so every key matches and
-                    // tblNames ends up with all of them.
-                    if (!boqKeys.Contains(keyItem))
+                    // tblNames ends up with all of them except the excluded specialty.
+                    if (!boqKeys.Contains(keyItem) || keyItem == ExcludedSpecialtyName)
                     {
                         continue;
                     }
