@@ -60,7 +60,7 @@ namespace RaldaZa.QD2013.BillQuantity
                 if (item.Name != (standardName ?? ""))
                 {
                     string text = string.Concat(ResourceStrings.ResourceStrings.GetString(505132), standardName, ResourceStrings.ResourceStrings.GetString(505142), item.Name);
-                    e.Info = new ToolTipControlInfo(hitInfo.Column, text);
+                    e.Info = new ToolTipControlInfo(new TreeListCellToolTipInfo(hitInfo.Node, hitInfo.Column, null), text);
                 }
             }
             else if (fieldName == ResourceStrings.ResourceStrings.GetString(504668))
@@ -70,7 +70,7 @@ namespace RaldaZa.QD2013.BillQuantity
                 if (item.Unit != (standardUnit ?? ""))
                 {
                     string text = string.Concat(ResourceStrings.ResourceStrings.GetString(505132), standardUnit, ResourceStrings.ResourceStrings.GetString(505142), item.Unit);
-                    e.Info = new ToolTipControlInfo(hitInfo.Column, text);
+                    e.Info = new ToolTipControlInfo(new TreeListCellToolTipInfo(hitInfo.Node, hitInfo.Column, null), text);
                 }
             }
         }
