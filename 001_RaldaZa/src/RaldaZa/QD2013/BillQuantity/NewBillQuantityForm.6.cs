@@ -169,9 +169,8 @@ namespace RaldaZa.QD2013.BillQuantity
                 int rows = this.tlItems.AllNodesCount;
                 if (this.Workspace.IsFiltered)
                 {
-                    // The hidden count is the visible count minus the selection count. It depends
-                    // on the filter leaving the matching rows selected.
-                    int hiddenRows = this.tlItems.VisibleCount - this.tlItems.Selection.Count;
+                    // The hidden count is the total row count minus the visible count.
+                    int hiddenRows = rows - this.tlItems.VisibleCount;
                     text = string.Format("共 {0} 条，隐藏 {1} 条", rows, hiddenRows);
                 }
                 else
