@@ -346,15 +346,15 @@ namespace RaldaZa.QD2013.BillQuantity
         #endregion
 
         /// <summary>
-        /// While the lookup popup exists, Return, Up and Down go to it and are swallowed here, so
-        /// the tree never sees them; with no popup they fall through to the base handling.
+        /// While the lookup popup is shown, Return, Up and Down go to it and are swallowed here, so
+        /// the tree never sees them; with no visible popup they fall through to the base handling.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
 
             if (keyData == System.Windows.Forms.Keys.Return)
             {
-                if (navigationForm != null)
+                if (navigationForm != null && navigationForm.Visible)
                 {
                     navigationForm.FormHide();
                     // Return only hides the popup and keeps the instance, so the next typed code
@@ -364,7 +364,7 @@ namespace RaldaZa.QD2013.BillQuantity
             }
             if (keyData == System.Windows.Forms.Keys.Down)
             {
-                if (navigationForm != null)
+                if (navigationForm != null && navigationForm.Visible)
                 {
                     navigationForm.LocationItem(keyData);
                     return true;
@@ -372,7 +372,7 @@ namespace RaldaZa.QD2013.BillQuantity
             }
             if (keyData == System.Windows.Forms.Keys.Up)
             {
-                if (navigationForm != null)
+                if (navigationForm != null && navigationForm.Visible)
                 {
                     navigationForm.LocationItem(keyData);
                     return true;
@@ -385,9 +385,9 @@ namespace RaldaZa.QD2013.BillQuantity
 
         private void ForwardMouseWheel(object sender, RaldaZa.UIControl.MouseWheelEventArgs e)
         {
-            if (navigationForm != null)
+            if (navigationForm != null && navigationForm.Visible)
             {
-                // While the popup exists, the wheel scrolls the popup, and marking the event
+                // While the popup is shown, the wheel scrolls the popup, and marking the event
                 // handled keeps the tree from scrolling as well.
                 e.Cancel = true;
                 navigationForm.ScrollItem(e.Delta);
