@@ -67,7 +67,7 @@ namespace RaldaZa.QD2013.BillQuantity
             {
                 return;
             }
-            if (xmItems.Count() == 1)
+            if (xmItems.Count() == 0)
             {
                 XtraMsg("请选择一条数据！");
                 return;
@@ -81,7 +81,10 @@ namespace RaldaZa.QD2013.BillQuantity
                 MessageBox.Show("", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
-            XtraMsg("多选时不能复制！");
+            if (xmItems.Count() > 1)
+            {
+                XtraMsg("多选时不能复制！");
+            }
         }
 
 #if SECOND_COPY
@@ -182,7 +185,7 @@ namespace RaldaZa.QD2013.BillQuantity
 
             if (tabControl != null)
             {
-                for (int i = 0; i < this.tabControl.TabPages.Count - 1; i++)
+                for (int i = 0; i < this.tabControl.TabPages.Count; i++)
                 {
                     // Only tab pages whose Tag is an IBaseExpansionView receive the edit state.
                     // Other pages are left unchanged.
