@@ -424,7 +424,7 @@ namespace RaldaZa.QD2013
 				this.tabControl1.SelectedTab = this.tabPageFee;
 				return;
 			}
-			if (AppSetting.ConfigRw.ValueAs<bool>("计价框架不需要选择计价表"))
+			if (this._gcCatalog != null && AppSetting.ConfigRw.ValueAs<bool>("计价框架不需要选择计价表"))
 			{
 				// With this setting on, the existing catalog is renamed right away, before the
 				// caller reads MC.
@@ -544,7 +544,7 @@ namespace RaldaZa.QD2013
 			int.TryParse(yearText.Replace("YEAR_SUFFIX", ""), out yearNum);
 			int month;
 			int.TryParse(monthText.Replace("MONTH_SUFFIX", ""), out month);
-			int quarter = month / 3 + 1;
+			int quarter = (month - 1) / 3 + 1;
 			IEnumerable<JxtbFileItem> items = this.cbbJxtb.Items.Cast<JxtbFileItem>();
 			// The search stops below the smallest year found in the list names or in the selected
 			// text. This bounds the loop, and an unparsable year counts as 0.
