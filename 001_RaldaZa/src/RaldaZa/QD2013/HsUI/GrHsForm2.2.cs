@@ -157,16 +157,19 @@ namespace RaldaZa.QD2013.HsUI
                     // is added, so each column keeps at most one entry in SelectedCgHsGroup and
                     // DefaultCgHsGroup.
                     CgHsGroup group = b.SelectedCgHsGroup.Find(item => { return item.Name == column.FieldName; });
-                    // When no item name equals the typed value, newGroup is null and that null is
-                    // still added to both lists.
+                    // When no item name equals the typed value, newGroup is null and nothing is
+                    // added to either list.
                     CgHsGroup newGroup = b.CgHsItems.Find(item => { return item.Name == Convert.ToString(e.Value); });
                     if (group != null)
                     {
                         b.DefaultCgHsGroup.Remove(group);
                         b.SelectedCgHsGroup.Remove(group);
                     }
-                    b.SelectedCgHsGroup.Add(newGroup);
-                    b.DefaultCgHsGroup.Add(newGroup);
+                    if (newGroup != null)
+                    {
+                        b.SelectedCgHsGroup.Add(newGroup);
+                        b.DefaultCgHsGroup.Add(newGroup);
+                    }
                     break;
             }
         }
