@@ -128,7 +128,7 @@ namespace RaldaZa.QD2013.Model
 
 		private static void WriteCompressed(Stream stream, Document songShenDoc, Document shenDingDoc)
 		{
-			// Any write failure is swallowed, so the caller gets no error and the file may be left
+			// Any write failure is passed on to the caller, and the file may be left
 			// partial or empty.
 			try
 			{
@@ -150,6 +150,7 @@ namespace RaldaZa.QD2013.Model
 			}
 			catch
 			{
+				throw;
 			}
 		}
 
@@ -207,6 +208,7 @@ namespace RaldaZa.QD2013.Model
 			}
 			catch
 			{
+				throw;
 			}
 		}
 
