@@ -176,7 +176,7 @@ namespace RaldaZa.QD2013.Model
             }
             catch (Exception ex)
             {
-
+                throw;
             }
         }
 
