@@ -175,7 +175,7 @@ namespace RaldaZa.QD2013.Model.项目
                         nr.Shown = true;
                         string name, key;
                         // A line splits on ':' into name and value. Otherwise the name and value
-                        // both come from the same regex match.
+                        // both come from the bracketed text, or the whole line when there is none.
                         if (xh.DivNameValue(out name, out key, ':'))
                         {
                             nr.MC = name;
@@ -183,7 +183,8 @@ namespace RaldaZa.QD2013.Model.项目
                         }
                         else
                         {
-                            string tempname = new System.Text.RegularExpressions.Regex(@"(?<=\().+?(?=\))").Match(xh).Groups[2].Value;
+                            Match tempmatch = new System.Text.RegularExpressions.Regex(@"(?<=\().+?(?=\))").Match(xh);
+                            string tempname = tempmatch.Success ? tempmatch.Value : xh;
                             nr.Value = tempname;
                             nr.MC = tempname;
                         }
