@@ -56,7 +56,7 @@ namespace RaldaZa.QD2013.Model.验工.调差
 
            if (name.StartsWith("[比较]", StringComparison.OrdinalIgnoreCase))
            {
-               System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"^\[(\d*)\]");
+               System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"^\[比较\]\[(\d*)\](.*)$");
 
                if (regex.IsMatch(name))
                {
@@ -101,7 +101,7 @@ namespace RaldaZa.QD2013.Model.验工.调差
        {
            if (name.StartsWith("[比较]", StringComparison.OrdinalIgnoreCase))
            {
-               System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"^\[(\d*)\]");
+               System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"^\[比较\]\[(\d*)\](.*)$");
 
                if (regex.IsMatch(name))
                {
