@@ -86,7 +86,8 @@ namespace RaldaZa.QD2013.Model.工具类
                             // loading with the rules added so far.
                             if (layer.Attribute(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(916)).Value == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(31912))
                             {
-                                AddRules(mcRules, layer);
+                                AddRules(bhRules, layer);
+                                AddNameRules(mcRules, layer);
                             }
                         }
                         // This is set only after a readable file with a root element. If the file
