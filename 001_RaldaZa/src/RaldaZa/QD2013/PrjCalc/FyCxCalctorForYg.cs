@@ -285,7 +285,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     }
                 }
                 // Measure tables under a catalog with automatic rates set breaked.
-                if (FyTable.FyType == FyTableType.FyCs && FyTable.ReversalParent<GcCatalog>(false).AllowAutoFl)
+                if (FyTable.FyType == FyTableType.FyCs && FyTable.ReversalParent<GcCatalog>(false)?.AllowAutoFl == true)
                 {
                     breaked = true;
                 }
@@ -803,7 +803,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     if (AppSetting.使用新精度保留)
                     {
                         result = JeRound(aZhDjCx.JE,
-                            ProjectCalcAccuracyHelper.GetElementAccuracy(GcElementName.Wsfy.ToString(), GcElementName.Wsfy_Zhdj_HJ.ToString(),
+                            ProjectCalcAccuracyHelper.GetElementAccuracy(GcElementName.Wsfy_Zhdj_HJ.ToString(), GcElementName.Wsfy.ToString(),
                                 "", ((GcCalcWsRule)GcDefaultSetting.DefWsRule).WsZhdj));
                     }
                     else
