@@ -93,7 +93,7 @@ namespace RaldaZa.QD2013.PrjCalc
             FyTable djBhst = a.ToCalcedZhDjCx(KeepConstInfo);
 
             //上海规则需要计算【待求专业调整】的费用
-            if (JjCommon.IsShModel)
+            if (JjCommon.IsShModel && a.RelationalItem != null)
             {
                 FyTable zdztable = a.RelationalItem?.ToCalcedZhDjCx(KeepConstInfo);
                 CalcFy(zdztable, c);
