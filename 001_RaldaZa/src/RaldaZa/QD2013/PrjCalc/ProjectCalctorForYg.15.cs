@@ -177,16 +177,16 @@ namespace RaldaZa.QD2013.PrjCalc
 					}
 				}
 				double oldMakreRate = IsNoRound() ? HLItemHelper.GetSLMarketPrice(hlItem) : RoundValue(HLItemHelper.GetSLMarketPrice(hlItem), IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHlSl) : this.iKirJNLE1IH.WS_HLSL);
-				// Math.Round on a decimal uses banker's rounding to a whole number, so the amount
-				// is an integer before RoundValue runs; e.g. 12.5 becomes 12 and 13.5 becomes 14.
-				double hljAndSLMarketPriceOldCalcValue = (double)Math.Round((decimal)(fhj * oldMakreRate * (1 + PhjxxbFloatingRatio)));
+				// The amount is kept unrounded here so that RoundValue applies the configured
+				// precision.
+				double hljAndSLMarketPriceOldCalcValue = (double)(decimal)(fhj * oldMakreRate * (1 + PhjxxbFloatingRatio));
 
 				// The stored market price already includes the loss ratio, so anything that reads
 				// it afterwards must not apply the ratio a second time.
 				hlItem.SetConstSLMarketPrice(oldMakreRate * (1 + PhjxxbFloatingRatio));
 				hlItem.SetConstFinalYsfByHLJ(IsNoRound() ? hljAndSLMarketPriceOldCalcValue : RoundValue(hljAndSLMarketPriceOldCalcValue, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142858), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHlhj) : this.iKirJNLE1IH.WS_HLHJ));
 
-				double sljAndSLMarketPriceOldCalcValue = (double)Math.Round((decimal)(ufhj * oldMakreRate * (1 + PhjxxbFloatingRatio)));
+				double sljAndSLMarketPriceOldCalcValue = (double)(decimal)(ufhj * oldMakreRate * (1 + PhjxxbFloatingRatio));
 				hlItem.SetConstSLSLYsfBeforeRound(IsNoRound() ? sljAndSLMarketPriceOldCalcValue : RoundValue(sljAndSLMarketPriceOldCalcValue, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142858), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHlhj) : this.iKirJNLE1IH.WS_HLHJ));
 
 				// Only items that are Yj, not Zg and not locked, and only on an audit pass, add
