@@ -43,9 +43,10 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 if (xmList != null && xmList.Any())
                 {
+                    periodSbCalcInfoStack = periodSbCalcInfoStack ?? new List<CalcInfoStack>();
+                    periodSdCalcInfoStack = periodSdCalcInfoStack ?? new List<CalcInfoStack>();
                     cs.PushInfo();
-                    // The period stack lists are iterated without a null check, so a non-empty
-                    // xmList needs both lists passed even though they default to null.
+                    // A period stack list left as null is treated as empty.
                     foreach (var item in periodSbCalcInfoStack)
                     {
                         item.PushInfo();
