@@ -187,7 +187,7 @@ namespace RaldaZa.QD2013.PrjCalc
 					targetCata.CalcInfo.CSXMHJ = calcInfo.FindCalcedValue(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251934));
 					targetCata.CalcInfo.LXXMHJ = calcInfo.FindCalcedValue(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(252014));
 					// Calced is set only after every step has succeeded. If an exception is
-					// thrown, the empty catch leaves the node uncalced, so the cache is not used
+					// thrown, the node is left uncalced, so the cache is not used
 					// for it next time.
 					targetCata.Calced = true;
 					// A snapshot is stored only when KeepInfo is set. It is cloned, so later
@@ -202,6 +202,7 @@ namespace RaldaZa.QD2013.PrjCalc
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 			finally
 			{
