@@ -22,6 +22,7 @@ namespace RaldaZa.QD2013.PrjCalc
                 // Percentage with two decimals, midpoints away from zero: WC_HJ 25 and hj 200 give
                 // 12.5.
                 fyYgSummary.WC_BL = Math.Round(100 * fyYgSummary.WC_HJ/hj, 2, MidpointRounding.AwayFromZero);
+                fyYgSummary.WWC_BL = Math.Round(100 * (hj - fyYgSummary.WC_HJ)/hj, 2, MidpointRounding.AwayFromZero);
             }
             else
             {
