@@ -110,7 +110,11 @@ namespace RaldaZa.QD2013.PrjCalc
                     // and take no part in the weight formula.
                     if (item.YG.Tzf != TcYgTzf.tytJGZSCETZF)
                     {
-                        result[i] += item.YG.Periods.GetPeriod(i).SDJCHJ;
+                        TcYgPeriod ownPeriod = item.YG.Periods.GetPeriod(i);
+                        if (ownPeriod != null)
+                        {
+                            result[i] += ownPeriod.SDJCHJ;
+                        }
                         continue;
                     }
 
