@@ -59,15 +59,16 @@ namespace RaldaZa.QD2013.PrjCalc
                         }
                     }
                     // In Fujian this block is entered even when BH is not a key of gcJzcRgDic. The
-                    // Fujian "暂定" branch below never reads the dictionary, but the other branches
-                    // read it with the indexer.
+                    // Fujian "暂定" branch below never reads the dictionary, and the labour branch
+                    // skips items whose BH is absent; the other branches read it with the indexer.
                     if (gcJzcRgDic.ContainsKey(内部编号) || AppSetting.CurProvince.Contains("福建"))
                     {
                         if (xmItem.GrTag == "人工费" || xmItem.GrTag == "甲供材料费" || xmItem.GrTag == "工程设备费")
                         {
-                            // The indexer throws KeyNotFoundException when BH is absent. The outer
-                            // catch then logs it, and no later item in the list is processed.
-                            V_GcJzcRg gcJzcRg = gcJzcRgDic[内部编号];
+                            // An item whose BH is absent has no totals and is skipped.
+                            V_GcJzcRg gcJzcRg;
+                            if (!gcJzcRgDic.TryGetValue(内部编号, out gcJzcRg))
+                            { continue; }
                             double grHz = 0;
                             // "ZZJE24_NoAssemble" chooses a different set of totals for every
                             // summary below, not only for grHz.
