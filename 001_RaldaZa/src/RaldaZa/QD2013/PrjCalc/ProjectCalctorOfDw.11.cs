@@ -203,7 +203,7 @@ namespace RaldaZa.QD2013.PrjCalc
 										if (AppSetting.CurProvince == "洛阳")
 										{
 											//计算价差
-											double fm_js = (item.DJ - item.JJ) * item.HJ;
+											double fm_js = (item.DJ - item.JJ) * item.SL;
 											fm_js = AppSetting.IgnoreRound ? fm_js : Round(fm_js, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, PrecisionDataKey.Element_HJ, GcDefaultSetting.DefWsRule.WsHlhj) : gDFrBGLOWmF.WS_HLHJ);
 											stack.AddValue(rule.Gslb, fm_js);
 										}
