@@ -199,7 +199,7 @@ namespace RaldaZa.QD2013.PrjCalc
         /// <param name="list"></param>
         private void CalcRuleItems(HLItem hl, IEnumerable<HlCalcRuleItem> list, CalcInfoStack stack,double bs=1 )
         {
-            // An exception in any rule is logged and swallowed. The rules after it in the list are
+            // An exception in any rule is logged and passed on. The rules after it in the list are
             // not processed, and the totals already added stay on the stack.
             try
             {
@@ -232,6 +232,7 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 LogHelper.LogError(ex3.Message);
                 System.Diagnostics.Trace.TraceError(ex3.Message);
+                throw;
             }
 
         }
