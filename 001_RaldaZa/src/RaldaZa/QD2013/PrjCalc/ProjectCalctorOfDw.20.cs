@@ -123,9 +123,9 @@ namespace RaldaZa.QD2013.PrjCalc
                         foreach (FyItem x1 in gcCatalog.FyTables.Zcbfwf())
                         {
                             // Matching is by substring, so one remark can match several contractor
-                            // service fee lines. Lines whose remark matches none keep their
-                            // amount.
-                            if (x1.BL.Contains(x.BL))
+                            // service fee lines; an empty remark matches none. Lines whose remark
+                            // matches none keep their amount.
+                            if (x.BL.Length > 0 && x1.BL.Contains(x.BL))
                             {
                                 double x1Value = calcInfoStack.FindCalcedValue(x1.BL);
                                 // The amount becomes the contractor fee line's calculated value
