@@ -70,9 +70,11 @@ namespace RaldaZa.QD2013.PrjCalc
                         // Every other GrTag goes to the measure-fee and adjustment branch below.
                         if (xmItem.GrTag == XmDict.Instance.GetItem(252802) || xmItem.GrTag == XmDict.Instance.GetItem(252814) || xmItem.GrTag == XmDict.Instance.GetItem(178434))
                         {
-                            // Indexer, not TryGetValue. A missing key throws, which the outer
-                            // catch turns into a silent stop.
-                            CHTJ1_0607_bridg bridge = sumBridges[bh];
+                            // Without a bridge entry there are no rolled-up totals, so the item
+                            // is skipped and the loop goes on.
+                            CHTJ1_0607_bridg bridge;
+                            if (!sumBridges.TryGetValue(bh, out bridge))
+                                continue;
                             double rgValue = 0;
                             // Under the fee-based summary property, labour is a fee amount.
                             // Otherwise it is a labour quantity, or the composed-base-price fee
