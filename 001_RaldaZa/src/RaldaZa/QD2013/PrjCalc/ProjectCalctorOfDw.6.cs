@@ -71,14 +71,18 @@ namespace RaldaZa.QD2013.PrjCalc
         private void AnalysisTongYongWZ(XmList xmList, Dictionary<string, Tm6jsBP4NkceuTgcGOe.uhvcXgPiw7SG1mIFiGR> tygrhzTotalInfos)
         {
             List<XmItem> list = new List<XmItem>();
+            HashSet<string> registeredKeys = new HashSet<string>();
             XmItem lsxm = new XmItem();
             xmList.ForEachElements(xm => {
                 if (xm.HasTag ("No") )
                 {
                     
                     // Items tagged "No" on an earlier run are dropped from the summary here, so
-                    // their key can be rebuilt from the next untagged item.
-                    tygrhzTotalInfos.Remove(HLItem.Getkey (xm as HLItem));
+                    // their key can be rebuilt from the next untagged item. Entries registered
+                    // during this pass are kept.
+                    string noKey = HLItem.Getkey (xm as HLItem);
+                    if (!registeredKeys.Contains(noKey))
+                        tygrhzTotalInfos.Remove(noKey);
                     return;
                 }
 
@@ -95,6 +99,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     }else
                     {
                         tygrhzTotalInfos.Add(key, (xm as HLItem).TotalInfo);
+                        registeredKeys.Add(key);
                     }
 
                 }
@@ -111,11 +116,9 @@ namespace RaldaZa.QD2013.PrjCalc
                         string key = HLItem.Getkey(xm as HLItem);
                         Trace.TraceInformation(key);
 
-                        // Blank 合价 or 合量 values are read as 0 because "0" is put in front of them
-                        // before parsing, so "12.5" becomes "012.5" and "" becomes "0". A negative
-                        // value such as "-3" would become "0-3" and make double.Parse throw; the
-                        // catch below logs it and stops the merge.
-                        var infos = from ii in tygrhzTotalInfos[key] where !ii.HasTag ("No") orderby double.Parse(0 + ii["合价"]), double.Parse(0 + ii["合量"])
+                        // Blank 合价 or 合量 values are read as 0 before sorting; other values,
+                        // including negative ones, are parsed as they are.
+                        var infos = from ii in tygrhzTotalInfos[key] where !ii.HasTag ("No") orderby ParseOrZero(ii["合价"]), ParseOrZero(ii["合量"])
                                     select ii;
 
                         if (list.Contains(xm) && infos.ToList ().Count > 0 && !infos.Contains(xm as HLXiangmu))
@@ -157,6 +160,11 @@ namespace RaldaZa.QD2013.PrjCalc
         private static string Text(int id)
         {
             return HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(id);
+        }
+
+        private static double ParseOrZero(string value)
+        {
+            return string.IsNullOrWhiteSpace(value) ? 0 : double.Parse(value);
         }
 
         private void WalkAndSum(XmList xmList,GcCatalog dwgc)
