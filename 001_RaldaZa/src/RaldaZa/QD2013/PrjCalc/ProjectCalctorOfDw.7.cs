@@ -40,6 +40,7 @@ namespace RaldaZa.QD2013.PrjCalc
 
             List<XmItem> jxHzItems = new List<XmItem>();
             Dictionary<string, ZfHzInfo> jxHzMap = new Dictionary<string, ZfHzInfo>();
+            Dictionary<string, ZfHzInfo> levelJxMap = new Dictionary<string, ZfHzInfo>();
 
             foreach (XmItem xmItem in xmList)
             {
@@ -188,6 +189,11 @@ namespace RaldaZa.QD2013.PrjCalc
                                     AddZfHzInfo(gr, rgSl, zcRgJe, jxSl, jx3Sl, rgJe, clJe,
                                         jxJe, jx2Je, deRgJe, deClJe, deJxJe,
                                         (!string.IsNullOrEmpty(xmItem.TyGrTag) && xmItem.TyGrTag.Contains(gr)) ? jxMap : jxHzMap,1);
+                                    if (!string.IsNullOrEmpty(xmItem.TyGrTag) && xmItem.TyGrTag.Contains(gr))
+                                    {
+                                        AddZfHzInfo(gr, rgSl, zcRgJe, jxSl, jx3Sl, rgJe, clJe,
+                                            jxJe, jx2Je, deRgJe, deClJe, deJxJe, levelJxMap, 1);
+                                    }
                                 }
                             }
                         }
@@ -212,10 +218,10 @@ namespace RaldaZa.QD2013.PrjCalc
                             keyValuePair.Value.De_ZcJx(), sgMap, allXmSl);
             }
 
-            // jxMap is shared across the whole recursion and is not cleared here. Its current
-            // contents are added to sgMap, scaled by allXmSl, at every level that reaches this
-            // loop.
-            foreach (KeyValuePair<string, ZfHzInfo> keyValuePair in jxMap)
+            // jxMap is shared across the whole recursion and is not cleared here. Only the
+            // entries routed into it at this level, kept in levelJxMap, are added to sgMap,
+            // scaled by allXmSl.
+            foreach (KeyValuePair<string, ZfHzInfo> keyValuePair in levelJxMap)
             {
                 AddZfHzInfo(keyValuePair.Key, keyValuePair.Value.Rgsl(), keyValuePair.Value.Rgf(),
                             keyValuePair.Value.Jxsl(), keyValuePair.Value.Jx3sl(),
