@@ -50,9 +50,9 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             int month;
             int.TryParse(Regex.Replace(yearText, "", ""), out yearNum);
             int.TryParse(Regex.Replace(monthText, "", ""), out month);
-            // Quarter from a zero-based month division: months 1–2 give 1, 3–5 give 2, 12 gives 5.
-            // A quarter 5 finds no match and the search steps down to 4 of the same year.
-            int jd = month / 3 + 1;
+            // Quarter from the month: months 1–3 give 1, 4–6 give 2, 7–9 give 3, 10–12 give 4.
+            // The search starts from this quarter of the parsed year.
+            int jd = (month - 1) / 3 + 1;
 
             // Lower bound for the backward search: the smallest numeric region name among the
             // price files, or the parsed year if that is smaller. Non-numeric names parse to 0 and
