@@ -201,9 +201,9 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 .Select(x => new InfoPrice { Name = x.Name, Path = x.FullName })
                 .ToList();
 
-            // The county value is compared with a rate book name here; when it matches, files are
+            // The selected rate book is checked here; when it is the municipal one, files are
             // picked by SpecName instead of by county name.
-            if (county == "市政定额2012")
+            if (B2SZ1od1c3l.Text == "市政定额2012")
             {
                 list = allPrices.Where(c => c.Dq == "市政专业").ToList();
             }
