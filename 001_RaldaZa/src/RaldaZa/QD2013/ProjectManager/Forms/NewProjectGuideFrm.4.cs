@@ -34,8 +34,8 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             int.TryParse(yearText.Replace("年", ""), out year);
             int month;
             int.TryParse(monthText.Replace("月", ""), out month);
-            // Worked example: month 7 gives quarter 7 / 3 + 1 = 3.
-            int quarter = month / 3 + 1;
+            // Worked example: month 7 gives quarter (7 - 1) / 3 + 1 = 3.
+            int quarter = (month - 1) / 3 + 1;
 
             // This is the earliest year the backward search may reach. The requested year is
             // appended so Min never runs on an empty sequence, and it can never be later than that
