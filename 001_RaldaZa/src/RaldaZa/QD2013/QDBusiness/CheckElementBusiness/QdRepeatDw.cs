@@ -28,9 +28,9 @@ namespace RaldaZa.QD2013.QDBusiness.CheckElementBusiness
             lastDW = "";
             if (xmItem.BH != null)
             {
-                // Throws if BH is shorter than nine characters; a null BH groups the item under
+                // A BH shorter than nine characters is used whole; a null BH groups the item under
                 // the empty key.
-                parentID = xmItem.BH.Substring(0, 9);
+                parentID = xmItem.BH.Length > 9 ? xmItem.BH.Substring(0, 9) : xmItem.BH;
             }
 
             if (auditResult.TryGetValue(parentID, out lastDW))
