@@ -50,9 +50,8 @@ namespace RaldaZa.QD2013.QDBusiness
             TravelAction.Travel(xzgcglDwgc, (dwgc) =>
             {
 
-                // This checks every collected template, not only the current unit's. The return
-                // leaves this unit's callback at the first match, so its fee items are not
-                // recorded.
+                // This checks only the current unit's template. The return leaves this unit's
+                // callback on a match, so its fee items are not recorded.
                 foreach (var ration in rations)
                 {
                     //存放 关键字 和 费用
@@ -67,6 +66,7 @@ namespace RaldaZa.QD2013.QDBusiness
                     {
                         dict = sgfs[ration.Key ?? ""];
                     }
+                    if (ration.Key != dwgc.Info.Ration) continue;
                     if (Equals(ration.Value, Option.DestZyType))
                     {
                         dict["());"] = "";
@@ -88,7 +88,7 @@ namespace RaldaZa.QD2013.QDBusiness
                         if (!sgfs.ContainsKey(key)) sgfs[key] = new Dictionary<string, string>();
                         // Layout is ledger[feeKey][template] = rate. A later unit with the same
                         // key and template overwrites the earlier rate.
-                        sgfs[key][dwgc.Info.Ration] = fyItem.BL.ToFormatString();
+                        sgfs[key][dwgc.Info.Ration ?? ""] = fyItem.BL.ToFormatString();
                     }
                 }
             });
