@@ -248,14 +248,16 @@ namespace RaldaZa.QD2013.QDBusiness
             {
                 try
                 {
-                    StudyHelper.UpdateStudyOptions(workspace.Setting, ProjectDoc, true);
+                    StudyHelper.UpdateStudyOptions(workspace.Setting, (Document)workspace.ProjectDoc, true);
                     // Work on a copy of the workspace project, because getData removes work items
                     // and groups, and the open project must keep them.
                     ProjectDoc = (Document)RaldaZa.Framework.Extension.Obj2Extension.Copy(workspace.ProjectDoc, null);
                     getData();
-                    StudyHelper.RestoreStudyOptions(workspace.Setting, ProjectDoc);
                 }
-                catch { }
+                finally
+                {
+                    StudyHelper.RestoreStudyOptions(workspace.Setting, (Document)workspace.ProjectDoc);
+                }
             }
             else
             {
