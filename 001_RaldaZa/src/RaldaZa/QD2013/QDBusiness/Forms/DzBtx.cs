@@ -37,14 +37,15 @@ namespace RaldaZa.QD2013.QDBusiness.Forms
         public DzBtx(XElement item)
         {
 
-            // Any exception below is swallowed, so a missing attribute or bad flag leaves this and
-            // all later properties at their defaults; fields already set keep their values.
+            // Any exception below is swallowed, so a missing name or variable attribute or a bad
+            // flag leaves this and all later properties at their defaults; fields already set keep
+            // their values. A missing editor or option list only leaves that property null.
             try
             {
                 Name = (string)item.Attribute("名称").Value;
                 Var = (string)item.Attribute("变量名称").Value;
-                Editor = (string)item.Attribute("编辑器").Value;
-                OptionItems = (string)item.Attribute("选项列表").Value;
+                Editor = (string)item.Attribute("编辑器");
+                OptionItems = (string)item.Attribute("选项列表");
                 // The read-only flag is optional; when absent ReadOnly stays false.
                 if (item.Attribute("禁用") != null)
                 {
