@@ -40,7 +40,7 @@ namespace RaldaZa.QD2013.QDBusiness
 
         private bool ClearFbfxTags(XmItem xmItem, GenAndSetMementoMonitor mt)
         {
-            Dwgc currentDwgc = this.workspace.ActiveCatalog as Dwgc;
+            Dwgc currentDwgc = ((QObject)this.workspace.ActiveCatalog).ReversalParent<Dwgc>(true);
             List<XmItem> fxItems = currentDwgc.GetXmItems(XmListType.Fbfx, true, true);
             List<string> list2 = new List<string>();
             // For a bill item, the codes of all its child items are cleared; for any other item,
@@ -55,7 +55,7 @@ namespace RaldaZa.QD2013.QDBusiness
             }
             foreach (string bh in list2)
             {
-                fxItems.Where<XmItem>(i => i.Tj == bh).ToList<XmItem>().ForEach(delegate (XmItem i) {
+                fxItems.Where<XmItem>(i => !string.IsNullOrEmpty(i.Tj) && i.Tj.Split(new char[] { ';' }).Any<string>(p => p.Trim() == bh)).ToList<XmItem>().ForEach(delegate (XmItem i) {
                     // The memento is taken before any tag is edited, so undo restores the prior
                     // values even when no tag matched.
                     mt.Add(i.GenerateMemento(MementoKind.ChangedPropValue, new string[0]));
@@ -88,8 +88,7 @@ namespace RaldaZa.QD2013.QDBusiness
                 return;
             }
             // Resolves the nearest Dwgc above the active catalog, so this also works when a child
-            // node is active; ClearFbfxTags instead requires the active catalog itself to be a
-            // Dwgc.
+            // node is active; ClearFbfxTags resolves it the same way.
             Dwgc activeCatalog = ((QObject)this.workspace.ActiveCatalog).ReversalParent<Dwgc>(true);
             List<XmItem> csItems = activeCatalog.GetXmItems(XmListType.Cs, true, true);
             List<XmItem> fxItems = activeCatalog.GetXmItems(XmListType.Fbfx, true, true);
