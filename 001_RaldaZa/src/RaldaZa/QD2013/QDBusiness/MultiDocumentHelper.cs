@@ -74,10 +74,16 @@ namespace RaldaZa.QD2013.QDBusiness
                         // Audited fee items are keyed by RelationalId, the identifier of the
                         // submitted item they were matched to, so the same key finds the pair in
                         // SongShenZhdjFyDic. An unmatched item has RelationalId 0 and is keyed by
-                        // its own Ident. Unlike the other lookups, a duplicate key here is not
-                        // checked, and Dictionary.Add throws; the catch below logs it and
-                        // rethrows.
-                        ShenDingZhdjFyDic.Add(p.RelationalId == 0 ? p.Ident : p.RelationalId, p);
+                        // its own Ident. As in the other lookups, a duplicate key keeps the first
+                        // item seen and is added to identStr.
+                        var key = p.RelationalId == 0 ? p.Ident : p.RelationalId;
+                        if (ShenDingZhdjFyDic.ContainsKey(key))
+                        {
+                            identStr += key;
+                            return;
+                        }
+
+                        ShenDingZhdjFyDic.Add(key, p);
                         if (p.RelationalId == 0)
                         {
                             // After the key is chosen, an unmatched audited item gets its own
