@@ -368,7 +368,7 @@ namespace RaldaZa.QD2013.QDBusiness
                 // Items from the Fbfx list do not go into the unit project itself. They go into
                 // the first child catalog of the matched audited unit project, and the method
                 // returns if there is none.
-                GcCatalog gcCatalog = sdParent == null ? null : (GcCatalog)((IGcCatalogList)sdParent.GetCatalogs())[0];
+                GcCatalog gcCatalog = sdParent == null || ((System.Collections.IList)sdParent.GetCatalogs()).Count == 0 ? null : (GcCatalog)((IGcCatalogList)sdParent.GetCatalogs())[0];
                 if (gcCatalog == null)
                 {
                     return;
@@ -443,7 +443,7 @@ namespace RaldaZa.QD2013.QDBusiness
             xmItem.IsShItem = true;
             xmItem.RelationalId = source.Ident;
             xmItem.ShDel = true;
-            xmItem.RelationalItem.HJ = 0.0;
+            xmItem.HJ = 0.0;
             if (xmItem.IsQdx())
             {
                 foreach (XmItem de in xmItem.XmItems)
@@ -467,7 +467,7 @@ namespace RaldaZa.QD2013.QDBusiness
                     de.ShDel = true;
                     de.GenerateNewIdent();
                     de.Type = ShType.Delete;
-                    de.RelationalItem.HJ = 0.0;
+                    de.HJ = 0.0;
                     de.HLItems.ForEachElements(ResetVirtualHlItem, true);
                 }
             }
