@@ -117,9 +117,9 @@ namespace RaldaZa.QD2013.QDBusiness.计算.扩展.计算
             {
                 if (!String.IsNullOrEmpty(xmItemHl.LB))
                 {
-                    // "人材机" rows go to the labour dictionary without the YG.XZ check that material
+                    // Labour rows go to the labour dictionary without the YG.XZ check that material
                     // rows need.
-                    if (xmItemHl.LB == "人材机")
+                    if (xmItemHl.LB == HlStringDefine.RenGongBm)
                     {
                         if (xmItemHl.YG.Tzf == TcYgTzf.tytJGZSCETZF && !String.IsNullOrEmpty(xmItemHl.BH))
                         {
