@@ -138,23 +138,22 @@ namespace RaldaZa.QD2013.QDBusiness.文件调整.Derived_WjtzXm
             out string cal, out string readonlyz, out bool readonlyk,
              out string gs)
         {
-            // If any one attribute is missing, every output falls back to empty values, and the
-            // entry is still added with blank names.
+            // A missing attribute leaves only its own output empty; the other values are kept.
             try
             {
-                mc = a.Attribute("cnname").Value;
-                readonlyk = a.Attribute("readonlyK").Value.ToParseBool();
-                mrz = a.Attribute("moderz").Value;
+                mc = (string)a.Attribute("cnname") ?? "";
+                readonlyk = a.Attribute("readonlyK") != null && a.Attribute("readonlyK").Value.ToParseBool();
+                mrz = (string)a.Attribute("moderz") ?? "";
 
-                bl = a.Attribute("enname").Value;
-                formatstr = a.Attribute("formatstr").Value;
-                lx = a.Attribute("modek").Value;
-                rowt = a.Attribute("rowtpere").Value;
-                cal = a.Attribute("cal").Value;
+                bl = (string)a.Attribute("enname") ?? "";
+                formatstr = (string)a.Attribute("formatstr") ?? "";
+                lx = (string)a.Attribute("modek") ?? "";
+                rowt = (string)a.Attribute("rowtpere") ?? "";
+                cal = (string)a.Attribute("cal") ?? "";
 
-                readonlyz = a.Attribute("readonlyZ").Value;
+                readonlyz = (string)a.Attribute("readonlyZ") ?? "";
 
-                gs = a.Attribute("gs").Value;
+                gs = (string)a.Attribute("gs") ?? "";
 
             }
             catch
