@@ -177,8 +177,8 @@ namespace RaldaZa.QD2013.QDBusiness.文件调整.Derived_WjtzXm
         public override void DoExecWjtz()
         {
             // Reading FyDeWjtzCfgItems first forces LoadDataFile, so xmDatas is built before the
-            // loop below uses it.
-            if (FyDeWjtzCfgItems == null)
+            // loop below uses it; if loading failed, xmDatas is null and nothing runs.
+            if (FyDeWjtzCfgItems == null || xmDatas == null)
                 return;
             Document.Jjyj.SetWjtzXm(Name, IsExec);
             if (IsExec && this.GroupType == "fy")
@@ -215,7 +215,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件调整.Derived_WjtzXm
 
         public override void DoExecWjtz(RaldaZa.QD2013.Model.Element element)
         {
-            if (FyDeWjtzCfgItems == null)
+            if (FyDeWjtzCfgItems == null || xmDatas == null)
                 return;
             var zhWjTzDxSet = element as ZhWjTzDxSet;
             WjtzHelper.ResetWjtzXmDocument();
