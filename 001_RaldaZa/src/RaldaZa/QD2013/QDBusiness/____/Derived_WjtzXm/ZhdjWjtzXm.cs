@@ -256,12 +256,13 @@ namespace RaldaZa.QD2013.QDBusiness.文件调整.Derived_WjtzXm
             }
 
             // With the independent consortium fee in use, rates are recomputed and pushed back
-            // into the table for this catalog and for every nested catalog.
+            // into this table, and each nested catalog's rates into its own composite-price table
+            // (a catalog without one is skipped).
             if (mUseIndepConsortion)
             {
                 tGc.Qf(false);
                 vFyTable.ResetFl(tGc.GetFlTable(), null, false);
-                tGc.ForEachCatalogs<GcCatalog>(p => { p.Qf(false); vFyTable.ResetFl(p.GetFlTable(), null, false); }, true, true);
+                tGc.ForEachCatalogs<GcCatalog>(p => { p.Qf(false); p.FyTables.Zhdj()?.ResetFl(p.GetFlTable(), null, false); }, true, true);
             }
         }
 
