@@ -305,7 +305,7 @@ namespace RaldaZa.QD2013.QDBusiness.企业数据
             // file, so an unpacked release is not fetched again.
             if (Directory.Exists(folder) && Directory.GetFiles(folder).Length > 0)
                 return;
-            string zipfile = QdPath.GetSharePath(result + ".cxsd");
+            string zipfile = QdPath.GetSharePath(result.Message + ".cxsd");
             if (!ShareAPI.DownloadShareFileToLocal(zipfile, result.Message))
                 return;
             if (File.Exists(zipfile))
