@@ -296,7 +296,7 @@ namespace RaldaZa.QD2013.QDBusiness.自动调价
                     writer.WriteStartDocument(false);
                     writer.WriteStartElement(nodeName);
                     writer.WriteAttributeString("_xmltoassemblyname_",
-                        CleanupFullName(typeValue.AssemblyQualifiedName));
+                        typeValue.FullName);
 
                     if (typeValue.IsGenericType)
                     {
@@ -431,6 +431,10 @@ namespace RaldaZa.QD2013.QDBusiness.自动调价
                     try
                     {
                         //肯定是字段值对结构：
+                        if (item.Value == null)
+                        {
+                            continue;
+                        }
                         writer.WriteStartElement(item.Key);
                         InternalSerialize(item.Value, writer, item.Value.GetType());
                         writer.WriteEndElement();
@@ -474,7 +478,7 @@ namespace RaldaZa.QD2013.QDBusiness.自动调价
                     {
                         if (!IsEqDefaultValue(objct))
                         {
-                            writer.WriteAttributeString(kv.Name, objct.ToString());
+                            writer.WriteAttributeString(kv.Name, string.Format(this.Culture, "{0}", objct));
                         }
                     }
                     else
@@ -513,7 +517,7 @@ namespace RaldaZa.QD2013.QDBusiness.自动调价
                     {
                         if (!IsEqDefaultValue(objct))
                         {
-                            writer.WriteAttributeString(kv.Name, objct.ToString());
+                            writer.WriteAttributeString(kv.Name, string.Format(this.Culture, "{0}", objct));
                         }
                     }
                     else
@@ -622,7 +626,7 @@ namespace RaldaZa.QD2013.QDBusiness.自动调价
         {
             using (FileStream fs = new FileStream(file, FileMode.Open))
             {
-                this.MyDeserialize(fs, target);
+                this.MyDeserialize(fs, ref target);
             }
         }
 
