@@ -376,9 +376,9 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
                 else
                 {
                     XElement topElement = element.Element("topElement");
-                    // topElement may be absent; AppendTopElementFy then reads every attribute as
-                    // null.
-                    AppendTopElementFy(newXm, topElement);
+                    // topElement may be absent; AppendTopElementFy then gets an empty element, so
+                    // every attribute reads as its default and no fylist entry is applied.
+                    AppendTopElementFy(newXm, topElement ?? new XElement("topElement"));
                 }
             }
         }
