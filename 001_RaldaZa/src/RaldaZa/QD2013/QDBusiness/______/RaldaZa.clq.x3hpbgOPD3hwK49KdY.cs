@@ -19,7 +19,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
 	{
 		private void vYWreCQfVtO(XElement element, Dwgc dwgc)
 		{
-			List<DataTools.rMbebwUelvt9QNeHY4E> projectItems = null, catalogItems = null;
+			List<DataTools.rMbebwUelvt9QNeHY4E> projectItems = null, nameProjectItems = null, catalogItems = null;
 			GcCatalog catalog = null;
 
 			if (element == null)
@@ -58,16 +58,16 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
 							d1rn1RcPbxlHs01roxvf(prop, oGWNBjcPKFXmLXN86r5o(closure.gcgk));
 							((GList<GcProp>)kjirFncPMJ4w1fgvryoS(dwgc)).Add(prop);
 						}
-						if (projectItems == null)
+						if (nameProjectItems == null)
 						{
-							projectItems = DataTools.aisr3XJHOpy(dwgc, StringTable.YOOnZ6LLN90(166642), false, true);
+							nameProjectItems = DataTools.aisr3XJHOpy(dwgc, StringTable.YOOnZ6LLN90(166642), false, true);
 						}
 					}
 
 					// The predicate comes from the per-child closure, so matching always uses the
 					// code set for this child, whether from the attribute or from the converted
 					// name.
-					DataTools.rMbebwUelvt9QNeHY4E projectMatch = projectItems.FirstOrDefault(closure.kaz);
+					DataTools.rMbebwUelvt9QNeHY4E projectMatch = (codeAttribute != null ? projectItems : nameProjectItems).FirstOrDefault(closure.kaz);
 					if (projectMatch != null)
 					{
 						g1CbGTcoDH1OdbSrOraS(closure.gcgk, hg9Fp6cPWo3ANPjb9uIf(projectMatch));
