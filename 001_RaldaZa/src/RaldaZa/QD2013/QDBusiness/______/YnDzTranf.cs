@@ -227,13 +227,17 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
 
             FyItem fyItem;
             // A dotted number such as "3.2" is placed under the parent found with prefix + "3".
-            // FindFyItem returning null would throw at this line.
+            // When that parent is not found, the element and its children are skipped.
             if (c == FyTableType.FyZhdj && bh.Contains('.'))
             {
                 FyItem fyItem3 = b.FindFyItem(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(53038) + bh.Split(new char[1]
                 {
                     '.'
                 })[0]);
+                if (fyItem3 == null)
+                {
+                    return;
+                }
                 // A matching name only tells that this level already has the item. The item is
                 // then looked up by its mapped code and created when it is not found.
                 if (fyItem3.FyItems.Find(p => p.MC == mc) == null)
@@ -1313,12 +1317,11 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
                     clHzItem = allResource.Find(p => p.ID == hashBh);
                 }
 
-                // One unmatched resource ends the whole method here with a return, not a continue.
-                // The later items are skipped, and so is the pruning step below, so existing rows
-                // that were not matched are kept.
+                // An unmatched resource is skipped, and the later items and the pruning step below
+                // still run.
                 if (clHzItem == null)
                 {
-                    return;
+                    continue;
                 }
 
                 var hl = hlList.FirstOrDefault(p => p.BH == clHzItem.BH);
