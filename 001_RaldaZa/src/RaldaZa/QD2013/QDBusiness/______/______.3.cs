@@ -121,7 +121,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
                                 // When the key sits in the middle, the text after it is the group
                                 // name and the text before it, less its last character, stays as
                                 // the remark.
-                                string[] strArray = System.Text.RegularExpressions.Regex.Split(gljd, groupKey);
+                                string[] strArray = System.Text.RegularExpressions.Regex.Split(gljd, System.Text.RegularExpressions.Regex.Escape(groupKey));
                                 groupName = strArray[1];
                                 gljd = strArray[0].RemoveLastChar();
                             }
