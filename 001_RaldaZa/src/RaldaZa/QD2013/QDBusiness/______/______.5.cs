@@ -45,13 +45,13 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
                 {
                     a.Bz = "不计入合计";
                 }
-                else if (a.Name == "建安工程费")
+                else if (a.Name == "预备费及融资费用")
                 {
                     FyItem b;
                     b = new FyItem();
                     b.Name = "基本预备费";
                     // Sub-row numbers combine a position prefix with the parent's serial, giving
-                    // "1-2" and "2-2" here.
+                    // "1-4" and "2-4" here.
                     b.Value = "1-" + a.Value;
                     b.FyDm = "FyJbYbjf";
                     a.Children.Add(b);
