@@ -39,9 +39,6 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
                 else
                     gcms.GcInfo.JJLX = "总价";
                 SetDateByAddInfo(gcms, element.Element("编制日期"));
-                gcms.Gcms.Gcgk.SetValueAs<double>("Gczj", gcms.JE);
-                if (IsZbKzj)
-                    gcms.Gcms.Gcgk.SetValueAs<double>("Zbkzj", gcms.JE);
                 proName = "Project";
 
 
@@ -152,6 +149,10 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
                     #endregion
                 }
                 #endregion
+
+                gcms.Gcms.Gcgk.SetValueAs<double>("Gczj", gcms.JE);
+                if (IsZbKzj)
+                    gcms.Gcms.Gcgk.SetValueAs<double>("Zbkzj", gcms.JE);
 
                 #region 读取导则信息
                 // Guideline information is applied only after every project and unit is built, and
