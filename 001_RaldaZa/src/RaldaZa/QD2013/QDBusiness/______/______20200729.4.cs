@@ -60,7 +60,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
             {
                 foreach (var fy in checkFys)
                 {
-                    if (fy.XMBM == xmbm && !xmbmForDz.Contains(fy))
+                    if (fy.XMBM == xmbm && !xmbmForDz.Contains(fy) && !sameXmbmFys.ContainsKey(fy))
                     {
                         return fy;
                     }
