@@ -41,7 +41,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                     // children.
                     if (item.QdType == "Y")
                     {
-                        if (!item.HL.Any()) { continue; }
+                        if (item.HL == null || !item.HL.Any()) { continue; }
                     }
                     XElement Node = AddNode(XmlNode, "QDui");
                     AddHLItem(Node, item);
@@ -189,7 +189,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 }
                 else
                 {
-                    AddDT(Node, "IsQDClx", item.Name != null && (item.Name == "RFRE-42" && item.Name == "HGSYGZ" || item.Name == "HGSYGZ2"));
+                    AddDT(Node, "IsQDClx", item.Name != null && (item.Name == "RFRE-42" || item.Name == "HGSYGZ" || item.Name == "HGSYGZ2"));
                 }
 
                 AddNodeText(Node, "Remark", item.Remark2);
