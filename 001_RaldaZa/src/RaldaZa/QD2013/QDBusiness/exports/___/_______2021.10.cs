@@ -101,10 +101,10 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                 setAttrVal(sw, "JEDWMC", xm.GetPathName());
                 // ZTYPE is -1 when the top-level unique name matches no case or its code is absent
                 // from the lookup table, so a nonzero type is never guaranteed.
-                setAttrVal(sw, "ZTYPE", this.GetJeType(xm.ReversalParent<Dwgc>(true).GetRootUniqueName()));
                 Dwgc dwgc = xm.ReversalParent<Dwgc>(true);
-                // The unit-project parent may be absent, so a null name is passed here; line 98
-                // resolves the same parent without this check.
+                setAttrVal(sw, "ZTYPE", this.GetJeType(dwgc == null ? null : dwgc.GetRootUniqueName()));
+                // The unit-project parent may be absent, so a null name is passed here, as for
+                // ZTYPE above.
                 setAttrVal(sw, "GGINFO", GetJeTypeName(dwgc == null ? null : dwgc.GetRootUniqueName()));
                 setAttrVal(sw, "GCXZ", xm.Level);
                 setAttrVal(sw, "YJC", RoundValue(fb.RegulateRate));
