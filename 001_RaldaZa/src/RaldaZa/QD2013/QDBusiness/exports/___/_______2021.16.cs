@@ -29,12 +29,12 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
         /// </summary>
         private void fillFyInfo(FyItem vFyItem)
         {
-            // Lines with no name carry no code, so they are skipped rather than upper-cased.
+            // Lines with no name carry no code, so they are skipped rather than lower-cased.
             if (string.IsNullOrEmpty(vFyItem.Name))
             {
                 return;
             }
-            switch (vFyItem.Name.ToUpper())
+            switch (vFyItem.Name.ToLower())
             {
                 //管理费率
                 case "-a_zh-jjglf*":
