@@ -271,12 +271,14 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                         var t_glj = this.AddXElementNode(tmp10, "Column6");
                         this.写入工料机(t_glj, glj);
 
-                        // SubItems is enumerated without a null check, so every 工料机 item is
-                        // expected to carry a list.
-                        foreach (FyItem sub in glj.SubItems)
+                        // A null SubItems means the 工料机 item has no sub items to write.
+                        if (glj.SubItems != null)
                         {
-                            var t_sub = this.AddXElementNode(t_glj, "Column6");
-                            this.写入工料机(t_sub, sub);
+                            foreach (FyItem sub in glj.SubItems)
+                            {
+                                var t_sub = this.AddXElementNode(t_glj, "Column6");
+                                this.写入工料机(t_sub, sub);
+                            }
                         }
                     }
 
