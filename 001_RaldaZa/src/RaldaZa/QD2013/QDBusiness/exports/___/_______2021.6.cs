@@ -111,6 +111,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                 // The child count comes before the child rows, so it must match the number of
                 // elements added below.
                 AddIntNode(element, "子节点数量",(item.GList==null)?0:item.GList.Count);
+                if (item.GList != null)
                 foreach (FyItem child in item.GList)
                 {
                     System.Xml.Linq.XElement childElement = null;
