@@ -89,9 +89,9 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
         {
             
 
-            // m_DicECode is a Dictionary, so Add throws on a duplicate key; calling
-            // InitExportOrders twice on one instance (ExportToFile calls it every time) fails on
-            // the second call.
+            // m_DicECode is a Dictionary, so Add throws on a duplicate key; it is cleared first
+            // because ExportToFile calls InitExportOrders every time on the same instance.
+            m_DicECode.Clear();
             m_DicECode.Add("BTB10101", "2021 云南" + "(投标报价)");
             m_DicECode.Add("BTB10102", "2021 云南修建部分定额" + "(网络投标)");
             m_DicECode.Add("BTB10104", "建设工程造价咨询行业 2020");
