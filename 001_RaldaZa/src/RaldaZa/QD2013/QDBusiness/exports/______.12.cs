@@ -196,9 +196,8 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         {
             get
             {
-                // Also rebuilt on each access. Values are not unique here: different keys may
-                // point to the same target, so this table cannot be reversed into a one-to-one
-                // lookup.
+                // Also rebuilt on each access. Each key has a target of its own, so no cell is
+                // written by two keys.
                 return new Dictionary<string, string>()
                 {
                     {"gclxh021","筑炉工程(非标准古建)" },
@@ -226,9 +225,9 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                     { "gclxh053","d23"},
                     { "gclxh055","d24"},
                     { "gclxh056","d25"},
-                    { "gclxh057","d20"},
-                    { "gclxh058","d22"},
-                    { "gclxh059","d23"},
+                    { "gclxh057","d26"},
+                    { "gclxh058","d27"},
+                    { "gclxh059","d28"},
                     { "gclxh086","d29"},
             };
             }
