@@ -195,11 +195,12 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 else
                 {
                     int i = 1;
-                    // The same index value i is passed for every DXGC element.
+                    // Each DXGC element gets its 1-based position as index value i.
                     foreach (Dxgc _dxgc in this.ProjectDoc.Catalogs)
                     {
                         XElement dxgc = AddElement(doc.Root, "DXGC");
                         DXGCAttr(dxgc, _dxgc, i);
+                        i++;
                     }
                 }
             }
