@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 using RaldaZa.Framework.Core;
@@ -66,10 +67,10 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 
             //取项目配置（附录费取费基数）
             xmItemEl.SetAttribValue(TzInfoItems.PrjClrFlag, 0);
-            // The "n2" format gives two decimals with the current culture's group separators, so
-            // 12345.678 becomes "12,345.68" under an English culture.
-            xmItemEl.SetAttribValue(TzInfoItems.PrjProspcMny, xmItem.GetTotalFee().ToString("n2"));
-            xmItemEl.SetAttribValue(TzInfoItems.PrjProspcEntandMny, xmItem.GetEntandFee().ToString("n2"));
+            // The "F2" format with the invariant culture gives two decimals and no group separators,
+            // so 12345.678 becomes "12345.68".
+            xmItemEl.SetAttribValue(TzInfoItems.PrjProspcMny, xmItem.GetTotalFee().ToString("F2", CultureInfo.InvariantCulture));
+            xmItemEl.SetAttribValue(TzInfoItems.PrjProspcEntandMny, xmItem.GetEntandFee().ToString("F2", CultureInfo.InvariantCulture));
             string xmjlcc = "";
             if (xmItem.GetTheProject().IsGovermentOrder())
                 xmjlcc = xmItem.GetTheProject().GovermentOrder_xmjlcc();
