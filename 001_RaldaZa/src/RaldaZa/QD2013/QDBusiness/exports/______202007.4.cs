@@ -30,7 +30,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 // In tender-template mode (IsZb) the total is always written as 0; otherwise
                 // totalPrice is converted from its stored long form by LongToDoubleTwo.
                 SetElementValue(Gcfb, "合价", gc == null ? 0d : IsZb ? 0d : ExConvertUtil.LongToDoubleTwo(gc.totalPrice));
-                SetElementValue(Gcfb, "备注", count);
+                SetElementValue(Gcfb, "备注", "");
                 // With no section, or one with no catalogs, no 序列 and no PreInitValues, a single
                 // empty 单位工程表 with number 0 is still written.
                 if (gc == null || (gc.Catalogs.Count == 0 && gc.序列.Count == 0
