@@ -342,16 +342,19 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                     {
                         XElement JrgDomNe = AddRow(JrgRow, "JRG_R");
                         ZwtdJrg(JrgDomNe, jrg);
-                        foreach (FyItem jrgChild in jrg.CalcedCodes)
+                        if (jrg.CalcedCodes != null)
                         {
-                            XElement JrgChildDomNe = AddRow(JrgDomNe, "JRG_R");
-                            ZwtdJrg(JrgChildDomNe, jrgChild);
+                            foreach (FyItem jrgChild in jrg.CalcedCodes)
+                            {
+                                XElement JrgChildDomNe = AddRow(JrgDomNe, "JRG_R");
+                                ZwtdJrg(JrgChildDomNe, jrgChild);
+                            }
                         }
                     }
 
                     foreach (FyItem zcbfwf in dwgc.FyTables.Zcbfwf().Items)
                     {
-                        XElement ZcbfwfDomNe = AddRow(ZcbfwfRow, "ZCBFWF");
+                        XElement ZcbfwfDomNe = AddRow(ZcbfwfRow, "ZCBFWF_R");
                         ZwtdZcbfwf(ZcbfwfDomNe, zcbfwf);
                     }
 
