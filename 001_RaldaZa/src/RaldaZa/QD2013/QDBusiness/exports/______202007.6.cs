@@ -157,7 +157,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 XaetrInt(ele, EncryptedText.Get(268796), IsRg() ? GetZcNo(fyitem) : GetGclSort(fyitem));
                 XaetrNothing(ele, EncryptedText.Get(269112), (string)GetGclGsSl(fyitem));
                 XaetrNothing(ele, EncryptedText.Get(4466), (string)GetMiaoShu(fyitem));
-                XaetrNothing(ele, EncryptedText.Get(269132), (string)(IsEmptyValue(GetDW(fyitem)) ? EncryptedText.Get(31912) : ToText((object)GetHyvNameAndBh(fyitem))));
+                XaetrNothing(ele, EncryptedText.Get(269132), (string)(IsEmptyValue(GetDW(fyitem)) ? EncryptedText.Get(31912) : ToText((object)GetDW(fyitem))));
                 // An empty rate falls back to 100.
                 XaetrDouble(ele, EncryptedText.Get(269152), IsEmptyValue(GetHyGljSl(fyitem)) ? 100d : GetHyGljSl(fyitem));
                 // When IsZb is true the total is written as 0 no matter what the unit gives.
