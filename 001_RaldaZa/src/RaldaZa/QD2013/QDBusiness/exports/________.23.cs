@@ -148,7 +148,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 
         private void SetJJRGBB(XElement xe, XmItem item)
         {
-            setCdata(xe, "JSZZJE", GetJSLX(item));
+            setCdata(xe, "JSZZJE", GetJSZZJE(item));
             SetNumber(xe, "cjsxmqdsl", 0);
             setCdata(xe, "zjfdm", "");
         }
