@@ -121,9 +121,8 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             AddDoubleZero(报价单总价文本行, "werj");
             AddDoubleZero(报价单总价文本行, "insuranceFee");
 
-            // sumAdjustTz is written as the constant 2 on detail lines, while group lines write
-            // zero for it.
-            Add(报价单总价文本行, "sumAdjustTz", 2);
+            // sumAdjustTz is written as zero on detail lines, as it is on group lines.
+            AddDoubleZero(报价单总价文本行, "sumAdjustTz");
             Add(报价单总价文本行, "wzmlxjs", item.explain);
 
         }
