@@ -57,11 +57,11 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             this.attr_setNumber(root, "JFUnit", 2d);
             this.attr_setValue(root, "Type", value.RowType);
 
-            // The check is on the parent, not on each child, so every child of a group gets both a
-            // SubItemData element and an ItemData element, even when the child is a plain row.
+            // The check is on each child, so a group child gets both a SubItemData element and an
+            // ItemData element, while a plain child gets only an ItemData element.
             foreach (var item in value.GetSubRow())
             {
-                if (value.IsGroup)
+                if (item.IsGroup)
                 {
                     var node = this.root_setData(root, "SubItemData");
                     this.SubItemData_setData(node, item);
@@ -130,9 +130,9 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             // recurse without end.
             foreach (var item in value.GetSubRow())
             {
-                // As in SubItemData_setData, the test is on the parent, so every child is written
+                // As in SubItemData_setData, the test is on each child, so a group child is written
                 // in both nested and flat form.
-                if (value.IsGroup)
+                if (item.IsGroup)
                 {
                     var node = this.root_setData(root, "SubItemData2");
                     this.SubItemData2_setData(node, item);
