@@ -144,7 +144,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 				// Replace swaps every occurrence of the same placeholder at once, so a key that
 				// matches several times is replaced on the first pass and later passes find
 				// nothing left to change.
-				text = text.Replace(string.Concat(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(47672), key, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(47678)), value);
+				text = text.Replace(string.Concat(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(47672), key, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(47678)), System.Security.SecurityElement.Escape(value));
 			}
 			xelement = XElement.Parse(text);
 			aS6bH3Jq0atY822wti3C(element, xelement);
@@ -171,7 +171,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 				{
 					value = HTQrRKRNBb1(key);
 				}
-				text = text.Replace(string.Concat(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(47672), key, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(47678)), value);
+				text = text.Replace(string.Concat(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(47672), key, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(47678)), System.Security.SecurityElement.Escape(value));
 			}
 			xelement = XElement.Parse(text);
 			aS6bH3Jq0atY822wti3C(element, xelement);
