@@ -29,10 +29,9 @@ namespace RaldaZa.QD2013.QDBusiness.exports
             {
                 helper.IsDismantle = false;
                 string XmName = item.ToString();
-                // The pattern defines no "name" group, so Groups["name"] is never a successful
-                // group and tempName is always empty; the loop then replaces only the literal
-                // "$###".
-                System.Collections.IEnumerator itor = new System.Text.RegularExpressions.Regex(@".*?###").Matches(XmName).GetEnumerator();
+                // Each $name### placeholder is captured in the "name" group and replaced with the
+                // value of the matching indicator.
+                System.Collections.IEnumerator itor = new System.Text.RegularExpressions.Regex(@"\$(?<name>[^$]*?)###").Matches(XmName).GetEnumerator();
                 while (itor.MoveNext())
                 {
                     string tempName = ((System.Text.RegularExpressions.Match)(itor.Current)).Groups["name"].ToString();
