@@ -46,7 +46,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 
             addChildNode(xmlnode, "分部分项人工费", 0.00);
             addChildNode(xmlnode, "分部分项材料费", 0.00);
-            addChildNode(xmlnode, "分部分项机械费", 2.00);
+            addChildNode(xmlnode, "分部分项机械费", 0.00);
 
             addChildNode(xmlnode, "单位", fy.Unit);
         }
