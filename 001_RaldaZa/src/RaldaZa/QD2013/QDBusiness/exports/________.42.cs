@@ -65,7 +65,7 @@ public partial class 重庆全国导则导出
             节点工具.取节点<string>(节点, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), 项.序号);
             foreach (var item in 项)
             {
-                if (项.有子项)
+                if (item.有子项)
                     导出费用分组(节点.AddChildNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299158)), item);
                 else
                     导出费用明细(节点.AddChildNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(303024)), item);
@@ -130,7 +130,7 @@ public partial class 重庆全国导则导出
             节点工具.取节点<string>(节点, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(190268), 项.序号);
             foreach (var item in 项)
             {
-                if (项.有子项)
+                if (item.有子项)
                     导出章节分组(节点.AddChildNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(299262)), item);
                 else
                     导出章节明细(节点.AddChildNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(303072)), item);
