@@ -545,9 +545,12 @@ namespace RaldaZa.QD2013.QDCommon
                     if (firstSection != null)
                     {
                         // A new section is placed right after the first existing Sections element.
-                        // If the root has no Sections element yet, nothing is added, but the file
-                        // is still saved.
+                        // If the root has no Sections element yet, it is appended to the root.
                         firstSection.AddAfterSelf(newSectionNode);
+                    }
+                    else
+                    {
+                        _XmlElement.Add(newSectionNode);
                     }
                     return;
                 }
