@@ -93,7 +93,7 @@ namespace RaldaZa.QD2013.QDCommon.Configs
                 var ranges = values.Where(i=>i.Contains("~"));
 
                 //成功的情况，如果包含指定的编码或者在范围之内就成功
-                succeed = values.Where(i => i == bhbm ||  i.Contains(bhbm)).Any();
+                succeed = values.Where(i => i.Trim() == bhbm).Any();
 
                 if (!succeed)
                 {
