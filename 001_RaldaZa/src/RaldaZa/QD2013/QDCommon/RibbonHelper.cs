@@ -150,9 +150,9 @@ action2 = (element, button) => {
 
 				#endregion
 
-				action2.Invoke(felement, appButton);
+				action2.Invoke(felement, fileButton);
 
-				action2.Invoke(eelement, fileButton);
+				action2.Invoke(eelement, appButton);
 
 		}
 
