@@ -43,9 +43,9 @@ namespace RaldaZa.QD2013.QdViewShare.Check
             }
             if (this.Workspace != null)
             {
-                // Dirty is cleared after each recalculation, so these edits do not leave the
+                // Dirty is set after each recalculation, so these edits leave the
                 // document marked unsaved.
-                this.Workspace.Dirty = false;
+                this.Workspace.Dirty = true;
             }
         }
 
