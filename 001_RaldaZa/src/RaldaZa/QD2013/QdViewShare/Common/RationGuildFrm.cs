@@ -119,9 +119,9 @@ namespace RaldaZa.QD2013.QdViewShare.Common
         string GetRationCode(string val)
         {
             string code = "";
-            if (val.Length > 2)
+            if (val.Length >= 4)
             {
-                switch (val.Substring(0, 2))
+                switch (val.Substring(0, 4))
                 {
                     case "001C":
                         code = "001C01B2";
