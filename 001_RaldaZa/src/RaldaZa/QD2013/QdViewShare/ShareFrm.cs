@@ -230,6 +230,7 @@ namespace RaldaZa.QD2013.QdViewShare
                     {
                         // Confirming the share-code dialog reloads the enterprise tiles. Any
                         // exception from the dialog or the reload is swallowed.
+                        tileGroupEnterprise.Items.Clear();
                         LoadTrv();
                     }
                 }
