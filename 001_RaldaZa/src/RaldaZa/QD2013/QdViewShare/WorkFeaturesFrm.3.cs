@@ -87,7 +87,7 @@ namespace RaldaZa.QD2013.QdViewShare
         #region tlArea 一些事件
         private void tlGcl_CellValueChanged(object sender, DevExpress.XtraTreeList.CellValueChangedEventArgs e)
         {
-            treeListRefresh();
+            tlGcl.RefreshDataSource();
         }
 
         private void treeListRefresh()
@@ -105,10 +105,9 @@ namespace RaldaZa.QD2013.QdViewShare
                 // order of WorkFeatures itself stays as loaded.
                 tlGcl.DataSource = WorkFeatures.OrderBy(p => p.Name).ToList();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
-
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -118,6 +117,10 @@ namespace RaldaZa.QD2013.QdViewShare
 
         private void barButtonItemSave_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            if (WorkFeatures == null)
+            {
+                return;
+            }
             var data = WorkFeatures.ConvertJsonString();
             OAssistantDBase.Update_WorkContent1(11, data);
         }
