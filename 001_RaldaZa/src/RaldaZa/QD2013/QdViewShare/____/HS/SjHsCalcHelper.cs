@@ -154,9 +154,12 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             {
                 string specialtyName = sjhs.HlItems.FirstOrDefault().ParentAs<XmItem>().SpecialtyName;
                 MaterialData material = _clkCache.GetMatItems().Find(c => c.BH == sjhs.Sjsysj);
-                // The specialty name is passed as the ration. This assumes the material for Sjsysj
-                // exists in the cache.
-                sjhsItem = FindSjHsItemByRation(specialtyName, material.MC, ref nameTag);
+                // The specialty name is passed as the ration. No rule is looked up when the
+                // material for Sjsysj is missing from the cache.
+                if (material != null)
+                {
+                    sjhsItem = FindSjHsItemByRation(specialtyName, material.MC, ref nameTag);
+                }
             }
 
             if (sjhsItem == null)
@@ -205,6 +208,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             if (sourceHlItem != null)
             {
                 if (AppSetting.CurProvince == Str(173044)
+                    && _clkCache.GetMatItems().Find(c => c.BH == hsbh) != null
                     && sourceHlItem.DW.ToLower() != _clkCache.GetMatItems().Find(c => c.BH == hsbh).DW.ToLower())
                 {
                     // This applies only when the source unit differs from the unit of the target
@@ -246,7 +250,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
 
                 using (HsOprHelper hsOprHelper = new HsOprHelper())
                 {
-                    hsOprHelper.AddDeleteHlOpr(sourceHlItem.WriteToString(true), sourceHlItem.Ident, sourceHlItem.IndexInList());
+                    hsOprHelper.AddDeleteHlOpr(sourceHlItem.WriteToString(true), sourceHlItem.ParentAsElement().Ident, sourceHlItem.IndexInList());
                     Mementoes.Add(sourceHlItem.GenerateMemento(MementoKind.Delete, new string[0]));
                     XmItem owner = sourceHlItem.ReversalParent<Element, XmItem>(true, x => x.IsDex());
                     if (owner != null)
@@ -258,8 +262,11 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                     // Copy the collected log idents onto the target before CurHlItem switches to
                     // it. Later AppendSjHsIdent calls then extend the same list, and a later
                     // cancel can still undo every step.
-                    targetHlItem.SjHsIdents = sjhs.CurHlItem.SjHsIdents;
-                    sjhs.CurHlItem = targetHlItem;
+                    if (targetHlItem != null)
+                    {
+                        targetHlItem.SjHsIdents = sjhs.CurHlItem.SjHsIdents;
+                        sjhs.CurHlItem = targetHlItem;
+                    }
                     // Remove the source row last, after its delete operation, memento and log have
                     // been captured from it while it is still in the list.
                     hlItems.Remove(sourceHlItem);
@@ -518,10 +525,9 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                 HLItem replaceHlItem = hlItems.Find(hl => hl.YBH == p.Thclbh || hl.BH == p.Thclbh);
                 if (replaceHlItem != null)
                 {
-                    // The removed row's quantity is added to the replacement before the change is
-                    // logged.
-                    replaceHlItem.SL = replaceHlItem.SL + removedHlItem.SL;
-                    UpdateHlItemQuantity(replaceHlItem, replaceHlItem.SL.ToStr(), sjhs, mementoes, true);
+                    // The removed row's quantity is added to the replacement, which is set after
+                    // the change is logged.
+                    UpdateHlItemQuantity(replaceHlItem, (replaceHlItem.SL + removedHlItem.SL).ToStr(), sjhs, mementoes, true);
                 }
                 else if (AppSetting.IsNeiMengGu() || AppSetting.IsYunNanSheng())
                 {
@@ -553,6 +559,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                     "");
                 AppendSjHsIdent(sjhs, hsLog);
                 mementoes.Add(hlItem.GenerateMemento(MementoKind.ChangedPropValue, new string[0]));
+                hlItem.SL = double.Parse(quantity);
                 mementoes.Add(hsLog.GenerateMemento(MementoKind.Add, new string[0]));
                 // With resetBcpItems, child items are marked for recalculation along with the row.
                 if (resetBcpItems)
@@ -705,12 +712,13 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                 if (this._clkCache != null)
                 {
                     var metirial = this._clkCache.GetMatItems().Find(cl => cl.BH == targetClbh);
-                    mementoes.Add(hlItem3.GenerateMemento(MementoKind.Add, new string[0]));
 
                     if (metirial == null)
                     {
+                        hlItems.Remove(hlItem3);
                         return;
                     }
+                    mementoes.Add(hlItem3.GenerateMemento(MementoKind.Add, new string[0]));
 
                     hlItem3.AssignMaterial(metirial, false, false);
                     // Without an explicit original quantity, YSSL equals the new quantity.
@@ -771,6 +779,10 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                         if (pr2 != null)
                         {
                             BaseDeHsLog newHsLog = pr2.AddHs(HsType.SjHs, string.Format(Str(261722), Str(261748), hlItem3.BH, hlItem3.MC), hsOprHelper2.ToString(), "");
+                            if (sjhs != null)
+                            {
+                                AppendSjHsIdent(sjhs, newHsLog);
+                            }
                             MementoMonitorVistor.Notify(
                                 () =>
                                 {
