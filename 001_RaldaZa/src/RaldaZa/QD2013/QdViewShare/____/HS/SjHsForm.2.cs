@@ -170,9 +170,9 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             {
                 sjHs.Hscl = dic[sjHs.Hsbh];
             }
-            // When Hsbh differs from Bh, the entry for Bh is used instead. The indexer throws if
-            // Bh is not a key in the dictionary.
-            if (sjHs.Bh != sjHs.Hsbh)
+            // When Hsbh differs from Bh and no entry was found for Hsbh, the entry for Bh is used
+            // if the dictionary has one.
+            if (sjHs.Hscl == null && sjHs.Bh != sjHs.Hsbh && sjHs.Bh != null && dic.ContainsKey(sjHs.Bh))
             {
                 sjHs.Hscl = dic[sjHs.Bh];
             }
