@@ -25,6 +25,9 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             // empty value.
             if (e.Value is string && string.IsNullOrEmpty(e.Value.ToString()))
                 return;
+            // A null value in a check column stores nothing either, as an untick does.
+            if (e.Value == null && e.Column.FieldName?.StartsWith("Is") == true)
+                return;
             switch (e.Column.FieldName)
             {
                 case "IsSbsj":
@@ -116,8 +119,8 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                     break;
                 case "Szmzs":
                     // ToString on a non-null value gives text, so the block below runs for every
-                    // accepted edit.
-                    sjHs.Szmzs = e.Value.ToString();
+                    // non-null edit; a null value clears Szmzs.
+                    sjHs.Szmzs = e.Value != null ? e.Value.ToString() : null;
                     if (sjHs.Szmzs != null)
                     {
                         TheQdSoftwareUiHelper.SjHs2Sjhs(sjHs, yN6Z7XtY1Hb);
