@@ -202,8 +202,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
 
         /// <summary>
         /// Inserts da after the block that belongs to the item whose HSGS equals gs. An empty gs
-        /// appends da. If no item has that HSGS, da is not inserted, but its HSGS has already been
-        /// set.
+        /// appends da. If no item has that HSGS, da is appended with its HSGS set.
         /// </summary>
         private void InsertChilds(XmList xmItems, string gs, XmItem da)
         {
@@ -217,6 +216,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             XmItem foundObj = xmItems.Find(oo => oo.HSGS != null && oo.HSGS.Equals(csGs));
             if (foundObj == null)
             {
+                xmItems.Add(da);
                 return;
             }
             int strBy2 = xmItems.IndexOf(foundObj);
