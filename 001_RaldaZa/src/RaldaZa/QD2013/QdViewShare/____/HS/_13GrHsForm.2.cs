@@ -173,16 +173,19 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                 // column's field is removed from both lists before the new one is added, so
                 // Selected and Default stay in step.
                 var sss = rile.SelectedCgHsGroup.Find(m => Convert.ToString(m.HsType) == column.FieldName);
-                // dd is null when the typed value names no conversion item; it is then added to
-                // both lists as it stands.
+                // dd is null when the typed value names no conversion item; nothing is then
+                // added, so the column is left empty.
                 var dd = rile.CgHsItems.Find(m => m.name == e.Value as string);
                 if (sss != null)
                 {
                     rile.DefaultCgHsGroup.Remove(sss);
                     rile.SelectedCgHsGroup.Remove(sss);
                 }
-                rile.SelectedCgHsGroup.Add(dd);
-                rile.DefaultCgHsGroup.Add(dd);
+                if (dd != null)
+                {
+                    rile.SelectedCgHsGroup.Add(dd);
+                    rile.DefaultCgHsGroup.Add(dd);
+                }
             }
         }
 
