@@ -161,6 +161,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                                     CalculateQd(existingQdxm);
                                     MementoMonitorVistor.Notify(() => existingQdxm.GetMemento());
                                 }
+                                objSignal = true;
                                 dexm = ((GList<XmItem>)existingQdxm.列集).Find((m) => IsDeItem(m, xmtype));
                                 if (dexm == null)
                                 {
@@ -211,6 +212,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                         {
                             foreach (XmItem xmItem3 in tempList01)
                             {
+                                objSignal = true;
                                 // With the custom-bill option on and a matching GrQd present, the
                                 // item moves under a locked custom bill in its parent's list,
                                 // which is created on first use.
