@@ -81,12 +81,12 @@ namespace RaldaZa.QD2013.QdViewShare.企业数据.云数据
 
                     view.Visible = true;
 
-                    // Older viewers stay in the panel but are hidden, so only the newly created
-                    // one is visible.
-                    foreach (Control c in this.panel1.Panel2.Controls)
+                    // Older viewers are disposed and removed from the panel, so only the newly
+                    // created one remains visible.
+                    foreach (Control c in this.panel1.Panel2.Controls.Cast<Control>().ToList())
                     {
                         if (c != view)
-                            c.Visible = false;
+                            c.Dispose();
                         else
                             c.Visible = true;
                     }//end foreach
