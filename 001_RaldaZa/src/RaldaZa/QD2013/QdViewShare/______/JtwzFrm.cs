@@ -241,6 +241,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
             // Double-clicking a catalog row does nothing; only item rows can be chosen.
             if (tlMain.FocusedNode.DataAs<XmItem>() == null)
                 return;
+            _jtwzBh = null;
             _checked = true;
             _checkedNode = tlMain.FocusedNode;
             // Closing the editor and refreshing makes the grid fetch the check values again, so
