@@ -77,24 +77,18 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                 }
                 else
                 {
-                    // With a flat first root, rows are taken from the first root's children by
-                    // position, one for each root node in the tree.
+                    // With a flat first root, rows are taken from the root nodes by position, one
+                    // for each root node in the tree.
                     var parentNode = tlMain.Nodes[0];
                     //拿到父节点，获取到所有同级节点，并按照顺序赋值
                     for (int i = 0; i < tlMain.Nodes.Count; i++)
                     {
-                        // If the first root has no children, every pass skips, so nothing is
-                        // assigned.
-                        if (parentNode.Nodes.Count == 0)
-                        {
-                            continue;
-                        }
-
-                        // The index runs over tlMain.Nodes.Count but reads parentNode.Nodes, so
-                        // the first root needs at least as many children as there are roots.
-                        var node = parentNode.Nodes[i];
+                        // The index runs over tlMain.Nodes.Count and reads the root nodes, which
+                        // are the siblings of the first root. A root with no entry in the map (a
+                        // bill row without picks) is skipped.
+                        var node = tlMain.Nodes[i];
                         var dataAs = node.DataAs<PickUpMbItemViewModel>();
-                        if (dataAs == null)
+                        if (dataAs == null || jtwzList != null && !jtwzList.ContainsKey(dataAs))
                         {
                             continue;
                         }
