@@ -45,8 +45,8 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
         private void CreateXmItem(IDocumentWorkspace xuiworkspace, TreeList gwx_tree, int numitemtype,
            RationNavigationManager rnm, XmItem originItem, XmItem targetItem, XmList targetItemList)
         {
-            // The removal pass and the creation pass run inside the same root-node loop, so each
-            // root's old linked lines are deleted before that root's new ones are made.
+            // The removal pass runs over all root nodes before the creation pass, so every old
+            // linked line is deleted before any new one is made.
             foreach (TreeListNode node in gwx_tree.Nodes)
             {
                 #region  去掉之前的剔除
@@ -76,7 +76,10 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                     }
                 }
                 #endregion 去掉之前的剔除
+            }
 
+            foreach (TreeListNode node in gwx_tree.Nodes)
+            {
                 #region 生成定额子目
                 if (node.HasChildren)
                 {
