@@ -304,7 +304,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                                     // becomes "10*2" = 20. With no parent, GCL becomes 0.
                                     if (deItem.SLBDS.ToUpper() == "GCL")
                                     {
-                                        gcl = qdItem.SL;
+                                        gcl = qdItem?.SL ?? 0;
                                     }
                                     else
                                     {
@@ -346,15 +346,14 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                                         double gclbds = 0;
                                         CalcUtils.Calculate(deCs.SLBDS, out gclbds);
                                         // An expression that evaluates to 0 gives a template
-                                        // quantity of 1. Otherwise the raw SLBDS text is converted
-                                        // as a number.
+                                        // quantity of 1. Otherwise the evaluated value is used.
                                         if (gclbds == 0)
                                         {
                                             qdData.MbGcl = 1;
                                         }
                                         else
                                         {
-                                            qdData.MbGcl = Convert.ToDouble(deCs.SLBDS);
+                                            qdData.MbGcl = gclbds;
                                         }
                                     }
                                     else
@@ -388,7 +387,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                                         }
                                         else
                                         {
-                                            qdData.MbGcl = Convert.ToDouble(deCs.SLBDS);
+                                            qdData.MbGcl = gclbds;
                                         }
                                     }
                                     else
