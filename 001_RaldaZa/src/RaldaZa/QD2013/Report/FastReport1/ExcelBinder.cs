@@ -155,7 +155,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     else
                     {
                         excelExport = CreateExcel2003Export();
-                        report.Export(excelExport, exportStream);
+                        report.Export(excelExport, localFilePath);
                     }
 
                 }
@@ -204,7 +204,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                         report.Export(excelExport, memoryStream);
                     }
                     // Pages wider than they are tall are marked for landscape printing.
-                    AppendSheets(memoryStream, mbFilePath, (report.Engine.PageWidth > report.Engine.PageHeight), true);
+                    AppendSheets(memoryStream, mbFilePath, (report.Engine.PageWidth > report.Engine.PageHeight), ReportViewHelper.IsExcel2007Mode);
 
                     return true;
                 }
@@ -278,7 +278,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     int loopIndex = 0;
                     while (loopIndex < workbook.NumberOfSheets)
                     {
-                        NPOI.HSSF.UserModel.HSSFSheet sheet = workbook.GetSheetAt(loopIndex) as NPOI.HSSF.UserModel.HSSFSheet;
+                        NPOI.SS.UserModel.ISheet sheet = workbook.GetSheetAt(loopIndex);
 
                         if (sheet != null)
                         {
