@@ -157,7 +157,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             // 
             // btnExport
             // 
-            this.btnExport.Location = new System.Drawing.Point(570, 621);
+            this.btnExport.Location = new System.Drawing.Point(572, 590);
             this.btnExport.Name = "btnExport";
             this.btnExport.Size = new System.Drawing.Size(94, 23);
             this.btnExport.TabIndex = 23;
