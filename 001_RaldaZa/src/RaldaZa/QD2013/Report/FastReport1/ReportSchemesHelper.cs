@@ -40,6 +40,8 @@ namespace RaldaZa.QD2013.Report.FastReport1
         {
             // Loads on first use only; later calls reuse the cached schemes.
             Load(getSchemeFileName());
+            if (Schemes == null)
+                return null;
             // The first matching scheme in file order wins, so the order of schemes in the XML
             // sets their priority.
             foreach (var item in Schemes)
@@ -58,8 +60,10 @@ namespace RaldaZa.QD2013.Report.FastReport1
         public static List<ReportScheme> GetSchemesOfQdJj()
         {
             List<ReportScheme> list = new List<ReportScheme>();
-            // Does not load the file itself and throws if Schemes is still null; it relies on an
-            // earlier Load.
+            // Does not load the file itself; it relies on an earlier Load, and with none (or no
+            // scheme file) the list stays empty.
+            if (Schemes == null)
+                return list;
             foreach (ReportScheme item in Schemes)
             {
                 if (item.IsQdJj())
@@ -72,6 +76,8 @@ namespace RaldaZa.QD2013.Report.FastReport1
         public static List<ReportScheme> GetSchemesOfDeJj()
         {
             List<ReportScheme> list = new List<ReportScheme>();
+            if (Schemes == null)
+                return list;
             foreach (ReportScheme item in Schemes)
             {
                 if (item.IsDeJj())
