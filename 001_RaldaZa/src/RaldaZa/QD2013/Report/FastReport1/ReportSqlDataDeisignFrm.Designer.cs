@@ -185,7 +185,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             this.tabButtonRefresh.TabIndex = 2;
             this.tabButtonRefresh.Text = "刷新(&R)";
             this.tabButtonRefresh.UseVisualStyleBackColor = false;
-            this.tabButtonRefresh.Click += (sender, e) => { this.btnSaveOK_Click(sender, e); };
+            this.tabButtonRefresh.Click += (sender, e) => { this.tabButtonRefresh_Click(sender, e); };
 
             // 
             // btnSaveOK
@@ -197,7 +197,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             this.btnSaveOK.TabIndex = 1;
             this.btnSaveOK.Text = "Save";
             this.btnSaveOK.UseVisualStyleBackColor = false;
-            this.btnSaveOK.Click += (sender, e) => { this.tabButtonRefresh_Click(sender, e); };
+            this.btnSaveOK.Click += (sender, e) => { this.btnSaveOK_Click(sender, e); };
 
             // 
             // labelXPath
