@@ -202,7 +202,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             }
             finally
             {
-                e.Node.EndEdit(label);
+                e.Node.EndEdit(!label);
                 // Cancelling restores the previous label when the new one was empty.
                 e.CancelEdit = !label;
                 var doc = kvp == null ? null : kvp.Element.Document;
