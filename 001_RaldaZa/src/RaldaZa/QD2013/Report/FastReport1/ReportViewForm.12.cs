@@ -24,22 +24,22 @@ namespace RaldaZa.QD2013.Report.FastReport1
     public partial class ReportViewForm:BaseDocumentExpansionView
     {
         /// <summary>
-        /// Runs the project calculation on a worker task. It returns to its caller at the first
-        /// await, so the caller does not wait for the calculation to finish.
+        /// Runs the project calculation and returns to its caller only after the calculation
+        /// has finished.
         /// </summary>
-        private async void Calc(bool isCalcAll)
+        private void Calc(bool isCalcAll)
         {
             GcCatalog gcc = Workspace.ActiveCatalog;
 
-            bool allowCalc = gcc.DisableCalc;
-            // The calculation runs only when the catalog's DisableCalc flag is true. Otherwise
+            bool allowCalc = !gcc.DisableCalc;
+            // The calculation runs only when the catalog's DisableCalc flag is false. Otherwise
             // this method does nothing.
             if (allowCalc == true)
             {
                 if (Workspace.Document.Calcer != null)
                 {
                     // isCalcAll is passed through unchanged. Both callers here pass false.
-                    await  Task.Factory.StartNew(() => Workspace.Calcer.CalcProject(isCalcAll));
+                    Workspace.Calcer.CalcProject(isCalcAll);
                 }
             }
         }
@@ -51,8 +51,8 @@ namespace RaldaZa.QD2013.Report.FastReport1
             {
                 if (MessageBox.Show("类似“造价分析”、“专业造价汇总”、“材料表汇总”、“人材机汇总”等系统报表，必须先计算整个项目后才能正常显示并打印；如果直接打印可能有不正确的结果。强烈建议您最好先计算整个项目再打印报表。您是否先计算整个项目？", "系统消息", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                 {
-                    // Calc is async void and is not awaited. The report data update below can
-                    // therefore start while the project calculation is still running.
+                    // Calc returns only after the calculation has finished, so the report data
+                    // update below reads the calculated figures.
                     Calc(false);
                 }
 
