@@ -33,7 +33,7 @@ namespace RaldaZa.QD2013.Report.FastReport1 {
             ctMap = newCtMap;
             ReportItem reportItem = zn78gs8sf2();
 
-            if (restReportTask == null) {
+            if (!token.IsCancellationRequested) {
                 restReportTask = Task.Run(() => {
                     try {
                         this.i = this.i + 1;
