@@ -65,10 +65,10 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 {
                     try
                     {
-                        // Nodes with these root texts are never deleted. Returning here also skips
-                        // the config save and refresh for the rest.
+                        // Nodes with these root texts are never deleted. They are skipped and the
+                        // rest are still handled.
                         if (item.Text == "报表模版" || item.Text == "<unreadable:131710>" || item.Text == "<unreadable:131610>")
-                            return;
+                            continue;
                         if (item.Tag is ReportGroup)
                         {
                             ReportGroup group = item.Tag as ReportGroup;
@@ -87,7 +87,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                         }
                     }
                     catch (Exception ex)
-                    { MessageBox.Show(ex.Message, "提示"); throw; }
+                    { MessageBox.Show(ex.Message, "提示"); break; }
                     item.Remove();
                 }
 
