@@ -53,13 +53,14 @@ namespace RaldaZa.QD2013.Report.FastReport1
             }
             // Propagates the node's new state to its child elements only, not to the
             // TreeNode.Checked flags. Recursion goes only into expanded children, so collapsed
-            // subtrees keep their old IsActive value. Every child tag is cast to ReportItem
-            // without a null check.
+            // subtrees keep their old IsActive value. Child tags may be templates or groups;
+            // children without an element are skipped.
             action = (m) =>
             {
                 foreach (TreeNode n in m)
                 {
-                    (n.getTag() as ReportItem).element.SetElementValue(R._IsActive, (object)isChecked);
+                    XElement childElement = (n.getTag() as ReportItem)?.element ?? (n.getTag() as ReportGroup)?.element;
+                    if (childElement != null) childElement.SetElementValue(R._IsActive, (object)isChecked);
                     if (n.IsExpanded) action.Invoke(n.Nodes);
                 }
             };
@@ -115,6 +116,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     string aaa = GetElementPath(gp != null ? gp.element : null);
                     string oldfile = ""; string newfile = "";
                     XElement element = null;
+                    XElement nameElement = null; XElement pathElement = null;
                     if (e.Node.getTag() is ReportItem)
                     {
                         // The template file lives at StartupPath\Report\<group path>\<name>.frx,
@@ -122,13 +124,9 @@ namespace RaldaZa.QD2013.Report.FastReport1
                         // Report\Civil\Estimate.frx.
                         oldfile = Path.Combine(Application.StartupPath, string.Concat(new string[] { "Report\\", aaa, "\\", e.Node.Text, ".frx" }));
                         newfile = Path.Combine(Application.StartupPath, string.Concat(new string[] { "Report\\", aaa, "\\", label, ".frx" }));
-                        // XML name and path are updated before the move; if the target exists or
-                        // the move fails, the in-memory XML is already changed but the scheme file
-                        // is not saved.
-                        XElement nameElement = (node.getTag() as ReportItem)?.element.Element(R._ReportName);
-                        if (nameElement != null) nameElement.SetValue(label);
-                        XElement pathElement = (node.getTag() as ReportItem)?.element.Element(R._Path);
-                        if (pathElement != null) pathElement.SetValue(label + ".frx");
+                        // XML name and path are updated only after the move succeeds.
+                        nameElement = (node.getTag() as ReportItem)?.element.Element(R._ReportName);
+                        pathElement = (node.getTag() as ReportItem)?.element.Element(R._Path);
 
                         element = (paraent.getTag() as ReportGroup)?.element;
                     }
@@ -138,8 +136,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                         // its parent directory.
                         oldfile = Path.Combine(Application.StartupPath, "Report\\" + aaa);
                         newfile = oldfile.Substring(0, oldfile.LastIndexOf("\\")) + "\\" + label;
-                        XElement nameElement = (paraent.getTag() as ReportGroup)?.element.Element(R._GroupName);
-                        if (nameElement != null) nameElement.SetValue(label);
+                        nameElement = (paraent.getTag() as ReportGroup)?.element.Element(R._GroupName);
                         element = (paraent.getTag() as ReportGroup)?.element;
                     }
 
@@ -150,6 +147,8 @@ namespace RaldaZa.QD2013.Report.FastReport1
                         if (e.Label != "")
                         {
                             source.MoveTo(newfile);
+                            if (nameElement != null) nameElement.SetValue(label);
+                            if (pathElement != null) pathElement.SetValue(label + ".frx");
                             if (element != null && element.Document != null)
                             {
                                 element.Document.SaveToFile(GetSchemeFileName());
