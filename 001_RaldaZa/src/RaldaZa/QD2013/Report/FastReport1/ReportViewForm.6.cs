@@ -167,6 +167,16 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 if (Workspace == null)
                     return;
 
+                zn7sto8rsrI.Parameters.Clear();
+                if(sreport != null)
+                {
+                    sreport.Parameters.Clear();
+                }
+                else
+                {
+                    sreport = zn7sto8rsrI;
+                }
+
                 // Project overview items with no name are skipped. A null value is written as an
                 // empty string.
                 foreach (GcgkItem gkItem in Document.Gcms.Gcgk)
@@ -188,12 +198,6 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     Document,
                     p != null ? p : Workspace.ActiveCatalog);
                 conparamexpression = exparam;
-
-                zn7sto8rsrI.Parameters.Clear();
-                if(sreport != null)
-                {
-                    sreport.Parameters.Clear();
-                }
 
                 sreport.SetParameterValue(GcgkItemNames.部分工程之和已签订施工合同金额, 0);
                 sreport.SetParameterValue(GcgkItemNames.部分工程之和已签订施工合同工程量, "");
