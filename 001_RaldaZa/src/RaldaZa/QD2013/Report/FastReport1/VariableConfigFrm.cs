@@ -105,8 +105,9 @@ namespace RaldaZa.QD2013.Report.FastReport1
             //配置文件未选时处理
             if (!File.Exists(configPath))
                 return;
-            var p = new AnalzeConfig(this.configPath).PrepareCalcItems;
-            var g = new AnalzeConfig(this.configPath).GsRuleList;
+            var config = new AnalzeConfig(this.configPath);
+            var p = config.PrepareCalcItems;
+            var g = config.GsRuleList;
             p.ForEach(AddConfigPrepareItem);
             g.ForEach(AddRuleItem);
 
@@ -150,7 +151,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     case "kscDW":
                         item.Dw = e.Val.ToStr();
                     break;
-                    case "kscLjsd":
+                    case LjsdColumnField:
                         item.Ljsd = e.Val.ToStr();
                     break;
                 }
@@ -215,7 +216,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     case "kscDW":
                         e.Val = item.Dw;
                     break;
-                    case "kscLjsd":
+                    case LjsdColumnField:
                         e.Val = item.Ljsd;
                     break;
                 }
