@@ -262,6 +262,8 @@ namespace RaldaZa.QD2013.Report.Xb_Report.Forms
             {
                 XbWaitPlusForm waitFrm = new XbWaitPlusForm("正在生成报表...", "", (Control)null);
                 waitFrm.PromptInfo = "请不要进行其他操作";
+                ManualResetEvent shownEvent = new ManualResetEvent(false);
+                waitFrm.Shown += (s, ev) => shownEvent.Set();
 
                 // The progress window is shown modally on the UI thread through Invoke, while the
                 // export runs on a second task. Both of these tasks start without waiting.
@@ -270,6 +272,11 @@ namespace RaldaZa.QD2013.Report.Xb_Report.Forms
                     this.Invoke(new EventHandler((a, b) =>
                     {
                         waitFrm.ShowDialog();
+                        // This question is asked once the progress window has closed after the export.
+                        if (SysUtils.CxMsgYes("是否打开报表保存的文件夹？", "alnelor", MessageBoxDefaultButton.Button1))
+                        {
+                            Process.Start(this.fbdMain.SelectedPath);
+                        }
                     }));
                 });
                 Task.Factory.StartNew(() =>
@@ -294,18 +301,12 @@ namespace RaldaZa.QD2013.Report.Xb_Report.Forms
                         this.ReportSetModel(rList, gcCatalog, reportPath, waitFrm);
                         index = index + 1;
                     }
+                    shownEvent.WaitOne();
                     this.Invoke(new EventHandler((a, b) =>
                     {
                         waitFrm.Close();
                     }));
                 });
-            }
-
-            // This question is asked right after the tasks start, without waiting for the export
-            // to finish. If the folder dialog was cancelled, SelectedPath is empty.
-            if (SysUtils.CxMsgYes("是否打开报表保存的文件夹？", "alnelor", MessageBoxDefaultButton.Button1))
-            {
-                Process.Start(this.fbdMain.SelectedPath);
             }
         }
 
