@@ -323,6 +323,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 foreach (GkXm gk in zyItem.GkXmList)
                 {
                     result.Add(gk);
+                    result.AddRange(gk.GkXmList);
                 }
             }
             return result;
