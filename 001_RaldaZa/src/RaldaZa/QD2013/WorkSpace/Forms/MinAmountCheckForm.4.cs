@@ -193,6 +193,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 }
             }
             // A single root node is built from the three values read above.
+            this.treeList_je.Nodes.Clear();
             this.treeList_je.AppendObject(null, new TreeListNodeData(this.isHK, _item1, _item2, _item3));
             this.treeList_je.ExpandAll();
         }
@@ -204,6 +205,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         {
             TreeListData tds = new TreeListData();
             tds.Add(new TreeListNodeData(this.isHK, GetCalcValue("1"), GetCalcValue("Total"), GetCalcValue("BuildingPriceFund")));
+            this.treeList_maxje.Nodes.Clear();
             this.treeList_maxje.AppendObject(null, tds);
             this.treeList_maxje.ExpandAll();
         }
@@ -215,6 +217,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         {
             TreeListData tds = new TreeListData();
             tds.Add(new TreeListNodeData(this.isHK));
+            this.treeList_range.Nodes.Clear();
             this.treeList_range.AppendObject(null, tds);
             this.treeList_range.ExpandAll();
         }
@@ -728,7 +731,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 case TreeListNodeData.BuildingPriceFund:
                     return _item8 + 0;
                 case TreeListNodeData.One_All://总价
-                    return _item9 + 0;
+                    return _item7 + 0;
                 default:
                     return nd.GetMinZbBl() + 0;
             }
