@@ -96,7 +96,9 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                                 }
                             }
                         }
+                        j++;
                     }
+                    i++;
                 }
             }
             this.tlMinAmountCheckForDwgc.EndUnboundLoad();
