@@ -176,8 +176,8 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             int month;
             int.TryParse(yearText.Replace("年", ""), out yearNum);
             int.TryParse(monthText.Replace("月", ""), out month);
-            // Quarter number. Month 5 gives 5 / 3 + 1 = 2.
-            int jd = month / 3 + 1;
+            // Quarter number. Month 5 gives (5 - 1) / 3 + 1 = 2.
+            int jd = (month - 1) / 3 + 1;
 
             // Non-numeric names count as yearNum. The Concat keeps the sequence non-empty, so Min
             // never throws, and the result is never above yearNum.
