@@ -169,7 +169,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 #endregion
                 // The handler is detached while DataSource is replaced, so binding the new list
                 // does not run cboTjdeku_SelectedIndexChanged mid-rebind; the explicit
-                // SelectedIndex set below then fires it once with a complete list.
+                // SelectedIndex set and handler call below then run it with a complete list.
                 this.cboTjdeku.SelectedIndexChanged -= new System.EventHandler(this.cboTjdeku_SelectedIndexChanged);
                 cboTjdeku.DataSource = lst;
                 cboTjdeku.SelectedIndexChanged += new System.EventHandler(this.cboTjdeku_SelectedIndexChanged);
@@ -179,6 +179,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             if (cboTjdeku.Items.Count > 0)
             {
                 cboTjdeku.SelectedIndex = 0;
+                cboTjdeku_SelectedIndexChanged(cboTjdeku, EventArgs.Empty);
             }
             #endregion
         }
