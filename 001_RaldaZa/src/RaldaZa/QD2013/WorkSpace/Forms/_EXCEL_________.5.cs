@@ -67,7 +67,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 // In Qd9 code mode, codes match on their first nine characters only:
                 // "010101001001" and "010101001002" share "010101001" and link to each other. A
                 // code shorter than nine characters never matches in this mode.
-                sourceList = sourceList.Where(u => u.XmItem.BH != null && item.YBH != null && u.XmItem.BH.Length >= 9 && item.BH.Length >= 9 && u.XmItem.BH.Substring(0, 9) == item.BH.Substring(0, 9));
+                sourceList = sourceList.Where(u => u.XmItem.BH != null && item.BH != null && u.XmItem.BH.Length >= 9 && item.BH.Length >= 9 && u.XmItem.BH.Substring(0, 9) == item.BH.Substring(0, 9));
             }
             else
             {
@@ -120,7 +120,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             {
                 // Same nine-character prefix rule as in drag_dropCreate. The two methods differ
                 // only in the target node, so keep them in step.
-                sourceList = sourceList.Where(u => u.XmItem.BH != null && item.YBH != null && u.XmItem.BH.Length >= 9 && item.BH.Length >= 9 && u.XmItem.BH.Substring(0, 9) == item.BH.Substring(0, 9));
+                sourceList = sourceList.Where(u => u.XmItem.BH != null && item.BH != null && u.XmItem.BH.Length >= 9 && item.BH.Length >= 9 && u.XmItem.BH.Substring(0, 9) == item.BH.Substring(0, 9));
             }
             else
             {
