@@ -260,10 +260,14 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 }
 
                 // The period index is taken from the focused column caption after removing the
-                // "本期-" prefix, so a column with any other caption gives a number that does not
-                // match a period. Index periodNum - 1 is also read below, so the index must be at
-                // least 1.
+                // "本期-" prefix. A column with any other caption, or an index below 1 (index
+                // periodNum - 1 is also read below), is refused with a message.
                 var periodNum = 验工_gridView.FocusedColumn.Caption.Replace("本期-", "").ToInt();
+                if (!验工_gridView.FocusedColumn.Caption.StartsWith("本期-") || periodNum < 1)
+                {
+                    MessageBox.Show(@"请选择本期列！");
+                    return;
+                }
                 var mementos = new GenAndSetMementoMonitor();
                 foreach (var item in xm_gclData)
                 {
@@ -301,6 +305,10 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                         de.HLItems.ForEachElements(p =>
                         {
                             p.SetCalced(false, false);
+                            if (periodNum > p.YG.Periods.Count - 1)
+                            {
+                                return;
+                            }
                             p.YG.Periods[periodNum].YG_BL = xmCurrentPeriod.Sd_Bl;
                             p.YG.Periods[periodNum].YG_BL_DqSl = deCurrentPeriod.Sd_Sl;
                             p.YG.Periods[periodNum].YG_BL_Sl = de.SL;
@@ -321,7 +329,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                         de.HLItems.ForEachElements(p =>
                         {
                             // Pricing entries with fewer periods than periodNum are skipped
-                            // instead of being indexed out of range. The branch above has no such
+                            // instead of being indexed out of range. The branch above has the same
                             // check.
                             if (periodNum > p.YG.Periods.Count - 1)
                             {
