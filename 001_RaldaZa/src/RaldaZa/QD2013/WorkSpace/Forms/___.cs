@@ -124,8 +124,10 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                                             treeView3.Nodes["category"].Nodes.Insert(treeView3.Nodes["category"].Nodes.Count - 1, newNode);
                                         }
                                     }
-                                    // The linked node is what the unchecked branch later removes.
-                                    node.LinkedNode = newNode;
+                                    // The linked node is what the unchecked branch later removes;
+                                    // later clones are nested under the first one.
+                                    if (current == null)
+                                        node.LinkedNode = newNode;
                                     action(newNode);
 
                                     current = newNode;
@@ -134,7 +136,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                                     // false, which removes their linked nodes again.
                                     foreach (TreeNode item in treeView3.Nodes["category"].Nodes)
                                     {
-                                        if (treeView3.Nodes["category"].Nodes.IndexOf(item) > removeIndex)
+                                        if (removeIndex >= 0 && treeView3.Nodes["category"].Nodes.IndexOf(item) > removeIndex)
                                         {
                                             UpdateCategoryNode(item.Tag as DocumentTreeCategory, false);
                                         }
