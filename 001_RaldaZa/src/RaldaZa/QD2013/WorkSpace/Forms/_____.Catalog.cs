@@ -364,48 +364,38 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
             document.ForEachXmItems((p) =>
             {
-                // Target length is CurPeriodNo + 1; for example, CurPeriodNo 2 gives 3. The count
-                // is re-read each pass. While it exceeds the target, the period at i is removed.
-                // While it is below, the slot is replaced by an empty period. At exactly the
-                // target, nothing changes.
-                for (int i = 0; i < p.YG.Periods.Count; i++)
+                // Target length is CurPeriodNo + 1; for example, CurPeriodNo 2 gives 3. Periods past
+                // the target are removed from the end; a shorter list gets empty periods appended,
+                // so the periods kept are never overwritten. At exactly the target, nothing changes.
+                for (int i = p.YG.Periods.Count - 1; i > AppSetting.CurPeriodNo; i--)
                 {
-                    if (p.YG.Periods.Count > AppSetting.CurPeriodNo + 1)
-                    {
-                        p.YG.Periods[i].RemoveThis();
-                    }
-                    else if (p.YG.Periods.Count < AppSetting.CurPeriodNo + 1)
-                    {
-                        p.YG.Periods[i] = new XmYgPeriod();
-                    }
+                    p.YG.Periods[i].RemoveThis();
+                }
+                while (p.YG.Periods.Count < AppSetting.CurPeriodNo + 1)
+                {
+                    p.YG.Periods.NewItem();
                 }
             }, true, true);
             document.ForEachHlItems((p) =>
             {
-                for (int i = 0; i < p.YG.Periods.Count; i++)
+                for (int i = p.YG.Periods.Count - 1; i > AppSetting.CurPeriodNo; i--)
                 {
-                    if (p.YG.Periods.Count > AppSetting.CurPeriodNo + 1)
-                    {
-                        p.YG.Periods[i].RemoveThis();
-                    }
-                    else if (p.YG.Periods.Count < AppSetting.CurPeriodNo + 1)
-                    {
-                        p.YG.Periods[i] = new TcYgPeriod();
-                    }
+                    p.YG.Periods[i].RemoveThis();
+                }
+                while (p.YG.Periods.Count < AppSetting.CurPeriodNo + 1)
+                {
+                    p.YG.Periods.NewItem();
                 }
             }, true, true);
             document.ForEachFyItems((p) =>
             {
-                for (int i = 0; i < p.YG.Periods.Count; i++)
+                for (int i = p.YG.Periods.Count - 1; i > AppSetting.CurPeriodNo; i--)
                 {
-                    if (p.YG.Periods.Count > AppSetting.CurPeriodNo + 1)
-                    {
-                        p.YG.Periods[i].RemoveThis();
-                    }
-                    else if (p.YG.Periods.Count < AppSetting.CurPeriodNo + 1)
-                    {
-                        p.YG.Periods[i] = new FyYgPeriod();
-                    }
+                    p.YG.Periods[i].RemoveThis();
+                }
+                while (p.YG.Periods.Count < AppSetting.CurPeriodNo + 1)
+                {
+                    p.YG.Periods.NewItem();
                 }
             }, true, true);
             return document;
