@@ -60,8 +60,9 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     return false;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
         }
@@ -173,6 +174,14 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             if (string.IsNullOrEmpty(this.YanGongExtension()))
             {
                 MessageBox.Show("未能获取验工文件扩展名", "确认", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return false;
+            }
+
+            // The placeholder caption or an empty text would save under the working folder. A
+            // full path to a folder that is gone passes: saving creates it.
+            if (!Path.IsPathRooted(this.SaveDocumentPathTextBox.Text))
+            {
+                MessageBox.Show("请选择验工文件保存路径", "确认", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
             }
 
