@@ -29,6 +29,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         private Button btn_OK;
         private OpenFileDialog ofd_Normal;
         private OpenFileDialog ofd_Standard;
+        private bool documentsSaved;
 
         public 新建审核窗体()
         {
@@ -83,9 +84,9 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
                     // Building and saving run after the dialog has closed with OK, so an exception
                     // from either lands in the catch below and the caller sees false with both
-                    // documents null.
+                    // documents null. Otherwise the result is true only once the documents are saved.
                     form.CreateDocuments(out isDouble, out normalDocument, out standardDocument);
-                    return true;
+                    return form.documentsSaved;
                 }
             }
             catch
@@ -136,6 +137,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             if (MultDocument.GenerateDocumentByM1(GetNormalFile(), out normalDocument, out standardDocument))
             {
                 MultDocument.SaveToFileByM(GetOutputFilePath(), normalDocument, standardDocument);
+                documentsSaved = true;
             }
         }
 
@@ -197,6 +199,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             }
 
             MultDocument.SaveToFileByM(GetOutputFilePath(), normalDocument, standardDocument);
+            documentsSaved = true;
         }
 
         private void select_Click(object sender, EventArgs e)
