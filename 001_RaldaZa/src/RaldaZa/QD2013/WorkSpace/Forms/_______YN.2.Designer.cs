@@ -181,6 +181,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             // 
             // btnGroupGzz
             // 
+            resources.ApplyResources(this.btnGroupGzz, "btnGroupGzz");
             this.btnGroupGzz.Name = "btnGroupGzz";
             this.btnGroupGzz.UseVisualStyleBackColor = true;
             this.btnGroupGzz.Click += new System.EventHandler(this.btnGroupGzz_Click);
