@@ -252,14 +252,14 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
                 Document.InitSaveTemplates(tempInfo.Code, Document.TemplateCenter.RationCode, false, false);
 
-                // Each Dwgc catalog applies the new template; a non-empty result triggers a read
-                // and write-back of the project category on the root node.
+                // Each Dwgc catalog applies the new template; a non-empty result triggers restoring
+                // the saved project category on the root node.
                 Document.ForEachCatalogs<Dwgc>(catalog =>
                 {
                     if (!string.IsNullOrEmpty(catalog.ApplyTemplate(tempInfo)))
                     {
-                        string value = (string)((Gcms)Document.RootNode).Gcgk.GetValue("工程项目类别");
-                        ((Gcms)Document.RootNode).Gcgk.SetValueAs<string>("工程项目类别", value);
+                        if (!string.IsNullOrEmpty(gcxmlbCode))
+                            ((Gcms)Document.RootNode).Gcgk.SetValueAs<string>("工程项目类别", gcxmlbCode);
                     }
                 }, true, true);
             }
