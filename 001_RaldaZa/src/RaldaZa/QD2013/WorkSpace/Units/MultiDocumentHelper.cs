@@ -66,14 +66,13 @@ namespace RaldaZa.QD2013.WorkSpace.Units
             //目录
             foreach (var catalog in ShenDingCataDic)
             {
-                // Audited entries whose id is missing on the submitted side are skipped and keep
-                // their current Type.
-                if (!SongShenCataDic.ContainsKey(catalog.Key)) continue;
+                // Audited entries whose id is missing on the submitted side get no related entry.
+                GcCatalog songShenCata;
+                SongShenCataDic.TryGetValue(catalog.Key, out songShenCata);
                 //关联
-                catalog.Value.RelationalCatalog = SongShenCataDic[catalog.Key];
-                // Add is marked only when the submitted dictionary holds a null under this id, not
-                // when the id is absent.
-                if (SongShenCataDic[catalog.Key] == null)
+                catalog.Value.RelationalCatalog = songShenCata;
+                // Add is marked when the id is absent on the submitted side or holds a null.
+                if (songShenCata == null)
                 {
                     //新增
                     catalog.Value.Type = ShType.Add;
@@ -89,10 +88,11 @@ namespace RaldaZa.QD2013.WorkSpace.Units
             //清单
             foreach (var xmItem in ShenDingXmItemDic)
             {
-                if (!SongShenXmItemDic.ContainsKey(xmItem.Key)) continue;
+                XmItem songShenXmItem;
+                SongShenXmItemDic.TryGetValue(xmItem.Key, out songShenXmItem);
                 //关联
-                xmItem.Value.RelationalItem = SongShenXmItemDic[xmItem.Key];
-                if (SongShenXmItemDic[xmItem.Key] == null)
+                xmItem.Value.RelationalItem = songShenXmItem;
+                if (songShenXmItem == null)
                 {
                     //新增
                     xmItem.Value.Type = ShType.Add;
@@ -129,10 +129,11 @@ namespace RaldaZa.QD2013.WorkSpace.Units
             //换算
             foreach (var hlItem in ShenDingHlDic)
             {
-                if (!SongShenHlDic.ContainsKey(hlItem.Key)) continue;
+                HLItem songShenHl;
+                SongShenHlDic.TryGetValue(hlItem.Key, out songShenHl);
                 //关联
-                hlItem.Value.RelationalHl = SongShenHlDic[hlItem.Key];
-                if (SongShenHlDic[hlItem.Key] == null)
+                hlItem.Value.RelationalHl = songShenHl;
+                if (songShenHl == null)
                 {
                     //新增
                     hlItem.Value.Type = ShType.Add;
