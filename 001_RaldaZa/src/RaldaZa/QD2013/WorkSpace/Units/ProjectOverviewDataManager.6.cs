@@ -82,9 +82,10 @@ namespace RaldaZa.QD2013.WorkSpace.Units
                 var newGcXm = getNewGcxm(item);
                 var gcgkItem = catalog.Gcms.Gcgk.Find(g => g.Name == newGcXm.Bl.ToUpper());
                 int gcxmPx = gcgkItem is null ? 0 : gcgkItem.OrderTag;
-                // The search starts at index 1, so a budget item is never placed before the first
-                // bill-of-quantities item. With no later OrderTag found it goes to the end.
-                int nextIndex = gcxmList.FindIndex(1, x => x.OrderTag > gcxmPx);
+                // The search starts at index 1 (0 while the list is empty), so a budget item is never
+                // placed before the first bill-of-quantities item. With no later OrderTag found it
+                // goes to the end.
+                int nextIndex = gcxmList.FindIndex(Math.Min(1, gcxmList.Count), x => x.OrderTag > gcxmPx);
                 int index = nextIndex < 0 ? gcxmList.Count : nextIndex;
                 // A second item is built from the same element here, so the one inserted is not
                 // newGcXm itself, only a copy of it.
