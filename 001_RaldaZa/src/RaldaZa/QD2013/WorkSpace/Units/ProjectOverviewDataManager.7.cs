@@ -134,7 +134,7 @@ namespace RaldaZa.QD2013.WorkSpace.Units
                             // For the 桥涵通道与有关工程 project type, this replaces every filter above
                             // with a fresh query over all children that only excludes ids. Entries
                             // without xxzy come back, so this step must stay last.
-                            if (g.Parent.Parent.AttribAsString("gcid") == eXmlb.桥涵通道与有关工程 +
+                            if (g.Parent.AttribAsString("gcid") == eXmlb.桥涵通道与有关工程 +
                                 "")
                             {
                                 filteredGcgkGroup = g.Elements().Where(x =>
