@@ -43,7 +43,7 @@ namespace RaldaZa.QD2013.WorkSpace.WorkSpaceAction
                 return 1;
             }
             double num = 1.0;
-            string text = new Regex(@"\d\.?\d*").Match(dw).Groups[1].Value;
+            string text = new Regex(@"(\d\.?\d*)").Match(dw).Groups[1].Value;
             if (!string.IsNullOrEmpty(text))
             {
                 num = text.ToParseDouble();
