@@ -108,10 +108,10 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                     if (li == listView2.FocusedItem) continue;
                     li.Selected = false;
                 }
-                // Highlight colours are set by hand, so the item shows as selected even when the
-                // list lacks focus.
-                e.Item.BackColor = SystemColors.Highlight;
-                e.Item.ForeColor = SystemColors.HighlightText;
+                // A selected item gets highlight colours by hand, so it shows as selected even when
+                // the list lacks focus; a deselected one gets the list's own colours back.
+                e.Item.BackColor = e.IsSelected ? SystemColors.Highlight : listView2.BackColor;
+                e.Item.ForeColor = e.IsSelected ? SystemColors.HighlightText : listView2.ForeColor;
                 if (listView2.FocusedItem != null)
                 {
                     listView2.FocusedItem.Selected = true;
