@@ -75,19 +75,6 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                     }
                 case XName_Je:
                     {
-                        // A positive FSHRATE is a percentage, so 5 becomes 0.05 and ZJR is scaled
-                        // by 1.05. Zero or a negative rate is used as given.
-                        Double v = itm.FSHRATE;
-
-                        if (v > 0)
-                        {
-                            v = v / 100;
-                        }
-                        // This writes back to the item every time the amount cell is read. ZJR
-                        // therefore grows again on each repaint, and the ZJR cell shows whatever
-                        // value the last such read left.
-                        itm.ZJR = itm.ZJR * (1 + v);
-
                         // The amount is price times quantity. With rounding on, 12.345 × 2 = 24.69
                         // at two places.
                         if (QDChK.IsNoRound)
@@ -115,8 +102,18 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                     e.CellValue = itm.Zcf;
                     break;
                 case XName_Zjr://中价
-                    e.CellValue = itm.ZJR;
-                    break;
+                    {
+                        // A positive FSHRATE is a percentage, so 5 becomes 0.05 and ZJR is shown
+                        // scaled by 1.05. Zero or a negative rate is used as given.
+                        Double v = itm.FSHRATE;
+
+                        if (v > 0)
+                        {
+                            v = v / 100;
+                        }
+                        e.CellValue = itm.ZJR * (1 + v);
+                        break;
+                    }
                 // A column tag with no matching case only raises an assert in debug builds. In
                 // release builds the cell stays empty.
                 default:
