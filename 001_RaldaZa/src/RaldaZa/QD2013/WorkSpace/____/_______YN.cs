@@ -134,9 +134,18 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
 			{
 				if (!string.IsNullOrEmpty(Convert.ToString(b.Value)))
 				{
-					// Non-numeric text makes Convert.ToInt32 throw a FormatException, so only
-					// digit text such as "2" becomes the rule's value 2.
-					accuracyRule.Value = Convert.ToInt32(b.Value);
+					// Non-numeric or out-of-range text is ignored, so only digit text such as
+					// "2" becomes the rule's value 2.
+					try
+					{
+						accuracyRule.Value = Convert.ToInt32(b.Value);
+					}
+					catch (FormatException)
+					{
+					}
+					catch (OverflowException)
+					{
+					}
 				}
 			}
 		}
