@@ -102,7 +102,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                             itemHl.DJ = mItem.DJ.ToFloat();
                             itemHl.IsJj = true;
                             itemHl.ZZSL = itemHl.XTZZSL = ZzSlHelper.GetZzsl(itemHl.BH, null); // 取增值税率
-                            itemHl.SHDJ = itemHl.SHDJ;
+                            itemHl.SHDJ = mItem.SHDJ.ToFloat();
                             // In one province, fuel and power components are not priced as
                             // separate materials and are hidden from view.
                             if (RaldaZa.QD2013.QDCommon.AppSetting.CurProvince == "UNREADABLE_TEXT")
