@@ -134,6 +134,8 @@ namespace RaldaZa.QD2013.HsUI
                                     {
                                         continue;
                                     }
+                                    // An entry counts as existing until this catalog creates it.
+                                    flg = true;
 
                                     // In a bill project the entry is nested under a bill item
                                     // found or created by code. Otherwise it is placed straight
