@@ -86,7 +86,7 @@ namespace RaldaZa.QD2013.PrjCalc
                                     // nothing.
                                     if (AppSetting.CurProvince == "安徽")
                                     {
-                                        var dblHl = (item.DJ - item.JJ) * item.HJ;
+                                        var dblHl = (item.DJ - item.JJ) * item.SL;
                                         dblHl = AppSetting.IgnoreRound ? dblHl : Round(dblHl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, (int)汇总类型.合计价, GcDefaultSetting.DefWsRule.WsHlhj) : iKirJNLE1IH.WS_HLHJ);
                                         ps.AddValue(rule.Gslb, dblHl);
                                     }
