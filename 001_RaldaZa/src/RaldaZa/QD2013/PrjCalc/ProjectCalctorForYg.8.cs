@@ -27,6 +27,7 @@ namespace RaldaZa.QD2013.PrjCalc
             }
             List<XmItem> hzItems = new List<XmItem>();
             Dictionary<string, V_GcJzcRg> tagResults = new Dictionary<string, V_GcJzcRg>();
+            Dictionary<string, V_GcJzcRg> levelClResults = new Dictionary<string, V_GcJzcRg>();
             foreach (var xmItem in xmItems)
             {
                 if (xmItem.XmType == XmElementType.Qdx)
@@ -146,6 +147,10 @@ namespace RaldaZa.QD2013.PrjCalc
                                     // merged below.
                                     AddTagResult(grItem, gr_sl, cl_zhgr_sl, jx_sl, gr_je, cl_je, jx_je, cl_deGr_je, cl_deCl_je, cl_deJx_je,
                                         !string.IsNullOrEmpty(xmItem.TyGrTag) && xmItem.TyGrTag.Contains(grItem) ? allClCalColResult : tagResults, 1); // 工日和材料统一符合一并计价
+                                    if (!string.IsNullOrEmpty(xmItem.TyGrTag) && xmItem.TyGrTag.Contains(grItem))
+                                    {
+                                        AddTagResult(grItem, gr_sl, cl_zhgr_sl, jx_sl, gr_je, cl_je, jx_je, cl_deGr_je, cl_deCl_je, cl_deJx_je, levelClResults, 1);
+                                    }
                                 }
                             }
                         }
@@ -161,9 +166,9 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 AddTagResult(p.Key, p.Value.C3CrcsRopyV(), p.Value.FZ0rcEePfqE(), p.Value.uPjrc4TeWE2(), p.Value.cRgrcShJU8k(), p.Value.xhUrc0oY1O0(), p.Value.NDbrcOl5NsM(), p.Value.OtXrcJAMCU0(), p.Value.Vm6rcklCdjt(), p.Value.IkYrcvuMdr7(), allGrCalColResult, calcMin);
             }
-            // The whole shared material dictionary is merged again on every recursion level, not
-            // only the entries added at this level, so its contents are added once per call.
-            foreach (var p in allClCalColResult)
+            // The shared material dictionary is not cleared here. Only the entries added to it at
+            // this level, kept in levelClResults, are merged, scaled by calcMin.
+            foreach (var p in levelClResults)
             {
                 AddTagResult(p.Key, p.Value.C3CrcsRopyV(), p.Value.FZ0rcEePfqE(), p.Value.uPjrc4TeWE2(), p.Value.cRgrcShJU8k(), p.Value.xhUrc0oY1O0(), p.Value.NDbrcOl5NsM(), p.Value.OtXrcJAMCU0(), p.Value.Vm6rcklCdjt(), p.Value.IkYrcvuMdr7(), allGrCalColResult, calcMin);
             }
