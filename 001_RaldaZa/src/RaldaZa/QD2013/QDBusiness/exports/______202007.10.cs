@@ -96,10 +96,10 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 FbfxRoot += "," + Category.SoftwareRoot;
                 CreateAttribute(xmNode, XMemArgEleName, FbfxRoot);
                 CreateAttribute(xmNode, RootName, (string)xm.Attrs.XmGlf);
-                // With no Dwgc ancestor the null-conditional passes null to N59r3c0GPX8 instead of
-                // throwing here.
+                // With no Dwgc ancestor the null-conditional passes null to N59r3c0GPX8 and
+                // GetRateType instead of throwing here.
                 CreateAttribute(xmNode, XMemArgName, N59r3c0GPX8(xm.ReversalParent<Dwgc>(true)?.GetDWGCROOT()));
-                CreateAttribute(xmNode, XMemArgName, GetRateType(xm.ReversalParent<Dwgc>(true).GetDWGCROOT()));
+                CreateAttribute(xmNode, XMemArgName, GetRateType(xm.ReversalParent<Dwgc>(true)?.GetDWGCROOT()));
                 CreateAttribute(xmNode, XMemArgName, xm.GetRoot());                                                       // INITROOT
                 // Safety and other measure rates are left out when IsKCQD is set.
                 if (!IsKCQD)
