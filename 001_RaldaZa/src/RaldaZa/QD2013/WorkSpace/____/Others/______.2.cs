@@ -163,8 +163,8 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
 
     /// <summary>
     /// Every item except the focused one is deselected, which keeps at most one item selected.
-    /// After that, the item from the event is recoloured and the page for the focused item is
-    /// opened.
+    /// After that, the item from the event takes the highlight colours if it is selected, else the
+    /// list's own, and the page for the focused item is opened.
     /// </summary>
     private void OnListViewItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
     {
@@ -176,8 +176,8 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
             continue;
           listViewItem.Selected = false;
         }
-        e.Item.BackColor = SystemColors.Highlight;
-        e.Item.ForeColor = SystemColors.HighlightText;
+        e.Item.BackColor = e.IsSelected ? SystemColors.Highlight : this.listView1.BackColor;
+        e.Item.ForeColor = e.IsSelected ? SystemColors.HighlightText : this.listView1.ForeColor;
         // A focused item can be null while the selection changes. In that case no page is opened.
         if (this.listView1.FocusedItem != null)
         {
