@@ -41,14 +41,11 @@ namespace WorkspaceActions2
                 switch (cTaskDialog.ShowCommandBox(Resources.StringResources.cp20Ar5uOTg(358694), Resources.StringResources.cp20Ar5uOTg(358706), dwsNames, Resources.StringResources.cp20Ar5uOTg(358744), Resources.StringResources.cp20Ar5uOTg(358694), Resources.StringResources.cp20Ar5uOTg(358694), Resources.StringResources.cp20Ar5uOTg(358744), true, eSysIcons.Question, eSysIcons.Question))
                 {
                     case 0:
-                        // Changed documents are saved without checking the result, so they are
-                        // removed even if a save fails.
-                        dwsList.ForEach(delegate (DocumentWorkspace p)
-                        {
-                            p.DoSave(true, true);
-                        });
-                        this.IsDirty = false;
-                        workspace.RemoveDocumentWorkspace(dwsList);
+                        // Changed documents are saved in turn; a failed or cancelled save stops
+                        // the whole close, and nothing is removed.
+                        this.IsDirty = !dwsList.All(p => p.DoSave(true, true));
+                        if (!this.IsDirty)
+                            workspace.RemoveDocumentWorkspace(dwsList);
                         break;
                     case 1:
                         this.IsDirty = false;
