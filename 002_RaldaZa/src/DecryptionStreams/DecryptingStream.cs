@@ -35,23 +35,29 @@ namespace DecryptionStreams
                 QG1oWnU9jc += read;
                 available = QG1oWnU9jc - CbQohidMJ3;
                 // With SCPoFRnfuL bytes buffered, a full block plus the check bytes can follow, so
-                // one 16-byte block is safe to decrypt.
+                // one 16-byte block, or as much of it as count allows, is safe to decrypt.
                 if (available >= SCPoFRnfuL)
                 {
-                    TransformBlock(z1doggBMHk, lyhoQhVlEf, CbQohidMJ3, 16, buffer, offset);
-                    total += 16;
-                    offset += 16;
-                    CbQohidMJ3 += 16;
+                    int chunk = Math.Min(16, count - total);
+                    TransformBlock(z1doggBMHk, lyhoQhVlEf, CbQohidMJ3, chunk, buffer, offset);
+                    total += chunk;
+                    offset += chunk;
+                    CbQohidMJ3 += chunk;
                     continue;
                 }
-                // At the end, everything but the last 10 bytes is decrypted. For example, 26 bytes
-                // left gives a 16-byte block and 10 check bytes.
+                // At the end, everything but the last 10 bytes is decrypted, as far as count allows;
+                // the rest stays held for the next read. For example, 26 bytes left gives a 16-byte
+                // block and 10 check bytes.
                 if (available > 10)
                 {
-                    int length = available - 10;
+                    int length = Math.Min(available - 10, count - total);
                     TransformBlock(z1doggBMHk, lyhoQhVlEf, CbQohidMJ3, length, buffer, offset);
                     total += length;
                     CbQohidMJ3 += length;
+                    if (length < available - 10)
+                    {
+                        return total;
+                    }
                 }
                 else if (available < 10)
                 {

@@ -113,9 +113,9 @@ namespace ElleLia
             {
                 case SeekOrigin.Begin: Position = offset; break;
                 case SeekOrigin.Current: Position = (Position + offset); break;
-                // The offset is subtracted from Length. The result must still fall within
-                // 0..Length or the Position setter throws.
-                case SeekOrigin.End: Position = Length - offset; break;
+                // The offset is added to Length, so a negative offset steps back from the end. The
+                // result must still fall within 0..Length or the Position setter throws.
+                case SeekOrigin.End: Position = Length + offset; break;
                 default: throw new Exception("游标移动函数的起始参数值不正确,无法识别的游标定位模式: " + origin.ToString());
             }
             return Position;

@@ -69,7 +69,7 @@ namespace RaldaZa.Framework.Core
 
         public static bool IsGZipFile(string file)
         {
-            using (var fs = new FileStream(file, FileMode.Open))
+            using (var fs = new FileStream(file, FileMode.Open, FileAccess.Read))
             {
                 return IsGZipFile(fs);
             }
@@ -210,7 +210,7 @@ namespace RaldaZa.Framework.Core
 
         public static IRcCryptInfo GetCryptInfo(string file)
         {
-           using(var fs = new FileStream(file, FileMode.Open))
+           using(var fs = new FileStream(file, FileMode.Open, FileAccess.Read))
             {
                 return GetCryptInfo(fs);
             }
@@ -258,7 +258,7 @@ namespace RaldaZa.Framework.Core
 
         public static QPackInfo GetPackInfo(string file)
         {
-            using (var fs = new FileStream(file, FileMode.Open))
+            using (var fs = new FileStream(file, FileMode.Open, FileAccess.Read))
             {
                 return GetPackInfo(fs);
             }
@@ -328,6 +328,7 @@ namespace RaldaZa.Framework.Core
                 if (File.Exists(keepFileName))
                     return keepFileName;
 
+                Directory.CreateDirectory(Path.GetDirectoryName(tempFileName));
                 using (var fs = new FileStream(tempFileName, FileMode.Create))
                 using (Stream src = configFile.GetInputStream(zip))
                 {

@@ -37,7 +37,7 @@ namespace RaldaZa.Framework.Core
         {
             // The file is opened for reading only within this call and is released once its entry
             // is written.
-            using (FileStream fileStream = new FileStream(file, FileMode.Open))
+            using (FileStream fileStream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 Write(name, comment, fileStream, cryptkey);
             }
