@@ -341,6 +341,10 @@ namespace RaldaZa.Framework.Serialization
                 {
                     try
                     {
+                        if (rv.Value == null)
+                        {
+                            continue;
+                        }
                         writer.WriteStartElement(rv.Key);
                         InternalSerialize(rv.Value, writer, rv.Value.GetType());
                         writer.WriteEndElement();
@@ -389,7 +393,7 @@ namespace RaldaZa.Framework.Serialization
                     }
                     else if (!IsEqDefaultValue(o))
                     {
-                        writer.WriteAttributeString(field.Name, o.ToString());
+                        writer.WriteAttributeString(field.Name, string.Format(Culture, "{0}", o));
                     }
                 }
                 catch (Exception e)
@@ -426,7 +430,7 @@ namespace RaldaZa.Framework.Serialization
                     }
                     else if (!IsEqDefaultValue(o))
                     {
-                        writer.WriteAttributeString(prop.Name, o.ToString());
+                        writer.WriteAttributeString(prop.Name, string.Format(Culture, "{0}", o));
                     }
                 }
                 catch (Exception e)
@@ -539,7 +543,7 @@ namespace RaldaZa.Framework.Serialization
         {
             using (var fileStream = new FileStream(file, FileMode.Open))
             {
-                MyDeserialize(fileStream, target);
+                MyDeserialize(fileStream, ref target);
             }
         }
 
