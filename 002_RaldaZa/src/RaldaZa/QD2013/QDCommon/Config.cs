@@ -511,13 +511,12 @@ namespace RaldaZa.QD2013.QDCommon
                                 new XAttribute((XName)"value", pValue))
                         );
                         // A new section is placed directly after the first existing "node"
-                        // element, not at the end. If the file holds no "node" element yet, the
-                        // method returns without adding anything, although the save below still
-                        // runs.
+                        // element, not at the end. If the file holds no "node" element yet, it is
+                        // appended to the root.
                         var sections = _xml.Elements("node").Select(el => el);
-                        if (sections.FirstOrDefault() == null) return;
                         var first = sections.FirstOrDefault();
                         if (first != null) first.AddAfterSelf(element);
+                        else _xml.Add(element);
                         return;
                     }
                     var node = nodes.FirstOrDefault();

@@ -94,9 +94,9 @@ namespace RaldaZa.QD2013.QDCommon.Configs
                     return false;
                 }
             };
-            // Contains also accepts a code that is only part of an entry, so code "10" matches a
-            // listed "1001".
-            if (matchRang.Where(i => i == bhbm || i.Contains(bhbm)).Any())
+            // Only an entry equal to the code (blanks around it ignored) matches, so code "10"
+            // does not match a listed "1001".
+            if (matchRang.Where(i => i.Trim() == bhbm).Any())
             {
                 return succeed;
             }
