@@ -100,6 +100,33 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // Each single project's DXGC element carries its 1-based position in the catalog (GFJJ).
+        [Fact]
+        public void TenderList_NumbersEachSingleProjectByItsPosition()
+        {
+            string file = TempFile(".xml");
+            try
+            {
+                var doc = new Document { Name = "P" };
+                foreach (var name in new[] { "U", "V", "W" })
+                {
+                    var dw = doc.NewItem().NewItem();
+                    dw.Name = name;
+                    dw.FyTables.Add(new FyTable { FyType = FyTableType.FyZjhz });
+                }
+                doc.OnAfterNewDocument();
+                using (var ws = Open(doc))
+                    Assert.True(Run(ws, "工程.招标清单(公布用)", BidImportTests.Answer(file, "Save")));
+                var dxgcs = XDocument.Load(file).Root.Elements("DXGC").ToArray();
+                Assert.Equal(new[] { "U", "V", "W" }, dxgcs.Select(e => (string)e.Element("DWGC").Attribute("MC")));
+                Assert.Equal(new[] { 1d, 2d, 3d }, dxgcs.Select(e => (double)e.Attribute("GFJJ")));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
         // The Yunnan guideline command asks for the export options that the shipped guideline names (the
         // construction unit): cancelled, nothing is written; confirmed without the unit, they are refused with the
         // field's name; with the unit entered, the index file is written with it.

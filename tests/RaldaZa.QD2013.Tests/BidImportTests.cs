@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using RaldaZa.QD2013.Model;
 using RaldaZa.QD2013.WorkSpace.业绩备案;
 using Xunit;
@@ -136,6 +137,54 @@ namespace RaldaZa.QD2013.Tests
                         window.RemoveDocumentWorkspace(w);
                     window.Close();
                 }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        // An electronic bid exchange file whose unit project has no lists and no summary, read by the file type that
+        // the open action uses: the project opens with that unit, which gets its main catalog.
+        [Fact]
+        public void ExchangeFile_AUnitWithoutASummary_OpensWithItsMainCatalog()
+        {
+            Func<int, string> k = global::ResourceStrings.StringTable.lCt3WjtfUFd;
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".txt");
+            new XElement("P", new XAttribute(k(249204), "P"), new XElement(k(249162)),
+                new XElement(k(255248),
+                    new XElement(k(249216), new XAttribute(k(249228), "S"),
+                        new XElement(k(249244), new XAttribute(k(249256), "U"))))).Save(file);
+            try
+            {
+                var opened = new RaldaZa.QD2013.Model.FileType.FjDzFileType().Load<Document>(file, new RaldaZa.Framework.Common.OpenFileParams());
+                var dx = opened.Catalogs.Single();
+                var dw = dx.Catalogs.Single();
+                Assert.Equal(new[] { "P", "S", "U" }, new[] { opened.Name, dx.Name, dw.Name });
+                Assert.Equal(k(256536), dw.Catalogs.Single().Name);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        // A cost-information file (its project info element is QTXX) whose sub-items carry their own rescale factor:
+        // each sub-item catalog of the opened project takes its own.
+        [Fact]
+        public void CostInfoFile_EachSubItemTakesItsOwnRescaleFactor()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".txt");
+            new XElement("R", new XElement("QTXX"),
+                new XElement("SXGC", new XElement("QHDWGC", new XElement("FBFXLIST",
+                    new XElement("FBFX", new XAttribute("My_FBFXCaption", "A"), new XAttribute("RescaleFactor", "0.5")),
+                    new XElement("FBFX", new XAttribute("My_FBFXCaption", "B"), new XAttribute("RescaleFactor", "2")))))).Save(file);
+            try
+            {
+                var opened = new RaldaZa.QD2013.Model.FileType.FjDzFileType().Load<Document>(file, new RaldaZa.Framework.Common.OpenFileParams());
+                var dw = opened.Catalogs.Single().Catalogs.Single();
+                Assert.Equal(new[] { "A", "B" }, dw.Catalogs.Select(c => c.Name));
+                Assert.Equal(new[] { 0.5, 2 }, dw.Catalogs.Select(c => c.JE));
             }
             finally
             {

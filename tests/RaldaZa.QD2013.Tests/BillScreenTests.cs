@@ -318,5 +318,22 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Single(qd2.XmItems);
             }
         }
+
+        // A new unit project's bill page, no bill on it and no row focused: the bill screen shows its tabs (the
+        // features and contents tab chosen), and 工程.表格设置 there opens the column designer.
+        [Fact]
+        public void EmptyBillPage_ShowsTheBillScreensTabs_TableSettingsOpensTheColumnDesigner()
+        {
+            ProgramPath.NewProject("J", (window, ws) =>
+            {
+                ProgramPath.Choose(ws, ws.Document.Catalogs[0].Catalogs[0]);
+                var view = ProgramPath.Page<BillQuantityForm>(ws);
+                Assert.Empty(view.tlItems.Nodes);
+                Assert.Null(view.tlItems.FocusedNode);
+                var tabs = CommandJobTests.All(view).OfType<DevExpress.XtraTab.XtraTabControl>().Single();
+                Assert.Equal("特征及内容", tabs.SelectedTabPage?.Name);
+                Assert.True(CommandJobTests.Run<RaldaZa.UIControl.LayoutDesignerForm>(() => window.InvokeAction("工程.表格设置"), f => f.DialogResult = DialogResult.Cancel));
+            });
+        }
     }
 }

@@ -221,6 +221,31 @@ namespace RaldaZa.QD2013.Tests
             });
         }
 
+        // 工程.标准组价保存修改 gives the bill the merged bill's quota with the bill's quantity over the coefficient in the
+        // quota's unit: the library's first quota is counted in 100m2, so a bill of 500 m2 takes 5 of it.
+        [Fact]
+        public void StandardPricingSaveChanges_TheCopiedQuotaTakesTheBillsQuantityOverItsUnitsCoefficient()
+        {
+            ProgramPath.NewProject("J", (window, ws) =>
+            {
+                PricedBill(ws, out var bill);
+                var dw = (Dwgc)ws.ActiveCatalog;
+                Assert.True(Run<BzzjFrm>(ws, "工程量.标准组价", f =>
+                {
+                    var node = f.tlMain.FindNode(n => (n.Tag as BzzjItem)?.GcCatalog == dw);
+                    node.SetValue(ENode.IsCarryDe, true);
+                    f.tlMain.FocusedNode = node;
+                    Find<Button>(f, "btnOption1").PerformClick();
+                    Find<Button>(f, "btnOk").PerformClick();
+                }));
+                bill.SL = 500;
+                Assert.True(Run<Form>(() => window.InvokeAction("工程.标准组价保存修改"), null));
+                var quota = bill.XmItems.Single();
+                Assert.Equal("100m2", quota.DW);
+                Assert.Equal(5, quota.SL);
+            });
+        }
+
         // 工程.保存修改 asks first, saves the merged bill's quotas to the bills, then leaves standard pricing: the temporary
         // catalog goes and the catalog tree shows again. 工程.离开 asks first and leaves standard pricing without saving.
         [Fact]

@@ -110,6 +110,38 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // A cell typed into the one-click fee check window is one undo step and leaves the document
+        // unsaved, so closing it asks before the edit is lost.
+        [Fact]
+        public void OneClickFeeCheck_ACellEditIsOneUndoStepAndLeavesTheDocumentUnsaved()
+        {
+            using (var window = new AppWorkspace1())
+            {
+                var ws = OpenInWindow(window, out _);
+                var table = new FyTable { FyType = FyTableType.FyZjhz };
+                ws.Document.FyTables.Add(table);
+                table.FyItems.NewItem().MC = "Direct";
+                Assert.True(window.InvokeAction("工程.一键审取费"));
+                var form = Application.OpenForms.OfType<一键审取费窗体>().Single();
+                try
+                {
+                    var tree = form.Controls.Find("tlSqfCsxm", true).OfType<cxTreeList>().Single();
+                    var column = tree.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().First(c => !string.IsNullOrEmpty(c.FieldName));
+                    ws.Dirty = false;
+                    int steps = ws.History.UndoStack.Count;
+                    tree.Nodes[0].SetValue(column, "5");
+                    Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+                    Assert.True(ws.Dirty);
+                }
+                finally
+                {
+                    form.Close();
+                }
+                window.RemoveDocumentWorkspace(ws);
+                window.Close();
+            }
+        }
+
         // Opens the command's dialog and, by turns, hands each modal window that shows to answer (which
         // returns true once it has closed the last one it expects).
         static void Answer(Func<bool> invoke, Func<Form, bool> answer)

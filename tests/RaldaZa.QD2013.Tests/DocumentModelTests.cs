@@ -75,6 +75,37 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // Saved where the thread's culture writes decimal commas: the file holds the serializer's
+        // culture, which it reads with, so the fractional values come back as they were.
+        [Fact]
+        public void Project_SavedUnderACommaDecimalCulture_ReloadsItsFractionalValues()
+        {
+            var doc = NewProject(out var qd, out var de, out var hl);
+            qd.SL = 1.5;
+            hl.DJ = 4.25;
+            var path = TempFile();
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                using (var ws = new DocumentWorkspace())
+                {
+                    ws.Document = doc;
+                    doc.FileName = path;
+                    Assert.True(ws.DoSave());
+                }
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                var back = new RaldaZa.Framework.Common.ZjgcFileType().Load<Document>(path, new RaldaZa.Framework.Common.OpenFileParams());
+                var qd2 = back.Catalogs[0].Catalogs[0].XmItems[0];
+                Assert.Equal(new[] { 1.5, 4.25 }, new[] { qd2.SL, qd2.XmItems[0].HLItems[0].DJ });
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                File.Delete(path);
+            }
+        }
+
         [Fact]
         public void MaterialPrices_OnlyDifferingLinesTakeTheTablePriceAndVoidTheirSums()
         {

@@ -157,6 +157,44 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // In the conversion window, a row's category cell cleared (a value naming no group of the row) adds no
+        // group to the row: its cells still read, it keeps the group it had, and OK applies that group's conversion
+        // as without the edit.
+        [Fact]
+        public void InstallFees_ACategoryCellCleared_AddsNoGroup_OKStillAppliesTheTickedGroup()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out _);
+            var de = qd1.XmItems[0];
+            var fee = qd1.NewItem();
+            fee.XmType = XmElementType.Dex;
+            fee.MC = "GR-1";
+            fee.Szh = "Z1";
+            dw.Info.Ration = "T";
+            using (var ws = CommandJobTests.Open(doc))
+            {
+                ws.Calcer = new CommandJobTests.CalcSpy();
+                OpenBill(ws, dw, de);
+                Assert.True(NewProjectGuideTests.Dialogs(() => ws.InvokeAction("工程量.记取安装费用"), f =>
+                {
+                    var form = (GrHsForm2)f;
+                    var category = NewProjectGuideTests.Find<cxTreeList>(form, "tlCategory");
+                    var tick = category.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().Single(c => c.ColumnEdit is DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit);
+                    category.Nodes[0].SetValue(tick, true);
+                    NewProjectGuideTests.Find<CheckBox>(form, "e1jTsCqWUBD").Checked = true;
+                    var node = form.tlRations.Nodes[0];
+                    var cell = form.tlRations.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().Last();
+                    node.SetValue(cell, "");
+                    Assert.Null(node.GetValue(cell));
+                    Assert.Equal(new[] { "s5358" }, node.DataAs<XmItemCgHsGroup>().SelectedCgHsGroup.Select(g => g?.Name));
+                    node.Checked = true;
+                    form.BeginInvoke(new Action(() => { form.AcceptButton.PerformClick(); form.Close(); }));
+                }, box => box.Close()));
+                Assert.Equal(0.5, fee.WorkW);
+                Assert.Equal("GR-1", de.Hsbh);
+                Assert.Single(ws.History.UndoStack);
+            }
+        }
+
         [Fact]
         public void HeightTransport_OpensTheConversionWindowOnlyForATemplateNamedForIt()
         {

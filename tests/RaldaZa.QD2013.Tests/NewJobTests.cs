@@ -113,6 +113,35 @@ namespace RaldaZa.QD2013.Tests
             });
         }
 
+        // 工程.关闭全部 with two changed documents, saving both, where the first has no file yet and its save dialog
+        // is cancelled: nothing is closed, and both documents stay open with their changes.
+        [Fact]
+        public void CloseAll_SaveAllWithACancelledSave_ClosesNothingAndLosesNoChanges()
+        {
+            var docs = Enumerable.Range(0, 2).Select(i => DocumentModelTests.NewProject(out _, out _, out _)).ToArray();
+            docs[1].FileName = Temp();
+            using (var window = new AppWorkspace1())
+            {
+                window.Show();
+                var wss = docs.Select(d => { var w = window.AddNewDocumentWorkspace(); w.InitDocument(d); w.Dirty = true; return w; }).ToArray();
+                try
+                {
+                    Assert.True(RunAll(() => window.InvokeAction("工程.关闭全部"),
+                        f => f.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().First(b => b.Text != "取消").PerformClick(),
+                        BidImportTests.Answer("", "Cancel")));
+                    Assert.Equal(wss, window.Cast<IDocumentWorkspace>());
+                    Assert.True(wss.All(w => !w.IsDisposed && w.Dirty));
+                }
+                finally
+                {
+                    File.Delete(docs[1].FileName);
+                }
+                foreach (var w in window.Cast<IDocumentWorkspace>().ToList())
+                    window.RemoveDocumentWorkspace(w);
+                window.Close();
+            }
+        }
+
         [Fact]
         public void EditDate_SetsTheCurrentPeriodsDates_AnEndBeforeTheStartIsRefused()
         {

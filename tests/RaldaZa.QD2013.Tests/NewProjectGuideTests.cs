@@ -223,5 +223,35 @@ namespace RaldaZa.QD2013.Tests
                 Assert.NotNull(ws.CatalogView.GetTreeNode(added));
             });
         }
+
+        // With the setting 计价框架不需要选择计价表 on, 目录.增加单位工程's dialog (opened on the single project, so it
+        // has no unit project of its own to rename) confirms: the unit project is added under the name typed.
+        [Fact]
+        public void AddUnitProject_WithTheNoPricingTableSettingOn_ConfirmsAndAddsTheUnitProjectUnderTheTypedName()
+        {
+            const string setting = "计价框架不需要选择计价表";
+            ProgramPath.NewProject("J", (window, ws) =>
+            {
+                string old = AppSetting.ConfigRw.GetValue(setting);
+                AppSetting.ConfigRw.SetValue(setting, true);
+                try
+                {
+                    var dx = ws.Document.Catalogs[0];
+                    var dw = dx.Catalogs[0];
+                    ws.GoTofocus(dw);
+                    Assert.True(Dialogs(() => ws.InvokeAction("目录.增加单位工程"), f =>
+                    {
+                        Find<TextBox>(f, "txtBdgc").Text = "U2";
+                        Find<Button>(f, "btnChange").PerformClick();
+                        Assert.Equal(DialogResult.OK, f.DialogResult);
+                    }));
+                    Assert.Equal(new[] { dw.Name, "U2" }, dx.Catalogs.Select(c => c.Name));
+                }
+                finally
+                {
+                    AppSetting.ConfigRw.SetValue(setting, old);
+                }
+            });
+        }
     }
 }

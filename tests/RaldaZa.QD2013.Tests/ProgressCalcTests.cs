@@ -227,5 +227,34 @@ namespace RaldaZa.QD2013.Tests
             Assert.Equal(negDj * neg.SL, neg.HJ);
             Assert.Equal(qdHj + negDj * neg.SL, total);
         }
+
+        // 工程.工程自动调价 with its lock question answered no: the document stays unlocked. In a sub-section's
+        // provisional-sum table a row whose expression names a variable keeps it, and its child row's expression
+        // still becomes its amount (500 at rate 2 gives "H=25000%").
+        [Fact]
+        public void AutoAdjust_LockAnsweredNo_LeavesTheDocumentUnlocked_RewritesTheChildrenOfAKeptExpression()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var fx = doc.Catalogs[0].Catalogs[0].NewItem();
+            var zlj = new FyTable { FyType = FyTableType.FyZlj };
+            fx.FyTables.Add(zlj);
+            var group = zlj.FyItems.NewItem();
+            group.JSS = "A1";
+            group.HJ = 800;
+            var child = group.FyItems.NewItem();
+            child.JSS = "1000-500";
+            child.HJ = 500;
+            child.FL = 2;
+            using (var ws = CommandJobTests.Open(doc))
+            {
+                Assert.True(CommandJobTests.RunAll(() => ws.InvokeAction("工程.工程自动调价"),
+                    f => f.DialogResult = DialogResult.Yes,
+                    f => f.DialogResult = DialogResult.No,
+                    f => ((PriceAdjustment.AutoAdjustForm)f).AcceptButton.PerformClick()));
+            }
+            Assert.False(doc.Jjyj.LockAqwmsgf);
+            Assert.Equal("A1", group.JSS);
+            Assert.Equal("H=25000%", child.JSS);
+        }
     }
 }

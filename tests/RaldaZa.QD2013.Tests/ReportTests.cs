@@ -218,6 +218,65 @@ namespace RaldaZa.QD2013.Tests
             });
         }
 
+        // A click at the middle of the batch-output window's export button lands on that button, not
+        // on the cancel button below it.
+        [Fact]
+        public void BatchOutputWindow_TheExportButtonIsNotCoveredByTheCancelButton()
+        {
+            var doc = Project(out var unit);
+            OnReportPage(doc, unit, (ws, view) =>
+            {
+                string hit = null;
+                Assert.True(CommandJobTests.Run<MultiOutFrm>(() => ws.InvokeAction("报表.批量导出Excel"), f =>
+                {
+                    var export = All(f).OfType<Button>().Single(b => b.Text == "导  出");
+                    hit = f.GetChildAtPoint(new System.Drawing.Point(export.Left + export.Width / 2, export.Top + export.Height / 2))?.Text;
+                    f.Close();
+                }));
+                Assert.Equal("导  出", hit);
+            });
+        }
+
+        // The preview's report gets the project's overview items as parameters, each with its value.
+        [Fact]
+        public void Preview_GivesTheReportTheProjectOverviewValues()
+        {
+            var doc = Project(out var unit);
+            doc.Gcms.Gcgk.SetValueAs("建设单位", "Owner Co");
+            OnReportPage(doc, unit, (ws, view) =>
+            {
+                PreviewRows(view);
+                var report = (FastReport.Report)typeof(ReportViewForm).GetField("zn7sto8rsrI", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
+                Assert.Equal("Owner Co", report.Parameters.FindByName("建设单位")?.Value);
+            });
+        }
+
+        // The report-data window (the preview's data-source button): 刷新 runs the typed query into its
+        // grid, and Save counts a save (after which the report page reloads its data settings).
+        [Fact]
+        public void ReportDataWindow_RefreshRunsTheQueryIntoTheGrid_SaveSaves()
+        {
+            var doc = Project(out var unit);
+            OnReportPage(doc, unit, (ws, view) =>
+            {
+                PreviewRows(view);
+                var dataButton = All(view).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Name == "previewButton11");
+                string[] columns = null;
+                int saves = -1;
+                Assert.True(CommandJobTests.Run<ReportSqlDataDeisignFrm>(() => { dataButton.PerformClick(); return true; }, f =>
+                {
+                    All(f).OfType<RichTextBox>().Single().Text = "SELECT 1 AS A, 2 AS B";
+                    All(f).OfType<Button>().Single(b => b.Text == "刷新(&R)").PerformClick();
+                    columns = All(f).OfType<DataGridView>().Single().Columns.Cast<DataGridViewColumn>().Select(c => c.DataPropertyName).ToArray();
+                    All(f).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+                    saves = f.SaveCount;
+                    f.Close();
+                }));
+                Assert.Equal(new[] { "A", "B" }, columns);
+                Assert.Equal(1, saves);
+            });
+        }
+
         // Answers the program's open or save file dialog with a path, as a user types it and confirms.
         static void ChooseFile(Form dialog, string path)
         {

@@ -65,6 +65,61 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The file holds each item's periods up to the current one: a bill with periods past it keeps its first ones, a
+        // quota line with fewer keeps its own and gets an empty one added.
+        [Fact]
+        public void CurrentPeriodFile_KeepsEachItemsPeriodsUpToTheCurrentOne()
+        {
+            var periodNo = AppSetting.CurPeriodNo;
+            var doc = DocumentModelTests.NewProject(out var qd, out _, out var hl);
+            doc.AddElementPeriod(0);
+            for (int i = 1; i < 4; i++)
+                qd.YG.Periods.NewItem();
+            for (int i = 0; i < 4; i++)
+                qd.YG.Periods[i].Sb_Sl = i + 1;
+            hl.YG.Periods[0].YG_BL_DqSl = 7;
+            doc.FileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".qd");
+            var target = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".qd");
+            using (var window = new AppWorkspace1())
+            {
+                window.Show();
+                var ws = window.AddNewDocumentWorkspace();
+                ws.InitDocument(doc);
+                window.ActiveDocumentWorkspace = ws;
+                try
+                {
+                    AppSetting.CurPeriodNo = 1;
+                    CommandJobTests.RunAll(() => window.InvokeAction("工程.生成当前期进度文件"),
+                        f =>
+                        {
+                            foreach (var node in All(((CatalogTree)f).tvCatalogs.Nodes))
+                                node.Checked = true;
+                            CommandJobTests.All(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                        },
+                        f =>
+                        {
+                            CommandJobTests.All(f).OfType<ComboBox>().Single(c => c.Text.StartsWith("P")).Text = target;
+                            CommandJobTests.All(f).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+                        });
+                    var saved = new Document();
+                    Assert.True(saved.ReadFrom(target));
+                    XmItem bill = null;
+                    HLItem line = null;
+                    saved.ForEachXmItems(x => { if (x.BH == qd.BH) bill = x; }, true, true);
+                    saved.ForEachHlItems(h => line = h, true, true);
+                    Assert.Equal(new double[] { 1, 2 }, bill.YG.Periods.Select(p => p.Sb_Sl));
+                    Assert.Equal(new double[] { 7, 0 }, line.YG.Periods.Select(p => p.YG_BL_DqSl));
+                }
+                finally
+                {
+                    AppSetting.CurPeriodNo = periodNo;
+                    File.Delete(target);
+                }
+                window.RemoveDocumentWorkspace(ws);
+                window.Close();
+            }
+        }
+
         static IEnumerable<TreeNode> All(TreeNodeCollection nodes)
         {
             foreach (TreeNode n in nodes)
