@@ -77,10 +77,10 @@ namespace RaldaZa.QD2013.Tests
         }
 
         // Standard pricing (工程量.标准组价) of the unit project, its quotas carried: the merged bill under the temporary
-        // catalog loses its quota through 工程量.删除 on the bill page.
-        static void MergedBillWithoutItsQuota(DocumentWorkspace ws, out XmItem bill)
+        // catalog.
+        static XmItem MergedBill(DocumentWorkspace ws, out XmItem bill, out BillQuantityForm page)
         {
-            var page = PricedBill(ws, out bill);
+            page = PricedBill(ws, out bill);
             var dw = (Dwgc)ws.ActiveCatalog;
             Assert.True(Run<BzzjFrm>(ws, "工程量.标准组价", f =>
             {
@@ -90,7 +90,13 @@ namespace RaldaZa.QD2013.Tests
                 Find<Button>(f, "btnOption1").PerformClick();
                 Find<Button>(f, "btnOk").PerformClick();
             }));
-            var merged = dw.Catalogs.Single(c => c.IsTemporaryCatalog).XmItems.Single();
+            return dw.Catalogs.Single(c => c.IsTemporaryCatalog).XmItems.Single();
+        }
+
+        // The merged bill of standard pricing loses its quota through 工程量.删除 on the bill page.
+        static void MergedBillWithoutItsQuota(DocumentWorkspace ws, out XmItem bill)
+        {
+            var merged = MergedBill(ws, out bill, out var page);
             Assert.False(ws.CatalogView.Visible);
             Assert.Equal(bill.XmItems.Select(q => q.BH), merged.XmItems.Select(q => q.BH));
             BillScreenTests.Focus(page, merged.XmItems.Single());
@@ -228,16 +234,7 @@ namespace RaldaZa.QD2013.Tests
         {
             ProgramPath.NewProject("J", (window, ws) =>
             {
-                PricedBill(ws, out var bill);
-                var dw = (Dwgc)ws.ActiveCatalog;
-                Assert.True(Run<BzzjFrm>(ws, "工程量.标准组价", f =>
-                {
-                    var node = f.tlMain.FindNode(n => (n.Tag as BzzjItem)?.GcCatalog == dw);
-                    node.SetValue(ENode.IsCarryDe, true);
-                    f.tlMain.FocusedNode = node;
-                    Find<Button>(f, "btnOption1").PerformClick();
-                    Find<Button>(f, "btnOk").PerformClick();
-                }));
+                MergedBill(ws, out var bill, out _);
                 bill.SL = 500;
                 Assert.True(Run<Form>(() => window.InvokeAction("工程.标准组价保存修改"), null));
                 var quota = bill.XmItems.Single();

@@ -78,6 +78,8 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // A cell typed into the window is one undo step and leaves the document unsaved, so closing it asks before the
+        // edit is lost.
         [Fact]
         public void OneClickFeeCheck_OpensOneWindowShowingTheProjectsFeeSummaryItems()
         {
@@ -100,32 +102,6 @@ namespace RaldaZa.QD2013.Tests
                     Assert.Equal(new[] { "Labour" }, tree.Nodes[0].Nodes.Cast<TreeListNode>().Select(n => ((FyItem)n.Tag).MC));
                     Assert.True(window.InvokeAction("工程.一键审取费"));
                     Assert.Same(form, Application.OpenForms.OfType<一键审取费窗体>().Single());
-                }
-                finally
-                {
-                    form.Close();
-                }
-                window.RemoveDocumentWorkspace(ws);
-                window.Close();
-            }
-        }
-
-        // A cell typed into the one-click fee check window is one undo step and leaves the document
-        // unsaved, so closing it asks before the edit is lost.
-        [Fact]
-        public void OneClickFeeCheck_ACellEditIsOneUndoStepAndLeavesTheDocumentUnsaved()
-        {
-            using (var window = new AppWorkspace1())
-            {
-                var ws = OpenInWindow(window, out _);
-                var table = new FyTable { FyType = FyTableType.FyZjhz };
-                ws.Document.FyTables.Add(table);
-                table.FyItems.NewItem().MC = "Direct";
-                Assert.True(window.InvokeAction("工程.一键审取费"));
-                var form = Application.OpenForms.OfType<一键审取费窗体>().Single();
-                try
-                {
-                    var tree = form.Controls.Find("tlSqfCsxm", true).OfType<cxTreeList>().Single();
                     var column = tree.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().First(c => !string.IsNullOrEmpty(c.FieldName));
                     ws.Dirty = false;
                     int steps = ws.History.UndoStack.Count;

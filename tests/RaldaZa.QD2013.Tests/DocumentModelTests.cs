@@ -45,6 +45,17 @@ namespace RaldaZa.QD2013.Tests
         }
 
         // Saved by the workspace's save and read back as the open command reads a project file.
+        static Document SaveAndReload(Document doc, string path)
+        {
+            using (var ws = new DocumentWorkspace())
+            {
+                ws.Document = doc;
+                doc.FileName = path;
+                Assert.True(ws.DoSave());
+            }
+            return new RaldaZa.Framework.Common.ZjgcFileType().Load<Document>(path, new RaldaZa.Framework.Common.OpenFileParams());
+        }
+
         [Fact]
         public void Project_SavedAndReloaded_KeepsItsItemsAndTheirValues()
         {
@@ -54,14 +65,8 @@ namespace RaldaZa.QD2013.Tests
             var path = TempFile();
             try
             {
-                using (var ws = new DocumentWorkspace())
-                {
-                    ws.Document = doc;
-                    doc.FileName = path;
-                    Assert.True(ws.DoSave());
-                }
+                var back = SaveAndReload(doc, path);
                 Assert.False(doc.Modified);
-                var back = new RaldaZa.Framework.Common.ZjgcFileType().Load<Document>(path, new RaldaZa.Framework.Common.OpenFileParams());
                 var qd2 = back.Catalogs[0].Catalogs[0].XmItems[0];
                 var hl2 = qd2.XmItems[0].HLItems[0];
                 Assert.Equal(new object[] { "010101001001", 10.0, 3.0, 30.0 }, new object[] { qd2.BH, qd2.SL, qd2.DJ, qd2.JE });
@@ -88,14 +93,7 @@ namespace RaldaZa.QD2013.Tests
             try
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
-                using (var ws = new DocumentWorkspace())
-                {
-                    ws.Document = doc;
-                    doc.FileName = path;
-                    Assert.True(ws.DoSave());
-                }
-                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
-                var back = new RaldaZa.Framework.Common.ZjgcFileType().Load<Document>(path, new RaldaZa.Framework.Common.OpenFileParams());
+                var back = SaveAndReload(doc, path);
                 var qd2 = back.Catalogs[0].Catalogs[0].XmItems[0];
                 Assert.Equal(new[] { 1.5, 4.25 }, new[] { qd2.SL, qd2.XmItems[0].HLItems[0].DJ });
             }

@@ -120,48 +120,11 @@ namespace RaldaZa.QD2013.Tests
 
         // The shipped install-fee group (Setup/Config/GrHs.xml): ticking its category and the listed quota, then OK,
         // applies the group's conversion: the fee quota beside it that its code names takes its labour days and
-        // fee, and the quota records the conversion's code and that quota's number.
+        // fee, and the quota records the conversion's code and that quota's number. A row's category cell cleared
+        // first (a value naming no group of the row) adds no group to the row: its cells still read and it keeps the
+        // group it had.
         [Fact]
         public void InstallFees_TickingTheShippedGroupAndOK_GivesTheFeeQuotaTheConversionsNumbers()
-        {
-            var doc = TwoBills(out var dw, out var qd1, out _);
-            var de = qd1.XmItems[0];
-            var fee = qd1.NewItem();
-            fee.XmType = XmElementType.Dex;
-            fee.MC = "GR-1";
-            fee.Szh = "Z1";
-            dw.Info.Ration = "T";
-            using (var ws = CommandJobTests.Open(doc))
-            {
-                ws.Calcer = new CommandJobTests.CalcSpy();
-                OpenBill(ws, dw, de);
-                Assert.True(CommandJobTests.RunAll(() => ws.InvokeAction("工程量.记取安装费用"), f =>
-                {
-                    var form = (GrHsForm2)f;
-                    var category = NewProjectGuideTests.Find<cxTreeList>(form, "tlCategory");
-                    var tick = category.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().Single(c => c.ColumnEdit is DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit);
-                    category.Nodes[0].SetValue(tick, true);
-                    NewProjectGuideTests.Find<CheckBox>(form, "e1jTsCqWUBD").Checked = true;
-                    // Only the quota with a quantity is listed (the fee quota has none).
-                    Assert.Same(de, form.tlRations.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single().DataAs<XmItemCgHsGroup>().DeItem);
-                    form.tlRations.Nodes[0].Checked = true;
-                    form.BeginInvoke(new Action(() => { form.AcceptButton.PerformClick(); form.Close(); }));
-                }, box => box.Close()));
-                Assert.Equal(0.5, fee.WorkW);
-                Assert.Equal(3, fee.Ysf);
-                Assert.Equal("GR-1", de.Hsbh);
-                Assert.Equal("Z1", de.HsText);
-                Assert.Equal(0, de.WorkW);
-                Assert.Equal(new[] { de, fee }, qd1.XmItems.ToArray());
-                Assert.Single(ws.History.UndoStack);
-            }
-        }
-
-        // In the conversion window, a row's category cell cleared (a value naming no group of the row) adds no
-        // group to the row: its cells still read, it keeps the group it had, and OK applies that group's conversion
-        // as without the edit.
-        [Fact]
-        public void InstallFees_ACategoryCellCleared_AddsNoGroup_OKStillAppliesTheTickedGroup()
         {
             var doc = TwoBills(out var dw, out var qd1, out _);
             var de = qd1.XmItems[0];
@@ -181,6 +144,8 @@ namespace RaldaZa.QD2013.Tests
                     var tick = category.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().Single(c => c.ColumnEdit is DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit);
                     category.Nodes[0].SetValue(tick, true);
                     NewProjectGuideTests.Find<CheckBox>(form, "e1jTsCqWUBD").Checked = true;
+                    // Only the quota with a quantity is listed (the fee quota has none).
+                    Assert.Same(de, form.tlRations.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single().DataAs<XmItemCgHsGroup>().DeItem);
                     var node = form.tlRations.Nodes[0];
                     var cell = form.tlRations.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().Last();
                     node.SetValue(cell, "");
@@ -190,7 +155,11 @@ namespace RaldaZa.QD2013.Tests
                     form.BeginInvoke(new Action(() => { form.AcceptButton.PerformClick(); form.Close(); }));
                 }, box => box.Close()));
                 Assert.Equal(0.5, fee.WorkW);
+                Assert.Equal(3, fee.Ysf);
                 Assert.Equal("GR-1", de.Hsbh);
+                Assert.Equal("Z1", de.HsText);
+                Assert.Equal(0, de.WorkW);
+                Assert.Equal(new[] { de, fee }, qd1.XmItems.ToArray());
                 Assert.Single(ws.History.UndoStack);
             }
         }

@@ -13,15 +13,23 @@ namespace RaldaZa.QD2013.Tests
     // The remaining workspace screens and commands, opened or run as the program does it.
     public class WorkspaceFormsTests
     {
+        // The file holds each item's periods up to the current one: a bill with periods past it keeps its first ones, a
+        // quota line with fewer keeps its own and gets an empty one added.
         [Fact]
         public void CurrentPeriodFile_SavesTheCheckedUnitProjectsUnderTheChosenName_OfferingTheProjectsFileType()
         {
             // A progress project: its items carry period data up to the current period.
-            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var periodNo = AppSetting.CurPeriodNo;
+            var doc = DocumentModelTests.NewProject(out var qd, out _, out var hl);
             var dx = doc.Catalogs[0];
             var dropped = dx.NewItem();
             dropped.Name = "Dropped";
             doc.AddElementPeriod(AppSetting.CurPeriodNo);
+            while (qd.YG.Periods.Count < 4)
+                qd.YG.Periods.NewItem();
+            for (int i = 0; i < 4; i++)
+                qd.YG.Periods[i].Sb_Sl = i + 1;
+            hl.YG.Periods[0].YG_BL_DqSl = 7;
             doc.FileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".qd");
             var target = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".qd");
             using (var window = new AppWorkspace1())
@@ -33,6 +41,7 @@ namespace RaldaZa.QD2013.Tests
                 string[] offered = null;
                 try
                 {
+                    AppSetting.CurPeriodNo = 1;
                     CommandJobTests.RunAll(() => window.InvokeAction("工程.生成当前期进度文件"),
                         f =>
                         {
@@ -55,54 +64,6 @@ namespace RaldaZa.QD2013.Tests
                     Assert.True(saved.ReadFrom(target));
                     Assert.Equal(new[] { "U" }, saved.Catalogs[0].Catalogs.Select(c => c.Name));
                     Assert.Equal(2, dx.Catalogs.Count);
-                }
-                finally
-                {
-                    File.Delete(target);
-                }
-                window.RemoveDocumentWorkspace(ws);
-                window.Close();
-            }
-        }
-
-        // The file holds each item's periods up to the current one: a bill with periods past it keeps its first ones, a
-        // quota line with fewer keeps its own and gets an empty one added.
-        [Fact]
-        public void CurrentPeriodFile_KeepsEachItemsPeriodsUpToTheCurrentOne()
-        {
-            var periodNo = AppSetting.CurPeriodNo;
-            var doc = DocumentModelTests.NewProject(out var qd, out _, out var hl);
-            doc.AddElementPeriod(0);
-            for (int i = 1; i < 4; i++)
-                qd.YG.Periods.NewItem();
-            for (int i = 0; i < 4; i++)
-                qd.YG.Periods[i].Sb_Sl = i + 1;
-            hl.YG.Periods[0].YG_BL_DqSl = 7;
-            doc.FileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".qd");
-            var target = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".qd");
-            using (var window = new AppWorkspace1())
-            {
-                window.Show();
-                var ws = window.AddNewDocumentWorkspace();
-                ws.InitDocument(doc);
-                window.ActiveDocumentWorkspace = ws;
-                try
-                {
-                    AppSetting.CurPeriodNo = 1;
-                    CommandJobTests.RunAll(() => window.InvokeAction("工程.生成当前期进度文件"),
-                        f =>
-                        {
-                            foreach (var node in All(((CatalogTree)f).tvCatalogs.Nodes))
-                                node.Checked = true;
-                            CommandJobTests.All(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
-                        },
-                        f =>
-                        {
-                            CommandJobTests.All(f).OfType<ComboBox>().Single(c => c.Text.StartsWith("P")).Text = target;
-                            CommandJobTests.All(f).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
-                        });
-                    var saved = new Document();
-                    Assert.True(saved.ReadFrom(target));
                     XmItem bill = null;
                     HLItem line = null;
                     saved.ForEachXmItems(x => { if (x.BH == qd.BH) bill = x; }, true, true);
