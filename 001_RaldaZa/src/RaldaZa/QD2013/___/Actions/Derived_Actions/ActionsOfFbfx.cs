@@ -34,9 +34,9 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                         if (item != null && item.Tag is XmItem)
                         {
                             XmItem xm = (item.Tag as XmItem);
-                            // Items that are sub-item, summary and invalid at once are skipped; an
-                            // item failing any one of these three checks is still marked.
-                            if (!(xm.IsFbxj() && xm.IsGsxj() && xm.IsInvalid))
+                            // Subtotal rows (Fbxj) and invalid items are skipped; Gsxj rows are
+                            // marked, as 工程量.取消临时删除 restores them.
+                            if (!(xm.IsFbxj() || xm.IsInvalid))
                             {
                                 // The memento is taken before TempDel changes so undo restores the
                                 // prior value.
