@@ -105,6 +105,10 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                             selectIndex = xmList.Count;
                         topItemNode = parentNode;
                     }
+                    else if (selectItem.XmType == XmElementType.Qdx || selectItem.XmType == XmElementType.Fbxj)
+                    {
+                        selectIndex = selectItem.IndexInList() + 1;
+                    }
                 }
                 else if (selectItem.IsTop)
                 {
@@ -171,13 +175,13 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
             if (xmList == null)
                 return null;
             // If the list holds a different element type, the new item becomes a child of the
-            // entry at selectIndex - 1. In the branches above that set selectIndex to Count, this
-            // is the last entry.
+            // entry at selectIndex - 1, or of the last entry when selectIndex was not set. In the
+            // branches above that set selectIndex to Count, this is the last entry.
             if (xmList.XmType != elementType)
             {
                 if (xmList.Count <= 0)
                     return null;
-                var childItem = xmList[selectIndex - 1].XmItems.Add();
+                var childItem = xmList[(selectIndex > 0 ? selectIndex : xmList.Count) - 1].XmItems.Add();
                 actualKind = InvokeDataActionKind.Add;
                 return childItem;
             }
