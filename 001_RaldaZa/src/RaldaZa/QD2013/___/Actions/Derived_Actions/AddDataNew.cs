@@ -194,10 +194,9 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 					return null;
 				}
 				// The list holds a different element type, so the new item becomes a child of the
-				// row at index - 1, the row just before the insert position; with index 0 this
-				// would read before the start, which the Count check above guards only for an
-				// empty list.
-				XmItem childItem = xmList[index - 1].XmItems.Add();
+				// row at index - 1, the row just before the insert position; with index 0 the
+				// last row of the list is used instead, as in GetXmItemByType.
+				XmItem childItem = xmList[(index > 0 ? index : xmList.Count) - 1].XmItems.Add();
 				actualKind = InvokeDataActionKind.Add;
 				return childItem;
 			}
