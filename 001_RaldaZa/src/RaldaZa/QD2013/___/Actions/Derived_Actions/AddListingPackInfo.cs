@@ -55,6 +55,10 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                             mtlist.Add(NewQdxb.XmTz.XmTzItems[i].GenerateMemento(MementoKind.Delete));
                         }
                     }
+                    for (int i = NewQdxb.GZNRS.GzNrItems.Count - 1; i >= 0; i--)
+                    {
+                        mtlist.Add(NewQdxb.GZNRS.GzNrItems[i].GenerateMemento(MementoKind.Delete));
+                    }
                 }
                 DataConvertUtils.Data2QdItem(SourceData, NewQdxb);
                 NewQdxb.ZJFS = GetCurZJFS();
