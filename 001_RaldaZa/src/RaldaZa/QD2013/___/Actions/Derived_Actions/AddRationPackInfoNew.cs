@@ -273,6 +273,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
