@@ -170,6 +170,10 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                                     xm.CsMbItem2Identy = 0;
                                 }
                             }
+                            else
+                            {
+                                continue;
+                            }
                         }
 
                         // In audit mode an item with a relation is not removed. Its relation is
