@@ -21,13 +21,16 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
             // one whose Tag is an XmItem. Child nodes are never examined.
             lastNodeFunc = lastNode =>
             {
+                if (lastNode == null)
+                    return null;
                 if (!(lastNode.Tag is XmItem))
                     lastNode = lastNodeFunc(lastNode.PrevNode);
                 return lastNode;
             };
             var node = lastNodeFunc(this.OperatingTreeList.Nodes.LastNode);
 
-            FocuseThisNode(node);
+            if (node != null)
+                FocuseThisNode(node);
             return null;
         }
     }
