@@ -71,7 +71,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                                 mementos.Add(item3.GenerateMemento(MementoKind.Add, new string[0]));
                                 // Each new node becomes the anchor for the next insertion, keeping
                                 // the tree order in step with the list order.
-                                expandNode = OperatingTreeList.InsertObject(expandNode, item3, InsertNodePosition.inpBefore);
+                                expandNode = OperatingTreeList.InsertObject(expandNode, item3, InsertNodePosition.inpAfter);
                                 if (expandNode != null)
                                 {
                                     this.FreshExpendNode(OperatingTreeList, expandNode, item3);
