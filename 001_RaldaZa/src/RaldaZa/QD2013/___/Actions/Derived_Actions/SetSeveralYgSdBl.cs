@@ -75,10 +75,11 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                                 deCurrentPeriod.Sd_Bl = xmCurrentPeriod.Sd_Bl;
                                 deCurrentPeriod.IsSdSetValue = true;
                                 de.SetCalced(false, false);
-                                // Adjustment lines are written without mementos, so undo does not
-                                // restore their values.
+                                // Adjustment lines record a memento before being written, so undo
+                                // restores their values.
                                 de.HLItems.ForEachElements(p =>
                                 {
+                                    genAndSetMementoMonitor.Add(p.YG.Periods[AppSetting.CurPeriodNo].GenerateMemento(MementoKind.ChangedPropValue));
                                     p.YG.Periods[AppSetting.CurPeriodNo].YG_BL = xmCurrentPeriod.Sd_Bl;
                                     p.YG.Periods[AppSetting.CurPeriodNo].YG_BL_DqSl = deCurrentPeriod.Sd_Sl;
                                     p.YG.Periods[AppSetting.CurPeriodNo].YG_BL_Sl = de.SL;
