@@ -135,6 +135,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                 }, true, true);
                 #region 操作方法
                 int i1 = 0;
+                List<XmItem> keptItems = new List<XmItem>();
                 foreach (XmItem xm in listSort)
                 {
                     // Custom items are dropped when building under the Dwgc. Otherwise they go
@@ -233,11 +234,14 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                     // An item with no checked prefix stays directly under the catalog.
                     if (!catalog.XmItems.Contains(xm))
                         catalog.XmItems.Add(xm);
+                    keptItems.Add(xm);
+                    // Its delete was recorded above, so undo takes it out before putting it back.
+                    _mementos.Add(xm.GenerateMemento(MementoKind.Add));
                     xm.SetCalcState(false);
-                    // If the last sorted item falls here, this branch removes every sub-catalog,
-                    // recalculates and returns. The catalog sort further below is then never
-                    // reached.
-                    if (listSort.IndexOf(xm) != listSort.Count - 1)
+                    // If the last sorted item falls here and no sub-catalog was built, this branch
+                    // removes every sub-catalog, recalculates and returns. The catalog sort further
+                    // below is then never reached.
+                    if (listSort.IndexOf(xm) != listSort.Count - 1 || catalog.GetCatalogs().Count > 0)
                         continue;
 
                     catalog.ForEachCatalogs<GcCatalog>(p =>
@@ -259,10 +263,11 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                 }
                 #endregion
                 catalog.XmItems.Clear();
+                keptItems.ForEach(x => catalog.XmItems.Add(x));
                 // Position mementos are taken after all items have been placed, so undo restores
                 // the catalog order.
                 catalog.ForEachCatalogs<GcCatalog>(p => { _mementos.Add(p.GenerateMemento(MementoKind.ChangedPostion)); }, true, true);
-                MyExtensions.SortCatalogs(targetCatalog, 0, catalog.GetCatalogs().Count - 1);
+                MyExtensions.SortCatalogs(targetCatalog, 0, targetCatalog.GetCatalogs().Count - 1);
 
                 targetCatalog.Qf(false);
 
