@@ -77,8 +77,12 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                 #endregion
 
                 #region 更新工作内容
-                // Work-content items are cleared without delete mementos, so undo does not bring
+                // Delete mementos are taken in reverse index order before clearing, so undo brings
                 // back the old entries.
+                for (var i = xm.GZNRS.GzNrItems.Count - 1; i >= 0; i--)
+                {
+                    memoList.Add(xm.GZNRS.GzNrItems[i].GenerateMemento(MementoKind.Delete));
+                }
                 xm.GZNRS.GzNrItems.Clear();
                 foreach (GznrData sItem in data.GZNRS)
                 {
