@@ -195,7 +195,12 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 
                                 mt.Add(clone.GenerateMemento(MementoKind.Add));
 
-                                clone.BcpItems.ForEachElements(bcp => bcp.RelationalHl = bcp.Clone2<HLItem>(), false);
+                                clone.BcpItems.ForEachElements(bcp =>
+                                {
+                                    bcp.RelationalHl = hl.BcpItems.Find(x => x.BH == bcp.BH);
+
+                                    bcp.RelationalId = bcp.RelationalHl.Ident;
+                                }, false);
                             }, false);
 
                             XmItem parent = (XmItem)xm.ParentXm;
