@@ -151,7 +151,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 
                             xm.HLItems.ForEachElements(hl =>
                             {
-                                ssGenAndSetMementoMonitor.Add(xm.GenerateMemento(MementoKind.ChangedPropValue, new string[0]));
+                                ssGenAndSetMementoMonitor.Add(hl.GenerateMemento(MementoKind.ChangedPropValue, new string[0]));
                                 CopyHlItem(hl, ssXm);
                             }, true);
 
