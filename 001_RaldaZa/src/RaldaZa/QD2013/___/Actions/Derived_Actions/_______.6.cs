@@ -39,27 +39,29 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                 var elementList = this.OperatingTreeList.GetSelectedNodes(false, false, false).Select(selectedNode => selectedNode.Tag).OfType<XmItem>().Cast<Element>().ToList();
                 //获取清单的定额
                 var qdeList = elementList;
-                foreach (XmItem qdItem in elementList)
+                foreach (XmItem qdItem in elementList.ToList())
                 {
                     if (qdItem.XmType == XmElementType.Dex)
                     {
                         continue;
                     }
 
-                    // Removing from the list being iterated by foreach throws
-                    // InvalidOperationException on the next step, so a selection that mixes in
-                    // non-quota items fails here.
+                    // The loop walks a copy, so removing from the list here is safe.
                     qdeList.Remove(qdItem);
                 }
 
-                // The parent of the first quota item is used for all of them, so every new bill
-                // item goes after that one bill. First() throws if no quota item is selected.
-                var qdSourceItem = (XmItem)qdeList.First().GetParent();
-                var index = qdSourceItem.IndexInList() + 1;
-                var qdList = qdSourceItem.OwnerAs<XmList>();
+                if (qdeList.Count == 0)
+                {
+                    return null;
+                }
+
                 var firstNode = OperatingTreeList.FocusedNodePlus.ParentNode;
                 foreach (XmItem qdeItem in qdeList)
                 {
+                    // Each new bill item goes after the bill of its own quota item.
+                    var qdSourceItem = (XmItem)qdeItem.GetParent();
+                    var index = qdSourceItem.IndexInList() + 1;
+                    var qdList = qdSourceItem.OwnerAs<XmList>();
                     qdForm = new XmItem();
                     qdForm.BH = qdeItem.BH;
                     qdForm.Name = qdeItem.Name;
