@@ -53,19 +53,18 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                                 mtlist.Add(element.GenerateMemento(MementoKind.ChangedPropValue));
                                 Regex regex = new Regex(ResourceStrings.ResourceStrings.GetString(531100));
                                 string text = element.SlExp;
-                                if (string.IsNullOrEmpty(text))
+                                if (!string.IsNullOrEmpty(text))
                                 {
-                                    continue;
+                                    // When the existing expression matches the resource pattern, it is
+                                    // first rewritten through the resource format string. Only then is
+                                    // the dialog's attached expression appended to the end.
+                                    if (regex.IsMatch(text))
+                                    {
+                                        text = string.Format(ResourceStrings.ResourceStrings.GetString(228394), text);
+                                    }
+                                    text += form.AttachedExpression;
+                                    element.SlExp = text;
                                 }
-                                // When the existing expression matches the resource pattern, it is
-                                // first rewritten through the resource format string. Only then is
-                                // the dialog's attached expression appended to the end.
-                                if (regex.IsMatch(text))
-                                {
-                                    text = string.Format(ResourceStrings.ResourceStrings.GetString(228394), text);
-                                }
-                                text += form.AttachedExpression;
-                                element.SlExp = text;
                             }
                             else
                             {
