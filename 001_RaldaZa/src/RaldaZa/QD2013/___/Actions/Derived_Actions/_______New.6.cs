@@ -57,7 +57,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                 // items end up before earlier ones.
                 int nInsertPos = xm.IndexInList() + 1;
                 XmList xmList = xm.OwnerAs<XmList>();
-                TreeListNode fNode = this.OperatingTreeList.FocusedNodePlus.ParentNode;
+                TreeListNode fNode = selectedNodes.First(x => x.Tag == li.First()).ParentNode;
 
                 foreach (XmItem v in li)
                 {
