@@ -39,7 +39,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 
             // Only quota lines take main-material rows; any other focused row returns without
             // changes.
-            if (!treeListNode.IsDex())
+            if (treeListNode == null || !treeListNode.IsDex())
             {
                 return null;
             }
