@@ -58,20 +58,25 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                     qdItem = null;
 
                     List<IMemento> listMemento = new List<IMemento>();
+                    HashSet<XmItem> doneItems = new HashSet<XmItem>();
                     XmItem xmItem;
 
                     foreach (XmItem item in selectes)
                     {
                         if (item.IsDex())
                         {
-                            // A selected quota line stands for its parent bill item. If two
-                            // selected lines share a parent, that parent is processed twice and
-                            // gets its entries added twice.
+                            // A selected quota line stands for its parent bill item. A parent
+                            // already handled in this run is skipped below.
                             qdItem = (XmItem)item.ParentXm;
                         }
                         else
                         {
                             qdItem = item;
+                        }
+
+                        if (qdItem != null && !doneItems.Add(qdItem))
+                        {
+                            continue;
                         }
 
 
