@@ -135,9 +135,10 @@ namespace RaldaZa.QD2013.工程量.Actions
                     retValue = xmitem.CalcedInfo != null ? xmitem.CalcedInfo.RcMode : ""; break;
 
                 case "未记取费用":
-                    // CalcedInfo is read without a null check here, unlike 组价方式 above, which falls
-                    // back to an empty string.
-                    retValue = xmitem.CalcedInfo.AllRwCostValue * ConvI(xmitem.QTY);
+                    // When CalcedInfo is null the supplied default is kept, much as 组价方式 above
+                    // falls back to an empty string.
+                    if (xmitem.CalcedInfo != null)
+                        retValue = xmitem.CalcedInfo.AllRwCostValue * ConvI(xmitem.QTY);
                     break;
 
                 case "单位":
