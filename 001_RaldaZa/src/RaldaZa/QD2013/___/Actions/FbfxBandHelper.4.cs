@@ -138,7 +138,7 @@ namespace RaldaZa.QD2013.工程量.Actions
                 if (nodeRowSl.IsEqZero())
                 {
                     xmItem2.SlValue = xmItem.SL;
-                    if (string.IsNullOrEmpty(xmItem.JSS))
+                    if (!string.IsNullOrEmpty(xmItem.JSS))
                     {
                         xmItem2.JSS = xmItem.JSS;
                     }
