@@ -294,10 +294,10 @@ namespace RaldaZa.QD2013.工程量.Actions
                             lastCatalog = catalog;
                     }, true, true);
 
-                    // The emptiness test uses GetXmItems() without the list type, while Last()
-                    // below uses the typed list. The typed list must be non-empty, or Last()
+                    // The emptiness test uses the same typed list as Last() below. The typed list
+                    // must be non-empty, or Last()
                     // throws.
-                    if (lastCatalog == null || lastCatalog.GetXmItems().Count <= 0)
+                    if (lastCatalog == null || lastCatalog.GetXmItems(View.XmListType).Count <= 0)
                     {
                         return false;
                     }
