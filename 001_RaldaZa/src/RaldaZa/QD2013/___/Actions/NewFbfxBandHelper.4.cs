@@ -74,6 +74,8 @@ namespace RaldaZa.QD2013.工程量.Actions
 									activeCatalog.XmItems.Remove(this.View.ActiveXmItem);
 									genAndSetMementoMonitor.Add(this.View.ActiveXmItem.GenerateMemento(MementoKind.Delete, new string[0]));
 								}
+								this.View.RefreshView(false);
+								this.LAsaGQEanxB.Runer.PerformAction((IDocumentWorkspace ws) => genAndSetMementoMonitor, false);
 							}
 						}
 						else
