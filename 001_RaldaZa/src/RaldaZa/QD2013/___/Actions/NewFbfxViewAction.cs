@@ -552,9 +552,9 @@ namespace RaldaZa.QD2013.工程量.Actions
             {
                 return false;
             }
-            // This count uses the parameterless GetXmItems, while Last() below uses the list-type
-            // overload. If that typed list is empty, Last() throws.
-            if (lastCatalog.GetXmItems().Count <= 0)
+            // This check and Last() below both use the list-type overload, so an empty typed list
+            // returns false.
+            if (!((IEnumerable<XmItem>)lastCatalog.GetXmItems(XmListType)).Any())
             {
                 return false;
             }
