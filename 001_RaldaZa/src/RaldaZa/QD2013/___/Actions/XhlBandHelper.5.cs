@@ -211,9 +211,11 @@ namespace RaldaZa.QD2013.消耗量.Actions
             }
             else
             {
-                // At rate 0 the ex-tax price is copied from the tax-included price, even when
-                // entry is ex-tax.
-                item.Bhsj = item.Hsj;
+                // At rate 0 the price that was not entered is copied from the entered one.
+                if (IsInputBhsj())
+                    item.Hsj = item.Bhsj;
+                else
+                    item.Bhsj = item.Hsj;
                 if (!isFeeItem)
                     item.HsScj = item.BhsScj;
             }
