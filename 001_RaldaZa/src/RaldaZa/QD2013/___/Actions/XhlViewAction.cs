@@ -151,9 +151,10 @@ namespace RaldaZa.QD2013.消耗量.Actions
                     newItem.ZZSL = newItem.XTZZSL;
                     newItem.SHDJ = newItem.SHDJ;
                     WjtzHelper.PerformWjtzForCl(newItem, new string[] {"doCalcDJ" });
-                    // The new items are appended to hl.BcpItems itself, so every call on the same
-                    // item adds the matching user materials to it once more.
-                    hl.BcpItems.Add(newItem);
+                    // The new items are appended to hl.BcpItems itself; one already there (same BH
+                    // and MC) is not added again.
+                    if (!hl.BcpItems.Any(b => b.BH == newItem.BH && b.MC == newItem.MC))
+                        hl.BcpItems.Add(newItem);
                 }
             }
             // Each child is appended and then filled with its own children, so the subtree mirrors
@@ -169,7 +170,7 @@ namespace RaldaZa.QD2013.消耗量.Actions
         {
             // Tags are matched by reference, and only among the given nodes, not their children;
             // returns null when none matches.
-            return nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().FirstOrDefault(node => hlItem == (HLItem)node.Tag);
+            return nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().FirstOrDefault(node => (node.Tag == null || node.Tag is HLItem) && hlItem == (HLItem)node.Tag);
         }
     }
 }
