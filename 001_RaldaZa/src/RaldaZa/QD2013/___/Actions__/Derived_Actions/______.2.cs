@@ -28,9 +28,10 @@ namespace RaldaZa.QD2013.工程量.Actions四级.Derived_Actions
         private void 展开某一层级(int a)
         {
             //先折叠起来
-            int catalogLevel = 1;   //当前目录的级数
-            // The level grows by one for each Fxgc ancestor, starting from 1.
-            GcCatalog currentCatalog = Workspace.ActiveCatalog.ParentAs<GcCatalog>();
+            int catalogLevel = 0;   //当前目录的级数
+            // The level grows by one for the active catalog and each ancestor that is an Fxgc, so
+            // a unit project counts 0.
+            GcCatalog currentCatalog = Workspace.ActiveCatalog;
             while (currentCatalog is Fxgc)
             {
                 catalogLevel++;
