@@ -262,7 +262,6 @@ namespace RaldaZa.QD2013.工程量.Forms
         private Dictionary<string, List<XmItem>> FiterXmTypeItem(List<string> filterList, XmListType type)
         {
             var dic = new Dictionary<string, List<XmItem>>();
-            string firstRation = "";
             tlMain.ForEachNode(
                 node =>
                 {
@@ -304,17 +303,9 @@ namespace RaldaZa.QD2013.工程量.Forms
                                  (x => x.ClassicEdit).FirstOrDefault<Item>()))
                             {
                                 XmItem xmItem = new XmItem();
-                                // Only the first priced item found in the whole walk puts its own
-                                // ration code into RationGxs. Every later XmItem, in any unit
-                                // project, gets that same first code, while item.Rationcj below
-                                // still takes the current item's code.
-                                if (firstRation == "")
-                                {
-                                    xmItem.RationGxs.Add(rationCj);
-                                    firstRation = rationCj;
-                                }
-                                else
-                                    xmItem.RationGxs.Add(firstRation);
+                                // Every XmItem puts its own ration code into RationGxs, the same
+                                // code that item.Rationcj below takes.
+                                xmItem.RationGxs.Add(rationCj);
                                 xmItem.Dwgc = bzzjItem.GcCatalog as Dwgc;
                                 // These writes change the source item itself, so after confirm the
                                 // priced item keeps this ration code, factor and divisor.
@@ -348,13 +339,7 @@ namespace RaldaZa.QD2013.工程量.Forms
                                 (x => x.Rate).FirstOrDefault<RateItem>()))
                             {
                                 XmItem xmItem = new XmItem();
-                                if (firstRation == "")
-                                {
-                                    xmItem.RationGxs.Add(rationCj);
-                                    firstRation = rationCj;
-                                }
-                                else
-                                    xmItem.RationGxs.Add(firstRation);
+                                xmItem.RationGxs.Add(rationCj);
                                 xmItem.Dwgc = bzzjItem.GcCatalog as Dwgc;
                                 item.Rationcj = rationCj;
                                 item.XishuZl = current.XishuZl;
