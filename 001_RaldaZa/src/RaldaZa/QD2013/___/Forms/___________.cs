@@ -18,6 +18,7 @@ namespace RaldaZa.QD2013.工程量.Forms
         private readonly IDocumentWorkspace _DocumnetWorkspace;
 
         ElementList<LxclTyjxItem> _Items;
+        private readonly Dictionary<XmItem, string> _Tags = new Dictionary<XmItem, string>();
         private IContainer components = null;
         private TabControl tabControl1;
         private TabPage tabPage1;
@@ -143,6 +144,8 @@ namespace RaldaZa.QD2013.工程量.Forms
                 case nameof(XmItem.LxclTyjxTag):
                     // An empty selection is stored as null, so an item with no tag and an item
                     // whose tag was cleared look the same.
+                    if (!_Tags.ContainsKey(xmItem))
+                        _Tags[xmItem] = xmItem.LxclTyjxTag;
                     xmItem.LxclTyjxTag = e.Val.ToStr() != "" ? e.Val.ToStr() : null;
                     break;
                 default:
@@ -201,7 +204,8 @@ namespace RaldaZa.QD2013.工程量.Forms
             // A deep copy is needed because the grid edits the live rows in dwgc.LxclTyjxList. A
             // shallow copy would share those rows, and Cancel would then restore the edited
             // values.
-            _Items = DeepCopyByReflection.Copy<ElementList<LxclTyjxItem>>(dwgc.LxclTyjxList.Items);
+            if (dwgc.LxclTyjxList != null)
+                _Items = DeepCopyByReflection.Copy<ElementList<LxclTyjxItem>>(dwgc.LxclTyjxList.Items);
         }
 
         private void zdgtItems()
@@ -213,6 +217,7 @@ namespace RaldaZa.QD2013.工程量.Forms
 
             // Each coefficient row's ZC becomes a tag option, so the choices match the rows as
             // they were when the dialog opened.
+            if (_Items != null)
             foreach (var item in _Items)
             {
                 repositoryItemComboBox1.Items.Add(item.ZC);
@@ -237,8 +242,10 @@ namespace RaldaZa.QD2013.工程量.Forms
 
             // The grid has already written edits into the live rows. Cancel undoes them by
             // assigning back the snapshot taken in loadItems.
-            if (row != null)
+            if (row != null && _Items != null)
                 row.LxclTyjxList.Assign(_Items);
+            foreach (var pair in _Tags)
+                pair.Key.LxclTyjxTag = pair.Value;
 
             this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
         }
