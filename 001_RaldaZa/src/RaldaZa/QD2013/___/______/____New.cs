@@ -299,7 +299,7 @@ namespace RaldaZa.QD2013.工程量.右键菜单窗体
             {
                 this.Dxgc.ForEachCatalogs<Fxgc>(callback, true, true);
             }
-            if (this.rdoCurFx.Checked)
+            if (this.rdoCurFx.Checked && this.Fxgc != null)
             {
                 this.Fxgc.ForEachCatalogs<Fxgc>(callback, true, true);
             }
