@@ -111,6 +111,7 @@ namespace RaldaZa.QD2013.工程量.右键菜单窗体
                     // than appending to them.
                     qdxxModels?.Clear();
                     models.ForEach(AddQdxModel);
+                    this.gridControl.RefreshDataSource();
                 }
 
 
@@ -406,6 +407,9 @@ namespace RaldaZa.QD2013.工程量.右键菜单窗体
             this.bandName.AppearanceHeader.Options.UseTextOptions = true;
             this.bandName.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.bandName.Caption = "名称";
+            this.bandName.Columns.Add(this.colName);
+            this.bandName.Columns.Add(this.colAddition);
+            this.bandName.Columns.Add(this.colDescription);
             this.bandName.Name = "AfmaZqUmfXt";
             this.bandName.Width = 234;
             // 
