@@ -75,6 +75,13 @@ namespace RaldaZa.QD2013.工程量.右键菜单窗体
         {
             QzzhdjSetting setting;
 
+            double newDj;
+            if (!double.TryParse(txtNewZhDj.Text, out newDj))
+            {
+                txtNewZhDj.Focus();
+                return;
+            }
+
             setting = GetSetting();
 
             // This compares the text, not the number. "5" and "5.0" count as different, so that
@@ -150,7 +157,7 @@ namespace RaldaZa.QD2013.工程量.右键菜单窗体
 
             setting.AllowUpdateInDwgc = chbcbsfkj.Checked;
 
-            // Whitespace-only text still enables OK, so it reaches this conversion and throws.
+            // Whitespace-only text still enables OK; btnOk_Click checks the text before calling here.
             setting.NewZHDJ = Convert.ToDouble(txtNewZhDj.Text);
             return setting;
         }
