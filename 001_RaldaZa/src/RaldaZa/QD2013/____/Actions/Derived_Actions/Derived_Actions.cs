@@ -116,7 +116,7 @@ namespace RaldaZa.QD2013.费用编辑.Actions.Derived_Actions
                 }
             };
 
-            frm.RefreshAfterAutoAdjust();
+            if (frm != null) frm.RefreshAfterAutoAdjust();
             
 
 
