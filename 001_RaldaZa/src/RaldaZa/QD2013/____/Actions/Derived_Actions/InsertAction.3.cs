@@ -62,9 +62,12 @@ namespace RaldaZa.QD2013.基础单价.Actions.Derived_Actions
                                 {
                                     // With a dash, only the part before it counts, so "3-2" gives
                                     // "4"; otherwise the number itself plus one, so "5" gives "6".
-                                    // A BH that is neither an integer nor integer-dash-something
-                                    // makes Convert.ToInt32 throw.
-                                    gdlNewGdl.BH = (preElement.BH.Contains("-")) ? ((Convert.ToInt32(preElement.BH.Split('-')[0]) + 1).ToStr()) : ((Convert.ToInt32(preElement.BH) + 1).ToStr());
+                                    // When the part before the dash is not an integer, the part
+                                    // after the last dash goes up by one, so "A-1" gives "A-2".
+                                    // Any other BH makes Convert.ToInt32 throw.
+                                    int bhHead;
+                                    int bhDash = preElement.BH.LastIndexOf('-');
+                                    gdlNewGdl.BH = (preElement.BH.Contains("-")) ? (int.TryParse(preElement.BH.Split('-')[0], out bhHead) ? (bhHead + 1).ToStr() : preElement.BH.Substring(0, bhDash + 1) + (Convert.ToInt32(preElement.BH.Substring(bhDash + 1)) + 1).ToStr()) : ((Convert.ToInt32(preElement.BH) + 1).ToStr());
                                 }
                             }
 
