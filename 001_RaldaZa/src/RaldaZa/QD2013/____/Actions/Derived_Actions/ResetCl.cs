@@ -39,9 +39,14 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
                         // edited values.
                         genAndSetMementoMonitor.Add(this.SelectItem.GenerateMemento(MementoKind.ChangedPropValue));
                         this.Manager = new MaterialNavigationManager(AppSetting.CurProvince, AppSetting.CurRation);
-                        // Takes only the first row. If the lookup returns no rows, Rows[0] throws,
-                        // and the tree is still refreshed.
-                        DataRow dataRow = this.Manager.GetMaterialData(this.SelectItem.GetYBh()).Rows[0];
+                        // Takes only the first row. If the lookup returns no table or no rows, nothing
+                        // is changed, and the tree is still refreshed.
+                        var materialData = this.Manager.GetMaterialData(this.SelectItem.GetYBh());
+                        if (materialData == null || materialData.Rows.Count == 0)
+                        {
+                            return null;
+                        }
+                        DataRow dataRow = materialData.Rows[0];
                         string clmc = dataRow["材料名称"].ToString();
                         string cldw = dataRow["计量单位"].ToString();
                         string clgg = dataRow["规格型号"].ToString();
