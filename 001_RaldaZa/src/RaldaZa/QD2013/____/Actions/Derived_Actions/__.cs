@@ -62,7 +62,7 @@ namespace RaldaZa.QD2013.工作特征.Actions.Derived_Actions
                     newValue = newValue + oldValue;
                     // If the item has no value and no name is shown, nothing is appended, not even
                     // the line break.
-                    if (oldValue.ToString().IsNullOrEmpty()) { newValue = string.Empty; }
+                    if (string.IsNullOrEmpty(oldValue)) { newValue = string.Empty; }
                 }
                 View.AppendTextTz(newValue);
                 #endregion
