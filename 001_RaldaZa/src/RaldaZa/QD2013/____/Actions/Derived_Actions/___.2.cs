@@ -123,13 +123,12 @@ namespace RaldaZa.QD2013.装材汇总.Actions.Derived_Actions
                     // selected row.
                     ZpsClItem cloneZpsClItem = subItem.Copy(null) as ZpsClItem;
                     cloneZpsClItem.GSJD = workspace.GetGSJD((GcCatalog)workspace.ActiveCatalog);
-                    cloneZpsClItem.WZFL = GetWzfl();
                     if (((装材汇总Form)View).ZdWzfl)
-                        _targetZpsClItem.WZFL = GetWzfl();
+                        cloneZpsClItem.WZFL = GetWzfl();
                     SelectZpsClItem.ZpsClItems.Add(cloneZpsClItem);
                     list.Add(cloneZpsClItem.GenerateMemento(MementoKind.Add));
                 }
-                AddChildNodes(OperatingTreeList, OperatingTreeList.FocusedNode, _targetZpsClItem);
+                AddChildNodes(OperatingTreeList, OperatingTreeList.FocusedNode, SelectZpsClItem);
                 workspace.Calcer.CalcActiveCatalog(false);
                 OperatingTreeList.Refresh();
             }
