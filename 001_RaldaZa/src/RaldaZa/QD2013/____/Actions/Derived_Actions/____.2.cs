@@ -158,7 +158,7 @@ namespace RaldaZa.QD2013.费用编辑.Actions.Derived_Actions
 
                                                             base.SetFyItemProp(leaf, this.FyView.FyTable.FyItems,
                                                                     this.FyView.GetFyTableType(), true, "",
-                                                                    item.Bl);
+                                                                    item1.Bl);
 
                                                             leaf.BH = item1.Bm;
                                                             leaf.MC = item1.Mc;
