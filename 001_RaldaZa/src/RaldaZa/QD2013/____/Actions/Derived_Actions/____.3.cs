@@ -26,8 +26,8 @@ namespace RaldaZa.QD2013.取费设置.Actions.Derived_Actions
             try
             {
                 Fxgc fxgc = View.Workspace.ActiveCatalog as Fxgc;
-                Dwgc dwgc = fxgc.ReversalParent<Dwgc>(false);
-                var doc = (Document)fxgc.GetDocument();
+                Dwgc dwgc = fxgc != null ? fxgc.ReversalParent<Dwgc>(false) : null;
+                var doc = fxgc != null ? (Document)fxgc.GetDocument() : null;
                 if (fxgc != null && dwgc != null)
                 {
                     // The unit project's ration, the document's pricing type, and the current
@@ -79,7 +79,10 @@ namespace RaldaZa.QD2013.取费设置.Actions.Derived_Actions
 
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
             return null;
         }
     }
