@@ -35,7 +35,7 @@ namespace RaldaZa.QD2013.费用编辑.Actions.Derived_Actions
                 return null;
             }
 
-            object rootTag = FyView.OperatingTreeList.FocusedNode.RootNode.Tag;
+            object rootTag = FyView.OperatingTreeList.FocusedNode != null ? FyView.OperatingTreeList.FocusedNode.RootNode.Tag : null;
 
             // Catalogs without fee tables or without a cost summary table export nothing and show
             // no message.
