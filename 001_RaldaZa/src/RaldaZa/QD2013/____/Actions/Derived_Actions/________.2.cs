@@ -25,10 +25,10 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
                     double zzsl = zzslFrm.Zzsl;
                     foreach (ClHzItem clHzItem in this.SelectedList)
                     {
-                        clHzItem.UpdateZZSLCalc(zzsl, null, false);
+                        clHzItem.UpdateZZSLCalc(zzsl, monitor, false);
                         // The rate is applied to the material with false and to its linked items
                         // with true, so the two calls are not interchangeable.
-                        clHzItem.HLRecList.ForEach(p => p.HlItem.UpdateZZSLAndReCalc(zzsl, null, true));
+                        clHzItem.HLRecList.ForEach(p => p.HlItem.UpdateZZSLAndReCalc(zzsl, monitor, true));
                     }
 
                     if (monitor.Count > 0)
