@@ -86,6 +86,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
                         if (mode == GcPayTaxMode.yz)
                         {
                             p.SQDJ = newdj;
+                            p.ReCalcShDjByZZSL();
                         }
                         else if (mode == GcPayTaxMode.jy)
                         {
