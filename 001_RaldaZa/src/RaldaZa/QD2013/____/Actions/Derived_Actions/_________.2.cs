@@ -38,7 +38,7 @@ namespace RaldaZa.QD2013.装材汇总.Actions.Derived_Actions
                 {
                     item = form.DataItems[i];
                     int sel;
-                    if (item.LB == "材料")
+                    if (item.LB == "设备")
                     {
                         sel = si;
                     }
