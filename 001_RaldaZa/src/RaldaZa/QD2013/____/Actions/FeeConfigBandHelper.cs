@@ -356,8 +356,8 @@ namespace RaldaZa.QD2013.取费设置.Actions
                             && (string)tempProp.TYQFFW == Global.TYQFFW_单位工程)
                         {
                             var catalog = (GcCatalog)View.Workspace.ActiveCatalog;
-                            // This assignment to the edited element is not recorded. The memento
-                            // comes from the matching prop inside updateCatalog.
+                            // The memento of the edited element is taken before this assignment.
+                            mens.Add(e.Element.GenerateMemento(MementoKind.ChangedPropValue));
                             e.Element.SetPropertyValue(e.FieldName, e.Value);
                             bool setqflb = false;
                             string qflbValue = "";
