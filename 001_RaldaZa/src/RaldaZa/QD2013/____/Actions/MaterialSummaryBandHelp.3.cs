@@ -14,7 +14,7 @@ namespace RaldaZa.QD2013.材料汇总.Actions
         private void GetValidData(string str, ref double d, ref XsTzFs xs)
         {
             if (string.IsNullOrWhiteSpace(str)) { return; }
-            var r = new Regex(@"\d{5}");
+            var r = new Regex(@"(?<num>\d+(?:\.\d+)?)\D*(?<code>\d{5})");
             if (r.IsMatch(str))
             {
                 var m = r.Match(str);
