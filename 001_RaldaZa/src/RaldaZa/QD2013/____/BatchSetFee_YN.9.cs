@@ -172,6 +172,7 @@ namespace RaldaZa.QD2013.取费设置
                         if (item1 is Label)
                         {//判断是否所属这个选项卡的标签
                             TabPage d = item1.Parent.Parent as TabPage;
+                            if (d == null) continue;
                             //判断当前选项卡页面
                             if (d.Name == nodeN.GetValue(codeColumn).ToString())
                             {
