@@ -707,7 +707,7 @@ namespace RaldaZa.QD2013.取费设置
             // 默认费率
             // 
             this.默认费率.Caption = "费率";
-            this.默认费率.ColumnEdit = this.repositoryItemCheckEdit1;
+            this.默认费率.ColumnEdit = this.myDecimalTextEdit2;
             this.默认费率.FieldName = "EF_Value";
             this.默认费率.Name = "默认费率";
             this.默认费率.OptionsColumn.AllowEdit = false;
