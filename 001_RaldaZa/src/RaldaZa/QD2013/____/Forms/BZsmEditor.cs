@@ -91,9 +91,10 @@ namespace RaldaZa.QD2013.编制说明.Forms
                 return;
             if (!ChangeText)
                 return;
-            // The text is written back to the same field it was loaded from, decided by the
-            // current mode and state.
-            if (是否需要发生修改)
+            // The text is written back to the same field it was loaded from: the notes in direct
+            // edit, else the template (template mode's view state is read-only, so no edit comes
+            // from it). The mode decides, as OnStateChange runs after the state has changed.
+            if (Gczsm.BzMode == BzsmMode.DirctEdit)
                 Gczsm.DataAsRtf = rtBzsm.Context.Rtf;
             else
                 Gczsm.TempleteDataAsRtf = rtBzsm.Context.Rtf;
@@ -223,8 +224,9 @@ namespace RaldaZa.QD2013.编制说明.Forms
         {
             if (Gczsm == null)
                 return;
-            // The text is reloaded on every state change. Edits not yet committed are not saved
-            // first, so they are replaced.
+            // The text is reloaded on every state change. Edits not yet committed are saved
+            // first, so they are not lost.
+            提交编辑内容();
             Gczsm.UpdateData();
             if (是否需要发生修改)
                 载入文本(Gczsm.DataAsRtf);
