@@ -170,9 +170,10 @@ namespace RaldaZa.QD2013.费用编辑.Actions.Derived_Actions
                                                 }
                                           });
 
-                              // If the top item is unchecked, nothing is added, but an entry
-                              // holding an empty memento list is still returned.
-                              if (citem.Xz)
+                              // If the top item is unchecked, or the dialog found no trade,
+                              // nothing is added, but an entry holding an empty memento list is
+                              // still returned.
+                              if (citem != null && citem.Xz)
                                     action(
                                           treeList.Nodes.Count > 0 ? treeList.Nodes[0] : null,
                                           citem);

@@ -116,7 +116,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
 
         private bool IsSelectedMeasure(ChooseCsItem item)
         {
-            return item.Zy == cBxMeasureType.SelectedItem.ToString();
+            return cBxMeasureType.SelectedItem != null && item.Zy == cBxMeasureType.SelectedItem.ToString();
         }
 
         /// <summary>
@@ -172,8 +172,9 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
             action = item =>
             {
                 item.Xz = checkedState;
-                // CsItems must be non-null on the item passed in; only children are checked for
-                // null before recursing.
+                // A leaf passed in may have null CsItems; children are checked for null before
+                // recursing.
+                if (item.CsItems == null) return;
                 foreach (var child in item.CsItems)
                 {
                     if (child.CsItems != null && child.CsItems.Count > 0)
