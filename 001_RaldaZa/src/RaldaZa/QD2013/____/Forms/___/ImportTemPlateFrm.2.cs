@@ -167,7 +167,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
                 }
                 else
                 {
-                    // This branch tests for "index.n" but assigns only the bare number n.
+                    // This branch tests for "index.n" and assigns that same "index.n" code.
                     for (int i_3s = 1; i_3s < 5000; i_3s++)
                     {
                         bool exists_2s = false;
@@ -188,7 +188,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
 
                         if (!exists_2s)
                         {
-                            text_4s = i_3s.ToString();
+                            text_4s = String.Format("{0}.{1}", index, i_3s.ToString());
                             break;
                         }
                     }
