@@ -33,12 +33,12 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
             a.暂列金额 = a.暂列金额 + b.暂列金额;
             a.总包服务费 = a.总包服务费 + b.总包服务费;
             a.对比合计 = a.对比合计 + b.对比合计;
-            // Taken from b alone and overwritten on each call, so the stored percentage is that of
-            // the last b added. With 合计 120 and 对比合计 100 it is 20.00; when 对比合计 is 0 the divisor
-            // becomes 合计, giving 100 for any nonzero 合计.
-            a.百分比 = Math.Round((b.合计 - b.对比合计) / (b.对比合计 == 0 ? b.合计 : b.对比合计) * 100, 2);
-            // Also taken from b alone and overwritten, e.g. 120 - 100 gives 20.00.
-            a.差额 = Math.Round(b.合计 - b.对比合计, 2);
+            // Recomputed from the accumulated totals on each call, so the stored percentage is that of
+            // the running total. With 合计 120 and 对比合计 100 it is 20.00; when 对比合计 is 0 the divisor
+            // becomes 合计, giving 100 for any nonzero 合计, and 0 when both are 0.
+            a.百分比 = (a.对比合计 == 0 && a.合计 == 0) ? 0 : Math.Round((a.合计 - a.对比合计) / (a.对比合计 == 0 ? a.合计 : a.对比合计) * 100, 2);
+            // Also recomputed from the accumulated totals, e.g. 120 - 100 gives 20.00.
+            a.差额 = Math.Round(a.合计 - a.对比合计, 2);
             a.专业工程暂估价 = a.专业工程暂估价 + b.专业工程暂估价;
             a.特殊项目费 = a.特殊项目费 + b.特殊项目费;
             a.措施费 = a.措施费 + b.措施费;
