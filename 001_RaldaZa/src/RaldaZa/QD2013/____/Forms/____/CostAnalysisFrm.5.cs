@@ -32,7 +32,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
             {
                 foreach (TreeListBand tlb in band.Bands)
                 {
-                    Regex reg = new Regex("审减");
+                    Regex reg = new Regex(@"(?=.*审减)\D*(\d*)");
                     // Child bands whose caption lacks 审减 keep whatever visibility they already
                     // had.
                     if (!(reg.IsMatch(tlb.Caption)))
@@ -53,7 +53,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
             {
                 foreach (TreeListBand tlb in band.Bands)
                 {
-                    Regex reg = new Regex("审减");
+                    Regex reg = new Regex(@"(?=.*审减)\D*(\d*)");
                     if (!(reg.IsMatch(tlb.Caption)))
                         continue;
                     if (reg.Match(tlb.Caption).Groups[1].Value == cunNumber.ToString())
@@ -70,7 +70,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
             {
                 foreach (TreeListBand p in band.Bands)
                 {
-                    Regex reg = new Regex("审减");
+                    Regex reg = new Regex(@"(?=.*审减)\D*(\d*)");
                     if (!(reg.IsMatch(p.Caption)))
                         continue;
                     if (reg.Match(p.Caption).Groups[1].Value == cunNumber.ToString())
