@@ -132,10 +132,10 @@ namespace RaldaZa.QD2013.材料汇总.Helper
             {
                 var removeHzItems = new List<ClHzItem>();
                 removeItems.ForEach(i => {
-                    // Summary items are matched by ZyCbrClID against the entry's ZGCLID, and their
-                    // provisional flag IsZg is cleared.
-                    var hzItems = this.hzHelper.ClHzList.Where(k => k.ZyCbrClID == i.ZGCLID).ToList();
-                    hzItems.ForEach(f => { f.ZyCbrClID = null; f.IsZg = false; });
+                    // Summary items are matched by ZGCLID against the entry's ZGCLID, and their
+                    // link and provisional flag IsZg are cleared.
+                    var hzItems = this.hzHelper.ClHzList.Where(k => k.ZGCLID == i.ZGCLID).ToList();
+                    hzItems.ForEach(f => { f.ZGCLID = null; f.IsZg = false; });
                     removeHzItems.AddRange(hzItems);
                 });
                 view1.UpdateHlValue(removeHzItems, new List<string> { "Hzsj_Czf_Hj", "Clbjhz_Hj" });
@@ -261,22 +261,21 @@ namespace RaldaZa.QD2013.材料汇总.Helper
                     }
                 }
 
-                if (i.Ident != "RemoveTag")
+                if (i.Ident != "RemoveTag" && i.Ident != "SkipTag")
                 {
-                    // Every row not tagged RemoveTag is kept, including SkipTag rows, which arrive
-                    // here with no cells read. That makes a SkipTag row the one a later
-                    // continuation row merges into.
+                    // Every row not tagged RemoveTag or SkipTag is kept. SkipTag rows add nothing
+                    // and do not change which entry a later continuation row merges into.
                     mergeItem = item;
                     list.Add(item);
                 }
-                else
+                else if (i.Ident == "RemoveTag")
                 {
-                    // A continuation row replaces the last kept entry with a new one whose MC, BH
-                    // and GG are the two rows' values joined end to end, e.g. "C25" and "商品混凝土"
-                    // give "C25商品混凝土". Every other field of the earlier entry is not carried over,
-                    // and no new ident is generated for it.
+                    // A continuation row extends the last kept entry: its MC, BH and GG become
+                    // the two rows' values joined end to end, e.g. "C25" and "商品混凝土"
+                    // give "C25商品混凝土". Every other field and the ident of the earlier entry
+                    // are kept.
                     list.Remove(mergeItem);
-                    var mergedItem = new ZYCL();
+                    var mergedItem = mergeItem;
                     mergedItem.MC = string.Concat(mergeItem.MC, item.MC);
                     mergedItem.BH = string.Concat(mergeItem.BH, item.BH);
                     mergedItem.GG = string.Concat(mergeItem.GG, item.GG);
@@ -328,7 +327,7 @@ namespace RaldaZa.QD2013.材料汇总.Helper
                     else if (i.Ident == "RemoveTag")
                     {
                         list.Remove(mergeItem);
-                        var mergedItem = new ZGCL();
+                        var mergedItem = mergeItem;
                         mergedItem.MC = string.Concat(mergeItem.MC, item.MC);
                         mergedItem.BH = string.Concat(mergeItem.BH, item.BH);
                         mergedItem.GG = string.Concat(mergeItem.GG, item.GG);
