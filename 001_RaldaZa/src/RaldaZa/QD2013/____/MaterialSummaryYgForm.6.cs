@@ -62,9 +62,10 @@ namespace RaldaZa.QD2013.材料汇总
                 fm.TrigValueChanged();
             }
 
-            // Assumes a focused node exists after the focus change; its key value becomes the
+            // The focused node's key value, or null when no node is focused, becomes the
             // filter text used when the columns and adjustment summary are refreshed below.
-            this.SelectedFilterText = (string)this.treeListClHz.FocusedNode.GetValue(this.treeListClHz.KeyFieldName);
+            var focusedNode = this.treeListClHz.FocusedNode;
+            this.SelectedFilterText = (focusedNode == null) ? null : (string)focusedNode.GetValue(this.treeListClHz.KeyFieldName);
 
             this.RefreshColumnsSetting();
 
@@ -206,6 +207,7 @@ namespace RaldaZa.QD2013.材料汇总
                     parentBand.Columns.Add(column);
                 else
                     this.treeListClHz.Columns.Add(column);
+                N3jLi4yDHkF.Add(column);
             }
             return column;
         }
