@@ -93,9 +93,9 @@ namespace RaldaZa.QD2013.基础单价
                 SysUtils.ShowCxMsg("锁定的不能修改", "提示,");
                 return;
             }
-            // Only the SE column is written back. Edits to other columns are dropped silently, but
+            // Only the DJ column is written back. Edits to other columns are dropped silently, but
             // locked items show a message before this check.
-            if (treeListColumn.FieldName != "SE")
+            if (treeListColumn.FieldName != "DJ")
             {
                 return;
             }
