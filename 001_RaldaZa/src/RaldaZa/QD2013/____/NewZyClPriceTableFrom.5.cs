@@ -152,7 +152,7 @@ namespace RaldaZa.QD2013.材料汇总 {
             var je = WWMs83CFdTA.ActiveCatalog.JE;
             // Share of the catalog total, rounded half away from zero to 2 places. Example: 1234 /
             // 5000 = 0.2468 gives 0.25. A catalog total of zero is not guarded here.
-            a.B = Math.Round((this.CurrentNodeData.SHTBHJ / je), 2, MidpointRounding.AwayFromZero);
+            a.B = Math.Round((a.SHTBHJ / je), 2, MidpointRounding.AwayFromZero);
         }
         private void XJKZMethod(ZYCL a) {
             // The subtotal takes the unit price as it stands, not price times quantity.
