@@ -154,6 +154,8 @@ namespace RaldaZa.QD2013.工程概况
 
         private void NewWrkSheetBarItem_ItemClick(object sender, System.EventArgs e)
         {
+            if (_model == null)
+                return;
             _model.Add();
             RefreshData();
         }
@@ -163,6 +165,8 @@ namespace RaldaZa.QD2013.工程概况
             // The new record goes in at the focused node's index. The insert and delete handlers
             // both rely on node order matching model order, which holds because each node is
             // appended in model order.
+            if (_model == null)
+                return;
             _model.InsertItem(new ShGcItem(), ucShGcTre.GetNodeIndex(ucShGcTre.FocusedNode), true);
             RefreshData();
         }
@@ -175,6 +179,8 @@ namespace RaldaZa.QD2013.工程概况
         {
             // This removes the model record at the focused node's index. The tree is then rebuilt
             // instead of having the node removed directly.
+            if (_model == null)
+                return;
             _model.RemoveAt(ucShGcTre.GetNodeIndex(ucShGcTre.FocusedNode));
             RefreshData();
         }
