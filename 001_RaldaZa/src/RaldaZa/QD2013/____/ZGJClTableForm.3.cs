@@ -59,6 +59,7 @@ namespace RaldaZa.QD2013.材料汇总
             {
                 MessageBox.Show("单位不一致，不能关联该材料！", "提示");
                 c.IsGl = false;
+                c.glbh = null;
                 return;
             }
             if (c.IsGl)
@@ -135,8 +136,8 @@ namespace RaldaZa.QD2013.材料汇总
             else if (gLLB == GLLB.AssociateNumber)
             {
                 var sl = 0.0;
-                // This sums Sl over every item in the list, whatever its IsGl flag.
-                GlCBRZyClItems.ForEach(m => sl += m.Sl);
+                // This sums Sl over the items in the list whose IsGl flag is set.
+                GlCBRZyClItems.ForEach(m => { if (m.IsGl) sl += m.Sl; });
                 CurrentNodeData.Djexp = sl;
                 CurrentNodeData.GlClmc = "";
                 CurrentNodeData.glbh = "";
