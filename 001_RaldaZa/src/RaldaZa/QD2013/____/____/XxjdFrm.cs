@@ -182,6 +182,7 @@ namespace RaldaZa.QD2013.工程概况.形象进度
         private void miAddTask_Click(object sender, EventArgs e)
         {
             MlYgInfo manager = Workspace.Document.YG as MlYgInfo;
+            if (manager.Periods.Count < AppSetting.CurPeriodNo + 1) return;
             ((MlYgPeriod)manager.Periods[AppSetting.CurPeriodNo]).Xxjds.Add();
             // The new entry only becomes visible after the tree is rebuilt, because nodes are not
             // added one by one.
