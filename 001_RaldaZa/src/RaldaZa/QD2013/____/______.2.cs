@@ -59,10 +59,11 @@ namespace RaldaZa.QD2013.材料汇总
         public void Init()
         {
             this.BandTree((GcCatalog)this.DocumentWorkspace.ActiveCatalog, tv, true);
-            // Assumes at least one unit project node exists; with none, indexing Nodes[0] throws.
+            // Selects the first unit project node when one exists.
             // Selecting it raises AfterSelect, which already filters the list; the call below then
             // rebuilds it unfiltered.
-            tv.SelectedNode = tv.Nodes[0];
+            if (tv.Nodes.Count > 0)
+                tv.SelectedNode = tv.Nodes[0];
             tv.Focus();
             this.对应子目_Changed("");
         }
