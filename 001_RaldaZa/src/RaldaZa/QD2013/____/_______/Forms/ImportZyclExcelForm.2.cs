@@ -19,8 +19,8 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 			Dictionary<int, Excel.Core.SheetHelper.RowExState> states = this.JYosS3oA48p.GetStates();
 			ISheet sheet = (ISheet)this.JYosS3oA48p.Sheet;
 			this.uD6sgLnQsGJ.SuspendLayout();
-			// The upper bound is exclusive, so the row at LastRowNum is never listed.
-			for (int i = sheet.FirstRowNum; i < sheet.LastRowNum; i++)
+			// The upper bound is inclusive, so the row at LastRowNum is listed too.
+			for (int i = sheet.FirstRowNum; i <= sheet.LastRowNum; i++)
 			{
 				// Rows that already have a non-blank Ident are skipped; only unidentified rows go
 				// into the list.
@@ -31,7 +31,7 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 				string val = string.Empty;
 				foreach (ICell cell in row.Cells)
 				{
-					string tmp = pak.Helper.StrHelper.SBCtoDBCs(row.GetCell(cell.ColumnIndex).StringCellValue);
+					string tmp = pak.Helper.StrHelper.SBCtoDBCs(row.GetCell(cell.ColumnIndex).ToString());
 					if (string.IsNullOrWhiteSpace(tmp)) continue;
 					// Non-blank cell texts are joined with " ;" and blank cells are left out, so a
 					// row of three filled cells reads "a ;b ;c".
@@ -227,9 +227,9 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 
 		private void grid_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
 		{
-			// The menu opens only for grid columns above 2, and not within 5 pixels of either
+			// The menu opens only for grid columns from 2 upward, and not within 5 pixels of either
 			// column edge, so clicks near a resize border do not open it.
-			if (e.ColumnIndex <= 2) return;
+			if (e.ColumnIndex < 2) return;
 
 			Rectangle cRect = this.dataGridView1.GetColumnDisplayRectangle(e.ColumnIndex, true);
 			int nGridWidth = cRect.Width;
