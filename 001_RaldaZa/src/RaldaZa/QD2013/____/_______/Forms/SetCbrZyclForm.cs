@@ -77,10 +77,14 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
             // Type stays 0 until a radio button changes, so OK with no choice leaves Ws untouched.
             if (Type == 1)
             {
-                // Only the "是的" choice (Type 1) reads the box. Convert.ToInt32 throws
-                // FormatException on empty or non-numeric text and OverflowException beyond the
-                // int range, so DialogResult is never set and the dialog stays open.
-                Ws = Convert.ToInt32(TxtWs.Text);
+                // Only the "是的" choice (Type 1) reads the box. Empty or non-numeric text, or a
+                // value beyond the int range, leaves DialogResult unset and the dialog stays open.
+                if (!int.TryParse(TxtWs.Text, out int ws))
+                {
+                    TxtWs.Focus();
+                    return;
+                }
+                Ws = ws;
             }
             DialogResult = DialogResult.OK;
 
