@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace RaldaZa.UIControl
 {
-    public class MouseWheelEventArgs : MouseEventArgs
+    public partial class MouseWheelEventArgs : MouseEventArgs
     {
         public MouseWheelEventArgs(MouseButtons button, int clicks, int x, int y, int delta)
             : base(button, clicks, x, y, delta)
