@@ -48,7 +48,7 @@ namespace RaldaZa.UIControl
                     new KeyValuePair<String, String>("Caption", treeListColumn.Caption),
                     new KeyValuePair<String, String>("DataFieldName", treeListColumn.FieldName),
                     new KeyValuePair<String, String>("BandCaption", ownerBand == null ? treeListColumn.CustomizationCaption : ownerBand.CustomizationCaption),
-                    new KeyValuePair<String, String>("Width", Math.Round(treeListColumn.Width * LayoutHelper.ColumnWidthRatio).ToString()),
+                    new KeyValuePair<String, String>("Width", Math.Round(treeListColumn.Width / LayoutHelper.ColumnWidthRatio).ToString()),
                     new KeyValuePair<String, String>("HAlignment", DevHorzAlignmentConvert.ToString(treeListColumn.AppearanceCell.HAlignment)),
                     new KeyValuePair<String, String>("Precision", getUnBoundValue(treeListColumn)),
                     new KeyValuePair<String, String>("VisibleState", BoolExtensions.ToString(ownerBand == null ? treeListColumn.Visible : ownerBand.Visible)),
@@ -90,7 +90,7 @@ namespace RaldaZa.UIControl
                             new KeyValuePair<String, String>("Caption", bd.Caption),
                             new KeyValuePair<String, String>("DataFieldName", ""),
                             new KeyValuePair<String, String>("BandCaption", bd.CustomizationCaption), //取CustomizationCaption作为分组布局条件
-                            new KeyValuePair<String, String>("Width", Math.Round(bd.Width * LayoutHelper.ColumnWidthRatio).ToString()),
+                            new KeyValuePair<String, String>("Width", Math.Round(bd.Width / LayoutHelper.ColumnWidthRatio).ToString()),
                             new KeyValuePair<String, String>("HAlignment", "Default"),
                             new KeyValuePair<String, String>("Precision", "-1"),
                             new KeyValuePair<String, String>("VisibleState", BoolExtensions.ToString(bd.Visible)),
