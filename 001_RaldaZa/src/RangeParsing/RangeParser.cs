@@ -23,10 +23,10 @@ namespace RangeParsing
             {
                 string trimmed = text.Trim();
 
-                Regex secondRegex = new Regex("^00[0-9]+\\.[0-9]+-[0-9]+$");
+                Regex secondRegex = new Regex("^(00[0-9]+\\.[0-9]+)-([0-9]+)$");
                 // Needs letters after the numeric prefix, so text matching secondRegex never
                 // matches this one.
-                Regex firstRegex = new Regex("^(?i)00[0-9]+\\.[0-9]+[.|-][A-Z]+(-[0-9]+)?$");
+                Regex firstRegex = new Regex("^(?i)(00[0-9]+\\.[0-9]+)[.|-]([A-Z]+(?:-[0-9]+)?)$");
 
 
                 // Blank or whitespace-only text makes the range open. Null text leaves it closed,
@@ -55,7 +55,7 @@ namespace RangeParsing
                 }
                 else if (text.Contains("-"))
                 {
-                    List<string> parts = text.Split('~').ToList();
+                    List<string> parts = text.Split(text.Contains("~") ? '~' : '-').ToList();
                     if (parts.Count == 2)
                     {
                         SetLowerBound(parts[0]);
