@@ -45,8 +45,13 @@ namespace StreamCipher
                     Dg6VKogkQk = 0;
                 }
 
-                // Any short read, not only end of stream, leads into the final-block branch below.
-                int read = ReadStream(UKhVqHsaGP, data, zuaVUfPHwO, toRead);
+                // Only the end of stream leads into the final-block branch below.
+                int read = 0;
+                int got;
+                while (read < toRead && (got = ReadStream(UKhVqHsaGP, data, zuaVUfPHwO + read, toRead - read)) > 0)
+                {
+                    read += got;
+                }
                 zuaVUfPHwO += read;
 
                 int remaining = zuaVUfPHwO - Dg6VKogkQk;
