@@ -70,7 +70,7 @@ namespace TextUtilities
 
             // The marker is removed after the suffix is cut, so the length checks in NormalizeText
             // still see it.
-            if (result.Contains(StringLookup.StringResources.ry2dlVIvIiM(175842)))
+            if (result != null && result.Contains(StringLookup.StringResources.ry2dlVIvIiM(175842)))
             {
                 result = result.Replace(StringLookup.StringResources.ry2dlVIvIiM(175842), "");
             }
