@@ -93,6 +93,10 @@ namespace ToolHelper.分词系统
                 m_SimpleDictSeg.MatchName = true;
                 //设置未登录词阈值
                 m_SimpleDictSeg.UnknownWordsThreshold = 1;
+                if (m_SimpleDictSeg.MultiSelect)
+                {
+                    return DisplayWordInfos(textSource);
+                }
             }
             else
             {
@@ -102,12 +106,11 @@ namespace ToolHelper.分词系统
                     m_SimpleDictSeg.LoadConfig(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(1048));
                     m_SimpleDictSeg.LoadDict();
                     // The first load in multi-select mode sends the text to DisplayWordInfos and
-                    // throws away its result, so this call returns an empty string. Later calls
-                    // never take this path, because the instance then already exists.
+                    // returns its result. Later calls take the same route from the branch above,
+                    // because the instance then already exists.
                     if (m_SimpleDictSeg.MultiSelect)
                     {
-                        DisplayWordInfos(textSource);
-                        return "";
+                        return DisplayWordInfos(textSource);
                     }
                 }
                 catch (Exception ex)
