@@ -347,6 +347,7 @@ namespace VELMENEX.Framework.UIBase
                 var g = Graphics.FromHdc(origin);
                 g.SmoothingMode = SmoothingMode.AntiAlias;
                 g.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
+                g.Dispose();
                 pen.Dispose();
             }
 
@@ -479,7 +480,7 @@ namespace VELMENEX.Framework.UIBase
             var indexChar = SelectionStart;
 
             //起止为小数点时暂不格式化
-            if (string.IsNullOrEmpty(Text) || Text.First() == '.' || Text.Last() == '.')
+            if (string.IsNullOrEmpty(Text) || Text == "-" || Text.First() == '.' || Text.Last() == '.')
             {
                 prePoint = Text;
                 return;
