@@ -41,15 +41,20 @@ namespace VELMENEX.RaldaZa.Framework.Core.WinForm
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Load(this WebBrowser webBrowser, string urlString, string encoding)
         {
+            bool completed = false;
+            WebBrowserDocumentCompletedEventHandler handler = (sender, e) => completed = true;
+            webBrowser.DocumentCompleted += handler;
             webBrowser.Navigate(urlString);
 
             // Navigate returns at once, so this pumps the message loop until loading ends. The
             // encoding can then be set on the loaded document, and the method returns only after
             // that.
-            while (webBrowser.ReadyState == WebBrowserReadyState.Loading)
+            while (!completed || webBrowser.ReadyState != WebBrowserReadyState.Complete)
             {
                 Application.DoEvents();
+                System.Threading.Thread.Sleep(1);
             }
+            webBrowser.DocumentCompleted -= handler;
 
             if (webBrowser.Document != null)
             {
