@@ -51,7 +51,7 @@ namespace 计日工.Actions
 
       // Period bands are recognised by a parent band caption that starts with "Z-" and ends in a
       // digit. Cells outside such a band get no period value.
-      Regex regex = new Regex(@"^Z-.*[0-9]$");
+      Regex regex = new Regex(@"^Z-.*?([0-9]+)$");
       bool flag = false;
       int i = -1;
       if (AppSetting.IsYanGongDoc())
@@ -156,7 +156,7 @@ namespace 计日工.Actions
       column = e.Column;
       Element element = e.NodeTagAs<Element>();
       int periodNo = -1;
-      Regex regex = new Regex(@"^Z-.*[0-9]$");
+      Regex regex = new Regex(@"^Z-.*?([0-9]+)$");
       if (AppSetting.IsYanGongDoc())
       {
         // Period edits take the period number from the band two levels up, that is the column's
@@ -195,7 +195,7 @@ namespace 计日工.Actions
               }
               // Parent rows are skipped because their values come from their children.
               if (item.HasChild()) return;
-              if (item.YG.Periods.Count < AppSetting.CurPeriodNo) break;
+              if (item.YG.Periods.Count <= AppSetting.CurPeriodNo) break;
               period = item.YG.Periods[AppSetting.CurPeriodNo];
               if (period == null) break;
               period.Sb_Sl = StringExtension.ToParseDouble(ObjExtension.ToStr(e.Val));
@@ -215,7 +215,7 @@ namespace 计日工.Actions
                 return;
               }
               if (item.HasChild()) return;
-              if (item.YG.Periods.Count < AppSetting.CurPeriodNo) break;
+              if (item.YG.Periods.Count <= AppSetting.CurPeriodNo) break;
               period = item.YG.Periods[AppSetting.CurPeriodNo];
               if (period == null) break;
               period.Sb_Dj = StringExtension.ToParseDouble(ObjExtension.ToStr(e.Val));
@@ -232,7 +232,7 @@ namespace 计日工.Actions
                 return;
               }
               if (item.HasChild()) return;
-              if (item.YG.Periods.Count < AppSetting.CurPeriodNo) break;
+              if (item.YG.Periods.Count <= AppSetting.CurPeriodNo) break;
               period = item.YG.Periods[AppSetting.CurPeriodNo];
               if (period == null) break;
               period.Sd_Sl = StringExtension.ToParseDouble(ObjExtension.ToStr(e.Val));
@@ -249,7 +249,7 @@ namespace 计日工.Actions
                 return;
               }
               if (item.HasChild()) return;
-              if (item.YG.Periods.Count < AppSetting.CurPeriodNo) break;
+              if (item.YG.Periods.Count <= AppSetting.CurPeriodNo) break;
               period = item.YG.Periods[AppSetting.CurPeriodNo];
               if (period == null) break;
               period.Sd_Dj = StringExtension.ToParseDouble(ObjExtension.ToStr(e.Val));
