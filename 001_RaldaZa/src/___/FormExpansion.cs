@@ -77,7 +77,7 @@ namespace 计日工
             foreach (TreeListBand band in (CollectionBase)tlJrgDetail.Bands)
             {
                 // Group 1 holds the period number that is compared against the current period.
-                Regex regex = new Regex("^\\d第(\\d+)计日工累计验工工程量$");
+                Regex regex = new Regex("^第(\\d+)计日工(?:累计工程量|验工量\\(大写:金额\\))(?:\\(本期\\))?$");
                 Regex regex1 = new Regex("^计日工预计工程量$");
                 if (band.Caption == "第" + num + "计日工累计工程量")
                 {
@@ -138,7 +138,7 @@ namespace 计日工
             var num1 = Workspace.Document.CurrentPeriosdIdx + 1;
             foreach (TreeListBand band in (CollectionBase)tlJrgDetail.Bands)
             {
-                var regex = new Regex("^\\d第(\\d+)计日工累计验工工程量$");
+                var regex = new Regex("^第(\\d+)计日工(?:累计工程量|验工量\\(大写:金额\\))(?:\\(本期\\))?$");
                 var regex1 = new Regex("^计日工预计工程量$");
                 if (regex.IsMatch(band.Caption))
                 {
