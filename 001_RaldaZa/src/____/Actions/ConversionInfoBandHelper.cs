@@ -48,7 +48,8 @@ namespace 换算信息.Actions
                 {
                     // Strips every occurrence of the content code from the conversion text; a
                     // missing ConversionInfo becomes an empty string before Replace.
-                    nodeVal = element.GetPropertyValue("ConversionInfo").ToStr().Replace(element.GetPropertyValue("ContentCode").ToStr(), "");
+                    string contentCode = element.GetPropertyValue("ContentCode").ToStr();
+                    nodeVal = string.IsNullOrEmpty(contentCode) ? element.GetPropertyValue("ConversionInfo").ToStr() : element.GetPropertyValue("ConversionInfo").ToStr().Replace(contentCode, "");
                 }
                 else if (fieldname == "ConversionFactor")
                 {
