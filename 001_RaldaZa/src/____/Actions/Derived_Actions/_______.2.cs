@@ -52,11 +52,17 @@ namespace 费用编辑.Actions.Derived_Actions
                 newFyItem.SetCalcState(false);
                 SetFyItemProp(newFyItem, fyTable.FyItems, FyView.GetFyTableType());
             }
+            else
+            {
+                newFyItem = fyTable.FyItems.Add();
+                newFyItem.SetCalcState(false);
+                SetFyItemProp(newFyItem, fyTable.FyItems, FyView.GetFyTableType());
+            }
             subMementos.Add(newFyItem.GenerateMemento(MementoKind.Add));
 
             // This runs before focus moves to the new node, so FocusedNode still holds the line
             // the user picked.
-            if (FyView.ChangeOtherFxgc)
+            if (FyView.ChangeOtherFxgc && parentNode != null)
                 SyncTableByTotal(iomTree.FocusedNode.Tag as FyItem, subMementos);
 
             //重新计算一次
