@@ -35,6 +35,8 @@ namespace 费用编辑.Actions.Derived_Actions
             if (node != null)
             {
                 var fyItem = node.Tag as FyItem;
+                if (fyItem == null)
+                    return retHistoryMemento;
 
                 // A parent with a custom total gets its flag cleared before a child is added under
                 // it.
@@ -87,7 +89,7 @@ namespace 费用编辑.Actions.Derived_Actions
             var fyTableParent = curFyItem.ReversalParent<FyTable>();
 
             List<FyTable> listFyTables = FyView.GetFyTablesInCurDWGC();
-            if (listFyTables != null || fyTableParent != null)
+            if (listFyTables != null)
             {
                 Func<RaldaZa.QD2013.Model.FyList, Func<RaldaZa.QD2013.Model.FyItem, bool>, RaldaZa.QD2013.Model.FyItem> findItem = null;
                 // Depth-first search through the nested fee items; returns the first item that
