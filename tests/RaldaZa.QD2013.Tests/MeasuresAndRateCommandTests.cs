@@ -95,8 +95,8 @@ namespace RaldaZa.QD2013.Tests
         }
 
         // The review commands run on a project the program makes, which has no submitted (送审) document: 费用.审定转送审,
-        // answered yes, gives the focused row its submitted copy (linked by id, held by no catalog: there is none), no
-        // undo step; the user types a rate into the row; 费用.送审转审定, answered yes, gives the row back the copy's rate
+        // answered yes, gives the focused row its submitted copy (linked by id, held by no catalog: there is none), in
+        // one undo step; the user types a rate into the row; 费用.送审转审定, answered yes, gives the row back the copy's rate
         // in one undo step.
         [Fact]
         public void ApprovedToSubmitted_GivesTheRowItsCopy_SubmittedToApproved_TakesItsValuesBack()
@@ -110,7 +110,7 @@ namespace RaldaZa.QD2013.Tests
                 var copy = row.RelationalFyItem;
                 Assert.NotSame(row, copy);
                 Assert.Equal(new object[] { row.BH, row.MC, 0.0, copy.Ident }, new object[] { copy.BH, copy.MC, copy.FL, row.RelationalId });
-                Assert.Equal(steps, ws.History.UndoStack.Count);
+                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
 
                 tl.FocusedNode = tl.Nodes[0];
                 tl.FocusedColumn = tl.Columns["FL"];
@@ -119,7 +119,7 @@ namespace RaldaZa.QD2013.Tests
                 tl.CloseEditor();
                 Assert.True(CommandJobTests.Run<Form>(ws, "费用.送审转审定", f => f.DialogResult = DialogResult.Yes));
                 Assert.Equal(0, row.FL);
-                Assert.Equal(steps + 2, ws.History.UndoStack.Count);
+                Assert.Equal(steps + 3, ws.History.UndoStack.Count);
                 ws.UnDo();
                 Assert.Equal(2.5, row.FL);
             });

@@ -75,6 +75,7 @@ namespace 费用编辑.Actions.Derived_Actions
                         zy.Ident = Identifier.GuidToLongId();
                         jgItem.RelationalId = zy.Ident;
                         zy.SetCalced(false, true);
+                        mementos.Add(zy.GenerateMemento(MementoKind.Add, new string[0]));
 
                         jgItem.ShDel = false;
                         jgItem.IsShItem = false;
@@ -91,7 +92,7 @@ namespace 费用编辑.Actions.Derived_Actions
                             child.SetCalced(false, true);
                             // An undo record is generated for each child copy, and all of them are
                             // grouped into one history step below.
-                            mementos.Add(child.GenerateMemento(MementoKind.Add, new string[0]));
+                            mementos.Add(childCopy.GenerateMemento(MementoKind.Add, new string[0]));
                         });
 
                         ResetParentShState(jgItem);
@@ -187,13 +188,14 @@ namespace 费用编辑.Actions.Derived_Actions
             }
             else if (jgItem.RelationalFyItem != null)
             {
-                var parent = jgItem.RelationalFyItem.ParentAsFyItem();
+                var parent = jgItem.ParentAsFyItem().RelationalFyItem;
                 foreach (var f in parent.FyItems)
                 {
                     if (f.Ident == relationalId)
                     {
                         f.ParentAsFyItem()?.FyItems.Insert(jgItem.IndexInList(), jgItem.RelationalFyItem);
                         f.RemoveThis();
+                        break;
                     }
                 }
             }
