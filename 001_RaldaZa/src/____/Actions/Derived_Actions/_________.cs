@@ -46,6 +46,7 @@ namespace 费用编辑.Actions.Derived_Actions
                 else if (curNode.ParentNode == null
                     && curFyItem.BL == "DWGC")
                 {
+                    return null;
                 }
                 else
                 {
