@@ -372,7 +372,10 @@ namespace 费用编辑.Actions
                 // The previous-period total is only written in the summary and measures tables.
                 if (this.View.FyTable.FyType == FyTableType.FyZjhz || this.View.FyTable.FyType == FyTableType.FyCs)
                 {
-                    fyItem.SQ.HJ = double.Parse(e.Value.ToStr());
+                    double sqHj;
+                    if (!double.TryParse(e.Value.ToStr(), out sqHj))
+                        return false;
+                    fyItem.SQ.HJ = sqHj;
                     e.ChangeOther = true;
                 }
             }
@@ -400,7 +403,7 @@ namespace 费用编辑.Actions
                     return false;
                 // SB_JLFS, SD_JLFS and JLFS are always set together, so all three views of the
                 // current period use the same method.
-                if (fyItem.YG.Periods.Count >= AppSetting.CurPeriodNo)
+                if (fyItem.YG.Periods.Count > AppSetting.CurPeriodNo)
                 {
                     FyYgPeriod period = fyItem.YG.Periods[AppSetting.CurPeriodNo];
                     if (e.Value.ToStr() == SysUtils.GetWenZi(522456))
@@ -451,7 +454,7 @@ namespace 费用编辑.Actions
                     return false;
                 if (fyItem.BL == SysUtils.GetWenZi(251898))
                     return false;
-                if (fyItem.YG.Periods.Count >= AppSetting.CurPeriodNo)
+                if (fyItem.YG.Periods.Count > AppSetting.CurPeriodNo)
                 {
                     FyYgPeriod period = fyItem.YG.Periods[AppSetting.CurPeriodNo];
                     // A reported total is only taken when the period is measured by the method
@@ -490,7 +493,7 @@ namespace 费用编辑.Actions
                     return false;
                 if (fyItem.BL == SysUtils.GetWenZi(251898))
                     return false;
-                if (fyItem.YG.Periods.Count >= AppSetting.CurPeriodNo)
+                if (fyItem.YG.Periods.Count > AppSetting.CurPeriodNo)
                 {
                     FyYgPeriod period = fyItem.YG.Periods[AppSetting.CurPeriodNo];
                     if (period.JLFS == FyYgJlFs.fyjfSDSRBL)
@@ -525,7 +528,7 @@ namespace 费用编辑.Actions
                     return false;
                 if (fyItem.BL == SysUtils.GetWenZi(251898))
                     return false;
-                if (fyItem.YG.Periods.Count >= AppSetting.CurPeriodNo)
+                if (fyItem.YG.Periods.Count > AppSetting.CurPeriodNo)
                 {
                     FyYgPeriod period = fyItem.YG.Periods[AppSetting.CurPeriodNo];
                     if (period.JLFS == FyYgJlFs.fyjfASJFS)
@@ -558,7 +561,7 @@ namespace 费用编辑.Actions
                     return false;
                 if (fyItem.BL == SysUtils.GetWenZi(251898))
                     return false;
-                if (fyItem.YG.Periods.Count >= AppSetting.CurPeriodNo)
+                if (fyItem.YG.Periods.Count > AppSetting.CurPeriodNo)
                 {
                     FyYgPeriod period = fyItem.YG.Periods[AppSetting.CurPeriodNo];
                     // Only applies when the period uses the manual ratio method. For other methods
@@ -818,7 +821,10 @@ namespace 费用编辑.Actions
             if (element == null)
                 return;
 
-            if (this.GetNodeValueExtand(element, column.FieldName, null, e.CellState, column.ParentBand) == null
+            object extValue = this.GetNodeValueExtand(element, column.FieldName, null, e.CellState, column.ParentBand);
+            if (extValue != null)
+                e.Val = extValue;
+            if (extValue == null
                 && !string.IsNullOrEmpty(column.FieldName))
             {
                 FyItem item = e.NodeTagAs<FyItem>();
