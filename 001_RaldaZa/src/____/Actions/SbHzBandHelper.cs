@@ -31,11 +31,7 @@ namespace 设备汇总.Actions
               e.ChangeOther = true;
               return true;
           }
-          if (e.FieldName != SbHzItem.FiledName_Area)
-          {
-              return true;
-          }
-          if (e.FieldName != SbHzItem.FiledName_Count)
+          if (e.FieldName != SbHzItem.FiledName_Area && e.FieldName != SbHzItem.FiledName_Count)
           {
               return true;
           }
