@@ -21,9 +21,9 @@ namespace 标准换算.Actions
             {
                 // The name is cut at "(次)", keeping only the part before that marker.
                 strSjhsName = strSjhsName.FixedLeft("(次)");
-                // A sibling with the same name as xm1 is reused rather than inserted again, so
-                // repeated conversions update one sub-item.
-                XmItem oldXm = pList.Find(xm => xm.Name == xm1.Name);
+                // A sibling other than the parent that already carries the parent's name is reused
+                // rather than inserted again, so repeated conversions update one sub-item.
+                XmItem oldXm = pList.Find(xm => xm != parentXm && xm.Name == parentXm.Name);
                 if (oldXm != null)
                 {
                     xm1 = oldXm;
