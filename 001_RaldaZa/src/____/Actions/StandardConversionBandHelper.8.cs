@@ -161,6 +161,14 @@ namespace 标准换算.Actions
                 
                 if (!string.IsNullOrEmpty(item.Match))
                 {
+                    // Redo is run once here to take the snapshot before the rename, and the task
+                    // is added to the undo manager afterwards.
+                    var task13 = new SimpleTaskAction(x =>
+                    new ElementHistoryMementoGroup("重命名单耗", work, doc0.Prj.GetCatalogParent(cljgWs.Selection.Obj as HLItem))
+                    );
+                    // GetCatalogParent is evaluated when the task runs, so the current selection
+                    // at that time decides the catalog recorded.
+                    task13.Redo();
                     RenameItem(item, cljgWs.Selection);
 
                     //替换后，重新打开该名称的窗口
@@ -181,14 +189,6 @@ namespace 标准换算.Actions
                        
                     }
 
-                    // Redo is run once here to take the snapshot, and the task is then added to
-                    // the undo manager.
-                    var task13 = new SimpleTaskAction(x =>
-                    new ElementHistoryMementoGroup("重命名单耗", work, doc0.Prj.GetCatalogParent(cljgWs.Selection.Obj as HLItem))
-                    );
-                    // GetCatalogParent is evaluated when the task runs, so the current selection
-                    // at that time decides the catalog recorded.
-                    task13.Redo();
                     doc0.UndoManage.Add(task13);
                 }
                 else
@@ -295,12 +295,13 @@ namespace 标准换算.Actions
             foreach (var block in work.Doc.BaseData.BlockGzgcCol.OfType<BlockGzgc>())
             {
                 // bdwork is null when no open block-defining window shows this block, and then the
-                // query below throws.
+                // block is skipped.
                 BlockDifiningWorkspace bdwork = mainForm.MdiChildrenWindows.OfType<BlockDifiningWorkspace>().FirstOrDefault(x => x.CurrentCatalogItem is BlockGzgc && (x.CurrentCatalogItem as BlockGzgc).Guid == block.Guid);
                 var paransPair = RaldaZa.QD2013.Model.ObjectBinderHelper.GetWorkspaceInfos(block);
                 // qdd lets only the first BlockGzgc through, so only one block is ever processed.
                 if (qdd) qdd = false;
                 else continue;
+                if (bdwork == null) continue;
                 // Joins the summary items tagged with this block and the top-level block items
                 // that have a child tagged with it. Union removes duplicates.
                 var hlitems = (from x in bdwork.Document.BaseData.Gzgchz_HLItems
