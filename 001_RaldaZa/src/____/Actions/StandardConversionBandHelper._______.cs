@@ -153,7 +153,7 @@ namespace 标准换算.Actions
 
                     // Existing conversions are cleared and the item is snapshotted before anything
                     // new is added, so undo can restore the earlier state.
-                    _xmItem.RemoveHsItem(HsType.DeDj);
+                    _xmItem.RemoveHsItemAll(HsType.DeDj);
                     mementos.Add(_xmItem.CreateMemento(MementoKind.ChangedPropValue));
 
                     // A value equal to the base, within 0.001, means no adjustment is needed. The
