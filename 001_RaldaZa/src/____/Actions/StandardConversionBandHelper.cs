@@ -148,9 +148,8 @@ namespace 标准换算.Actions
             }
             else if (fieldname == "HS.Sjhsjjf")
             {
-                // Sjhsjjf and 值 both read position 32, and positions 24 and 25 are not read by any
-                // field here.
-                o = GetXsValue(32, sjhsitem != null ? sjhsitem.cbjs : "");
+                // Position 25 is not read by any field here.
+                o = GetXsValue(24, sjhsitem != null ? sjhsitem.cbjs : "");
             }
             else if (fieldname == "HS.Sjhshj")
             {
