@@ -84,7 +84,7 @@ namespace 标准换算
                             return;
                         // "^^" in the replacement text marks where the number goes, truncated to
                         // an integer when rounding is on.
-                        str = str.Replace(strArray1[i], strArray2[i].Replace("^^", this.GetCurrentHsItem().IsRound ? ((int)num).ToString() : num.ToString()));
+                        str = str.Replace(strArray1[i], strArray2[i].Replace("^^", this.GetCurrentHsItem().IsRound ? ((int)num3).ToString() : num3.ToString()));
                     }
                 }  
                 else if (strArray1.Length >= 2 && strArray2.Length >= 2)
