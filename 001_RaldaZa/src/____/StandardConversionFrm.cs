@@ -239,7 +239,7 @@ namespace 标准换算
                 string clk = GetChangeJSString(item);
                 if (!string.IsNullOrEmpty(clk))
                 {
-                    string tonKey = 获取吨位键(clk);
+                    string tonKey = 获取吨位键(clk, tonHsHelp);
                     if (!string.IsNullOrEmpty(tonKey))
                     {
                         // Only entries whose Clk equals the material's key are kept; a material
@@ -273,16 +273,16 @@ namespace 标准换算
             return result;
         }
 
-        private string 获取吨位键(string clk)
+        private string 获取吨位键(string clk, TonHsHelper tonHsHelp)
         {
             string tonKey = "";
             if (string.IsNullOrEmpty(clk))
             {
                 return tonKey;
             }
-            // The tonnage is always looked up in the electrolytic-copper set, even for
-            // stranded-wire materials; an empty result means no price entry is added.
-            TonHsItem tonItem = ((XConfigHelper<TonHsItem>)电解铜吨位换算管理集).Items.FirstOrDefault(item => item.Clk == clk);
+            // The tonnage is looked up in the set the material draws its price entries from; an
+            // empty result means no price entry is added.
+            TonHsItem tonItem = ((XConfigHelper<TonHsItem>)tonHsHelp).Items.FirstOrDefault(item => item.Clk == clk);
             if (tonItem == null)
             {
                 return tonKey;
