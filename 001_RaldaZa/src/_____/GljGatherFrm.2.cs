@@ -88,6 +88,9 @@ namespace 工料机汇总
                             if (string.IsNullOrEmpty(xm.Code))
                                 continue;
 
+                            if (!xm.Quantity.IsNotZero())
+                                continue;
+
                             var xmPeriod = xm.YG.Periods[index];
 
                             // Quantities are split by the period's share of the item's total. For
