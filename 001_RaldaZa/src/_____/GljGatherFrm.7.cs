@@ -61,10 +61,12 @@ namespace RaldaZa.QD2013.消耗量.Actions
                         val = element.GetPropertyValue("Sbbj");
                     break;
                 case "YG_SL":
-                    val = item.YG_SL;
+                    if (item != null)
+                        val = item.YG_SL;
                     break;
                 case "YG_HJ":
-                    val = item.YG_HJ;
+                    if (item != null)
+                        val = item.YG_HJ;
                     break;
                 case "YS_SL":
                     if (item != null)
