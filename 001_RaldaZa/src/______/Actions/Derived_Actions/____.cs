@@ -52,9 +52,8 @@ namespace 总承包服务费.Actions.Derived_Actions
 
                         mementoList.Add(itemNew.GenerateMemento(MementoKind.Add, new string[0]));
 
-                        // The node is added under the focused row's tree node, even when the item
-                        // went to its parent's list.
-                        TreeListNode nodeNew = tree.FocusedNode.Nodes.Add(itemNew);
+                        // The node is added under the tree node of the parent that received the item.
+                        TreeListNode nodeNew = (tree.FocusedNode.ParentNode ?? tree.FocusedNode).Nodes.Add(itemNew);
                         tree.ExpandAll();
                         ZCBView.RefreshData();
                         tree.FocusedNode.Selected = false;
