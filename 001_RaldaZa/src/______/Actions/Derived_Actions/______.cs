@@ -181,10 +181,10 @@ namespace 总承包服务费.Actions.Derived_Actions
                                 fyItemNew.JSBF = itemJSBF;
                                 fyItemNew.JSS = jss;
                                 fyItemNew.CExp = jss;
-                                // The FL test reads the rate of the item that Add just created.
-                                // The rate picked in the dialog is only assigned further down,
-                                // after ResetFl, so that value plays no part in this wrapping.
-                                if (fyItemNew.FL != 0)
+                                // The test reads the rate picked in the dialog. That rate is only
+                                // assigned to the item further down, after ResetFl, using the
+                                // same tolerance.
+                                if (Math.Abs(fl) > 0.0000000001)
                                 {
                                     fyItemNew.JSS = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(26466) + fyItemNew.CExp + HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(269236);
                                 }
