@@ -55,7 +55,8 @@ namespace 总承包服务费.Actions
                 regexSucess = regex.IsMatch(band.ParentBand?.Caption ?? "");
                 if (regexSucess)
                 {
-                    period = regex.Match(band.ParentBand.Caption).Groups[1].Value.ToInt();
+                    period = Regex.Match(band.ParentBand.Caption, "\\d+").Value.ToInt();
+                    regexSucess = period > 0;
                 }
             }
 
