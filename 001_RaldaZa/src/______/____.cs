@@ -27,7 +27,7 @@ namespace 材料汇总扩展
                     var selection = _view.tlMain.Selection;
                     var selectItems = workspace.ClhzList;
 
-                    if (selectItems.Count == 0 && selection.Count == 0)
+                    if (selectItems.Count == 0 || selection.Count == 0)
                     {
                         SysUtils.ShowCxMsg("没有选中行！", "提示");
                         return null;
