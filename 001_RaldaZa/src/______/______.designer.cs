@@ -166,7 +166,7 @@ namespace 总承包服务费
             treeListColumn_0.FieldName = "GLFBH";
             treeListColumn_0.Name = "treeListColumn_0";
             treeListColumn_0.OptionsColumn.AllowSort = false;
-            treeListColumn_0.UnboundType = DevExpress.XtraTreeList.Data.UnboundColumnType.Boolean;
+            treeListColumn_0.UnboundType = DevExpress.XtraTreeList.Data.UnboundColumnType.Bound;
             treeListColumn_0.VisibleIndex = 0;
             treeListColumn_0.Width = 72;
             // 
