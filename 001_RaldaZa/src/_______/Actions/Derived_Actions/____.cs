@@ -51,7 +51,7 @@ namespace 暂列金额明细表.Actions.Derived_Actions {
       childs.BH = childs.ParentAsFyItem().IndexInList() + 1 + "." + (childs.IndexInList() + 1);
       // The memento must be recorded after BH is set so undo captures the numbered entry.
       historyMonitor.Add(childs.GenerateMemento(MementoKind.Add, new string[0]));
-      var newNode = treeView.FocusedNode.Nodes.Add(childs);
+      var newNode = (treeView.FocusedNode.ParentNode ?? treeView.FocusedNode).Nodes.Add(childs);
       treeView.ExpandAll();
       FyView.RefreshData();
       treeView.FocusedNode.Selected = false;
