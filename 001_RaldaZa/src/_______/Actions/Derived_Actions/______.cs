@@ -111,11 +111,10 @@ namespace 暂列金额明细表.Actions.Derived_Actions
                                 fyItem.JSBF = jsbF;
                                 fyItem.JSS = bl;
                                 fyItem.CExp = bl;
-                                // The rate is read from the item just returned by Add, before the
-                                // dialog's rate is applied at 108. So the calculation base is
-                                // wrapped only when a newly added item already carries a nonzero
-                                // rate of its own.
-                                if (fyItem.FL != 0.0)
+                                // The rate is taken from the dialog, before it is applied to the
+                                // item further below. So the calculation base is wrapped whenever
+                                // the dialog gives a nonzero rate.
+                                if (Math.Abs(fl) > 1E-10)
                                 {
                                     fyItem.JSS = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(26466) + fyItem.CExp + HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(269236);
                                 }
