@@ -235,9 +235,12 @@ namespace 暂列金额明细表.Actions
                         if (item.FyItems.Count > 0)
                         {
                             // An entry whose only child has no row number is treated as a leaf and
-                            // its own number is counted; otherwise only its children are searched.
+                            // its own number is counted; otherwise its own number is counted and
+                            // its children are searched.
                             if (item.FyItems.Count != 1 || item.FyItems[0].BH != null)
                             {
+                                if (item.BH.TryToInt() > number)
+                                    number = item.BH.TryToInt();
                                 FindChildrenBh(item.FyItems);
                                 continue;
                             }
