@@ -48,7 +48,7 @@ namespace 暂列金额明细表.Actions
 
             if (!string.IsNullOrEmpty(fieldname))
             {
-                Regex reg = new Regex(@"提一随\d+");
+                Regex reg = new Regex(@"提一随(\d+)");
                 var matched = false;
                 // Stays -1 unless a period caption matched, so the period branches below also
                 // require the match.
