@@ -77,7 +77,7 @@ namespace 专业工程暂估价.Actions
 
             // The period number comes from the digits after 本次应付 in the parent band caption. It
             // stays -1 when there is no match or the document is not a 验工 document.
-            Regex regex = new Regex(@"本次应付.*(([1-9]\d*)|(\d+))");
+            Regex regex = new Regex(@"本次应付.*?(([1-9]\d*)|(\d+))");
 
             bool rstudoc = false;
             int period = -1;
@@ -176,7 +176,7 @@ namespace 专业工程暂估价.Actions
             int period = -1;
 
             // The same caption rule as on reading, so a write lands on the period the cell showed.
-            Regex regex = new Regex(@"本次应付.*(([1-9]\d*)|(\d+))");
+            Regex regex = new Regex(@"本次应付.*?(([1-9]\d*)|(\d+))");
             if (AppSetting.IsYanGongDoc())
             {
                 string curname = (cc.ParentBand != null ? cc.ParentBand.Caption : null) ?? "";
@@ -205,16 +205,16 @@ namespace 专业工程暂估价.Actions
                     switch (fieldname)
                     {
                         case "DESCRIPTION":
-                            fyitem.MC = v.ToString();
+                            fyitem.MC = Convert.ToString(v);
                             break;
                         case "ZBBM":
-                            fyitem.ZBBM = v.ToString();
+                            fyitem.ZBBM = Convert.ToString(v);
                             break;
                         case "BZ":
-                            fyitem.Bz = v.ToString();
+                            fyitem.Bz = Convert.ToString(v);
                             break;
                         case "GCNR":
-                            fyitem.GCNR = v.ToString();
+                            fyitem.GCNR = Convert.ToString(v);
                             break;
                         case "HJ":
                             {
@@ -295,7 +295,7 @@ namespace 专业工程暂估价.Actions
 
                                 if (fyitem.HasChild()) return;
 
-                                if (fyitem.YG.Periods.Count < AppSetting.CurPeriodNo) break;
+                                if (fyitem.YG.Periods.Count <= AppSetting.CurPeriodNo) break;
 
                                 var ygPeriod = fyitem.YG.Periods[AppSetting.CurPeriodNo];
                                 ygPeriod.JLFS = FyYgJlFs.fyjfSDSRHJ;
