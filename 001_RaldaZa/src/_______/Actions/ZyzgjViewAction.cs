@@ -48,18 +48,18 @@ namespace 专业工程暂估价.Actions
             // Only top-level nodes are read, so child rows never affect the number.
             cxTreeList operatingTreeList = this.QzjspView.OperatingTreeList;
             int num = 1;
-            // An empty list gives "1". A list with a single node gives "2", because num stays 1.
+            // An empty list gives "1". A list with a single node gives one more than its BH, and at least "2".
             if (operatingTreeList.Nodes.Count == 0)
             {
                 return "1";
             }
-            // num is overwritten on every pass, so the result is one more than the larger BH of
-            // the last two top-level nodes. For example, BH 1, 5, 3 gives "6".
+            // num keeps the largest BH seen so far, so the result is one more than the largest BH of
+            // all top-level nodes. For example, BH 1, 5, 3 gives "6".
             foreach (cxTreeListNode item in operatingTreeList.Nodes)
             {
                 if (operatingTreeList.Nodes.IndexOf(item) == 0)
                 {
-                    num = 1;
+                    num = Math.Max(1, item.DataAs<FyItem>().BH.TryToInt());
                     continue;
                 }
                 cxTreeListNode previousNode = (cxTreeListNode)operatingTreeList.Nodes[operatingTreeList.Nodes.IndexOf(item) - 1];
@@ -67,11 +67,11 @@ namespace 专业工程暂估价.Actions
                 FyItem fyItem2 = item.DataAs<FyItem>();
                 if (fyItem.BH.TryToInt() < fyItem2.BH.TryToInt())
                 {
-                    num = fyItem2.BH.TryToInt();
+                    num = Math.Max(num, fyItem2.BH.TryToInt());
                 }
                 else
                 {
-                    num = fyItem.BH.TryToInt();
+                    num = Math.Max(num, fyItem.BH.TryToInt());
                 }
             }
             return (num + 1).ToString();
