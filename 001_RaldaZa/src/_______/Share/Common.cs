@@ -27,15 +27,15 @@ namespace 暂列金额明细表.Share
         /// <returns></returns>
         public static string GetMaxNumber(TreeList treelist)
         {
-            // With exactly one top-level node the result is "1"; with none, the loop is skipped
-            // and the method also ends with "1".
-            if (treelist.Nodes.Count == 1)
+            // With no top-level nodes the result is "1".
+            if (treelist.Nodes.Count == 0)
             {
                 return "1";
             }
             else
             {
                 IEnumerator enumator = treelist.Nodes.GetEnumerator();
+                int nMax = 1;
                 try
                 {
                     while (enumator.MoveNext())
@@ -48,7 +48,11 @@ namespace 暂列金额明细表.Share
                         // The first node has no predecessor to compare with, so scanning starts at
                         // the second.
                         if (index == 0)
+                        {
+                            if (item != null)
+                                nMax = Math.Max(nMax, item.BH.TryToInt() + 1);
                             continue;
+                        }
 
                         FyItem feeItem;
                         if (treelist.Nodes[index - 1] != null)
@@ -64,28 +68,26 @@ namespace 暂列金额明细表.Share
                             continue;
                         if (cxtn == treelist.Nodes.FirstNode)
                             continue;
-                        // Returns one more than the BH of the first node whose number is not below
-                        // its predecessor's; for example, BH values 1, 2 give "3". A node whose
-                        // number is lower than its predecessor's is skipped.
+                        // Returns one more than the largest BH; for example, BH values 1, 2 give
+                        // "3". A node whose number is lower than its predecessor's is skipped.
                         if (item.BH.TryToInt() < feeItem.BH.TryToInt())
                             continue;
 
                         int nNumber = item.BH.TryToInt() + 1;
-                        string number = nNumber.ToString();
-                        return number;
+                        if (nNumber > nMax)
+                            nMax = nNumber;
                     }
                 }
                 finally
                 {
-                    // The enumerator is disposed even when the loop returns early or a cast
-                    // throws.
+                    // The enumerator is disposed even when a cast throws.
                     IDisposable disposable = enumator as IDisposable;
                     if (disposable != null)
                     {
                         disposable.Dispose();
                     }
                 }
-                return "1";
+                return nMax.ToString();
             }
         }
     }
