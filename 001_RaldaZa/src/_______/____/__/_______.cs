@@ -86,6 +86,10 @@ namespace 总价措施费扩展.综合单价.动作
                         return null;
                     }
                     TreeListNode node = (TreeListNode)cxTreeList.FocusedNode;
+                    if (node == null)
+                    {
+                        return null;
+                    }
                     node.Checked = true;
 
                     // Each memento is generated before RemoveThis, so undo still sees the element
@@ -119,7 +123,7 @@ namespace 总价措施费扩展.综合单价.动作
                         workspace.Runer.PerformAction((IDocumentWorkspace work) => new ElementHistoryMementoGroup("移除费用", list3), false);
                     }
                     
-                    cxTreeList.DeleteSelectedNodes();
+                    TreeListToolV3.FastSaftDeleteNodes(cxTreeList, new List<TreeListNode> { node }, true);
                     base.View.RefreshData();
                     return null;
                 }
