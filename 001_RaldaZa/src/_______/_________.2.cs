@@ -111,9 +111,9 @@ namespace 暂列金额明细表
                 Regex regex = new Regex(@"(\d{8})期(\d+)次验收");
                 if (regex.Match(_col.Caption).Success)
                 {
-                    // This is a string comparison: group 1 always holds exactly eight digits, so
-                    // it equals idx only when idx also prints as those eight digits.
-                    if (regex.Match(_col.Caption).Groups[1].Value.ToStr() == idx.ToStr())
+                    // Group 1 is read as an integer, so its leading zeros do not matter when it is
+                    // compared with idx.
+                    if (regex.Match(_col.Caption).Groups[1].Value.ToStr().ToInt() == idx)
                     {
                         _col.Visible = true;
                     }
@@ -140,8 +140,8 @@ namespace 暂列金额明细表
                 if (regex.Match(_col.Caption).Success)
                 {
                     // A band is shown if its eight-digit group, read as an integer, is in the
-                    // list, or if it matches the current period index as a string.
-                    if (list.Contains(regex.Match(_col.Caption).Groups[1].Value.ToStr().ToInt()) || regex.Match(_col.Caption).Groups[1].Value.ToStr() == idx.ToStr())
+                    // list, or if it equals the current period index.
+                    if (list.Contains(regex.Match(_col.Caption).Groups[1].Value.ToStr().ToInt()) || regex.Match(_col.Caption).Groups[1].Value.ToStr().ToInt() == idx)
                     {
                         _col.Visible = true;
                     }
