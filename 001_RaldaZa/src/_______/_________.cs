@@ -247,6 +247,7 @@ namespace 暂列金额明细表
             if (TgeFlagConstant.IsZgjFlag)
             {
                 zgjBand.Caption = "其中:暂估价(元)";
+                mainToolStrip.Enabled = true;
                 zgjClfBand.Visible = true;
                 zgjBand.Visible = true;
                 jrhtjBand.Visible = false;
@@ -266,6 +267,7 @@ namespace 暂列金额明细表
                 // changes it; without resetting it here a later refresh could keep the other
                 // caption.
                 zgjBand.Caption = "暂估价(元)";
+                mainToolStrip.Enabled = true;
                 zgjClfBand.Visible = false;
                 zgjBand.Visible = true;
                 jrhtjBand.Visible = false;
