@@ -119,9 +119,9 @@ namespace 签证及索赔计价表.Actions.Derived_Actions
 										 fyItem.JSBF = sJsbf;							
 										 fyItem.JSS = sFloatCalc;
 										 fyItem.CExp = sFloatCalc;
-										 // The FL test runs on a freshly added item, before
-										 // dFeeFlat is assigned below.
-										 if (fyItem.FL != 0)
+										 // The rate test uses dFeeFlat, since FL on a freshly
+										 // added item is assigned only below.
+										 if (Math.Abs(dFeeFlat) > 10e-11)
 										 {
 											 fyItem.JSS = "[" + fyItem.CExp + "]*(1+[FL])";
 										 }
