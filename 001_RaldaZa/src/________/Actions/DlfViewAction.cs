@@ -40,7 +40,7 @@ namespace 签证及索赔计价表.Actions
         }
 
         /// <summary>
-        /// Only the last two root nodes decide the result: id becomes the larger of their numbers.
+        /// Every root node decides the result: id becomes the largest of their numbers, and at least 1.
         /// For example, BH values 2, 7, 4 give 7, so "8" is returned.
         /// </summary>
         public string GetMaxNumber()
@@ -60,11 +60,11 @@ namespace 签证及索赔计价表.Actions
                     var node = (cxTreeListNode)enumer.Current;
                     var data = node.DataAs<FyItem>();
                     // The first node has no predecessor to compare with. With a single node, id
-                    // stays 1 and "2" is returned.
-                    if (tl.Nodes.IndexOf(node) == 0) { continue; }
+                    // becomes the larger of 1 and its number.
+                    if (tl.Nodes.IndexOf(node) == 0) { id = Math.Max(id, data.BH.TryToInt()); continue; }
                     var data1 = tl.Nodes[tl.Nodes.IndexOf(node) - 1].DataAs<FyItem>();
-                    if (data.BH.TryToInt() < data1.BH.TryToInt()) { id = data1.BH.TryToInt(); }
-                    else { id = data.BH.TryToInt(); }
+                    if (data.BH.TryToInt() < data1.BH.TryToInt()) { id = Math.Max(id, data1.BH.TryToInt()); }
+                    else { id = Math.Max(id, data.BH.TryToInt()); }
                 }
             }
             finally
