@@ -39,12 +39,12 @@ namespace 签证及索赔计价表.Actions
 
         /// <summary>
         /// Proposes the next row number as text: one more than a BH value taken from the top-level
-        /// nodes only. With BH values 1, 3, 2 it returns "4". With a single row it returns "2".
+        /// nodes only. With BH values 1, 3, 2 it returns "4". With a single row numbered 1 it returns "2".
         /// </summary>
         public string GetMaxNumber()
         {
             cxTreeList list = QzjspView.OperatingTreeList;
-            // Stays 1 when there is one row, because the first node is never compared.
+            // Stays 1 when no row holds a larger number.
             int maxBH=1;
             if (list.Nodes.Count==0)
             {
@@ -54,6 +54,7 @@ namespace 签证及索赔计价表.Actions
             foreach (cxTreeListNode node in list.Nodes)
             {
                 FyItem item = node.DataAs<FyItem>();
+                maxBH = Math.Max(maxBH, item.BH.TryToInt());
                 // Index 0 has no previous node, so each pair starts from the second node.
                 if (list.Nodes.IndexOf(node)!=0)
                 {
@@ -62,10 +63,10 @@ namespace 签证及索赔计价表.Actions
                     // numeric rather than textual.
                     if (item.BH.TryToInt()<previous.BH.TryToInt())
                     {
-                        maxBH = previous.BH.TryToInt();
+                        maxBH = Math.Max(maxBH, previous.BH.TryToInt());
                         continue;
                     }
-                    maxBH = item.BH.TryToInt();
+                    maxBH = Math.Max(maxBH, item.BH.TryToInt());
                 }
 
             }
