@@ -54,7 +54,7 @@ namespace 专项技术措施暂估价
         }
         /// <summary>
         /// Suggests the next item number from the top-level rows of OperatingTreeList: "1" when
-        /// there are none, "2" with one row.
+        /// there are none, otherwise one more than the largest number (at least "2").
         /// </summary>
         public string GetMaxNumber()
         {
@@ -66,9 +66,10 @@ namespace 专项技术措施暂估价
                 FyItem previtem = null;
                 foreach (cxTreeListNode node in operatingtreelist.Nodes)
                 {
-                    // Row 0 is skipped because it has no previous row to compare with.
+                    // Row 0 has no previous row to compare with, so it is only counted here.
                     if (operatingtreelist.Nodes.IndexOf(node) == 0)
                     {
+                        maxnum = Math.Max(maxnum, node.DataAs<FyItem>().BH.TryToInt());
                         continue;
                     }
                     else
@@ -76,16 +77,16 @@ namespace 专项技术措施暂估价
                         FyItem item = node.DataAs<FyItem>();
 
                         previtem = operatingtreelist.Nodes[operatingtreelist.Nodes.IndexOf(node) - 1].DataAs<FyItem>();
-                        // maxnum is replaced on every pass, so it ends as the larger BH of the
-                        // last two rows. Example: BH 2, 9, 4 yields "10".
+                        // maxnum keeps the largest BH seen so far across all rows.
+                        // Example: BH 2, 9, 4 yields "10".
                         if (item.BH.TryToInt() < previtem.BH.TryToInt())
                         {
-                            maxnum = previtem.BH.TryToInt();
+                            maxnum = Math.Max(maxnum, previtem.BH.TryToInt());
                             continue;
                         }
                         else
                         {
-                            maxnum = item.BH.TryToInt();
+                            maxnum = Math.Max(maxnum, item.BH.TryToInt());
                             continue;
                         }
                     }
