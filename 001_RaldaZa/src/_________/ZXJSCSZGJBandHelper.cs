@@ -87,21 +87,21 @@ namespace 专项技术措施暂估价
                     }
                     else if (strFieldName == 专项技术措施暂估价量化表CX.S_KeyField_FyItem_MC)
                     {
-                        // MC, GCNR, Bz and ZBBM take e.Val.ToString() without a null check, unlike
-                        // the total column.
-                        fyItem.MC = e.Val.ToString();
+                        // MC, GCNR, Bz and ZBBM take the text of e.Val, with a null value stored
+                        // as an empty string.
+                        fyItem.MC = Convert.ToString(e.Val);
                     }
                     else if (strFieldName == 专项技术措施暂估价量化表CX.S_KeyField_FyItem_GCNR)
                     {
-                        fyItem.GCNR = e.Val.ToString();
+                        fyItem.GCNR = Convert.ToString(e.Val);
                     }
                     else if (strFieldName == 专项技术措施暂估价量化表CX.S_KeyField_FyItem_BZ)
                     {
-                        fyItem.Bz = e.Val.ToString();
+                        fyItem.Bz = Convert.ToString(e.Val);
                     }
                     else if (strFieldName == 专项技术措施暂估价量化表CX.S_KeyField_FyItem_ZBBM)
                     {
-                        fyItem.ZBBM = e.Val.ToString();
+                        fyItem.ZBBM = Convert.ToString(e.Val);
                     }
                     // The item is marked uncalculated before the catalogue recalculation below, so
                     // the recalculation picks up the new value.
