@@ -62,7 +62,7 @@ namespace 工作特征和工作内容
 
 		public void Init(XmSelectionType xmSelectionType)
 		{
-			rb_CurQd.AutoCheck = xmSelectionType == XmSelectionType.CurQd;
+			rb_CurQd.Checked = xmSelectionType == XmSelectionType.CurQd;
 			rb_CurFx.Checked = xmSelectionType == XmSelectionType.CurFx;
 			rb_CurDw.Checked = xmSelectionType == XmSelectionType.CurDw;
 			rb_CurDx.Checked = xmSelectionType == XmSelectionType.CurDx;
