@@ -72,10 +72,10 @@ namespace gPDq6OyNSBncqfSHKh
                 ZJKYLoginForm zjkyLoginForm = new ZJKYLoginForm();
                 try
                 {
-                    // An auto-login result counts as failure here. Only a dialog that is shown and
+                    // A successful auto-login returns true. Otherwise only a dialog that is shown and
                     // closed with OK returns true. The finally block disposes the form on every
                     // path.
-                    if (!zjkyLoginForm.IsAutoLogin() && zjkyLoginForm.ShowDialog() == DialogResult.OK)
+                    if (zjkyLoginForm.IsAutoLogin() || zjkyLoginForm.ShowDialog() == DialogResult.OK)
                     {
                         return true;
                     }
@@ -95,9 +95,9 @@ namespace gPDq6OyNSBncqfSHKh
                 // The window title has the current province between two fixed pieces of text.
                 loginForm.Text = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(38) + AppSetting.CurProvince + HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(56);
                 loginForm.ShowInTaskbar = true;
-                // Same rule as the other form: auto-login makes the expression false and Login
-                // returns false. Success comes only from OK.
-                if (!loginForm.IsAutoLogin() && loginForm.ShowDialog() == DialogResult.OK)
+                // Same rule as the other form: a successful auto-login returns true. Otherwise
+                // success comes only from OK.
+                if (loginForm.IsAutoLogin() || loginForm.ShowDialog() == DialogResult.OK)
                 {
                     return true;
                 }
