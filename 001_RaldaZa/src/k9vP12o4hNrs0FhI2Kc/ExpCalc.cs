@@ -102,14 +102,14 @@ namespace k9vP12o4hNrs0FhI2Kc
                     s.Push(c);
                 }
                 //如果当前符号是运算符且符号栈不为空，将栈中优先级不低于新符号的符号压入结果栈中。
-                else if (IsOperator(c))
+                else if (IsOperator(c) && c != ')')
                 {
                     // Left-associative operators (+ - * / %) pop stacked operators of equal or
                     // higher level, so "8-3-2" becomes 8 3 - 2 - and gives 3. '^' pops only
                     // strictly higher levels, and no level is above 2, so it is right-associative:
                     // "2^3^2" becomes 2 3 2 ^ ^ and gives 512.
-                    while ((IsOperator(top) && IsLOperator(c) && level[c] <= level[top])
-                        || (!IsLOperator(c) && level[c] < level[top]))
+                    while (top != '(' && ((IsOperator(top) && IsLOperator(c) && level[c] <= level[top])
+                        || (!IsLOperator(c) && level[c] < level[top])))
                     {
                         // Operators are queued as char and numbers as string. CalcResult relies on
                         // that type difference to tell them apart.
