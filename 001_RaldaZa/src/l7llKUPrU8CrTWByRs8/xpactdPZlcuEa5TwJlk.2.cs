@@ -28,8 +28,8 @@ namespace l7llKUPrU8CrTWByRs8
                 newXmItem.FeiYongJia = item.AttribAs<double>("JZCHJ");
                 if (na4reTfUqnQ)
                 {
-                    newXmItem.XmList.YuanFeiYongHeJi = item.AttribAs<double>("JZCYSJJZF");
-                    newXmItem.XmList.YuanJiZhiJinE = item.AttribAs<double>("JZCJJ");
+                    newXmItem.XmList.YuanFeiYongHeJi = item.AttribAs<double>("JZCJJ");
+                    newXmItem.XmList.YuanJiZhiJinE = item.AttribAs<double>("JZCYSJJZF");
                     newXmItem.XmList.YuanFeiYongJia = item.AttribAs<double>("JZCHJ");
                 }
                 foreach (XElement xe in item.Elements("DGC"))
@@ -180,8 +180,8 @@ namespace l7llKUPrU8CrTWByRs8
         }
 
         /// <summary>
-        /// Returns an empty string for null, empty or one-character input. Otherwise only the first
-        /// two characters are matched against the cases.
+        /// Returns an empty string for null, empty or one-character input. Otherwise the text up to
+        /// and including the first 元 is matched against the cases.
         /// </summary>
         private string GetJzl(string jzlz)
         {
@@ -194,7 +194,8 @@ namespace l7llKUPrU8CrTWByRs8
             {
                 return returnz;
             }
-            string Findz = jzlz.Substring(0, 2);
+            int yuanEnd = jzlz.IndexOf('元');
+            string Findz = yuanEnd >= 0 ? jzlz.Substring(0, yuanEnd + 1) : jzlz;
             switch (Findz)
             {
                 case "10元":
