@@ -41,6 +41,10 @@ internal class BindingExpression : Expression
             while (enumerator.MoveNext())
             {
                 BindingPathSegment segment = enumerator.Current;
+                if (value == null)
+                {
+                    return null;
+                }
                 // Each segment caches its PropertyInfo on first use, so later evaluations skip
                 // reflection.
                 if (GetProperty(segment) == null)
