@@ -52,7 +52,7 @@ namespace CalcEngine
         
         public static double Cosh(double value)
         {
-            return Math.Cosh(D2Rad(value));
+            return Math.Cosh(value);
         }
         public static double Sin(double a)
         {
@@ -61,7 +61,7 @@ namespace CalcEngine
         
         public static double Sinh(double value)
         {
-            return Math.Sinh(D2Rad(value));
+            return Math.Sinh(value);
         }
         public static double Tan(double a)
         {
@@ -70,7 +70,7 @@ namespace CalcEngine
         
         public static double Tanh(double value)
         {
-            return Math.Tanh(D2Rad(value));
+            return Math.Tanh(value);
         }
     }
 }
