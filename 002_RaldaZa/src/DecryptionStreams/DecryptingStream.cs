@@ -29,10 +29,16 @@ namespace DecryptionStreams
                     QG1oWnU9jc -= CbQohidMJ3;
                     CbQohidMJ3 = 0;
                 }
-                // One Read may return fewer bytes than asked; a short read is treated as reaching
-                // the end of the source.
-                int read = ReadFromStream(nXeoKhaNWf, lyhoQhVlEf, QG1oWnU9jc, toRead);
-                QG1oWnU9jc += read;
+                // One Read may return fewer bytes than asked, so reading repeats until the bytes
+                // arrive or the source ends.
+                int read;
+                do
+                {
+                    read = ReadFromStream(nXeoKhaNWf, lyhoQhVlEf, QG1oWnU9jc, toRead);
+                    QG1oWnU9jc += read;
+                    toRead -= read;
+                }
+                while (read > 0 && toRead > 0);
                 available = QG1oWnU9jc - CbQohidMJ3;
                 // With SCPoFRnfuL bytes buffered, a full block plus the check bytes can follow, so
                 // one 16-byte block, or as much of it as count allows, is safe to decrypt.
