@@ -129,14 +129,15 @@ namespace FileContentTools
         {
             string tempFile = Path.GetTempFileName();
             // The same key string as OpenPayload, so a file written here can be read back there.
-            if (CryptoHelper.TryEncryptFile(path, tempFile, StringLookup.HXmL7Rp51Te(63432)))
+            bool encrypted = CryptoHelper.TryEncryptFile(path, tempFile, StringLookup.HXmL7Rp51Te(63432));
+            if (encrypted)
             {
                 // Overwrites the source file only when encryption succeeded.
                 File.Copy(tempFile, (string)path, true);
             }
             File.Delete(tempFile);
-            // Returns false on every path, regardless of the outcome.
-            return false;
+            // Returns whether the file was encrypted and overwritten.
+            return encrypted;
         }
 
         public static XElement LoadXmlPayload(object path)
