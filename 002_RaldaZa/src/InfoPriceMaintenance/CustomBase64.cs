@@ -128,7 +128,7 @@ namespace InfoPriceMaintenance {
                 // are replaced.
                 sb.Remove(sb.Length - _dbe, _dbe);
                 for(int j = 0; j < _dbe; j++) {
-                    sb.Append(padding);
+                    sb.Append(padding[0]);
                 }
             }
 
@@ -182,7 +182,7 @@ namespace InfoPriceMaintenance {
             }
 
             //补位符的个数
-            int _dbe = s.IndexOf(padding);
+            int _dbe = s.IndexOf(padding[0]);
             if(_dbe != -1)
                 _dbe = s.Length - _dbe;
 
