@@ -325,6 +325,7 @@ namespace InfoPriceMaintenance.Files
             {
                 // The copy overwrites the original. On this branch the temp file is not deleted.
                 CopyFile(tempPath, path, true);
+                return true;
             }
             else
             {
