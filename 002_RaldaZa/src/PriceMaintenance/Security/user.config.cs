@@ -183,8 +183,11 @@ namespace PriceMaintenance.Security
         public static Stream EncryptToStream(object input, object key)
         {
             MemoryStream stream = new MemoryStream((int) GetStreamLength(input));
-            InvokeEncryptStream(input, stream, key);
-            return stream;
+            if (!InvokeEncryptStream(input, stream, key))
+            {
+                return null;
+            }
+            return new MemoryStream((byte[]) ToArray(stream));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -207,6 +210,7 @@ namespace PriceMaintenance.Security
                 while (count >= buffer.Length);
                 CloseStream(cryptoStream);
                 CloseStream(source);
+                result.Position = 0;
                 return result;
             }
             catch
