@@ -151,7 +151,7 @@ namespace RaldaZa.Framework.Common
                 }
             }
 
-            using (FileStream input = new FileStream(file, FileMode.Open))
+            using (FileStream input = new FileStream(file, FileMode.Open, FileAccess.Read))
             {
                 return Load<T>(input, param);
             }
