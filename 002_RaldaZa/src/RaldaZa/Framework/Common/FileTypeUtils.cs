@@ -103,7 +103,7 @@ namespace RaldaZa.Framework.Common
 				string arg = array2[i];
 				// The accumulated text becomes part of the format string, so the entries must not
 				// contain braces.
-				text = string.Format(text + "|{0}|{1}", num, arg);
+				text = string.Format(text + "{0}|{1}|", num, arg);
 				num++;
 			}
 			return text.Remove(text.Length - 1);
