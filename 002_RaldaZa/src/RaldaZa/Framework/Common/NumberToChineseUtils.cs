@@ -68,7 +68,7 @@ namespace RaldaZa.Framework.Common
         /// <summary>
         /// Builds the text recursively: the leading digit, then a unit chosen by the digit count,
         /// then the rest of the number. Lengths 6 and 7 reuse the ten and hundred units, because
-        /// the rest then carries its own "万".
+        /// the rest then carries its own "万", or "万" is added when the rest is below ten thousand.
         /// </summary>
         public static string ConvertToTraditionalStr(int number)
         {
@@ -152,6 +152,10 @@ namespace RaldaZa.Framework.Common
             // example, 105 leaves "05", which parses to 5.
             restStr = prestr.Substring(1, intlen - 1);
             tempInt = int.Parse(restStr);
+            if ((intlen == 6 || intlen == 7) && tempInt < 10000)
+            {
+                str += "万";
+            }
             // If the text differs after parsing, zeros were skipped, so a single "零" marks the
             // gap, e.g. 105 gives "壹佰零伍". When the rest is all zeros, no marker is added here. The
             // recursive call then returns "零" by itself.
@@ -250,6 +254,10 @@ namespace RaldaZa.Framework.Common
 
             restStr = prestr.Substring(1, intlen - 1);
             tempInt = int.Parse(restStr);
+            if ((intlen == 6 || intlen == 7) && tempInt < 10000)
+            {
+                str += "万";
+            }
             // "05" versus "5" shows hidden zeros. When the rest is exactly 0, no marker is added,
             // and the trailing "零" comes from the recursive call.
             if (restStr != tempInt.ToString() && tempInt != 0)
