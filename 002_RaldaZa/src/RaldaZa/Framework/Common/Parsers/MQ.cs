@@ -196,6 +196,9 @@ namespace RaldaZa.Framework.Common.Parsers
         private bool ParseIdentifier(ref string text, ref int index, ref PairList node, ref int state)
         {
             int length, count, blanks = 0;
+            int start;
+            string consumed;
+            bool closed = false;
             string name;
             char ss;
             PairList[] parameters;
@@ -215,7 +218,7 @@ namespace RaldaZa.Framework.Common.Parsers
                     if (blanks > 0)
                         return false;
                 }
-                else if (ss == '(' || ss == ')' || ss == '+' || ss == '-' || ss == '*' || ss == '/')
+                else if (ss == '(' || ss == ')' || ss == '+' || ss == '-' || ss == '*' || ss == '/' || ss == ',' || ss == '%')
                 {
                     break;
                 }
@@ -233,10 +236,9 @@ namespace RaldaZa.Framework.Common.Parsers
 
             name = text.Substring(index, length).Trim();
 
-            // The name is treated as a function only when the character one past its end is '(',
-            // so "max(" with no space in between is not seen as a call and the name falls to the
-            // variable path; the check relies on a single separator before the bracket.
-            if (index + length + 1 < text.Length && text[index + length + 1] == '(')
+            // The name is treated as a function when the character right after it, trailing
+            // blanks included, is '('; otherwise the name falls to the variable path.
+            if (index + length < text.Length && text[index + length] == '(')
             {
                 index = index + length + 1;
                 parameters = new PairList[4];
@@ -246,7 +248,7 @@ namespace RaldaZa.Framework.Common.Parsers
                 {
                     // Stops once the previous argument's ParseCode consumed the call's closing
                     // ')'.
-                    if (index <= 0 || text[index - 1] == ')')
+                    if (index <= 0 || closed)
                         break;
                     SkipBlankChar(ref text, ref index);
                     if (index_overflow(text, index) || text[index] == ')')
@@ -256,7 +258,10 @@ namespace RaldaZa.Framework.Common.Parsers
                     if (count > 0 && text[index++] != ',')
                         throw new MQParseException("函数参数之间缺少逗号：" + name);
                     parameter = PairList.AppendPair(ref function);
+                    start = index;
                     ParseCode(ref text, ref index, ref parameter);
+                    consumed = text.Substring(start, index - start);
+                    closed = CountOfCharInString(ref consumed, ')') > CountOfCharInString(ref consumed, '(');
                     if (count == parameters.Length)
                         Array.Resize(ref parameters, parameters.Length * 2);
                     parameters[count] = parameter;
@@ -323,9 +328,9 @@ namespace RaldaZa.Framework.Common.Parsers
             for (count = 0; text.Length > index; index++, count++)
             {
                 ss = text[index];
-                // A comma also counts as a decimal point here, so inside function arguments "1,5"
-                // is read as 1.5 rather than as two arguments.
-                if (ss == '.' || ss == ',')
+                // Only '.' counts as a decimal point; a comma ends the number, so inside function
+                // arguments "1,5" is read as two arguments.
+                if (ss == '.')
                 {
                     if (blanks > 0 || hasPoint)
                         return false;
@@ -346,7 +351,7 @@ namespace RaldaZa.Framework.Common.Parsers
                 {
                     blanks++;
                 }
-                else if (ss == '+' || ss == '-' || ss == '*' || ss == '/' || ss == ')')
+                else if (ss == '+' || ss == '-' || ss == '*' || ss == '/' || ss == ')' || ss == ',' || ss == '%')
                 {
                     break;
                 }
@@ -356,12 +361,16 @@ namespace RaldaZa.Framework.Common.Parsers
                     // a bracket or a name for ParseCode.
                     if (count == 0)
                         state = 4;
+                    if (count == 0 && negative)
+                        AppendNegation(ref node);
                     return false;
                 }
                 else if (IsIdentifierFirstChar(ss))
                 {
                     if (count == 0)
                         state = 5;
+                    if (count == 0 && negative)
+                        AppendNegation(ref node);
                     return false;
                 }
             }
@@ -577,6 +586,12 @@ namespace RaldaZa.Framework.Common.Parsers
         private bool IsBlankChar(string text, int index)
         {
             return char.IsWhiteSpace(text, index);
+        }
+        private void AppendNegation(ref PairList node)
+        {
+            PairList.AppendNumber(ref node, -1.0);
+            node.AppendUsed((byte)(node.Count - 1));
+            node.AppendUsed(5);
         }
         #endregion
     }
