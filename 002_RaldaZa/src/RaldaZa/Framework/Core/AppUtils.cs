@@ -110,10 +110,10 @@ namespace RaldaZa.Framework.Core
                 if (b != null)
                 {
                     byte[] bb = new AssemblyName(typeof(AppUtils).Assembly.FullName).GetPublicKeyToken();
-                    if (bb != null)
+                    if (bb != null && bb.Length == b.Length)
                     {
-                        // Loop bound is the caller's token length and indexes bb without a length
-                        // check; an empty caller token (unsigned assembly) matches any signed
+                        // Tokens must have the same length before their bytes are compared, so
+                        // an empty caller token (unsigned assembly) does not match a signed
                         // library.
                         for (int i = 0; i < b.Length; i++)
                         {
