@@ -27,8 +27,18 @@ namespace RaldaZa.Framework.Core.CXAPI
             {
                 return "";
             }
-            int num = strJson.IndexOf("\"" + ParamName) + ParamName.Length + 3 + 1;
-            return strJson.Substring(num, strJson.Substring(num).IndexOf("\""));
+            int start = strJson.IndexOf("\"" + ParamName + "\":\"");
+            if (start < 0)
+            {
+                return "";
+            }
+            int num = start + ParamName.Length + 3 + 1;
+            int end = strJson.IndexOf("\"", num);
+            if (end < 0)
+            {
+                return "";
+            }
+            return strJson.Substring(num, end - num);
         }
         public static string DecodingForString(string base64String)
         {
