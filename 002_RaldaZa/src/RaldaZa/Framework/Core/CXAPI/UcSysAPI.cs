@@ -178,7 +178,7 @@ namespace RaldaZa.Framework.Core.CXAPI
                         Key_File_Read = true;
                         return this._FileKey;
                     }
-                    if (fileText.Contains("\r\n"))
+                    if (fileText.Trim().Length > 0)
                     {
                         //文件换行
                         this._FileKey = fileText.Replace("\r\n", "");
@@ -1277,7 +1277,7 @@ namespace RaldaZa.Framework.Core.CXAPI
                 string keyFlag = this.GetSignFlag(verification, content.ToString());
                 string requestURL = this.CommunicationUrl + "/AppMngr/GetBlackCurrentTime?flag=" + keyFlag;
                 string json = ClientCXJsonAccess.DecodingForString(ClientCXJsonAccess.GetBackJsonData(requestURL));
-                return true;
+                return String.IsNullOrEmpty(json) == false;
             }
             catch (Exception ex)
             {
