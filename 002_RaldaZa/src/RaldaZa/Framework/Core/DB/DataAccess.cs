@@ -392,6 +392,7 @@ namespace RaldaZa.Framework.Core.DB
 				if (IsError)
 				{
 					TS.Rollback();
+					Conn.Close();
 					throw new Exception(ErrorMessage);
 				}
 				else
@@ -566,6 +567,7 @@ namespace RaldaZa.Framework.Core.DB
 			}
 			catch
 			{
+				cmd.Connection.Close();
 				throw;
 			}
 			return dr;
@@ -641,7 +643,10 @@ namespace RaldaZa.Framework.Core.DB
 		/// <returns>返回数据集</returns>
 		public virtual DataSet GetDataSet(string sql, int StartIndex, int RecordCount)
 		{
-			return GetDataSet(sql, StartIndex, RecordCount);
+			DataSet ds = new DataSet();
+			DbDataAdapter da = CreateAdapter(sql);
+			da.Fill(ds, StartIndex, RecordCount, "Table");
+			return ds;
 		}
 
 		/// <summary>
