@@ -358,7 +358,12 @@ namespace RaldaZa.Framework.Core
             // The before-hook runs even when the item turns out not to be in the list. The return
             // value tells whether it was found and removed.
             OnBeforeItemRemoved(item);
-            return Items.Remove(item);
+            bool removed = Items.Remove(item);
+            if (removed)
+            {
+                OnAfterItemRemoved(item);
+            }
+            return removed;
         }
 
         #endregion
