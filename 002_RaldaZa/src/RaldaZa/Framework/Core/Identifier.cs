@@ -47,9 +47,9 @@ namespace RaldaZa.Framework.Core
         public static string GenerateOrderNumber()
         {
             string currentdaystr = DateTime.Now.ToString("yyyyMMddHHmmss");
-            // One random byte modulo 1000 gives 1 to 256, so the suffix is 1 to 3 digits and the
+            // Four random bytes modulo 1000 give 1 to 1000, so the suffix is 1 to 4 digits and the
             // number has no fixed length.
-            string temp = CreateRandom(1000, 1).ToString();
+            string temp = CreateRandom(1000, 4).ToString();
 
             return currentdaystr + temp;
         }
