@@ -8,7 +8,13 @@ namespace RaldaZa.Framework.Core.Parsers
 {
     public static partial class CalcUtils
     {
-        static readonly List<ICalctor> Calctors = new List<ICalctor>();
+        [ThreadStatic]
+        static List<ICalctor> _calctors;
+
+        static List<ICalctor> Calctors
+        {
+            get { return _calctors ?? (_calctors = new List<ICalctor>()); }
+        }
 
         /// <returns>表达式是否成功执行.</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -36,7 +42,7 @@ namespace RaldaZa.Framework.Core.Parsers
 
             // Reuses the first pooled evaluator whose IsCalcing is false, so a formula evaluated
             // while another is still running (such as from inside evaluatefunc) gets its own
-            // instance. The list is static and not locked.
+            // instance. Each thread keeps its own list.
             var calctor = Calctors.FirstOrDefault(p => p.IsCalcing() == false);
             if (calctor == null)
             {                
