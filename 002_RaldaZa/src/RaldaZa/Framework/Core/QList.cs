@@ -172,7 +172,7 @@ namespace RaldaZa.Framework.Core
                 // A missing or unconvertible property is read as the default 0.
                 if (item.GetPropertyValueAs<int>(propname, 0) > maxIdent)
                 {
-                    maxIdent++;
+                    maxIdent = item.GetPropertyValueAs<int>(propname, 0);
                 }
             }
             return maxIdent;
