@@ -1033,7 +1033,7 @@ namespace RaldaZa.Framework.Core
             // the full stream path: password, package, gzip or XML.
             if (File.Exists(file))
             {
-                using (Stream stream = new FileStream(file, FileMode.Open))
+                using (Stream stream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     return this.ReadFrom(stream);
                 }
@@ -1381,8 +1381,9 @@ namespace RaldaZa.Framework.Core
         {
             try
             {
-                // Writer exceptions are swallowed, and the result is false on every path.
+                // Writer exceptions are swallowed and reported as false.
                 this.WriteToAddtch(packFile);
+                return true;
             }
             catch
             {
