@@ -23,7 +23,7 @@ public static class ReaderUtils
         {
             // The reader is disposed only after the list is fully built.
             using var reader = XmlReader.Create(path);
-            return reader.ToSimpleList<TResult>();
+            return reader.ToSimpleList<TResult>(field2PropFunc, isCanAddFunc);
         }
 
         // A missing file gives null, not an empty list, so callers must check.
