@@ -115,7 +115,7 @@ namespace RaldaZa.Framework.Core
 			}
 			catch (CryptographicException ex)
 			{
-				throw new CryptographicException(string.Format("加密字符串时发生错误。\r\n算法【{0}】\r\n目标【{1}】\r\n错误【{2}】", this.key, input, ex.Message));
+				throw new CryptographicException(string.Format("加密字符串时发生错误。\r\n错误【{0}】", ex.Message));
 			}
 			catch (Exception ex)
 			{
@@ -147,7 +147,7 @@ namespace RaldaZa.Framework.Core
 			}
 			catch (CryptographicException ex)
 			{
-				throw new CryptographicException(string.Format("解密字符串时发生错误。\r\n算法【{0}】\r\n目标【{1}】\r\n错误【{2}】", this.key, input, ex.Message));
+				throw new CryptographicException(string.Format("解密字符串时发生错误。\r\n错误【{0}】", ex.Message));
 			}
 			catch (Exception ex)
 			{
@@ -198,9 +198,10 @@ namespace RaldaZa.Framework.Core
 					ICryptoTransform decryptor = this.des.CreateDecryptor();
 					using (CryptoStream cStream = new CryptoStream(mStream, decryptor, CryptoStreamMode.Read))
 					{
-						using (StreamReader reader = new StreamReader(cStream))
+						using (MemoryStream outStream = new MemoryStream())
 						{
-							return Encoding.UTF8.GetBytes(reader.ReadToEnd());
+							cStream.CopyTo(outStream);
+							return outStream.ToArray();
 						}
 					}
 				}
