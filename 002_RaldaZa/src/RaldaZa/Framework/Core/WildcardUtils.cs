@@ -16,7 +16,7 @@ namespace RaldaZa.Framework.Core
         {
         }
 
-        private static readonly Regex regExConvWildcardToRegex = new Regex(@"[?\.*]", RegexOptions.Compiled);
+        private static readonly Regex regExConvWildcardToRegex = new Regex(@"[?\.*^$+(){}\[\]|\\]", RegexOptions.Compiled);
  
         public static string WildcardToRegex(string pattern)
         {
@@ -31,7 +31,7 @@ namespace RaldaZa.Framework.Core
         /// <returns>正则表达式字符串。</returns>
         public static string GetWildcardRegexString(string wildcardStr)
         {
-            return regExConvWildcardToRegex.Replace(wildcardStr, m =>
+            return "^" + regExConvWildcardToRegex.Replace(wildcardStr, m =>
             {
                 string s = m.Value;
                 return s == "*" ? ".*" : s == "?" ? "." : @"\" + m;
