@@ -71,9 +71,9 @@ namespace RaldaZa.Framework.Core
         {
             if (File.Exists(file))
             {
-                // FileMode.Open with default access opens the file for read/write, so read-only
-                // files or files locked by another process throw here.
-                using (FileStream fileStream = new FileStream(file, FileMode.Open))
+                // Opened for reading only and shared, so read-only files or files held open by
+                // another process can still be checked.
+                using (FileStream fileStream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     return GetZType(fileStream) != ZType.None;
             }
             else
@@ -85,7 +85,7 @@ namespace RaldaZa.Framework.Core
         {
             if (File.Exists(file))
             {
-                using (FileStream fileStream = new FileStream(file, FileMode.Open))
+                using (FileStream fileStream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     return GetZType(fileStream) == ZType.MyPack;
             }
             else
@@ -142,10 +142,10 @@ namespace RaldaZa.Framework.Core
             else
                 throw new ArgumentNullException(@"inputStream");
 
-            // With false, disposing zStream also closes outputStream, so CompressStream(Stream)
-            // returns a stream that has already been closed.
+            // With true, disposing zStream leaves outputStream open, so CompressStream(Stream)
+            // returns a stream that can still be read.
             using (ZlibStream zStream = new ZlibStream(outputStream, CompressionMode.Compress,
-                CompressionLevel.Default, false))
+                CompressionLevel.Default, true))
             {
                 Utilities.StreamCopy(inputStream, zStream);
             }
