@@ -16,6 +16,23 @@ namespace RaldaZa.Framework.Core
     /// </summary>
     internal class _CopyImpl
     {
+        // Source objects already being copied on this thread, mapped to their copies.
+        [ThreadStatic]
+        private static Dictionary<object, object> _copying;
+
+        private sealed class _RefComparer : IEqualityComparer<object>
+        {
+            bool IEqualityComparer<object>.Equals(object x, object y)
+            {
+                return object.ReferenceEquals(x, y);
+            }
+
+            int IEqualityComparer<object>.GetHashCode(object obj)
+            {
+                return RuntimeHelpers.GetHashCode(obj);
+            }
+        }
+
         /// <summary>
         /// Returns false on a null argument instead of throwing.
         /// </summary>
@@ -51,9 +68,16 @@ namespace RaldaZa.Framework.Core
                     type.FullName), "b");
             }
 
+            var root = _copying == null;
             ObjectState.BeginSerializer();
             try
             {
+                if (root)
+                {
+                    _copying = new Dictionary<object, object>(new _RefComparer());
+                }
+                _copying[source] = destination;
+
                 // 复制普通属性
                 foreach (var p in SerializerRwCache.GetPropInfos(type))
                 {
@@ -123,6 +147,10 @@ namespace RaldaZa.Framework.Core
             finally
             {
                 ObjectState.EndSerializer();
+                if (root)
+                {
+                    _copying = null;
+                }
             }
         }
         
@@ -169,6 +197,11 @@ namespace RaldaZa.Framework.Core
                 return o;
             }
 
+            if (_copying != null && _copying.TryGetValue(value, out o))
+            {
+                return o;
+            }
+
             try
             {
                 // When construction fails, the error is logged and o stays null, and the following
@@ -179,8 +212,8 @@ namespace RaldaZa.Framework.Core
                 LogHelper.LogError(e);
             }
 
-            // Recursing without cycle detection means objects that reference each other never
-            // finish copying.
+            // Objects already being copied are reused above, so objects that reference each
+            // other finish copying.
             _CopyValue(o, value, null);
             return o;
         }
