@@ -34,7 +34,7 @@ namespace RaldaZa.Framework.Extension
                 int gan = (year - 4) % 10;
                 int zhi = (year - 4) % 12;
                 //等于甲;等于子表示4年
-                return niandizhi[gan] + yuefangwei[zhi] + "年(" + shenggan[zhi] + "年)";
+                return niandizhi[gan] + shenggan[zhi] + "年(" + shenggan[zhi] + "年)";
             }
             throw new ArgumentOutOfRangeException("传入年份不能小于4");
         }
