@@ -113,6 +113,7 @@ namespace RaldaZa.Framework.Extension
                     else if (j >= 11)
                     {
                         ch = "";
+                        DW = unitChars.Substring(j1, 1);
                         zeroCount++;
                     }
                     else
