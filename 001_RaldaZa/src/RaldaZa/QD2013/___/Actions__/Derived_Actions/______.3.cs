@@ -28,18 +28,18 @@ namespace RaldaZa.QD2013.工程量.Actions四级.Derived_Actions
         private void 展开某一层级(int a)
         {
             //先折叠起来
-            int catalogLevel = 1;   //当前目录的级数
-            // catalogLevel starts at 1 and gains one for each Fxgc ancestor above the active
-            // catalog, so depth is counted from the catalog's place in the project.
-            GcCatalog currentCatalog = Workspace.ActiveCatalog.ParentAs<GcCatalog>();
+            int catalogLevel = 0;   //当前目录的级数
+            // catalogLevel starts at 0 and gains one for the active catalog and each ancestor
+            // that is an Fxgc, so depth is counted from the catalog's place in the project.
+            GcCatalog currentCatalog = Workspace.ActiveCatalog;
             while (currentCatalog is Fxgc)
             {
                 catalogLevel++;
                 currentCatalog = currentCatalog.ParentAs<GcCatalog>();
             }
 
-            // zz is how many division levels are left to open. Example: an active catalog whose
-            // parent is not an Fxgc has level 1, so zz = 4 - 1 = 3.
+            // zz is how many division levels are left to open. Example: an active unit project
+            // has level 0, so zz = 4 - 0 = 4.
             int zz = a - catalogLevel;
             // Collapse first so that only the requested depth ends up open, whatever was expanded
             // before.

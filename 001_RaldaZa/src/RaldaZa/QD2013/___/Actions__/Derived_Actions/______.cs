@@ -24,13 +24,12 @@ namespace RaldaZa.QD2013.工程量.Actions四级.Derived_Actions
 
         private void 展开全部分部分项(int level)
         {
-            int value = 1;
+            int value = 0;
 
 
-            // Value counts the active catalog's parent plus each Fxgc ancestor; e.g. parent is
-            // Fxgc whose parent is not gives value 2, so level 3 leaves czLevel 1 and nothing
-            // expands.
-            GcCatalog catalog = Workspace.ActiveCatalog.ParentAs<GcCatalog>();
+            // Value counts the active catalog and each ancestor that is an Fxgc; e.g. an Fxgc
+            // under an Fxgc gives value 2, so level 3 leaves czLevel 1 and nothing expands.
+            GcCatalog catalog = Workspace.ActiveCatalog;
             while (catalog is Fxgc)
             {
                 catalog = catalog.ParentAs<GcCatalog>();
