@@ -239,7 +239,7 @@ namespace RaldaZa.QD2013.工程量.Actions
                 if (oldQuantity.IsEqZero())
                 {
                     fdfxItem.SlValue = ((XmItem)element).SL;
-                    if (string.IsNullOrEmpty(((XmItem)element).JSS))
+                    if (!string.IsNullOrEmpty(((XmItem)element).JSS))
                         fdfxItem.JSS = ((XmItem)element).JSS;
                 }
                 else
