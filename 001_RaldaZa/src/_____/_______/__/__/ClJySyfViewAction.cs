@@ -52,31 +52,30 @@ namespace 其他费扩展.材料检验试验费.动作.共享
             // With no rows, the suggestion is "1".
             if (operatingtreelist.Nodes.Count != 0)
             {
-                // A single row leaves this at 1, so the result is "2" whatever that row's BH
-                // holds.
+                // A single row gives one more than its BH, and at least "2".
                 maxnum = 1;
                 foreach (cxTreeListNode node in operatingtreelist.Nodes)
                 {
-                    // The first row has no predecessor, so comparison starts at the second row.
+                    // The first row has no predecessor, so it is only counted here.
                     if(operatingtreelist.Nodes.IndexOf(node)==0)
                     {
+                        maxnum = Math.Max(maxnum, node.DataAs<FyItem>().BH.TryToInt());
                         continue;
                     }
                     else
                     {
                         FyItem item = node.DataAs<FyItem>();
                         FyItem previtem = operatingtreelist.Nodes[operatingtreelist.Nodes.IndexOf(node) - 1].DataAs<FyItem>();
-                        // Each pass overwrites maxnum with the larger BH of the current and
-                        // previous row, so only the last pair decides. Example: BH 1, 5, 3 gives
-                        // 5, then "6".
+                        // maxnum keeps the largest BH seen so far across all rows. Example: BH
+                        // 1, 5, 3 gives 5, then "6".
                         if (item.BH.TryToInt() < previtem.BH.TryToInt())
                         {
-                            maxnum = previtem.BH.TryToInt();
+                            maxnum = Math.Max(maxnum, previtem.BH.TryToInt());
                             continue;
                         }
                         else
                         {
-                            maxnum = item.BH.TryToInt();
+                            maxnum = Math.Max(maxnum, item.BH.TryToInt());
                             continue;
                         }
                     }
