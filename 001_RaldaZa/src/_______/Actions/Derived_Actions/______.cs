@@ -68,9 +68,12 @@ namespace 暂列金额明细表.Actions.Derived_Actions
                 foreach (QtxmXxFyTable qtxmXxFyTable in qtxmXxFyTables)
                 {
                     // The target list is rebuilt for every template table. The base, value and
-                    // rate variables are declared outside this loop, so a template table that sets
-                    // none of them reuses the previous table's values.
+                    // rate variables are declared outside this loop and reset here, so a template
+                    // table that sets none of them gets the defaults.
                     fyTableList.Clear();
+                    value = string.Empty;
+                    bl = null;
+                    fl = 0.0;
                     string sGcmc = qtxmXxFyTable.Gcmc;
                     string jsbF = qtxmXxFyTable.Gcnr;
                     string bl2 = qtxmXxFyTable.Bl;

@@ -61,8 +61,8 @@ namespace 签证及索赔计价表.Actions.Derived_Actions
 						 {
 							 return;
 						 }
-						 // The method text, formula and rate persist across rows, so a row without
-						 // a JSFF or FLat input reuses the previous row's values.
+						 // The method text, formula and rate are reset for each row, so a row without
+						 // a JSFF or FLat input gets the defaults.
 						 string sCalcMethodBz = String.Empty;
 						 string sFloatCalc = null;
 						 double dFeeFlat = 0;
@@ -72,6 +72,9 @@ namespace 签证及索赔计价表.Actions.Derived_Actions
 							 // Clearing per row keeps tables chosen for an earlier row from
 							 // getting this row's fee.
 							 fyTableToAdds.Clear();
+							 sCalcMethodBz = String.Empty;
+							 sFloatCalc = null;
+							 dFeeFlat = 0;
 							 string sGcmc = item.Gcmc;
 							 string sJsbf = item.Gcnr;
 							 string sL = item.Bl;
