@@ -69,6 +69,8 @@ namespace 总承包服务费.Actions
                             if (fyItem.FyItems.Count > 0
                                 && (fyItem.FyItems.Count != 1 || fyItem.FyItems[0].BH != null))
                             {
+                                if (fyItem.BH.TryToInt() > number)
+                                    number = fyItem.BH.TryToInt();
                                 FindChildrenBh(fyItem.FyItems);
                             }
                             else if (fyItem.BH.TryToInt() > number)
