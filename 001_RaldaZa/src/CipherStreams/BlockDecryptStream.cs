@@ -34,8 +34,16 @@ namespace CipherStreams
                     eqQ2YMykiV = 0;
                 }
 
-                int read = ReadFromStream(BIJ2EUHyn7, Tiu2jcGlbw, h1C2PHLCJY, toRead);
-                h1C2PHLCJY += read;
+                // One Read may return fewer bytes than asked, so reading repeats until the bytes
+                // arrive or the source ends.
+                int read;
+                do
+                {
+                    read = ReadFromStream(BIJ2EUHyn7, Tiu2jcGlbw, h1C2PHLCJY, toRead);
+                    h1C2PHLCJY += read;
+                    toRead -= read;
+                }
+                while (read > 0 && toRead > 0);
                 available = h1C2PHLCJY - eqQ2YMykiV;
 
                 // A refill that leaves fewer than pJm2m8fpN4 bytes is taken as the end of the

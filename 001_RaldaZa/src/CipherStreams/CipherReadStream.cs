@@ -32,8 +32,16 @@ namespace CipherStreams
 					NoZoRm1hip = 0;
 				}
 				// Requests just enough bytes to hold one block plus the 10-byte tag.
-				int read = ReadFromStream(oyUoOxOmTa, gJ0odtgUL2, R0Hom9iSsd, needed);
-				R0Hom9iSsd += read;
+				// One Read may return fewer bytes than asked, so reading repeats until the bytes
+				// arrive or the source ends.
+				int read;
+				do
+				{
+					read = ReadFromStream(oyUoOxOmTa, gJ0odtgUL2, R0Hom9iSsd, needed);
+					R0Hom9iSsd += read;
+					needed -= read;
+				}
+				while (read > 0 && needed > 0);
 				available = R0Hom9iSsd - NoZoRm1hip;
 				// Fewer bytes than a full block plus tag means the stream is ending; what remains
 				// is a short final block followed by the tag.

@@ -32,9 +32,15 @@ namespace CryptoBlockStreams
 					VGTil9cAro = 0;
 				}
 				// Stream.Read may return fewer bytes than asked for, and returns 0 at the end of
-				// the stream.
-				int read = ReadFromStream(PnQidtynxA, lWPiyqoI1m, s3kiHjLWp3, wanted);
-				s3kiHjLWp3 += read;
+				// the stream, so reading repeats until the bytes arrive or the source ends.
+				int read;
+				do
+				{
+					read = ReadFromStream(PnQidtynxA, lWPiyqoI1m, s3kiHjLWp3, wanted);
+					s3kiHjLWp3 += read;
+					wanted -= read;
+				}
+				while (read > 0 && wanted > 0);
 				available = s3kiHjLWp3 - VGTil9cAro;
 				// A short fill means the source has ended, and the last 10 buffered bytes are the
 				// closing tag rather than payload.
