@@ -196,8 +196,11 @@ namespace SecureText
         public static Stream EncryptToMemory(object srcStream, object key)
         {
             MemoryStream destStream = new MemoryStream((int)CryptoHelper.GetStreamLength(srcStream));
-            CryptoHelper.WriteEncryptedStream(srcStream, destStream, key);
-            return destStream;
+            if (!CryptoHelper.WriteEncryptedStream(srcStream, destStream, key))
+            {
+                return null;
+            }
+            return new MemoryStream((byte[])CryptoHelper.ToByteArray(destStream));
         }
         /// <summary>
         /// 将指定的源流<paramref name="srcStream"/>解密为在内存的目标 <see cref="MemoryStream"/>，并在解密成功后关闭原流。
@@ -220,6 +223,7 @@ namespace SecureText
                 } while (sz >= buffer.Length);
                 CryptoHelper.CloseStream(cDecStream);
                 CryptoHelper.CloseStream(baseStream);
+                destStream.Position = 0;
                 return destStream;
             }
             catch { return null; }
