@@ -97,9 +97,8 @@ namespace CalcEngine
         /// <returns>The hyperbolic cosine of value.</returns>
         public static double Cosh(double value)
         {
-            // The hyperbolic functions pass their argument through the same conversion, so degree
-            // mode changes their result too. Cosh(180) then equals Math.Cosh(π).
-            return Math.Cosh(RadToDeg(value));
+            // The hyperbolic functions take no angle, so degree mode leaves their argument as it is.
+            return Math.Cosh(value);
         }
 
         /// <summary>
@@ -119,7 +118,7 @@ namespace CalcEngine
         /// <returns>The hyperbolic sine of value.</returns>
         public static double Sinh(double value)
         {
-            return Math.Sinh(RadToDeg(value));
+            return Math.Sinh(value);
         }
 
         /// <summary>
@@ -139,7 +138,7 @@ namespace CalcEngine
         /// <returns>The hyperbolic tangent of value.</returns>
         public static double Tanh(double value)
         {
-            return Math.Tanh(RadToDeg(value));
+            return Math.Tanh(value);
         }
     }
 }
