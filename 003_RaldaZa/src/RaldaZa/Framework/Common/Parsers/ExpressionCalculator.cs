@@ -38,12 +38,13 @@ namespace RaldaZa.Framework.Common.Parsers
         private static MQFunctionHandler _tan;
 
         /// <summary>
-        /// Operator codes in the order Execute applies them: 7 '%', 6 '/', 5 '*', 4 '-', 3 '+'.
+        /// Operator codes in the order Execute applies them: 8 (a sign's -1 *), 7 '%', 6 '/', 5 '*', 4 '-', 3 '+'.
         /// Each pass over the operators handles one code left to right, so changing this order
         /// changes precedence.
         /// </summary>
         private byte[] priorities = new byte[]
         {
+            8, 
             7, 
             6, 
             5, 
@@ -325,10 +326,11 @@ namespace RaldaZa.Framework.Common.Parsers
                 ExpressionNode[] array = new ExpressionNode[4];
                 ExpressionNode method = ExpressionNode.AsMethod(ref block, text, null);
                 int count = 0;
-                // The loop ends once the nested Parse has consumed the closing ')', which makes
-                // code[pos - 1] equal to ')'. It also ends at end of input or at a ')' right after
-                // a comma or an open paren, as in "max()".
-                while (code.Length > pos && pos > 0 && code[pos - 1] != ')')
+                bool closed = false;
+                // The loop ends once the nested Parse has consumed the call's closing ')', seen as
+                // one more ')' than '(' in the argument's text; "max((1+2),3)" reads both. It also
+                // ends at end of input or at a ')' right after a comma or an open paren, as in "max()".
+                while (code.Length > pos && pos > 0 && !closed)
                 {
                     this.ParseWhiteSpace(ref code, ref pos);
                     if (this.IsEOF(ref code, pos) || code[pos] == ')')
@@ -347,7 +349,10 @@ namespace RaldaZa.Framework.Common.Parsers
                     }
 
                     ExpressionNode parameter = ExpressionNode.AsChild(ref method);
+                    int start = pos;
                     this.Parse(ref code, ref pos, ref parameter);
+                    string consumed = code.Substring(start, pos - start);
+                    closed = this.GetCountOf(ref consumed, ')') > this.GetCountOf(ref consumed, '(');
                     // The argument array starts at 4 entries and doubles when full. It is trimmed
                     // to the exact count before being stored.
                     if (count == array.Length)
@@ -484,6 +489,8 @@ namespace RaldaZa.Framework.Common.Parsers
                         if (count == 0)
                         {
                             state = 4;
+                            if (negative)
+                                AppendNegation(ref block);
                             return false;
                         }
 
@@ -495,6 +502,8 @@ namespace RaldaZa.Framework.Common.Parsers
                         if (count == 0)
                         {
                             state = 5;
+                            if (negative)
+                                AppendNegation(ref block);
                             return false;
                         }
 
@@ -520,6 +529,16 @@ namespace RaldaZa.Framework.Common.Parsers
 
             num = (negative ? (0.0 - num) : num);
             return result;
+        }
+
+        // A sign before a bracket or a name becomes -1 times the term, with code 8 (multiply,
+        // applied first), so "8/-x" divides by -x.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void AppendNegation(ref ExpressionNode block)
+        {
+            ExpressionNode.AsValue(ref block, -1.0);
+            block.Add((byte)(block.count - 1));
+            block.Add(8);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -648,6 +667,7 @@ namespace RaldaZa.Framework.Common.Parsers
                                     operationResult = left - right;
                                     break;
                                 case 5:
+                                case 8:
                                     operationResult = left * right;
                                     break;
                                 case 6:
