@@ -376,9 +376,9 @@ namespace RaldaZa.Framework.Core
         {
             try
             {
-                var ext = entry?.Name?.Split('.').LastOrDefault();
+                var ext = entry?.Name?.Contains(".") == true ? entry.Name.Split('.').LastOrDefault() : null;
                 // Only the text after the last dot is treated as the extension; a name without
-                // dots keeps its full name and ext becomes that whole name.
+                // dots keeps its full name and has no extension.
                 var filename = ext.IsNotNullOrEmpty() ? entry?.Name?.RemoveLastStr($".{ext}") : entry?.Name;
 
                 if (string.IsNullOrEmpty(filename))
@@ -388,7 +388,7 @@ namespace RaldaZa.Framework.Core
             
                 var packDir = GetPackDir();
                 var tmpFile = Path.Combine(packDir, filename);
-                var keepNameFile = $"{tmpFile}.{ext}";
+                var keepNameFile = ext.IsNotNullOrEmpty() ? $"{tmpFile}.{ext}" : tmpFile;
                 // Entry names may contain relative path parts; any that resolve outside the cache
                 // folder are refused.
                 if (!IsInsideDir(packDir, tmpFile) || !IsInsideDir(packDir, keepNameFile))
@@ -420,8 +420,11 @@ namespace RaldaZa.Framework.Core
                     }
                 }
 
-                File.Move(tmpFile, keepNameFile);
-                File.Delete(tmpFile);
+                if (keepNameFile != tmpFile)
+                {
+                    File.Move(tmpFile, keepNameFile);
+                    File.Delete(tmpFile);
+                }
                 return keepNameFile;
             }
             catch (Exception ex)

@@ -309,7 +309,7 @@ namespace RaldaZa.Framework.Core
             {
                 // The text after the last dot is taken as the extension. For example, "a.b.txt"
                 // gives "txt" and a base name of "a.b".
-                string fname = zip?.Name?.Split('.')?.LastOrDefault();
+                string fname = zip?.Name?.Contains(".") == true ? zip.Name.Split('.').LastOrDefault() : null;
                 var name = fname.IsNotNullOrEmpty() ? zip?.Name?.RemoveLastStr(string.Concat(".",fname)) : zip?.Name;
 
                 if (string.IsNullOrEmpty(name))
@@ -317,7 +317,7 @@ namespace RaldaZa.Framework.Core
 
                 string tempDir = GetTempDir();
                 string tempFileName = Path.Combine(tempDir, name);
-                string keepFileName = string.Concat(tempFileName, ".", fname);
+                string keepFileName = fname.IsNotNullOrEmpty() ? string.Concat(tempFileName, ".", fname) : tempFileName;
 
                 // Entry names come from the package. Paths that resolve outside the temp folder,
                 // such as names containing "..", are refused.
@@ -336,8 +336,11 @@ namespace RaldaZa.Framework.Core
                     src.Close();
                 }
 
-                File.Move(tempFileName, keepFileName);
-                File.Delete(tempFileName);
+                if (keepFileName != tempFileName)
+                {
+                    File.Move(tempFileName, keepFileName);
+                    File.Delete(tempFileName);
+                }
 
                 return keepFileName;
 
