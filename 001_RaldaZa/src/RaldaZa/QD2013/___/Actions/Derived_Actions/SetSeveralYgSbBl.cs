@@ -122,6 +122,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                                   {
 
                                       //----------批量设置计量--------
+                                      actionMementoMonitor.Add(p.YG.Periods[AppSetting.CurPeriodNo].GenerateMemento(MementoKind.ChangedPropValue));
                                       p.YG.Periods[AppSetting.CurPeriodNo].YG_BL = deCurrentPeriod.Sd_Bl;
                                       // The quantity is read from the sub-item's checked quantity,
                                       // which was set just above, so this must stay after that
