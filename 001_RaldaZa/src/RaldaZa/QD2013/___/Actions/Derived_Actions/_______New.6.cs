@@ -50,17 +50,15 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                 {
                     return null;
                 }
-                // Position and owner list come from the first entry's parent only, so entries from
-                // several parents all end up after that one parent.
-                XmItem xm = (XmItem)li.First().GetParent();
-                // Example: parent at index 3 gives start 4; each new item goes in at 4, so later
-                // items end up before earlier ones.
-                int nInsertPos = xm.IndexInList() + 1;
-                XmList xmList = xm.OwnerAs<XmList>();
-                TreeListNode fNode = selectedNodes.First(x => x.Tag == li.First()).ParentNode;
-
                 foreach (XmItem v in li)
                 {
+                    // Position and owner list come from each entry's own parent.
+                    XmItem xm = (XmItem)v.GetParent();
+                    // Example: parent at index 3 gives start 4; each new item goes in at 4, so later
+                    // items end up before earlier ones.
+                    int nInsertPos = xm.IndexInList() + 1;
+                    XmList xmList = xm.OwnerAs<XmList>();
+                    TreeListNode fNode = selectedNodes.First(x => x.Tag == v).ParentNode;
                     XmItem newXmItem = new XmItem();
                     newXmItem.BH = v.BH;
                     newXmItem.Name = v.Name;
