@@ -75,45 +75,46 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 
                                         Regex r = new Regex(@"^[\-0-9\.\[\](),*+/]*$");
                                         var slExp = item.SlExp;
-                                        // Items with no quantity expression are left alone, but
-                                        // their memento is already recorded.
-                                        if (string.IsNullOrEmpty(slExp))
-                                            continue;
-                                        // When both the existing expression and the attached one
-                                        // are purely numeric, wrap the existing one in parentheses
-                                        // so the appended operator applies to the whole value.
-                                        if (r.IsMatch(slExp) && Regex.IsMatch(form.AttachedExpression, @"^[\-0-9\.\[\](),*+/]*$"))
-                                            slExp = string.Format("（{0}）", slExp);
-                                        var dw = GetDWBS(item.DW);
-                                        // An expression that refers to I3 gets I3 replaced by the
-                                        // parent's quantity instead of having the attached
-                                        // expression appended.
-                                        if (slExp.ToUpper().Contains("I3") && item.ParentXm != null)
+                                        // Items with no quantity expression keep it, but their memento is already
+                                        // recorded; their children are still adjusted below.
+                                        if (!string.IsNullOrEmpty(slExp))
                                         {
-                                            slExp = slExp.ToUpper().Replace("I3", item.ParentXm.SL.ToStr());
-                                        }
-                                        else
-                                            slExp = AppendExpression(slExp, form.AttachedExpression, dw);
-                                        item.SlExp = slExp;
-                                        var slbds = item.SLBDS ?? "";
-                                        if (string.IsNullOrEmpty(slExp))
-                                            continue;
-                                        if (r.IsMatch(slbds))
-                                        {
-                                            slbds = string.Format("（{0}）", slbds);
-                                        }
-                                        // Quota items whose formula refers to I3 get the
-                                        // expression only when the user selected them directly.
-                                        // When they are reached through a parent, the parent's
-                                        // quantity already carries the adjustment.
-                                        if (item.IsDex() && slbds.ToUpper().Contains("I3"))
-                                        {
-                                            if (selectElements.Contains(item))
+                                            // When both the existing expression and the attached one
+                                            // are purely numeric, wrap the existing one in parentheses
+                                            // so the appended operator applies to the whole value.
+                                            if (r.IsMatch(slExp) && Regex.IsMatch(form.AttachedExpression, @"^[\-0-9\.\[\](),*+/]*$"))
+                                                slExp = string.Format("（{0}）", slExp);
+                                            var dw = GetDWBS(item.DW);
+                                            // An expression that refers to I3 gets I3 replaced by the
+                                            // parent's quantity instead of having the attached
+                                            // expression appended.
+                                            if (slExp.ToUpper().Contains("I3") && item.ParentXm != null)
+                                            {
+                                                slExp = slExp.ToUpper().Replace("I3", item.ParentXm.SL.ToStr());
+                                            }
+                                            else
+                                                slExp = AppendExpression(slExp, form.AttachedExpression, dw);
+                                            item.SlExp = slExp;
+                                            var slbds = item.SLBDS ?? "";
+                                            if (string.IsNullOrEmpty(slExp))
+                                                continue;
+                                            if (r.IsMatch(slbds))
+                                            {
+                                                slbds = string.Format("（{0}）", slbds);
+                                            }
+                                            // Quota items whose formula refers to I3 get the
+                                            // expression only when the user selected them directly.
+                                            // When they are reached through a parent, the parent's
+                                            // quantity already carries the adjustment.
+                                            if (item.IsDex() && slbds.ToUpper().Contains("I3"))
+                                            {
+                                                if (selectElements.Contains(item))
+                                                    slbds += form.AttachedExpression;
+                                            }
+                                            else
                                                 slbds += form.AttachedExpression;
+                                            item.SLBDS = slbds;
                                         }
-                                        else
-                                            slbds += form.AttachedExpression;
-                                        item.SLBDS = slbds;
                                         #endregion
                                     }
                                     else
