@@ -322,6 +322,10 @@ namespace RaldaZa.QD2013.Tests
                 Focus(view, qd1);
                 Assert.True(CommandJobTests.Run<工程量.右键菜单窗体.强制修改综合单价>(ws, "工程量.强制修改综合单价", f =>
                 {
+                    // OK with only a blank in the box keeps the dialog open.
+                    All<TextBox>(f).Single(t => t.Name == "txtNewZhDj").Text = " ";
+                    All<Button>(f).Single(b => b.Name == "btnOk").PerformClick();
+                    Assert.Equal(DialogResult.None, f.DialogResult);
                     All<TextBox>(f).Single(t => t.Name == "txtNewZhDj").Text = "12";
                     All<Button>(f).Single(b => b.Name == "btnOk").PerformClick();
                 }));

@@ -203,6 +203,30 @@ namespace RaldaZa.QD2013.Tests
             });
         }
 
+        // A second bill added by 工程量.增加 and only named (no code, so no chapter): 工程量.清单整理 leaves it in the unit
+        // project while the coded bill goes into its chapter's section; one undo step puts both back, once each.
+        [Fact]
+        public void ArrangeBills_ABillWithoutACode_StaysInTheUnitProject_OneUndoStep()
+        {
+            ProgramPath.NewProjectWithABill("清单计价", (ws, dw, view, bill) =>
+            {
+                Assert.True(Run(ws, "工程量.增加"));
+                ProgramPath.Type(view.tlItems, "MC", "零星项目");
+                var named = dw.XmItems.Last();
+                Assert.Equal(new[] { bill, named }, dw.XmItems.ToArray());
+                Assert.True(Run<工程量.Forms.QdArrangeForm>(ws, "工程量.清单整理", f =>
+                {
+                    Find<CheckBox>(f, "chkShowXTH").Checked = false;
+                    Find<Button>(f, "btnOk").PerformClick();
+                }));
+                Assert.Equal(new[] { named }, dw.XmItems.ToArray());
+                Assert.Equal(new[] { bill }, ((Fxgc)dw.Catalogs.Single()).XmItems.ToArray());
+                ws.UnDo();
+                Assert.Empty(dw.Catalogs);
+                Assert.Equal(new[] { bill, named }, dw.XmItems.ToArray());
+            });
+        }
+
         // On the section's bill page: 工程量.设置主要项目 lists the sections' bills; 按项数选取 (the top five by amount)
         // then 设置主要项目 makes the bill a main item, in one undo step (the pages are refreshed: the report page says
         // it cannot output, the lock stand-in refusing).

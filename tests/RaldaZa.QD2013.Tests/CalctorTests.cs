@@ -33,6 +33,14 @@ namespace RaldaZa.QD2013.Tests
         }
 
         [Fact]
+        public void MqCalctor_NegatesBracketsAndNames_ReadsBracketedArguments()
+        {
+            Assert.Equal(-10, new MqCalctor().Calculate("-(2+3)*2", null));
+            Assert.Equal(-4, new MqCalctor().Calculate("8/-x", name => 2.0));
+            Assert.Equal(3, new MqCalctor().Calculate("max((1+2),1)", null));
+        }
+
+        [Fact]
         public void MqCalctor_DivisionByZeroGivesZero()
         {
             Assert.Equal(0, new MqCalctor().Calculate("5/(2-2)+1", null));

@@ -86,5 +86,21 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal(new[] { "工程造价", "分部分项工程费", "措施项目费", "其他项目费" }, Rows(table).Select(r => r.Split(':')[0]));
             });
         }
+
+        // With no row focused, 造价汇总_增加 adds its row at the table's top level.
+        [Fact]
+        public void CostSummaryAdd_WithNoRowFocused_AddsATopLevelRow()
+        {
+            ProgramPath.NewProject("J", (window, ws) =>
+            {
+                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
+                var table = dw.FyTables.ZjHz();
+                int rows = table.FyItems.Count;
+                ProgramPath.Choose(ws, dw);
+                ProgramPath.Page<CostSummaryFrm>(ws).OperatingTreeList.FocusedNode = null;
+                Assert.True(CommandJobTests.Run(ws, "造价汇总_增加"));
+                Assert.Equal(rows + 1, table.FyItems.Count);
+            });
+        }
     }
 }

@@ -52,6 +52,22 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // Refreshed, each main material coded as a summary material takes its figures, and its share (比例) is its
+        // own amount over the unit project's.
+        [Fact]
+        public void RefreshedPage_EachMainMaterialsShare_IsItsOwnAmountOverTheUnitProjects()
+        {
+            using (var page = PricePage(out var view, out var dw))
+            {
+                foreach (var bh in new[] { "C1", "S1" })
+                    dw.ZyclPriceTable.Add(new ZYCL { BH = bh });
+                dw.JE = 100;
+                view.RefreshData();
+                // cement 6 at 4 and sand 10 at 1, of 100
+                Assert.Equal(new[] { 0.24, 0.1 }, dw.ZyclPriceTable.Select(z => z.B));
+            }
+        }
+
         static void SetTop1(DocumentWorkspace ws) => Assert.True(Run<SetCbrZyclForm>(ws, "主要材料表.设置承包人主要材料", f =>
         {
             All(f).OfType<RadioButton>().Single(r => r.Text == "是的").Checked = true;
@@ -280,6 +296,51 @@ namespace RaldaZa.QD2013.Tests
                     Assert.Equal(new[] { "Steel|HRB400|t|2|4000", "Wire||m|10|3.5" },
                         dw.ZyclPriceTable.Select(z => string.Join("|", z.MC, z.GG, z.DW, z.GCL, z.DJ)));
                     Assert.Equal(new[] { "1:Steel", "2:Wire" }, Rows(view));
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // A row marked 接上一行 (its name wrapped onto the next sheet row) joins its name to the row above,
+        // which keeps its unit, quantity and price.
+        [Fact]
+        public void ImportFromExcel_ARowMarkedAsContinuation_JoinsTheNameOfTheRowAbove_WhichKeepsItsFigures()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "材料.xls");
+            var book = new NPOI.HSSF.UserModel.HSSFWorkbook();
+            var sheet = book.CreateSheet("材料");
+            foreach (var cells in new[] { new object[] { "名称", "规格型号", "单位", "数量", "单价" }, new object[] { "Steel", "HRB400", "t", 2, 4000 }, new object[] { " plate" } })
+            {
+                var row = sheet.CreateRow(sheet.PhysicalNumberOfRows);
+                for (int c = 0; c < cells.Length; c++)
+                    if (cells[c] is string t) row.CreateCell(c).SetCellValue(t);
+                    else row.CreateCell(c).SetCellValue(Convert.ToDouble(cells[c]));
+            }
+            using (var stream = File.Create(file))
+                book.Write(stream);
+            try
+            {
+                using (var page = PricePage(out var view, out var dw))
+                {
+                    Assert.True(CommandJobTests.RunAll(() => page.Ws.InvokeAction("主要材料表.从Excel文件导入"),
+                        f => f.BeginInvoke((Action)(() =>
+                        {
+                            All(f).OfType<Button>().Single(b => b.Text == "打开").PerformClick();
+                            All(f).OfType<DataGridView>().Single()[1, 2].Value = "接上一行";
+                            All(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                        })),
+                        f =>
+                        {
+                            All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                            All(f).OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                        }));
+                    Assert.Equal(new[] { "Steel plate|HRB400|t|2|4000" },
+                        dw.ZyclPriceTable.Select(z => string.Join("|", z.MC, z.GG, z.DW, z.GCL, z.DJ)));
                 }
             }
             finally

@@ -125,6 +125,25 @@ namespace RaldaZa.QD2013.Tests
             });
         }
 
+        // 费用.审定转送审 on a measures row with a sub-item gives the sub-item a copy under the row's copy; its undo step
+        // takes the copies, not the row's sub-item.
+        [Fact]
+        public void ApprovedToSubmitted_OnARowWithASubItem_UndoKeepsTheSubItem()
+        {
+            OnMeasures((ws, dw, tl) =>
+            {
+                var row = dw.FyTables.FyCs().FyItems[0];
+                tl.FocusedNode = tl.Nodes[0];
+                Assert.True(CommandJobTests.Run(ws, "费用编辑.增加子项"));
+                var child = Assert.Single(row.FyItems);
+                tl.FocusedNode = tl.Nodes[0];
+                Assert.True(CommandJobTests.Run<Form>(ws, "费用.审定转送审", f => f.DialogResult = DialogResult.Yes));
+                Assert.Same(child.RelationalFyItem, Assert.Single(row.RelationalFyItem.FyItems));
+                ws.UnDo();
+                Assert.Same(child, Assert.Single(row.FyItems));
+            });
+        }
+
         // The fee-setting page on the new unit project (取费设置.统一综合单价: RateAndBasisTests): no template or path gives
         // a rate table (FlTable) rows; 费率表.管理费调整 opens its window beside the page on the catalog's rate table;
         // 费率表.应用于本单位工程 acts on a sub-section only and leaves the unit project as it is.

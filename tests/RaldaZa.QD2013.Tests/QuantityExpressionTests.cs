@@ -39,5 +39,35 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal(1.0, bill.SL);
             });
         }
+
+        // 系数 mode with 包含子项 on a bill priced by total (合价) that has no quantity expression of its own (as
+        // 工程量.批量调用 lands it): the bill keeps none, its quota's expression still takes the typed factor.
+        [Fact]
+        public void QuantityCoefficientAdjust_WithChildren_OnABillWithoutAnExpression_AdjustsItsQuota()
+        {
+            ProgramPath.NewProjectWithABill("J", (ws, dw, view, bill) =>
+            {
+                var quota = bill.XmItems.Single();
+                BillScreenTests.Focus(view, quota);
+                Assert.True(CommandJobTests.Run<基础单价.右键菜单窗体.工程量系数调整窗体>(ws, "工程量.工程量系数调整", f =>
+                {
+                    var all = CommandJobTests.All(f).ToList();
+                    all.OfType<RadioButton>().Single(r => r.Text == "工程量").Checked = true;
+                    all.OfType<NumericUpDown>().Single().Value = 3m;
+                    f.DialogResult = DialogResult.OK;
+                }));
+                Assert.True(string.IsNullOrEmpty(bill.SlExp));
+                bill.ZJFS = XmZjfs.HjFs; // children are adjusted through a bill priced by total, not by unit price
+                BillScreenTests.Focus(view, bill);
+                Assert.True(CommandJobTests.Run<基础单价.右键菜单窗体.工程量系数调整窗体>(ws, "工程量.工程量系数调整", f =>
+                {
+                    var all = CommandJobTests.All(f).ToList();
+                    all.OfType<TextBox>().Single(t => !(t.Parent is UpDownBase)).Text = "*2";
+                    all.OfType<CheckBox>().Single(c => c.Text == "包含子项").Checked = true;
+                    f.DialogResult = DialogResult.OK;
+                }));
+                Assert.Equal("（3）*2", quota.SlExp);
+            });
+        }
     }
 }

@@ -117,6 +117,19 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // A second 消耗量.插入 numbers its line after the first inserted one: A-1, then A-2.
+        [Fact]
+        public void InsertTwice_NumbersTheSecondLineAfterTheFirst()
+        {
+            using (var page = Consumption(out var de, out var view))
+            {
+                view.tlMaterial.FocusedNode = view.tlMaterial.Nodes[1];
+                Assert.True(Run(page.Ws, view, "消耗量.插入"));
+                Assert.True(Run(page.Ws, view, "消耗量.插入"));
+                Assert.Equal(new[] { "A-1", "A-2" }, de.HLItems.Where(h => h.IsInsert).Select(h => h.BH).OrderBy(b => b));
+            }
+        }
+
         [Fact]
         public void CopyThenPaste_PutsACopyOfTheChosenMaterialAfterTheFocusedOne_Undoable()
         {

@@ -63,6 +63,24 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // In template mode, text typed in the edit state is kept in the template when the user switches to the view state.
+        [Fact]
+        public void NotesPage_TemplateTypedInTheEditState_IsKeptOnSwitchingToView()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var text = doc.Gcms.Gczsm;
+            text.BzMode = BzsmMode.UseTemplete;
+            text.TempleteDataAsRtf = @"{\rtf1\ansi Template\par}";
+            using (var page = new ShownPage<编制说明窗体>(doc, doc))
+            {
+                var box = page.View.Controls.OfType<rRichTextBox.RichTextBox>().Single();
+                Assert.Equal("编辑状态", box.CurrentState);
+                box.Context.Text = "Typed template";
+                box.btnEdit.PerformClick();
+                Assert.Contains("Typed template", text.TempleteDataAsRtf);
+            }
+        }
+
         [Fact]
         public void SaveAndExit_WithTwoDocuments_SavesAndRemovesTheActiveOneThenCloses()
         {
