@@ -294,9 +294,8 @@ namespace RaldaZa.QD2013.工程量.Actions
                             lastCatalog = catalog;
                     }, true, true);
 
-                    // The emptiness test uses the same typed list as Last() below. The typed list
-                    // must be non-empty, or Last()
-                    // throws.
+                    // The emptiness test uses the same typed list as Last() below, which throws on
+                    // an empty list.
                     if (lastCatalog == null || lastCatalog.GetXmItems(View.XmListType).Count <= 0)
                     {
                         return false;

@@ -218,9 +218,11 @@ namespace RaldaZa.QD2013.工程量.Forms
             // Each coefficient row's ZC becomes a tag option, so the choices match the rows as
             // they were when the dialog opened.
             if (_Items != null)
-            foreach (var item in _Items)
             {
-                repositoryItemComboBox1.Items.Add(item.ZC);
+                foreach (var item in _Items)
+                {
+                    repositoryItemComboBox1.Items.Add(item.ZC);
+                }
             }
         }
 

@@ -67,7 +67,12 @@ namespace RaldaZa.QD2013.基础单价.Actions.Derived_Actions
                                     // Any other BH makes Convert.ToInt32 throw.
                                     int bhHead;
                                     int bhDash = preElement.BH.LastIndexOf('-');
-                                    gdlNewGdl.BH = (preElement.BH.Contains("-")) ? (int.TryParse(preElement.BH.Split('-')[0], out bhHead) ? (bhHead + 1).ToStr() : preElement.BH.Substring(0, bhDash + 1) + (Convert.ToInt32(preElement.BH.Substring(bhDash + 1)) + 1).ToStr()) : ((Convert.ToInt32(preElement.BH) + 1).ToStr());
+                                    if (!preElement.BH.Contains("-"))
+                                        gdlNewGdl.BH = (Convert.ToInt32(preElement.BH) + 1).ToStr();
+                                    else if (int.TryParse(preElement.BH.Split('-')[0], out bhHead))
+                                        gdlNewGdl.BH = (bhHead + 1).ToStr();
+                                    else
+                                        gdlNewGdl.BH = preElement.BH.Substring(0, bhDash + 1) + (Convert.ToInt32(preElement.BH.Substring(bhDash + 1)) + 1).ToStr();
                                 }
                             }
 
