@@ -10,7 +10,7 @@ namespace RaldaZa.Framework.Extension {
         [MethodImpl(MethodImplOptions.NoInlining)]
         
         public static decimal PercentageOf(this int number, int percent) {
-            return number * percent / 100;
+            return (decimal)number * percent / 100;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -83,7 +83,7 @@ return result;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static decimal PercentageOf(this int number, long percent) {
-            return number * percent / 100;
+            return (decimal)number * percent / 100;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -194,9 +194,9 @@ return result;
                         }
                         
                         if (value0 != null) {
-                            result.Append(value0.ToString().Replace("\r\n", "delimiterhit").Replace("\r", "replaceD").Replace("\n", "replaceN")//避免是有回车换行的数据
-                                              .Replace("delimiterhit", "\r\n").Replace("replaceD", "\r").Replace("replaceN", "\n")
-                                              .Replace(delimiter, delimiter1) + delimiter);
+                            result.Append(ReplaceDelimiter(value0.ToString().Replace("\r\n", "delimiterhit").Replace("\r", "replaceD").Replace("\n", "replaceN")//避免是有回车换行的数据
+                                              .Replace("delimiterhit", "\r\n").Replace("replaceD", "\r").Replace("replaceN", "\n"),
+                                              delimiter, delimiter == "," ? replace : delimiter1) + delimiter);
                         } else {
                             result.Append(nullvalue);
                             result.Append(delimiter);
@@ -216,8 +216,8 @@ return result;
                         } catch {
                         }
                         if (value != null)
-                            result.Append(value.ToString().Replace("\r\n", "delimiterhit").Replace("\r", "replaceD").Replace("\n", "replaceN")
-                                              .Replace("delimiterhit", "\r\n").Replace("replaceD", "\r").Replace("replaceN", "\n").Replace(delimiter, delimiter1) + delimiter);
+                            result.Append(ReplaceDelimiter(value.ToString().Replace("\r\n", "delimiterhit").Replace("\r", "replaceD").Replace("\n", "replaceN")
+                                              .Replace("delimiterhit", "\r\n").Replace("replaceD", "\r").Replace("replaceN", "\n"), delimiter, delimiter == "," ? "delimiterreplace" : delimiter1) + delimiter);
                         else {
                             result.Append(nullvalue);
                             result.Append(delimiter);
@@ -227,6 +227,10 @@ return result;
                 }
             }
             return result.ToString();
+        }
+
+        private static string ReplaceDelimiter(string text, string delimiter, string substitute) {
+            return delimiter.Length > 0 ? text.Replace(delimiter, substitute) : text;
         }
     }
 }
