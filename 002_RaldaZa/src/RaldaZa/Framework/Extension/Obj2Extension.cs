@@ -275,6 +275,9 @@ namespace RaldaZa.Framework.Extension
         }
 
 
+        [ThreadStatic]
+        private static List<object> _clearVisited;
+
         /// <summary>
         /// Resets a member to a zero-like value by its runtime type. Nested reference objects are
         /// reset in place, and lists and dictionaries are emptied.
@@ -326,6 +329,17 @@ namespace RaldaZa.Framework.Extension
                 return;
             }
 
+            bool ownsVisited = _clearVisited == null;
+            if (ownsVisited)
+            {
+                _clearVisited = new List<object>();
+            }
+            if (_clearVisited.Any(o => ReferenceEquals(o, target)))
+            {
+                return;
+            }
+            _clearVisited.Add(target);
+
             ObjectState.BeginDeSerializer();
             try
             {
@@ -347,7 +361,7 @@ namespace RaldaZa.Framework.Extension
                         }
                         var rvType = rv.GetType();
                         // Any non-string reference value is reset by recursion instead of being
-                        // replaced. A cycle between objects recurses without end.
+                        // replaced. An object already visited in this reset is skipped.
                         if (!(rv is string) && (rvType.IsClass || !rvType.IsValueType))
                         {
                             _ClearFields(rv, rvType, propRawValue, fieldRawValue);
@@ -394,6 +408,10 @@ namespace RaldaZa.Framework.Extension
             finally
             {
                 ObjectState.EndDeSerializer();
+                if (ownsVisited)
+                {
+                    _clearVisited = null;
+                }
             }
         }
 
