@@ -224,9 +224,9 @@ namespace RaldaZa.Framework.Extension
         private static DateTime ParseTimeZoneDateTime(object a, object b)
         {
             DateTimeOffset dateTimeOffset;
-            // The cast requires a string; the culture passed as the second argument is never used,
-            // and parsing follows the current culture.
-            if (!DateTimeOffset.TryParse((string)a, out dateTimeOffset))
+            // The cast requires a string; the culture passed as the second argument is used as the
+            // format provider for parsing.
+            if (!DateTimeOffset.TryParse((string)a, b as IFormatProvider, DateTimeStyles.None, out dateTimeOffset))
             {
                 // Unparseable text yields DateTime.MinValue rather than an exception.
                 return DateTime.MinValue;
