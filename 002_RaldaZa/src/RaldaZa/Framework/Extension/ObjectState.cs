@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using System.Threading;
 
 namespace RaldaZa.Framework.Extension
 {
@@ -21,12 +22,12 @@ namespace RaldaZa.Framework.Extension
         public static void BeginSerializer()
         {
             // Every Begin needs a matching End, or the flag stays set for the rest of the process.
-            serializering++;
+            Interlocked.Increment(ref serializering);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EndSerializer()
         {
-            serializering--;
+            Interlocked.Decrement(ref serializering);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -37,12 +38,12 @@ namespace RaldaZa.Framework.Extension
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void BeginDeSerializer()
         {
-            deSerializering++;
+            Interlocked.Increment(ref deSerializering);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EndDeSerializer()
         {
-            deSerializering--;
+            Interlocked.Decrement(ref deSerializering);
         }
     }
 }
