@@ -133,9 +133,8 @@ namespace RaldaZa.Framework.Extension
                 }
                 finally
                 {
-                    // This pairs BeginDeSerializer with EndSerializer, the same End used by the
-                    // serializing methods.
-                    ObjectState.EndSerializer();
+                    // This pairs BeginDeSerializer with its matching EndDeSerializer.
+                    ObjectState.EndDeSerializer();
                 }
             }
         }
