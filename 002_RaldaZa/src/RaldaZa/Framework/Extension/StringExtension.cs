@@ -910,7 +910,7 @@ namespace RaldaZa.Framework.Extension
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static MemoryStream ToStream(this string source)
         {
-            byte[] btArray = Encoding.ASCII.GetBytes(source);
+            byte[] btArray = Encoding.UTF8.GetBytes(source);
             MemoryStream sm = new MemoryStream(btArray);
             return sm;
         }
