@@ -33,14 +33,14 @@ namespace RaldaZa.Framework.Extension
                 {
                     foreach (var attr in dataItem.Attributes())
                     {
-                        // Here the attribute value is taken as the field name, and the element's
-                        // text as the value for every matched property.
-                        var fieldName = attr.Value;
+                        // Here the attribute name is taken as the field name, and the attribute's
+                        // value as the value for the matched property.
+                        var fieldName = attr.Name.LocalName;
                         var propName = field2PropFunc == null ? fieldName : field2PropFunc(fieldName);
                         PropertyInfo prop;
                         if (!string.IsNullOrEmpty(propName) && dicField.TryGetValue(propName, out prop) && prop != null)
                         {
-                            var fieldVal = dataItem.Value;
+                            var fieldVal = attr.Value;
                             // Non-string properties go through ConvertBasicType; strings take the
                             // text unchanged.
                             if (prop.PropertyType != stringType)
