@@ -32,14 +32,14 @@ namespace RaldaZa.Framework.Extension
                 {
                     foreach (var fieldObj in dataItem.Attributes)
                     {
-                        // Each attribute object's ToString() result is used as the field name.
-                        var fieldName = fieldObj.ToString();
+                        // Each attribute's name is used as the field name.
+                        var fieldName = ((XmlAttribute)fieldObj).Name;
                         var propName = field2PropFunc == null ? fieldName : field2PropFunc(fieldName);
                         PropertyInfo prop;
                         if (!string.IsNullOrEmpty(propName) && dicField.TryGetValue(propName, out prop) && prop != null)
                         {
-                            // The value comes from the child node's Value, not from the attribute.
-                            var fieldVal = dataItem.Value;
+                            // The value comes from the attribute.
+                            var fieldVal = ((XmlAttribute)fieldObj).Value;
                             if (prop.PropertyType != stringType)
                             {
                                 var val = fieldVal.ConvertBasicType(prop.PropertyType);
