@@ -81,8 +81,6 @@ namespace RaldaZa.Framework.Helper
 
             // Closes the group opened above.
             builder.Append("</div>" + Environment.NewLine);
-            // This second close has no opening tag in this method.
-            builder.Append("</div>" + Environment.NewLine);
             return builder.ToString();
         }
 
@@ -187,7 +185,7 @@ namespace RaldaZa.Framework.Helper
                         stream.Dispose();
                 }
             }
-            catch { }
+            catch { throw; }
         }
 
         /// <summary>
