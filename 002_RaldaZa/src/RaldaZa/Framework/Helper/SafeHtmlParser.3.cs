@@ -217,8 +217,9 @@ namespace RaldaZa.Framework.Helper
             if (tagIndex != -1)
                 index = tagIndex;
             string found = aYpP03Uetm.Substring(iSIP89I6fx, index - iSIP89I6fx);
-            // The position moves past the full terminator length, not just one character.
-            iSIP89I6fx = index + terminator.Length;
+            // When the terminator comes first, the position moves past its full length, not just
+            // one character. A '<' that wins moves the position one past it.
+            iSIP89I6fx = index + (tagIndex != -1 ? 1 : terminator.Length);
             return found;
         }
 
