@@ -56,8 +56,8 @@ namespace RaldaZa.Framework.Helper
         private string ParseProcessingInstruction(out string val)
         {
             int startIndex = iSIP89I6fx;
-            val = ParseName();
-            string name = ParseValue();
+            string name = ParseName();
+            val = ParseValue();
             // The position is restored, so both parses leave the parser where it started.
             iSIP89I6fx = startIndex;
             return name;
