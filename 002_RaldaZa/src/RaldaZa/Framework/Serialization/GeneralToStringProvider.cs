@@ -12,6 +12,12 @@ namespace RaldaZa.Framework.Serialization
     public class GeneralToStringProvider
     {
         /// <summary>
+        /// 当前正在展开的对象链
+        /// </summary>
+        [ThreadStatic]
+        private static List<object> ancestors;
+
+        /// <summary>
         /// 对象内部属性转换成字符串
         /// </summary>
         /// <param name="o">对象</param>
@@ -20,7 +26,31 @@ namespace RaldaZa.Framework.Serialization
         {
             // The listing starts at depth 0. Each nesting step below adds to the depth passed to
             // AppendLayerFormatLine.
-            return GetObjectString(o, 0);
+            List<object> saved = ancestors;
+            ancestors = new List<object>();
+            try
+            {
+                return GetObjectString(o, 0);
+            }
+            finally
+            {
+                ancestors = saved;
+            }
+        }
+
+        /// <summary>
+        /// 判断对象是否已在展开链中
+        /// </summary>
+        private static bool ContainsReference(List<object> list, object value)
+        {
+            for (int i = 0; i < list.Count; i++)
+            {
+                if (ReferenceEquals(list[i], value))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         /// <summary>
@@ -318,6 +348,11 @@ namespace RaldaZa.Framework.Serialization
                 return toStringBuilder.ToString();
             }
             toStringBuilder.AppendLayerFormatLine(b, "{0}", typeItem.Name);
+            if (ContainsReference(ancestors, a))
+            {
+                return toStringBuilder.ToString();
+            }
+            ancestors.Add(a);
             // The public instance properties are walked twice. The first pass prints all leaf
             // values, so they always come before any nested block at the same level.
             PropertyInfo[] piArr = a.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public);
@@ -404,6 +439,7 @@ namespace RaldaZa.Framework.Serialization
                 toStringBuilder.AppendLayerFormatLine(b, a.ToString());
             }
 
+            ancestors.RemoveAt(ancestors.Count - 1);
             return toStringBuilder.ToString();
         }
 
