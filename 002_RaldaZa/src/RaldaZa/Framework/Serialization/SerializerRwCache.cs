@@ -35,14 +35,17 @@ namespace RaldaZa.Framework.Serialization
         public static IEnumerable<FieldInfo> GetFieldInfos(Type type)
         {
             IEnumerable<FieldInfo> fieldInfors;
-            // Check-then-Add on a plain Dictionary: two threads caching the same new type can make
-            // Add throw on a duplicate key.
+            // Check-then-Add on a plain Dictionary is done under a lock so threads caching the
+            // same new type do not collide.
+            lock (fieldInforsCache)
+            {
             if (!fieldInforsCache.TryGetValue(type, out fieldInfors))
             {
                 // Only public instance fields take part, minus those marked XmlIgnore or
                 // NonSerialized, inherited marks included.
                 fieldInfors = type.GetFields().Where(f => !f.IsStatic && f.IsPublic && !f.IsDefined(typeof(System.Xml.Serialization.XmlIgnoreAttribute), true) && !f.IsDefined(typeof(NonSerializedAttribute), true)); //获取字段
                 fieldInforsCache.Add(type, fieldInfors);
+            }
             }
             return fieldInfors;
         }
@@ -55,12 +58,15 @@ namespace RaldaZa.Framework.Serialization
         public static IEnumerable<PropertyInfo> GetPropInfos(Type type)
         {
             IEnumerable<PropertyInfo> propInfors;
+            lock (propertyInforsCache)
+            {
             if (!propertyInforsCache.TryGetValue(type, out propInfors))
             {
                 // Indexers are excluded by requiring a getter with no parameters; a property with
                 // only a setter is excluded by CanRead.
-                propInfors = type.GetProperties().Where(p => p.CanRead && p.GetGetMethod().GetParameters().Length == 0 && !p.IsDefined(typeof(System.Xml.Serialization.XmlIgnoreAttribute), true)); //属性访问器
+                propInfors = type.GetProperties().Where(p => p.CanRead && p.GetGetMethod() != null && p.GetGetMethod().GetParameters().Length == 0 && !p.IsDefined(typeof(System.Xml.Serialization.XmlIgnoreAttribute), true)); //属性访问器
                 propertyInforsCache.Add(type, propInfors);
+            }
             }
             return propInfors;
         }
@@ -73,6 +79,8 @@ namespace RaldaZa.Framework.Serialization
         public static Dictionary<string, MemberInfo> GetMemberInfos(Type type)
         {
             Dictionary<string, MemberInfo> memberInfors;
+            lock (memberInfoCaches)
+            {
             if (!memberInfoCaches.TryGetValue(type, out memberInfors))
             {
                 // Keys compare without regard to case, so "Name" and "name" find the same member.
@@ -85,6 +93,7 @@ namespace RaldaZa.Framework.Serialization
                     memberInfors[memberInfo.Name] = memberInfo;
                 }
                 memberInfoCaches.Add(type, memberInfors);
+            }
             }
             return memberInfors;
         }
