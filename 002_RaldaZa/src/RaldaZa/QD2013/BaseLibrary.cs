@@ -68,7 +68,7 @@ namespace RaldaZa.QD2013
         /// <summary>
         /// 发布日期
         /// </summary>
-        [XmlAttribute]
+        [XmlElement]
         public DateTime? ReleDate { get; set; }
 
         /// <summary>
