@@ -41,10 +41,10 @@ namespace RaldaZa.QD2013.Data.Common
         public String Ver { get; set; }
 
         /// <summary>
-        /// XmlSerializer cannot write a nullable value type as an attribute, so building a
-        /// serializer for this type fails.
+        /// XmlSerializer cannot write a nullable value type as an attribute, so it is written
+        /// as an element.
         /// </summary>
-        [XmlAttribute]
+        [XmlElement(IsNullable = true)]
         public DateTime? ReleDate { get; set; }
 
         [XmlAttribute]
