@@ -47,7 +47,7 @@ namespace RaldaZa.QD2013.Data.Core.Listing
             strSql.Append("insert into Catalog(");
             strSql.Append("Idx,ID,Name,ParentID,Notes,Code,Dq)");
             strSql.Append(" values (");
-            strSql.Append("@Idx,@ParentID,@Name,@ID,@Notes,@Code,@Dq);");//这里sql语句不能换行拼接
+            strSql.Append("@Idx,@ID,@Name,@ParentID,@Notes,@Code,@Dq);");//这里sql语句不能换行拼接
             strSql.Append("select last_insert_rowid()");
             SQLiteParameter[] parameters = {
 					new SQLiteParameter("@Idx", DbType.Int32,8),
@@ -55,13 +55,15 @@ namespace RaldaZa.QD2013.Data.Core.Listing
 					new SQLiteParameter("@Code", DbType.String),
 					new SQLiteParameter("@ParentID", DbType.Int32,8),
 					new SQLiteParameter("@Notes", DbType.String),
-					new SQLiteParameter("@Dq", DbType.String)};
+					new SQLiteParameter("@Dq", DbType.String),
+					new SQLiteParameter("@ID", DbType.Int32,8)};
             parameters[0].Value = model.Idx;
             parameters[1].Value = model.Name;
             parameters[2].Value = model.Code;
             parameters[3].Value = model.ParentID;
             parameters[4].Value = model.Notes;
             parameters[5].Value = model.Dq;
+            parameters[6].Value = model.ID;
             object obj = DbHelper.ExecuteScalar(strSql.ToString(), parameters);
             if (obj == null)
             {
@@ -107,7 +109,7 @@ namespace RaldaZa.QD2013.Data.Core.Listing
             //保证idx是字段中的最大那个
             int maxSort = GetMaxField("Idx");
             //保证存储的ID不与数据库中已有的ID冲突
-            int maxId = GetMaxField("ID");
+            int maxId = GetMaxField("ID") + 1;
             Action<List<Model.Catalog>,int> genSqlAction = null;
             genSqlAction = (models,id) =>
             {
@@ -456,6 +458,11 @@ namespace RaldaZa.QD2013.Data.Core.Listing
             {
                 tname += "Idx" + ",";
                 tvalue += "'" + GetMaxField("Idx") + "',";
+            }
+            if (model.Dq != null)
+            {
+                tname += "Dq" + ",";
+                tvalue += "'" + model.Dq.Replace("'", "''") + "',";
             }
             //去除尾部的逗号
             tname = tname.TrimEnd(',');
