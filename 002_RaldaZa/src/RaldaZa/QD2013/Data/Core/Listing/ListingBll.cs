@@ -221,7 +221,7 @@ namespace RaldaZa.QD2013.Data.Core.Listing
         /// </summary>
         public DataTable GetListByMCAndDW(string name)
         {
-            return this.GetList(" where NAME = '" + EscapeSql(name) + "%' order by idx").Tables[0];
+            return this.GetList(" where NAME = '" + EscapeSql(name) + "' order by idx").Tables[0];
         }
 
         /// <summary>
