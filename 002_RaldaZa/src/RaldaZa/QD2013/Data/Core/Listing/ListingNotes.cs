@@ -120,7 +120,7 @@ namespace RaldaZa.QD2013.Data.Core.Listing
             parameters[0].Value = id;
             parameters[1].Value = nr ?? string.Empty;
 
-            object obj = DbHelper.ExecuteScalar(strSql.ToString(), parameters);
+            object obj = DbHelper.ExecuteNonQuery(strSql.ToString(), parameters);
             if (obj == null)
             {
                 return 0;
@@ -137,9 +137,9 @@ namespace RaldaZa.QD2013.Data.Core.Listing
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into ListingNotes(");
-            strSql.Append("Nr)");
+            strSql.Append("ID,Nr)");
             strSql.Append(" values (");
-            strSql.Append("@Nr); select @@IDENTITY");
+            strSql.Append("@ID,@Nr); select last_insert_rowid()");
             SQLiteParameter[] parameters = {
 					new SQLiteParameter("@ID", DbType.Int32,8),
 					new SQLiteParameter("@Nr", DbType.String)};
