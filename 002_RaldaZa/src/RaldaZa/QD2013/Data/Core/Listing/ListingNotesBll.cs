@@ -40,7 +40,7 @@ namespace RaldaZa.QD2013.Data.Core.Listing
         public DataTable GetListNotesByID(string zjid)
         {
             // Single quotes in the ID are doubled so the value stays inside the quoted literal.
-            String strWhere = "工程ID = '" + (zjid == null ? null : zjid.Replace("'", "''")) +"' ";
+            String strWhere = "ID = '" + (zjid == null ? null : zjid.Replace("'", "''")) +"' ";
             // Only the first table of the returned set is used; a result with no tables throws
             // here.
             return dal.GetListNotes(strWhere).Tables[0];
