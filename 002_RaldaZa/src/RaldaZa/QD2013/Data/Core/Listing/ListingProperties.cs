@@ -64,7 +64,7 @@ namespace RaldaZa.QD2013.Data.Core.Listing
             parameters[2].Value = model.Idx;
             parameters[3].Value = model.Notes;
 
-            object obj = DbHelper.ExecuteScalar(strSql.ToString(), parameters);
+            object obj = DbHelper.ExecuteNonQuery(strSql.ToString(), parameters);
             if (obj == null)
             {
                 return 0;
