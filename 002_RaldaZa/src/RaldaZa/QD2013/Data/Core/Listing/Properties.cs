@@ -76,7 +76,7 @@ namespace RaldaZa.QD2013.Data.Core.Listing
         public bool Insert(List<PropertiesModel> list)
         {
             List<string> sqlList = new List<string>();
-            int id = GetMaxId();
+            int id = GetMaxId() + 1;
             foreach (PropertiesModel m in list)
             {
                 m.ID = id;
