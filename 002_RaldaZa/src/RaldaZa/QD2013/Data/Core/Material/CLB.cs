@@ -41,7 +41,7 @@ namespace RaldaZa.QD2013.Data.Core.Material
         {
             var sql =
                 "SELECT CLBH FROM t_GCHZRWB WHERE IsDel='0' AND Sort = (SELECT Max(Sort) FROM t_GCHZRWB WHERE IsDel='0' AND CLBH Like '" +
-                EscapeSql(clbh) + "' || '%')";
+                EscapeSql(clbh) + "' || '%') AND CLBH Like '" + EscapeSql(clbh) + "' || '%'";
             var ds = DbHelper.ExecuteScalar(sql);
             if (ds == null || ds is DBNull) return string.Empty;
 
@@ -158,6 +158,12 @@ namespace RaldaZa.QD2013.Data.Core.Material
                 strVal = strVal + "'" + EscapeSql(model.CLGG) + "',";
             }
 
+            if (!string.IsNullOrEmpty(model.CLLB))
+            {
+                strClmc = strClmc + "CLLB,";
+                strVal = strVal + "'" + EscapeSql(model.CLLB) + "',";
+            }
+
             if (model.SQDJ != null)
             {
                 strClmc = strClmc + "SQDJ,";
@@ -178,7 +184,7 @@ namespace RaldaZa.QD2013.Data.Core.Material
             else
             {
                 strClmc = strClmc + "Sort,";
-                strVal = strVal + "'" + GetMaxField("Sort") + "',";
+                strVal = strVal + "(select ifnull(max(Sort),0)+1 from t_GCHZRWB WHERE IsDel='0'),";
             }
 
             if (!string.IsNullOrEmpty(model.PYM))
@@ -522,7 +528,7 @@ namespace RaldaZa.QD2013.Data.Core.Material
             strSql.Append("select * from t_GCHZRWB ");
             if (strWhere.Trim() != string.Empty)
                 strSql.Append(" where " + strWhere);
-            strSql.Append(@" and IsDel='0'");
+            strSql.Append(strWhere.Trim() != string.Empty ? @" and IsDel='0'" : @" where IsDel='0'");
             return DbHelper.ExecuteDataTable(strSql.ToString());
         }
 
@@ -568,7 +574,7 @@ namespace RaldaZa.QD2013.Data.Core.Material
             object obj;
             obj = DbHelper.ExecuteScalar(strSql.ToString());
 
-            if (obj == null) return decimal.Zero;
+            if (obj == null || obj is DBNull) return decimal.Zero;
 
             return Math.Round(decimal.Parse(obj.ToString()), 2);
         }
