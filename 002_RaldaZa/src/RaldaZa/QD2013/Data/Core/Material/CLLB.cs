@@ -232,8 +232,8 @@ namespace RaldaZa.QD2013.Data.Core.Material
         public string InsertAndSelectLastId(CLLB_Model model)
         {
             string strSql = GenergalInsertSql(model);
-            // Uses the same generated SQL as Insert, so the stored ID is the table maximum rather
-            // than model.ID; the returned string comes from the helper.
+            // Uses the same generated SQL as Insert, so the stored ID is one above the table maximum
+            // rather than model.ID; the returned string comes from the helper.
             return DbHelper.ExecuteInsertQuery(strSql, null);
         }
 
@@ -287,11 +287,10 @@ namespace RaldaZa.QD2013.Data.Core.Material
             if (!string.IsNullOrEmpty(model.ID.ToString()))
             {
                 column.Append("ID" + ",");
-                // The ID column is always filled with the current max(ID), not with model.ID,
-                // because an int's ToString is never empty; the new row therefore reuses the
-                // highest existing ID unless the caller or schema handles it, and on an empty
-                // table it gets 1.
-                sqlvalue = sqlvalue + "'" + GetMaxField("ID") + "'" + ",";
+                // The ID column is always filled with max(ID)+1 at execution time, not with
+                // model.ID, because an int's ToString is never empty; each row of a batch thus
+                // gets its own ID, and on an empty table it gets 1.
+                sqlvalue = sqlvalue + "(select ifnull(max(ID),0)+1 from CLLB)" + ",";
 
             }
 
