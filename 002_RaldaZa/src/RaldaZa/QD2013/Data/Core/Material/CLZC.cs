@@ -177,7 +177,7 @@ namespace RaldaZa.QD2013.Data.Core.Material
         {
             bool result = false;
             string strSql = string.Empty;
-            strSql = string.Format("delete from CLPrice where ClId in({0}) and ClassId in(select id from Class where pid={1})", IdListText(clIdList), parentId);
+            strSql = string.Format("delete from CLZC where CLID in({0}) and ParentID={1}", IdListText(clIdList), parentId);
             if (DbHelper.ExecuteNonQuery(strSql) > 0)
             {
                 result = true;
@@ -225,6 +225,14 @@ namespace RaldaZa.QD2013.Data.Core.Material
                 if (row["ParentID"] != null)
                 {
                     model.ParentID = int.Parse(row["ParentID"].ToString());
+                }
+                if (row["CLBH"] != null)
+                {
+                    model.CLBH = row["CLBH"].ToString();
+                }
+                if (row["CLMC"] != null)
+                {
+                    model.CLMC = row["CLMC"].ToString();
                 }
                 if (row["HL"] != null && !string.IsNullOrEmpty(row["HL"].ToString()))
                 {
