@@ -33,9 +33,8 @@ namespace RaldaZa.QD2013.Tests
 
         // 消耗量.补充 on the consumption tab the bill screen made: the material typed goes to the user's
         // supplementary material file (User/<login>/UserMaterial, from the shipped template) through
-        // CustomCLB.InsertAndSelectLastId, which gets no id: its insert writes each value after "@" with no
-        // parameters given (refused), and SqLiteDbHelper.ExecuteInsertQuery reads the id with a query held as a
-        // hidden string (its key, not SQL), which rolls any insert back. So no line is added, and
+        // CustomCLB.InsertAndSelectLastId, which gets no id: SqLiteDbHelper.ExecuteInsertQuery reads the id with a
+        // query held as a hidden string (its key, not SQL), which rolls any insert back. So no line is added, and
         // 消耗量.调用补充库, which lists that file (under the condition DataMaterial, no column of it), finds
         // nothing. The test logs in under a name of its own.
         [Fact]

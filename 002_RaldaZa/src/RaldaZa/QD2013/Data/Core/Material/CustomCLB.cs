@@ -297,9 +297,9 @@ namespace RaldaZa.QD2013.Data.Core.Material
             {
                 var sb = new StringBuilder();
                 sb.Append("UPDATE CLB set ");
-                sb.Append("ID = " + count);
-                sb.Append(",Sort = " + cs.Sort);
+                sb.Append("Sort = Sort + " + count);
                 sb.Append(" where CLDLBID = " + cs.CLDLBID);
+                sb.Append(" and Sort >= " + cs.Sort);
                 return sb.ToString();
             }
         }
@@ -321,25 +321,25 @@ namespace RaldaZa.QD2013.Data.Core.Material
             if (!string.IsNullOrEmpty(a.CLBH))
             {
                 fieldSql += "CLBH,";
-                paramSql += maxfield + a.CLBH + endfield;
+                paramSql += maxfield + EscapeText(a.CLBH) + endfield;
             }
 
             if (!string.IsNullOrEmpty(a.CLBH))
             {
                 fieldSql += "CLMC,";
-                paramSql += maxfield + a.CLMC + endfield;
+                paramSql += maxfield + EscapeText(a.CLMC) + endfield;
             }
 
             if (!string.IsNullOrEmpty(a.CLDW))
             {
                 fieldSql += "CLDW,";
-                paramSql += maxfield + a.CLDW + endfield;
+                paramSql += maxfield + EscapeText(a.CLDW) + endfield;
             }
 
             if (!string.IsNullOrEmpty(a.CLGG))
             {
                 fieldSql += "CLGG,";
-                paramSql += maxfield + a.CLGG + endfield;
+                paramSql += maxfield + EscapeText(a.CLGG) + endfield;
             }
 
             if (a.CLDJ != null)
@@ -379,7 +379,7 @@ namespace RaldaZa.QD2013.Data.Core.Material
             if (!string.IsNullOrEmpty(a.PP))
             {
                 fieldSql += "PP,";
-                paramSql += maxfield + a.PP + endfield;
+                paramSql += maxfield + EscapeText(a.PP) + endfield;
             }
 
             if (!string.IsNullOrEmpty(a.CLLB))
@@ -412,8 +412,13 @@ namespace RaldaZa.QD2013.Data.Core.Material
         private const string sqlfinall = ")";
 
         //SQL语句
-        private const string maxfield = "@";
-        private const string endfield = ",";
+        private const string maxfield = "'";
+        private const string endfield = "',";
+
+        private static string EscapeText(string text)
+        {
+            return text == null ? null : text.Replace("'", "''");
+        }
 
         public override bool Update(BaseModel baseModel)
         {
