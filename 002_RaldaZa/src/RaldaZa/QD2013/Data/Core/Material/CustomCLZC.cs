@@ -165,6 +165,7 @@ namespace RaldaZa.QD2013.Data.Core.Material
             strSql.Append("CLMC=@CLMC,");
             strSql.Append("CLGG=@CLGG,");
             strSql.Append("CLDJ=@CLDJ,");
+            strSql.Append("CLHJ=@CLHJ,");
             strSql.Append("CLDW=@CLDW,");
             strSql.Append("CLLB=@CLLB,");
             strSql.Append("ParentID=@ParentID,");
@@ -209,8 +210,8 @@ namespace RaldaZa.QD2013.Data.Core.Material
         public override BaseModel GetModel(int id, int parentID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select  top 1 (ROW_NUMBER() OVER ( ORDER BY z.sort,z.CLBH)) AS Rn,z.* from  CLZC z where");
-            strSql.Append(" z.ID=@ID and z.ParentID=@ParentID");
+            strSql.Append("select  (ROW_NUMBER() OVER ( ORDER BY z.sort,z.CLBH)) AS Rn,z.* from  CLZC z where");
+            strSql.Append(" z.ID=@ID and z.ParentID=@ParentID limit 1");
             System.Data.SQLite.SQLiteParameter[] parameters = {
 					new System.Data.SQLite.SQLiteParameter("@ID", DbType.String),
 					new System.Data.SQLite.SQLiteParameter("@ParentID", DbType.String)};
@@ -225,8 +226,8 @@ namespace RaldaZa.QD2013.Data.Core.Material
         public BaseModel GetModel(int id)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select  top 1 (ROW_NUMBER() OVER ( ORDER BY z.sort,z.CLBH)) AS Rn,z.* from  CLZC z where");
-            strSql.Append(" z.ID=@ID");
+            strSql.Append("select  (ROW_NUMBER() OVER ( ORDER BY z.sort,z.CLBH)) AS Rn,z.* from  CLZC z where");
+            strSql.Append(" z.ID=@ID limit 1");
             System.Data.SQLite.SQLiteParameter[] parameters = {		new System.Data.SQLite.SQLiteParameter("@ID", DbType.Int32,4)			};
             parameters[0].Value = id;
             DataTable dt = DbHelper.ExecuteDataTable(strSql.ToString(), parameters);
@@ -332,7 +333,7 @@ namespace RaldaZa.QD2013.Data.Core.Material
                 return null;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("update CLZC set ");
-            strSql.Append($"ID=ID+{count} ");
+            strSql.Append($"Sort=Sort+{count} ");
             strSql.Append($"where Sort>={temp.Sort}");
             strSql.Append($" and ParentID={temp.ParentID}");
             return strSql.ToString();
@@ -343,6 +344,7 @@ namespace RaldaZa.QD2013.Data.Core.Material
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from CLZC ");
             strSql.Append("where CLBH in (" + clIdList + ")");
+            strSql.Append(" and ParentID=" + parentId);
             if (DbHelper.ExecuteNonQuery(strSql.ToString()) > 0)
                 return true;
             return false;
