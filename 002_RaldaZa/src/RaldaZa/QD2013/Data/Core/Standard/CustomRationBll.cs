@@ -99,7 +99,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard {
         {
 			if (string.IsNullOrEmpty(str))
 				return dal.GetList("").Tables["Table"];
-            return dal.GetList(str + " where debh ").Tables["Table"];
+            return dal.GetList("BH " + str).Tables["Table"];
         }
 
         public bool IsSameBhDe(string bh)
