@@ -39,7 +39,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
 			parameters[0].Value = model.ID;
 			parameters[1].Value = model.TypeName;
 
-			object obj = DbHelper.ExecuteScalar(strSql.ToString(), parameters);
+			object obj = DbHelper.ExecuteNonQuery(strSql.ToString(), parameters);
 			if (obj == null)
 			{
 				return 0;
@@ -62,7 +62,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
             {  
                 if (i == 0)  
                 {  
-                    id = GetMaxId();  
+                    id = GetMaxId() + 1;  
                     list[i].ID = id;  
                 }  
                 else  
@@ -105,8 +105,11 @@ namespace RaldaZa.QD2013.Data.Core.Standard
         /// </summary>
         public bool Update(string fieldName, string fieldValue, string id)
         {
-            string strSql = "update t_ProjectType set " + fieldName + "=" + fieldValue + " where ID="+ id + ";";
-            if (DbHelper.ExecuteNonQuery(strSql) > 0)
+            string strSql = "update t_ProjectType set \"" + fieldName.Replace("\"", "\"\"") + "\"=@FieldValue where ID=@ID;";
+            SQLiteParameter[] parameters = {
+                    new SQLiteParameter("@FieldValue", fieldValue),
+                    new SQLiteParameter("@ID", id)};
+            if (DbHelper.ExecuteNonQuery(strSql, parameters) > 0)
             {
                 return true;
             }
@@ -146,7 +149,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from t_ProjectType ");
-			strSql.Append(" where ID in ("+IDlist + ")  ");
+			strSql.Append(" where ID in (" + string.Join(",", Array.ConvertAll(IDlist.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries), s => int.Parse(s.Trim()).ToString())) + ")  ");
 			if (DbHelper.ExecuteNonQuery(strSql.ToString()) > 0)
 			{
 				return true;
