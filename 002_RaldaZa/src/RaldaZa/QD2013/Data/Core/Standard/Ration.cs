@@ -169,7 +169,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
                 {
                     maxIdx = this.GetMaxIdx((list[0] as RationModel).RCID.ToString());
                     maxId = this.GetMaxId();
-                    ration.ID = maxId;
+                    ration.ID = ++maxId;
                     ration.Idx = maxIdx;
                 }
                 else
@@ -194,7 +194,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
                 {
                     maxIdx = this.GetMaxIdx((list[0] as RationModel).RCID.ToString());
                     maxId = this.GetMaxId();
-                    ration.ID = maxId;
+                    ration.ID = ++maxId;
                     ration.Idx = maxIdx;
                 }
                 else
@@ -625,7 +625,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
                 }
                 return found;
             };
-            string sql = "SELECT MC.JXF AS jsf, MC.GRHL AS grf, MC.CLF AS clf, MC.ZXZC AS zczf, MC.ZXQY AS zccf FROM MC WHERE (MC.ZXSX = 'ZXQY')or (MC.ZXSX = 'ZXZC') AND (BH2 = @bh) ";
+            string sql = "SELECT MC.JXF AS jsf, MC.GRHL AS grf, MC.CLF AS clf, MC.ZXZC AS zczf, MC.ZXQY AS zccf FROM MC WHERE ((MC.ZXSX = 'ZXQY')or (MC.ZXSX = 'ZXZC')) AND (BH2 = @bh) ";
             DataTable tbl = DbHelper.GetSchema();
             if (hasMcTable(tbl))
             {
@@ -656,7 +656,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
         public decimal GetRGF(string deid)
         {
             StringBuilder sb = new StringBuilder();
-            sb.Append("select Sum(isnull(RGF,0)) from  Ration where CourseId=@courseId ");
+            sb.Append("select Sum(ifnull(RGF,0)) from  Ration where CourseId=@courseId ");
             sb.Append("and Org_SortString!=''  ");
             sb.Append("and deid=@deid and DeleteMark !=1 ");
             SQLiteParameter[] parameters = {
@@ -682,7 +682,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
         public decimal GetJXF(string deid)
         {
             StringBuilder sb = new StringBuilder();
-            sb.Append("select Sum(isnull(JXF,0)) from  Ration where CourseId=@courseId ");
+            sb.Append("select Sum(ifnull(JXF,0)) from  Ration where CourseId=@courseId ");
             sb.Append("and Org_SortString!=''  ");
             sb.Append("and deid=@deid and DeleteMark !=1 ");
             SQLiteParameter[] parameters = {
@@ -712,7 +712,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
         public decimal GetCLF(string deid)
         {
             StringBuilder sb = new StringBuilder();
-            sb.Append("select Sum(isnull(CLF,0)) from  Ration where CourseId=@courseId ");
+            sb.Append("select Sum(ifnull(CLF,0)) from  Ration where CourseId=@courseId ");
             sb.Append("and Org_SortString!=''  ");
             sb.Append("and deid=@deid and DeleteDate =''  ");
             SQLiteParameter[] parameters = {
