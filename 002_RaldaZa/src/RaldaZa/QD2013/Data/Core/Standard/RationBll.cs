@@ -297,9 +297,9 @@ namespace RaldaZa.QD2013.Data.Core.Standard
 		//通过条件查询一些指标
         public DataTable GetListByCondition(string demc)
         {
-            // AND binds tighter than OR, so rid>0 applies only to the deid match; rows matching
-            // featr or remark are returned whatever their rid.
-            return dal.GetList(" where rid>0 and deid like '%" + EscapeSql(demc) + "%' or featr like '%" + EscapeSql(demc) + "%' or remark like '%" + EscapeSql(demc) + "%'" ).Tables["Table"];
+            // The OR matches are grouped, so rid>0 applies to the deid, featr and remark matches
+            // alike.
+            return dal.GetList(" where rid>0 and (deid like '%" + EscapeSql(demc) + "%' or featr like '%" + EscapeSql(demc) + "%' or remark like '%" + EscapeSql(demc) + "%')" ).Tables["Table"];
 		}
 		/// <summary>
         /// 获得查询的数据列表
