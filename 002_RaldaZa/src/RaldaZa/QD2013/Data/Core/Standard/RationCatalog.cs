@@ -47,6 +47,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
 			strSql.Append("ID,idx,name,ParentID,Descr,Condition)");
 			strSql.Append(" values (");
 			strSql.Append("@ID,@idx,@name,@ParentID,@Descr,@Condition)");
+			strSql.Append(";select LAST_INSERT_ROWID()");
 
             SQLiteParameter[] parameters = {
 					new SQLiteParameter("@ID", DbType.Int32,8),
@@ -162,7 +163,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
         {
             List<string> sqlList = new List<string>();
             int maxSort = this.GetMaxId();
-            int maxId = this.GetMaxId();
+            int maxId = this.GetMaxId() + 1;
 
             Action<List<Model.RationCatalog>, int> genSqlAction = null;
             genSqlAction = (models, id) =>
@@ -388,7 +389,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
 
         public int GetMaxField(string FieldName, string strWhere)
         {
-            string strSql = "select " + FieldName + " from RationCatalog ";
+            string strSql = "select max(" + FieldName + ") from RationCatalog ";
             if (!string.IsNullOrEmpty(strWhere.Trim()))
             {
                 strSql += " where " + strWhere;
