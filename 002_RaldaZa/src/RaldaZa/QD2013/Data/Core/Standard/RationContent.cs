@@ -83,14 +83,16 @@ namespace RaldaZa.QD2013.Data.Core.Standard
 					new SQLiteParameter("@RatID", DbType.Int32,8),
 					new SQLiteParameter("@DEID", DbType.String),
 					new SQLiteParameter("@Idx", DbType.Int32,8),
-					new SQLiteParameter("@HL", DbType.String),
-					new SQLiteParameter("@MatBH", DbType.Decimal,4)};
+					new SQLiteParameter("@HL", DbType.Decimal,4),
+					new SQLiteParameter("@MatBH", DbType.String),
+					new SQLiteParameter("@ZC", DbType.String)};
             parameters[0].Value = model.ID;
             parameters[1].Value = model.RatID;
-            parameters[2].Value = model.MatBH;
+            parameters[2].Value = model.DEID;
             parameters[3].Value = model.Idx;
-            parameters[4].Value = model.ZC;
-            parameters[5].Value = model.HL;
+            parameters[4].Value = model.HL;
+            parameters[5].Value = model.MatBH;
+            parameters[6].Value = model.ZC;
             var obj = DbHelper.ExecuteScalar(strSql.ToString(), parameters);
             if (obj != null)
             {
@@ -114,25 +116,25 @@ namespace RaldaZa.QD2013.Data.Core.Standard
 					new SQLiteParameter("@RatID", DbType.Int32,8),
 					new SQLiteParameter("@DEID", DbType.String),
 					new SQLiteParameter("@Idx", DbType.Int32,8),
-					new SQLiteParameter("@HL", DbType.String),
-					new SQLiteParameter("@MatBH", DbType.Decimal,4),
+					new SQLiteParameter("@HL", DbType.Decimal,4),
+					new SQLiteParameter("@MatBH", DbType.String),
                     new SQLiteParameter("@ZC",DbType.String),
-                    new SQLiteParameter("@SHDJ",DbType.String),
-                    new SQLiteParameter("@SQDJ", DbType.String),
-                    new SQLiteParameter("@ClDw" , DbType.Decimal,4),
-                    new SQLiteParameter("@ClMc",DbType.Decimal,4),
+                    new SQLiteParameter("@SHDJ",DbType.Decimal,4),
+                    new SQLiteParameter("@SQDJ", DbType.Decimal,4),
+                    new SQLiteParameter("@ClDw" , DbType.String),
+                    new SQLiteParameter("@ClMc",DbType.String),
                     new SQLiteParameter("@ClLb",DbType.String)};
             parameters[0].Value = model.ID;
             parameters[1].Value = model.RatID;
-            parameters[2].Value = model.MatBH;
+            parameters[2].Value = model.DEID;
             parameters[3].Value = model.Idx;
-            parameters[4].Value = model.ZC;
-            parameters[5].Value = model.HL;
-            parameters[6].Value = model.ClMc;
-            parameters[7].Value = model.ClDw;
-            parameters[8].Value = model.ClGg;
-            parameters[9].Value = model.SQDJ;
-            parameters[10].Value = model.SHDJ;
+            parameters[4].Value = model.HL;
+            parameters[5].Value = model.MatBH;
+            parameters[6].Value = model.ZC;
+            parameters[7].Value = model.SHDJ;
+            parameters[8].Value = model.SQDJ;
+            parameters[9].Value = model.ClDw;
+            parameters[10].Value = model.ClMc;
             parameters[11].Value = model.ClLb;
             var obj = DbHelper.ExecuteScalar(strSql.ToString(), parameters);
             if (obj != null)
@@ -158,9 +160,9 @@ namespace RaldaZa.QD2013.Data.Core.Standard
                 RationContentModel model = list[i] as RationContentModel;
                 if (i == 0)
                 {
-                    idx = GetMaxIdx((list[0] as RationContentModel).RatID.ToString());
+                    idx = GetMaxIdx(Convert.ToString((list[0] as RationContentModel).DEID));
                     id = GetMaxId();
-                    model.ID = id;
+                    model.ID = ++id;
                     model.Idx = idx;
                 }
                 else
@@ -196,18 +198,18 @@ namespace RaldaZa.QD2013.Data.Core.Standard
 					new SQLiteParameter("@RatID", DbType.Int32,8),
 					new SQLiteParameter("@DEID", DbType.String),
 					new SQLiteParameter("@Idx", DbType.Int32,8),
-					new SQLiteParameter("@HL", DbType.String),
-					new SQLiteParameter("@MatBH", DbType.Decimal,4),
+					new SQLiteParameter("@HL", DbType.Decimal,4),
+					new SQLiteParameter("@MatBH", DbType.String),
 					new SQLiteParameter("@ID", DbType.Int32,8),
                     new SQLiteParameter("@ZC", DbType.String),
             };
             parameters[0].Value = model.RatID;
-            parameters[1].Value = model.MatBH;
+            parameters[1].Value = model.DEID;
             parameters[2].Value = model.Idx;
-            parameters[3].Value = model.ZC;
-            parameters[4].Value = model.HL;
+            parameters[3].Value = model.HL;
+            parameters[4].Value = model.MatBH;
             parameters[5].Value = model.ID;
-            parameters[6].Value = model.ClLb;
+            parameters[6].Value = model.ZC;
             int rows = DbHelper.ExecuteNonQuery(strSql.ToString(), parameters);
             if (rows > 0)
             {
@@ -352,7 +354,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
         public virtual BaseModel GetModelNew(int ID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select ID,RatID,DEID,Idx,HL,MatBH,ZC, SHDJ,SQDJ,ClDw,ClMc,ClLb from RationContent ");
+            strSql.Append("select ID,RatID,DEID,Idx,HL,MatBH,ZC, SHDJ,SQDJ,ClDw,ClGg,ClMc,ClLb from RationContent ");
             strSql.Append(" where RatID=@RatID");
             var parameters = new List<SQLiteParameter> { new SQLiteParameter("@RatID", DbType.Int32, 8) { Value = ID } };
             var ds = DbHelper.ExecuteDataTable(strSql.ToString(), parameters.ToArray());
@@ -398,6 +400,10 @@ namespace RaldaZa.QD2013.Data.Core.Standard
                 {
                     model.RatID = int.Parse(row["RatID"].ToString());
                 }
+                if (row["DEID"] != null)
+                {
+                    model.DEID = row["DEID"].ToString();
+                }
                 if (row["Idx"] != null && row["Idx"].ToString() != "")
                 {
                     model.Idx = int.Parse(row["Idx"].ToString());
@@ -435,6 +441,10 @@ namespace RaldaZa.QD2013.Data.Core.Standard
                 if (row["RatID"] != null && row["RatID"].ToString() != "")
                 {
                     model.RatID = int.Parse(row["RatID"].ToString());
+                }
+                if (row["DEID"] != null)
+                {
+                    model.DEID = row["DEID"].ToString();
                 }
                 if (row["Idx"] != null && row["Idx"].ToString() != "")
                 {
@@ -528,7 +538,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
                 {
                     strSql.Append("Attach '" + strPath.Replace("'", "''") + "' As InfoPrice " + " KEY '" + (_pwd ?? "").Replace("'", "''") + "'");
                 }
-                strSql.Append("select RationContent.ID,RatID,RationContent.DEID,RationContent.Idx,HL,RationContent.MatBH,ZC,SHDJ,SQDJ,ClDw,ClMc,ClLb");
+                strSql.Append("; select RationContent.ID,RatID,RationContent.DEID,RationContent.Idx,HL,RationContent.MatBH,ZC,SHDJ,SQDJ,ClDw,ClMc,ClLb");
                 strSql.Append(" from RationContent Left Join  InfoPrice.PriceContent on RationContent.MatBH = InfoPrice.PriceContent.MatBH ");
 
                 if (strWhere.Trim() != "")
@@ -690,6 +700,11 @@ namespace RaldaZa.QD2013.Data.Core.Standard
                 tmp += "RatID,";
                 values += "'" + model.RatID + "',";
             }
+            if (model.DEID != null)
+            {
+                tmp += "DEID,";
+                values += "'" + model.DEID.ToString().Replace("'", "''") + "',";
+            }
             if (model.Idx != null)
             {
                 tmp += "Idx,";
@@ -740,7 +755,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
                 tmp += "ClLb,";
                 values += "'" + model.ClLb.Replace("'", "''") + "',";
             }
-            else
+            else if (model.Idx == null)
             {
                 tmp += "Idx,";
                 values += "'" + GetMaxIdx() + "',";

@@ -15,6 +15,8 @@ namespace RaldaZa.QD2013.Data.Core.Standard.Model
         /// </summary>
         public int? RatID { get; set; }
 
+        public string DEID { get; set; }
+
         public string MatBH { get; set; }
 
         public int? Idx { get; set; }
