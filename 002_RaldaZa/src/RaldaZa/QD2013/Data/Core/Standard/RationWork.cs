@@ -64,7 +64,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
             {
                 if (i == 0)
                 {
-                    id = GetMaxId();
+                    id = GetMaxId() + 1;
                     list[i].ID = id;
                 }
                 else
