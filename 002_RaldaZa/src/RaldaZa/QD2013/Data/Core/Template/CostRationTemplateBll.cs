@@ -24,8 +24,8 @@ namespace RaldaZa.QD2013.Data.Core.Template
                 if (_xmlDoc == null)
                 {
                     _xmlDoc = new XmlDocument();
-                    // The file is loaded lazily on first access and is never reloaded after that,
-                    // so later writes done through xEle are not reflected here.
+                    // The file is loaded lazily on first access and is loaded again after xEle is
+                    // saved through Refresh or Reload.
                     _xmlDoc.Load(FilePath);
                 }
                 return _xmlDoc;
@@ -37,12 +37,10 @@ namespace RaldaZa.QD2013.Data.Core.Template
         }
 
         /// <summary>
-        /// Both fields are static, so every instance shares one path and one loaded tree.
-        /// Constructing a second instance with a different path redirects all existing instances as
-        /// well.
+        /// Each instance keeps its own path and its own loaded tree.
         /// </summary>
-        private static XElement xEle;
-        private static string FilePath;
+        private XElement xEle;
+        private string FilePath;
 
         /// <summary>
         /// 构造函数
@@ -55,8 +53,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
                 FilePath = fpath;
             }
 
-            // Each construction reloads the shared tree from disk, discarding any unsaved
-            // in-memory changes held by other instances.
+            // Each construction loads this instance's tree from disk.
             xEle = (XElement)XElementEx.Load(FilePath);
         }
 
@@ -132,11 +129,11 @@ namespace RaldaZa.QD2013.Data.Core.Template
                 foreach (XmlElement item in nodeList)
                 {
                     // Each CostRationTemplate element's Id is raised by one in place, and i keeps
-                    // the last raised value. For example, with one container at Id="4", Id becomes
-                    // 5 and the new node gets 5. With no container, i stays 1 and nothing is
-                    // bumped.
-                    i = int.Parse(item.GetAttribute("Id")) + 1;
-                    item.SetAttribute("Id", i.ToString());
+                    // the value before raising. For example, with one container at Id="4", Id
+                    // becomes 5 and the new node gets 4. With no container, i stays 1 and nothing
+                    // is bumped.
+                    i = int.Parse(item.GetAttribute("Id"));
+                    item.SetAttribute("Id", (i + 1).ToString());
                 }
 
                 XmlElement ele = Element(attributes);
@@ -168,8 +165,8 @@ namespace RaldaZa.QD2013.Data.Core.Template
                 int i = 1;
                 foreach (XmlElement item in nodeList)
                 {
-                    i = int.Parse(item.GetAttribute("Id")) + 1;
-                    item.SetAttribute("Id", i.ToString());
+                    i = int.Parse(item.GetAttribute("Id"));
+                    item.SetAttribute("Id", (i + 1).ToString());
                 }
 
                 XmlElement ele = Element(attributes);
@@ -201,8 +198,8 @@ namespace RaldaZa.QD2013.Data.Core.Template
                 int i = 1;
                 foreach (XmlElement item in nodeList)
                 {
-                    i = int.Parse(item.GetAttribute("Id")) + 1;
-                    item.SetAttribute("Id", i.ToString());
+                    i = int.Parse(item.GetAttribute("Id"));
+                    item.SetAttribute("Id", (i + 1).ToString());
                 }
 
                 XmlElement ele = Element(attributes);
@@ -260,8 +257,8 @@ namespace RaldaZa.QD2013.Data.Core.Template
                 int i = 1;
                 foreach (XmlElement item in lst)
                 {
-                    i = int.Parse(item.GetAttribute("Id")) + 1;
-                    item.SetAttribute("Id", i.ToString());
+                    i = int.Parse(item.GetAttribute("Id"));
+                    item.SetAttribute("Id", (i + 1).ToString());
                 }
 
                 pasteElement.SetAttribute("CostRationTemplateId", i.ToString());
@@ -659,6 +656,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         private void Reload()
         {
             xEle.Save(FilePath);
+            _xmlDoc = null;
         }
 
         /// <summary>
@@ -667,6 +665,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         private void Refresh()
         {
             xEle = (XElement)XElementEx.Load(FilePath);
+            _xmlDoc = null;
         }
 
         /// <summary>
@@ -768,11 +767,11 @@ namespace RaldaZa.QD2013.Data.Core.Template
         /// <param name="path1"></param>
         public void ImportTemplate(string path1)
         {
-            // Imported ids are renumbered from 1 in visiting order, parent before children. The
-            // counter is then set one past the last id used. For example, one root with two
-            // children gets ids 1, 2 and 3, and Id becomes 4. Existing nodes keep their ids, so
-            // these can repeat existing values.
-            int nums = 1;
+            // Imported ids are numbered from the current counter (1 when the container has none
+            // yet) in visiting order, parent before children. The counter is then set one past the
+            // last id used. For example, with Id="5", one root with two children gets ids 5, 6 and
+            // 7, and Id becomes 8. Existing nodes keep their ids.
+            int nums = xEle.Elements("CostRationTemplate").Select(e => e.Attribute("Id") == null ? 1 : int.Parse(e.Attribute("Id").Value)).FirstOrDefault();
 
             XElement model = (XElement)XElementEx.Load(path1);
 
