@@ -299,7 +299,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
                 // ImportNode makes a deep copy owned by XmlDoc, so an element from another
                 // document can be pasted. The returned copy, not the argument, is the node now in
                 // the tree.
-                pasteElement = (XmlElement)selectElement.ParentNode.AppendChild(XmlDoc.ImportNode(pasteElement, true));
+                pasteElement = (XmlElement)(selectElement != null ? selectElement.ParentNode : XmlDoc.SelectSingleNode("Tables").ChildNodes[1]).AppendChild(XmlDoc.ImportNode(pasteElement, true));
                 XmlDoc.Save(filePath);
                 return pasteElement;
 
