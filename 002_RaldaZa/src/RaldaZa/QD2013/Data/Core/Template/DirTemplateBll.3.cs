@@ -163,7 +163,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         {
             var ele = root.Elements("Category").Select(x => x.Element("DirTemplate")).FirstOrDefault();
             var r = SearchInNodes(ele, nodeId);
-            var r1 = r.Elements("FieldProperty").Select(x => x.Element("FieldProperty"));
+            var r1 = r.Elements("FieldProperty");
             var e = SearchInPropertyNodes(r1.FirstOrDefault(), id);
             if (r != null && e != null)
             {
@@ -179,7 +179,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         {
             var ele = root.Elements("Category").Select(x => x.Element("DirTemplate")).FirstOrDefault();
             var r = SearchInNodes(ele, nodeId);
-            var r1 = r.Elements("FieldProperty").Select(x => x.Element("FieldProperty"));
+            var r1 = r.Elements("FieldProperty");
             // Removing the row also removes any rows nested under it.
             var e = SearchInPropertyNodes(r1.FirstOrDefault(), id);
             if (r != null && e != null)
