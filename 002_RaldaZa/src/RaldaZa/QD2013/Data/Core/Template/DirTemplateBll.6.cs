@@ -54,7 +54,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
                     insE.Attribute(Names.NM).Value = xmlE.Attribute(Names.NM).Value;
                     // New titles take the form "<title PT>-<n>", with n counting from 1 for each
                     // call; for example, title PT "A" gives "A-1", then "A-2".
-                    insE.Attribute(Names.D2).Value = dirTitle.Attribute(Names.PT).Value.ToString() + "-" + nextNum++.ToString();
+                    insE.SetAttributeValue(Names.D2, dirTitle.Attribute(Names.PT).Value.ToString() + "-" + nextNum++.ToString());
                     insE.SetAttributeValue(Names.PT, xmlE.Attribute(Names.PT).Value);
                     // The new entry goes before the first following sibling of the title with the
                     // same PT, and this throws when there is no such sibling.
@@ -115,7 +115,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
                         nextxhdirE = nextxhdirE.ElementsAfterSelf().FirstOrDefault();
                     }
                     else
-                        nextxhdirE = nextxhdirE.ElementsAfterSelf().LastOrDefault();
+                        nextxhdirE = nextxhdirE.ElementsAfterSelf().FirstOrDefault();
                     nextxmlE = nextxmlE.NextNode as XElement;
                 }
 
@@ -173,7 +173,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
                 foreach (var sourceItem in subsources)
                 {
                     var ss = sourceItem.Name.ToString();
-                    var da = subdirs.FirstOrDefault().Elements().FirstOrDefault(f => f.ToString() == ss);
+                    var da = subdirs.FirstOrDefault().Elements().FirstOrDefault(f => f.Name.ToString() == ss);
                     if (da != null)
                     {
                         foreach (var didde in da.Elements("OC"))
