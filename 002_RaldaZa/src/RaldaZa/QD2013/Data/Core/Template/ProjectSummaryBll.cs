@@ -416,12 +416,18 @@ namespace RaldaZa.QD2013.Data.Core.Template
 		public void ImportTemplate(string path1)
 		{
 
-			// IDs are numbered from 1 in import order, and a skipped item does not use up a
-			// number, so three imported rows with a Did get IDs 1, 2 and 3 and the order counter
-			// ends at 4.
+			// IDs are numbered in import order from the container's current order counter (or
+			// from 1 if the counter is lower or missing), and a skipped item does not use up a
+			// number; the order counter ends one past the last ID given.
 			Int32 i = 1;
 			var tabs = root.Elements(KeyWords.NodeName).Select(p => p);
 			XElement root2 = (XElement)XElementEx.Load(path1);
+			var orderAttr = tabs.FirstOrDefault().Attribute(KeyWords.NodeName_AttrOrder);
+			Int32 order;
+			if (orderAttr != null && Int32.TryParse(orderAttr.Value, out order) && order > i)
+			{
+				i = order;
+			}
 
 			foreach (var item in root2.Elements(KeyWords.TemplateNodeName).Select(p => p))
 			{
