@@ -154,7 +154,7 @@ namespace RaldaZa.QD2013.Data
             // this database, so both files must share one key.
             sb.Append("Attach Database '" + mpath + "' AS mate Key '" + _pwd + "' ;");
             sb.Append(" SELECT * ");
-            sb.Append(" , (SELECT cad.clmc FROM clb ckb WHERE ckb.clbm = cad.clbm) AS Name  FROM decontent cad");
+            sb.Append(" , (SELECT ckb.clmc FROM clb ckb WHERE ckb.clbm = cad.clbm) AS Name  FROM decontent cad");
             sb.Append(" Where Rationid = " + rationId + " ;");
             return RationContent.SelectRationContentById(sb.ToString());
         }
@@ -173,7 +173,7 @@ namespace RaldaZa.QD2013.Data
                 return null;
             var sb = new StringBuilder();
             sb.Append(" SELECT * ");
-            sb.Append(" , (SELECT cad.clmc FROM clb ckb WHERE ckb.clbm = cad.clbm) AS Name  FROM decontent cad");
+            sb.Append(" , (SELECT ckb.clmc FROM clb ckb WHERE ckb.clbm = cad.clbm) AS Name  FROM decontent cad");
             sb.Append(" Where Rationid = " + rationId + " ;");
             return RationContent.SelectRationContentById(sb.ToString());
         }
