@@ -52,7 +52,7 @@ namespace RaldaZa.QD2013.Data
             if (bmCode == "*")
                 return CLB.All();
             // Same parsing as DbDe.GetWhere: entries split on ',' or ';', "~" marks an inclusive
-            // range, and the conditions are joined by ";". Keep the two in step if the format
+            // range, and the conditions are joined by " Or ". Keep the two in step if the format
             // changes.
             var wheres = bmCode.Replace("'", "''").Split(new char[] { ',', ';' });
             var sbWhere = new StringBuilder();
@@ -68,7 +68,7 @@ namespace RaldaZa.QD2013.Data
                 {
                     sql = string.Format("CatalogCode = '{0}'", code);
                 }
-                if (sbWhere.Length > 0) sbWhere.Append(";");
+                if (sbWhere.Length > 0) sbWhere.Append(" Or ");
                 sbWhere.Append(sql);
             }
             if (sbWhere.Length > 0)
