@@ -52,15 +52,29 @@ namespace RaldaZa.QD2013.Data
                 List<string> insertArr = GetParamNames(param);
                 var InstertFieldList = string.Join(",", insertArr.Except(listStr));
                 var insertParamsList = string.Join(",", insertArr.Except(listStr).Select(p => "@" + p));
-                var sql = "insert into " + this.TableName + "(" + InstertFieldList + ") values (" + insertParamsList + "); select @@IDENTITY;";
-                return database.Query<long>(sql, param).Single();
+                var sql = "insert into " + this.TableName + "(" + InstertFieldList + ") values (" + insertParamsList + ")";
+                // Access reads @@IDENTITY per connection, so the insert and the query share the
+                // transaction's open connection.
+                database.BeginTransaction(IsolationLevel.ReadCommitted);
+                try
+                {
+                    database.Execute(sql, param);
+                    var id = database.Query<long>("select @@IDENTITY").Single();
+                    database.transaction.Commit();
+                    return id;
+                }
+                catch
+                {
+                    database.transaction.Rollback();
+                    throw;
+                }
             }
             /// <summary>
             /// 测试直接插入到数据库的sql语操作是否可以实现
             /// </summary>
             public virtual int InsertBySql(string clbh, decimal? cldj, decimal? bhscldj, string jgm, int? idx)
             {
-                var sql = "INSERT INTO " + this.TableName + "(Clbh,Cldj,Bhscldj,Jgm,Idx) VALUES ('" + EscapeSql(clbh) + "'," + cldj + "," + bhscldj + ",'" + EscapeSql(jgm) + "'," + idx + ")";
+                var sql = "INSERT INTO " + this.TableName + "(Clbh,Cldj,Bhscldj,Jgm,Idx) VALUES ('" + EscapeSql(clbh) + "'," + (cldj?.ToString() ?? "NULL") + "," + (bhscldj?.ToString() ?? "NULL") + ",'" + EscapeSql(jgm) + "'," + (idx?.ToString() ?? "NULL") + ")";
                 return database.Execute(sql);
             }
 
@@ -323,7 +337,7 @@ namespace RaldaZa.QD2013.Data
             /// <returns></returns>
             public bool Exists(long id, int parentId)
             {
-                return database.Execute("SELECT * FROM " + TableName + " WHERE ID=@ID AND ParentId=@ParentId", new { ID = id, ParentId = parentId }) > 0;
+                return database.Query<int>("SELECT COUNT(*) FROM " + TableName + " WHERE ID=@ID AND ParentId=@ParentId", new { ID = id, ParentId = parentId }).Single() > 0;
             }
 
             /// <summary>
@@ -334,7 +348,7 @@ namespace RaldaZa.QD2013.Data
             /// <returns></returns>
             public bool ExistsRationContent(long RatID, string MatBH)
             {
-                return database.Execute("SELECT * FROM " + TableName + " WHERE Clbh=@Clbh AND parentId=@parentId", new { Clbh = MatBH, parentId = RatID }) > 0;
+                return database.Query<int>("SELECT COUNT(*) FROM " + TableName + " WHERE Clbh=@Clbh AND parentId=@parentId", new { Clbh = MatBH, parentId = RatID }).Single() > 0;
             }
             #endregion
 
@@ -342,7 +356,7 @@ namespace RaldaZa.QD2013.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool DeleteXXJB()
             {
-                return database.Execute("truncate table " + TableName, null) > 0;
+                return database.Execute("DELETE FROM " + TableName, null) > 0;
             }
 
 
@@ -397,7 +411,7 @@ namespace RaldaZa.QD2013.Data
             /// <returns></returns>
             public IEnumerable<T> SelectMaxRationWorkId()
             {
-                return database.Query<T>("SELECT MAX(workId) FROM " + TableName);
+                return database.Query<T>("SELECT MAX(" + TableName + ".workId) AS workId FROM " + TableName);
             }
 
             public IEnumerable<T> SelectMaxId()
@@ -440,7 +454,7 @@ namespace RaldaZa.QD2013.Data
             /// <returns></returns>
             public IEnumerable<T> SelectWorkContentsIdCount(string where)
             {
-                return database.Query<T>("SELECT PropertiesId,COUNT(ID) FROM " + TableName + " " + where + " GROUP BY PropertiesId");
+                return database.Query<T>("SELECT WorkContentsId,COUNT(ID) FROM " + TableName + " " + where + " GROUP BY WorkContentsId");
             }
             #endregion
 
