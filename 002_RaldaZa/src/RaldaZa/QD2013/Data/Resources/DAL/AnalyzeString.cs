@@ -21,15 +21,15 @@ namespace RaldaZa.QD2013.Data.Resources.DAL
                 }
                 if (strArray[i].IndexOf("~") > -1)
                 {
-                    strText = strText + " " + this.BuildRangeExpression(strArray[i], key) + " ";
+                    strText = strText + " " + this.BuildRangeExpression(strArray[i], key) + " or ";
                 }
                 else if (strArray[i].IndexOf("*") > -1)
                 {
-                    strText = strText + " " + key + " " + strArray[i].Replace('*', '%') + " ";
+                    strText = strText + " " + key + " " + strArray[i].Replace('*', '%') + " or ";
                 }
                 else
                 {
-                    strText = strText + " " + key + " " + strArray[i] + " ";
+                    strText = strText + " " + key + " " + strArray[i] + " or ";
                 }
             }
             if (string.IsNullOrEmpty(strText))
@@ -71,7 +71,7 @@ namespace RaldaZa.QD2013.Data.Resources.DAL
                 {
                     if (strArray[i].IndexOf('-') <= -1)
                     {
-                        text = text + key + " " + strArray[i] + " or";
+                        text = text + " " + key + " " + strArray[i] + " or";
                     }
                     else
                     {
@@ -85,7 +85,7 @@ namespace RaldaZa.QD2013.Data.Resources.DAL
             }
             if (text.Length > 0)
             {
-                text = text.Substring(0, text.Length - 5);
+                text = text.Substring(0, text.Length - 3);
             }
             return text;
         }
