@@ -186,9 +186,9 @@ namespace RaldaZa.QD2013.DataCenter.DataCache
         {
             base.Clear();
 
-            // Dropping the code finder makes the next lookup rebuild it from the emptied cache.
-            // The name finder is not reset here, so it keeps the state it was built with.
+            // Dropping the finders makes the next lookup rebuild them from the emptied cache.
             bmFinder = null;
+            clInfoFinder = null;
         }
 
         /// <summary>
