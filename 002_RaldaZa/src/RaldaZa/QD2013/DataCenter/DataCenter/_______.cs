@@ -167,9 +167,9 @@ namespace RaldaZa.QD2013.DataCenter.DataCenter
             {
                 sql += " '" + EscapeSql(s) + "' ,";
             }
-            // Cuts the last three characters left by the final item. calist must hold at least one
+            // Cuts the trailing " ," left by the final item. calist must hold at least one
             // entry; with none, the cut eats into the statement text itself.
-            sql = sql.Remove(sql.Length - 3, 3);
+            sql = sql.Remove(sql.Length - 2, 2);
             sql += ")";
             return DbHelper.ExecuteDataTable(sql);
         }
@@ -187,7 +187,7 @@ namespace RaldaZa.QD2013.DataCenter.DataCenter
                 sql += " '" + EscapeSql(s) + "' ,";
             }
             // Same trim as in GetMatarials, so calist must again be non-empty.
-            sql = sql.Remove(sql.Length - 3, 3);
+            sql = sql.Remove(sql.Length - 2, 2);
             sql += ")";
             // Any query failure returns null rather than throwing, so callers of GetBills must
             // check for null.
@@ -212,7 +212,7 @@ namespace RaldaZa.QD2013.DataCenter.DataCenter
                 sql += " '" + EscapeSql(s) + "' ,";
             }
             // Same trim as in GetMatarials, so calist must again be non-empty.
-            sql = sql.Remove(sql.Length - 3, 3);
+            sql = sql.Remove(sql.Length - 2, 2);
             sql += ")";
             return DbHelper.ExecuteDataTable(sql);
         }
