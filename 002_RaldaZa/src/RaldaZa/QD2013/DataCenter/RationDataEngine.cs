@@ -167,6 +167,7 @@ namespace RaldaZa.QD2013.DataCenter
                         customRation.CLF = (decimal)l2;
                         customRation.JXF = (decimal)l3;
                         insertList.Add(customRation);
+                        id++;
 
                         if (idx != -1)
                             idx++;
