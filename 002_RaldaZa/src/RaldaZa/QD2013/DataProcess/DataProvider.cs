@@ -572,9 +572,9 @@ namespace RaldaZa.QD2013.DataProcess
             var key = $"{ration}_{bh}";
             List<RationData> data;
 
-            // GetRationDataByBhBm writes to this same cache with the same key format. An entry
-            // stored by either method is served by both. The cached list itself is returned, so
-            // changes a caller makes to it are seen by every later caller.
+            // GetRationDataByBhBm writes to this same cache under keys with their own prefix, so an
+            // entry stored by one method is not served by the other. The cached list itself is
+            // returned, so changes a caller makes to it are seen by every later caller.
             if (rationDataCache.TryGetValue(key, out data))
             {
                 return data;
@@ -614,7 +614,7 @@ namespace RaldaZa.QD2013.DataProcess
                 return null;
             }
 
-            var key = $"{ration}_{bh}";
+            var key = $"\u0001BhBm_{ration}_{bh}";
             List<RationData> data;
 
             // On a cache hit, each cached ration has its materials passed through ReplaceRgfzc
