@@ -150,7 +150,7 @@ namespace RaldaZa.QD2013.DataProcess
         public DataTable GetMaterialPartData(string bh)
         {
             if (CurMaterialLibrarary == null) return null;
-            return MaterialDataEngine.GetMaterialPartData(CurRationLibrary.Path, bh);
+            return MaterialDataEngine.GetMaterialPartData(CurMaterialLibrarary.Path, bh);
         }
         /// <summary>
         /// 获取指定清单对应的材料
