@@ -310,15 +310,14 @@ namespace RaldaZa.QD2013.DataProcess
 		}
 
 		/// <summary>
-		/// Runs a norm-engine query against the material library's path rather than the norm
-		/// library's.
+		/// Runs a norm-engine query against the norm library's path.
 		/// </summary>
 		public DataTable GetCustomMaterialPartData(string parentId)
 		{
-			if (null == MaterialLibrary)
+			if (null == RationLibrary)
 				return null;
 
-			return RationEngine.GetCustomRationDetailZcData(MaterialLibrary.Path, parentId);
+			return RationEngine.GetCustomRationDetailZcData(RationLibrary.Path, parentId);
 		}
 
 		#endregion
@@ -747,7 +746,11 @@ namespace RaldaZa.QD2013.DataProcess
 			// unit factor comes from RATID; a missing or non-long value gives 1.
 			if (AppSetting.CurProvince == "")
 			{
-				rd.DW = dr.Field<string>("");
+				try
+				{
+					rd.DW = dr.Field<string>("");
+				}
+				catch { }
 				if (string.IsNullOrEmpty(rd.DW))
 					rd.DW = dr.Field<string>("DW");
 				try
@@ -808,7 +811,11 @@ namespace RaldaZa.QD2013.DataProcess
 
 			if (AppSetting.CurProvince == "")
 			{
-				rd.DW = dr.Field<string>("");
+				try
+				{
+					rd.DW = dr.Field<string>("");
+				}
+				catch { }
 				if (string.IsNullOrEmpty(rd.DW))
 					rd.DW = dr.Field<string>("DW");
 				try
@@ -1149,7 +1156,7 @@ namespace RaldaZa.QD2013.DataProcess
 				rds.Add(rd);
 
 				// Field<string> on a numeric ID column throws an invalid cast.
-				string ratId = dr.Field<string>("ID");
+				string ratId = dr["ID"].ToString();
 				rd.ID = ratId;
 
 				rd.BH = dr.Field<string>("FBH_BH");
