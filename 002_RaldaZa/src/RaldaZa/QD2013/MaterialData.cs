@@ -202,10 +202,9 @@ namespace RaldaZa.QD2013
             this.GG = ((IBaseReadClInfo)data).GG;
             this.PP = data.PP;
             this.BH = ((IClBh)data).BH;
-            // JJ is filled from the source's DJ, not from a JJ value, so after the copy the base
-            // price equals the set price. SQJJ and SHJJ, by contrast, are copied from their own
-            // counterparts.
-            this.JJ = data.DJ;
+            // JJ, SQJJ and SHJJ are each copied from their own counterparts, so the base price is
+            // kept separate from the set price.
+            this.JJ = data.JJ;
             this.SQJJ = data.SQJJ;
             this.SHJJ = data.SHJJ;
             this.DJ = data.DJ;
