@@ -93,7 +93,7 @@ namespace RaldaZa.QD2013.QDCommon
                 // With the rule disabled the value is returned unrounded.
                 return value;
             }
-            else if (GcDefaultSetting.FixDoubleError20170905)
+            else if (GcDefaultSetting.FixDoubleError20170905 || GcDefaultSetting.FixDoubleError20171201)
             {
                 // Rounding through decimal keeps 7.395 at its written digits and gives 7.40; the
                 // cast throws OverflowException for NaN, infinity or values beyond decimal range.
