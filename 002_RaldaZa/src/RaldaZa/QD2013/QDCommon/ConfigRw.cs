@@ -437,16 +437,16 @@ namespace RaldaZa.QD2013.QDCommon
                 item = new CfgItem()
                 {
                     Name = mKey,
-                    Value = value.ToString(),
+                    Value = value.ToArgb().ToString(),
                     CfgType = cfgType
                 };
                 mValues.Add(mKey, item);
             }
             else
             {
-                // Color.ToString produces text such as "Color [Red]", which GetValueAsColor cannot
-                // parse back as an integer.
-                item.Value = value.ToString();
+                // The colour is stored as its packed ARGB integer, which GetValueAsColor reads
+                // back.
+                item.Value = value.ToArgb().ToString();
             }
         }
 
