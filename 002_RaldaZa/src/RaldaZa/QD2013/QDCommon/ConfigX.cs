@@ -532,8 +532,8 @@ namespace RaldaZa.QD2013.QDCommon
         /// <inheritdoc/>
         public void WriteString(string pIdent, string pValue)
         {
-            // Nothing is created here: an ident that does not already exist under the root is
-            // silently not written. The file is still saved.
+            // An ident that does not already exist under the root is added there as a new V
+            // element. The file is then saved.
             if (_XElement != null)
             {
                 XElement cidentE = null;
@@ -551,6 +551,11 @@ namespace RaldaZa.QD2013.QDCommon
                     {
                         // Matches names case-sensitively, unlike ReadString(pIdent, pDefault).
                         cidentE.SetAttributeValue((XName)"value", pValue);
+                    }
+                    else
+                    {
+                        _XElement.Add(new XElement((XName)"V",
+                            new XAttribute((XName)"name", pIdent), new XAttribute((XName)"value", pValue)));
                     }
                     // Any failure in the update or the save is swallowed, so the caller cannot
                     // tell that the write failed.
