@@ -43,7 +43,7 @@ namespace RaldaZa.QD2013.QDCommon.Configs
                         // above). Otherwise DwList stays empty.
                         if (dw.Contains("、"))
                         {
-                            DwList = dw.Split(',').ToList();
+                            DwList = dw.Split('、').ToList();
                         }
                     }
                 }
