@@ -138,8 +138,11 @@ namespace RaldaZa.QD2013.QDCommon
             // root, top-level files only, each tagged with its folder name as Dq.
             if (string.IsNullOrEmpty(area) || area=="默认" || area=="全国")
             {
-                // This branch does not check that the root exists, so a missing price folder
-                // throws here, unlike the other listing methods, which return an empty list.
+                // A missing price folder yields an empty list, like the other listing methods.
+                if (!Directory.Exists(QdPath.GetSystemInfoPricePath()))
+                {
+                    return data;
+                }
                 var directories = Directory.GetDirectories(QdPath.GetSystemInfoPricePath());
                 foreach (var directory in directories)
                 {
