@@ -70,10 +70,9 @@ namespace RaldaZa.QD2013.QDCommon
         public string GetMcByBl(string bl, string defmc)
         {
             McMatchItem matcheditem = null;
-            // The alias is looked up exactly as passed, while keys were stored in lower case, so
-            // only a lower-case alias is found.
-            if (!string.IsNullOrEmpty(bl) && (keyToObj!=null&&keyToObj.ContainsKey(bl)))
-                matcheditem = keyToObj[bl];
+            // The alias is looked up in lower case, matching how the keys were stored.
+            if (!string.IsNullOrEmpty(bl) && (keyToObj!=null&&keyToObj.ContainsKey(bl.ToLower())))
+                matcheditem = keyToObj[bl.ToLower()];
             // An alias whose item has no Mc falls back to defmc.
             if (matcheditem == null || string.IsNullOrEmpty(matcheditem.Mc))
                 return defmc;
@@ -93,7 +92,7 @@ namespace RaldaZa.QD2013.QDCommon
             {
                 try
                 {
-                    cnJss = new Regex(string.Format(@"(\${0}\$)", m.Value)).Replace(cnJss, GetMcByBl(m.Value, m.Value));
+                    cnJss = new Regex(string.Format(@"({0})", Regex.Escape(m.Value))).Replace(cnJss, GetMcByBl(m.Value, m.Value));
                 }
                 catch
                 {
