@@ -41,9 +41,9 @@ namespace RaldaZa.QD2013.QDCommon
 
             // 对数进行预处理，分离整数与小数部分
             numStrUnits = ArabNum.ToString().Replace(",", string.Empty).Split(new char[]{'.'});
-            // The integer part carries the sign of the input, and the digit groups below are built
-            // from it.
-            integerPart = System.Convert.ToInt64(numStrUnits[0]);
+            // The integer part is taken without its sign, which signStr already holds, and the
+            // digit groups below are built from it.
+            integerPart = System.Math.Abs(System.Convert.ToInt64(numStrUnits[0]));
             srcInteger = integerPart;
 
             // 处理小数部分
