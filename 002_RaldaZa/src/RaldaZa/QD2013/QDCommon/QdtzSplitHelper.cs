@@ -69,7 +69,11 @@ namespace RaldaZa.QD2013.QDCommon
             {
                 while (System.Text.RegularExpressions.Regex.IsMatch(value, item.MatchValue))
                 {
-                    var match = System.Text.RegularExpressions.Regex.Match(value, item.MatchValue);
+                    var match = System.Text.RegularExpressions.Regex.Matches(value, item.MatchValue).Cast<System.Text.RegularExpressions.Match>().FirstOrDefault(m => m.Value.Contains(","));
+                    if (match == null)
+                    {
+                        break;
+                    }
                     value = value.Replace(match.Value, match.Value.Replace(",", "，"));
                 }
             }
@@ -81,8 +85,12 @@ namespace RaldaZa.QD2013.QDCommon
                 {
                     while (System.Text.RegularExpressions.Regex.IsMatch(newValue, rep.MatchValue))
                     {
-                        var match = System.Text.RegularExpressions.Regex.Match(newValue, rep.ReplaceValue);
-                        newValue = value.Replace(match.Value, match.Value.Replace(",", "，"));
+                        var match = System.Text.RegularExpressions.Regex.Matches(newValue, rep.ReplaceValue).Cast<System.Text.RegularExpressions.Match>().FirstOrDefault(m => m.Value.Contains(","));
+                        if (match == null)
+                        {
+                            break;
+                        }
+                        newValue = newValue.Replace(match.Value, match.Value.Replace(",", "，"));
                     }
                 }
                 list.Add(newValue);
