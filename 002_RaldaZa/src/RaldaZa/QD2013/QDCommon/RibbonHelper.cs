@@ -79,7 +79,7 @@ namespace RaldaZa.QD2013.QDCommon
                             button.Caption = item.AttribAsString("Caption");
                             button.Action = item.AttribAsString("Action");
                             button.Hint = item.AttribAsString("Hint");
-                            button.Visible = item.AttribAsString("IsHidden").ToBoolean();
+                            button.Visible = !item.AttribAsString("IsHidden").ToBoolean();
                             button.Img = item.AttribAsString("Img");
                             button.TabGroups = item.AttribAsString("TabGroups");
                             button.Type = item.AttribAsString("Type");
