@@ -114,8 +114,8 @@ namespace RaldaZa.QD2013.QDCommon
                 result = Regex.Replace(result, TonBhRepRegStr, "BH_DEFAULT");
             }
 
-            // The null check above is not repeated here; Regex.IsMatch throws on a null input.
-            if (TonLxRepRegex.IsMatch(clMcgg))
+            // A null tonClMcgg leaves the type marker untouched.
+            if (clMcgg != null && TonLxRepRegex.IsMatch(clMcgg))
             {
                 string lxValue = TonLxRepRegex.Match(clMcgg).Value;
                 if (TonLxRepRegex.IsMatch(result))
