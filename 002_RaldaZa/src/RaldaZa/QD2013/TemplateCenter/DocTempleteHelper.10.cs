@@ -123,7 +123,7 @@ namespace RaldaZa.QD2013.TemplateCenter
                     var fyItem = fyTable.FyItems.First(m => m.BL == XmlHelper.GetStringAttribute(f, XmlConstant.BL) &&
                         m.FL == double.Parse(XmlHelper.GetStringAttribute(f, XmlConstant.FL)));
 
-                    var oldFyItem = new FyItem();
+                    var oldFyItem = fyItem.Clone(false, false) as FyItem;
 
                     // When the item already carries the node's RelationalId, nothing is recorded
                     // for this node unless the load comes from ZbDz.
@@ -133,8 +133,8 @@ namespace RaldaZa.QD2013.TemplateCenter
                             return;
                     }
 
-                    // Copies relation fields from the matching child of fyItem into a fresh
-                    // FyItem, which is then recorded as an Add memento; fyItem itself is left
+                    // Copies relation fields from the matching child of fyItem into a copy of
+                    // fyItem, which is then recorded as an Add memento; fyItem itself is left
                     // unchanged.
                     action(fyItem, oldFyItem);
                     list.Add(oldFyItem.GenerateMemento(MementoKind.Add));
