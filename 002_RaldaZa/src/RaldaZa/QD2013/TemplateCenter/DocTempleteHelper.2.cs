@@ -25,7 +25,7 @@ namespace RaldaZa.QD2013.TemplateCenter
             {
                 XElement de;
                 // Only the first matching child element is read.
-                if ((de = fyFileElement.Elements("差" + Consts.AltasTemplateName.AltasDeDefine).FirstOrDefault()) != null)
+                if ((de = fyFileElement.Elements(Consts.AltasTemplateName.AltasDeDefine).FirstOrDefault()) != null)
                 {
                     XAttribute md5 = de.Attribute("Md5");
                     if (md5 != null)
