@@ -133,6 +133,7 @@ namespace RaldaZa.QD2013.TemplateCenter
                             case "jsgkb":
                             case "qd_fb2_2":
                             case "c6":
+                            case "c8":
                             case "c88":
                                 ResetFyTable(gcCatalog, table, tag, "", range, false, false);
                                 break;
