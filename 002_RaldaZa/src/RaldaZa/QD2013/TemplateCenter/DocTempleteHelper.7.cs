@@ -101,9 +101,8 @@ namespace RaldaZa.QD2013.TemplateCenter
                             break;
                         }
                         // Reached only when DefaultValue is non-empty, or when it is empty but the
-                        // name differs. An empty DefaultValue splits to one empty entry, so only
-                        // an empty value matches it.
-                        if (!prop.DefaultValue.Split(';').Contains(item.Value))
+                        // name differs. A setting with another name or without options is skipped.
+                        if (string.IsNullOrEmpty(prop.DefaultValue) || !string.Equals(prop.Name, item.Name) || !prop.DefaultValue.Split(';').Contains(item.Value))
                             continue;
                         prop.Value = item.Value;
                         break;
