@@ -83,11 +83,10 @@ namespace RaldaZa.QD2013.TemplateCenter
             {
                 GetTemplateList();
             }
-            // With no specialty given, the filter compares SpecialtyName (not TemplateKind) with
-            // "主模板", so it only returns entries whose specialty is literally that text.
+            // With no specialty given, every cached main template is returned.
             if (string.IsNullOrEmpty(spcialtyName))
             {
-                return m_MTemplateInfoItems.Where(p => p.SpecialtyName == "主模板").ToList();
+                return m_MTemplateInfoItems.ToList();
             }
             else
             {
