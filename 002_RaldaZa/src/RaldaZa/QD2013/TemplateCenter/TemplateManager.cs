@@ -109,14 +109,13 @@ namespace RaldaZa.QD2013.TemplateCenter
 
         /// <summary>
         /// Throws when zid is empty; a prefix of "" keeps every sub-template. If GetSubTemplate
-        /// returns null because the path is empty, the Where call throws instead of returning an
-        /// empty list.
+        /// returns null because the path is empty, an empty list is returned.
         /// </summary>
         public static List<TemplateInfoItem> GetProjectTemplate(string zid, string prefix)
         {
             if (string.IsNullOrEmpty(zid)) throw new Exception("获得子模板异常，zid 为空！");
             return
-                GetSubTemplate(zid).Where(p => p.ID.StartsWith(prefix)).ToList();
+                (GetSubTemplate(zid) ?? new List<TemplateInfoItem>()).Where(p => p.ID.StartsWith(prefix)).ToList();
         }
 
         /// <summary>
@@ -127,10 +126,10 @@ namespace RaldaZa.QD2013.TemplateCenter
         /// <returns></returns>
         public static TemplateInfoItem GetProjectTemplateItem(string zid, string mainCatalog)
         {
-            // Same null risk as the prefix overload: an unknown zid yields a null sub-template
-            // list before Find runs. Find returns null when no TemplateKind equals mainCatalog.
+            // As in the prefix overload, a null sub-template list for an unknown zid is treated as
+            // empty. Find returns null when no TemplateKind equals mainCatalog.
             if (string.IsNullOrEmpty(zid)) throw new Exception("获得子模板异常，zid 为空！");
-            return GetSubTemplate(zid).Find(p => p.TemplateKind == mainCatalog);
+            return (GetSubTemplate(zid) ?? new List<TemplateInfoItem>()).Find(p => p.TemplateKind == mainCatalog);
         }
 
         /// <summary>
