@@ -27,13 +27,21 @@ namespace RaldaZa.UIControl
                 XmlNode rootNode = XmlNodeHelper.GetOrCreateNode(document, "LayoutRoot", null);
                 XmlNode node = XmlNodeHelper.GetOrCreateNode(document, "TreeListLayout", rootNode);
 
-                // The extension container node is created only once; when it already exists the
-                // move and resize entries below are appended to it again.
+                // The extension container node is created only once; when it already exists its
+                // previous move and resize entries are replaced by the ones below.
                 noteNode = node.SelectSingleNode("Variable[@Var='CustomTreeListViewExtAtt']");
                 if (noteNode == null)
                 {
                     noteNode = document.AppendNode(node, "Variable", "Var",
                         new[] { new KeyValuePair<string, string>("Var", "CustomTreeListViewExtAtt") });
+                }
+                else
+                {
+                    XmlNode oldNode;
+                    while ((oldNode = noteNode.SelectSingleNode("Variable[@Var='AllowColumnsMove' or @Var='AllowColumnsResize']")) != null)
+                    {
+                        noteNode.RemoveChild(oldNode);
+                    }
                 }
 
                 // The flags are stored as text from Convert.ToString, e.g. "True" or "False".
@@ -49,8 +57,11 @@ namespace RaldaZa.UIControl
                         new KeyValuePair<string, string>("Var", "AllowColumnsResize"),
                         new KeyValuePair<string, string>("#text", Convert.ToString(Target.AllowColumnsResize))
                     });
-                document.AppendNode(node, "Variable", "Var",
-                    new[] { new KeyValuePair<string, string>("Var", "CustomTreeListBandExtAtt") });
+                if (node.SelectSingleNode("Variable[@Var='CustomTreeListBandExtAtt']") == null)
+                {
+                    document.AppendNode(node, "Variable", "Var",
+                        new[] { new KeyValuePair<string, string>("Var", "CustomTreeListBandExtAtt") });
+                }
                 return true;
             }
             catch
