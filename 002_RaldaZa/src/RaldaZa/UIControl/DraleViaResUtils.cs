@@ -82,7 +82,11 @@ namespace RaldaZa.UIControl
         {
             using (Stream stream = GetResourceStream(name))
             {
-                return stream == null ? null : new System.Drawing.Bitmap(stream);
+                if (stream == null) return null;
+                using (System.Drawing.Bitmap source = new System.Drawing.Bitmap(stream))
+                {
+                    return new System.Drawing.Bitmap(source);
+                }
             }
         }
 
