@@ -220,6 +220,10 @@ namespace RaldaZa.UIControl
             try
             {
                 this.findText = this.comboText.Text;
+                if (this.TreeView.FindFilterText != this.findText)
+                {
+                    this.TreeView.FindFilterText = "";
+                }
                 // Searching from FocusedNode means a null focus reports "not found" without
                 // scanning.
                 TreeListNode node = this.FindNode(this.findText, this.direction, this.findMode, this.ignoreCase, this.treeList.FocusedNode);
