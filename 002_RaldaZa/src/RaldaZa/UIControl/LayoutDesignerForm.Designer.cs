@@ -688,7 +688,7 @@ namespace RaldaZa.UIControl
             // 
             // btnNew
             // 
-            this.btnNew.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnNew.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnNew.Location = new System.Drawing.Point(424, 6);
             this.btnNew.Name = "btnNew";
             this.btnNew.Size = new System.Drawing.Size(75, 25);
@@ -744,7 +744,7 @@ namespace RaldaZa.UIControl
             this.AcceptButton = this.btnEditClass;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.btnNew;
+            this.CancelButton = null;
             this.ClientSize = new System.Drawing.Size(510, 547);
             this.Controls.Add(this.pnlEditPanel);
             this.Controls.Add(this.groupBox1);
