@@ -115,7 +115,7 @@ namespace RaldaZa.UIControl
             // Works on a private copy of the layout, so reading the settings never changes
             // layoutDocument.
             XmlDocument doc = new XmlDocument();
-            doc.LoadXml(XmlLayout);
+            if (!string.IsNullOrEmpty(XmlLayout)) doc.LoadXml(XmlLayout);
             if (!doc.HasChildNodes)
             {
                 return;
@@ -168,7 +168,7 @@ namespace RaldaZa.UIControl
         public string SaveLayout()
         {
             XmlDocument doc = new XmlDocument();
-            doc.LoadXml(XmlLayout);
+            if (!string.IsNullOrEmpty(XmlLayout)) doc.LoadXml(XmlLayout);
             XmlNode root = TreeListExtension.AppendNode(doc, sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(147898), null);
             XmlNode section = TreeListExtension.AppendNode(doc, sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(147926), root);
             // The group is appended, not looked up, so calling this again on an already saved
