@@ -114,9 +114,9 @@ namespace RaldaZa.UIControl
         /// </summary>
         public bool RestoreLayout()
         {
-            // Restores from the default file, while SaveLayout writes the user file, so a user
-            // save is only read back when both resolve to the same path.
-            return RestoreLayout(GetDefaultLayoutFile());
+            // Restores from the user file that SaveLayout writes, and falls back to the default
+            // file when the user file is missing or cannot be restored.
+            return RestoreLayout(GetUserLayoutFile()) || RestoreLayout(GetDefaultLayoutFile());
         }
 
         /// <summary>
@@ -192,11 +192,12 @@ namespace RaldaZa.UIControl
                 if (!string.IsNullOrEmpty(file))
                 {
                     document = new XmlDocument();
-                    // The bool returned by the abstract SaveLayout is not checked, so the file is
-                    // written and true is returned even when it reports failure.
-                    SaveLayout(document);
-                    document.Save(file);
-                    save = true;
+                    // The file is written only when the abstract SaveLayout reports success.
+                    if (SaveLayout(document))
+                    {
+                        document.Save(file);
+                        save = true;
+                    }
                 }
             }
             catch (Exception ex)
