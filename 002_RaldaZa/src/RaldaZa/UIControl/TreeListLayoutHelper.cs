@@ -58,7 +58,7 @@ namespace RaldaZa.UIControl
                     , new KeyValuePair<string, string>("Caption", treeListColumn.Caption)               //  列的标题 
                     , new KeyValuePair<string, string>("FieldName", treeListColumn.FieldName)           //  所属字段  
                     , new KeyValuePair<string, string>("CustomizationCaption", ownerBand == null ? treeListColumn.CustomizationCaption : ownerBand.CustomizationCaption)
-                    , new KeyValuePair<string, string>("Width", Math.Round(treeListColumn.Width * LayoutHelper.ColumnWidthRatio, 0).ToString())            //  宽度
+                    , new KeyValuePair<string, string>("Width", Math.Round(treeListColumn.Width / LayoutHelper.ColumnWidthRatio, 0).ToString())            //  宽度
                     , new KeyValuePair<string, string>("Align", DevHorzAlignmentConvert.ToString(treeListColumn.AppearanceCell.HAlignment))  //  对齐方式
                     , new KeyValuePair<string, string>("Tag", getColumnTag(treeListColumn))                                                  //  小数位数
                     , new KeyValuePair<string, string>("Visible", BoolExtensions.ToString(ownerBand == null ? treeListColumn.Visible : ownerBand.Visible))    //  是否显示
@@ -100,7 +100,7 @@ namespace RaldaZa.UIControl
                           , new KeyValuePair<string, string>("Caption", bnd.Caption)    //  列的标题 
                           , new KeyValuePair<string, string>("FieldName", "")           //  所属字段 
                           , new KeyValuePair<string, string>("CustomizationCaption", bnd.CustomizationCaption)
-                          , new KeyValuePair<string, string>("Width", Math.Round(bnd.Width * LayoutHelper.ColumnWidthRatio, 0).ToString())        //  宽度
+                          , new KeyValuePair<string, string>("Width", Math.Round(bnd.Width / LayoutHelper.ColumnWidthRatio, 0).ToString())        //  宽度
                           , new KeyValuePair<string, string>("Align", "Default")                          //  对齐方式
                           , new KeyValuePair<string, string>("Tag", "-1")                                 //  小数位数
                           , new KeyValuePair<string, string>("Visible", BoolExtensions.ToString(bnd.Visible))           //  是否显示
@@ -320,8 +320,8 @@ namespace RaldaZa.UIControl
 
                             treeListColumn.Caption = columnInfo.ReadString("Caption", "");
                             treeListColumn.Visible = true;
-                            // The saved width is scaled by the ratio on restore, just as it was on
-                            // save. A missing width defaults to 75.
+                            // The saved width is scaled by the ratio on restore, undoing the
+                            // division applied on save. A missing width defaults to 75.
                             treeListColumn.Width = (int)Math.Round(columnInfo.ReadInt("Width", 75) * LayoutHelper.ColumnWidthRatio, 0);
                             treeListColumn.FieldName = columnInfo.ReadString("FieldName", "");
                             treeListColumn.UnboundType = PreDefineTypeConvert.ToEnum(columnInfo.ReadString("UnboundType", "NotBound"));
@@ -366,6 +366,7 @@ namespace RaldaZa.UIControl
                             {
                                 // Double clicks in the cell editor are forwarded to the grid only
                                 // when the grid is a cxTreeList.
+                                treeListColumn.ColumnEdit.DoubleClick -= gd.OnCustomDoubleClick;
                                 treeListColumn.ColumnEdit.DoubleClick += gd.OnCustomDoubleClick;
                             }
 
