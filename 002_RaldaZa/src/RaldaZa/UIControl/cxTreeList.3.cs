@@ -354,7 +354,7 @@ namespace RaldaZa.UIControl
             List<TreeListNode> list = new List<TreeListNode>();
             if (sort)
             {
-                SortedList<int, TreeListNode> sortedlist = new SortedList<int, TreeListNode>();
+                SortedList<int, TreeListNode> sortedlist = new SortedList<int, TreeListNode>(Comparer<int>.Create((a, b) => a == b ? 1 : a.CompareTo(b)));
                 foreach (TreeListNode node in this.Selection)
                 {
                     // When ignoreChildren is true every selected node is kept. When it is false, a
