@@ -18,7 +18,7 @@ namespace RaldaZa.UIControl
     public partial class cxTreeList : DevExpress.XtraTreeList.TreeList
     {
         /// <summary>
-        /// Strips every "-0" from the summary text, but only for columns whose FieldName appears in
+        /// Strips a trailing "-0" from the summary text, but only for columns whose FieldName appears in
         /// GetDecimalsColumns(). A null column or value leaves formatValue untouched.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -45,12 +45,12 @@ namespace RaldaZa.UIControl
             string text = formatValue.ToString();
 
             //去掉算术运算中的“-0”，比如：10-0
-            if (text.Contains("-0"))
+            if (text.EndsWith("-0"))
             { 
-                // Every occurrence is removed, not just a trailing one, so "10-0" becomes "10" and
-                // "-0.5" becomes ".5". The value is replaced by a string even when it was a
+                // Only a trailing occurrence is removed, so "10-0" becomes "10" and "-0.5" is kept.
+                // The value is replaced by a string even when it was a
                 // number.
-                text = text.Replace("-0", "");
+                text = text.Substring(0, text.Length - 2);
                 formatValue = text;
             }
         }
