@@ -267,9 +267,9 @@ namespace RaldaZa.UIControl
 
 
             // Below the root level the requested index is lowered by one before use, e.g. 3
-            // becomes 2. If that gives 0, the node is first handed to this class's MoveNode with
-            // its own parent.
-            if (node.Level > 0)
+            // becomes 2, while 0 stays 0 (the first place). If that gives 0, the node is first
+            // handed to this class's MoveNode with its own parent.
+            if (node.Level > 0 && index > 0)
                 index -= 1;
 
             if (node.Level > 0)
@@ -313,7 +313,7 @@ namespace RaldaZa.UIControl
                 return false;
             }
             else if (newParent.Nodes.Count > 0)
-                if (node.ParentNode.Level != newParent.ParentNode.Level)
+                if (node.Level != newParent.Level)
                 {
                     nodebefor = newParent.ParentNode.LastNode;
                     newParent = newParent.ParentNode;
@@ -334,7 +334,7 @@ namespace RaldaZa.UIControl
             // Each child is then moved again through this method with the anchor as the new
             // parent, so the same rules and refusals apply to every child.
             if (node.Nodes.Count > 0)
-                foreach (TreeListNode nd in node.Nodes)
+                foreach (TreeListNode nd in node.Nodes.Cast<TreeListNode>().ToList())
                 {
                     this.MoveNode(nd, nodebefor);
                 }
