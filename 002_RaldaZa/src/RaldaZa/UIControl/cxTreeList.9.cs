@@ -31,8 +31,8 @@ namespace RaldaZa.UIControl
         /// </summary>
         public void showBuiltInColumn()
         {
-            // With no bands there is no reference column to compare against.
-            if (this.Bands.Count == 0) return;
+            // With no bands, or no columns in band 0, there is no reference column to compare against.
+            if (this.Bands.Count == 0 || this.Bands[0].Columns.Count == 0) return;
             if (this.Bands.Count > 1)
             {
                 // Starts at 1 because band 0 is the reference; other bands are shown when their
