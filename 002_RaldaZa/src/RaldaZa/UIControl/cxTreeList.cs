@@ -218,9 +218,9 @@ public partial class cxTreeList : TreeList
     }
     else if (editType == typeof (RepositoryItemComboBox))
     {
-      // The option callback runs once per focused node, so moving between combo columns on the
-      // same row does not query again.
-      if (this.queryCellOptionsValue == null || this.FocusedNode == this.lastQueriedNode)
+      // The option callback runs each time a combo column gains focus, so every combo column on
+      // the same row is queried for its own items.
+      if (this.queryCellOptionsValue == null)
         return;
       this.lastQueriedNode = this.FocusedNode;
       this.queryCellOptionsValue((object) this, new QueryCellOptionsValueEventArgs(this.FocusedNode, treeListColumn, (RepositoryItemComboBox) treeListColumn.ColumnEdit));
