@@ -5,7 +5,7 @@ namespace RaldaZa.UIControl
     /// <summary>
     /// cxTreeList的节点类
     /// </summary>
-    public class cxTreeListNode : TreeListNode, IcxTreeListNode
+    public partial class cxTreeListNode : TreeListNode, IcxTreeListNode
     {	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static void WarmUpStub() { cqHDWgqn8pGuctUG9IL.RuntimeBootstrap.APlYt1ZzXbpgg(); }
 		/// <summary>
