@@ -36,6 +36,7 @@ namespace StringDictionaries
                 List<atGF1CrH3RcdcReUI0> list = new List<atGF1CrH3RcdcReUI0>();
                 if (!File.Exists(path))
                 {
+                    this.Reset();
                     return;
                 }
                 Stream stream = (Stream) EvriTro.General.CFile.ReadFileToStream(path);
