@@ -77,14 +77,14 @@ namespace VELMENEX.RaldaZa.Framework.Core.WinForm
             }
             // The file name is only month and day under the page's own folder, so a second save on
             // the same day overwrites the first. Url must be non-null here or this line throws.
-            var fileName = $@"{Path.GetDirectoryName(webBrowser.Url.LocalPath)}\{DateTime.Now.Month}月{DateTime.Now.Day}日";
+            var fileName = path ?? $@"{Path.GetDirectoryName(webBrowser.Url.LocalPath)}\{DateTime.Now.Month}月{DateTime.Now.Day}日";
             if (!Directory.Exists(Path.GetDirectoryName(fileName)))
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(fileName));
             }
-            // Writes only when no path is given and some HTML was captured; a non-null path
-            // results in no write.
-            if (path == null && !string.IsNullOrEmpty(documentHtml))
+            // Writes only when some HTML was captured; a non-null path is used as the target
+            // file.
+            if (!string.IsNullOrEmpty(documentHtml))
             {
                 //保存到文件
                 StreamWriter streamWriter = new StreamWriter(fileName, false, Encoding.UTF8);
@@ -158,7 +158,7 @@ namespace VELMENEX.RaldaZa.Framework.Core.WinForm
         {
             if (webBrowser.Document != null)
             {
-                webBrowser.Document.GetElementsByTagName("?xml:namespace:prefix=v ns = ").Cast<HtmlElement>().ForEach(u =>
+                webBrowser.Document.GetElementsByTagName("td").Cast<HtmlElement>().ForEach(u =>
                 {
                     // Elements whose Name is in the list are skipped; a null or empty list skips
                     // none.
