@@ -69,7 +69,7 @@ namespace 信息价维护
             catch
             {
                 txtSale.Text = @"0.1";
-                _rate = 1.0M;
+                _rate = 0.1M;
             }
         }
 
