@@ -366,7 +366,7 @@ namespace 信息价维护.AveragePriceFrm
                 List<decimal> input = InPutDecimal();
                 // The price lists and the weights are both taken from the tree's list in the same
                 // order, so entry i of the data pairs with weight i.
-                var backPu = avgHelper.GetAvgXxjList(inFoPriceDatas, input, _DPCount, 1.0M);
+                var backPu = avgHelper.GetAvgXxjList(inFoPriceDatas, input, _DPCount, _XiaoshuweiShu);
                 ChangeBackData(backPu);
             }
         }
