@@ -135,7 +135,7 @@ namespace 信息价维护
 
 		/// <summary>
 		/// Merges the sheet's entries into cAQszSojGW. An existing stored record is reused when its
-		/// key matches the entry's Name; otherwise a new record copies name, spec, unit and type.
+		/// key matches the entry's Code; otherwise a new record copies name, spec, unit and type.
 		/// </summary>
 		private void LoadData()
 		{
@@ -165,12 +165,12 @@ namespace 信息价维护
 						{
 							XXJMaterialData current = enumerator.Current;
 							XXJMaterialData xXJMaterialData = null;
-							// The lookup uses Name against a dictionary keyed by Code, so a match
-							// depends on those values coinciding.
-							bool flag6 = this.m60s4PKpCp.ContainsKey(current.Name);
+							// The lookup uses Code, matching how the stored records are keyed;
+							// blank codes are never stored.
+							bool flag6 = !string.IsNullOrWhiteSpace(current.Code) && this.m60s4PKpCp.ContainsKey(current.Code);
 							if (flag6)
 							{
-								xXJMaterialData = this.m60s4PKpCp[current.Name];
+								xXJMaterialData = this.m60s4PKpCp[current.Code];
 							}
 							else
 							{
