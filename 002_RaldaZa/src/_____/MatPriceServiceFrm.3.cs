@@ -21,7 +21,7 @@ namespace 信息价维护
             try
             {
                 // BeginUpdate with EndUpdate in finally keeps the tree from repainting per node
-                // and lets it repaint even when a Substring throws.
+                // and lets it repaint even when an exception is thrown.
                 this.xj1giIWNJc.BeginUpdate();
                 this.xj1giIWNJc.ClearNodes();
                 if (NNRgwXCgo1 != null && cAQszSojGW != null)
@@ -29,12 +29,12 @@ namespace 信息价维护
                     foreach (XXJMaterialData tItem in cAQszSojGW.OrderBy(w => w.ZXH).ToList())
                     {
                         string tCode = "";
-                        // Substring throws when BDBH is shorter than 10 plus the length, e.g.
-                        // under 12 characters for level 1, or null.
-                        if (_QueryField == 1) { tCode = tItem.BDBH.Substring(10, 2); }
-                        if (_QueryField == 2) { tCode = tItem.BDBH.Substring(10, 4); }
-                        if (_QueryField == 3) { tCode = tItem.BDBH.Substring(10, 6); }
-                        if (_QueryField == 4) { tCode = tItem.BDBH.Substring(10, 8); }
+                        // A BDBH shorter than 10 plus the length, e.g. under 12 characters for
+                        // level 1, or null leaves tCode empty.
+                        if (_QueryField == 1 && tItem.BDBH != null && tItem.BDBH.Length >= 12) { tCode = tItem.BDBH.Substring(10, 2); }
+                        if (_QueryField == 2 && tItem.BDBH != null && tItem.BDBH.Length >= 14) { tCode = tItem.BDBH.Substring(10, 4); }
+                        if (_QueryField == 3 && tItem.BDBH != null && tItem.BDBH.Length >= 16) { tCode = tItem.BDBH.Substring(10, 6); }
+                        if (_QueryField == 4 && tItem.BDBH != null && tItem.BDBH.Length >= 18) { tCode = tItem.BDBH.Substring(10, 8); }
                         if (!string.IsNullOrEmpty(_Code) && tCode != _Code) { continue; }
                         // The keyword drops a record only when both code and name are present and
                         // neither contains it; a record with an empty code or name passes this
@@ -43,7 +43,7 @@ namespace 信息价维护
                             && !tItem.BDMC.Contains(_Zdh) && !tItem.BDBH.Contains(_Zdh)) { continue; }
                         // With a keyword set, a record with an empty name still shows if its code
                         // contains the keyword.
-                        if (_Zdh == null || !string.IsNullOrEmpty(tItem.BDMC) || tItem.BDBH.Contains(_Zdh))
+                        if (_Zdh == null || !string.IsNullOrEmpty(tItem.BDMC) || (tItem.BDBH != null && tItem.BDBH.Contains(_Zdh)))
                         {
                             this.xj1giIWNJc.AppendNode(null, tItem);
                         }
