@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using RaldaZa.QD2013.QDCommon;
 using 信息价维护.OtherFrm;
 
 namespace 信息价维护
@@ -39,8 +40,8 @@ namespace 信息价维护
 
                 string libName = libElement.Attribute("Name").Value;
                 // A library is kept only if a folder with its name exists, resolved against the
-                // current directory. When names repeat, the first entry wins.
-                if (!libFiles.ContainsKey(libName) && Directory.Exists(libName))
+                // information-price folder that lists the libraries. When names repeat, the first entry wins.
+                if (!libFiles.ContainsKey(libName) && Directory.Exists(Path.Combine(QdPath.GetSystemInfoPricePath(), libName)))
                 {
                     libFiles.Add(libName, files);
                 }
@@ -188,6 +189,11 @@ namespace 信息价维护
                 excelFrm.SetMatPriceServiceLib(cmbInfoPriceLib.SelectedItem.ToString());
                 excelFrm.SetSelectedInfoPrice(cmbInfoPrice.SelectedItem);
                 InfoPrice info = cmbInfoPrice.SelectedItem as InfoPrice;
+                if (info == null)
+                {
+                    return;
+                }
+
                 // This passes the text after the last dot, so "a.b.xml" gives "xml". A path
                 // without a dot is passed whole.
                 excelFrm.SetInfoPrice(info.FilePath.Split('.').LastOrDefault());
