@@ -210,6 +210,8 @@ namespace 信息价维护
             if (selectNode == null)
                 return;
             MaterialClass curMat = selectNode.Tag as MaterialClass;
+            if (curMat == null)
+                return;
             // The dialog receives the current name and code of the selected category.
             UpdateMulu frm = new UpdateMulu(selectNode.Text, curMat.Code);
             try
