@@ -208,8 +208,8 @@ namespace 信息价维护
             ResetPager();
             ResetSelection();
 
-            // With no tree node selected the new file is loaded unfiltered. Otherwise the selected
-            // category is reused with level 0, not the node's real level.
+            // With no tree node selected, or a node without a material class, the new file is
+            // loaded unfiltered. Otherwise the selected category is reused with the node's level.
             if (tvwMat.SelectedNode == null)
             {
                 LoadDataSource(null, 0, null);
@@ -217,7 +217,13 @@ namespace 信息价维护
             }
 
             MaterialClass smc = tvwMat.SelectedNode.Tag as MaterialClass;
-            LoadDataSource(smc.Name, 0, null);
+            if (smc == null)
+            {
+                LoadDataSource(null, 0, null);
+                return;
+            }
+
+            LoadDataSource(smc.Name, tvwMat.SelectedNode.Level, null);
         }
 
         private List<InfoPrice> GetXxjFileList(string xxjDir)
