@@ -61,7 +61,7 @@ namespace 信息价维护.OtherClass
                         // adds weight.
                         if (tempXxjb.CLDJ != 0)
                         {
-                            tempXxjb.SumWeight = tempXxjb.Weight + xxjbDic[tempXxjb.CLBH].SumWeight;
+                            tempXxjb.SumWeight = tempXxjb.Weight + (xxjbDic[tempXxjb.CLBH].CLDJ != 0 ? xxjbDic[tempXxjb.CLBH].SumWeight : 0);
                             tempXxjb.CLDJ = tempXxjb.CLDJ * tempXxjb.Weight + xxjbDic[tempXxjb.CLBH].CLDJ;
                             tempXxjb.bhscldj = tempXxjb.bhscldj * tempXxjb.Weight + xxjbDic[tempXxjb.CLBH].bhscldj;
                             // The earlier entry is removed so the second loop below can add this
@@ -149,16 +149,20 @@ namespace 信息价维护.OtherClass
                     aa++;
                     // When a material appears in several periods, the label is taken from the last
                     // period that contains it, because later matches overwrite JGM.
+                    string countStr = null;
                     for (int ii = 0; ii < xxjbList.Count; ii++)
                     {
                         if (xxjbList[ii].Find(item => item.CLBH == tempXxjb.CLBH) != null)
                         {
-                            string countStr= xxjbList[ii].Find(item => item.CLBH == tempXxjb.CLBH).JGM;
-                            // Rebuilds the period label by replacing character 20 with two spaces.
-                            // The label must be at least 20 characters long, otherwise Substring
-                            // throws.
-                            tempXxjb.JGM = countStr.Substring(0, 19) + "  " + countStr.Substring(20);
+                            countStr= xxjbList[ii].Find(item => item.CLBH == tempXxjb.CLBH).JGM;
                         }
+                    }
+                    if (countStr != null)
+                    {
+                        // Rebuilds the period label by replacing character 20 with two spaces.
+                        // The label must be at least 20 characters long, otherwise Substring
+                        // throws.
+                        tempXxjb.JGM = countStr.Substring(0, 19) + "  " + countStr.Substring(20);
                     }
 
 
