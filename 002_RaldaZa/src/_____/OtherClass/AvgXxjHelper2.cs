@@ -24,8 +24,8 @@ namespace 信息价维护.OtherClass
         /// <returns></returns>
         private Dictionary<string,XxjbGroup> GetAvgXxjDic(List<XxjbGroup> xxjbGroupList)
         {
-            // With fewer than two periods the result is null, and the public method then throws on
-            // the foreach.
+            // With fewer than two periods the result is null, and the public method then returns
+            // an empty list.
             if (xxjbGroupList.Count < 2)
             {
                 return null;
@@ -83,6 +83,10 @@ namespace 信息价维护.OtherClass
         {
             var avgXxjbDic = GetAvgXxjDic(xxjbGroupList);
             List<XXJB> returnXXJBList = new List<XXJB>();
+            if (avgXxjbDic == null)
+            {
+                return returnXXJBList;
+            }
             foreach (var temp in avgXxjbDic)
             {
                 var tempXxjList = temp.Value.XxjbList;
