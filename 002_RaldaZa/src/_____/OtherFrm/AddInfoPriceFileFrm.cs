@@ -95,7 +95,7 @@ namespace 信息价维护.OtherFrm
         /// <param name="e"></param>
         private void btnBrowse_Click(Object sender, EventArgs e)
         {
-            // Both .xls and .xlsx can be picked, but the copy is always named with .xls.
+            // Both .xls and .xlsx can be picked; the copy keeps the picked file's extension.
             FileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Filter = "EXCEL文件(*.xls,*.xlsx)|*.xls;*.xlsx";   // 过滤器
             if (openFileDialog.ShowDialog() == DialogResult.OK)
@@ -133,8 +133,8 @@ namespace 信息价维护.OtherFrm
                 try
                 {
                     // 生成目标文件
-                    NewXxjPath = string.Format(@"{0}\{1}\{2}\{3}.xls", Path.Combine(QdPath.GetSystemInfoPricePath(), DestPath), cbCity.SelectedItem, cbYear.SelectedItem, cbPeriod.SelectedItem);
-                    // The target path is price folder\area\city\year\period.xls, for example
+                    NewXxjPath = string.Format(@"{0}\{1}\{2}\{3}{4}", Path.Combine(QdPath.GetSystemInfoPricePath(), DestPath), cbCity.SelectedItem, cbYear.SelectedItem, cbPeriod.SelectedItem, Path.GetExtension(SelectedXxjPath));
+                    // The target path is price folder\area\city\year\period plus the picked file's extension, for example
                     // ...\area\city\2013年\3月份.xls. The directory part stops at the year folder.
                     dir = Path.GetDirectoryName(NewXxjPath);
 
@@ -160,6 +160,7 @@ namespace 信息价维护.OtherFrm
             {
 
                 MessageBox.Show(string.Format("系统错误:{0}该文件可能已经存在", NewXxjPath), "清单导入消息", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
             }
             this.DialogResult = DialogResult.OK;
             this.Close();
