@@ -99,7 +99,7 @@ namespace 信息价维护.OtherFrm
                             {
                                 string value = hssfRow.GetCell(j).ToStr().RemoveSpacesAndControls();
                                 if (string.IsNullOrEmpty(value)) continue;
-                                var val = matchList.FirstOrDefault(x => string.Compare(value, x) == 0);
+                                var val = matchList.FirstOrDefault(x => string.Compare(value, x.RemoveSpacesAndControls()) == 0);
                                 // The first column holding a header text wins. A later duplicate
                                 // heading in the same or a following scanned row does not
                                 // overwrite the column index.
