@@ -77,9 +77,9 @@ namespace 信息价维护.OtherFrm
             // because ToLower and Trim throw on null. The extension match ignores case.
             if (PreXxjNameExtention.ToLower() == ".xlsx")
             {
-                // For example, Area "A", PreXxjName " x " and extension ".xlsx" give "-<price
-                // path>\A-x.xlsx": a leading dash, then a dash before the trimmed file name.
-                dbPath = string.Format("-{0}-{1}{2}", Path.Combine(QdPath.GetSystemInfoPricePath(), Area), PreXxjName.Trim(), PreXxjNameExtention);
+                // For example, Area "A", PreXxjName " x " and extension ".xlsx" give "<price
+                // path>\A\x.xlsx": the trimmed file name in the area's folder.
+                dbPath = string.Format("{0}\\{1}{2}", Path.Combine(QdPath.GetSystemInfoPricePath(), Area), PreXxjName.Trim(), PreXxjNameExtention);
             }
 
             _pubdb = new XxjMaterialDataDb(dbPath, _tconnstr);
