@@ -32,9 +32,9 @@ namespace r0U231tuJeSpNsMluCo
         {
             var comparer = StringComparer.CurrentCultureIgnoreCase;
 
-            // The ascending sort puts the constructor with the fewest parameters first, so First()
-            // takes that one, whatever the variable name says. Non-public constructors count too.
-            var ConstructorWithMostParams = typeof(T).GetConstructors(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).OrderBy(c => c.GetParameters().Length).First();
+            // The descending sort puts the constructor with the most parameters first, so First()
+            // takes that one. Non-public constructors count too.
+            var ConstructorWithMostParams = typeof(T).GetConstructors(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).OrderByDescending(c => c.GetParameters().Length).First();
             var ctorParams = ConstructorWithMostParams.GetParameters();
 
             var instanceProperties = new List<PropertyInfo>(a.GetType().GetProperties());
