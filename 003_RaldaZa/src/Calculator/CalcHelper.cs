@@ -63,6 +63,12 @@ namespace Calculator
                 case "C":                    
                     str = OldExp;
                     newstart = oldstart;
+                    if (symbol == "C")
+                    {
+                        str = string.Empty;
+                        newstart = 0;
+                        return true;
+                    }
                     return IsDel();
                 case "log":
                 case "log2":
@@ -117,17 +123,16 @@ namespace Calculator
         private bool Edit(string expression,string symbol,int start, out string str, out int newstart)
         {             
             str = expression.Insert(start, symbol);
-            // The cursor always advances by one, even for the two-character "(-" and
-            // three-character "N!"; for "(-" inserted at 4 it lands at 5, between the parenthesis
-            // and the minus.
-            newstart = start + 1;
+            // The cursor advances past the whole inserted symbol; for "(-" inserted at 4 it
+            // lands at 6, after the minus.
+            newstart = start + symbol.Length;
             return true;
         }
 
         public bool IsDel()
         {            
-            // Deletion is left to the focused control by sending a backspace keystroke, so both
-            // DEL and C only act on whatever has focus, and the returned false means the
+            // Deletion is left to the focused control by sending a backspace keystroke, so
+            // DEL only acts on whatever has focus, and the returned false means the
             // expression was not rewritten here.
             SendKeys.Send("{BACKSPACE}");
             return false;
@@ -211,10 +216,11 @@ namespace Calculator
 
         private bool IsFunc(string expression, string symbol, int start, out string str, out int newstart)
         {            
-            str = expression.Insert(start,symbol+"(");
-            // The cursor lands just past the inserted "(": "sqrt" at 3 gives 3 + 4 + 1 = 8, ready
+            string text = symbol == "^2" ? symbol : symbol + "(";
+            str = expression.Insert(start,text);
+            // The cursor lands just past the inserted text: "sqrt" at 3 gives 3 + 4 + 1 = 8, ready
             // for the argument.
-            newstart = start + symbol.Length+1;
+            newstart = start + text.Length;
             return true;
         }
     }
