@@ -186,6 +186,7 @@ namespace RaldaZa.Framework.Common.Parsers
                     block.Add((byte)(block.count - 1));
                     if (this.Parse(ref code, ref pos, ref block.children[block.count - 1]))
                     {
+                        state = ((state | 1) & -3);
                         continue;
                     }
                     return false;
