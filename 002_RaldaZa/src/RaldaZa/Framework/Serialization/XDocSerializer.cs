@@ -716,7 +716,17 @@ namespace RaldaZa.Framework.Serialization
 
                                     object result = null;
 
-                                    if (wrappedType != null)
+                                    if (wrappedType == typeof(string) || (wrappedType != null && wrappedType.IsValueType))
+                                    {
+                                        object item;
+                                        if (TryConvert(wrappedType, empty ? string.Empty : Reader.ReadString(), out item))
+                                        {
+                                            ((IList) objRc.Value).Add(item);
+                                        }
+
+                                        empty = true;
+                                    }
+                                    else if (wrappedType != null)
                                     {
                                         result = Activator.CreateInstance(wrappedType);
                                     }
@@ -877,12 +887,12 @@ namespace RaldaZa.Framework.Serialization
                 }
 
                 var v2 = prop.GetValue(objRc, null);
-                return v2 ?? Activator.CreateInstance(prop.PropertyType);
+                return v2 ?? (prop.PropertyType.IsAbstract ? null : Activator.CreateInstance(prop.PropertyType));
             }
 
             var f = (FieldInfo) startPoint;
             var v = f.GetValue(objRc);
-            return v ?? Activator.CreateInstance(f.FieldType);
+            return v ?? (f.FieldType.IsAbstract ? null : Activator.CreateInstance(f.FieldType));
         }
 
         private void SetMemberValue(object objRc, MemberInfo startPoint, object v2)
