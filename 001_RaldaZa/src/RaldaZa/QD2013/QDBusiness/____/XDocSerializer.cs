@@ -815,7 +815,16 @@ namespace RaldaZa.QD2013.QDBusiness.自动调价
                                         }
 
                                         object lstVal = null;
-                                        if (valueType != null)
+                                        if (valueType == typeof(string) || (valueType != null && valueType.IsValueType))
+                                        {
+                                            object item;
+                                            if (TryChangeType(valueType, isEmptyElement ? string.Empty : reader.ReadString(), out item))
+                                            {
+                                                ((IList)objRc.Value).Add(item);
+                                            }
+                                            isEmptyElement = true;
+                                        }
+                                        else if (valueType != null)
                                         {
                                             lstVal = Activator.CreateInstance(valueType);
                                         }
@@ -1003,7 +1012,7 @@ namespace RaldaZa.QD2013.QDBusiness.自动调价
                     return null;
                 }
                 value = prop.GetValue(obj, null);
-                if (value == null)
+                if (value == null && !prop.PropertyType.IsAbstract)
                 {
                     value = Activator.CreateInstance(prop.PropertyType);
                 }
@@ -1012,7 +1021,7 @@ namespace RaldaZa.QD2013.QDBusiness.自动调价
 
             var field = (FieldInfo)member;
             value = field.GetValue(obj);
-            if (value == null)
+            if (value == null && !field.FieldType.IsAbstract)
             {
                 value = Activator.CreateInstance(field.FieldType);
             }
