@@ -18,10 +18,8 @@ namespace RaldaZa.Framework.Extension
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static decimal PercentageOf(this long number, int percent)
         {
-            // Integer arithmetic truncates toward zero before the cast, so 7 at 50 percent gives
-            // 3, not 3.5. The product is computed as a long and wraps silently when it overflows
-            // in an unchecked context.
-            return (decimal)(number * percent / 100L);
+            // Decimal keeps the fraction exactly, so 7 at 50 percent gives 3.5.
+            return (decimal)number * percent / 100;
         }
 
         /// <summary>
@@ -75,9 +73,8 @@ namespace RaldaZa.Framework.Extension
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static decimal PercentageOf(this long number, long percent)
         {
-            // Same truncation as the int overload, for example 199 at 1 percent gives 1. A long
-            // times long product can wrap for large inputs.
-            return (decimal)(number * percent / 100L);
+            // Decimal keeps the fraction exactly, so 199 at 1 percent gives 1.99.
+            return (decimal)number * percent / 100;
         }
 
         /// <summary>
