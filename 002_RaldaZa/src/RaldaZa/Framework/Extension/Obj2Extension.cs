@@ -158,7 +158,7 @@ namespace RaldaZa.Framework.Extension
                 {
                     // Indexers are skipped because their getter takes parameters. Read-only
                     // properties are skipped so that every captured name can also be restored.
-                    if (p.CanWrite && p.CanRead && p.GetGetMethod().GetParameters().Length == 0)
+                    if (p.CanWrite && p.CanRead && p.GetGetMethod() != null && p.GetGetMethod().GetParameters().Length == 0)
                     {
                         if (p.IsDefined(typeof(NativeTypeAttribute), true))
                         {
@@ -225,7 +225,7 @@ namespace RaldaZa.Framework.Extension
 
                 foreach (var p in type.GetProperties().Where(p =>
                 {
-                    if (p.CanWrite && p.CanRead && p.GetGetMethod().GetParameters().Length == 0)
+                    if (p.CanWrite && p.CanRead && p.GetGetMethod() != null && p.GetGetMethod().GetParameters().Length == 0)
                     {
                         if (p.IsDefined(typeof(NativeTypeAttribute), true))
                         {
@@ -347,7 +347,7 @@ namespace RaldaZa.Framework.Extension
                 {
                     foreach (var p in type.GetProperties().Where(p =>
                     {
-                        if (p.CanWrite && p.CanRead && p.GetGetMethod().GetParameters().Length == 0)
+                        if (p.CanWrite && p.CanRead && p.GetGetMethod() != null && p.GetGetMethod().GetParameters().Length == 0)
                         {
                             return !p.IsDefined(typeof(NativeTypeAttribute), true);
                         }
