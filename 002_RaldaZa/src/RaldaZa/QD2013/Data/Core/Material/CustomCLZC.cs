@@ -77,7 +77,7 @@ namespace RaldaZa.QD2013.Data.Core.Material
 
         public override int GetMaxId()
         {
-            return GetMaxField("ID");
+            return GetMaxField("ID") + 1;
         }
 
         public override string GenergalInsertSql(BaseModel baseModel)
