@@ -98,7 +98,7 @@ namespace RaldaZa.QD2013.Data.Core.Listing
         public bool FindOrCreate(List< PropertiesModel> list)
         {
             List<string> sqlList = new List<string>();
-            int id = GetMaxId();
+            int id = GetMaxId() + 1;
             foreach (PropertiesModel m in list)
             {
                StringBuilder sql=new StringBuilder();
@@ -132,7 +132,7 @@ namespace RaldaZa.QD2013.Data.Core.Listing
         public bool InsertPlus(List<PropertiesModel> list)
         {
             List<string> sqlList = new List<string>();
-            int id = GetMaxId();
+            int id = GetMaxId() + 1;
             foreach (PropertiesModel m in list)
             {
                 m.ID = id;
