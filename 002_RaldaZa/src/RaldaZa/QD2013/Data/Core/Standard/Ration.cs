@@ -145,7 +145,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
             parameters[21].Value = ration.DELY;
             parameters[22].Value = ration.BZ;
             #endregion
-            object obj = DbHelper.ExecuteScalar(strSql.ToString(), parameters);
+            object obj = DbHelper.ExecuteNonQuery(strSql.ToString(), parameters);
             if (obj == null)
             {
                 return 0;
