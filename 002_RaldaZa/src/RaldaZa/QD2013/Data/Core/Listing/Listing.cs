@@ -65,7 +65,7 @@ namespace RaldaZa.QD2013.Data.Core.Listing
             parameters[9].Value = model.DQ;
             parameters[10].Value = model.Notes;
 
-            object obj = DbHelper.ExecuteScalar(strSql.ToString(), parameters);
+            object obj = DbHelper.ExecuteNonQuery(strSql.ToString(), parameters);
             if (obj == null)
             {
                 return 0;
