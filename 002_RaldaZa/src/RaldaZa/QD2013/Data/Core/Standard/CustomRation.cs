@@ -81,9 +81,9 @@ namespace RaldaZa.QD2013.Data.Core.Standard
             parameters[16].Value = model.BZ;
             parameters[17].Value = model.dwxs;
             parameters[18].Value = model.LB;
-            // Returns whatever scalar the insert yields, converted to int, or 0 when the scalar is
-            // null.
-            object obj = DbHelper.ExecuteScalar(strSql.ToString(), parameters);
+            // Returns the statement count the helper gives: 1 once the insert ran, 0 after a SQLite
+            // error.
+            object obj = DbHelper.ExecuteNonQuery(strSql.ToString(), parameters);
             if (obj != null)
             {
                 return Convert.ToInt32(obj);
