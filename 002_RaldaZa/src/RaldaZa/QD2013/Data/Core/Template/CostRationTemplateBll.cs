@@ -274,7 +274,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
                     pasteElement.SetAttribute("ParentId", "");
                 }
 
-                XmlElement parEle = (XmlElement)selectElement.ParentNode;
+                XmlElement parEle = (XmlElement)(selectElement != null ? selectElement.ParentNode : XmlDoc.SelectSingleNode("//CostRationTemplates").ChildNodes[1]);
                 // The node is imported deep into this document before being appended, so elements
                 // taken from another XmlDocument can be pasted. It uses _xmlDoc directly, which
                 // relies on XmlDoc having been accessed earlier in this method to load it.
