@@ -40,8 +40,8 @@ namespace RaldaZa.QD2013.Data.Core.Template
         {
             get
             {
-                // XmlDoc is loaded from the file on first use only. Any later saves through root
-                // are not picked up by this cached document.
+                // XmlDoc is loaded from the file on first use, and again after root is saved and
+                // reloaded through ReloadRoot.
                 if (xmlDoc == null)
                 {
                     xmlDoc = new XmlDocument();
@@ -708,6 +708,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         private void ReloadRoot()
         {
             root = XElementEx.Load(filePath);
+            xmlDoc = null;
         }
         #endregion
 
