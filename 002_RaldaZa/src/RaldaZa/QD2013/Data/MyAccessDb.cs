@@ -416,7 +416,7 @@ namespace RaldaZa.QD2013.Data
 
             public IEnumerable<T> SelectMaxId()
             {
-                return database.Query<T>("SELECT MAX(workId) FROM " + TableName);
+                return database.Query<T>("SELECT MAX(" + TableName + ".workId) AS workId FROM " + TableName);
             }
 
             public IEnumerable<T> SelectMaxIdx()
