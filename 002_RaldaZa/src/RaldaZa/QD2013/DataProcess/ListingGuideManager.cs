@@ -160,7 +160,7 @@ namespace RaldaZa.QD2013.DataProcess
         public DataTable GetMaterialPartData(int clid)
         {
             if (CurMaterialLibrarary == null) return null;
-            return MaterialDataEngine.GetMaterialPartData(CurRationLibrary.Path, clid);
+            return MaterialDataEngine.GetMaterialPartData(CurMaterialLibrarary.Path, clid);
         }
         /// <summary>
         /// 获取清单对应的工作内容
