@@ -562,9 +562,10 @@ namespace RaldaZa.QD2013.QDCommon
                 if (nodes.FirstOrDefault() != null) node = nodes.FirstOrDefault();
                 try
                 {
-                    // A key that is not found is never created by this overload. The file is still
-                    // saved, and every exception, including a failed save, is swallowed.
+                    // A key that is not found is added as a new item under the root. The file is
+                    // then saved, and every exception, including a failed save, is swallowed.
                     if (node != null) node.SetAttributeValue((XName)"value", pValue);
+                    else _xml.Add(new XElement("item", new XAttribute((XName)"key", pIdent), new XAttribute((XName)"value", pValue)));
                     _xml.Save(ConfigPath);
                 }
                 catch
