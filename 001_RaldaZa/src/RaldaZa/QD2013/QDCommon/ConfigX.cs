@@ -623,9 +623,13 @@ namespace RaldaZa.QD2013.QDCommon
                 {
                     stNode.SetAttributeValue("Value", pValue);
                 }
-                // The file is saved even when no item matched. This overload only updates existing
-                // root items and never creates one, and any exception, including a failed save, is
-                // swallowed here.
+                else
+                {
+                    _XmlElement.Add(new XElement("Items",
+                        new XAttribute("Name", pIdent), new XAttribute("Value", pValue)));
+                }
+                // A name not found under the root is added there as a new item. Any exception,
+                // including a failed save, is swallowed here.
                 _XmlElement.Save(this.ConfigPath);
             }
             catch
