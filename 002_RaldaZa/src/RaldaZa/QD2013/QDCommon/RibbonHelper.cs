@@ -101,7 +101,7 @@ namespace RaldaZa.QD2013.QDCommon
                             button2.Caption = item.AttribAsString("Caption");
                             button2.Action = item.AttribAsString("Action");
                             button2.Hint = item.AttribAsString("Hint");
-                            button2.Visible = item.AttribAsString("IsHidden").ToBoolean();
+                            button2.Visible = !item.AttribAsString("IsHidden").ToBoolean();
                             button2.Img = item.AttribAsString("Img");
                             button2.TabGroups = item.AttribAsString("TabGroups");
                             button2.Type = item.AttribAsString("Type");
