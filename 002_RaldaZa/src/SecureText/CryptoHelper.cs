@@ -220,7 +220,7 @@ namespace SecureText
                 {
                     sz = CryptoHelper.ReadBytes(cDecStream, buffer, 0, buffer.Length);
                     CryptoHelper.WriteBytes(destStream, buffer, 0, sz);
-                } while (sz >= buffer.Length);
+                } while (sz > 0);
                 CryptoHelper.CloseStream(cDecStream);
                 CryptoHelper.CloseStream(baseStream);
                 destStream.Position = 0;
@@ -280,14 +280,16 @@ namespace SecureText
         /// <param name="key">密钥</param>
         public static bool TryDecryptFile(object srcPath, object destPath, object key)
         {
+            FileStream s = null;
+            FileStream d = null;
             try
             {
-                FileStream s = new FileStream((string)srcPath, FileMode.Open);
-                FileStream d = new FileStream((string)destPath, FileMode.Create);
+                s = new FileStream((string)srcPath, FileMode.Open);
+                d = new FileStream((string)destPath, FileMode.Create);
                 object cDecStream = CryptoHelper.WrapDecryptStream(s, key);
                 byte[] buffer = new byte[1024];
                 int sz = 0;
-                while ((sz = CryptoHelper.ReadBytes(cDecStream, buffer, 0, buffer.Length)) >= buffer.Length)
+                while ((sz = CryptoHelper.ReadBytes(cDecStream, buffer, 0, buffer.Length)) > 0)
                 {
                     CryptoHelper.WriteBytes(d, buffer, 0, sz);
                 }
@@ -296,7 +298,12 @@ namespace SecureText
                 CryptoHelper.CloseStream(s);
                 CryptoHelper.CloseStream(d);
             }
-            catch { return false; }
+            catch
+            {
+                if (s != null) CryptoHelper.CloseStream(s);
+                if (d != null) CryptoHelper.CloseStream(d);
+                return false;
+            }
             return true;
         }
         #endregion
@@ -381,7 +388,8 @@ namespace SecureText
         public static string Md5ToCharString(object o)
         {
             //使用缺省的MD5构造 
-            byte[] md5data = (byte[])CryptoHelper.ComputeHashRange(new MD5CryptoServiceProvider(), CryptoHelper.GetEncodedBytes(CryptoHelper.GetDefaultEncoding(), o), 0, CryptoHelper.GetStringLength(o));
+            byte[] srcData = (byte[])CryptoHelper.GetEncodedBytes(CryptoHelper.GetDefaultEncoding(), o);
+            byte[] md5data = (byte[])CryptoHelper.ComputeHashRange(new MD5CryptoServiceProvider(), srcData, 0, srcData.Length);
             char[] cMd5Data = new char[md5data.Length];
             CryptoHelper.CopyArray(md5data, cMd5Data, md5data.Length);
             return new string(cMd5Data);
