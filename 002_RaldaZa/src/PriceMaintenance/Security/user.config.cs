@@ -207,7 +207,7 @@ namespace PriceMaintenance.Security
                     count = ReadStream(cryptoStream, buffer, 0, buffer.Length);
                     WriteStream(result, buffer, 0, count);
                 }
-                while (count >= buffer.Length);
+                while (count > 0);
                 CloseStream(cryptoStream);
                 CloseStream(source);
                 result.Position = 0;
@@ -256,10 +256,12 @@ namespace PriceMaintenance.Security
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool DecryptFile(object fileName, object saveAs, object key)
         {
+            FileStream inputStream = null;
+            FileStream outputStream = null;
             try
             {
-                FileStream inputStream = new FileStream((string) fileName, FileMode.Open);
-                FileStream outputStream = new FileStream((string) saveAs, FileMode.Create);
+                inputStream = new FileStream((string) fileName, FileMode.Open);
+                outputStream = new FileStream((string) saveAs, FileMode.Create);
                 CryptoStream cryptoStream = (CryptoStream) InvokeCreateDecryptStream(inputStream, key);
                 byte[] buffer = new byte[0x400];
                 int count;
@@ -268,13 +270,15 @@ namespace PriceMaintenance.Security
                     count = ReadStream(cryptoStream, buffer, 0, buffer.Length);
                     WriteStream(outputStream, buffer, 0, count);
                 }
-                while (count >= buffer.Length);
+                while (count > 0);
                 CloseStream(cryptoStream);
                 CloseStream(inputStream);
                 CloseStream(outputStream);
             }
             catch
             {
+                if (inputStream != null) CloseStream(inputStream);
+                if (outputStream != null) CloseStream(outputStream);
                 return false;
             }
             return true;
@@ -326,7 +330,8 @@ namespace PriceMaintenance.Security
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string Md5Chars(object text)
         {
-            byte[] hash = (byte[]) ComputeHashRange(new MD5CryptoServiceProvider(), GetBytes(GetDefaultEncoding(), text), 0, GetLength(text));
+            byte[] data = (byte[]) GetBytes(GetDefaultEncoding(), text);
+            byte[] hash = (byte[]) ComputeHashRange(new MD5CryptoServiceProvider(), data, 0, data.Length);
             char[] chars = new char[hash.Length];
             CopyArray(hash, chars, hash.Length);
             return new string(chars);
