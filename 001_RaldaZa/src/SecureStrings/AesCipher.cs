@@ -222,10 +222,11 @@ namespace SecureStrings
                     length = obcCryptoStream.Read(Buffer, 0, Buffer.Length);
                     mem.Write(Buffer, 0, length);
                 }
-                while (length >= Buffer.Length);
+                while (length > 0);
 
                 obcCryptoStream.Close();
                 fsIn.Close();
+                mem.Position = 0;
                 return mem;
             }
             catch { return null; }
@@ -274,10 +275,12 @@ namespace SecureStrings
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool DecryptFile(object inputFile, object OutputFile, object Ciphering_PASSWORD)
         {
+            System.IO.FileStream fsIn = null;
+            Stream fsOut = null;
             try
             {
-                System.IO.FileStream fsIn = new System.IO.FileStream((string)inputFile, System.IO.FileMode.Open);
-                Stream fsOut = new FileStream((string)OutputFile, FileMode.Create);
+                fsIn = new System.IO.FileStream((string)inputFile, System.IO.FileMode.Open);
+                fsOut = new FileStream((string)OutputFile, FileMode.Create);
                 CryptoStream obcCryptoStream = CreateDecryptStream(fsIn, Ciphering_PASSWORD);
 
                 int length = 0;
@@ -287,13 +290,18 @@ namespace SecureStrings
                     length = obcCryptoStream.Read(Buffer, 0, Buffer.Length);
                     fsOut.Write(Buffer, 0, length);
                 }
-                while (length >= Buffer.Length);
+                while (length > 0);
 
                 obcCryptoStream.Close();
                 fsIn.Close();
                 fsOut.Close();
             }
-            catch { return false; }
+            catch
+            {
+                if (fsIn != null) fsIn.Close();
+                if (fsOut != null) fsOut.Close();
+                return false;
+            }
             return true;
         }
 
@@ -348,7 +356,8 @@ namespace SecureStrings
         {
             char[] c = null;
             string text = (string)moni;
-            byte[] bate = new System.Security.Cryptography.MD5CryptoServiceProvider().ComputeHash(Encoding.Default.GetBytes(text), 0, text.Length);
+            byte[] textBytes = Encoding.Default.GetBytes(text);
+            byte[] bate = new System.Security.Cryptography.MD5CryptoServiceProvider().ComputeHash(textBytes, 0, textBytes.Length);
             c = new char[bate.Length];
             Array.Copy(bate, c, bate.Length);
 
