@@ -87,18 +87,15 @@ namespace VELMENEX.RaldaZa.Framework.Core.WinForm
                 html = @"";
             }
 
-            // The file sits beside the page's local file. It has no extension, and month and day
-            // are not zero-padded: a page at C:\a\b.html saved on March 5 gives C:\a\标书3月5日.
-            fileName = $"{Path.GetDirectoryName(webBrowser.Url.LocalPath)}\\标书{DateTime.Now.Month}月{DateTime.Now.Day}日";
+            // A given path is the target file. Without one, the file sits beside the page's local
+            // file. It has no extension, and month and day are not zero-padded: a page at
+            // C:\a\b.html saved on March 5 gives C:\a\标书3月5日.
+            fileName = path ?? $"{Path.GetDirectoryName(webBrowser.Url.LocalPath)}\\标书{DateTime.Now.Month}月{DateTime.Now.Day}日";
 
-            // The folder is created even when path is given and nothing is written.
             if (!Directory.Exists(Path.GetDirectoryName(fileName)))
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(fileName));
             }
-
-            //指定了路径时不写入
-            if (path != null) return;
 
             // An empty page, or one whose HTML could not be read, writes no file, so an earlier
             // file with the same name stays as it is.
