@@ -124,6 +124,7 @@ namespace RaldaZa.Framework.Common.Parsers
                     // up to and including the matching ')'.
                     if (!ParseCode(ref text, ref index, ref node.Pairs[node.Count - 1]))
                         return false;
+                    state = (state | 1) & ~2;
                 }
                 else if (ss == ')')
                 {
