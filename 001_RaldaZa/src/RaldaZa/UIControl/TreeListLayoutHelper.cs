@@ -344,6 +344,7 @@ namespace RaldaZa.UIControl
 
                             if (treeList != null && column.ColumnEdit != null)
                             {
+                                column.ColumnEdit.DoubleClick -= treeList.OnCustomDoubleClick;
                                 column.ColumnEdit.DoubleClick += treeList.OnCustomDoubleClick;
                             }
 
