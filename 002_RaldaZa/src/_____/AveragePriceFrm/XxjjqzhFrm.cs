@@ -401,7 +401,7 @@ namespace 信息价维护.AveragePriceFrm
             catch
             {
                 this.txtXishu.Text = "0.1";
-                _XiaoshuweiShu = 1.0M;
+                _XiaoshuweiShu = 0.1M;
             }
         }
 
