@@ -226,15 +226,14 @@ namespace 信息价维护
 
         /// <summary>
         /// Returns the materials whose name plus spec is not yet in the selected city's database,
-        /// so these are the new ones. The same key collision and duplicate-key throw apply as
-        /// above.
+        /// so these are the new ones. The key pairs name and spec as above.
         /// </summary>
         private List<CLB> UpdateXxjList(List<CLB> source)
         {
             IEnumerable<XXJB> enumerable = this.CreateNewXxjmdd().XXjMaterialData.All();
-            Dictionary<string, XXJB> dic = enumerable.ToDictionary<XXJB, string>(XXJB => XXJB.MC + XXJB.GG);
+            HashSet<Tuple<string, string>> dic = new HashSet<Tuple<string, string>>(enumerable.Select<XXJB, Tuple<string, string>>(x => Tuple.Create(x.MC, x.GG)));
             return (from rt in source
-                where !dic.ContainsKey(rt.Name + rt.Spec)
+                where !dic.Contains(Tuple.Create(rt.Name, rt.Spec))
                 select rt).ToList<CLB>();
         }
     }
