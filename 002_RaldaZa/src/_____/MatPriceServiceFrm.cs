@@ -158,11 +158,11 @@ namespace 信息价维护
 
         private void tvwMat_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            if (e.Node != null && e.Node.Tag != null)
+            if (e.Node != null && e.Node.Tag is MaterialClass)
             {
                 MaterialClass smc = e.Node.Tag as MaterialClass;
                 // The node's level is passed with the class name so the load can filter by tree
-                // depth; a Tag that is not a MaterialClass makes smc null and throws here.
+                // depth; a node without a MaterialClass tag loads nothing here.
                 LoadDataSource(smc.Name, e.Node.Level, null);
 
                 label20.Text = smc.Name;
