@@ -73,7 +73,7 @@ namespace RaldaZa.QD2013.Data
                     // = ''.
                     sql = string.Format("CatalogCode = '{0}'", code);
                 }
-                if (sbWhere.Length > 0) sbWhere.Append(";");
+                if (sbWhere.Length > 0) sbWhere.Append(" Or ");
                 sbWhere.Append(sql);
             }
             return sbWhere;
