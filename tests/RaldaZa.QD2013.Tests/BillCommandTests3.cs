@@ -438,10 +438,12 @@ namespace RaldaZa.QD2013.Tests
             });
         }
 
-        // 消耗量.保存到补充材料库 on the quota's consumption tab, a line (中砂, added by 消耗量.增加) selected: it hands the
-        // line to the supplementary material library and says 操作成功. (The library's insert keeps nothing: README.)
+        // 消耗量.保存到补充材料库 on the quota's consumption tab, a line (中砂, added by 消耗量.增加) selected: it says 操作成功
+        // and keeps the line in the user's supplementary material file (User/<login>/UserMaterial, from the shipped
+        // template): the file's material table then holds one row with the line's unit and price (m3, 135). The test
+        // logs in under a name of its own and removes its folder.
         [Fact]
-        public void SaveToSupplementaryMaterials_SaysItIsDone()
+        public void SaveToSupplementaryMaterials_SaysItIsDone_AndKeepsTheLineInTheUsersFile()
         {
             ProgramPath.NewProjectWithABill("J", (ws, dw, view, bill) =>
             {
@@ -449,9 +451,23 @@ namespace RaldaZa.QD2013.Tests
                 var tl = lines.tlMaterial;
                 tl.Selection.Clear();
                 tl.Selection.Add(tl.Nodes[0]);
-                string said = null;
-                Assert.True(Run<Form>(() => lines.InvokeAction("消耗量.保存到补充材料库"), f => { said = OpenProjectTests.MessageText(f); f.Close(); }));
-                Assert.Contains("操作成功", said);
+                string user = UserInfo.Name;
+                UserInfo.Name = "BillCommandTests3" + Guid.NewGuid().ToString("N");
+                string folder = QdPath.GetUserFilePath();
+                try
+                {
+                    string said = null;
+                    Assert.True(Run<Form>(() => lines.InvokeAction("消耗量.保存到补充材料库"), f => { said = OpenProjectTests.MessageText(f); f.Close(); }));
+                    Assert.Contains("操作成功", said);
+                    var kept = new Data.Core.Material.CustomCLBBll(QdPath.GetCurUserCustomMaterialFile(), "").GetAllList()
+                        .Rows.Cast<System.Data.DataRow>().Select(r => new[] { r["CLDW"], r["CLDJ"] }).ToArray();
+                    Assert.Equal(new[] { new object[] { "m3", 135.0 } }, kept);
+                }
+                finally
+                {
+                    UserInfo.Name = user;
+                    System.IO.Directory.Delete(folder, true);
+                }
             });
         }
 

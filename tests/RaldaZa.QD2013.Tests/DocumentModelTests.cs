@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using RaldaZa.Framework.Core;
@@ -100,6 +101,27 @@ namespace RaldaZa.QD2013.Tests
             finally
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                File.Delete(path);
+            }
+        }
+
+        // A quota's tonnage-group name list (started with one empty name) and the project's chosen
+        // periods are saved as lists of plain values: reloaded, they hold the same names and numbers.
+        [Fact]
+        public void Project_SavedAndReloaded_KeepsItsListsOfNamesAndNumbers()
+        {
+            var doc = NewProject(out var qd, out var de, out var hl);
+            de.TongHsMaterialNameList = new List<string> { "", "Cement" };
+            doc.SelectedPeriosdList = new List<int> { 1, 3 };
+            var path = TempFile();
+            try
+            {
+                var back = SaveAndReload(doc, path);
+                Assert.Equal(new[] { "", "Cement" }, back.Catalogs[0].Catalogs[0].XmItems[0].XmItems[0].TongHsMaterialNameList);
+                Assert.Equal(new[] { 1, 3 }, back.SelectedPeriosdList);
+            }
+            finally
+            {
                 File.Delete(path);
             }
         }

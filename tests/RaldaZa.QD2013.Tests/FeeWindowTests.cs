@@ -233,6 +233,33 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The day-work page's unit column offers the units of the province's unit list (Dw.xml), which
+        // separates them by 、 or ；.
+        [Fact]
+        public void DayWorkPage_UnitColumnOffersEachUnitOfTheProvincesUnitList()
+        {
+            string file = RaldaZa.QD2013.QDCommon.QdPath.GetCurProvinceConfigFile("Dw.xml");
+            Assert.False(System.IO.File.Exists(file));
+            System.IO.File.WriteAllText(file, "<Dw><dw>工日、台班；m3</dw></Dw>");
+            try
+            {
+                typeof(RaldaZa.QD2013.QDCommon.Configs.DwConfigHelper).TypeInitializer.Invoke(null, null);
+                var doc = DocumentModelTests.NewProject(out _, out _, out _);
+                using (var page = new ShownPage<其他费用.其他费用窗体>(doc, doc.Catalogs[0].Catalogs[0]))
+                {
+                    var view = PluginPath.Tab<计日工.计日工窗体>(page.View);
+                    var units = view.OperatingTreeList.Columns.Select(c => c.ColumnEdit)
+                        .OfType<DevExpress.XtraEditors.Repository.RepositoryItemComboBox>().Single();
+                    Assert.Equal(new[] { "工日", "台班", "m3" }, units.Items.Cast<string>());
+                }
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+                typeof(RaldaZa.QD2013.QDCommon.Configs.DwConfigHelper).TypeInitializer.Invoke(null, null);
+            }
+        }
+
         // 自动调整费率 on the measures page: the works ticked in its dialog take their measures rates
         // automatically, the others don't; cancelling changes nothing.
         [Fact]
