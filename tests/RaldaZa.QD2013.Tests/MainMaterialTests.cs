@@ -254,45 +254,59 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // 材料.xls in dir, one sheet row per array, a string cell as text and any other as a number.
+        static string WriteSheet(string dir, params object[][] rows)
+        {
+            string file = Path.Combine(dir, "材料.xls");
+            var book = new NPOI.HSSF.UserModel.HSSFWorkbook();
+            var sheet = book.CreateSheet("材料");
+            for (int r = 0; r < rows.Length; r++)
+            {
+                var row = sheet.CreateRow(r);
+                for (int c = 0; c < rows[r].Length; c++)
+                    if (rows[r][c] is string t) row.CreateCell(c).SetCellValue(t);
+                    else row.CreateCell(c).SetCellValue(Convert.ToDouble(rows[r][c]));
+            }
+            using (var stream = File.Create(file))
+                book.Write(stream);
+            return file;
+        }
+
+        // 主要材料表.从Excel文件导入 on the page: the import dialog's 打开 picks file in the file dialog,
+        // then beforeOk, if any, acts on the import dialog before its 确定. Returns what RunAll returns.
+        static bool ImportFromExcel(ShownPage<NewZyClPriceTableFrom> page, string file, Action<Form> beforeOk = null)
+        {
+            return CommandJobTests.RunAll(() => page.Ws.InvokeAction("主要材料表.从Excel文件导入"),
+                // the file dialog opens from the import dialog's button, after this tick
+                f => f.BeginInvoke((Action)(() =>
+                {
+                    All(f).OfType<Button>().Single(b => b.Text == "打开").PerformClick();
+                    beforeOk?.Invoke(f);
+                    All(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                })),
+                f =>
+                {
+                    All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                    All(f).OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                });
+        }
+
         [Fact]
         public void ImportFromExcel_AutoRecognisedHeaderAndDataRows_BecomeNumberedMainMaterials()
         {
             // not in the temp folder itself, where the dialog copies the file it reads
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
-            string file = Path.Combine(dir, "材料.xls");
-            var book = new NPOI.HSSF.UserModel.HSSFWorkbook();
-            var sheet = book.CreateSheet("材料");
-            void Row(int r, params object[] cells)
-            {
-                var row = sheet.CreateRow(r);
-                for (int c = 0; c < cells.Length; c++)
-                    if (cells[c] is string t) row.CreateCell(c).SetCellValue(t);
-                    else row.CreateCell(c).SetCellValue(Convert.ToDouble(cells[c]));
-            }
-            Row(0, "承包人主要材料表");
-            Row(1, "名称", "规格型号", "单位", "数量", "单价");
-            Row(2, "Steel", "HRB400", "t", 2, 4000);
-            Row(3, "Wire", "", "m", 10, 3.5);
-            using (var stream = File.Create(file))
-                book.Write(stream);
+            string file = WriteSheet(dir,
+                new object[] { "承包人主要材料表" },
+                new object[] { "名称", "规格型号", "单位", "数量", "单价" },
+                new object[] { "Steel", "HRB400", "t", 2, 4000 },
+                new object[] { "Wire", "", "m", 10, 3.5 });
             try
             {
                 using (var page = PricePage(out var view, out var dw))
                 {
-                    var ws = page.Ws;
-                    Assert.True(CommandJobTests.RunAll(() => ws.InvokeAction("主要材料表.从Excel文件导入"),
-                        // the file dialog opens from the import dialog's button, after this tick
-                        f => f.BeginInvoke((Action)(() =>
-                        {
-                            All(f).OfType<Button>().Single(b => b.Text == "打开").PerformClick();
-                            All(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
-                        })),
-                        f =>
-                        {
-                            All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                            All(f).OfType<Button>().Single(b => b.Text == "Open").PerformClick();
-                        }));
+                    Assert.True(ImportFromExcel(page, file));
                     Assert.Equal(new[] { "Steel|HRB400|t|2|4000", "Wire||m|10|3.5" },
                         dw.ZyclPriceTable.Select(z => string.Join("|", z.MC, z.GG, z.DW, z.GCL, z.DJ)));
                     Assert.Equal(new[] { "1:Steel", "2:Wire" }, Rows(view));
@@ -311,34 +325,16 @@ namespace RaldaZa.QD2013.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
-            string file = Path.Combine(dir, "材料.xls");
-            var book = new NPOI.HSSF.UserModel.HSSFWorkbook();
-            var sheet = book.CreateSheet("材料");
-            foreach (var cells in new[] { new object[] { "名称", "规格型号", "单位", "数量", "单价" }, new object[] { "Steel", "HRB400", "t", 2, 4000 }, new object[] { " plate" } })
-            {
-                var row = sheet.CreateRow(sheet.PhysicalNumberOfRows);
-                for (int c = 0; c < cells.Length; c++)
-                    if (cells[c] is string t) row.CreateCell(c).SetCellValue(t);
-                    else row.CreateCell(c).SetCellValue(Convert.ToDouble(cells[c]));
-            }
-            using (var stream = File.Create(file))
-                book.Write(stream);
+            string file = WriteSheet(dir,
+                new object[] { "名称", "规格型号", "单位", "数量", "单价" },
+                new object[] { "Steel", "HRB400", "t", 2, 4000 },
+                new object[] { " plate" });
             try
             {
                 using (var page = PricePage(out var view, out var dw))
                 {
-                    Assert.True(CommandJobTests.RunAll(() => page.Ws.InvokeAction("主要材料表.从Excel文件导入"),
-                        f => f.BeginInvoke((Action)(() =>
-                        {
-                            All(f).OfType<Button>().Single(b => b.Text == "打开").PerformClick();
-                            All(f).OfType<DataGridView>().Single()[1, 2].Value = "接上一行";
-                            All(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
-                        })),
-                        f =>
-                        {
-                            All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                            All(f).OfType<Button>().Single(b => b.Text == "Open").PerformClick();
-                        }));
+                    Assert.True(ImportFromExcel(page, file,
+                        f => All(f).OfType<DataGridView>().Single()[1, 2].Value = "接上一行"));
                     Assert.Equal(new[] { "Steel plate|HRB400|t|2|4000" },
                         dw.ZyclPriceTable.Select(z => string.Join("|", z.MC, z.GG, z.DW, z.GCL, z.DJ)));
                 }

@@ -127,25 +127,22 @@ namespace PriceAdjustment
                         MementoMonitorVistor.Notify(() => ElementExpansion.GenerateMementoEx(item, m => m.JSS));
                         // Expressions holding letters, operators or other symbols are left
                         // unchanged, but the memento was already recorded above.
-                        if (Regex.IsMatch(item.JSS, @"[a-zA-Z*%/()（）;；【¥\\、！@#$^&*_+—]"))
+                        if (!Regex.IsMatch(item.JSS, @"[a-zA-Z*%/()（）;；【¥\\、！@#$^&*_+—]"))
                         {
-                            if (item.HasChild())
-                                RemoveBDD(item.FyItems);
-                            continue;
+                            if (item.FL.IsNotEqZero())
+                            {
+                                // Same back-solve as in AdjustCatalog: a total of 500 at rate 2
+                                // becomes "H=25000%", rounded to two places.
+                                double hsl = CnMath.Round(jj / item.FL * 100, 2);
+                                item.JSS = "H=" + hsl + "%";
+                            }
+                            else
+                            {
+                                // With a zero rate, the expression becomes the fixed amount itself.
+                                item.JSS = jj + "";
+                            }
+                            item.SetCalcState(false);
                         }
-                        if (item.FL.IsNotEqZero())
-                        {
-                            // Same back-solve as in AdjustCatalog: a total of 500 at rate 2
-                            // becomes "H=25000%", rounded to two places.
-                            double hsl = CnMath.Round(jj / item.FL * 100, 2);
-                            item.JSS = "H=" + hsl + "%";
-                        }
-                        else
-                        {
-                            // With a zero rate, the expression becomes the fixed amount itself.
-                            item.JSS = jj + "";
-                        }
-                        item.SetCalcState(false);
                     }
                     // Children are visited even when the parent's amount is zero or its expression
                     // was skipped.

@@ -63,33 +63,11 @@ namespace 专项技术措施暂估价
             if (operatingtreelist.Nodes.Count != 0)
             {
                 maxnum = 1;
-                FyItem previtem = null;
                 foreach (cxTreeListNode node in operatingtreelist.Nodes)
                 {
-                    // Row 0 has no previous row to compare with, so it is only counted here.
-                    if (operatingtreelist.Nodes.IndexOf(node) == 0)
-                    {
-                        maxnum = Math.Max(maxnum, node.DataAs<FyItem>().BH.TryToInt());
-                        continue;
-                    }
-                    else
-                    {
-                        FyItem item = node.DataAs<FyItem>();
-
-                        previtem = operatingtreelist.Nodes[operatingtreelist.Nodes.IndexOf(node) - 1].DataAs<FyItem>();
-                        // maxnum keeps the largest BH seen so far across all rows.
-                        // Example: BH 2, 9, 4 yields "10".
-                        if (item.BH.TryToInt() < previtem.BH.TryToInt())
-                        {
-                            maxnum = Math.Max(maxnum, previtem.BH.TryToInt());
-                            continue;
-                        }
-                        else
-                        {
-                            maxnum = Math.Max(maxnum, item.BH.TryToInt());
-                            continue;
-                        }
-                    }
+                    // maxnum keeps the largest BH seen so far across all rows.
+                    // Example: BH 2, 9, 4 yields "10".
+                    maxnum = Math.Max(maxnum, node.DataAs<FyItem>().BH.TryToInt());
                 }
                 int result = maxnum + 1;
                 return result.ToString();

@@ -293,7 +293,6 @@ namespace SecureText
                 {
                     CryptoHelper.WriteBytes(d, buffer, 0, sz);
                 }
-                CryptoHelper.WriteBytes(d, buffer, 0, sz);
                 CryptoHelper.CloseStream(cDecStream);
                 CryptoHelper.CloseStream(s);
                 CryptoHelper.CloseStream(d);

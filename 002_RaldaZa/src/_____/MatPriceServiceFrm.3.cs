@@ -31,10 +31,8 @@ namespace 信息价维护
                         string tCode = "";
                         // A BDBH shorter than 10 plus the length, e.g. under 12 characters for
                         // level 1, or null leaves tCode empty.
-                        if (_QueryField == 1 && tItem.BDBH != null && tItem.BDBH.Length >= 12) { tCode = tItem.BDBH.Substring(10, 2); }
-                        if (_QueryField == 2 && tItem.BDBH != null && tItem.BDBH.Length >= 14) { tCode = tItem.BDBH.Substring(10, 4); }
-                        if (_QueryField == 3 && tItem.BDBH != null && tItem.BDBH.Length >= 16) { tCode = tItem.BDBH.Substring(10, 6); }
-                        if (_QueryField == 4 && tItem.BDBH != null && tItem.BDBH.Length >= 18) { tCode = tItem.BDBH.Substring(10, 8); }
+                        int len = _QueryField * 2;
+                        if (_QueryField >= 1 && _QueryField <= 4 && tItem.BDBH != null && tItem.BDBH.Length >= 10 + len) { tCode = tItem.BDBH.Substring(10, len); }
                         if (!string.IsNullOrEmpty(_Code) && tCode != _Code) { continue; }
                         // The keyword drops a record only when both code and name are present and
                         // neither contains it; a record with an empty code or name passes this

@@ -178,7 +178,8 @@ namespace 信息价维护
             foreach (XxjMaterialDataDb db in Xxj)
             {
                 List<XXJB> xxjbs = db.XXjMaterialData.All().ToList<XXJB>();
-                // The key pairs name and spec, and rows that share a key in one database are kept once.
+                // The key pairs name and spec, and rows that share a key in one database are
+                // kept once.
                 HashSet<Tuple<string, string>> dic = new HashSet<Tuple<string, string>>(xxjbs.Select<XXJB, Tuple<string, string>>(x => Tuple.Create(x.MC, x.GG)));
                 List<CLB> item = get_data.Where<CLB>(rt => dic.Contains(Tuple.Create(rt.Name, rt.Spec))).ToList<CLB>();
                 list.Add(item);

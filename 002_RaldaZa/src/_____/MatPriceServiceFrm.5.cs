@@ -39,8 +39,8 @@ namespace 信息价维护
                 }
 
                 string libName = libElement.Attribute("Name").Value;
-                // A library is kept only if a folder with its name exists, resolved against the
-                // information-price folder that lists the libraries. When names repeat, the first entry wins.
+                // A library is kept only if a folder with its name exists in the information-price
+                // folder. When names repeat, the first entry wins.
                 if (!libFiles.ContainsKey(libName) && Directory.Exists(Path.Combine(QdPath.GetSystemInfoPricePath(), libName)))
                 {
                     libFiles.Add(libName, files);
@@ -185,15 +185,15 @@ namespace 信息价维护
             treeList.BeginUpdate();
             try
             {
-                var excelFrm = new ExcelCoverFrm();
-                excelFrm.SetMatPriceServiceLib(cmbInfoPriceLib.SelectedItem.ToString());
-                excelFrm.SetSelectedInfoPrice(cmbInfoPrice.SelectedItem);
                 InfoPrice info = cmbInfoPrice.SelectedItem as InfoPrice;
                 if (info == null)
                 {
                     return;
                 }
 
+                var excelFrm = new ExcelCoverFrm();
+                excelFrm.SetMatPriceServiceLib(cmbInfoPriceLib.SelectedItem.ToString());
+                excelFrm.SetSelectedInfoPrice(cmbInfoPrice.SelectedItem);
                 // This passes the text after the last dot, so "a.b.xml" gives "xml". A path
                 // without a dot is passed whole.
                 excelFrm.SetInfoPrice(info.FilePath.Split('.').LastOrDefault());

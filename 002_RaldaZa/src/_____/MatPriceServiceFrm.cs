@@ -158,9 +158,8 @@ namespace 信息价维护
 
         private void tvwMat_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            if (e.Node != null && e.Node.Tag is MaterialClass)
+            if (e.Node?.Tag is MaterialClass smc)
             {
-                MaterialClass smc = e.Node.Tag as MaterialClass;
                 // The node's level is passed with the class name so the load can filter by tree
                 // depth; a node without a MaterialClass tag loads nothing here.
                 LoadDataSource(smc.Name, e.Node.Level, null);
@@ -210,13 +209,7 @@ namespace 信息价维护
 
             // With no tree node selected, or a node without a material class, the new file is
             // loaded unfiltered. Otherwise the selected category is reused with the node's level.
-            if (tvwMat.SelectedNode == null)
-            {
-                LoadDataSource(null, 0, null);
-                return;
-            }
-
-            MaterialClass smc = tvwMat.SelectedNode.Tag as MaterialClass;
+            MaterialClass smc = tvwMat.SelectedNode?.Tag as MaterialClass;
             if (smc == null)
             {
                 LoadDataSource(null, 0, null);

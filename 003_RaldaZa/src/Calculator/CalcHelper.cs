@@ -52,6 +52,7 @@ namespace Calculator
                 case")":
                 case "(-":
                 case "N!":
+                case "^2":
                     return Edit(expression, symbol, oldstart, out str, out newstart);
                 // Percent reports an edit but gives back a null string and cursor 0, so the caller
                 // has to handle it separately.
@@ -60,16 +61,13 @@ namespace Calculator
                     str = null;
                     return true;                    
                 case "DEL":
-                case "C":                    
                     str = OldExp;
                     newstart = oldstart;
-                    if (symbol == "C")
-                    {
-                        str = string.Empty;
-                        newstart = 0;
-                        return true;
-                    }
                     return IsDel();
+                case "C":
+                    str = string.Empty;
+                    newstart = 0;
+                    return true;
                 case "log":
                 case "log2":
                 case "abs":
@@ -77,7 +75,6 @@ namespace Calculator
                 case "exp":
                 case "1/":
                 case "^":
-                case "^2":
                 case "2^":
                 case "ln":
                 case "sqrt":
@@ -216,7 +213,7 @@ namespace Calculator
 
         private bool IsFunc(string expression, string symbol, int start, out string str, out int newstart)
         {            
-            string text = symbol == "^2" ? symbol : symbol + "(";
+            string text = symbol + "(";
             str = expression.Insert(start,text);
             // The cursor lands just past the inserted text: "sqrt" at 3 gives 3 + 4 + 1 = 8, ready
             // for the argument.

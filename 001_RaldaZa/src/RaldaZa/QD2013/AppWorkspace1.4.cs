@@ -300,24 +300,27 @@ namespace RaldaZa.QD2013
 
                 // This block runs in finally; the helpers run only when both documents were
                 // opened in the active workspace.
-                if (docsOpened && isModelTwo)
+                if (docsOpened)
                 {
-                    MultiDocumentHelper2 multiDocumentHelper2 = new MultiDocumentHelper2(songShenDoc, shenDingDoc);
-                    //旧模式文件打开时，对于GcCatalog和GcCodeMap中缺失的记录进行弥补
-                    multiDocumentHelper2.Init(songShenDoc, shenDingDoc);
+                    if (isModelTwo)
+                    {
+                        MultiDocumentHelper2 multiDocumentHelper2 = new MultiDocumentHelper2(songShenDoc, shenDingDoc);
+                        //旧模式文件打开时，对于GcCatalog和GcCodeMap中缺失的记录进行弥补
+                        multiDocumentHelper2.Init(songShenDoc, shenDingDoc);
 
-                    multiDocumentHelper2.ProcessMultiDocuments();
-                    multiDocumentHelper2.CalulateMultiDocuments();
-                    multiDocumentHelper2.UpdateLianJieInfo();
+                        multiDocumentHelper2.ProcessMultiDocuments();
+                        multiDocumentHelper2.CalulateMultiDocuments();
+                        multiDocumentHelper2.UpdateLianJieInfo();
 
-                    SetSubProjectLinkForSysModelTwo(this.ActiveDocumentWorkspace);
-                }
-                else if (docsOpened)
-                {
-                    // Both documents are cast to GcCatalog, so in this mode each must be a
-                    // GcCatalog or the cast throws inside finally, replacing the method's own
-                    // return value or exception.
-                    new QDBusiness.MultiDocumentHelper((GcCatalog)songShenDoc, (GcCatalog)shenDingDoc, this.ActiveDocumentWorkspace).ProcessMultiDocuments();
+                        SetSubProjectLinkForSysModelTwo(this.ActiveDocumentWorkspace);
+                    }
+                    else
+                    {
+                        // Both documents are cast to GcCatalog, so in this mode each must be a
+                        // GcCatalog or the cast throws inside finally, replacing the method's own
+                        // return value or exception.
+                        new QDBusiness.MultiDocumentHelper((GcCatalog)songShenDoc, (GcCatalog)shenDingDoc, this.ActiveDocumentWorkspace).ProcessMultiDocuments();
+                    }
                 }
                 //将控件设置为可使用的
                 SetControlEnabled(ribbon, true);

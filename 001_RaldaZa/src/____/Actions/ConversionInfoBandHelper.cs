@@ -49,7 +49,8 @@ namespace 换算信息.Actions
                     // Strips every occurrence of the content code from the conversion text; a
                     // missing ConversionInfo becomes an empty string before Replace.
                     string contentCode = element.GetPropertyValue("ContentCode").ToStr();
-                    nodeVal = string.IsNullOrEmpty(contentCode) ? element.GetPropertyValue("ConversionInfo").ToStr() : element.GetPropertyValue("ConversionInfo").ToStr().Replace(contentCode, "");
+                    string info = element.GetPropertyValue("ConversionInfo").ToStr();
+                    nodeVal = string.IsNullOrEmpty(contentCode) ? info : info.Replace(contentCode, "");
                 }
                 else if (fieldname == "ConversionFactor")
                 {

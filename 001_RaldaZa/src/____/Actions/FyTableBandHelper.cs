@@ -824,8 +824,7 @@ namespace 费用编辑.Actions
             object extValue = this.GetNodeValueExtand(element, column.FieldName, null, e.CellState, column.ParentBand);
             if (extValue != null)
                 e.Val = extValue;
-            if (extValue == null
-                && !string.IsNullOrEmpty(column.FieldName))
+            else if (!string.IsNullOrEmpty(column.FieldName))
             {
                 FyItem item = e.NodeTagAs<FyItem>();
                 // Column names are compared upper-cased here, unlike the exact comparisons

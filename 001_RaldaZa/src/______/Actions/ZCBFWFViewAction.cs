@@ -64,19 +64,13 @@ namespace 总承包服务费.Actions
                     {
                         foreach (FyItem fyItem in fyItems)
                         {
+                            if (fyItem.BH.TryToInt() > number)
+                                number = fyItem.BH.TryToInt();
                             // A parent with a single child whose BH is null is treated as a leaf,
-                            // so its own BH is compared instead of descending.
+                            // so it is not descended into.
                             if (fyItem.FyItems.Count > 0
                                 && (fyItem.FyItems.Count != 1 || fyItem.FyItems[0].BH != null))
-                            {
-                                if (fyItem.BH.TryToInt() > number)
-                                    number = fyItem.BH.TryToInt();
                                 FindChildrenBh(fyItem.FyItems);
-                            }
-                            else if (fyItem.BH.TryToInt() > number)
-                            {
-                                number = fyItem.BH.TryToInt();
-                            }
                         }
                     }
                 };

@@ -232,24 +232,14 @@ namespace 暂列金额明细表.Actions
                 if (fyItems2.Count > 0)
                     foreach (var item in fyItems2)
                     {
-                        if (item.FyItems.Count > 0)
-                        {
-                            // An entry whose only child has no row number is treated as a leaf and
-                            // its own number is counted; otherwise its own number is counted and
-                            // its children are searched.
-                            if (item.FyItems.Count != 1 || item.FyItems[0].BH != null)
-                            {
-                                if (item.BH.TryToInt() > number)
-                                    number = item.BH.TryToInt();
-                                FindChildrenBh(item.FyItems);
-                                continue;
-                            }
-                        }
-
                         // Numbers that TryToInt cannot read as above 1 leave the result at 1, so
                         // the answer is never below "2" once the table has entries.
                         if (item.BH.TryToInt() > number)
                             number = item.BH.TryToInt();
+                        // An entry whose only child has no row number is treated as a leaf and its
+                        // children are not searched; its own number is always counted.
+                        if (item.FyItems.Count > 0 && (item.FyItems.Count != 1 || item.FyItems[0].BH != null))
+                            FindChildrenBh(item.FyItems);
                     }
                 else
                     return;

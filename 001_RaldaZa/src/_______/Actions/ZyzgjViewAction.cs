@@ -57,22 +57,7 @@ namespace 专业工程暂估价.Actions
             // all top-level nodes. For example, BH 1, 5, 3 gives "6".
             foreach (cxTreeListNode item in operatingTreeList.Nodes)
             {
-                if (operatingTreeList.Nodes.IndexOf(item) == 0)
-                {
-                    num = Math.Max(1, item.DataAs<FyItem>().BH.TryToInt());
-                    continue;
-                }
-                cxTreeListNode previousNode = (cxTreeListNode)operatingTreeList.Nodes[operatingTreeList.Nodes.IndexOf(item) - 1];
-                FyItem fyItem = previousNode.DataAs<FyItem>();
-                FyItem fyItem2 = item.DataAs<FyItem>();
-                if (fyItem.BH.TryToInt() < fyItem2.BH.TryToInt())
-                {
-                    num = Math.Max(num, fyItem2.BH.TryToInt());
-                }
-                else
-                {
-                    num = Math.Max(num, fyItem.BH.TryToInt());
-                }
+                num = Math.Max(num, item.DataAs<FyItem>().BH.TryToInt());
             }
             return (num + 1).ToString();
         }

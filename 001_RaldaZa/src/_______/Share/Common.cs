@@ -45,8 +45,7 @@ namespace 暂列金额明细表.Share
                         cxTreeListNode cxtn = (cxTreeListNode)enumator.Current;
                         FyItem item = cxtn.DataAs<FyItem>();
                         int index = treelist.Nodes.IndexOf(cxtn);
-                        // The first node has no predecessor to compare with, so scanning starts at
-                        // the second.
+                        // The first node has no predecessor; it is only counted here.
                         if (index == 0)
                         {
                             if (item != null)

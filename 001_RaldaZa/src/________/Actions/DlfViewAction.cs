@@ -59,12 +59,7 @@ namespace 签证及索赔计价表.Actions
                 {
                     var node = (cxTreeListNode)enumer.Current;
                     var data = node.DataAs<FyItem>();
-                    // The first node has no predecessor to compare with. With a single node, id
-                    // becomes the larger of 1 and its number.
-                    if (tl.Nodes.IndexOf(node) == 0) { id = Math.Max(id, data.BH.TryToInt()); continue; }
-                    var data1 = tl.Nodes[tl.Nodes.IndexOf(node) - 1].DataAs<FyItem>();
-                    if (data.BH.TryToInt() < data1.BH.TryToInt()) { id = Math.Max(id, data1.BH.TryToInt()); }
-                    else { id = Math.Max(id, data.BH.TryToInt()); }
+                    id = Math.Max(id, data.BH.TryToInt());
                 }
             }
             finally

@@ -55,20 +55,6 @@ namespace 签证及索赔计价表.Actions
             {
                 FyItem item = node.DataAs<FyItem>();
                 maxBH = Math.Max(maxBH, item.BH.TryToInt());
-                // Index 0 has no previous node, so each pair starts from the second node.
-                if (list.Nodes.IndexOf(node)!=0)
-                {
-                    FyItem previous = list.Nodes[list.Nodes.IndexOf(node) - 1].DataAs<FyItem>();
-                    // BH values are converted with TryToInt before comparing, so the comparison is
-                    // numeric rather than textual.
-                    if (item.BH.TryToInt()<previous.BH.TryToInt())
-                    {
-                        maxBH = Math.Max(maxBH, previous.BH.TryToInt());
-                        continue;
-                    }
-                    maxBH = Math.Max(maxBH, item.BH.TryToInt());
-                }
-
             }
             // The result is always at least 2 once any row exists.
             int maxnumber = maxBH + 1;

@@ -24,11 +24,11 @@ namespace 信息价维护.OtherClass
         /// <returns></returns>
         private Dictionary<string,XxjbGroup> GetAvgXxjDic(List<XxjbGroup> xxjbGroupList)
         {
-            // With fewer than two periods the result is null, and the public method then returns
-            // an empty list.
+            // With fewer than two periods the result is empty, so the public method returns an
+            // empty list.
             if (xxjbGroupList.Count < 2)
             {
-                return null;
+                return new Dictionary<string, XxjbGroup>();
             }
 
             Dictionary<string, XxjbGroup> avgXxjbDic = new Dictionary<string, XxjbGroup>();//平均后的信息价字典
@@ -83,10 +83,6 @@ namespace 信息价维护.OtherClass
         {
             var avgXxjbDic = GetAvgXxjDic(xxjbGroupList);
             List<XXJB> returnXXJBList = new List<XXJB>();
-            if (avgXxjbDic == null)
-            {
-                return returnXXJBList;
-            }
             foreach (var temp in avgXxjbDic)
             {
                 var tempXxjList = temp.Value.XxjbList;

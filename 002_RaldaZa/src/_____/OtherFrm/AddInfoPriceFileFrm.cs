@@ -134,8 +134,9 @@ namespace 信息价维护.OtherFrm
                 {
                     // 生成目标文件
                     NewXxjPath = string.Format(@"{0}\{1}\{2}\{3}{4}", Path.Combine(QdPath.GetSystemInfoPricePath(), DestPath), cbCity.SelectedItem, cbYear.SelectedItem, cbPeriod.SelectedItem, Path.GetExtension(SelectedXxjPath));
-                    // The target path is price folder\area\city\year\period plus the picked file's extension, for example
-                    // ...\area\city\2013年\3月份.xls. The directory part stops at the year folder.
+                    // The target path is price folder\area\city\year\period plus the picked file's
+                    // extension, for example ...\area\city\2013年\3月份.xls. The directory part
+                    // stops at the year folder.
                     dir = Path.GetDirectoryName(NewXxjPath);
 
                 }

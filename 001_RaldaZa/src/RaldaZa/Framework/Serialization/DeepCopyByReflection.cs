@@ -58,7 +58,7 @@ namespace RaldaZa.Framework.Serialization
             return copy;
         }
 
-        private sealed class ReferenceComparer : IEqualityComparer<object>
+        internal sealed class ReferenceComparer : IEqualityComparer<object>
         {
             public static readonly ReferenceComparer Instance = new ReferenceComparer();
 

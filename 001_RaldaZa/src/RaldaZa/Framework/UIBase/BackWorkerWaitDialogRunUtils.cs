@@ -25,17 +25,10 @@ namespace RaldaZa.Framework.UIBase
                     action(wrapper);
                 };
                 Exception workError = null;
-                bkw.RunWorkerCompleted += (sender, args) =>
-                {
-                    if (args.Error != null)
-                    {
-                        workError = args.Error;
-                        dlg.Close();
-                    }
-                };
+                bkw.RunWorkerCompleted += (sender, args) => workError = args.Error;
                 bkw.RunWorkerAsync();
                 // ShowDialog blocks this thread until the dialog closes, so Run returns only after
-                // the wrapper closes it; if the action never closes the dialog, the caller hangs.
+                // the dialog closes; the wrapper closes it when the worker ends.
                 dlg.ShowDialog();
                 bkw.Dispose();
                 if (workError != null)

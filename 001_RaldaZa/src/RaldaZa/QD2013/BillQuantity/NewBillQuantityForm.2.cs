@@ -256,7 +256,7 @@ namespace RaldaZa.QD2013.BillQuantity
                         }
                         // When currentItem is null, this returns null unless a catalog node is
                         // focused.
-                        if ((this.currentItem == null) && !((tlItems.FocusedNode != null) && (tlItems.FocusedNode.Tag is GcCatalog)))
+                        if ((this.currentItem == null) && !(tlItems.FocusedNode?.Tag is GcCatalog))
                         {
                             return null;
                         }
@@ -421,7 +421,7 @@ namespace RaldaZa.QD2013.BillQuantity
             {
                 text = text + (item.IsChecked ? ResourceStrings.GetString(504394) : ResourceStrings.GetString(504374));
             }
-            else if ((this.tlItems.FocusedNode != null) && (this.tlItems.FocusedNode.Tag is GcCatalog))
+            else if (this.tlItems.FocusedNode?.Tag is GcCatalog)
             {
                 text = text + ResourceStrings.GetString(504414);
             }

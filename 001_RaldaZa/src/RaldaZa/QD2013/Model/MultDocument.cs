@@ -130,27 +130,20 @@ namespace RaldaZa.QD2013.Model
 		{
 			// Any write failure is passed on to the caller, and the file may be left
 			// partial or empty.
-			try
+			using (ZipOutputStream zipOutputStream = new ZipOutputStream(stream))
 			{
-				using (ZipOutputStream zipOutputStream = new ZipOutputStream(stream))
-				{
-					zipOutputStream.Password = H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(55244);
-					// Level 0 stores entries without deflate compression, so the package is
-					// uncompressed even though the option flag is named Compress.
-					zipOutputStream.SetLevel(0);
-					// The zip stream must not close the file stream on dispose, because the footer
-					// is appended to the same stream after the zip is finished.
-					zipOutputStream.IsStreamOwner = false;
-					ZipPackWriter zipPackWriter = new ZipPackWriter(zipOutputStream);
-					// The approved document is written first and the submitted one second; readers
-					// of the package may depend on this entry order.
-					WriteDocument(zipPackWriter, shenDingDoc);
-					WriteDocument(zipPackWriter, songShenDoc);
-				}
-			}
-			catch
-			{
-				throw;
+				zipOutputStream.Password = H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(55244);
+				// Level 0 stores entries without deflate compression, so the package is
+				// uncompressed even though the option flag is named Compress.
+				zipOutputStream.SetLevel(0);
+				// The zip stream must not close the file stream on dispose, because the footer
+				// is appended to the same stream after the zip is finished.
+				zipOutputStream.IsStreamOwner = false;
+				ZipPackWriter zipPackWriter = new ZipPackWriter(zipOutputStream);
+				// The approved document is written first and the submitted one second; readers
+				// of the package may depend on this entry order.
+				WriteDocument(zipPackWriter, shenDingDoc);
+				WriteDocument(zipPackWriter, songShenDoc);
 			}
 		}
 
@@ -192,23 +185,16 @@ namespace RaldaZa.QD2013.Model
 
 		private static void WriteDocumentsCompressed(Stream stream, Document[] docs)
 		{
-			try
+			using (ZipOutputStream zipOutputStream = new ZipOutputStream(stream))
 			{
-				using (ZipOutputStream zipOutputStream = new ZipOutputStream(stream))
+				zipOutputStream.Password = H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(55244);
+				zipOutputStream.SetLevel(0);
+				zipOutputStream.IsStreamOwner = false;
+				ZipPackWriter zipPackWriter = new ZipPackWriter(zipOutputStream);
+				foreach (Document document in docs)
 				{
-					zipOutputStream.Password = H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(55244);
-					zipOutputStream.SetLevel(0);
-					zipOutputStream.IsStreamOwner = false;
-					ZipPackWriter zipPackWriter = new ZipPackWriter(zipOutputStream);
-					foreach (Document document in docs)
-					{
-						WriteDocument(zipPackWriter, document);
-					}
+					WriteDocument(zipPackWriter, document);
 				}
-			}
-			catch
-			{
-				throw;
 			}
 		}
 

@@ -160,23 +160,16 @@ namespace RaldaZa.QD2013.Model
 
         private static void WriteZipPackage(Stream stream, Document doc)
         {
-            try
+            using (ZipOutputStream fs = new ZipOutputStream(stream))
             {
-                using (ZipOutputStream fs = new ZipOutputStream(stream))
-                {
-                    fs.Password = "<zip-password>";
-                    // Level 0 stores entries without compression; the password still applies.
-                    fs.SetLevel(0);  // 压缩方式与压缩速度(0-9)
-                    // Leaving the stream open lets AppendHeaderInfo keep writing to it after the
-                    // zip stream is disposed; the caller's finally block closes it.
-                    fs.IsStreamOwner = false;
+                fs.Password = "<zip-password>";
+                // Level 0 stores entries without compression; the password still applies.
+                fs.SetLevel(0);  // 压缩方式与压缩速度(0-9)
+                // Leaving the stream open lets AppendHeaderInfo keep writing to it after the
+                // zip stream is disposed; the caller's finally block closes it.
+                fs.IsStreamOwner = false;
 
-                    WriteToPack(new ZipPackWriter(fs), doc);
-                }
-            }
-            catch (Exception ex)
-            {
-                throw;
+                WriteToPack(new ZipPackWriter(fs), doc);
             }
         }
 

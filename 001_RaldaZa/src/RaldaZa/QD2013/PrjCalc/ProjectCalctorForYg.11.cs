@@ -95,7 +95,7 @@ namespace RaldaZa.QD2013.PrjCalc
             //上海规则需要计算【待求专业调整】的费用
             if (JjCommon.IsShModel && a.RelationalItem != null)
             {
-                FyTable zdztable = a.RelationalItem?.ToCalcedZhDjCx(KeepConstInfo);
+                FyTable zdztable = a.RelationalItem.ToCalcedZhDjCx(KeepConstInfo);
                 CalcFy(zdztable, c);
                 djBhst.FyItems.ForEachFyItems((f) => { if (f.HasChildren) { f.Fyval = zdztable.FyItems.FindByName(f.Name, false)?.Fyval ?? 0; } });
             }

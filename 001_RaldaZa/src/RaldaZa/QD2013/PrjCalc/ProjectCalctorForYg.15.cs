@@ -177,8 +177,8 @@ namespace RaldaZa.QD2013.PrjCalc
 					}
 				}
 				double oldMakreRate = IsNoRound() ? HLItemHelper.GetSLMarketPrice(hlItem) : RoundValue(HLItemHelper.GetSLMarketPrice(hlItem), IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHlSl) : this.iKirJNLE1IH.WS_HLSL);
-				// The amount is kept unrounded here so that RoundValue applies the configured
-				// precision.
+				// The amount passes through decimal, which keeps about 15 significant digits; it is
+				// not rounded further here, so RoundValue applies the configured precision.
 				double hljAndSLMarketPriceOldCalcValue = (double)(decimal)(fhj * oldMakreRate * (1 + PhjxxbFloatingRatio));
 
 				// The stored market price already includes the loss ratio, so anything that reads

@@ -200,10 +200,6 @@ namespace RaldaZa.QD2013.PrjCalc
 					}
 				}
 			}
-			catch (Exception)
-			{
-				throw;
-			}
 			finally
 			{
 				// Pops use the same stacks in the same order as the pushes above, which keeps push

@@ -110,11 +110,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     // and take no part in the weight formula.
                     if (item.YG.Tzf != TcYgTzf.tytJGZSCETZF)
                     {
-                        TcYgPeriod ownPeriod = item.YG.Periods.GetPeriod(i);
-                        if (ownPeriod != null)
-                        {
-                            result[i] += ownPeriod.SDJCHJ;
-                        }
+                        result[i] += item.YG.Periods.GetPeriod(i)?.SDJCHJ ?? 0;
                         continue;
                     }
 

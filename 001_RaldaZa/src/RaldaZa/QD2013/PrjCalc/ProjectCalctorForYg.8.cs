@@ -145,12 +145,10 @@ namespace RaldaZa.QD2013.PrjCalc
                                     // local results. Both are added with multiplier 1 here,
                                     // because the level multiplier is applied once when they are
                                     // merged below.
+                                    bool shared = !string.IsNullOrEmpty(xmItem.TyGrTag) && xmItem.TyGrTag.Contains(grItem);
                                     AddTagResult(grItem, gr_sl, cl_zhgr_sl, jx_sl, gr_je, cl_je, jx_je, cl_deGr_je, cl_deCl_je, cl_deJx_je,
-                                        !string.IsNullOrEmpty(xmItem.TyGrTag) && xmItem.TyGrTag.Contains(grItem) ? allClCalColResult : tagResults, 1); // 工日和材料统一符合一并计价
-                                    if (!string.IsNullOrEmpty(xmItem.TyGrTag) && xmItem.TyGrTag.Contains(grItem))
-                                    {
-                                        AddTagResult(grItem, gr_sl, cl_zhgr_sl, jx_sl, gr_je, cl_je, jx_je, cl_deGr_je, cl_deCl_je, cl_deJx_je, levelClResults, 1);
-                                    }
+                                        shared ? allClCalColResult : tagResults, 1); // 工日和材料统一符合一并计价
+                                    if (shared) AddTagResult(grItem, gr_sl, cl_zhgr_sl, jx_sl, gr_je, cl_je, jx_je, cl_deGr_je, cl_deCl_je, cl_deJx_je, levelClResults, 1);
                                 }
                             }
                         }

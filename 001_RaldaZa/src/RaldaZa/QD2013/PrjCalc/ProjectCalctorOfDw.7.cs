@@ -186,14 +186,12 @@ namespace RaldaZa.QD2013.PrjCalc
                                 }
                                 foreach (string gr in jsGrs)
                                 {
+                                    bool shared = !string.IsNullOrEmpty(xmItem.TyGrTag) && xmItem.TyGrTag.Contains(gr);
                                     AddZfHzInfo(gr, rgSl, zcRgJe, jxSl, jx3Sl, rgJe, clJe,
                                         jxJe, jx2Je, deRgJe, deClJe, deJxJe,
-                                        (!string.IsNullOrEmpty(xmItem.TyGrTag) && xmItem.TyGrTag.Contains(gr)) ? jxMap : jxHzMap,1);
-                                    if (!string.IsNullOrEmpty(xmItem.TyGrTag) && xmItem.TyGrTag.Contains(gr))
-                                    {
-                                        AddZfHzInfo(gr, rgSl, zcRgJe, jxSl, jx3Sl, rgJe, clJe,
-                                            jxJe, jx2Je, deRgJe, deClJe, deJxJe, levelJxMap, 1);
-                                    }
+                                        shared ? jxMap : jxHzMap,1);
+                                    if (shared) AddZfHzInfo(gr, rgSl, zcRgJe, jxSl, jx3Sl, rgJe, clJe,
+                                        jxJe, jx2Je, deRgJe, deClJe, deJxJe, levelJxMap, 1);
                                 }
                             }
                         }

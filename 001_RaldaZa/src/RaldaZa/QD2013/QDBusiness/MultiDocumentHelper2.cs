@@ -368,7 +368,7 @@ namespace RaldaZa.QD2013.QDBusiness
                 // Items from the Fbfx list do not go into the unit project itself. They go into
                 // the first child catalog of the matched audited unit project, and the method
                 // returns if there is none.
-                GcCatalog gcCatalog = sdParent == null || ((System.Collections.IList)sdParent.GetCatalogs()).Count == 0 ? null : (GcCatalog)((IGcCatalogList)sdParent.GetCatalogs())[0];
+                GcCatalog gcCatalog = sdParent?.Children.FirstOrDefault();
                 if (gcCatalog == null)
                 {
                     return;

@@ -230,7 +230,6 @@ namespace RaldaZa.QD2013.QdViewShare
                     {
                         // Confirming the share-code dialog reloads the enterprise tiles. Any
                         // exception from the dialog or the reload is swallowed.
-                        tileGroupEnterprise.Items.Clear();
                         LoadTrv();
                     }
                 }
@@ -371,9 +370,8 @@ namespace RaldaZa.QD2013.QdViewShare
         private void InitTileBar()
         {
             // All three groups are emptied before reloading so a refresh does not duplicate tiles.
-            // LoadTrv refills the enterprise group first.
+            // LoadTrv empties and refills the enterprise group first.
             tileGroupCloud.Items.Clear();
-            tileGroupEnterprise.Items.Clear();
             tileGroupLocal.Items.Clear();
             LoadTrv();
 
@@ -450,6 +448,7 @@ namespace RaldaZa.QD2013.QdViewShare
         /// </summary>
         private void LoadTrv()
         {
+            tileGroupEnterprise.Items.Clear();
             List<FileTreeModel> treeList = new List<FileTreeModel>();
             service.Init(treeList, "人工表");
             // service.Init fills treeList, and only labour and material entries are kept. An empty

@@ -109,11 +109,6 @@ namespace 费用编辑.Actions.Derived_Actions
 
                 string sGcmc = string.Empty;
                 string sGcnr = string.Empty;
-                // sJss, sCExp and dFL are declared outside the loop. They are reset for each table,
-                // so a table without those input items gets empty defaults.
-                string sJss = string.Empty;
-                string sCExp = null;
-                double dFL = 0.0;
                 string sBl = null;
 
                 List<FyTable> fytables = new List<FyTable>();
@@ -124,9 +119,9 @@ namespace 费用编辑.Actions.Derived_Actions
                     // Otherwise items from one table would be added again into the targets of the
                     // next.
                     fytables.Clear();
-                    sJss = string.Empty;
-                    sCExp = null;
-                    dFL = 0.0;
+                    string sJss = string.Empty;
+                    string sCExp = null;
+                    double dFL = 0.0;
                     sGcmc = qtxmFyTable.Gcmc;
                     sGcnr = qtxmFyTable.Gcnr;
                     sBl = qtxmFyTable.Bl;

@@ -49,15 +49,13 @@ namespace 费用编辑.Actions.Derived_Actions
                 // The new item goes into the same list that owns the focused item, so it becomes a
                 // sibling of the focused item rather than its child.
                 newFyItem = curFyItem.OwnerAs<FyList>().Add();
-                newFyItem.SetCalcState(false);
-                SetFyItemProp(newFyItem, fyTable.FyItems, FyView.GetFyTableType());
             }
             else
             {
                 newFyItem = fyTable.FyItems.Add();
-                newFyItem.SetCalcState(false);
-                SetFyItemProp(newFyItem, fyTable.FyItems, FyView.GetFyTableType());
             }
+            newFyItem.SetCalcState(false);
+            SetFyItemProp(newFyItem, fyTable.FyItems, FyView.GetFyTableType());
             subMementos.Add(newFyItem.GenerateMemento(MementoKind.Add));
 
             // This runs before focus moves to the new node, so FocusedNode still holds the line

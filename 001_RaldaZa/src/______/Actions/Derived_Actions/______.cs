@@ -107,11 +107,6 @@ namespace 总承包服务费.Actions.Derived_Actions
                 {
                     return;
                 }
-                string jssbfs = string.Empty;
-                string jss = null;
-                // jss, jssbfs and fl are declared outside the loop. They are reset for each table,
-                // so a table without an input with a given Bl gets the default.
-                double fl = 0;
                 List<FyTable> items = new List<FyTable>();
                 foreach (var item in qtxmXxFyTables)
                 {
@@ -119,9 +114,9 @@ namespace 总承包服务费.Actions.Derived_Actions
                     // Otherwise every table would also write into the fee tables gathered for the
                     // tables before it.
                     items.Clear();
-                    jssbfs = string.Empty;
-                    jss = null;
-                    fl = 0;
+                    string jssbfs = string.Empty;
+                    string jss = null;
+                    double fl = 0;
                     var gcmc = item.Gcmc;
                     string itemJSBF = item.Gcnr;
                     string idx = item.Bl;

@@ -61,19 +61,14 @@ namespace 暂列金额明细表.Actions.Derived_Actions
                 {
                     return;
                 }
-                string value = string.Empty;
-                string bl = null;
-                double fl = 0.0;
                 var fyTableList = new List<FyTable>();
                 foreach (QtxmXxFyTable qtxmXxFyTable in qtxmXxFyTables)
                 {
-                    // The target list is rebuilt for every template table. The base, value and
-                    // rate variables are declared outside this loop and reset here, so a template
-                    // table that sets none of them gets the defaults.
+                    // The target list is rebuilt for every template table.
                     fyTableList.Clear();
-                    value = string.Empty;
-                    bl = null;
-                    fl = 0.0;
+                    string value = string.Empty;
+                    string bl = null;
+                    double fl = 0.0;
                     string sGcmc = qtxmXxFyTable.Gcmc;
                     string jsbF = qtxmXxFyTable.Gcnr;
                     string bl2 = qtxmXxFyTable.Bl;

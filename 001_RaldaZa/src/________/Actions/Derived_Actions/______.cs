@@ -61,20 +61,15 @@ namespace 签证及索赔计价表.Actions.Derived_Actions
 						 {
 							 return;
 						 }
-						 // The method text, formula and rate are reset for each row, so a row without
-						 // a JSFF or FLat input gets the defaults.
-						 string sCalcMethodBz = String.Empty;
-						 string sFloatCalc = null;
-						 double dFeeFlat = 0;
 						 List<FyTable> fyTableToAdds = new List<FyTable>();
 						 foreach (QtxmXxFyTable item in qtxmXxFyTables)
 						 {
 							 // Clearing per row keeps tables chosen for an earlier row from
 							 // getting this row's fee.
 							 fyTableToAdds.Clear();
-							 sCalcMethodBz = String.Empty;
-							 sFloatCalc = null;
-							 dFeeFlat = 0;
+							 string sCalcMethodBz = String.Empty;
+							 string sFloatCalc = null;
+							 double dFeeFlat = 0;
 							 string sGcmc = item.Gcmc;
 							 string sJsbf = item.Gcnr;
 							 string sL = item.Bl;

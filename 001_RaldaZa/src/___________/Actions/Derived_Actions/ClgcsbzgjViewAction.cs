@@ -54,24 +54,9 @@ namespace 材料_工程设备_暂估价.Actions.Derived_Actions
                 foreach (cxTreeListNode node in cxTreeList.Nodes)
                 {
                     fyItem = node.DataAs<RaldaZa.QD2013.Model.FyItem>();
+                    // Each step keeps the largest BH seen so far. For
+                    // example, if the largest BH value is 5, the result is "6".
                     num = Math.Max(num, fyItem.BH.TryToInt());
-                    // The first node has no predecessor to compare with.
-                    bool flag2 = cxTreeList.Nodes.IndexOf(node) == 0;
-                    if (!flag2)
-                    {
-                        RaldaZa.QD2013.Model.FyItem fyItem2 = cxTreeList.Nodes[cxTreeList.Nodes.IndexOf(node) - 1].DataAs<RaldaZa.QD2013.Model.FyItem>();
-                        // Each step keeps the largest BH seen so far. For
-                        // example, if the largest BH value is 5, the result is "6".
-                        bool flag3 = fyItem.BH.TryToInt() < fyItem2.BH.TryToInt();
-                        if (flag3)
-                        {
-                            num = Math.Max(num, fyItem2.BH.TryToInt());
-                        }
-                        else
-                        {
-                            num = Math.Max(num, fyItem.BH.TryToInt());
-                        }
-                    }
                 }
                 num++;
                 result = num.ToString();

@@ -20,19 +20,6 @@ namespace RaldaZa.Framework.Core
         [ThreadStatic]
         private static Dictionary<object, object> _copying;
 
-        private sealed class _RefComparer : IEqualityComparer<object>
-        {
-            bool IEqualityComparer<object>.Equals(object x, object y)
-            {
-                return object.ReferenceEquals(x, y);
-            }
-
-            int IEqualityComparer<object>.GetHashCode(object obj)
-            {
-                return RuntimeHelpers.GetHashCode(obj);
-            }
-        }
-
         /// <summary>
         /// Returns false on a null argument instead of throwing.
         /// </summary>
@@ -74,7 +61,7 @@ namespace RaldaZa.Framework.Core
             {
                 if (root)
                 {
-                    _copying = new Dictionary<object, object>(new _RefComparer());
+                    _copying = new Dictionary<object, object>(DeepCopyByReflection.ReferenceComparer.Instance);
                 }
                 _copying[source] = destination;
 

@@ -168,6 +168,7 @@ return result;
                 delimiter1 = "\t";
             else
                 delimiter1 = delimiter;
+            string cellReplace = delimiter == "," ? "delimiterreplace" : delimiter1;
             System.Reflection.PropertyInfo[] p;
             
             
@@ -196,7 +197,7 @@ return result;
                         if (value0 != null) {
                             result.Append(ReplaceDelimiter(value0.ToString().Replace("\r\n", "delimiterhit").Replace("\r", "replaceD").Replace("\n", "replaceN")//避免是有回车换行的数据
                                               .Replace("delimiterhit", "\r\n").Replace("replaceD", "\r").Replace("replaceN", "\n"),
-                                              delimiter, delimiter == "," ? replace : delimiter1) + delimiter);
+                                              delimiter, cellReplace) + delimiter);
                         } else {
                             result.Append(nullvalue);
                             result.Append(delimiter);
@@ -217,7 +218,7 @@ return result;
                         }
                         if (value != null)
                             result.Append(ReplaceDelimiter(value.ToString().Replace("\r\n", "delimiterhit").Replace("\r", "replaceD").Replace("\n", "replaceN")
-                                              .Replace("delimiterhit", "\r\n").Replace("replaceD", "\r").Replace("replaceN", "\n"), delimiter, delimiter == "," ? "delimiterreplace" : delimiter1) + delimiter);
+                                              .Replace("delimiterhit", "\r\n").Replace("replaceD", "\r").Replace("replaceN", "\n"), delimiter, cellReplace) + delimiter);
                         else {
                             result.Append(nullvalue);
                             result.Append(delimiter);

@@ -276,7 +276,7 @@ namespace RaldaZa.Framework.Extension
 
 
         [ThreadStatic]
-        private static List<object> _clearVisited;
+        private static HashSet<object> _clearVisited;
 
         /// <summary>
         /// Resets a member to a zero-like value by its runtime type. Nested reference objects are
@@ -332,13 +332,12 @@ namespace RaldaZa.Framework.Extension
             bool ownsVisited = _clearVisited == null;
             if (ownsVisited)
             {
-                _clearVisited = new List<object>();
+                _clearVisited = new HashSet<object>(DeepCopyByReflection.ReferenceComparer.Instance);
             }
-            if (_clearVisited.Any(o => ReferenceEquals(o, target)))
+            if (!_clearVisited.Add(target))
             {
                 return;
             }
-            _clearVisited.Add(target);
 
             ObjectState.BeginDeSerializer();
             try

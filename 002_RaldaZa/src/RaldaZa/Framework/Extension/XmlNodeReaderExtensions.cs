@@ -30,16 +30,16 @@ namespace RaldaZa.Framework.Extension
                 TResult t = new TResult();
                 if (dataItem.Attributes != null && dataItem.Attributes.Count > 0)
                 {
-                    foreach (var fieldObj in dataItem.Attributes)
+                    foreach (XmlAttribute fieldObj in dataItem.Attributes)
                     {
                         // Each attribute's name is used as the field name.
-                        var fieldName = ((XmlAttribute)fieldObj).Name;
+                        var fieldName = fieldObj.Name;
                         var propName = field2PropFunc == null ? fieldName : field2PropFunc(fieldName);
                         PropertyInfo prop;
                         if (!string.IsNullOrEmpty(propName) && dicField.TryGetValue(propName, out prop) && prop != null)
                         {
                             // The value comes from the attribute.
-                            var fieldVal = ((XmlAttribute)fieldObj).Value;
+                            var fieldVal = fieldObj.Value;
                             if (prop.PropertyType != stringType)
                             {
                                 var val = fieldVal.ConvertBasicType(prop.PropertyType);

@@ -165,27 +165,23 @@ namespace RaldaZa.Framework.Helper
         /// <param name="content"></param>
         public static void WriteFile(string filePath, string content)
         {
+            // Deleting first matters because OpenOrCreate does not truncate; a shorter content
+            // would otherwise leave old bytes at the end.
+            if (File.Exists(filePath)) File.Delete(filePath);
+            FileStream stream = new FileStream(filePath, FileMode.OpenOrCreate);
             try
             {
-                // Deleting first matters because OpenOrCreate does not truncate; a shorter content
-                // would otherwise leave old bytes at the end.
-                if (File.Exists(filePath)) File.Delete(filePath);
-                FileStream stream = new FileStream(filePath, FileMode.OpenOrCreate);
-                try
-                {
-                    // UTF8.GetBytes emits no byte order mark.
-                    byte[] datas = System.Text.Encoding.UTF8.GetBytes(content);
-                    stream.Write(datas, 0, datas.Length);
-                    stream.Flush();
-                    stream.Close();
-                }
-                finally
-                {
-                    if (stream != null)
-                        stream.Dispose();
-                }
+                // UTF8.GetBytes emits no byte order mark.
+                byte[] datas = System.Text.Encoding.UTF8.GetBytes(content);
+                stream.Write(datas, 0, datas.Length);
+                stream.Flush();
+                stream.Close();
             }
-            catch { throw; }
+            finally
+            {
+                if (stream != null)
+                    stream.Dispose();
+            }
         }
 
         /// <summary>

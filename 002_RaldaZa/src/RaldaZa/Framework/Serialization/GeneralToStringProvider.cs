@@ -39,21 +39,6 @@ namespace RaldaZa.Framework.Serialization
         }
 
         /// <summary>
-        /// 判断对象是否已在展开链中
-        /// </summary>
-        private static bool ContainsReference(List<object> list, object value)
-        {
-            for (int i = 0; i < list.Count; i++)
-            {
-                if (ReferenceEquals(list[i], value))
-                {
-                    return true;
-                }
-            }
-            return false;
-        }
-
-        /// <summary>
         /// 判断类型是否实现IEnumerable接口，并获取元素类型
         /// </summary>
         /// <param name="type">对象类型</param>
@@ -348,7 +333,7 @@ namespace RaldaZa.Framework.Serialization
                 return toStringBuilder.ToString();
             }
             toStringBuilder.AppendLayerFormatLine(b, "{0}", typeItem.Name);
-            if (ContainsReference(ancestors, a))
+            if (ancestors.Exists(x => ReferenceEquals(x, a)))
             {
                 return toStringBuilder.ToString();
             }

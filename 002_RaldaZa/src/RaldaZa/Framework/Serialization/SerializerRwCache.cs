@@ -39,13 +39,13 @@ namespace RaldaZa.Framework.Serialization
             // same new type do not collide.
             lock (fieldInforsCache)
             {
-            if (!fieldInforsCache.TryGetValue(type, out fieldInfors))
-            {
-                // Only public instance fields take part, minus those marked XmlIgnore or
-                // NonSerialized, inherited marks included.
-                fieldInfors = type.GetFields().Where(f => !f.IsStatic && f.IsPublic && !f.IsDefined(typeof(System.Xml.Serialization.XmlIgnoreAttribute), true) && !f.IsDefined(typeof(NonSerializedAttribute), true)); //获取字段
-                fieldInforsCache.Add(type, fieldInfors);
-            }
+                if (!fieldInforsCache.TryGetValue(type, out fieldInfors))
+                {
+                    // Only public instance fields take part, minus those marked XmlIgnore or
+                    // NonSerialized, inherited marks included.
+                    fieldInfors = type.GetFields().Where(f => !f.IsStatic && f.IsPublic && !f.IsDefined(typeof(System.Xml.Serialization.XmlIgnoreAttribute), true) && !f.IsDefined(typeof(NonSerializedAttribute), true)); //获取字段
+                    fieldInforsCache.Add(type, fieldInfors);
+                }
             }
             return fieldInfors;
         }
@@ -60,13 +60,13 @@ namespace RaldaZa.Framework.Serialization
             IEnumerable<PropertyInfo> propInfors;
             lock (propertyInforsCache)
             {
-            if (!propertyInforsCache.TryGetValue(type, out propInfors))
-            {
-                // Indexers are excluded by requiring a getter with no parameters; a property with
-                // only a setter is excluded by CanRead.
-                propInfors = type.GetProperties().Where(p => p.CanRead && p.GetGetMethod() != null && p.GetGetMethod().GetParameters().Length == 0 && !p.IsDefined(typeof(System.Xml.Serialization.XmlIgnoreAttribute), true)); //属性访问器
-                propertyInforsCache.Add(type, propInfors);
-            }
+                if (!propertyInforsCache.TryGetValue(type, out propInfors))
+                {
+                    // Indexers are excluded by requiring a getter with no parameters; a property with
+                    // only a setter is excluded by CanRead.
+                    propInfors = type.GetProperties().Where(p => p.CanRead && p.GetGetMethod() != null && p.GetGetMethod().GetParameters().Length == 0 && !p.IsDefined(typeof(System.Xml.Serialization.XmlIgnoreAttribute), true)); //属性访问器
+                    propertyInforsCache.Add(type, propInfors);
+                }
             }
             return propInfors;
         }
@@ -81,19 +81,19 @@ namespace RaldaZa.Framework.Serialization
             Dictionary<string, MemberInfo> memberInfors;
             lock (memberInfoCaches)
             {
-            if (!memberInfoCaches.TryGetValue(type, out memberInfors))
-            {
-                // Keys compare without regard to case, so "Name" and "name" find the same member.
-                memberInfors = new Dictionary<string, MemberInfo>(StringComparer.OrdinalIgnoreCase); //忽略大小写
-
-                // Fields come first and properties after, so a property whose name matches a field
-                // ignoring case replaces that field.
-                foreach (var memberInfo in type.GetFields().Where(f => !f.IsStatic).Cast<MemberInfo>().Concat(type.GetProperties()))
+                if (!memberInfoCaches.TryGetValue(type, out memberInfors))
                 {
-                    memberInfors[memberInfo.Name] = memberInfo;
+                    // Keys compare without regard to case, so "Name" and "name" find the same member.
+                    memberInfors = new Dictionary<string, MemberInfo>(StringComparer.OrdinalIgnoreCase); //忽略大小写
+
+                    // Fields come first and properties after, so a property whose name matches a field
+                    // ignoring case replaces that field.
+                    foreach (var memberInfo in type.GetFields().Where(f => !f.IsStatic).Cast<MemberInfo>().Concat(type.GetProperties()))
+                    {
+                        memberInfors[memberInfo.Name] = memberInfo;
+                    }
+                    memberInfoCaches.Add(type, memberInfors);
                 }
-                memberInfoCaches.Add(type, memberInfors);
-            }
             }
             return memberInfors;
         }

@@ -49,9 +49,9 @@ namespace RaldaZa.QD2013.Data
         }
 
         /// <summary>
-        /// Turns a code list into catalog-code conditions joined by ";". Entries are split on ','
-        /// or ';', and single quotes are doubled first. Example: "A01~A05,B02" gives "CatalogCode
-        /// &gt;= 'A01' And CatalogCode &lt;= 'A05';CatalogCode = 'B02'".
+        /// Turns a code list into catalog-code conditions joined by " Or ". Entries are split on
+        /// ',' or ';', and single quotes are doubled first. Example: "A01~A05,B02" gives
+        /// "CatalogCode &gt;= 'A01' And CatalogCode &lt;= 'A05' Or CatalogCode = 'B02'".
         /// </summary>
         private StringBuilder GetWhere(string bmCode)
         {

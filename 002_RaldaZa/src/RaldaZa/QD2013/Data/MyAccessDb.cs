@@ -45,6 +45,11 @@ namespace RaldaZa.QD2013.Data
                 return value == null ? null : value.Replace("'", "''");
             }
 
+            private static string SqlNum(object v)
+            {
+                return v == null ? "NULL" : v.ToString();
+            }
+
             #region 增加操作
             public virtual long InsertClzc(object data, List<string> listStr)
             {
@@ -74,7 +79,7 @@ namespace RaldaZa.QD2013.Data
             /// </summary>
             public virtual int InsertBySql(string clbh, decimal? cldj, decimal? bhscldj, string jgm, int? idx)
             {
-                var sql = "INSERT INTO " + this.TableName + "(Clbh,Cldj,Bhscldj,Jgm,Idx) VALUES ('" + EscapeSql(clbh) + "'," + (cldj?.ToString() ?? "NULL") + "," + (bhscldj?.ToString() ?? "NULL") + ",'" + EscapeSql(jgm) + "'," + (idx?.ToString() ?? "NULL") + ")";
+                var sql = "INSERT INTO " + this.TableName + "(Clbh,Cldj,Bhscldj,Jgm,Idx) VALUES ('" + EscapeSql(clbh) + "'," + SqlNum(cldj) + "," + SqlNum(bhscldj) + ",'" + EscapeSql(jgm) + "'," + SqlNum(idx) + ")";
                 return database.Execute(sql);
             }
 
@@ -89,7 +94,7 @@ namespace RaldaZa.QD2013.Data
             /// </summary>
             public virtual int InsertBySqlExtention(string clbh, decimal? cldj, decimal? bhscldj, string jgm, int? idx, string clmc, string clgg, string cldw, string bhsfdj, string hsfdj)
             {
-                var sql = "INSERT INTO " + this.TableName + "(Clbh,Cldj,Bhscldj,Jgm,Idx,Clmc,Clgg,Cldw,Bhsfdj,Hsfdj) VALUES ('" + EscapeSql(clbh) + "'," + (cldj?.ToString() ?? "NULL") + "," + (bhscldj?.ToString() ?? "NULL") + ",'" + EscapeSql(jgm) + "'," + (idx?.ToString() ?? "NULL") + ",'" + EscapeSql(clmc) + "','" + EscapeSql(clgg) + "','" + EscapeSql(cldw) + "','" + EscapeSql(bhsfdj) + "','" + EscapeSql(hsfdj) + "')";
+                var sql = "INSERT INTO " + this.TableName + "(Clbh,Cldj,Bhscldj,Jgm,Idx,Clmc,Clgg,Cldw,Bhsfdj,Hsfdj) VALUES ('" + EscapeSql(clbh) + "'," + SqlNum(cldj) + "," + SqlNum(bhscldj) + ",'" + EscapeSql(jgm) + "'," + SqlNum(idx) + ",'" + EscapeSql(clmc) + "','" + EscapeSql(clgg) + "','" + EscapeSql(cldw) + "','" + EscapeSql(bhsfdj) + "','" + EscapeSql(hsfdj) + "')";
 
                 return database.Execute(sql);
             }
@@ -99,7 +104,7 @@ namespace RaldaZa.QD2013.Data
             /// </summary>
             public virtual int InsertBySqlExtention2(string clbh, decimal? cldj, decimal? bhscldj, string jgm, int? idx, string clmc, string clgg, string cldw, string bhsfdj, string hsfdj, string bz,string pp,string clm)
             {
-                var sql = "INSERT INTO " + this.TableName + "(Clbh,Cldj,Bhscldj,Jgm,Idx,Clmc,Clgg,Cldw,Bhsfdj,Hsfdj,Bz,Pp,Clm) VALUES ('" + EscapeSql(clbh) + "'," + (cldj?.ToString() ?? "NULL") + "," + (bhscldj?.ToString() ?? "NULL") + ",'" + EscapeSql(jgm) + "'," + (idx?.ToString() ?? "NULL") + ",'" + EscapeSql(clmc) + "','" + EscapeSql(clgg) + "','" + EscapeSql(cldw) + "','" + EscapeSql(bhsfdj) + "','" + EscapeSql(hsfdj) + "','" + EscapeSql(bz) + "','" + EscapeSql(pp) + "','" + EscapeSql(clm) + "')";
+                var sql = "INSERT INTO " + this.TableName + "(Clbh,Cldj,Bhscldj,Jgm,Idx,Clmc,Clgg,Cldw,Bhsfdj,Hsfdj,Bz,Pp,Clm) VALUES ('" + EscapeSql(clbh) + "'," + SqlNum(cldj) + "," + SqlNum(bhscldj) + ",'" + EscapeSql(jgm) + "'," + SqlNum(idx) + ",'" + EscapeSql(clmc) + "','" + EscapeSql(clgg) + "','" + EscapeSql(cldw) + "','" + EscapeSql(bhsfdj) + "','" + EscapeSql(hsfdj) + "','" + EscapeSql(bz) + "','" + EscapeSql(pp) + "','" + EscapeSql(clm) + "')";
 
                 return database.Insertxxj(sql);
             }

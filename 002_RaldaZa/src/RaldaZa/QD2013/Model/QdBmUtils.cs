@@ -180,9 +180,6 @@ namespace RaldaZa.QD2013.Model
                 if (a.Length != 2) return false;
                 return BmInRange(bh, a[0], a[1]);
             };
-            // A string with no ',' is treated as a single item; otherwise each comma-separated
-            // item is checked on its own.
-            if (!rangeStr.Contains(",")) return func.Invoke(rangeStr);
             return rangeStr.Split(',').Any(item => func.Invoke(item));
         }
     }

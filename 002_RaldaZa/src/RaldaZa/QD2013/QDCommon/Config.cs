@@ -540,8 +540,8 @@ namespace RaldaZa.QD2013.QDCommon
                 finally
                 {
                     // This save runs in the finally block, so the file is rewritten on every call,
-                    // including the early returns where nothing was added. An exception from the
-                    // lookups still reaches the caller, after the save.
+                    // including the early returns. An exception from the lookups still reaches the
+                    // caller, after the save.
                     _xml.Save(ConfigPath);
                 }
             }

@@ -102,7 +102,7 @@ namespace RaldaZa.QD2013.TemplateCenter
                         }
                         // Reached only when DefaultValue is non-empty, or when it is empty but the
                         // name differs. A setting with another name or without options is skipped.
-                        if (string.IsNullOrEmpty(prop.DefaultValue) || !string.Equals(prop.Name, item.Name) || !prop.DefaultValue.Split(';').Contains(item.Value))
+                        if (!string.Equals(prop.Name, item.Name) || !prop.DefaultValue.Split(';').Contains(item.Value))
                             continue;
                         prop.Value = item.Value;
                         break;

@@ -76,10 +76,9 @@ namespace RaldaZa.QD2013.TemplateCenter
         {
             if (string.IsNullOrEmpty(zid)) throw new Exception("获得子模板异常，main_Item_Id 为空！");
 
-            // An empty zid is rejected above, but an id with no stored path returns null, not an
-            // empty list, so callers must check for null.
+            // An empty zid is rejected above; an id with no stored path returns an empty list.
             string path = TemplateDataUtils.GetTemplatePathById(zid);
-            if (string.IsNullOrEmpty(path)) return null;
+            if (string.IsNullOrEmpty(path)) return new List<TemplateInfoItem>();
             return TemplateDataUtils.GetSubTemplate(path);
         }
 
@@ -108,14 +107,14 @@ namespace RaldaZa.QD2013.TemplateCenter
         }
 
         /// <summary>
-        /// Throws when zid is empty; a prefix of "" keeps every sub-template. If GetSubTemplate
-        /// returns null because the path is empty, an empty list is returned.
+        /// Throws when zid is empty; a prefix of "" keeps every sub-template. An id with no stored
+        /// path gives an empty list.
         /// </summary>
         public static List<TemplateInfoItem> GetProjectTemplate(string zid, string prefix)
         {
             if (string.IsNullOrEmpty(zid)) throw new Exception("获得子模板异常，zid 为空！");
             return
-                (GetSubTemplate(zid) ?? new List<TemplateInfoItem>()).Where(p => p.ID.StartsWith(prefix)).ToList();
+                GetSubTemplate(zid).Where(p => p.ID.StartsWith(prefix)).ToList();
         }
 
         /// <summary>
@@ -126,10 +125,10 @@ namespace RaldaZa.QD2013.TemplateCenter
         /// <returns></returns>
         public static TemplateInfoItem GetProjectTemplateItem(string zid, string mainCatalog)
         {
-            // As in the prefix overload, a null sub-template list for an unknown zid is treated as
-            // empty. Find returns null when no TemplateKind equals mainCatalog.
+            // As in the prefix overload, an unknown zid gives an empty sub-template list. Find
+            // returns null when no TemplateKind equals mainCatalog.
             if (string.IsNullOrEmpty(zid)) throw new Exception("获得子模板异常，zid 为空！");
-            return (GetSubTemplate(zid) ?? new List<TemplateInfoItem>()).Find(p => p.TemplateKind == mainCatalog);
+            return GetSubTemplate(zid).Find(p => p.TemplateKind == mainCatalog);
         }
 
         /// <summary>

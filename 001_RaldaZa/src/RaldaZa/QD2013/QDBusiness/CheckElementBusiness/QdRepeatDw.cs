@@ -1,6 +1,7 @@
 using RaldaZa.QD2013.Model;
 using System.Collections.Generic;
 using RaldaZa.Framework.Common;
+using RaldaZa.Framework.Extension;
 namespace RaldaZa.QD2013.QDBusiness.CheckElementBusiness
 {
     /// <summary>
@@ -30,7 +31,7 @@ namespace RaldaZa.QD2013.QDBusiness.CheckElementBusiness
             {
                 // A BH shorter than nine characters is used whole; a null BH groups the item under
                 // the empty key.
-                parentID = xmItem.BH.Length > 9 ? xmItem.BH.Substring(0, 9) : xmItem.BH;
+                parentID = xmItem.BH.Left(9);
             }
 
             if (auditResult.TryGetValue(parentID, out lastDW))

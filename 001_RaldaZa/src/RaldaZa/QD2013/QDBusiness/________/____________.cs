@@ -229,7 +229,7 @@ namespace RaldaZa.QD2013.QDBusiness.电子数据交换导则
                 }
                 // Case is ignored here in the same way as in DoGetNodeValue and CheckPageData, so
                 // an entry whose name differs from Var only in case is updated in place.
-                GcgkItem gcgkItem = _Document.Gcms.Gcgk.Find(x => string.IsNullOrEmpty(data.Var) ? x.Name == data.Var : (!string.IsNullOrEmpty(x.Name) && x.Name.ToUpper() == data.Var.ToUpper()));
+                GcgkItem gcgkItem = _Document.Gcms.Gcgk.Find(x => x.Name?.ToUpper() == data.Var?.ToUpper());
                 if (gcgkItem != null)
                 {
                     gcgkItem.Value = e.Val.ToString();

@@ -79,8 +79,6 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                 {
                     // With a flat first root, rows are taken from the root nodes by position, one
                     // for each root node in the tree.
-                    var parentNode = tlMain.Nodes[0];
-                    //拿到父节点，获取到所有同级节点，并按照顺序赋值
                     for (int i = 0; i < tlMain.Nodes.Count; i++)
                     {
                         // The index runs over tlMain.Nodes.Count and reads the root nodes, which

@@ -17,7 +17,6 @@ namespace RaldaZa.QD2013.Report.FastReport1 {
         }
 
         private int i = 0;
-        System.Threading.Tasks.Task restReportTask = null;
         CancellationTokenSource ctMap = null;
         public void ReloadReport() {
             //加载报表模板           
@@ -33,42 +32,40 @@ namespace RaldaZa.QD2013.Report.FastReport1 {
             ctMap = newCtMap;
             ReportItem reportItem = zn78gs8sf2();
 
-            if (!token.IsCancellationRequested) {
-                restReportTask = Task.Run(() => {
-                    try {
-                        this.i = this.i + 1;
-                        if (token.IsCancellationRequested) return;
-                        ReportViewHelper.RegisterData(this.zn7sto8rsrI, reportItem.Views, token);
-                        if (token.IsCancellationRequested) return;
-                        this.i4XskthD7ua(this.zn7sto8rsrI, this.Workspace.ActiveCatalog);
-                        if (token.IsCancellationRequested) return;
+            Task.Run(() => {
+                try {
+                    this.i = this.i + 1;
+                    if (token.IsCancellationRequested) return;
+                    ReportViewHelper.RegisterData(this.zn7sto8rsrI, reportItem.Views, token);
+                    if (token.IsCancellationRequested) return;
+                    this.i4XskthD7ua(this.zn7sto8rsrI, this.Workspace.ActiveCatalog);
+                    if (token.IsCancellationRequested) return;
 
-                        // Preparing and showing the report go through Invoke so they run on the UI
-                        // thread; the token is checked again there because a cancel can arrive
-                        // while the call is queued.
-                        this.Invoke(new Action(() => {
-                            try {
-                                if (token.IsCancellationRequested) return;
-                                if (this.zn7sto8rsrI.Prepare()) {
-                                    this.zn7sto8rsrI.ShowPrepared(this);
-                                }
+                    // Preparing and showing the report go through Invoke so they run on the UI
+                    // thread; the token is checked again there because a cancel can arrive
+                    // while the call is queued.
+                    this.Invoke(new Action(() => {
+                        try {
+                            if (token.IsCancellationRequested) return;
+                            if (this.zn7sto8rsrI.Prepare()) {
+                                this.zn7sto8rsrI.ShowPrepared(this);
                             }
-                            catch (Exception ex) {
-                                Console.WriteLine(ex);
-                                LogHelper.LogError(ex);
-                            }
-                        }));
-                    }
-                    catch (Exception ex) {
-                        LogHelper.LogError(ex);
-                    }
-                    finally {
-                        // The counter goes down in finally, so early returns and logged errors
-                        // still balance the increment.
-                        this.i = this.i - 1;
-                    }
-                });
-            }
+                        }
+                        catch (Exception ex) {
+                            Console.WriteLine(ex);
+                            LogHelper.LogError(ex);
+                        }
+                    }));
+                }
+                catch (Exception ex) {
+                    LogHelper.LogError(ex);
+                }
+                finally {
+                    // The counter goes down in finally, so early returns and logged errors
+                    // still balance the increment.
+                    this.i = this.i - 1;
+                }
+            });
         }
 
 

@@ -183,14 +183,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 {
                     if (gkItem.Name == null)
                         continue;
-                    if (sreport != null)
-                    {
-                        sreport.SetParameterValue(gkItem.Name, gkItem.Value ?? "");
-                    }
-                    else
-                    {
-                        zn7sto8rsrI.SetParameterValue(gkItem.Name, gkItem.Value ?? "");
-                    }
+                    sreport.SetParameterValue(gkItem.Name, gkItem.Value ?? "");
                 }
 
                 RaldaZa.QD2013.Report.GenerateData.GenerateDataHelper gener = _generateDataHelper;
@@ -289,10 +282,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                         item.Split(new char[] { '=' }).LastOrDefault();
                     if (parmValue == "")
                         parmValue = "";
-                    if (sreport == null)
-                        zn7sto8rsrI.SetParameterValue(parmName, parmValue);
-                    else
-                        sreport.SetParameterValue(parmName, parmValue);
+                    sreport.SetParameterValue(parmName, parmValue);
                 }
 
                 //自动报表设置的值
@@ -328,10 +318,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
 
                         // The value is wrapped in double quotes so the report treats it as a
                         // string literal when it evaluates the parameter.
-                        if (sreport == null)
-                            zn7sto8rsrI.SetParameterValue(ConfigFilesName.CONFIGKEY_REPORTMACROSCFG2 + item, "\"" + _CfgValue + "\"");
-                        else
-                            sreport.SetParameterValue(ConfigFilesName.CONFIGKEY_REPORTMACROSCFG2 + item, "\"" + _CfgValue + "\"");
+                        sreport.SetParameterValue(ConfigFilesName.CONFIGKEY_REPORTMACROSCFG2 + item, "\"" + _CfgValue + "\"");
                     }
 
 

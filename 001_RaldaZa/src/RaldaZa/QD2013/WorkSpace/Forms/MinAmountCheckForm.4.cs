@@ -341,7 +341,6 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 _item6 = GetCalcValue("1");
                 _item7 = GetCalcValue("Total");
                 _item8 = GetCalcValue("BuildingPriceFund");
-                _item9 = GetCalcValue("TaxFee");
             }
         }
 
@@ -520,7 +519,6 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         double _item6 = 0;
         double _item7 = 0;
         double _item8 = 0;
-        double _item9 = 0;
 
         bool _result = false;
 

@@ -168,8 +168,8 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 }
                 #endregion
                 // The handler is detached while DataSource is replaced, so binding the new list
-                // does not run cboTjdeku_SelectedIndexChanged mid-rebind; the explicit
-                // SelectedIndex set and handler call below then run it with a complete list.
+                // does not run cboTjdeku_SelectedIndexChanged mid-rebind; the SelectedIndex set
+                // or handler call below then runs it once with a complete list.
                 this.cboTjdeku.SelectedIndexChanged -= new System.EventHandler(this.cboTjdeku_SelectedIndexChanged);
                 cboTjdeku.DataSource = lst;
                 cboTjdeku.SelectedIndexChanged += new System.EventHandler(this.cboTjdeku_SelectedIndexChanged);
@@ -178,8 +178,16 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             // stays and its first entry becomes current again.
             if (cboTjdeku.Items.Count > 0)
             {
-                cboTjdeku.SelectedIndex = 0;
-                cboTjdeku_SelectedIndexChanged(cboTjdeku, EventArgs.Empty);
+                // Setting the index it already has raises no change event, so in that case the
+                // handler is called directly.
+                if (cboTjdeku.SelectedIndex != 0)
+                {
+                    cboTjdeku.SelectedIndex = 0;
+                }
+                else
+                {
+                    cboTjdeku_SelectedIndexChanged(cboTjdeku, EventArgs.Empty);
+                }
             }
             #endregion
         }

@@ -362,44 +362,26 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 dwgc.RemoveThis();
             }
 
-            document.ForEachXmItems((p) =>
-            {
-                // Target length is CurPeriodNo + 1; for example, CurPeriodNo 2 gives 3. Periods past
-                // the target are removed from the end; a shorter list gets empty periods appended,
-                // so the periods kept are never overwritten. At exactly the target, nothing changes.
-                for (int i = p.YG.Periods.Count - 1; i > AppSetting.CurPeriodNo; i--)
-                {
-                    p.YG.Periods[i].RemoveThis();
-                }
-                while (p.YG.Periods.Count < AppSetting.CurPeriodNo + 1)
-                {
-                    p.YG.Periods.NewItem();
-                }
-            }, true, true);
-            document.ForEachHlItems((p) =>
-            {
-                for (int i = p.YG.Periods.Count - 1; i > AppSetting.CurPeriodNo; i--)
-                {
-                    p.YG.Periods[i].RemoveThis();
-                }
-                while (p.YG.Periods.Count < AppSetting.CurPeriodNo + 1)
-                {
-                    p.YG.Periods.NewItem();
-                }
-            }, true, true);
-            document.ForEachFyItems((p) =>
-            {
-                for (int i = p.YG.Periods.Count - 1; i > AppSetting.CurPeriodNo; i--)
-                {
-                    p.YG.Periods[i].RemoveThis();
-                }
-                while (p.YG.Periods.Count < AppSetting.CurPeriodNo + 1)
-                {
-                    p.YG.Periods.NewItem();
-                }
-            }, true, true);
+            document.ForEachXmItems((p) => FitPeriods(p.YG.Periods), true, true);
+            document.ForEachHlItems((p) => FitPeriods(p.YG.Periods), true, true);
+            document.ForEachFyItems((p) => FitPeriods(p.YG.Periods), true, true);
             return document;
 
+        }
+
+        private static void FitPeriods<T>(ElementList<T> periods) where T : Element, new()
+        {
+            // Target length is CurPeriodNo + 1; for example, CurPeriodNo 2 gives 3. Periods past
+            // the target are removed from the end; a shorter list gets empty periods appended,
+            // so the periods kept are never overwritten. At exactly the target, nothing changes.
+            for (int i = periods.Count - 1; i > AppSetting.CurPeriodNo; i--)
+            {
+                periods[i].RemoveThis();
+            }
+            while (periods.Count < AppSetting.CurPeriodNo + 1)
+            {
+                periods.NewItem();
+            }
         }
 
         private void btnOk_Click(object sender, EventArgs e)

@@ -170,7 +170,7 @@ namespace RaldaZa.QD2013.消耗量.Actions
         {
             // Tags are matched by reference, and only among the given nodes, not their children;
             // returns null when none matches.
-            return nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().FirstOrDefault(node => (node.Tag == null || node.Tag is HLItem) && hlItem == (HLItem)node.Tag);
+            return nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().FirstOrDefault(node => ReferenceEquals(node.Tag, hlItem));
         }
     }
 }

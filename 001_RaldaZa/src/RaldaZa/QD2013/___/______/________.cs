@@ -75,8 +75,7 @@ namespace RaldaZa.QD2013.工程量.右键菜单窗体
         {
             QzzhdjSetting setting;
 
-            double newDj;
-            if (!double.TryParse(txtNewZhDj.Text, out newDj))
+            if (!double.TryParse(txtNewZhDj.Text, out _))
             {
                 txtNewZhDj.Focus();
                 return;

@@ -275,12 +275,10 @@ namespace RaldaZa.QD2013.材料汇总.Helper
                     // give "C25商品混凝土". Every other field and the ident of the earlier entry
                     // are kept.
                     list.Remove(mergeItem);
-                    var mergedItem = mergeItem;
-                    mergedItem.MC = string.Concat(mergeItem.MC, item.MC);
-                    mergedItem.BH = string.Concat(mergeItem.BH, item.BH);
-                    mergedItem.GG = string.Concat(mergeItem.GG, item.GG);
-                    list.Add(mergedItem);
-                    mergeItem = mergedItem;
+                    mergeItem.MC = string.Concat(mergeItem.MC, item.MC);
+                    mergeItem.BH = string.Concat(mergeItem.BH, item.BH);
+                    mergeItem.GG = string.Concat(mergeItem.GG, item.GG);
+                    list.Add(mergeItem);
                 }
             });
 
@@ -327,12 +325,10 @@ namespace RaldaZa.QD2013.材料汇总.Helper
                     else if (i.Ident == "RemoveTag")
                     {
                         list.Remove(mergeItem);
-                        var mergedItem = mergeItem;
-                        mergedItem.MC = string.Concat(mergeItem.MC, item.MC);
-                        mergedItem.BH = string.Concat(mergeItem.BH, item.BH);
-                        mergedItem.GG = string.Concat(mergeItem.GG, item.GG);
-                        list.Add(mergedItem);
-                        mergeItem = mergedItem;
+                        mergeItem.MC = string.Concat(mergeItem.MC, item.MC);
+                        mergeItem.BH = string.Concat(mergeItem.BH, item.BH);
+                        mergeItem.GG = string.Concat(mergeItem.GG, item.GG);
+                        list.Add(mergeItem);
                     }
                 }
 

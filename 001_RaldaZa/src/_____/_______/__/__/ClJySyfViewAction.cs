@@ -56,29 +56,9 @@ namespace 其他费扩展.材料检验试验费.动作.共享
                 maxnum = 1;
                 foreach (cxTreeListNode node in operatingtreelist.Nodes)
                 {
-                    // The first row has no predecessor, so it is only counted here.
-                    if(operatingtreelist.Nodes.IndexOf(node)==0)
-                    {
-                        maxnum = Math.Max(maxnum, node.DataAs<FyItem>().BH.TryToInt());
-                        continue;
-                    }
-                    else
-                    {
-                        FyItem item = node.DataAs<FyItem>();
-                        FyItem previtem = operatingtreelist.Nodes[operatingtreelist.Nodes.IndexOf(node) - 1].DataAs<FyItem>();
-                        // maxnum keeps the largest BH seen so far across all rows. Example: BH
-                        // 1, 5, 3 gives 5, then "6".
-                        if (item.BH.TryToInt() < previtem.BH.TryToInt())
-                        {
-                            maxnum = Math.Max(maxnum, previtem.BH.TryToInt());
-                            continue;
-                        }
-                        else
-                        {
-                            maxnum = Math.Max(maxnum, item.BH.TryToInt());
-                            continue;
-                        }
-                    }
+                    // maxnum keeps the largest BH seen so far across all rows. Example: BH
+                    // 1, 5, 3 gives 5, then "6".
+                    maxnum = Math.Max(maxnum, node.DataAs<FyItem>().BH.TryToInt());
                 }
                 int result = maxnum + 1;
                 return result.ToString();

@@ -180,8 +180,6 @@ namespace RaldaZa.Framework.Core.CXAPI
                     }
                     if (fileText.Trim().Length > 0)
                     {
-                        //文件换行
-                        this._FileKey = fileText.Replace("\r\n", "");
                         return this._FileKey;
                     }
                 }

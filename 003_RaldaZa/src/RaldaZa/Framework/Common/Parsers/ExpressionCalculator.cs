@@ -38,7 +38,8 @@ namespace RaldaZa.Framework.Common.Parsers
         private static MQFunctionHandler _tan;
 
         /// <summary>
-        /// Operator codes in the order Execute applies them: 8 (a sign's -1 *), 7 '%', 6 '/', 5 '*', 4 '-', 3 '+'.
+        /// Operator codes in the order Execute applies them: 8 (a sign's -1 *), 7 '%', 6 '/',
+        /// 5 '*', 4 '-', 3 '+'.
         /// Each pass over the operators handles one code left to right, so changing this order
         /// changes precedence.
         /// </summary>
@@ -160,7 +161,7 @@ namespace RaldaZa.Framework.Common.Parsers
 
         /// <summary>
         /// Builds the node tree for one parenthesised level. In block.data, even slots hold child
-        /// indexes and odd slots hold operator codes (3 to 7), so "2*3" becomes [0,5,1]. It returns
+        /// indexes and odd slots hold operator codes (3 to 8), so "2*3" becomes [0,5,1]. It returns
         /// at ')' or ',' so that the caller, either a '(' branch or a method argument loop, can
         /// resume after it.
         /// </summary>
@@ -330,7 +331,8 @@ namespace RaldaZa.Framework.Common.Parsers
                 bool closed = false;
                 // The loop ends once the nested Parse has consumed the call's closing ')', seen as
                 // one more ')' than '(' in the argument's text; "max((1+2),3)" reads both. It also
-                // ends at end of input or at a ')' right after a comma or an open paren, as in "max()".
+                // ends at end of input or at a ')' right after a comma or an open paren, as in
+                // "max()".
                 while (code.Length > pos && pos > 0 && !closed)
                 {
                     this.ParseWhiteSpace(ref code, ref pos);

@@ -112,14 +112,16 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                 // elements added below.
                 AddIntNode(element, "子节点数量",(item.GList==null)?0:item.GList.Count);
                 if (item.GList != null)
-                foreach (FyItem child in item.GList)
                 {
-                    System.Xml.Linq.XElement childElement = null;
-                    // Each child gets its own datasetitem element nested under its parent's
-                    // element.
-                    childElement = AddChildNode(element, "datasetitem");
+                    foreach (FyItem child in item.GList)
+                    {
+                        System.Xml.Linq.XElement childElement = null;
+                        // Each child gets its own datasetitem element nested under its parent's
+                        // element.
+                        childElement = AddChildNode(element, "datasetitem");
                     
-                    CreateItemData(childElement, child, ref index);
+                        CreateItemData(childElement, child, ref index);
+                    }
                 }
             }
             catch(Exception ex)

@@ -208,8 +208,8 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             if (sourceHlItem != null)
             {
                 if (AppSetting.CurProvince == Str(173044)
-                    && _clkCache.GetMatItems().Find(c => c.BH == hsbh) != null
-                    && sourceHlItem.DW.ToLower() != _clkCache.GetMatItems().Find(c => c.BH == hsbh).DW.ToLower())
+                    && _clkCache.GetMatItems().Find(c => c.BH == hsbh) is MaterialData hsMat
+                    && sourceHlItem.DW.ToLower() != hsMat.DW.ToLower())
                 {
                     // This applies only when the source unit differs from the unit of the target
                     // material in the cache. It overwrites Hsxs on the shared rule object, so the

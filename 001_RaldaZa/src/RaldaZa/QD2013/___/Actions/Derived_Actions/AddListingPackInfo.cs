@@ -39,8 +39,8 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
             OperatingTreeList.BeginUnboundLoad();
             string oldMc = null;
             // Copies SourceData into an item. With a memento list, it records the property change
-            // and each existing feature deletion first, so undo can restore the old state. With
-            // null, as for a brand-new item, nothing is recorded.
+            // and each existing feature and work-content deletion first, so undo can restore the
+            // old state. With null, as for a brand-new item, nothing is recorded.
             System.Func<XmItem, List<IMemento>, bool> upQdXh = delegate(XmItem NewQdxb, List<IMemento> mtlist)
             {
                 if (mtlist != null)

@@ -271,10 +271,6 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                     }
                 }
             }
-            catch (Exception)
-            {
-                throw;
-            }
             finally
             {
                 // This finally block runs even when the try block stops early. Recalculation and

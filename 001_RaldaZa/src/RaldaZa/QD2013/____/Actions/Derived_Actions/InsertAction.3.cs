@@ -67,7 +67,7 @@ namespace RaldaZa.QD2013.基础单价.Actions.Derived_Actions
                                     // Any other BH makes Convert.ToInt32 throw.
                                     int bhHead;
                                     int bhDash = preElement.BH.LastIndexOf('-');
-                                    if (!preElement.BH.Contains("-"))
+                                    if (bhDash < 0)
                                         gdlNewGdl.BH = (Convert.ToInt32(preElement.BH) + 1).ToStr();
                                     else if (int.TryParse(preElement.BH.Split('-')[0], out bhHead))
                                         gdlNewGdl.BH = (bhHead + 1).ToStr();

@@ -26,8 +26,8 @@ namespace RaldaZa.QD2013.取费设置.Actions.Derived_Actions
             try
             {
                 Fxgc fxgc = View.Workspace.ActiveCatalog as Fxgc;
-                Dwgc dwgc = fxgc != null ? fxgc.ReversalParent<Dwgc>(false) : null;
-                var doc = fxgc != null ? (Document)fxgc.GetDocument() : null;
+                Dwgc dwgc = fxgc?.ReversalParent<Dwgc>(false);
+                var doc = (Document)fxgc?.GetDocument();
                 if (fxgc != null && dwgc != null)
                 {
                     // The unit project's ration, the document's pricing type, and the current

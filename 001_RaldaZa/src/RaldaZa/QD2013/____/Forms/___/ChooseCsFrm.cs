@@ -172,19 +172,11 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
             action = item =>
             {
                 item.Xz = checkedState;
-                // A leaf passed in may have null CsItems; children are checked for null before
-                // recursing.
+                // A leaf may have null CsItems.
                 if (item.CsItems == null) return;
                 foreach (var child in item.CsItems)
                 {
-                    if (child.CsItems != null && child.CsItems.Count > 0)
-                    {
-                        action.Invoke(child);
-                    }
-                    else
-                    {
-                        child.Xz = checkedState;
-                    }
+                    action.Invoke(child);
                 }
             };
             action.Invoke(csItem);

@@ -31,7 +31,7 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 				string val = string.Empty;
 				foreach (ICell cell in row.Cells)
 				{
-					string tmp = pak.Helper.StrHelper.SBCtoDBCs(row.GetCell(cell.ColumnIndex).ToString());
+					string tmp = pak.Helper.StrHelper.SBCtoDBCs(cell.ToString());
 					if (string.IsNullOrWhiteSpace(tmp)) continue;
 					// Non-blank cell texts are joined with " ;" and blank cells are left out, so a
 					// row of three filled cells reads "a ;b ;c".

@@ -301,7 +301,6 @@ namespace VELMENEX.RaldaZa.Framework.Core.Common
 			result[index++] = (char)(48 + part / 10);
 			part %= 10;
 			result[index++] = (char)(48 + part);
-			index++;
 			return new string(result);
 		}
 

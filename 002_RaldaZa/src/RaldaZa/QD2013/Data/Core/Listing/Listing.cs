@@ -65,15 +65,7 @@ namespace RaldaZa.QD2013.Data.Core.Listing
             parameters[9].Value = model.DQ;
             parameters[10].Value = model.Notes;
 
-            object obj = DbHelper.ExecuteNonQuery(strSql.ToString(), parameters);
-            if (obj == null)
-            {
-                return 0;
-            }
-            else
-            {
-                return Convert.ToInt32(obj);
-            }
+            return DbHelper.ExecuteNonQuery(strSql.ToString(), parameters);
 		}
 
 

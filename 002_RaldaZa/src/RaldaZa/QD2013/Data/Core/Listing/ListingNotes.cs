@@ -120,15 +120,7 @@ namespace RaldaZa.QD2013.Data.Core.Listing
             parameters[0].Value = id;
             parameters[1].Value = nr ?? string.Empty;
 
-            object obj = DbHelper.ExecuteNonQuery(strSql.ToString(), parameters);
-            if (obj == null)
-            {
-                return 0;
-            }
-            else
-            {
-                return Convert.ToInt32(obj);
-            }
+            return DbHelper.ExecuteNonQuery(strSql.ToString(), parameters);
         }
         /// <summary>
         /// 增加一条数据

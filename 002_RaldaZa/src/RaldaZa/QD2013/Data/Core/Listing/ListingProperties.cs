@@ -64,15 +64,7 @@ namespace RaldaZa.QD2013.Data.Core.Listing
             parameters[2].Value = model.Idx;
             parameters[3].Value = model.Notes;
 
-            object obj = DbHelper.ExecuteNonQuery(strSql.ToString(), parameters);
-            if (obj == null)
-            {
-                return 0;
-            }
-            else
-            {
-                return Convert.ToInt32(obj);
-            }
+            return DbHelper.ExecuteNonQuery(strSql.ToString(), parameters);
 
         }
         /// <summary>

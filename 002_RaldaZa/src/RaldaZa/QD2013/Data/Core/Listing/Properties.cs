@@ -57,15 +57,7 @@ namespace RaldaZa.QD2013.Data.Core.Listing
             parameters[1].Value = model.Name;
             parameters[2].Value = model.DetailLst;
 
-            object obj = DbHelper.ExecuteNonQuery(strSql.ToString(), parameters);
-            if (obj == null)
-            {
-                return 0;
-            }
-            else
-            {
-                return Convert.ToInt32(obj);
-            }
+            return DbHelper.ExecuteNonQuery(strSql.ToString(), parameters);
         }
 
         /// <summary>

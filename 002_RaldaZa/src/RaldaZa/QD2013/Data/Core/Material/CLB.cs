@@ -32,7 +32,7 @@ namespace RaldaZa.QD2013.Data.Core.Material
         {
         }
 
-        private static string EscapeSql(string value)
+        protected static string EscapeSql(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
@@ -526,9 +526,8 @@ namespace RaldaZa.QD2013.Data.Core.Material
         {
             var strSql = new System.Text.StringBuilder();
             strSql.Append("select * from t_GCHZRWB ");
-            if (strWhere.Trim() != string.Empty)
-                strSql.Append(" where " + strWhere);
-            strSql.Append(strWhere.Trim() != string.Empty ? @" and IsDel='0'" : @" where IsDel='0'");
+            if (strWhere.Trim() != string.Empty) strSql.Append(" where " + strWhere + " and IsDel='0'");
+            else strSql.Append(" where IsDel='0'");
             return DbHelper.ExecuteDataTable(strSql.ToString());
         }
 

@@ -321,25 +321,25 @@ namespace RaldaZa.QD2013.Data.Core.Material
             if (!string.IsNullOrEmpty(a.CLBH))
             {
                 fieldSql += "CLBH,";
-                paramSql += maxfield + EscapeText(a.CLBH) + endfield;
+                paramSql += maxfield + EscapeSql(a.CLBH) + endfield;
             }
 
             if (!string.IsNullOrEmpty(a.CLBH))
             {
                 fieldSql += "CLMC,";
-                paramSql += maxfield + EscapeText(a.CLMC) + endfield;
+                paramSql += maxfield + EscapeSql(a.CLMC) + endfield;
             }
 
             if (!string.IsNullOrEmpty(a.CLDW))
             {
                 fieldSql += "CLDW,";
-                paramSql += maxfield + EscapeText(a.CLDW) + endfield;
+                paramSql += maxfield + EscapeSql(a.CLDW) + endfield;
             }
 
             if (!string.IsNullOrEmpty(a.CLGG))
             {
                 fieldSql += "CLGG,";
-                paramSql += maxfield + EscapeText(a.CLGG) + endfield;
+                paramSql += maxfield + EscapeSql(a.CLGG) + endfield;
             }
 
             if (a.CLDJ != null)
@@ -379,7 +379,7 @@ namespace RaldaZa.QD2013.Data.Core.Material
             if (!string.IsNullOrEmpty(a.PP))
             {
                 fieldSql += "PP,";
-                paramSql += maxfield + EscapeText(a.PP) + endfield;
+                paramSql += maxfield + EscapeSql(a.PP) + endfield;
             }
 
             if (!string.IsNullOrEmpty(a.CLLB))
@@ -414,11 +414,6 @@ namespace RaldaZa.QD2013.Data.Core.Material
         //SQL语句
         private const string maxfield = "'";
         private const string endfield = "',";
-
-        private static string EscapeText(string text)
-        {
-            return text == null ? null : text.Replace("'", "''");
-        }
 
         public override bool Update(BaseModel baseModel)
         {

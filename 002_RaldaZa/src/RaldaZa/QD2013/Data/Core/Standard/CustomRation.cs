@@ -83,15 +83,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
             parameters[18].Value = model.LB;
             // Returns the statement count the helper gives: 1 once the insert ran, 0 after a SQLite
             // error.
-            object obj = DbHelper.ExecuteNonQuery(strSql.ToString(), parameters);
-            if (obj != null)
-            {
-                return Convert.ToInt32(obj);
-            }
-            else
-            {
-                return 0;
-            }
+            return DbHelper.ExecuteNonQuery(strSql.ToString(), parameters);
         }
 
         /// <summary>

@@ -39,15 +39,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
 			parameters[0].Value = model.ID;
 			parameters[1].Value = model.TypeName;
 
-			object obj = DbHelper.ExecuteNonQuery(strSql.ToString(), parameters);
-			if (obj == null)
-			{
-				return 0;
-			}
-			else
-			{
-				return Convert.ToInt32(obj);
-			}
+			return DbHelper.ExecuteNonQuery(strSql.ToString(), parameters);
 		}
         /// <summary>  
         /// 通用生成新增语句的方法  

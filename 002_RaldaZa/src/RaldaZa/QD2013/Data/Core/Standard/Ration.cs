@@ -145,15 +145,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
             parameters[21].Value = ration.DELY;
             parameters[22].Value = ration.BZ;
             #endregion
-            object obj = DbHelper.ExecuteNonQuery(strSql.ToString(), parameters);
-            if (obj == null)
-            {
-                return 0;
-            }
-            else
-            {
-                return Convert.ToInt32(obj);
-            }
+            return DbHelper.ExecuteNonQuery(strSql.ToString(), parameters);
         }
 
 

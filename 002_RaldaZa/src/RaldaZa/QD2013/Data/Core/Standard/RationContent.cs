@@ -160,7 +160,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
                 RationContentModel model = list[i] as RationContentModel;
                 if (i == 0)
                 {
-                    idx = GetMaxIdx(Convert.ToString((list[0] as RationContentModel).DEID));
+                    idx = GetMaxIdx((list[0] as RationContentModel).DEID);
                     id = GetMaxId();
                     model.ID = ++id;
                     model.Idx = idx;
@@ -703,7 +703,7 @@ namespace RaldaZa.QD2013.Data.Core.Standard
             if (model.DEID != null)
             {
                 tmp += "DEID,";
-                values += "'" + model.DEID.ToString().Replace("'", "''") + "',";
+                values += "'" + model.DEID.Replace("'", "''") + "',";
             }
             if (model.Idx != null)
             {

@@ -191,7 +191,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
                 SearchInNodes(first, soureId).Attribute(XName.Get("startColumn")).Value);
             soureParent.SetAttributeValue(
                 XName.Get("endRow"),
-                SearchInNodes(first, soureId).Attribute(XName.Get("endRow")).Value);
+                copyTarget.Attribute(XName.Get("endRow")).Value);
             soureParent.SetAttributeValue(
                 XName.Get("endColumn"),
                 SearchInNodes(first, soureId).Attribute(XName.Get("endColumn")).Value);

@@ -24,8 +24,8 @@ namespace RaldaZa.QD2013.Data.Core.Template
                 if (_xmlDoc == null)
                 {
                     _xmlDoc = new XmlDocument();
-                    // The file is loaded lazily on first access and is loaded again after xEle is
-                    // saved through Refresh or Reload.
+                    // The file is loaded lazily on first access and is loaded again after Reload or
+                    // Refresh.
                     _xmlDoc.Load(FilePath);
                 }
                 return _xmlDoc;
@@ -48,10 +48,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         /// <param name="fpath"></param>
         public CostRationTemplateBll(string fpath)
         {
-            if (FilePath != fpath)
-            {
-                FilePath = fpath;
-            }
+            FilePath = fpath;
 
             // Each construction loads this instance's tree from disk.
             xEle = (XElement)XElementEx.Load(FilePath);

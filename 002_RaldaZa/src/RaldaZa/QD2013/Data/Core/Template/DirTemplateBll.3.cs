@@ -163,8 +163,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         {
             var ele = root.Elements("Category").Select(x => x.Element("DirTemplate")).FirstOrDefault();
             var r = SearchInNodes(ele, nodeId);
-            var r1 = r.Elements("FieldProperty");
-            var e = SearchInPropertyNodes(r1.FirstOrDefault(), id);
+            var e = SearchInPropertyNodes(r.Element("FieldProperty"), id);
             if (r != null && e != null)
             {
                 // The attribute named by fieldName must already exist on the row, or this throws.
@@ -179,9 +178,8 @@ namespace RaldaZa.QD2013.Data.Core.Template
         {
             var ele = root.Elements("Category").Select(x => x.Element("DirTemplate")).FirstOrDefault();
             var r = SearchInNodes(ele, nodeId);
-            var r1 = r.Elements("FieldProperty");
             // Removing the row also removes any rows nested under it.
-            var e = SearchInPropertyNodes(r1.FirstOrDefault(), id);
+            var e = SearchInPropertyNodes(r.Element("FieldProperty"), id);
             if (r != null && e != null)
             {
                 e.Remove();

@@ -75,8 +75,9 @@ namespace VELMENEX.RaldaZa.Framework.Core.WinForm
                 // below.
                 documentHtml = "";
             }
-            // The file name is only month and day under the page's own folder, so a second save on
-            // the same day overwrites the first. Url must be non-null here or this line throws.
+            // When no path is given, the file name is only month and day under the page's own
+            // folder, so a second save on the same day overwrites the first; Url must then be
+            // non-null or this line throws.
             var fileName = path ?? $@"{Path.GetDirectoryName(webBrowser.Url.LocalPath)}\{DateTime.Now.Month}月{DateTime.Now.Day}日";
             if (!Directory.Exists(Path.GetDirectoryName(fileName)))
             {
