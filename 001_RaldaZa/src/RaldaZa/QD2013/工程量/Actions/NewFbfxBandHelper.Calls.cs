@@ -3,7 +3,7 @@ using RaldaZa.QD2013.Model;
 
 namespace RaldaZa.QD2013.工程量.Actions
 {
-    // 混淆调用的平名对应：各自转到 NewFbfxBandHelper.6/.7 中同型的帮助方法
+    // 混淆调用的平名对应：各自转到 NewFbfxBandHelper.CalcCalls/.ViewCalls 中同型的帮助方法
     public partial class NewFbfxBandHelper
     {
         // 本帮助所在视图的工作区（ElementListBandHelper.Workspace）

@@ -1,6 +1,6 @@
 namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
 {
-    // The row's figures under the names the other version of the page gives them (CostAnalysisFrm.2.cs, Sum):
+    // The row's figures under the names the other version of the page gives them (CostAnalysisFrm.Sum.cs, Sum):
     // those with a field of the same meaning here stand over it; the others are figures of their own.
     public partial class CostAnalysisViewModel
     {
