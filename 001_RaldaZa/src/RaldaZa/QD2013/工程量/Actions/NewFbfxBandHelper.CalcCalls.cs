@@ -99,7 +99,7 @@ namespace RaldaZa.QD2013.工程量.Actions
             return ((TreeListNode)relatedNode).DataAs<RaldaZa.QD2013.Model.XmItem>();
         }
 
-        // 第二份：已建的是 Derived_Actions/工程量系数调整New.cs 的 UpdateMeasureItems（绑定清单数量）与 右键菜单窗体/________.cs 的 FenTan/DeFenTan（签证定额）；SyncBoundQuantities 的另一版在 FbfxBandHelper.4.cs
+        // 第二份：已建的是 Derived_Actions/工程量系数调整New.cs 的 UpdateMeasureItems（绑定清单数量）与 右键菜单窗体/强制修改综合单价.cs 的 FenTan/DeFenTan（签证定额）；SyncBoundQuantities 的另一版在 FbfxBandHelper.4.cs
 #if SECOND_COPY
         #region 选择清单行，右键菜单--要求更改清单数量--同步更新与该清单有绑定关系的相应清单数量
 
