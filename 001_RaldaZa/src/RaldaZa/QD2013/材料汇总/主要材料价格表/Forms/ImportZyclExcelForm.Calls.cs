@@ -25,15 +25,6 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
             public override string ToString() => Display;
         }
 
-        // The sheet being analysed (the grid's virtual rows read it).
-        SheetHelper JYosS3oA48p => sheetHelper;
-        // The list of rows still without a mark.
-        ListBox uD6sgLnQsGJ => listBox1;
-        // The field menu of a column header.
-        ContextMenuStrip ysnsgE2FYBF => contextMenuStrip1;
-        ToolStripStatusLabel IXRsgTT1Ds9 => toolStripStatusLabel1;
-        IContainer C9tsS9Rl2tS => components;
-        FaItem dXVsSjexuI2() => SelectedFaItem;
         static int etp7kv9eme0JaKHJtLQO(LocateItem item) => item.GetRowIndex();
         // Loading and resetting the widths both rebuild the grid from the chosen sheet (picked: GetDgvColumns).
         void KnxsSPhLecI() => GetDgvColumns();

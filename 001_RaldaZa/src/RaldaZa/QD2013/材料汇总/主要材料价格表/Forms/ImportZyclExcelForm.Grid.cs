@@ -14,11 +14,11 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 	{
 		private void ReLoad()
 		{
-			this.uD6sgLnQsGJ.Items.Clear();
-			if (this.JYosS3oA48p == null) return;
-			Dictionary<int, Excel.Core.SheetHelper.RowExState> states = this.JYosS3oA48p.GetStates();
-			ISheet sheet = (ISheet)this.JYosS3oA48p.Sheet;
-			this.uD6sgLnQsGJ.SuspendLayout();
+			this.listBox1.Items.Clear();
+			if (this.sheetHelper == null) return;
+			Dictionary<int, Excel.Core.SheetHelper.RowExState> states = this.sheetHelper.GetStates();
+			ISheet sheet = (ISheet)this.sheetHelper.Sheet;
+			this.listBox1.SuspendLayout();
 			// The upper bound is inclusive, so the row at LastRowNum is listed too.
 			for (int i = sheet.FirstRowNum; i <= sheet.LastRowNum; i++)
 			{
@@ -40,9 +40,9 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 				}
 				// State keeps the sheet row index so the list item can move the grid to that row
 				// later.
-				this.uD6sgLnQsGJ.Items.Add(new ImportZyclExcelForm.LocateItem { Display = val, State = i });
+				this.listBox1.Items.Add(new ImportZyclExcelForm.LocateItem { Display = val, State = i });
 			}
-			this.uD6sgLnQsGJ.ResumeLayout();
+			this.listBox1.ResumeLayout();
 		}
 
 		private void LoadData()
@@ -62,12 +62,12 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 
 		private void grid_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
 		{
-			e.Value = this.JYosS3oA48p == null ? null : this.JYosS3oA48p.GetDisplayValue(e.RowIndex, e.ColumnIndex);
+			e.Value = this.sheetHelper == null ? null : this.sheetHelper.GetDisplayValue(e.RowIndex, e.ColumnIndex);
 		}
 
 		private void grid_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
 		{
-			if (this.JYosS3oA48p != null) this.JYosS3oA48p.UpdateValue(e.RowIndex, e.ColumnIndex, e.Value);
+			if (this.sheetHelper != null) this.sheetHelper.UpdateValue(e.RowIndex, e.ColumnIndex, e.Value);
 		}
 
 		private void grid_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
@@ -77,9 +77,9 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 			StringFormat _fmt;
 			// Header row: draws the standard value assigned to the sheet column in place of the
 			// normal header text; columns with no value keep default painting.
-			if (e.RowIndex == -1 && e.ColumnIndex >= 2 && this.JYosS3oA48p != null)
+			if (e.RowIndex == -1 && e.ColumnIndex >= 2 && this.sheetHelper != null)
 			{
-				string code = (string)this.JYosS3oA48p.GetStandardValue(e.ColumnIndex - 2);
+				string code = (string)this.sheetHelper.GetStandardValue(e.ColumnIndex - 2);
 				if (!string.IsNullOrWhiteSpace(code))
 				{
 					Rectangle bounds = e.CellBounds;
@@ -98,10 +98,10 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 			}
 			if (e.RowIndex < 0) return;
 			if (e.ColumnIndex < 2) return;//非前两列不处理
-			if (this.JYosS3oA48p == null) return;
+			if (this.sheetHelper == null) return;
 			// Only cells inside a merged region are custom painted; every cell of the region
 			// repaints the same span, so the merged text shows whichever part is visible.
-			if (!this.JYosS3oA48p.GetMergeFirstCell(e.RowIndex, e.ColumnIndex - 2, out top, out left, out rows, out columns)) return;
+			if (!this.sheetHelper.GetMergeFirstCell(e.RowIndex, e.ColumnIndex - 2, out top, out left, out rows, out columns)) return;
 			// Grid columns are shifted by 2 from sheet columns, so the merge origin at sheet
 			// column left is drawn at grid column left + 2; rows map one to one.
 			r = this.dataGridView1.GetCellDisplayRectangle(left + 2, top, false);
@@ -119,7 +119,7 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 				{
 					try
 					{
-						ICellStyle style = (ICellStyle)this.JYosS3oA48p.GetCellStyle(top, left + 2);
+						ICellStyle style = (ICellStyle)this.sheetHelper.GetCellStyle(top, left + 2);
 						if (style == null)
 						{
 							_fmt = new StringFormat();
@@ -238,10 +238,10 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 			if (e.X > nGridWidth - 5)//距离右侧5个单位，则直接返回，取消菜单的出现
 				return;
 
-			this.ysnsgE2FYBF.Items.Clear();
-			if (this.JYosS3oA48p != null)
+			this.contextMenuStrip1.Items.Clear();
+			if (this.sheetHelper != null)
 			{
-				foreach (FieldItem fId in this.dXVsSjexuI2().Fields)
+				foreach (FieldItem fId in this.SelectedFaItem.Fields)
 				{
 					ToolStripMenuItem item = new ToolStripMenuItem(fId.Name);
 					item.Tag = fId;
@@ -250,9 +250,9 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 						var f = ((ToolStripMenuItem)a).Tag as RaldaZa.QD2013.Excel.FieldItem;
 						// The lambda captures e, so each menu item writes to the column and row
 						// that were clicked when the menu was built.
-						this.JYosS3oA48p.UpdateValue(f, e.ColumnIndex - 2, e.RowIndex, true);
+						this.sheetHelper.UpdateValue(f, e.ColumnIndex - 2, e.RowIndex, true);
 					});
-					this.ysnsgE2FYBF.Items.Add(item);
+					this.contextMenuStrip1.Items.Add(item);
 				}
 			}
 
@@ -264,7 +264,7 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 			}
 
 			Point menuLocation = new Point(e.Location.X + nTotalColWidth, e.Location.Y);
-			this.ysnsgE2FYBF.Show(this.dataGridView1, menuLocation);
+			this.contextMenuStrip1.Show(this.dataGridView1, menuLocation);
 		}
 
 		private void IzyclExcelForm_ResizeBegin(object sender, System.EventArgs e)
@@ -278,7 +278,7 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 
 		private void btnRemoveZyclList_Click(object sender, EventArgs e)
 		{
-			var _f = this.uD6sgLnQsGJ.SelectedItem as ImportZyclExcelForm.LocateItem;
+			var _f = this.listBox1.SelectedItem as ImportZyclExcelForm.LocateItem;
 			if (_f == null) return;
 			if (_f.State < 0) return;
 			// The bound check allows State equal to Rows.Count, so Rows[_f.State] is reached for
