@@ -18,38 +18,9 @@ namespace RaldaZa.QD2013.材料汇总
     // sites and the plain members beside them show (see the README).
     partial class MaterialSummaryYgForm
     {
-        // The controls and lists that the pieces also reach under a second name.
-        ToolStrip WwjLii2bMSl => toolStripMain;
-        ToolStripLabel E62LNrcwp8U => toolStripLabel1;
-        ToolStripLabel savLN806kqu => toolStripLabel2;
-        ToolStripSeparator W1ILN7sDI7l => toolStripSeparator1;
-        Control ns2Lic7vpQI => cxSplitter1;
-        Panel KjPLiVSay3p => panel2;
-        RepositoryItemComboBox IEoLityrGOH => repositoryItemComboBox1;
-        RepositoryItemComboBox BFBLifKXTZd => repositoryItemComboBox2;
-        RepositoryItemComboBox PODLiR6YXRw => repositoryItemComboBox3;
-        RepositoryItem aTtLiUZppYi => repositoryItemTextEdit1;
-        RepositoryItem zZ5LizSvhks => repositoryItemComboBox4;
-        IContainer NJyLiKwlBat => components;
-        ClHzHelper CnpLiuCFuAc => _clhzHelper;
-        Dictionary<int, TreeNode> GL0Lid10MN5 => CompleteNodes;
-        List<ToolStripItem> od8Lib7ZX7W => _toolItems;
-        List<TreeListBand> fbULiP4wDKn => _conditionBands;
-        List<TreeListColumn> N3jLi4yDHkF => _conditionColumns;
-
         // The plain helpers that the pieces call under a second name.
-        void okRLir4TAdR(KeyValuePair<int, TreeNode> pair) => RemoveTreeNode(pair);
-        void vL2LiTILh03(KeyValuePair<int, TreeNode> pair) => InsertTreeNode(pair);
-        void Ey3LiZGO8os(ToolStripItem item) => ProcessToolStripItem(item);
         void ShowYgNode(TreeListNode node) => HandleClHzNodeCommand(node);
         void CalcTzeByNode(TreeListNode node) => HandleClHzNode(node);
-        TreeNode lLfLiSlxs6J() => treeViewFilter.SelectedNode;
-        void vUvLRYY5sSt() => InitializeSubsectionTree();
-        void uT5LRVgAEcN() => RepositoryItemInit();
-        void Gi2LRcWM2oF() => HideToolItems();
-        void lsnLRFd6Kib() => ShowToolItems();
-        double QTvLRhEdkIA(Dwgc dwgc, string columnName, int jylx) => getZongHeZj(dwgc, columnName, jylx);
-        double lZHLRo1ZFqw(Dwgc dwgc, string columnName, int index) => getCalcedInfoValue(dwgc, columnName, index);
 
         // Init's call of the base class's Init.
         static void nv42pPUQkNBSimDpBVpU(MaterialSummaryYgForm form, IDocumentWorkspace workspace) => form.InitBase(workspace);
@@ -77,7 +48,7 @@ namespace RaldaZa.QD2013.材料汇总
         // RefreshData: reselects the chosen filter node, keeps the focused row's code, sets the
         // read-only state and marks the active catalog.
         static void teY2UZUQVENODnYT5xjk(TreeNode node) => node.TreeView.SelectedNode = node;
-        static void GJcND2UQR6U1NyuZDne3(MaterialSummaryYgForm form, cxTreeList treeList) => form.qcULi64nFSM = (treeList.FocusedNode?.Tag as ClHzItem)?.Bh;
+        static void GJcND2UQR6U1NyuZDne3(MaterialSummaryYgForm form, cxTreeList treeList) => form.focusedClBh = (treeList.FocusedNode?.Tag as ClHzItem)?.Bh;
         static void aoVc9sUQPY4ZXrFdgqh2(MaterialSummaryYgForm form, bool readOnly) => form.SetEditState(readOnly);
         static GcCatalog GJbOuBUQ30nwa5n6gy5N(IDocumentWorkspace workspace) => workspace.ActiveCatalog;
         static void SifU5kUQllcnHQydYnXn(Element element, bool calced, bool upward) => element?.SetCalced(calced, upward);

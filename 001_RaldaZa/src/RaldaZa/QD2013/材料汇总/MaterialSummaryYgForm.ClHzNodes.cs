@@ -66,7 +66,7 @@ namespace RaldaZa.QD2013.材料汇总
 
         private void ProcessToolStripItem(ToolStripItem item)
         {
-            FKyNgDUaItBFi3gOkOvQ(WwjLii2bMSl.Items, item);
+            FKyNgDUaItBFi3gOkOvQ(toolStripMain.Items, item);
         }
 
         private void HandleClHzNode(TreeListNode node)

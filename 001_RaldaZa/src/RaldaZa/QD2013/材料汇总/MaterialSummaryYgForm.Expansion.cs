@@ -25,7 +25,7 @@ public partial class MaterialSummaryYgForm : BaseDocumentExpansionView, IElement
 		Color color = Color.FromArgb(226, 234, 249);
 		XtraTabExpansions = new XtraTabControl
 		{
-			Parent = KjPLiVSay3p,
+			Parent = panel2,
 			Dock = DockStyle.Fill,
 			Visible = true,
 			BackColor = color
@@ -53,7 +53,7 @@ public partial class MaterialSummaryYgForm : BaseDocumentExpansionView, IElement
 		{
 			if (e.Node.Tag is ClHzItem)
 			{
-				e.RepositoryItem = PODLiR6YXRw;
+				e.RepositoryItem = repositoryItemComboBox3;
 			}
 		}
 		else if (e.Column.FieldName == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(475108))
@@ -69,11 +69,11 @@ public partial class MaterialSummaryYgForm : BaseDocumentExpansionView, IElement
 			HLItem hLItem = hLRec == null ? null : hLRec.HlItem;
 			if (hLItem == null || !(hLItem.Lb == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(180502)))
 			{
-				e.RepositoryItem = aTtLiUZppYi;
+				e.RepositoryItem = repositoryItemTextEdit1;
 			}
 			else
 			{
-				e.RepositoryItem = zZ5LizSvhks;
+				e.RepositoryItem = repositoryItemComboBox4;
 			}
 		}
 	}
@@ -87,10 +87,10 @@ public partial class MaterialSummaryYgForm : BaseDocumentExpansionView, IElement
 	{
 		List<string> dwList = DwConfigHelper.DwList;
 		// Clearing first keeps repeated initialisation from duplicating the unit entries.
-		PODLiR6YXRw.Items.Clear();
+		repositoryItemComboBox3.Items.Clear();
 		foreach (string item in dwList)
 		{
-			PODLiR6YXRw.Items.Add(item);
+			repositoryItemComboBox3.Items.Add(item);
 		}
 	}
 
@@ -99,13 +99,13 @@ public partial class MaterialSummaryYgForm : BaseDocumentExpansionView, IElement
 		// The node cache is filled only while empty, so repeated calls reuse the nodes collected
 		// the first time. Keys are node hash codes, and a second node with an equal hash would
 		// throw on Add.
-		if (GL0Lid10MN5.Count == 0)
+		if (CompleteNodes.Count == 0)
 		{
 			foreach (TreeNode item in treeViewFilter.Nodes)
 			{
 				if (item != null && !(OpenedDocumentWorkspace.Document is Dwgc) && item.Tag != null && item.Tag.In<object>(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(475122), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(475146)))
 				{
-					GL0Lid10MN5.Add(item.GetHashCode(), item);
+					CompleteNodes.Add(item.GetHashCode(), item);
 				}
 			}
 		}
@@ -114,11 +114,11 @@ public partial class MaterialSummaryYgForm : BaseDocumentExpansionView, IElement
 			// Non-Dwgc documents process the cached nodes in ascending hash-code key order. The
 			// dictionary is filled only for non-Dwgc documents, so for Dwgc the branch below runs
 			// only when entries were already present.
-			GL0Lid10MN5.OrderBy((KeyValuePair<int, TreeNode> kvp) => kvp.Key).ToList().ForEach(okRLir4TAdR);
+			CompleteNodes.OrderBy((KeyValuePair<int, TreeNode> kvp) => kvp.Key).ToList().ForEach(RemoveTreeNode);
 		}
-		if (GL0Lid10MN5.Count != 0 && OpenedDocumentWorkspace.Document is Dwgc)
+		if (CompleteNodes.Count != 0 && OpenedDocumentWorkspace.Document is Dwgc)
 		{
-			GL0Lid10MN5.OrderBy((KeyValuePair<int, TreeNode> kvp) => kvp.Key).ToList().ForEach(vL2LiTILh03);
+			CompleteNodes.OrderBy((KeyValuePair<int, TreeNode> kvp) => kvp.Key).ToList().ForEach(InsertTreeNode);
 		}
 	}
 
@@ -180,7 +180,7 @@ public partial class MaterialSummaryYgForm : BaseDocumentExpansionView, IElement
 
 	private void treeListClHz_BeforeFocusNode(object sender, FocusedNodeChangedEventArgs e)
 	{
-		RefreshActiveExpansionView(B1mLiGFKsOO, false);
+		RefreshActiveExpansionView(focusedClName, false);
 	}
 
 	public void AddToolBarCommands(IEnumerable<ToolBarCommand> commands)
@@ -198,10 +198,10 @@ public partial class MaterialSummaryYgForm : BaseDocumentExpansionView, IElement
 			// Enabled state is read once when the button is added. It does not follow later
 			// CanExecute changes.
 			toolStripButton.Enabled = command.Command.CanExecute(null);
-			WwjLii2bMSl.Items.Add(toolStripButton);
+			toolStripMain.Items.Add(toolStripButton);
 			// Buttons are also kept in a separate list so ClearToolBarCommands can remove exactly
 			// these items.
-			od8Lib7ZX7W.Add(toolStripButton);
+			_toolItems.Add(toolStripButton);
 			num++;
 		}
 		ResumeLayout();
@@ -210,8 +210,8 @@ public partial class MaterialSummaryYgForm : BaseDocumentExpansionView, IElement
 	public void ClearToolBarCommands()
 	{
 		SuspendLayout();
-		od8Lib7ZX7W.ForEach(Ey3LiZGO8os);
-		od8Lib7ZX7W.Clear();
+		_toolItems.ForEach(ProcessToolStripItem);
+		_toolItems.Clear();
 		ResumeLayout();
 	}
 
@@ -228,21 +228,21 @@ public partial class MaterialSummaryYgForm : BaseDocumentExpansionView, IElement
 		toolStripComboBox.ComboBox.ValueMember = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(475186);
 		toolStripComboBox.ComboBox.DisplayMember = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(152598);
 		toolStripComboBox.SelectedIndexChanged += new EventHandler(toolStripComboBox_SelectedIndexChanged);
-		WwjLii2bMSl.Items.Add(toolStripComboBox);
+		toolStripMain.Items.Add(toolStripComboBox);
 		// Only the most recent picker is remembered. Adding another one without removing the first
 		// leaves the older one on the toolbar, still handling its events.
-		Kc3LiymD8TJ = toolStripComboBox;
+		tcfComboBox = toolStripComboBox;
 		ResumeLayout();
 	}
 	public void RemoveTcfComboBox()
 	{
 		SuspendLayout();
-		if (Kc3LiymD8TJ != null)
+		if (tcfComboBox != null)
 		{
 			// The handler is detached before removal, which stops a removed picker from running
 			// commands.
-			Kc3LiymD8TJ.SelectedIndexChanged -= new EventHandler(toolStripComboBox_SelectedIndexChanged);
-			WwjLii2bMSl.Items.Remove(Kc3LiymD8TJ);
+			tcfComboBox.SelectedIndexChanged -= new EventHandler(toolStripComboBox_SelectedIndexChanged);
+			toolStripMain.Items.Remove(tcfComboBox);
 		}
 		ResumeLayout();
 	}

@@ -2,11 +2,11 @@ namespace RaldaZa.QD2013.材料汇总
 {
     partial class MaterialSummaryYgForm
     {
-        private RaldaZa.QD2013.材料汇总.Helper.MaterialSummaryYgBandHelper iHXLi0VJQ0e;
-        private string qcULi64nFSM;
-        private System.Windows.Forms.ToolStripItem soNLiIkGBFD;
-        private string B1mLiGFKsOO;
-        private bool cqTLime5I7d;
-        private System.Windows.Forms.ToolStripComboBox Kc3LiymD8TJ;
+        private RaldaZa.QD2013.材料汇总.Helper.MaterialSummaryYgBandHelper ygBandHelper;
+        private string focusedClBh;
+        private System.Windows.Forms.ToolStripItem openedMenuItem;
+        private string focusedClName;
+        private bool forceRefreshRequested;
+        private System.Windows.Forms.ToolStripComboBox tcfComboBox;
     }
 }

@@ -25,31 +25,31 @@ namespace RaldaZa.QD2013.材料汇总
             this.treeViewFilter.Nodes.Clear();
             this.treeViewFilter.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(460478))
             {
-                Tag = new DZt2D1N85ffvHLrJFGC.EwrYlRNB6jZS4p8FKuB(this, this.CnpLiuCFuAc)
+                Tag = new DZt2D1N85ffvHLrJFGC.EwrYlRNB6jZS4p8FKuB(this, this._clhzHelper)
             });
             this.treeViewFilter.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253500))
             {
-                Tag = new uKwTvvNN7vbAP8YswaV.JcDpCoN1gmIZwJsKdYF(this, this.CnpLiuCFuAc)
+                Tag = new uKwTvvNN7vbAP8YswaV.JcDpCoN1gmIZwJsKdYF(this, this._clhzHelper)
             });
             this.treeViewFilter.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253524))
             {
-                Tag = new XQl6F4N3LO8xKTr6svN.pp93LHN5BfXk7uTsBgl(this, this.CnpLiuCFuAc)
+                Tag = new XQl6F4N3LO8xKTr6svN.pp93LHN5BfXk7uTsBgl(this, this._clhzHelper)
             });
             this.treeViewFilter.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474830))
             {
-                Tag = new BR4km9NbXp2CMFWB2t7.puNfe5No6BUFgIka8c0(this, this.CnpLiuCFuAc)
+                Tag = new BR4km9NbXp2CMFWB2t7.puNfe5No6BUFgIka8c0(this, this._clhzHelper)
             });
             this.treeViewFilter.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253548))
             {
-                Tag = new NYL8d7NPccFth4nI5rL.vNfkblNAAohkHevw7HR(this, this.CnpLiuCFuAc)
+                Tag = new NYL8d7NPccFth4nI5rL.vNfkblNAAohkHevw7HR(this, this._clhzHelper)
             });
             // The band helper is created only after the nodes exist and before the first summary
             // load.
-            this.iHXLi0VJQ0e = new MaterialSummaryYgBandHelper(this);
-            ipLNgjUQIIdkvyDk38rR(this.CnpLiuCFuAc, TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)), ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
+            this.ygBandHelper = new MaterialSummaryYgBandHelper(this);
+            ipLNgjUQIIdkvyDk38rR(this._clhzHelper, TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)), ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
             PRQH4BUQZBMRva3Dienx(this.treeListClHz, JvqQmOUQ9iMVC49xQTwK(NkCPOOUQtiC5kVACSrSN(this.treeListClHz), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474846)));
             FM03LiUQQBeyRIQvH37A(this.treeListClHz);
-            this.IEoLityrGOH.Items.AddRange(RaldaZa.WELRILIN.Model.CLLBHelper.GetMatTypeList());
+            this.repositoryItemComboBox1.Items.AddRange(RaldaZa.WELRILIN.Model.CLLBHelper.GetMatTypeList());
             n6ousSUQOroYZiLrZZbI(this);
             // The two controls are hidden only when all three conditions hold. Otherwise they stay
             // visible.
@@ -57,10 +57,10 @@ namespace RaldaZa.QD2013.材料汇总
                 && oHwjhlUQvi5LQFMY51gI() == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173084)
                 && dftvyZUQpfcvCBynPqQ7())
             {
-                this.ns2Lic7vpQI.Visible = false;
-                this.KjPLiVSay3p.Visible = false;
+                this.cxSplitter1.Visible = false;
+                this.panel2.Visible = false;
             }
-            this.uT5LRVgAEcN();
+            this.RepositoryItemInit();
         }
 
         /// <summary>
@@ -81,20 +81,20 @@ namespace RaldaZa.QD2013.材料汇总
             // Reapplies the node the user already chose. The first node is selected only when
             // there is no selection, so a refresh does not send the user back to the top of the
             // list.
-            if (this.lLfLiSlxs6J() != null)
+            if (this.treeViewFilter.SelectedNode != null)
             {
-                teY2UZUQVENODnYT5xjk(this.lLfLiSlxs6J());
+                teY2UZUQVENODnYT5xjk(this.treeViewFilter.SelectedNode);
             }
             else
             {
                 this.treeViewFilter.SelectedNode = this.treeViewFilter.Nodes[0];
             }
-            this.vUvLRYY5sSt();
+            this.InitializeSubsectionTree();
             GJcND2UQR6U1NyuZDne3(this, this.OperatingTreeList);
             // The focused row's Bh is read after the data has been rebound, and the row with the
             // same Bh is looked up again. A focus that points at an old node would not survive the
             // rebind.
-            string bh = this.qcULi64nFSM;
+            string bh = this.focusedClBh;
             TreeListNode treeListNode = TreeListToolV3.GetNodesByData<ClHzItem>(this.treeListClHz, (ClHzItem p) => p.Bh == bh);
             // If the earlier row no longer exists after the refresh, the tree keeps whatever focus
             // the rebind left.
@@ -110,7 +110,7 @@ namespace RaldaZa.QD2013.材料汇总
             }
             this.RefreshColumnsSetting();
             SifU5kUQllcnHQydYnXn(GJbOuBUQ30nwa5n6gy5N(jtYQ4tUQyPs6vLpxssHS(this)), true, true);
-            ClHzHelper clHzHelper = this.CnpLiuCFuAc;
+            ClHzHelper clHzHelper = this._clhzHelper;
             // Reloaded only when the helper exists, with the same three item kinds and flags that
             // Init used, so both paths produce the same summary scope.
             if (clHzHelper != null)
@@ -129,7 +129,7 @@ namespace RaldaZa.QD2013.材料汇总
         /// </summary>
         public void 显示调差汇总数据()
         {
-            this.Gi2LRcWM2oF();
+            this.HideToolItems();
             if (this.treeViewFilter.SelectedNode == null)
             {
                 return;
@@ -144,36 +144,36 @@ namespace RaldaZa.QD2013.材料汇总
                 // totals are read from items whose flags start cleared. Keep this call ahead of
                 // both calculations.
                 this.ResetHlItemFlags(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, text);
-                double num = this.QTvLRhEdkIA(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253500), BhOVITUQ8TFDCSwUyVbY());
-                double num2 = this.lZHLRo1ZFqw(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253500), wADarTUQ1w7uqhkYE0my());
-                this.E62LNrcwp8U.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474858), num);
-                this.savLN806kqu.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474878), num2);
+                double num = this.getZongHeZj(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253500), BhOVITUQ8TFDCSwUyVbY());
+                double num2 = this.getCalcedInfoValue(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253500), wADarTUQ1w7uqhkYE0my());
+                this.toolStripLabel1.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474858), num);
+                this.toolStripLabel2.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474878), num2);
             }
             else if (text == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253524))
             {
                 this.ResetHlItemFlags(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, text);
-                double num3 = this.QTvLRhEdkIA(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253524), BhOVITUQ8TFDCSwUyVbY());
-                double num4 = this.lZHLRo1ZFqw(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253524), wADarTUQ1w7uqhkYE0my());
-                this.E62LNrcwp8U.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474858), num3);
-                this.savLN806kqu.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474878), num4);
+                double num3 = this.getZongHeZj(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253524), BhOVITUQ8TFDCSwUyVbY());
+                double num4 = this.getCalcedInfoValue(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253524), wADarTUQ1w7uqhkYE0my());
+                this.toolStripLabel1.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474858), num3);
+                this.toolStripLabel2.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474878), num4);
             }
             else if (text == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474830))
             {
                 this.ResetHlItemFlags(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, text);
-                double num5 = this.QTvLRhEdkIA(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474830), BhOVITUQ8TFDCSwUyVbY());
-                double num6 = this.lZHLRo1ZFqw(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474830), wADarTUQ1w7uqhkYE0my());
-                this.E62LNrcwp8U.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474858), num5);
-                this.savLN806kqu.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474878), num6);
+                double num5 = this.getZongHeZj(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474830), BhOVITUQ8TFDCSwUyVbY());
+                double num6 = this.getCalcedInfoValue(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474830), wADarTUQ1w7uqhkYE0my());
+                this.toolStripLabel1.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474858), num5);
+                this.toolStripLabel2.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474878), num6);
             }
             else if (text == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253548))
             {
                 this.ResetHlItemFlags(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, text);
-                double num7 = this.QTvLRhEdkIA(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253548), BhOVITUQ8TFDCSwUyVbY());
-                double num8 = this.lZHLRo1ZFqw(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253548), wADarTUQ1w7uqhkYE0my());
-                this.E62LNrcwp8U.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474858), num7);
-                this.savLN806kqu.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474878), num8);
+                double num7 = this.getZongHeZj(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253548), BhOVITUQ8TFDCSwUyVbY());
+                double num8 = this.getCalcedInfoValue(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253548), wADarTUQ1w7uqhkYE0my());
+                this.toolStripLabel1.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474858), num7);
+                this.toolStripLabel2.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474878), num8);
             }
-            this.lsnLRFd6Kib();
+            this.ShowToolItems();
         }
 
         /// <summary>
@@ -186,19 +186,19 @@ namespace RaldaZa.QD2013.材料汇总
             List<ClHzItem> list = null;
             if (category == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253500))
             {
-                list = this.CnpLiuCFuAc.HzFlResult(new RgFilter());
+                list = this._clhzHelper.HzFlResult(new RgFilter());
             }
             else if (category == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253524))
             {
-                list = this.CnpLiuCFuAc.HzFlResult(new ClFilter());
+                list = this._clhzHelper.HzFlResult(new ClFilter());
             }
             else if (category == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474830))
             {
-                list = this.CnpLiuCFuAc.HzFlResult(new ZgclFilter());
+                list = this._clhzHelper.HzFlResult(new ZgclFilter());
             }
             else if (category == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253548))
             {
-                list = this.CnpLiuCFuAc.HzFlResult(new JxFilter());
+                list = this._clhzHelper.HzFlResult(new JxFilter());
             }
             else
             {

@@ -135,7 +135,7 @@ namespace RaldaZa.QD2013.材料汇总
             // A focused cell of the adjustment-factor column gets the row's own choices.
             treeListClHz.OnQueryCellOptionsValue += treeListClHz_QueryCellOptionsValue;
             repositoryItemComboBox3.Closed += m_comboBoxEdit_Closed;
-            BFBLifKXTZd.EditValueChanged += jgTzXs_EditValueChanged;
+            repositoryItemComboBox2.EditValueChanged += jgTzXs_EditValueChanged;
             toolStripMain.ItemClicked += btn隐藏列_ItemClick;
             treeViewFilter.AfterSelect += treeViewFilter_AfterSelect;
             foreach (string[] c in MenuCommands)
@@ -216,7 +216,7 @@ namespace RaldaZa.QD2013.材料汇总
 
         public void BandFilterData(Func<Element, bool> func)
         {
-            iHXLi0VJQ0e.Band(treeListClHz, GetMainDataSource().ToList(), 0L, func, true);
+            ygBandHelper.Band(treeListClHz, GetMainDataSource().ToList(), 0L, func, true);
         }
 
         /// <summary>价格改了之后重算各行的合价并重画</summary>

@@ -40,8 +40,8 @@ namespace RaldaZa.QD2013.材料汇总
                 // focused, the values from an earlier refresh remain.
                 if (u.Focused)
                 {
-                    this.qcULi64nFSM = clhzItem.原始工料机代码;
-                    this.B1mLiGFKsOO = clhzItem.工料机名称;
+                    this.focusedClBh = clhzItem.原始工料机代码;
+                    this.focusedClName = clhzItem.工料机名称;
                 }
 
                 // The list may not exist yet, so it is created on first use.
@@ -52,7 +52,7 @@ namespace RaldaZa.QD2013.材料汇总
 
             // The name taken from the focused row is passed to the active expansion view.
             if (string.Equals(GlobalInfo.SoftName, "TEXT_1"))
-                RefreshActiveExpansionView(B1mLiGFKsOO);
+                RefreshActiveExpansionView(focusedClName);
         }
 
         //显示汇总视图
@@ -77,7 +77,7 @@ namespace RaldaZa.QD2013.材料汇总
             if (state == ViewNotifyState.ForceRefresh)
             {
 
-                this.cqTLime5I7d = true;
+                this.forceRefreshRequested = true;
 
             }
         }
@@ -92,7 +92,7 @@ namespace RaldaZa.QD2013.材料汇总
             // Detach this handler so that setting cb.EditValue below does not raise
             // EditValueChanged and re-enter this method. It is re-attached at the end, so every
             // path must reach that line.
-            BFBLifKXTZd.EditValueChanged -= jgTzXs_EditValueChanged;
+            repositoryItemComboBox2.EditValueChanged -= jgTzXs_EditValueChanged;
 
             ComboBoxEdit cb = (ComboBoxEdit)sender;
             if (cb.Text == "TEXT_2")
@@ -109,7 +109,7 @@ namespace RaldaZa.QD2013.材料汇总
                 }
             }
 
-            BFBLifKXTZd.EditValueChanged += jgTzXs_EditValueChanged;
+            repositoryItemComboBox2.EditValueChanged += jgTzXs_EditValueChanged;
         }
 
         void treeListClHz_GetCustomNodeCellStyle(object sender, GetCustomNodeCellStyleEventArgs e)

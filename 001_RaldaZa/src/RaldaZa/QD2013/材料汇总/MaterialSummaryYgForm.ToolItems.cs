@@ -106,9 +106,9 @@ namespace RaldaZa.QD2013.材料汇总
             // Category5, the current visibility stays, so HideToolItems must run before this.
             if (category == "Category1" || category == "Category2" || category == "Category3" || category == "Category4")
             {
-                E62LNrcwp8U.Visible = true;
-                savLN806kqu.Visible = true;
-                W1ILN7sDI7l.Visible = true;
+                toolStripLabel1.Visible = true;
+                toolStripLabel2.Visible = true;
+                toolStripSeparator1.Visible = true;
             }
         }
 
@@ -117,9 +117,9 @@ namespace RaldaZa.QD2013.材料汇总
         /// </summary>
         private void HideToolItems()
         {
-            E62LNrcwp8U.Visible = false;
-            savLN806kqu.Visible = false;
-            W1ILN7sDI7l.Visible = false;
+            toolStripLabel1.Visible = false;
+            toolStripLabel2.Visible = false;
+            toolStripSeparator1.Visible = false;
         }
 
         /// <summary>
@@ -225,10 +225,10 @@ namespace RaldaZa.QD2013.材料汇总
         {
             // Keeps the item that raised the event for later menu handling. A sender that is not a
             // ToolStripItem sets it to null and leaves the tooltip text unchanged.
-            soNLiIkGBFD = sender as ToolStripItem;
-            if (soNLiIkGBFD != null)
+            openedMenuItem = sender as ToolStripItem;
+            if (openedMenuItem != null)
             {
-                MenuToolTipText = soNLiIkGBFD.Text;
+                MenuToolTipText = openedMenuItem.Text;
             }
         }
 
@@ -243,8 +243,8 @@ namespace RaldaZa.QD2013.材料汇总
             FontSizeSetting.SetColumnHeaderFont(treeListClHz, size);
 
             // 设置按钮字体
-            WwjLii2bMSl.Font = new Font(SystemFonts.MenuFont.FontFamily, size);
-            IList<ToolStripItem> items = WwjLii2bMSl.Items.Cast<ToolStripItem>().ToList();
+            toolStripMain.Font = new Font(SystemFonts.MenuFont.FontFamily, size);
+            IList<ToolStripItem> items = toolStripMain.Items.Cast<ToolStripItem>().ToList();
             if (items.Any())
             {
                 // Each toolbar item gets its own font, because items do not follow the strip's
@@ -272,14 +272,14 @@ namespace RaldaZa.QD2013.材料汇总
             // has hidden.
             if (readOnly)
             {
-                foreach (ToolStripItem item in WwjLii2bMSl.Items)
+                foreach (ToolStripItem item in toolStripMain.Items)
                 {
                     item.Enabled = false;
                 }
             }
             else
             {
-                foreach (ToolStripItem item in WwjLii2bMSl.Items)
+                foreach (ToolStripItem item in toolStripMain.Items)
                 {
                     item.Enabled = true;
                 }

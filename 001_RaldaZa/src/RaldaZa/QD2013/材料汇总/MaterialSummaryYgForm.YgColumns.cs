@@ -27,15 +27,15 @@ namespace RaldaZa.QD2013.材料汇总
 
         public void SetComboBoxItem(int index)
         {
-            if (this.Kc3LiymD8TJ == null)
+            if (this.tcfComboBox == null)
             {
                 return;
             }
             // Detach the handler while setting the index so a programmatic selection does not run
             // the user-selection logic; it is reattached right after.
-            this.Kc3LiymD8TJ.SelectedIndexChanged -= toolStripComboBox_SelectedIndexChanged;
-            this.Kc3LiymD8TJ.SelectedIndex = index;
-            this.Kc3LiymD8TJ.SelectedIndexChanged += toolStripComboBox_SelectedIndexChanged;
+            this.tcfComboBox.SelectedIndexChanged -= toolStripComboBox_SelectedIndexChanged;
+            this.tcfComboBox.SelectedIndex = index;
+            this.tcfComboBox.SelectedIndexChanged += toolStripComboBox_SelectedIndexChanged;
         }
 
         void btn隐藏列_ItemClick(object sender, ToolStripItemClickedEventArgs e)
@@ -158,7 +158,7 @@ namespace RaldaZa.QD2013.材料汇总
             band.Tag = Guid.NewGuid().ToString();
             // Every band added here is tracked so ClearBands can remove exactly these and leave
             // bands added elsewhere in place.
-            fbULiP4wDKn.Add(band);
+            _conditionBands.Add(band);
             return band;
         }
 
@@ -174,8 +174,8 @@ namespace RaldaZa.QD2013.材料汇总
         {
             // Remove the tracked bands from the tree first, then empty the list; clearing first
             // would leave them in the tree.
-            fbULiP4wDKn.ForEach(p => this.treeListClHz.Bands.Remove(p));
-            this.fbULiP4wDKn.Clear();
+            _conditionBands.ForEach(p => this.treeListClHz.Bands.Remove(p));
+            this._conditionBands.Clear();
         }
 
         public TreeListColumn AddColumn(TreeListBand parentBand = null,
@@ -207,15 +207,15 @@ namespace RaldaZa.QD2013.材料汇总
                     parentBand.Columns.Add(column);
                 else
                     this.treeListClHz.Columns.Add(column);
-                N3jLi4yDHkF.Add(column);
+                _conditionColumns.Add(column);
             }
             return column;
         }
 
         public void ClearColumns()
         {
-            N3jLi4yDHkF.ForEach(p => this.treeListClHz.Columns.Remove(p));
-            this.N3jLi4yDHkF.Clear();
+            _conditionColumns.ForEach(p => this.treeListClHz.Columns.Remove(p));
+            this._conditionColumns.Clear();
         }
 
         public void BandData()
@@ -223,9 +223,9 @@ namespace RaldaZa.QD2013.材料汇总
             // With no data model the tree is still bound, to an empty list, so old rows are
             // cleared rather than left on screen.
             if (GetDataModel() != null)
-                iHXLi0VJQ0e.Band(this.treeListClHz, GetDataModel().GetClHzList(), 0L, null, true);
+                ygBandHelper.Band(this.treeListClHz, GetDataModel().GetClHzList(), 0L, null, true);
             else
-                iHXLi0VJQ0e.Band(this.treeListClHz, new List<object>(), 0L, null, true);
+                ygBandHelper.Band(this.treeListClHz, new List<object>(), 0L, null, true);
         }
 
         public bool ShowConfirm()
@@ -262,9 +262,9 @@ namespace RaldaZa.QD2013.材料汇总
         {
             // The tree list is disposed whether or not disposing is true, while the other
             // component is released only on an explicit dispose.
-            if (disposing && (this.NJyLiKwlBat != null))
+            if (disposing && (this.components != null))
             {
-                this.NJyLiKwlBat.Dispose();
+                this.components.Dispose();
             }
             if (this.treeListClHz != null)
                 this.treeListClHz.Dispose();
