@@ -13,23 +13,8 @@ namespace RaldaZa.QD2013.材料汇总
     // the plain members beside them show, and the plainly named members that no file declares.
     partial class NewZyClPriceTableFrom
     {
-        // The current material's name is shown in the box whose text the summary button filters by.
-        TextBox YKLs7bDXCID => textBoxDqsz;
-        // The link-column editor (picked: the page's one combo editor not named for another column).
-        RepositoryItemComboBox vHLs7l7lfan => repositoryItemComboBoxCLLY;
-        ClHzHelper thPs8QIZ3av => _clhz;
-        IDocumentWorkspace WWMs83CFdTA => workspace;
-        List<ClHzItem> j6ls8VVb71L { get => _glItmTemp; set => _glItmTemp = value; }
-        // The adjustment-mode combo (picked: comboBoxPz, which setComboboxPz fills).
-        ComboBox MFHs7B1ybFD => comboBoxPz;
-        // The subtotal choice of the all-materials button.
-        ComboBox X9BsTGKkWBP => comboBox1;
-        IContainer Fbss89AavdX => components;
         // btnAllCl_Click clears treeListCbrClHz and appends the rows through these.
         cxTreeList NewZyCLCbhz_Detail => treeListCbrClHz;
-        void L9Ms8jUOa99(ZYCL zycl, List<ClHzItem> items) => QueryPriceMethod(zycl, items);
-        void ILms8AmWidl(ZYCL zycl) => XJKZMethod(zycl);
-        void CwJs8WTo9xl(ZYCL zycl) => XJKZFMethod(zycl);
         // The summary rows of the current material: the same test as isMatchMatr (picked).
         bool IsCurrentZyclItem(ClHzItem item) => isMatchMatr(item);
         // Each summary row goes back to the associated list after the association is cleared (picked: DYXZCL).

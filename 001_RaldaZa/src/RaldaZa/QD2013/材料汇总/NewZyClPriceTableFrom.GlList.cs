@@ -29,7 +29,7 @@ namespace RaldaZa.QD2013.材料汇总
             }
 
             // 替换提示信息
-            YKLs7bDXCID.Text = clData.MC;
+            textBoxDqsz.Text = clData.MC;
 
             // 刷新关联工料机列表
             RefreshGlList(clData.MC);
@@ -105,7 +105,7 @@ namespace RaldaZa.QD2013.材料汇总
                     return;
                 }
             }
-            e.RepositoryItem = vHLs7l7lfan;
+            e.RepositoryItem = repositoryItemComboBoxCLLY;
         }
 
         #endregion
@@ -114,10 +114,10 @@ namespace RaldaZa.QD2013.材料汇总
 
         public void RefreshGlList(string mc)
         {
-            thPs8QIZ3av.HzAutoDetect(WWMs83CFdTA.ActiveCatalog,
+            _clhz.HzAutoDetect(workspace.ActiveCatalog,
                 ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
 
-            var hzItems = thPs8QIZ3av.ClHzList.ToList();
+            var hzItems = _clhz.ClHzList.ToList();
 
             gllist.Nodes.Clear();
             glDetaillist.Nodes.Clear();
@@ -130,7 +130,7 @@ namespace RaldaZa.QD2013.材料汇总
             // GL_CJLDFYST selects the match rule. "1" matches on category alone, "2" also needs
             // the material name to equal 组价工料机名称, and "3" also needs it to equal the resource's
             // own 细目. Any other value always passes.
-            j6ls8VVb71L = hzItems.Where(x =>
+            _glItmTemp = hzItems.Where(x =>
             {
                 if (x.GL_CJLDFYST == "1")
                 {
@@ -158,9 +158,9 @@ namespace RaldaZa.QD2013.材料汇总
                 }).ToList();
             }
 
-            foreach (var item in j6ls8VVb71L)
+            foreach (var item in _glItmTemp)
             {
-                // Items matched by category alone stay in j6ls8VVb71L but get no node in the
+                // Items matched by category alone stay in _glItmTemp but get no node in the
                 // associated list.
                 if (item.GL_CJLDFYST == "1") continue;
 
@@ -206,22 +206,22 @@ namespace RaldaZa.QD2013.材料汇总
             }
             else
             {
-                thPs8QIZ3av.HzAutoDetect(
-                    WWMs83CFdTA.ActiveCatalog,
+                _clhz.HzAutoDetect(
+                    workspace.ActiveCatalog,
                     ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
 
-                var newClHzItems = thPs8QIZ3av.ClHzList;
+                var newClHzItems = _clhz.ClHzList;
 
 
                 // When no list is passed in, the associated list shows every item except
                 // name-linked ones ("2"), and those name-linked items go to GlCBRZyClItems
                 // instead.
-                j6ls8VVb71L = newClHzItems.Where(CLHZ => CLHZ.GL_CJLDFYST != "2").ToList();
+                _glItmTemp = newClHzItems.Where(CLHZ => CLHZ.GL_CJLDFYST != "2").ToList();
 
 
                 //关联工料机列表
                 gllist.Nodes.Clear();
-                j6ls8VVb71L.ForEach(item => { AddNewNode(gllist, null, item); });
+                _glItmTemp.ForEach(item => { AddNewNode(gllist, null, item); });
 
                 GlCBRZyClItems = newClHzItems.Where(
                     o => o.GL_CJLDFYST == "2" &&
@@ -236,8 +236,8 @@ namespace RaldaZa.QD2013.材料汇总
         public void RefeshGDetaillList()
         {
             // The match needs both the material name and its resource name, plus the category, so
-            // this depends on j6ls8VVb71L being filled by a previous refresh.
-            GlCBRZyClItems = j6ls8VVb71L.Where(o => o.组价工料机名称 == CurrentNodeData?.MC &&
+            // this depends on _glItmTemp being filled by a previous refresh.
+            GlCBRZyClItems = _glItmTemp.Where(o => o.组价工料机名称 == CurrentNodeData?.MC &&
                     o.工料机名称 == CurrentNodeData?.MC &&
                     CurrentNodeData.GLLB == (GLLB)o.关联工料机类别).ToList();
 
@@ -290,7 +290,7 @@ namespace RaldaZa.QD2013.材料汇总
                     count = zyPriceList.Count;
             };
 
-            action.Invoke(WWMs83CFdTA.ActiveCatalog);
+            action.Invoke(workspace.ActiveCatalog);
             // count is reset and never read afterwards, so renumbering depends only on the list
             // order returned by GetZycls.
             count = 0;
@@ -317,10 +317,10 @@ namespace RaldaZa.QD2013.材料汇总
 
             // The items are cleared first so that repeated calls do not duplicate the four link
             // column names.
-            vHLs7l7lfan.Items.Clear();
+            repositoryItemComboBoxCLLY.Items.Clear();
             foreach (var glBH in list)
             {
-                vHLs7l7lfan.Items.Add(glBH);
+                repositoryItemComboBoxCLLY.Items.Add(glBH);
             }
         }
         #endregion

@@ -77,7 +77,7 @@ namespace RaldaZa.QD2013.材料汇总
                 CurrentNodeData.Gyfs = gyfs;
                 CurrentNodeData.IsAssociated = true;
 
-                var jeNumber = WWMs83CFdTA.ActiveCatalog.JE;
+                var jeNumber = workspace.ActiveCatalog.JE;
                 // The share is SHTBHJ divided by the catalog JE, rounded to 2 places with halves
                 // away from zero (1234.5 / 10000 = 0.12345 gives 0.12). Since this is double
                 // division, a JE of 0 gives infinity or NaN rather than an exception.
@@ -111,11 +111,11 @@ namespace RaldaZa.QD2013.材料汇总
             }
 
             //1.5.2 更新最新关联数据
-            thPs8QIZ3av.HzAutoDetect(WWMs83CFdTA.ActiveCatalog, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
+            _clhz.HzAutoDetect(workspace.ActiveCatalog, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
             //2 获取汇总数据
-            var clhzList = thPs8QIZ3av.ClHzList;
+            var clhzList = _clhz.ClHzList;
             //3 绑定汇总列表显示模型
-            Action<ZYCL, List<ClHzItem>> action = L9Ms8jUOa99;
+            Action<ZYCL, List<ClHzItem>> action = QueryPriceMethod;
             //遍历资源材料模型
             foreach (var zycl in table)
             {
@@ -240,17 +240,17 @@ namespace RaldaZa.QD2013.材料汇总
         private void btnAllCl_Click(object sender, EventArgs e)
         {
             /*判断工程编号*/
-            if (WWMs83CFdTA != null)
+            if (workspace != null)
             {
-                var clhzList = (WWMs83CFdTA.ActiveCatalog as Dwgc).ZyclPriceTable.ToList();
+                var clhzList = (workspace.ActiveCatalog as Dwgc).ZyclPriceTable.ToList();
                 // The list is cleared first so that the materials are not added twice.
                 treeListCbrClHz.ClearNodes();
                 // Index 0 adds each material through one routine and any other index through the
                 // other.
-                if (X9BsTGKkWBP.SelectedIndex == 0)
-                    clhzList.ForEach(ILms8AmWidl);
+                if (comboBox1.SelectedIndex == 0)
+                    clhzList.ForEach(XJKZMethod);
                 else
-                    clhzList.ForEach(CwJs8WTo9xl);
+                    clhzList.ForEach(XJKZFMethod);
             }
         }
 
@@ -261,8 +261,8 @@ namespace RaldaZa.QD2013.材料汇总
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
-            if (disposing && Fbss89AavdX != null)
-                Fbss89AavdX.Dispose();
+            if (disposing && components != null)
+                components.Dispose();
             // The base class always runs its own disposal, whether or not disposing is true.
             base.Dispose(disposing);
         }

@@ -176,13 +176,13 @@ namespace RaldaZa.QD2013.材料汇总
         /// </summary>
         private void AdjustmentModeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (WWMs83CFdTA == null)
+            if (workspace == null)
             {
                 return;
             }
 
-            var dwgc = WWMs83CFdTA.ActiveCatalog as Dwgc;
-            if (MFHs7B1ybFD.SelectedIndex == 0)
+            var dwgc = workspace.ActiveCatalog as Dwgc;
+            if (comboBoxPz.SelectedIndex == 0)
             {
                 Mode = AdjustmentMode.造价信息差额调整法;
                 treeListCbrClHz.LayoutName = "造价信息差额调整法";
@@ -209,7 +209,7 @@ namespace RaldaZa.QD2013.材料汇总
             switch (gLLB)
             {
                 case GLLB.NotAssociate:
-                    GlCBRZyClItems = j6ls8VVb71L.Where(IsCurrentZyclItem).ToList();
+                    GlCBRZyClItems = _glItmTemp.Where(IsCurrentZyclItem).ToList();
                     // Unlinking zeroes the price of the current main material's rows. The main
                     // material's own price is cleared only under the price-difference method.
                     GlCBRZyClItems.ForEach(item => item.单价 = 0);
@@ -222,7 +222,7 @@ namespace RaldaZa.QD2013.材料汇总
                     CurrentNodeData.IsGl = false;
                     gllist.Nodes.Clear();
                     glDetaillist.Nodes.Clear();
-                    j6ls8VVb71L.ForEach(ResetGlItem);
+                    _glItmTemp.ForEach(ResetGlItem);
                     glDetaillist.RefreshDataSource();
                     break;
                 case GLLB.AssociatePrice:

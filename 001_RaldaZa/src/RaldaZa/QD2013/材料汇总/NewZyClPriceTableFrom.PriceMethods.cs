@@ -149,7 +149,7 @@ namespace RaldaZa.QD2013.材料汇总 {
             a.IsAssociated = true;
             a.GLLB = GLLB.AllAssociate;
             a.Gyfs = gg;
-            var je = WWMs83CFdTA.ActiveCatalog.JE;
+            var je = workspace.ActiveCatalog.JE;
             // Share of the catalog total, rounded half away from zero to 2 places. Example: 1234 /
             // 5000 = 0.2468 gives 0.25. A catalog total of zero is not guarded here.
             a.B = Math.Round((a.SHTBHJ / je), 2, MidpointRounding.AwayFromZero);

@@ -14,17 +14,6 @@ namespace RaldaZa.QD2013.材料汇总
     // under other names, and the plainly named members that no file declares.
     partial class RcjSummarySelectForm
     {
-        // The five material-type boxes (in the group box InitOption walks) and the all box.
-        GroupBox VWEsZV43Jiq => typeGroupBox;
-        CheckBox kbksZw3kxcT => typeCheckBox1;
-        CheckBox sTIsZExWISX => typeCheckBox2;
-        CheckBox rw2sZaL4FM0 => typeCheckBox3;
-        CheckBox tvKsZnL9gTt => typeCheckBox4;
-        CheckBox iQ6sZ9f4FdE => typeCheckBox5;
-        CheckBox scfsZXcckGS => sumLineCheckBox;
-        IContainer NkJsTUSNeAg => components;
-        // The summary rows of the unit project.
-        List<ClHzItem> ElgsTH5JlKC() => ClHzItems;
         // The list is repainted after the marks change (picked: RefreshDataSource).
         static void XkREq39Ee1I6yqdoHs02(cxTreeList tree) => tree.RefreshDataSource();
         // The list's nodes are cleared before it is filled again (picked: Nodes, Clear).

@@ -33,7 +33,7 @@ namespace RaldaZa.QD2013.材料汇总
             }
             else if (type.Contains(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(484158)))
             {
-                ElgsTH5JlKC().ForEach(m => m.IsChecked = 3);
+                ClHzItems.ForEach(m => m.IsChecked = 3);
             }
             else
             {
@@ -49,7 +49,7 @@ namespace RaldaZa.QD2013.材料汇总
             // Each option box in the container gets the shared handler. Call this only once,
             // because a second call subscribes every box again and the handler then runs twice per
             // change.
-            foreach (Control current in VWEsZV43Jiq.Controls)
+            foreach (Control current in typeGroupBox.Controls)
             {
                 CheckBox checkBox = current as CheckBox;
                 if (checkBox != null)
@@ -64,14 +64,14 @@ namespace RaldaZa.QD2013.材料汇总
         {
             // When all five options are ticked, the master box is ticked and the method returns
             // without calling SetBand here.
-            if (kbksZw3kxcT.Checked && sTIsZExWISX.Checked && rw2sZaL4FM0.Checked && tvKsZnL9gTt.Checked && iQ6sZ9f4FdE.Checked)
+            if (typeCheckBox1.Checked && typeCheckBox2.Checked && typeCheckBox3.Checked && typeCheckBox4.Checked && typeCheckBox5.Checked)
             {
-                scfsZXcckGS.Checked = true;
+                sumLineCheckBox.Checked = true;
                 return;
             }
             // Unticking the master here can raise its own change event while the remaining options
             // stay ticked.
-            scfsZXcckGS.Checked = false;
+            sumLineCheckBox.Checked = false;
             SetBand();
         }
 
@@ -80,11 +80,11 @@ namespace RaldaZa.QD2013.材料汇总
         {
             if ((sender as CheckBox).Checked)
             {
-                kbksZw3kxcT.Checked = true;
-                sTIsZExWISX.Checked = true;
-                rw2sZaL4FM0.Checked = true;
-                tvKsZnL9gTt.Checked = true;
-                iQ6sZ9f4FdE.Checked = true;
+                typeCheckBox1.Checked = true;
+                typeCheckBox2.Checked = true;
+                typeCheckBox3.Checked = true;
+                typeCheckBox4.Checked = true;
+                typeCheckBox5.Checked = true;
                 SetBand();
                 return;
             }
@@ -94,11 +94,11 @@ namespace RaldaZa.QD2013.材料汇总
             {
                 return;
             }
-            kbksZw3kxcT.Checked = false;
-            sTIsZExWISX.Checked = false;
-            rw2sZaL4FM0.Checked = false;
-            tvKsZnL9gTt.Checked = false;
-            iQ6sZ9f4FdE.Checked = false;
+            typeCheckBox1.Checked = false;
+            typeCheckBox2.Checked = false;
+            typeCheckBox3.Checked = false;
+            typeCheckBox4.Checked = false;
+            typeCheckBox5.Checked = false;
         }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace RaldaZa.QD2013.材料汇总
         {
             bool anyChecked = false;
             bool anyUnchecked = false;
-            foreach (Control current in VWEsZV43Jiq.Controls)
+            foreach (Control current in typeGroupBox.Controls)
             {
                 CheckBox checkBox = current as CheckBox;
                 if (checkBox == null)
@@ -145,34 +145,34 @@ namespace RaldaZa.QD2013.材料汇总
             BandList = new List<ClHzItem>();
             List<ClHzItem> newBandList = new List<ClHzItem>();
             // With the master ticked, every item is listed and its mark is reset to 0.
-            if (scfsZXcckGS.Checked)
+            if (sumLineCheckBox.Checked)
             {
-                ElgsTH5JlKC().ForEach(m => m.IsChecked = 0);
-                BandList = ElgsTH5JlKC();
+                ClHzItems.ForEach(m => m.IsChecked = 0);
+                BandList = ClHzItems;
             }
             else
             {
-                if (kbksZw3kxcT.Checked)
+                if (typeCheckBox1.Checked)
                 {
                     // Several options select the same mark, so one item can be added more than
                     // once. Duplicates are removed by Code at the end.
-                    BandList.AddRange(ElgsTH5JlKC().Where(m => m.IsChecked == 3).ToList());
+                    BandList.AddRange(ClHzItems.Where(m => m.IsChecked == 3).ToList());
                 }
-                if (sTIsZExWISX.Checked)
+                if (typeCheckBox2.Checked)
                 {
-                    BandList.AddRange(ElgsTH5JlKC().Where(m => m.IsChecked == 3).ToList());
+                    BandList.AddRange(ClHzItems.Where(m => m.IsChecked == 3).ToList());
                 }
-                if (rw2sZaL4FM0.Checked)
+                if (typeCheckBox3.Checked)
                 {
-                    BandList.AddRange(ElgsTH5JlKC().Where(m => m.IsChecked == 2).ToList());
+                    BandList.AddRange(ClHzItems.Where(m => m.IsChecked == 2).ToList());
                 }
-                if (tvKsZnL9gTt.Checked)
+                if (typeCheckBox4.Checked)
                 {
-                    BandList.AddRange(ElgsTH5JlKC().Where(m => m.IsChecked == 1).ToList());
+                    BandList.AddRange(ClHzItems.Where(m => m.IsChecked == 1).ToList());
                 }
-                if (iQ6sZ9f4FdE.Checked)
+                if (typeCheckBox5.Checked)
                 {
-                    BandList.AddRange(ElgsTH5JlKC().Where(m => m.IsChecked == 3).ToList());
+                    BandList.AddRange(ClHzItems.Where(m => m.IsChecked == 3).ToList());
                 }
             }
             // With text entered, only items that have hole records are kept.
@@ -205,9 +205,9 @@ namespace RaldaZa.QD2013.材料汇总
         {
             // The component container is disposed only on an explicit dispose, not from the
             // finalizer.
-            if (disposing && (NkJsTUSNeAg != null))
+            if (disposing && (components != null))
             {
-                NkJsTUSNeAg.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -16,7 +16,7 @@ namespace RaldaZa.QD2013.材料汇总
         /// </summary>
         private void AddSelectMaterial(ZYCL i)
         {
-            var item = this.ElgsTH5JlKC().FirstOrDefault(o => o.ZyCbrClID == i.ZyCbrClID);
+            var item = this.ClHzItems.FirstOrDefault(o => o.ZyCbrClID == i.ZyCbrClID);
             if (item != null)
             {
                 item.Selected = true;
@@ -24,7 +24,7 @@ namespace RaldaZa.QD2013.材料汇总
         }
         private void AddSelectMaterial(ZGCL i)
         {
-            var item = this.ElgsTH5JlKC().FirstOrDefault(o => o.ZGCLID == i.ZGCLID);
+            var item = this.ClHzItems.FirstOrDefault(o => o.ZGCLID == i.ZGCLID);
             if (item != null)
             {
                 item.Selected = true;

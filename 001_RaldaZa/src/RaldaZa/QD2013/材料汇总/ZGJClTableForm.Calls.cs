@@ -10,11 +10,6 @@ namespace RaldaZa.QD2013.材料汇总
     // members beside them show, and the plainly named members that no file declares.
     partial class ZGJClTableForm
     {
-        // The focused material's name goes to the box whose text the refresh button filters by.
-        TextBox ahWsLqxyEln => textBox1;
-        ClHzHelper DsgsL4yOsvm => clHzHelper;
-        IDocumentWorkspace uVZsLpmE0lZ => workspace;
-        IContainer A4nsLOG3x1u => components;
         // The summary rows linked to the current material: the test of IsLinkedItemForDetail (picked).
         bool IsGlItemOfCurrentNode(ClHzItem item) => IsLinkedItemForDetail(item);
         // Each summary row goes back to the associated list after the link is cleared (picked: AppendToList).

@@ -63,9 +63,9 @@ namespace RaldaZa.QD2013.材料汇总
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && A4nsLOG3x1u != null)
+            if (disposing && components != null)
             {
-                A4nsLOG3x1u.Dispose();
+                components.Dispose();
             }
             // The base dispose runs even when nothing was released here.
             base.Dispose(disposing);

@@ -36,7 +36,7 @@ namespace RaldaZa.QD2013.材料汇总
             {
                 return;
             }
-            this.ahWsLqxyEln.Text = zgNode.Name;
+            this.textBox1.Text = zgNode.Name;
             
             this.RefreshGlList(zgNode.Name);
         }
@@ -83,7 +83,7 @@ namespace RaldaZa.QD2013.材料汇总
             // a column already locked there stays locked.
             if (new[] { "Field1", "Field2", "Field3" }.Contains(geshi.FieldName) && CurrentNodeData.IsAssociated)
             {
-                List<ZGCL> zgcls = (uVZsLpmE0lZ.ActiveCatalog as RaldaZa.QD2013.Model.Dwgc).ZgclTable.ToList();
+                List<ZGCL> zgcls = (workspace.ActiveCatalog as RaldaZa.QD2013.Model.Dwgc).ZgclTable.ToList();
                 if (zgcls != null)
                 {
                     ZGCL linked = zgcls.FirstOrDefault(pb => pb.IsAssociated);
@@ -143,12 +143,12 @@ namespace RaldaZa.QD2013.材料汇总
             }
             else
             {
-                DsgsL4yOsvm.HzAutoDetect(uVZsLpmE0lZ.ActiveCatalog, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
-                RaldaZa.QD2013.Model.工具类.ClHz.ClHzItemList sumClHzItemsResult = DsgsL4yOsvm.ClHzList;
-                hYCsL26t86O = sumClHzItemsResult.Where(pb => pb.IsZg).ToList();
+                clHzHelper.HzAutoDetect(workspace.ActiveCatalog, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
+                RaldaZa.QD2013.Model.工具类.ClHz.ClHzItemList sumClHzItemsResult = clHzHelper.ClHzList;
+                glClHzItems = sumClHzItemsResult.Where(pb => pb.IsZg).ToList();
                   
                 gllist.Nodes.Clear();
-                hYCsL26t86O.ForEach(clhut =>
+                glClHzItems.ForEach(clhut =>
                 {
                     gllist.AppendObject(null, clhut);
                 });
@@ -164,7 +164,7 @@ namespace RaldaZa.QD2013.材料汇总
         {
             // Reads the list kept by the last RefeshGlList or RefreshGlList call, so one of those
             // must have run first.
-            GlCBRZyClItems = hYCsL26t86O.Where(pb => pb.HLRecList.Count <= 0).ToList();
+            GlCBRZyClItems = glClHzItems.Where(pb => pb.HLRecList.Count <= 0).ToList();
 
             glDetaillist.Nodes.Clear();
 
@@ -178,9 +178,9 @@ namespace RaldaZa.QD2013.材料汇总
         /// </summary>
         public void RefreshGlList(string mc)
         {
-            DsgsL4yOsvm.HzAutoDetect(uVZsLpmE0lZ.ActiveCatalog, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
+            clHzHelper.HzAutoDetect(workspace.ActiveCatalog, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
 
-            List<ClHzItem> newclHzItems = DsgsL4yOsvm.ClHzList.ToList();
+            List<ClHzItem> newclHzItems = clHzHelper.ClHzList.ToList();
             if (!newclHzItems.Any())
             {
                 gllist.Nodes.Clear();
@@ -192,16 +192,16 @@ namespace RaldaZa.QD2013.材料汇总
 
             if (string.IsNullOrEmpty(mc))
             {
-                hYCsL26t86O = newclHzItems;
+                glClHzItems = newclHzItems;
             }
             else
             {
                 // For a named material, only items with rows whose Bmdms equals the name are kept,
                 // then the row-less items are added after them.
-                hYCsL26t86O = newclHzItems.Where(a => a.HLRecList.Count > 0).Where(pb => pb.Bmdms == mc).ToList();
+                glClHzItems = newclHzItems.Where(a => a.HLRecList.Count > 0).Where(pb => pb.Bmdms == mc).ToList();
                 if (GlCBRZyClItems.Any())
                 {
-                    hYCsL26t86O.AddRange(GlCBRZyClItems);
+                    glClHzItems.AddRange(GlCBRZyClItems);
                 }
             }
 
@@ -215,7 +215,7 @@ namespace RaldaZa.QD2013.材料汇总
             {
                 // Equals with the static form also matches when Bmdms is null, which a direct
                 // Bmdms.Equals call would throw on.
-                hYCsL26t86O = hYCsL26t86O.Where(pb => Equals(pb.Bmdms, CurrentNodeData.RD1)).ToList();
+                glClHzItems = glClHzItems.Where(pb => Equals(pb.Bmdms, CurrentNodeData.RD1)).ToList();
             }
 
             gllist.Nodes.Clear();
@@ -224,9 +224,9 @@ namespace RaldaZa.QD2013.材料汇总
             {
                 glDetaillist.AppendObject(null, cbrZYCL);
             });
-            hYCsL26t86O.ForEach(pb => pb.Refresh());
+            glClHzItems.ForEach(pb => pb.Refresh());
 
-            foreach (ClHzItem OJItem in hYCsL26t86O)
+            foreach (ClHzItem OJItem in glClHzItems)
             {
                 // Items named 单宁酸 are refreshed above but never added to the main list.
                 if (OJItem.Mc == "单宁酸")

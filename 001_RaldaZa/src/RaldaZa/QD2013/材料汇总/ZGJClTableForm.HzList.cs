@@ -101,7 +101,7 @@ namespace RaldaZa.QD2013.材料汇总
             {
                 // The linked items are captured before their marks are cleared, and this same list
                 // is then recalculated.
-                GlCBRZyClItems = hYCsL26t86O.Where(IsGlItemOfCurrentNode).ToList();
+                GlCBRZyClItems = glClHzItems.Where(IsGlItemOfCurrentNode).ToList();
                 GlCBRZyClItems.ForEach(ClearGlItemMark);
                 UpdateHlValue(GlCBRZyClItems, new List<string>() { "根据:S%ToD:", "当地:S%ToD:" });
                 // The price difference is cleared only in this mode, while Djexp is always
@@ -114,7 +114,7 @@ namespace RaldaZa.QD2013.材料汇总
                 CurrentNodeData.FoldFlag = false;
                 gllist.Nodes.Clear();
                 glDetaillist.Nodes.Clear();
-                hYCsL26t86O.ForEach(RefreshGlItemState);
+                glClHzItems.ForEach(RefreshGlItemState);
                 glDetaillist.RefreshDataSource();
             }
             else if (gLLB == GLLB.AssociatePrice)
@@ -189,7 +189,7 @@ namespace RaldaZa.QD2013.材料汇总
             CurrentNodeData.glbh = d;
             CurrentNodeData.GlDw = f;
             CurrentNodeData.FoldFlag = true;
-            uVZsLpmE0lZ.Document.Modified = true;
+            workspace.Document.Modified = true;
         }
 
         #endregion
@@ -207,14 +207,14 @@ namespace RaldaZa.QD2013.材料汇总
                 return;
             }
             // Items are loaded once and then matched against every row.
-            DsgsL4yOsvm.HzAutoDetect(uVZsLpmE0lZ.ActiveCatalog, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
+            clHzHelper.HzAutoDetect(workspace.ActiveCatalog, ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
             for (var i = 0; i < table.Count; i++)
             {
                 var sl = 0.0;
                 // A summarized item counts as linked to a row when its glbh equals the row's bh.
                 // Djexp is the sum of their Sl values, e.g. 3 and 4.5 give 7.5; with no match,
                 // FoldFlag is false and Djexp is 0.
-                var xmbsitems = DsgsL4yOsvm.ClHzList.Where(m => m.glbh == table[i].bh).ToList();
+                var xmbsitems = clHzHelper.ClHzList.Where(m => m.glbh == table[i].bh).ToList();
                 if (xmbsitems.Any())
                 {
                     table[i].FoldFlag = true;

@@ -16,7 +16,7 @@ namespace RaldaZa.QD2013.材料汇总
         {
             components = new Container();
             GlCBRZyClItems = new System.Collections.Generic.List<ClHzItem>();
-            hYCsL26t86O = new System.Collections.Generic.List<ClHzItem>();
+            glClHzItems = new System.Collections.Generic.List<ClHzItem>();
             panel1 = new Panel { Dock = DockStyle.Fill };
             splitter1 = new Splitter { Dock = DockStyle.Bottom };
             panel2 = new Panel { Dock = DockStyle.Fill };
