@@ -71,7 +71,7 @@ namespace RaldaZa.QD2013.材料汇总
 {
     partial class NewZyClPriceTableFrom
     {
-        // The associated lists read and write their summary rows through the handlers of .3.
+        // The associated lists read and write their summary rows through the handlers of NewZyClPriceTableFrom.NodeValues.cs.
         void ColumnOnGetValue(object sender, GetNodeValueEventArgs e) => treeListCbrClHz_GetNodeValue(sender, e);
         void ColumnOnSetValue(object sender, SetNodeValueEventArgs e) => treeListCbrClHz_SetNodeValue(sender, e);
     }

@@ -10,7 +10,7 @@ using RaldaZa.UIControl;
 namespace RaldaZa.QD2013.材料汇总
 {
     // The scrambled names of the RcjSummarySelectForm pieces, named by what their call sites and
-    // the plain members beside them show, the handlers that its InitializeComponent (.3) wires
+    // the plain members beside them show, the handlers that its InitializeComponent (RcjSummarySelectForm.Designer.cs) wires
     // under other names, and the plainly named members that no file declares.
     partial class RcjSummarySelectForm
     {
@@ -53,7 +53,7 @@ namespace RaldaZa.QD2013.材料汇总
             gllist.RefreshDataSource();
         }
 
-        // The listed rows go back into the list one by one (AddSelectMaterial of .6).
+        // The listed rows go back into the list one by one (AddSelectMaterial of RcjSummarySelectForm.SelectMaterial.cs).
         private void RestoreBandItem(ClHzItem item) => AddSelectMaterial(item);
         private void ShowBandItem(ClHzItem item) => AddSelectMaterial(item);
         private void ShowMatchedBandItem(ClHzItem item) => AddSelectMaterial(item);

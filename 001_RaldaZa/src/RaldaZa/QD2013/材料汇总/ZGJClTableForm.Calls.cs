@@ -14,7 +14,7 @@ namespace RaldaZa.QD2013.材料汇总
         bool IsGlItemOfCurrentNode(ClHzItem item) => IsLinkedItemForDetail(item);
         // Each summary row goes back to the associated list after the link is cleared (picked: AppendToList).
         void RefreshGlItemState(ClHzItem item) => AppendToList(item);
-        // The associated list's check column: the handler of .3 (picked, the only one for its rows).
+        // The associated list's check column: the handler of ZGJClTableForm.HzList.cs (picked, the only one for its rows).
         void gllist_SetNodeValue(object sender, SetNodeValueEventArgs e) => GlDetaillist_SetNodeValue(sender, e);
 
         private bool allowIgnoraNamesakeMerger;

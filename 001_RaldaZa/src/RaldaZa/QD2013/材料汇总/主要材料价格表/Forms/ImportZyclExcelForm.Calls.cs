@@ -37,7 +37,7 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
         }
         void MQhsS4ViVhl() => dataGridView1.ResumeLayout();
 
-        // The row of the current cell (IsCurrentRow of .4).
+        // The row of the current cell (IsCurrentRow of ImportZyclExcelForm.IsCurrentRow.cs).
         bool MatchesCurrentCell(LocateItem item) => IsCurrentRow(item);
         // The list of unmarked rows is the one ReLoad fills.
         void RefreshColumnList() => ReLoad();
