@@ -7,6 +7,6 @@ namespace RaldaZa.QD2013.取费设置
         private DevExpress.XtraEditors.Repository.RepositoryItemComboBox z03aB2Ro2mJ;
         private DevExpress.XtraEditors.Repository.RepositoryItemComboBox jhFaBOvRFY9;
         private DevExpress.XtraEditors.Repository.RepositoryItemComboBox NkAaB6y88f6;
-        private DevExpress.XtraEditors.PopupContainerEdit QeOaBGebNuQ;
+        private DevExpress.XtraEditors.PopupContainerEdit openPopupEdit;
     }
 }

@@ -76,7 +76,7 @@ namespace RaldaZa.QD2013.取费设置
 			}
 			PopupContainerEdit popupEdit = sender as PopupContainerEdit;
 			// Kept so the node-click handler can close this popup after a value is picked.
-			QeOaBGebNuQ = popupEdit;
+			openPopupEdit = popupEdit;
 			if (popupEdit == null || popupEdit.Properties.PopupControl == null)
 			{
 				return;
@@ -120,7 +120,7 @@ namespace RaldaZa.QD2013.取费设置
 		private void CatalogEdit_Click(object sender, EventArgs e)
 		{
 			PopupContainerEdit edit = sender as PopupContainerEdit;
-			QeOaBGebNuQ = edit;
+			openPopupEdit = edit;
 			if (edit == null || edit.Properties.PopupControl == null)
 			{
 				return;
@@ -175,7 +175,7 @@ namespace RaldaZa.QD2013.取费设置
 			}
 			RationPropSetter selection = new RationPropSetter();
 			selection.state = state;
-			if (QeOaBGebNuQ == null)
+			if (openPopupEdit == null)
 			{
 				return;
 			}
@@ -186,7 +186,7 @@ namespace RaldaZa.QD2013.取费设置
 			selection.colName = tlBatchConfigs.FocusedColumn.FieldName;
 			// The popup is closed before the catalog walk, so it closes even if nothing ends up
 			// changing.
-			QeOaBGebNuQ.ClosePopup();
+			openPopupEdit.ClosePopup();
 			GcCatalog catalog = tlBatchConfigs.FocusedNode.Tag as GcCatalog;
 			if (catalog == null)
 			{

@@ -274,7 +274,7 @@ namespace RaldaZa.QD2013.工程量.Actions
             {
                 rationDatas = RationNavigationManager.GetRationData(gc.bh, true, View.Text, false, true);
                 rationDatas1 = RationNavigationManager.GetBcRationDatas(gc.bh);
-                var catalogs = this.LAsaGQEanxB.Document.As<GcCatalog>();
+                var catalogs = this.Workspace.Document.As<GcCatalog>();
                 catalogs.ForEachCatalogs<Fxgc>(ct =>
                 {
                     if (ct.IsMyBh(gc.bh))

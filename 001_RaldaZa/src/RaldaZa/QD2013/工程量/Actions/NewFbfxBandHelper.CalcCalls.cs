@@ -327,7 +327,7 @@ namespace RaldaZa.QD2013.工程量.Actions
             {
                 return;
             }
-            GcClItem clItem = (GcClItem)g9ooBheUiuv79bDGdgM5(oVf6ExeUnIOj69fOWqVg(KjCvKHeU99y3hnpDNq7M(GetDocument(LAsaGQEanxB))), hlItem, false, false);
+            GcClItem clItem = (GcClItem)g9ooBheUiuv79bDGdgM5(oVf6ExeUnIOj69fOWqVg(KjCvKHeU99y3hnpDNq7M(GetDocument(Workspace))), hlItem, false, false);
             // Only items that match an entry in the project material list are updated.
             if (clItem != null)
             {

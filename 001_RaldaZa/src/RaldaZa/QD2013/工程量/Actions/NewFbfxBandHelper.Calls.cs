@@ -6,9 +6,6 @@ namespace RaldaZa.QD2013.工程量.Actions
     // 混淆调用的平名对应：各自转到 NewFbfxBandHelper.CalcCalls/.ViewCalls 中同型的帮助方法
     public partial class NewFbfxBandHelper
     {
-        // 本帮助所在视图的工作区（ElementListBandHelper.Workspace）
-        private IDocumentWorkspace LAsaGQEanxB => Workspace;
-
         // 复制来的子目下每条工料机：按工程材料表汇总（SumHlItem 是本类唯一的 HLItem 动作）
         private void AWaaGHI1jMw(HLItem hlItem) => SumHlItem(hlItem);
 

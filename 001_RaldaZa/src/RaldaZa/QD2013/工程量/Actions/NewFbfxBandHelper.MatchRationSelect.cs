@@ -31,7 +31,7 @@ namespace RaldaZa.QD2013.工程量.Actions
 					// so the dialog can show one for every row.
 					if (string.IsNullOrEmpty(xdeItem.LB))
 					{
-						xdeItem.LB = this.LAsaGQEanxB.Document.GetHelpers().QfLbHelper.GetXmQfLb(DataConvertUtils.Data2DeItem(xdeItem), "");
+						xdeItem.LB = this.Workspace.Document.GetHelpers().QfLbHelper.GetXmQfLb(DataConvertUtils.Data2DeItem(xdeItem), "");
 					}
 				}
 			}
@@ -44,17 +44,17 @@ namespace RaldaZa.QD2013.工程量.Actions
 				if (flag)
 				{
 					InvokeDataObj invokeDataObj = new InvokeDataObj(matchRationSelectForm.SelectXm as RationData, InvokeDataActionKind.Repalce);
-					this.LAsaGQEanxB.InvokeData(invokeDataObj);
+					this.Workspace.InvokeData(invokeDataObj);
 				}
 				else
 				{
 					using (GenAndSetMementoMonitor genAndSetMementoMonitor = new GenAndSetMementoMonitor())
 					{
 						XmItem xMItemCopy = (matchRationSelectForm.SelectXm as XmItem).Copy(null) as XmItem;
-						bool flag2 = !this.LAsaGQEanxB.Document.IsQdjj() || (this.View.ActiveXmItem != null && this.View.ActiveXmItem.IsQdDeZx());
+						bool flag2 = !this.Workspace.Document.IsQdjj() || (this.View.ActiveXmItem != null && this.View.ActiveXmItem.IsQdDeZx());
 						if (flag2)
 						{
-							GcCatalog activeCatalog = this.LAsaGQEanxB.ActiveCatalog;
+							GcCatalog activeCatalog = this.Workspace.ActiveCatalog;
 							bool flag3 = activeCatalog == null;
 							if (!flag3)
 							{
@@ -75,7 +75,7 @@ namespace RaldaZa.QD2013.工程量.Actions
 									genAndSetMementoMonitor.Add(this.View.ActiveXmItem.GenerateMemento(MementoKind.Delete, new string[0]));
 								}
 								this.View.RefreshView(false);
-								this.LAsaGQEanxB.Runer.PerformAction((IDocumentWorkspace ws) => genAndSetMementoMonitor, false);
+								this.Workspace.Runer.PerformAction((IDocumentWorkspace ws) => genAndSetMementoMonitor, false);
 							}
 						}
 						else
@@ -91,10 +91,10 @@ namespace RaldaZa.QD2013.工程量.Actions
 							}
 							else
 							{
-								bool flag6 = this.LAsaGQEanxB.ActiveCatalog.XmItems.Any<XmItem>();
+								bool flag6 = this.Workspace.ActiveCatalog.XmItems.Any<XmItem>();
 								if (flag6)
 								{
-									xmItem = this.LAsaGQEanxB.ActiveCatalog.XmItems.Last<XmItem>();
+									xmItem = this.Workspace.ActiveCatalog.XmItems.Last<XmItem>();
 								}
 								else
 								{
@@ -161,7 +161,7 @@ namespace RaldaZa.QD2013.工程量.Actions
 								this.View.RefreshView(false);
 								// The mementos collected inside the using block are handed to the
 								// runner as one action.
-								this.LAsaGQEanxB.Runer.PerformAction((IDocumentWorkspace ws) => genAndSetMementoMonitor, false);
+								this.Workspace.Runer.PerformAction((IDocumentWorkspace ws) => genAndSetMementoMonitor, false);
 							}
 						}
 					}

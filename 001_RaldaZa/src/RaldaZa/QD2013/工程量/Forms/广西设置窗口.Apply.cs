@@ -31,7 +31,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             // are rejected here.
             if (hsItem.Val == 0) return false;
             var sTypeChr = hsItem.SType;
-            var rations = IC9aOrSGFJG.GetFullRation(sTypeChr, true);
+            var rations = workspaceCalls.GetFullRation(sTypeChr, true);
             // The first ration of the converted type supplies the code and HL items used in the
             // rewritten unit price.
             if (rations == null || rations.Count == 0) return false;
@@ -46,7 +46,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             var hsName = string.Format(HtmlHelper.G3rdU(330070), curXmItem.Code, 1, itemA.Code, hsText);
             // The unit price expression is evaluated and rounded to two places, with halves
             // rounded away from zero.
-            var djVal = string.Format(HtmlHelper.G3rdU(330112), itemA.Code, Math.Round(IC9aOrSGFJG.Calculator.Calc(hsText), 2, MidpointRounding.AwayFromZero));
+            var djVal = string.Format(HtmlHelper.G3rdU(330112), itemA.Code, Math.Round(workspaceCalls.Calculator.Calc(hsText), 2, MidpointRounding.AwayFromZero));
             return curXmItem.DjHs(hsName, djVal, itemA.HLItems, HtmlHelper.G3rdU(31918), hsText, HtmlHelper.G3rdU(27988), HtmlHelper.G3rdU(27988), '+');
         }
         private void SetRate(CrHsItem cr, XmItem item, double val, CrHsItem hs, double djVal, double rateVal = 0)
@@ -160,7 +160,7 @@ namespace RaldaZa.QD2013.工程量.Forms
                 SetFzXx(a.DataAs<XmItem>());
             }, true);
             tlMain.RefreshDataSource();
-            IC9aOrSGFJG.SetModified();
+            workspaceCalls.SetModified();
         }
 
         private void replaceItemP()
@@ -169,7 +169,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             if (itemP == null) return;
             // When the box is checked the template setting goes to every item, with no IsDe check;
             // otherwise only the selected item, if it is a ration item, receives it.
-            if (TcZaOnoqBpm.Checked)
+            if (rbOption1.Checked)
             {
                 tlMain.ForEachNode(a =>
                 {
@@ -203,9 +203,9 @@ namespace RaldaZa.QD2013.工程量.Forms
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (jq2aOZlcDwH != null))
+            if (disposing && (components != null))
             {
-                jq2aOZlcDwH.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -10,14 +10,8 @@ namespace RaldaZa.QD2013.工程量.Forms
     // Joins of the window's pieces: the scrambled names they call, and the handlers the layout wires.
     public partial class 广西设置窗口
     {
-        /// <summary>混淆名：窗体的组件容器（Dispose 释放它）</summary>
-        private IContainer jq2aOZlcDwH => components;
-
-        /// <summary>混淆名：“全部替换”的选项，取第一个单选项</summary>
-        private RadioButton TcZaOnoqBpm => rbOption1;
-
-        /// <summary>混淆名：窗口所在工作区的定额库、表达式计算和修改标记</summary>
-        private WorkspaceCalls IC9aOrSGFJG => new WorkspaceCalls(_workspace);
+        /// <summary>窗口所在工作区的定额库、表达式计算和修改标记</summary>
+        private WorkspaceCalls workspaceCalls => new WorkspaceCalls(_workspace);
 
         private class WorkspaceCalls
         {

@@ -51,7 +51,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
                 // The XML is parsed back into an XDocument and bound to the tree list, which is
                 // then refreshed to show the imported rows.
                 XDocument xdoc = XDocument.Parse(tmpXml);
-                this.F3vseWZtrKX = xdoc;
+                this.importedTemplateXml = xdoc;
                 this.treeListEquipment.RefreshDataSource();
 
                 MessageBox.Show("导入完成", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
