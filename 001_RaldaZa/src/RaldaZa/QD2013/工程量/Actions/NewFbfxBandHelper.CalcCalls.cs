@@ -41,7 +41,7 @@ namespace RaldaZa.QD2013.工程量.Actions
             }
             // If there is still no formula, a fixed default is written so the item is never
             // returned without one.
-            if (gC9WxVeUZAUjWgNQV84b(MqQT6Feic0rMS3QQ7fxD(item)))
+            if (IsNullOrEmptyString(MqQT6Feic0rMS3QQ7fxD(item)))
             {
                 vGsQmweUVFCnjJckyrc1(item, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(180592));
             }
@@ -51,7 +51,7 @@ namespace RaldaZa.QD2013.工程量.Actions
         private double GetUnitFactor(string unit)
         {
             // An empty unit means no scaling.
-            if (gC9WxVeUZAUjWgNQV84b(unit))
+            if (IsNullOrEmptyString(unit))
             {
                 return 1d;
             }
@@ -59,7 +59,7 @@ namespace RaldaZa.QD2013.工程量.Actions
             // Group 1 of the regex match on the unit text is read as a number, e.g. a unit whose
             // number parses to 100 gives a factor of 100.
             string value = (string)J0CdHQeti2gGpnnfyac5(XeSoCSetnIFhCUatK5yn(grxqqWet9G1NiiUYwT19(EKrHbmetU0OnQUfZy6mf(new Regex(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(235186)), unit)), 1));
-            if (!gC9WxVeUZAUjWgNQV84b(value))
+            if (!IsNullOrEmptyString(value))
             {
                 factor = Yvf75ZeUJtjAXX1G29ob(value);
             }
@@ -78,7 +78,7 @@ namespace RaldaZa.QD2013.工程量.Actions
             RaldaZa.UIControl.cxTreeListPlus cx = GetOperatingTreeList(this) as RaldaZa.UIControl.cxTreeListPlus;
             if (cx != null)
             {
-                object node = vFSSA0eifOo0IVYslaCg(cx);
+                object node = GetFocusedNode(cx);
                 if (node != null)
                     current = ((TreeListNode)node).DataAs<RaldaZa.QD2013.Model.XmItem>();
             }
@@ -90,10 +90,10 @@ namespace RaldaZa.QD2013.工程量.Actions
             RaldaZa.UIControl.cxTreeListPlus treeList = GetOperatingTreeList(this) as RaldaZa.UIControl.cxTreeListPlus;
             if (treeList == null)
                 return null;
-            object focusedNode = vFSSA0eifOo0IVYslaCg(treeList);
+            object focusedNode = GetFocusedNode(treeList);
             if (focusedNode == null)
                 return null;
-            object relatedNode = KtTTkbeigYJELr0DV0QL(focusedNode);
+            object relatedNode = GetParentNode(focusedNode);
             if (relatedNode == null)
                 return null;
             return ((TreeListNode)relatedNode).DataAs<RaldaZa.QD2013.Model.XmItem>();
@@ -323,16 +323,16 @@ namespace RaldaZa.QD2013.工程量.Actions
         {
             // Items without a value here are skipped, since there is nothing to look up in the
             // material list.
-            if (gC9WxVeUZAUjWgNQV84b(yqg8TOeiVZOUxgIi1ykQ(hlItem)))
+            if (IsNullOrEmptyString(GetClBh(hlItem)))
             {
                 return;
             }
-            GcClItem clItem = (GcClItem)g9ooBheUiuv79bDGdgM5(oVf6ExeUnIOj69fOWqVg(KjCvKHeU99y3hnpDNq7M(GetDocument(Workspace))), hlItem, false, false);
+            GcClItem clItem = (GcClItem)FindAndNewMaterial(GetCljgHelper(GetDocumentHelpers(GetDocument(Workspace))), hlItem, false, false);
             // Only items that match an entry in the project material list are updated.
             if (clItem != null)
             {
-                K2SQ8geUWs0qacQ8iRk5(hlItem, KnQEk5eUB4o9VjgXKbb2(clItem));
-                OuRerUeiR10g7Lx4vnss(hlItem);
+                SetClBh(hlItem, GetClBh(clItem));
+                ClearCalcState(hlItem);
             }
         }
 

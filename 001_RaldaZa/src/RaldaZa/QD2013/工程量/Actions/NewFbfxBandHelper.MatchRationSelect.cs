@@ -122,7 +122,7 @@ namespace RaldaZa.QD2013.工程量.Actions
 								{
 									foreach (HLItem current in xMItemCopy.HLItems)
 									{
-										current.ForEachElements<HLItem>(new Action<HLItem>(this.AWaaGHI1jMw), true, true, true);
+										current.ForEachElements<HLItem>(new Action<HLItem>(this.SumHlItem), true, true, true);
 									}
 								}
 								xMItemCopy.AssignLkLcXs();
