@@ -85,42 +85,42 @@ namespace RaldaZa.QD2013.材料汇总
 
 // The filter nodes of the material summary: all items, labour, materials, main materials, machines
 // (the filters that ResetHlItemFlags pairs with the same node texts).
-namespace DZt2D1N85ffvHLrJFGC
+namespace MaterialSummaryFilterNodes
 {
-    class EwrYlRNB6jZS4p8FKuB : FilterTreeItem
+    class AllItemsFilterNode : FilterTreeItem
     {
-        public EwrYlRNB6jZS4p8FKuB(MaterialSummaryYgForm view, ClHzHelper helper) : base(view, helper, null) { }
+        public AllItemsFilterNode(MaterialSummaryYgForm view, ClHzHelper helper) : base(view, helper, null) { }
     }
 }
 
-namespace uKwTvvNN7vbAP8YswaV
+namespace MaterialSummaryFilterNodes
 {
-    class JcDpCoN1gmIZwJsKdYF : FilterTreeItem
+    class RgFilterNode : FilterTreeItem
     {
-        public JcDpCoN1gmIZwJsKdYF(MaterialSummaryYgForm view, ClHzHelper helper) : base(view, helper, new RgFilter()) { }
+        public RgFilterNode(MaterialSummaryYgForm view, ClHzHelper helper) : base(view, helper, new RgFilter()) { }
     }
 }
 
-namespace XQl6F4N3LO8xKTr6svN
+namespace MaterialSummaryFilterNodes
 {
-    class pp93LHN5BfXk7uTsBgl : FilterTreeItem
+    class ClFilterNode : FilterTreeItem
     {
-        public pp93LHN5BfXk7uTsBgl(MaterialSummaryYgForm view, ClHzHelper helper) : base(view, helper, new ClFilter()) { }
+        public ClFilterNode(MaterialSummaryYgForm view, ClHzHelper helper) : base(view, helper, new ClFilter()) { }
     }
 }
 
-namespace BR4km9NbXp2CMFWB2t7
+namespace MaterialSummaryFilterNodes
 {
-    class puNfe5No6BUFgIka8c0 : FilterTreeItem
+    class ZgclFilterNode : FilterTreeItem
     {
-        public puNfe5No6BUFgIka8c0(MaterialSummaryYgForm view, ClHzHelper helper) : base(view, helper, new ZgclFilter()) { }
+        public ZgclFilterNode(MaterialSummaryYgForm view, ClHzHelper helper) : base(view, helper, new ZgclFilter()) { }
     }
 }
 
-namespace NYL8d7NPccFth4nI5rL
+namespace MaterialSummaryFilterNodes
 {
-    class vNfkblNAAohkHevw7HR : FilterTreeItem
+    class JxFilterNode : FilterTreeItem
     {
-        public vNfkblNAAohkHevw7HR(MaterialSummaryYgForm view, ClHzHelper helper) : base(view, helper, new JxFilter()) { }
+        public JxFilterNode(MaterialSummaryYgForm view, ClHzHelper helper) : base(view, helper, new JxFilter()) { }
     }
 }

@@ -25,23 +25,23 @@ namespace RaldaZa.QD2013.材料汇总
             this.treeViewFilter.Nodes.Clear();
             this.treeViewFilter.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(460478))
             {
-                Tag = new DZt2D1N85ffvHLrJFGC.EwrYlRNB6jZS4p8FKuB(this, this._clhzHelper)
+                Tag = new MaterialSummaryFilterNodes.AllItemsFilterNode(this, this._clhzHelper)
             });
             this.treeViewFilter.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253500))
             {
-                Tag = new uKwTvvNN7vbAP8YswaV.JcDpCoN1gmIZwJsKdYF(this, this._clhzHelper)
+                Tag = new MaterialSummaryFilterNodes.RgFilterNode(this, this._clhzHelper)
             });
             this.treeViewFilter.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253524))
             {
-                Tag = new XQl6F4N3LO8xKTr6svN.pp93LHN5BfXk7uTsBgl(this, this._clhzHelper)
+                Tag = new MaterialSummaryFilterNodes.ClFilterNode(this, this._clhzHelper)
             });
             this.treeViewFilter.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474830))
             {
-                Tag = new BR4km9NbXp2CMFWB2t7.puNfe5No6BUFgIka8c0(this, this._clhzHelper)
+                Tag = new MaterialSummaryFilterNodes.ZgclFilterNode(this, this._clhzHelper)
             });
             this.treeViewFilter.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253548))
             {
-                Tag = new NYL8d7NPccFth4nI5rL.vNfkblNAAohkHevw7HR(this, this._clhzHelper)
+                Tag = new MaterialSummaryFilterNodes.JxFilterNode(this, this._clhzHelper)
             });
             // The band helper is created only after the nodes exist and before the first summary
             // load.
