@@ -23,47 +23,47 @@ namespace RaldaZa.QD2013.材料汇总
         void CalcTzeByNode(TreeListNode node) => HandleClHzNode(node);
 
         // Init's call of the base class's Init.
-        static void nv42pPUQkNBSimDpBVpU(MaterialSummaryYgForm form, IDocumentWorkspace workspace) => form.InitBase(workspace);
+        static void CallInitBase(MaterialSummaryYgForm form, IDocumentWorkspace workspace) => form.InitBase(workspace);
         void InitBase(IDocumentWorkspace workspace) => base.Init(workspace);
 
-        static IDocumentWorkspace jtYQ4tUQyPs6vLpxssHS(MaterialSummaryYgForm form) => form.Workspace;
-        static GcCatalog TjI4NWUQsZnnVI4kgT6I(IDocumentWorkspace workspace) => workspace.ActiveCatalog;
-        static object xZsguNUQouV0Rvs8ApJE(IDocumentWorkspace workspace) => workspace.Document;
-        static void ipLNgjUQIIdkvyDk38rR(ClHzHelper helper, GcCatalog root, ClHzXmLy ly, bool expandBcp, bool keepBcp) => helper.HzAutoDetect(root, ly, expandBcp, keepBcp);
-        static void RVJXj5UQFPbyNBdZf3t9(ClHzHelper helper, GcCatalog root, ClHzXmLy ly, bool expandBcp, bool keepBcp) => helper.HzAutoDetect(root, ly, expandBcp, keepBcp);
+        static IDocumentWorkspace GetFormWorkspace(MaterialSummaryYgForm form) => form.Workspace;
+        static GcCatalog GetActiveCatalog(IDocumentWorkspace workspace) => workspace.ActiveCatalog;
+        static object GetWorkspaceDocument(IDocumentWorkspace workspace) => workspace.Document;
+        static void DetectSummaryOnInit(ClHzHelper helper, GcCatalog root, ClHzXmLy ly, bool expandBcp, bool keepBcp) => helper.HzAutoDetect(root, ly, expandBcp, keepBcp);
+        static void DetectSummaryOnRefresh(ClHzHelper helper, GcCatalog root, ClHzXmLy ly, bool expandBcp, bool keepBcp) => helper.HzAutoDetect(root, ly, expandBcp, keepBcp);
 
         // The grid's layout is named after the grid and restored from that name.
-        static string NkCPOOUQtiC5kVACSrSN(cxTreeList treeList) => treeList.Name;
-        static string JvqQmOUQ9iMVC49xQTwK(string a, string b) => string.Concat(a, b);
-        static void PRQH4BUQZBMRva3Dienx(cxTreeList treeList, string layoutName) => treeList.LayoutName = layoutName;
-        static void FM03LiUQQBeyRIQvH37A(cxTreeList treeList) => treeList.LoadLayout();
+        static string GetTreeListName(cxTreeList treeList) => treeList.Name;
+        static string ConcatStrings(string a, string b) => string.Concat(a, b);
+        static void SetLayoutName(cxTreeList treeList, string layoutName) => treeList.LayoutName = layoutName;
+        static void LoadTreeLayout(cxTreeList treeList) => treeList.LoadLayout();
 
-        static void n6ousSUQOroYZiLrZZbI(MaterialSummaryYgForm form) => form.InitialExpansion();
+        static void CallInitialExpansion(MaterialSummaryYgForm form) => form.InitialExpansion();
 
         // The three settings under which the expansion pages are hidden.
-        static bool lUfa54UQ4Zj4MEKLTcjA() => AppSetting.IsYanGongDoc();
-        static string oHwjhlUQvi5LQFMY51gI() => AppSetting.CurProvince;
-        static bool dftvyZUQpfcvCBynPqQ7() => JjCommon.IsShModel;
+        static bool IsYanGongDocument() => AppSetting.IsYanGongDoc();
+        static string GetCurProvince() => AppSetting.CurProvince;
+        static bool IsReviewMode() => JjCommon.IsShModel;
 
         // RefreshData: reselects the chosen filter node, keeps the focused row's code, sets the
         // read-only state and marks the active catalog.
-        static void teY2UZUQVENODnYT5xjk(TreeNode node) => node.TreeView.SelectedNode = node;
-        static void GJcND2UQR6U1NyuZDne3(MaterialSummaryYgForm form, cxTreeList treeList) => form.focusedClBh = (treeList.FocusedNode?.Tag as ClHzItem)?.Bh;
-        static void aoVc9sUQPY4ZXrFdgqh2(MaterialSummaryYgForm form, bool readOnly) => form.SetEditState(readOnly);
-        static GcCatalog GJbOuBUQ30nwa5n6gy5N(IDocumentWorkspace workspace) => workspace.ActiveCatalog;
-        static void SifU5kUQllcnHQydYnXn(Element element, bool calced, bool upward) => element?.SetCalced(calced, upward);
+        static void SelectTreeNode(TreeNode node) => node.TreeView.SelectedNode = node;
+        static void RememberFocusedClBh(MaterialSummaryYgForm form, cxTreeList treeList) => form.focusedClBh = (treeList.FocusedNode?.Tag as ClHzItem)?.Bh;
+        static void CallSetEditState(MaterialSummaryYgForm form, bool readOnly) => form.SetEditState(readOnly);
+        static GcCatalog GetActiveCatalogToMark(IDocumentWorkspace workspace) => workspace.ActiveCatalog;
+        static void MarkCalced(Element element, bool calced, bool upward) => element?.SetCalced(calced, upward);
 
         // 显示调差汇总数据: the period the totals are read for, and the flag reset before them.
-        static int BhOVITUQ8TFDCSwUyVbY() => AppSetting.CurPeriodNo;
-        static int wADarTUQ1w7uqhkYE0my() => AppSetting.CurPeriodNo;
-        static void SJ8uExUQY41bTBksnpKB(HLItem hlItem, bool state) => hlItem.SetCalcState(state);
+        static int GetCurPeriodNoForTotal() => AppSetting.CurPeriodNo;
+        static int GetCurPeriodNoForCalced() => AppSetting.CurPeriodNo;
+        static void SetHlCalcState(HLItem hlItem, bool state) => hlItem.SetCalcState(state);
 
-        static void FKyNgDUaItBFi3gOkOvQ(ToolStripItemCollection items, ToolStripItem item) => items.Remove(item);
-        static void SdUTluUvUAxE75noiO3J(ClHzItem item, Dwgc dwgc) => item.CalcAboutYg(dwgc);
-        static TreeListBandCollection WQWKGmUaDkQA3nT9R36e(cxTreeList treeList) => treeList.Bands;
-        static void zZmfR6Uv9lthTYBcXY6g(TreeListBandCollection bands, TreeListBand band) => bands.Remove(band);
-        static TreeListColumnCollection qsLynbUvnqoN2rdeZChM(cxTreeList treeList) => treeList.Columns;
-        static void FDyP01UviYDSZSAr0xTY(TreeListColumnCollection columns, TreeListColumn column) => columns.Remove(column);
+        static void RemoveToolStripItem(ToolStripItemCollection items, ToolStripItem item) => items.Remove(item);
+        static void CalcItemAboutYg(ClHzItem item, Dwgc dwgc) => item.CalcAboutYg(dwgc);
+        static TreeListBandCollection GetBands(cxTreeList treeList) => treeList.Bands;
+        static void RemoveBand(TreeListBandCollection bands, TreeListBand band) => bands.Remove(band);
+        static TreeListColumnCollection GetColumns(cxTreeList treeList) => treeList.Columns;
+        static void RemoveColumn(TreeListColumnCollection columns, TreeListColumn column) => columns.Remove(column);
     }
 
     static class MaterialSummaryYgFormCalls

@@ -66,7 +66,7 @@ namespace RaldaZa.QD2013.材料汇总
 
         private void ProcessToolStripItem(ToolStripItem item)
         {
-            FKyNgDUaItBFi3gOkOvQ(toolStripMain.Items, item);
+            RemoveToolStripItem(toolStripMain.Items, item);
         }
 
         private void HandleClHzNode(TreeListNode node)
@@ -79,7 +79,7 @@ namespace RaldaZa.QD2013.材料汇总
             }
             // The details are opened against the Dwgc found by walking up from the active catalog,
             // that is, the unit of work holding the item.
-            SdUTluUvUAxE75noiO3J(item, ((QObject)Workspace.ActiveCatalog).ReversalParent<Dwgc>(true));
+            CalcItemAboutYg(item, ((QObject)Workspace.ActiveCatalog).ReversalParent<Dwgc>(true));
         }
 
         private void HandleClHzNodeCommand(TreeListNode node)
@@ -89,21 +89,21 @@ namespace RaldaZa.QD2013.材料汇总
             {
                 return;
             }
-            SdUTluUvUAxE75noiO3J(item, ((QObject)Workspace.ActiveCatalog).ReversalParent<Dwgc>(true));
+            CalcItemAboutYg(item, ((QObject)Workspace.ActiveCatalog).ReversalParent<Dwgc>(true));
         }
 
         private void ProcessBand(TreeListBand band)
         {
-            zZmfR6Uv9lthTYBcXY6g(WQWKGmUaDkQA3nT9R36e(treeListClHz), band);
+            RemoveBand(GetBands(treeListClHz), band);
         }
 
         private void ProcessColumnIfPresent(TreeListColumn column)
         {
             // The column is only handed on when the grid's column set contains it, so a column
             // that is absent is skipped.
-            if (((IEnumerable<TreeListColumn>)qsLynbUvnqoN2rdeZChM(treeListClHz)).Contains(column))
+            if (((IEnumerable<TreeListColumn>)GetColumns(treeListClHz)).Contains(column))
             {
-                FDyP01UviYDSZSAr0xTY(qsLynbUvnqoN2rdeZChM(treeListClHz), column);
+                RemoveColumn(GetColumns(treeListClHz), column);
             }
         }
 

@@ -21,7 +21,7 @@ namespace RaldaZa.QD2013.材料汇总
         /// </summary>
         public override void Init(IDocumentWorkspace workspace)
         {
-            nv42pPUQkNBSimDpBVpU(this, workspace);
+            CallInitBase(this, workspace);
             this.treeViewFilter.Nodes.Clear();
             this.treeViewFilter.Nodes.Add(new TreeNode(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(460478))
             {
@@ -46,16 +46,16 @@ namespace RaldaZa.QD2013.材料汇总
             // The band helper is created only after the nodes exist and before the first summary
             // load.
             this.ygBandHelper = new MaterialSummaryYgBandHelper(this);
-            ipLNgjUQIIdkvyDk38rR(this._clhzHelper, TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)), ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
-            PRQH4BUQZBMRva3Dienx(this.treeListClHz, JvqQmOUQ9iMVC49xQTwK(NkCPOOUQtiC5kVACSrSN(this.treeListClHz), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474846)));
-            FM03LiUQQBeyRIQvH37A(this.treeListClHz);
+            DetectSummaryOnInit(this._clhzHelper, GetActiveCatalog(GetFormWorkspace(this)), ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
+            SetLayoutName(this.treeListClHz, ConcatStrings(GetTreeListName(this.treeListClHz), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474846)));
+            LoadTreeLayout(this.treeListClHz);
             this.repositoryItemComboBox1.Items.AddRange(RaldaZa.WELRILIN.Model.CLLBHelper.GetMatTypeList());
-            n6ousSUQOroYZiLrZZbI(this);
+            CallInitialExpansion(this);
             // The two controls are hidden only when all three conditions hold. Otherwise they stay
             // visible.
-            if (lUfa54UQ4Zj4MEKLTcjA()
-                && oHwjhlUQvi5LQFMY51gI() == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173084)
-                && dftvyZUQpfcvCBynPqQ7())
+            if (IsYanGongDocument()
+                && GetCurProvince() == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173084)
+                && IsReviewMode())
             {
                 this.cxSplitter1.Visible = false;
                 this.panel2.Visible = false;
@@ -83,14 +83,14 @@ namespace RaldaZa.QD2013.材料汇总
             // list.
             if (this.treeViewFilter.SelectedNode != null)
             {
-                teY2UZUQVENODnYT5xjk(this.treeViewFilter.SelectedNode);
+                SelectTreeNode(this.treeViewFilter.SelectedNode);
             }
             else
             {
                 this.treeViewFilter.SelectedNode = this.treeViewFilter.Nodes[0];
             }
             this.InitializeSubsectionTree();
-            GJcND2UQR6U1NyuZDne3(this, this.OperatingTreeList);
+            RememberFocusedClBh(this, this.OperatingTreeList);
             // The focused row's Bh is read after the data has been rebound, and the row with the
             // same Bh is looked up again. A focus that points at an old node would not survive the
             // rebind.
@@ -104,18 +104,18 @@ namespace RaldaZa.QD2013.材料汇总
             }
             // The read-only state is taken from the workspace's document. Both the workspace and
             // the document can be null, and then the state is left as it is.
-            if (jtYQ4tUQyPs6vLpxssHS(this) != null && xZsguNUQouV0Rvs8ApJE(jtYQ4tUQyPs6vLpxssHS(this)) != null)
+            if (GetFormWorkspace(this) != null && GetWorkspaceDocument(GetFormWorkspace(this)) != null)
             {
-                aoVc9sUQPY4ZXrFdgqh2(this, ((RaldaZa.QD2013.Model.Document)xZsguNUQouV0Rvs8ApJE(jtYQ4tUQyPs6vLpxssHS(this))).IsReadOnly);
+                CallSetEditState(this, ((RaldaZa.QD2013.Model.Document)GetWorkspaceDocument(GetFormWorkspace(this))).IsReadOnly);
             }
             this.RefreshColumnsSetting();
-            SifU5kUQllcnHQydYnXn(GJbOuBUQ30nwa5n6gy5N(jtYQ4tUQyPs6vLpxssHS(this)), true, true);
+            MarkCalced(GetActiveCatalogToMark(GetFormWorkspace(this)), true, true);
             ClHzHelper clHzHelper = this._clhzHelper;
             // Reloaded only when the helper exists, with the same three item kinds and flags that
             // Init used, so both paths produce the same summary scope.
             if (clHzHelper != null)
             {
-                RVJXj5UQFPbyNBdZf3t9(clHzHelper, TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)), ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
+                DetectSummaryOnRefresh(clHzHelper, GetActiveCatalog(GetFormWorkspace(this)), ClHzXmLy.Fbfx | ClHzXmLy.Csxm | ClHzXmLy.Lxxm, true, true);
             }
             // The data is bound before the totals are shown, because the totals read the summary
             // that was just reloaded.
@@ -143,33 +143,33 @@ namespace RaldaZa.QD2013.材料汇总
                 // The flags are reset for this category before the two totals are computed, so the
                 // totals are read from items whose flags start cleared. Keep this call ahead of
                 // both calculations.
-                this.ResetHlItemFlags(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, text);
-                double num = this.getZongHeZj(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253500), BhOVITUQ8TFDCSwUyVbY());
-                double num2 = this.getCalcedInfoValue(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253500), wADarTUQ1w7uqhkYE0my());
+                this.ResetHlItemFlags(GetActiveCatalog(GetFormWorkspace(this)) as Dwgc, text);
+                double num = this.getZongHeZj(GetActiveCatalog(GetFormWorkspace(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253500), GetCurPeriodNoForTotal());
+                double num2 = this.getCalcedInfoValue(GetActiveCatalog(GetFormWorkspace(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253500), GetCurPeriodNoForCalced());
                 this.toolStripLabel1.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474858), num);
                 this.toolStripLabel2.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474878), num2);
             }
             else if (text == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253524))
             {
-                this.ResetHlItemFlags(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, text);
-                double num3 = this.getZongHeZj(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253524), BhOVITUQ8TFDCSwUyVbY());
-                double num4 = this.getCalcedInfoValue(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253524), wADarTUQ1w7uqhkYE0my());
+                this.ResetHlItemFlags(GetActiveCatalog(GetFormWorkspace(this)) as Dwgc, text);
+                double num3 = this.getZongHeZj(GetActiveCatalog(GetFormWorkspace(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253524), GetCurPeriodNoForTotal());
+                double num4 = this.getCalcedInfoValue(GetActiveCatalog(GetFormWorkspace(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253524), GetCurPeriodNoForCalced());
                 this.toolStripLabel1.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474858), num3);
                 this.toolStripLabel2.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474878), num4);
             }
             else if (text == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474830))
             {
-                this.ResetHlItemFlags(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, text);
-                double num5 = this.getZongHeZj(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474830), BhOVITUQ8TFDCSwUyVbY());
-                double num6 = this.getCalcedInfoValue(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474830), wADarTUQ1w7uqhkYE0my());
+                this.ResetHlItemFlags(GetActiveCatalog(GetFormWorkspace(this)) as Dwgc, text);
+                double num5 = this.getZongHeZj(GetActiveCatalog(GetFormWorkspace(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474830), GetCurPeriodNoForTotal());
+                double num6 = this.getCalcedInfoValue(GetActiveCatalog(GetFormWorkspace(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474830), GetCurPeriodNoForCalced());
                 this.toolStripLabel1.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474858), num5);
                 this.toolStripLabel2.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474878), num6);
             }
             else if (text == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253548))
             {
-                this.ResetHlItemFlags(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, text);
-                double num7 = this.getZongHeZj(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253548), BhOVITUQ8TFDCSwUyVbY());
-                double num8 = this.getCalcedInfoValue(TjI4NWUQsZnnVI4kgT6I(jtYQ4tUQyPs6vLpxssHS(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253548), wADarTUQ1w7uqhkYE0my());
+                this.ResetHlItemFlags(GetActiveCatalog(GetFormWorkspace(this)) as Dwgc, text);
+                double num7 = this.getZongHeZj(GetActiveCatalog(GetFormWorkspace(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253548), GetCurPeriodNoForTotal());
+                double num8 = this.getCalcedInfoValue(GetActiveCatalog(GetFormWorkspace(this)) as Dwgc, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253548), GetCurPeriodNoForCalced());
                 this.toolStripLabel1.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474858), num7);
                 this.toolStripLabel2.Text = string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(474878), num8);
             }
@@ -208,7 +208,7 @@ namespace RaldaZa.QD2013.材料汇总
             {
                 foreach (HLRec hlrec in clHzItem.HLRecList)
                 {
-                    SJ8uExUQY41bTBksnpKB(hlrec.HlItem, false);
+                    SetHlCalcState(hlrec.HlItem, false);
                 }
             }
         }
