@@ -15,10 +15,10 @@ namespace RaldaZa.QD2013.材料汇总
     partial class RcjSummarySelectForm
     {
         // The list is repainted after the marks change (picked: RefreshDataSource).
-        static void XkREq39Ee1I6yqdoHs02(cxTreeList tree) => tree.RefreshDataSource();
+        static void RefreshTreeData(cxTreeList tree) => tree.RefreshDataSource();
         // The list's nodes are cleared before it is filled again (picked: Nodes, Clear).
-        static TreeListNodes jq6Nkm9Ei6aVG2OmBEF5(cxTreeList tree) => tree.Nodes;
-        static void qhH2yJ9EBKX61fglrgYT(TreeListNodes nodes) => nodes.Clear();
+        static TreeListNodes GetListNodes(cxTreeList tree) => tree.Nodes;
+        static void ClearListNodes(TreeListNodes nodes) => nodes.Clear();
 
         // The handlers InitializeComponent wires: the all box, the five mark buttons (their text is the
         // mark SetCheckedState tests), the check editor, OK and the two close buttons.

@@ -21,7 +21,7 @@ namespace RaldaZa.QD2013.材料汇总
             if (type.Contains(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(484122)))
             {
                 BandList.ForEach(m => m.IsChecked = 0);
-                XkREq39Ee1I6yqdoHs02(gllist);
+                RefreshTreeData(gllist);
             }
             else if (type.Contains(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(484134)))
             {
@@ -40,7 +40,7 @@ namespace RaldaZa.QD2013.材料汇总
                 BandList.ForEach(m => m.IsChecked = 1);
             }
             // The list is refreshed on every branch, so the grid shows the new marks.
-            XkREq39Ee1I6yqdoHs02(gllist);
+            RefreshTreeData(gllist);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -180,7 +180,7 @@ namespace RaldaZa.QD2013.材料汇总
             {
                 BandList = BandList.Where(m => (m.HLRecList != null) && m.HLRecList.Any()).ToList();
             }
-            qhH2yJ9EBKX61fglrgYT(jq6Nkm9Ei6aVG2OmBEF5(gllist));
+            ClearListNodes(GetListNodes(gllist));
             foreach (ClHzItem i in BandList)
             {
                 if (!i.HLRecList.Any())

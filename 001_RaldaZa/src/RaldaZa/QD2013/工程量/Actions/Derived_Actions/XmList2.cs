@@ -25,11 +25,11 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 		}
 		
 		/// <summary>
-		/// The constructor passes this list to X5xHaBwQgKqTWIshBLhx.
+		/// The constructor passes this list to CallBaseConstructor.
 		/// </summary>
 		public XmList2()
 		{
-			X5xHaBwQgKqTWIshBLhx(this);
+			CallBaseConstructor(this);
 		}
 	}
 }

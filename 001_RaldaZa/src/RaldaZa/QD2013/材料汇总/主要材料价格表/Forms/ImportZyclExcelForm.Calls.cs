@@ -25,17 +25,17 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
             public override string ToString() => Display;
         }
 
-        static int etp7kv9eme0JaKHJtLQO(LocateItem item) => item.GetRowIndex();
+        static int GetRowIndexOf(LocateItem item) => item.GetRowIndex();
         // Loading and resetting the widths both rebuild the grid from the chosen sheet (picked: GetDgvColumns).
-        void KnxsSPhLecI() => GetDgvColumns();
-        void JZFsS2njTO6() => GetDgvColumns();
+        void RebuildColumnsOnLoad() => GetDgvColumns();
+        void RebuildColumnsOnReset() => GetDgvColumns();
         // The grid's layout waits while the window is resized (picked: Suspend/ResumeLayout).
-        void RYOsSpb79iY(bool suspend)
+        void SuspendGridLayout(bool suspend)
         {
             if (suspend)
                 dataGridView1.SuspendLayout();
         }
-        void MQhsS4ViVhl() => dataGridView1.ResumeLayout();
+        void ResumeGridLayout() => dataGridView1.ResumeLayout();
 
         // The row of the current cell (IsCurrentRow of ImportZyclExcelForm.IsCurrentRow.cs).
         bool MatchesCurrentCell(LocateItem item) => IsCurrentRow(item);

@@ -47,7 +47,7 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 
 		private void LoadData()
 		{
-			KnxsSPhLecI();
+			RebuildColumnsOnLoad();
 		}
 
 		private void RefreshData()
@@ -191,7 +191,7 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 
 		private void resetAllColWidth_Click(object sender, System.EventArgs e)
 		{
-			JZFsS2njTO6();
+			RebuildColumnsOnReset();
 		}
 
 
@@ -269,11 +269,11 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
 
 		private void IzyclExcelForm_ResizeBegin(object sender, System.EventArgs e)
 		{
-			RYOsSpb79iY(true);
+			SuspendGridLayout(true);
 		}
 		private void IzyclExcelForm_ResizeEnd(object sender, EventArgs e)
 		{
-			MQhsS4ViVhl();
+			ResumeGridLayout();
 		}
 
 		private void btnRemoveZyclList_Click(object sender, EventArgs e)

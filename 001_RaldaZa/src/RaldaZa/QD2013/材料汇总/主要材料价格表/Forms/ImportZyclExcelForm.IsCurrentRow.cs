@@ -16,7 +16,7 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Forms
         {
             // Compares row positions only, so the item counts as current whenever its index equals
             // the selected cell's row index.
-            return etp7kv9eme0JaKHJtLQO(item) == this.dataGridView1.CurrentCell.RowIndex;
+            return GetRowIndexOf(item) == this.dataGridView1.CurrentCell.RowIndex;
         }
     }
 }
