@@ -5,8 +5,8 @@ using WorkFeature = 工作特征和工作内容.WorkFeature;
 
 namespace RaldaZa.QD2013.QdViewShare
 {
-    // The names that WorkFeaturesFrm.2.cs and its designer use and no file declares, joined to
-    // what the designer creates and to the twins in WorkFeaturesFrm.cShIAXW.cs (see the README).
+    // The names that WorkFeaturesFrm.TextAndToolbar.cs and its designer use and no file declares, joined to
+    // what the designer creates and to the twins in WorkFeaturesFrm.HistoryAndHelpers.cs (see the README).
     partial class WorkFeaturesFrm
     {
         // The list panel (the tree and its tool bar) as the designer creates it.
@@ -23,7 +23,7 @@ namespace RaldaZa.QD2013.QdViewShare
         public string TabText { get; set; }
 
         // The constructor's view order is the program's font size (GetSettingFontSize in
-        // .cShIAXW; the designer draws at the default 9), applied as ApplyViewFontSize applies it.
+        // .HistoryAndHelpers; the designer draws at the default 9), applied as ApplyViewFontSize applies it.
         int GetDefaultViewOrder() => GetSettingFontSize();
 
         void SetViewOrder(int order) => ApplyViewFontSize(this, order);
