@@ -14,9 +14,9 @@ using RaldaZa.UIControl;
 namespace RaldaZa.QD2013.Report.FastReport1
 {
     // The scrambled calls and fields of MultiOutFrm's pieces, named by their plain twins in
-    // MultiOutFrm.3.cs and by what their call sites show (see the README). The designer piece names
+    // MultiOutFrm.NodesAndHelpers.cs and by what their call sites show (see the README). The designer piece names
     // its controls afresh; MultiOutFrm.cs points its fields at them, and the fields of
-    // MultiOutFrm.2.cs point at them here, in the order of UpdateCtrls.
+    // MultiOutFrm.PrintAndTree.cs point at them here, in the order of UpdateCtrls.
     partial class MultiOutFrm
     {
         private IReportBinder WgEsJt6aMnC;         // the binder of the output file
@@ -268,7 +268,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
         static int aWiH8KneVhCrHjGwpdIn(object a, object b) => SetFocusedNode(a, b);
         static object YCACSmneRQOh2uuDRART(object a) => GetItemName(a);
 
-        // The counts and names of one output run (MultiOutFrm.3.cs).
+        // The counts and names of one output run (MultiOutFrm.NodesAndHelpers.cs).
         private struct cwh
         {
             public string name;

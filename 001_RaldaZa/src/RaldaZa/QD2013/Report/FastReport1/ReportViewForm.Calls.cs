@@ -16,8 +16,8 @@ using RaldaZa.Win;
 namespace RaldaZa.QD2013.Report.FastReport1
 {
     // The scrambled calls and fields of ReportViewForm's pieces, named by what their call sites, the
-    // helper twins in ReportViewForm.13.cs and MultiOutFrm.3.cs and the other versions of this form
-    // show (see the README). The designer piece (ReportViewForm.11.cs) names its controls and
+    // helper twins in ReportViewForm.ReportTreeContext.cs and MultiOutFrm.NodesAndHelpers.cs and the other versions of this form
+    // show (see the README). The designer piece (ReportViewForm.Designer.cs) names its controls and
     // handlers afresh; the scrambled control fields of the other pieces point at those controls.
     partial class ReportViewForm
     {
@@ -57,7 +57,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
         private Control dB6stzJKn8T => previewControl;
 
         // The designer's handlers: the page buttons and the page-number box are the ones of
-        // ReportViewForm.7.cs; the other buttons and menu items take the form's click handlers in
+        // ReportViewForm.PrintAndPaging.cs; the other buttons and menu items take the form's click handlers in
         // order. (The tree's selection handlers and the scheme box's, which detach themselves by
         // name, are named in the designer itself.)
         void previewButton1_Click(object s, EventArgs e) => tsbtnOPreview_Click(s, e);
@@ -126,7 +126,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
         }
 
         // The tree of the scheme's groups and reports, built through ReportTreeContext (its closure
-        // in ReportViewForm.13.cs): the reports that the active catalog's filter names are left out,
+        // in ReportViewForm.ReportTreeContext.cs): the reports that the active catalog's filter names are left out,
         // and the report selected last is selected again.
         void ACFskTdwPv3(ReportScheme scheme, List<ReportFilterItem> filterItems)
         {
@@ -368,7 +368,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
         static Guid PhRoAanaWlCiPywsa1il() => Guid.NewGuid();
 
         // BuildData's steps: the data store that ReportViewHelper reads, the data helper's settings
-        // (MultiOutFrm.3.cs has the same calls in plain), the print-setup control's catalog.
+        // (MultiOutFrm.NodesAndHelpers.cs has the same calls in plain), the print-setup control's catalog.
         static void TMiji0nLoLn9fde16tt8(string path) => ReportViewHelper.DatasourcePath = path;
         static string JMEwkonLPaKDpo8P4Ksg() => ReportViewHelper.DatasourcePath;
         static void qosETonL3BdelOmpFZ0I(GenerateDataHelper helper, string dbFile) => helper.InitDb(dbFile);
@@ -389,7 +389,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
         static void JNyT26narRseKKFBFSww() => ReportViewHelper.ClearTablesDic();
         static DataProvider wvnXBYnaMNAh1mwR8qg5() => DataProvider.SQLite;
 
-        // UpdateFilterState's steps, in plain in MultiOutFrm.3.cs: the project is recalculated
+        // UpdateFilterState's steps, in plain in MultiOutFrm.NodesAndHelpers.cs: the project is recalculated
         // unless its calculation is off, then its notes are brought up to date.
         static bool IxTsGnnLaybKhKAaAxm4(GcCatalog catalog) => catalog.DisableCalc;
         static ICalcer Tf35wxnLOaey82Pf7jia(IDocumentWorkspace workspace) => workspace.Calcer;

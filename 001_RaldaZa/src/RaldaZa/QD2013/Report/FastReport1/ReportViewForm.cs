@@ -295,7 +295,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             return string.Format(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(498698), ex, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(498716));
         }
 
-#if SECOND_COPY // another version's LoadReportTree, on report items with characteristic types, visibility and column indexes that the built ReportItem has not; the built one (ACFskTdwPv3) fills the tree through ReportTreeContext in ReportViewForm.13.cs
+#if SECOND_COPY // another version's LoadReportTree, on report items with characteristic types, visibility and column indexes that the built ReportItem has not; the built one (ACFskTdwPv3) fills the tree through ReportTreeContext in ReportViewForm.ReportTreeContext.cs
         /// <summary>
         /// Rebuilds the report tree from the scheme's groups. Each group's name is used as the
         /// characteristic filter for its items. Afterwards the node whose Name equals ReportName is
