@@ -23,9 +23,9 @@ namespace RaldaZa.QD2013.BaseNavigation
         /// Created on first read and cached, so every later call reuses the same manager bound to
         /// the project ID at that moment; a later project change does not rebuild it.
         /// </summary>
-        public ListingGuideManager Manager => Pt2TbbZ50cI ?? (Pt2TbbZ50cI = new ListingGuideManager(CurrentProjectID));
+        public ListingGuideManager Manager => lazyListingGuideManager ?? (lazyListingGuideManager = new ListingGuideManager(CurrentProjectID));
 
-        public RationNavigationManager Operate => BMpTbKsJMTR ?? (BMpTbKsJMTR = new RationNavigationManager(CurrentProjectID));
+        public RationNavigationManager Operate => lazyRationNavigationManager ?? (lazyRationNavigationManager = new RationNavigationManager(CurrentProjectID));
 
         /// <summary>
         /// Rebuilds the bill tree for the chosen branch node; a null node leaves the tree
@@ -48,9 +48,9 @@ namespace RaldaZa.QD2013.BaseNavigation
             {
                 id = node.Tag.ToString();
             }
-            eYrTbGE18Pf = (DataTable)_ListingNavigationManager.GetListingData(id);
+            listingDataTable = (DataTable)_ListingNavigationManager.GetListingData(id);
             BillTree.Nodes.Clear();
-            foreach (DataRow dataRow in eYrTbGE18Pf.Rows)
+            foreach (DataRow dataRow in listingDataTable.Rows)
             {
                 BillTree.AppendNode(null, dataRow);
             }
@@ -72,14 +72,14 @@ namespace RaldaZa.QD2013.BaseNavigation
         /// </summary>
         private void SetCurrentCode(string code)
         {
-            n0BTbBXo36H++;
+            codeUpdateDepth++;
             try
             {
-                VtCTbJ2ZOmG = code;
+                currentCode = code;
             }
             finally
             {
-                n0BTbBXo36H--;
+                codeUpdateDepth--;
             }
         }
 
@@ -128,10 +128,10 @@ namespace RaldaZa.QD2013.BaseNavigation
                             // decide the merged shape.
                             if (dataTable == null)
                             {
-                                dataTable = (DataTable)listingGuideManager.GetRationData(wsPTbyIpZjd, text);
+                                dataTable = (DataTable)listingGuideManager.GetRationData(currentListingId, text);
                                 continue;
                             }
-                            DataTable rationTable = (DataTable)listingGuideManager.GetRationData(wsPTbyIpZjd, text);
+                            DataTable rationTable = (DataTable)listingGuideManager.GetRationData(currentListingId, text);
                             if (rationTable == null)
                             {
                                 continue;
@@ -154,7 +154,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                 }
                 else
                 {
-                    dataTable = (DataTable)Manager.GetRationData(wsPTbyIpZjd, text);
+                    dataTable = (DataTable)Manager.GetRationData(currentListingId, text);
                 }
             }
             tlRationList.DataSource = dataTable;
@@ -166,7 +166,7 @@ namespace RaldaZa.QD2013.BaseNavigation
         /// </summary>
         private void InDustry_NewProj(object sender, EventArgs e)
         {
-            if (n0BTbBXo36H > 0)
+            if (codeUpdateDepth > 0)
             {
                 return;
             }
@@ -203,7 +203,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                     return;
                 }
                 string rationId = (rationNode.Tag as DataRow)["ID"].ToString();
-                RaldaZa.QD2013.Model.XmItem gcBill = KQlTbDNCoXc.GetRationData(Convert.ToInt32(rationId)).ToXmItem();
+                RaldaZa.QD2013.Model.XmItem gcBill = specialtyRationManager.GetRationData(Convert.ToInt32(rationId)).ToXmItem();
                 cxTreeList1.AppendNode(null, gcBill).Expanded = true;
                 return;
             }
@@ -226,7 +226,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                     return;
                 }
                 string rationId = (rationNode.Tag as DataRow)["ID"].ToString();
-                RationData rationData = KQlTbDNCoXc.GetRationData(Convert.ToInt32(rationId));
+                RationData rationData = specialtyRationManager.GetRationData(Convert.ToInt32(rationId));
                 list.Add(rationData);
             }
             if (list == null || list.Count <= 0)
@@ -238,7 +238,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             RaldaZa.QD2013.Model.XmItem xmItem = list[0].ToXmItem();
             xmItem.SlExp = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(230736);
             xmItem.Sl = 1.0;
-            if (!string.IsNullOrEmpty(VtCTbJ2ZOmG))
+            if (!string.IsNullOrEmpty(currentCode))
             {
                 // Reuses an existing bill node in the selection tree when one matches, so repeated
                 // additions collect under the same bill.

@@ -18,11 +18,11 @@ namespace RaldaZa.QD2013.BaseNavigation
     {
         /// <summary>
         /// Rebuilds the bill list from the search box text, or, when the box is empty, from the
-        /// entry selected in the category tree. Does nothing until the flag GmXTbjC2x38 is set.
+        /// entry selected in the category tree. Does nothing until the flag codeTextChangeEnabled is set.
         /// </summary>
         private void text_TextChanged(object sender, EventArgs e)
         {
-            if (!GmXTbjC2x38)
+            if (!codeTextChangeEnabled)
                 return;
 
             DataTable dsRe = new DataTable();
@@ -107,7 +107,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                 if (node == null)
                     return;
                 string fid = (node.Tag as DataRow)["ID"].ToString();
-                XmItem rationItem = KQlTbDNCoXc.GetRationData(Convert.ToInt32(fid)).ToXmItem();
+                XmItem rationItem = specialtyRationManager.GetRationData(Convert.ToInt32(fid)).ToXmItem();
                 items.Add(rationItem);
             }
 
@@ -121,9 +121,9 @@ namespace RaldaZa.QD2013.BaseNavigation
             {
                 item.SlExp = "";
                 item.Sl = 1d;
-                // With VtCTbJ2ZOmG empty, the entries are only reset and never added to the item
+                // With currentCode empty, the entries are only reset and never added to the item
                 // tree.
-                if (string.IsNullOrEmpty(VtCTbJ2ZOmG))
+                if (string.IsNullOrEmpty(currentCode))
                     continue;
 
                 TreeListNode parentNode = cxTreeList1.Nodes.FirstOrDefault(IsMatchedNodeThird);
@@ -245,8 +245,8 @@ namespace RaldaZa.QD2013.BaseNavigation
             }
 
             TreeListNode newNode = cxTreeList1.AddNode(null, newXmItem);
-            // Child entries are added through AppendBlockRationsToNode only when oPNTbtSPgKs holds items.
-            if (oPNTbtSPgKs != null && oPNTbtSPgKs.Count != 0)
+            // Child entries are added through AppendBlockRationsToNode only when checkedBlockNodes holds items.
+            if (checkedBlockNodes != null && checkedBlockNodes.Count != 0)
             {
                 action(newNode);
                 newNode.ExpandAll();

@@ -63,7 +63,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                 // The checked list is rebuilt from the tree after every change and keeps only
                 // checked nodes that have children, so leaf checks never reach the confirm
                 // handler.
-                this.oPNTbtSPgKs = TreeListToolV3.GetNodesByState(tlRationList, CheckState.Checked, a => a.HasChildren == true);
+                this.checkedBlockNodes = TreeListToolV3.GetNodesByState(tlRationList, CheckState.Checked, a => a.HasChildren == true);
 
             }
             finally
@@ -119,11 +119,11 @@ namespace RaldaZa.QD2013.BaseNavigation
         private void OperateFormOKBtnClick(object sender, EventArgs e)
         {
             // Confirming before any catalogue node has been checked does nothing.
-            if (this.oPNTbtSPgKs == null)
+            if (this.checkedBlockNodes == null)
                 return;
 
             Action<TreeListNode> locateNode = AppendBlockRations;
-            if (!string.IsNullOrEmpty(VtCTbJ2ZOmG))
+            if (!string.IsNullOrEmpty(currentCode))
             {
                 // An existing matching node is reused, so confirming twice does not add a
                 // duplicate item.
@@ -134,7 +134,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                 }
                 else
                 {
-                    var listingData = _ListingNavigationManager.GetFullQdById(wsPTbyIpZjd);
+                    var listingData = _ListingNavigationManager.GetFullQdById(currentListingId);
                     if (listingData != null)
                     {
                         XmItem xmItem = (XmItem)listingData.ToXmItem();

@@ -11,7 +11,7 @@ namespace RaldaZa.QD2013.BaseNavigation
         {
             // The flag is false only while the hint is swapped in or out, and is set again on both
             // paths.
-            GmXTbjC2x38 = false;
+            codeTextChangeEnabled = false;
             // This literal must match the hint written on focus loss, or the hint is never cleared
             // on entry.
             if (textBox2.Text == "请输入或选择子目编码")//20147.4.29暂时处理为如果没有输入的话，将输入文字设定为空文字
@@ -19,20 +19,20 @@ namespace RaldaZa.QD2013.BaseNavigation
                 this.textBox2.Text = "";
            
             }
-            GmXTbjC2x38 = true;
+            codeTextChangeEnabled = true;
          
         }
 
         void txt_code_LostFocus(object sender, EventArgs e)
         {
-            GmXTbjC2x38 = false;
+            codeTextChangeEnabled = false;
             // Only an exactly empty box gets the hint back. Whitespace is kept as entered text.
             if (this.textBox2.Text == "")//20147.4.29暂时处理为如果没有输入的话，将输入文字设定为默认文字
             {
                 this.textBox2.Text = "请输入或选择子目编码";
 
             }
-            GmXTbjC2x38 = true;
+            codeTextChangeEnabled = true;
         }
 
         protected override void Dispose(bool disposing)

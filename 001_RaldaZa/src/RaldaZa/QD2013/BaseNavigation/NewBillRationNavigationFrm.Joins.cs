@@ -9,15 +9,15 @@ namespace RaldaZa.QD2013.BaseNavigation
     public partial class NewBillRationNavigationFrm
     {
         /// <summary>当前清单所对应的清单编号（定额取自它的工作内容）</summary>
-        private string wsPTbyIpZjd;
+        private string currentListingId;
         /// <summary>大于 0 时正在代码里改当前编号或载入定额，变更事件不再重载</summary>
-        private int n0BTbBXo36H;
+        private int codeUpdateDepth;
         /// <summary>定额库的章节目录</summary>
-        private DataTable qVyTbhtEKaS;
+        private DataTable rationCatalogTable;
         /// <summary>专业下拉框已填好</summary>
-        private bool ElrTblfqmnp;
+        private bool keepSpecialtyList;
         /// <summary>项目特征窗体所用的清单编码</summary>
-        private string C5ETb4jxRSt;
+        private string batchListing;
 
         /// <summary>选了另一个专业时通知（Init 里接到工作区的 SpecialtyNameChange）</summary>
         public EventHandler<EventArgs<string>> OnChangeSpecialtyNameHandler;

@@ -223,7 +223,7 @@ namespace RaldaZa.QD2013.BaseNavigation {
             workFeaturesFrm.Text = HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(278154);
             workFeaturesFrm.Width = 600;
             workFeaturesFrm.TopMost = true;
-            workFeaturesFrm.BatchListing = C5ETb4jxRSt;
+            workFeaturesFrm.BatchListing = batchListing;
             workFeaturesFrm.BatchCallQdItem = cxTreeList1.FocusedNode.Tag as XmItem;
             workFeaturesFrm.Workspace = Workspace;
             workFeaturesFrm.IsBatchCall = true;

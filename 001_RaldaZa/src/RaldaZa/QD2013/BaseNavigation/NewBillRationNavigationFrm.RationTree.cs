@@ -24,8 +24,8 @@ namespace RaldaZa.QD2013.BaseNavigation
     {
         public IDocumentWorkspace WorkSpace
         {
-            get { return D5nTbkP3eHm; }
-            set { D5nTbkP3eHm = value; }
+            get { return workSpace; }
+            set { workSpace = value; }
         }
 
         #region 界面操作
@@ -148,8 +148,8 @@ namespace RaldaZa.QD2013.BaseNavigation
                 QdBh = newQd;
                 LoadRationTree();
             }
-            if (oPNTbtSPgKs != null)
-                oPNTbtSPgKs.Clear();
+            if (checkedBlockNodes != null)
+                checkedBlockNodes.Clear();
             // Ticks are removed even when the tree is not rebuilt, so a new bill starts with
             // nothing checked.
             tlRationList.UncheckAll();
@@ -171,22 +171,22 @@ namespace RaldaZa.QD2013.BaseNavigation
         /// </summary>
         public string QdBh
         {
-            get { return TNaTbfaEJQK; }
-            set { TNaTbfaEJQK = value; }
+            get { return qdBh; }
+            set { qdBh = value; }
         }
         /// <summary>
         /// 记录当前选中专业
         /// </summary>
         public string SpecialtyName
         {
-            set { WdhTbvNFpPm = value; }
-            get { return WdhTbvNFpPm; }
+            set { specialtyName = value; }
+            get { return specialtyName; }
         }
         private void LoadRationTree()
         {
             // This counter is decremented in finally, so it stays balanced on the early return for
             // an empty bill code and on any exception thrown while loading.
-            n0BTbBXo36H++;
+            codeUpdateDepth++;
             try
             {
                 // The old rations are cleared first, so an empty code or a missing ration file
@@ -194,11 +194,11 @@ namespace RaldaZa.QD2013.BaseNavigation
                 tlRationList.Nodes.Clear();
                 if (string.IsNullOrEmpty(QdBh)) return;
                 //获取定额对应文件 根据 当前选中的专业和项目编码匹配专业中的相关文件
-                wsPTbyIpZjd = Manager.GetListingIdbyBh(QdBh, SpecialtyName);
-                if (!string.IsNullOrEmpty(wsPTbyIpZjd))
+                currentListingId = Manager.GetListingIdbyBh(QdBh, SpecialtyName);
+                if (!string.IsNullOrEmpty(currentListingId))
                 {
                     //根据定额对应文件获取定额表数据
-                    DataTable dt = Manager.GetWorkContentByListingId(wsPTbyIpZjd, SpecialtyName);
+                    DataTable dt = Manager.GetWorkContentByListingId(currentListingId, SpecialtyName);
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         //加载树节点
@@ -225,7 +225,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             }
             finally
             {
-                n0BTbBXo36H--;
+                codeUpdateDepth--;
             }
         }
         /// <summary>
@@ -246,7 +246,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                 // manager is used.
                 List<string> lstRationName = RaldaZa.QD2013.QDCommon.QdZyConfig.GetRationByName(strTree);
                 if (lstRationName == null)
-                    dtAll = Manager.GetRationData(wsPTbyIpZjd, FileId);
+                    dtAll = Manager.GetRationData(currentListingId, FileId);
                 else
                     foreach (string rationName in lstRationName)
                     {
@@ -254,10 +254,10 @@ namespace RaldaZa.QD2013.BaseNavigation
                         //初始化定额表全部列
                         if (dtAll == null)
                         {
-                            dtAll = guideManager.GetRationData(wsPTbyIpZjd, FileId);
+                            dtAll = guideManager.GetRationData(currentListingId, FileId);
                             continue;
                         }
-                        DataTable dt = guideManager.GetRationData(wsPTbyIpZjd, FileId);
+                        DataTable dt = guideManager.GetRationData(currentListingId, FileId);
                         if (dt == null) continue;
                         //循环定额表添加到全部定额表中
                         System.Object[] objArray = new System.Object[dtAll.Columns.Count];
@@ -274,7 +274,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             }
             else
             {
-                dtAll = Manager.GetRationData(wsPTbyIpZjd, FileId);
+                dtAll = Manager.GetRationData(currentListingId, FileId);
             }
             return dtAll;
         }

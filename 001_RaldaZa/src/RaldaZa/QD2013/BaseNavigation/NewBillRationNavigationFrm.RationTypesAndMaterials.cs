@@ -32,11 +32,11 @@ namespace RaldaZa.QD2013.BaseNavigation
                 nodeClass = (treeView1.SelectedNode.Tag as DataRow)[DataBaseColumnName.QdRationClass].ToString();
             else
                 nodeClass = treeView1.SelectedNode.Tag.ToString();
-            C4xTbFiSfFt = KQlTbDNCoXc.GetRationData(nodeClass);
+            rationDataTable = specialtyRationManager.GetRationData(nodeClass);
             // Old rate items are cleared before the new category's rows are added, then the
             // materials of the focused rate item are reloaded.
             RationTree.Nodes.Clear();
-            foreach (DataRow row in C4xTbFiSfFt.Rows)
+            foreach (DataRow row in rationDataTable.Rows)
                 RationTree.AppendObject(null, row);
             LoadRationData();
         }
@@ -140,7 +140,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             if (focusedNode == null)
                 return;
             ration = (focusedNode.Tag as DataRow)["ID"].ToString();
-            listMater = KQlTbDNCoXc.GetRationData(Convert.ToInt32(ration)).Materials;
+            listMater = specialtyRationManager.GetRationData(Convert.ToInt32(ration)).Materials;
             addLinkMaterialNode = AppendMaterialNode;
             // The list is sorted in place before the nodes are added, so rows appear in
             // MaterialIdex order.

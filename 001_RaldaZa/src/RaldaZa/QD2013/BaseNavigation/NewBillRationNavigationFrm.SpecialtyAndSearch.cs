@@ -36,7 +36,7 @@ namespace RaldaZa.QD2013.BaseNavigation
         {
             // Only an actual change of specialty reloads the tree and notifies listeners; choosing
             // the current one again does nothing.
-            if (comboBoxEdit1.Text != BKLTbodxHTg)
+            if (comboBoxEdit1.Text != loadedSpecialtyName)
             {
                 SpecialtyName = comboBoxEdit1.Text;
                 FzdexzItemDelib.DeLib = comboBoxEdit1.Text;
@@ -54,7 +54,7 @@ namespace RaldaZa.QD2013.BaseNavigation
         {
             // When this flag is set, the specialty list keeps its current items and only the tree
             // and item list are rebuilt.
-            if (!ElrTblfqmnp)
+            if (!keepSpecialtyList)
             {
                 List<string> shownTypes = new List<string>();
                 List<string> tblNames = new List<string>();
@@ -96,22 +96,22 @@ namespace RaldaZa.QD2013.BaseNavigation
 
             // Records the specialty now loaded, so the selection-change handler can skip reloading
             // when the user commits the same specialty again.
-            BKLTbodxHTg = SpecialtyName;
+            loadedSpecialtyName = SpecialtyName;
 
             // Both tables are cleared first so that, if no chapter rows come back, the old
             // specialty's data is not reused.
-            qVyTbhtEKaS = null;
-            C4xTbFiSfFt = null;
+            rationCatalogTable = null;
+            rationDataTable = null;
 
             treeView1.Nodes.Clear();
 
-            KQlTbDNCoXc = new RationNavigationManager(this.SpecialtyName);
+            specialtyRationManager = new RationNavigationManager(this.SpecialtyName);
 
-            qVyTbhtEKaS = KQlTbDNCoXc.GetRationCatalog();
+            rationCatalogTable = specialtyRationManager.GetRationCatalog();
 
             this.LoadTreeNodeData();
 
-            if (qVyTbhtEKaS != null && qVyTbhtEKaS.Rows.Count > 0)
+            if (rationCatalogTable != null && rationCatalogTable.Rows.Count > 0)
             {
                 try
                 {
@@ -134,10 +134,10 @@ namespace RaldaZa.QD2013.BaseNavigation
 
                     // The item list opens on the first root chapter; its Tag holds the row ID set
                     // in LoadTreeNodeData.
-                    C4xTbFiSfFt = KQlTbDNCoXc.GetRationData(treeView1.Nodes[0].Tag.ToString());
+                    rationDataTable = specialtyRationManager.GetRationData(treeView1.Nodes[0].Tag.ToString());
 
                     RationTree.Nodes.Clear();
-                    foreach (DataRow dr in C4xTbFiSfFt.Rows)
+                    foreach (DataRow dr in rationDataTable.Rows)
                     {
                         RationTree.AppendObject(null, dr);
                     }
@@ -164,17 +164,17 @@ namespace RaldaZa.QD2013.BaseNavigation
             // The node cache is cleared even when no table is loaded, so the tree never gets built
             // from an earlier specialty's nodes.
             _TreeNodeDatas.Clear();
-            if (qVyTbhtEKaS == null)
+            if (rationCatalogTable == null)
             {
                 return;
             }
-            for (int i = 0; i < qVyTbhtEKaS.Rows.Count; i++)
+            for (int i = 0; i < rationCatalogTable.Rows.Count; i++)
             {
                 TreeNodeData rationTreeViewNodeData = new TreeNodeData();
-                rationTreeViewNodeData.ID = qVyTbhtEKaS.Rows[i]["ID"].ToString();
-                rationTreeViewNodeData.Name = qVyTbhtEKaS.Rows[i]["name"].ToString();
-                rationTreeViewNodeData.ParentID = qVyTbhtEKaS.Rows[i]["ParentId"].ToString();
-                rationTreeViewNodeData.Condition = qVyTbhtEKaS.Rows[i]["ID"].ToString();
+                rationTreeViewNodeData.ID = rationCatalogTable.Rows[i]["ID"].ToString();
+                rationTreeViewNodeData.Name = rationCatalogTable.Rows[i]["name"].ToString();
+                rationTreeViewNodeData.ParentID = rationCatalogTable.Rows[i]["ParentId"].ToString();
+                rationTreeViewNodeData.Condition = rationCatalogTable.Rows[i]["ID"].ToString();
 
                 this._TreeNodeDatas.Add(rationTreeViewNodeData);
             }
@@ -187,7 +187,7 @@ namespace RaldaZa.QD2013.BaseNavigation
         {
             // The Enter and Leave handlers clear this flag while they swap the placeholder text,
             // so that change does not start a search.
-            if (!QPBTb18pG49)
+            if (!keywordSearchEnabled)
             {
                 return;
             }
@@ -205,7 +205,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             // placeholder text is also non-empty, so it gets searched as a keyword too.
             if (!string.IsNullOrEmpty(key))
             {
-                dt = KQlTbDNCoXc.GetRationDataLikeKey(key);
+                dt = specialtyRationManager.GetRationDataLikeKey(key);
                 action(dt);
                 return;
             }
@@ -227,7 +227,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                 itemNum = treeView1.SelectedNode.Tag.ToString();
             }
 
-            dt = KQlTbDNCoXc.GetRationData(itemNum);
+            dt = specialtyRationManager.GetRationData(itemNum);
             action(dt);
         }
 
@@ -236,12 +236,12 @@ namespace RaldaZa.QD2013.BaseNavigation
         /// </summary>
         private void KeyWord_Enter(object sender, EventArgs e)
         {
-            QPBTb18pG49 = false;
+            keywordSearchEnabled = false;
             if (textBox1.Text == "输入关键词搜索")
             {
                 textBox1.Text = "";
             }
-            QPBTb18pG49 = true;
+            keywordSearchEnabled = true;
         }
 
         /// <summary>
@@ -249,12 +249,12 @@ namespace RaldaZa.QD2013.BaseNavigation
         /// </summary>
         private void KeyWord_Leave(object sender, EventArgs e)
         {
-            QPBTb18pG49 = false;
+            keywordSearchEnabled = false;
             if (textBox1.Text == "")
             {
                 textBox1.Text = "输入关键词搜索";
             }
-            QPBTb18pG49 = true;
+            keywordSearchEnabled = true;
         }
 
         #region  树的实现

@@ -19,7 +19,7 @@ namespace RaldaZa.QD2013.BaseNavigation
         private bool IsMatchedNode(DevExpress.XtraTreeList.Nodes.TreeListNode node)
         {
             // This throws when the node's Tag is not an XmItem, because the cast yields null.
-            return (node.Tag as XmItem).BH == VtCTbJ2ZOmG;
+            return (node.Tag as XmItem).BH == currentCode;
         }
 
         /// <summary>
@@ -29,9 +29,9 @@ namespace RaldaZa.QD2013.BaseNavigation
         private void AppendBlockRations(DevExpress.XtraTreeList.Nodes.TreeListNode parentNode)
         {
             XmItem xmItem;
-            // Each node in oPNTbtSPgKs contributes at most one appended ration, looked up by the
+            // Each node in checkedBlockNodes contributes at most one appended ration, looked up by the
             // XmBH column of its row.
-            foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in oPNTbtSPgKs)
+            foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in checkedBlockNodes)
             {
                 xmItem = null;
                 string XmBh = node.DataAs<System.Data.DataRow>()["XmBH"].ToString();
@@ -72,7 +72,7 @@ namespace RaldaZa.QD2013.BaseNavigation
 
         private bool IsMatchedNodeSecond(DevExpress.XtraTreeList.Nodes.TreeListNode node)
         {
-            return (node.Tag as XmItem).BH == VtCTbJ2ZOmG;
+            return (node.Tag as XmItem).BH == currentCode;
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace RaldaZa.QD2013.BaseNavigation
 
         private bool IsMatchedNodeThird(DevExpress.XtraTreeList.Nodes.TreeListNode node)
         {
-            return (node.Tag as XmItem).BH == VtCTbJ2ZOmG;
+            return (node.Tag as XmItem).BH == currentCode;
         }
 
         /// <summary>
@@ -156,7 +156,7 @@ namespace RaldaZa.QD2013.BaseNavigation
         private void AppendBlockRationsToNode(DevExpress.XtraTreeList.Nodes.TreeListNode parentNode)
         {
             XmItem xmItem;
-            foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in oPNTbtSPgKs)
+            foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in checkedBlockNodes)
             {
                 xmItem = null;
                 string XmBh = node.DataAs<System.Data.DataRow>()["XmBH"].ToString();
