@@ -32,7 +32,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         /// </summary>
         private void LoadDefaultValueByDefaultPrice()
         {
-            string periodText = this.RtvZlcY4MIN.Text;
+            string periodText = this.cmbInfoPriceFile.Text;
             string yearText = Regex.Match(periodText, "").Value;
             string monthText = Regex.Match(periodText, "").Value;
             // Without both a year and a month there is no period to search from, so the current
@@ -57,7 +57,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             // Lower bound for the backward search: the smallest numeric region name among the
             // price files, or the parsed year if that is smaller. Non-numeric names parse to 0 and
             // pull the bound to 0.
-            int yearList = this.mmXZlhLrcaH.Items.Cast<InfoPrice>().Where(price => !string.IsNullOrWhiteSpace(price.Year)).Select(price => price.Year).Where(price => price.ToLower() != "四川").Select(region => { int year = 0; int.TryParse(region, out year); return year; }).Concat(new int[] { yearNum }).Min();
+            int yearList = this.cmbCustomInfoPrice.Items.Cast<InfoPrice>().Where(price => !string.IsNullOrWhiteSpace(price.Year)).Select(price => price.Year).Where(price => price.ToLower() != "四川").Select(region => { int year = 0; int.TryParse(region, out year); return year; }).Concat(new int[] { yearNum }).Min();
 
             InfoPrice info = null;
             // Searches backwards one quarter at a time from the build period, wrapping from
@@ -67,7 +67,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             {
                 // Match by year in RegionName and by quarter text in Name; the first item in list
                 // order wins.
-                info = this.mmXZlhLrcaH.Items.Cast<InfoPrice>().FirstOrDefault(price => price.Year == yearNum.ToString() && price.Name.Contains(jd + "季度"));
+                info = this.cmbCustomInfoPrice.Items.Cast<InfoPrice>().FirstOrDefault(price => price.Year == yearNum.ToString() && price.Name.Contains(jd + "季度"));
                 if (info != null)
                 {
                     break;
@@ -83,7 +83,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
             // When nothing is found, the price file box is cleared rather than keeping the
             // previous selection.
-            this.mmXZlhLrcaH.Text = info != null ? info.Name : "";
+            this.cmbCustomInfoPrice.Text = info != null ? info.Name : "";
         }
         #endregion
 
@@ -218,22 +218,22 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         private void ApplyPriceInfo(Document document)
         {
             // An empty build period leaves every unit project's price info untouched.
-            if (string.IsNullOrWhiteSpace(this.RtvZlcY4MIN.Text))
+            if (string.IsNullOrWhiteSpace(this.cmbInfoPriceFile.Text))
             {
                 return;
             }
 
             IEnumerable<Dwgc> dwgcList = document.OfClass<Dwgc>(false);
-            string regionPeriod = string.Format(this.RtvZlcY4MIN.Text + "", this.cmbAreaCategory.Text);
+            string regionPeriod = string.Format(this.cmbInfoPriceFile.Text + "", this.cmbAreaCategory.Text);
             CljgHelper helper = document.GetHelpers().CljgHelper;
-            long regionPriceId = helper.GetPriceVersion(this.RtvZlcY4MIN.Text, regionPeriod);
+            long regionPriceId = helper.GetPriceVersion(this.cmbInfoPriceFile.Text, regionPeriod);
             // Stays 0 when no price file is selected, and that 0 is still written to every unit
             // project.
             long priceFileId = 0L;
-            if (this.mmXZlhLrcaH.Text != "")
+            if (this.cmbCustomInfoPrice.Text != "")
             {
-                string priceFile = string.Format(this.mmXZlhLrcaH.Text + "", "");
-                priceFileId = helper.GetInfoPriceVersion(this.mmXZlhLrcaH.Text, priceFile);
+                string priceFile = string.Format(this.cmbCustomInfoPrice.Text + "", "");
+                priceFileId = helper.GetInfoPriceVersion(this.cmbCustomInfoPrice.Text, priceFile);
             }
 
             // The ids are looked up before this null check, so those lookups run even when there
@@ -270,7 +270,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             // rest are still saved.
             if (GuideSettings.ConstructionUnit != null)
             {
-                GuideSettings.ConstructionUnit.Value = this.cNXZljB3ADw.Text;
+                GuideSettings.ConstructionUnit.Value = this.cmbConstructionUnit.Text;
             }
             if (GuideSettings.Province != null)
             {
@@ -278,11 +278,11 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             }
             if (GuideSettings.City != null)
             {
-                GuideSettings.City.Value = this.vVjZlA1D4e2.Text;
+                GuideSettings.City.Value = this.cmbCity.Text;
             }
             if (GuideSettings.BuildUnit != null)
             {
-                GuideSettings.BuildUnit.Value = this.EMEZltU0nL9.Text;
+                GuideSettings.BuildUnit.Value = this.cmbBuildUnit.Text;
             }
             if (GuideSettings.ProjectMode != null)
             {
@@ -305,7 +305,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             // earlier value.
             if (RaldaZa.Framework.UIBase.ChangeOrNewPasswordForm.ChangeOrNewPassword(true, ref newPassword, null))
             {
-                eEyZlda8F32 = newPassword;
+                changedPassword = newPassword;
             }
         }
         #endregion
@@ -314,13 +314,13 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         private void LocalRation_SelectedIndexChanged(object sender, EventArgs e)
         {
             AreaInfo areaInfo = new AreaInfo(Path.Combine(Application.StartupPath, ""));
-            this.vVjZlA1D4e2.DataSource = areaInfo.GetCounties(this.cmbAreaCategory.Text);
+            this.cmbCity.DataSource = areaInfo.GetCounties(this.cmbAreaCategory.Text);
         }
         #endregion
 
         private void Jjlx_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.u7YZlQhqk10.Text = this.cmbCostProgram.Text;
+            this.txtCostProgram.Text = this.cmbCostProgram.Text;
             this.cmbList.Text = this.cmbCostProgram.Text;
             // Pricing type changes the available templates, so the template list is reloaded with
             // the current library and method.
@@ -329,7 +329,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
         private void QdLib_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.LoadInfoPrice(this.cmbAreaCategory.Text, this.vVjZlA1D4e2.Text);
+            this.LoadInfoPrice(this.cmbAreaCategory.Text, this.cmbCity.Text);
             // Changing the list library reloads the default price file for the current build
             // period.
             this.LoadDefaultValueByDefaultPrice();

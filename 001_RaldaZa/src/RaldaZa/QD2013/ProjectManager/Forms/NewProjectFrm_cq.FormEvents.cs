@@ -45,7 +45,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         private void NewProjectFrm_cq_Load(object sender, EventArgs e)
         {
             // Guard so Init runs only once, even if Load is raised again.
-            if (OotZlPJlLnY) return; OotZlPJlLnY = true;
+            if (isLoaded) return; isLoaded = true;
             try
             {
                 this.Init();

@@ -47,11 +47,11 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 {
                     // History is stored as one string separated by ';'. Split keeps empty entries,
                     // so "a;;b" yields three items.
-                    EMEZltU0nL9.DataSource = GuideSettings.BuildUnit.Items.Split(new char[] { ';' });
+                    cmbBuildUnit.DataSource = GuideSettings.BuildUnit.Items.Split(new char[] { ';' });
                 }
                 if (!string.IsNullOrEmpty(GuideSettings.BuildUnit.Value))
                 {
-                    EMEZltU0nL9.Text = GuideSettings.BuildUnit.Value;
+                    cmbBuildUnit.Text = GuideSettings.BuildUnit.Value;
                 }
             }
 
@@ -79,7 +79,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             }
 
             //清单库
-            f7wZluUEaZG = QdDataCenter.GetListingLibrary(AppSetting.CurProvince).ToList();
+            listingLibraries = QdDataCenter.GetListingLibrary(AppSetting.CurProvince).ToList();
             // The handler stays detached until all of the clearing, filling and text restoring is
             // done, so it never sees a half-built list.
             cmbList.SelectedIndexChanged -= SaveDefaultButton_Click;
@@ -91,11 +91,11 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                     // Names missing from the saved order get IndexOf -1, so they sort before the
                     // saved ones. OrderBy is stable, so ties keep the data-center order. For
                     // example, with order "B;A" and libraries A, B, C, the result is C, B, A.
-                    f7wZluUEaZG = f7wZluUEaZG.OrderBy(x => orderlist.IndexOf(x.Name)).ToList();
+                    listingLibraries = listingLibraries.OrderBy(x => orderlist.IndexOf(x.Name)).ToList();
                 }
                 cmbList.Items.Clear();
                 // Company libraries are never offered in this list.
-                foreach (var t in f7wZluUEaZG.Where(t => t.IsUserAdded == 0))
+                foreach (var t in listingLibraries.Where(t => t.IsUserAdded == 0))
                 {
                     cmbList.Items.Add(t.Name);
                 }
@@ -171,31 +171,31 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 cmbAreaCategory.Text = GuideSettings.Province.Value;
             }
 
-            vVjZlA1D4e2.SelectedIndexChanged -= QdLib_SelectedIndexChanged;
+            cmbCity.SelectedIndexChanged -= QdLib_SelectedIndexChanged;
             try
             {
                 // The counties are taken from the city text restored just above, so the city must
                 // be set first.
-                vVjZlA1D4e2.DataSource = area.GetCounties(cmbAreaCategory.Text);
+                cmbCity.DataSource = area.GetCounties(cmbAreaCategory.Text);
             }
             finally
             {
-                vVjZlA1D4e2.SelectedIndexChanged += QdLib_SelectedIndexChanged;
+                cmbCity.SelectedIndexChanged += QdLib_SelectedIndexChanged;
             }
             if (GuideSettings.City != null && !string.IsNullOrEmpty(GuideSettings.City.Value))
             {
-                vVjZlA1D4e2.Text = GuideSettings.City.Value;
+                cmbCity.Text = GuideSettings.City.Value;
             }
 
             if (GuideSettings.ConstructionUnit != null)
             {
                 if (!string.IsNullOrEmpty(GuideSettings.ConstructionUnit.Items))
                 {
-                    cNXZljB3ADw.DataSource = GuideSettings.ConstructionUnit.Items.Split(new char[] { ';' });
+                    cmbConstructionUnit.DataSource = GuideSettings.ConstructionUnit.Items.Split(new char[] { ';' });
                 }
                 if (!string.IsNullOrEmpty(GuideSettings.ConstructionUnit.Value))
                 {
-                    cNXZljB3ADw.Text = GuideSettings.ConstructionUnit.Value;
+                    cmbConstructionUnit.Text = GuideSettings.ConstructionUnit.Value;
                 }
             }
 
@@ -219,7 +219,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
             // These loaders read the texts restored above, so they must run last.
             LoadGuidePrice(cmbCalculationRule.Text, cmbCostProgram.Text, cmbTaxs.Text);
-            LoadInfoPrice(cmbAreaCategory.Text, vVjZlA1D4e2.Text);
+            LoadInfoPrice(cmbAreaCategory.Text, cmbCity.Text);
             LoadCustomInfoPrice();
 
             gkTzCtrl1.InitCqDwgc(cmbCalculationRule.Text, null, false, true);
@@ -240,13 +240,13 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         {
             // Items cannot be cleared while a DataSource is bound, so a bound list is unbound and
             // an unbound one is cleared.
-            if (RtvZlcY4MIN.DataSource != null)
+            if (cmbInfoPriceFile.DataSource != null)
             {
-                RtvZlcY4MIN.DataSource = null;
+                cmbInfoPriceFile.DataSource = null;
             }
-            else if (RtvZlcY4MIN.Items.Count > 0)
+            else if (cmbInfoPriceFile.Items.Count > 0)
             {
-                RtvZlcY4MIN.Items.Clear();
+                cmbInfoPriceFile.Items.Clear();
             }
 
             // With no city or no county the list stays empty.
@@ -277,9 +277,9 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             }
 
             // The list is bound even when empty, which leaves the box blank.
-            RtvZlcY4MIN.DataSource = list;
-            RtvZlcY4MIN.DisplayMember = "Name";
-            RtvZlcY4MIN.ValueMember = "Path";
+            cmbInfoPriceFile.DataSource = list;
+            cmbInfoPriceFile.DisplayMember = "Name";
+            cmbInfoPriceFile.ValueMember = "Path";
         }
 
         /// <summary>
@@ -287,13 +287,13 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         /// </summary>
         private void LoadCustomInfoPrice()
         {
-            if (mmXZlhLrcaH.DataSource != null)
+            if (cmbCustomInfoPrice.DataSource != null)
             {
-                mmXZlhLrcaH.DataSource = null;
+                cmbCustomInfoPrice.DataSource = null;
             }
-            else if (mmXZlhLrcaH.Items.Count > 0)
+            else if (cmbCustomInfoPrice.Items.Count > 0)
             {
-                mmXZlhLrcaH.Items.Clear();
+                cmbCustomInfoPrice.Items.Clear();
             }
 
             var list = new List<InfoPrice>();
@@ -308,9 +308,9 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             }
 
             // An empty list is bound when the folder is absent, so the box is still cleared.
-            mmXZlhLrcaH.DataSource = list;
-            mmXZlhLrcaH.DisplayMember = "Name";
-            mmXZlhLrcaH.ValueMember = "Path";
+            cmbCustomInfoPrice.DataSource = list;
+            cmbCustomInfoPrice.DisplayMember = "Name";
+            cmbCustomInfoPrice.ValueMember = "Path";
 
             LoadDefaultValueByDefaultPrice();
         }

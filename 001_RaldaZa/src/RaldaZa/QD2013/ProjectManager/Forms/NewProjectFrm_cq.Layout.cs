@@ -14,12 +14,12 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
     public partial class NewProjectFrm_cq : Form
     {
         private TextBox qwNZlvSIBCf;
-        private ComboBox EMEZltU0nL9;
-        private ComboBox vVjZlA1D4e2;
-        private ComboBox cNXZljB3ADw;
-        private ComboBox RtvZlcY4MIN;
-        private ComboBox mmXZlhLrcaH;
-        private TextBox u7YZlQhqk10;
+        private ComboBox cmbBuildUnit;
+        private ComboBox cmbCity;
+        private ComboBox cmbConstructionUnit;
+        private ComboBox cmbInfoPriceFile;
+        private ComboBox cmbCustomInfoPrice;
+        private TextBox txtCostProgram;
 
         private void InitializeComponent()
         {
@@ -68,7 +68,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             qwNZlvSIBCf = Field(table, new TextBox(), "qwNZlvSIBCf");
             cmbCalculationRule = Field(table, new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, "cmbCalculationRule");
             cmbCostProgram = Field(table, new ComboBox(), "cmbCostProgram");
-            u7YZlQhqk10 = Field(table, new TextBox(), "u7YZlQhqk10");
+            txtCostProgram = Field(table, new TextBox(), "u7YZlQhqk10");
             // The charging modes are the project's pay-tax modes, as the templates name them.
             cmbTaxs = Field(table, new ComboBox(), "cmbTaxs");
             cmbTaxs.Items.AddRange(Enum.GetNames(typeof(GcPayTaxMode)));
@@ -80,18 +80,18 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             cmbUnitPriceCalculationProcedure = Field(table, new ComboBox(), "cmbUnitPriceCalculationProcedure");
             comboBox1 = Field(table, new ComboBox(), "comboBox1");
             cmbAreaCategory = Field(table, new ComboBox(), "cmbAreaCategory");
-            vVjZlA1D4e2 = Field(table, new ComboBox(), "vVjZlA1D4e2");
-            RtvZlcY4MIN = Field(table, new ComboBox(), "RtvZlcY4MIN");
-            mmXZlhLrcaH = Field(table, new ComboBox(), "mmXZlhLrcaH");
-            EMEZltU0nL9 = Field(table, new ComboBox(), "EMEZltU0nL9");
-            cNXZljB3ADw = Field(table, new ComboBox(), "cNXZljB3ADw");
+            cmbCity = Field(table, new ComboBox(), "vVjZlA1D4e2");
+            cmbInfoPriceFile = Field(table, new ComboBox(), "RtvZlcY4MIN");
+            cmbCustomInfoPrice = Field(table, new ComboBox(), "mmXZlhLrcaH");
+            cmbBuildUnit = Field(table, new ComboBox(), "EMEZltU0nL9");
+            cmbConstructionUnit = Field(table, new ComboBox(), "cNXZljB3ADw");
             txtEstimationPath = Field(table, new TextBox(), "txtEstimationPath");
 
             cmbCostProgram.SelectedIndexChanged += Jjlx_SelectedIndexChanged;
             cmbList.SelectedIndexChanged += SaveDefaultButton_Click;
             cmbCalculationRule.SelectedIndexChanged += Ration_SelectedIndexChanged;
             cmbAreaCategory.SelectedIndexChanged += LocalRation_SelectedIndexChanged;
-            vVjZlA1D4e2.SelectedIndexChanged += QdLib_SelectedIndexChanged;
+            cmbCity.SelectedIndexChanged += QdLib_SelectedIndexChanged;
 
             panel1 = new Panel { Dock = DockStyle.Fill };
             panel1.Controls.Add(tabControlProperties);
@@ -129,7 +129,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         // The area the project is priced in: the county's entry of the chosen city.
         private string GetValueItem()
         {
-            return new AreaInfo(QdPath.GetCurAreaConfigFile()).GetCountyKeyValue(cmbAreaCategory.Text, vVjZlA1D4e2.Text);
+            return new AreaInfo(QdPath.GetCurAreaConfigFile()).GetCountyKeyValue(cmbAreaCategory.Text, cmbCity.Text);
         }
 
         // The new document is built from the chosen template: its template and its catalog.
