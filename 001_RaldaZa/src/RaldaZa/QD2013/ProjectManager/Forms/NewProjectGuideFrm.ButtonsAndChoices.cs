@@ -16,7 +16,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
     {
         private void SelectInfoPriceByDate()
         {
-            string priceDate = this.uPPZ1CyBd5K.Text;
+            string priceDate = this.cmbCountyInfoPrice.Text;
             string yearText = Regex.Match(priceDate, @"\d{4}年").Value;
             string monthText = Regex.Match(priceDate, @"\d{1,2}月").Value;
             if (string.IsNullOrEmpty(yearText))
@@ -40,7 +40,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             // This is the earliest year the backward search may reach. The requested year is
             // appended so Min never runs on an empty sequence, and it can never be later than that
             // year. Unparseable years map to the requested year, so they never lower the bound.
-            int minYear = this.avkZ1yIjQUl.Items.Cast<InfoPrice>()
+            int minYear = this.cmbInfoPrice.Items.Cast<InfoPrice>()
                 .Where(p => p != null)
                 .Select(p => p.Year)
                 .Where(s => !string.IsNullOrEmpty(s))
@@ -58,7 +58,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             // requested quarter is always tried.
             do
             {
-                found = this.avkZ1yIjQUl.Items.Cast<InfoPrice>()
+                found = this.cmbInfoPrice.Items.Cast<InfoPrice>()
                     .FirstOrDefault(p => p.Year == year.ToString() && p.Quarter == quarter);
                 if (found != null)
                 {
@@ -74,7 +74,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             while (year >= minYear);
 
             // With no match the box is left blank rather than keeping a previously selected issue.
-            this.avkZ1yIjQUl.Text = found != null ? found.ToString() : "";
+            this.cmbInfoPrice.Text = found != null ? found.ToString() : "";
         }
 
         #region 加载省市及取费年份、模板信息
@@ -122,19 +122,19 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            bool showExtra = this.AhZZ1kuaxCB.Text == "表格计价";
-            this.FRKZ1QWjOB4.Visible = showExtra;
-            this.B2SZ1od1c3l.Visible = showExtra;
-            this.LoadTemplates(this.jiTZ159hJ48.Text, this.AhZZ1kuaxCB.Text, this.ry3Z1c3Jw9y.Text);
+            bool showExtra = this.cmbJjlx.Text == "表格计价";
+            this.lblExtraOption.Visible = showExtra;
+            this.cmbExtraOption.Visible = showExtra;
+            this.LoadTemplates(this.cmbRation.Text, this.cmbJjlx.Text, this.cmbJsfs.Text);
         }
         #endregion
 
         private void button2_Click(object sender, EventArgs e)
         {
-            string projectName = this.GAPZ1Jb5imT.Text.Trim();
+            string projectName = this.txtProjectName.Text.Trim();
             string folder = this.StoredPath;
             // Falls back to the default extension when none is configured for the selected ration.
-            string extension = GcSpecialtyConfig.GetRationExt(this.jiTZ159hJ48.Text, "") ?? GcSpecialtyConfig.GetDefaultExt();
+            string extension = GcSpecialtyConfig.GetRationExt(this.cmbRation.Text, "") ?? GcSpecialtyConfig.GetDefaultExt();
 
             if (string.IsNullOrEmpty(folder))
             {
@@ -174,28 +174,28 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
             // The charging mode is applied globally before the dialog closes with OK, so it takes
             // effect even before the project is built.
-            CalcModeSetting.Apply(CalcModeSetting.Parse(this.ry3Z1c3Jw9y.Text));
+            CalcModeSetting.Apply(CalcModeSetting.Parse(this.cmbJsfs.Text));
             base.DialogResult = System.Windows.Forms.DialogResult.OK;
 
         }
 
         private void ApplyPriceSettings(Document doc)
         {
-            if (string.IsNullOrEmpty(this.uPPZ1CyBd5K.Text))
+            if (string.IsNullOrEmpty(this.cmbCountyInfoPrice.Text))
             {
                 return;
             }
             IEnumerable<Dwgc> list = doc.OfClass<Dwgc>(false);
             // The key has the form "<price date>_<province>".
-            string priceKey = string.Concat(this.uPPZ1CyBd5K.Text + "_", this.ryMZ1t4S8bY.Text);
+            string priceKey = string.Concat(this.cmbCountyInfoPrice.Text + "_", this.cmbProvince.Text);
             CljgHelper helper = doc.GetHelpers().CljgHelper;
-            long priceVersion = helper.GetPriceVersion(this.uPPZ1CyBd5K.Text, priceKey);
+            long priceVersion = helper.GetPriceVersion(this.cmbCountyInfoPrice.Text, priceKey);
             long infoPriceVersion = 0L;
             // "无" means no information-price issue; the version then stays 0.
-            if (this.avkZ1yIjQUl.Text != "无")
+            if (this.cmbInfoPrice.Text != "无")
             {
-                string infoKey = string.Concat(this.avkZ1yIjQUl.Text + "_", "InfoPrice");
-                infoPriceVersion = helper.GetInfoPriceVersion(this.avkZ1yIjQUl.Text, infoKey);
+                string infoKey = string.Concat(this.cmbInfoPrice.Text + "_", "InfoPrice");
+                infoPriceVersion = helper.GetInfoPriceVersion(this.cmbInfoPrice.Text, infoKey);
             }
             // Versions are looked up even when there are no Dwgc items, so helper lookups run
             // regardless.
@@ -221,15 +221,15 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             // still runs.
             if (GuideSettings.CalcMode != null)
             {
-                GuideSettings.CalcMode.Value = this.tUJZ1vJflIp.Text;
+                GuideSettings.CalcMode.Value = this.cmbCalcMode.Text;
             }
             if (GuideSettings.Province != null)
             {
-                GuideSettings.Province.Value = this.ryMZ1t4S8bY.Text;
+                GuideSettings.Province.Value = this.cmbProvince.Text;
             }
             if (GuideSettings.City != null)
             {
-                GuideSettings.City.Value = this.cCpZ1mbWPwR.Text;
+                GuideSettings.City.Value = this.cmbCity.Text;
             }
             if (GuideSettings.Ration != null)
             {
@@ -237,11 +237,11 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             }
             if (GuideSettings.ProjectMode != null)
             {
-                GuideSettings.ProjectMode.Value = this.AhZZ1kuaxCB.Text;
+                GuideSettings.ProjectMode.Value = this.cmbJjlx.Text;
             }
             if (GuideSettings.ExtraOption != null)
             {
-                GuideSettings.ExtraOption.Value = this.B2SZ1od1c3l.Text;
+                GuideSettings.ExtraOption.Value = this.cmbExtraOption.Text;
             }
             GuideSettings.Save();
         }
@@ -255,19 +255,19 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             }
             else
             {
-                this.Du6Z1wCTDcx = pwd;
+                this.projectPassword = pwd;
             }
         }
 
         private void ProvinceChanged(object sender, EventArgs e)
         {
             AreaInfo ai = new AreaInfo(Path.Combine(Application.StartupPath, "Area.xml"));
-            this.cCpZ1mbWPwR.DataSource = ai.GetCounties(this.ryMZ1t4S8bY.Text);
+            this.cmbCity.DataSource = ai.GetCounties(this.cmbProvince.Text);
         }
 
         private void CityChanged(object sender, EventArgs e)
         {
-            this.InitCountyInfoPrice(this.ryMZ1t4S8bY.Text, this.cCpZ1mbWPwR.Text);
+            this.InitCountyInfoPrice(this.cmbProvince.Text, this.cmbCity.Text);
             // A region change can alter the available issues, so the issue is re-matched to the
             // price period.
             this.SelectInfoPriceByDate();
@@ -275,8 +275,8 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
         private void RationChanged(object sender, EventArgs e)
         {
-            this.LoadTemplates(this.jiTZ159hJ48.Text, this.AhZZ1kuaxCB.Text, this.ry3Z1c3Jw9y.Text);
-            FzdexzItemDelib.DeLib = this.jiTZ159hJ48.Text;
+            this.LoadTemplates(this.cmbRation.Text, this.cmbJjlx.Text, this.cmbJsfs.Text);
+            FzdexzItemDelib.DeLib = this.cmbRation.Text;
             // A path already chosen by the user wins. Otherwise the last save path for this ration
             // is used, and only if that is null the default path.
             if (!string.IsNullOrWhiteSpace(this.StoredPath))
@@ -288,7 +288,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             {
                 return;
             }
-            this.StoredPath = GcSpecialtyConfig.GetStoredDirByRation(this.jiTZ159hJ48.Text) ?? QdPath.GetProjectFilePath();
+            this.StoredPath = GcSpecialtyConfig.GetStoredDirByRation(this.cmbRation.Text) ?? QdPath.GetProjectFilePath();
         }
 
         private void BrowseFolder(object sender, EventArgs e)

@@ -22,13 +22,13 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         {
             // Shown can fire again; the flag ensures Init runs only once, and it is set before
             // Init so a failing Init is not retried.
-            if (QvOZ1XjTFc4)
+            if (isInitialized)
             {
                 return;
             }
             try
             {
-                QvOZ1XjTFc4 = true;
+                isInitialized = true;
                 Init();
             }
             catch (Exception ex)
@@ -56,23 +56,23 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         /// </summary>
         private void jqEZ16IZtXG_ButtonClick(object sender, RaldaZa.Framework.UIBase.OutlookBar.ButtonClickEventArgs e)
         {
-            jiTZ159hJ48.SelectedIndexChanged -= new EventHandler(RationChanged);
+            cmbRation.SelectedIndexChanged -= new EventHandler(RationChanged);
             try
             {
-                jiTZ159hJ48.Items.Clear();
-                jiTZ159hJ48.Items.AddRange(GcSpecialtyConfig.GetRations(true, (string)e.SelectedButton.Tag).ToArray());
+                cmbRation.Items.Clear();
+                cmbRation.Items.AddRange(GcSpecialtyConfig.GetRations(true, (string)e.SelectedButton.Tag).ToArray());
             }
             finally
             {
                 // Reattached in finally so an exception from GetRations cannot leave the list
                 // permanently without its handler; the index is set afterwards so the handler runs
                 // once for the first norm set.
-                jiTZ159hJ48.SelectedIndexChanged += new EventHandler(RationChanged);
+                cmbRation.SelectedIndexChanged += new EventHandler(RationChanged);
                 // An empty list keeps no selection, so SelectedItem later passed to CreateProject
                 // is null.
-                if (jiTZ159hJ48.Items.Count > 0)
+                if (cmbRation.Items.Count > 0)
                 {
-                    jiTZ159hJ48.SelectedIndex = 0;
+                    cmbRation.SelectedIndex = 0;
                 }
                 if (outlookBarCtrl1.SelectedButton != null)
                 {
@@ -90,7 +90,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         private void btnCreateProject_Click(object sender, EventArgs e)
         {
             // Casts assume the lists hold strings; an unselected list yields null.
-            CreateProject((string)jiTZ159hJ48.SelectedItem, (string)AhZZ1kuaxCB.SelectedItem, (string)ry3Z1c3Jw9y.SelectedItem);
+            CreateProject((string)cmbRation.SelectedItem, (string)cmbJjlx.SelectedItem, (string)cmbJsfs.SelectedItem);
         }
 
         protected override void Dispose(bool disposing)

@@ -25,11 +25,11 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         {
             using (new WaitDialogChanger("正在创建工程文档", "正在自动创建工程模板...", null))
             {
-                var projName = GAPZ1Jb5imT.Text.Trim();
+                var projName = txtProjectName.Text.Trim();
                 string type = "";
                 // An empty type field falls back to "单位工程"; the path is the name plus the type,
                 // for example "A" with an empty type gives "A单位工程" under StoredPath.
-                type = jiTZ159hJ48.Text == "" ? "单位工程" : jiTZ159hJ48.Text;
+                type = cmbRation.Text == "" ? "单位工程" : cmbRation.Text;
                 string path = Path.Combine(StoredPath, projName + type);
                 Document doc = new Document();
                 //模板文件名
@@ -37,24 +37,24 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 string pzName = (pzTemp == null ? "" : pzTemp.ID);
 
                 doc.UndoManager.Enabled = true;
-                doc.Factor = StringHelper.ToDecimal(ry3Z1c3Jw9y.Text);
+                doc.Factor = StringHelper.ToDecimal(cmbJsfs.Text);
                 Dictionary<string, string> par = new Dictionary<string, string>
                 {
-                    {"projectName", GAPZ1Jb5imT.Text.Trim()},
+                    {"projectName", txtProjectName.Text.Trim()},
                     {"projectID", AppSetting.CurProvince},
-                    {"projectLocation", HOcZ1KeimW7.Text.Trim()},
+                    {"projectLocation", txtProjectLocation.Text.Trim()},
                     {"projectPCType", rFWZ1V35LH2.Text},
-                    {"projectMonth", AhZZ1kuaxCB.Text},
-                    {"projState", jiTZ159hJ48.Text},
-                    {"projectAuditer", tUJZ1vJflIp.Text},
+                    {"projectMonth", cmbJjlx.Text},
+                    {"projState", cmbRation.Text},
+                    {"projectAuditer", cmbCalcMode.Text},
                     {"jtdj", outlookBarCtrl1.SelectedButton.Caption + "专业"},
                     {"projType", cboTemplate.Text},
-                    {"projectFinisher", uPPZ1CyBd5K.Text},
+                    {"projectFinisher", cmbCountyInfoPrice.Text},
                     {"projectFileName", pzName},
                     {"projectDate", string.Format("{0}年{1}月{2}日", DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day)},
-                    {"projectEditor", B2SZ1od1c3l.Text},
-                    {"projectCostConsultant", ryMZ1t4S8bY.Text},
-                    {"factor", ry3Z1c3Jw9y.Text}
+                    {"projectEditor", cmbExtraOption.Text},
+                    {"projectCostConsultant", cmbProvince.Text},
+                    {"factor", cmbJsfs.Text}
                 };
 
                 //设置工程汇总方式
@@ -100,7 +100,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 //保存文件
                 doc.SaveToFile(path, new QObjSaveOption() { Compress = true,HeadInfo=true});
                 DefaultUserConfigUtils.LastSelectGcFile = path;
-                doc.RcCryptInfo.SetPwd(Du6Z1wCTDcx, 1);
+                doc.RcCryptInfo.SetPwd(projectPassword, 1);
                 doc.OnAfterNewDocument();
                 PublicFun.UpdateProjectTypes(doc.Gcms.Gcgk);
                 doc.InitialDocExtProps();
@@ -114,7 +114,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                     }
                     // Unit projects inherit the parent document's file properties, but Gclb comes
                     // from the form field directly, even when it is empty.
-                    catalog.FilePropItem.Gclb = jiTZ159hJ48.Text;
+                    catalog.FilePropItem.Gclb = cmbRation.Text;
                     catalog.FilePropItem.Bzdw = doc.FilePropItem.Bzdw;
                     catalog.FilePropItem.Pzwj = doc.FilePropItem.Pzwj;
                     catalog.FilePropItem.Jsdw = doc.FilePropItem.Jsdw;

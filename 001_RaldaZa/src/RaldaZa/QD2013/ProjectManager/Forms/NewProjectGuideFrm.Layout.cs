@@ -9,19 +9,19 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
     // each beside a caption that names the value it gives the new document.
     public partial class NewProjectGuideFrm : Form
     {
-        private TextBox GAPZ1Jb5imT;
-        private TextBox HOcZ1KeimW7;
-        private ComboBox jiTZ159hJ48;
-        private ComboBox ry3Z1c3Jw9y;
+        private TextBox txtProjectName;
+        private TextBox txtProjectLocation;
+        private ComboBox cmbRation;
+        private ComboBox cmbJsfs;
         private ComboBox rFWZ1V35LH2;
-        private ComboBox AhZZ1kuaxCB;
-        private ComboBox tUJZ1vJflIp;
-        private ComboBox uPPZ1CyBd5K;
-        private Label FRKZ1QWjOB4;
-        private ComboBox B2SZ1od1c3l;
-        private ComboBox ryMZ1t4S8bY;
-        private ComboBox cCpZ1mbWPwR;
-        private ComboBox avkZ1yIjQUl;
+        private ComboBox cmbJjlx;
+        private ComboBox cmbCalcMode;
+        private ComboBox cmbCountyInfoPrice;
+        private Label lblExtraOption;
+        private ComboBox cmbExtraOption;
+        private ComboBox cmbProvince;
+        private ComboBox cmbCity;
+        private ComboBox cmbInfoPrice;
 
         private void InitializeComponent()
         {
@@ -48,32 +48,32 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             table.Controls.Add(lblSpecialty);
             table.SetColumnSpan(lblSpecialty, 2);
 
-            GAPZ1Jb5imT = Field(table, new TextBox(), "GAPZ1Jb5imT", "projectName");
-            HOcZ1KeimW7 = Field(table, new TextBox(), "HOcZ1KeimW7", "projectLocation");
+            txtProjectName = Field(table, new TextBox(), "GAPZ1Jb5imT", "projectName");
+            txtProjectLocation = Field(table, new TextBox(), "HOcZ1KeimW7", "projectLocation");
             rFWZ1V35LH2 = Field(table, new ComboBox(), "rFWZ1V35LH2", "projectPCType");
             rFWZ1V35LH2.Items.Add("单项工程");
-            jiTZ159hJ48 = Field(table, new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, "jiTZ159hJ48", "projState");
-            AhZZ1kuaxCB = Field(table, new ComboBox(), "AhZZ1kuaxCB", "projectMonth");
-            AhZZ1kuaxCB.Items.Add("表格计价");
-            FRKZ1QWjOB4 = new Label { Name = "FRKZ1QWjOB4", Text = "projectEditor", AutoSize = true, Visible = false };
-            table.Controls.Add(FRKZ1QWjOB4);
-            B2SZ1od1c3l = new ComboBox { Name = "B2SZ1od1c3l", Dock = DockStyle.Fill, Visible = false };
-            table.Controls.Add(B2SZ1od1c3l);
+            cmbRation = Field(table, new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, "jiTZ159hJ48", "projState");
+            cmbJjlx = Field(table, new ComboBox(), "AhZZ1kuaxCB", "projectMonth");
+            cmbJjlx.Items.Add("表格计价");
+            lblExtraOption = new Label { Name = "FRKZ1QWjOB4", Text = "projectEditor", AutoSize = true, Visible = false };
+            table.Controls.Add(lblExtraOption);
+            cmbExtraOption = new ComboBox { Name = "B2SZ1od1c3l", Dock = DockStyle.Fill, Visible = false };
+            table.Controls.Add(cmbExtraOption);
             // The charging modes are the project's pay-tax modes, as the templates name them.
-            ry3Z1c3Jw9y = Field(table, new ComboBox(), "ry3Z1c3Jw9y", "factor");
-            ry3Z1c3Jw9y.Items.AddRange(Enum.GetNames(typeof(GcPayTaxMode)));
+            cmbJsfs = Field(table, new ComboBox(), "ry3Z1c3Jw9y", "factor");
+            cmbJsfs.Items.AddRange(Enum.GetNames(typeof(GcPayTaxMode)));
             cboTemplate = Field(table, new ComboBox(), "cboTemplate", "projType");
-            tUJZ1vJflIp = Field(table, new ComboBox(), "tUJZ1vJflIp", "projectAuditer");
-            ryMZ1t4S8bY = Field(table, new ComboBox(), "ryMZ1t4S8bY", "projectCostConsultant");
-            cCpZ1mbWPwR = Field(table, new ComboBox(), "cCpZ1mbWPwR", "projectLocation");
-            uPPZ1CyBd5K = Field(table, new ComboBox(), "uPPZ1CyBd5K", "projectFinisher");
-            avkZ1yIjQUl = Field(table, new ComboBox(), "avkZ1yIjQUl", "InfoPrice");
+            cmbCalcMode = Field(table, new ComboBox(), "tUJZ1vJflIp", "projectAuditer");
+            cmbProvince = Field(table, new ComboBox(), "ryMZ1t4S8bY", "projectCostConsultant");
+            cmbCity = Field(table, new ComboBox(), "cCpZ1mbWPwR", "projectLocation");
+            cmbCountyInfoPrice = Field(table, new ComboBox(), "uPPZ1CyBd5K", "projectFinisher");
+            cmbInfoPrice = Field(table, new ComboBox(), "avkZ1yIjQUl", "InfoPrice");
 
-            AhZZ1kuaxCB.SelectedIndexChanged += comboBox1_SelectedIndexChanged;
-            jiTZ159hJ48.SelectedIndexChanged += RationChanged;
-            B2SZ1od1c3l.SelectedIndexChanged += SaveGuideSettings;
-            ryMZ1t4S8bY.SelectedIndexChanged += ProvinceChanged;
-            cCpZ1mbWPwR.SelectedIndexChanged += CityChanged;
+            cmbJjlx.SelectedIndexChanged += comboBox1_SelectedIndexChanged;
+            cmbRation.SelectedIndexChanged += RationChanged;
+            cmbExtraOption.SelectedIndexChanged += SaveGuideSettings;
+            cmbProvince.SelectedIndexChanged += ProvinceChanged;
+            cmbCity.SelectedIndexChanged += CityChanged;
 
             Text = "NewProjectGuideFrm";
             Width = 640;
@@ -114,11 +114,11 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         private void CreateProject(string ration, string jjlx, string jsfs)
         {
             if (ration != null)
-                jiTZ159hJ48.Text = ration;
+                cmbRation.Text = ration;
             if (jjlx != null)
-                AhZZ1kuaxCB.Text = jjlx;
+                cmbJjlx.Text = jjlx;
             if (jsfs != null)
-                ry3Z1c3Jw9y.Text = jsfs;
+                cmbJsfs.Text = jsfs;
             button2_Click(this, EventArgs.Empty);
         }
 
