@@ -32,8 +32,8 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         private System.Windows.Forms.Panel pnl_OutlookBarHost;
         private RaldaZa.Framework.UIBase.OutlookBar pnl_OutlookBar;
         private System.Windows.Forms.Panel pnl_Main;
-        private System.Collections.Generic.List<RaldaZa.QD2013.BaseLibrary> Q30ZcgNgCIN;
-        private string IuJZc0Cp0ol;
+        private System.Collections.Generic.List<RaldaZa.QD2013.BaseLibrary> listingLibraries;
+        private string projectPassword;
         private bool EsoZcdXsLto;
     }
 }

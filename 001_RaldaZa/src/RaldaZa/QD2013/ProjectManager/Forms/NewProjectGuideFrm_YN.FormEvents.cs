@@ -29,7 +29,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         {
             get
             {
-                return XRPZcJFdxbY.Text.Trim();
+                return cmbRation.Text.Trim();
             }
         }
 
@@ -73,11 +73,11 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         {
             // The handler is detached while the list is rebuilt so that Clear and AddRange do not
             // trigger a library load; finally reattaches it even if loading the list throws.
-            this.XRPZcJFdxbY.SelectedIndexChanged -= comboBox01_SelectedIndexChanged_1;
+            this.cmbRation.SelectedIndexChanged -= comboBox01_SelectedIndexChanged_1;
 
             try
             {
-                this.XRPZcJFdxbY.Items.Clear();
+                this.cmbRation.Items.Clear();
 
                 #region 选择定额库的同时，动态加载定额库地区、专业、版本
 
@@ -87,16 +87,16 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
                 var fullRationNames = RaldaZa.QD2013.Model.工具类.RationNameKeyValueHelper.ConverterRationsShortToFull(rations);
 
-                this.XRPZcJFdxbY.Items.AddRange(fullRationNames.ToArray());
+                this.cmbRation.Items.AddRange(fullRationNames.ToArray());
                 #endregion
             }
             finally
             {
-                this.XRPZcJFdxbY.SelectedIndexChanged += new System.EventHandler(this.comboBox01_SelectedIndexChanged_1);
+                this.cmbRation.SelectedIndexChanged += new System.EventHandler(this.comboBox01_SelectedIndexChanged_1);
                 // Selecting the first entry after reattaching fires the handler once, so the first
                 // library's details load; with an empty list nothing is selected or loaded.
-                if (XRPZcJFdxbY.Items.Count > 0)
-                    XRPZcJFdxbY.SelectedIndex = 0;
+                if (cmbRation.Items.Count > 0)
+                    cmbRation.SelectedIndex = 0;
 
                 if (xtraTabControl1.SelectedButton != null)
                     label26.Text = "您目前选择的定额库为：" + xtraTabControl1.SelectedButton.ToString();
@@ -118,10 +118,10 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
         {
             // Both labels are set to the same text; appending "" turns a null Text into an empty
             // string.
-            abLZcWOhpW6.Text = PRNZctcM173.Text + "";
-            u7wZcorMZwJ.Text = PRNZctcM173.Text + "";
+            abLZcWOhpW6.Text = cmbJjlx.Text + "";
+            cmbExtraOption.Text = cmbJjlx.Text + "";
 
-            RefreshTemplateList(ShortRation, PRNZctcM173.Text, PjiZccoTH11.Text);
+            RefreshTemplateList(ShortRation, cmbJjlx.Text, cmbJsfs.Text);
         }
 
         private void label_Click(object sender,EventArgs e)
@@ -131,7 +131,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
         private void comboBox302_SelectedIndexChanged(object sender,EventArgs e)
         {
-            RefreshTemplateList(ShortRation, PRNZctcM173.Text, PjiZccoTH11.Text);
+            RefreshTemplateList(ShortRation, cmbJjlx.Text, cmbJsfs.Text);
         }
         #endregion
 
@@ -175,7 +175,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             string deLibName;
             deLibName = ShortRation;
 
-            RefreshTemplateList(deLibName, PRNZctcM173.Text, PjiZccoTH11.Text);
+            RefreshTemplateList(deLibName, cmbJjlx.Text, cmbJsfs.Text);
 
             FzdexzItemDelib.DeLib = deLibName;
 

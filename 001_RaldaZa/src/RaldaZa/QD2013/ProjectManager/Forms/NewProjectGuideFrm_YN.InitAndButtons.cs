@@ -30,27 +30,27 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             {
                 // Detach the handler so filling the list does not raise the selection-changed
                 // event; the finally block reattaches it even if filling throws.
-                PRNZctcM173.SelectedIndexChanged -= new EventHandler(comboBox101_SelectedIndexChanged);
+                cmbJjlx.SelectedIndexChanged -= new EventHandler(comboBox101_SelectedIndexChanged);
                 try
                 {
                     if (!string.IsNullOrEmpty(GuideSettings.ProjectMode.Items))
                     {
-                        PRNZctcM173.DataSource = GuideSettings.ProjectMode.Items.Split(';');
+                        cmbJjlx.DataSource = GuideSettings.ProjectMode.Items.Split(';');
                     }
                 }
                 finally
                 {
-                    PRNZctcM173.SelectedIndexChanged += new EventHandler(comboBox101_SelectedIndexChanged);
+                    cmbJjlx.SelectedIndexChanged += new EventHandler(comboBox101_SelectedIndexChanged);
                 }
                 if (!string.IsNullOrEmpty(GuideSettings.ProjectMode.Value))
                 {
-                    PRNZctcM173.Text = GuideSettings.ProjectMode.Value;
+                    cmbJjlx.Text = GuideSettings.ProjectMode.Value;
                 }
             }
 
-            this.Q30ZcgNgCIN = QdDataCenter.GetListingLibrary(AppSetting.CurProvince).ToList();
+            this.listingLibraries = QdDataCenter.GetListingLibrary(AppSetting.CurProvince).ToList();
 
-            u7wZcorMZwJ.SelectedIndexChanged -= new EventHandler(comboBox302_SelectedIndexChanged);
+            cmbExtraOption.SelectedIndexChanged -= new EventHandler(comboBox302_SelectedIndexChanged);
             try
             {
                 if (GuideSettings.ExtraOption != null && !string.IsNullOrEmpty(GuideSettings.ExtraOption.Order))
@@ -59,30 +59,30 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                     // Names missing from the saved order get index -1 and sort ahead of the saved
                     // ones. OrderBy is stable, so ties keep library order. Example: order "B;A"
                     // with items A, B, C gives C, B, A.
-                    Q30ZcgNgCIN = Q30ZcgNgCIN.OrderBy(info => orderlist.IndexOf(info.Name)).ToList();
+                    listingLibraries = listingLibraries.OrderBy(info => orderlist.IndexOf(info.Name)).ToList();
                 }
-                u7wZcorMZwJ.Items.Clear();
+                cmbExtraOption.Items.Clear();
                 // Only entries whose 地区人材机 is "0" are offered.
-                foreach (var item in Q30ZcgNgCIN.Where(info => info.IsUserAdded == 0))
+                foreach (var item in listingLibraries.Where(info => info.IsUserAdded == 0))
                 {
-                    u7wZcorMZwJ.Items.Add(item.Name);
+                    cmbExtraOption.Items.Add(item.Name);
                 }
 
-                if (u7wZcorMZwJ.Items.Count > 0)
-                    u7wZcorMZwJ.Text = u7wZcorMZwJ.Items[0].ToString();
+                if (cmbExtraOption.Items.Count > 0)
+                    cmbExtraOption.Text = cmbExtraOption.Items[0].ToString();
                 // A saved last value takes precedence over the first-item default set just above.
                 if (GuideSettings.ExtraOption != null && !string.IsNullOrEmpty(GuideSettings.ExtraOption.Value))
-                    u7wZcorMZwJ.Text = GuideSettings.ExtraOption.Value;
+                    cmbExtraOption.Text = GuideSettings.ExtraOption.Value;
             }
             finally
             {
-                u7wZcorMZwJ.SelectedIndexChanged += new EventHandler(comboBox302_SelectedIndexChanged);
+                cmbExtraOption.SelectedIndexChanged += new EventHandler(comboBox302_SelectedIndexChanged);
             }
 
-            XRPZcJFdxbY.SelectedIndexChanged -= new EventHandler(comboBox01_SelectedIndexChanged_1);
+            cmbRation.SelectedIndexChanged -= new EventHandler(comboBox01_SelectedIndexChanged_1);
             try
             {
-                XRPZcJFdxbY.Items.Clear();
+                cmbRation.Items.Clear();
                 if (xtraTabControl1.SelectedButton != null)
                 {
                     rations = GcSpecialtyConfig.GetRations(true, (string)xtraTabControl1.SelectedButton.Tag).ToArray();
@@ -92,13 +92,13 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                     rations = GcSpecialtyConfig.GetRations(true, null).ToArray();
                 }
                 order = RationNameKeyValueHelper.ConverterRationsShortToFull(rations.ToList());
-                XRPZcJFdxbY.Items.AddRange(order.ToArray());
-                if (XRPZcJFdxbY.Items.Count > 0)
+                cmbRation.Items.AddRange(order.ToArray());
+                if (cmbRation.Items.Count > 0)
                 {
                     index = 0;
                     if (!string.IsNullOrEmpty(AppSetting.CurRation))
                     {
-                        index = XRPZcJFdxbY.Items.IndexOf(AppSetting.CurRation);
+                        index = cmbRation.Items.IndexOf(AppSetting.CurRation);
                     }
                     // IndexOf returns -1 when the saved package is no longer in the list, so fall
                     // back to the first entry.
@@ -106,23 +106,23 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                     {
                         index = 0;
                     }
-                    XRPZcJFdxbY.SelectedIndex = index;
+                    cmbRation.SelectedIndex = index;
                 }
             }
             finally
             {
-                XRPZcJFdxbY.SelectedIndexChanged += new EventHandler(comboBox01_SelectedIndexChanged_1);
+                cmbRation.SelectedIndexChanged += new EventHandler(comboBox01_SelectedIndexChanged_1);
             }
 
             if (GuideSettings.Province != null)
             {
                 if (!string.IsNullOrEmpty(GuideSettings.Province.Items))
                 {
-                    wD3ZcvXTAkU.DataSource = GuideSettings.Province.Items.Split(';');
+                    cmbProvince.DataSource = GuideSettings.Province.Items.Split(';');
                 }
                 if (!string.IsNullOrEmpty(GuideSettings.Province.Value))
                 {
-                    wD3ZcvXTAkU.Text = GuideSettings.Province.Value;
+                    cmbProvince.Text = GuideSettings.Province.Value;
                 }
             }
 
@@ -138,12 +138,12 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
             // DropDownList limits the text to existing items. Setting SelectedIndex to 0 needs at
             // least one item, or it throws.
-            PjiZccoTH11.DropDownStyle = ComboBoxStyle.DropDownList;
-            if (PjiZccoTH11.SelectedIndex == -1)
+            cmbJsfs.DropDownStyle = ComboBoxStyle.DropDownList;
+            if (cmbJsfs.SelectedIndex == -1)
             {
-                PjiZccoTH11.SelectedIndex = 0;
+                cmbJsfs.SelectedIndex = 0;
             }
-            RefreshTemplateList(ShortRation, PjiZccoTH11.Text == null ? null : PRNZctcM173.Text, PjiZccoTH11.Text);
+            RefreshTemplateList(ShortRation, cmbJsfs.Text == null ? null : cmbJjlx.Text, cmbJsfs.Text);
 
             FzdexzItemDelib.DeLib = ShortRation;
         }
@@ -188,22 +188,22 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
             // A bound list cannot have its Items changed, so a data source is cleared by unbinding
             // it. Items.Clear is only used for an unbound list.
-            if (TaBZcf7LdBA.DataSource != null)
+            if (cmbTemplate.DataSource != null)
             {
-                TaBZcf7LdBA.DataSource = null;
+                cmbTemplate.DataSource = null;
             }
-            else if (TaBZcf7LdBA.Items.Count > 0)
+            else if (cmbTemplate.Items.Count > 0)
             {
-                TaBZcf7LdBA.Items.Clear();
+                cmbTemplate.Items.Clear();
             }
             TMPList = TemplateManager.GetTemplateList(info => info.SpecialtyName == ration && info.PriceModel == jjlx && info.PayTaxMode == jsfs);
             // Oldest 建立日期 first. List.Sort is not stable, so templates with equal dates may come
             // out in any order.
             TMPList.Sort(sortTmplate);
 
-            TaBZcf7LdBA.DataSource = TMPList;
-            TaBZcf7LdBA.DisplayMember = "Name";
-            TaBZcf7LdBA.ValueMember = "ID";
+            cmbTemplate.DataSource = TMPList;
+            cmbTemplate.DisplayMember = "Name";
+            cmbTemplate.ValueMember = "ID";
         }
         private int sortTmplate(TemplateInfoItem a, TemplateInfoItem b)
         {
@@ -237,7 +237,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 MessageBox.Show("路径不能为空！", "计价请求", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            if (string.IsNullOrEmpty(TaBZcf7LdBA.Text))
+            if (string.IsNullOrEmpty(cmbTemplate.Text))
             {
                 MessageBox.Show("价格模板不能为空！", "计价请求", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
@@ -269,7 +269,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
 
             // The tax method is applied globally before the dialog closes with OK. Setting
             // DialogResult closes a modal form.
-            CalcModeSetting.Apply(CalcModeSetting.Parse(PjiZccoTH11.Text));
+            CalcModeSetting.Apply(CalcModeSetting.Parse(cmbJsfs.Text));
             this.DialogResult = DialogResult.OK;
         }
 
@@ -283,7 +283,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             // Each record is updated only if it exists, but SaveRecords always runs.
             if (GuideSettings.Province != null)
             {
-                GuideSettings.Province.Value = wD3ZcvXTAkU.Text;
+                GuideSettings.Province.Value = cmbProvince.Text;
             }
             if (GuideSettings.Option != null)
             {
@@ -291,11 +291,11 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             }
             if (GuideSettings.ProjectMode != null)
             {
-                GuideSettings.ProjectMode.Value = PRNZctcM173.Text;
+                GuideSettings.ProjectMode.Value = cmbJjlx.Text;
             }
             if (GuideSettings.ExtraOption != null)
             {
-                GuideSettings.ExtraOption.Value = u7wZcorMZwJ.Text;
+                GuideSettings.ExtraOption.Value = cmbExtraOption.Text;
             }
             GuideSettings.Save();
         }
@@ -307,7 +307,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             // value stays.
             if (RaldaZa.Framework.UIBase.ChangeOrNewPasswordForm.ChangeOrNewPassword(true, ref password, null))
             {
-                IuJZc0Cp0ol = password;
+                projectPassword = password;
             }
         }
     }

@@ -14,12 +14,12 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
     // another version of the guide), and the new document it gives.
     public partial class NewProjectGuideFrm_YN : Form
     {
-        private ComboBox PRNZctcM173;
-        private ComboBox u7wZcorMZwJ;
-        private ComboBox XRPZcJFdxbY;
-        private ComboBox wD3ZcvXTAkU;
-        private ComboBox PjiZccoTH11;
-        private ComboBox TaBZcf7LdBA;
+        private ComboBox cmbJjlx;
+        private ComboBox cmbExtraOption;
+        private ComboBox cmbRation;
+        private ComboBox cmbProvince;
+        private ComboBox cmbJsfs;
+        private ComboBox cmbTemplate;
         private TextBox abLZcWOhpW6;
 
         private void InitializeComponent()
@@ -49,19 +49,19 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             table.SetColumnSpan(label26, 2);
             txtProjectName = Field(table, new TextBox(), "txtProjectName");
             txtStoredPath = Field(table, new TextBox(), "txtStoredPath");
-            XRPZcJFdxbY = Field(table, new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, "XRPZcJFdxbY");
-            PRNZctcM173 = Field(table, new ComboBox(), "PRNZctcM173");
+            cmbRation = Field(table, new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, "XRPZcJFdxbY");
+            cmbJjlx = Field(table, new ComboBox(), "PRNZctcM173");
             abLZcWOhpW6 = Field(table, new TextBox(), "abLZcWOhpW6");
-            u7wZcorMZwJ = Field(table, new ComboBox(), "u7wZcorMZwJ");
-            wD3ZcvXTAkU = Field(table, new ComboBox(), "wD3ZcvXTAkU");
+            cmbExtraOption = Field(table, new ComboBox(), "u7wZcorMZwJ");
+            cmbProvince = Field(table, new ComboBox(), "wD3ZcvXTAkU");
             // The charging modes are the project's pay-tax modes, as the templates name them.
-            PjiZccoTH11 = Field(table, new ComboBox(), "PjiZccoTH11");
-            PjiZccoTH11.Items.AddRange(Enum.GetNames(typeof(GcPayTaxMode)));
-            TaBZcf7LdBA = Field(table, new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, "TaBZcf7LdBA");
+            cmbJsfs = Field(table, new ComboBox(), "PjiZccoTH11");
+            cmbJsfs.Items.AddRange(Enum.GetNames(typeof(GcPayTaxMode)));
+            cmbTemplate = Field(table, new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, "TaBZcf7LdBA");
 
-            PRNZctcM173.SelectedIndexChanged += comboBox101_SelectedIndexChanged;
-            u7wZcorMZwJ.SelectedIndexChanged += comboBox302_SelectedIndexChanged;
-            XRPZcJFdxbY.SelectedIndexChanged += comboBox01_SelectedIndexChanged_1;
+            cmbJjlx.SelectedIndexChanged += comboBox101_SelectedIndexChanged;
+            cmbExtraOption.SelectedIndexChanged += comboBox302_SelectedIndexChanged;
+            cmbRation.SelectedIndexChanged += comboBox01_SelectedIndexChanged_1;
 
             Text = "NewProjectGuideFrm_YN";
             Width = 640;
@@ -101,9 +101,9 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 string ext = GcSpecialtyConfig.GetRationExt(ShortRation, "") ?? GcSpecialtyConfig.GetDefaultExt();
                 string path = Path.Combine(StoredPath, name + ext);
                 Document doc = QdProjectHelper.CreateProjectFile();
-                TemplateInfoItem template = TaBZcf7LdBA.SelectedItem as TemplateInfoItem;
+                TemplateInfoItem template = cmbTemplate.SelectedItem as TemplateInfoItem;
                 string templateId = template == null ? "" : template.ID;
-                doc.PayTaxMode = QdProjectHelper.ConvertPayTaxModeToEnum(PjiZccoTH11.Text);
+                doc.PayTaxMode = QdProjectHelper.ConvertPayTaxModeToEnum(cmbJsfs.Text);
                 doc.Name = name;
                 if (!string.IsNullOrEmpty(templateId))
                 {
@@ -115,7 +115,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
                 doc.FileName = path;
                 doc.SaveToFile(path, new QObjSaveOption { Compress = true, HeadInfo = true });
                 DefaultUserConfigUtils.LastSelectGcFile = path;
-                doc.RcCryptInfo.SetPwd(IuJZc0Cp0ol, 1);
+                doc.RcCryptInfo.SetPwd(projectPassword, 1);
                 doc.Gczsm.LoadDefaultTemplete();
                 doc.OnAfterNewDocument();
                 return doc;
