@@ -14,7 +14,7 @@ namespace RaldaZa.QD2013.BillQuantity
 {
     public partial class BillQuantityForm
     {
-        private ToolStripCheckBox SwGAwSU4Pop;
+        private ToolStripCheckBox chkNoSyncAutoSum;
         private ToolStripButton GajA23LITC5;
 
         /// <summary>持有工作空间与文档的视图（即本窗体）</summary>
@@ -60,7 +60,7 @@ namespace RaldaZa.QD2013.BillQuantity
             pnlBottom.Dock = DockStyle.Bottom;
             splitter.Dock = DockStyle.Bottom;
             toolStrip1.Dock = MainToolStrip.Dock = extraActionStrip.Dock = DockStyle.Top;
-            toolStrip1.Items.AddRange(new ToolStripItem[] { ModeComboBox, cboRationSelector, SwGAwSU4Pop, GajA23LITC5 });
+            toolStrip1.Items.AddRange(new ToolStripItem[] { ModeComboBox, cboRationSelector, chkNoSyncAutoSum, GajA23LITC5 });
             Controls.AddRange(new Control[] { treePanel, splitter, pnlBottom, extraActionStrip, MainToolStrip, toolStrip1 });
             tlItems.ContextMenuStrip = treeContextMenu;
             tlItems.FocusedNodeChanged += OnTreeListFocusedNodeChanged;
@@ -97,7 +97,7 @@ namespace RaldaZa.QD2013.BillQuantity
         /// <summary>不同步自动汇总：写入程序设置与本文档设置</summary>
         private void HandleCheckBoxChanged(object sender, EventArgs e)
         {
-            bool value = ((CheckBox)GetHostedControl(SwGAwSU4Pop)).Checked;
+            bool value = ((CheckBox)GetHostedControl(chkNoSyncAutoSum)).Checked;
             SetNoSyncAutoSumItem(value);
             if (Document != null)
                 SetGcNoSyncAutoSumItem(GetDocumentSettings(Document), value);

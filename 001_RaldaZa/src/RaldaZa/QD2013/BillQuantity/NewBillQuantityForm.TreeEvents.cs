@@ -335,7 +335,7 @@ namespace RaldaZa.QD2013.BillQuantity
         {
             // The option only takes effect when the hosted control is a CheckBox; any other
             // control leaves the setting unchanged.
-            var chk = this.SwGAwSU4Pop.Control as CheckBox;
+            var chk = this.chkNoSyncAutoSum.Control as CheckBox;
             if (chk == null)
             {
                 return;

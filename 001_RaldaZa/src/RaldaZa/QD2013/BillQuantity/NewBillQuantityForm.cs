@@ -75,9 +75,9 @@ namespace RaldaZa.QD2013.BillQuantity
             // Detach before setting Checked so the programmatic default does not run
             // HandleCheckBoxChanged as if the user clicked; reattach afterwards so later user
             // changes are handled.
-            this.SwGAwSU4Pop.AsControl.CheckedChanged -= new EventHandler(this.HandleCheckBoxChanged);
-            ((CheckBox)this.SwGAwSU4Pop.Control).Checked = GetDefaultCheckedState();
-            this.SwGAwSU4Pop.AsControl.CheckedChanged += new EventHandler(this.HandleCheckBoxChanged);
+            this.chkNoSyncAutoSum.AsControl.CheckedChanged -= new EventHandler(this.HandleCheckBoxChanged);
+            ((CheckBox)this.chkNoSyncAutoSum.Control).Checked = GetDefaultCheckedState();
+            this.chkNoSyncAutoSum.AsControl.CheckedChanged += new EventHandler(this.HandleCheckBoxChanged);
             if (IsMatchingText(GetRegionName(), ResourceStrings.ResourceStrings.GetString(170230))
                 || IsMatchingText(GetRegionName(), ResourceStrings.ResourceStrings.GetString(170250))
                 || IsMatchingText(GetRegionName(), ResourceStrings.ResourceStrings.GetString(170260))

@@ -46,7 +46,7 @@ namespace RaldaZa.QD2013.PrepareExplanation
             WriteText(rtbDoc.Document, GetTextPosition(rtbDoc.Document), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(47672) + GetItemText(a) + HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(47678));
             // The template is redisplayed only in UseTemplete mode and only while the radio button
             // is checked; with it unchecked, the plain insertion stays in the editor.
-            if ((GcAudit.BzMode == BzsmMode.UseTemplete) && wC7LAt3xDCj.Checked)
+            if ((GcAudit.BzMode == BzsmMode.UseTemplete) && fxcUseTemplete.Checked)
             {
                 // DisplayRtf replaces what the editor shows with the template data, so the text
                 // just written is shown as part of that data rather than on its own.
@@ -70,7 +70,7 @@ namespace RaldaZa.QD2013.PrepareExplanation
             WriteText(rtbDoc.Document, GetTextPosition(rtbDoc.Document), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(47672) + GetXmText(a) + HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(47678));
             // Same rule as for info items: only template mode with the option checked shows the
             // template content after the insertion.
-            if ((GcAudit.BzMode == BzsmMode.UseTemplete) && wC7LAt3xDCj.Checked)
+            if ((GcAudit.BzMode == BzsmMode.UseTemplete) && fxcUseTemplete.Checked)
             {
                 DisplayRtf(rtbDoc, GetTestData(GcAudit));
             }

@@ -12,7 +12,7 @@ namespace RaldaZa.QD2013.PrepareExplanation
     // 使用模板/直接编辑/显示数据）与报告编辑器
     public partial class AuditForm
     {
-        private IContainer A3hLAJi3uhg;
+        private IContainer componentContainer;
         private RichEditControl rtbDoc;
         private FlowLayoutPanel pnlTools;
         private Button btnOpenFile;
@@ -20,13 +20,13 @@ namespace RaldaZa.QD2013.PrepareExplanation
         private Button btnGkValue;
         private Button btnCalcInfo;
         /// <summary>使用模板</summary>
-        private RadioButton wC7LAt3xDCj;
+        private RadioButton fxcUseTemplete;
         /// <summary>直接编辑</summary>
         private RadioButton fxcDirctEdit;
         /// <summary>显示数据：模板模式下显示填好数据的模板（转到模板时选中）</summary>
-        private RadioButton fxcLAk70qgC;
+        private RadioButton fxcShowData;
         /// <summary>大于 0 时由代码设置选项，模式切换的处理程序不动作</summary>
-        private int j55LAbCj59K;
+        private int refreshDepth;
 
         public AuditForm()
         {
@@ -35,26 +35,26 @@ namespace RaldaZa.QD2013.PrepareExplanation
 
         private void InitializeComponent()
         {
-            A3hLAJi3uhg = new Container();
+            componentContainer = new Container();
             rtbDoc = new RichEditControl { Name = "rtbDoc", Dock = DockStyle.Fill };
             pnlTools = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
             btnOpenFile = new Button { Name = "btnOpenFile", Text = "打开", AutoSize = true };
             btnSaveAs = new Button { Name = "btnSaveAs", Text = "另存为", AutoSize = true };
             btnGkValue = new Button { Name = "btnGkValue", Text = "插入工程概况", AutoSize = true };
             btnCalcInfo = new Button { Name = "btnCalcInfo", Text = "插入计算数据", AutoSize = true };
-            wC7LAt3xDCj = new RadioButton { Name = "fxcUseTemplete", Text = "使用模板", AutoSize = true };
+            fxcUseTemplete = new RadioButton { Name = "fxcUseTemplete", Text = "使用模板", AutoSize = true };
             fxcDirctEdit = new RadioButton { Name = "fxcDirctEdit", Text = "直接编辑", AutoSize = true };
-            fxcLAk70qgC = new RadioButton { Name = "fxcShowData", Text = "显示数据", AutoSize = true };
+            fxcShowData = new RadioButton { Name = "fxcShowData", Text = "显示数据", AutoSize = true };
             btnOpenFile.Click += openFile_Click;
             btnSaveAs.Click += saveAs_Click;
             btnGkValue.Click += cmbValue_Click;
             btnCalcInfo.Click += calcInfo_Click;
-            wC7LAt3xDCj.CheckedChanged += fxcUseTemplete_CheckedChanged;
+            fxcUseTemplete.CheckedChanged += fxcUseTemplete_CheckedChanged;
             fxcDirctEdit.CheckedChanged += fxcDirctEdit_CheckedChanged;
             rtbDoc.Leave += (s, e) => SaveEditor();
             pnlTools.Controls.AddRange(new Control[] { btnOpenFile, btnSaveAs, btnGkValue, btnCalcInfo });
             // each option in a box of its own: the handlers and RefreshData set them from the mode
-            foreach (RadioButton option in new[] { wC7LAt3xDCj, fxcDirctEdit, fxcLAk70qgC })
+            foreach (RadioButton option in new[] { fxcUseTemplete, fxcDirctEdit, fxcShowData })
             {
                 Panel box = new Panel { AutoSize = true };
                 box.Controls.Add(option);
@@ -85,17 +85,17 @@ namespace RaldaZa.QD2013.PrepareExplanation
         /// <summary>按报告的模式显示：直接编辑显示报告文本，否则显示模板文本</summary>
         public override void RefreshData()
         {
-            j55LAbCj59K++;
+            refreshDepth++;
             try
             {
                 GcAudit audit = GcAudit;
                 fxcDirctEdit.Checked = audit != null && audit.BzMode == BzsmMode.DirctEdit;
-                wC7LAt3xDCj.Checked = audit != null && audit.BzMode == BzsmMode.UseTemplete;
+                fxcUseTemplete.Checked = audit != null && audit.BzMode == BzsmMode.UseTemplete;
                 DisplayRtf(rtbDoc, audit == null ? null : audit.BzMode == BzsmMode.DirctEdit ? audit.DataAsRtf : GetTestData(audit));
             }
             finally
             {
-                j55LAbCj59K--;
+                refreshDepth--;
             }
         }
 

@@ -79,7 +79,7 @@ namespace RaldaZa.QD2013.PrepareExplanation
         {
             // A positive counter suppresses the handler, so checkbox states set from code do not
             // run the mode switch or raise prompts.
-            if (j55LAbCj59K > 0)
+            if (refreshDepth > 0)
             {
                 return;
             }
@@ -102,22 +102,22 @@ namespace RaldaZa.QD2013.PrepareExplanation
             GcAudit.Data = "";
             // Mode and content are set before the checkbox and the refresh, so the view is rebuilt
             // from template mode with no leftover text.
-            fxcLAk70qgC.Checked = true;
+            fxcShowData.Checked = true;
             RefreshView();
         }
 
         private void fxcDirctEdit_CheckedChanged(object sender, EventArgs e)
         {
-            if (j55LAbCj59K > 0) return;
+            if (refreshDepth > 0) return;
             GcAudit.BzMode = BzsmMode.DirctEdit;
             RefreshView();
         }
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && A3hLAJi3uhg != null)
+            if (disposing && componentContainer != null)
             {
-                A3hLAJi3uhg.Dispose();
+                componentContainer.Dispose();
             }
             base.Dispose(disposing);
         }

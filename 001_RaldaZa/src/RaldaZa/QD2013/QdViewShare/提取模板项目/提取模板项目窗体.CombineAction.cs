@@ -29,8 +29,8 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
 
         public int SelectedIndex
         {
-            get { return oUDTqNCJmK6; }
-            set { oUDTqNCJmK6 = value; }
+            get { return selectedIndex; }
+            set { selectedIndex = value; }
         }
 
         #endregion

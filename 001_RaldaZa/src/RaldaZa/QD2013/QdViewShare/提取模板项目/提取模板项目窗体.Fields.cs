@@ -2,9 +2,9 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
 {
     partial class 提取模板项目窗体
     {
-        private string mBmTqRXVZ60;
+        private string riValue;
         private DevExpress.XtraTreeList.TreeList YGGTqixaueO;
-        private int oUDTqNCJmK6;
+        private int selectedIndex;
         private string XyETqYctwqN;
         private bool kdlTqxmUxjJ;
     }

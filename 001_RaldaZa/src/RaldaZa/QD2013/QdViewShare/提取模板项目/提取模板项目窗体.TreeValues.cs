@@ -14,7 +14,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
     /// </summary>
     public partial class 提取模板项目窗体 : Form,ICombineInterface, IWorkspaceAction, IBaseAction
     {
-        public string RiValue { get => mBmTqRXVZ60; set => mBmTqRXVZ60 = value; }
+        public string RiValue { get => riValue; set => riValue = value; }
 
         /// <summary>
         /// The cell value is read from the node's model through the column's Tag field name; nodes
