@@ -13,11 +13,11 @@ namespace RaldaZa.QD2013.QdViewShare
         Panel panelList => pnlTree;
 
         // The timer that timer_Tick pauses.
-        Timer HnpTjnpYIcF => timer1;
+        Timer tickTimer => timer1;
 
         // The header panel (mode radios and caption) that takes the font with the tool bar and the
         // tree (picked as the only other top area of the view).
-        Control HyLTDeZK9T4 => pnlTop;
+        Control headerPanel => pnlTop;
 
         /// <summary>页签上的标题</summary>
         public string TabText { get; set; }
@@ -46,11 +46,11 @@ namespace RaldaZa.QD2013.QdViewShare
         }
 
         // The feature whose name is the focused feature item's name.
-        sealed class bnw
+        sealed class FeatureNameFilter
         {
             public string data;
 
-            public bool lnw(WorkFeature feature) => feature.Name == data;
+            public bool IsNamed(WorkFeature feature) => feature.Name == data;
         }
     }
 }

@@ -129,13 +129,13 @@ namespace RaldaZa.QD2013.QdViewShare
 
         private void timer_Tick(object sender, EventArgs e)
         {
-            HnpTjnpYIcF.Enabled = false;
+            tickTimer.Enabled = false;
             try
             {
             }
             finally
             {
-                HnpTjnpYIcF.Enabled = true;
+                tickTimer.Enabled = true;
             }
         }
 
@@ -153,7 +153,7 @@ namespace RaldaZa.QD2013.QdViewShare
             {
                 return;
             }
-            bnw filter = new bnw();
+            FeatureNameFilter filter = new FeatureNameFilter();
             // The list is cleared before the early returns, so a feature without suggestions shows
             // an empty dropdown instead of the previous row's items.
             cmbContent.Items.Clear();
@@ -172,7 +172,7 @@ namespace RaldaZa.QD2013.QdViewShare
             {
                 return;
             }
-            WorkFeature workFeature = _workFeatures.Where(filter.lnw).FirstOrDefault();
+            WorkFeature workFeature = _workFeatures.Where(filter.IsNamed).FirstOrDefault();
             if (workFeature == null)
             {
                 return;
@@ -205,7 +205,7 @@ namespace RaldaZa.QD2013.QdViewShare
 
         public override void SetFontSize(int size)
         {
-            HyLTDeZK9T4.Font = new Font("ËÎÌå", size);
+            headerPanel.Font = new Font("ËÎÌå", size);
             toolBar.Font = new Font("ËÎÌå", size);
             tlTzs.Appearance.Row.Font = new Font("ËÎÌå", size);
             FontSizeSetting.SetColumnHeaderFont<RaldaZa.UIControl.cxTreeList>(tlTzs, size);
