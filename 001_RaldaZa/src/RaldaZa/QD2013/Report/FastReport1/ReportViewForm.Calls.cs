@@ -22,11 +22,11 @@ namespace RaldaZa.QD2013.Report.FastReport1
     partial class ReportViewForm
     {
         private PrintSetupControl printSetupControl;
-        private string CMTstDUH3Gb;     // the name of the report last selected
-        private string BYestjNte0h;     // the name of its group
-        private int y33stA5jfjN;        // a selection being handled
-        private string ibHst3hi6vL;     // the document type of the last refresh
-        private readonly List<string> LxsstvdJ734 = new List<string>(); // parameters the automatic report settings fill
+        private string lastReportName;     // the name of the report last selected
+        private string lastReportGroupName;     // the name of its group
+        private int selectionDepth;        // a selection being handled
+        private string lastRefreshDocumentType;     // the document type of the last refresh
+        private readonly List<string> autoSettingParameters = new List<string>(); // parameters the automatic report settings fill
         private FileInfo MfRst9FXLMm;   // the file of the report that was cut
         private string NxesthXIgx1 => _defaultReportStyle;
 

@@ -221,13 +221,13 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 // The report scheme is reloaded into storage only under this comparison with the
                 // last document type. The type is then recorded so the next refresh compares
                 // against it.
-                if (s5fhFqnO7HUrNShxoxpi(Document.GetType().ToString(), ibHst3hi6vL))
+                if (s5fhFqnO7HUrNShxoxpi(Document.GetType().ToString(), lastRefreshDocumentType))
                 {
                     wSbl3jnORTKTBSBb45aY(qfmskZyL2K6(), false);
                     dHostchcnj5 = ReportSchemesHelper.GetDefaultScheme(Document, true);
                     ACFskTdwPv3(dHostchcnj5, es7st1LZegf);
                 }
-                ibHst3hi6vL = Document.GetType().ToString();
+                lastRefreshDocumentType = Document.GetType().ToString();
             }
 
             // A node that is already selected is shown directly. Otherwise the tree is walked to

@@ -79,9 +79,9 @@ namespace RaldaZa.QD2013.Report.FastReport1
             }
             catch { }
 
-            CMTstDUH3Gb = reportTreeView.SelectedNode.Text;
+            lastReportName = reportTreeView.SelectedNode.Text;
             if (reportTreeView.SelectedNode.Parent != null)
-                BYestjNte0h = reportTreeView.SelectedNode.Parent.Text;
+                lastReportGroupName = reportTreeView.SelectedNode.Parent.Text;
 
             // The token is read into a local before the task is created, so the lambda keeps this
             // run's token even after the field is replaced.
@@ -122,7 +122,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
         /// </summary>
         private void DelegateUnSelectedReport(object sender, TreeViewCancelEventArgs e)
         {
-            if (y33stA5jfjN > 0)
+            if (selectionDepth > 0)
             {
                 e.Cancel = true;
             }
@@ -130,7 +130,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
 
         private void DelegateSelectedReport(object sender, TreeViewEventArgs e)
         {
-            if(y33stA5jfjN > 0)
+            if(selectionDepth > 0)
             {
                 return;
             }
@@ -138,7 +138,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             // InitReportControls do not re-enter it. Both are restored in finally, even when an
             // exception is thrown.
             reportTreeView.AfterSelect -= new TreeViewEventHandler(this.DelegateSelectedReport);
-            y33stA5jfjN++;
+            selectionDepth++;
             try
             {
                 InitReportControls();
@@ -146,7 +146,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             finally
             {
                 reportTreeView.AfterSelect += new TreeViewEventHandler(this.DelegateSelectedReport);
-                y33stA5jfjN--;
+                selectionDepth--;
             }
 
         }
@@ -286,7 +286,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 }
 
                 //自动报表设置的值
-                foreach ( string pname in LxsstvdJ734 )
+                foreach ( string pname in autoSettingParameters )
                 {
                     FastReport.Data.Parameter parameter = sreport.Parameters.FindByName(pname);
                     object _x = parameter == null ? null : Convert.ToString(parameter.Value);

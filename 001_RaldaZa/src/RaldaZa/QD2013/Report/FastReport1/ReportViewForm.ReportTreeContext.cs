@@ -171,9 +171,9 @@ namespace RaldaZa.QD2013.Report.FastReport1
                         TreeNode node = (TreeNode)GetCurrent(enumerator);
                         // An empty remembered name skips the text test, so nothing at this level
                         // can match; the search still descends into children.
-                        if (IsNotNullOrEmpty(form.CMTstDUH3Gb) && axOHKJnP4s12X3H1Yhcp(GetNodeText(node), form.CMTstDUH3Gb))
+                        if (IsNotNullOrEmpty(form.lastReportName) && axOHKJnP4s12X3H1Yhcp(GetNodeText(node), form.lastReportName))
                         {
-                            if (LsXLU3nPvQ4u5YWq9oCg(node) != null && axOHKJnP4s12X3H1Yhcp(GetNodeText(LsXLU3nPvQ4u5YWq9oCg(node)), form.BYestjNte0h))
+                            if (LsXLU3nPvQ4u5YWq9oCg(node) != null && axOHKJnP4s12X3H1Yhcp(GetNodeText(LsXLU3nPvQ4u5YWq9oCg(node)), form.lastReportGroupName))
                             {
                                 selNode = node;
                                 isFinded = true;
