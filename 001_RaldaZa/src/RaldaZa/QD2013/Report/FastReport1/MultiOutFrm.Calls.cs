@@ -19,8 +19,8 @@ namespace RaldaZa.QD2013.Report.FastReport1
     // MultiOutFrm.PrintAndTree.cs point at them here, in the order of UpdateCtrls.
     partial class MultiOutFrm
     {
-        private IReportBinder WgEsJt6aMnC;         // the binder of the output file
-        private FastReport.Report gJBsJfrudrZ;     // the reports of one output, prepared one after another
+        private IReportBinder outputBinder;         // the binder of the output file
+        private FastReport.Report outputReport;     // the reports of one output, prepared one after another
 
         private ComboBox JtLsJNFMtUB => cboOutFilter;
         private CheckBox ayPsJ9MJqXY => checbox_Export;
@@ -91,19 +91,19 @@ namespace RaldaZa.QD2013.Report.FastReport1
             {
                 LoadTreeList(tlMain.Nodes);
                 OutPutExcle(tlMain.Nodes, Type);
-                if (WgEsJt6aMnC != null && gJBsJfrudrZ != null)
+                if (outputBinder != null && outputReport != null)
                 {
-                    WgEsJt6aMnC.FillReport(gJBsJfrudrZ, null, GetFillOption());
-                    WgEsJt6aMnC.Save(GetOutputFile(Type));
+                    outputBinder.FillReport(outputReport, null, GetFillOption());
+                    outputBinder.Save(GetOutputFile(Type));
                 }
                 DialogResult = DialogResult.OK;
             }
             finally
             {
-                WgEsJt6aMnC?.Dispose();
-                WgEsJt6aMnC = null;
-                gJBsJfrudrZ?.Dispose();
-                gJBsJfrudrZ = null;
+                outputBinder?.Dispose();
+                outputBinder = null;
+                outputReport?.Dispose();
+                outputReport = null;
                 GC.Collect();
             }
         }
@@ -125,13 +125,13 @@ namespace RaldaZa.QD2013.Report.FastReport1
         /// </summary>
         private void OutPutExcle(TreeListNodes nodes, OutPutType type)
         {
-            if (gJBsJfrudrZ == null)
+            if (outputReport == null)
             {
-                gJBsJfrudrZ = new FastReport.Report();
+                outputReport = new FastReport.Report();
                 if (type == OutPutType.Excel)
-                    WgEsJt6aMnC = new ExcelBinder(IsExcel2007Mode());
+                    outputBinder = new ExcelBinder(IsExcel2007Mode());
                 else if (type == OutPutType.Pdf)
-                    WgEsJt6aMnC = new PdfBinder();
+                    outputBinder = new PdfBinder();
             }
             foreach (TreeListNode node in nodes)
             {
@@ -146,11 +146,11 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     {
                         var name = new cwh { name = (string)GetItemName(item) };
                         MakeUniqueName(ref name);
-                        LoadReport(gJBsJfrudrZ, GetReportFile(item));
-                        SetBaseName(gJBsJfrudrZ, name.name);
-                        ReportViewHelper.RegisterData(gJBsJfrudrZ, (string)GetViews(item));
-                        addPublicParameters?.Invoke(gJBsJfrudrZ, catalog);
-                        PrepareReport(gJBsJfrudrZ, prepared);
+                        LoadReport(outputReport, GetReportFile(item));
+                        SetBaseName(outputReport, name.name);
+                        ReportViewHelper.RegisterData(outputReport, (string)GetViews(item));
+                        addPublicParameters?.Invoke(outputReport, catalog);
+                        PrepareReport(outputReport, prepared);
                         prepared = true;
                         PerformStep(progressBar);
                     }
@@ -212,7 +212,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
         private void PrintDirect(TreeListNodes nodes, PrinterSettings printerSettings)
         {
             OutPutExcle(nodes, OutPutType.Print);
-            gJBsJfrudrZ?.Print();
+            outputReport?.Print();
         }
 
         private void CountNodes(TreeListNodes nodes, ref int max)

@@ -40,21 +40,21 @@ namespace RaldaZa.QD2013.Report.FastReport1
 			{
 				LoadTreeList(tlMain.Nodes);
 				OutPutExcle(tlMain.Nodes, OutPutType.Pdf);
-				if (WgEsJt6aMnC != null)
+				if (outputBinder != null)
 				{
-					WgEsJt6aMnC.FillReport(gJBsJfrudrZ, null, GetFillOption());
+					outputBinder.FillReport(outputReport, null, GetFillOption());
 				}
 				// The footer is added only when the checkbox is ticked and the binder is a
 				// PdfBinder.
 				if (ayPsJ9MJqXY.Checked)
 				{
-					PdfBinder footBinder = WgEsJt6aMnC as PdfBinder;
+					PdfBinder footBinder = outputBinder as PdfBinder;
 					if (footBinder != null)
 					{
 						footBinder.AddFoot((string)PXosJRIvA7J.SelectedItem);
 					}
 				}
-				PdfBinder pdfBinder = WgEsJt6aMnC as PdfBinder;
+				PdfBinder pdfBinder = outputBinder as PdfBinder;
 				if (pdfBinder != null)
 				{
 					pdfBinder.PrintPdf();
@@ -64,18 +64,18 @@ namespace RaldaZa.QD2013.Report.FastReport1
 			{
 				// Runs even if output throws. Both objects are disposed and the fields cleared, so
 				// the next click starts fresh.
-				var binder = WgEsJt6aMnC;
+				var binder = outputBinder;
 				if (binder != null)
 				{
 					binder.Dispose();
 				}
-				WgEsJt6aMnC = null;
-				var mrpt = gJBsJfrudrZ;
+				outputBinder = null;
+				var mrpt = outputReport;
 				if (mrpt != null)
 				{
 					mrpt.Dispose();
 				}
-				gJBsJfrudrZ = null;
+				outputReport = null;
 				GC.Collect();
 			}
 		}
