@@ -139,32 +139,32 @@ namespace RaldaZa.QD2013.DataCenter.DataProcess
         [MethodImpl(MethodImplOptions.NoInlining)]
         private MaterialData CreateMaterialData(DataRow a)
         {
-            MaterialData xo8Eil1enIRL = new MaterialData();
-            xo8Eil1enIRL.BH = a.Field<string>("sbh");
-            xo8Eil1enIRL.MC = a.Field<string>("mc");
-            xo8Eil1enIRL.DW = a.Field<string>("gzdw");
-            xo8Eil1enIRL.GG = a.Field<string>("ggxh");
-            xo8Eil1enIRL.LB = a.Field<string>("lb");
-            xo8Eil1enIRL.DJ = a.Field<double>("dj");
-            xo8Eil1enIRL.SL = a.Field<double>("sl");
-            return xo8Eil1enIRL;
+            MaterialData material = new MaterialData();
+            material.BH = a.Field<string>("sbh");
+            material.MC = a.Field<string>("mc");
+            material.DW = a.Field<string>("gzdw");
+            material.GG = a.Field<string>("ggxh");
+            material.LB = a.Field<string>("lb");
+            material.DJ = a.Field<double>("dj");
+            material.SL = a.Field<double>("sl");
+            return material;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private MaterialData CreateDetailMaterialData(DataRow a)
         {
-            MaterialData gywRYp1en0UU = new MaterialData();
-            gywRYp1en0UU.BH = a.FieldAs<string>("sbh");
-            gywRYp1en0UU.MC = a.FieldAs<string>("mc");
-            gywRYp1en0UU.DW = a.FieldAs<string>("gzdw");
-            gywRYp1en0UU.GG = a.FieldAs<string>("ggxh");
-            gywRYp1en0UU.DJ = a.FieldAs<double>("dj");
-            gywRYp1en0UU.SL = a.FieldAs<double>("sl");
-            gywRYp1en0UU.LB = a.FieldAs<string>("lb");
+            MaterialData detailMaterial = new MaterialData();
+            detailMaterial.BH = a.FieldAs<string>("sbh");
+            detailMaterial.MC = a.FieldAs<string>("mc");
+            detailMaterial.DW = a.FieldAs<string>("gzdw");
+            detailMaterial.GG = a.FieldAs<string>("ggxh");
+            detailMaterial.DJ = a.FieldAs<double>("dj");
+            detailMaterial.SL = a.FieldAs<double>("sl");
+            detailMaterial.LB = a.FieldAs<string>("lb");
             // SHDJ and SQDJ both start equal to the unit price dj, so all three prices agree when
             // an item is first loaded.
-            gywRYp1en0UU.SHDJ = a.FieldAs<double>("dj");
-            gywRYp1en0UU.SQDJ = a.FieldAs<double>("dj");
-            return gywRYp1en0UU;
+            detailMaterial.SHDJ = a.FieldAs<double>("dj");
+            detailMaterial.SQDJ = a.FieldAs<double>("dj");
+            return detailMaterial;
         }
     }
 }
