@@ -10,7 +10,7 @@ namespace BidListCommands
 		{
 			// The tender list is always produced with FjDzType.招标清单含定额; returning null records no
 			// undo step.
-			I8xA7gR6xnJ(a, MessageTable.v3D8OsjXb79(131266), FjDzType.招标清单含定额);
+			ExportTenderListWithRations(a, MessageTable.v3D8OsjXb79(131266), FjDzType.招标清单含定额);
 			return null;
 		}
 	}

@@ -11,7 +11,7 @@ namespace ChongqingBidding
 		public override IHistoryMemento PerformAction(IDocumentWorkspace a)
 		{
 			// Nothing in the document changes, so there is no undo step.
-			TxtKgkbDeh8(a, "重庆投标.txt");
+			ExportChongqingGuideline(a, "重庆投标.txt");
 			return null;
 		}
 

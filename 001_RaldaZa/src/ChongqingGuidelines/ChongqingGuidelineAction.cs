@@ -11,7 +11,7 @@ namespace ChongqingGuidelines
 		public override IHistoryMemento PerformAction(IDocumentWorkspace a)
 		{
 			// Same export as the bidding command, differing only in the file name.
-			TxtKgkbDeh8(a, "重庆全国导则.txt");
+			ExportChongqingGuideline(a, "重庆全国导则.txt");
 			return null;
 		}
 

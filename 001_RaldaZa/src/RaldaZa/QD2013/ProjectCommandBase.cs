@@ -73,7 +73,7 @@ namespace RaldaZa.QD2013
     public abstract class CommandBase : ProjectCommandBase
     {
         // 招标清单(含定额)(公布用) 所调：与 招标清单(公布用) 的 ExportTenderList 同形
-        protected void I8xA7gR6xnJ(IDocumentWorkspace workspace, string name, FjDzType type)
+        protected void ExportTenderListWithRations(IDocumentWorkspace workspace, string name, FjDzType type)
         {
             ExportTenderList(workspace, name, type);
         }
@@ -82,7 +82,7 @@ namespace RaldaZa.QD2013
     /// <summary>重庆招投标导出：全国导则格式文件，默认文件名由命令给出</summary>
     public abstract class CqztbActionBase : ProjectCommandBase
     {
-        protected void TxtKgkbDeh8(IDocumentWorkspace workspace, string fileName)
+        protected void ExportChongqingGuideline(IDocumentWorkspace workspace, string fileName)
         {
             ExportCqGuideline(workspace, fileName);
         }
