@@ -50,9 +50,9 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                 if (e.Node.Nodes.Count <= 0)
                 {
                     // Leaf rows in this column get the shared editor without an XmItem check, and
-                    // its list is refreshed from VUHZ77O8UnT each time the cell is edited.
+                    // its list is refreshed from sjHsMaterials each time the cell is edited.
                     e.RepositoryItem = repositoryItemLookUpEdit1;
-                    xy8Z8oq72jl(VUHZ77O8UnT);
+                    xy8Z8oq72jl(sjHsMaterials);
                 }
             }
             else if (metaName == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(262066))
@@ -89,8 +89,8 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         /// </summary>
         public GenAndSetMementoMonitor Mementoes
         {
-            get { return wiMZ7wx4YvE; }
-            set { wiMZ7wx4YvE = value; }
+            get { return mementoMonitor; }
+            set { mementoMonitor = value; }
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             e.Value = hz.Code;
             // The material name is kept beside the code, which is the only value handed back to
             // the editor.
-            yN6Z7XtY1Hb = hz.Name;
+            selectedMaterialName = hz.Name;
         }
         /// <summary>
         /// Returns false and leaves result untouched when the text is empty or doesn't match the

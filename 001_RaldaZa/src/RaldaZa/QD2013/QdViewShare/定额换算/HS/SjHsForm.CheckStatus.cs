@@ -55,7 +55,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         private bool CheckExistBm(string match)
         {
             bool rt = false;
-            foreach (SjHsItem item in OvRZ7rEp7yC)
+            foreach (SjHsItem item in sjHsItems)
             {
                 var 后判方程 = match.GetHsHpExpr();
                 var find = RaldaZa.QD2013.QDBusiness.BmCodeMatchFactory.Generate(item.BmBh).Find(后判方程);
@@ -72,7 +72,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         /// </summary>
         bool IsCheckSameBm(string bh)
         {
-            foreach (SjHsItem item in OvRZ7rEp7yC)
+            foreach (SjHsItem item in sjHsItems)
             {
                 var matchExpr = bh.GetHsHpExpr();
                 var find = RaldaZa.QD2013.QDBusiness.BmCodeMatchFactory.Generate(item.Bh).Find(matchExpr);
@@ -88,7 +88,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
 
         bool CheckKindIsNotSbsj(XmItem deItem)
         {
-            foreach (SjHsItem item in OvRZ7rEp7yC)
+            foreach (SjHsItem item in sjHsItems)
             {
                 // An item with this Bh and an empty XsBmBh always counts. With a non-empty XsBmBh
                 // it counts only when that code matches the expression built from the item's own
@@ -115,7 +115,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         /// </summary>
         private void DemoData(object sender, GetNodeValueEventArgs e)
         {
-            if (BSJZ7nJtsKo == null) return;
+            if (selectedXmItems == null) return;
             if (e.Node == null) return;
             if (e.Column == null) return;
             XmItem deItem = e.Node.Tag as XmItem;

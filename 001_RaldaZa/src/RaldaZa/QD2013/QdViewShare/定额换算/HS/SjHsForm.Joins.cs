@@ -24,7 +24,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         private List<string> lAqZ7sVrVcw => _hsLbs;
 
         /// <summary>选中的材料名称</summary>
-        private string yN6Z7XtY1Hb;
+        private string selectedMaterialName;
 
         /// <summary>换材料列的编辑器：弹出的材料表</summary>
         private RepositoryItemPopupContainerEdit KU8Z7bgDPn0 => repositoryItemPopupContainerEdit1;
@@ -36,9 +36,9 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         private PopupContainerControl V7JZ7J4bOUd => popupContainerControl1;
 
         // SjHsCalcHelper 的四项：换算项目、换算配置、人材机库、工作分项
-        private List<SjHsItem> hsWorkspace => OvRZ7rEp7yC ?? new List<SjHsItem>();
+        private List<SjHsItem> hsWorkspace => sjHsItems ?? new List<SjHsItem>();
 
-        private SjHsHelper hsDocument => DnHZ7aIDGOV;
+        private SjHsHelper hsDocument => loadedSjHsHelper;
 
         private DataCenter.DataCache.ClkCache hsProject => _clkCache;
 
@@ -68,13 +68,13 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         private void InitSjHsHelper()
         {
             LoadData();
-            if (DnHZ7aIDGOV == null)
-                DnHZ7aIDGOV = new SjHsHelper();
-            if (pVEZ7Tswer0 == null)
-                pVEZ7Tswer0 = new List<string>();
-            if (DkYZ7ZhbLdn == null)
-                DkYZ7ZhbLdn = new List<string>();
-            _sjHsHelper = DnHZ7aIDGOV;
+            if (loadedSjHsHelper == null)
+                loadedSjHsHelper = new SjHsHelper();
+            if (materialHlBhs == null)
+                materialHlBhs = new List<string>();
+            if (machineHlBhs == null)
+                machineHlBhs = new List<string>();
+            _sjHsHelper = loadedSjHsHelper;
         }
 
         /// <summary>材料类别：配置中各换算项目的条件，列在材料树上</summary>

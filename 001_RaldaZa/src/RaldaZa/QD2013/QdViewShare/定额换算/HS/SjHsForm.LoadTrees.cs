@@ -62,7 +62,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         {
             // Loading runs once per form; the flag is set only at the end, so an early return or
             // an exception leaves it unset.
-            if (fwEZ7L2AURl)
+            if (isDataLoaded)
             {
                 return;
             }
@@ -75,17 +75,17 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                 return;
             }
             //加载所有换算项目和列表
-            this.OvRZ7rEp7yC = new List<SjHsItem>();
+            this.sjHsItems = new List<SjHsItem>();
             var elements = XDocument.Load(path).Elements("Project");
-            DnHZ7aIDGOV = new SjHsHelper();
+            loadedSjHsHelper = new SjHsHelper();
             foreach (var element in elements)
             {
-                DnHZ7aIDGOV.Load(element);
+                loadedSjHsHelper.Load(element);
             }
-            this.OvRZ7rEp7yC.AddRange(DnHZ7aIDGOV.GetHsItems());
-            pVEZ7Tswer0 = DnHZ7aIDGOV.GetClHlBhItems();
-            DkYZ7ZhbLdn = DnHZ7aIDGOV.GetJxHlBhItems();
-            var tjTjNames = DnHZ7aIDGOV.GetTjs();
+            this.sjHsItems.AddRange(loadedSjHsHelper.GetHsItems());
+            materialHlBhs = loadedSjHsHelper.GetClHlBhItems();
+            machineHlBhs = loadedSjHsHelper.GetJxHlBhItems();
+            var tjTjNames = loadedSjHsHelper.GetTjs();
             for (int i = 0; i < tjTjNames.Count; i++)
             {
                 var name = tjTjNames[i];
@@ -98,34 +98,34 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                 // first and Xssx within each name.
                 foreach (var item in p86Z8zDRZdI.DataProvider.GetSjHsMaterialList(name).OrderBy(p => p.Xssx))
                 {
-                    if (VUHZ77O8UnT == null || VUHZ77O8UnT.Count == 0)
+                    if (sjHsMaterials == null || sjHsMaterials.Count == 0)
                     {
-                        VUHZ77O8UnT = new List<SjHsMaterial>();
-                        VUHZ77O8UnT.Add(item);
+                        sjHsMaterials = new List<SjHsMaterial>();
+                        sjHsMaterials.Add(item);
                     }
-                    else if (VUHZ77O8UnT.Find(p => p.Cpm == item.Cpm && p.Zjgj == item.Zjgj) == null)
+                    else if (sjHsMaterials.Find(p => p.Cpm == item.Cpm && p.Zjgj == item.Zjgj) == null)
                     {
-                        VUHZ77O8UnT.Add(item);
+                        sjHsMaterials.Add(item);
                     }
                 }
             }
-            if (VUHZ77O8UnT != null)
+            if (sjHsMaterials != null)
             {
                 #region//插入排序材料
                 // The inserted entry has only Cpm set and sits at index 0; it is added only when
                 // at least one material was found.
                 SjHsMaterial sjTempMaterial = new SjHsMaterial();
                 sjTempMaterial.Cpm = "预拌混凝土";
-                VUHZ77O8UnT.Insert(0, sjTempMaterial);
+                sjHsMaterials.Insert(0, sjTempMaterial);
                 #endregion
             }
-            fwEZ7L2AURl = true;
+            isDataLoaded = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Init(IEnumerable<XmItem> xmList)
         {
-            BSJZ7nJtsKo = xmList;
+            selectedXmItems = xmList;
             LoadAdjustTree();
         }
 
@@ -159,7 +159,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             {
                 return sjHs;
             }
-            var dic = DnHZ7aIDGOV.GetCl2HsclDic();
+            var dic = loadedSjHsHelper.GetCl2HsclDic();
             // A substitute already stored on the quota line takes precedence over the dictionary.
             if (hl.Hscl != null)
             {
@@ -207,7 +207,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             }
             // Without a matching line, the item still qualifies when the loaded list contains
             // "机械".
-            return DkYZ7ZhbLdn.Contains("机械");
+            return machineHlBhs.Contains("机械");
         }
 
         /// <summary>
@@ -219,7 +219,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             XmItem rootItem = new XmItem();
             rootItem.Mc = "全部";
             TreeListNode rootNode = tlAdjustItems.AddNode(null, rootItem);
-            foreach (var xm in BSJZ7nJtsKo)
+            foreach (var xm in selectedXmItems)
             {
                 if (xm.IsFb())
                 {
@@ -239,7 +239,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                             {
                                 // A quota line qualifies when either its own code or its
                                 // substitution code is in the loaded list.
-                                if (pVEZ7Tswer0.Contains(hl.Bh) || pVEZ7Tswer0.Contains(hl.Hsbh))
+                                if (materialHlBhs.Contains(hl.Bh) || materialHlBhs.Contains(hl.Hsbh))
                                 {
                                     SjHs sjHs = CreateSjHs(hl);
                                     n3OZ81syEeT(sjHs);
@@ -257,7 +257,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                     TreeListNode qdNode = tlAdjustItems.AddNode(rootNode, xm);
                     foreach (var hl in xm.HLItems)
                     {
-                        if (pVEZ7Tswer0.Contains(hl.Bh) || pVEZ7Tswer0.Contains(hl.Hsbh))
+                        if (materialHlBhs.Contains(hl.Bh) || materialHlBhs.Contains(hl.Hsbh))
                         {
                             SjHs sjHs = CreateSjHs(hl);
                             n3OZ81syEeT(sjHs);

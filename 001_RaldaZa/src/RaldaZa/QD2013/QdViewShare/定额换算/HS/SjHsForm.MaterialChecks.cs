@@ -8,7 +8,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
     {
         private bool 检查材料类别是否为材料(HLItem a)
         {
-            return pVEZ7Tswer0.Contains(a.BH);
+            return materialHlBhs.Contains(a.BH);
         }
 
         /// <summary>
@@ -16,12 +16,12 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         /// </summary>
         private bool 检查材料类别是否为设备(HLItem a)
         {
-            return pVEZ7Tswer0.Contains(a.YSjhsHlItemBH);
+            return materialHlBhs.Contains(a.YSjhsHlItemBH);
         }
 
         private bool 检查材料类别是否为其他(HLItem a)
         {
-            return DkYZ7ZhbLdn.Contains(a.BH);
+            return machineHlBhs.Contains(a.BH);
         }
 
         private int 比较换算材料(SjHsMaterial a, SjHsMaterial b)

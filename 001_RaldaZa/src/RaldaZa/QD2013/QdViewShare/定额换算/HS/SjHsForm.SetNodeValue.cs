@@ -54,7 +54,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                         sjHs.IsXbsj = null;
                         // The linked material conversion runs only when the lookup holds an entry
                         // for this row's Cl2Lbmc; empty lookups and a null Cl2Lbmc are skipped.
-                        var dic = DnHZ7aIDGOV.GetCl2HsclDic();
+                        var dic = loadedSjHsHelper.GetCl2HsclDic();
                         if (dic.Count > 0 && sjHs.Cl2Lbmc != null && dic.ContainsKey(sjHs.Cl2Lbmc))
                             TheQdSoftwareUiHelper.SjHs2Sjhs(sjHs, dic[sjHs.Cl2Lbmc]);
                     }
@@ -123,7 +123,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                     sjHs.Szmzs = e.Value != null ? e.Value.ToString() : null;
                     if (sjHs.Szmzs != null)
                     {
-                        TheQdSoftwareUiHelper.SjHs2Sjhs(sjHs, yN6Z7XtY1Hb);
+                        TheQdSoftwareUiHelper.SjHs2Sjhs(sjHs, selectedMaterialName);
                         TheQdSoftwareUiHelper.SetSzmzspjjg(sjHs.Szmzspjjg, sjHs.Francodegyfwyz);
                         // Ticking Szmzs clears IsSbsj, IsGhybsj and IsSbybsj, the options that
                         // clear Szmzs when they are ticked.
