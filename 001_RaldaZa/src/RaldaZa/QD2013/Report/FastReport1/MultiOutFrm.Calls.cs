@@ -79,14 +79,14 @@ namespace RaldaZa.QD2013.Report.FastReport1
         /// </summary>
         private void btnExport_Click(object sender, EventArgs e)
         {
-            var progress = new cwl();
+            var progress = new OutputProgress();
             CountReports(tlMain.Nodes, ref progress);
             if (progress.max == 0)
             {
                 MessageBox.Show("选择需要输出的报表！", HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139552));
                 return;
             }
-            IZMsJCCGUtW = new Dictionary<string, int>();
+            nameCounters = new Dictionary<string, int>();
             try
             {
                 LoadTreeList(tlMain.Nodes);
@@ -144,7 +144,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     SetDatasourcePath(GetCatalogData(catalog));
                     foreach (ReportItem item in items)
                     {
-                        var name = new cwh { name = (string)GetItemName(item) };
+                        var name = new OutputName { name = (string)GetItemName(item) };
                         MakeUniqueName(ref name);
                         LoadReport(outputReport, GetReportFile(item));
                         SetBaseName(outputReport, name.name);
@@ -217,7 +217,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
 
         private void CountNodes(TreeListNodes nodes, ref int max)
         {
-            var progress = new cwl { max = max };
+            var progress = new OutputProgress { max = max };
             CountReports(nodes, ref progress);
             max = progress.max;
         }
@@ -269,43 +269,43 @@ namespace RaldaZa.QD2013.Report.FastReport1
         static object YCACSmneRQOh2uuDRART(object a) => GetItemName(a);
 
         // The counts and names of one output run (MultiOutFrm.NodesAndHelpers.cs).
-        private struct cwh
+        private struct OutputName
         {
             public string name;
         }
 
-        private struct cwi
+        private struct OtherOutputName
         {
             public string name;
         }
 
-        private struct cwl
+        private struct OutputProgress
         {
             public int max;
         }
 
         // LoadTreeNodes' state: the document node takes the chosen group's reports, each single
         // project and its unit projects take them too, less those their filter item leaves out.
-        private sealed class cwc
+        private sealed class LoadTreeNodesState
         {
-            public MultiOutFrm prq;
+            public MultiOutFrm owner;
             public TreeListNode documentNode;
             public List<ReportItem> items;
             public List<Report> documentReportFilters;
             public List<Report> dxgcReportFilters;
             public List<Report> dwgcReportFilters;
 
-            internal void prr(ReportItem item)
+            internal void AppendDocumentItem(ReportItem item)
             {
                 if (!documentReportFilters.Exists(r => r.Name == item.Name))
-                    AppendNode(prq.tlMain, documentNode, item);
+                    AppendNode(owner.tlMain, documentNode, item);
             }
 
-            internal void prs(Dxgc dxgc)
+            internal void AppendSingleProject(Dxgc dxgc)
             {
-                var dxgcNode = (TreeListNode)AppendNode(prq.tlMain, documentNode, dxgc);
+                var dxgcNode = (TreeListNode)AppendNode(owner.tlMain, documentNode, dxgc);
                 AddItems(dxgcNode, dxgcReportFilters);
-                dxgc.ForEachCatalogs<Dwgc>(dwgc => AddItems((TreeListNode)AppendNode(prq.tlMain, dxgcNode, dwgc), dwgcReportFilters), false, false);
+                dxgc.ForEachCatalogs<Dwgc>(dwgc => AddItems((TreeListNode)AppendNode(owner.tlMain, dxgcNode, dwgc), dwgcReportFilters), false, false);
             }
 
             private void AddItems(TreeListNode node, List<Report> filters)
@@ -314,19 +314,19 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     return;
                 foreach (ReportItem item in items)
                     if (!filters.Exists(r => r.Name == item.Name))
-                        AppendNode(prq.tlMain, node, item);
+                        AppendNode(owner.tlMain, node, item);
             }
         }
 
         // The filter items of the project, single-project and unit-project levels: the one whose
         // name is in the level's type name, as ReportViewForm finds the active catalog's.
-        private sealed class cwg
+        private sealed class FilterLevel
         {
-            public static readonly cwg psb = new cwg();
+            public static readonly FilterLevel Instance = new FilterLevel();
 
-            internal bool psm(ReportFilterItem item) => item.Name != null && typeof(Document).Name.Contains(item.Name);
-            internal bool psn(ReportFilterItem item) => item.Name != null && typeof(Dxgc).Name.Contains(item.Name);
-            internal bool pso(ReportFilterItem item) => item.Name != null && typeof(Dwgc).Name.Contains(item.Name);
+            internal bool IsProjectFilter(ReportFilterItem item) => item.Name != null && typeof(Document).Name.Contains(item.Name);
+            internal bool IsSingleProjectFilter(ReportFilterItem item) => item.Name != null && typeof(Dxgc).Name.Contains(item.Name);
+            internal bool IsUnitProjectFilter(ReportFilterItem item) => item.Name != null && typeof(Dwgc).Name.Contains(item.Name);
         }
     }
 }

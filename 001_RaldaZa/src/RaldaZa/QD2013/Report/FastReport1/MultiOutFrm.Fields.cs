@@ -19,6 +19,6 @@ namespace RaldaZa.QD2013.Report.FastReport1
         private System.Windows.Forms.ComboBox cboFormat;
         private System.Windows.Forms.Button btnExport;
         private System.Windows.Forms.ComboBox cboCompare;
-        private System.Collections.Generic.Dictionary<string, int> IZMsJCCGUtW;
+        private System.Collections.Generic.Dictionary<string, int> nameCounters;
     }
 }

@@ -39,13 +39,13 @@ namespace RaldaZa.QD2013.Report.FastReport1
         }
             
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void MakeUniqueName(ref cwh item)
+        private void MakeUniqueName(ref OutputName item)
         {
             // The first item with a given name keeps it unchanged and starts that name's counter
             // at 1.
-            if(IZMsJCCGUtW.ContainsKey(item.name)==false)
+            if(nameCounters.ContainsKey(item.name)==false)
             {
-                IZMsJCCGUtW.Add(item.name, 1);
+                nameCounters.Add(item.name, 1);
                 return;
             }
             // The original name is kept so the counter of the base name, not of the suffixed one,
@@ -53,8 +53,8 @@ namespace RaldaZa.QD2013.Report.FastReport1
             string originalName = item.name;
             // The suffix is the next running number for the base name: with three items named "A",
             // they become "A", "A2" and "A3", and the counter for "A" ends at 3.
-            item.name = item.name + (IZMsJCCGUtW[item.name] + 1);
-            IZMsJCCGUtW[originalName]++;
+            item.name = item.name + (nameCounters[item.name] + 1);
+            nameCounters[originalName]++;
             // The suffixed name is checked again because it may already be taken. If an earlier
             // item was itself named "A2", the second "A" becomes "A2", which is found, and then
             // becomes "A22". Each new name is recorded in the dictionary before returning.
@@ -62,25 +62,25 @@ namespace RaldaZa.QD2013.Report.FastReport1
         }
             
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void MakeUniqueName(ref cwi item)
+        private void MakeUniqueName(ref OtherOutputName item)
         {
             // Same rule as the overload above, for the other item type. Both overloads share one
             // dictionary, so names are unique across both kinds of item within one run.
-            if(IZMsJCCGUtW.ContainsKey(item.name)==false)
+            if(nameCounters.ContainsKey(item.name)==false)
             {
-                IZMsJCCGUtW.Add(item.name, 1);
+                nameCounters.Add(item.name, 1);
                 return;
             }
             string originalName = item.name;
             // A null name would make the dictionary lookup above throw, so every item needs a name
             // before it gets here.
-            item.name = item.name + (IZMsJCCGUtW[item.name] + 1);
-            IZMsJCCGUtW[originalName]++;
+            item.name = item.name + (nameCounters[item.name] + 1);
+            nameCounters[originalName]++;
             MakeUniqueName(ref item);
         }
             
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void CountReports(TreeListNodes nodes, ref cwl progress)
+        private void CountReports(TreeListNodes nodes, ref OutputProgress progress)
         {
             foreach(TreeListNode node in nodes)
             {

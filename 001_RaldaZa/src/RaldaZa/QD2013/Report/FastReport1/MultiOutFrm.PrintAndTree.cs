@@ -12,7 +12,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
 	{
 		private void btnPrintDirect_Click(object sender, EventArgs e)
 		{
-			IZMsJCCGUtW = new Dictionary<string, int>();
+			nameCounters = new Dictionary<string, int>();
 			if (JtLsJNFMtUB.SelectedIndex == 0)
 			{
 				using (global::FastReport.Report report = new global::FastReport.Report())

@@ -164,8 +164,8 @@ namespace RaldaZa.QD2013.Report.FastReport1
 		{
 			// The tree is rebuilt from scratch on every group change, so this must not rely on
 			// earlier node state.
-			var state = new MultiOutFrm.cwc();
-			state.prq = this;
+			var state = new MultiOutFrm.LoadTreeNodesState();
+			state.owner = this;
 			IBp3NSneiHYe1jPfxEon(TkuhncnenkADrDrjDbcL(tlMain));
 			state.documentNode = (TreeListNode)WyYQL4nekxctIMr1Aqyf(tlMain, null, Md01aineBi1R0fGmer7S(documentWorkspace));
 			// This is null when the selection is not a ReportGroup. Then no report items are added
@@ -173,17 +173,17 @@ namespace RaldaZa.QD2013.Report.FastReport1
 			state.items = (iwQd3Unet1OML4XNlBqY(cboGroupFilter) as ReportGroup)?.Items;
 			// A missing filter list or a missing entry falls back to an empty list, so later steps
 			// never see null.
-			state.documentReportFilters = xmlFilters?.Find(MultiOutFrm.cwg.psb.psm)?.Reports ?? new List<Report>();
-			state.dxgcReportFilters = xmlFilters?.Find(MultiOutFrm.cwg.psb.psn)?.Reports ?? new List<Report>();
-			state.dwgcReportFilters = xmlFilters?.Find(MultiOutFrm.cwg.psb.pso)?.Reports ?? new List<Report>();
+			state.documentReportFilters = xmlFilters?.Find(MultiOutFrm.FilterLevel.Instance.IsProjectFilter)?.Reports ?? new List<Report>();
+			state.dxgcReportFilters = xmlFilters?.Find(MultiOutFrm.FilterLevel.Instance.IsSingleProjectFilter)?.Reports ?? new List<Report>();
+			state.dwgcReportFilters = xmlFilters?.Find(MultiOutFrm.FilterLevel.Instance.IsUnitProjectFilter)?.Reports ?? new List<Report>();
 
 			List<ReportItem> items = state.items;
 			if (items != null)
 			{
-				items.ForEach(state.prr);
+				items.ForEach(state.AppendDocumentItem);
 			}
 
-			((GcCatalog)Md01aineBi1R0fGmer7S(documentWorkspace)).ForEachCatalogs<Dxgc>(state.prs, false, false);
+			((GcCatalog)Md01aineBi1R0fGmer7S(documentWorkspace)).ForEachCatalogs<Dxgc>(state.AppendSingleProject, false, false);
 			O4UEm0neeM0S5j4I9fC9(tlMain);
 			tlMain.OnGetNodeValue = new EventHandler<GetNodeValueEventArgs>(tlMain_GetNodeValue);
 			tlMain.OnSetNodeValue = new EventHandler<SetNodeValueEventArgs>(tlMain_SetNodeValue);

@@ -153,20 +153,20 @@ namespace RaldaZa.QD2013.Report.FastReport1
         private sealed partial class ReportTreeContext
         {
             // The closures of AddItemNodes: the group, and each item with the filter test.
-            private sealed class cwo
+            private sealed class GroupClosure
             {
                 public string groupName;
             }
 
-            private sealed class cwp
+            private sealed class ItemFilterClosure
             {
-                public cwo ptf;
+                public GroupClosure groupClosure;
                 public ReportItem item;
 
                 // A filter entry hides the item of its name in its group.
-                public bool ptg(Report report)
+                public bool HidesItem(Report report)
                 {
-                    return report.Name == item.Name && (report.GroupName == null || report.GroupName == ptf.groupName);
+                    return report.Name == item.Name && (report.GroupName == null || report.GroupName == groupClosure.groupName);
                 }
             }
         }

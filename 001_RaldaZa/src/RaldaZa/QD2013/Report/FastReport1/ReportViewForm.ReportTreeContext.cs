@@ -86,7 +86,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             {
                 // Holds the group name for the filter predicate. One instance is shared by every
                 // item of this group.
-                var groupContext = new cwo();
+                var groupContext = new GroupClosure();
                 groupContext.groupName = groupName;
                 using (List<ReportItem>.Enumerator enumerator = items.GetEnumerator())
                 {
@@ -94,11 +94,11 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     {
                         // A fresh context per item, so each predicate passed to Exists sees its
                         // own item and not the loop's last one.
-                        var itemContext = new cwp();
-                        itemContext.ptf = groupContext;
+                        var itemContext = new ItemFilterClosure();
+                        itemContext.groupClosure = groupContext;
                         itemContext.item = enumerator.Current;
                         // Exists stops at the first filter that matches. Any match hides the item.
-                        if (!reportFilters.Exists(new Predicate<Report>(itemContext.ptg)))
+                        if (!reportFilters.Exists(new Predicate<Report>(itemContext.HidesItem)))
                         {
                             TreeNode node = parentNode.Nodes.Add(itemContext.item.Name);
                             // The node's check state starts from the stored item. The item itself
