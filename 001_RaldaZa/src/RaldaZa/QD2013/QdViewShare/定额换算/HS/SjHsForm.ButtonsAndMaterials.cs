@@ -99,12 +99,12 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         /// </summary>
         private void btnOk_Click(object sender, System.EventArgs e)
         {
-            var state = new bsl();
-            state.mdo = this;
+            var state = new OkPasses();
+            state.owner = this;
             state.i = 0;
             try
             {
-                tlAdjustItems.ForEachNode(state.mdp, true);
+                tlAdjustItems.ForEachNode(state.CountConvertedRow, true);
             }
             catch (Exception ex)
             {
@@ -120,7 +120,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             // A fresh monitor is created before applying, so Mementoes holds only the state saved
             // by this confirmation.
             Mementoes = new GenAndSetMementoMonitor();
-            tlAdjustItems.ForEachNode(state.mdq, true);
+            tlAdjustItems.ForEachNode(state.SaveOnce, true);
             // The dialog closes with OK only after the apply pass has finished.
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
         }
@@ -172,7 +172,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
             // The list is sorted first and then ordered by key. OrderBy is stable, so items with
             // equal keys keep the order from the sort.
             list.Sort(比较换算材料);
-            var ordered = list.OrderBy<SjHsMaterial, int>(bsh.mdd.mdh);
+            var ordered = list.OrderBy<SjHsMaterial, int>(MaterialOrder.SortKeys.DisplayOrder);
 
             // Clearing DataSource first makes the grid rebind even when the new list has the same
             // shape.

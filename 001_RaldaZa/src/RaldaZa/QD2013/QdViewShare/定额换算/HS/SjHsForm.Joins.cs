@@ -87,13 +87,13 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         }
 
         /// <summary>确定时的两遍：先数选了换算的行，再保存</summary>
-        private sealed class bsl
+        private sealed class OkPasses
         {
-            public SjHsForm mdo;
+            public SjHsForm owner;
             public int i;
             private bool saved;
 
-            public void mdp(TreeListNode node)
+            public void CountConvertedRow(TreeListNode node)
             {
                 var hs = node.Tag as SjHs;
                 if (hs == null)
@@ -103,21 +103,21 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                     i++;
             }
 
-            public void mdq(TreeListNode node)
+            public void SaveOnce(TreeListNode node)
             {
                 if (saved)
                     return;
                 saved = true;
-                mdo.SaveHs();
+                owner.SaveHs();
             }
         }
 
         /// <summary>材料表的排序键：显示顺序</summary>
-        private static class bsh
+        private static class MaterialOrder
         {
-            public static class mdd
+            public static class SortKeys
             {
-                public static int mdh(SjHsMaterial m) => m.Xssx;
+                public static int DisplayOrder(SjHsMaterial m) => m.Xssx;
             }
         }
     }

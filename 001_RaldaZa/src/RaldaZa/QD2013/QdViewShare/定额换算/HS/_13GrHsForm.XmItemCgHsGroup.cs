@@ -19,7 +19,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
     {
         #region 成员
 
-        private sealed partial class brv
+        private sealed partial class CallHelpers
         {
             /// <summary>
             /// Takes a CgHsGroup passed as object; any other type throws InvalidCastException on
