@@ -5,25 +5,25 @@ using WorkFeature = 工作特征和工作内容.WorkFeature;
 
 namespace RaldaZa.QD2013.QdViewShare
 {
-    // The names that WorkFeaturesFrm.2.cs and its designer use and no file declares, joined to
-    // what the designer creates and to the twins in WorkFeaturesFrm.cShIAXW.cs (see the README).
+    // The names that WorkFeaturesFrm.TextAndToolbar.cs and its designer use and no file declares, joined to
+    // what the designer creates and to the twins in WorkFeaturesFrm.HistoryAndHelpers.cs (see the README).
     partial class WorkFeaturesFrm
     {
         // The list panel (the tree and its tool bar) as the designer creates it.
         Panel panelList => pnlTree;
 
         // The timer that timer_Tick pauses.
-        Timer HnpTjnpYIcF => timer1;
+        Timer tickTimer => timer1;
 
         // The header panel (mode radios and caption) that takes the font with the tool bar and the
         // tree (picked as the only other top area of the view).
-        Control HyLTDeZK9T4 => pnlTop;
+        Control headerPanel => pnlTop;
 
         /// <summary>页签上的标题</summary>
         public string TabText { get; set; }
 
         // The constructor's view order is the program's font size (GetSettingFontSize in
-        // .cShIAXW; the designer draws at the default 9), applied as ApplyViewFontSize applies it.
+        // .HistoryAndHelpers; the designer draws at the default 9), applied as ApplyViewFontSize applies it.
         int GetDefaultViewOrder() => GetSettingFontSize();
 
         void SetViewOrder(int order) => ApplyViewFontSize(this, order);
@@ -46,11 +46,11 @@ namespace RaldaZa.QD2013.QdViewShare
         }
 
         // The feature whose name is the focused feature item's name.
-        sealed class bnw
+        sealed class FeatureNameFilter
         {
             public string data;
 
-            public bool lnw(WorkFeature feature) => feature.Name == data;
+            public bool IsNamed(WorkFeature feature) => feature.Name == data;
         }
     }
 }

@@ -14,13 +14,13 @@ using RaldaZa.UIControl;
 namespace RaldaZa.QD2013.Report.FastReport1
 {
     // The scrambled calls and fields of MultiOutFrm's pieces, named by their plain twins in
-    // MultiOutFrm.3.cs and by what their call sites show (see the README). The designer piece names
+    // MultiOutFrm.NodesAndHelpers.cs and by what their call sites show (see the README). The designer piece names
     // its controls afresh; MultiOutFrm.cs points its fields at them, and the fields of
-    // MultiOutFrm.2.cs point at them here, in the order of UpdateCtrls.
+    // MultiOutFrm.PrintAndTree.cs point at them here, in the order of UpdateCtrls.
     partial class MultiOutFrm
     {
-        private IReportBinder WgEsJt6aMnC;         // the binder of the output file
-        private FastReport.Report gJBsJfrudrZ;     // the reports of one output, prepared one after another
+        private IReportBinder outputBinder;         // the binder of the output file
+        private FastReport.Report outputReport;     // the reports of one output, prepared one after another
 
         private ComboBox JtLsJNFMtUB => cboOutFilter;
         private CheckBox ayPsJ9MJqXY => checbox_Export;
@@ -79,31 +79,31 @@ namespace RaldaZa.QD2013.Report.FastReport1
         /// </summary>
         private void btnExport_Click(object sender, EventArgs e)
         {
-            var progress = new cwl();
+            var progress = new OutputProgress();
             CountReports(tlMain.Nodes, ref progress);
             if (progress.max == 0)
             {
                 MessageBox.Show("选择需要输出的报表！", HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139552));
                 return;
             }
-            IZMsJCCGUtW = new Dictionary<string, int>();
+            nameCounters = new Dictionary<string, int>();
             try
             {
                 LoadTreeList(tlMain.Nodes);
                 OutPutExcle(tlMain.Nodes, Type);
-                if (WgEsJt6aMnC != null && gJBsJfrudrZ != null)
+                if (outputBinder != null && outputReport != null)
                 {
-                    WgEsJt6aMnC.FillReport(gJBsJfrudrZ, null, GetFillOption());
-                    WgEsJt6aMnC.Save(GetOutputFile(Type));
+                    outputBinder.FillReport(outputReport, null, GetFillOption());
+                    outputBinder.Save(GetOutputFile(Type));
                 }
                 DialogResult = DialogResult.OK;
             }
             finally
             {
-                WgEsJt6aMnC?.Dispose();
-                WgEsJt6aMnC = null;
-                gJBsJfrudrZ?.Dispose();
-                gJBsJfrudrZ = null;
+                outputBinder?.Dispose();
+                outputBinder = null;
+                outputReport?.Dispose();
+                outputReport = null;
                 GC.Collect();
             }
         }
@@ -125,13 +125,13 @@ namespace RaldaZa.QD2013.Report.FastReport1
         /// </summary>
         private void OutPutExcle(TreeListNodes nodes, OutPutType type)
         {
-            if (gJBsJfrudrZ == null)
+            if (outputReport == null)
             {
-                gJBsJfrudrZ = new FastReport.Report();
+                outputReport = new FastReport.Report();
                 if (type == OutPutType.Excel)
-                    WgEsJt6aMnC = new ExcelBinder(IsExcel2007Mode());
+                    outputBinder = new ExcelBinder(IsExcel2007Mode());
                 else if (type == OutPutType.Pdf)
-                    WgEsJt6aMnC = new PdfBinder();
+                    outputBinder = new PdfBinder();
             }
             foreach (TreeListNode node in nodes)
             {
@@ -144,13 +144,13 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     SetDatasourcePath(GetCatalogData(catalog));
                     foreach (ReportItem item in items)
                     {
-                        var name = new cwh { name = (string)GetItemName(item) };
+                        var name = new OutputName { name = (string)GetItemName(item) };
                         MakeUniqueName(ref name);
-                        LoadReport(gJBsJfrudrZ, GetReportFile(item));
-                        SetBaseName(gJBsJfrudrZ, name.name);
-                        ReportViewHelper.RegisterData(gJBsJfrudrZ, (string)GetViews(item));
-                        addPublicParameters?.Invoke(gJBsJfrudrZ, catalog);
-                        PrepareReport(gJBsJfrudrZ, prepared);
+                        LoadReport(outputReport, GetReportFile(item));
+                        SetBaseName(outputReport, name.name);
+                        ReportViewHelper.RegisterData(outputReport, (string)GetViews(item));
+                        addPublicParameters?.Invoke(outputReport, catalog);
+                        PrepareReport(outputReport, prepared);
                         prepared = true;
                         PerformStep(progressBar);
                     }
@@ -212,12 +212,12 @@ namespace RaldaZa.QD2013.Report.FastReport1
         private void PrintDirect(TreeListNodes nodes, PrinterSettings printerSettings)
         {
             OutPutExcle(nodes, OutPutType.Print);
-            gJBsJfrudrZ?.Print();
+            outputReport?.Print();
         }
 
         private void CountNodes(TreeListNodes nodes, ref int max)
         {
-            var progress = new cwl { max = max };
+            var progress = new OutputProgress { max = max };
             CountReports(nodes, ref progress);
             max = progress.max;
         }
@@ -268,44 +268,44 @@ namespace RaldaZa.QD2013.Report.FastReport1
         static int aWiH8KneVhCrHjGwpdIn(object a, object b) => SetFocusedNode(a, b);
         static object YCACSmneRQOh2uuDRART(object a) => GetItemName(a);
 
-        // The counts and names of one output run (MultiOutFrm.3.cs).
-        private struct cwh
+        // The counts and names of one output run (MultiOutFrm.NodesAndHelpers.cs).
+        private struct OutputName
         {
             public string name;
         }
 
-        private struct cwi
+        private struct OtherOutputName
         {
             public string name;
         }
 
-        private struct cwl
+        private struct OutputProgress
         {
             public int max;
         }
 
         // LoadTreeNodes' state: the document node takes the chosen group's reports, each single
         // project and its unit projects take them too, less those their filter item leaves out.
-        private sealed class cwc
+        private sealed class LoadTreeNodesState
         {
-            public MultiOutFrm prq;
+            public MultiOutFrm owner;
             public TreeListNode documentNode;
             public List<ReportItem> items;
             public List<Report> documentReportFilters;
             public List<Report> dxgcReportFilters;
             public List<Report> dwgcReportFilters;
 
-            internal void prr(ReportItem item)
+            internal void AppendDocumentItem(ReportItem item)
             {
                 if (!documentReportFilters.Exists(r => r.Name == item.Name))
-                    AppendNode(prq.tlMain, documentNode, item);
+                    AppendNode(owner.tlMain, documentNode, item);
             }
 
-            internal void prs(Dxgc dxgc)
+            internal void AppendSingleProject(Dxgc dxgc)
             {
-                var dxgcNode = (TreeListNode)AppendNode(prq.tlMain, documentNode, dxgc);
+                var dxgcNode = (TreeListNode)AppendNode(owner.tlMain, documentNode, dxgc);
                 AddItems(dxgcNode, dxgcReportFilters);
-                dxgc.ForEachCatalogs<Dwgc>(dwgc => AddItems((TreeListNode)AppendNode(prq.tlMain, dxgcNode, dwgc), dwgcReportFilters), false, false);
+                dxgc.ForEachCatalogs<Dwgc>(dwgc => AddItems((TreeListNode)AppendNode(owner.tlMain, dxgcNode, dwgc), dwgcReportFilters), false, false);
             }
 
             private void AddItems(TreeListNode node, List<Report> filters)
@@ -314,19 +314,19 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     return;
                 foreach (ReportItem item in items)
                     if (!filters.Exists(r => r.Name == item.Name))
-                        AppendNode(prq.tlMain, node, item);
+                        AppendNode(owner.tlMain, node, item);
             }
         }
 
         // The filter items of the project, single-project and unit-project levels: the one whose
         // name is in the level's type name, as ReportViewForm finds the active catalog's.
-        private sealed class cwg
+        private sealed class FilterLevel
         {
-            public static readonly cwg psb = new cwg();
+            public static readonly FilterLevel Instance = new FilterLevel();
 
-            internal bool psm(ReportFilterItem item) => item.Name != null && typeof(Document).Name.Contains(item.Name);
-            internal bool psn(ReportFilterItem item) => item.Name != null && typeof(Dxgc).Name.Contains(item.Name);
-            internal bool pso(ReportFilterItem item) => item.Name != null && typeof(Dwgc).Name.Contains(item.Name);
+            internal bool IsProjectFilter(ReportFilterItem item) => item.Name != null && typeof(Document).Name.Contains(item.Name);
+            internal bool IsSingleProjectFilter(ReportFilterItem item) => item.Name != null && typeof(Dxgc).Name.Contains(item.Name);
+            internal bool IsUnitProjectFilter(ReportFilterItem item) => item.Name != null && typeof(Dwgc).Name.Contains(item.Name);
         }
     }
 }
