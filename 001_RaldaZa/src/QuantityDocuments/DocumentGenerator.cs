@@ -9,7 +9,7 @@ using RaldaZa.QD2013.QDCommon;
 using RaldaZa.QD2013.DataProcess;
 using RaldaZa.QD2013.TemplateCenter;
 using RaldaZa.Framework.Extension;
-using r0U231tuJeSpNsMluCo;
+using CommonExtensions;
 
 
 namespace QuantityDocuments

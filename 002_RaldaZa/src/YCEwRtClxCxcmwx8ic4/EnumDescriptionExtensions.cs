@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Reflection;
 
-namespace YCEwRtClxCxcmwx8ic4
+namespace EnumDescriptions
 {
     internal static class EnumDescriptionExtensions
     {

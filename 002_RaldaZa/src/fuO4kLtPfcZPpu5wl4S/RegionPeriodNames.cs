@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using RaldaZa.QD2013.QDCommon;
 
-namespace fuO4kLtPfcZPpu5wl4S
+namespace InfoPriceCodes
 {
     internal partial class RegionPeriodNames
     {
@@ -35,7 +35,7 @@ namespace fuO4kLtPfcZPpu5wl4S
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static string UhyssdhumAp(object a)
+        public static string GetRegionName(object a)
         {
             // When the current province setting equals this text, every code yields an empty name,
             // before the code itself is even checked.

@@ -20,7 +20,7 @@ using System.CodeDom.Compiler;
 
 using Microsoft.CSharp;
 
-namespace r0U231tuJeSpNsMluCo
+namespace CommonExtensions
 {
     internal static class ExtensionMethods
     {

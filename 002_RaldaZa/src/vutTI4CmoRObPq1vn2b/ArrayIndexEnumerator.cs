@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 
-namespace vutTI4CmoRObPq1vn2b
+namespace ArrayEnumeration
 {
 internal partial class ArrayIndexEnumerator
 {

@@ -1,5 +1,5 @@
 using System;
-using r0U231tuJeSpNsMluCo;
+using CommonExtensions;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
