@@ -4,7 +4,7 @@ namespace 信息价维护.OtherFrm
 {
     // The names the material-price window's versions give these dialogs' area, price-file name and
     // file extension, joined to the dialogs' own; and the scrambled calls, by their plain twins
-    // in MatPriceServiceFrm.11.cs (SetAddMuluArea, SetAddMuluPreXxjName, ...).
+    // in MatPriceServiceFrm.Accessors.cs (SetAddMuluArea, SetAddMuluPreXxjName, ...).
     public partial class AddMulu
     {
         public AddMulu(string id, string parentID, string jibie) : this(Convert.ToInt32(id), Convert.ToInt32(parentID), jibie)

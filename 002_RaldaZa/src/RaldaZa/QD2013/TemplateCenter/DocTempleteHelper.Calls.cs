@@ -7,7 +7,7 @@ using RaldaZa.QD2013.Model;
 namespace RaldaZa.QD2013.TemplateCenter
 {
     /// <summary>
-    /// 载入目录模板（DocTempleteHelper.4）所调用的取值、设值，各对应模型的一个成员
+    /// 载入目录模板（DocTempleteHelper.LoadCatalog.cs）所调用的取值、设值，各对应模型的一个成员
     /// </summary>
     public static partial class DocTempleteHelper
     {
