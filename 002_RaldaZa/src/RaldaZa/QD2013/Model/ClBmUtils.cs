@@ -353,8 +353,8 @@ namespace RaldaZa.QD2013.Model
             // The caller guarantees a length of 21, so these substrings cannot run past the end.
             string lbBm = infobh.Substring(0, 4);
             string xlBm = infobh.Substring(4, 6);
-            string lbMc = (string)InfoPriceCodes.RegionPeriodNames.GetRegionName(lbBm);
-            string xlMc = (string)InfoPriceCodes.RegionPeriodNames.GetPeriodName(xlBm);
+            string lbMc = InfoPriceCodes.RegionPeriodNames.GetRegionName(lbBm);
+            string xlMc = InfoPriceCodes.RegionPeriodNames.GetPeriodName(xlBm);
             // Province-specific exact codes are checked before the custom table and the general
             // format, so a listed code always gets its fixed text for that province.
             if (AppSetting.CurProvince == sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(162430))
@@ -411,8 +411,8 @@ namespace RaldaZa.QD2013.Model
         {
             string lbBm = infobh.Substring(0, 4);
             string xlBm = infobh.Substring(4, 6);
-            string lbMc = (string)InfoPriceCodes.RegionPeriodNames.GetRegionName(lbBm);
-            string xlMc = (string)InfoPriceCodes.RegionPeriodNames.GetPeriodName(xlBm);
+            string lbMc = InfoPriceCodes.RegionPeriodNames.GetRegionName(lbBm);
+            string xlMc = InfoPriceCodes.RegionPeriodNames.GetPeriodName(xlBm);
             // This exact code gets its fixed text in every province. The two codes below get their
             // fixed text only in the one province checked.
             if (infobh == sjXAZp5EZmyEY9VjtVe.AY40Ox5H1WEZHkJULQ7.Marsbs3Rmfa(173360))
