@@ -441,8 +441,7 @@ namespace RaldaZa.QD2013.QDCommon
         /// <returns></returns>
         public static string GetProvincePath(string province)
         {
-            string confPath = GetConfigProvincePath(province);
-            return confPath;
+            return GetConfigProvincePath(province);
         }
         /// <summary>
         /// 获取装机扩展当前省的路径
@@ -469,8 +468,7 @@ namespace RaldaZa.QD2013.QDCommon
         /// <returns></returns>
         public static string GetFullGcIconFileName(string name)
         {
-            string file = Path.Combine(GetCurrentProvincePath(), "存放材料价格", name);
-            return file;
+            return Path.Combine(GetCurrentProvincePath(), "存放材料价格", name);
         }
         /// <summary>
         /// 获取全省公共材料价格信息文件存放路径
@@ -486,13 +484,11 @@ namespace RaldaZa.QD2013.QDCommon
             {
                 throw new Exception("地区不能为空");
             }
-            string file = Path.Combine(GetProvincePath(province), "存放材料价格", name);
-            return file;
+            return Path.Combine(GetProvincePath(province), "存放材料价格", name);
         }
         public static string GetZjKyFullGcIconFileName(string name)
         {
-            string file = Path.Combine(QdPath.GetZjKyPath(), "存放材料价格", name);
-            return file;
+            return Path.Combine(QdPath.GetZjKyPath(), "存放材料价格", name);
         }
         /// <summary>
         /// 获取当前定额的配置文件保存的文件夹路径
@@ -686,8 +682,7 @@ namespace RaldaZa.QD2013.QDCommon
         {
             // The GUID name makes a clash with an existing file practically impossible. The file
             // itself is not created here.
-            string file = Path.Combine(GetTempPath(), Guid.NewGuid().ToString());
-            return file;
+            return Path.Combine(GetTempPath(), Guid.NewGuid().ToString());
         }
 
         /// <summary>
