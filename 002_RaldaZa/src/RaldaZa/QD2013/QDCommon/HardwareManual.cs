@@ -1,31 +1,13 @@
-using System.Collections.Generic;
-using System.IO;
+using System;
 
 namespace RaldaZa.QD2013.QDCommon
 {
-    public class HardwareManualConfigHelper
-    {
-        /// <summary>
-        /// Checks for the handbook file at the path built from an empty name, and does nothing when
-        /// it is absent.
-        /// </summary>
-        public void LoadConfig()
-        {
-            string path = QdPath.GetHardwareManualPath("");
-            if (File.Exists(path))
-            { 
-                
-            }
-        }
-    }
     /// <summary>
-    /// 五金手册列表
+    /// Holds only a type string; no other data or behaviour is defined here, so any grouping by
+    /// type is decided by the code that reads it.
     /// </summary>
-    public class HardwareManuals
+    public class HardwareManual
     {
-        /// <summary>
-        /// 五金手册
-        /// </summary>
-        public List<HardwareManual> HardwareManualList { get; set; }
+        public string Type { get; set; }
     }
 }
