@@ -12,7 +12,7 @@ namespace RaldaZa.QD2013.PrjCalc
     // call site shows (the picks are named in the commit message).
     public partial class ProjectCalctorForYg
     {
-        // .2 规则的各项位数（WriteRuleValues）：UAPv 为工程量位数（其在 .8 按工程量位数使用），其余依 PrjectRule 的声明次序
+        // .Catalog 规则的各项位数（WriteRuleValues）：UAPv 为工程量位数（其在 .XmItemZhdj 按工程量位数使用），其余依 PrjectRule 的声明次序
         static int kZODtVqmh2IXF0C4brHa(PrjectRule r) => r.WS_DJ;
         static int UAPvNVqmyrjfjMsDsope(PrjectRule r) => r.WS_GCL;
         static int FHsgQfqmsLuAoVeVVRYb(PrjectRule r) => r.WS_HJ;
@@ -23,7 +23,7 @@ namespace RaldaZa.QD2013.PrjCalc
         static int aqYMTcqmaegWise5rOoj(PrjectRule r) => r.WS_ZHDJFYCXHJ;
         static int TFPkkiqmOf2t0JMdvS0W(PrjectRule r) => r.WS_QTXMHJ;
 
-        // .2 配置中的各项精度（LoadRuleSettings），依 ProjectCalctorOfDw.ReloadConfig 的次序
+        // .Catalog 配置中的各项精度（LoadRuleSettings），依 ProjectCalctorOfDw.ReloadConfig 的次序
         static void Ti0vS6qmvhEQ8kVqLPD6(PrjectRule r, int v) => r.GcJtfDis = v;
         static void okyGcDqmSOykVTVTsl6J(PrjectRule r, int v) => r.GcRgfDis = v;
         static void JbaTFcqmpm7g25usx0sj(PrjectRule r, int v) => r.GcCljDis = v;
@@ -34,7 +34,7 @@ namespace RaldaZa.QD2013.PrjCalc
         static void QceiZtqmwc4EckFoNp9Q(PrjectRule r, int v) => r.GcLrDis = v;
         static void rhsdMhqmV0CAuSSkRoYH(PrjectRule r, int v) => r.GcSbjjfDis = v;
 
-        // .2 挂上文档（ProjectCalctorOfDw.AttachDocument 的同一步）
+        // .Catalog 挂上文档（ProjectCalctorOfDw.AttachDocument 的同一步）
         static void qucSo6qmRuc9ftQovxPA(PrjectRule r) => r.Dispose();
         static PrjConfig VZVtHqqmosY38nwM0WkL(Document d) => d.PrjConfig;
         static string llfcWBqmPabFM4AFOeTI(PrjConfig c) => c.ConfigData;
@@ -45,10 +45,10 @@ namespace RaldaZa.QD2013.PrjCalc
         // 各期的栈数：当前的期数
         static int K2Z3qJqmcHbXB8gXrQcq() => AppSetting.CurPeriodCount;
 
-        // .2 指数调差的耗量表用毕清空
+        // .Catalog 指数调差的耗量表用毕清空
         static void i1ubgJqm8bEptIPcrLK6(Dictionary<string, List<TcClTz>> d) => d.Clear();
 
-        // .4 费用表计算：变量前缀、目录的各费用表
+        // .Fxgc 费用表计算：变量前缀、目录的各费用表
         static string VlfxndqN2iuigtCHQiwH(FyCxCalctorForYg c) => c.BlQz;
         static void Cb6SiBqNqFxNxjUmjvnT(FyCxCalctorForYg c, string v) => c.BlQz = v;
         static object XYC4Gjqm1DTDSZfSeobH(GcCatalog gc) => gc.FyTables;
@@ -71,7 +71,7 @@ namespace RaldaZa.QD2013.PrjCalc
         static void ITtSJ1qNntjbS3N5vIqy(XmItem item, double v) => item.SL = v;
         void DANryK0xUc3(GcCatalog gc, XmListType type, CalcInfoStack s, List<CalcInfoStack> sb, List<CalcInfoStack> sd) => CalcXmList(gc, type, s, sb, sd);
 
-        // .4 费用表的筛选：逐期的暂列金额表、其他项目表
+        // .Fxgc 费用表的筛选：逐期的暂列金额表、其他项目表
         private sealed class aox
         {
             public static readonly aox ioj = new aox();
@@ -85,7 +85,7 @@ namespace RaldaZa.QD2013.PrjCalc
             internal bool ipz(XmItem x) => x.IsDex() && !x.TempDel && !x.ShDel;
         }
 
-        // .4 预制构件：同编码的分部分项、措施项目的数量汇入
+        // .Fxgc 预制构件：同编码的分部分项、措施项目的数量汇入
         private sealed class aoz
         {
             public XmItem item;
@@ -97,7 +97,7 @@ namespace RaldaZa.QD2013.PrjCalc
             }
         }
 
-        // .8 综合单价：按工料机计算的项、项目的单价标记、列表类型
+        // .XmItemZhdj 综合单价：按工料机计算的项、项目的单价标记、列表类型
         static bool HSBfLCqzGMtsdeiON85N(XmItem xm) => xm.IsDex() && xm.HLItems.Count > 0;
         static object TqlNTSqN89sewaKcktBh(XmItem xm) => xm.DjIdent;
         static int yMw2ctqNlKYZhnlwFfVy(object v) => Convert.ToInt32(v);

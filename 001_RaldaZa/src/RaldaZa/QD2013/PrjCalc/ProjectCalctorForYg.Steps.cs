@@ -22,25 +22,25 @@ namespace RaldaZa.QD2013.PrjCalc
             m_reverseCalc = value;
         }
 
-        // 计算前挂上文档：载入其工程配置与精度（.2 的 SetDocument）
+        // 计算前挂上文档：载入其工程配置与精度（.Catalog 的 SetDocument）
         private void SetupParentInfo(Document doc)
         {
             SetDocument(doc);
         }
 
-        // 目录树：由下而上算各目录（.2 的 CalcCatalog）
+        // 目录树：由下而上算各目录（.Catalog 的 CalcCatalog）
         private void CalcCatalogTree(GcCatalog catalog, CalcInfoStack stack, List<CalcInfoStack> sbInfos, List<CalcInfoStack> sdInfos)
         {
             CalcCatalog(catalog, stack, sbInfos, sdInfos);
         }
 
-        // 一个项目列表（.19 的 CalcXmList），按列表自己的类型
+        // 一个项目列表（.FyExpressions 的 CalcXmList），按列表自己的类型
         private double UpdateFyFeeInfo(XmList xmList, string ruleName, CalcInfoStack stack, double count, List<CalcInfoStack> sbInfos, List<CalcInfoStack> sdInfos)
         {
             return CalcXmList(xmList, xmList.XmListType, stack, count, sbInfos, sdInfos);
         }
 
-        // 一个项目（.18 的 CalcXmItem），按其所在列表的类型
+        // 一个项目（.PeriodZhdj 的 CalcXmItem），按其所在列表的类型
         private void UpdateXmItemFyInfo(XmItem item, string ruleName, CalcInfoStack stack, List<CalcInfoStack> sbInfos, List<CalcInfoStack> sdInfos)
         {
             CalcXmItem(item, item.GetXmListType(), stack, sbInfos, sdInfos);
@@ -57,7 +57,7 @@ namespace RaldaZa.QD2013.PrjCalc
             }
         }
 
-        // 费用表的值（.17 的 GetValueByYgTableInfo，整表合计）
+        // 费用表的值（.ReportValues 的 GetValueByYgTableInfo，整表合计）
         private double CalcFyTableValue(FyTable table, CalcInfoStack stack, bool isWaiJian)
         {
             return GetValueByYgTableInfo(table, stack, isWaiJian);
@@ -77,7 +77,7 @@ namespace RaldaZa.QD2013.PrjCalc
             return hj * item.SL;
         }
 
-        // 清单分部分项的自动汇总、全局自动汇总（.6）
+        // 清单分部分项的自动汇总、全局自动汇总（.Zdhz）
         private void D65rylaKdO1(GcCatalog gc) => CalcFbfxZdhz(gc);
 
         private void JVtry1LUZuA(GcCatalog gc) => CalcGlobalZdhz(gc);
@@ -98,7 +98,7 @@ namespace RaldaZa.QD2013.PrjCalc
 
         private static int Ihpxe7qzMjkFjrMFQkQp(Model.验工.项目.XmYgPeriods periods) => periods == null ? 0 : periods.Count;
 
-        // 各类列表按期计算：分部分项按各期单价、其他项目按项目单价、措施项目按项目单价（.9）
+        // 各类列表按期计算：分部分项按各期单价、其他项目按项目单价、措施项目按项目单价（.Periods）
         private void UToryqTQcyt(XmItem xm, CalcInfoStack stack) => CalcPeriodsByOwnPrice(xm, stack);
 
         private void nYxryYqUtPv(XmItem xm, CalcInfoStack stack) => CalcPeriodsByItemPrice(xm, stack);
@@ -117,15 +117,15 @@ namespace RaldaZa.QD2013.PrjCalc
                 stack.AddCalcedItem(parent.BH, parent.MC, sl);
         }
 
-        // 定额的关联工作内容：每项措施费（.22 的 CalcCs）
+        // 定额的关联工作内容：每项措施费（.ZhdjAndCsFee 的 CalcCs）
         private void CalcGzLjFy(FyItem fy, double sl, double qdsl) => CalcCs(fy, sl, qdsl);
 
-        // 含量行按其计算方式计算（.15 的 CountHL）
+        // 含量行按其计算方式计算（.CountHL 的 CountHL）
         private void CalcMode(HLItem hl, CalcInfoStack info, bool evalLockedItem) => CountHL(hl, info, evalLockedItem);
 
         private static bool IsStdFee(HLItem hl) => !hl.TempDel && !hl.ShDel;
 
-        // 主材设备：取列表、各项价格与合价（.6）
+        // 主材设备：取列表、各项价格与合价（.Zdhz）
         private static ZpsClList GetCL(GcCatalog gc, ZcListType type) => gc.GetZpsClList(type);
 
         private static void Push_i(CalcInfoStack stack) => stack.PushInfo();
@@ -517,7 +517,7 @@ namespace RaldaZa.QD2013.PrjCalc
             public Dictionary<string, V_GcJzcRg> tygrhzTotalInfos;
         }
 
-        // .cs.cs 的 api.irg 与 .22 的 计算综合单价 同一步：取或建栈中该变量的项，名称、金额、来源
+        // .cs.cs 的 api.irg 与 .ZhdjAndCsFee 的 计算综合单价 同一步：取或建栈中该变量的项，名称、金额、来源
         private static InfoItem gP6SXbJLUGrt119n36iy(CalcInfoStack stack, string bl) => stack.FindOrCreate(bl);
 
         private static string o7Rve1JL97LmDWU5HZBt(FyItem p) => p.MC;
@@ -558,7 +558,7 @@ namespace RaldaZa.QD2013.PrjCalc
             public static double Consume(double value) => value;
         }
 
-        // .14 的回调规则：规则内容按表达式取值（.19 的 CalcExpression），合计价的取舍
+        // .Callbacks 的回调规则：规则内容按表达式取值（.FyExpressions 的 CalcExpression），合计价的取舍
         private double F2Cal(string content, bool needCalc2, CalcInfoStack stack) => CalcExpression(content, null, stack);
 
         private double Round(double value, int digits) => RoundValue(value, digits);
@@ -583,7 +583,7 @@ namespace RaldaZa.QD2013.PrjCalc
             public const string YG2020203 = "YG2020203";
         }
 
-        // 清单的措施标记（.8 中与同一串比较的是 CgTag）
+        // 清单的措施标记（.XmItemZhdj 中与同一串比较的是 CgTag）
         private static string TGD9huqzlkvAtPMH1Kpf(XmItem xm) => xm.CgTag;
 
         // 汇总的子项：有验工数据者计其调整合价；子项的层级与计算（CountHL）
@@ -595,7 +595,7 @@ namespace RaldaZa.QD2013.PrjCalc
 
         private static bool existChildren(HLItem hl) => hl.BcpItems.Count > 0;
 
-        // .10 费用表合计的取舍：取舍开时按综合单价位数
+        // .XmJeAndFyTable 费用表合计的取舍：取舍开时按综合单价位数
         private static bool CanRoundFyHeji() => !AppSetting.IgnoreRound;
 
         private static int GetWs(string model, string group, string rule, int defaultValue) => ProjectCalcAccuracyHelper.GetElementAccuracy(model, group, rule, defaultValue);
@@ -607,7 +607,7 @@ namespace RaldaZa.QD2013.PrjCalc
         // 费用计算的变量来源：正在计算的文档
         private object GetVarSource() => m_curDoc;
 
-        // .12 的位数：取舍开关、逐项精度、按位数取舍
+        // .Dknd 的位数：取舍开关、逐项精度、按位数取舍
         private static class CalcWsHelper
         {
             public static bool IsNoRound() => AppSetting.IgnoreRound;
@@ -623,7 +623,7 @@ namespace RaldaZa.QD2013.PrjCalc
             public static double RoundPrice(double value, int digits) => GcMath2.Round(value, digits);
         }
 
-        // 按比例生成的费用信息项（.22 的 生成费用信息项）
+        // 按比例生成的费用信息项（.ZhdjAndCsFee 的 生成费用信息项）
         private void CollectDkndInfoItems(FyItem fy, double bl, List<InfoItem> items) => 生成费用信息项(fy, bl, items);
 
         // 费用项对照计算值栈：栈中有其变量的值时取为其上报、审定合计
@@ -641,14 +641,14 @@ namespace RaldaZa.QD2013.PrjCalc
             }
         }
 
-        // .11 统一逻辑的项目计价（CalcPrj）的各步
+        // .CalcPrj 统一逻辑的项目计价（CalcPrj）的各步
         // 一价项的合计：该类别（Lb2）含量行的合价之和
         private static double GetYjTotalHj(XmItem a, string lb2)
         {
             return a.HLItems.Where(h => h.Lb2 == lb2).Sum(h => h.SL * h.DJ);
         }
 
-        // 含量行的计算（.13 的 CalcHLItems）
+        // 含量行的计算（.HlItems 的 CalcHLItems）
         private void Clac(HLList hls, CalcInfoStack stack, bool evalLockedItem) => CalcHLItems(hls, stack, evalLockedItem);
 
         // 各期的上报、审定合价记入各期的栈
@@ -739,7 +739,7 @@ namespace RaldaZa.QD2013.PrjCalc
             public const string ZhjcCalcQtf = "ZhjcCalcQtf";
         }
 
-        // 各期栈的结果（.5 的 CloneInfos）；按位数取舍（RoundValue）
+        // 各期栈的结果（.XmLists 的 CloneInfos）；按位数取舍（RoundValue）
         private List<ICalcedInfo> ConvertCssToCEs(List<CalcInfoStack> stacks) => CloneInfos(stacks);
 
         private double DoubleRound(double value, int digits) => RoundValue(value, digits);

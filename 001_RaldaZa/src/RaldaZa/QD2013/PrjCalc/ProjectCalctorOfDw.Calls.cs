@@ -3,7 +3,7 @@ using RaldaZa.QD2013.Model;
 namespace RaldaZa.QD2013.PrjCalc
 {
     // The scrambled calls of the calculator's pieces, each handed to the plain-named helper of
-    // ProjectCalctorOfDw.17/.18/.19 that its call site shows (see the commit message for the picks).
+    // ProjectCalctorOfDw.ValueHelpers/.ModelAccessors/.HlClAccessors that its call site shows (see the commit message for the picks).
     public partial class ProjectCalctorOfDw
     {
         // 耗量行的单价、数量、基价、送审基价、类别、编码

@@ -360,7 +360,7 @@ namespace RaldaZa.QD2013.PrjCalc
             }
         }
 
-        // 项目自身耗量行（人材机）的合价，乘项目数量（ProjectCalctorForYg.18 的同一处为 HZErJFmVg5v）
+        // 项目自身耗量行（人材机）的合价，乘项目数量（ProjectCalctorForYg.PeriodZhdj 的同一处为 HZErJFmVg5v）
         private double GetOtherFee(XmItem item)
         {
             double hj = 0d;

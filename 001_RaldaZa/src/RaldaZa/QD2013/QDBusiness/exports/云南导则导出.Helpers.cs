@@ -7,7 +7,7 @@ using RaldaZa.QD2013.Model.工具类.ClHz;
 
 namespace RaldaZa.QD2013.QDBusiness.exports
 {
-    // 导出所调、各片中未写的成员：取值与 ______.8.cs 中同义的方法相同
+    // 导出所调、各片中未写的成员：取值与 云南导则导出.Wrappers.cs 中同义的方法相同
     partial class 云南导则导出 : DzExportBase
     {
         private void PrepareWorkspace(IDocumentWorkspace workspace)
@@ -61,7 +61,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
 
         private static object NormalizeText(object text) => ((string)text).Trim();
 
-        // 与 ______.8.cs 中同一成员（该片不在构建中，其一份留在 SECOND_COPY 里）
+        // 与 云南导则导出.Wrappers.cs 中同一成员（该片不在构建中，其一份留在 SECOND_COPY 里）
         internal static object GetInfoName(object info) => ((IInfoBase)info).Name;
 
         private static bool TextCheck(object text, object value) => text != null && ((string)text).Contains((string)value);

@@ -3,7 +3,7 @@ using RaldaZa.QD2013.Model;
 
 namespace RaldaZa.QD2013.QDBusiness.exports
 {
-    // ________.13.cs 所调的概况索引读取：索引为 GcgkDict，键为概况项的 Code（去空白，同 1.2__.cs、________.cs 按 Trim 后的名称建索引），值为其 Value
+    // 江西全国导则导出.Mapping.cs 所调的概况索引读取：索引为 GcgkDict，键为概况项的 Code（去空白，同 1.2__.cs、________.cs 按 Trim 后的名称建索引），值为其 Value
     partial class 江西全国导则导出
     {
         private Dictionary<string, GcgkItem> c19ri3uBCA0() => GcgkDict;

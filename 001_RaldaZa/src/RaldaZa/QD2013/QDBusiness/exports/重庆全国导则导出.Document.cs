@@ -10,7 +10,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
     public partial class 重庆全国导则导出 : DzExportBase
     {
 #if SECOND_COPY
-        // 另一版的整份文件写法；构建的是 ________.35.cs 的 ExportToStream / WriteProjectInfo(XDocument)
+        // 另一版的整份文件写法；构建的是 重庆全国导则导出.Writers.cs 的 ExportToStream / WriteProjectInfo(XDocument)
         /// <summary>
         /// Sections are appended in a fixed order, and the child order in the output follows the
         /// call order, so reordering these pairs changes the file layout.

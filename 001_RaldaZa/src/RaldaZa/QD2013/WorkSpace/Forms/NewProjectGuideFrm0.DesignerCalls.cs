@@ -7,7 +7,7 @@ using RaldaZa.Framework.UIBase;
 
 namespace RaldaZa.QD2013.WorkSpace.Forms
 {
-    // The designer piece's scrambled calls: each goes to the .6/.7 helper of the same property
+    // The designer piece's scrambled calls: each goes to the .DocumentCalls/.TreeCalls helper of the same property
     // (they stand in the order the designer sets the properties, alphabetically per control);
     // the few with no helper are written on the property the designer's order names.
     public partial class NewProjectGuideFrm0

@@ -11,7 +11,7 @@ using RaldaZa.QD2013.TemplateCenter;
 namespace RaldaZa.QD2013.WorkSpace.Forms
 {
     // The designer version's constructor, state and handlers (the .cs and .5 pieces are other
-    // versions with other controls), and the scrambled calls of .4.
+    // versions with other controls), and the scrambled calls of .Steps.
     public partial class NewProjectGuideFrm0
     {
         private RaldaZa.UIControl.cxTreeList tlCostFee;
@@ -44,7 +44,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             UpdateButtons(0);
         }
 
-        // 按定额库、计价类型、计税方式载入模板（.3 ComboWorkbook）
+        // 按定额库、计价类型、计税方式载入模板（.Combos ComboWorkbook）
         private void DboL2yQXrIS(string ration, string jjlx, string jsfs) => ComboWorkbook(ration, jjlx, jsfs);
 
         private void cMUL2CxixVU(object sender, OutlookBar.ButtonClickEventArgs e) => OutlookBar_ButtonClick(sender, e);
@@ -73,10 +73,10 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             DialogResult = DialogResult.Cancel;
         }
 
-        // 工程模板就位后、缓存绑定前对新工程的默认设置（.3 ApplyDefaultSetting）
+        // 工程模板就位后、缓存绑定前对新工程的默认设置（.Combos ApplyDefaultSetting）
         private void S6BL2hTcaq8(Document document) => ApplyDefaultSetting(document);
 
-        // .4 的调用
+        // .Steps 的调用
         private static object NrrEtEd38De9p6UYsXuH(string text) => StringUtil.ParseString(text);
         private static bool VWNfTPdPoP1KdPlcr6Jf(string text) => string.IsNullOrEmpty(text);
         private static object i0WaQkd31jA8aEXs1NQi(string ration, string defExt) => GcSpecialtyConfig.GetRationExt(ration, defExt);

@@ -11,10 +11,10 @@ using RaldaZa.QD2013.Model.验工.项目;
 
 namespace RaldaZa.QD2013.WorkSpace.Forms
 {
-    // What the OK-button piece (.2) names under other names, and its scrambled calls.
+    // What the OK-button piece (.Handlers) names under other names, and its scrambled calls.
     public partial class 从EXCEL文件提取工程量窗体
     {
-        // 期数选择、工作空间、组件容器：.2 对本窗体同一对象的另一名称
+        // 期数选择、工作空间、组件容器：.Handlers 对本窗体同一对象的另一名称
         private ComboBox eZVLmvEuDRR => cbPeriodSelector;
 
         private IDocumentWorkspace DjcLmGqUu4u => wordkspace;
@@ -48,12 +48,12 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         // 节点所带的对象
         private static object dQDjv0Xjny4nWWC0ONKR(TreeListNode node) => node.Tag;
 
-        // 按节点号在树中找节点（两棵树按同一顺序建，节点号相同，见 .4）
+        // 按节点号在树中找节点（两棵树按同一顺序建，节点号相同，见 .FocusMatch）
         private static object L3cs6GXjAa3r5HNPfsog(TreeList tree, int id) => tree.FindNodeByID(id);
 
         private static int TueAs4XjXGiMFdTpxCA0(TreeListNode node) => node.Id;
 
-        // 清单的数量：.7 cke.GetSl
+        // 清单的数量：.NestedTypes cke.GetSl
         private static double WM63NdXjBt1cDY5aUsRp(XmItem xm) => cke.GetSl(xm);
 
         private static object nNPRl3XjhBTyBA7Zs82R(IDocumentWorkspace ws) => ws.Runer;
@@ -70,7 +70,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
         private static object JKEhIIXjL7b8GjPNjrq0(object ygInfo) => ((XmYgInfo)ygInfo).Periods;
 
-        // .7 cke.SetCalced
+        // .NestedTypes cke.SetCalced
         private static void rj0bMkXjaRTStpJSeVsL(Element e, bool calced, bool upward) => cke.SetCalced(e, calced, upward);
 
         private static object hebuZ9XjOdUGvcJ9tQqn(Element e, MementoKind kind, string[] props) => e.GenerateMemento(kind, props);
@@ -86,7 +86,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
         private static double w56rZxXjwkOCAXFj4077(XmYgPeriod p) => p.Sd_Sl;
 
-        // .7 cke.GetSdSl
+        // .NestedTypes cke.GetSdSl
         private static double iu3qcKXjoaKHBP0cUsEt(XmYgPeriod p) => cke.GetSdSl(p);
 
         private static string i0Zqo7XjViJaT7kPDmHu(object value) => value.ToStr();

@@ -20,14 +20,14 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         }
 
         /// <summary>
-        /// 工程树换了焦点：由 .4 的焦点处理（区域树同号节点、第一条已匹配的预览行）接着做
+        /// 工程树换了焦点：由 .FocusMatch 的焦点处理（区域树同号节点、第一条已匹配的预览行）接着做
         /// </summary>
         private void YqTree_AfterFocusNode(object sender, NodeEventArgs e)
         {
             tuFLm6PXWgL(sender, e);
         }
 
-        // scrambled call of .4: sets a tree's focused node (the one member its (tree, node) arguments fit)
+        // scrambled call of .FocusMatch: sets a tree's focused node (the one member its (tree, node) arguments fit)
         private static void oRuXFsXEEYNLAUeLdIU3(TreeList tree, TreeListNode node)
         {
             tree.FocusedNode = node;

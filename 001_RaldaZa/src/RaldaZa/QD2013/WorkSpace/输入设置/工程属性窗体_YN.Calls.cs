@@ -6,7 +6,7 @@ using RaldaZa.UIControl;
 
 namespace RaldaZa.QD2013.WorkSpace.输入设置
 {
-    // The scrambled names of the 工程属性窗体_YN pieces (.Designer, .2, .3) joined to the form's plain
+    // The scrambled names of the 工程属性窗体_YN pieces (.Designer, .Accuracy, .Handlers) joined to the form's plain
     // members in _______YN.cs: the designer's controls match its fields one to one, in the order
     // both declare them (panels, tool strips with their buttons, the two trees with their columns,
     // the seven digit boxes with their labels, the barcode box, label and option, the three

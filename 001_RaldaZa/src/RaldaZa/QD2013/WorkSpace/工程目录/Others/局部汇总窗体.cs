@@ -378,7 +378,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
         [DllImport("user32.dll", EntryPoint = "SendMessage")]
         private static extern int SendMessage(IntPtr hWnd, int msg, int wParam, int lParam);
 
-#if SECOND_COPY // the constructors of another version; the command creates the form through the constructor in ______.2.cs
+#if SECOND_COPY // the constructors of another version; the command creates the form through the constructor in 局部汇总窗体.Pages.cs
         /// <summary>
         /// 构造函数
         /// </summary>
