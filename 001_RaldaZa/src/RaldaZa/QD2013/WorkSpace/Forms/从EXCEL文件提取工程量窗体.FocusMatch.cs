@@ -7,7 +7,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 {
     public partial class 从EXCEL文件提取工程量窗体 : Form
     {
-        private void tuFLm6PXWgL(object a, DevExpress.XtraTreeList.NodeEventArgs b)
+        private void OnProjectTreeFocusedNodeChanged(object a, DevExpress.XtraTreeList.NodeEventArgs b)
         {
             // The lookup uses the event node's Id, so the two trees are assumed to share node ids.
             var excelNode = 清单树_区域.FindNodeByID(b.Node.Id);
@@ -15,13 +15,13 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             {
                 return;
             }
-            oRuXFsXEEYNLAUeLdIU3(清单树_区域, excelNode);
+            SetFocusedNode(清单树_区域, excelNode);
             // Only the top-level nodes of PreviewYqTree are searched, and each Tag must be an
             // XmItemModel or the cast throws.
             var focusedNode = ((IEnumerable<TreeListNode>)PreviewYqTree.Nodes).FirstOrDefault(e => ((XmItemModel)e.Tag).IsMatch);
             if (focusedNode != null)
             {
-                oRuXFsXEEYNLAUeLdIU3(PreviewYqTree, focusedNode);
+                SetFocusedNode(PreviewYqTree, focusedNode);
             }
         }
     }

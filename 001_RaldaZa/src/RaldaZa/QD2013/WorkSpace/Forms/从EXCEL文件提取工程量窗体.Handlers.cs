@@ -10,7 +10,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 {
     public partial class 从EXCEL文件提取工程量窗体 : Form
     {
-        private void w59LmdM0VrJ(object sender, EventArgs e)
+        private void OnOkClick(object sender, EventArgs e)
         {
             // Every period change below joins this one monitor and is handed to the runner once,
             // so the whole import undoes as a single step.
@@ -28,7 +28,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                         if (childNode == null) continue;
                         if (dQDjv0Xjny4nWWC0ONKR(childNode) is XmItem parentItem)
                         {
-                            BmyLmP5xggN(parentItem, eZVLmvEuDRR.SelectedIndex, WM63NdXjBt1cDY5aUsRp(xmChild), mementos);
+                            SetItemPeriodValue(parentItem, eZVLmvEuDRR.SelectedIndex, WM63NdXjBt1cDY5aUsRp(xmChild), mementos);
                         }
                     }
                 }
@@ -39,7 +39,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             VGSHyCXjZUQwfovllWFx(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(450962), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139552));
         }
 
-        private void BmyLmP5xggN(XmItem xm, int periodNum, double sbValue, GenAndSetMementoMonitor mementos = null)
+        private void SetItemPeriodValue(XmItem xm, int periodNum, double sbValue, GenAndSetMementoMonitor mementos = null)
         {
             // periodNum is the selected list index and indexes the period list directly, so the
             // item must have at least periodNum + 1 periods.
@@ -92,7 +92,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             }
         }
 
-        private void xvULm47cQn2(object sender, EventArgs e)
+        private void OnMatchSettingClick(object sender, EventArgs e)
         {
             using var frm = new 自动匹配设置(setting);
             if (frm.ShowDialog() == DialogResult.OK)

@@ -21,7 +21,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             WNwLmF9tQWy.Items.AddRange(new object[] { "审定数量", "报审数量" });
             WNwLmF9tQWy.SelectedIndex = 0;
             button3 = new Button { Text = "自动匹配设置", AutoSize = true, Dock = DockStyle.Left };
-            button3.Click += xvULm47cQn2;
+            button3.Click += OnMatchSettingClick;
             panel1.Controls.AddRange(new Control[] { button3, WNwLmF9tQWy, label4, cbFieldNames, label3, cbPeriodSelector, label2 });
 
             splitContainer1 = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Vertical };
@@ -52,7 +52,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             panel4 = new Panel { Dock = DockStyle.Bottom, Height = 34 };
             button1 = new Button { Text = "确定", DialogResult = DialogResult.OK, Dock = DockStyle.Right };
             button2 = new Button { Text = "取消", DialogResult = DialogResult.Cancel, Dock = DockStyle.Right };
-            button1.Click += w59LmdM0VrJ;
+            button1.Click += OnOkClick;
             button2.Click += jxgLmpCHDwV;
             panel4.Controls.AddRange(new Control[] { button1, button2 });
 

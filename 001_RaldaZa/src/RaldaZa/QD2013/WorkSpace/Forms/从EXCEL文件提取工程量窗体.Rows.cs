@@ -24,11 +24,11 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         /// </summary>
         private void YqTree_AfterFocusNode(object sender, NodeEventArgs e)
         {
-            tuFLm6PXWgL(sender, e);
+            OnProjectTreeFocusedNodeChanged(sender, e);
         }
 
         // scrambled call of .FocusMatch: sets a tree's focused node (the one member its (tree, node) arguments fit)
-        private static void oRuXFsXEEYNLAUeLdIU3(TreeList tree, TreeListNode node)
+        private static void SetFocusedNode(TreeList tree, TreeListNode node)
         {
             tree.FocusedNode = node;
         }

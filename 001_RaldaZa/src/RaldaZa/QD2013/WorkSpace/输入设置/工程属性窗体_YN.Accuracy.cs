@@ -246,8 +246,8 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             {
                 // The handler is detached so that setting Checked below does not run it as if the
                 // user had made the change.
-                gnyZ9c72VI3.CheckedChanged -= KYbZVqiAdhV;
-                SRNZ9131L8q.CheckedChanged -= KYbZVqiAdhV;
+                gnyZ9c72VI3.CheckedChanged -= OnTabOptionCheckedChanged;
+                SRNZ9131L8q.CheckedChanged -= OnTabOptionCheckedChanged;
                 // Unified mode is the default. It stays selected when no model is found, when the
                 // model name is empty, or when the name is neither of the two known values.
                 SRNZ9131L8q.Checked = true;
@@ -275,8 +275,8 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             {
                 // Both handlers are attached again on every path, including early returns and
                 // exceptions.
-                gnyZ9c72VI3.CheckedChanged += KYbZVqiAdhV;
-                SRNZ9131L8q.CheckedChanged += KYbZVqiAdhV;
+                gnyZ9c72VI3.CheckedChanged += OnTabOptionCheckedChanged;
+                SRNZ9131L8q.CheckedChanged += OnTabOptionCheckedChanged;
             }
         }
     }

@@ -130,7 +130,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             this.yPUZ9vWOhq9.TabIndex = 1;
             this.yPUZ9vWOhq9.Text = "帮助(&H)";
             this.yPUZ9vWOhq9.UseVisualStyleBackColor = true;
-            this.yPUZ9vWOhq9.Click += new System.EventHandler(this.LtSZ9sWvb4U);
+            this.yPUZ9vWOhq9.Click += new System.EventHandler(this.OnCloseClick);
             // 
             // rBbZ9oVQDOF
             // 
@@ -141,7 +141,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             this.rBbZ9oVQDOF.TabIndex = 0;
             this.rBbZ9oVQDOF.Text = "帮助(&H)";
             this.rBbZ9oVQDOF.UseVisualStyleBackColor = true;
-            this.rBbZ9oVQDOF.Click += new System.EventHandler(this.JJHZ9L1UUCF);
+            this.rBbZ9oVQDOF.Click += new System.EventHandler(this.OnOkClick);
             // 
             // VVUZ9GBQkjh
             // 
@@ -339,7 +339,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             this.caUZ9WHlkxF.Name = "caUZ9WHlkxF";
             this.caUZ9WHlkxF.Size = new System.Drawing.Size(36, 22);
             this.caUZ9WHlkxF.Text = "除行";
-            this.caUZ9WHlkxF.Click += new System.EventHandler(this.gGQZVMGG5VA);
+            this.caUZ9WHlkxF.Click += new System.EventHandler(this.OnCopyRuleClick);
             // 
             // CtVZ9eMnBNT
             // 
@@ -349,7 +349,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             this.CtVZ9eMnBNT.Name = "CtVZ9eMnBNT";
             this.CtVZ9eMnBNT.Size = new System.Drawing.Size(36, 22);
             this.CtVZ9eMnBNT.Text = "增加";
-            this.CtVZ9eMnBNT.Click += new System.EventHandler(this.s6wZVzfckFH);
+            this.CtVZ9eMnBNT.Click += new System.EventHandler(this.OnDeleteRuleClick);
             // 
             // pklZ9HL8EMi
             // 
@@ -381,7 +381,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             this.gnyZ9c72VI3.TabStop = true;
             this.gnyZ9c72VI3.Text = "按修正后的算量工程量输出";
             this.gnyZ9c72VI3.UseVisualStyleBackColor = true;
-            this.gnyZ9c72VI3.CheckedChanged += new System.EventHandler(this.KYbZVqiAdhV);
+            this.gnyZ9c72VI3.CheckedChanged += new System.EventHandler(this.OnTabOptionCheckedChanged);
             // 
             // SRNZ9131L8q
             // 
@@ -393,7 +393,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             this.SRNZ9131L8q.TabStop = true;
             this.SRNZ9131L8q.Text = "按单位工程量输出";
             this.SRNZ9131L8q.UseVisualStyleBackColor = true;
-            this.SRNZ9131L8q.CheckedChanged += new System.EventHandler(this.KYbZVqiAdhV);
+            this.SRNZ9131L8q.CheckedChanged += new System.EventHandler(this.OnTabOptionCheckedChanged);
             // 
             // OSWZ95yPUsd
             // 
@@ -476,7 +476,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             this.pbHZRuHB63V.Size = new System.Drawing.Size(64, 21);
             this.pbHZRuHB63V.TabIndex = 27;
             this.pbHZRuHB63V.Visible = false;
-            this.pbHZRuHB63V.ValueChanged += new System.EventHandler(this.WBuZ9aUn1JW);
+            this.pbHZRuHB63V.ValueChanged += new System.EventHandler(this.OnDigitsValueChanged);
             // 
             // vlrZR0NhBXK
             // 
@@ -485,7 +485,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             this.vlrZR0NhBXK.Size = new System.Drawing.Size(64, 21);
             this.vlrZR0NhBXK.TabIndex = 26;
             this.vlrZR0NhBXK.Visible = false;
-            this.vlrZR0NhBXK.ValueChanged += new System.EventHandler(this.WBuZ9aUn1JW);
+            this.vlrZR0NhBXK.ValueChanged += new System.EventHandler(this.OnDigitsValueChanged);
             // 
             // a4WZRdMyy46
             // 
@@ -494,7 +494,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             this.a4WZRdMyy46.Size = new System.Drawing.Size(64, 21);
             this.a4WZRdMyy46.TabIndex = 25;
             this.a4WZRdMyy46.Visible = false;
-            this.a4WZRdMyy46.ValueChanged += new System.EventHandler(this.WBuZ9aUn1JW);
+            this.a4WZRdMyy46.ValueChanged += new System.EventHandler(this.OnDigitsValueChanged);
             // 
             // ggWZRPy61kN
             // 
@@ -570,7 +570,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             this.faxZ9NrAvD0.Name = "faxZ9NrAvD0";
             this.faxZ9NrAvD0.Size = new System.Drawing.Size(64, 21);
             this.faxZ9NrAvD0.TabIndex = 13;
-            this.faxZ9NrAvD0.ValueChanged += new System.EventHandler(this.WBuZ9aUn1JW);
+            this.faxZ9NrAvD0.ValueChanged += new System.EventHandler(this.OnDigitsValueChanged);
             // 
             // APLZ9YATk8Z
             // 
@@ -578,7 +578,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             this.APLZ9YATk8Z.Name = "APLZ9YATk8Z";
             this.APLZ9YATk8Z.Size = new System.Drawing.Size(64, 21);
             this.APLZ9YATk8Z.TabIndex = 12;
-            this.APLZ9YATk8Z.ValueChanged += new System.EventHandler(this.WBuZ9aUn1JW);
+            this.APLZ9YATk8Z.ValueChanged += new System.EventHandler(this.OnDigitsValueChanged);
             // 
             // zqkZ9xQBWxo
             // 
@@ -586,7 +586,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             this.zqkZ9xQBWxo.Name = "zqkZ9xQBWxo";
             this.zqkZ9xQBWxo.Size = new System.Drawing.Size(64, 21);
             this.zqkZ9xQBWxo.TabIndex = 11;
-            this.zqkZ9xQBWxo.ValueChanged += new System.EventHandler(this.WBuZ9aUn1JW);
+            this.zqkZ9xQBWxo.ValueChanged += new System.EventHandler(this.OnDigitsValueChanged);
             // 
             // eqTZ9q74XBF
             // 
@@ -594,7 +594,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             this.eqTZ9q74XBF.Name = "eqTZ9q74XBF";
             this.eqTZ9q74XBF.Size = new System.Drawing.Size(64, 21);
             this.eqTZ9q74XBF.TabIndex = 10;
-            this.eqTZ9q74XBF.ValueChanged += new System.EventHandler(this.WBuZ9aUn1JW);
+            this.eqTZ9q74XBF.ValueChanged += new System.EventHandler(this.OnDigitsValueChanged);
             // 
             // OyUZ9MeDdP5
             // 
@@ -602,7 +602,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             this.OyUZ9MeDdP5.Name = "OyUZ9MeDdP5";
             this.OyUZ9MeDdP5.Size = new System.Drawing.Size(64, 21);
             this.OyUZ9MeDdP5.TabIndex = 9;
-            this.OyUZ9MeDdP5.ValueChanged += new System.EventHandler(this.WBuZ9aUn1JW);
+            this.OyUZ9MeDdP5.ValueChanged += new System.EventHandler(this.OnDigitsValueChanged);
             // 
             // fHyZ9UlWB6Z
             // 
@@ -610,7 +610,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             this.fHyZ9UlWB6Z.Name = "fHyZ9UlWB6Z";
             this.fHyZ9UlWB6Z.Size = new System.Drawing.Size(64, 21);
             this.fHyZ9UlWB6Z.TabIndex = 8;
-            this.fHyZ9UlWB6Z.ValueChanged += new System.EventHandler(this.WBuZ9aUn1JW);
+            this.fHyZ9UlWB6Z.ValueChanged += new System.EventHandler(this.OnDigitsValueChanged);
             // 
             // JVcZ9z6N7l8
             // 
@@ -618,7 +618,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             this.JVcZ9z6N7l8.Name = "JVcZ9z6N7l8";
             this.JVcZ9z6N7l8.Size = new System.Drawing.Size(64, 21);
             this.JVcZ9z6N7l8.TabIndex = 7;
-            this.JVcZ9z6N7l8.ValueChanged += new System.EventHandler(this.WBuZ9aUn1JW);
+            this.JVcZ9z6N7l8.ValueChanged += new System.EventHandler(this.OnDigitsValueChanged);
             // 
             // Yr7ZR8c6PNK
             // 
@@ -813,7 +813,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             this.Name = "工程属性窗体_YN";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.UTIZ9ZgbnGO);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.OnClosedRestoreSettings);
             this.o3gZ96eFh3t.ResumeLayout(false);
             this.o3gZ96eFh3t.PerformLayout();
             this.VVUZ9GBQkjh.ResumeLayout(false);

@@ -10,16 +10,16 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
 {
     public partial class 工程属性窗体_YN : Form
     {
-        private void JJHZ9L1UUCF(object a, EventArgs b)
+        private void OnOkClick(object a, EventArgs b)
         {//确定按钮
             DialogResult = DialogResult.OK;
         }
 
-        private void LtSZ9sWvb4U(object a, EventArgs b)
+        private void OnCloseClick(object a, EventArgs b)
         {
             Close();
         }
-        private void KYbZVqiAdhV(object a, EventArgs b)
+        private void OnTabOptionCheckedChanged(object a, EventArgs b)
         {
             // Re-entry guard: the counter is raised before the tab switch and lowered after, so a
             // change event fired while switching tabs returns here without switching again.
@@ -39,7 +39,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             I5YZ92PeEB2--;
         }
 
-        private void gGQZVMGG5VA(object a, EventArgs b)
+        private void OnCopyRuleClick(object a, EventArgs b)
         {
             if (UyhZ94g3GNf)
                 return;
@@ -59,7 +59,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
         {
         }
 
-        private void s6wZVzfckFH(object a, EventArgs b)
+        private void OnDeleteRuleClick(object a, EventArgs b)
         {
             if (UyhZ94g3GNf)
                 return;
@@ -102,7 +102,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
                 DqQZVN87Y9f();
             }
         }
-        private void UTIZ9ZgbnGO(object a, FormClosedEventArgs b)
+        private void OnClosedRestoreSettings(object a, FormClosedEventArgs b)
         {
             // Any close without OK, including the close button and the window's own close box,
             // restores the settings saved in this field; a null saved value means there is nothing
@@ -122,7 +122,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             mJSZV9ayysE();
         }
 
-        private void WBuZ9aUn1JW(object sender, EventArgs e)
+        private void OnDigitsValueChanged(object sender, EventArgs e)
         {
             if (UyhZ94g3GNf || FCjZ9pid1Yd != 0)
                 return;
@@ -148,10 +148,10 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
             JIYL6ACRoZb2ruAKKmhN(AccuracyRule, 0);
             // The handler is attached while the option is off and detached once it is on, so the
             // digit box changes rules only in the first case.
-            TyLZRXvFM4o.ValueChanged += new EventHandler(WBuZ9aUn1JW);
+            TyLZRXvFM4o.ValueChanged += new EventHandler(OnDigitsValueChanged);
             if (WMBZRgWZ3bW.Checked)
             {
-                TyLZRXvFM4o.ValueChanged -= new EventHandler(WBuZ9aUn1JW);
+                TyLZRXvFM4o.ValueChanged -= new EventHandler(OnDigitsValueChanged);
                 JIYL6ACRoZb2ruAKKmhN(AccuracyRule, 1);
             }
         }

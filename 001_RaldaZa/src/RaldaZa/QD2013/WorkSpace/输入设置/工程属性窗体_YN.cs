@@ -233,7 +233,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
 			if (this.checkBoxBarCode.Checked)
 			{
 				// The length handler is attached only when the option is on at load time.
-				this.numericUpDownBarCode.ValueChanged += new EventHandler(this.WBuZ9aUn1JW);
+				this.numericUpDownBarCode.ValueChanged += new EventHandler(this.OnDigitsValueChanged);
 			}
 		}
 	}
