@@ -50,7 +50,7 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 int digits = UseWsRateDigits()
                     ? GetConfigDigits(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(230700), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), "", GetGcCalcWsRule().WsHlSl)
-                    : GetRateDigits(iKirJNLE1IH);
+                    : GetRateDigits(m_prjRule);
                 // Example: with 2 digits, 12.3456 becomes 12.35. Math.Round defaults to banker's
                 // rounding, so 0.125 becomes 0.12.
                 result = Math.Round(result, digits);

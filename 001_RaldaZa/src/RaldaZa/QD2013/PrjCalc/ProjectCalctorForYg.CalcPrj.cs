@@ -345,15 +345,15 @@ namespace RaldaZa.QD2013.PrjCalc
                 a.Sd_CalcedInfos = ConvertCssToCEs(oldInfoItems);
             }
 
-            if (iKirJNLE1IH.IsCalcSq)
+            if (m_prjRule.IsCalcSq)
             {
                 // The amount of this price part is unit price times quantity, rounded like the
                 // item total unless rounding is turned off.
-                a.SQ.HJ = AppSetting.IgnoreRound ? (a.SQ.DJ * a.SQ.SL) : DoubleRound((a.SQ.DJ * a.SQ.SL), AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(a, 2, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ);
+                a.SQ.HJ = AppSetting.IgnoreRound ? (a.SQ.DJ * a.SQ.SL) : DoubleRound((a.SQ.DJ * a.SQ.SL), AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(a, 2, GcDefaultSetting.DefWsRule.WsXmhj) : m_prjRule.WS_XMHJ);
             }
-            if (iKirJNLE1IH.IsCalcKzj)
+            if (m_prjRule.IsCalcKzj)
             {
-                a.KZJ.HJ = AppSetting.IgnoreRound ? (a.KZJ.DJ * a.KZJ.SL) : DoubleRound((a.KZJ.DJ * a.KZJ.SL), AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(a, 2, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ);
+                a.KZJ.HJ = AppSetting.IgnoreRound ? (a.KZJ.DJ * a.KZJ.SL) : DoubleRound((a.KZJ.DJ * a.KZJ.SL), AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(a, 2, GcDefaultSetting.DefWsRule.WsXmhj) : m_prjRule.WS_XMHJ);
             }
             if (AppSetting.CurProvince == Provinces.辽宁)
             {

@@ -66,7 +66,7 @@ namespace RaldaZa.QD2013.PrjCalc
                                     // e.g. bl 2.5 with SL 40 gives 1.0.
                                     bl = (double)(decimal)bl * item.SL / 100;
 
-                                    bl = AppSetting.IgnoreRound ? bl : Round(bl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item,(int)汇总类型.合计价,GcDefaultSetting.DefWsRule.WsHlhj) : iKirJNLE1IH.WS_HLHJ);
+                                    bl = AppSetting.IgnoreRound ? bl : Round(bl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item,(int)汇总类型.合计价,GcDefaultSetting.DefWsRule.WsHlhj) : m_prjRule.WS_HLHJ);
 
                                     item.HJ = bl;
                                     // Amounts are grouped by Gslb and pushed onto the stack only
@@ -87,7 +87,7 @@ namespace RaldaZa.QD2013.PrjCalc
                                     if (AppSetting.CurProvince == "安徽")
                                     {
                                         var dblHl = (item.DJ - item.JJ) * item.SL;
-                                        dblHl = AppSetting.IgnoreRound ? dblHl : Round(dblHl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, (int)汇总类型.合计价, GcDefaultSetting.DefWsRule.WsHlhj) : iKirJNLE1IH.WS_HLHJ);
+                                        dblHl = AppSetting.IgnoreRound ? dblHl : Round(dblHl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, (int)汇总类型.合计价, GcDefaultSetting.DefWsRule.WsHlhj) : m_prjRule.WS_HLHJ);
                                         ps.AddValue(rule.Gslb, dblHl);
                                     }
                                     break;

@@ -12,41 +12,41 @@ namespace RaldaZa.QD2013.PrjCalc
     // call site shows (the picks are named in the commit message).
     public partial class ProjectCalctorForYg
     {
-        // .Catalog 规则的各项位数（WriteRuleValues）：UAPv 为工程量位数（其在 .XmItemZhdj 按工程量位数使用），其余依 PrjectRule 的声明次序
-        static int kZODtVqmh2IXF0C4brHa(PrjectRule r) => r.WS_DJ;
-        static int UAPvNVqmyrjfjMsDsope(PrjectRule r) => r.WS_GCL;
-        static int FHsgQfqmsLuAoVeVVRYb(PrjectRule r) => r.WS_HJ;
-        static int cBfjQBqmI5DB1jJuvvBv(PrjectRule r) => r.WS_ZHDJ;
-        static int LeR4HQqmZFqPPURCQ3O7(PrjectRule r) => r.WS_GCZJ;
-        static int GXOhoAqmQnpSIT8DCnNd(PrjectRule r) => r.WS_XMHJ;
-        static int G4QTAvqmL5mORtTmEp78(PrjectRule r) => r.WS_FYCXHJ;
-        static int aqYMTcqmaegWise5rOoj(PrjectRule r) => r.WS_ZHDJFYCXHJ;
-        static int TFPkkiqmOf2t0JMdvS0W(PrjectRule r) => r.WS_QTXMHJ;
+        // .Catalog 规则的各项位数（WriteRuleValues）：GetWsGcl 为工程量位数（其在 .XmItemZhdj 按工程量位数使用），其余依 PrjectRule 的声明次序
+        static int GetWsDj(PrjectRule r) => r.WS_DJ;
+        static int GetWsGcl(PrjectRule r) => r.WS_GCL;
+        static int GetWsHj(PrjectRule r) => r.WS_HJ;
+        static int GetWsZhdj(PrjectRule r) => r.WS_ZHDJ;
+        static int GetWsGczj(PrjectRule r) => r.WS_GCZJ;
+        static int GetWsXmhj(PrjectRule r) => r.WS_XMHJ;
+        static int GetWsFycxhj(PrjectRule r) => r.WS_FYCXHJ;
+        static int GetWsZhdjFycxhj(PrjectRule r) => r.WS_ZHDJFYCXHJ;
+        static int GetWsQtxmhj(PrjectRule r) => r.WS_QTXMHJ;
 
         // .Catalog 配置中的各项精度（LoadRuleSettings），依 ProjectCalctorOfDw.ReloadConfig 的次序
-        static void Ti0vS6qmvhEQ8kVqLPD6(PrjectRule r, int v) => r.GcJtfDis = v;
-        static void okyGcDqmSOykVTVTsl6J(PrjectRule r, int v) => r.GcRgfDis = v;
-        static void JbaTFcqmpm7g25usx0sj(PrjectRule r, int v) => r.GcCljDis = v;
-        static void BDYEqAqm07eJuK0avvN1(PrjectRule r, int v) => r.GcCsjDis = v;
-        static void WVnb3mqmfLJZLe0pi7Gg(PrjectRule r, int v) => r.GcGljDis = v;
-        static void qo9bbRqmgDhZ8QFqhBaY(PrjectRule r, int v) => r.GcQtfDis = v;
-        static void shbP78qmDCuKqGVOJPZd(PrjectRule r, int v) => r.GcGdjjfDis = v;
-        static void QceiZtqmwc4EckFoNp9Q(PrjectRule r, int v) => r.GcLrDis = v;
-        static void rhsdMhqmV0CAuSSkRoYH(PrjectRule r, int v) => r.GcSbjjfDis = v;
+        static void SetGcJtfDis(PrjectRule r, int v) => r.GcJtfDis = v;
+        static void SetGcRgfDis(PrjectRule r, int v) => r.GcRgfDis = v;
+        static void SetGcCljDis(PrjectRule r, int v) => r.GcCljDis = v;
+        static void SetGcCsjDis(PrjectRule r, int v) => r.GcCsjDis = v;
+        static void SetGcGljDis(PrjectRule r, int v) => r.GcGljDis = v;
+        static void SetGcQtfDis(PrjectRule r, int v) => r.GcQtfDis = v;
+        static void SetGcGdjjfDis(PrjectRule r, int v) => r.GcGdjjfDis = v;
+        static void SetGcLrDis(PrjectRule r, int v) => r.GcLrDis = v;
+        static void SetGcSbjjfDis(PrjectRule r, int v) => r.GcSbjjfDis = v;
 
         // .Catalog 挂上文档（ProjectCalctorOfDw.AttachDocument 的同一步）
-        static void qucSo6qmRuc9ftQovxPA(PrjectRule r) => r.Dispose();
-        static PrjConfig VZVtHqqmosY38nwM0WkL(Document d) => d.PrjConfig;
-        static string llfcWBqmPabFM4AFOeTI(PrjConfig c) => c.ConfigData;
-        static void SqdelMqm3oTPvZqn5Osd(string data) => Global.LoadPrjConfig(data);
-        static object gE58D7qml4D3PoC97HAj() => Global.CurDocument;
-        static void qEge3QqmFbTDUfvGpyfT(object doc) => CalcUtils.ResetCache(doc);
+        static void DisposeRule(PrjectRule r) => r.Dispose();
+        static PrjConfig GetPrjConfig(Document d) => d.PrjConfig;
+        static string GetConfigData(PrjConfig c) => c.ConfigData;
+        static void LoadPrjConfig(string data) => Global.LoadPrjConfig(data);
+        static object GetCurDocument() => Global.CurDocument;
+        static void ResetCalcCache(object doc) => CalcUtils.ResetCache(doc);
 
         // 各期的栈数：当前的期数
-        static int K2Z3qJqmcHbXB8gXrQcq() => AppSetting.CurPeriodCount;
+        static int GetCurPeriodCount() => AppSetting.CurPeriodCount;
 
         // .Catalog 指数调差的耗量表用毕清空
-        static void i1ubgJqm8bEptIPcrLK6(Dictionary<string, List<TcClTz>> d) => d.Clear();
+        static void ClearTcClTz(Dictionary<string, List<TcClTz>> d) => d.Clear();
 
         // .Fxgc 费用表计算：变量前缀、目录的各费用表
         static string VlfxndqN2iuigtCHQiwH(FyCxCalctorForYg c) => c.BlQz;

@@ -13,28 +13,28 @@ namespace RaldaZa.QD2013.PrjCalc
 	{
 		private void WriteRuleValues(GcRuleList ruleList)
 		{
-			ruleList.SetValueAs(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251508), kZODtVqmh2IXF0C4brHa(this.iKirJNLE1IH));
-			ruleList.SetValueAs(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251526), UAPvNVqmyrjfjMsDsope(this.iKirJNLE1IH));
-			ruleList.SetValueAs(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251542), FHsgQfqmsLuAoVeVVRYb(this.iKirJNLE1IH));
-			ruleList.SetValueAs(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251560), cBfjQBqmI5DB1jJuvvBv(this.iKirJNLE1IH));
-			ruleList.SetValueAs(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251578), LeR4HQqmZFqPPURCQ3O7(this.iKirJNLE1IH));
-			ruleList.SetValueAs(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251600), GXOhoAqmQnpSIT8DCnNd(this.iKirJNLE1IH));
-			ruleList.SetValueAs(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251624), G4QTAvqmL5mORtTmEp78(this.iKirJNLE1IH));
-			ruleList.SetValueAs(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251642), aqYMTcqmaegWise5rOoj(this.iKirJNLE1IH));
-			ruleList.SetValueAs(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251660), TFPkkiqmOf2t0JMdvS0W(this.iKirJNLE1IH));
+			ruleList.SetValueAs(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251508), GetWsDj(this.m_prjRule));
+			ruleList.SetValueAs(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251526), GetWsGcl(this.m_prjRule));
+			ruleList.SetValueAs(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251542), GetWsHj(this.m_prjRule));
+			ruleList.SetValueAs(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251560), GetWsZhdj(this.m_prjRule));
+			ruleList.SetValueAs(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251578), GetWsGczj(this.m_prjRule));
+			ruleList.SetValueAs(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251600), GetWsXmhj(this.m_prjRule));
+			ruleList.SetValueAs(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251624), GetWsFycxhj(this.m_prjRule));
+			ruleList.SetValueAs(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251642), GetWsZhdjFycxhj(this.m_prjRule));
+			ruleList.SetValueAs(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251660), GetWsQtxmhj(this.m_prjRule));
 		}
 
 		private void LoadRuleSettings()
 		{
-			Ti0vS6qmvhEQ8kVqLPD6(this.iKirJNLE1IH, ((ConfigRw)vbpE7Tqm4cFBQnHIioFc()).ValueAs<int>(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251690)));
-			okyGcDqmSOykVTVTsl6J(this.iKirJNLE1IH, ((ConfigRw)vbpE7Tqm4cFBQnHIioFc()).ValueAs<int>(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251710)));
-			JbaTFcqmpm7g25usx0sj(this.iKirJNLE1IH, ((ConfigRw)vbpE7Tqm4cFBQnHIioFc()).ValueAs<int>(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251728)));
-			BDYEqAqm07eJuK0avvN1(this.iKirJNLE1IH, ((ConfigRw)vbpE7Tqm4cFBQnHIioFc()).ValueAs<int>(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251748)));
-			WVnb3mqmfLJZLe0pi7Gg(this.iKirJNLE1IH, ((ConfigRw)vbpE7Tqm4cFBQnHIioFc()).ValueAs<int>(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251728)));
-			qo9bbRqmgDhZ8QFqhBaY(this.iKirJNLE1IH, ((ConfigRw)vbpE7Tqm4cFBQnHIioFc()).ValueAs<int>(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251768)));
-			shbP78qmDCuKqGVOJPZd(this.iKirJNLE1IH, ((ConfigRw)vbpE7Tqm4cFBQnHIioFc()).ValueAs<int>(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251790)));
-			QceiZtqmwc4EckFoNp9Q(this.iKirJNLE1IH, ((ConfigRw)vbpE7Tqm4cFBQnHIioFc()).ValueAs<int>(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251812)));
-			rhsdMhqmV0CAuSSkRoYH(this.iKirJNLE1IH, ((ConfigRw)vbpE7Tqm4cFBQnHIioFc()).ValueAs<int>(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251834)));
+			SetGcJtfDis(this.m_prjRule, ((ConfigRw)GetConfigRw()).ValueAs<int>(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251690)));
+			SetGcRgfDis(this.m_prjRule, ((ConfigRw)GetConfigRw()).ValueAs<int>(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251710)));
+			SetGcCljDis(this.m_prjRule, ((ConfigRw)GetConfigRw()).ValueAs<int>(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251728)));
+			SetGcCsjDis(this.m_prjRule, ((ConfigRw)GetConfigRw()).ValueAs<int>(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251748)));
+			SetGcGljDis(this.m_prjRule, ((ConfigRw)GetConfigRw()).ValueAs<int>(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251728)));
+			SetGcQtfDis(this.m_prjRule, ((ConfigRw)GetConfigRw()).ValueAs<int>(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251768)));
+			SetGcGdjjfDis(this.m_prjRule, ((ConfigRw)GetConfigRw()).ValueAs<int>(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251790)));
+			SetGcLrDis(this.m_prjRule, ((ConfigRw)GetConfigRw()).ValueAs<int>(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251812)));
+			SetGcSbjjfDis(this.m_prjRule, ((ConfigRw)GetConfigRw()).ValueAs<int>(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251834)));
 		}
 
 		/// <summary>
@@ -50,17 +50,17 @@ namespace RaldaZa.QD2013.PrjCalc
 			if (this.m_curDoc != document)
 			{
 				this.m_curDoc = document;
-				if (this.iKirJNLE1IH != null)
+				if (this.m_prjRule != null)
 				{
-					qucSo6qmRuc9ftQovxPA(this.iKirJNLE1IH);
+					DisposeRule(this.m_prjRule);
 				}
 			}
-			if (VZVtHqqmosY38nwM0WkL(document) != null)
+			if (GetPrjConfig(document) != null)
 			{
-				SqdelMqm3oTPvZqn5Osd(llfcWBqmPabFM4AFOeTI(VZVtHqqmosY38nwM0WkL(document)));
+				LoadPrjConfig(GetConfigData(GetPrjConfig(document)));
 				this.LoadRuleSettings();
 			}
-			qEge3QqmFbTDUfvGpyfT(gE58D7qml4D3PoC97HAj());
+			ResetCalcCache(GetCurDocument());
 		}
 
 		/// <summary>
@@ -69,7 +69,7 @@ namespace RaldaZa.QD2013.PrjCalc
 		/// </summary>
 		public void DoCalcGcCatalog(GcCatalog gcCatalog)
 		{
-			this.CalcCatalog(gcCatalog, this.NewCalcInfoStack(), this.NewCalcInfoStack(K2Z3qJqmcHbXB8gXrQcq()), this.NewCalcInfoStack(K2Z3qJqmcHbXB8gXrQcq()));
+			this.CalcCatalog(gcCatalog, this.NewCalcInfoStack(), this.NewCalcInfoStack(GetCurPeriodCount()), this.NewCalcInfoStack(GetCurPeriodCount()));
 		}
 
 		/// <summary>
@@ -232,17 +232,17 @@ namespace RaldaZa.QD2013.PrjCalc
 			}
 			if (this.IoLrKTKFdPk != null)
 			{
-				i1ubgJqm8bEptIPcrLK6(this.IoLrKTKFdPk);
+				ClearTcClTz(this.IoLrKTKFdPk);
 				this.IoLrKTKFdPk = null;
 			}
 			if (this.i0ErKZ9PJGf != null)
 			{
-				i1ubgJqm8bEptIPcrLK6(this.i0ErKZ9PJGf);
+				ClearTcClTz(this.i0ErKZ9PJGf);
 				this.i0ErKZ9PJGf = null;
 			}
 			if (this.nb6rKLw2IGl != null)
 			{
-				i1ubgJqm8bEptIPcrLK6(this.nb6rKLw2IGl);
+				ClearTcClTz(this.nb6rKLw2IGl);
 				this.nb6rKLw2IGl = null;
 			}
 		}

@@ -36,31 +36,31 @@ namespace RaldaZa.QD2013.PrjCalc
 						}
 						if (HLItemHelper.GetClZcType(hlItem) == ClZcType.CtBcphj)
 						{
-							hlItem.SetConstFinalYsf(IsNoRound() ? lfttj : RoundValue(lfttj, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.iKirJNLE1IH.WS_HLDJ));
+							hlItem.SetConstFinalYsf(IsNoRound() ? lfttj : RoundValue(lfttj, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.m_prjRule.WS_HLDJ));
 							if (nowIsCalcVersionGC(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173034)))
 							{
 								double phj = HLItemHelper.GetSlPhj(hlItem);
-								hlItem.SetConstFinalRateFxPhj(IsNoRound() ? phj : RoundValue(phj, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.iKirJNLE1IH.WS_HLDJ));
+								hlItem.SetConstFinalRateFxPhj(IsNoRound() ? phj : RoundValue(phj, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.m_prjRule.WS_HLDJ));
 								double filterPhj = HLItemHelper.GetSlScbcl(hlItem);
-								hlItem.SetConstFinalRateFxSc(IsNoRound() ? filterPhj : RoundValue(filterPhj, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.iKirJNLE1IH.WS_HLDJ));
+								hlItem.SetConstFinalRateFxSc(IsNoRound() ? filterPhj : RoundValue(filterPhj, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.m_prjRule.WS_HLDJ));
 								double lft2 = HLItemHelper.GetSlRg(hlItem);
-								hlItem.SetConstFinalRateFxRg(IsNoRound() ? lft2 : RoundValue(lft2, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.iKirJNLE1IH.WS_HLDJ));
+								hlItem.SetConstFinalRateFxRg(IsNoRound() ? lft2 : RoundValue(lft2, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.m_prjRule.WS_HLDJ));
 								double jx = HLItemHelper.GetSlcb(hlItem);
-								hlItem.SetConstFinalRateFxJx(IsNoRound() ? jx : RoundValue(jx, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.iKirJNLE1IH.WS_HLDJ));
+								hlItem.SetConstFinalRateFxJx(IsNoRound() ? jx : RoundValue(jx, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.m_prjRule.WS_HLDJ));
 								double qt = HLItemHelper.GetSlQt(hlItem);
-								hlItem.SetConstFinalRateFxQt(IsNoRound() ? qt : RoundValue(qt, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.iKirJNLE1IH.WS_HLDJ));
+								hlItem.SetConstFinalRateFxQt(IsNoRound() ? qt : RoundValue(qt, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.m_prjRule.WS_HLDJ));
 							}
 							else if (nowIsCalcVersionGC(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(167978)))
 							{
 								double filterPhj = HLItemHelper.GetSlScbcl(hlItem);
-								hlItem.SetConstFinalRateFxSc(IsNoRound() ? filterPhj : RoundValue(filterPhj, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.iKirJNLE1IH.WS_HLDJ));
+								hlItem.SetConstFinalRateFxSc(IsNoRound() ? filterPhj : RoundValue(filterPhj, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.m_prjRule.WS_HLDJ));
 							}
 							else
 							{
 								double jx = HLItemHelper.GetSlcb(hlItem);
-								hlItem.SetConstFinalRateFxJx(IsNoRound() ? jx : RoundValue(jx, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.iKirJNLE1IH.WS_HLDJ));
+								hlItem.SetConstFinalRateFxJx(IsNoRound() ? jx : RoundValue(jx, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.m_prjRule.WS_HLDJ));
 								double qt = HLItemHelper.GetSlQt(hlItem);
-								hlItem.SetConstFinalRateFxQt(IsNoRound() ? qt : RoundValue(qt, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.iKirJNLE1IH.WS_HLDJ));
+								hlItem.SetConstFinalRateFxQt(IsNoRound() ? qt : RoundValue(qt, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.m_prjRule.WS_HLDJ));
 							}
 						}
 					}
@@ -99,13 +99,13 @@ namespace RaldaZa.QD2013.PrjCalc
 				double fhj;
 				if (!IsNoRound())
 				{
-					fhj = RoundValue(HLItemHelper.GetHLJ(hlItem) * irate, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.iKirJNLE1IH.WS_HLDJ);
+					fhj = RoundValue(HLItemHelper.GetHLJ(hlItem) * irate, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.m_prjRule.WS_HLDJ);
 				}
 				else
 				{
 					fhj = HLItemHelper.GetHLJ(hlItem) * irate;
 				}
-				double ufhj = IsNoRound() ? HLItemHelper.GetSLJ(hlItem) * irate : RoundValue(HLItemHelper.GetSLJ(hlItem) * irate, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.iKirJNLE1IH.WS_HLDJ);
+				double ufhj = IsNoRound() ? HLItemHelper.GetSLJ(hlItem) * irate : RoundValue(HLItemHelper.GetSLJ(hlItem) * irate, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHldj) : this.m_prjRule.WS_HLDJ);
 				double PhjxxbFloatingRatio = 0;
 				// The loss percentage is used only when it is positive; e.g. 5 gives a ratio of
 				// 0.05 and a factor of 1.05. Zero or negative values leave the factor at 1.
@@ -122,7 +122,7 @@ namespace RaldaZa.QD2013.PrjCalc
 						double curMarketPrice = 0;
 						if (hlItem3 != null)
 						{
-							curMarketPrice = IsNoRound() ? HLItemHelper.GetSLMarketPrice(hlItem3) : RoundValue(HLItemHelper.GetSLMarketPrice(hlItem3), IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHlSl) : this.iKirJNLE1IH.WS_HLSL);
+							curMarketPrice = IsNoRound() ? HLItemHelper.GetSLMarketPrice(hlItem3) : RoundValue(HLItemHelper.GetSLMarketPrice(hlItem3), IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHlSl) : this.m_prjRule.WS_HLSL);
 							if (HLItemHelper.GetJXF(hlItem3) != 0)
 							{
 								// piii is the parent's rounded market price per unit of the
@@ -154,7 +154,7 @@ namespace RaldaZa.QD2013.PrjCalc
 							{
 								// The result of this rounding is discarded, so this branch never
 								// changes any value.
-								RoundValue(HLItemHelper.GetSLMarketPrice(hlItem3), IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHlSl) : this.iKirJNLE1IH.WS_HLSL);
+								RoundValue(HLItemHelper.GetSLMarketPrice(hlItem3), IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHlSl) : this.m_prjRule.WS_HLSL);
 							}
 							else
 							{
@@ -176,7 +176,7 @@ namespace RaldaZa.QD2013.PrjCalc
 						}
 					}
 				}
-				double oldMakreRate = IsNoRound() ? HLItemHelper.GetSLMarketPrice(hlItem) : RoundValue(HLItemHelper.GetSLMarketPrice(hlItem), IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHlSl) : this.iKirJNLE1IH.WS_HLSL);
+				double oldMakreRate = IsNoRound() ? HLItemHelper.GetSLMarketPrice(hlItem) : RoundValue(HLItemHelper.GetSLMarketPrice(hlItem), IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHlSl) : this.m_prjRule.WS_HLSL);
 				// The amount passes through decimal, which keeps about 15 significant digits; it is
 				// not rounded further here, so RoundValue applies the configured precision.
 				double hljAndSLMarketPriceOldCalcValue = (double)(decimal)(fhj * oldMakreRate * (1 + PhjxxbFloatingRatio));
@@ -184,10 +184,10 @@ namespace RaldaZa.QD2013.PrjCalc
 				// The stored market price already includes the loss ratio, so anything that reads
 				// it afterwards must not apply the ratio a second time.
 				hlItem.SetConstSLMarketPrice(oldMakreRate * (1 + PhjxxbFloatingRatio));
-				hlItem.SetConstFinalYsfByHLJ(IsNoRound() ? hljAndSLMarketPriceOldCalcValue : RoundValue(hljAndSLMarketPriceOldCalcValue, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142858), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHlhj) : this.iKirJNLE1IH.WS_HLHJ));
+				hlItem.SetConstFinalYsfByHLJ(IsNoRound() ? hljAndSLMarketPriceOldCalcValue : RoundValue(hljAndSLMarketPriceOldCalcValue, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142858), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHlhj) : this.m_prjRule.WS_HLHJ));
 
 				double sljAndSLMarketPriceOldCalcValue = (double)(decimal)(ufhj * oldMakreRate * (1 + PhjxxbFloatingRatio));
-				hlItem.SetConstSLSLYsfBeforeRound(IsNoRound() ? sljAndSLMarketPriceOldCalcValue : RoundValue(sljAndSLMarketPriceOldCalcValue, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142858), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHlhj) : this.iKirJNLE1IH.WS_HLHJ));
+				hlItem.SetConstSLSLYsfBeforeRound(IsNoRound() ? sljAndSLMarketPriceOldCalcValue : RoundValue(sljAndSLMarketPriceOldCalcValue, IsUseWsRule() ? QdRuleHelper.GetWsDigits(hlItem, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142858), ((RaldaZa.QD2013.QDCommon.GcCalcWsRule)(getWsRule())).WsHlhj) : this.m_prjRule.WS_HLHJ));
 
 				// Only items that are Yj, not Zg and not locked, and only on an audit pass, add
 				// into the running totals.

@@ -95,12 +95,12 @@ namespace RaldaZa.QD2013.PrjCalc
 						? value
 						: CalcWsHelper.RoundPrice(value, CalcWsHelper.IsItemWsEnabled()
 							? CalcWsHelper.GetWs(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173216), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), "", GcCalcWsRule.Current.WsZhdj)
-							: iKirJNLE1IH.WS_ZHDJ);
+							: m_prjRule.WS_ZHDJ);
 					value = CalcWsHelper.IsNoRound()
 						? value * bl
 						: CalcWsHelper.RoundPrice(value * bl, CalcWsHelper.IsItemWsEnabled()
 							? CalcWsHelper.GetWs(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173216), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), "", GcCalcWsRule.Current.WsZhdj)
-							: iKirJNLE1IH.WS_ZHDJ);
+							: m_prjRule.WS_ZHDJ);
 					newInfoItem.Value = value;
 					newInfoItem.IsCalculated = true;
 					temp_InfoItems.Add(newInfoItem);

@@ -171,7 +171,7 @@ namespace RaldaZa.QD2013.PrjCalc
             #endregion
             // The owner-supplied list is worked out only after all its items have been summed
             // again.
-            DANryK0xUc3(gcCatalog, XmListType.Yzgj, NewCalcInfoStack(), NewCalcInfoStack(K2Z3qJqmcHbXB8gXrQcq()), NewCalcInfoStack(K2Z3qJqmcHbXB8gXrQcq()));
+            DANryK0xUc3(gcCatalog, XmListType.Yzgj, NewCalcInfoStack(), NewCalcInfoStack(GetCurPeriodCount()), NewCalcInfoStack(GetCurPeriodCount()));
         }
     }
 }

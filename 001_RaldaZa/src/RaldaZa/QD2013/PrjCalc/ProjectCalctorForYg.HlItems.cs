@@ -85,7 +85,7 @@ namespace RaldaZa.QD2013.PrjCalc
 
         private int GetZhdjDigits()
         {
-            return AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetAccuracy("UNKNOWN_CATEGORY", "UNKNOWN_ELEMENT", "", GcDefaultSetting.DefWsRule.WsZhdj) : iKirJNLE1IH.WS_ZHDJ;
+            return AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetAccuracy("UNKNOWN_CATEGORY", "UNKNOWN_ELEMENT", "", GcDefaultSetting.DefWsRule.WsZhdj) : m_prjRule.WS_ZHDJ;
         }
 
         /// <summary>
@@ -264,7 +264,7 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 if (jjlHl != null)
                 {
-                    jjlHl.JcSlExp = AppSetting.IgnoreRound ? jjlHl.SL.ToString() : RoundValue(jjlHl.SL, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(jjlHl, "工程量", GcDefaultSetting.DefWsRule.WsHlSl) : iKirJNLE1IH.WS_HLSL).ToString();
+                    jjlHl.JcSlExp = AppSetting.IgnoreRound ? jjlHl.SL.ToString() : RoundValue(jjlHl.SL, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(jjlHl, "工程量", GcDefaultSetting.DefWsRule.WsHlSl) : m_prjRule.WS_HLSL).ToString();
                 }
             }
         }
@@ -332,7 +332,7 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 if (dlfHl != null)
                 {
-                    dlfHl.JcSlExp = AppSetting.IgnoreRound ? dlfHl.SL.ToString() : RoundValue(dlfHl.SL, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(dlfHl, "工程量", GcDefaultSetting.DefWsRule.WsHlSl) : iKirJNLE1IH.WS_HLSL).ToString();
+                    dlfHl.JcSlExp = AppSetting.IgnoreRound ? dlfHl.SL.ToString() : RoundValue(dlfHl.SL, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(dlfHl, "工程量", GcDefaultSetting.DefWsRule.WsHlSl) : m_prjRule.WS_HLSL).ToString();
                 }
             }
         }
@@ -367,7 +367,7 @@ namespace RaldaZa.QD2013.PrjCalc
 
             // Locked evaluation uses the total precision; otherwise the unit-price precision is
             // used.
-            int ws = evalLockItem ? iKirJNLE1IH.WS_HJ : iKirJNLE1IH.WS_DJ;
+            int ws = evalLockItem ? m_prjRule.WS_HJ : m_prjRule.WS_DJ;
 
             info.AmountValue = ws;
         }

@@ -99,8 +99,8 @@ namespace RaldaZa.QD2013.PrjCalc
                         // When rounding is on, the quantity precision comes from the item's own
                         // setting if per-item precision is enabled, and otherwise from the shared
                         // rule. The parent quantity below uses the same rule.
-                        double num5 = GlobalInfo.IsHlNotRound ? current2.Gcl : this.RoundValue(current2.Gcl, GlobalInfo.IsUseItemWs ? current2.GetWs("WsHlSl", GcCalcWsRule.Current.WsHlSl) : this.iKirJNLE1IH.WS_HLSL);
-                        double num6 = GlobalInfo.IsHlNotRound ? hl.Gcl : this.RoundValue(hl.Gcl, GlobalInfo.IsUseItemWs ? hl.GetWs("WsHlSl", GcCalcWsRule.Current.WsHlSl) : this.iKirJNLE1IH.WS_HLSL);
+                        double num5 = GlobalInfo.IsHlNotRound ? current2.Gcl : this.RoundValue(current2.Gcl, GlobalInfo.IsUseItemWs ? current2.GetWs("WsHlSl", GcCalcWsRule.Current.WsHlSl) : this.m_prjRule.WS_HLSL);
+                        double num6 = GlobalInfo.IsHlNotRound ? hl.Gcl : this.RoundValue(hl.Gcl, GlobalInfo.IsUseItemWs ? hl.GetWs("WsHlSl", GcCalcWsRule.Current.WsHlSl) : this.m_prjRule.WS_HLSL);
                         // Each summary material adds (unit price - base price) * its quantity *
                         // the work item quantity. For example, (12.5 - 10) * 2 * 3 gives 15.
                         totalValue += (num4 * num5) * num6;

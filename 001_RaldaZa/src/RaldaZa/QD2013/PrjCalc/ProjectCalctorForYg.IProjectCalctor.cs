@@ -10,13 +10,13 @@ namespace RaldaZa.QD2013.PrjCalc
         // 暂估价、预批文表按电网计算器的规则计算
         void IProjectCalctor.DoCalcZg(GcCatalog gcCatalog, CalcInfoStack calcInfoStack)
         {
-            using (var dw = new ProjectCalctorOfDw(iKirJNLE1IH, m_hlTotalRule))
+            using (var dw = new ProjectCalctorOfDw(m_prjRule, m_hlTotalRule))
                 ((IProjectCalctor)dw).DoCalcZg(gcCatalog, calcInfoStack);
         }
 
         void IProjectCalctor.DoCalcYpw(GcCatalog gcCatalog, CalcInfoStack calcInfoStack)
         {
-            using (var dw = new ProjectCalctorOfDw(iKirJNLE1IH, m_hlTotalRule))
+            using (var dw = new ProjectCalctorOfDw(m_prjRule, m_hlTotalRule))
                 ((IProjectCalctor)dw).DoCalcYpw(gcCatalog, calcInfoStack);
         }
 

@@ -48,7 +48,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     hj = 0.0;
                     // Quantity is rounded to quantity precision before any price is derived. This
                     // makes dj * sl use the same quantity that is later written back to item.SL.
-                    sl = AppSetting.IgnoreRound ? item.SL : GcMath.Round(item.SL, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.工程量, GcDefaultSetting.DefWsRule.WsGcl) : iKirJNLE1IH.WS_GCL);
+                    sl = AppSetting.IgnoreRound ? item.SL : GcMath.Round(item.SL, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.工程量, GcDefaultSetting.DefWsRule.WsGcl) : m_prjRule.WS_GCL);
                     // Only periods that exist both in the current period count and on the item are
                     // touched. Their reported and approved quantities are rounded in place.
                     for (int i = 0; i < AppSetting.CurPeriodCount; i++)
@@ -56,8 +56,8 @@ namespace RaldaZa.QD2013.PrjCalc
                         if (i <= (item.YG.Periods.Count - 1))
                         {
                             XmYgPeriod period = item.YG.Periods[i];
-                            period.Sb_Sl = AppSetting.IgnoreRound ? period.Sb_Sl : GcMath.Round(period.Sb_Sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.工程量, GcDefaultSetting.DefWsRule.WsGcl) : iKirJNLE1IH.WS_GCL);
-                            period.Sd_Sl = AppSetting.IgnoreRound ? period.Sd_Sl : GcMath.Round(period.Sd_Sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.工程量, GcDefaultSetting.DefWsRule.WsGcl) : iKirJNLE1IH.WS_GCL);
+                            period.Sb_Sl = AppSetting.IgnoreRound ? period.Sb_Sl : GcMath.Round(period.Sb_Sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.工程量, GcDefaultSetting.DefWsRule.WsGcl) : m_prjRule.WS_GCL);
+                            period.Sd_Sl = AppSetting.IgnoreRound ? period.Sd_Sl : GcMath.Round(period.Sd_Sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.工程量, GcDefaultSetting.DefWsRule.WsGcl) : m_prjRule.WS_GCL);
                         }
                     }
                     if ((item.XmItems != null) && (item.XmItems.Count > 0))
@@ -72,7 +72,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     if ((zjfs == XmZjfs.YjFs) || (zjfs == XmZjfs.ZjFs) || item.LockDj)
                     {
                         dj = item.DJ;
-                        hj = AppSetting.IgnoreRound ? (dj * sl) : RoundValue(dj * sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ);
+                        hj = AppSetting.IgnoreRound ? (dj * sl) : RoundValue(dj * sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : m_prjRule.WS_XMHJ);
                     }
                     else if (zjfs == XmZjfs.DjFs)
                     {
@@ -84,8 +84,8 @@ namespace RaldaZa.QD2013.PrjCalc
                         // reset.
                         item.Lxclf *= sl;
                         item.Tyjxf *= sl;
-                        dj = AppSetting.IgnoreRound ? hj : RoundValue(hj, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.综合单价, GcDefaultSetting.DefWsRule.WsZhdj) : iKirJNLE1IH.WS_ZHDJ);
-                        hj = AppSetting.IgnoreRound ? (dj * sl) : RoundValue(dj * sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ);
+                        dj = AppSetting.IgnoreRound ? hj : RoundValue(hj, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.综合单价, GcDefaultSetting.DefWsRule.WsZhdj) : m_prjRule.WS_ZHDJ);
+                        hj = AppSetting.IgnoreRound ? (dj * sl) : RoundValue(dj * sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : m_prjRule.WS_XMHJ);
                     }
                     else if (sl.IsEqZero())
                     {
@@ -96,16 +96,16 @@ namespace RaldaZa.QD2013.PrjCalc
                     {
                         // Default mode: the total is rounded first, and the unit price is then
                         // derived from it.
-                        hj = AppSetting.IgnoreRound ? hj : RoundValue(hj, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ);
+                        hj = AppSetting.IgnoreRound ? hj : RoundValue(hj, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : m_prjRule.WS_XMHJ);
                         hj += HZErJFmVg5v(item);
 
                         // Unit price is the rounded total divided by quantity, rounded to price
                         // precision.
-                        double zhdj = AppSetting.IgnoreRound ? (hj / sl) : RoundValue(hj / sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.综合单价, GcDefaultSetting.DefWsRule.WsZhdj) : iKirJNLE1IH.WS_ZHDJ);
+                        double zhdj = AppSetting.IgnoreRound ? (hj / sl) : RoundValue(hj / sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.综合单价, GcDefaultSetting.DefWsRule.WsZhdj) : m_prjRule.WS_ZHDJ);
                         // diff is how far the rounded price times quantity misses the total.
                         // Example with 2 decimals for both: hj = 10, sl = 3 gives zhdj = 3.33,
                         // 3.33 * 3 = 9.99 and diff = -0.01.
-                        double diff = (AppSetting.IgnoreRound ? (zhdj * sl) : RoundValue(zhdj * sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ)) - hj;
+                        double diff = (AppSetting.IgnoreRound ? (zhdj * sl) : RoundValue(zhdj * sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : m_prjRule.WS_XMHJ)) - hj;
                         if (diff.IsEqZero())
                         {
                             dj = zhdj;
@@ -116,7 +116,7 @@ namespace RaldaZa.QD2013.PrjCalc
                             // precision. In the example, 3.33 + 0.00333 rounds back to 3.33, so
                             // the correction only changes dj when price precision is finer than
                             // the correction.
-                            dj = AppSetting.IgnoreRound ? (zhdj - (diff / sl)) : RoundValue(zhdj - (diff / sl), AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.综合单价, GcDefaultSetting.DefWsRule.WsZhdj) : iKirJNLE1IH.WS_ZHDJ);
+                            dj = AppSetting.IgnoreRound ? (zhdj - (diff / sl)) : RoundValue(zhdj - (diff / sl), AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.综合单价, GcDefaultSetting.DefWsRule.WsZhdj) : m_prjRule.WS_ZHDJ);
                         }
 
                         // For this region and major version, the price derived above is replaced
@@ -144,7 +144,7 @@ namespace RaldaZa.QD2013.PrjCalc
                                 // Runs after the JSS values are restored, so it sees the table
                                 // with its original JSS entries.
                                 AttGzLjCalc(table, item);
-                                dj = AppSetting.IgnoreRound ? dj : RoundValue(dj, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.综合单价, GcDefaultSetting.DefWsRule.WsZhdj) : iKirJNLE1IH.WS_ZHDJ);
+                                dj = AppSetting.IgnoreRound ? dj : RoundValue(dj, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.综合单价, GcDefaultSetting.DefWsRule.WsZhdj) : m_prjRule.WS_ZHDJ);
                                 // Per-period prices are computed here with each period's own
                                 // quantity, pushed into the reported and approved stacks.
                                 CalcPeriodZhdj(item, sbCalcStacks, sdCalcStacks);
@@ -153,7 +153,7 @@ namespace RaldaZa.QD2013.PrjCalc
 
                         // The total is always rebuilt from the final price, so HJ equals DJ * SL
                         // at total precision.
-                        hj = AppSetting.IgnoreRound ? (dj * sl) : RoundValue(dj * sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ);
+                        hj = AppSetting.IgnoreRound ? (dj * sl) : RoundValue(dj * sl, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : m_prjRule.WS_XMHJ);
                     }
                     // A temporarily deleted item keeps its price but contributes a zero total.
                     if (item.TempDel)
@@ -161,17 +161,17 @@ namespace RaldaZa.QD2013.PrjCalc
                         hj = 0.0;
                     }
                     item.DJ = dj;
-                    item.SL = AppSetting.IgnoreRound ? item.SL : GcMath.Round(item.SL, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.工程量, GcDefaultSetting.DefWsRule.WsGcl) : iKirJNLE1IH.WS_GCL);
+                    item.SL = AppSetting.IgnoreRound ? item.SL : GcMath.Round(item.SL, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.工程量, GcDefaultSetting.DefWsRule.WsGcl) : m_prjRule.WS_GCL);
                     item.HJ = hj;
                     // The list totals (XmList.SumJe) read JE, so it takes the same total.
                     item.JE = hj;
-                    if (iKirJNLE1IH.IsCalcSq)
+                    if (m_prjRule.IsCalcSq)
                     {
-                        item.SQ.HJ = AppSetting.IgnoreRound ? (item.SQ.DJ * item.SQ.SL) : RoundValue(item.SQ.DJ * item.SQ.SL, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ);
+                        item.SQ.HJ = AppSetting.IgnoreRound ? (item.SQ.DJ * item.SQ.SL) : RoundValue(item.SQ.DJ * item.SQ.SL, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : m_prjRule.WS_XMHJ);
                     }
-                    if (iKirJNLE1IH.IsCalcKzj)
+                    if (m_prjRule.IsCalcKzj)
                     {
-                        item.KZJ.HJ = AppSetting.IgnoreRound ? (item.KZJ.DJ * item.KZJ.SL) : RoundValue(item.KZJ.DJ * item.KZJ.SL, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : iKirJNLE1IH.WS_XMHJ);
+                        item.KZJ.HJ = AppSetting.IgnoreRound ? (item.KZJ.DJ * item.KZJ.SL) : RoundValue(item.KZJ.DJ * item.KZJ.SL, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(item, ProjectCalcAccuracyLable.合计金额, GcDefaultSetting.DefWsRule.WsXmhj) : m_prjRule.WS_XMHJ);
                     }
                     ChongJianYouXiuTypeHandle(item, listType, calcStack);
                     // Adds this item's total to the enclosing stack level before it is popped.

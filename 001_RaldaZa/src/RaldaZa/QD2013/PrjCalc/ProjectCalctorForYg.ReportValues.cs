@@ -160,7 +160,7 @@ namespace RaldaZa.QD2013.PrjCalc
                         double sl = hlItem.TotalySl;
                         if (!BusinessUtil.IsNotRound())
                         {
-                            sl = RoundValue(sl, BusinessUtil.IsGcCalcWsRule() ? BusinessUtil.GetHlWsDigits(hlItem, "数量", ((GcCalcWsRule)BusinessUtil.GetCalcRuleItem()).WsHlSl) : iKirJNLE1IH.WS_HLSL);
+                            sl = RoundValue(sl, BusinessUtil.IsGcCalcWsRule() ? BusinessUtil.GetHlWsDigits(hlItem, "数量", ((GcCalcWsRule)BusinessUtil.GetCalcRuleItem()).WsHlSl) : m_prjRule.WS_HLSL);
                         }
 
                         // The difference uses the whole TotalySl, rounded, and ignores wsCount;
@@ -252,13 +252,13 @@ namespace RaldaZa.QD2013.PrjCalc
                         {
                             // Price and quantity are rounded separately before multiplying, so the
                             // total can differ from rounding the unrounded product.
-                            price = RoundValue(price, BusinessUtil.IsGcCalcWsRule() ? BusinessUtil.GetHlWsDigits(hlItem, "单价", ((GcCalcWsRule)BusinessUtil.GetCalcRuleItem()).WsHlSl) : iKirJNLE1IH.WS_HLSL);
+                            price = RoundValue(price, BusinessUtil.IsGcCalcWsRule() ? BusinessUtil.GetHlWsDigits(hlItem, "单价", ((GcCalcWsRule)BusinessUtil.GetCalcRuleItem()).WsHlSl) : m_prjRule.WS_HLSL);
                         }
 
                         double sl = hlItem.TotalySl;
                         if (!BusinessUtil.IsNotRound())
                         {
-                            sl = RoundValue(sl, BusinessUtil.IsGcCalcWsRule() ? BusinessUtil.GetHlWsDigits(hlItem, "数量", ((GcCalcWsRule)BusinessUtil.GetCalcRuleItem()).WsHlSl) : iKirJNLE1IH.WS_HLSL);
+                            sl = RoundValue(sl, BusinessUtil.IsGcCalcWsRule() ? BusinessUtil.GetHlWsDigits(hlItem, "数量", ((GcCalcWsRule)BusinessUtil.GetCalcRuleItem()).WsHlSl) : m_prjRule.WS_HLSL);
                         }
 
                         double hlHj = price * sl;
@@ -291,7 +291,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     }
                     else
                     {
-                        result = RoundValue(result, iKirJNLE1IH.WS_ZHDJ);
+                        result = RoundValue(result, m_prjRule.WS_ZHDJ);
                     }
                 }
             }

@@ -249,7 +249,7 @@ namespace RaldaZa.QD2013.PrjCalc
         }
 
         // 设置计算（Global.Config 为工程配置；规则读自程序的配置器）
-        private static object vbpE7Tqm4cFBQnHIioFc() => AppSetting.ConfigRw ?? (AppSetting.ConfigRw = new ConfigRw());
+        private static object GetConfigRw() => AppSetting.ConfigRw ?? (AppSetting.ConfigRw = new ConfigRw());
 
         private const string FY_VAR_PREFIX = "FY_VAR_PREFIX";
         private const string SPECIAL_JSS_1 = "SPECIAL_JSS_1";

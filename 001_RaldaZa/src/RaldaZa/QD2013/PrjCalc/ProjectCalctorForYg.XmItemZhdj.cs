@@ -258,7 +258,7 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 tQva0aqzccSEpo8tp2pD(fhCtfCqNzxlPMlwvw2y0(xmItem), Ye2Fw6qNVBYm6e4te54Y()
                     ? yHIwniqzqFRSuGfROIUL(xmItem, H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), ((GcCalcWsRule)OygBKdqNonTkhrGNpR8G()).WsGcl)
-                    : UAPvNVqmyrjfjMsDsope(iKirJNLE1IH));
+                    : GetWsGcl(m_prjRule));
             }
             // The calculated info is cloned before building the fee table so that later steps read
             // a snapshot.

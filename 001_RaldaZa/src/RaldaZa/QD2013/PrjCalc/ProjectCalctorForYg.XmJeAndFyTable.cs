@@ -126,7 +126,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     }
                     else
                     {
-                        heji = RoundValue(table.FyHeji, iKirJNLE1IH.WsFy);
+                        heji = RoundValue(table.FyHeji, m_prjRule.WsFy);
                     }
                 }
             }

@@ -91,7 +91,7 @@ namespace RaldaZa.QD2013.PrjCalc
 
                     result = CalcXmList(xmItems, xmType, item, 1.0, sbInfos, sdInfos);//计算
 
-                    result = AppSetting.IgnoreRound ? result : GcMath2.Round(result, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(250644), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142858), "", GcDefaultSetting.DefWsRule.WsGczj) : iKirJNLE1IH.WS_GCZJ);
+                    result = AppSetting.IgnoreRound ? result : GcMath2.Round(result, AppSetting.使用新精度保留 ? ProjectCalcAccuracyHelper.GetElementAccuracy(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(250644), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142858), "", GcDefaultSetting.DefWsRule.WsGczj) : m_prjRule.WS_GCZJ);
 
                     HandleForYn(xmItems, xmType);
 

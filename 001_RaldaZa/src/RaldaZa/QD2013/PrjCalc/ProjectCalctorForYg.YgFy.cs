@@ -71,7 +71,7 @@ namespace RaldaZa.QD2013.PrjCalc
                         ? xmjeValue
                         : GcMath2.Round(xmjeValue, AppSetting.使用新精度保留
                             ? ProjectCalcAccuracyHelper.GetElementAccuracy(AccuracyElementType, AccuracyElementField, "", ((GcCalcWsRule)GcDefaultSetting.DefWsRule).WsZhdj)
-                            : iKirJNLE1IH.WS_ZHDJ);
+                            : m_prjRule.WS_ZHDJ);
                 }
 
                 // This runs after rounding, so the unit price is stored as is and replaces any

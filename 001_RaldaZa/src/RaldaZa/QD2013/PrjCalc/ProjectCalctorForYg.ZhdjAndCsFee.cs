@@ -150,7 +150,7 @@ namespace RaldaZa.QD2013.PrjCalc
                 return ProjectCalcAccuracyHelper.GetElementAccuracy(FY_ACCURACY_ELEMENT, FY_ACCURACY_NAME, "", GcDefaultSetting.DefWsRule.WsZhdj);
             }
 
-            return iKirJNLE1IH.WS_ZHDJ;
+            return m_prjRule.WS_ZHDJ;
         }
 
         private static bool IsSameYBh(HLItem x, HLItem jxzc)

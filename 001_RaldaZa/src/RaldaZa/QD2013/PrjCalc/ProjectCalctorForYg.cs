@@ -22,7 +22,7 @@ namespace RaldaZa.QD2013.PrjCalc
 
         private CalctorHelperForYg Calctor { get; set; }
 
-        private PrjectRule iKirJNLE1IH;
+        private PrjectRule m_prjRule;
         private ICalctor tEdrJYN85Ps;
 
         private HlTotalRuleTable m_hlTotalRule;
@@ -46,7 +46,7 @@ namespace RaldaZa.QD2013.PrjCalc
 
         public ProjectCalctorForYg(PrjectRule prjectRule, HlTotalRuleTable hlTotalRule)
         {
-            iKirJNLE1IH = prjectRule;
+            m_prjRule = prjectRule;
             tEdrJYN85Ps = new CeCalctor();
             m_hlTotalRule = hlTotalRule;
 
@@ -83,7 +83,7 @@ namespace RaldaZa.QD2013.PrjCalc
 
         public void Dispose()
         {
-            iKirJNLE1IH = null;
+            m_prjRule = null;
             m_hlTotalRule = null;
 
             haWrJUvaU4g = null;

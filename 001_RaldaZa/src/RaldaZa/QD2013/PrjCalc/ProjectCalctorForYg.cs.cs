@@ -103,7 +103,7 @@ namespace RaldaZa.QD2013.PrjCalc
                         ? ProjectCalcAccuracyHelper.GetElementAccuracy(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173216),
                             HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), "",
                             ((GcCalcWsRule)GcDefaultSetting.DefWsRule).WsZhdj)
-                        : ((PrjectRule)ire.iKirJNLE1IH).WS_ZHDJ);
+                        : ((PrjectRule)ire.m_prjRule).WS_ZHDJ);
                 }
 
                 // With IgnoreRound set, HJ is scaled by bl with no rounding at either step.
@@ -117,7 +117,7 @@ namespace RaldaZa.QD2013.PrjCalc
                         ? ProjectCalcAccuracyHelper.GetElementAccuracy(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173216),
                             HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), "",
                             ((GcCalcWsRule)GcDefaultSetting.DefWsRule).WsZhdj)
-                        : ((PrjectRule)ire.iKirJNLE1IH).WS_ZHDJ);
+                        : ((PrjectRule)ire.m_prjRule).WS_ZHDJ);
                 }
 
                 a.Value = b;
