@@ -120,7 +120,7 @@ namespace RaldaZa.QD2013.PrjCalc
             // Returning true means the quantity is left as is; false only after GCL has been
             // zeroed.
             if (hl == null) return true;
-            if (!sa7T71qNwGHg9fJETLMe()) return true;
+            if (!IsBeijing()) return true;
             if (!IsEqual(ProjectSetter.当前专业阶段, MediumBise.YG2020019)) return true;
             if (!IsEqual(hl.GetOtherKind(), "造价系数1")) return true;
 
@@ -149,7 +149,7 @@ namespace RaldaZa.QD2013.PrjCalc
             if (children == null || children.Count == 0) return hj;
             // The matching pop in finally keeps the stack balanced even when a child calculation
             // throws.
-            vJ5SnyqmU0SPHl1kN32e(stack);
+            PushCalcInfo(stack);
             try
             {
                 foreach (var it in children)

@@ -49,26 +49,26 @@ namespace RaldaZa.QD2013.PrjCalc
         static void ClearTcClTz(Dictionary<string, List<TcClTz>> d) => d.Clear();
 
         // .Fxgc 费用表计算：变量前缀、目录的各费用表
-        static string VlfxndqN2iuigtCHQiwH(FyCxCalctorForYg c) => c.BlQz;
-        static void Cb6SiBqNqFxNxjUmjvnT(FyCxCalctorForYg c, string v) => c.BlQz = v;
-        static object XYC4Gjqm1DTDSZfSeobH(GcCatalog gc) => gc.FyTables;
-        static object rysBNSqmmGvHikeSxwvW(object tables) => ((FyTableList)tables).FyCs();
-        static object qKk03jqNG2TxMWum4poR(object tables) => ((FyTableList)tables).Qtf();
-        static object qF3rrqqmHM6kdlQqIgA2(object tables) => ((FyTableList)tables).ZjHz();
-        static object I60YYIqNXy09kd4jBalS(object tables) => ((FyTableList)tables).Qtfy();
-        static void hQ1WgSqNJ8jtnJjEPkua(CalcInfoStack s) => s.PushInfo();
-        static void anHRxQqNTmBPwv2mONU5(CalcInfoStack s, string code, string caption, double value, int lx) => s.AddCalcedItem(code, caption, value, lx);
-        static object sHFqP2qN6D4NrSf9KSpA(FyTable t) => t.FyId;
-        static object ebG8RPqNKNkbkG3JpGQ1(object code) => ((string)code)?.Trim();
-        static string jHDKJ7qNMTP4kmanx5eF(FyTable t) => t.Name;
-        static void k9kj7OqNCWq6sIoBlsZw(Fy_Param_Ext e, double v) => e.实际比例 = v;
-        static double aSElNGqmxFiDND3BZH3k(double v) => Math.Abs(v);
-        static double E9gemVqNdORFcGUt0Ohk(GcCatalog gc) => gc.FBXMHJ;
-        static double F5748UqmiYG1XWDmMesn(CalcInfoStack s, string code) => s.FindCalcedValue(code);
-        static bool OLBlb2qNttAgNWjNWSU8() => AppSetting.IsShenHeDoc();
-        static bool tWJKuOqNUMQhKAsANKk9() => AppSetting.IsYanGongDoc();
-        static object jDRxBjqNEaf7fiPqyK8m(FyTable t) => t.FyItems;
-        static void ITtSJ1qNntjbS3N5vIqy(XmItem item, double v) => item.SL = v;
+        static string GetBlQz(FyCxCalctorForYg c) => c.BlQz;
+        static void SetBlQz(FyCxCalctorForYg c, string v) => c.BlQz = v;
+        static object GetFyTables(GcCatalog gc) => gc.FyTables;
+        static object GetFyCsTable(object tables) => ((FyTableList)tables).FyCs();
+        static object GetQtfTable(object tables) => ((FyTableList)tables).Qtf();
+        static object GetZjHzTable(object tables) => ((FyTableList)tables).ZjHz();
+        static object GetQtfyTable(object tables) => ((FyTableList)tables).Qtfy();
+        static void PushInfo(CalcInfoStack s) => s.PushInfo();
+        static void AddCalcedItem(CalcInfoStack s, string code, string caption, double value, int lx) => s.AddCalcedItem(code, caption, value, lx);
+        static object GetFyId(FyTable t) => t.FyId;
+        static object TrimCode(object code) => ((string)code)?.Trim();
+        static string GetFyTableName(FyTable t) => t.Name;
+        static void Set实际比例(Fy_Param_Ext e, double v) => e.实际比例 = v;
+        static double Abs(double v) => Math.Abs(v);
+        static double GetFbxmhj(GcCatalog gc) => gc.FBXMHJ;
+        static double FindCalcedValue(CalcInfoStack s, string code) => s.FindCalcedValue(code);
+        static bool IsShenHeDoc() => AppSetting.IsShenHeDoc();
+        static bool IsYanGongDoc() => AppSetting.IsYanGongDoc();
+        static object GetFyItems(FyTable t) => t.FyItems;
+        static void SetSl(XmItem item, double v) => item.SL = v;
         void DANryK0xUc3(GcCatalog gc, XmListType type, CalcInfoStack s, List<CalcInfoStack> sb, List<CalcInfoStack> sd) => CalcXmList(gc, type, s, sb, sd);
 
         // .Fxgc 费用表的筛选：逐期的暂列金额表、其他项目表
@@ -98,49 +98,49 @@ namespace RaldaZa.QD2013.PrjCalc
         }
 
         // .XmItemZhdj 综合单价：按工料机计算的项、项目的单价标记、列表类型
-        static bool HSBfLCqzGMtsdeiON85N(XmItem xm) => xm.IsDex() && xm.HLItems.Count > 0;
-        static object TqlNTSqN89sewaKcktBh(XmItem xm) => xm.DjIdent;
-        static int yMw2ctqNlKYZhnlwFfVy(object v) => Convert.ToInt32(v);
-        static void vJ5SnyqmU0SPHl1kN32e(CalcInfoStack s) => s.PushInfo();
-        static XmListType yuXgMNqmAJ3gCyOEJxci(XmItem xm) => xm.GetXmListType();
-        static bool L7ZumHqzExFFV9ULof9L(XmItem xm) => xm.GetFyTable(false) != null;
-        static bool sa7T71qNwGHg9fJETLMe() => AppSetting.CurProvince == "北京市";
-        static bool YYl857qzbQt9OW2hYEV0() => AppSetting.IgnoreRound;
-        static double fhCtfCqNzxlPMlwvw2y0(XmItem xm) => xm.SL;
-        static double tQva0aqzccSEpo8tp2pD(double v, int digits) => GcMath2.Round(v, digits);
-        static bool Ye2Fw6qNVBYm6e4te54Y() => AppSetting.使用新精度保留;
-        static int yHIwniqzqFRSuGfROIUL(XmItem xm, string name, int def) => ProjectCalcAccuracyHelper.GetElementAccuracy(xm, name, def);
-        static object OygBKdqNonTkhrGNpR8G() => GcDefaultSetting.DefWsRule;
-        static object gKA45aqmk3G03kJWsEgY(XmItem xm, bool keepConst) => xm.ToCalcedZhDjCx(keepConst);
-        static bool nSWoSNqzJM3vCPBbFIyO(XmItem xm) => xm.IsDlQf();
+        static bool IsDexWithHl(XmItem xm) => xm.IsDex() && xm.HLItems.Count > 0;
+        static object GetDjIdent(XmItem xm) => xm.DjIdent;
+        static int ToInt32(object v) => Convert.ToInt32(v);
+        static void PushCalcInfo(CalcInfoStack s) => s.PushInfo();
+        static XmListType GetXmListType(XmItem xm) => xm.GetXmListType();
+        static bool HasFyTable(XmItem xm) => xm.GetFyTable(false) != null;
+        static bool IsBeijing() => AppSetting.CurProvince == "北京市";
+        static bool IsIgnoreRound() => AppSetting.IgnoreRound;
+        static double GetSl(XmItem xm) => xm.SL;
+        static double RoundTo(double v, int digits) => GcMath2.Round(v, digits);
+        static bool UseNewAccuracy() => AppSetting.使用新精度保留;
+        static int GetElementAccuracy(XmItem xm, string name, int def) => ProjectCalcAccuracyHelper.GetElementAccuracy(xm, name, def);
+        static object GetDefWsRule() => GcDefaultSetting.DefWsRule;
+        static object ToCalcedZhDjCx(XmItem xm, bool keepConst) => xm.ToCalcedZhDjCx(keepConst);
+        static bool IsDlQf(XmItem xm) => xm.IsDlQf();
         void mYFrJvWyvDw(FyTable t, Dictionary<string, string> saved) => ClearJss(t, saved);
         void jRHrJf90Kxm(FyTable t, Dictionary<string, string> saved) => RestoreJss(t, saved);
 
         // 按工料机算出项的单价合价，返回其综合单价费用表（ProjectCalctorOfDw.CalcZhdjFxCalcedXmItem）
-        FyTable V1XrJLMZXUS(XmItem xm, XmListType type, CalcInfoStack s, List<CalcInfoStack> sb, List<CalcInfoStack> sd)
+        FyTable CalcZhdjFxCalcedXmItem(XmItem xm, XmListType type, CalcInfoStack s, List<CalcInfoStack> sb, List<CalcInfoStack> sd)
         {
             CalcXmItem(xm, type, s, sb ?? new List<CalcInfoStack>(), sd ?? new List<CalcInfoStack>());
             return xm.ToCalcedZhDjCx(KeepConstInfo);
         }
 
         // 未算过的项先算一遍
-        void RZMryEDXfQ2(XmItem xm, bool force)
+        void EnsureCalced(XmItem xm, bool force)
         {
             if (force || !xm.Calced)
                 Calc((Element)xm, force);
         }
 
         // 以常量信息算出的综合单价表
-        FyTable aivrJlchU1n(XmItem xm) => xm.ToCalcedZhDjCx(KeepConstInfo);
+        FyTable GetConstZhdjTable(XmItem xm) => xm.ToCalcedZhDjCx(KeepConstInfo);
 
         // 以算好的信息计算费用表
-        void ONZrJoXf68Y(FyTable t, ICalcedInfo info, bool keep, string periodType)
+        void CalcFyTableByInfo(FyTable t, ICalcedInfo info, bool keep, string periodType)
         {
             haWrJUvaU4g.IgnoreRound = AppSetting.IgnoreRound;
             haWrJUvaU4g.CalcFyCx(t, info.DoOnVariable, null, null, -1, periodType, null);
         }
 
         // 费用项的综合单价表
-        FyTable Ac8rJraZKoX(FyItem fy, CalcInfoStack s) => CalcYgFyTable(fy.FyTable, s, false);
+        FyTable GetFyItemZhdjTable(FyItem fy, CalcInfoStack s) => CalcYgFyTable(fy.FyTable, s, false);
     }
 }

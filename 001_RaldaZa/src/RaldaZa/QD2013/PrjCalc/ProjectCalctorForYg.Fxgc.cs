@@ -21,14 +21,14 @@ namespace RaldaZa.QD2013.PrjCalc
             FyTable fyTable;
             CalcInfoStack gfStack = NewCalcInfoStack();
 
-            if (TU6kWEqNbdMrTQlI7LKP(VlfxndqN2iuigtCHQiwH(haWrJUvaU4g), ""))
+            if (TU6kWEqNbdMrTQlI7LKP(GetBlQz(haWrJUvaU4g), ""))
             {
-                Cb6SiBqNqFxNxjUmjvnT(haWrJUvaU4g, "");
+                SetBlQz(haWrJUvaU4g, "");
             }
 
             if (leLX51qmn24iyoTBgAfu(luw9NhqNcyE9tcOjV1Ry(), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173044)))
             {
-                IEnumerable<FyTable> periodTables = ((IEnumerable<FyTable>)XYC4Gjqm1DTDSZfSeobH(gcCatalog)).Where(aox.ioj.ipq);
+                IEnumerable<FyTable> periodTables = ((IEnumerable<FyTable>)GetFyTables(gcCatalog)).Where(aox.ioj.ipq);
                 if (periodTables.Any())
                 {
                     foreach (FyTable table in periodTables)
@@ -36,22 +36,22 @@ namespace RaldaZa.QD2013.PrjCalc
                         double tableValue = GetValueByYgTableInfo(table, infoStack, true, InfoItemOriginType.无, null, -1, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(233572), null);
                         if (gfStack != null)
                         {
-                            hQ1WgSqNJ8jtnJjEPkua(gfStack);
+                            PushInfo(gfStack);
                         }
-                        anHRxQqNTmBPwv2mONU5(gfStack, (string)ebG8RPqNKNkbkG3JpGQ1(sHFqP2qN6D4NrSf9KSpA(table)), jHDKJ7qNMTP4kmanx5eF(table), tableValue, 0);
+                        AddCalcedItem(gfStack, (string)TrimCode(GetFyId(table)), GetFyTableName(table), tableValue, 0);
                     }
                 }
             }
 
-            fyTable = (FyTable)rysBNSqmmGvHikeSxwvW(XYC4Gjqm1DTDSZfSeobH(gcCatalog));
+            fyTable = (FyTable)GetFyCsTable(GetFyTables(gcCatalog));
             Fy_Param_Ext ext = new Fy_Param_Ext();
-            k9kj7OqNCWq6sIoBlsZw(ext, 0d);
+            Set实际比例(ext, 0d);
             // The percentage is only computed when the divisor is above double.Epsilon, so a zero
             // or negative base leaves it at 0 and avoids dividing by zero. Example: 5000 over
             // 200000 gives 2.5.
-            if (aSElNGqmxFiDND3BZH3k(E9gemVqNdORFcGUt0Ohk(gcCatalog)) > double.Epsilon)
+            if (Abs(GetFbxmhj(gcCatalog)) > double.Epsilon)
             {
-                k9kj7OqNCWq6sIoBlsZw(ext, F5748UqmiYG1XWDmMesn(infoStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251998)) / E9gemVqNdORFcGUt0Ohk(gcCatalog) * 100d);
+                Set实际比例(ext, FindCalcedValue(infoStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251998)) / GetFbxmhj(gcCatalog) * 100d);
             }
 
             // This measure pass and the two after it write to gfStack and pass infoStack as the
@@ -60,23 +60,23 @@ namespace RaldaZa.QD2013.PrjCalc
             double cal_Value_Gf = GetValueByYgTableInfo(fyTable, gfStack, true, InfoItemOriginType.措施费, infoStack, periodNo, periodType, ext);
             AddLocalVar(gfStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251898), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251914), cal_Value_Gf, 0);
 
-            fyTable = (FyTable)qKk03jqNG2TxMWum4poR(XYC4Gjqm1DTDSZfSeobH(gcCatalog));
+            fyTable = (FyTable)GetQtfTable(GetFyTables(gcCatalog));
             double cal_Value_Qt = GetValueByYgTableInfo(fyTable, gfStack, true, InfoItemOriginType.其它费, infoStack, periodNo, periodType, null);
             AddLocalVar(gfStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(233758), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251878), cal_Value_Qt, 0);
 
-            fyTable = (FyTable)qF3rrqqmHM6kdlQqIgA2(XYC4Gjqm1DTDSZfSeobH(gcCatalog));
+            fyTable = (FyTable)GetZjHzTable(GetFyTables(gcCatalog));
             GetValueByYgTableInfo(fyTable, gfStack, true, InfoItemOriginType.造价汇总, infoStack, periodNo, periodType, null);
 
-            fyTable = (FyTable)I60YYIqNXy09kd4jBalS(XYC4Gjqm1DTDSZfSeobH(gcCatalog));
+            fyTable = (FyTable)GetQtfyTable(GetFyTables(gcCatalog));
             // The section total reads gfStack as its extra stack, so it must run after the three
             // gfStack passes above.
             cal_Value = GetValueByYgTableInfo(fyTable, infoStack, true, InfoItemOriginType.无, gfStack, periodNo, periodType, null);
 
-            fyTable = (FyTable)rysBNSqmmGvHikeSxwvW(XYC4Gjqm1DTDSZfSeobH(gcCatalog));
+            fyTable = (FyTable)GetFyCsTable(GetFyTables(gcCatalog));
             double cal_Value_Cs = 0d;
             // When this flag is set, the measure table goes through a different routine that takes
             // no period number, period type or ext.
-            if (OLBlb2qNttAgNWjNWSU8())
+            if (IsShenHeDoc())
             {
                 cal_Value_Cs = GetReportTableValue(fyTable, infoStack, true, InfoItemOriginType.措施费, null);
             }
@@ -89,10 +89,10 @@ namespace RaldaZa.QD2013.PrjCalc
 
             // This total is the measure value plus a value already on infoStack, so that value
             // must be written before this method runs.
-            cal_Value = cal_Value_Cs + F5748UqmiYG1XWDmMesn(infoStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251934));
+            cal_Value = cal_Value_Cs + FindCalcedValue(infoStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251934));
             AddLocalVar(infoStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251950), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251966), cal_Value, 0);
 
-            IEnumerable<FyTable> otherTables = ((IEnumerable<FyTable>)XYC4Gjqm1DTDSZfSeobH(gcCatalog)).Where(aox.ioj.ipr);
+            IEnumerable<FyTable> otherTables = ((IEnumerable<FyTable>)GetFyTables(gcCatalog)).Where(aox.ioj.ipr);
             if (otherTables.Any())
             {
                 // otherTables is a deferred query, and Count() and ToArray() run it again on every
@@ -101,15 +101,15 @@ namespace RaldaZa.QD2013.PrjCalc
                 {
                     FyTable table = otherTables.ToArray()[i];
                     cal_Value = GetValueByYgTableInfo(table, infoStack, true, InfoItemOriginType.无, null, periodNo, periodType, null);
-                    string flCode = (string)ebG8RPqNKNkbkG3JpGQ1(sHFqP2qN6D4NrSf9KSpA(table));
-                    anHRxQqNTmBPwv2mONU5(infoStack, flCode, jHDKJ7qNMTP4kmanx5eF(table), cal_Value, 0);
+                    string flCode = (string)TrimCode(GetFyId(table));
+                    AddCalcedItem(infoStack, flCode, GetFyTableName(table), cal_Value, 0);
                 }
             }
 
-            fyTable = (FyTable)qKk03jqNG2TxMWum4poR(XYC4Gjqm1DTDSZfSeobH(gcCatalog));
+            fyTable = (FyTable)GetQtfTable(GetFyTables(gcCatalog));
             // Item-level values for the other-fee table are worked out only when this flag is set,
             // and before the table total, so the total takes them in.
-            if (tWJKuOqNUMQhKAsANKk9())
+            if (IsYanGongDoc())
             {
                 this.Calc_XmCatalog_Item(gcCatalog, fyTable, infoStack, periodNo, periodType);
             }
@@ -118,7 +118,7 @@ namespace RaldaZa.QD2013.PrjCalc
 
             // The cost summary is worked out last, because it can draw on every value written to
             // infoStack above.
-            fyTable = (FyTable)qF3rrqqmHM6kdlQqIgA2(XYC4Gjqm1DTDSZfSeobH(gcCatalog));
+            fyTable = (FyTable)GetZjHzTable(GetFyTables(gcCatalog));
             cal_Value = GetValueByYgTableInfo(fyTable, infoStack, true, InfoItemOriginType.造价汇总, null, periodNo, periodType, null);
             AddLocalVar(infoStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(233126), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251986), cal_Value, 0);
         }
@@ -142,7 +142,7 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 return;
             }
-            ((FyList)jDRxBjqNEaf7fiPqyK8m(zcXmTable)).ForEachFyItems(new Action<FyItem>(state.CalcItem), true);
+            ((FyList)GetFyItems(zcXmTable)).ForEachFyItems(new Action<FyItem>(state.CalcItem), true);
         }
 
         /// <summary>
@@ -164,7 +164,7 @@ namespace RaldaZa.QD2013.PrjCalc
                 {
                     aoz state = new aoz();
                     state.item = zzgjItem;
-                    ITtSJ1qNntjbS3N5vIqy(state.item, 0d);
+                    SetSl(state.item, 0d);
                     fxgc.ForEachXmItems(new Action<XmItem>(state.iqr), XmListType.Fbfx | XmListType.Cs, true, true);
                 }
             }

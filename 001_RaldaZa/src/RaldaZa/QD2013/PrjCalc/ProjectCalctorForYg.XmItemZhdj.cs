@@ -217,31 +217,31 @@ namespace RaldaZa.QD2013.PrjCalc
             }
             // In this case the item is priced on a temporary stack; the finally block pops it with
             // factor 1 so the shared stack depth is unchanged even when pricing throws.
-            if (HSBfLCqzGMtsdeiON85N(xmItem) && yMw2ctqNlKYZhnlwFfVy(TqlNTSqN89sewaKcktBh(xmItem)) == 0)
+            if (IsDexWithHl(xmItem) && ToInt32(GetDjIdent(xmItem)) == 0)
             {
                 CalcInfoStack calcInfoStack = NewCalcInfoStack();
-                vJ5SnyqmU0SPHl1kN32e(calcInfoStack);
+                PushCalcInfo(calcInfoStack);
                 try
                 {
-                    return V1XrJLMZXUS(xmItem, yuXgMNqmAJ3gCyOEJxci(xmItem), calcInfoStack, null, null);
+                    return CalcZhdjFxCalcedXmItem(xmItem, GetXmListType(xmItem), calcInfoStack, null, null);
                 }
                 finally
                 {
                     calcInfoStack.PopInfo(1, false);
                 }
             }
-            if (!L7ZumHqzExFFV9ULof9L(xmItem) && !HSBfLCqzGMtsdeiON85N(xmItem) && yMw2ctqNlKYZhnlwFfVy(TqlNTSqN89sewaKcktBh(xmItem)) <= 0)
+            if (!HasFyTable(xmItem) && !IsDexWithHl(xmItem) && ToInt32(GetDjIdent(xmItem)) <= 0)
             {
                 return null;
             }
-            RZMryEDXfQ2(xmItem, false);
+            EnsureCalced(xmItem, false);
             // The province-specific calculation applies only when both conditions hold; otherwise
             // the general path is used.
-            if (sa7T71qNwGHg9fJETLMe() && leLX51qmn24iyoTBgAfu(Q1P2bjqz2HFmb5yHbgmt(), H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173084)))
+            if (IsBeijing() && leLX51qmn24iyoTBgAfu(Q1P2bjqz2HFmb5yHbgmt(), H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173084)))
             {
                 return CalcProvinceZhdj(xmItem);
             }
-            return aivrJlchU1n(xmItem);
+            return GetConstZhdjTable(xmItem);
         }
 
         private FyTable CalcProvinceZhdj(XmItem xmItem)
@@ -250,33 +250,33 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 return null;
             }
-            if (YYl857qzbQt9OW2hYEV0())
+            if (IsIgnoreRound())
             {
-                fhCtfCqNzxlPMlwvw2y0(xmItem);
+                GetSl(xmItem);
             }
             else
             {
-                tQva0aqzccSEpo8tp2pD(fhCtfCqNzxlPMlwvw2y0(xmItem), Ye2Fw6qNVBYm6e4te54Y()
-                    ? yHIwniqzqFRSuGfROIUL(xmItem, H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), ((GcCalcWsRule)OygBKdqNonTkhrGNpR8G()).WsGcl)
+                RoundTo(GetSl(xmItem), UseNewAccuracy()
+                    ? GetElementAccuracy(xmItem, H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142842), ((GcCalcWsRule)GetDefWsRule()).WsGcl)
                     : GetWsGcl(m_prjRule));
             }
             // The calculated info is cloned before building the fee table so that later steps read
             // a snapshot.
             ICalcedInfo calcedInfo = m_parentInfo.CloneInfo(false);
-            FyTable fyTable = (FyTable)gKA45aqmk3G03kJWsEgY(xmItem, KeepConstInfo);
+            FyTable fyTable = (FyTable)ToCalcedZhDjCx(xmItem, KeepConstInfo);
             Dictionary<string, string> fyValues = new Dictionary<string, string>();
             // Fee values are saved before the table is recalculated and restored after, for items
             // where this check is false, so recalculation does not overwrite them.
-            if (!nSWoSNqzJM3vCPBbFIyO(xmItem))
+            if (!IsDlQf(xmItem))
             {
                 mYFrJvWyvDw(fyTable, fyValues);
             }
-            ONZrJoXf68Y(fyTable, calcedInfo, false, H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(254018));
-            if (!nSWoSNqzJM3vCPBbFIyO(xmItem))
+            CalcFyTableByInfo(fyTable, calcedInfo, false, H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(254018));
+            if (!IsDlQf(xmItem))
             {
                 jRHrJf90Kxm(fyTable, fyValues);
             }
-            if (sa7T71qNwGHg9fJETLMe() && leLX51qmn24iyoTBgAfu(Q1P2bjqz2HFmb5yHbgmt(), H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173084)))
+            if (IsBeijing() && leLX51qmn24iyoTBgAfu(Q1P2bjqz2HFmb5yHbgmt(), H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173084)))
             {
                 AttGzLjCalc(fyTable, xmItem);
             }
@@ -328,10 +328,10 @@ namespace RaldaZa.QD2013.PrjCalc
                 return null;
             }
             CalcInfoStack calcInfoStack = NewCalcInfoStack();
-            vJ5SnyqmU0SPHl1kN32e(calcInfoStack);
+            PushCalcInfo(calcInfoStack);
             try
             {
-                return Ac8rJraZKoX(fyItem, calcInfoStack);
+                return GetFyItemZhdjTable(fyItem, calcInfoStack);
             }
             finally
             {
@@ -394,7 +394,7 @@ namespace RaldaZa.QD2013.PrjCalc
                     }
                     else
                     {
-                        V1XrJLMZXUS(xmItem, searchType, curInfoStack, curSbInfoStackList, curSdInfoStackList);
+                        CalcZhdjFxCalcedXmItem(xmItem, searchType, curInfoStack, curSbInfoStackList, curSdInfoStackList);
                     }
 
                     if (!xmItem.ShTypeCalced && JjCommon.IsShModel)
