@@ -72,25 +72,25 @@ namespace RaldaZa.QD2013.PrjCalc
         void DANryK0xUc3(GcCatalog gc, XmListType type, CalcInfoStack s, List<CalcInfoStack> sb, List<CalcInfoStack> sd) => CalcXmList(gc, type, s, sb, sd);
 
         // .Fxgc 费用表的筛选：逐期的暂列金额表、其他项目表
-        private sealed class aox
+        private sealed class FyTableFilters
         {
-            public static readonly aox ioj = new aox();
-            public static Func<XmItem, bool> iow;
+            public static readonly FyTableFilters Instance = new FyTableFilters();
+            public static Func<XmItem, bool> DexFilter;
 
-            internal bool ipq(FyTable t) => t.FyType == FyTableType.FyZlj;
+            internal bool IsZlj(FyTable t) => t.FyType == FyTableType.FyZlj;
 
-            internal bool ipr(FyTable t) => t.FyType == FyTableType.FyQtxm;
+            internal bool IsQtxm(FyTable t) => t.FyType == FyTableType.FyQtxm;
 
             // 可汇总的子项：未删除的定额
-            internal bool ipz(XmItem x) => x.IsDex() && !x.TempDel && !x.ShDel;
+            internal bool IsLiveDex(XmItem x) => x.IsDex() && !x.TempDel && !x.ShDel;
         }
 
         // .Fxgc 预制构件：同编码的分部分项、措施项目的数量汇入
-        private sealed class aoz
+        private sealed class SameBhSlSummer
         {
             public XmItem item;
 
-            internal void iqr(XmItem xm)
+            internal void AddSlOfSameBh(XmItem xm)
             {
                 if (xm != item && xm.BH == item.BH)
                     item.SL += xm.SL;

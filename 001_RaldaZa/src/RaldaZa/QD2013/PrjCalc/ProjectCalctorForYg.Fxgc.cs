@@ -28,7 +28,7 @@ namespace RaldaZa.QD2013.PrjCalc
 
             if (leLX51qmn24iyoTBgAfu(luw9NhqNcyE9tcOjV1Ry(), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173044)))
             {
-                IEnumerable<FyTable> periodTables = ((IEnumerable<FyTable>)GetFyTables(gcCatalog)).Where(aox.ioj.ipq);
+                IEnumerable<FyTable> periodTables = ((IEnumerable<FyTable>)GetFyTables(gcCatalog)).Where(FyTableFilters.Instance.IsZlj);
                 if (periodTables.Any())
                 {
                     foreach (FyTable table in periodTables)
@@ -92,7 +92,7 @@ namespace RaldaZa.QD2013.PrjCalc
             cal_Value = cal_Value_Cs + FindCalcedValue(infoStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251934));
             AddLocalVar(infoStack, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251950), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(251966), cal_Value, 0);
 
-            IEnumerable<FyTable> otherTables = ((IEnumerable<FyTable>)GetFyTables(gcCatalog)).Where(aox.ioj.ipr);
+            IEnumerable<FyTable> otherTables = ((IEnumerable<FyTable>)GetFyTables(gcCatalog)).Where(FyTableFilters.Instance.IsQtxm);
             if (otherTables.Any())
             {
                 // otherTables is a deferred query, and Count() and ToArray() run it again on every
@@ -162,10 +162,10 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 foreach (XmItem zzgjItem in zzgjList)
                 {
-                    aoz state = new aoz();
+                    SameBhSlSummer state = new SameBhSlSummer();
                     state.item = zzgjItem;
                     SetSl(state.item, 0d);
-                    fxgc.ForEachXmItems(new Action<XmItem>(state.iqr), XmListType.Fbfx | XmListType.Cs, true, true);
+                    fxgc.ForEachXmItems(new Action<XmItem>(state.AddSlOfSameBh), XmListType.Fbfx | XmListType.Cs, true, true);
                 }
             }
             #endregion

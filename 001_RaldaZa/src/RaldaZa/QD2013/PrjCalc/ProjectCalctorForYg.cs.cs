@@ -31,7 +31,7 @@ namespace RaldaZa.QD2013.PrjCalc
                 }
 
                 IEnumerable<XmItem> items = ((IEnumerable<XmItem>)xm.XmItems).Where(
-                    aox.iow ?? (aox.iow = new Func<XmItem, bool>(aox.ioj.ipz)));
+                    FyTableFilters.DexFilter ?? (FyTableFilters.DexFilter = new Func<XmItem, bool>(FyTableFilters.Instance.IsLiveDex)));
                 // Materialises the filtered children once so that Any and the loop below do not
                 // run the filter twice.
                 IList<XmItem> couldHzXms = items as IList<XmItem> ?? items.ToList();
