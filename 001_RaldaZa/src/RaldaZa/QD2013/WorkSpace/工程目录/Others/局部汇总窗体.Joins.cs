@@ -15,7 +15,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
     }
 
     /// <summary>The file names the save of the summed-up project uses.</summary>
-    internal static class Sg3P93Msvh
+    internal static class SummaryFileNames
     {
         public const string GcdjFile = "GcdjFile";
         public const string CrrFile = "CrrFile";

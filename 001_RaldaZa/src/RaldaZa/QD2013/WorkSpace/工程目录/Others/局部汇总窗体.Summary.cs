@@ -250,12 +250,12 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
             {
                 // The new file takes the old file's name and folder, with the project file
                 // extension in place of the old one.
-                dialog.FileName = Path.GetFileNameWithoutExtension(this.OldDocument.FileName) + Sg3P93Msvh.GcdjFile;
+                dialog.FileName = Path.GetFileNameWithoutExtension(this.OldDocument.FileName) + SummaryFileNames.GcdjFile;
                 dialog.InitialDirectory = Path.GetDirectoryName(this.OldDocument.FileName);
-                dialog.Filter = Sg3P93Msvh.CrrFile + "(*" + Sg3P93Msvh.GcdjFile + ")|*" + Sg3P93Msvh.GcdjFile;
+                dialog.Filter = SummaryFileNames.CrrFile + "(*" + SummaryFileNames.GcdjFile + ")|*" + SummaryFileNames.GcdjFile;
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    using (WaitDialogChanger waitDialog = new WaitDialogChanger(Sg3P93Msvh.CrrFile, Sg3P93Msvh.JyStruct, null))
+                    using (WaitDialogChanger waitDialog = new WaitDialogChanger(SummaryFileNames.CrrFile, SummaryFileNames.JyStruct, null))
                     {
                         NewDocument.SaveToFile(dialog.FileName, new QObjSaveOption { Compress = true, HeadInfo = true });
                     }
