@@ -13,72 +13,72 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         {
             if (this.PdxLnVgeEhh == XmListType.单项慢翻)
             {
-                if (vKEoVudgAOIscmh3Z1gd(vpu4XBdgi6CtesbwIJhk(this.RoDLn3Yx01v)) != vKEoVudgAOIscmh3Z1gd(vpu4XBdgi6CtesbwIJhk(this.D1sL0GlfeJu)))
+                if (GetNodeLevel(GetFocusedNode(this.RoDLn3Yx01v)) != GetNodeLevel(GetFocusedNode(this.D1sL0GlfeJu)))
                 {
                     return;
                 }
 
-                if (uLJYRXdghb2XM3NJGH36(vpu4XBdgi6CtesbwIJhk(this.RoDLn3Yx01v)) != null)
+                if (GetParentNodeOrNull(GetFocusedNode(this.RoDLn3Yx01v)) != null)
                 {
-                    object relatedNode = uLJYRXdghb2XM3NJGH36(vpu4XBdgi6CtesbwIJhk(this.RoDLn3Yx01v));
+                    object relatedNode = GetParentNodeOrNull(GetFocusedNode(this.RoDLn3Yx01v));
                     FyItem relatedFee = relatedNode == null ? null : TreeListExtension.DataAs<FyItem>((TreeListNode)relatedNode);
-                    object relatedOwner = relatedFee == null ? null : CEIRoodgaqGweET7aaAP(relatedFee);
+                    object relatedOwner = relatedFee == null ? null : GetRelationalFyItem(relatedFee);
                     if (relatedOwner == null)
                     {
                         return;
                     }
                 }
 
-                object sourceNode = vpu4XBdgi6CtesbwIJhk(this.RoDLn3Yx01v);
-                object sourceParentNode = sourceNode == null ? null : a5GFpEdgyb3L7Dqm1Zya(sourceNode);
+                object sourceNode = GetFocusedNode(this.RoDLn3Yx01v);
+                object sourceParentNode = sourceNode == null ? null : GetParentNode(sourceNode);
                 FyItem sourceParent = sourceParentNode == null ? null : TreeListExtension.DataAs<FyItem>((TreeListNode)sourceParentNode);
-                object sourceOwner = sourceParent == null ? null : CEIRoodgaqGweET7aaAP(sourceParent);
+                object sourceOwner = sourceParent == null ? null : GetRelationalFyItem(sourceParent);
 
-                object targetNode = vpu4XBdgi6CtesbwIJhk(this.D1sL0GlfeJu);
-                object targetParentNode = targetNode == null ? null : a5GFpEdgyb3L7Dqm1Zya(targetNode);
+                object targetNode = GetFocusedNode(this.D1sL0GlfeJu);
+                object targetParentNode = targetNode == null ? null : GetParentNode(targetNode);
                 FyItem targetParent = targetParentNode == null ? null : TreeListExtension.DataAs<FyItem>((TreeListNode)targetParentNode);
 
                 if (sourceOwner != (object)targetParent)
                 {
                     return;
                 }
-                if (vpu4XBdgi6CtesbwIJhk(this.RoDLn3Yx01v) == null)
+                if (GetFocusedNode(this.RoDLn3Yx01v) == null)
                 {
                     return;
                 }
 
                 iimQSddgOLBO0BeR9QxA(this.RoDLn3Yx01v.FindNode(new Predicate<TreeListNode>(findMatch)));
-                FyItem focusedFee = TreeListExtension.DataAs<FyItem>((TreeListNode)vpu4XBdgi6CtesbwIJhk(this.RoDLn3Yx01v));
+                FyItem focusedFee = TreeListExtension.DataAs<FyItem>((TreeListNode)GetFocusedNode(this.RoDLn3Yx01v));
                 if (focusedFee != null)
                 {
-                    object targetFocused = vpu4XBdgi6CtesbwIJhk(this.D1sL0GlfeJu);
+                    object targetFocused = GetFocusedNode(this.D1sL0GlfeJu);
                     FyItem targetFee = targetFocused == null ? null : TreeListExtension.DataAs<FyItem>((TreeListNode)targetFocused);
                     if (targetFee != null)
                     {
-                        object targetFocusedNow = vpu4XBdgi6CtesbwIJhk(this.D1sL0GlfeJu);
+                        object targetFocusedNow = GetFocusedNode(this.D1sL0GlfeJu);
                         FyItem targetFeeNow = targetFocusedNow == null ? null : TreeListExtension.DataAs<FyItem>((TreeListNode)targetFocusedNow);
-                        ClOsoidg4Ob9FCYqmpUP(focusedFee, targetFeeNow);
-                        HE29mSdgSq4pdVQLvMgN(focusedFee, i1yfUodgvSYELmyPEho8(TreeListExtension.DataAs<FyItem>((TreeListNode)vpu4XBdgi6CtesbwIJhk(this.D1sL0GlfeJu))));
+                        SetRelationalFyItem(focusedFee, targetFeeNow);
+                        SetFyRelationalId(focusedFee, GetFyIdent(TreeListExtension.DataAs<FyItem>((TreeListNode)GetFocusedNode(this.D1sL0GlfeJu))));
                     }
                 }
 
-                if (iifQNUdgpT8auuQB6cKr(vpu4XBdgi6CtesbwIJhk(this.RoDLn3Yx01v)))
+                if (HasChildNodes(GetFocusedNode(this.RoDLn3Yx01v)))
                 {
-                    vjt0uldgfuOg8FWOhMkm(mR0X3Xdg03yK8GDEcUwf(vpu4XBdgi6CtesbwIJhk(this.RoDLn3Yx01v)));
+                    vjt0uldgfuOg8FWOhMkm(GetChildNodes(GetFocusedNode(this.RoDLn3Yx01v)));
                 }
-                cBKfMXdgg0g2QsR6hJEF(this.RoDLn3Yx01v);
+                RefreshTree(this.RoDLn3Yx01v);
                 return;
             }
 
             MatchItemsFrm.cix closure = new MatchItemsFrm.cix();
-            if (vKEoVudgAOIscmh3Z1gd(vpu4XBdgi6CtesbwIJhk(this.RoDLn3Yx01v)) != vKEoVudgAOIscmh3Z1gd(vpu4XBdgi6CtesbwIJhk(this.D1sL0GlfeJu)))
+            if (GetNodeLevel(GetFocusedNode(this.RoDLn3Yx01v)) != GetNodeLevel(GetFocusedNode(this.D1sL0GlfeJu)))
             {
                 return;
             }
 
-            if (uLJYRXdghb2XM3NJGH36(vpu4XBdgi6CtesbwIJhk(this.RoDLn3Yx01v)) != null)
+            if (GetParentNodeOrNull(GetFocusedNode(this.RoDLn3Yx01v)) != null)
             {
-                object relatedNode = uLJYRXdghb2XM3NJGH36(vpu4XBdgi6CtesbwIJhk(this.RoDLn3Yx01v));
+                object relatedNode = GetParentNodeOrNull(GetFocusedNode(this.RoDLn3Yx01v));
                 item relatedItem = relatedNode == null ? null : TreeListExtension.DataAs<item>((TreeListNode)relatedNode);
                 XmItem relatedXm = relatedItem == null ? null : relatedItem.BaseXmItem;
                 if (relatedXm == null)
@@ -87,13 +87,13 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 }
             }
 
-            object focusedSourceNode = vpu4XBdgi6CtesbwIJhk(this.RoDLn3Yx01v);
-            object focusedSourceParentNode = focusedSourceNode == null ? null : a5GFpEdgyb3L7Dqm1Zya(focusedSourceNode);
+            object focusedSourceNode = GetFocusedNode(this.RoDLn3Yx01v);
+            object focusedSourceParentNode = focusedSourceNode == null ? null : GetParentNode(focusedSourceNode);
             item focusedSourceParent = focusedSourceParentNode == null ? null : TreeListExtension.DataAs<item>((TreeListNode)focusedSourceParentNode);
             XmItem sourceParentXm = focusedSourceParent == null ? null : focusedSourceParent.BaseXmItem;
 
-            object focusedTargetNode = vpu4XBdgi6CtesbwIJhk(this.D1sL0GlfeJu);
-            object focusedTargetParentNode = focusedTargetNode == null ? null : a5GFpEdgyb3L7Dqm1Zya(focusedTargetNode);
+            object focusedTargetNode = GetFocusedNode(this.D1sL0GlfeJu);
+            object focusedTargetParentNode = focusedTargetNode == null ? null : GetParentNode(focusedTargetNode);
             XmItem targetParentXm = focusedTargetParentNode == null ? null : TreeListExtension.DataAs<XmItem>((TreeListNode)focusedTargetParentNode);
 
             if ((object)sourceParentXm != (object)targetParentXm)
@@ -101,10 +101,10 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 return;
             }
 
-            object targetFocusedNode = vpu4XBdgi6CtesbwIJhk(this.D1sL0GlfeJu);
+            object targetFocusedNode = GetFocusedNode(this.D1sL0GlfeJu);
             closure.focusedPlusAsDate = targetFocusedNode == null ? null : TreeListExtension.DataAs<XmItem>((TreeListNode)targetFocusedNode);
 
-            object sourceFocusedNode = vpu4XBdgi6CtesbwIJhk(this.RoDLn3Yx01v);
+            object sourceFocusedNode = GetFocusedNode(this.RoDLn3Yx01v);
             item focusedItem = sourceFocusedNode == null ? null : TreeListExtension.DataAs<item>((TreeListNode)sourceFocusedNode);
             if (closure.focusedPlusAsDate == null)
             {
@@ -118,26 +118,26 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             TreeListNode matchedNode = this.RoDLn3Yx01v.FindNode(new Predicate<TreeListNode>(closure.ocw));
             if (matchedNode != null && TreeListExtension.DataAs<item>(matchedNode) != null)
             {
-                if (ggFiZLdfyYMSfxhIC5VM(TreeListExtension.DataAs<item>(matchedNode)) != null)
+                if (GetBaseXmItem(TreeListExtension.DataAs<item>(matchedNode)) != null)
                 {
-                    MlmkpUdgsiYKioFY1M1E(ggFiZLdfyYMSfxhIC5VM(TreeListExtension.DataAs<item>(matchedNode)), true);
+                    SetMatched(GetBaseXmItem(TreeListExtension.DataAs<item>(matchedNode)), true);
                 }
-                if (ggFiZLdfyYMSfxhIC5VM(TreeListExtension.DataAs<item>(matchedNode)) != null)
+                if (GetBaseXmItem(TreeListExtension.DataAs<item>(matchedNode)) != null)
                 {
-                    Elmfm8dgIRR4wqF8ZDt6(ggFiZLdfyYMSfxhIC5VM(TreeListExtension.DataAs<item>(matchedNode)), null);
-                    K0JTxYdgZ5YOMsR3rIM7(ggFiZLdfyYMSfxhIC5VM(TreeListExtension.DataAs<item>(matchedNode)), 0L);
+                    SetRelationalItem(GetBaseXmItem(TreeListExtension.DataAs<item>(matchedNode)), null);
+                    SetXmRelationalId(GetBaseXmItem(TreeListExtension.DataAs<item>(matchedNode)), 0L);
                 }
             }
 
             XmItem focusedXm = focusedItem == null ? null : focusedItem.MapXmItem;
-            object focusedLink = focusedXm == null ? null : ny8NtbdgQb5n8FMbgk7u(focusedXm);
+            object focusedLink = focusedXm == null ? null : GetRelationalItem(focusedXm);
             if (focusedLink != null)
             {
-                Elmfm8dgIRR4wqF8ZDt6(v5kMBZdfOr1Rtq4YaJ1L(focusedItem), null);
-                K0JTxYdgZ5YOMsR3rIM7(v5kMBZdfOr1Rtq4YaJ1L(focusedItem), 0L);
-                if (ggFiZLdfyYMSfxhIC5VM(focusedItem) != null)
+                SetRelationalItem(GetMapXmItem(focusedItem), null);
+                SetXmRelationalId(GetMapXmItem(focusedItem), 0L);
+                if (GetBaseXmItem(focusedItem) != null)
                 {
-                    MlmkpUdgsiYKioFY1M1E(ggFiZLdfyYMSfxhIC5VM(focusedItem), false);
+                    SetMatched(GetBaseXmItem(focusedItem), false);
                 }
 
                 List<item> children = focusedItem == null ? null : focusedItem.ChildItem;
@@ -146,36 +146,36 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     foreach (item child in focusedItem.ChildItem)
                     {
                         XmItem childXm = child == null ? null : child.MapXmItem;
-                        object childLink = childXm == null ? null : ny8NtbdgQb5n8FMbgk7u(childXm);
+                        object childLink = childXm == null ? null : GetRelationalItem(childXm);
                         if (childLink == null)
                         {
                             continue;
                         }
-                        Elmfm8dgIRR4wqF8ZDt6(v5kMBZdfOr1Rtq4YaJ1L(child), null);
-                        K0JTxYdgZ5YOMsR3rIM7(v5kMBZdfOr1Rtq4YaJ1L(child), 0L);
-                        if (ggFiZLdfyYMSfxhIC5VM(child) == null)
+                        SetRelationalItem(GetMapXmItem(child), null);
+                        SetXmRelationalId(GetMapXmItem(child), 0L);
+                        if (GetBaseXmItem(child) == null)
                         {
                             continue;
                         }
-                        MlmkpUdgsiYKioFY1M1E(ggFiZLdfyYMSfxhIC5VM(child), false);
+                        SetMatched(GetBaseXmItem(child), false);
                     }
                 }
             }
 
-            sp9rGrdgLPIDD2gPXD2J(focusedItem, closure.focusedPlusAsDate);
-            this.ELcLnFkK3qN();
+            MatchRow(focusedItem, closure.focusedPlusAsDate);
+            this.ReloadXmTree();
         }
 
-        private void ELcLnFkK3qN()
+        private void ReloadXmTree()
         {
-            AiVHxqdf1yDnitmxk0GX(hBxW1fdf8MOjTFdgSRCF(this.RoDLn3Yx01v));
+            ClearNodes(GetTreeNodes(this.RoDLn3Yx01v));
             BindXmList(this.Pu2LnQ5E7hx, this.RoDLn3Yx01v, this.PdxLnVgeEhh);
-            cS9RMVdg71NQG57e6hxK(this.RoDLn3Yx01v);
+            ExpandAllNodes(this.RoDLn3Yx01v);
         }
 
-        private void fWWLncg9q8t(object sender, TreeViewEventArgs e)
+        private void OnFyTableNodeSelected(object sender, TreeViewEventArgs e)
         {
-            FyTable table = i3jLn1co3UF(this.Pu2LnQ5E7hx, (string)rPLOt1dgXP5HtnXbCxo7(SMRZpCdfHK98uoIJJwhf(e)));
+            FyTable table = GetFyTableByName(this.Pu2LnQ5E7hx, (string)GetNodeName(GetEventNode(e)));
             if (table == null)
             {
                 return;
@@ -184,67 +184,67 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             DevExpress.XtraTreeList.TreeList treeList = this.RoDLn3Yx01v;
             if (treeList != null)
             {
-                AiVHxqdf1yDnitmxk0GX(nSHcXbdgDY5e2opod1LM(treeList));
+                ClearNodes(GetNodesOfTree(treeList));
             }
 
-            LoadFyTree(this.RoDLn3Yx01v, (FyList)sBa3aDdfz5JRgO1q5hXL(table), (string)Ed92RkdgULVqhQ0ENuQ4(this.c0eLuHBOglf), (string)Ed92RkdgULVqhQ0ENuQ4(this.cOqLuW4Ng68));
+            LoadFyTree(this.RoDLn3Yx01v, (FyList)GetFyItems(table), (string)GetControlText(this.c0eLuHBOglf), (string)GetControlText(this.cOqLuW4Ng68));
 
             treeList = this.RoDLn3Yx01v;
             if (treeList != null)
             {
-                cS9RMVdg71NQG57e6hxK(treeList);
+                ExpandAllNodes(treeList);
             }
 
-            LoadData((string)Ed92RkdgULVqhQ0ENuQ4(this.c0eLuHBOglf), (string)Ed92RkdgULVqhQ0ENuQ4(this.cOqLuW4Ng68));
+            LoadData((string)GetControlText(this.c0eLuHBOglf), (string)GetControlText(this.cOqLuW4Ng68));
         }
 
-        private FyTable i3jLn1co3UF(GcCatalog catalog, string tableName)
+        private FyTable GetFyTableByName(GcCatalog catalog, string tableName)
         {
-            if (DC6Pkudf6bWLAkQWxvNF(tableName, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(250676)))
+            if (StringEquals(tableName, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(250676)))
             {
-                return (FyTable)fJq19QdgrB4L0DZ1ApNj(dkpMlEdfmFoiJlivsOD9(catalog));
+                return (FyTable)GetFbfxTable(GetFyTables(catalog));
             }
-            if (DC6Pkudf6bWLAkQWxvNF(tableName, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(263548)))
+            if (StringEquals(tableName, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(263548)))
             {
-                return (FyTable)SmpLbudgwda0suCJmeK9(dkpMlEdfmFoiJlivsOD9(catalog));
+                return (FyTable)GetCsTable(GetFyTables(catalog));
             }
-            if (DC6Pkudf6bWLAkQWxvNF(tableName, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(263586)))
+            if (StringEquals(tableName, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(263586)))
             {
-                return (FyTable)tljAMIdgVZhixSvEKcSf(dkpMlEdfmFoiJlivsOD9(catalog));
+                return (FyTable)GetQtTable(GetFyTables(catalog));
             }
-            if (DC6Pkudf6bWLAkQWxvNF(tableName, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(231976)))
+            if (StringEquals(tableName, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(231976)))
             {
-                return (FyTable)e1W0mddgRfurUgUDpoN0(dkpMlEdfmFoiJlivsOD9(catalog));
+                return (FyTable)GetQtxmTable(GetFyTables(catalog));
             }
-            if (DC6Pkudf6bWLAkQWxvNF(tableName, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(430298)))
+            if (StringEquals(tableName, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(430298)))
             {
-                return (FyTable)yTa6RKdgo3qQ8cKwHnji(dkpMlEdfmFoiJlivsOD9(catalog));
+                return (FyTable)GetZjHzTable(GetFyTables(catalog));
             }
             return null;
         }
 
         private void acaLnlwCSJS(object sender, EventArgs e)
         {
-            object focusedNode = vpu4XBdgi6CtesbwIJhk(this.RoDLn3Yx01v);
+            object focusedNode = GetFocusedNode(this.RoDLn3Yx01v);
             item item = TreeListExtension.DataAs<item>((TreeListNode)focusedNode);
             FyItem fee = TreeListExtension.DataAs<FyItem>((TreeListNode)focusedNode);
 
             XmItem itemXm = item == null ? null : item.MapXmItem;
             if (itemXm != null)
             {
-                WHXkGtdgPbrienXCbu5L(item, item);
-                this.ELcLnFkK3qN();
+                UnmatchRow(item, item);
+                this.ReloadXmTree();
                 return;
             }
 
-            object feeOwner = fee == null ? null : CEIRoodgaqGweET7aaAP(fee);
+            object feeOwner = fee == null ? null : GetRelationalFyItem(fee);
             if (feeOwner == null)
             {
                 return;
             }
 
             fee.ForEachElements<FyItem>(MatchItemsFrm.ciq.obe ??= new Action<FyItem>(MatchItemsFrm.ciq.obb.obh), true, true, true);
-            cBKfMXdgg0g2QsR6hJEF(this.RoDLn3Yx01v);
+            RefreshTree(this.RoDLn3Yx01v);
         }
 
         protected override void Dispose(bool disposing)

@@ -69,7 +69,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                         FyList fyListTmp;
                         if (x41LPo9gWcy.SelectedNode != null)
                         {
-                            FyTable fyTableTmp = i3jLn1co3UF(gcCatalogTmp, x41LPo9gWcy.SelectedNode.Name);
+                            FyTable fyTableTmp = GetFyTableByName(gcCatalogTmp, x41LPo9gWcy.SelectedNode.Name);
                             // If no table matches the selected node's Name, a null list is passed
                             // on to eCiLnmtjZvr.
                             fyListTmp = (fyTableTmp == null) ? null : fyTableTmp.FyList;

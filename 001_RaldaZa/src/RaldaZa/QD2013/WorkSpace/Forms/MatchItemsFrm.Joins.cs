@@ -149,43 +149,43 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         }
 
         // 以下为匹配、取消匹配和费用表选择所调用的各成员（按参数、返回类型和用法对应）
-        private static object vpu4XBdgi6CtesbwIJhk(TreeList tree) => tree.FocusedNode;
-        private static int vKEoVudgAOIscmh3Z1gd(object node) => node == null ? -1 : ((TreeListNode)node).Level;
-        private static object uLJYRXdghb2XM3NJGH36(object node) => ((TreeListNode)node)?.ParentNode;
-        private static object a5GFpEdgyb3L7Dqm1Zya(object node) => ((TreeListNode)node).ParentNode;
-        private static object CEIRoodgaqGweET7aaAP(FyItem fyItem) => fyItem.RelationalFyItem;
+        private static object GetFocusedNode(TreeList tree) => tree.FocusedNode;
+        private static int GetNodeLevel(object node) => node == null ? -1 : ((TreeListNode)node).Level;
+        private static object GetParentNodeOrNull(object node) => ((TreeListNode)node)?.ParentNode;
+        private static object GetParentNode(object node) => ((TreeListNode)node).ParentNode;
+        private static object GetRelationalFyItem(FyItem fyItem) => fyItem.RelationalFyItem;
         private static void iimQSddgOLBO0BeR9QxA(TreeListNode node) => CancelRecur(node);
-        private static void ClOsoidg4Ob9FCYqmpUP(FyItem fyItem, FyItem target) => fyItem.RelationalFyItem = target;
-        private static void HE29mSdgSq4pdVQLvMgN(FyItem fyItem, long id) => fyItem.RelationalId = id;
-        private static long i1yfUodgvSYELmyPEho8(FyItem fyItem) => fyItem.Ident;
-        private static bool iifQNUdgpT8auuQB6cKr(object node) => ((TreeListNode)node).HasChildren;
-        private static TreeListNodes mR0X3Xdg03yK8GDEcUwf(object node) => ((TreeListNode)node).Nodes;
+        private static void SetRelationalFyItem(FyItem fyItem, FyItem target) => fyItem.RelationalFyItem = target;
+        private static void SetFyRelationalId(FyItem fyItem, long id) => fyItem.RelationalId = id;
+        private static long GetFyIdent(FyItem fyItem) => fyItem.Ident;
+        private static bool HasChildNodes(object node) => ((TreeListNode)node).HasChildren;
+        private static TreeListNodes GetChildNodes(object node) => ((TreeListNode)node).Nodes;
         private static void vjt0uldgfuOg8FWOhMkm(TreeListNodes nodes) => ClearDependRate(nodes);
-        private static void cBKfMXdgg0g2QsR6hJEF(TreeList tree) => tree.Refresh();
-        private static XmItem ggFiZLdfyYMSfxhIC5VM(item row) => row.BaseXmItem;
-        private static XmItem v5kMBZdfOr1Rtq4YaJ1L(item row) => row.MapXmItem;
-        private static void MlmkpUdgsiYKioFY1M1E(XmItem xmItem, bool matched) => xmItem.IsMatched = matched;
-        private static void Elmfm8dgIRR4wqF8ZDt6(XmItem xmItem, XmItem relational) => xmItem.RelationalItem = relational;
-        private static void K0JTxYdgZ5YOMsR3rIM7(XmItem xmItem, long id) => xmItem.RelationalId = id;
-        private static object ny8NtbdgQb5n8FMbgk7u(XmItem xmItem) => xmItem.RelationalItem;
-        private static void AiVHxqdf1yDnitmxk0GX(TreeListNodes nodes) => nodes.Clear();
-        private static TreeListNodes hBxW1fdf8MOjTFdgSRCF(TreeList tree) => tree.Nodes;
-        private static TreeListNodes nSHcXbdgDY5e2opod1LM(TreeList tree) => tree.Nodes;
-        private static void cS9RMVdg71NQG57e6hxK(TreeList tree) => tree.ExpandAll();
-        private static TreeNode SMRZpCdfHK98uoIJJwhf(TreeViewEventArgs e) => e.Node;
-        private static object rPLOt1dgXP5HtnXbCxo7(TreeNode node) => node.Name;
-        private static object Ed92RkdgULVqhQ0ENuQ4(Control control) => control.Text;
-        private static object sBa3aDdfz5JRgO1q5hXL(FyTable table) => table.FyItems;
-        private static bool DC6Pkudf6bWLAkQWxvNF(string a, string b) => a == b;
-        private static FyTableList dkpMlEdfmFoiJlivsOD9(GcCatalog catalog) => catalog.FyTables;
-        private static object fJq19QdgrB4L0DZ1ApNj(FyTableList tables) => tables.FbfxTable;
-        private static object SmpLbudgwda0suCJmeK9(FyTableList tables) => tables.CsTable;
-        private static object tljAMIdgVZhixSvEKcSf(FyTableList tables) => tables.QtTable;
-        private static object e1W0mddgRfurUgUDpoN0(FyTableList tables) => tables.QtxmTable;
-        private static object yTa6RKdgo3qQ8cKwHnji(FyTableList tables) => tables.ZjHz();
+        private static void RefreshTree(TreeList tree) => tree.Refresh();
+        private static XmItem GetBaseXmItem(item row) => row.BaseXmItem;
+        private static XmItem GetMapXmItem(item row) => row.MapXmItem;
+        private static void SetMatched(XmItem xmItem, bool matched) => xmItem.IsMatched = matched;
+        private static void SetRelationalItem(XmItem xmItem, XmItem relational) => xmItem.RelationalItem = relational;
+        private static void SetXmRelationalId(XmItem xmItem, long id) => xmItem.RelationalId = id;
+        private static object GetRelationalItem(XmItem xmItem) => xmItem.RelationalItem;
+        private static void ClearNodes(TreeListNodes nodes) => nodes.Clear();
+        private static TreeListNodes GetTreeNodes(TreeList tree) => tree.Nodes;
+        private static TreeListNodes GetNodesOfTree(TreeList tree) => tree.Nodes;
+        private static void ExpandAllNodes(TreeList tree) => tree.ExpandAll();
+        private static TreeNode GetEventNode(TreeViewEventArgs e) => e.Node;
+        private static object GetNodeName(TreeNode node) => node.Name;
+        private static object GetControlText(Control control) => control.Text;
+        private static object GetFyItems(FyTable table) => table.FyItems;
+        private static bool StringEquals(string a, string b) => a == b;
+        private static FyTableList GetFyTables(GcCatalog catalog) => catalog.FyTables;
+        private static object GetFbfxTable(FyTableList tables) => tables.FbfxTable;
+        private static object GetCsTable(FyTableList tables) => tables.CsTable;
+        private static object GetQtTable(FyTableList tables) => tables.QtTable;
+        private static object GetQtxmTable(FyTableList tables) => tables.QtxmTable;
+        private static object GetZjHzTable(FyTableList tables) => tables.ZjHz();
 
         /// <summary>本目录项目配上上级目录的项目</summary>
-        private static void sp9rGrdgLPIDD2gPXD2J(item row, XmItem target)
+        private static void MatchRow(item row, XmItem target)
         {
             row.MapXmItem.RelationalItem = target;
             row.MapXmItem.RelationalId = target.Ident;
@@ -193,7 +193,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         }
 
         /// <summary>取消本行项目的匹配</summary>
-        private static void WHXkGtdgPbrienXCbu5L(item row, item focused)
+        private static void UnmatchRow(item row, item focused)
         {
             XmItem mapXmItem = row.MapXmItem;
             if (mapXmItem.RelationalItem != null)

@@ -88,7 +88,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 Button("匹配", this.rnTLnhKJYRK), Button("取消匹配", this.acaLnlwCSJS) });
 
             this.z1WLni1SlA8.AfterSelect += this.tvCatalog_AfterSelect;
-            this.x41LPo9gWcy.AfterSelect += this.fWWLncg9q8t;
+            this.x41LPo9gWcy.AfterSelect += this.OnFyTableNodeSelected;
             this.NbdLukaMDGB.SelectedIndexChanged += this.tabQuota_SelectedIndexChanged;
             this.U9QLu36Vr6H.CheckedChanged += this.chkJz_CheckedChanged;
 
