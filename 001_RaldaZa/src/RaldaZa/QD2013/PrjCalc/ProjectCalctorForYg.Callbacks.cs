@@ -129,7 +129,7 @@ namespace RaldaZa.QD2013.PrjCalc
 
             // Only the parent item's value decides; a match keeps the quantity, any other value
             // zeroes it.
-            if (!IsEqual(TGD9huqzlkvAtPMH1Kpf(fy), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(252956)))
+            if (!IsEqual(GetCgTag(fy), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(252956)))
             {
                 hl.GCL = 0.0;
                 return false;

@@ -21,12 +21,12 @@ namespace RaldaZa.QD2013.PrjCalc
             FyTable fyTable;
             CalcInfoStack gfStack = NewCalcInfoStack();
 
-            if (TU6kWEqNbdMrTQlI7LKP(GetBlQz(haWrJUvaU4g), ""))
+            if (StringEquals(GetBlQz(haWrJUvaU4g), ""))
             {
                 SetBlQz(haWrJUvaU4g, "");
             }
 
-            if (leLX51qmn24iyoTBgAfu(luw9NhqNcyE9tcOjV1Ry(), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173044)))
+            if (SameString(GetCurProvince(), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173044)))
             {
                 IEnumerable<FyTable> periodTables = ((IEnumerable<FyTable>)GetFyTables(gcCatalog)).Where(FyTableFilters.Instance.IsZlj);
                 if (periodTables.Any())

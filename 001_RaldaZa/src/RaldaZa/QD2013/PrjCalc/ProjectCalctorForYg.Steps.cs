@@ -96,7 +96,7 @@ namespace RaldaZa.QD2013.PrjCalc
 
         private static Model.验工.项目.XmYgPeriods lgZCdcqzKfRRfVLH9Md1(Model.验工.项目.XmYgInfo yg) => yg.Periods;
 
-        private static int Ihpxe7qzMjkFjrMFQkQp(Model.验工.项目.XmYgPeriods periods) => periods == null ? 0 : periods.Count;
+        private static int CountPeriods(Model.验工.项目.XmYgPeriods periods) => periods == null ? 0 : periods.Count;
 
         // 各类列表按期计算：分部分项按各期单价、其他项目按项目单价、措施项目按项目单价（.Periods）
         private void UToryqTQcyt(XmItem xm, CalcInfoStack stack) => CalcPeriodsByOwnPrice(xm, stack);
@@ -345,13 +345,13 @@ namespace RaldaZa.QD2013.PrjCalc
 
 
         // 字符串相等；当前省份
-        private static bool TU6kWEqNbdMrTQlI7LKP(string a, string b) => a == b;
+        private static bool StringEquals(string a, string b) => a == b;
 
-        private static bool leLX51qmn24iyoTBgAfu(string a, string b) => a == b;
+        private static bool SameString(string a, string b) => a == b;
 
-        private static string luw9NhqNcyE9tcOjV1Ry() => AppSetting.CurProvince;
+        private static string GetCurProvince() => AppSetting.CurProvince;
 
-        private static string Q1P2bjqz2HFmb5yHbgmt() => AppSetting.CurProvince;
+        private static string GetCurrentProvince() => AppSetting.CurProvince;
 
         private static class NewMath
         {
@@ -518,21 +518,21 @@ namespace RaldaZa.QD2013.PrjCalc
         }
 
         // .cs.cs 的 api.irg 与 .ZhdjAndCsFee 的 计算综合单价 同一步：取或建栈中该变量的项，名称、金额、来源
-        private static InfoItem gP6SXbJLUGrt119n36iy(CalcInfoStack stack, string bl) => stack.FindOrCreate(bl);
+        private static InfoItem FindOrCreateInfo(CalcInfoStack stack, string bl) => stack.FindOrCreate(bl);
 
-        private static string o7Rve1JL97LmDWU5HZBt(FyItem p) => p.MC;
+        private static string GetFyMc(FyItem p) => p.MC;
 
-        private static void qsSWDoJLnAKOnt5gmJBT(InfoItem item, string caption) => item.Caption = caption;
+        private static void SetInfoCaption(InfoItem item, string caption) => item.Caption = caption;
 
-        private static double VjEowFJLivEv71nR0xlR(FyItem p) => p.GetJe();
+        private static double GetFyJe(FyItem p) => p.GetJe();
 
-        private static void u51ujmJLBl3niHbOqwlU(InfoItem item, double value) => item.Value = value;
+        private static void SetInfoValue(InfoItem item, double value) => item.Value = value;
 
-        private static bool FPsJwTJLkmdivPNlIL6S(FyItem p) => p.Bjrhj;
+        private static bool IsBjrhj(FyItem p) => p.Bjrhj;
 
-        private static InfoItemOriginType zPsK1eJLe7HIciFDgTXX(InfoItem item) => item.Origin;
+        private static InfoItemOriginType GetInfoOrigin(InfoItem item) => item.Origin;
 
-        private static void h9D0EAJLxrwaFq8X2Tmw(InfoItem item, InfoItemOriginType origin) => item.Origin = origin;
+        private static void SetInfoOrigin(InfoItem item, InfoItemOriginType origin) => item.Origin = origin;
 
         // 汇总项的计算式：合计值后接计算式（空时即合计值）
         private static string GetJsValue(string exp, double value, XmItem xm)
@@ -584,7 +584,7 @@ namespace RaldaZa.QD2013.PrjCalc
         }
 
         // 清单的措施标记（.XmItemZhdj 中与同一串比较的是 CgTag）
-        private static string TGD9huqzlkvAtPMH1Kpf(XmItem xm) => xm.CgTag;
+        private static string GetCgTag(XmItem xm) => xm.CgTag;
 
         // 汇总的子项：有验工数据者计其调整合价；子项的层级与计算（CountHL）
         private static bool GetYgYtj(HLItem hl) => hl.YG != null;

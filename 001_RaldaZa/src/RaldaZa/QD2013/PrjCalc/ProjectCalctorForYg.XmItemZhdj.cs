@@ -237,7 +237,7 @@ namespace RaldaZa.QD2013.PrjCalc
             EnsureCalced(xmItem, false);
             // The province-specific calculation applies only when both conditions hold; otherwise
             // the general path is used.
-            if (IsBeijing() && leLX51qmn24iyoTBgAfu(Q1P2bjqz2HFmb5yHbgmt(), H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173084)))
+            if (IsBeijing() && SameString(GetCurrentProvince(), H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173084)))
             {
                 return CalcProvinceZhdj(xmItem);
             }
@@ -276,7 +276,7 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 jRHrJf90Kxm(fyTable, fyValues);
             }
-            if (IsBeijing() && leLX51qmn24iyoTBgAfu(Q1P2bjqz2HFmb5yHbgmt(), H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173084)))
+            if (IsBeijing() && SameString(GetCurrentProvince(), H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173084)))
             {
                 AttGzLjCalc(fyTable, xmItem);
             }
@@ -466,7 +466,7 @@ namespace RaldaZa.QD2013.PrjCalc
             {
                 return;
             }
-            if (Ihpxe7qzMjkFjrMFQkQp(lgZCdcqzKfRRfVLH9Md1(GRd16Uqz6h8kaS3JNAw6(xm))) == 0)
+            if (CountPeriods(lgZCdcqzKfRRfVLH9Md1(GRd16Uqz6h8kaS3JNAw6(xm))) == 0)
             {
                 return;
             }

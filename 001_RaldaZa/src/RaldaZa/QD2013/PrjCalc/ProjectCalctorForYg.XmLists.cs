@@ -375,7 +375,7 @@ namespace RaldaZa.QD2013.PrjCalc
         private void AddFbfxZjfHj(GcCatalog gc, CalcInfoStack item)
         {
             double sqJeHj = 0;
-            if (!TU6kWEqNbdMrTQlI7LKP(luw9NhqNcyE9tcOjV1Ry(), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173044)))
+            if (!StringEquals(GetCurProvince(), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173044)))
             {
                 // Unlike CalcXmList, this does not check GetXmItems for null.
                 sqJeHj = gc.GetXmItems(XmListType.Fbfx).Sum((arg) => arg.HJ);

@@ -166,23 +166,23 @@ namespace RaldaZa.QD2013.PrjCalc
                     return;
                 }
 
-                InfoItem item = (InfoItem)gP6SXbJLUGrt119n36iy(sb_calc_stack, bl);
+                InfoItem item = (InfoItem)FindOrCreateInfo(sb_calc_stack, bl);
                 if (item == null)
                 {
                     return;
                 }
 
-                qsSWDoJLnAKOnt5gmJBT(item, o7Rve1JL97LmDWU5HZBt(p));
-                u51ujmJLBl3niHbOqwlU(item, VjEowFJLivEv71nR0xlR(p));
-                if (FPsJwTJLkmdivPNlIL6S(p))
+                SetInfoCaption(item, GetFyMc(p));
+                SetInfoValue(item, GetFyJe(p));
+                if (IsBjrhj(p))
                 {
                     // When the condition on p holds, the amount just copied is overwritten with
                     // zero; the caption stays.
-                    u51ujmJLBl3niHbOqwlU(item, 0d);
+                    SetInfoValue(item, 0d);
                 }
 
                 // OR keeps any origin flags the entry already has and adds 综合单价.
-                h9D0EAJLxrwaFq8X2Tmw(item, zPsK1eJLe7HIciFDgTXX(item) | InfoItemOriginType.综合单价);
+                SetInfoOrigin(item, GetInfoOrigin(item) | InfoItemOriginType.综合单价);
             }
         }
     }

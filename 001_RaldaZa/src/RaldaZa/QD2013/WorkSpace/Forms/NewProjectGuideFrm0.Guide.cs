@@ -77,17 +77,17 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         private void S6BL2hTcaq8(Document document) => ApplyDefaultSetting(document);
 
         // .Steps 的调用
-        private static object NrrEtEd38De9p6UYsXuH(string text) => StringUtil.ParseString(text);
-        private static bool VWNfTPdPoP1KdPlcr6Jf(string text) => string.IsNullOrEmpty(text);
-        private static object i0WaQkd31jA8aEXs1NQi(string ration, string defExt) => GcSpecialtyConfig.GetRationExt(ration, defExt);
-        private static object ffFNgdd3HMqos70cB5gT() => GcSpecialtyConfig.GetDefaultExt();
-        private static object Pf7KIxd3Ym3J1Iccre7F(string folder, string file) => Path.Combine(folder, file);
-        private static string REQDERd3PJwGEVjQty2t(string name, string ext) => name + ext;
+        private static object ParseString(string text) => StringUtil.ParseString(text);
+        private static bool IsNullOrEmpty(string text) => string.IsNullOrEmpty(text);
+        private static object GetRationExt(string ration, string defExt) => GcSpecialtyConfig.GetRationExt(ration, defExt);
+        private static object GetDefaultExt() => GcSpecialtyConfig.GetDefaultExt();
+        private static object CombinePath(string folder, string file) => Path.Combine(folder, file);
+        private static string AppendExt(string name, string ext) => name + ext;
         private static bool nYd4DAdF98d1Xb6wmd9D(string folder) => IsPathRooted(folder);
         private static bool gp7FBCdFbXpqINjZiHKT(string folder) => DirectoryExists(folder);
         private static void QmWNikdFnSXArAgLTZhe(string folder) => CreateDirectory(folder);
-        private static bool yXbVkMd3ptusq4371PB0(string file) => File.Exists(file);
-        private static GcPayTaxMode zROoUTdl7Rb30GQ23c6E(string mode) => QdProjectHelper.ConvertPayTaxModeToEnum(mode);
+        private static bool FileExists(string file) => File.Exists(file);
+        private static GcPayTaxMode ConvertPayTaxModeToEnum(string mode) => QdProjectHelper.ConvertPayTaxModeToEnum(mode);
         private static void qvOaZfdFirZn296vgmTH(GcPayTaxMode mode) => SetCurrentPayTaxMode(mode);
         private static void Xs5p6SdFBNXFiORPkA7q(Control c, bool visible) => SetControlVisible(c, visible);
         private static void ID33mEdFGifnN0Jcx3DE(Control c, bool enabled) => SetControlEnabled(c, enabled);

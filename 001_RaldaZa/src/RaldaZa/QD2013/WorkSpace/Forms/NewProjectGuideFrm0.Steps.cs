@@ -15,27 +15,27 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 			{
 				return true;
 			}
-			string projectName = (string)NrrEtEd38De9p6UYsXuH(zlFLOsDPjTu.Text);
-			if (VWNfTPdPoP1KdPlcr6Jf(projectName))
+			string projectName = (string)ParseString(zlFLOsDPjTu.Text);
+			if (IsNullOrEmpty(projectName))
 			{
 				MessageBox.Show(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(407754), H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139552), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return false;
 			}
 			string folder = StoredPath;
-			object extension = i0WaQkd31jA8aEXs1NQi(nOyLOroZhRt.Text, "");
+			object extension = GetRationExt(nOyLOroZhRt.Text, "");
 			if (extension == null)
 			{
-				extension = ffFNgdd3HMqos70cB5gT();
+				extension = GetDefaultExt();
 			}
 			// The project file path is built before the folder is checked for emptiness, so both
 			// steps use the same folder value.
-			string projectFile = (string)Pf7KIxd3Ym3J1Iccre7F(folder, REQDERd3PJwGEVjQty2t(projectName, (string)extension));
-			if (VWNfTPdPoP1KdPlcr6Jf(folder))
+			string projectFile = (string)CombinePath(folder, AppendExt(projectName, (string)extension));
+			if (IsNullOrEmpty(folder))
 			{
 				MessageBox.Show(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(406644), H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139552), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return false;
 			}
-			if (VWNfTPdPoP1KdPlcr6Jf(YmBLOXgpaRA.Text))
+			if (IsNullOrEmpty(YmBLOXgpaRA.Text))
 			{
 				MessageBox.Show(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(406662), H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(281428), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return false;
@@ -57,7 +57,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 			}
 			// The overwrite prompt is shown only while oqML2R9ur7W is zero or less. Accepting it
 			// increments the counter, so a later pass skips the question.
-			if (yXbVkMd3ptusq4371PB0(projectFile) && oqML2R9ur7W <= 0)
+			if (FileExists(projectFile) && oqML2R9ur7W <= 0)
 			{
 				if (MessageBox.Show(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(406736), H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139552), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 				{
@@ -67,7 +67,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 				}
 				oqML2R9ur7W++;
 			}
-			qvOaZfdFirZn296vgmTH(zROoUTdl7Rb30GQ23c6E(gApLOPFSdMH.Text));
+			qvOaZfdFirZn296vgmTH(ConvertPayTaxModeToEnum(gApLOPFSdMH.Text));
 			return true;
 		}
 		/// <summary>
