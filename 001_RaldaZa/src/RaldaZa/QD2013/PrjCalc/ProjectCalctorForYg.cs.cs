@@ -31,7 +31,7 @@ namespace RaldaZa.QD2013.PrjCalc
                 }
 
                 IEnumerable<XmItem> items = ((IEnumerable<XmItem>)xm.XmItems).Where(
-                    aox.iow ?? (aox.iow = new Func<XmItem, bool>(aox.ioj.ipz)));
+                    FyTableFilters.DexFilter ?? (FyTableFilters.DexFilter = new Func<XmItem, bool>(FyTableFilters.Instance.IsLiveDex)));
                 // Materialises the filtered children once so that Any and the loop below do not
                 // run the filter twice.
                 IList<XmItem> couldHzXms = items as IList<XmItem> ?? items.ToList();
@@ -103,7 +103,7 @@ namespace RaldaZa.QD2013.PrjCalc
                         ? ProjectCalcAccuracyHelper.GetElementAccuracy(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173216),
                             HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), "",
                             ((GcCalcWsRule)GcDefaultSetting.DefWsRule).WsZhdj)
-                        : ((PrjectRule)ire.iKirJNLE1IH).WS_ZHDJ);
+                        : ((PrjectRule)ire.m_prjRule).WS_ZHDJ);
                 }
 
                 // With IgnoreRound set, HJ is scaled by bl with no rounding at either step.
@@ -117,7 +117,7 @@ namespace RaldaZa.QD2013.PrjCalc
                         ? ProjectCalcAccuracyHelper.GetElementAccuracy(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173216),
                             HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(142850), "",
                             ((GcCalcWsRule)GcDefaultSetting.DefWsRule).WsZhdj)
-                        : ((PrjectRule)ire.iKirJNLE1IH).WS_ZHDJ);
+                        : ((PrjectRule)ire.m_prjRule).WS_ZHDJ);
                 }
 
                 a.Value = b;
@@ -166,23 +166,23 @@ namespace RaldaZa.QD2013.PrjCalc
                     return;
                 }
 
-                InfoItem item = (InfoItem)gP6SXbJLUGrt119n36iy(sb_calc_stack, bl);
+                InfoItem item = (InfoItem)FindOrCreateInfo(sb_calc_stack, bl);
                 if (item == null)
                 {
                     return;
                 }
 
-                qsSWDoJLnAKOnt5gmJBT(item, o7Rve1JL97LmDWU5HZBt(p));
-                u51ujmJLBl3niHbOqwlU(item, VjEowFJLivEv71nR0xlR(p));
-                if (FPsJwTJLkmdivPNlIL6S(p))
+                SetInfoCaption(item, GetFyMc(p));
+                SetInfoValue(item, GetFyJe(p));
+                if (IsBjrhj(p))
                 {
                     // When the condition on p holds, the amount just copied is overwritten with
                     // zero; the caption stays.
-                    u51ujmJLBl3niHbOqwlU(item, 0d);
+                    SetInfoValue(item, 0d);
                 }
 
                 // OR keeps any origin flags the entry already has and adds 综合单价.
-                h9D0EAJLxrwaFq8X2Tmw(item, zPsK1eJLe7HIciFDgTXX(item) | InfoItemOriginType.综合单价);
+                SetInfoOrigin(item, GetInfoOrigin(item) | InfoItemOriginType.综合单价);
             }
         }
     }

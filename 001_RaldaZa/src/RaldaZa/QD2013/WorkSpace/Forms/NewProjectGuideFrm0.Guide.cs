@@ -11,7 +11,7 @@ using RaldaZa.QD2013.TemplateCenter;
 namespace RaldaZa.QD2013.WorkSpace.Forms
 {
     // The designer version's constructor, state and handlers (the .cs and .5 pieces are other
-    // versions with other controls), and the scrambled calls of .4.
+    // versions with other controls), and the scrambled calls of .Steps.
     public partial class NewProjectGuideFrm0
     {
         private RaldaZa.UIControl.cxTreeList tlCostFee;
@@ -44,7 +44,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             UpdateButtons(0);
         }
 
-        // 按定额库、计价类型、计税方式载入模板（.3 ComboWorkbook）
+        // 按定额库、计价类型、计税方式载入模板（.Combos ComboWorkbook）
         private void DboL2yQXrIS(string ration, string jjlx, string jsfs) => ComboWorkbook(ration, jjlx, jsfs);
 
         private void cMUL2CxixVU(object sender, OutlookBar.ButtonClickEventArgs e) => OutlookBar_ButtonClick(sender, e);
@@ -73,21 +73,21 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             DialogResult = DialogResult.Cancel;
         }
 
-        // 工程模板就位后、缓存绑定前对新工程的默认设置（.3 ApplyDefaultSetting）
+        // 工程模板就位后、缓存绑定前对新工程的默认设置（.Combos ApplyDefaultSetting）
         private void S6BL2hTcaq8(Document document) => ApplyDefaultSetting(document);
 
-        // .4 的调用
-        private static object NrrEtEd38De9p6UYsXuH(string text) => StringUtil.ParseString(text);
-        private static bool VWNfTPdPoP1KdPlcr6Jf(string text) => string.IsNullOrEmpty(text);
-        private static object i0WaQkd31jA8aEXs1NQi(string ration, string defExt) => GcSpecialtyConfig.GetRationExt(ration, defExt);
-        private static object ffFNgdd3HMqos70cB5gT() => GcSpecialtyConfig.GetDefaultExt();
-        private static object Pf7KIxd3Ym3J1Iccre7F(string folder, string file) => Path.Combine(folder, file);
-        private static string REQDERd3PJwGEVjQty2t(string name, string ext) => name + ext;
+        // .Steps 的调用
+        private static object ParseString(string text) => StringUtil.ParseString(text);
+        private static bool IsNullOrEmpty(string text) => string.IsNullOrEmpty(text);
+        private static object GetRationExt(string ration, string defExt) => GcSpecialtyConfig.GetRationExt(ration, defExt);
+        private static object GetDefaultExt() => GcSpecialtyConfig.GetDefaultExt();
+        private static object CombinePath(string folder, string file) => Path.Combine(folder, file);
+        private static string AppendExt(string name, string ext) => name + ext;
         private static bool nYd4DAdF98d1Xb6wmd9D(string folder) => IsPathRooted(folder);
         private static bool gp7FBCdFbXpqINjZiHKT(string folder) => DirectoryExists(folder);
         private static void QmWNikdFnSXArAgLTZhe(string folder) => CreateDirectory(folder);
-        private static bool yXbVkMd3ptusq4371PB0(string file) => File.Exists(file);
-        private static GcPayTaxMode zROoUTdl7Rb30GQ23c6E(string mode) => QdProjectHelper.ConvertPayTaxModeToEnum(mode);
+        private static bool FileExists(string file) => File.Exists(file);
+        private static GcPayTaxMode ConvertPayTaxModeToEnum(string mode) => QdProjectHelper.ConvertPayTaxModeToEnum(mode);
         private static void qvOaZfdFirZn296vgmTH(GcPayTaxMode mode) => SetCurrentPayTaxMode(mode);
         private static void Xs5p6SdFBNXFiORPkA7q(Control c, bool visible) => SetControlVisible(c, visible);
         private static void ID33mEdFGifnN0Jcx3DE(Control c, bool enabled) => SetControlEnabled(c, enabled);
