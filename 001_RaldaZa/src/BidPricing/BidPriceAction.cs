@@ -15,7 +15,7 @@ namespace BidPricing
     /// 重庆报表控制价(新点修改版)
     /// </summary>
     [Cmd("工程.重庆控制价(新点修改版)")]
-    sealed class BidPriceAction : aUU6Cv3jq1T5iCKD1ZH.DocumentActionBase
+    sealed class BidPriceAction : BidPricing.DocumentActionBase
     {
         /// <summary>
         /// The export runs only after the hardware-key check passes. Either way null is returned,

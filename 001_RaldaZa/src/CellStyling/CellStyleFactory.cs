@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using NPOI.SS.UserModel;
 using DateStyling;
-using o5kdYhK7KW767LQh2kJ;
 
 namespace CellStyling
 {

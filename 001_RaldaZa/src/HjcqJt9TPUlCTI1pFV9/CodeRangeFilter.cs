@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using RaldaZa.QD2013.Model;
 using System.Runtime.CompilerServices;
 
-namespace HjcqJt9TPUlCTI1pFV9
+namespace CodeRangeMatching
 {
     /// <summary>
     /// Decides whether a code lies in the include ranges and outside the exclude ranges. Ranges are

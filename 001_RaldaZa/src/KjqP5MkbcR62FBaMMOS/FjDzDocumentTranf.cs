@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 
-namespace KjqP5MkbcR62FBaMMOS
+namespace DZ.IO.Import
 {
     /// <summary>
     ///     电子标书数据交换文件的导入，由交换文件生成工程文档。

@@ -1,12 +1,12 @@
 using RaldaZa.QD2013;
-using tr8kIXTWlEABh7RpZKv;
+using CatalogViews;
 
-namespace QjeR2lbrjbEwb7MdZk6
+namespace CatalogViewCommands
 {
     /// <summary>以目录树视图构造的目录命令</summary>
-    public abstract class whJKHtbZJLQiGBRC71t : CatalogCommandBase
+    public abstract class CatalogViewCommandBase : CatalogCommandBase
     {
-        protected whJKHtbZJLQiGBRC71t(CjNsFHTt7T2y3j9k1hy owner) : base((ICatalogView)owner)
+        protected CatalogViewCommandBase(DocumentCatalogView owner) : base((ICatalogView)owner)
         {
         }
     }

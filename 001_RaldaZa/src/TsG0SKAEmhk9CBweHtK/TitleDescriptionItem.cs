@@ -1,4 +1,4 @@
-namespace TsG0SKAEmhk9CBweHtK
+namespace TitleDescriptions
 {
     /// <summary>
     /// A plain holder. Title and description stay null until their setters are called.

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using RaldaZa.QD2013.WorkSpace.Forms;
 using RaldaZa.QD2013.WorkSpace;
 
-namespace VoQtyhGPY6iuVNyuUyd
+namespace CatalogCommands
 {
     /// <summary>
     /// Adds one single project under the root of the catalog tree, using a dialog chosen by the

@@ -143,10 +143,10 @@ namespace 工作特征和工作内容
     }
 }
 
-namespace EaVW4KY8IqbynbY5ahl
+namespace 工作特征和工作内容
 {
     // The control of the view's collapsed source pane; the designer sets only what any control has.
-    public class aIPmhgYBnOvVacJCgt7 : System.Windows.Forms.UserControl
+    public class SourceSelectorControl : System.Windows.Forms.UserControl
     {
     }
 }

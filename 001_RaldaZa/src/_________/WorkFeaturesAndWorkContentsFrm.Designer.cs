@@ -56,7 +56,7 @@ namespace 工作特征和工作内容
             this.bandSpare3 = new DevExpress.XtraTreeList.Columns.TreeListBand();
             this.bandSpare2 = new DevExpress.XtraTreeList.Columns.TreeListBand();
             this.bandSpare1 = new DevExpress.XtraTreeList.Columns.TreeListBand();
-            this.sourceSelector = new EaVW4KY8IqbynbY5ahl.aIPmhgYBnOvVacJCgt7();
+            this.sourceSelector = new 工作特征和工作内容.SourceSelectorControl();
             this.timerMain = new System.Windows.Forms.Timer();
             this.splitFeatures = new System.Windows.Forms.SplitContainer();
             this.tlContents = new RaldaZa.UIControl.cxTreeList();
@@ -993,7 +993,7 @@ namespace 工作特征和工作内容
         private DevExpress.XtraTreeList.Columns.TreeListBand bandSpare3;
         private DevExpress.XtraTreeList.Columns.TreeListBand bandSpare2;
         private DevExpress.XtraTreeList.Columns.TreeListBand bandSpare1;
-        private EaVW4KY8IqbynbY5ahl.aIPmhgYBnOvVacJCgt7 sourceSelector;
+        private 工作特征和工作内容.SourceSelectorControl sourceSelector;
         private System.Windows.Forms.Timer timerMain;
         private System.Windows.Forms.SplitContainer splitFeatures;
         private RaldaZa.UIControl.cxTreeList tlContents;

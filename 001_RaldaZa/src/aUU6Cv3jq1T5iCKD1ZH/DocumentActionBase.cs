@@ -1,7 +1,7 @@
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.QDBusiness;
 
-namespace aUU6Cv3jq1T5iCKD1ZH
+namespace BidPricing
 {
     /// <summary>重庆控制价（新点修改版）的导出命令</summary>
     public abstract class DocumentActionBase : ProjectCommandBase

@@ -2,7 +2,7 @@ using RaldaZa.Framework.Common;
 using RaldaZa.QD2013;
 using System.Windows.Forms;
 
-namespace eLtKkuj3ZR8UvnRVxU8
+namespace OpenProject
 {
     [Cmd("工程.打开工程")]
     sealed class OpenProjectAction : AppWorkspaceAction

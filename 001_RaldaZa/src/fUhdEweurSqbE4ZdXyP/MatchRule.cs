@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
 
-namespace fUhdEweurSqbE4ZdXyP
+namespace MatchRules
 {
     partial class MatchRule
     {

@@ -1,7 +1,7 @@
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.WorkSpace.工程目录;
 
-namespace fjs3HLc9QOFM26PCcsI
+namespace CatalogCommands
 {
     /// <summary>
     /// 打开目录编码设置的窗体

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace k9vP12o4hNrs0FhI2Kc
+namespace ExpressionCalculation
 {
     /// <summary>
     /// 表达式计算类，采用逆波兰式实现。

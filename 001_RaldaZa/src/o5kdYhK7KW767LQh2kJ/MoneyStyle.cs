@@ -1,7 +1,7 @@
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 
-namespace o5kdYhK7KW767LQh2kJ
+namespace CellStyling
 {
     class MoneyStyle : CellStyleHandler
     {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using RaldaZa.QD2013.Model;
 
-namespace vHkm1DQMfddJ1LTvt4p
+namespace SerialRangeFilter
 {
     /// <summary>
     /// Parses the same text formats as RangeRule. It differs only in the first pattern and in the

@@ -19,7 +19,7 @@ namespace RaldaZa.QD2013
         public static readonly List<string> RecentFiles = new List<string>();
 
         private readonly SplitContainer split = new SplitContainer();
-        private readonly GcCatalogView catalogView = new tr8kIXTWlEABh7RpZKv.CjNsFHTt7T2y3j9k1hy { Dock = DockStyle.Fill };
+        private readonly GcCatalogView catalogView = new CatalogViews.DocumentCatalogView { Dock = DockStyle.Fill };
         private readonly Panel pnlEditSs = new Panel();
         private Document document;
         private GcCatalog activeCatalog;

@@ -32,13 +32,13 @@ namespace RaldaZa.QD2013.CatalogActions
     /// </summary>
     abstract class CatalogTreeAction : DocumentWorkspaceAction
     {
-        public CatalogTreeAction(tr8kIXTWlEABh7RpZKv.CjNsFHTt7T2y3j9k1hy a)
+        public CatalogTreeAction(CatalogViews.DocumentCatalogView a)
         {
             GcCatalogView = a;
         }
 
-        private tr8kIXTWlEABh7RpZKv.CjNsFHTt7T2y3j9k1hy gcCatalogView;
-        public tr8kIXTWlEABh7RpZKv.CjNsFHTt7T2y3j9k1hy GcCatalogView {
+        private CatalogViews.DocumentCatalogView gcCatalogView;
+        public CatalogViews.DocumentCatalogView GcCatalogView {
             get{ return gcCatalogView; }
             set
             { gcCatalogView = value; 

@@ -32,7 +32,7 @@ namespace RaldaZa.QD2013.CatalogActions
     [Cmd("目录.收缩一级分项")]
     class CollapseFirstLevelItemsAction : CatalogTreeAction
     {
-        public CollapseFirstLevelItemsAction(tr8kIXTWlEABh7RpZKv.CjNsFHTt7T2y3j9k1hy a)
+        public CollapseFirstLevelItemsAction(CatalogViews.DocumentCatalogView a)
             : base(a)
         {
         }

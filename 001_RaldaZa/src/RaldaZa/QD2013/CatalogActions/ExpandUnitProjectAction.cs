@@ -32,7 +32,7 @@ namespace RaldaZa.QD2013.CatalogActions
     [Cmd("目录.展开单位工程")]
     class ExpandUnitProjectAction : CatalogTreeAction
     {
-        public ExpandUnitProjectAction(tr8kIXTWlEABh7RpZKv.CjNsFHTt7T2y3j9k1hy a)
+        public ExpandUnitProjectAction(CatalogViews.DocumentCatalogView a)
             : base(a)
         {
         }

@@ -32,7 +32,7 @@ namespace RaldaZa.QD2013.CatalogActions
     [Cmd("目录.导入(合并)工程")]
     class ImportMergeProjectAction : CatalogTreeAction
     {
-        public ImportMergeProjectAction(tr8kIXTWlEABh7RpZKv.CjNsFHTt7T2y3j9k1hy a)
+        public ImportMergeProjectAction(CatalogViews.DocumentCatalogView a)
             : base(a)
         {
         }

@@ -23,7 +23,7 @@ namespace RaldaZa.QD2013.Model.FileType
                 return new DZ.IO.Export.FjDzXmlTranf().GenerateDocument(root);
             if (root.Element("QTXX") != null)
                 return new DocumentImport.GcDocumentImporter().GenerateDocument(root);
-            return new KjqP5MkbcR62FBaMMOS.FjDzDocumentTranf().GenerateDocument(root);
+            return new DZ.IO.Import.FjDzDocumentTranf().GenerateDocument(root);
         }
     }
 

@@ -1,13 +1,13 @@
 using System.Windows.Forms;
 using RaldaZa.QD2013;
-using QjeR2lbrjbEwb7MdZk6;
-using tr8kIXTWlEABh7RpZKv;
+using CatalogViewCommands;
+using CatalogViews;
 namespace RaldaZa.QD2013.WorkSpace.工程目录
 {
     [Cmd("目录.导出单位工程")]
-    class ExportUnitProjectCommand : whJKHtbZJLQiGBRC71t
+    class ExportUnitProjectCommand : CatalogViewCommandBase
     {
-        public ExportUnitProjectCommand(CjNsFHTt7T2y3j9k1hy owner) : base( owner)
+        public ExportUnitProjectCommand(DocumentCatalogView owner) : base( owner)
 	       {
         }
         public override IHistoryMemento PerformAction(IDocumentWorkspace document)
