@@ -48,7 +48,7 @@ namespace InputSettingsCommands
     }
 }
 
-// 目录.增加单项工程的第二份（程序用的是 VoQtyhGPY6iuVNyuUyd/AddSingleProjectCommand.cs）
+// 目录.增加单项工程的第二份（程序用的是 CatalogCommands/AddSingleProjectCommand.cs）
 #if SECOND_COPY
 namespace SingleProjectCommands
 {
