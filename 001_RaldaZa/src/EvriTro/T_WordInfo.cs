@@ -1,4 +1,4 @@
-namespace EvriTro
+namespace KTDictSeg
 {
     /// <summary>分词结果中的一个词</summary>
     public class T_WordInfo

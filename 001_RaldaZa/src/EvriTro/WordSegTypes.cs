@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace EvriTro
+namespace KTDictSeg
 {
 	/// <summary>
 	/// Both delegates have the same signature but are distinct types, so one cannot be passed where
@@ -17,7 +17,7 @@ namespace EvriTro
 	}
 }
 
-namespace EvriTro.General
+namespace KTDictSeg.General
 {
 	public enum ExceptionType
 	{

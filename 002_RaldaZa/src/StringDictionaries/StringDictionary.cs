@@ -24,9 +24,9 @@ namespace StringDictionaries
 
         public void Save(string path)
         {
-            Stream stream = (Stream) EvriTro.General.CSerialization.SerializeBinary(this.statistics);
+            Stream stream = (Stream) KTDictSeg.General.CSerialization.SerializeBinary(this.statistics);
             stream.Position = 0L;
-            EvriTro.General.CFile.WriteStream(path, (MemoryStream) stream);
+            KTDictSeg.General.CFile.WriteStream(path, (MemoryStream) stream);
         }
 
         public void Load(string path)
@@ -39,10 +39,10 @@ namespace StringDictionaries
                     this.Reset();
                     return;
                 }
-                Stream stream = (Stream) EvriTro.General.CFile.ReadFileToStream(path);
+                Stream stream = (Stream) KTDictSeg.General.CFile.ReadFileToStream(path);
                 stream.Position = 0L;
                 object obj2;
-                EvriTro.General.CSerialization.DeserializeBinary(stream, out obj2);
+                KTDictSeg.General.CSerialization.DeserializeBinary(stream, out obj2);
                 this.statistics = (TdOQiLAaHUdiuK5EI2) obj2;
                 this.statistics.gcOuEupjqk = 0L;
                 this.statistics.uTeuXasj1v = 0;

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-namespace EvriTro.General
+namespace KTDictSeg.General
 {
     /// <summary>
     /// 类 名 称    ：CDir

@@ -1,6 +1,6 @@
 using System;
 
-namespace EvriTro.General
+namespace KTDictSeg.General
 {
     /// <summary>
     /// 异常代码

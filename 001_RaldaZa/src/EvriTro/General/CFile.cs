@@ -1,6 +1,6 @@
 using System.IO;
 
-namespace EvriTro.General
+namespace KTDictSeg.General
 {
     public static class CFile
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 
-namespace EvriTro.General
+namespace KTDictSeg.General
 {
     /// <summary>
     /// 功能描述    ：获取应用程序或虚拟目录根目录的文件系统路径

@@ -4,7 +4,7 @@ using System.IO;
 using System.Xml.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.Serialization;
-namespace EvriTro.General
+namespace KTDictSeg.General
 {
     public class CSerialization
     {

@@ -1,4 +1,3 @@
-using EvriTro;
 using KTDictSeg;
 using System;
 using System.Collections.Generic;

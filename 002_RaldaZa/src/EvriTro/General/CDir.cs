@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-namespace EvriTro.General
+namespace KTDictSeg.General
 {
     //===== 文件夹操作 =====//
     public class CDir

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-namespace EvriTro.General
+namespace KTDictSeg.General
 {
     /// <summary>
     /// Raised when reading or writing a data file fails; its type tag is always FileException, set

@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 
-namespace EvriTro.General
+namespace KTDictSeg.General
 {
     public sealed class CGetCurrentDir
     {

@@ -6,7 +6,7 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.CompilerServices;
 
-namespace EvriTro.General
+namespace KTDictSeg.General
 {
 	public class CSerialization
 	{
