@@ -2,7 +2,7 @@ using System.Collections;
 using System.Windows.Forms;
 using RaldaZa.QD2013;
 
-namespace UTewLXpmO3AGMx4SHkJ
+namespace WorkspaceActions
 {
     class ListViewItemComparer : IComparer
     {

@@ -5,7 +5,7 @@ using DocumentWorkflow;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace WorkspaceActions2
+namespace WorkspaceActions
 {
     [Cmd("工程.关闭全部")]
     internal sealed class CloseAllWorkspacesAction : AppWorkspaceAction
