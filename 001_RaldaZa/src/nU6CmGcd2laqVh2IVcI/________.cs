@@ -1,7 +1,7 @@
 using RaldaZa.QD2013;
 using RaldaZa.QD2013.WorkSpace.工程目录;
 
-namespace nU6CmGcd2laqVh2IVcI
+namespace CatalogCommands
 {
     /// <summary>
     /// 展开单位工程命令（或者隐藏）
