@@ -95,7 +95,7 @@ namespace NativeInterop
             /// <summary>
             /// 对话框标志
             /// </summary>
-            public MkBepnseXaFcudMBB70 Flags;
+            public VistaTaskDialogFlags Flags;
 
             /// <summary>
             /// Fields are marshalled in declaration order, so this one must stay between Flags and

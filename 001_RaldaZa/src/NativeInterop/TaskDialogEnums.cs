@@ -6,7 +6,7 @@ namespace NativeInterop
     /// 任务对话框标志（TASKDIALOG_FLAGS）
     /// </summary>
     [Flags]
-    internal enum MkBepnseXaFcudMBB70
+    internal enum VistaTaskDialogFlags
     {
         EnableHyperlinks = 0x0001,
         UseHiconMain = 0x0002,
