@@ -11,7 +11,7 @@ namespace Dapper
 {
     public static partial class SqlMapper
     {
-        private sealed partial class Mnsc3maBDNetC25HBjq : DynamicMetaObject
+        private sealed partial class DapperRowMetaObject : DynamicMetaObject
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             private DynamicMetaObject CallMethod(MethodInfo method, Expression[] arguments)
@@ -45,7 +45,7 @@ namespace Dapper
                 return CallMethod((MethodInfo)y4WvQsZKoc, arguments);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            static Mnsc3maBDNetC25HBjq()
+            static DapperRowMetaObject()
             {
                 // Runs first, before either MethodInfo below is resolved.
                 InitializeRuntime();
