@@ -127,12 +127,12 @@ namespace Dapper.Rainbow
 
         public int Execute(string sql, object param = null)
         {
-            return connection.Execute(sql, param, Tx, commandTimeout > 0 ? commandTimeout : (int?)null);
+            return connection.Execute(sql, param, Tx, commandTimeout > 0 ? commandTimeout : null);
         }
 
         public IEnumerable<T> Query<T>(string sql, object param = null, bool buffered = true)
         {
-            return connection.Query<T>(sql, param, Tx, buffered, commandTimeout > 0 ? commandTimeout : (int?)null);
+            return connection.Query<T>(sql, param, Tx, buffered, commandTimeout > 0 ? commandTimeout : null);
         }
 
         /// <summary>

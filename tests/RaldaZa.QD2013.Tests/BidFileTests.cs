@@ -145,12 +145,12 @@ namespace RaldaZa.QD2013.Tests
                     Form options = null;
                     string message = null;
                     Assert.True(Run(ws, "工程.云南导则投标",
-                        f => { options = f; f.BeginInvoke((Action)(() => Click(f, "确定"))); },
+                        f => { options = f; f.BeginInvoke(() => Click(f, "确定")); },
                         f =>
                         {
                             message = f.Text + ":" + f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(f);
                             f.Close();
-                            options.BeginInvoke((Action)(() => { Enter(options, "建设单位", "Owner"); Click(options, "确定"); }));
+                            options.BeginInvoke(() => { Enter(options, "建设单位", "Owner"); Click(options, "确定"); });
                         },
                         BidImportTests.Answer(file, "Save")));
                     Assert.Equal("提示:字段名称 - 建设单位", message);

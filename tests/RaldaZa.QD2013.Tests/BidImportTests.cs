@@ -122,7 +122,7 @@ namespace RaldaZa.QD2013.Tests
                     // The open-file action, as the open command hands on the chosen file.
                     var open = ActionUtils.CreateActionByAssembly<IAppAction>(typeof(AppWorkspace1).Assembly, "WorkspaceActions.OpenFileAction", 1, new object[] { file });
                     Assert.True(Run(() => { window.PerformAction(open); return true; }));
-                    var opened = (Document)window.ActiveDocumentWorkspace.Document;
+                    var opened = window.ActiveDocumentWorkspace.Document;
                     Assert.NotSame(doc, opened);
                     Assert.Equal("P", opened.Name);
                     Assert.Equal(new[]
@@ -210,7 +210,7 @@ namespace RaldaZa.QD2013.Tests
                     Assert.True(Run(() => form.ShowDialog() == DialogResult.OK, f =>
                     {
                         // The window's confirm button asks where to write the file.
-                        f.BeginInvoke((Action)(() => f.AcceptButton.PerformClick()));
+                        f.BeginInvoke(() => f.AcceptButton.PerformClick());
                     }, Answer(file, "Save")));
                 }
                 var opened = new RaldaZa.QD2013.Model.FileType.FjDzFileType().Load<Document>(file, new RaldaZa.Framework.Common.OpenFileParams());

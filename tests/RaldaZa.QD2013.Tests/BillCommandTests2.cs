@@ -21,7 +21,7 @@ namespace RaldaZa.QD2013.Tests
         {
             ProgramPath.NewProject(pricingType, (window, ws) =>
             {
-                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
+                var dw = ws.Document.Catalogs[0].Catalogs[0];
                 ProgramPath.Choose(ws, dw);
                 var view = ProgramPath.Page<BillQuantityForm>(ws);
                 for (int i = 0; i < bills; i++)

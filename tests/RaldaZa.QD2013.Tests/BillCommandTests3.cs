@@ -181,7 +181,7 @@ namespace RaldaZa.QD2013.Tests
                     Find<Button>(f, "btnOk").PerformClick();
                 }));
                 Assert.Equal(steps + 1, ws.History.UndoStack.Count);
-                job(ws, dw, (Fxgc)dw.Catalogs.Single(), bill);
+                job(ws, dw, dw.Catalogs.Single(), bill);
             });
         }
 
@@ -220,7 +220,7 @@ namespace RaldaZa.QD2013.Tests
                     Find<Button>(f, "btnOk").PerformClick();
                 }));
                 Assert.Equal(new[] { named }, dw.XmItems.ToArray());
-                Assert.Equal(new[] { bill }, ((Fxgc)dw.Catalogs.Single()).XmItems.ToArray());
+                Assert.Equal(new[] { bill }, dw.Catalogs.Single().XmItems.ToArray());
                 ws.UnDo();
                 Assert.Empty(dw.Catalogs);
                 Assert.Equal(new[] { bill, named }, dw.XmItems.ToArray());

@@ -16,7 +16,7 @@ namespace RaldaZa.QD2013.Tests
         internal static Document TwoBills(out Dwgc dw, out XmItem qd1, out XmItem qd2)
         {
             var doc = DocumentModelTests.NewProject(out qd1, out _, out _);
-            dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            dw = doc.Catalogs[0].Catalogs[0];
             qd1.MC = "Earthwork";
             qd2 = dw.XmItems.NewItem();
             qd2.XmType = XmElementType.Qdx;

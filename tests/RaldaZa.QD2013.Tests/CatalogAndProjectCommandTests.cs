@@ -191,7 +191,7 @@ namespace RaldaZa.QD2013.Tests
                         f =>
                         {
                             ticked = Nodes(All(f).OfType<TreeView>().Single().Nodes).Where(n => n.Checked).Select(n => n.Text).ToArray();
-                            f.BeginInvoke((Action)(() => Find<Button>(f, "btnOK").PerformClick()));
+                            f.BeginInvoke(() => Find<Button>(f, "btnOK").PerformClick());
                         },
                         f =>
                         {
@@ -391,7 +391,7 @@ namespace RaldaZa.QD2013.Tests
                 Assert.True(Run<Form>(() => window.InvokeAction("工程.关闭"), f => f.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().First(b => b.Text != "取消").PerformClick()));
                 Assert.Null(window.ActiveDocumentWorkspace);
                 InFolder(_ => Assert.True(Run(() => window.InvokeAction("打开工程"), BidImportTests.Answer(file, "Open"))));
-                var doc = (Document)window.ActiveDocumentWorkspace.Document;
+                var doc = window.ActiveDocumentWorkspace.Document;
                 Assert.Equal(file, doc.FileName);
                 Assert.Equal(new[] { "单位工程" }, doc.Catalogs.Single().Catalogs.Select(c => c.Name));
             });

@@ -130,7 +130,7 @@ namespace RaldaZa.QD2013.Tests
                     var f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal);
                     if (f == null || f == busy || done) return;
                     busy = f;
-                    f.BeginInvoke((Action)(() => { done = answer(f); busy = null; }));
+                    f.BeginInvoke(() => { done = answer(f); busy = null; });
                 };
                 timer.Start();
                 invoke();

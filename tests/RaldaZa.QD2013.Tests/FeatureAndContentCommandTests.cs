@@ -170,7 +170,7 @@ namespace RaldaZa.QD2013.Tests
         {
             OnABill((ws, bills, bill) =>
             {
-                var nrs = ((GzNr)bill.GZNRS).GzNrItems;
+                var nrs = bill.GZNRS.GzNrItems;
                 cxTreeList Nrs() => Tab(bills, bill).OperatingNrTreeList;
                 Assert.Equal(1, Do(ws, Nrs, "工作内容2.增加"));
                 Assert.Equal(1, Do(ws, Nrs, "工作内容2.增加"));
@@ -206,7 +206,7 @@ namespace RaldaZa.QD2013.Tests
         {
             OnABill((ws, bills, bill) =>
             {
-                var nrs = ((GzNr)bill.GZNRS).GzNrItems;
+                var nrs = bill.GZNRS.GzNrItems;
                 cxTreeList Nrs() => Tab(bills, bill).OperatingNrTreeList;
                 Assert.Equal(1, Do(ws, Nrs, "工作内容2.增加"));
                 Assert.Equal(1, Do(ws, Nrs, "工作内容2.增加"));
@@ -223,7 +223,7 @@ namespace RaldaZa.QD2013.Tests
         {
             OnABill((ws, bills, bill) =>
             {
-                var nrs = ((GzNr)bill.GZNRS).GzNrItems;
+                var nrs = bill.GZNRS.GzNrItems;
                 cxTreeList Nrs() => List(bills, bill).OperatingTreeList;
                 Assert.Empty(Tags(Nrs()));
                 Assert.Equal(1, Do(ws, Nrs, "工作内容.增加"));
@@ -259,7 +259,7 @@ namespace RaldaZa.QD2013.Tests
             OnABill((ws, bills, bill) =>
             {
                 var tzs = bill.XmTz.XmTzItems;
-                var nrs = ((GzNr)bill.GZNRS).GzNrItems;
+                var nrs = bill.GZNRS.GzNrItems;
                 Assert.Equal(1, Do(ws, () => Tab(bills, bill).OperatingTzTreeList, "工作特征2.增加"));
                 Assert.Equal(1, Do(ws, () => Tab(bills, bill).OperatingNrTreeList, "工作内容2.增加"));
                 Assert.True(tzs.Single().Shown);
@@ -319,7 +319,7 @@ namespace RaldaZa.QD2013.Tests
                         node.Checked = true;
                     NewProjectGuideTests.Find<Button>(nav, "button1").PerformClick();
                 }));
-                Assert.Equal(new[] { first, bill }, ((Dwgc)ws.Document.Catalogs[0].Catalogs[0]).XmItems.ToArray());
+                Assert.Equal(new[] { first, bill }, ws.Document.Catalogs[0].Catalogs[0].XmItems.ToArray());
                 Assert.Equal(given, bill.XmTz.XmTzItems.ToArray());
             });
         }

@@ -60,7 +60,7 @@ namespace RaldaZa.QD2013.Tests
         {
             doc = DocumentModelTests.NewProject(out _, out _, out _);
             var table = new FyTable { FyType = FyTableType.FyCs };
-            ((Dwgc)doc.Catalogs[0].Catalogs[0]).FyTables.Add(table);
+            doc.Catalogs[0].Catalogs[0].FyTables.Add(table);
             table.FyItems.NewItem().MC = "Labour";
             table.FyItems.NewItem().MC = "Plant";
             return table;
@@ -121,7 +121,7 @@ namespace RaldaZa.QD2013.Tests
             {
                 var view = PluginPath.ItemTab<global::工作内容.GzNrLstForm>(page.View, qd);
                 Assert.True(page.Ws.InvokeAction("工作内容.增加"));
-                var items = ((Model.项目.GzNr)qd.GZNRS).GzNrItems;
+                var items = qd.GZNRS.GzNrItems;
                 Assert.Single(items);
                 var tree = view.OperatingTreeList;
                 Assert.Same(items[0], tree.FocusedNode.Tag);
@@ -198,7 +198,7 @@ namespace RaldaZa.QD2013.Tests
         public void CloudTemplateImport_SignInIsRefusedAndShown_NothingChanges()
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
-            var fx = (Fxgc)doc.Catalogs[0].Catalogs[0].NewItem();
+            var fx = doc.Catalogs[0].Catalogs[0].NewItem();
             UserInfo.IsLogin = false;
             using (var page = new ShownPage<FeeConfig.FeeConfigForm>(doc, fx))
             {

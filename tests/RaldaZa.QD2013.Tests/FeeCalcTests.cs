@@ -73,7 +73,7 @@ namespace RaldaZa.QD2013.Tests
         {
             ProgramPath.NewProject("J", (window, ws) =>
             {
-                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
+                var dw = ws.Document.Catalogs[0].Catalogs[0];
                 var table = dw.FyTables.ZjHz();
                 var template = Rows(table);
                 ProgramPath.Choose(ws, dw);
@@ -93,7 +93,7 @@ namespace RaldaZa.QD2013.Tests
         {
             ProgramPath.NewProject("J", (window, ws) =>
             {
-                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
+                var dw = ws.Document.Catalogs[0].Catalogs[0];
                 var table = dw.FyTables.ZjHz();
                 int rows = table.FyItems.Count;
                 ProgramPath.Choose(ws, dw);

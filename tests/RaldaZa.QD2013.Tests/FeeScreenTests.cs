@@ -23,7 +23,7 @@ namespace RaldaZa.QD2013.Tests
         public void QuotaAddedInATemplatesRange_OffersTheTemplateWindowWithItsBill_ChoosingTheLocationConfirms()
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
-            var dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            var dw = doc.Catalogs[0].Catalogs[0];
             dw.XmItems.XmType = XmElementType.Qdx;
             var qd = dw.XmItems.NewItem();
             qd.XmType = XmElementType.Qdx;
@@ -87,7 +87,7 @@ namespace RaldaZa.QD2013.Tests
         public void MeasuresTemplateWindow_OpenedTemplateMergedAppendsItsFeesUnderFreeNumbers_OtherwiseReplaces()
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
-            var dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            var dw = doc.Catalogs[0].Catalogs[0];
             var fees = new FyTable { FyType = FyTableType.FyCs };
             dw.FyTables.Add(fees);
             Fee(fees, "1", "Safety");
@@ -108,7 +108,7 @@ namespace RaldaZa.QD2013.Tests
                         using (var window = new ImportTemPlateFrm(ws))
                         {
                             Assert.True(CommandJobTests.RunAll(() => window.ShowDialog() == DialogResult.OK,
-                                w => w.BeginInvoke((System.Action)(() => Descendants(w).OfType<Button>().Single(b => b.Text == "打开...").PerformClick())),
+                                w => w.BeginInvoke(() => Descendants(w).OfType<Button>().Single(b => b.Text == "打开...").PerformClick()),
                                 f =>
                                 {
                                     Descendants(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
@@ -117,11 +117,11 @@ namespace RaldaZa.QD2013.Tests
                                 box =>
                                 {
                                     box.Close();
-                                    window.BeginInvoke((System.Action)(() =>
+                                    window.BeginInvoke(() =>
                                     {
                                         Descendants(window).OfType<CheckBox>().Single(c => c.Text == "合并到现有费用").Checked = merge;
                                         Descendants(window).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
-                                    }));
+                                    });
                                 }));
                         }
                     }
@@ -144,7 +144,7 @@ namespace RaldaZa.QD2013.Tests
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
             var section = doc.Catalogs[0];
-            var unit = (Dwgc)section.Catalogs[0];
+            var unit = section.Catalogs[0];
             section.Name = "Main";
             section.FeiItems.Gczj = 1200;
             unit.FeiItems.Gczj = 1200;
@@ -173,8 +173,8 @@ namespace RaldaZa.QD2013.Tests
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
             var section = doc.Catalogs[0];
-            var unit = (Dwgc)section.Catalogs[0];
-            var part = (Fxgc)unit.NewItem();
+            var unit = section.Catalogs[0];
+            var part = unit.NewItem();
             var rate = part.FlTable.FlItems.Add();
             rate.Name = "Overheads";
             rate.XtFl = 3;

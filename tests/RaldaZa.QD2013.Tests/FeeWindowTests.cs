@@ -22,9 +22,9 @@ namespace RaldaZa.QD2013.Tests
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
             var dw = doc.Catalogs[0].Catalogs[0];
-            first = (Fxgc)dw.NewItem();
+            first = dw.NewItem();
             first.Name = "Works A";
-            second = (Fxgc)dw.NewItem();
+            second = dw.NewItem();
             second.Name = "Works B";
             foreach (var fx in new[] { first, second })
             {
@@ -334,7 +334,7 @@ namespace RaldaZa.QD2013.Tests
         public void ContractPrice_AppliedThenRestored_EachUndoable()
         {
             var doc = TwoWorks(out var a, out var b);
-            var dw = (Dwgc)a.ReversalParent<Dwgc>(false);
+            var dw = a.ReversalParent<Dwgc>(false);
             using (var shown = new ShownPage<CostSummaryFrm>(doc, a))
             {
                 var ws = shown.Ws;

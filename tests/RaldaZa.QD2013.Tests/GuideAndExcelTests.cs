@@ -38,7 +38,7 @@ namespace RaldaZa.QD2013.Tests
             hl.YG = new TcYgInfo { Periods = new TcYgPeriods() };
             hl.YG.Periods.NewItem();
             hl.YG.Periods.NewItem().YG_BL_DqSl = 7;
-            var door = ((Dwgc)doc.Catalogs[0].Catalogs[0]).XmItems.NewItem();
+            var door = doc.Catalogs[0].Catalogs[0].XmItems.NewItem();
             door.BH = "010801001001";
             door.YBH = door.BH;
             door.MC = "Door";

@@ -21,7 +21,7 @@ namespace RaldaZa.QD2013.Tests
         // A project open on its unit project's bill page with item focused.
         static DocumentWorkspace Open(Document doc, XmItem item, out AppWorkspace1 window)
         {
-            var dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            var dw = doc.Catalogs[0].Catalogs[0];
             var ws = ProgramPath.Open(doc, out window);
             ProgramPath.Choose(ws, dw);
             BillScreenTests.Focus(ProgramPath.Page<BillQuantityForm>(ws), item);

@@ -29,7 +29,7 @@ namespace RaldaZa.QD2013.Tests
             sand.MC = "Sand";
             sand.SL = 5;
             sand.DJ = 1;
-            dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            dw = doc.Catalogs[0].Catalogs[0];
             var page = new ShownPage<NewZyClPriceTableFrom>(doc, dw);
             view = page.View;
             return page;
@@ -79,7 +79,7 @@ namespace RaldaZa.QD2013.Tests
         public void ProvisionalPricePage_ChooseFromTheSummary_TheChosenMaterialBecomesANumberedProvisionalMaterial()
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
-            var dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            var dw = doc.Catalogs[0].Catalogs[0];
             using (var page = new ShownPage<ZGJClTableForm>(doc, dw))
             {
                 var ws = page.Ws;
@@ -103,7 +103,7 @@ namespace RaldaZa.QD2013.Tests
         public void ChooseFromTheSummary_TheSearchBoxFiltersTheListByName()
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
-            using (var page = new ShownPage<ZGJClTableForm>(doc, (Dwgc)doc.Catalogs[0].Catalogs[0]))
+            using (var page = new ShownPage<ZGJClTableForm>(doc, doc.Catalogs[0].Catalogs[0]))
             {
                 var shown = new List<string[]>();
                 Assert.True(Run<RcjSummarySelectForm>(page.Ws, "主要材料表.从人材机汇总中选择", f =>
@@ -133,9 +133,9 @@ namespace RaldaZa.QD2013.Tests
                 tree.FocusedNode = null;
                 tree.FocusedNode = tree.Nodes[0];
                 // the window lists the unit projects under the chosen catalog, each as "section:unit"
-                ((GcCatalog)dw.Parent).Name = "S";
+                dw.Parent.Name = "S";
                 dw.Name = "U";
-                ws.ActiveCatalog = dw.Parent as GcCatalog;
+                ws.ActiveCatalog = dw.Parent;
                 Assert.True(Run(ws, "材料汇总.材料汇总界面单击跟踪材料"));
                 var window = Application.OpenForms.OfType<显示对应子目>().Single();
                 try
@@ -278,12 +278,12 @@ namespace RaldaZa.QD2013.Tests
         {
             return CommandJobTests.RunAll(() => page.Ws.InvokeAction("主要材料表.从Excel文件导入"),
                 // the file dialog opens from the import dialog's button, after this tick
-                f => f.BeginInvoke((Action)(() =>
+                f => f.BeginInvoke(() =>
                 {
                     All(f).OfType<Button>().Single(b => b.Text == "打开").PerformClick();
                     beforeOk?.Invoke(f);
                     All(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
-                })),
+                }),
                 f =>
                 {
                     All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;

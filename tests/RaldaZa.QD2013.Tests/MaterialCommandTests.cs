@@ -329,7 +329,7 @@ namespace RaldaZa.QD2013.Tests
         static ShownPage<装材汇总Form> InstallationPage(out Fxgc fx, out HLItem pipe)
         {
             var doc = new Document { Name = "P" };
-            fx = (Fxgc)doc.NewItem().NewItem().NewItem();
+            fx = doc.NewItem().NewItem().NewItem();
             fx.Name = "F1";
             var bill = fx.XmItems.NewItem();
             bill.XmType = XmElementType.Qdx;

@@ -148,7 +148,7 @@ namespace RaldaZa.QD2013.Tests
         public void InstallationLibrary_OpensTheLibraryWindow_CancelAddsNothing()
         {
             var doc = new Document { Name = "P" };
-            var fx = (Fxgc)doc.NewItem().NewItem().NewItem();
+            var fx = doc.NewItem().NewItem().NewItem();
             doc.OnAfterNewDocument();
             using (var page = new ShownPage<装材汇总Form>(doc, fx))
             {
@@ -166,7 +166,7 @@ namespace RaldaZa.QD2013.Tests
         {
             var doc = new Document { Name = "P" };
             var dw = doc.NewItem().NewItem();
-            var fx = (Fxgc)dw.NewItem();
+            var fx = dw.NewItem();
             var pipe = fx.ZpsZcItems.NewItem();
             var cable = fx.ZpsZcItems.NewItem();
             doc.OnAfterNewDocument();

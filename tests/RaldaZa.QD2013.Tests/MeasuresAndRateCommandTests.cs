@@ -20,7 +20,7 @@ namespace RaldaZa.QD2013.Tests
         {
             ProgramPath.NewProject("J", (window, ws) =>
             {
-                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
+                var dw = ws.Document.Catalogs[0].Catalogs[0];
                 ProgramPath.Choose(ws, dw);
                 job(ws, dw, ProgramPath.Page<MeasuresFeeFrm>(ws).OperatingTreeList);
             });
@@ -152,7 +152,7 @@ namespace RaldaZa.QD2013.Tests
         {
             ProgramPath.NewProject("J", (window, ws) =>
             {
-                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
+                var dw = ws.Document.Catalogs[0].Catalogs[0];
                 ProgramPath.Choose(ws, dw);
                 ProgramPath.Page<FeeConfigForm>(ws);
                 int steps = ws.History.UndoStack.Count;

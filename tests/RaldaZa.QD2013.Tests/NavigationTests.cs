@@ -19,7 +19,7 @@ namespace RaldaZa.QD2013.Tests
         static Document TwoBills(out Dwgc dw, out XmItem qd1, out XmItem qd2)
         {
             var doc = DocumentModelTests.NewProject(out qd1, out _, out _);
-            dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            dw = doc.Catalogs[0].Catalogs[0];
             qd2 = dw.XmItems.NewItem();
             qd2.XmType = XmElementType.Qdx;
             qd2.BH = "010401001001";
@@ -57,7 +57,7 @@ namespace RaldaZa.QD2013.Tests
         {
             ProgramPath.NewProject("J", (window, ws) =>
             {
-                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
+                var dw = ws.Document.Catalogs[0].Catalogs[0];
                 ProgramPath.Choose(ws, dw);
                 var view = ProgramPath.Page<BillQuantityForm>(ws);
                 Assert.True(ws.InvokeAction("工程量.增加"));

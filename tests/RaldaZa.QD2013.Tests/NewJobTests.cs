@@ -337,7 +337,7 @@ namespace RaldaZa.QD2013.Tests
         {
             var doc = new Document { Name = "P" };
             var dw = doc.NewItem().NewItem();
-            var fx = (Fxgc)dw.NewItem();
+            var fx = dw.NewItem();
             fx.Name = "F1";
             dw.NewItem().Name = "F2";
             var pipe = fx.ZpsZcItems.NewItem();

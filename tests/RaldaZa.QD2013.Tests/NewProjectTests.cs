@@ -136,7 +136,7 @@ namespace RaldaZa.QD2013.Tests
         static Document WithSection(out Dwgc dw, out Fxgc fx)
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
-            dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            dw = doc.Catalogs[0].Catalogs[0];
             fx = dw.NewItem();
             fx.Name = "F";
             var qd = fx.XmItems.NewItem();

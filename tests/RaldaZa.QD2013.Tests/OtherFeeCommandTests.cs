@@ -19,7 +19,7 @@ namespace RaldaZa.QD2013.Tests
         {
             ProgramPath.NewProject("J", (window, ws) =>
             {
-                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
+                var dw = ws.Document.Catalogs[0].Catalogs[0];
                 ProgramPath.Choose(ws, dw);
                 var view = PluginPath.Tab(ProgramPath.Page<其他费用.其他费用窗体>(ws), tab);
                 var tree = (TreeList)tab.GetProperty("OperatingTreeList").GetValue(view);

@@ -74,7 +74,7 @@ namespace RaldaZa.QD2013.Tests
         {
             ProgramPath.NewProject("J", (window, ws) =>
             {
-                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
+                var dw = ws.Document.Catalogs[0].Catalogs[0];
                 TwoBills(dw, out var qd1, out var qd2);
                 ProgramPath.Choose(ws, dw);
                 string[] sums = null;
@@ -99,7 +99,7 @@ namespace RaldaZa.QD2013.Tests
         {
             ProgramPath.NewProject("J", (window, ws) =>
             {
-                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
+                var dw = ws.Document.Catalogs[0].Catalogs[0];
                 TwoBills(dw, out var qd1, out var qd2);
                 ProgramPath.Choose(ws, dw);
                 Assert.IsType<BillQuantityForm>(ws.ActiveExpansionView);
@@ -121,7 +121,7 @@ namespace RaldaZa.QD2013.Tests
         public void BillCommand_InStepByStepSummaryMode_IsRefusedWithItsMessage_NoWindowOpens()
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
-            var dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            var dw = doc.Catalogs[0].Catalogs[0];
             var was = AppSetting.CurCalcHzFs;
             AppSetting.CurCalcHzFs = 工程汇总方式.逐级汇总;
             try

@@ -17,7 +17,7 @@ namespace RaldaZa.QD2013.Tests
         static Document Project(out List<HLItem> materials, out List<HLItem> others, out List<XmItem[]> bills)
         {
             var doc = new Document { Name = "P" };
-            var dw = (Dwgc)doc.NewItem().NewItem();
+            var dw = doc.NewItem().NewItem();
             dw.Name = "U";
             var qd1 = Bill(dw, "010101001001", 12.5, 1.2, out var de1);
             var qd2 = Bill(dw, "010101002001", 3, 0.75, out var de2);

@@ -91,7 +91,7 @@ namespace RaldaZa.QD2013.Tests
         {
             NewProject(pricingType, (window, ws) =>
             {
-                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
+                var dw = ws.Document.Catalogs[0].Catalogs[0];
                 Choose(ws, dw);
                 var page = Page<BillQuantity.BillQuantityForm>(ws);
                 Assert.True(CommandJobTests.Run<BaseNavigation.NewBillRationNavigationFrm>(ws, "工程量.批量调用", NavigationTests.PickTheFirstQuota));

@@ -39,7 +39,7 @@ namespace RaldaZa.QD2013.Tests
         static Document ProgressProject(out Dwgc dw, out XmItem qd1, out XmItem de1, out XmItem qd2, out XmItem de2)
         {
             var doc = new Document { Name = "P", DocumentType = DocumentType.dtYanGong };
-            dw = (Dwgc)doc.NewItem().NewItem();
+            dw = doc.NewItem().NewItem();
             foreach (var type in new[] { FyTableType.FyCs, FyTableType.FyQt, FyTableType.FyQtFy, FyTableType.FyZjhz })
                 dw.FyTables.Add(new FyTable { FyType = type });
             qd1 = Bill(dw, "010101001001", 12.5, 1.2, 1.02, 47.3, out de1);
@@ -114,7 +114,7 @@ namespace RaldaZa.QD2013.Tests
             {
                 AppSetting.CurPeriodCount = 2;
                 var doc = new Document { Name = "P", DocumentType = DocumentType.dtYanGong };
-                var dw = (Dwgc)doc.NewItem().NewItem();
+                var dw = doc.NewItem().NewItem();
                 foreach (var type in new[] { FyTableType.FyCs, FyTableType.FyQt, FyTableType.FyQtFy, FyTableType.FyZjhz })
                     dw.FyTables.Add(new FyTable { FyType = type });
                 // A sub-section group holding one bill item, and one measure item.

@@ -15,7 +15,7 @@ namespace RaldaZa.QD2013.Tests
         public void ProgressRecalc_SummaryItemsTakeTheirPartsQuotaLabourAndMachinesOfTheirCategory_TheirWrittenExpressionsAreCleared()
         {
             var doc = new Document { Name = "P", DocumentType = DocumentType.dtYanGong };
-            var dw = (Dwgc)doc.NewItem().NewItem();
+            var dw = doc.NewItem().NewItem();
             foreach (var type in new[] { FyTableType.FyCs, FyTableType.FyQt, FyTableType.FyQtFy, FyTableType.FyZjhz })
                 dw.FyTables.Add(new FyTable { FyType = type });
             var part = dw.NewItem();

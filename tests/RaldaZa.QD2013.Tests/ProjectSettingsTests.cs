@@ -34,7 +34,7 @@ namespace RaldaZa.QD2013.Tests
             StartedIn(AppSetting.CurProvince, () =>
             {
                 var doc = DocumentModelTests.NewProject(out _, out _, out _);
-                var dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+                var dw = doc.Catalogs[0].Catalogs[0];
                 using (var ws = Open(doc))
                 {
                     NewProjectGuideTests.Dialogs(() => ws.InvokeAction("工程.设置"),

@@ -18,7 +18,7 @@ namespace RaldaZa.QD2013.Tests
         {
             ProgramPath.NewProject("J", (window, ws) =>
             {
-                var dw = (Dwgc)ws.Document.Catalogs[0].Catalogs[0];
+                var dw = ws.Document.Catalogs[0].Catalogs[0];
                 ProgramPath.Choose(ws, dw);
                 job(window, ws, dw);
             });

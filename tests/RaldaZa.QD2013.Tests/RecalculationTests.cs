@@ -45,7 +45,7 @@ namespace RaldaZa.QD2013.Tests
         static Document Project(out Dwgc dw, out XmItem qd1, out XmItem de1, out XmItem qd2, out XmItem de2)
         {
             var doc = new Document { Name = "P" };
-            dw = (Dwgc)doc.NewItem().NewItem();
+            dw = doc.NewItem().NewItem();
             dw.Name = "U";
             qd1 = Bill(dw, "010101001001", 12.5, 1.2, out de1);
             Line(de1, "R1", "人工", 0.35, 86.4);
@@ -91,8 +91,8 @@ namespace RaldaZa.QD2013.Tests
         public void CalcProject_ALabourSummaryItemTakesTheLabourDaysOfTheQuotaItemsTaggedWithItsCode()
         {
             var doc = new Document { Name = "P" };
-            var dw = (Dwgc)doc.NewItem().NewItem();
-            var fx = (Fxgc)dw.NewItem();
+            var dw = doc.NewItem().NewItem();
+            var fx = dw.NewItem();
             XmItem Tagged(string bh, double rg, double deSl)
             {
                 var qd = fx.XmItems.NewItem();

@@ -25,7 +25,7 @@ namespace RaldaZa.QD2013.Tests
             qd.Name = "Wall";
             Feature(qd, "Type", "Brick");
             Feature(qd, "Height", "3m");
-            var list = ((Dwgc)doc.Catalogs[0].Catalogs[0]).XmItems;
+            var list = doc.Catalogs[0].Catalogs[0].XmItems;
             var other = list.NewItem();
             other.Name = "Wall";
             Feature(other, "Type", "Brick");

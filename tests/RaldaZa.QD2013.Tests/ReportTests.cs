@@ -27,7 +27,7 @@ namespace RaldaZa.QD2013.Tests
         static Document Project(out Dwgc unit)
         {
             var doc = DocumentModelTests.NewProject(out var qd, out _, out _);
-            unit = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            unit = doc.Catalogs[0].Catalogs[0];
             qd.MC = "Earthwork";
             qd.DW = "m3";
             var wall = unit.XmItems.NewItem();
@@ -156,7 +156,7 @@ namespace RaldaZa.QD2013.Tests
                 ws.Calcer.CalcProject(true);
                 ProgramPath.Choose(ws, unit);
                 ProgramPath.Page<ReportViewForm>(ws);
-                var doc = (Document)ws.Document;
+                var doc = ws.Document;
                 string dir = Path.GetDirectoryName(doc.FileName);
                 Assert.True(CommandJobTests.Run<MultiOutFrm>(() => ws.InvokeAction("报表.批量导出Excel"), f => OutputReportsOf(f, new[] { BillReport, "造价汇总表" }, unit)));
                 using (var stream = File.OpenRead(Path.Combine(dir, doc.Name + ".xlsx")))
@@ -195,7 +195,7 @@ namespace RaldaZa.QD2013.Tests
         public void BatchOutput_OfTwoUnitProjects_GivesEachUnitsBillItems()
         {
             var doc = Project(out var unit);
-            var other = ((Dxgc)doc.Catalogs[0]).NewItem();
+            var other = doc.Catalogs[0].NewItem();
             other.Name = "V";
             var pile = other.XmItems.NewItem();
             pile.XmType = XmElementType.Qdx;

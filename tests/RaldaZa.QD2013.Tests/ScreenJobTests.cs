@@ -19,7 +19,7 @@ namespace RaldaZa.QD2013.Tests
         public void NonPumpedLiftSurcharge_TheSharedQuotasLinesGetTheBlendedFactor_Undoable()
         {
             var doc = DocumentModelTests.NewProject(out _, out var de, out var cement);
-            var dw = (Dwgc)doc.Catalogs[0].Catalogs[0];
+            var dw = doc.Catalogs[0].Catalogs[0];
             dw.Info.Ration = "A9-1";
             doc.GcInfo.JJLX = "清单计价";
             de.BH = de.BHBM = "A5-3";

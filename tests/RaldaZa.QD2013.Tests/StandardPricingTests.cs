@@ -54,7 +54,7 @@ namespace RaldaZa.QD2013.Tests
         {
             var doc = TwoBills(out var dw, out var qd1, out var qd2);
             qd2.DW = "m3";
-            var dxgc = (Dxgc)doc.Catalogs[0];
+            var dxgc = doc.Catalogs[0];
             var dw2 = dxgc.Catalogs.NewItem();
             var qd3 = Bill(dw2, "Brick wall", 3, "A4-9");
             var dw3 = dxgc.Catalogs.NewItem();

@@ -27,7 +27,7 @@ namespace RaldaZa.QD2013.Tests
         {
             ProgramPath.NewProject("J", (window, ws) =>
             {
-                var table = ((Dwgc)ws.Document.Catalogs[0].Catalogs[0]).FyTables.FyCs();
+                var table = ws.Document.Catalogs[0].Catalogs[0].FyTables.FyCs();
                 job(ws, table, PluginPath.UnitPriceTab(ws, table, 0));
             });
         }

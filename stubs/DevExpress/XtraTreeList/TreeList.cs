@@ -146,7 +146,7 @@ namespace DevExpress.XtraTreeList
             EnsureFocus();
         }
         // A parent given as a plain object: a node or a node id is the parent, anything else is the tag of a new root node.
-        public TreeListNode AppendNode(object nodeData, object parentNode) => parentNode is TreeListNode p ? AppendNode(nodeData, p, null) : parentNode is int id ? AppendNode(nodeData, id) : AppendNode(nodeData, (TreeListNode)null, parentNode);
+        public TreeListNode AppendNode(object nodeData, object parentNode) => parentNode is TreeListNode p ? AppendNode(nodeData, p, null) : parentNode is int id ? AppendNode(nodeData, id) : AppendNode(nodeData, null, parentNode);
 
         void FillNodeData(TreeListNode node, object nodeData)
         {

@@ -78,7 +78,7 @@ namespace DevExpress.XtraTreeList.Columns
         internal string GetTextCaption() => string.IsNullOrEmpty(Caption) ? FieldName : Caption;
         public string GetCaption() => GetTextCaption();
         public override string ToString() => GetTextCaption();
-        internal object Key => !string.IsNullOrEmpty(FieldName) ? FieldName : !string.IsNullOrEmpty(Name) ? Name : (object)this;
+        internal object Key => !string.IsNullOrEmpty(FieldName) ? FieldName : !string.IsNullOrEmpty(Name) ? Name : this;
         void Changed() => TreeList?.LayoutChanged();
         protected override void Dispose(bool disposing) { if (disposing) owner?.Remove(this); base.Dispose(disposing); }
     }
