@@ -59,11 +59,11 @@ namespace CatalogCommands
             }
             else if (AppSetting.CurProvince == StringResources.cp20Ar5uOTg(36))
             {
-                j = (Dwgc)DWGCConfigForm_cq.GetNewDwgc(jx);
+                j = DWGCConfigForm_cq.GetNewDwgc(jx);
             }
             else
             {
-                j = (Dwgc)DWGCConfigForm_cq.GetNewDwgc(jx);
+                j = DWGCConfigForm_cq.GetNewDwgc(jx);
             }
             // A null result means the setup dialog produced no unit project, so nothing is
             // registered or changed.

@@ -45,7 +45,7 @@ namespace PriceAdjustment
             }
 
             var isLockAqwmsgf = SysUtils.CxMsgQuestion(StringTable.lCt3WjtfUFd(420668), StringTable.lCt3WjtfUFd(139552)) == DialogResult.Yes;
-            ((Document)document.Document).Jjyj.LockAqwmsgf = isLockAqwmsgf;
+            document.Document.Jjyj.LockAqwmsgf = isLockAqwmsgf;
             // The control-price step runs first, so KZJ totals are already filled in here.
             root.ForEachCatalogs<Fxgc>(fxgc => AdjustCatalog(fxgc, isLockAqwmsgf), true, true);
             root.ForEachXmItems(AdjustXmItem, true, true);

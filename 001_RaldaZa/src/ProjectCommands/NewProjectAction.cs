@@ -44,7 +44,7 @@ namespace ProjectCommands
             }
             else
             {
-                document = (Document)NewProjectFrm_cq.GenerateNewDocument((Form)a.MainForm);
+                document = NewProjectFrm_cq.GenerateNewDocument(a.MainForm);
             }
 
             // A null document means the creation dialog was dismissed, so nothing is opened.

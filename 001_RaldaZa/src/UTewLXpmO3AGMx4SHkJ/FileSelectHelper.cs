@@ -102,7 +102,7 @@ namespace WorkspaceActions
 
             // The font size is applied only when one is configured, after the file opens in the
             // new workspace.
-            if (RaldaZa.QD2013.QDCommon.AppSetting.FontSize != null) workspace.SetFontSize((string)RaldaZa.QD2013.QDCommon.AppSetting.FontSize);
+            if (RaldaZa.QD2013.QDCommon.AppSetting.FontSize != null) workspace.SetFontSize(RaldaZa.QD2013.QDCommon.AppSetting.FontSize);
         }
     }
 }

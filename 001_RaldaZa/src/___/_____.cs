@@ -73,7 +73,7 @@ namespace 计日工
                 }
                 // The banded path binds the item list directly. The other path builds the tree by
                 // hand from the same items.
-                BandHelper.Band(this.OperatingTreeList, (IList)JrgItems, bandRootId, null, true);
+                BandHelper.Band(this.OperatingTreeList, JrgItems, bandRootId, null, true);
             }
             else
             {

@@ -65,7 +65,7 @@ namespace 标准换算
 
             int length = strArray1.Length;
 
-            string str = (string) xmItem1.MC;
+            string str = xmItem1.MC;
 
             try
             {

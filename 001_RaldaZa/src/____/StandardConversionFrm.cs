@@ -282,7 +282,7 @@ namespace 标准换算
             }
             // The tonnage is looked up in the set the material draws its price entries from; an
             // empty result means no price entry is added.
-            TonHsItem tonItem = ((XConfigHelper<TonHsItem>)tonHsHelp).Items.FirstOrDefault(item => item.Clk == clk);
+            TonHsItem tonItem = tonHsHelp.Items.FirstOrDefault(item => item.Clk == clk);
             if (tonItem == null)
             {
                 return tonKey;

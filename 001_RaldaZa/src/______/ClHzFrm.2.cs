@@ -171,7 +171,7 @@ namespace 材料汇总扩展
 
             if (param.DialogResult == System.Windows.Forms.DialogResult.OK)
             {
-                obj = (XQ_XXJ)param.SelectedXxj;
+                obj = param.SelectedXxj;
                 #region 判断如果类别中存在则不添加
                 // A category whose id is already in XXJData is skipped before any POST is sent, so
                 // the same id is never listed twice.
@@ -366,7 +366,7 @@ namespace 材料汇总扩展
                 InitData(null, null, null, null);
                 return;
             }
-            InitData((string)tvMain.SelectedNode.Tag.ToString(), null, null, null);
+            InitData(tvMain.SelectedNode.Tag.ToString(), null, null, null);
         }
 
         #endregion

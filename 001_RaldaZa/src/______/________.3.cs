@@ -34,8 +34,8 @@ namespace 总承包服务费
                 MyPop1.Dock = DockStyle.Fill;
                 // The value source is assigned only while it is still null, so later calls keep
                 // the first one.
-                if (Workspace != null && ((CustomValueElement)Workspace.ActiveCatalog).CalcedInfo != null && MyPop1.CalcedInfo == null)
-                    MyPop1.CalcedInfo = ((CustomValueElement)Workspace.ActiveCatalog).CalcedInfo;
+                if (Workspace != null && Workspace.ActiveCatalog.CalcedInfo != null && MyPop1.CalcedInfo == null)
+                    MyPop1.CalcedInfo = Workspace.ActiveCatalog.CalcedInfo;
 
                 // With no focused node the popup stays docked but gets no item or expression.
                 if (OperatingTreeList.FocusedNode == null)

@@ -234,7 +234,7 @@ namespace 暂列金额明细表
             // The rows come from the FyItems of the table that is the sub-element of the current
             // element's parent; the same path is read by the FyTable property, so both always
             // point at one table.
-            this.BandHelper.Band(OperatingTreeList, (IList)(FyTable == null ? null : FyTable.FyItems), aimId, null, true);
+            this.BandHelper.Band(OperatingTreeList, FyTable == null ? null : FyTable.FyItems, aimId, null, true);
             // The helper's own handlers read the cells (the generic binding takes its null as the value).
             GetAndSetBandValues(this.BandHelper, OperatingTreeList);
 
@@ -372,11 +372,11 @@ namespace 暂列金额明细表
                 MyPop1.Dock = DockStyle.Fill;
                 // The calculated info is copied into the popup only the first time; once set,
                 // later presses keep the popup's existing value.
-                if (Workspace != null && Workspace.ActiveCatalog != null && ((RaldaZa.QD2013.Model.CustomValueElement)Workspace.ActiveCatalog).CalcedInfo != null)
+                if (Workspace != null && Workspace.ActiveCatalog != null && Workspace.ActiveCatalog.CalcedInfo != null)
                 {
                     if (MyPop1.CalcedInfo == null)
                     {
-                        MyPop1.CalcedInfo = ((RaldaZa.QD2013.Model.CustomValueElement)Workspace.ActiveCatalog).CalcedInfo;
+                        MyPop1.CalcedInfo = Workspace.ActiveCatalog.CalcedInfo;
                     }
                 }
 

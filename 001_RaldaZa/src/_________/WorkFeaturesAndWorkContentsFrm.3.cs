@@ -38,7 +38,7 @@ namespace 工作特征和工作内容
         /// <summary>
         /// Null when there is no QdItem. The cast fails if the sheet item is not a GzNr.
         /// </summary>
-        public GzNr GzNr => (GzNr)QdItem?.GetGzNr();
+        public GzNr GzNr => QdItem?.GetGzNr();
 
         #region 界面事件响应函数
 

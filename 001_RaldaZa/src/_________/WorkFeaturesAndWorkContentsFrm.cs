@@ -111,7 +111,7 @@ namespace 工作特征和工作内容
                 var item = QdItem;
                 if (item != null)
                 {
-                    return (RaldaZa.QD2013.Model.XmTz)item.XmTz;
+                    return item.XmTz;
                 }
                 return null;
             }

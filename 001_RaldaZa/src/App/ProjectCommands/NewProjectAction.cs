@@ -13,7 +13,7 @@ namespace App.ProjectCommands
     {
         public override void PerformAction(IAppWorkspace a)
         {
-            CloseWorkspaceAction cmd = new CloseWorkspaceAction((IDocumentWorkspace)a.ActiveDocumentWorkspace);
+            CloseWorkspaceAction cmd = new CloseWorkspaceAction(a.ActiveDocumentWorkspace);
             // The workspace command runs before anything is built, and when its check returns true
             // the new-project flow stops here.
             a.PerformAction(cmd);

@@ -105,7 +105,7 @@ namespace RaldaZa.QD2013
             // A workspace held in _curOldDocWs is dropped when a new one is added, but only if it
             // has no document or its document has no unsaved changes. This way a workspace with
             // edits is never discarded here.
-            if (_curOldDocWs != null && (_curOldDocWs.Document == null || !((RaldaZa.QD2013.Model.Document)_curOldDocWs.Document).Modified))
+            if (_curOldDocWs != null && (_curOldDocWs.Document == null || !_curOldDocWs.Document.Modified))
             {
                 RemoveDocumentWorkspace(_curOldDocWs);
                 _curOldDocWs = null;

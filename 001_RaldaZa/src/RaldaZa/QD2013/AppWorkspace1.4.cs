@@ -319,7 +319,7 @@ namespace RaldaZa.QD2013
                         // Both documents are cast to GcCatalog, so in this mode each must be a
                         // GcCatalog or the cast throws inside finally, replacing the method's own
                         // return value or exception.
-                        new QDBusiness.MultiDocumentHelper((GcCatalog)songShenDoc, (GcCatalog)shenDingDoc, this.ActiveDocumentWorkspace).ProcessMultiDocuments();
+                        new QDBusiness.MultiDocumentHelper(songShenDoc, shenDingDoc, this.ActiveDocumentWorkspace).ProcessMultiDocuments();
                     }
                 }
                 //将控件设置为可使用的

@@ -132,7 +132,7 @@ namespace RaldaZa.QD2013
                 // Only the category accepted by IsMenuCategory becomes ribbon pages; without it
                 // the method returns early, so the popup menu is not rebuilt and BandBarList is
                 // not called, yet pages and popup links have already been cleared.
-                Category category = ((QDCommon.ToolBar) layout.LeftToolBar).CategoryList.Find(new Predicate<Category>(this.ShowButton));
+                Category category = layout.LeftToolBar.CategoryList.Find(new Predicate<Category>(this.ShowButton));
                 if (category == null)
                 {
                     return;

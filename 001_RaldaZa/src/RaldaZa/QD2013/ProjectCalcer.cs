@@ -52,10 +52,10 @@ namespace RaldaZa.QD2013
             Global.CurDocument = Document;
             if (YgCalctor != null)
             {
-                YgCalctor.Calc((Element)Document, force);
+                YgCalctor.Calc(Document, force);
                 return;
             }
-            calctor.Calc((Element)Document, force);
+            calctor.Calc(Document, force);
             CalcCatalog(Document, false);
         }
 
@@ -74,7 +74,7 @@ namespace RaldaZa.QD2013
             Global.CurDocument = Document;
             if (YgCalctor != null)
             {
-                YgCalctor.Calc((Element)catalog, force);
+                YgCalctor.Calc(catalog, force);
                 return;
             }
             bool old = calctor.ForceCalc;
@@ -135,7 +135,7 @@ namespace RaldaZa.QD2013
         {
             GcCatalog catalog = workspace.ActiveCatalog ?? Document;
             ICalcedInfo info = catalog == null ? null : catalog.CalcedInfo;
-            return CalcUtils.Calculate(formula, name => info == null ? 0d : (object)info.GetDouble(name));
+            return CalcUtils.Calculate(formula, name => info == null ? 0d : info.GetDouble(name));
         }
 
         public FyTable CalcZhdjByXmItem(XmItem xmItem)

@@ -57,7 +57,7 @@ namespace 工作特征和工作内容.Actions
                 selectItem = null;
                 return true;
             }
-            node = (TreeListNode)OperatingTzTreeList.FocusedNode;
+            node = OperatingTzTreeList.FocusedNode;
             list = SelectTzItem.OwnerAs<GcKeyValueList<XmTzItem>>();
             selectItem = SelectTzItem;
             return true;

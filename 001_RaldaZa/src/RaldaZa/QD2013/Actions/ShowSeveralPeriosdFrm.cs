@@ -24,7 +24,7 @@ namespace RaldaZa.QD2013.Actions
             AcceptButton = ok;
             CancelButton = cancel;
             int i = 0;
-            foreach (Periosd p in ((Document)workspace.Document).Periosds)
+            foreach (Periosd p in workspace.Document.Periosds)
             {
                 i++;
                 list.Items.Add(p.PeriosdName, selected != null && selected.Contains(i));

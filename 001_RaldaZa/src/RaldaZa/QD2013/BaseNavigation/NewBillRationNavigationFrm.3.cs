@@ -206,7 +206,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                         {
                             // Each chapter becomes a root node with its rations as children.
                             // RationTree_GetNodeValue relies on this level split.
-                            TreeListNode PareNode = tlRationList.AddNode((TreeListNode)null, row);
+                            TreeListNode PareNode = tlRationList.AddNode(null, row);
                             string FileId = row["PhId"].ToString();
                             // A chapter without a PhId is shown with no children.
                             if (!string.IsNullOrEmpty(FileId))

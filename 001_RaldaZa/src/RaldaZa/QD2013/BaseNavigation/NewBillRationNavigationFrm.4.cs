@@ -127,7 +127,7 @@ namespace RaldaZa.QD2013.BaseNavigation
             {
                 // An existing matching node is reused, so confirming twice does not add a
                 // duplicate item.
-                var selectedFLNode = ((IEnumerable<TreeListNode>)cxTreeList1.Nodes).FirstOrDefault(IsMatchedNodeSecond);
+                var selectedFLNode = cxTreeList1.Nodes.FirstOrDefault(IsMatchedNodeSecond);
                 if (selectedFLNode != null)
                 {
                     locateNode(selectedFLNode);
@@ -150,7 +150,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                             xmItem.XmTz.XmTzItems.Add(tzItem);
                         }
                         // A null parent adds the new item at the root level.
-                        TreeListNode newNode = (TreeListNode)cxTreeList1.AddNode(null, xmItem);
+                        TreeListNode newNode = cxTreeList1.AddNode(null, xmItem);
                         newNode.Selected = true;
                         cxTreeList1.SetFocusedNode(newNode);
                         locateNode(newNode);

@@ -163,7 +163,7 @@ namespace RaldaZa.QD2013.BillQuantity
                 XmList xmsList = null;
                 if ((this.Workspace != null) && (this.Workspace.ActiveCatalog != null))
                 {
-                    xmsList = (XmList) this.Workspace.ActiveCatalog.GetXmList(this.XmListType);
+                    xmsList = this.Workspace.ActiveCatalog.GetXmList(this.XmListType);
                 }
                 return xmsList;
             }
@@ -300,7 +300,7 @@ namespace RaldaZa.QD2013.BillQuantity
                             List<TElement> list3 = new List<TElement>();
                             foreach (Fxgc fxgc2 in this.Workspace.ActiveCatalog.GetCatalogs())
                             {
-                                list3.AddRange(Enumerable.Cast<TElement>(((XmList) fxgc2.GetXmList(this.XmListType))));
+                                list3.AddRange(Enumerable.Cast<TElement>(fxgc2.GetXmList(this.XmListType)));
                             }
                             return list3;
                         }

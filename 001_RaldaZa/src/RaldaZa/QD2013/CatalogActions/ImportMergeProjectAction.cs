@@ -49,7 +49,7 @@ namespace RaldaZa.QD2013.CatalogActions
                 // and tree are left as they were.
                 if (importProjectForm.ShowDialog() == DialogResult.OK)
                 {
-                    GcCatalogView.RefreshData((Document)a.Document, true);
+                    GcCatalogView.RefreshData(a.Document, true);
                 }
 
             }

@@ -69,7 +69,7 @@ namespace RaldaZa.QD2013.HsUI
 			// both use the new group.
 			AddCgHsgTree(list);
 			AddSelectGroup(tlRations);
-			TreeListBand band = ((IEnumerable<TreeListBand>)tlRations.Bands).FirstOrDefault(b => StringEquals(b.Caption, row.MC));
+			TreeListBand band = tlRations.Bands.FirstOrDefault(b => StringEquals(b.Caption, row.MC));
 			// If no band matches the row, the groups are already rebuilt and only the band update
 			// is skipped.
 			if (band == null)

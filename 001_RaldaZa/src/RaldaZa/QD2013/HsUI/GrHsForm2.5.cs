@@ -261,7 +261,7 @@ namespace RaldaZa.QD2013.HsUI
                                 // GrQd bill matched by the entry's code.
                                 if (!tNkTs5xrJEA.Checked || GrQd.Find(csItem.Bh) == null)
                                 {
-                                    var xm = ((QObject)item.DeItem).OwnerAs<XmList>();
+                                    var xm = item.DeItem.OwnerAs<XmList>();
                                     // Depending on AppSetting.CurProvince, an existing sibling is matched by code or
                                     // by name against the entry's code.
                                     if (AppSetting.CurProvince.Contains(HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(173108)))
@@ -287,7 +287,7 @@ namespace RaldaZa.QD2013.HsUI
                                 else if (tNkTs5xrJEA.Checked && GrQd.Find(csItem.Bh) != null)
                                 {
                                     var qd = (GrQd)GrQd.Find(csItem.Bh);
-                                    var xmList = ((QObject)item.DeItem.Parent).OwnerAs<XmList>();
+                                    var xmList = item.DeItem.Parent.OwnerAs<XmList>();
                                     // The bill is looked up by code in the list that owns the
                                     // source item's parent. A missing bill is created with
                                     // quantity 1 and marked checked.

@@ -25,7 +25,7 @@ namespace RaldaZa.QD2013.HsUI
         {
             List<XmItem> items = null;
             items = new List<XmItem>();
-            items = ((IDataProvider)_documentWorkspace.DataProvider).GetRation(hs.code, true);
+            items = _documentWorkspace.DataProvider.GetRation(hs.code, true);
 
             // A null list and an empty list both give null, so callers must check the result
             // before using it.
@@ -80,7 +80,7 @@ namespace RaldaZa.QD2013.HsUI
             FyItem fyItem = new FyItem();
             // When no Dwgc ancestor is found, the method returns before any fee entry is looked up
             // or added.
-            Dwgc gc = ((QObject)_documentWorkspace.ActiveCatalog).ReversalParent<Dwgc>(true);
+            Dwgc gc = _documentWorkspace.ActiveCatalog.ReversalParent<Dwgc>(true);
             if (gc == null) return null;
             string fyType;
             if (StringContains(hsitem.Name, HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(324852)))

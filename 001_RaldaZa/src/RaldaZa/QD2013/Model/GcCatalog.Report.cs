@@ -18,7 +18,7 @@ namespace RaldaZa.QD2013.Model
         /// <summary>本目录计算值中名为 name 的值；未算时为 null</summary>
         public object getCheckData(string name)
         {
-            return CalcedInfo == null ? (object)null : CalcedInfo.GetDouble(name);
+            return CalcedInfo == null ? null : CalcedInfo.GetDouble(name);
         }
     }
 }

@@ -54,7 +54,7 @@ namespace RaldaZa.QD2013.PrepareExplanation
         {
             // Figures are recalculated only when the current element is not yet calculated, so the
             // overview dialog never reads stale values.
-            if (!((CustomValueElement)this.Document).Calced)
+            if (!this.Document.Calced)
             {
                 this.Workspace.Calcer.CalcProject(false);
             }
@@ -65,12 +65,12 @@ namespace RaldaZa.QD2013.PrepareExplanation
         private void calcInfo_Click(object sender, EventArgs e)
         {
             // Recalculate first so CalcedInfo is filled before the details dialog reads it.
-            if (!((CustomValueElement)this.Document).Calced)
+            if (!this.Document.Calced)
             {
                 this.Workspace.Calcer.CalcProject(false);
             }
 
-            FormCalcInfo.ShowCalcInfo(this.rtbDoc.ReadOnly, ((CustomValueElement)this.Document).CalcedInfo, this,
+            FormCalcInfo.ShowCalcInfo(this.rtbDoc.ReadOnly, this.Document.CalcedInfo, this,
                 ci => { InsertInfoItem(ci); });
 
         }

@@ -185,7 +185,7 @@ namespace RaldaZa.QD2013.PrjCalc
         {
             double d;
             bool found = FindCalcedValue(code, out d);
-            value = found ? (object)d : null;
+            value = found ? d : null;
             return found;
         }
 

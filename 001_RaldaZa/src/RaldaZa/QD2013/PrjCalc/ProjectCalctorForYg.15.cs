@@ -200,7 +200,7 @@ namespace RaldaZa.QD2013.PrjCalc
 					{
 						if (HLItemHelper.GetItemType(hlItem) == HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(164820))
 						{
-							InfoItem itemYsfInfo = (InfoItem)calcInfoStack.Find("ysfinfo");
+							InfoItem itemYsfInfo = calcInfoStack.Find("ysfinfo");
 							if (itemYsfInfo != null)
 							{
 								// ysfinfo and sjinfo use the same filter. ysfinfo adds SLJxf times

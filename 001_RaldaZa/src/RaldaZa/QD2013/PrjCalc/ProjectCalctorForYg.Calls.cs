@@ -127,7 +127,7 @@ namespace RaldaZa.QD2013.PrjCalc
         void RZMryEDXfQ2(XmItem xm, bool force)
         {
             if (force || !xm.Calced)
-                Calc((Element)xm, force);
+                Calc(xm, force);
         }
 
         // 以常量信息算出的综合单价表

@@ -175,7 +175,7 @@ namespace RaldaZa.QD2013.PrjCalc
                 return;
             xmList.ForEachElements(e =>
             {
-                XmItem xm = e as XmItem;
+                XmItem xm = e;
                 MyDicKeyValueOfDirTypeStruct t;
                 if (xm == null || xm.XmHzType == XmHzType.None || !subTotals.TryGetValue(xm.GrTag ?? xm.CgTag ?? "", out t))
                     return;

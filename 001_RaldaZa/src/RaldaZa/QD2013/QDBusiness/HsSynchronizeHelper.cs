@@ -40,7 +40,7 @@ namespace RaldaZa.QD2013.QDBusiness
 
         private bool ClearFbfxTags(XmItem xmItem, GenAndSetMementoMonitor mt)
         {
-            Dwgc currentDwgc = ((QObject)this.workspace.ActiveCatalog).ReversalParent<Dwgc>(true);
+            Dwgc currentDwgc = this.workspace.ActiveCatalog.ReversalParent<Dwgc>(true);
             List<XmItem> fxItems = currentDwgc.GetXmItems(XmListType.Fbfx, true, true);
             List<string> list2 = new List<string>();
             // For a bill item, the codes of all its child items are cleared; for any other item,

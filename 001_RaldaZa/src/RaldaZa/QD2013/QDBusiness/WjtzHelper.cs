@@ -47,7 +47,7 @@ namespace RaldaZa.QD2013.QDBusiness
                     {
                         var p = typeof(WjtzXm).GetProperty(a.Name.LocalName);
                         if (p != null && p.CanWrite && (p.PropertyType == typeof(string) || p.PropertyType == typeof(bool)))
-                            p.SetValue(xm, p.PropertyType == typeof(bool) ? (object)bool.Parse(a.Value) : a.Value);
+                            p.SetValue(xm, p.PropertyType == typeof(bool) ? bool.Parse(a.Value) : a.Value);
                     }
                     if (!string.IsNullOrEmpty(xm.DataFile))
                         xm.DataFile = Path.Combine(dir, xm.DataFile);

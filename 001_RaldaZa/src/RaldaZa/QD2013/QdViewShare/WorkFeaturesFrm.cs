@@ -146,7 +146,7 @@ namespace RaldaZa.QD2013.QdViewShare
                 if (xmItem == null)
                     return null;
 
-                return (RaldaZa.QD2013.Model.XmTz)xmItem.XmTz;
+                return xmItem.XmTz;
             }
         }
 
@@ -173,7 +173,7 @@ namespace RaldaZa.QD2013.QdViewShare
                 if (XmTz == null)
                     return null;
 
-                return (string)XmTz.Text;
+                return XmTz.Text;
             }
             set
             {

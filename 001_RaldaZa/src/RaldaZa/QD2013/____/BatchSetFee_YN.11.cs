@@ -63,7 +63,7 @@ namespace RaldaZa.QD2013.取费设置
                     return;
                 }
                 string ration = c.Info.Ration;
-                GcProp prop = ((IEnumerable<GcProp>)c.ReversalProps(true)).FirstOrDefault(new Func<GcProp, bool>(owner.IsFocusedColumnProp));
+                GcProp prop = c.ReversalProps(true).FirstOrDefault(new Func<GcProp, bool>(owner.IsFocusedColumnProp));
                 // Only the first item seen for a given Ration contributes its option list; later
                 // items with the same Ration are skipped even if their lists differ.
                 if (prop == null || string.IsNullOrEmpty(prop.ValueList) || string.IsNullOrEmpty(ration) || values.ContainsKey(ration))

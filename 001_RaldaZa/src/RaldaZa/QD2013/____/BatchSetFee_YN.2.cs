@@ -32,8 +32,8 @@ namespace RaldaZa.QD2013.取费设置
                 // across units.
                 foreach (var additionInfo in configInfo)
                 {
-                    MeasureString((string)additionInfo.Value.Name);
-                    MeasureString((string)additionInfo.Value.DefaultValue);
+                    MeasureString(additionInfo.Value.Name);
+                    MeasureString(additionInfo.Value.DefaultValue);
                     int width = 80;
                     DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn =
                         tlBatchConfigs.AddColumn(
@@ -155,8 +155,8 @@ namespace RaldaZa.QD2013.取费设置
                     // Duplicate setting names across units keep the first GcProp met in the walk,
                     // so the default shown for a column comes from the earliest unit that has that
                     // setting.
-                    if (!dic.ContainsKey((string)item.Name))
-                        dic.Add((string)item.Name, item);
+                    if (!dic.ContainsKey(item.Name))
+                        dic.Add(item.Name, item);
                 }
             }
         }

@@ -183,7 +183,7 @@ namespace RaldaZa.QD2013.取费设置
 
         private void 初始化ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ((GcCatalog)DocumentWorkspace.Document).ForEachCatalogs<Fxgc>(x => dsj.rtf.rtn(x), true, true);
+            DocumentWorkspace.Document.ForEachCatalogs<Fxgc>(x => dsj.rtf.rtn(x), true, true);
             LoadTreeData();
             // Modified is set after the refresh, and only when the reset did not throw.
             Modified = true;

@@ -179,7 +179,7 @@ namespace RaldaZa.QD2013.取费设置
                 if (this.DocumentWorkspace != null)
                 {
                     // The workspace's document is the root row.
-                    LoadRowData(this.DocumentWorkspace.Document as GcCatalog, null);
+                    LoadRowData(this.DocumentWorkspace.Document, null);
                 }
             }
             finally

@@ -134,15 +134,15 @@ namespace RaldaZa.QD2013.材料汇总
             {
                 if (x.GL_CJLDFYST == "1")
                 {
-                    return CurrentNodeData.GLLB == (GLLB)x.关联工料机类别;
+                    return CurrentNodeData.GLLB == x.关联工料机类别;
                 }
                 else if (x.GL_CJLDFYST == "2")
                 {
-                    return CurrentNodeData.MC == x.组价工料机名称 && CurrentNodeData.GLLB == (GLLB)x.关联工料机类别;
+                    return CurrentNodeData.MC == x.组价工料机名称 && CurrentNodeData.GLLB == x.关联工料机类别;
                 }
                 else if (x.GL_CJLDFYST == "3")
                 {
-                    return CurrentNodeData.MC == x.工料机名称 && CurrentNodeData.GLLB == (GLLB)x.关联工料机类别;
+                    return CurrentNodeData.MC == x.工料机名称 && CurrentNodeData.GLLB == x.关联工料机类别;
                 }
                 return true;
             }).ToList();
@@ -194,7 +194,7 @@ namespace RaldaZa.QD2013.材料汇总
 
                     GlCBRZyClItems = newclHzItems.Where(
                         o => CurrentNodeData.MC == o.组价工料机名称 &&
-                             CurrentNodeData.GLLB == (GLLB)o.关联工料机类别 &&
+                             CurrentNodeData.GLLB == o.关联工料机类别 &&
                              o.关联工料机类别 != GLLB.NotAssociate &&
                              o.材料类型 != CurrentNodeData.GLLB.ToString()
                             ).ToList();
@@ -225,7 +225,7 @@ namespace RaldaZa.QD2013.材料汇总
 
                 GlCBRZyClItems = newClHzItems.Where(
                     o => o.GL_CJLDFYST == "2" &&
-                        CurrentNodeData.MC == o.工料机名称 && CurrentNodeData.GLLB == (GLLB)o.关联工料机类别).ToList();
+                        CurrentNodeData.MC == o.工料机名称 && CurrentNodeData.GLLB == o.关联工料机类别).ToList();
                 gllist.Refresh();
             }
         }
@@ -239,7 +239,7 @@ namespace RaldaZa.QD2013.材料汇总
             // this depends on j6ls8VVb71L being filled by a previous refresh.
             GlCBRZyClItems = j6ls8VVb71L.Where(o => o.组价工料机名称 == CurrentNodeData?.MC &&
                     o.工料机名称 == CurrentNodeData?.MC &&
-                    CurrentNodeData.GLLB == (GLLB)o.关联工料机类别).ToList();
+                    CurrentNodeData.GLLB == o.关联工料机类别).ToList();
 
             glDetaillist.Nodes.Clear();
             GlCBRZyClItems.ForEach(AddGlNewNode);

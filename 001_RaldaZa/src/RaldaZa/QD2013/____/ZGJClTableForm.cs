@@ -250,7 +250,7 @@ namespace RaldaZa.QD2013.材料汇总
             using (AutomaticGl f = new AutomaticGl(ZyclMode))
             {
                 //3.弹窗
-                f.ClHzItems = (List<ClHzItem>)clHzHelper.ClHzList;
+                f.ClHzItems = clHzHelper.ClHzList;
                 // The `as` cast gives null when the document is not a Dwgc, and reading ZGClTable
                 // then throws; unlike RefreshData, this handler does not check the type first.
                 f.ZgList = (this.Workspace.ActiveCatalog as Dwgc).ZgclTable.ToList();

@@ -43,7 +43,7 @@ namespace RaldaZa.QD2013.工程量
         {
             this.view = view;
             cboDw.Items.Clear();
-            var catalog = view.Workspace.ActiveCatalog as GcCatalog;
+            var catalog = view.Workspace.ActiveCatalog;
             Dwgc cur = catalog == null ? null : catalog.ReversalParent<Dwgc>(true);
             Document doc = view.Workspace.Document;
             if (doc == null)

@@ -41,7 +41,7 @@ namespace RaldaZa.QD2013.TemplateCenter
             var doc = XElementEx.Load(xmlPath);
             // Snapshot of the current fee settings, taken before the list is cleared, so values
             // the user already entered can be put back on top of the template at the end.
-            gcPropList = gcCatalog.PropItems.Copy(null) as GcPropList;
+            gcPropList = gcCatalog.PropItems.Copy(null);
             program = doc.Element("Program");
 
             if (program != null)

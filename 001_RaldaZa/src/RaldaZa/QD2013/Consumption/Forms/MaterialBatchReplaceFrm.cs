@@ -64,7 +64,7 @@ namespace RaldaZa.QD2013.Consumption.Forms
             if (list != null)
                 foreach (HLItem hl in list)
                 {
-                    var node = tlItems.AppendNode(new object[] { hl.BH, hl.MC, hl.GG, hl.DW, hl.SL }, (TreeListNode)null, hl);
+                    var node = tlItems.AppendNode(new object[] { hl.BH, hl.MC, hl.GG, hl.DW, hl.SL }, null, hl);
                     node.Checked = hl == Hl;
                 }
             if (Hl != null)

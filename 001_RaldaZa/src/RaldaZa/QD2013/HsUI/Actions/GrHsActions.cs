@@ -79,7 +79,7 @@ namespace RaldaZa.QD2013.HsUI.Actions
                     foreach (XAttribute a in i.Attributes().Where(a => a.Name != "code" && a.Name != "MC" && a.Name != "Debh" && a.Name != "LY"))
                     {
                         double d;
-                        item.DataFields[a.Name.LocalName] = double.TryParse(a.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? (object)d : a.Value;
+                        item.DataFields[a.Name.LocalName] = double.TryParse(a.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : a.Value;
                     }
                     item.CgHsGroup = group;
                     group.HsItems.Add(item);

@@ -33,7 +33,7 @@ namespace RaldaZa.QD2013.QDBusiness.自动调价
                 if (calctor == null)
                     calctor = new ProjectCalctorOfDw(new PrjectRule(), new HlTotalRuleTable());
                 Global.CurDocument = document;
-                calctor.Calc((Element)document, true);
+                calctor.Calc(document, true);
                 calctor.DoCalcGcCatalog(document);
             }
             return Catalog.JE;

@@ -42,7 +42,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         public void ExportToStream(IDocumentWorkspace workspace, Stream stream)
         {
             PrepareWorkspace(workspace);
-            ProjectDoc = (Document)workspace.Document;
+            ProjectDoc = workspace.Document;
             // Recalculation must run before ExPort_Init, because SumJe reads the amounts it
             // refreshes.
             workspace.Calcer.CalcProject(true);

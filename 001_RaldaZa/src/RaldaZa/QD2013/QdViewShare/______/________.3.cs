@@ -159,7 +159,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
 
             // When ReRationHistory reports true, items are restored only under an existing parent
             // XmItem; without a parent nothing is restored and null is returned.
-            if (((GcCatalog)workspace.Document).IsQdjj())
+            if (workspace.Document.IsQdjj())
             {
                 if (index == 0)
                 {

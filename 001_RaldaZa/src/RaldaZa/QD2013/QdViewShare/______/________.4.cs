@@ -132,7 +132,7 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
 
                                                 if (parentItem == null)
                                                 {
-                                                    ListingData listingdata = (ListingData)lmng.GetFullQd(csqdbh);
+                                                    ListingData listingdata = lmng.GetFullQd(csqdbh);
                                                     // If the code is not in the library, the pick is
                                                     // skipped and nothing is created for it.
                                                     if (listingdata == null) continue;

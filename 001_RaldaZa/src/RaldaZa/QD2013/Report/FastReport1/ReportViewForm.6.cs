@@ -311,7 +311,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
                         // Each macro name is looked up under the CONFIGKEY_REPORTMACROSCFG2
                         // prefix. Macros with no value are skipped and leave any existing
                         // parameter unchanged.
-                        string _CfgValue = (string)AppSetting.ConfigRw.GetValue(ConfigFilesName.CONFIGKEY_REPORTMACROSCFG2 + item);
+                        string _CfgValue = AppSetting.ConfigRw.GetValue(ConfigFilesName.CONFIGKEY_REPORTMACROSCFG2 + item);
 
                         if (string.IsNullOrEmpty(_CfgValue))
                             continue;

@@ -78,7 +78,7 @@ namespace RaldaZa.QD2013.Report.GenerateData
             {
                 var names = System.Text.RegularExpressions.Regex.Matches(sql, "@[A-Z]+");
                 for (int i = 0; i < values.Length; i++)
-                    cmd.Parameters.Add(new SQLiteParameter(names[i].Value, values[i] ?? (object)System.DBNull.Value));
+                    cmd.Parameters.Add(new SQLiteParameter(names[i].Value, values[i] ?? System.DBNull.Value));
                 cmd.ExecuteNonQuery();
             }
         }

@@ -63,7 +63,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             List<XmItem> lstBase = catalog.Parent == null ? new List<XmItem>() : catalog.Parent.GetXmItems(type).Cast<XmItem>().ToList();
             foreach (item row in PutInList(lstBase, lstMap))
             {
-                TreeListNode node = tree.AppendObject((TreeListNode)null, row);
+                TreeListNode node = tree.AppendObject(null, row);
                 foreach (item child in row.ChildItem)
                     tree.AppendObject(node, child);
             }
@@ -103,7 +103,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         /// <summary>匹配树：行的项目（本目录的，没有时上级的）及所配的上级项目名；费用项的名称和费率</summary>
         private void FYNameOrRateOnGetNode(object sender, GetNodeValueEventArgs e)
         {
-            string fieldName = (string)e.Column.FieldName;
+            string fieldName = e.Column.FieldName;
             item row = e.NodeTagAs<item>();
             if (row != null)
             {

@@ -166,7 +166,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 document.UserSummaryBudget.CacheFile = QTXMHelper.GetCacheTableName();
                 // The cache is updated from the document before both caches are cleared, so the
                 // order of these lines matters.
-                ClfyCacheHelper.UpdateClfyCache((RaldaZa.QD2013.Model.JgSyBaseItem)document.UserSummary);
+                ClfyCacheHelper.UpdateClfyCache(document.UserSummary);
                 ClfyCacheHelper.ClearCache();
                 QTXMHelper.ClearCache();
                 RaldaZa.QD2013.QDBusiness.WjtzHelper.PerformRecentWjtz(true);

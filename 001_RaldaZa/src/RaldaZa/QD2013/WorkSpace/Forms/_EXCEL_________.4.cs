@@ -18,7 +18,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             oRuXFsXEEYNLAUeLdIU3(清单树_区域, excelNode);
             // Only the top-level nodes of PreviewYqTree are searched, and each Tag must be an
             // XmItemModel or the cast throws.
-            var focusedNode = ((IEnumerable<TreeListNode>)PreviewYqTree.Nodes).FirstOrDefault(e => ((XmItemModel)e.Tag).IsMatch);
+            var focusedNode = PreviewYqTree.Nodes.FirstOrDefault(e => ((XmItemModel)e.Tag).IsMatch);
             if (focusedNode != null)
             {
                 oRuXFsXEEYNLAUeLdIU3(PreviewYqTree, focusedNode);

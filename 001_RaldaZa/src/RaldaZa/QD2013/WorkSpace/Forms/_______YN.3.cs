@@ -26,7 +26,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
         {
             // Builds a changed-property memento with an empty property-name array; callers keep it
             // so edits made in this dialog can be undone.
-            return (IMemento)Document.GenerateMemento(MementoKind.ChangedPropValue, new string[0]);
+            return Document.GenerateMemento(MementoKind.ChangedPropValue, new string[0]);
         }
     }
 }

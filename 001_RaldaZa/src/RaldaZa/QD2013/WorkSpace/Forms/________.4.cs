@@ -177,7 +177,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                         // adjustment that touches nothing leaves the history untouched.
                         if (c.mementos.Count > 0)
                         {
-                            ((IRuner)context.form.WorkSpace.Runer).PerformAction(new System.Func<IDocumentWorkspace, IHistoryMemento>(c.CreateMemento), false);
+                            context.form.WorkSpace.Runer.PerformAction(new System.Func<IDocumentWorkspace, IHistoryMemento>(c.CreateMemento), false);
                         }
                     }
                     finally
@@ -251,7 +251,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     {
                         // Polls every 500 ms until the abort request has been processed, so the
                         // form is not used while the worker is still unwinding.
-                        while (((System.Enum)WaitThreadHelper.GetThreadState(thread)).HasFlag(System.Threading.ThreadState.AbortRequested))
+                        while (WaitThreadHelper.GetThreadState(thread).HasFlag(System.Threading.ThreadState.AbortRequested))
                         {
                             WaitThreadHelper.Sleep(500);
                         }

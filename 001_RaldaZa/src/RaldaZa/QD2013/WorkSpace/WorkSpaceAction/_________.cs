@@ -29,7 +29,7 @@ namespace RaldaZa.QD2013.WorkSpace.WorkSpaceAction
             string subStr = "";
             SaveFileDialog nDialog = new SaveFileDialog();
             // The save dialog offers the same file type as the open project document.
-            subStr = Path.GetExtension(((Document)workspace.Document).FileName).TrimStart('.');
+            subStr = Path.GetExtension(workspace.Document.FileName).TrimStart('.');
             nDialog.Filter = string.Format("{0}类型文件(*.{1})|*.{2}", (subStr + "文件"), subStr, subStr);
             // The suggested name carries the next period number, so a current period of 3 names
             // the file for period 4.

@@ -179,7 +179,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
 			{
 				// The lookup is keyed by the selected tab's name, so the rule returned changes
 				// with the active tab.
-				return (AccuracyRule)ProjectCalcAccuracyHelper.AccuracySetting.GetAccuracyRule("AccuracyDigit", "1", this.tabControl.SelectedTab.Name);
+				return ProjectCalcAccuracyHelper.AccuracySetting.GetAccuracyRule("AccuracyDigit", "1", this.tabControl.SelectedTab.Name);
 			}
 		}
 		private AccuracyRule AccuracyDigitMaterialRule
@@ -187,7 +187,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return (AccuracyRule)ProjectCalcAccuracyHelper.AccuracySetting.GetAccuracyRule("AccuracyDigitMaterial", "1", this.tabControl.SelectedTab.Name);
+				return ProjectCalcAccuracyHelper.AccuracySetting.GetAccuracyRule("AccuracyDigitMaterial", "1", this.tabControl.SelectedTab.Name);
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -201,7 +201,7 @@ namespace RaldaZa.QD2013.WorkSpace.输入设置
 			// Computed after the loaders run, so they see isReadOnly as false. A project counts as
 			// editable when there is no workspace or no workspace data; the cast throws if the
 			// data is not a Document.
-			this.isReadOnly = this.WorkSpace != null && this.WorkSpace.Document != null && ((Document)this.WorkSpace.Document).IsReadOnly;
+			this.isReadOnly = this.WorkSpace != null && this.WorkSpace.Document != null && this.WorkSpace.Document.IsReadOnly;
 			if (this.isReadOnly)
 			{
 				this.numericUpDown6.Enabled = false;

@@ -258,7 +258,7 @@ namespace RaldaZa.QD2013.工程量.Actions
             }
             else if (SelectGcItem != null)//表示在清单查询中起作用
             {
-                list = (XmList)SelectGcItem.GetXmList(XmListType);
+                list = SelectGcItem.GetXmList(XmListType);
                 if (OperatingTreeList.Selection.Count > 0)
                 {
                     node = (TreeListNode)OperatingTreeList.Selection[0];
@@ -408,7 +408,7 @@ namespace RaldaZa.QD2013.工程量.Actions
                 // and the selected catalog row is the parent.
                 if (View.SelectCatalog != null && View.SelectCatalog.GetCatalogs().Count == 0)
                 {
-                    list = (XmList)View.SelectCatalog.GetXmList(XmListType);
+                    list = View.SelectCatalog.GetXmList(XmListType);
                     if (OperatingTreeList.Selection.Count > 0)
                     {
                         parentNode = (TreeListNode)OperatingTreeList.Selection[0];
@@ -464,7 +464,7 @@ namespace RaldaZa.QD2013.工程量.Actions
                 {
                     return false;
                 }
-                list = (XmList)lastCatalog.GetXmList(XmListType);
+                list = lastCatalog.GetXmList(XmListType);
                 // The catalog's node becomes the parent if it is shown. If it is not, parentNode
                 // stays null but the method still succeeds.
                 TreeListNode tn = OperatingTreeList.GetNodesByData<GcCatalog>(t =>
@@ -522,7 +522,7 @@ namespace RaldaZa.QD2013.工程量.Actions
             }
             if (View.SelectCatalog != null && View.SelectCatalog.GetCatalogs().Count == 0)
             {
-                list = (XmList)View.SelectCatalog.GetXmList(XmListType);
+                list = View.SelectCatalog.GetXmList(XmListType);
                 if (OperatingTreeList.Selection.Count > 0)
                 {
                     node = (TreeListNode)OperatingTreeList.Selection[0];
@@ -554,11 +554,11 @@ namespace RaldaZa.QD2013.工程量.Actions
             }
             // This check and Last() below both use the list-type overload, so an empty typed list
             // returns false.
-            if (!((IEnumerable<XmItem>)lastCatalog.GetXmItems(XmListType)).Any())
+            if (!lastCatalog.GetXmItems(XmListType).Any())
             {
                 return false;
             }
-            XmItem lastXmItem = ((IEnumerable<XmItem>)lastCatalog.GetXmList(XmListType)).Last();
+            XmItem lastXmItem = lastCatalog.GetXmList(XmListType).Last();
             list = (XmList)lastXmItem.XmItems;
             // The new parent is the last item of that catalog. Its node is located in the tree,
             // and if it is not shown, node stays null.

@@ -66,7 +66,7 @@ namespace RaldaZa.QD2013.工程量.Actions
                                 }
                                 else
                                 {
-                                    ((XmTz)item.XmTz).UseText = false;
+                                    item.XmTz.UseText = false;
                                     foreach (var tzItem in ((XmTz)selItem.XmTz).XmTzItems)
                                     {
                                         // Copies only the name and value of each feature row.

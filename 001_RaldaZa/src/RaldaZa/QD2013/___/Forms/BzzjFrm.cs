@@ -71,7 +71,7 @@ namespace RaldaZa.QD2013.工程量.Forms
 
         void Init()
         {
-            var doc = (Document)workspace_.Document;
+            var doc = workspace_.Document;
             // The tree is built once from the whole current document when the dialog opens.
             var projectNode = (TreeListNode)CreateCatalogFromIterator(tlMain, null, new BzzjItem(doc));
             RaldaZa.QD2013.Model.GcCatalog firstDwgc = null;
@@ -383,12 +383,12 @@ namespace RaldaZa.QD2013.工程量.Forms
         {
             tipMessage = "";
             List<string> types = GetCheckedTypes();
-            ((Document)(workspace_.Document)).FbfxXmItemsDic =
+            workspace_.Document.FbfxXmItemsDic =
                 new Dictionary<string, List<XmItem>>();
-            ((Document)(workspace_.Document)).CsXmItemsDic = new Dictionary<string, List<XmItem>>();
+            workspace_.Document.CsXmItemsDic = new Dictionary<string, List<XmItem>>();
             // The carry-norm map starts fresh on every confirm.
             DicIsCarryDe = new Dictionary<string, bool>();
-            ((Document)(workspace_.Document)).FbfxXmItemsDic =
+            workspace_.Document.FbfxXmItemsDic =
                 FiterXmTypeItem(types, XmListType.Fbfx);
             // The Fbfx pass runs first. If it left a message, the dialog warns and stays open, and
             // CsXmItemsDic stays as the empty dictionary set above.
@@ -399,7 +399,7 @@ namespace RaldaZa.QD2013.工程量.Forms
                 tipMessage = "";
                 return;
             }
-            ((Document)(workspace_.Document)).CsXmItemsDic =
+            workspace_.Document.CsXmItemsDic =
                 FiterXmTypeItem(types, XmListType.Cs);
             // Setting DialogResult closes a modal dialog with OK only after both passes have
             // filled the document.

@@ -66,7 +66,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             this._workspace = workspace;
             this.tlMain.OnGetNodeValue += new EventHandler<GetNodeValueEventArgs>(this.tlMain_OnGetNodeValue);
             List<XmItem> xmList = new List<XmItem>();
-            ((QObject) workspace.ActiveCatalog).ReversalParent<Dwgc>(true).ForEachXmItems(delegate (XmItem xmitem) {
+            workspace.ActiveCatalog.ReversalParent<Dwgc>(true).ForEachXmItems(delegate (XmItem xmitem) {
                 xmList.Add(xmitem);
             }, XmListType.Fbfx, true, true);
             TreeListNode node = null;

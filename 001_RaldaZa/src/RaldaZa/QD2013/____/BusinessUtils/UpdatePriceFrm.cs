@@ -18,7 +18,7 @@ namespace RaldaZa.BusinessUtils
                 GcClItem material = (GcClItem)document.GetHelpers().CljgHelper.FindAndNewMaterial(hlItem, false, false);
                 hlItem.BH = material.BH;
                 hlItem.SetCalcState(false);
-                ((IRuner)workspace.Runer).PerformAction(work => new ElementHistoryMementoGroup("单价修改", mementos), false);
+                workspace.Runer.PerformAction(work => new ElementHistoryMementoGroup("单价修改", mementos), false);
             }
         }
     }

@@ -71,7 +71,7 @@ namespace RaldaZa.QD2013.工程量.Forms
             public Item(XmItem xm) { Xm = xm; }
             public override string ToString()
             {
-                XmItem qd = Xm.ParentXm as XmItem;
+                XmItem qd = Xm.ParentXm;
                 return (qd == null ? "" : qd.BH + " " + qd.MC + " / ") + Xm.BH + " " + Xm.MC + "  " + Xm.SL;
             }
         }

@@ -28,7 +28,7 @@ namespace RaldaZa.QD2013.工程量.Forms
         public void Init()
         {
             lstQd.Items.Clear();
-            var catalog = WorkSpace == null ? null : WorkSpace.ActiveCatalog as GcCatalog;
+            var catalog = WorkSpace == null ? null : WorkSpace.ActiveCatalog;
             if (catalog == null)
                 return;
             foreach (XmItem qd in catalog.GetXmItems(XmListType.All, true).Where(x => x.IsQdx()))

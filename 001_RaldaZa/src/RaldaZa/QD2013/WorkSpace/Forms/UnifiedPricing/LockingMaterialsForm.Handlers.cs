@@ -48,7 +48,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms.UnifiedPricing
         private void groupButton2_Click(object sender, EventArgs e)
         {
             string lb = groupButton2.Text;
-            ShowBy((c, i) => { if (i.LB == lb) { gllist.AppendObject((TreeListNode)null, i); c.bandList.Add(i); } });
+            ShowBy((c, i) => { if (i.LB == lb) { gllist.AppendObject(null, i); c.bandList.Add(i); } });
         }
 
         private void groupButton3_Click(object sender, EventArgs e) => ShowBy((c, i) => c.AppendByCategoryList(i));

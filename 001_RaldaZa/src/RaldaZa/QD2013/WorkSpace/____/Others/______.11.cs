@@ -100,7 +100,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
 
             向下(当前元素, false);
             当前元素.Selected = true;
-            if (!(当前元素 is Dwgc)) 向上((Element)当前元素.ParentAsElement(), false);
+            if (!(当前元素 is Dwgc)) 向上(当前元素.ParentAsElement(), false);
         }
 
         /// <summary>

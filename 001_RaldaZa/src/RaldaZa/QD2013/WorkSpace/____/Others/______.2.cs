@@ -134,7 +134,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
     /// </summary>
     private void InitCatalogNodes()
     {
-      this.LoopNodes((IList) new List<GcCatalog>()
+      this.LoopNodes(new List<GcCatalog>()
       {
         (GcCatalog) this.CurDwgc
       });
@@ -259,7 +259,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
         this.tlFbfx.RefreshDataSource();
         // Building starts at the root (no parent) with the current project as the only top-level
         // entry.
-        this.AddNodes((TreeListNode) null, (IList) new List<GcCatalog>()
+        this.AddNodes(null, new List<GcCatalog>()
         {
           (GcCatalog) this.CurDwgc
         });
@@ -305,7 +305,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
         this.tlDjcsf.OnGetIndicatorDrawedString = (Func<TreeListNode, string>) null;
         this.tlDjcsf.ClearNodes();
         this.tlDjcsf.RefreshDataSource();
-        this.AddNodes((TreeListNode) null, (IList) new List<XmList>()
+        this.AddNodes(null, new List<XmList>()
         {
           this.CurDwgc.CsItems
         }, true);
@@ -347,7 +347,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
         this.tlZjcsf.OnGetIndicatorDrawedString = (Func<TreeListNode, string>) null;
         this.tlZjcsf.ClearNodes();
         this.tlZjcsf.RefreshDataSource();
-        this.AddNodes_Fy((TreeListNode) null, (IList) new List<FyTable>()
+        this.AddNodes_Fy(null, new List<FyTable>()
         {
           this.CurDwgc.FyTables.FyCs()
         });
@@ -388,7 +388,7 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
         this.tlQtxm.OnGetIndicatorDrawedString = (Func<TreeListNode, string>) null;
         this.tlQtxm.ClearNodes();
         this.tlQtxm.RefreshDataSource();
-        this.AddNodes_Qtxm((TreeListNode) null, (IList) new List<FyTable>()
+        this.AddNodes_Qtxm(null, new List<FyTable>()
         {
           this.CurDwgc.FyTables.Qtf()
         });

@@ -338,7 +338,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
 
                 var rationDatas =
                     new RationNavigationManager().GetRationData(bh, true,
-                        ((BillQuantityForm)View).GetRationSelection(), false, false);
+                        View.GetRationSelection(), false, false);
                 if (rationDatas == null)
                 {
                     continue;

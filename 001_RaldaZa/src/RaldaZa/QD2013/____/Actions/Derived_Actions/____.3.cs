@@ -27,7 +27,7 @@ namespace RaldaZa.QD2013.取费设置.Actions.Derived_Actions
             {
                 Fxgc fxgc = View.Workspace.ActiveCatalog as Fxgc;
                 Dwgc dwgc = fxgc?.ReversalParent<Dwgc>(false);
-                var doc = (Document)fxgc?.GetDocument();
+                var doc = fxgc?.GetDocument();
                 if (fxgc != null && dwgc != null)
                 {
                     // The unit project's ration, the document's pricing type, and the current

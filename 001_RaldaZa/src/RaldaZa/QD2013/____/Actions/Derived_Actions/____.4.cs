@@ -28,7 +28,7 @@ namespace RaldaZa.QD2013.工作内容.Actions.Derived_Actions
         /// </summary>
         public override IHistoryMemento PerformAction(IDocumentWorkspace workspace)
         {
-            if (!((ConfigRw)AppSetting.ConfigRw).ValueAs<bool>("允许文件模式下使用粘贴功能", true))
+            if (!AppSetting.ConfigRw.ValueAs<bool>("允许文件模式下使用粘贴功能", true))
             {
                 SysUtils.ShowCxMsg("请修改您的系统配置文件【允许文件模式下使用粘贴功能】", "提示");
                 return null;

@@ -160,7 +160,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
                     this.Workspace.Calcer.CalcProject(false);
                 }
 
-                var _catalogs = CreateViewRows((GcCatalog)this.Workspace.Document);
+                var _catalogs = CreateViewRows(this.Workspace.Document);
                 //重新计算造价分析 
                 if (_catalogs != null)
                 {
@@ -170,7 +170,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.造价分析
                 if (this.Workspace != null && this.Workspace.Document != null)
                 {
                     //更新只读
-                    this.ReadOnly = ((Document)this.Workspace.Document).IsReadOnly;
+                    this.ReadOnly = this.Workspace.Document.IsReadOnly;
                 }
 
                 if (IsCostLevelVisible)

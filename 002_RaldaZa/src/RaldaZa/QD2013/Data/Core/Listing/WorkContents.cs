@@ -77,7 +77,7 @@ namespace RaldaZa.QD2013.Data.Core.Listing
 
         public WorkContentsModel GetModel(int ID)
         {
-            DataTable dt = (DataTable)DbHelper.ExecuteDataTable("select * from WorkContents where " + GlobalConst.IdField + "=@ID", new[] { new SQLiteParameter("@ID", ID) });
+            DataTable dt = DbHelper.ExecuteDataTable("select * from WorkContents where " + GlobalConst.IdField + "=@ID", new[] { new SQLiteParameter("@ID", ID) });
             return dt.Rows.Count > 0 ? DataRowToModel(dt.Rows[0]) : null;
         }
 

@@ -53,7 +53,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             // Saving and then reloading replaces the in-memory tree with the file's contents.
             // newRow then belongs to the old tree, but its id can still be read.
             root.Save(path);
-            root = (XElement)XElement.Load(path);
+            root = XElement.Load(path);
 
             return newRow.Attribute("id").Value;
         }
@@ -85,7 +85,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             row1.FirstOrDefault().Attribute("rtn").Value = (rows.FirstOrDefault() + 1).ToString();
 
             root.Save(path);
-            root = (XElement)XElement.Load(path);
+            root = XElement.Load(path);
 
             return newRow.Attribute("id").Value;
         }
@@ -115,7 +115,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             row1.Single<XElement>().Attribute("rtn").Value = (rows.FirstOrDefault() + 1).ToString();
 
             root.Save(path);
-            root = (XElement)XElement.Load(path);
+            root = XElement.Load(path);
 
             //返回数据
             return newRow.Attribute("id").Value;
@@ -150,7 +150,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
             row1.Single<XElement>().Attribute("rtn").Value = (rows.FirstOrDefault() + 1).ToString();
 
             root.Save(path);
-            root = (XElement)XElement.Load(path);
+            root = XElement.Load(path);
 
             //返回数据
             return newRow.Attribute("id").Value;
@@ -164,7 +164,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         public void Update(string fieldName, string fieldValue, string id)
         {
             //透过ID值找到父节点
-            root = (XElement)XElement.Load(path);
+            root = XElement.Load(path);
             // The tree is reloaded first, so the search sees what was last saved to the file
             // rather than any unsaved edits.
             XElement source = root.Elements("tr").Select(r => r).FirstOrDefault();
@@ -227,7 +227,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
                 // and the reload is skipped.
                 searchResult.Remove();
                 root.Save(path);
-                root = (XElement)XElement.Load(path);
+                root = XElement.Load(path);
             }
             catch
             {
@@ -240,7 +240,7 @@ namespace RaldaZa.QD2013.Data.Core.Template
         }
         private void GetData()
         {
-            root = (XElement)XElement.Load(path);
+            root = XElement.Load(path);
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace RaldaZa.QD2013.QDBusiness.企业数据.组价库.业务
         {
             OrgItem = item;
             XmListType = type;
-            Model = item.XmType == XmElementType.Dex ? (ZjItem)new Dex(item) : new Qdx(item);
+            Model = item.XmType == XmElementType.Dex ? new Dex(item) : new Qdx(item);
         }
 
         public XmItem OrgItem { get; }
