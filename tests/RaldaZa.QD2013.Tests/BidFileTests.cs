@@ -36,8 +36,7 @@ namespace RaldaZa.QD2013.Tests
 
         static DocumentWorkspace Open(Document doc)
         {
-            var ws = CommandJobTests.Open(doc);
-            return ws;
+            return CommandJobTests.Open(doc);
         }
 
         static string TempFile(string ext)
