@@ -315,7 +315,7 @@ namespace VELMENEX.Framework.UIBase
             }
             catch (EntryPointNotFoundException)
             {
-                // Mono platform mend: Mono's user32 has no GetWindowDC, so the box keeps its default border.
+                // Mono's user32 has no GetWindowDC, so under Mono the box keeps its default border.
                 return;
             }
             if (origin == IntPtr.Zero)
