@@ -61,7 +61,24 @@ namespace KTDictSeg.General
             IFormatter BinF;
             In.Position = 0;
             BinF = new BinaryFormatter();
+            BinF.Binder = new StatisticsBinder();
             Obj = BinF.Deserialize(In);
+        }
+        /// <summary>
+        /// 只还原 StringDictionary 保存的词频统计类型, 其它类型一律拒绝
+        /// </summary>
+        private sealed class StatisticsBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                if (typeName == typeof(MU6dfHRoYI8yCJy525.TdOQiLAaHUdiuK5EI2).FullName)
+                    return typeof(MU6dfHRoYI8yCJy525.TdOQiLAaHUdiuK5EI2);
+                if (typeName == typeof(tPiZEqCA66dHNj0yEK.atGF1CrH3RcdcReUI0).FullName)
+                    return typeof(tPiZEqCA66dHNj0yEK.atGF1CrH3RcdcReUI0);
+                if (typeName.StartsWith(typeof(System.Collections.Generic.List<>).FullName + "[[" + typeof(tPiZEqCA66dHNj0yEK.atGF1CrH3RcdcReUI0).FullName + ",", StringComparison.Ordinal))
+                    return typeof(System.Collections.Generic.List<tPiZEqCA66dHNj0yEK.atGF1CrH3RcdcReUI0>);
+                throw new SerializationException(typeName);
+            }
         }
     }
 }

@@ -54,7 +54,22 @@ namespace KTDictSeg.General
 
 			SetStreamPosition(In, 0);
 			Formatter = new BinaryFormatter();
+			Formatter.Binder = new StatisticsBinder();
 			Obj = ReadBinary(Formatter, In);
+		}
+
+		private sealed class StatisticsBinder : SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				if (typeName == typeof(MU6dfHRoYI8yCJy525.TdOQiLAaHUdiuK5EI2).FullName)
+					return typeof(MU6dfHRoYI8yCJy525.TdOQiLAaHUdiuK5EI2);
+				if (typeName == typeof(tPiZEqCA66dHNj0yEK.atGF1CrH3RcdcReUI0).FullName)
+					return typeof(tPiZEqCA66dHNj0yEK.atGF1CrH3RcdcReUI0);
+				if (typeName.StartsWith(typeof(System.Collections.Generic.List<>).FullName + "[[" + typeof(tPiZEqCA66dHNj0yEK.atGF1CrH3RcdcReUI0).FullName + ",", StringComparison.Ordinal))
+					return typeof(System.Collections.Generic.List<tPiZEqCA66dHNj0yEK.atGF1CrH3RcdcReUI0>);
+				throw new SerializationException(typeName);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
