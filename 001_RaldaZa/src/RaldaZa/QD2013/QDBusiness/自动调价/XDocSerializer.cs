@@ -947,7 +947,7 @@ namespace RaldaZa.QD2013.QDBusiness.自动调价
                     if (genericType == null)
                     {
                         //之后根据父类的类型去查找_genericType_属性
-                        genericType = FindType(reader.GetAttribute("_genericType_"));
+                        genericType = FindRegisteredType(reader.GetAttribute("_genericType_"));
                     }
                     if (genericType != null)
                     {
