@@ -142,10 +142,10 @@ namespace RaldaZa.QD2013.QDBusiness
                 WriteFbData(dwgc, jghzElement, ref total);
 
                 // Unless the project is null, the total built up by the price summary is replaced
-                // by the project's GCF value, read as 0 when missing or unparsable, so that stored
-                // figure is what goes into HJ and the cross-project running total.
+                // by the project's GCF value, rounded to two decimals, so that stored figure is
+                // what goes into HJ and the cross-project running total.
                 if (dwgc != null)
-                    total = Xm9rBRkNRKs(zt9j2NcqwbrADQk4YoJ4(dwgc, "GCF"), 0);
+                    total = Xm9rBRkNRKs(zt9j2NcqwbrADQk4YoJ4(dwgc, "GCF"), 2);
                 mdxrkeC7Os7 += total;
                 jderBQ81Y1I(jghzElement, "HJ", total);
             }
