@@ -278,8 +278,8 @@ namespace RaldaZa.QD2013.QDBusiness
                 }
                 else
                 {
-                    // CLDW is the Es0Name and the name joined directly, with no separator.
-                    SetNodeValue(xi, "CLDW", hl.Es0Name + hl.Name);
+                    // CLDW is the material's unit of measure.
+                    SetNodeValue(xi, "CLDW", hl.Unit);
                 }
                 if (hl == null)
                 {
