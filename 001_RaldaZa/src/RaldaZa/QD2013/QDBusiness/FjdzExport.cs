@@ -173,7 +173,7 @@ namespace RaldaZa.QD2013.QDBusiness
                                 // day set to 1. For "...20170315..." this gives 2017-03-01. A bad
                                 // month such as 00 throws, and the method then returns "".
                                 DateTime CreateTime = new DateTime(int.Parse(match.Value.Substring(0, 4)), int.Parse(match.Value.Substring(4, 2)), 1);
-                                var s = CreateTime.ToString(@"N0");
+                                var s = CreateTime.ToString(@"yyyy-MM");
                                 return s;
                             }
                         }
