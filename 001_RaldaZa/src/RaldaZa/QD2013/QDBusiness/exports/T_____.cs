@@ -97,11 +97,10 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         {
                 if ( b != null)
                 {
-                        // The project total is the single-project total plus the provisional-price
-                        // amount, e.g. 1000 + 200 gives 1200.
+                        // The project total is the single-project total, which already includes
+                        // the provisional-price amount.
                         写入值( a, "工程项目总金额"
                                  , 取费用值( b, "单项工程总金额")
-                                + 取费用值( b, "其中暂估价")
                                 );
                         写入值( a, "单位工程总金额"
                                 , 取费用值( b, "计算项07")
