@@ -164,9 +164,9 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
 
             foreach (Fxgc fxgc in cataloglist)
             {
-                // Fxgc entries that compare equal to "子图" are left out of the export and get no
+                // Fxgc entries named "子图" are left out of the export and get no
                 // ProjectEntries node.
-                if (fxgc.Equals("子图"))
+                if (fxgc.Name == "子图")
                     continue;
 
                 XElement fxgcNode = AddElement(parentNode, "ProjectEntries");
