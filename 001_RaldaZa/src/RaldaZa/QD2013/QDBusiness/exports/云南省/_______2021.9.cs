@@ -46,7 +46,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports.云南省
                         materialRate += (fybf.GetInfo<double>(GFKeys.GFKey_Info_费用表_材料费费率));
                         machineRate += (fybf.GetInfo<double>(GFKeys.GFKey_Info_费用表_施工机具使用费费率));
                         overheadRate += (fybf.GetInfo<double>(GFKeys.GFKey_Info_规则_管理费费率));
-                        profitRate += (fybf.GetInfo<double>(GFKeys.GFKey_Info_规则_规费费率));
+                        profitRate += (fybf.GetInfo<double>(GFKeys.GFKey_Info_规则_利润费率));
                     }, true, true, true);
                 }
 
