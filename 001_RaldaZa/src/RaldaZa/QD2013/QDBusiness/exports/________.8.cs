@@ -36,7 +36,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 // other fee item keeps just the nine attributes written above.
                 if (fyitem.XMMC == "分部分项工程费")
                 {
-                    node = node.Element(New("ClItems"));
+                    node = AddNode(node, "ClItems");
                     AddAttribute(node, "合计", "0");
                     AddAttribute(node, "生产工人工资合计", "0");
                     AddAttribute(node, "市场价材料费合计", "0");
@@ -71,6 +71,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                         AddAttribute(node, "市场价材料费合计", clhzitem.PP.ToString());
                         AddAttribute(node, "机械费合计", clhzitem.Zldj.ToString());
                         AddAttribute(node, "管理费及利润合计", clhzitem.BZ.ToString());
+                        node = node.Parent;
                     }
                     continue;
                 }
@@ -79,7 +80,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 // price.
                 if (fyitem.XMMC == "措施项目费")
                 {
-                    node = node.Element(New("ClItems"));
+                    node = AddNode(node, "ClItems");
                     AddAttribute(node, "合计", "0");
                     AddAttribute(node, "生产工人工资合计", "0");
                     AddAttribute(node, "市场价材料费合计", "0");
@@ -119,6 +120,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                         AddAttribute(node, "机械费合计", (clhzitem.SL * clhzitem.Zldj).ToString());
                         AddAttribute(node, "管理费及利润单价", clhzitem.BZ.ToString());
                         AddAttribute(node, "管理费及利润合计", (clhzitem.SL * clhzitem.BZ).ToString());
+                        node = node.Parent;
                     }
                     continue;
                 }
@@ -126,7 +128,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 // names, and each row carries just 编号, 名称 and 合计.
                 if (fyitem.XMMC == "规费")
                 {
-                    node = node.Element(New("ClItems"));
+                    node = AddNode(node, "ClItems");
                     AddAttribute(node, "合计", "0");
                     AddAttribute(node, "生产工人工资总价", "0");
                     AddAttribute(node, "市场价材料费总价", "0");
@@ -142,6 +144,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                         AddAttribute(node, "编号", clhzitem.BH);
                         AddAttribute(node, "名称", clhzitem.MC);
                         AddAttribute(node, "合计", clhzitem.HJ.ToString());
+                        node = node.Parent;
                     }
                     continue;
                 }
@@ -151,7 +154,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                 {
                     continue;
                 }
-                node = node.Element(New("ClItems"));
+                node = AddNode(node, "ClItems");
                 AddAttribute(node, "合计", "0");
                 AddAttribute(node, "生产工人工资总价", "0");
                 AddAttribute(node, "市场价材料费总价", "0");
@@ -167,6 +170,7 @@ namespace RaldaZa.QD2013.QDBusiness.exports
                     AddAttribute(node, "编号", clhzitem.BH);
                     AddAttribute(node, "名称", clhzitem.MC);
                     AddAttribute(node, "合计", clhzitem.HJ.ToString());
+                    node = node.Parent;
                 }
             }
         }
