@@ -59,8 +59,8 @@ public partial class 重庆全国导则导出
 		AddAttribute(node, StringTable.YOOnZ6LLN90(165450), "");
 		AddNumberAttribute(node, StringTable.YOOnZ6LLN90(191442), 0d);
 		AddAttribute(node, StringTable.YOOnZ6LLN90(190268), item.FyId);
-		// Unlike the top level, a child with children is written both as a group and again as a
-		// plain item. No name or type filter is applied here.
+		// As at the top level, a child with children is written as a group and any other child as
+		// a plain item. No name or type filter is applied here.
 		foreach (FyItem child in item.GetFyItems())
 		{
 			if (child.HasChildren)
@@ -68,8 +68,11 @@ public partial class 重庆全国导则导出
 				var xm = AddElement(node, StringTable.YOOnZ6LLN90(274518));
 				WriteFyGroup(xm, child);
 			}
-			var xn = AddElement(node, StringTable.YOOnZ6LLN90(274568));
-			WriteFyItem(xn, child);
+			else
+			{
+				var xn = AddElement(node, StringTable.YOOnZ6LLN90(274568));
+				WriteFyItem(xn, child);
+			}
 		}
 	}
 	private void WriteFyItem(XElement node, FyItem item) {
