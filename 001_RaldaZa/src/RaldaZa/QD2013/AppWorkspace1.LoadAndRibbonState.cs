@@ -146,10 +146,9 @@ namespace RaldaZa.QD2013
             if (MessageBox.Show(string.Format("你确定退出系统吗？{0}时间：{1}{2}时间：{3}", Environment.NewLine, time.ToString("yyyy-MM-dd HH:mm:ss"), Environment.NewLine, dateTime.ToString("yyyy-MM-dd HH:mm:ss")), "退出系统", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
             {
                 this.ActiveDocumentWorkspace?.ActionProvider.RunAction(new DocumentSaveAction());
+                // Only Yes saves the active document and closes the window; No keeps it open.
+                this.Close();
             }
-            // The window closes whether the user answered Yes or No; only Yes saves the active
-            // document first.
-            this.Close();
         }
 #endif
 
