@@ -81,6 +81,7 @@ namespace RaldaZa.QD2013.BaseNavigation
                     XmItem prentItem = (XmItem)lingdata.CloneXmItemWithXmtz();
                     // Every added bill starts with a quantity of 1.
                     prentItem.Sl = 1d;
+                    prentItem.Xmtz.XmTzItems.Clear();
                     foreach (XmtzData xmtzData in lingdata.Xmtz)
                     {
                         XmTzItem tzItem = new XmTzItem();
