@@ -342,12 +342,8 @@ namespace RaldaZa.QD2013.BillQuantity
             }
             QDConfig.ShowUsedRation = chk.Checked;
             文档.ItemForm.RationFilter.ShowUsedOnly = QDConfig.ShowUsedRation;
-            // Turning the option on only changes the filter; turning it off also rebuilds the
-            // ration tree, invalidates the used-ration cache and marks the view for refresh.
-            if (QDConfig.ShowUsedRation)
-            {
-                return;
-            }
+            // Turning the option on or off rebuilds the ration tree, invalidates the used-ration
+            // cache and marks the view for refresh, so the changed filter is shown.
             文档.RationTree.Rebuild(false, true);
             文档.UsedRationCache.IsValid = false;
             this.NeedRefresh = true;
