@@ -121,6 +121,42 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // On a unit project the measure list's labour-summary item takes the labour days tagged with its
+        // code both in the sub-projects and in the unit project's own measure list.
+        [Fact]
+        public void CalcProject_AUnitProjectsMeasureSummaryItemAlsoTakesTheTaggedMeasureItemsOfTheUnitProject()
+        {
+            var doc = new Document { Name = "P" };
+            var dw = doc.NewItem().NewItem();
+            var fx = dw.NewItem();
+            XmItem Tagged(XmList list, string bh, double rg, double deSl)
+            {
+                var qd = list.NewItem();
+                qd.XmType = XmElementType.Qdx;
+                qd.BH = bh;
+                qd.SL = 1;
+                var de = qd.NewItem();
+                de.XmType = XmElementType.Dex;
+                de.SL = deSl;
+                de.GrTag = "T1";
+                Line(de, "R" + bh, "人工", rg, 86.4);
+                return de;
+            }
+            Tagged(fx.XmItems, "1", 0.35, 1.2);
+            Tagged(dw.CsItems, "2", 1.4, 0.75);
+            var sum = dw.CsItems.NewItem();
+            sum.XmType = XmElementType.Qdx;
+            sum.BH = "T1";
+            sum.XmHzType = XmHzType.GrHz;
+            sum.GrTag = RaldaZa.QD2013.PrjCalc.XmDict.Instance.GetItem(252802);
+            doc.OnAfterNewDocument();
+            using (var ws = CommandJobTests.Open(doc))
+            {
+                ws.Calcer.CalcProject(true);
+                Assert.Equal(0.35 * 1.2 + 1.4 * 0.75, sum.SL, 6);
+            }
+        }
+
         [Fact]
         public void ChangedMaterialPrice_Recalculated_ChangesOnlyTheTotalsThatDependOnIt()
         {

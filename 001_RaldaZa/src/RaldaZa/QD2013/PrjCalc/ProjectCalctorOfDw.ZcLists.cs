@@ -188,9 +188,10 @@ namespace RaldaZa.QD2013.PrjCalc
                     var items = new List<XmItem>();
                     var totals = new Dictionary<string, MyDicKeyValueOfDirTypeStruct>();
                     var subTotals = new Dictionary<string, MyDicKeyValueOfDirTypeStruct>();
-                    CollectXmItems(catalog.GetXmList(XmListType.Cs), items, totals, subTotals, 1d);
                     SumOfChildZdhzTotalInfo(catalog, totals);
+                    CollectXmItems(catalog.GetXmList(XmListType.Cs), items, totals, subTotals, 1d);
                     UpdateItemCostQuantities(items, totals);
+                    SetZdhzTotalInfo(catalog, totals);
                 }
             }
             catch (Exception ex)
