@@ -141,7 +141,7 @@ namespace RaldaZa.QD2013.ProjectManager.Forms
             outlookBarCtrl1.Buttons.Clear();
 
             // Extended specialties are listed first, then the standard ones. Entries whose
-            // Extended flag is false are skipped in both loops.
+            // Visible flag is false are skipped in both loops.
             foreach (GcSpecialty specialty in GcSpecialtyConfig.GetExtendedSpecialty())
             {
                 if (!specialty.Visible)
