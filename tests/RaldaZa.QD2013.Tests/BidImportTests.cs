@@ -48,8 +48,7 @@ namespace RaldaZa.QD2013.Tests
         }
 
         // Answers Mono's file dialog (a file-type box, then the file-name box) with the path and presses its button.
-        // Mono lists the dialog's folder on a worker thread that posts to the dialog, so the answer waits for it,
-        // and answers again each second while the dialog stays open and nothing opened above it.
+        // Mono lists the dialog's folder on a worker thread that posts to the dialog, so the answer waits for it.
         internal static Action<Form> Answer(string path, string button)
         {
             return dialog =>
@@ -57,8 +56,7 @@ namespace RaldaZa.QD2013.Tests
                 var wait = new Timer { Interval = 1000 };
                 wait.Tick += (s, e) =>
                 {
-                    if (!dialog.Visible) { wait.Dispose(); return; }
-                    if (Application.OpenForms.Cast<Form>().Last(f => f.Visible && f.Modal) != dialog) return;
+                    wait.Dispose();
                     var boxes = new List<ComboBox>();
                     Button press = null;
                     foreach (Control c in CommandJobTests.All(dialog))
