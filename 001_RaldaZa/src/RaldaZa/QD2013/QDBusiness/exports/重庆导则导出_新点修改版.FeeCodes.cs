@@ -9,15 +9,15 @@ namespace RaldaZa.QD2013.QDBusiness.exports
         {
             string result;
 
-            // Any mode other than jy gets the simple-tax label.
+            // Any mode other than jy gets the general-tax label.
             if (gcPayTaxMode == GcPayTaxMode.jy)
             {
-                result = "一般计税";
+                result = "简易计税";
             }
 
             else
             {
-                result = "简易计税";
+                result = "一般计税";
             }
 
             return result;
