@@ -18,7 +18,8 @@ namespace RaldaZa.QD2013.QdViewShare.Check
         {
             string selectedTabText = "";
 
-            if (this.tlSqfCsxm != null)
+            // With no focused node (an empty list) the text stays empty, so the band is hidden.
+            if (this.tlSqfCsxm != null && this.tlSqfCsxm.FocusedNode != null)
             {
                 // 获取选中的节点
                 DevExpress.XtraTreeList.Nodes.TreeListNode node = this.tlSqfCsxm.FocusedNode;
