@@ -239,9 +239,9 @@ namespace RaldaZa.QD2013.QdViewShare
             dataGridView.VirtualMode = true;
             dataGridView.DoubleClick += dataGridView_DoubleClick;
 
-            colDataType.DataPropertyName = "数据类型名称";
-            colDataType.HeaderText = "数据类型名称";
-            colDataType.Name = "数据类型名称";
+            colDataType.DataPropertyName = "数据类型";
+            colDataType.HeaderText = "数据类型";
+            colDataType.Name = "数据类型";
             colDataType.ReadOnly = true;
 
             colTypeName.DataPropertyName = "数据类型名称";
