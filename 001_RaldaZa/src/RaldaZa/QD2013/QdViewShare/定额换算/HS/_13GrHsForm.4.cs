@@ -59,10 +59,10 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                 row.dispname = Convert.ToString(e.Value);
                 var hsGroupList = row.HsGroupList;
                 var newHsGroup = new CgHsGroup();
-                // Every group in the list is renamed to the name a fresh CgHsGroup starts with,
-                // not to the typed text; a null list leaves only dispname changed.
+                // Every group in the list is renamed to the typed text; a null list leaves only
+                // dispname changed.
                 if (hsGroupList != null)
-                    hsGroupList.ForEach(p => p.HSGroupName = newHsGroup.HSGroupName);
+                    hsGroupList.ForEach(p => p.HSGroupName = row.dispname);
                 whbTU181aTZ = newHsGroup;
                 Q1wTMVmhOV6(hsGroupList);
                 JY9TMMmRALE(tlRations);
