@@ -167,9 +167,9 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                     xmItem.CsXs2 = model.Value;
             }
 
-            // For the amount column, the amount is recomputed from Value times BaseValue, which
-            // replaces the amount just typed in. For example, 2 × 150 = 300.
-            if (Equals(e.Column.Tag, PmiField.AloneZj))
+            // After a template pick, which sets Value, the amount is recomputed from Value times
+            // BaseValue, for example 2 × 150 = 300. A typed amount or value keeps its own rule above.
+            if (Equals(e.Column.Tag, PmiField.Cs))
                 model.AloneZj = model.Value * model.BaseValue;
         }
         private void tlMain_CustomNodeCellEdit(object sender, DevExpress.XtraTreeList.GetCustomNodeCellEditEventArgs e)
