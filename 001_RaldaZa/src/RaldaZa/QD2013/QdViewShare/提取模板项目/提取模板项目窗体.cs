@@ -237,9 +237,9 @@ namespace RaldaZa.QD2013.QdViewShare.提取模板项目
                         {
                             xmnr += "工作内容:";
                         }
-                        qdItem.XmTz.XmTzItems.ForEach(c => xmnr += "\r\n" + c.Name + ":" + c.Value);
+                        qdItem.GZNRS.GzNrItems.ForEach(c => xmnr += "\r\n" + c.Name + ":" + c.Value);
 
-                        var Xmtz = xmnr + "\r\n工作内容:" + xmnr;
+                        var Xmtz = xmtz + "\r\n" + xmnr;
 
                         //父节点
                         var parentData = new RaldaZa.QD2013.Model.提取模板项目.PickUpMbItemViewModel()
