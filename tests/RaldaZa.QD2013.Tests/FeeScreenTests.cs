@@ -73,6 +73,76 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The template-extraction window as adding a quota under a bill (with one feature and one work-content
+        // line) opens it, as above; inWindow gets the window, then the location is picked, which confirms it.
+        static void InTemplateWindow(System.Action<提取模板项目窗体> inWindow)
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var dw = doc.Catalogs[0].Catalogs[0];
+            dw.XmItems.XmType = XmElementType.Qdx;
+            var qd = dw.XmItems.NewItem();
+            qd.XmType = XmElementType.Qdx;
+            qd.BH = "010401001001";
+            qd.SL = 5;
+            qd.XmTz.XmTzItems.Add(new XmTzItem { Name = "Depth", Value = "2m" });
+            qd.GZNRS.GzNrItems.Add(new Model.项目.GzNrItem { Name = "Dig", Value = "By hand" });
+            var de = qd.NewItem();
+            de.XmType = XmElementType.Dex;
+            de.BH = "A4-1";
+            qd.XmItems.XmType = XmElementType.Dex;
+            var templates = PickUpMbItemHelper.GetPickUpMbItem();
+            var template = new PickUpMbItem { DebmFw = "A1-5", CsdeBm = "A1-9", CsqdBh = "011701001001", Lb = "部位项" };
+            templates.Add(template);
+            try
+            {
+                using (var ws = CommandJobTests.Open(doc))
+                {
+                    ws.ActiveCatalog = dw;
+                    BillScreenTests.ShowBillPage(ws);
+                    var view = Assert.IsType<BillQuantityForm>(ws.ActiveExpansionView);
+                    Application.DoEvents();
+                    ws.Activate();
+                    var node = view.tlItems.FindNode(n => n.Tag == qd);
+                    view.tlItems.FocusedNode = node;
+                    view.tlItems.Selection.Clear();
+                    view.tlItems.Selection.Add(node);
+                    var ration = new RationData { BH = "A1-5", MC = "Dig trench", DW = "m3", DJ = 12 };
+                    Assert.True(CommandJobTests.Run<提取模板项目窗体>(() => { ws.InvokeData(new QDCommon.InvokeDataObj(ration, QDCommon.InvokeDataActionKind.Add)); return true; }, f =>
+                    {
+                        inWindow(f);
+                        Descendants(f).OfType<ComboBox>().Single().SelectedIndex = 2;
+                    }));
+                }
+            }
+            finally
+            {
+                templates.Remove(template);
+            }
+        }
+
+        // The bill's row shows its features and then its work content.
+        [Fact]
+        public void TemplateWindow_BillRowShowsTheFeaturesThenTheWorkContent()
+        {
+            string shown = null;
+            InTemplateWindow(f => shown = ((PickUpMbItemViewModel)f.tlMain.Nodes[0].Tag).Xmtz);
+            Assert.Equal("项目特征:\r\nDepth:2m\r\n工作内容:\r\nDig:By hand", shown);
+        }
+
+        // An amount typed in the 提取量 column is kept.
+        [Fact]
+        public void TemplateWindow_TypedAmountIsKept()
+        {
+            double amount = -1;
+            InTemplateWindow(f =>
+            {
+                var row = f.tlMain.Nodes[0];
+                row.SetValue(f.tlMain.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().Single(c => (string)c.Tag == PmiField.AloneZj), "7");
+                amount = ((PickUpMbItemViewModel)row.Tag).AloneZj;
+            });
+            Assert.Equal(7d, amount);
+        }
+
         static FyItem Fee(FyTable table, string bh, string mc)
         {
             var item = table.FyItems.Add();
