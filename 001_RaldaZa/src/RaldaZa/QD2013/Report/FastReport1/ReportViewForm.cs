@@ -275,10 +275,9 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     MessageBox.Show(FormatErrorMessage(ex.Message), HwHp17KdMbb9H16exS3.H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(139552));
                 }
 
-                // The method returns true on the failure path as well, so callers cannot tell a
-                // failed build from a good one by the result. The error is only logged and shown
-                // to the user.
-                result = true;
+                // A failed build returns false, so callers can tell it from a good one. The error
+                // is logged and shown to the user.
+                result = false;
             }
             return result;
         }
