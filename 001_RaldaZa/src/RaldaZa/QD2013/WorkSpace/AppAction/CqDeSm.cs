@@ -33,8 +33,7 @@ namespace RaldaZa.QD2013.WorkSpace.AppAction
     {        
         public override void PerformAction(IAppWorkspace appWorkspace)
         {            
-            // Opens the installation volume document, not a building one.
-            CqDeSmHelper.ShowHelpFile("重庆2018安装工程预算定额（上册）");
+            CqDeSmHelper.ShowHelpFile("重庆2018建筑工程预算定额");
         }        
     }
 
