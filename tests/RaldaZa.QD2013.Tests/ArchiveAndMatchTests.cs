@@ -108,6 +108,18 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The catalog tree shows a unit project's sub-project under it, as it does the unit project.
+        [Fact]
+        public void Match_CatalogTreeShowsTheSubProjectUnderItsUnitProject()
+        {
+            using (var form = new MatchItemsFrm(ArchiveProject()))
+            {
+                form.Show();
+                var unit = Field<TreeView>(form, "z1WLni1SlA8").Nodes[0].Nodes[0].Nodes[0];
+                Assert.Equal(new[] { "F" }, unit.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+
         static TreeListNode Row(cxTreeList tree, Func<TreeListNode, bool> match)
         {
             return tree.FindNodes(n => match(n)).First();

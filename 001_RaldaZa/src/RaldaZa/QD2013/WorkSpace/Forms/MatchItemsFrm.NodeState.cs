@@ -17,8 +17,8 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
        
         private void SetNodeImage(TreeNode newNode)
         {
-            // Image indexes follow the node kind: 0 for Document, 1 for Dxgc, 2 for Dwgc; other
-            // tags keep their current images.
+            // Image indexes follow the node kind: 0 for Document, 1 for Dxgc, 2 for Dwgc, 3 for
+            // Fxgc; other tags keep their current images.
             if (newNode.Tag is Document)
             {
                 newNode.ImageIndex = 0;
@@ -39,9 +39,8 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             }
             if (newNode.Tag is Fxgc)
             {
-                // Fxgc nodes are removed from the tree rather than given an icon, so any caller
-                // iterating the node collection must not assume this node survives the call.
-                newNode.Remove();
+                newNode.ImageIndex = 3;
+                newNode.SelectedImageIndex = 3;
             }
         }
         private bool IsUnmatchedNode(DevExpress.XtraTreeList.Nodes.TreeListNode treeListNode)
