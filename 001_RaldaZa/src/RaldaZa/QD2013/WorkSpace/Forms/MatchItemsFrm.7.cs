@@ -33,7 +33,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             // is in place first.
             if (fyItemTree.Nodes.Count > 0)
             {
-                foreach (TreeListNode item in fyItemTree.Nodes)
+                foreach (TreeNode item in fyItemTree.Nodes)
                 {
                     recurseTree(item);
                 }
