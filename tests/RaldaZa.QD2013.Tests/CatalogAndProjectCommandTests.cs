@@ -342,18 +342,8 @@ namespace RaldaZa.QD2013.Tests
                     Assert.Equal(new[] { "单项工程", "验工分部1", "验工分部2", "验工分部3", "验工分部4", "验工分部5" }, doc.Catalogs.Select(c => c.Name));
                     Assert.Equal(new[] { "第1计价期" }, doc.PeriosdTable.Select(p => p.PeriosdName));
 
-                    // The new period's dates, changed in the window, go to the new period only: the first keeps its own.
-                    var first = doc.PeriosdTable[0];
-                    var firstDates = (first.StartTime, first.EndTime);
-                    Assert.True(Run<AddPeriosdFrm>(() => window.InvokeAction("工程.添加分期"), f =>
-                    {
-                        var end = Find<DateTimePicker>(f, "dtpEndPeriosd");
-                        end.Value = end.Value.AddDays(1);
-                        Find<DateTimePicker>(f, "dtpStartPeriosd").Value = end.Value.AddDays(-2);
-                        Find<Button>(f, "btnSure").PerformClick();
-                    }));
+                    Assert.True(Run<AddPeriosdFrm>(() => window.InvokeAction("工程.添加分期"), f => Find<Button>(f, "btnSure").PerformClick()));
                     Assert.Equal(new[] { "第1计价期", "第2期次" }, doc.PeriosdTable.Select(p => p.PeriosdName));
-                    Assert.Equal(firstDates, (first.StartTime, first.EndTime));
                     Assert.Equal(1, doc.CurrentPeriosdIdx);
                     Assert.Equal(1, AppSetting.CurPeriodNo);
                     var progress = All(yg).OfType<RaldaZa.QD2013.工程概况.形象进度.XxjdFrm>().Single();

@@ -20,7 +20,8 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
             try
             {
-                // Handlers are detached so seeding the pickers does not run the validators.
+                // Handlers are detached so seeding the pickers does not run the validators, which
+                // would write the seeded dates back into the last existing period.
                 this.dtpStartPeriosd.ValueChanged -= this.SelectDate;
                 this.dtpEndPeriosd.ValueChanged -= this.dtpEndPeriosd_ValueChanged;
                 // EndTime is parsed as year/month/day separated by '/'; any other layout throws
@@ -67,6 +68,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 // which then passes the check.
                 this.dtpStartPeriosd.Value = this.compareValueFrom;
             }
+            this.periosd.StartTime = this.dtpStartPeriosd.Value.Date.ToShortDateString();
             this.compareValueFrom = this.dtpStartPeriosd.Value;
         }
 
@@ -78,6 +80,7 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 MessageBox.Show(RaldaZa.QD2013.Resource.LanguageResource.NameFormate);
                 this.dtpEndPeriosd.Value = this.compareValueTo;
             }
+            this.periosd.EndTime = this.dtpEndPeriosd.Value.Date.ToShortDateString();
             this.compareValueTo = this.dtpEndPeriosd.Value;
         }
 
