@@ -69,5 +69,26 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal("（3）*2", quota.SlExp);
             });
         }
+
+        // 工程量.工程量系数调整 with a fixed quantity on a quota whose unit carries a multiple (100m3): the quota's
+        // SLBDS takes the quantity divided by that multiple.
+        [Fact]
+        public void QuantityCoefficientAdjust_AFixedQuantity_OnAQuotaPer100m3_DividesItsSlbdsBy100()
+        {
+            ProgramPath.NewProjectWithABill("J", (ws, dw, view, bill) =>
+            {
+                var quota = bill.XmItems.Single();
+                quota.DW = "100m3";
+                BillScreenTests.Focus(view, quota);
+                Assert.True(CommandJobTests.Run<基础单价.右键菜单窗体.工程量系数调整窗体>(ws, "工程量.工程量系数调整", f =>
+                {
+                    var all = CommandJobTests.All(f).ToList();
+                    all.OfType<RadioButton>().Single(r => r.Text == "工程量").Checked = true;
+                    all.OfType<NumericUpDown>().Single().Value = 12.5m;
+                    f.DialogResult = DialogResult.OK;
+                }));
+                Assert.Equal(new[] { "12.5", "0.125" }, new[] { quota.SlExp, quota.SLBDS });
+            });
+        }
     }
 }

@@ -34,7 +34,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
             double BS = 0;
             if (string.IsNullOrEmpty(DW))
                 return 1;
-            Regex reg = new Regex(@"[\d|\.]*");
+            Regex reg = new Regex(@"([\d|\.]*)");
             string strDw = reg.Match(DW).Groups[1].ToString();
             BS = strDw.ToParseDouble();
             if (BS == 0)
