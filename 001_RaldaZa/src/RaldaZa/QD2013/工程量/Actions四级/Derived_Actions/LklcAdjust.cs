@@ -47,9 +47,9 @@ namespace RaldaZa.QD2013.工程量.Actions四级.Derived_Actions
                             // hand are left alone.
                             if (hl.LB != "ССв-") return;
                             if (hl.DJ != hl.JJ) return;
-                            hl.LkLcXs = form.LkLcInfo.Xs;
-                            // The memento is recorded after the new coefficient is set on the row.
+                            // The memento is recorded before the new coefficient is set on the row, so undo restores the old one.
                             memento.Add(hl.GenerateMemento(MementoKind.ChangedPropValue));
+                            hl.LkLcXs = form.LkLcInfo.Xs;
                             // Marks the row for recalculation so the coefficient reaches its price
                             // on the next calculation.
                             hl.SetCalced(false, false);
