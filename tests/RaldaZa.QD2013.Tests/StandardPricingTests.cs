@@ -110,5 +110,27 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Null(doc.FbfxXmItemsDic);
             });
         }
+
+        // The window's option box (chkOption) ticked marks every row's IsCgZj; unticked again, it clears the mark.
+        [Fact]
+        public void StandardPricing_TheOptionBoxUnticked_ClearsTheRowsMark()
+        {
+            var doc = TwoBills(out var dw, out _, out _);
+            Hosted(doc, (window, ws) =>
+            {
+                OpenBill(ws, dw);
+                var items = new System.Collections.Generic.List<BzzjItem>();
+                CommandJobTests.Run<BzzjFrm>(ws, "工程量.标准组价", f =>
+                {
+                    var box = (CheckBox)f.Controls.Find("chkOption", true).Single();
+                    box.Checked = true;
+                    box.Checked = false;
+                    f.tlMain.ForEachNode(n => items.Add((BzzjItem)n.Tag));
+                    f.Close();
+                });
+                Assert.NotEmpty(items);
+                Assert.DoesNotContain(items, i => i.IsCgZj);
+            });
+        }
     }
 }

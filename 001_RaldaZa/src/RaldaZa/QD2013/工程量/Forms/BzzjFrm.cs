@@ -248,7 +248,7 @@ namespace RaldaZa.QD2013.工程量.Forms
                     bzzjItem.IsSgZj = false;
                     bzzjItem.IsSbZj = false;
                     bzzjItem.IsGjZj = false;
-                    bzzjItem.IsCgZj = true;
+                    bzzjItem.IsCgZj = false;
                 },
                 true);
             }
