@@ -57,9 +57,8 @@ namespace RaldaZa.QD2013.基础单价.Actions.Derived_Actions
                                 // the parent item's change record further down.
                                 using (hs = new HsOprHelper())
                                 {
-                                    // The new row is added to the list right away. A continue
-                                    // later in this loop leaves it in the list, but with no undo
-                                    // memento, no tree node and no price update.
+                                    // The new row is added to the list right away; every row
+                                    // then gets its undo memento, tree node and price update.
                                     HLItem itemx = li.Add();
 
                                     itemx.AssignMaterial(data, false, false);
@@ -108,30 +107,20 @@ namespace RaldaZa.QD2013.基础单价.Actions.Derived_Actions
                                         {
                                             // The row is rebuilt from the first standard rate
                                             // found for its source number. If there is no number,
-                                            // no match, or no rate data, the rest of this
-                                            // material's steps are skipped (see the note above).
+                                            // no match, or no rate data, only the rebuild is
+                                            // skipped; the row is still recorded and shown below.
                                             var clLB = GetRationBh(itemx.GetYBh());
-                                            if (string.IsNullOrEmpty(clLB))
+                                            List<RationData> ldata = string.IsNullOrEmpty(clLB) ? null : new RationNavigationManager().GetRationData(clLB, true, "", false, false);
+                                            if (ldata != null && ldata.Count > 0)
                                             {
-                                                continue;
+                                                var tmpXm = new XmItem();
+                                                DataConvertUtils.Data2DeItem(ldata[0], tmpXm);
+                                                // Rows are sorted by ShDel first and then by material
+                                                // type order, so the copied sub-items follow that
+                                                // order.
+                                                var tmpHLists = tmpXm.HLItems.OrderBy(o => o.ShDel).ThenBy(o => RaldaZa.WELRILIN.Model.CLLBHelper.GetMatTypeOrder(o.LB)).ToList();
+                                                CopyItems(itemx.BcpItems, tmpHLists);
                                             }
-                                            List<RationData> ldata = new RationNavigationManager().GetRationData(clLB, true, "", false, false);
-                                            if (ldata == null)
-                                            {
-                                                continue;
-                                            }
-                                            if (ldata.Count == 0)
-                                            {
-                                                continue;
-                                            }
-
-                                            var tmpXm = new XmItem();
-                                            DataConvertUtils.Data2DeItem(ldata[0], tmpXm);
-                                            // Rows are sorted by ShDel first and then by material
-                                            // type order, so the copied sub-items follow that
-                                            // order.
-                                            var tmpHLists = tmpXm.HLItems.OrderBy(o => o.ShDel).ThenBy(o => RaldaZa.WELRILIN.Model.CLLBHelper.GetMatTypeOrder(o.LB)).ToList();
-                                            CopyItems(itemx.BcpItems, tmpHLists);
                                         }
                                         else
                                         {
@@ -213,13 +202,12 @@ namespace RaldaZa.QD2013.基础单价.Actions.Derived_Actions
             }
             finally
             {
-                // Runs on every exit path, including the early returns and the continue branches,
+                // Runs on every exit path, including the early returns,
                 // so recalculation, EndUnboundLoad and the view refresh always follow the
                 // BeginUnboundLoad above.
                 workspace.Calcer.CalcActiveCatalog(false);
                 OperatingTreeList.EndUnboundLoad();//结束非绑定加载
-                // node1 holds the last appended node. It stays null if nothing was added, and it
-                // skips any rows passed over by a continue.
+                // node1 holds the last appended node. It stays null if nothing was added.
                 this.FocuseThisNode(node1);
                 FocuseThisList();
                 workspace.RefreshActiveExpansionView(true);
