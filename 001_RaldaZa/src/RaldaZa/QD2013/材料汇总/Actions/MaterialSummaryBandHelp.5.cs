@@ -87,6 +87,9 @@ namespace RaldaZa.QD2013.材料汇总.Actions
                 hlitem.SetCalcState(false);
             };
 
+            // Each resource item of this summary entry records its undo state before the copy.
+            item.UpDateItems(h => { MementoMonitorVistor.Notify(() => h.GenerateMemento(MementoKind.ChangedPropValue)); updateAction(h); });
+
             // This closes the change as one user operation.
             MementoMonitorVistor.End(VistorKindEnum.UserOp);
         }
