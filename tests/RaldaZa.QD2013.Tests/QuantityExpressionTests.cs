@@ -70,15 +70,15 @@ namespace RaldaZa.QD2013.Tests
             });
         }
 
-        // 工程量.工程量系数调整 with a fixed quantity on a quota whose unit carries a multiple (100m3): the quota's
-        // SLBDS takes the quantity divided by that multiple.
+        // 工程量.工程量系数调整 with a fixed quantity on a quota whose unit carries a multiple (the library's A1-1, per
+        // 100m2): the quota's SLBDS takes the quantity divided by that multiple.
         [Fact]
-        public void QuantityCoefficientAdjust_AFixedQuantity_OnAQuotaPer100m3_DividesItsSlbdsBy100()
+        public void QuantityCoefficientAdjust_AFixedQuantity_OnAQuotaPer100m2_DividesItsSlbdsBy100()
         {
             ProgramPath.NewProjectWithABill("J", (ws, dw, view, bill) =>
             {
                 var quota = bill.XmItems.Single();
-                quota.DW = "100m3";
+                Assert.Equal("100m2", quota.DW);
                 BillScreenTests.Focus(view, quota);
                 Assert.True(CommandJobTests.Run<基础单价.右键菜单窗体.工程量系数调整窗体>(ws, "工程量.工程量系数调整", f =>
                 {
