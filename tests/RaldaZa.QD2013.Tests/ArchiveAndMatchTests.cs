@@ -79,6 +79,23 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // The tag editor is for the bills' tags: focusing the bill row enables it, focusing its quota row disables it.
+        [Fact]
+        public void Archive_TheTagEditorIsEnabledOnTheBillRow_NotOnItsQuotaRow()
+        {
+            using (var form = new 组价存档窗体(CommandJobTests.Open(ArchiveProject())))
+            {
+                form.Show();
+                var tl = Field<cxTreeListPlus>(form, "tlItems");
+                var tags = Field<DevExpress.XtraEditors.Repository.RepositoryItemCheckedComboBoxEdit>(form, "repTags");
+                var bill = tl.Nodes.Cast<TreeListNode>().Single();
+                tl.FocusedNode = bill.Nodes[0];
+                Assert.False(tags.Enabled);
+                tl.FocusedNode = bill;
+                Assert.True(tags.Enabled);
+            }
+        }
+
         static XmItem Bill(XmList list, string name)
         {
             var x = list.NewItem();

@@ -305,8 +305,8 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             }
             else
             {
-                // The tag editor is enabled only while the focused row's model is Dex.
-                item.Enabled = model.Model is Model.组价.Dex;
+                // The tag editor is enabled only while the focused row's model is Qdx.
+                item.Enabled = model.Model is Model.组价.Qdx;
             }
 
 
