@@ -27,9 +27,9 @@ namespace RaldaZa.QD2013.WorkSpace.Units
              {
                  GkXm gcxm;
 
-                 // Plain xm elements carry only a caption and xh-zy; other elements take the full
+                 // Elements other than xm carry only a caption and xh-zy; xm elements take the full
                  // attribute set.
-                 if (g.Name == "xm")
+                 if (g.Name != "xm")
                  {
                      gcxm = new GkXm()
                      {
