@@ -165,10 +165,10 @@ namespace RaldaZa.QD2013.Tests
 
         // A cell of the grid typed as a user types it: focused, the editor shown, the text typed, the cell left.
         // 工程量.清单整理 on a project priced by bills (清单计价, typed as its pricing type), its dialog answered with
-        // the two-digit level unticked (the library's chapters start at four digits, 0101): the bill goes into a
-        // section of the unit project made from the bill library's chapters (编号/父级编号, Setup/s156602/<province>/
-        // 广西清单库): coded 010101, its chapter, and named 0101, the chapter's parent code, which the job reads as the
-        // name. The section shows in the catalog tree under the unit project; chosen there, its bill page lists the
+        // the two-digit level unticked (the library's chapters start at four digits, 0101): the bill goes into
+        // sections of the unit project made from the bill library's chapters (编号/Name, Setup/s156602/<province>/
+        // 广西清单库), each named by its chapter's name: 0101 土石方工程 and under it 010101 土方工程, which holds the
+        // bill. That section shows in the catalog tree under the first; chosen there, its bill page lists the
         // bill. One undo step puts the bill back.
         static void Arranged(Action<DocumentWorkspace, Dwgc, Fxgc, XmItem> job)
         {
@@ -181,7 +181,7 @@ namespace RaldaZa.QD2013.Tests
                     Find<Button>(f, "btnOk").PerformClick();
                 }));
                 Assert.Equal(steps + 1, ws.History.UndoStack.Count);
-                job(ws, dw, dw.Catalogs.Single(), bill);
+                job(ws, dw, dw.Catalogs.Single().Catalogs.Single(), bill);
             });
         }
 
@@ -191,10 +191,12 @@ namespace RaldaZa.QD2013.Tests
             Arranged((ws, dw, section, bill) =>
             {
                 Assert.Empty(dw.XmItems);
-                Assert.Equal(new[] { "010101", "0101" }, new[] { section.Code, section.Name });
+                var chapter = dw.Catalogs.Single();
+                Assert.Equal(new[] { "0101", "土石方工程" }, new[] { chapter.Code, chapter.Name });
+                Assert.Equal(new[] { "010101", "土方工程" }, new[] { section.Code, section.Name });
                 Assert.Equal(new[] { bill }, section.XmItems.ToArray());
                 var node = ws.CatalogView.GetTreeNode(section);
-                Assert.Same(dw, node.Parent.Tag);
+                Assert.Same(chapter, node.Parent.Tag);
                 ProgramPath.Choose(ws, section);
                 Assert.Equal(new object[] { bill }, Shown(ProgramPath.Page<BillQuantityForm>(ws).tlItems.Nodes));
                 ws.UnDo();
@@ -220,7 +222,7 @@ namespace RaldaZa.QD2013.Tests
                     Find<Button>(f, "btnOk").PerformClick();
                 }));
                 Assert.Equal(new[] { named }, dw.XmItems.ToArray());
-                Assert.Equal(new[] { bill }, dw.Catalogs.Single().XmItems.ToArray());
+                Assert.Equal(new[] { bill }, dw.Catalogs.Single().Catalogs.Single().XmItems.ToArray());
                 ws.UnDo();
                 Assert.Empty(dw.Catalogs);
                 Assert.Equal(new[] { bill, named }, dw.XmItems.ToArray());

@@ -94,11 +94,11 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                 // A code that appears in more than one row keeps the name from its first row.
                 foreach (DataRow row in dt.Rows)
                 {
-                    string parentNumber = row["父级编号"].ToString();
+                    string name = row["Name"].ToString();
                     string curNumber = row["编号"].ToString();
                     if (dic.ContainsKey(curNumber))
                         continue;
-                    dic.Add(curNumber, parentNumber);
+                    dic.Add(curNumber, name);
                 }
                 Fxgc _fxgc = null;
                 //生成 分项工程
