@@ -292,7 +292,7 @@ namespace RaldaZa.QD2013.Tests
 
         // On the 计日工 page (the bill screen on the day-work list, empty on a new unit project) 工程量.增加计日工人工,
         // 增加计日工机械 and 增加计日工材料 each append their row to the day-work list and the grid (not to the bills); the
-        // labour row is one undo step, the other two record none.
+        // labour and the machinery rows are one undo step each, the material row records none.
         [Fact]
         public void DayWorkPage_AddLabourMachineryAndMaterial_EachAppendsItsRow()
         {
@@ -306,13 +306,14 @@ namespace RaldaZa.QD2013.Tests
                 Assert.True(ws.InvokeAction("工程量.增加计日工人工"));
                 Assert.Equal(steps + 1, ws.History.UndoStack.Count);
                 Assert.True(ws.InvokeAction("工程量.增加计日工机械"));
+                Assert.Equal(steps + 2, ws.History.UndoStack.Count);
                 Assert.True(ws.InvokeAction("工程量.增加计日工材料"));
                 Assert.Equal(new[] { "计日工", "机械名称", "暂估材料" }, dw.LxItems.Select(x => x.Name));
                 Assert.Equal(dw.LxItems.ToArray<object>(), Shown(page));
                 Assert.Single(dw.XmItems);
-                Assert.Equal(steps + 1, ws.History.UndoStack.Count);
+                Assert.Equal(steps + 2, ws.History.UndoStack.Count);
                 ws.UnDo();
-                Assert.Equal(new[] { "机械名称", "暂估材料" }, dw.LxItems.Select(x => x.Name));
+                Assert.Equal(new[] { "计日工", "暂估材料" }, dw.LxItems.Select(x => x.Name));
             });
         }
 

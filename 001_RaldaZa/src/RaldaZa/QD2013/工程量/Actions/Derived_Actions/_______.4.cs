@@ -38,7 +38,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                     return null;
                 }
                 mementos.Add(oXm.GenerateMemento(MementoKind.Add, new string[0]));
-                return null;
+                return new RaldaZa.QD2013.HistoryMementos.ElementHistoryMementoGroup("增加计日工机械", mementos);
             }
 
             //计日工
@@ -75,7 +75,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                 return null;
             }
             mementos.Add(fistOxX.GenerateMemento(MementoKind.Add, new string[0]));
-            return null;
+            return new RaldaZa.QD2013.HistoryMementos.ElementHistoryMementoGroup("增加计日工机械", mementos);
         }
 
         private TreeListNode AddXm(cxTreeListPlus o, XmList xmList, TreeListNode ParentXm = null)

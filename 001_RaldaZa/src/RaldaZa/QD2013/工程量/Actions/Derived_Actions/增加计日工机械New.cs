@@ -91,7 +91,7 @@ namespace RaldaZa.QD2013.工程量.Actions.Derived_Actions
                 }
                 View.CalcActiveCatalog(false);
             }
-            return null;
+            return new RaldaZa.QD2013.HistoryMementos.ElementHistoryMementoGroup("增加计日工机械", memento);
         }
 
         /// <summary>
