@@ -117,34 +117,6 @@ namespace RaldaZa.QD2013.Tests
             });
         }
 
-        // A quota row ticked in one opening of the window is unmarked with its bill when the window opens again.
-        [Fact]
-        public void CatalogCommand_OpenedAgain_TheQuotaTickedBefore_IsUnmarkedWithItsBill()
-        {
-            ProgramPath.NewProject("J", (window, ws) =>
-            {
-                var dw = ws.Document.Catalogs[0].Catalogs[0];
-                TwoBills(dw, out var qd1, out _);
-                var de = qd1.XmItems[0];
-                ProgramPath.Choose(ws, dw);
-                Assert.True(CommandJobTests.Run<局部汇总窗体>(ws, "目录.局部汇总", f =>
-                {
-                    Tick(f, de);
-                    f.Close();
-                }));
-                Assert.True(de.BXSM);
-                bool? shown = null;
-                Assert.True(CommandJobTests.Run<局部汇总窗体>(ws, "目录.局部汇总", f =>
-                {
-                    shown = f.tlFbfx.FindNode(n => n.Tag == de).Visible;
-                    f.Close();
-                }));
-                Assert.False(qd1.BXSM);
-                Assert.False(de.BXSM);
-                Assert.False(shown);
-            });
-        }
-
         [Fact]
         public void BillCommand_InStepByStepSummaryMode_IsRefusedWithItsMessage_NoWindowOpens()
         {

@@ -50,6 +50,9 @@ namespace RaldaZa.QD2013.WorkSpace.工程目录.Others
                 else if (element is XmItem)
                 {
                     element.BXSM = false;
+                    // Bid items skip the child-list step, so their children keep their current
+                    // marks.
+                    continue;
                 }
                 else if (element is FyItem)
                 {
