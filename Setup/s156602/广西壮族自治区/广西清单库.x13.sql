@@ -1,6 +1,6 @@
 -- The bill library of 广西壮族自治区 (TypeName s159074), made into 广西清单库.x13 by the build.
 -- tb_DBInfo describes the library (DBInfoUtils); Catalog holds the chapters (ID is the code
--- prefix of their bills; 编号 and 父级编号, its code and its parent's, are read by 工程量.清单整理),
+-- prefix of their bills; 编号 and Name, its code and its name, are read by 工程量.清单整理),
 -- Listing the bills, Properties/ListingProperties their features, which ship
 -- empty: no reader of the feature rows (ListingProperties.GetPropertiesByListingID: Name, Units, Value,
 -- ListingID, Notes) reads those columns - the bill screen's features tab reads hidden-string keys, the
