@@ -22,60 +22,25 @@ namespace RaldaZa.QD2013.Tests
         [Fact]
         public void QuotaAddedInATemplatesRange_OffersTheTemplateWindowWithItsBill_ChoosingTheLocationConfirms()
         {
-            var doc = DocumentModelTests.NewProject(out _, out _, out _);
-            var dw = doc.Catalogs[0].Catalogs[0];
-            dw.XmItems.XmType = XmElementType.Qdx;
-            var qd = dw.XmItems.NewItem();
-            qd.XmType = XmElementType.Qdx;
-            qd.BH = "010401001001";
-            qd.SL = 5;
-            var de = qd.NewItem();
-            de.XmType = XmElementType.Dex;
-            de.BH = "A4-1";
-            qd.XmItems.XmType = XmElementType.Dex;
-            // A template whose quota range covers the quota about to be added (the province's list, as loaded).
-            var templates = PickUpMbItemHelper.GetPickUpMbItem();
-            var template = new PickUpMbItem { DebmFw = "A1-5", CsdeBm = "A1-9", CsqdBh = "011701001001", Lb = "部位项" };
-            templates.Add(template);
-            try
+            string[] shown = null;
+            string location = null;
+            XmItem qd = null;
+            InTemplateWindow(f =>
             {
-                using (var ws = CommandJobTests.Open(doc))
-                {
-                    ws.ActiveCatalog = dw;
-                    BillScreenTests.ShowBillPage(ws);
-                    var view = Assert.IsType<BillQuantityForm>(ws.ActiveExpansionView);
-                    Application.DoEvents();
-                    ws.Activate();
-                    var node = view.tlItems.FindNode(n => n.Tag == qd);
-                    view.tlItems.FocusedNode = node;
-                    view.tlItems.Selection.Clear();
-                    view.tlItems.Selection.Add(node);
-                    string[] shown = null;
-                    string location = null;
-                    var ration = new RationData { BH = "A1-5", MC = "Dig trench", DW = "m3", DJ = 12 };
-                    Assert.True(CommandJobTests.Run<提取模板项目窗体>(() => { ws.InvokeData(new QDCommon.InvokeDataObj(ration, QDCommon.InvokeDataActionKind.Add)); return true; }, f =>
-                    {
-                        shown = f.tlMain.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => ((PickUpMbItemViewModel)n.Tag).BH).ToArray();
-                        var choice = Descendants(f).OfType<ComboBox>().Single();
-                        location = choice.Text;
-                        choice.SelectedIndex = 2; // 措施项目: choosing the location confirms the window
-                    }));
-                    // The window lists the bill the quota went under, and first offers the sub-items as location.
-                    Assert.Equal(new[] { qd.BH }, shown);
-                    Assert.Equal("分部分项", location);
-                    // The quota is added; no template quota resolves in the (empty) library, so none is imported.
-                    Assert.Equal(new[] { "A4-1", "A1-5" }, qd.XmItems.Select(x => x.BH).ToArray());
-                }
-            }
-            finally
-            {
-                templates.Remove(template);
-            }
+                shown = f.tlMain.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => ((PickUpMbItemViewModel)n.Tag).BH).ToArray();
+                location = Descendants(f).OfType<ComboBox>().Single().Text;
+            }, bill => qd = bill);
+            // The window lists the bill the quota went under, and first offers the sub-items as location.
+            Assert.Equal(new[] { qd.BH }, shown);
+            Assert.Equal("分部分项", location);
+            // The quota is added; no template quota resolves in the (empty) library, so none is imported.
+            Assert.Equal(new[] { "A4-1", "A1-5" }, qd.XmItems.Select(x => x.BH).ToArray());
         }
 
         // The template-extraction window as adding a quota under a bill (with one feature and one work-content
-        // line) opens it, as above; inWindow gets the window, then the location is picked, which confirms it.
-        static void InTemplateWindow(System.Action<提取模板项目窗体> inWindow)
+        // line) opens it, a template's quota range covering that quota (the province's list, as loaded); inWindow
+        // gets the window, then the location 措施项目 is picked, which confirms it; afterwards gets the bill.
+        static void InTemplateWindow(System.Action<提取模板项目窗体> inWindow, System.Action<XmItem> afterwards = null)
         {
             var doc = DocumentModelTests.NewProject(out _, out _, out _);
             var dw = doc.Catalogs[0].Catalogs[0];
@@ -112,6 +77,7 @@ namespace RaldaZa.QD2013.Tests
                         inWindow(f);
                         Descendants(f).OfType<ComboBox>().Single().SelectedIndex = 2;
                     }));
+                    afterwards?.Invoke(qd);
                 }
             }
             finally

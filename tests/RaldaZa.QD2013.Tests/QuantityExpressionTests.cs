@@ -18,13 +18,7 @@ namespace RaldaZa.QD2013.Tests
         {
             ProgramPath.NewProjectWithABill("J", (ws, dw, view, bill) =>
             {
-                Assert.True(CommandJobTests.Run<基础单价.右键菜单窗体.工程量系数调整窗体>(ws, "工程量.工程量系数调整", f =>
-                {
-                    var all = CommandJobTests.All(f).ToList();
-                    all.OfType<RadioButton>().Single(r => r.Text == "工程量").Checked = true;
-                    all.OfType<NumericUpDown>().Single().Value = 12.5m;
-                    f.DialogResult = DialogResult.OK;
-                }));
+                FixQuantity(ws, 12.5m);
                 Assert.Equal(new object[] { "12.5", 12.5 }, new object[] { bill.SlExp, bill.SL });
                 // 系数 mode appends the typed expression, the plain number bracketed full-width.
                 BillScreenTests.Focus(view, bill);
@@ -49,13 +43,7 @@ namespace RaldaZa.QD2013.Tests
             {
                 var quota = bill.XmItems.Single();
                 BillScreenTests.Focus(view, quota);
-                Assert.True(CommandJobTests.Run<基础单价.右键菜单窗体.工程量系数调整窗体>(ws, "工程量.工程量系数调整", f =>
-                {
-                    var all = CommandJobTests.All(f).ToList();
-                    all.OfType<RadioButton>().Single(r => r.Text == "工程量").Checked = true;
-                    all.OfType<NumericUpDown>().Single().Value = 3m;
-                    f.DialogResult = DialogResult.OK;
-                }));
+                FixQuantity(ws, 3m);
                 Assert.True(string.IsNullOrEmpty(bill.SlExp));
                 bill.ZJFS = XmZjfs.HjFs; // children are adjusted through a bill priced by total, not by unit price
                 BillScreenTests.Focus(view, bill);
@@ -80,15 +68,21 @@ namespace RaldaZa.QD2013.Tests
                 var quota = bill.XmItems.Single();
                 Assert.Equal("100m2", quota.DW);
                 BillScreenTests.Focus(view, quota);
-                Assert.True(CommandJobTests.Run<基础单价.右键菜单窗体.工程量系数调整窗体>(ws, "工程量.工程量系数调整", f =>
-                {
-                    var all = CommandJobTests.All(f).ToList();
-                    all.OfType<RadioButton>().Single(r => r.Text == "工程量").Checked = true;
-                    all.OfType<NumericUpDown>().Single().Value = 12.5m;
-                    f.DialogResult = DialogResult.OK;
-                }));
+                FixQuantity(ws, 12.5m);
                 Assert.Equal(new[] { "12.5", "0.125" }, new[] { quota.SlExp, quota.SLBDS });
             });
+        }
+
+        // 工程量.工程量系数调整 on the focused item in its 工程量 mode: the quantity typed, then OK.
+        static void FixQuantity(DocumentWorkspace ws, decimal quantity)
+        {
+            Assert.True(CommandJobTests.Run<基础单价.右键菜单窗体.工程量系数调整窗体>(ws, "工程量.工程量系数调整", f =>
+            {
+                var all = CommandJobTests.All(f).ToList();
+                all.OfType<RadioButton>().Single(r => r.Text == "工程量").Checked = true;
+                all.OfType<NumericUpDown>().Single().Value = quantity;
+                f.DialogResult = DialogResult.OK;
+            }));
         }
     }
 }
