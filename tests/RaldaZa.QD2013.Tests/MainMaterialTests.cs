@@ -193,13 +193,18 @@ namespace RaldaZa.QD2013.Tests
                         All(f).OfType<TextBox>().Single().Text = "2";
                         All(f).OfType<Button>().Single(b => b.Text == "确定(&Y)").PerformClick();
                     }));
+                    string suggested = null;
                     Assert.True(CommandJobTests.RunAll(() => ws.InvokeAction("主要材料表.导出Excel文件"),
                         f =>
                         {
-                            All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                            var name = All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                            suggested = name.Text;
+                            name.Text = file;
                             All(f).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
                         },
                         f => f.Close()));
+                    // the contractor's page suggests the contractor's table's sample name
+                    Assert.Equal("承包人主要材料表-导入示例.xls", suggested);
                 }
                 NPOI.SS.UserModel.ISheet sheet;
                 using (var stream = File.OpenRead(file))

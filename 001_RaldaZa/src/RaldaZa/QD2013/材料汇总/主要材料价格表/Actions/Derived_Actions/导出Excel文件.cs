@@ -38,15 +38,15 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Actions.Derived_Acti
                 ZyclMode zyclMode;
                 // The window title decides both the suggested file name and the mode passed on for
                 // row hiding.
-                if (View.Text == "承包人材料表")
+                if (View.Text == "承包人主要材料表")
                 {
                     fileDialog.FileName = @"承包人主要材料表-导入示例.xls";
-                    zyclMode = ZyclMode.暂估价主要材料表;
+                    zyclMode = ZyclMode.承包人主要材料表;
                 }
                 else
                 {
                     fileDialog.FileName = @"暂估价主要材料表-导入示例.xls";
-                    zyclMode = ZyclMode.承包人主要材料表;
+                    zyclMode = ZyclMode.暂估价主要材料表;
                 }
 
 
