@@ -164,9 +164,11 @@ namespace RaldaZa.QD2013.Tests
                     // Merged: added after the project's fees, its code "1" taken, so it gets the first free number.
                     Import("Haulage", true);
                     Assert.Equal(new[] { "1 Safety", "2 Night work", "3 Haulage" }, fees.FyItems.Select(f => f.BH + " " + f.MC).ToArray());
-                    // Not merged: the template's fees take the place of the project's.
+                    // Not merged: the template's fees take the place of the project's, and the unit project is to be recalculated.
+                    dw.Calced = fees.Calced = true;
                     Import("Winter work", false);
                     Assert.Equal(new[] { "1 Winter work" }, fees.FyItems.Select(f => f.BH + " " + f.MC).ToArray());
+                    Assert.False(dw.Calced);
                 }
             }
             finally

@@ -336,7 +336,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
                         fyTable.Items.Clear();
                         ((GList<FyItem>)templateTable.Items).ForEach(p => fyTable.Items.Add(p));
                         templateTable.SetCalcState(false);
-                        RefreshFyTable(templateTable);
+                        RefreshFyTable(fyTable);
                     }
                 }
             }
