@@ -45,9 +45,8 @@ namespace RaldaZa.QD2013.取费设置
             {
                 case "tbZLZL":
                     // The bool argument becomes the value written to Modified on each changed
-                    // project. ZLZL, JBSJ, ZLGS and CGFY pass false, so their changed projects get
-                    // Modified = false.
-                    SetZLZL(gang, "ZLZL", (string)e.Value, area, false, ref isModified);
+                    // project.
+                    SetZLZL(gang, "ZLZL", (string)e.Value, area, true, ref isModified);
                     break;
                 case "tbGS":
                     SetGS(gang, "GS", (string)e.Value, area, true, ref isModified);
@@ -59,13 +58,13 @@ namespace RaldaZa.QD2013.取费设置
                     SetSJSM(gang, "SJSM", (string)e.Value, area, true, ref isModified);
                     break;
                 case "tbJBSJ":
-                    SetJBSJ(gang, "JBSJ", (string)e.Value, area, false, ref isModified);
+                    SetJBSJ(gang, "JBSJ", (string)e.Value, area, true, ref isModified);
                     break;
                 case "tbGS1":
                     SetGS1(gang, "GS1", (string)e.Value, area, true, ref isModified);
                     break;
                 case "tbZLGS":
-                    SetZLGS(gang, "ZLGS", (string)e.Value, area, false, ref isModified);
+                    SetZLGS(gang, "ZLGS", (string)e.Value, area, true, ref isModified);
                     break;
                 case "tbGBJBGS":
                     SetGBJBGS(gang, "GBJBGS", (string)e.Value, area, true, ref isModified);
@@ -80,7 +79,7 @@ namespace RaldaZa.QD2013.取费设置
                     SetGS2(gang, "GS2", (string)e.Value, area, true, ref isModified);
                     break;
                 case "tbCGFY":
-                    SetCGFY(gang, "CGFY", (string)e.Value, area, false, ref isModified);
+                    SetCGFY(gang, "CGFY", (string)e.Value, area, true, ref isModified);
                     break;
                 case "tbGcqfsz":
                     // NewValue is passed here as colName, so the fee setting is picked by its
