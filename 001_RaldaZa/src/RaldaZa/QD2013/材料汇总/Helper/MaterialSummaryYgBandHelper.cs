@@ -42,8 +42,8 @@ namespace RaldaZa.QD2013.材料汇总.Helper
             if (element != null)
             {
                 // Period-band captions start with Q, SD or FXF, then a digit, then the
-                // StringConst.TcCont text; group 1 holds only the prefix, not the digit.
-                var fildRegex = new Regex("(^Q|^SD|^FXF)+[0-9]" + StringConst.TcCont + @"");
+                // StringConst.TcCont text; group 1 holds the digit, the period's number.
+                var fildRegex = new Regex("(?:^Q|^SD|^FXF)+([0-9])" + StringConst.TcCont + @"");
                 var isTcBand = fildRegex.IsMatch(band.ParentBand == null ? "" : band.ParentBand.Caption ?? "");
                 var idx = -1;
                 if (isTcBand)
@@ -202,7 +202,7 @@ namespace RaldaZa.QD2013.材料汇总.Helper
             var clHzItem = element as ClHzItem;
             if (clHzItem == null)
                 return base.GetNodeValueExtand(element, fieldname, defvalue, cellstate, band);
-            var fildRegex = new Regex("(^Q|^SD|^FXF)+[0-9]" + StringConst.TcCont + @"");
+            var fildRegex = new Regex("(?:^Q|^SD|^FXF)+([0-9])" + StringConst.TcCont + @"");
             var isTcBand = fildRegex.IsMatch(band.ParentBand == null ? "" : band.ParentBand.Caption ?? "");
             var idx = -1;
             if (isTcBand)
