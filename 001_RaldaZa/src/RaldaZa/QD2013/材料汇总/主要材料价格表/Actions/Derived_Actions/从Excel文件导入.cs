@@ -49,8 +49,7 @@ namespace RaldaZa.QD2013.材料汇总.主要材料价格表.Actions.Derived_Acti
                 {
                     using (var waitDialog = new WaitDialogChanger("从Excel导入", "正在从Excel文件中导入数据，请稍等......", null))
                     {
-                        // The rows are read into a list once so they can be converted again
-                        // further down without re-reading the form.
+                        // The rows are read into a list once, and converted once below.
                         var dataRows = form.GetDataRows().ToList();
                         List<ZYCL> zycls = new List<ZYCL>();
                         List<ZGCL> zgcls = new List<ZGCL>();
