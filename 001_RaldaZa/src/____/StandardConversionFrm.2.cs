@@ -73,9 +73,7 @@ namespace 标准换算
                         this.DeDjDisPlayValue2 = War6WP5SMJOPefbPvAA0(this.GetCrHsItem());
                         this.r5vao4wGQED = true;
                     }
-                    // This flag marks the second replacement row; the popup handler later counts
-                    // only rows with bool_1 set to find the group index, so the flag must stay
-                    // consistent with that filter.
+                    // This flag marks the second replacement row.
                     Kn5PGs5ST8L5P1OiDAni(hitem, true);
                     this.GetHsItems().Add(hitem);
                 }
@@ -332,10 +330,9 @@ namespace 标准换算
                     HsItem kdhs = FC7AcM5SeyVbSWfgB8Qc(jG3bpC5S5hR1ghxyJpWP(this.tlChild)) as HsItem;
                     if (kdhs != null)
                     {
-                        // The group index is the row's position among the rows flagged bool_1, so
-                        // it lines up with the per-group controls only if those flags match the
-                        // group order built in BuildHsItems.
-                        int Rac = this.GetHsItems().FindAll(item => item.IsDeDj2).IndexOf(kdhs);
+                        // The group index is the row's position among the general conversion rows,
+                        // which BuildHsItems adds in the order of the controls it indexes.
+                        int Rac = this.GetHsItems().FindAll(item => WMXlVb5S9xtoZfUqK3u4(item) is IEnumerable<TonHsItem>).IndexOf(kdhs);
                         // A control with no selected material leaves the value and the stored name
                         // unchanged.
                         TongHsMaterial tempHsMaterial = (TongHsMaterial)h8GjU65SAEKtyx8Rt6oa(this.nBtaouADiNO[Rac]);
