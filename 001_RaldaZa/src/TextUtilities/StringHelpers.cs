@@ -97,8 +97,8 @@ namespace TextUtilities
                 return false;
             }
 
-            // Normalises the prefix passed in, not the code; the code only supplies the number.
-            prefix = NormalizeText(prefix);
+            // Both parts come from the code: the prefix is the code without its suffix.
+            prefix = NormalizeText(code);
 
             number = ParseSuffixNumber(code);
 
