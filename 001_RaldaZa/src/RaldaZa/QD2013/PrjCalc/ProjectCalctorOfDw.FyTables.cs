@@ -46,28 +46,31 @@ namespace RaldaZa.QD2013.PrjCalc
         }
 
         /// <summary>
-        /// Evaluates the table against calcedInfo and returns the table's total. Any evaluation
-        /// failure is swallowed, so the caller still gets the total from whatever state the table
-        /// reached. postProcess is not used here.
+        /// Evaluates the table against calcedInfo and returns the table's total. An evaluation
+        /// failure is logged, as CalcXmItems does, and the caller still gets the total from
+        /// whatever state the table reached: callers put the table's saved formulas back after
+        /// this call, so it must not throw. postProcess is not used here.
         /// </summary>
         private double CalcFyTableTotal(FyTable table, ICalcedInfo calcedInfo, bool postProcess = true, string tag = "")
         {
             double total = 0d;
             try
             {
-                // The tag is set only while the evaluation runs and is reset to empty afterwards.
-                // If CalcFyCx throws, the reset is skipped, because it is inside the same try
-                // block.
+                // The tag is set only while the evaluation runs and is reset to empty afterwards,
+                // in the catch too if CalcFyCx throws, so later tables are not read with it.
                 SetBlQz(malrByt1e9f, tag);
                 malrByt1e9f.IgnoreRound = AppSetting.IgnoreRound;
                 malrByt1e9f.CalcFyCx(table, new VariableProc(calcedInfo.DoOnVariable), null, null, null);
                 SetBlQz(malrByt1e9f, "");
             }
-            catch
+            catch (Exception ex)
             {
+                SetBlQz(malrByt1e9f, "");
+                LogHelper.LogError(ex.Message);
+                Trace.TraceError(ex.Message);
             }
-            // The null check runs only after evaluation. A null table reaches CalcFyCx first, and
-            // any exception it raises is swallowed, so this call returns 0.
+            // The null check runs only after evaluation. CalcFyCx returns at once on a null
+            // table, so this call returns 0.
             if (table == null)
             {
                 return total;
@@ -94,14 +97,17 @@ namespace RaldaZa.QD2013.PrjCalc
                 malrByt1e9f.CalcFyCx(table, new VariableProc(f.aCalcInfoStack.DoOnVariable), null, null, null);
                 SetBlQz(malrByt1e9f, "");
                 // The per-item pass is skipped when evaluation throws, because the jump goes
-                // straight to the empty catch.
+                // straight to the catch, which resets the tag and logs the failure.
                 if (postProcess)
                 {
                     table.FyItems.ForEachElements<FyItem>(new Action<FyItem>(f.iwj), true);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                SetBlQz(malrByt1e9f, "");
+                LogHelper.LogError(ex.Message);
+                Trace.TraceError(ex.Message);
             }
             if (table == null)
             {
