@@ -6,6 +6,13 @@ namespace CipherStreams
 
     internal partial class BlockDecryptStream : CryptoStream
     {
+        // Decrypted bytes that a Read had no room for, handed out by the next Read: held from
+        // heldStart to heldEnd. heldIsLast marks those of the final block, whose tag check has run.
+        private byte[] held;
+        private int heldStart;
+        private int heldEnd;
+        private bool heldIsLast;
+
         /// <summary>
         /// Copies decrypted bytes into the caller's buffer while holding back a trailing 10-byte
         /// tag. The tag is checked once the source runs short. A mismatch, or a tail under 10
@@ -17,6 +24,22 @@ namespace CipherStreams
             int total = 0;
             while (total < count)
             {
+                // Bytes held from an earlier Read go out first; after the final block's, the read
+                // ends as it did after the tag check.
+                if (heldStart < heldEnd)
+                {
+                    int fromHeld = Math.Min(heldEnd - heldStart, count - total);
+                    Array.Copy(held, heldStart, buffer, offset, fromHeld);
+                    heldStart += fromHeld;
+                    total += fromHeld;
+                    offset += fromHeld;
+                    if (heldIsLast && heldStart == heldEnd)
+                    {
+                        return total;
+                    }
+                    continue;
+                }
+
                 int available = h1C2PHLCJY - eqQ2YMykiV;
                 int toRead = pJm2m8fpN4 - available;
                 // Compacting makes room for the refill. For example, with buffer length 64, unread
@@ -55,8 +78,8 @@ namespace CipherStreams
                     if (available > 10)
                     {
                         int last = available - 10;
-                        ApplyTransformBlock(E1b2IKs2Yh, Tiu2jcGlbw, eqQ2YMykiV, last, buffer, offset);
-                        total += last;
+                        total += TransformInto(eqQ2YMykiV, last, buffer, offset, count - total);
+                        heldIsLast = true;
                         eqQ2YMykiV += last;
                     }
                     else if (available < 10)
@@ -78,13 +101,35 @@ namespace CipherStreams
                 }
 
                 // Blocks are decrypted only while the buffer is full, so the tail stays buffered
-                // until the end is seen.
-                ApplyTransformBlock(E1b2IKs2Yh, Tiu2jcGlbw, eqQ2YMykiV, 16, buffer, offset);
-                total += 16;
-                offset += 16;
+                // until the end is seen. Only as many bytes as count leaves room for go to buffer.
+                int given = TransformInto(eqQ2YMykiV, 16, buffer, offset, count - total);
+                total += given;
+                offset += given;
                 eqQ2YMykiV += 16;
             }
             return total;
+        }
+        /// <summary>
+        /// Decrypts length bytes into buffer when room allows; otherwise into held, of which room
+        /// bytes are copied to buffer and the rest wait for the next Read. The transform is given
+        /// the same runs either way. Returns the bytes written to buffer.
+        /// </summary>
+        private int TransformInto(int start, int length, byte[] buffer, int offset, int room)
+        {
+            if (length <= room)
+            {
+                ApplyTransformBlock(E1b2IKs2Yh, Tiu2jcGlbw, start, length, buffer, offset);
+                return length;
+            }
+            if (held == null)
+            {
+                held = new byte[pJm2m8fpN4];
+            }
+            ApplyTransformBlock(E1b2IKs2Yh, Tiu2jcGlbw, start, length, held, 0);
+            Array.Copy(held, 0, buffer, offset, room);
+            heldStart = room;
+            heldEnd = length;
+            return room;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static int ReadFromStream(object stream, object buffer, int offset, int count)

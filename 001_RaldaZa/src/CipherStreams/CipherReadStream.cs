@@ -7,6 +7,13 @@ namespace CipherStreams
 {
 	internal partial class CipherReadStream : CryptoStream
 	{
+		// Decrypted bytes that a Read had no room for, handed out by the next Read: held from
+		// heldStart to heldEnd. heldIsLast marks those of the final block, whose tag check has run.
+		private byte[] held;
+		private int heldStart;
+		private int heldEnd;
+		private bool heldIsLast;
+
 		/// <summary>
 		/// Decrypts in 16-byte blocks while keeping the final 10 bytes back as the trailing tag,
 		/// which is compared instead of decrypted.
@@ -16,6 +23,21 @@ namespace CipherStreams
 			int total = 0;
 			while (total < c)
 			{
+				// Bytes held from an earlier Read go out first; after the final block's, the read
+				// ends as it did after the tag check.
+				if (heldStart < heldEnd)
+				{
+					int fromHeld = Math.Min(heldEnd - heldStart, c - total);
+					Array.Copy(held, heldStart, a, b, fromHeld);
+					heldStart += fromHeld;
+					total += fromHeld;
+					b += fromHeld;
+					if (heldIsLast && heldStart == heldEnd)
+					{
+						return total;
+					}
+					continue;
+				}
 				int available = R0Hom9iSsd - NoZoRm1hip;
 				int needed = XgVoBaiOAF - available;
 				// Compacts unread bytes to the buffer start when the tail has too little room for
@@ -52,8 +74,8 @@ namespace CipherStreams
 					if (available > 10)
 					{
 						int last = available - 10;
-						TransformBlock(o0BoLLYBnZ, gJ0odtgUL2, NoZoRm1hip, last, a, b);
-						total += last;
+						total += TransformInto(NoZoRm1hip, last, a, b, c - total);
+						heldIsLast = true;
 						NoZoRm1hip += last;
 					}
 					else if (available < 10)
@@ -72,14 +94,37 @@ namespace CipherStreams
 					}
 					return total;
 				}
-				// Here output advances by 16 per block, but the short final block writes at the
-				// current b too.
-				TransformBlock(o0BoLLYBnZ, gJ0odtgUL2, NoZoRm1hip, 16, a, b);
-				total += 16;
-				b += 16;
+				// Here output advances by the bytes written per block, at most 16 and no more
+				// than c leaves room for; the short final block writes at the current b too.
+				int given = TransformInto(NoZoRm1hip, 16, a, b, c - total);
+				total += given;
+				b += given;
 				NoZoRm1hip += 16;
 			}
 			return total;
+		}
+
+		/// <summary>
+		/// Decrypts length bytes into buffer when room allows; otherwise into held, of which room
+		/// bytes are copied to buffer and the rest wait for the next Read. The transform is given
+		/// the same runs either way. Returns the bytes written to buffer.
+		/// </summary>
+		private int TransformInto(int start, int length, byte[] buffer, int offset, int room)
+		{
+			if (length <= room)
+			{
+				TransformBlock(o0BoLLYBnZ, gJ0odtgUL2, start, length, buffer, offset);
+				return length;
+			}
+			if (held == null)
+			{
+				held = new byte[XgVoBaiOAF];
+			}
+			TransformBlock(o0BoLLYBnZ, gJ0odtgUL2, start, length, held, 0);
+			Array.Copy(held, 0, buffer, offset, room);
+			heldStart = room;
+			heldEnd = length;
+			return room;
 		}
 
 		public override void Write(byte[] a, int b, int c)

@@ -7,12 +7,35 @@ namespace MslFblQLBB8l3Srv5EO
 {
     internal partial class w8lfLKQpiGd4qky05ju : CryptoStream
     {
+        // Decrypted bytes that a Read had no room for, handed out by the next Read: held from
+        // heldStart to heldEnd. heldIsLast marks those of the final block, whose tag check has run.
+        private byte[] held;
+        private int heldStart;
+        private int heldEnd;
+        private bool heldIsLast;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override int Read(byte[] buffer, int offset, int count)
         {
             int total = 0;
             while (total < count)
             {
+                // Bytes held from an earlier Read go out first; after the final block's, the read
+                // ends as it did after the tag check.
+                if (heldStart < heldEnd)
+                {
+                    int fromHeld = Math.Min(heldEnd - heldStart, count - total);
+                    Array.Copy(held, heldStart, buffer, offset, fromHeld);
+                    heldStart += fromHeld;
+                    total += fromHeld;
+                    offset += fromHeld;
+                    if (heldIsLast && heldStart == heldEnd)
+                    {
+                        return total;
+                    }
+                    continue;
+                }
+
                 // Bytes from g1vuVUGrgs up to QYPu9wFBVd are buffered but not yet decrypted. Each
                 // pass tops them up to kniuRsY8hM, so the trailing 10-byte tag is still held back.
                 int available = QYPu9wFBVd - g1vuVUGrgs;
@@ -42,8 +65,8 @@ namespace MslFblQLBB8l3Srv5EO
                     if (available > 10)
                     {
                         int length = available - 10;
-                        TransformBlock(gRwuQA1Xpu, qe3u3hpNDo, g1vuVUGrgs, length, buffer, offset);
-                        total += length;
+                        total += TransformInto(g1vuVUGrgs, length, buffer, offset, count - total);
+                        heldIsLast = true;
                         g1vuVUGrgs += length;
                     }
                     else if (available < 10)
@@ -63,13 +86,36 @@ namespace MslFblQLBB8l3Srv5EO
                     return total;
                 }
                 // With a full lookahead buffered, one 16-byte block is decrypted and the tag stays
-                // in the buffer.
-                TransformBlock(gRwuQA1Xpu, qe3u3hpNDo, g1vuVUGrgs, 16, buffer, offset);
-                total += 16;
-                offset += 16;
+                // in the buffer. Only as many bytes as count leaves room for go to buffer.
+                int given = TransformInto(g1vuVUGrgs, 16, buffer, offset, count - total);
+                total += given;
+                offset += given;
                 g1vuVUGrgs += 16;
             }
             return total;
+        }
+
+        /// <summary>
+        /// Decrypts length bytes into buffer when room allows; otherwise into held, of which room
+        /// bytes are copied to buffer and the rest wait for the next Read. The transform is given
+        /// the same runs either way. Returns the bytes written to buffer.
+        /// </summary>
+        private int TransformInto(int start, int length, byte[] buffer, int offset, int room)
+        {
+            if (length <= room)
+            {
+                TransformBlock(gRwuQA1Xpu, qe3u3hpNDo, start, length, buffer, offset);
+                return length;
+            }
+            if (held == null)
+            {
+                held = new byte[kniuRsY8hM];
+            }
+            TransformBlock(gRwuQA1Xpu, qe3u3hpNDo, start, length, held, 0);
+            Array.Copy(held, 0, buffer, offset, room);
+            heldStart = room;
+            heldEnd = length;
+            return room;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -8,6 +8,13 @@ namespace StreamCipher
     /// </summary>
     internal partial class DecryptionStream : CryptoStream
     {
+        // Decrypted bytes that a Read had no room for, handed out by the next Read: held from
+        // heldStart to heldEnd. heldIsLast marks those of the final block, whose check has run.
+        private byte[] held;
+        private int heldStart;
+        private int heldEnd;
+        private bool heldIsLast;
+
         #region 公开方法
 
         /// <summary>
@@ -24,6 +31,22 @@ namespace StreamCipher
             byte[] data = (byte[])NqSVTLA1wA;
             while (total < count)
             {
+                // Bytes held from an earlier Read go out first; after the final block's, the read
+                // ends as it did after the check.
+                if (heldStart < heldEnd)
+                {
+                    int fromHeld = Math.Min(heldEnd - heldStart, count - total);
+                    Array.Copy(held, heldStart, buffer, offset, fromHeld);
+                    heldStart += fromHeld;
+                    total += fromHeld;
+                    offset += fromHeld;
+                    if (heldIsLast && heldStart == heldEnd)
+                    {
+                        return total;
+                    }
+                    continue;
+                }
+
                 // Unprocessed bytes lie between the read position Dg6VKogkQk and the fill end
                 // zuaVUfPHwO. toRead tops them up to PVRVgchRQ9. For example, 6 buffered bytes and
                 // a PVRVgchRQ9 of 32 ask for 26 more.
@@ -63,8 +86,8 @@ namespace StreamCipher
                     if (remaining > 10)
                     {
                         int length = remaining - 10;
-                        TransformBlock2(F0OV6VKayI, data, Dg6VKogkQk, length, buffer, offset);
-                        total += length;
+                        total += TransformInto(data, Dg6VKogkQk, length, buffer, offset, count - total);
+                        heldIsLast = true;
                         Dg6VKogkQk += length;
                     }
                     else if (remaining < 10)
@@ -85,10 +108,11 @@ namespace StreamCipher
                     return total;
                 }
 
-                // Exactly 16 bytes are transformed per pass while a full window is buffered.
-                TransformBlock2(F0OV6VKayI, data, Dg6VKogkQk, 16, buffer, offset);
-                total += 16;
-                offset += 16;
+                // Exactly 16 bytes are transformed per pass while a full window is buffered; only
+                // as many as count leaves room for go to buffer.
+                int given = TransformInto(data, Dg6VKogkQk, 16, buffer, offset, count - total);
+                total += given;
+                offset += given;
                 Dg6VKogkQk += 16;
             }
             return total;
@@ -97,6 +121,29 @@ namespace StreamCipher
         #endregion
 
         #region 副方法
+
+        /// <summary>
+        /// Decrypts length bytes into buffer when room allows; otherwise into held, of which room
+        /// bytes are copied to buffer and the rest wait for the next Read. The transform is given
+        /// the same runs either way. Returns the bytes written to buffer.
+        /// </summary>
+        private int TransformInto(byte[] data, int start, int length, byte[] buffer, int offset, int room)
+        {
+            if (length <= room)
+            {
+                TransformBlock2(F0OV6VKayI, data, start, length, buffer, offset);
+                return length;
+            }
+            if (held == null)
+            {
+                held = new byte[PVRVgchRQ9];
+            }
+            TransformBlock2(F0OV6VKayI, data, start, length, held, 0);
+            Array.Copy(held, 0, buffer, offset, room);
+            heldStart = room;
+            heldEnd = length;
+            return room;
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static int ReadStream(object stream, object buffer, int offset, int count) { return ((System.IO.Stream)stream).Read((byte[])buffer, offset, count); }
