@@ -98,7 +98,7 @@ namespace RaldaZa.QD2013.Tests
             });
         }
 
-        // 签证及索赔.保存为模板 writes the tab's table to the .fy file chosen in its save dialog (the row 现场签证 in it) and
+        // 签证及索赔.保存为模板 writes the tab's table to the .qch file chosen in its save dialog (the row 现场签证 in it) and
         // says so; 签证及索赔.载入模板 reads the file chosen in its open dialog back into the table: its rows are the
         // file's, shown on the tab.
         [Fact]
@@ -108,7 +108,7 @@ namespace RaldaZa.QD2013.Tests
             {
                 var table = dw.FyTables.Spxcqz();
                 var before = table.FyItems.Single();
-                string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".fy"), said = null;
+                string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".qch"), said = null;
                 try
                 {
                     Assert.True(CommandJobTests.RunAll(() => ws.InvokeAction("签证及索赔.保存为模板"), BidImportTests.Answer(file, "Save"), f => { said = OpenProjectTests.MessageText(f); f.Close(); }));
@@ -125,6 +125,47 @@ namespace RaldaZa.QD2013.Tests
                 finally
                 {
                     File.Delete(file);
+                }
+            });
+        }
+
+        // 签证及索赔.保存为模板 on a name typed without extension (claims, in a folder of its own) saves a template that
+        // 签证及索赔.载入模板 offers: its open dialog, turned to that folder, lists the file.
+        [Fact]
+        public void ClaimsTemplate_SavedUnderABareName_TheLoadDialogListsIt()
+        {
+            OnTab(typeof(签证及索赔计价表.签证及索赔计价表窗体), (ws, dw, tree) =>
+            {
+                string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+                string[] listed = null;
+                try
+                {
+                    Assert.True(CommandJobTests.RunAll(() => ws.InvokeAction("签证及索赔.保存为模板"), BidImportTests.Answer(Path.Combine(folder, "claims"), "Save"), f => f.Close()));
+                    Assert.True(CommandJobTests.RunAll(() => ws.InvokeAction("签证及索赔.载入模板"), f =>
+                    {
+                        bool turned = false;
+                        var wait = new Timer { Interval = 1000 };
+                        wait.Tick += (s, e) =>
+                        {
+                            var all = CommandJobTests.All(f).ToList();
+                            if (!turned)
+                            {
+                                turned = true;
+                                all.Last(c => c.GetType() == typeof(ComboBox)).Text = folder;
+                                all.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                                return;
+                            }
+                            wait.Dispose();
+                            listed = all.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                            f.Close();
+                        };
+                        wait.Start();
+                    }));
+                    Assert.Equal(new[] { "claims.qch" }, listed);
+                }
+                finally
+                {
+                    Directory.Delete(folder, true);
                 }
             });
         }

@@ -35,7 +35,7 @@ namespace 签证及索赔计价表.Actions.Derived_Actions
             CheckView();
 
             SaveFileDialog dialog = new SaveFileDialog();
-            dialog.Filter = "签证及索赔文件 File(*.fy)|*.fy";
+            dialog.Filter = "签证及索赔模板文件(*.qch)|*.qch";
             // Cancelling the dialog saves nothing and returns null, so no undo step is recorded.
             if (dialog.ShowDialog() != DialogResult.OK)
             {
@@ -43,8 +43,8 @@ namespace 签证及索赔计价表.Actions.Derived_Actions
             }
 
             string path = (string)dialog.FileName;
-            // Writes the whole fee table to the chosen .fy path. The success message below shows
-            // only if this call does not throw.
+            // Writes the whole fee table to the chosen path, a .qch template that the load-template
+            // command offers. The success message below shows only if this call does not throw.
             QzjspView.FyTable.SaveToFile(path, null);
 
             MessageBox.Show("模板保存成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
