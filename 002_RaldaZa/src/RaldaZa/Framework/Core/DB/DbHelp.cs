@@ -828,7 +828,7 @@ namespace RaldaZa.Framework.Core.DB
 
                 results[3] = group.ToString();
 
-                results[0] = results[0].Substring(0, group.Index) + results[0].Substring(group.Index + group.Length);
+                results[0] = results[0].Substring(0, group.Index) + "select count(*) from" + results[0].Substring(group.Index + group.Length);
 
                 results[4] = match.Groups[4].Value;
 
