@@ -83,7 +83,7 @@ namespace RaldaZa.Framework.Core.DB
         /// <param name="connectionString"></param>
         public DbHelp(DbProviderFactory provider, string connectionString)
         {
-            SetDbType(provider.GetType().Name);
+            SetDbType(provider.GetType().FullName);
             this.factory = provider;
             this.parms = new List<DbParameter>();
             this.strConn = connectionString;
