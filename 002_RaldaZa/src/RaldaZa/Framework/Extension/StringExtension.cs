@@ -544,11 +544,19 @@ namespace RaldaZa.Framework.Extension
             }
             CspParameters cspp = new CspParameters {KeyContainerName = key};
             RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(cspp) {PersistKeyInCsp = true};
-            // The second argument selects OAEP padding. Decrypt must pass the same flag.
-            byte[] bytes = rsa.Encrypt(Encoding.UTF8.GetBytes(stringToEncrypt), true);
+            // The second argument selects OAEP padding. Decrypt must pass the same flag. OAEP takes
+            // at most KeySize / 8 - 42 bytes at a time, so longer text is encrypted piece by piece
+            // and the blocks are joined; text that fits gives one block, as before.
+            byte[] text = Encoding.UTF8.GetBytes(stringToEncrypt);
+            int size = rsa.KeySize / 8 - 42;
+            List<byte> bytes = new List<byte>();
+            for (int i = 0; i < text.Length; i += size)
+            {
+                bytes.AddRange(rsa.Encrypt(text.Skip(i).Take(size).ToArray(), true));
+            }
             // The output is hyphen-separated hex, for example "0A-1B-FF". Decrypt splits on '-'
             // and parses each part as one byte.
-            return BitConverter.ToString(bytes);
+            return BitConverter.ToString(bytes.ToArray());
         }
 
 
@@ -579,7 +587,13 @@ namespace RaldaZa.Framework.Extension
 
             byte[] bytes = Array.ConvertAll(decryptArray, s => Convert.ToByte(byte.Parse(s, NumberStyles.HexNumber)));
 
-            result = rsa.Decrypt(bytes, true);
+            // Encrypt joins one KeySize / 8 byte block per piece of the text.
+            List<byte> text = new List<byte>();
+            for (int i = 0; i < bytes.Length; i += rsa.KeySize / 8)
+            {
+                text.AddRange(rsa.Decrypt(bytes.Skip(i).Take(rsa.KeySize / 8).ToArray(), true));
+            }
+            result = text.ToArray();
 
             return Encoding.UTF8.GetString(result);
         }
