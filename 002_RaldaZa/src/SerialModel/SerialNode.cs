@@ -47,7 +47,7 @@ namespace SerialModel {
             return node;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static SerialNode AddChild(ref SerialNode parent) {
+        public static ref SerialNode AddChild(ref SerialNode parent) {
             if (parent.childCount == parent.Children.Length)
                 Array.Resize<SerialNode>(ref parent.Children, parent.childCount * 2);
             var node = new SerialNode(0d); ;
@@ -56,10 +56,12 @@ namespace SerialModel {
             node.Buffer   = new byte[64];
             node.Children   = new SerialNode[16];
             parent.Children[parent.childCount++] = node;
-            return node;
+            // The stored child is returned by reference, so the caller's writes and additions
+            // land in the parent's copy.
+            return ref parent.Children[parent.childCount - 1];
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static SerialNode AddGroup(ref SerialNode parent, string name, SerialNode[] items) {
+        public static ref SerialNode AddGroup(ref SerialNode parent, string name, SerialNode[] items) {
             SerialNode node = default(SerialNode);
             if (parent.childCount == parent.Children.Length)
                 Array.Resize<SerialNode>(ref parent.Children, parent.childCount * 2);
@@ -69,7 +71,9 @@ namespace SerialModel {
             node.Group = new NamedGroup(name, items);
             node.Children = new SerialNode[16];
             parent.Children[parent.childCount++] = node;
-            return node;
+            // Returned by reference, as AddChild does, so additions to the group land in the
+            // stored element.
+            return ref parent.Children[parent.childCount - 1];
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static SerialNode AddText(ref SerialNode parent, string text) {
