@@ -243,10 +243,13 @@ namespace RaldaZa.Framework.Helper
                     FindAttributeValue(e, name, name);
                     return;
                 }
-                // A name not followed by '=' is not recorded, and the loop moves on to the next
-                // name.
+                // A name not followed by '=' takes its own name as its value, like the cut-off case
+                // above, and the loop moves on to the next name.
                 if (aYpP03Uetm[iSIP89I6fx] != '=')
+                {
+                    FindAttributeValue(e, name, name);
                     continue;
+                }
                 iSIP89I6fx++;
                 SkipSpaces();
                 if (iSIP89I6fx >= kycPkv8XXM)
