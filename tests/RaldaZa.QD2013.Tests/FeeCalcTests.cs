@@ -87,6 +87,32 @@ namespace RaldaZa.QD2013.Tests
             });
         }
 
+        // With the summary's template file gone, 造价汇总_重置 leaves the summary's rows as they were.
+        [Fact]
+        public void CostSummaryReset_WithItsTemplateFileGone_KeepsTheRows()
+        {
+            ProgramPath.NewProject("J", (window, ws) =>
+            {
+                var dw = ws.Document.Catalogs[0].Catalogs[0];
+                var table = dw.FyTables.ZjHz();
+                var rows = Rows(table);
+                var template = RaldaZa.QD2013.TemplateCenter.TemplateManager.GetTemplateByType(table.GUID);
+                var path = template.Path;
+                ProgramPath.Choose(ws, dw);
+                ProgramPath.Page<CostSummaryFrm>(ws);
+                try
+                {
+                    template.Path = path + ".gone";
+                    Assert.True(CommandJobTests.Run(ws, "造价汇总_重置"));
+                }
+                finally
+                {
+                    template.Path = path;
+                }
+                Assert.Equal(rows, Rows(table));
+            });
+        }
+
         // With no row focused, 造价汇总_增加 adds its row at the table's top level.
         [Fact]
         public void CostSummaryAdd_WithNoRowFocused_AddsATopLevelRow()

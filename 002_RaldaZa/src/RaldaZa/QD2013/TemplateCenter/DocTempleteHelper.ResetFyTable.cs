@@ -38,15 +38,16 @@ namespace RaldaZa.QD2013.TemplateCenter
                 return;
             }
             string xml = infoItem.FeeXml;
-            // An empty or invalid XML is only logged, not returned on, so XElement.Parse below
-            // throws for it.
+            // An empty or invalid XML is logged and the table is left as it is.
             if (string.IsNullOrEmpty(xml))
             {
                 LogHelper.LogError("");
+                return;
             }
             if (!XmlHelper.IsValidXml(xml))
             {
                 LogHelper.LogError("" + xml);
+                return;
             }
 
             // The current items are recorded and announced before anything is cleared, so the
