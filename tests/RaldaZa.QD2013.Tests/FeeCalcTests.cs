@@ -87,6 +87,25 @@ namespace RaldaZa.QD2013.Tests
             });
         }
 
+        // 造价汇总_重置 gives a row the template still has the control-price and review totals it held (KZJ, SQ),
+        // as the step 工程控制价 stores them.
+        [Fact]
+        public void CostSummaryReset_KeepsARowsControlPriceAndReviewTotals()
+        {
+            ProgramPath.NewProject("J", (window, ws) =>
+            {
+                var dw = ws.Document.Catalogs[0].Catalogs[0];
+                var row = dw.FyTables.ZjHz().FyItems[0];
+                row.KZJ.HJ = 1134;
+                row.SQ.HJ = 1000;
+                ProgramPath.Choose(ws, dw);
+                ProgramPath.Page<CostSummaryFrm>(ws);
+                Assert.True(CommandJobTests.Run(ws, "造价汇总_重置"));
+                row = dw.FyTables.ZjHz().FyItems[0];
+                Assert.Equal(new[] { 1134.0, 1000 }, new[] { row.KZJ.HJ, row.SQ.HJ });
+            });
+        }
+
         // With the summary's template file gone, 造价汇总_重置 leaves the summary's rows as they were.
         [Fact]
         public void CostSummaryReset_WithItsTemplateFileGone_KeepsTheRows()

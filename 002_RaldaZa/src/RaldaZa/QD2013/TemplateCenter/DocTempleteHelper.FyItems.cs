@@ -94,10 +94,9 @@ namespace RaldaZa.QD2013.TemplateCenter
                         {
                             if (fyType == FyTableType.FyCs || fyType == FyTableType.FyZjhz || fyType == FyTableType.FyQt)
                             {
-                                // The old row's totals are copied before the loop below runs, so
-                                // they are cleared as well, because includeStart covers this item.
-                                // Its children are still empty at this point and get their own
-                                // carry-over in the recursive call.
+                                // The old row's totals are copied to this item; the loop below
+                                // clears only its children, which are still empty at this point
+                                // and get their own carry-over in the recursive call.
                                 fyItem.SQ.HJ = oldFyItem.SQ.HJ;
                                 fyItem.KZJ.HJ = oldFyItem.KZJ.HJ;
 
@@ -105,7 +104,7 @@ namespace RaldaZa.QD2013.TemplateCenter
                                 {
                                     f.SQ.HJ = 0;
                                     f.KZJ.HJ = 0;
-                                }, true, true, false);
+                                }, false, true, false);
                             }
                         }
                     }
