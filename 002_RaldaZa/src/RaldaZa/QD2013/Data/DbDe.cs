@@ -108,7 +108,7 @@ namespace RaldaZa.QD2013.Data
         public void DeleteRationContentsByCode(string bmCode)
         {
             var sbWhere = GetWhere(bmCode);
-            RationContent.DeleteLike("Rationid IN ("+sbWhere+")");
+            RationContent.DeleteLike("Rationid IN (select ID from [" + Ration.TableName + "] where " + sbWhere + ")");
         }
 
         /// <summary>
