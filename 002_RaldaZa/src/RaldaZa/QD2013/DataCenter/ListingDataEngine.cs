@@ -357,7 +357,7 @@ namespace RaldaZa.QD2013.DataCenter
         {
             // Unlike the other methods, this has no try/catch, so errors reach the caller instead
             // of returning null.
-            return ((DataSet)new RaldaZa.QD2013.Data.Core.Listing.CatalogBll(path, "").GetAllList()).Tables[0];
+            return ((DataSet)new RaldaZa.QD2013.Data.Core.Listing.CatalogBll(path, "").GetList(filter ?? "")).Tables[0];
         }
 
         public DataTable GetCatalogDataContainCost(string path)
