@@ -166,14 +166,14 @@ namespace 信息价维护
             // 2.
             frm.AddColumn("【少税单价】", "F1,IF1:IG1,合计,F2,G2");
             frm.AddColumn("【一般计税单价】", "H1,UH1:UI1,合计,H2,I2");
-            // The small-taxpayer header spans J1:AO1. Under it are 16 rates, each with two cells,
-            // from J2:K2 for 18% to AN2:AO2 for 0.03%. J is column 10 and AO is column 41, so that
-            // is 41 - 10 + 1 = 32 columns = 16 × 2. Adding or removing a rate means shifting this
-            // range and every column after it, including AP and AQ.
-            frm.AddColumn("【小规模纳税单价】", "J1:AO1,18%,J2:K2,13%,L2:M2,9%,N2:O2,6%,P2:Q2,5%,R2:S2,4%,T2:U2,3%,V2:W2,2%,X2:Y2,1%,Z2:AA2,0.50%,AB2:AC2,0.40%,AD2:AE2,0.35%,AF2:AG2,0.30%,AH2:AI2,0.20%,AJ2:AK2,0.06%,AL2:AM2,0.05%,AN2:AO2,0.03%", false);
-            frm.AddColumn("【品牌】", "AP1,AP2", false);
+            // The small-taxpayer header spans J1:AQ1. Under it are 17 rates, each with two cells,
+            // from J2:K2 for 18% to AP2:AQ2 for 0.03%. J is column 10 and AQ is column 43, so that
+            // is 43 - 10 + 1 = 34 columns = 17 × 2. Adding or removing a rate means shifting this
+            // range and every column after it, including AR and AS.
+            frm.AddColumn("【小规模纳税单价】", "J1:AQ1,18%,J2:K2,13%,L2:M2,9%,N2:O2,6%,P2:Q2,5%,R2:S2,4%,T2:U2,3%,V2:W2,2%,X2:Y2,1%,Z2:AA2,0.50%,AB2:AC2,0.40%,AD2:AE2,0.35%,AF2:AG2,0.30%,AH2:AI2,0.20%,AJ2:AK2,0.06%,AL2:AM2,0.05%,AN2:AO2,0.03%,AP2:AQ2", false);
+            frm.AddColumn("【品牌】", "AR1,AR2", false);
 
-            frm.AddColumn("【备注】", "AQ1,AQ2", false);
+            frm.AddColumn("【备注】", "AS1,AS2", false);
             frm.EndInitColumns();
             frm.BeginLoadData();
 
