@@ -96,5 +96,38 @@ namespace RaldaZa.QD2013.Tests
                 f.Close();
             }
         }
+
+        // 导入材料 reads a sheet laid out as the export writes it (number, code, name, spec, unit, then
+        // the prices): name, spec and unit are text, the two tax prices and the price code are read.
+        [Fact]
+        public void ImportMaterials_NameSpecUnitAndBothTaxPricesAreReadFromTheirColumns()
+        {
+            string path = Path.Combine(areaDir, "import.xls");
+            var book = new NPOI.HSSF.UserModel.HSSFWorkbook();
+            var sheet = book.CreateSheet("Sheet1");
+            object[][] rows =
+            {
+                new object[] { "序号", "材料编号", "名称", "规格型号", "单位", "含税单价", "税前单价", "价格信息编号", "品牌", "备注" },
+                new object[] { 1.0, "钢筋HPB300", "钢筋", "HPB300", "t", 4746.0, 4200.0, "P1", "", "" },
+            };
+            for (int r = 0; r < rows.Length; r++)
+                for (int c = 0; c < rows[r].Length; c++)
+                {
+                    var cell = (sheet.GetRow(r) ?? sheet.CreateRow(r)).CreateCell(c);
+                    if (rows[r][c] is double d) cell.SetCellValue(d); else cell.SetCellValue((string)rows[r][c]);
+                }
+            using (var fs = File.Create(path))
+                book.Write(fs);
+            using (var f = new 信息价维护.OtherFrm.MaterialImprotFrm())
+            {
+                All(f).OfType<TextBox>().Single(t => t.Name == "txtPath").Text = path;
+                var sheets = All(f).OfType<ComboBox>().Single(c => c.Name == "cbSheet");
+                sheets.Items.Add("Sheet1");
+                sheets.SelectedIndex = 0;
+                var read = (List<IMaterialData>)f.GetType().GetMethod("ReadExcelData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f, null);
+                var m = read.Single(x => x.CLM != "材料编号");
+                Assert.Equal("钢筋HPB300 钢筋 HPB300 t 4746 4200 P1", string.Join(" ", m.CLM, m.MC, m.GG, m.DW, m.DJ, m.SQDJ, m.CLINFOBH));
+            }
+        }
     }
 }

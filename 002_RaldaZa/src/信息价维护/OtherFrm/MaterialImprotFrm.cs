@@ -652,7 +652,7 @@ namespace 信息价维护.OtherFrm
 										}
 										break;
 									}
-								case "名称":
+								case "含税单价":
 									{
 										ICell cell = dataRow.GetCell(pair.Value);
 										if (cell == null)
@@ -698,88 +698,59 @@ namespace 信息价维护.OtherFrm
 										}
 										break;
 									}
+								case "税前单价":
+									{
+										ICell cell = dataRow.GetCell(pair.Value);
+										if (cell == null)
+										{
+											material.SQDJ = 0.0;
+											break;
+										}
+										if (cell != null && cell.ToString().Length != 0 && !string.IsNullOrEmpty(cell.ToString()))
+										{
+											switch (cell.CellType)
+											{
+												case CellType.String:
+													{
+														double sqdj = 0.0;
+														double.TryParse(cell.ToString(), out sqdj);
+														material.SQDJ = sqdj;
+														if (cell.CellType == CellType.String && cell.ToString().Contains('-'))
+														{
+															material.BHSFDJ = cell.ToString().Replace('-', '~');
+															break;
+														}
+														break;
+													}
+												case CellType.Numeric:
+													material.SQDJ = cell.NumericCellValue;
+													break;
+												case CellType.Formula:
+													material.SQDJ = Math.Round(Convert.ToDouble(cell.NumericCellValue.ToString()), 2);
+													break;
+											}
+										}
+										else
+										{
+											if (cell.ToString().Length == 0)
+											{
+												material.SQDJ = 0.0;
+											}
+										}
+										break;
+									}
+								case "名称":
+									material.MC = (dataRow.GetCell(pair.Value) == null) ? string.Empty : dataRow.GetCell(pair.Value).ToString();
+									break;
 								case "规格型号":
-									{
-										ICell cell = dataRow.GetCell(pair.Value);
-										if (cell == null)
-										{
-											material.SQDJ = 0.0;
-											break;
-										}
-										if (cell != null && cell.ToString().Length != 0 && !string.IsNullOrEmpty(cell.ToString()))
-										{
-											switch (cell.CellType)
-											{
-												case CellType.String:
-													{
-														double sqdj = 0.0;
-														double.TryParse(cell.ToString(), out sqdj);
-														material.SQDJ = sqdj;
-														if (cell.CellType == CellType.String && cell.ToString().Contains('-'))
-														{
-															material.BHSFDJ = cell.ToString().Replace('-', '~');
-															break;
-														}
-														break;
-													}
-												case CellType.Numeric:
-													material.SQDJ = cell.NumericCellValue;
-													break;
-												case CellType.Formula:
-													material.SQDJ = Math.Round(Convert.ToDouble(cell.NumericCellValue.ToString()), 2);
-													break;
-											}
-										}
-										else
-										{
-											if (cell.ToString().Length == 0)
-											{
-												material.SQDJ = 0.0;
-											}
-										}
-										break;
-									}
+									material.GG = (dataRow.GetCell(pair.Value) == null) ? string.Empty : dataRow.GetCell(pair.Value).ToString();
+									break;
 								case "单位":
-									{
-										ICell cell = dataRow.GetCell(pair.Value);
-										if (cell == null)
-										{
-											material.SQDJ = 0.0;
-											break;
-										}
-										if (cell != null && cell.ToString().Length != 0 && !string.IsNullOrEmpty(cell.ToString()))
-										{
-											switch (cell.CellType)
-											{
-												case CellType.String:
-													{
-														double sqdj = 0.0;
-														double.TryParse(cell.ToString(), out sqdj);
-														if (cell.CellType == CellType.String && cell.ToString().Contains('-'))
-														{
-															material.BHSFDJ = cell.ToString().Replace('-', '~');
-															break;
-														}
-														material.SQDJ = sqdj;
-														break;
-													}
-												case CellType.Numeric:
-													material.SQDJ = cell.NumericCellValue;
-													break;
-												case CellType.Formula:
-													material.SQDJ = Math.Round(Convert.ToDouble(cell.NumericCellValue.ToString()), 2);
-													break;
-											}
-										}
-										else
-										{
-											if (cell.ToString().Length == 0)
-											{
-												material.SQDJ = 0.0;
-											}
-										}
-										break;
-									}
+									material.DW = (dataRow.GetCell(pair.Value) == null) ? string.Empty : dataRow.GetCell(pair.Value).ToString();
+									break;
+								case "价格信息编号":
+									material.CLINFOBH = (dataRow.GetCell(pair.Value) == null) ? string.Empty : dataRow.GetCell(pair.Value).ToString();
+									break;
 								case "单价":
 									{
 										ICell cell = dataRow.GetCell(pair.Value);
