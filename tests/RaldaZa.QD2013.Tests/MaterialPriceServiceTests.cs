@@ -129,5 +129,17 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Equal("钢筋HPB300 钢筋 HPB300 t 4746 4200 P1", string.Join(" ", m.CLM, m.MC, m.GG, m.DW, m.DJ, m.SQDJ, m.CLINFOBH));
             }
         }
+
+        // The import dialog's file chooser offers .xlsx files: their sheets are listed to pick from.
+        [Fact]
+        public void ImportMaterials_TheSheetsOfAnXlsxWorkbookAreListed()
+        {
+            string path = Path.Combine(areaDir, "import.xlsx");
+            var book = new NPOI.XSSF.UserModel.XSSFWorkbook();
+            book.CreateSheet("材料");
+            using (var fs = File.Create(path))
+                book.Write(fs);
+            Assert.Equal(new[] { "材料" }, 信息价维护.OtherFrm.MaterialImprotFrm.读入页签列表(path));
+        }
     }
 }

@@ -447,8 +447,8 @@ namespace 信息价维护.OtherFrm
 		}
 
 		/// <summary>
-		/// Returns an empty list when the file is missing or cannot be read as an .xls workbook,
-		/// and never throws.
+		/// Returns an empty list when the file is missing or cannot be read as an .xls or .xlsx
+		/// workbook, and never throws.
 		/// </summary>
 		public static List<string> 读入页签列表(string 文件名)
 		{
@@ -461,7 +461,7 @@ namespace 信息价维护.OtherFrm
 					// FileShare.ReadWrite lets the list be read while the workbook is still open
 					// in another program.
 					FileStream fileStream = new FileStream(文件名, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-					HSSFWorkbook workbook = new HSSFWorkbook(fileStream);
+					IWorkbook workbook = WorkbookFactory.Create(fileStream);
 					fileStream.Close();
 					for (int i = 0; i < workbook.NumberOfSheets; i++)
 					{
