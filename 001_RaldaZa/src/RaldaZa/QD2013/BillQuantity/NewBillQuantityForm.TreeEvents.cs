@@ -267,9 +267,7 @@ namespace RaldaZa.QD2013.BillQuantity
                 TreeListNode first = tl.Nodes[0];
                 if (first != null)
                 {
-                    // The first root node is collapsed and deselected before focus moves, so the
-                    // next visible node is computed with that branch closed.
-                    first.Expanded = false;
+                    // The first root node is deselected before focus moves to the next visible node.
                     first.Selected = false;
                 }
             }
