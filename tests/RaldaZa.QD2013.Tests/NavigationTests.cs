@@ -164,6 +164,38 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // With a 工日清单 known under the conversion's code, OK in the main window routes the conversion to that bill
+        // (made in the unit project); a code the quota library does not hold adds nothing under the bill.
+        [Fact]
+        public void InstallFees_RoutedToAGrQdBill_ACodeWithNoQuotaAddsNoItemUnderTheBill()
+        {
+            var doc = TwoBills(out var dw, out var qd1, out _);
+            var de = qd1.XmItems[0];
+            dw.Info.Ration = "T";
+            var grqd = new GrQd { Bh = "GR-1", Mc = "工日", Dw = "项" };
+            Exception error = null;
+            GrQd.Items.Add(grqd);
+            var ws = ProgramPath.Open(doc, out var window);
+            try
+            {
+                OpenBill(ws, dw, de);
+                Assert.True(NewProjectGuideTests.Dialogs(() => ws.InvokeAction("工程量.记取安装费用"), f =>
+                {
+                    var form = (GrHsForm2)f;
+                    var category = NewProjectGuideTests.Find<cxTreeList>(form, "tlCategory");
+                    var tick = category.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().Single(c => c.ColumnEdit is DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit);
+                    category.Nodes[0].SetValue(tick, true);
+                    NewProjectGuideTests.Find<CheckBox>(form, "e1jTsCqWUBD").Checked = true;
+                    form.tlRations.Nodes[0].Checked = true;
+                    form.BeginInvoke(new Action(() => { try { form.AcceptButton.PerformClick(); } catch (Exception ex) { error = ex; } finally { form.Close(); } }));
+                }, box => box.Close()));
+                Assert.Null(error);
+                Assert.Empty(dw.XmItems.Single(x => x.Bh == "GR-1").Items);
+                Assert.Equal("GR-1", de.Rwz);
+            }
+            finally { GrQd.Items.Remove(grqd); ProgramPath.Close(window); }
+        }
+
         [Fact]
         public void HeightTransport_OpensTheConversionWindowOnlyForATemplateNamedForIt()
         {

@@ -310,8 +310,11 @@ namespace RaldaZa.QD2013.HsUI
                                     {
                                         dexm = converHsItem(csItem);
                                         flg = false;
-                                        qdxm.Items.Add(dexm);
-                                        MementoMonitorVistor.Notify(() => dexm.Changed());
+                                        if (dexm != null)
+                                        {
+                                            qdxm.Items.Add(dexm);
+                                            MementoMonitorVistor.Notify(() => dexm.Changed());
+                                        }
                                     }
                                 }
 

@@ -236,12 +236,15 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
                                     dexm = ((GList<XmItem>)existingQdxm.列集).Find((m) => IsDeItem(m, xmtype));
                                     if (dexm == null)
                                     {
-                                        // In this branch the result of CreateDeItem is added
-                                        // without a null check, unlike the other creation paths.
+                                        // As on the other creation paths, a null result of
+                                        // CreateDeItem adds nothing.
                                         dexm = CreateDeItem(hsitem);
                                         objSignal = false;
-                                        ((GList<XmItem>)existingQdxm.列集).Add(dexm);
-                                        MementoMonitorVistor.Notify(() => dexm.GetMemento());
+                                        if (dexm != null)
+                                        {
+                                            ((GList<XmItem>)existingQdxm.列集).Add(dexm);
+                                            MementoMonitorVistor.Notify(() => dexm.GetMemento());
+                                        }
                                     }
                                 }
                                 else
