@@ -279,7 +279,7 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         }
 
         /// <summary>
-        /// Rewrites HSGS on every row in tlRations, checked or not, as "Group|Name;" pairs in
+        /// Rewrites HSGS on every checked row in tlRations as "Group|Name;" pairs in
         /// DefaultCgHsGroup order. It is cleared first so repeated applies do not pile up text. The
         /// pair order is the reverse of DefaultCgHsGroupNames.
         /// </summary>
@@ -301,14 +301,15 @@ namespace RaldaZa.QD2013.QdViewShare.定额换算.HS
         }
 
         /// <summary>
-        /// ForEach here goes over the top-level nodes only and does not filter on Checked.
+        /// ForEach here goes over the top-level nodes only and keeps the checked ones.
         /// </summary>
         private List<XmItemCgHsGroup> GetSelectsAllXmCgHsGourps()
         {
             List<XmItemCgHsGroup> xmItemCheckedCgHsGroups = new List<XmItemCgHsGroup>();
             tlRations.Nodes.ForEach(node =>
             {
-                xmItemCheckedCgHsGroups.Add(node.DataAs<XmItemCgHsGroup>());
+                if (node.Checked)
+                    xmItemCheckedCgHsGroups.Add(node.DataAs<XmItemCgHsGroup>());
             });
 
             return xmItemCheckedCgHsGroups;
