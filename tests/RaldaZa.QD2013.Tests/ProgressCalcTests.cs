@@ -106,6 +106,34 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // Under unit-project summary, a cost-summary fee whose formula names a fee-file rate as J01 and the rate's name
+        // takes the unit project's rate as a fraction: 1000 at 8 gives 80.
+        [Fact]
+        public void ProgressDocument_AFeeFormulaNamingAFeeFileRate_TakesTheUnitProjectsRate()
+        {
+            var mode = AppSetting.CurCalcHzFs;
+            try
+            {
+                AppSetting.CurCalcHzFs = QDCommon.枚举.工程汇总方式.单位工程;
+                var doc = ProgressProject(out var dw, out _, out _, out _, out _);
+                var rate = dw.FlTable.FlItems.NewItem();
+                rate.Name = "GLF";
+                rate.Fl = 8;
+                var fee = dw.FyTables.Single(t => t.FyType == FyTableType.FyZjhz).FyItems.NewItem();
+                fee.BL = "A";
+                fee.JSS = "1000*J01GLF";
+                using (var ws = CommandJobTests.Open(doc))
+                {
+                    ws.Calcer.CalcProject(true);
+                }
+                Assert.Equal(80, fee.HJ, 9);
+            }
+            finally
+            {
+                AppSetting.CurCalcHzFs = mode;
+            }
+        }
+
         [Fact]
         public void ProgressDocument_GroupsSumTheirBillsPeriodAmounts_MeasuresPriceTheirPeriodsByTheItemPrice()
         {

@@ -1174,7 +1174,8 @@ namespace RaldaZa.QD2013.PrjCalc
         private bool GetFlValue(string name, out double value)
         {
             value = 0;
-            var reg = new Regex("J[0-9][0-9]");
+            // Group 1 is the text before the J-number (it must be empty), group 3 the rate's name.
+            var reg = new Regex("^(.*?)(J[0-9][0-9])(.+)$");
             if (!reg.IsMatch(name))
             {
                 return false;
