@@ -405,13 +405,14 @@ namespace RaldaZa.QD2013.PrjCalc
                 }
                 finally
                 {
-                    // A deleted item still pops its frame so pushes and pops stay balanced, but
-                    // with factor 0 it contributes nothing to the parent, and period stacks are
-                    // not popped here.
+                    // A deleted item still pops its frames, the period stacks' too, so pushes and
+                    // pops stay balanced, but with factor 0 it contributes nothing to the parent.
                     if (xmItem.TempDel || xmItem.ShDel)
                     {
                         curInfoStack.PopInfo(0, false);
                         curInfoStack.AddCalcedItem(H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253206), H3gSDMKsHDQ8wrt746O.YOOnZ6LLN90(253218), 0, 9);
+                        curSbInfoStackList?.ForEach(s => s.PopInfo(0, false));
+                        curSdInfoStackList?.ForEach(s => s.PopInfo(0, false));
                     }
                     else
                     {
