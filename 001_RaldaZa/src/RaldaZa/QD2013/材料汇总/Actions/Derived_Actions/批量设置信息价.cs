@@ -68,6 +68,9 @@ namespace RaldaZa.QD2013.材料汇总.Actions.Derived_Actions
                         ClHzItem cl = this.Get工料机条目(bh);
                         if (cl != null)
                         {
+                            // The summary row's memento is taken before it changes, as its linked
+                            // items' are, so undo restores it too.
+                            monitor.Add(cl.GenerateMemento(MementoKind.ChangedPropValue, new string[0]));
                             cl.XXJ = xxj;
                             // The same price is written to XXJ, DJ, SQDJ and SHDJ, so a price of
                             // 12.5 sets all four fields to 12.5.
