@@ -364,7 +364,7 @@ namespace RaldaZa.QD2013.Tests
         {
             var root = XElement.Parse(@"<gc>
   <resource bh='R1' mc='Cement' dw='t' dj='300' GLODflag='2'/>
-  <xm bh='010101001001' mc='Earthwork' dw='m3' sl='10' id='xishu=1.2;imported'>
+  <xm bh='010101001001' mc='Earthwork' dw='m3' sl='10' dj='25' fl='3' id='xishu=1.2;imported'>
     <subTree bh='010101001001-1' mc='Part' sl='2'/>
     <tree bh='R1' sl='0.5'/>
     <fylist bl='GLF' mc='Management' fl='12'/>
@@ -380,7 +380,7 @@ namespace RaldaZa.QD2013.Tests
             importer.AppendXms(root.Elements("xm"), fx.XmItems, fx, importer.GetAllResource(root));
 
             var bill = fx.XmItems.Single();
-            Assert.Equal(new object[] { "010101001001", "Earthwork", "m3", 10.0, 1.2, "imported" }, new object[] { bill.BH, bill.MC, bill.DW, bill.SL, bill.RgSfXs, bill.Bz });
+            Assert.Equal(new object[] { "010101001001", "Earthwork", "m3", 10.0, 25.0, 3.0, 1.2, "imported" }, new object[] { bill.BH, bill.MC, bill.DW, bill.SL, bill.DJ, bill.Rate, bill.RgSfXs, bill.Bz });
             Assert.Equal(new[] { "Part" }, bill.XmItems.Select(x => x.MC));
             var line = bill.HLItems.Single();
             Assert.Equal(new object[] { "Cement", "t", 300.0, 0.5, "材料" }, new object[] { line.MC, line.DW, line.DJ, line.SL, line.LB });

@@ -177,6 +177,45 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // A template opened in the window whose file holds several sub-templates: the tree shows the one the template is named after.
+        [Fact]
+        public void MeasuresTemplateWindow_OpenedTemplateShowsTheSubTemplateOfItsName()
+        {
+            var doc = DocumentModelTests.NewProject(out _, out _, out _);
+            var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "Winter.xls");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "<Template><SubTemplate NAME='First'><F xmlns='Function' NAME='Heating'/></SubTemplate><SubTemplate NAME='Winter'><F xmlns='Function' NAME='Snow clearing'/></SubTemplate></Template>");
+            string[] shown = null;
+            try
+            {
+                using (var ws = CommandJobTests.Open(doc))
+                using (var window = new ImportTemPlateFrm(ws))
+                {
+                    CommandJobTests.RunAll(() => window.ShowDialog() == DialogResult.OK,
+                        w => w.BeginInvoke(() => Descendants(w).OfType<Button>().Single(b => b.Text == "打开...").PerformClick()),
+                        f =>
+                        {
+                            Descendants(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                            Descendants(f).OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                        },
+                        box =>
+                        {
+                            box.Close();
+                            window.BeginInvoke(() =>
+                            {
+                                shown = Descendants(window).OfType<DevExpress.XtraTreeList.TreeList>().Single().Nodes.Select(n => (string)(n.Tag as System.Xml.Linq.XElement)?.Attribute("NAME")).ToArray();
+                                Descendants(window).OfType<Button>().Single(b => b.Text == "取消").PerformClick();
+                            });
+                        });
+                }
+                Assert.Equal(new[] { "Snow clearing" }, shown);
+            }
+            finally
+            {
+                Directory.Delete(Path.GetDirectoryName(file), true);
+            }
+        }
+
         [Fact]
         public void CostAnalysisPage_ListsEachSectionWithItsUnitProjects_ThenTheirTotal()
         {
@@ -227,9 +266,12 @@ namespace RaldaZa.QD2013.Tests
                 {
                     dialog.Init();
                     string[] rows = null;
+                    System.Exception levelMenu = null;
                     Assert.True(CommandJobTests.Run<BatchSetFee_YN>(() => dialog.ShowDialog() == DialogResult.OK, f =>
                     {
                         rows = f.tlBatchConfigs.GetNodeList().Select(n => ((GcCatalog)n.Tag).Name).ToArray();
+                        // The level list's menu with no level selected: nothing to apply, no crash.
+                        levelMenu = Record.Exception(() => Descendants(f).OfType<CheckedListBox>().Single().ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "应用到同类工程").PerformClick());
                         f.tlBatchConfigs.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "初始化").PerformClick();
                         Descendants(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
                     }));
@@ -238,6 +280,7 @@ namespace RaldaZa.QD2013.Tests
                     // Every rate of every part, sub-rates too, is back at its system rate.
                     Assert.Equal(new[] { 3d, 1d }, new[] { rate.Fl, sub.Fl });
                     Assert.True(dialog.Modified);
+                    Assert.Null(levelMenu);
                 }
                 finally
                 {

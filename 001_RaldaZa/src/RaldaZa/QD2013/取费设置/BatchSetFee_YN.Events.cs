@@ -207,8 +207,9 @@ namespace RaldaZa.QD2013.取费设置
             // Pending edits are applied first, so the values copied to similar projects include
             // them.
             EditValue();
-            // SelectedIndex must be valid here; with no selection SelectedItem is null and
-            // ToString throws.
+            // With no level selected there is nothing to apply.
+            if (chkListLevels.SelectedIndex < 0)
+                return;
             SetDiscardLevel(chkListLevels.SelectedItem.ToString(),
                 chkListLevels.GetItemChecked(chkListLevels.SelectedIndex));
         }

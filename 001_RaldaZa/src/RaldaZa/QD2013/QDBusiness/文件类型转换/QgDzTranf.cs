@@ -312,9 +312,7 @@ namespace RaldaZa.QD2013.QDBusiness.文件类型转换
                 newXm.HJ = element.AttribAs("hj", 0.0);
 
                 newXm.SL = element.AttribAs("sl", 0.0);
-                // DJ is assigned again here from "fl", so the value read from "dj" above does not
-                // survive.
-                newXm.DJ = element.AttribAs("fl", 0.0);
+                newXm.Rate = element.AttribAs("fl", 0.0);
 
                 newXm.Zyxm = element.AttribAs("isopen", false);
                 newXm.GZNR = element.AttribAsString("gznr");

@@ -201,7 +201,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
                         {
                             sb.Append("sum" + row.LSH + "(0,0)");
                         }
-                        for (var n = 1; n < s.Length - 1; n++)
+                        for (var n = 2; n < s.Length - 1; n++)
                         {
                             sb.Append(",");
                             sb.Append(s[n]);

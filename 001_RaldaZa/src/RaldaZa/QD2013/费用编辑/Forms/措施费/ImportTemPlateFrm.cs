@@ -130,13 +130,13 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
 
                                 if (par == null)
                                 {
-                                    node = tree.AppendNode(item, new object[] { item.Attribute("NAME") });
+                                    node = tree.AppendNode(new object[] { item.Attribute("NAME") }, item);
 
                                 }
                                 else
                                 {
                                     node = tree.AppendNode(
-                                        item, par, new object[] { item.Attribute("NAME") });
+                                        new object[] { item.Attribute("NAME") }, par, item);
                                 }
                                 //if its child has functions,recursion it
                                 if (item.Elements().Any(p => p.Attribute("NAME").Value.StartsWith("_")))
@@ -204,9 +204,7 @@ namespace RaldaZa.QD2013.费用编辑.Forms.措施费
             {
                 this.doc = XDocument.Load(path);
             }
-            // BindData is given null here, so the first SubTemplate is always shown whatever
-            // innerTemplateName holds.
-            BindData(this.doc, null, treeListEquipment, CommonGetNodeValue, CommonSetNodeValue);
+            BindData(this.doc, this.innerTemplateName, treeListEquipment, CommonGetNodeValue, CommonSetNodeValue);
             UpdateCheckedNodes();
         }
         #endregion
