@@ -46,7 +46,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             try
             {
                 // One report object is reused for all checked nodes. Each layout is loaded into it
-                // and marked prepared in turn, so the nodes are processed in tree order.
+                // and prepared in turn, appending its pages, so the nodes are processed in tree order.
                 FastReport.Report tempRpt = new FastReport.Report();
                 tempRpt.IsValid = () =>
                 {
@@ -69,11 +69,11 @@ namespace RaldaZa.QD2013.Report.FastReport1
                     // Loading the layout replaces the previous node's layout in the shared report.
                     // Data registration must therefore follow the load, or it would bind to the
                     // old layout.
-                    tempRpt.LoadFromString(xml);
-                    ReportViewHelper.RegisterData(tempRpt, scheme.Name);
+                    tempRpt.Load(xml);
+                    ReportViewHelper.RegisterData(tempRpt, scheme.Views);
                     i4XskthD7ua(tempRpt, Document as GcCatalog);
-                    // Setting IsPrepared keeps the binder from treating each layout as unprepared.
-                    tempRpt.IsPrepared = true;
+                    // Preparing with append adds this layout's pages to those of the earlier nodes.
+                    tempRpt.Prepare(true);
                 }
                 // FillReport runs once, after the loop, using the shared report object. If every
                 // node was skipped, the report still holds no loaded layout.
