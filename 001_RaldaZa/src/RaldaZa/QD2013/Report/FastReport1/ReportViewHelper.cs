@@ -75,19 +75,19 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 }
 
                 Dictionary<string, DataTable> tables = null;
-                // The cache is keyed only by DatasourcePath, so views is used only on the first
-                // load for a path; later calls for the same path get those cached tables whatever
-                // views they pass.
-                if (ReportViewHelper._dicTables.ContainsKey(ReportViewHelper.DatasourcePath))
+                // The cache is keyed by DatasourcePath and views together, so a report asking for
+                // other views of the same path gets tables loaded for its own views.
+                string key = ReportViewHelper.DatasourcePath + "|" + views;
+                if (ReportViewHelper._dicTables.ContainsKey(key))
                 {
-                    tables = ReportViewHelper._dicTables[ReportViewHelper.DatasourcePath];
+                    tables = ReportViewHelper._dicTables[key];
                 }
                 else
                 {
                     tables = ReportDatasetHelper.PrepareData(ReportViewHelper.DatasourcePath, views);
                     if (tables != null)
                     {
-                        ReportViewHelper._dicTables.Add(ReportViewHelper.DatasourcePath, tables);
+                        ReportViewHelper._dicTables.Add(key, tables);
                     }
                 }
 
