@@ -251,6 +251,22 @@ namespace RaldaZa.QD2013.Tests
             });
         }
 
+        // A rebuild of the page (what a change of its print settings asks for) on a saved project
+        // generates the unit's data again: a quantity changed since the first build shows.
+        [Fact]
+        public void ReportPage_RebuiltOnASavedProject_ShowsTheUnitsCurrentData()
+        {
+            var doc = Project(out var unit);
+            doc.Modified = false;
+            OnReportPage(doc, unit, (ws, view) =>
+            {
+                PreviewRows(view);
+                unit.XmItems[1].SL = 30;
+                view.RefreshData();
+                Wait(() => PreviewRows(view).Contains("010401001001|Brick wall|30") ? view : null);
+            });
+        }
+
         // The report-data window (the preview's data-source button): 刷新 runs the typed query into its
         // grid, and Save counts a save (after which the report page reloads its data settings).
         [Fact]

@@ -244,13 +244,9 @@ namespace RaldaZa.QD2013.Report.FastReport1
                 // A matching filter item with no style, or no matching item at all, falls back to
                 // the default report style.
                 string filename = entity?.ReportStyles;
-                // Data is generated only the first time a key is seen. A cached key reuses the
-                // data already written to its file, so a later change to the report style does not
-                // regenerate it.
-                if (!A00stVS1ipP.ContainsKey(key))
-                {
-                    tmoSYAnaEDfNqnpcrulc(_generateDataHelper, waiter, JMEwkonLPaKDpo8P4Ksg(), filename ?? _defaultReportStyle);
-                }
+                // Data is generated on every build, into the key's file, so a change to the filter,
+                // catalog or report style since the last build reaches the report.
+                tmoSYAnaEDfNqnpcrulc(_generateDataHelper, waiter, JMEwkonLPaKDpo8P4Ksg(), filename ?? _defaultReportStyle);
 
                 result = true;
                 // The key is added only after generation returns without an exception, so a failed
