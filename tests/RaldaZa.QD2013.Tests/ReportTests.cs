@@ -307,7 +307,7 @@ namespace RaldaZa.QD2013.Tests
             string zip = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".zip");
             string reports = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "s175066", "报表", "单位工程");
             string bill = Path.Combine(reports, BillReport + ".frx");
-            string template = File.ReadAllText(bill);
+            string template = File.ReadAllText(bill), aside = reports + "~";
             try
             {
                 OnReportPage(doc, unit, (ws, view) =>
@@ -316,7 +316,8 @@ namespace RaldaZa.QD2013.Tests
                     Assert.True(CommandJobTests.Run<Form>(() => ws.InvokeAction("报表.导出报表解决方案"), f => ChooseFile(f, zip)));
                     Assert.True(File.Exists(zip));
 
-                    File.Delete(bill);
+                    // The report's folder is gone too: the import makes it again.
+                    Directory.Move(reports, aside);
                     Assert.True(CommandJobTests.Run<Form>(() => ws.InvokeAction("报表.导入报表解决方案"), f => ChooseFile(f, zip)));
                     Assert.Equal(template, File.ReadAllText(bill));
                     Assert.Equal(list, ReportList(view));
@@ -329,7 +330,8 @@ namespace RaldaZa.QD2013.Tests
             }
             finally
             {
-                // the shipped report is put back whatever happened
+                // the shipped reports are put back whatever happened
+                if (Directory.Exists(aside)) { if (Directory.Exists(reports)) Directory.Delete(reports, true); Directory.Move(aside, reports); }
                 File.WriteAllText(bill, template);
                 File.Delete(zip);
             }

@@ -272,11 +272,7 @@ namespace RaldaZa.QD2013.Report.FastReport1
             ZipEntry entry;
             while ((entry = zip.GetNextEntry()) != null)
             {
-                string directoryName = Path.GetDirectoryName(args[1]);
                 string fileName = Path.GetFileName(entry.Name);
-                // The directory is created from the restore root rather than from each entry's own
-                // folder, so an entry in a subfolder that does not exist yet fails at File.Create.
-                Directory.CreateDirectory(directoryName);
 
                 // Entries with an empty file name are directory entries and produce no file.
                 if (fileName != string.Empty)
@@ -289,6 +285,9 @@ namespace RaldaZa.QD2013.Report.FastReport1
                         continue;
                     }
 
+                    // The entry's own folder is created, so an entry in a subfolder not on disk yet
+                    // restores too.
+                    Directory.CreateDirectory(Path.GetDirectoryName(target));
                     FileStream streamWriter = File.Create(target);
                     int size = 2048;
                     byte[] data = new byte[2048];
