@@ -89,10 +89,11 @@ namespace RaldaZa.QD2013.QdViewShare
 
         private void rbTextOrList_CheckedChanged(object sender, EventArgs e)
         {
-            if (!IsBatchCall)
+            if (!IsBatchCall && _suspendCount == 0)
             {
                 // Config key "344129" blocks switching between text and list outright; in a batch
-                // call neither this check nor the lock check applies.
+                // call, or for a toggle raised by this panel itself, neither this check nor the
+                // lock check applies.
                 if (AppSetting.ConfigRw.ValueAs<bool>("344129"))
                 {
                     MessageBox.Show("ÆôÓÃ¹¤³ÌÌØÕ÷Ç¿ÖÆ²»Ìá¼ÛÏîÄ¿¡£", "");
@@ -104,8 +105,7 @@ namespace RaldaZa.QD2013.QdViewShare
                     return;
                 }
             }
-            // The guard is tested after the checks, so a toggle raised by this panel itself still
-            // passes through the config and lock checks when not in a batch.
+            // A toggle raised by this panel itself stops here, after skipping the checks above.
             if (_suspendCount > 0)
             {
                 return;
