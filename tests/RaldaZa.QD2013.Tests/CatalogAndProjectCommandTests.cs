@@ -313,7 +313,7 @@ namespace RaldaZa.QD2013.Tests
         // 工程.新建验工工程 closes the open project (saving it), then its window, given the project's file and a name,
         // writes the progress (验工) project beside it and opens it: the project's catalog with the five progress
         // sections and its first period. 工程.添加分期 on it adds the next period, which becomes current: the progress
-        // page (形象进度) shows it.
+        // page (形象进度) shows it; the dialog's date pickers, moved, leave the first period's dates as they were.
         [Fact]
         public void NewProgressProject_FromTheProjectsFile_AddPeriod_AddsTheNextPeriodAndMakesItCurrent()
         {
@@ -342,7 +342,15 @@ namespace RaldaZa.QD2013.Tests
                     Assert.Equal(new[] { "单项工程", "验工分部1", "验工分部2", "验工分部3", "验工分部4", "验工分部5" }, doc.Catalogs.Select(c => c.Name));
                     Assert.Equal(new[] { "第1计价期" }, doc.PeriosdTable.Select(p => p.PeriosdName));
 
-                    Assert.True(Run<AddPeriosdFrm>(() => window.InvokeAction("工程.添加分期"), f => Find<Button>(f, "btnSure").PerformClick()));
+                    var first = doc.PeriosdTable[0];
+                    var dates = new[] { first.StartTime, first.EndTime };
+                    Assert.True(Run<AddPeriosdFrm>(() => window.InvokeAction("工程.添加分期"), f =>
+                    {
+                        foreach (var name in new[] { "dtpEndPeriosd", "dtpStartPeriosd" })
+                            Find<DateTimePicker>(f, name).Value = Find<DateTimePicker>(f, name).Value.AddDays(1);
+                        Find<Button>(f, "btnSure").PerformClick();
+                    }));
+                    Assert.Equal(dates, new[] { first.StartTime, first.EndTime });
                     Assert.Equal(new[] { "第1计价期", "第2期次" }, doc.PeriosdTable.Select(p => p.PeriosdName));
                     Assert.Equal(1, doc.CurrentPeriosdIdx);
                     Assert.Equal(1, AppSetting.CurPeriodNo);

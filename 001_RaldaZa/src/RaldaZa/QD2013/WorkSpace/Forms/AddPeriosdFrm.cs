@@ -20,8 +20,8 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
 
             try
             {
-                // Handlers are detached so seeding the pickers does not run the validators, which
-                // would write the seeded dates back into the last existing period.
+                // Handlers are detached so seeding the pickers does not run the validators; the
+                // start is set before the end, so the order check could fail midway.
                 this.dtpStartPeriosd.ValueChanged -= this.SelectDate;
                 this.dtpEndPeriosd.ValueChanged -= this.dtpEndPeriosd_ValueChanged;
                 // EndTime is parsed as year/month/day separated by '/'; any other layout throws
@@ -68,7 +68,6 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 // which then passes the check.
                 this.dtpStartPeriosd.Value = this.compareValueFrom;
             }
-            this.periosd.StartTime = this.dtpStartPeriosd.Value.Date.ToShortDateString();
             this.compareValueFrom = this.dtpStartPeriosd.Value;
         }
 
@@ -80,7 +79,6 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                 MessageBox.Show(RaldaZa.QD2013.Resource.LanguageResource.NameFormate);
                 this.dtpEndPeriosd.Value = this.compareValueTo;
             }
-            this.periosd.EndTime = this.dtpEndPeriosd.Value.Date.ToShortDateString();
             this.compareValueTo = this.dtpEndPeriosd.Value;
         }
 
