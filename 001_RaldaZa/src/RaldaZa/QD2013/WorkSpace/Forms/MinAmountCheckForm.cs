@@ -187,18 +187,17 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
                     dcj.Unit = qfxm ? item.Unit : ele.Attribute(CoreConstant.ATTRIBUTE_PANEL_UNIT).Value;
 
                     // A formula attribute on the element takes precedence. Without one, the value
-                    // comes from the catalog. Convert throws if that value is not numeric, and
-                    // price and base are truncated to whole numbers by ToInt32.
+                    // comes from the catalog. Convert throws if that value is not numeric.
                     item.Ref_数量 = GetValueFla(ele.Attribute("ref_数量Fla")) ?? new FormulaString() { Source = cata.Ref_数量, Value = Convert.ToDecimal(cata.Ref_数量) };
-                    dcj.Ref_单价 = GetValueFla(ele.Attribute("ref_单价Fla")) ?? new FormulaString() { Source = cata.Ref_单价, Value = Convert.ToInt32(cata.Ref_单价) };
-                    dcj.Ref_基数 = GetValueFla(ele.Attribute("ref_基数Fla")) ?? new FormulaString() { Source = cata.Ref_基数, Value = Convert.ToInt32(cata.Ref_基数) };
+                    dcj.Ref_单价 = GetValueFla(ele.Attribute("ref_单价Fla")) ?? new FormulaString() { Source = cata.Ref_单价, Value = Convert.ToDecimal(cata.Ref_单价) };
+                    dcj.Ref_基数 = GetValueFla(ele.Attribute("ref_基数Fla")) ?? new FormulaString() { Source = cata.Ref_基数, Value = Convert.ToDecimal(cata.Ref_基数) };
 
                     if (qfxm)
                     {
                         // For 挖土项目, the unit price is always replaced with the catalog's Ref_24211
                         // value, whatever the attribute formula gave.
                         dcj.Ref_单价.Source = cata.GetValue("Ref_24211");
-                        dcj.Ref_单价.Value = Convert.ToInt32(cata.GetValue("Ref_24211"));
+                        dcj.Ref_单价.Value = Convert.ToDecimal(cata.GetValue("Ref_24211"));
                     }
 
                     return item;
