@@ -96,6 +96,22 @@ namespace RaldaZa.QD2013.Tests
             }
         }
 
+        // Ticking the bill's choice column while its quota row is focused leaves the focus on the quota row.
+        [Fact]
+        public void Archive_TickingTheBillWhileItsQuotaRowIsFocused_KeepsTheFocusThere()
+        {
+            using (var form = new 组价存档窗体(CommandJobTests.Open(ArchiveProject())))
+            {
+                form.Show();
+                var tl = Field<cxTreeListPlus>(form, "tlItems");
+                var bill = tl.Nodes.Cast<TreeListNode>().Single();
+                tl.FocusedNode = bill.Nodes[0];
+                bill.SetValue(tl.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>().First(c => (string)c.Tag == "选择"), true);
+                Assert.True(((XmGroupPriceDataPack)bill.Tag).Checked);
+                Assert.Same(bill.Nodes[0], tl.FocusedNode);
+            }
+        }
+
         static XmItem Bill(XmList list, string name)
         {
             var x = list.NewItem();

@@ -178,19 +178,19 @@ namespace RaldaZa.QD2013.WorkSpace.Forms
             });
             setAction(node);
 
-            // Focus moves to the next row and then back, which makes the grid leave the cell and
-            // come back to it. On the last row there is no next row, the exception is ignored, and
-            // focus is simply set again.
-            int rowIndex = tlItems.FocusedNode.Id;
+            // Focus moves to the next visible row and then back, which makes the grid leave the cell
+            // and come back to it. On the last row there is no next row, and focus is simply set
+            // again.
+            TreeListNode focusedNode = tlItems.FocusedNode;
             try
             {
-                tlItems.FocusedNode = tlItems.Nodes[rowIndex + 1];
+                tlItems.FocusedNode = focusedNode.NextVisibleNode;
             }
             catch (Exception)
             {
             }
 
-            tlItems.FocusedNode = tlItems.Nodes[rowIndex];
+            tlItems.FocusedNode = focusedNode;
         }
 
         #region 存储
