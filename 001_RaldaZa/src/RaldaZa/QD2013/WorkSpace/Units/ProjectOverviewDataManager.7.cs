@@ -92,12 +92,10 @@ namespace RaldaZa.QD2013.WorkSpace.Units
                     {
                         if (g.AttribAsString("name").Equals("dx"))
                         {
-                            // filterIdList is a plain string and Contains is a substring test. An
-                            // id that is part of a longer listed id is also excluded; for example
-                            // "1" is excluded when the list holds "12". An empty id is always
-                            // excluded.
+                            // filterIdList holds ids separated by ';'; only an id equal to a listed
+                            // one is excluded, and an empty id never is.
                             var filteredGcgkGroup = g.Elements().Where(x =>
-                                !filterIdList.Contains(x.AttribAsString("id")) &&
+                                !filterIdList.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Contains(x.AttribAsString("id")) &&
                                 !string.IsNullOrEmpty(x.AttribAsString("xxzy")));
 
                             // Both special types drop editable entries here. 特殊中桥 runs the same
@@ -138,7 +136,7 @@ namespace RaldaZa.QD2013.WorkSpace.Units
                                 "")
                             {
                                 filteredGcgkGroup = g.Elements().Where(x =>
-                                    !filterIdList.Contains(x.AttribAsString("id")));
+                                    !filterIdList.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Contains(x.AttribAsString("id")));
                             }
 
                             foreach (var xElement in filteredGcgkGroup)
@@ -194,8 +192,8 @@ namespace RaldaZa.QD2013.WorkSpace.Units
         /// <param name="filterIdList"></param>
         public bool Init_Sjx(XElement item, string filterIdList)
         {
-            // This is the same substring test as in the tree filter, not an exact id match.
-            return filterIdList.Contains(item.AttribAsString("id"));
+            // The same id-list test as in the tree filter: an exact match against the ';'-separated ids.
+            return filterIdList.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Contains(item.AttribAsString("id"));
         }
 
         /// <summary>
