@@ -171,6 +171,9 @@ namespace RaldaZa.QD2013.Tests
         {
             var doc = TwoBills(out var dw, out var qd1, out _);
             var de = qd1.XmItems[0];
+            var unticked = qd1.NewItem();
+            unticked.XmType = XmElementType.Dex;
+            unticked.SL = 2;
             dw.Info.Ration = "T";
             var grqd = new GrQd { Bh = "GR-1", Mc = "工日", Dw = "项" };
             Exception error = null;
@@ -192,6 +195,7 @@ namespace RaldaZa.QD2013.Tests
                 Assert.Null(error);
                 Assert.Empty(dw.XmItems.Single(x => x.Bh == "GR-1").Items);
                 Assert.Equal("GR-1", de.Rwz);
+                Assert.Null(unticked.Rwz);
             }
             finally { GrQd.Items.Remove(grqd); ProgramPath.Close(window); }
         }

@@ -133,13 +133,12 @@ namespace RaldaZa.QD2013.HsUI
         private List<XmItemCgHsGroup> GetCheckedXmItemCgHsGroup()
         {
             var xmItemCheckedCgHsGroups = new List<XmItemCgHsGroup>();
-            // Any node carrying an XmItemCgHsGroup is included, whether or not the node is
-            // checked.
+            // Only checked nodes carrying an XmItemCgHsGroup are included.
             tlRations.Nodes.ForEach(node =>
             {         
                     var item = node.DataAs<XmItemCgHsGroup>();
                     //item匹配不到也不算
-                    if (item != null)
+                    if (item != null && node.Checked)
                     {
                         xmItemCheckedCgHsGroups.Add(item);
                     }
